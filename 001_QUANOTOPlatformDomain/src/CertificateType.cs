@@ -1,0 +1,11 @@
+namespace QUANOTO.Platform.Domain
+{
+	public enum CertificateType
+	{
+		/// <summary>
+		/// Kinds of certificate rating.
+		/// </summary>
+		WindRating,
+		LiveLoadRating
+	}
+}

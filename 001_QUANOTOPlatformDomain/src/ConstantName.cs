@@ -1,0 +1,77 @@
+namespace QUANOTO.Platform.Domain
+{
+    /// <summary>
+    /// Names of tunable constants. Some names carry a unit suffix such as _ft or _oz. The others
+    /// give no unit in the name.
+    /// </summary>
+    public enum ConstantName
+    {
+        /// <summary>
+        /// Buffer entries are margins, Min and Max entries are limits, and unsuffixed entries are
+        /// default values.
+        /// </summary>
+        ChillerLWTMinBuffer,
+        ChillerSSTMinBuffer,
+        WaterHXHeatingEWTMinBuffer,
+        ChilledWaterEWTMinBuffer,
+        ChilledWaterEWTMax,
+        ChilledWaterEWT,
+        WatersideEconomizerEWTMinBuffer,
+        WatersideEconomizerEWTMax,
+        WatersideEconomizerEWT,
+        HotWaterEWTMinBuffer,
+        HotWaterLWTMinBuffer,
+        HotWaterEWTMax,
+        SteamHeatPSIMin,
+        SteamHeatPSIMax,
+        GlycolPercentMin,
+        GlycolPercentMax,
+        ReturnAirBypassPercentMax,
+        HotWaterEWT,
+        HotWaterPreHeatEWT,
+        HeatDesiredLAT,
+        PreHeatDesiredLAT,
+        ReheatDesiredLAT,
+        SplitSystemSuctionLineLoss,
+        MixedAirCoolingDB,
+        MixedAirCoolingWB,
+        ReturnAirCoolingDB,
+        ReturnAirCoolingWB,
+        OutsideAirCoolingDB,
+        OutsideAirCoolingWB,
+        MixedAirHeatingDB,
+        MixedAirHeatingWB,
+        ReturnAirHeatingDB,
+        ReturnAirHeatingWB,
+        OutsideAirHeatingDB,
+        OutsideAirHeatingWB,
+        SteamCoilPressureGuage,
+        SteamPreHeatCoilPressureGuage,
+        WaterHXFluidCoolingEWT,
+        WaterHXFluidHeatingEWT,
+        ReturnAirBypassPercent,
+        MixedAirBypassPercent,
+        ChillerEWTMinBuffer,
+        ChillerEWTMax,
+        DesignAirCoolingDB,
+        DesignAirCoolingWB,
+        DesignAirHeatingDB,
+        DesignAirHeatingWB,
+        WaterHXHeatingEATMinBuffer,
+        ElectricPreheatLATMax,
+        ElectricPreheatEATMax,
+        ShippingSplitLength,
+        RefrigerationSplitLength,
+        MaxWeightForSplit,
+        LineLossTemperatureMin,
+        LineLossTemperatureMax,
+        WaterCooledOperatingPressureGaugeMax,
+        ChilledWaterCoilOperatingPressureGaugeMax,
+        WatersideEconomizerCoilOperatingPressureGaugeMax,
+        R454BHeaterAirVelocityMin,
+        SplitPipingLineLengthMax_ft,
+        SplitPipingLineLengthHeatPumpMax_ft,
+        SplitPipingVerticalLiftMax_ft,
+        RefrigerantChargePerCircuitMax_oz,
+    }
+}

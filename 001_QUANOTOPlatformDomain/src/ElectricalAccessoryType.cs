@@ -1,0 +1,12 @@
+namespace QUANOTO.Platform.Domain
+{
+	/// <summary>
+	/// Kinds of electrical accessory.
+	/// </summary>
+	public enum ElectricalAccessoryType
+	{
+		ControlCircuit,
+		SumpHeater,
+		VestibuleHeater
+	}
+}

@@ -1,0 +1,12 @@
+namespace QUANOTO.Platform.Domain
+{
+	public enum ElectricalDisconnectMatrixComponentType
+	{
+		/// <summary>
+		/// Components used in the disconnect matrix.
+		/// </summary>
+		CircuitBreaker,
+		PowerBlock,
+		PowerSwitch
+	}
+}

@@ -1,0 +1,23 @@
+namespace QUANOTO.Platform.Domain.Enum
+{
+    public enum FanScopeEnum
+    {
+        /// <summary>
+        /// NotSet is zero, so the default value means no fan scope; Supply, Return and Exhaust
+        /// follow.
+        /// </summary>
+        NotSet,
+        /// <summary>
+        /// Supply
+        /// </summary>
+        Supply,
+        /// <summary>
+        /// Return
+        /// </summary>
+        Return,
+        /// <summary>
+        /// Exhaust
+        /// </summary>
+        Exhaust,
+    }
+}

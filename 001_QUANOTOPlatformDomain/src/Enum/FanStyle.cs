@@ -1,0 +1,13 @@
+namespace QUANOTO.Platform.Domain.Enum
+{
+    public enum FanStyle
+    {
+        /// <summary>
+        /// NotSet is zero, which makes it the default value.
+        /// </summary>
+        NotSet,
+        Plenum,
+        Axial,
+        ForwardCurve,
+    }
+}

@@ -1,0 +1,25 @@
+namespace QUANOTO.Platform.Domain.Enum
+{
+    /// <summary>
+    /// Implicit numbering; R454B was appended at the end, so new fluids go last to keep earlier
+    /// values unchanged.
+    /// </summary>
+    public enum FluidType
+    {
+        Unassigned,
+        R22,
+        R410A,
+        R134a,
+        Air,
+        R12,
+        R404A,
+        R407C,
+        Water,
+        PropyleneGlycol_Water,
+        EthyleneGlycol_Water,
+        Methanol_Water,
+        NaturalGas,
+        Propane,
+        R454B,
+    }
+}

@@ -1,0 +1,17 @@
+namespace QUANOTO.Platform.Domain.Enum
+{
+    public enum ModulationValueUnits
+    {
+        None,
+        Hertz,
+        Percent,
+        RPM,
+        RPS,
+        Step,
+        /// <summary>
+        /// Fraction values span 0 to 1, unlike Percent.
+        /// </summary>
+        Fraction, //0 - 1 range
+        PWM, //Pulse Width Modulation
+    }
+}

@@ -1,0 +1,12 @@
+namespace QUANOTO.Platform.Domain.Enum
+{
+    /// <summary>
+    /// NotSet is 0, the default for an unassigned scope.
+    /// </summary>
+    public enum PumpScopeEnum
+    {
+        NotSet,
+        RecirculatingPump,
+        BuildingPump
+    }
+}

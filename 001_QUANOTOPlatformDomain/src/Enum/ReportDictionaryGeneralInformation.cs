@@ -1,0 +1,18 @@
+namespace QUANOTO.Platform.Domain.Enum
+{
+    /// <summary>
+    /// Split condensing unit fields mirror the unit fields for the second piece of equipment.
+    /// </summary>
+    public enum ReportDictionaryGeneralInformation
+    {
+        NotSet = -1,
+        FeatureString,
+        UnitTag,
+        SplitCUFeatureString,
+        SplitCUUnitTag,
+        ReturnOrExhaustTextName,
+        AppVersion,
+        WarnNote1,
+        WarnNote2
+    }
+}

@@ -1,0 +1,26 @@
+namespace QUANOTO.Platform.Domain.Enum
+{
+    /// <summary>
+    /// Values start at 0 after NotSet. WSHPMessage holds text, not a number.
+    /// </summary>
+    public enum ReportDictionaryHeatPump
+    {
+        NotSet = -1,
+        Description,
+        TotalCapacity,
+        CapacityTotalIntegrated,
+        TotalEquivalentCapacity,
+        OutsideAirDryBulb,
+        OutsideAirWetBulb,
+        ReturnAirDryBulb,
+        ReturnAirWetBulb,
+        EnteringAirDryBulb,
+        EnteringAirWetBulb,
+        LeavingAirDryBulb,
+        LeavingAirWetBulb,
+        FanTempRise,
+        HeatingCFM,
+        WSHPMessage
+
+    }
+}

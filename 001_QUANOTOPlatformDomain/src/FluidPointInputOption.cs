@@ -1,0 +1,18 @@
+namespace QUANOTO.Platform.Domain
+{
+	public enum FluidPointInputOption
+	{
+		/// <summary>
+		/// Values are explicit and not in order; 4 is unused, and Unassigned is the zero default.
+		/// </summary>
+		Unassigned = 0,
+		PressureAndTemperature = 1,
+		TemperatureAndSaturationTemperature = 9,
+		TemperatureAndQuality = 2,
+		TemperatureAndEnthalpy = 3,
+		PressureAndQuality = 5,
+		PressureAndEnthalpy = 6,
+		PressureAndEntropy = 7,
+		EntropyAndSaturationTemperature = 8
+	}
+}

@@ -1,0 +1,13 @@
+namespace QUANOTO.Platform.Domain
+{
+	enum HeatPumpTableFailureReason
+	{
+		/// <summary>
+		/// NoFailure is zero, so a default value means success.
+		/// </summary>
+		NoFailure,
+		Other,
+		CompressorEnvelopeValidation,
+		DidNotBalance,
+	}
+}

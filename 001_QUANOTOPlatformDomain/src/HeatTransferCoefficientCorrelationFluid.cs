@@ -1,0 +1,24 @@
+namespace QUANOTO.Platform.Domain
+{
+    /// <summary>
+    /// Internal, so it can't be used from outside this assembly; the member names pair a phase
+    /// regime with a named correlation.
+    /// </summary>
+    internal enum HeatTransferCoefficientCorrelationFluid //internal for the time being because we don't want customers to use them...
+    {
+        /// <summary>
+        /// Single-phase correlations come first, followed by the condensation and evaporation
+        /// groups.
+        /// </summary>
+        SinglePhase_Gnielinski,
+        SinglePhase_DittusBoelter,
+        TwoPhaseCondensation_LambrechtsLiebenbergBerglesMeyer,
+        TwoPhaseCondensation_Shah,
+        TwoPhaseEvaporation_AkhavanBehabadi,
+        TwoPhaseEvaporation_GungorWinterton,
+        TwoPhaseEvaporation_JungRadermacher,
+        TwoPhaseEvaporation_RollmannSpindler,
+        TwoPhaseEvaporation_Shah,
+        TwoPhaseEvaporation_YuKoyamaMomoki,
+    }
+}

@@ -1,0 +1,11 @@
+namespace QUANOTO.Platform.Domain
+{
+    public enum HeaterType
+    {
+        /// <summary>
+        /// Electric is zero, which makes it the default value.
+        /// </summary>
+        Electric = 0,
+        Gas = 1,
+    }
+}

@@ -1,0 +1,26 @@
+using QUANOTO.Platform.Domain.Objects;
+using QUANOTO.Platform.Server.Objects;
+using QUANOTO.Platform.Services;
+using Microsoft.Extensions.Logging;
+using QUANOTO.Platform.Domain.Enum;
+using QUANOTO.Platform.Server.Extension;
+using Calcs;
+using Calcs.Extension;
+
+namespace QUANOTO.Platform.Domain {
+	/// <summary>
+	/// Cooling and heating mixed-air points come back together, along with the validations that
+	/// were run on them.
+	/// </summary>
+	public class MixedAirCalculationResult : PlatformResult {
+		public AirStreamPointInput CoolingMixedAir { get; internal set; }
+		public AirStreamPointInput HeatingMixedAir { get; internal set; }
+		public ValidationGroup Validations { get; internal set; }
+
+		/// <summary>
+		/// False when Validations is null; only a highest result of Fail counts, so warnings do
+		/// not.
+		/// </summary>
+		public bool HasValidationFailures => Validations is not null && Validations.HighestValidationResult == ValidationEnum.Fail;
+	}
+}

@@ -1,0 +1,11 @@
+namespace QUANOTO.Platform.Domain
+{
+    /// <summary>
+    /// Independent is zero, which makes it the default value.
+    /// </summary>
+    internal enum MixedAirPreheatOperationMode
+    {
+        Independent,
+        Supplemental
+    }
+}

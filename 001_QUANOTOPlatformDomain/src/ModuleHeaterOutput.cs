@@ -1,0 +1,12 @@
+using QUANOTO.Platform.Domain.Objects;
+
+namespace QUANOTO.Platform.Domain
+{
+  /// <summary>
+  /// Heater module result.
+  /// </summary>
+  internal class ModuleHeaterOutput : ModuleOutput
+  {
+    internal HeaterOutput Heater;
+  }
+}

@@ -1,0 +1,12 @@
+namespace QUANOTO.Platform.Domain
+{
+    public enum NameplatePowerPoint
+    {
+        /// <summary>
+        /// Power points start at one; zero is not a defined member.
+        /// </summary>
+        PowerPoint1 = 1,
+        PowerPoint2 = 2,
+        PowerPoint3 = 3,
+    }
+}

@@ -1,0 +1,18 @@
+namespace QUANOTO.Platform.Domain
+{
+    public enum OpeningType
+    {
+        /// <summary>
+        /// NotSet is minus one, so SupplyAir takes zero by implicit numbering.
+        /// </summary>
+        NotSet = -1,
+        SupplyAir,
+        OutsideAir,
+        ReturnAir,
+        ReturnAirBypass,
+        ExhaustAir,
+        EconOA,
+        EconRA,
+        AirTunnel
+    }
+}

@@ -1,0 +1,17 @@
+namespace QUANOTO.Platform.Domain
+{
+    /// <summary>
+    /// Sqlite is zero, which makes it the default value.
+    /// </summary>
+    public enum PerformanceDbType
+    {
+        /// <summary>
+        /// Sqlite
+        /// </summary>
+        Sqlite,
+        /// <summary>
+        /// SqlServer
+        /// </summary>
+        SqlServer,
+    }
+}

@@ -1,0 +1,11 @@
+namespace QUANOTO.Platform.Domain
+{
+    /// <summary>
+    /// English is zero, which makes it the default value.
+    /// </summary>
+    public enum PerformanceValuesOutputUnitSystem
+    {
+        English,
+        Metric,
+    }
+}

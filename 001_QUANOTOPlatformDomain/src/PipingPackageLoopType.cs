@@ -1,0 +1,11 @@
+namespace QUANOTO.Platform.Domain
+{
+    /// <summary>
+    /// Primary is zero, which makes it the default value.
+    /// </summary>
+    public enum PipingPackageLoopType
+    {
+        Primary,
+        Secondary
+    }
+}

@@ -1,0 +1,13 @@
+namespace QUANOTO.Platform.Domain
+{
+    public enum Planes3D
+    {
+        /// <summary>
+        /// NotSet is zero, which makes it the default value.
+        /// </summary>
+        NotSet,
+        XYPlane,
+        YZPlane,
+        ZXPlane,        
+    }
+}

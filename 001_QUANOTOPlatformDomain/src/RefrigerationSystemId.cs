@@ -1,0 +1,18 @@
+namespace QUANOTO.Platform.Domain
+{
+    public enum RefrigerationSystemId
+    {
+        /// <summary>
+        /// NotSet is zero; systems A through H take 1 to 8.
+        /// </summary>
+        NotSet = 0,
+        SystemA = 1,
+        SystemB = 2,
+        SystemC = 3,
+        SystemD = 4,
+        SystemE = 5,
+        SystemF = 6,
+        SystemG = 7,
+        SystemH = 8
+    }
+}

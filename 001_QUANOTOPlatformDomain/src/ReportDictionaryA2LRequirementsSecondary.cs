@@ -1,0 +1,22 @@
+namespace QUANOTO.Platform.Domain
+{
+    /// <summary>
+    /// Same member list as the primary A2L enum, so the values match one for one.
+    /// </summary>
+    public enum ReportDictionaryA2LRequirementsSecondary
+    {
+        Title,
+        HeightsEnglish,
+        HeightsMetric,
+        LargestCircuitCharge,
+        MinimumCirculationAirflow,
+        MinimumRoomArea1,
+        MinimumRoomArea2,
+        MinimumRoomArea3,
+        MinimumRoomArea4,
+        MinimumCirculationAirflowMarks,
+        TableMarks,
+        TableNotesEnglish,
+        TableNotesMetric,
+    }
+}

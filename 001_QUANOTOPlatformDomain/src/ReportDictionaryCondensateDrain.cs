@@ -1,0 +1,16 @@
+namespace QUANOTO.Platform.Domain
+{
+    /// <summary>
+    /// Internal; the members use implicit numbering from zero.
+    /// </summary>
+    internal enum ReportDictionaryCondensateDrain
+    {
+        StaticPressure,
+        TrapHeightMinimumX,
+        TrapHeightMinimumX2,
+        TrapHeightMinimumY,
+        Disclaimer,
+        Quantity,
+        Size,
+    }
+}

@@ -1,0 +1,11 @@
+namespace QUANOTO.Platform.Domain
+{
+    /// <summary>
+    /// Sqlite is zero, which makes it the default value.
+    /// </summary>
+    internal enum ResourceLoaderType
+    {
+        Sqlite,
+        Assembly,
+    }
+}

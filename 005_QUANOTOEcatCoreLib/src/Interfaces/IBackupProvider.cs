@@ -1,0 +1,10 @@
+namespace QUANOTO.Ecat.CoreLib.Interfaces
+{
+    /// <summary>
+    /// Makes a backup copy of the order database.
+    /// </summary>
+    public interface IBackupProvider
+    {
+        void BackUpOrderDB();
+    }
+}

@@ -1,0 +1,16 @@
+using QUANOTO.Ecat.CoreLib.Configuration;
+using QUANOTO.Ecat.Domain.Enum;
+using CommunityToolkit.Mvvm.Messaging.Messages;
+
+namespace QUANOTO.Ecat.CoreLib.Messages
+{
+    /// <summary>
+    /// Carries the updated application settings object.
+    /// </summary>
+    public class AppSettingsUpdMessage : ValueChangedMessage<AppSettings>
+    {
+        public AppSettingsUpdMessage(AppSettings value) : base(value)
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace QUANOTO.Platform.Drawing;
+
+/// <summary>
+/// Page orientation for a drawing layout.
+/// </summary>
+enum LayoutOrientation
+{
+    Portrait,
+    Landscape
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace QUANOTO.Platform.Drawing
+{
+    /// <summary>
+    /// A single result for rail grouping.
+    /// </summary>
+    internal class RailGroupResult : IComparable<RailGroupResult>
+    {
+        internal List<Bounds2D> Rails;
+        internal int Count => Rails.Count;
+        internal int Spacing_in;
+        internal List<double> ShiftsLeft = new();
+        internal List<double> ShiftsRight = new();
+        /// <summary>
+        /// Each recorded shift counts as one collision.
+        /// </summary>
+        internal int Collisions => ShiftsLeft.Count + ShiftsRight.Count;
+        internal double XPos_in, XShift_in;
+
+        internal RailGroupResult(List<Bounds2D> rails, int spacing_in, double xPos_in)
+        {
+            Rails = rails;
+            Spacing_in = spacing_in;
+            XPos_in = xPos_in;
+        }
+
+        public int CompareTo(RailGroupResult other)
+        {
+            // Fewer collisions rank first. On ties, Min throws if both shift lists are empty.
+            int result = Collisions.CompareTo(other.Collisions);
+            if (result == 0)
+                result = ShiftsLeft.Min().CompareTo(other.ShiftsLeft.Min());
+            if (result == 0)
+                result = ShiftsRight.Min().CompareTo(other.ShiftsRight.Min());
+            return result;
+        }
+
+        public override string ToString()
+        {
+            return $"Rails: {Rails.Count}, Collisions: {Collisions}, Spacing: {Spacing_in}";
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows.Controls;
+using QUANOTO.Ecat.Domain.Data.Calculation;
+using QUANOTO.Ecat.WPFApp.Controls;
+
+namespace QUANOTO.Ecat.WPFApp.Views.Components
+{
+    public partial class ExhaustFanView : UserControl
+    {
+        /// <summary>
+        /// Input panel for the exhaust fan component.
+        /// </summary>
+        public ExhaustFanView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace QUANOTO.Platform.Extension
+{
+  internal static class ExChar
+  {
+#if NETSTANDARD2_0
+    internal static bool IsAsciiDigit(char c) => '0' <= c && c <= '9';
+
+#else
+    internal static bool IsAsciiDigit(char c) => char.IsAsciiDigit(c);
+#endif
+  }
+}

@@ -1,0 +1,14 @@
+namespace QUANOTO.Platform;
+
+/// <summary>
+/// Public, unlike the other platform types; renaming or reordering members changes the public
+/// contract.
+/// </summary>
+public enum PlatformFileType
+{
+    Dwg,
+    Dxf,
+    Pdf,
+    Svg,
+    Png,
+}

@@ -1,0 +1,197 @@
+namespace QUANOTO.Platform
+{
+    /// <summary>
+    /// Codes are grouped by quantity in blocks of 50, so a code divided by 50 gives its group.
+    /// Aliases share a code, so they compare equal, and ToString may return either name.
+    /// </summary>
+    internal enum Units
+    {
+        /// <summary>
+        /// With no initializer this starts at 0. The default value of Units is therefore
+        /// Amperage_A.
+        /// </summary>
+        Amperage_A,
+        Amperage_kA,
+        Angle_rad = 50,
+        Angle_degree,
+        Angle_arcminute,
+        Angle_arcsecond,
+
+        Area_ft2 = 100,
+        Area_in2,
+        Area_m2,
+        Area_mm2,
+
+        ConductivityThermal_btuHOURFTR = 150,
+        ConductivityThermal_wMK,
+
+        Density_lbmFT3 = 200,
+        Density_kgM3,
+
+        /// <summary>
+        /// Both finIN and fpi are 250. finCM is 251, because it follows from the last value.
+        /// </summary>
+        DensityFin_finIN = 250,
+        DensityFin_fpi = 250,
+        DensityFin_finCM,
+        DensityFin_finM,
+
+        Dimensionless = 300,
+
+        EfficiencyEnergy_EER = 350,
+        EfficiencyEnergy_COP,
+        EfficiencyEnergy_kwTON,
+        EfficiencyEnergy_kwKW,
+
+        EffiencyMoistureRemoval_lbmKWHR = 400,
+        EffiencyMoistureRemoval_kgKWHR,
+
+        Enthalpy_btuLBM = 450,
+        Enthalpy_jKG,
+
+        Entropy_btuLBMR = 500,
+        Entropy_jKGK,
+
+        FlowRateMass_lbmHOUR = 550,
+        FlowRateMass_lbmMIN,
+        FlowRateMass_kgSEC,
+        FlowRateMass_kgHOUR,
+
+        /// <summary>
+        /// cfm aliases ft3MIN at 600, and gpm aliases galMIN at 602. A switch cannot list both
+        /// names of an alias pair as separate cases.
+        /// </summary>
+        FlowRateVolumetric_ft3MIN = 600,
+        FlowRateVolumetric_cfm = 600,
+        FlowRateVolumetric_ft3HOUR,
+        FlowRateVolumetric_galMIN,
+        FlowRateVolumetric_gpm = 602,
+        FlowRateVolumetric_lMIN,
+        FlowRateVolumetric_lSEC,
+        FlowRateVolumetric_m3HOUR,
+        FlowRateVolumetric_m3MIN,
+        FlowRateVolumetric_m3SEC,
+
+        Force_lbf = 650,
+        Force_N,
+
+        FoulingFactor_hourft2rBTU = 700,
+        FoulingFactor_m2kW,
+
+        Frequency_Hz = 750,
+
+        FrequencyRotational_revMIN = 800,
+
+        HeatFlux_wM2 = 850,
+        HeatFlux_btuHOURFT2,
+
+        HeatTransferCoefficient_btuHOURFT2R = 900,
+        HeatTransferCoefficient_wM2K,
+
+        HumidityRatio_grainLBM = 950,
+        HumidityRatio_grainKG,
+        HumidityRatio_lbmLBM,
+        HumidityRatio_kgKG,
+
+        Length_in = 1000,
+        Length_ft,
+        Length_mile,
+        Length_mm,
+        Length_cm,
+        Length_m,
+        Length_km,
+
+        Mass_lbm = 1050,
+        Mass_ozm,
+        Mass_kg,
+
+        MassFlux_lbmFT2SEC = 1100,
+        MassFlux_lbmFT2HOUR,
+        MassFlux_kgM2SEC,
+
+        MomentOfInertia_lbmft2 = 1150,
+        MomentOfInertia_lbmin2,
+        MomentOfInertia_kgm2,
+
+        Percent_percentage = 1200,
+        Percent_fraction,
+
+        Phase = 1250,
+
+        Power_btuHOUR = 1300,
+        Power_MBH,
+        Power_tons,
+        Power_ftlbfSEC,
+        Power_ftlbfMIN,
+        Power_hp,
+        Power_W,
+        Power_kW,
+
+        /// <summary>
+        /// The codes here are out of order. inHg resets the count to 1351, so ft is 1353 and lbfIN2
+        /// is 1354, the same as psi. Later members continue from there, with Pa at 1356.
+        /// </summary>
+        Pressure_inwg = 1350,
+        Pressure_psi = 1354,
+        Pressure_inHg = 1351,
+        Pressure_mmHg,
+        Pressure_ft,
+        Pressure_lbfIN2,
+        Pressure_m,
+        Pressure_Pa,
+        Pressure_kPa,
+        Pressure_MPa,
+
+        ResistanceThermal_hourft2rBTU = 1400,
+        ResistanceThermal_m2kW,
+
+        Sound_dB = 1450,
+
+        SpecificHeat_btuLBMR = 1500,
+        SpecificHeat_jKGK,
+
+        SurfaceTension_lbfFT = 1550,
+        SurfaceTension_nM,
+
+        Temperature_F = 1600,
+        Temperature_R,
+        Temperature_C,
+        Temperature_K,
+
+        TemperatureDifferential_F = 1650,
+        TemperatureDifferential_R,
+        TemperatureDifferential_C,
+        TemperatureDifferential_K,
+
+        Time_sec = 1700,
+        Time_min,
+        Time_hour,
+        Time_day,
+
+        VelocityLinear_ftSEC = 1750,
+        VelocityLinear_ftMIN,
+        VelocityLinear_ftHOUR,
+        VelocityLinear_mileHOUR,
+        VelocityLinear_mSEC,
+
+        ViscosityDynamic_lbmFTHOUR = 1800,
+        ViscosityDynamic_lbmFTSEC,
+        ViscosityDynamic_Pas,
+
+        Volume_in3 = 1850,
+        Volume_ft3,
+        Volume_gal,
+        Volume_mm3,
+        Volume_liter,
+        Volume_m3,
+
+        VolumeSpecific_ft3LBM = 1900,
+        VolumeSpecific_m3KG,
+
+        Voltage_V = 1950,
+
+        Weight_oz = 2000,
+        Weight_lbf,
+        Weight_N,
+    }
+}

@@ -1,0 +1,277 @@
+using QUANOTO.Calculations.Domain.Objects.Fluids;
+using QUANOTO.Ecat.Performance.Utilities.Compressors;
+using System.Collections.Generic;
+namespace QUANOTO.Domain.Objects
+{
+    /// <summary>
+    /// Performance values are computed on first read from the current temperatures and cached until
+    /// Reset or Update.
+    /// </summary>
+    public class Compressor : Motor
+    {
+        public Compressor()
+            : base()
+        {
+
+        }
+
+        private double? capacity;
+        private double? power;
+        private double? current;
+        private double? massFlow;
+        private double? totalHeatOfRejection;
+        private double? energyEfficiencyRatio;
+        private double? coefficientOfPerformance;
+        private double? compressionRatio;
+
+        private bool? validOperation;
+
+
+        /// <summary>
+        /// Always null in this class and passed as-is to every curve calculation. The public
+        /// coefficient lists are never consulted.
+        /// </summary>
+        private List<KeyValuePair<string, double>> coefficients = null;
+
+
+
+        public string Product
+        {
+            get;
+            set;
+        }
+
+        public double Weight
+        {
+            get;
+            set;
+        }
+
+
+        public double Displacement
+        {
+            get;
+            set;
+        }
+
+        public List<double> CapacityCoefficients
+        {
+            get;
+            set;
+        }
+
+        public List<double> PowerCoefficients
+        {
+            get;
+            set;
+        }
+
+        public List<double> CurrentCoefficients
+        {
+            get;
+            set;
+        }
+
+        public List<double> MassFlowCoefficients
+        {
+            get;
+            set;
+        }
+
+        public string Model
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Setting the temperatures directly does not clear the cache, so earlier results stay in
+        /// place. Use Update instead.
+        /// </summary>
+        public double EvaporationTemperature
+        {
+            get;
+            set;
+        }
+
+        public double CondensingTemperature
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Not used by CompressionRatio, which always evaluates R410A.
+        /// </summary>
+        public CompressibleFluidType RefrigerantType
+        {
+            get;
+            set;
+        }
+
+
+
+
+        public double Capacity
+        {
+            get
+            {
+                if (capacity == null)
+                {
+                    capacity = CompressorEngine.CalculateCapacity(EvaporationTemperature, CondensingTemperature, coefficients);
+                }
+                return (double)capacity;
+            }
+        }
+
+        public double Power
+        {
+            get
+            {
+                if (power == null)
+                {
+                    power = CompressorEngine.CalculatePower(EvaporationTemperature, CondensingTemperature, coefficients);
+                }
+
+                return (double)power;
+            }
+        }
+
+        public double Current
+        {
+            get
+            {
+                if (current == null)
+                {
+                    current = CompressorEngine.CalculateCurrent(EvaporationTemperature, CondensingTemperature, coefficients);
+                }
+
+                return (double)current;
+            }
+        }
+
+        /// <summary>
+        /// Filled from CalculateCurrent, so it holds the same value as Current.
+        /// </summary>
+        public double MassFlow
+        {
+            get
+            {
+                if (massFlow == null)
+                {
+                    massFlow = CompressorEngine.CalculateCurrent(EvaporationTemperature, CondensingTemperature, coefficients);
+                }
+
+                return (double)massFlow;
+            }
+        }
+
+        /// <summary>
+        /// Reading this also computes and caches Capacity and Power.
+        /// </summary>
+        public double TotalHeatOfRejection
+        {
+            get
+            {
+                if (totalHeatOfRejection == null)
+                {
+                    totalHeatOfRejection = CompressorEngine.CalculateTotalHeatOfRejection(Capacity, Power);
+                }
+
+                return (double)totalHeatOfRejection;
+            }
+        }
+
+
+        public double EnergyEfficiencyRatio
+        {
+            get
+            {
+                if (energyEfficiencyRatio == null)
+                {
+                    energyEfficiencyRatio = CompressorEngine.CalculateEnergyEfficiencyRatio(Capacity, Power);
+                }
+
+                return (double)energyEfficiencyRatio;
+            }
+        }
+
+        public double CoefficientOfPerformance
+        {
+            get
+            {
+                if (coefficientOfPerformance == null)
+                {
+                    coefficientOfPerformance = CompressorEngine.CalculateCoefficientOfPerformance(Capacity, Power);
+                }
+                return (double)coefficientOfPerformance;
+            }
+        }
+
+        public double CompressionRatio
+        {
+            get
+            {
+                if (compressionRatio == null)
+                {
+                    // Condensing pressure is taken as saturated vapor at quality 1 and evaporating
+                    // pressure as saturated liquid at quality 0.
+                    FluidPoint condensing = FluidPoint.Create(CompressibleFluidType.R410A, FluidPointInputOption.TemperatureAndQuality, CondensingTemperature, 1.0);
+                    FluidPoint evaporating = FluidPoint.Create(CompressibleFluidType.R410A, FluidPointInputOption.TemperatureAndQuality, EvaporationTemperature, 0.0);
+                    compressionRatio = CompressorEngine.CalculateCompressionRatio(condensing.Pressure, evaporating.Pressure);
+                }
+                return (double)compressionRatio;
+            }
+        }
+
+        /// <summary>
+        /// Cached like the performance values, so it also goes stale after a direct temperature
+        /// change.
+        /// </summary>
+        public bool ValidOperation
+        {
+            get
+            {
+                if (validOperation == null)
+                {
+                    validOperation = CompressorEngine.CheckCompressorEnvelope(EvaporationTemperature, CondensingTemperature);
+                }
+
+                return (bool)validOperation;
+            }
+        }
+
+        public Motor Operating { get; private set; }
+
+        public Motor Nominal { get; private set; }
+
+        /// <summary>
+        /// Clears the cache before the new temperatures go in, so the next reads recompute from
+        /// them.
+        /// </summary>
+        public void Update(double evaporationTemperature, double condensingTemperature)
+        {
+            Reset();
+            this.EvaporationTemperature = evaporationTemperature;
+            this.CondensingTemperature = condensingTemperature;
+        }
+
+        /// <summary>
+        /// Nulls every cached result. Any new cached field must be added here or it will outlive a
+        /// temperature change.
+        /// </summary>
+        public void Reset()
+        {
+            capacity = null;
+            power = null;
+            current = null;
+            massFlow = null;
+            totalHeatOfRejection = null;
+            energyEfficiencyRatio = null;
+            coefficientOfPerformance = null;
+            compressionRatio = null;
+
+            validOperation = null;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using QUANOTO.Ecat.Domain.Enums.Performance.Aero;
+using QUANOTO.Ecat.Performance.Utilities.Psychrometrics;
+
+namespace QUANOTO.Domain.Objects.Psychrometrics
+{
+    public class AirflowPoint : PsychrometricPoint
+    {
+        private double? massFlowRate;
+        public AirflowPoint(double drybulb, double grains, double altitude, double airflowRate) : base(drybulb, grains, (int)altitude)
+        {
+            this.AirflowRate = airflowRate;
+        }
+
+
+        public AirflowPoint(double input1, double input2, PsychrometricInputOption selectedInputs, double altitude, double airflowRate) : base(input1, input2, (int)altitude, selectedInputs)
+        {
+            this.AirflowRate = airflowRate;
+        }
+
+
+        public double AirflowRate { get; set; }
+
+        public double MassflowRate
+        {
+            get
+            {
+                if (!massFlowRate.HasValue)
+                {
+                    massFlowRate = CalculateMassFlow();
+                }
+                return massFlowRate.Value;
+            }
+        }
+
+        private double CalculateMassFlow()
+        {
+
+            double massflow = this.AirflowRate * this.Density * 60;
+
+            return massflow;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace QUANOTO.Domain.Objects
+{
+    /// <summary>
+    /// Unit type with no members of its own.
+    /// </summary>
+    public class Rooftop : Unit
+    {
+    }
+}

@@ -1,0 +1,41 @@
+#nullable disable
+
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
+
+namespace QUANOTO.UnitControls.TerminalBlock.Configuration;
+
+/// <summary>
+///     Class used to store all TerminalBlockConfigurations
+/// </summary>
+[Serializable]
+[XmlInclude(typeof(TerminalBlockConfiguration))]
+class TerminalBlockConfigurations : List<TerminalBlockConfiguration>, ICloneable
+{
+    /// <summary>
+    /// MemberwiseClone on a List subclass copies the list's internal array reference, so the clone
+    /// shares its items and storage with the source.
+    /// </summary>
+    public object Clone()
+    {
+        return MemberwiseClone();
+    }
+    internal string ToXMLString
+    {
+        get
+        {
+            var builder = new StringWriter();
+
+            var serializer = new XmlSerializer(GetType());
+            // Serializes a shallow copy using the runtime type, so XmlInclude is needed for the
+            // element type to be recognised.
+            serializer.Serialize(builder, MemberwiseClone()); //note MemberwiseClone
+
+            var xmlOut = builder.ToString();
+
+            return xmlOut;
+        }
+    }
+}

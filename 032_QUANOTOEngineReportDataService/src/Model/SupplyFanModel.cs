@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+
+namespace QUANOTO.Engine.Report.DataService.Model;
+
+/// <summary>
+/// Supply fan worksheet report model.
+/// </summary>
+public class SupplyFanModel : QuanotoBaseReportModel
+{
+    public OrderHeaderORGRBB OrderHeader { get; set; }
+    public IEnumerable<OrderDetailORGRBB> OrderDetails { get; set; }
+    public List<FanPumpDetail> JobInfo { get; set; }
+    public List<FanPumpDetail> WheelSpecification { get; set; }
+    public List<FanPumpDetail> OperatingCondition { get; set; }
+    public List<FanPumpDetail> MotorSelection { get; set; }
+    public List<FanPumpDetail> FanPerformance { get; set; }
+    public List<FanSoundPower> FanSoundPowers { get; set; }
+    public string MaxDuctSP { get; set; }
+    public string Name { get; set; }
+    public bool HasFanDataError { get; set; }
+    public string Exception { get; set; }
+    /// <summary>
+    /// Static and read in the base constructor, so all instances share the title that was set
+    /// before construction.
+    /// </summary>
+    public static string ReportName { get; set; }
+    public string SupplyFanImgPath { get; set; }
+    public SupplyFanModel() : base(ReportName)
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace QUANOTO.Engine.Report.DataService.Model;
+
+/// <summary>
+/// One feature option with its category.
+/// </summary>
+public class TestFStringFeatureOption
+{
+    public string FeatureOption { get; set; }
+    public string FeatureCategory { get; set; }
+}

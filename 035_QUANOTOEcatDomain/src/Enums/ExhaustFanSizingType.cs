@@ -1,0 +1,15 @@
+namespace QUANOTO.Ecat.Domain.Enums;
+/// <summary>
+/// Picks which airflow sizes the exhaust fan.
+/// </summary>
+public enum ExhaustFanSizingType
+{
+	/// <summary>
+	/// Return Air CFM
+	/// </summary>
+	RACFM,
+	/// <summary>
+	/// Exhaust CFM
+	/// </summary>
+	EXCFM
+}

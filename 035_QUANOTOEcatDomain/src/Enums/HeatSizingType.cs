@@ -1,0 +1,9 @@
+namespace QUANOTO.Ecat.Domain.Enums;
+
+/// <summary>
+/// Values 0 to 2 in order.
+/// </summary>
+public enum HeatSizingType
+{
+    Emergency, Auxiliary, McaLimited
+}

@@ -1,0 +1,1806 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Text;
+using System.IO;
+using System.Diagnostics;
+using System.Reflection;
+
+   using System.Collections.Generic;
+namespace WindowsFormsApplication1
+{
+    public partial class AAEPForm : System.Windows.Forms.Form
+    {
+
+        /// <summary>
+        /// Runs the whole simulation for every plant in three stages. First each plant's input is
+        /// expanded and its HVAC fields are rewritten from the user's system data into plantN.idf.
+        /// Next the weather file is staged and RUNEP.BAT is filled in and run once per plant. Last
+        /// the result tables are post-processed. The project is saved first so that currentsavefile
+        /// names the outputs.
+        /// </summary>
+        private void runEnergyPCToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // A project that already has a file is saved over; otherwise the user is asked for
+            // one. Later steps build output names from currentsavefile.
+            if (currentsavefile != null)
+                saveover();
+            else
+                activatesave();
+            
+                    // Holds one rewritten input path per plant. Its size of 10 caps nplants,
+                    // because plant p is stored at index p.
+                    string[] idflocs = new string[10];
+                    for (int p = 0; p < ap.nplants; p++)
+                    {
+                            writeinfile("in.idf",p);
+                            // CodeBase is a URI. GetDirectoryName turns it into a path that still
+                            // begins with "file:\", and the first six characters are cut off below
+                            // to leave a plain directory.
+                            string filelocx = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                            executablename = filelocx.Remove(0, 6);
+                            // ExpandObjects reads in.idf from the executable's directory and
+                            // writes expanded.idf there. That is why writeinfile writes in.idf for
+                            // plant p just before this.
+                            string expandloc = Path.Combine(executablename, "ExpandObjects.exe");
+                            CommandLib.CommandObj objcmd = new CommandLib.CommandObj();
+                            ProcessStartInfo startinfo = new ProcessStartInfo { FileName = expandloc };
+                            Process IDFcmd = Process.Start(startinfo);
+                            // Waits at most 15 minutes (15 * 60 * 1000 ms). On timeout the process
+                            // is killed and the loop goes on, using whatever expanded.idf is
+                            // present.
+                            if (IDFcmd.WaitForExit(15 * 60 * 1000))
+                            {
+                                int e1 = IDFcmd.ExitCode;
+                            }
+                            else
+                            {
+                                MessageBox.Show("The system timed out waiting for the simulation");
+                                IDFcmd.Kill();
+                            }
+                            string expandidf = Path.Combine(executablename, "expanded.idf");
+                            string in1 = Path.Combine(executablename, "in.idf");
+                            // Spins for about 5 seconds before the expanded.idf check, so the file
+                            // has time to appear after the expander exits.
+                            DateTime dt = DateTime.Now;
+                            int sec = 0;
+                            while (sec < 5)
+                            {
+                                sec = (int)((DateTime.Now.Subtract(dt)).TotalSeconds);
+                            }
+
+                            // If no expanded.idf exists, this plant gets no idflocs entry and none
+                            // of the rewriting below runs for it.
+                            if (File.Exists(expandidf))
+                            {
+                                // in.idf is removed so the next plant's writeinfile starts from
+                                // nothing.
+                                File.Delete(in1);
+                                StringBuilder bld = new StringBuilder();
+                                bld.Append("plant");
+                                bld.Append(p);
+                                bld.Append(".idf");
+                                // Example: for p = 2 the copy is named plant2.idf in the
+                                // executable directory. Any old copy is deleted first, because
+                                // File.Copy does not overwrite.
+                                string planti = Path.Combine(executablename, bld.ToString());
+                                idflocs[p] = planti;
+                                if (File.Exists(planti))
+                                    File.Delete(planti);
+                                File.Copy(expandidf, planti);
+                                StringBuilder bld2 = new StringBuilder();
+                                string[] lines = File.ReadAllLines(planti);
+                            // The lines go into an ArrayList so that fields can be replaced in
+                            // place and new lines inserted while scanning. Every later offset (ss
+                            // + n) counts lines from an object's header or key line.
+                            ArrayList arr1 = new ArrayList();
+                            for (int i = 0; i < lines.Length; i++)
+                            {
+                                arr1.Insert(i, lines[i]);
+                            }
+                                // Field names and default values for the optional tail of
+                                // Coil:Cooling:DX:TwoSpeed. They are matched by position:
+                                // nameprebuild[k] is paired with buildcommid[k] and is expected at
+                                // line offset 21 + k from the coil header.
+                                string[] nameprebuild = new string[10];
+                                string[] buildcommid = new string[10];
+                                nameprebuild[0] = "Condenser Air Inlet Node Name";
+                                nameprebuild[1] = "Condenser Type";
+                                nameprebuild[2] = "High Speed Evaporative Condenser Effectiveness";
+                                nameprebuild[3] = "High Speed Evaporative Condenser Air Flow Rate";
+                                nameprebuild[4] = "High Speed Evaporative Condenser Pump Rated Power Consumption";
+                                nameprebuild[5] = "Low Speed Evaporative Condenser Effectiveness";
+                                nameprebuild[6] = "Low Speed Evaporative Condenser Air Flow Rate";
+                                nameprebuild[7] = "Low Speed Evaporative Condenser Pump Rated Power Consumption";
+                                nameprebuild[8] = "Supply Water Storage Tank Name";
+                                nameprebuild[9] = "Condensate Collection Water Storage Tank Name";
+
+                                // These four field names are appended after the condenser/tank
+                                // fields of DX coils. Their values come from each system's
+                                // compressor settings.
+                                string ctypename = "Compressor Type";
+                                string plfname1 = "PLFFPLR Curve 1 Name";
+                                string plfname2 = "PLFFPLR Curve 2 Name";
+                                string minplrname = "Minimum Part Load Ratio";
+
+                                buildcommid[0] = "";
+                                buildcommid[1] = "AirCooled";
+                                buildcommid[2] = "0.9";
+                                buildcommid[3] = "autosize";
+                                buildcommid[4] = "autosize";
+                                buildcommid[5] = "0.9";
+                                buildcommid[6] = "autosize";
+                                buildcommid[7] = "autosize";
+                                buildcommid[8] = "";
+                                buildcommid[9] = "";
+
+                                //Check if cooling systems of type dx cooling with condenser included.
+                                if (st.nsystems[0] > 0)
+                                {
+                                    // The loop reads arr1.Count on every pass, so lines inserted
+                                    // at ss + 1 are visited too. The inserted lines use "Water"
+                                    // with a capital W, while the match uses lowercase "water".
+                                    // Contains is case sensitive, so inserted lines never trigger
+                                    // the match again.
+                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    {
+                                        string dummy1 = arr1[ss].ToString();
+                                        string dummyx = "";
+                                        // For a SingleSpeed coil, the object type line is taken to
+                                        // sit 27 lines above the condensate tank field, and the
+                                        // coil name 26 lines above it. Negative indexes are
+                                        // avoided by leaving the string empty.
+                                        if (ss >= 27) dummyx = arr1[ss - 27].ToString();
+                                        if (version != 7)
+                                        if (dummy1.Contains("Condensate Collection water Storage Tank Name")&&dummyx.Contains("Coil:Cooling:DX:SingleSpeed"))
+                                        {
+                                            string dummya = "";
+                                            if (ss >= 26) dummya = arr1[ss - 26].ToString();
+                                            for (int j = 0; j < st.nsystems[0]; j++)
+                                            {
+                                                // A coil is changed only when its name contains a
+                                                // system name of type 0 and that system is connected
+                                                // to plant p. If several names match, each match
+                                                // inserts its own set of lines.
+                                                if (dummya.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
+                                                {
+                                                    string etype = "";
+                                                    // compressortype 0, 1 and 2 map to the three
+                                                    // compressor type keywords. Any other value leaves
+                                                    // the field value empty.
+                                                    if (st.ts.system1[j].systemunitary.compressortype == 0) etype = "OnOffCompressor";
+                                                    else if (st.ts.system1[j].systemunitary.compressortype == 1) etype = "HotGasBypass";
+                                                    else if (st.ts.system1[j].systemunitary.compressortype == 2) etype = "VariableCapacity";
+                                                    string plfcurve1 = st.ts.system1[j].systemunitary.plfcurve1;
+                                                    string plfcurve2 = st.ts.system1[j].systemunitary.plfcurve2;
+                                                    string minplr = st.ts.system1[j].systemunitary.minplr.ToString();
+                                                    string outline1 = buildoutline(1, etype, ctypename);
+                                                    string outline2 = buildoutline(1, plfcurve1, plfname1);
+                                                    string outline3 = buildoutline(1, plfcurve2, plfname2);
+                                                    string outline4 = buildoutline(2, minplr, minplrname);
+                                                    Queue q1 = new Queue();
+                                                    q1.Enqueue(outline1);
+                                                    q1.Enqueue(outline2);
+                                                    q1.Enqueue(outline3);
+                                                    q1.Enqueue(outline4);
+                                                    // The four compressor lines go directly after the
+                                                    // tank field. The tank line is then rebuilt with
+                                                    // mode 1, so it no longer ends the object, and the
+                                                    // new minimum part load ratio line (mode 2) takes
+                                                    // that role.
+                                                    arr1.InsertRange(ss + 1, q1);
+                                                    string[] dummyname = dummy1.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                    string dummy2 = dummyname[0].Trim();
+                                                    string g1 = buildoutline(1, dummy2, "Condensate Collection water Storage Tank Name");
+                                                    arr1[ss] = g1;
+                                                }
+                                            }
+                                        }
+                                        string dummyb = "";
+                                        if (ss >= 25) dummyb = arr1[ss - 25].ToString();
+                                        if (version != 7)
+                                            if (dummy1.Contains("Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation")
+                                                && dummyb.Contains("Coil:Cooling:DX:SingleSpeed")
+                                                && !arr1[ss + 2].ToString().Contains("Condensate Collection water Storage Tank Name"))
+                                            {
+                                                string dummya = "";
+                                                if (ss >= 24) dummya = arr1[ss - 24].ToString();
+                                                for (int j = 0; j < st.nsystems[0]; j++)
+                                                {
+                                                    if (dummya.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
+                                                    {
+                                                        string supplytankname = "Supply Water Storage Tank Name";
+                                                        string condtankname = "Condensate Collection Water Storage Tank Name";
+                                                        // A single space is written for the tank names, so
+                                                        // the fields are present but carry no tank.
+                                                        string supplytank = " ";
+                                                        string condtank = " ";
+                                                        string etype = "";
+                                                        if (st.ts.system1[j].systemunitary.compressortype == 0) etype = "OnOffCompressor";
+                                                        else if (st.ts.system1[j].systemunitary.compressortype == 1) etype = "HotGasBypass";
+                                                        else if (st.ts.system1[j].systemunitary.compressortype == 2) etype = "VariableCapacity";
+                                                        string plfcurve1 = st.ts.system1[j].systemunitary.plfcurve1;
+                                                        string plfcurve2 = st.ts.system1[j].systemunitary.plfcurve2;
+                                                        string minplr = st.ts.system1[j].systemunitary.minplr.ToString();
+                                                        string lsupplytanks = buildoutline(1, supplytank, supplytankname);
+                                                        string lcondstanks = buildoutline(1, condtank, condtankname);
+                                                        string etype1 = buildoutline(1, etype, ctypename);
+                                                        string outline2 = buildoutline(1, plfcurve1, plfname1);
+                                                        string outline3 = buildoutline(1, plfcurve2, plfname2);
+                                                        string outline4 = buildoutline(2, minplr, minplrname);
+                                                        Queue q1 = new Queue();
+                                                        q1.Enqueue(lsupplytanks);
+                                                        q1.Enqueue(lcondstanks);
+                                                        q1.Enqueue(etype1);
+                                                        q1.Enqueue(outline2);
+                                                        q1.Enqueue(outline3);
+                                                        q1.Enqueue(outline4);
+                                                        // Six lines are inserted after the crankcase field:
+                                                        // the two tank fields and then the four compressor
+                                                        // fields. The crankcase line is rewritten with mode
+                                                        // 1 so that the object continues.
+                                                        arr1.InsertRange(ss + 1, q1);
+                                                        string[] dummyname = dummy1.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                        string dummy2 = dummyname[0].Trim();
+                                                        string g1 = buildoutline(1, dummy2, "Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation");
+                                                        arr1[ss] = g1;
+                                                    }
+                                                }
+                                            }
+                                        // For a desuperheater, the name is expected on the next
+                                        // line and the recovery efficiency three lines below the
+                                        // header.
+                                        if (dummy1.Contains("Coil:Heating:Desuperheater"))
+                                        {
+                                            string dummy0 = "";
+                                            if (ss + 1 < arr1.Count)
+                                            {
+                                                dummy0 = arr1[ss + 1].ToString();
+                                                for (int j = 0; j < st.nsystems[0]; j++)
+                                                {
+                                                    if (dummy0.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
+                                                    {
+                                                        string dummya = "";
+                                                        if (ss + 3 < arr1.Count)
+                                                        {
+                                                            dummya = arr1[ss + 3].ToString();
+                                                            if (dummya.Contains("Heat Reclaim Recovery Efficiency"))
+                                                            {
+                                                                string[] dummyname = dummya.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                string dummyc = dummyname[0].Trim();
+                                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                                                double dumc = dd1.doubleoutput(dummyc);
+                                                                double dumg = 0;
+                                                                // reheatpercentage 0 halves the current efficiency
+                                                                // and 1 keeps it. For example, 0.8 becomes 0.4 or
+                                                                // stays 0.8. Any other value gives 0.
+                                                                if (st.ts.system1[j].systemunitary.reheatpercentage == 0)
+                                                                    dumg = dumc * 0.50;
+                                                                else if (st.ts.system1[j].systemunitary.reheatpercentage == 1)
+                                                                    dumg = dumc;
+                                                                string dume = dd1.stringoutput(dumg);
+                                                                string dumf = buildoutline(1, dume, "Heat Reclaim Recovery Efficiency");
+                                                                arr1[ss + 3] = dumf;
+                                                            }
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+
+                                    }
+                                }
+                                if (st.nsystems[3] > 0)
+                                {
+                                    // Type 3 systems: VAV fans, hot water pumps, system sizing,
+                                    // and two-speed DX coils.
+                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    {
+                                        string dummy1 = arr1[ss].ToString();
+                                        // Lines containing "!" are reference or comment lines,
+                                        // such as a fan named in another object. They are skipped
+                                        // so that only the fan object itself is matched.
+                                        if (dummy1.Contains("Fan:VariableVolume") && !dummy1.Contains("!"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss + 1 < arr1.Count)
+                                            {
+                                                dummy0 = arr1[ss + 1].ToString();
+                                                for (int j = 0; j < st.nsystems[3]; j++)
+                                                {
+                                                    if (dummy0.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
+                                                    {
+                                                        // The five fan curve coefficients are expected at
+                                                        // lines 9 to 13 after the header. Each one is
+                                                        // replaced only if the label matches, so a different
+                                                        // field order leaves the object untouched.
+                                                        if (ss + 9 < arr1.Count)
+                                                            if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[0]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 1");
+                                                                arr1[ss + 9] = dum1;
+                                                            }
+                                                        if (ss + 10 < arr1.Count)
+                                                            if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[1]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 2");
+                                                                arr1[ss + 10] = dum1;
+                                                            }
+                                                        if (ss + 11 < arr1.Count)
+                                                            if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[2]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 3");
+                                                                arr1[ss + 11] = dum1;
+                                                            }
+                                                        if (ss + 12 < arr1.Count)
+                                                            if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[3]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 4");
+                                                                arr1[ss + 12] = dum1;
+                                                            }
+                                                        if (ss + 13 < arr1.Count)
+                                                            if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[4]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 5");
+                                                                arr1[ss + 13] = dum1;
+                                                            }
+                                                    }
+
+                                                }
+                                            }
+                                        }
+                                        // The pump name line is matched by its words. The pump
+                                        // type must be on the line just above it, and the power
+                                        // field is taken as five lines below the name. A negative
+                                        // power from the user means "keep the file's value".
+                                        if (dummy1.Contains("Hot Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("HW") && !dummy1.Contains("Component"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss - 1 >= 0)
+                                            {
+                                                dummy0 = arr1[ss - 1].ToString();
+                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                    for (int j = 0; j < st.nsystems[3]; j++)
+                                                    {
+                                                        if (dummy1.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
+                                                            if (st.ts.system4[j].pumppowers.boilerpumppower >= 0)
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].pumppowers.boilerpumppower);
+                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
+                                                                arr1[ss + 5] = dum1;
+                                                            }
+                                                    }
+                                            }
+                                        }
+                                        // The supplyfanmaxflow value used as the "unset" marker is
+                                        // -1000 or lower. The sizing object's 18th and 19th lines
+                                        // after the header are rewritten to flow-per-system and
+                                        // then the fan flow. The 19th line ends with ";", so it
+                                        // stays the last field.
+                                        if (dummy1.Contains("Sizing:System"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss + 1 < arr1.Count)
+                                            {
+                                                dummy0 = arr1[ss + 1].ToString();
+                                                for (int j = 0; j < st.nsystems[3]; j++)
+                                                {
+                                                    if (dummy0.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
+                                                        if (st.ts.system4[j].systemvav.supplyfanmaxflow > -1000)
+                                                        {
+                                                            if (ss + 18 < arr1.Count)
+                                                            {
+                                                                // Only the "!-" comment part (index 1) of the old
+                                                                // line is kept. The value is replaced.
+                                                                string[] hold6 = arr1[ss + 18].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                string dumm3 = hold6[1].Trim();
+                                                                StringBuilder sizebld = new StringBuilder();
+                                                                sizebld.Append("Flow/System");
+                                                                sizebld.Append(",          ");
+                                                                sizebld.Append(dumm3);
+                                                                arr1[ss + 18] = sizebld.ToString();
+                                                            }
+                                                            if (ss + 19 < arr1.Count)
+                                                            {
+                                                                string[] hold6 = arr1[ss + 19].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                string dumm3 = hold6[1].Trim();
+                                                                double dumm2 = st.ts.system4[j].systemvav.supplyfanmaxflow;
+                                                                StringBuilder sizebld = new StringBuilder();
+                                                                sizebld.Append(dd1.stringoutput(dumm2));
+                                                                sizebld.Append(";          ");
+                                                                sizebld.Append(dumm3);
+                                                                arr1[ss + 19] = sizebld.ToString();
+                                                            }
+
+                                                        }
+                                                }
+                                            }
+                                        }
+                                        // Two-speed DX coils are changed only when version is not
+                                        // 7. Lines that name the type as a field value ("Cooling
+                                        // Coil Object Type") are excluded so that only the coil
+                                        // header matches.
+                                        if (version != 7)
+                                            if (dummy1.Contains("Coil:Cooling:DX:TwoSpeed") && !dummy1.Contains("Cooling Coil Object Type"))
+                                            {
+                                                Queue xq = new Queue();
+                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                                string dummy0 = "";
+                                                if (ss + 1 < arr1.Count)
+                                                {
+                                                    dummy0 = arr1[ss + 1].ToString();
+                                                    for (int j = 0; j < st.nsystems[3]; j++)
+                                                    {
+                                                        if (dummy0.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
+                                                        {
+                                                            // l1 starts at the first optional field (offset 21).
+                                                            // It moves forward one line for each optional field
+                                                            // that is already present, so inserted lines end up
+                                                            // after the existing ones.
+                                                            int l1 = ss + 21;
+                                                            // Capacity and flow are changed only when both were
+                                                            // given. -1000 or lower means unset, and cop applies
+                                                            // only when it is 0 or above.
+                                                            if (st.ts.system4[j].systemvav.coolingcoilcap > -1000 && st.ts.system4[j].systemvav.supplyfanmaxflow > -1000)
+                                                            {
+                                                                string dumby = "";
+                                                                if (ss + 15 < arr1.Count)
+                                                                {
+                                                                    dumby = arr1[ss + 15].ToString();
+                                                                    if (dumby.Contains("Rated Low Speed Total Cooling Capacity"))
+                                                                    {
+                                                                        string[] dumbyname = dumby.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                        string dumbo = dumbyname[1].Trim();
+                                                                        StringBuilder dumbcap = new StringBuilder();
+                                                                        dumbcap.Append(dd1.stringoutput(st.ts.system4[j].systemvav.coolingcoilcap));
+                                                                        // The line keeps its own terminator: "," stays ","
+                                                                        // and ";" stays ";". This way the object end does
+                                                                        // not move.
+                                                                        if (dumby.Contains(","))
+                                                                            dumbcap.Append(",          ");
+                                                                        else if (dumby.Contains(";"))
+                                                                            dumbcap.Append(";          ");
+                                                                        dumbcap.Append(dumbo);
+                                                                        arr1[ss + 15] = dumbcap.ToString();
+                                                                    }
+                                                                }
+                                                                if (st.ts.system4[j].systemvav.coolingcoilcop >= 0)
+                                                                    if (ss + 17 < arr1.Count)
+                                                                    {
+                                                                        string dumbz = arr1[ss + 17].ToString();
+                                                                        if (dumbz.Contains("Rated Low Speed COP"))
+                                                                        {
+                                                                            string[] dumbvname = dumbz.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string dumbv = dumbvname[1].Trim();
+                                                                            StringBuilder dumbu = new StringBuilder();
+                                                                            dumbu.Append(dd1.stringoutput(st.ts.system4[j].systemvav.coolingcoilcop));
+                                                                            if (dumbz.Contains(","))
+                                                                                dumbu.Append(",          ");
+                                                                            else if (dumbz.Contains(";"))
+                                                                                dumbu.Append(";          ");
+                                                                            dumbu.Append(dumbv);
+                                                                            arr1[ss + 17] = dumbu.ToString();
+                                                                        }
+                                                                    }
+                                                                string dumbx = "";
+                                                                if (ss + 18 < arr1.Count)
+                                                                {
+                                                                    dumbx = arr1[ss + 18].ToString();
+                                                                    if (dumbx.Contains("Rated Low Speed Air Flow Rate"))
+                                                                    {
+                                                                        string[] dumbwname = dumbx.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                        string dumbw = dumbwname[1].Trim();
+                                                                        StringBuilder dumba = new StringBuilder();
+                                                                        dumba.Append(dd1.stringoutput(st.ts.system4[j].systemvav.supplyfanmaxflow));
+                                                                        if (dumbx.Contains(","))
+                                                                            dumba.Append(",          ");
+                                                                        else if (dumbx.Contains(";"))
+                                                                            dumba.Append(";          ");
+                                                                        dumba.Append(dumbw);
+                                                                        arr1[ss + 18] = dumba.ToString();
+                                                                    }
+
+                                                                }
+                                                                string dumbh = "";
+                                                                string dumbe = "";
+                                                                string dume = "";
+                                                                string dumbd = "";
+                                                                string dumbc = "";
+                                                                // The high-speed temperature curve names at offsets
+                                                                // 9 and 11 are copied into the low-speed curve
+                                                                // fields at 19 and 20. Both names must be found, or
+                                                                // neither is copied.
+                                                                dumbd = arr1[ss + 9].ToString();
+
+                                                                dumbc = arr1[ss + 11].ToString();
+                                                                string dumc1 = "";
+                                                                if (dumbd.Contains("Total Cooling Capacity Function of Temperature Curve Name"))
+                                                                {
+
+                                                                    string[] dumffname = dumbd.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                    string dumfa = dumffname[0].Trim();
+                                                                    string dumfb = dumffname[1].Trim();
+                                                                    dumc1 = dumfa;
+                                                                }
+                                                                if (dumbc.Contains("Energy Input Ratio Function of Temperature Curve Name"))
+                                                                {
+
+                                                                    string[] dumffname = dumbc.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                    string dumfa = dumffname[0].Trim();
+                                                                    string dumfb = dumffname[1].Trim();
+                                                                    dume = dumfa;
+                                                                }
+                                                                if (dumc1 != "" && dume != "")
+                                                                {
+                                                                    if (ss + 19 < arr1.Count)
+                                                                    {
+                                                                        dumbh = arr1[ss + 19].ToString();
+                                                                        if (dumbh.Contains("Low Speed Total Cooling Capacity Function of Temperature Curve Name"))
+                                                                        {
+                                                                            string[] dumbvname = dumbh.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string dumbv = dumbvname[1].Trim();
+                                                                            StringBuilder dumbu = new StringBuilder();
+                                                                            dumbu.Append(dumc1);
+                                                                            if (dumbh.Contains(","))
+                                                                                dumbu.Append(",          ");
+                                                                            else if (dumbh.Contains(";"))
+                                                                                dumbu.Append(";          ");
+                                                                            dumbu.Append(dumbv);
+                                                                            arr1[ss + 19] = dumbu.ToString();
+                                                                        }
+
+                                                                    }
+                                                                    if (ss + 20 < arr1.Count)
+                                                                    {
+                                                                        dumbe = arr1[ss + 20].ToString();
+                                                                        if (dumbe.Contains("Low Speed Energy Input Ratio Function of Temperature Curve Name"))
+                                                                        {
+                                                                            string[] dumbvname = dumbe.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string dumbv = dumbvname[1].Trim();
+                                                                            StringBuilder dumbu = new StringBuilder();
+                                                                            dumbu.Append(dume);
+                                                                            if (dumbe.Contains(","))
+                                                                                dumbu.Append(",          ");
+                                                                            else if (dumbe.Contains(";"))
+                                                                                dumbu.Append(";          ");
+                                                                            dumbu.Append(dumbv);
+                                                                            arr1[ss + 20] = dumbu.ToString();
+
+                                                                        }
+
+                                                                    }
+                                                                }
+                                                            }
+                                                            // Walks offsets 21 to 30 against nameprebuild. A
+                                                            // field already present ending in ";" on the line
+                                                            // before is changed to end in ",", because more
+                                                            // fields follow. A missing field is queued with its
+                                                            // default from buildcommid.
+                                                            for (int i = 21; i < 31; i++)
+                                                            {
+                                                                if (ss + i < arr1.Count)
+                                                                    if (arr1[ss + i].ToString().Contains(nameprebuild[i - 21]))
+                                                                    {
+                                                                        l1 += 1;
+                                                                        string dumbh = arr1[ss + i - 1].ToString();
+                                                                        if (dumbh.Contains(";"))
+                                                                        {
+                                                                            string[] dumbvname = dumbh.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string dumbv = dumbvname[0].Trim();
+                                                                            string dummson = dumbvname[1].Trim();
+                                                                            StringBuilder dum0 = new StringBuilder();
+                                                                            dum0.Append(dumbv);
+                                                                            dum0.Append(",          ");
+                                                                            dum0.Append(dummson);
+                                                                            arr1[ss + i - 1] = dum0.ToString();
+                                                                        }
+                                                                    }
+                                                                    else
+                                                                    {
+                                                                        //insert here
+                                                                        string dumq3 = arr1[ss + i - 1].ToString();
+                                                                        if (dumq3.Contains(";"))
+                                                                        {
+                                                                            string[] dumbvname = dumq3.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string dumbv = dumbvname[0].Trim();
+                                                                            string dummson = dumbvname[1].Trim();
+                                                                            StringBuilder dum0 = new StringBuilder();
+                                                                            dum0.Append(dumbv);
+                                                                            dum0.Append(",          ");
+                                                                            dum0.Append(dummson);
+                                                                            arr1[ss + i - 1] = dum0.ToString();
+                                                                        }
+                                                                        string buildout = "";
+                                                                        buildout = buildoutline(1, buildcommid[i - 21], nameprebuild[i - 21]);
+                                                                        xq.Enqueue(buildout);
+                                                                    }
+
+                                                            }
+                                                            string ctype = "";
+                                                            string prevplr1 = "";
+                                                            string prevplr2 = "";
+                                                            string minplr = "";
+                                                            // The compressor fields are added only when the list
+                                                            // reaches past offset 31 from the header. The last
+                                                            // field uses mode 2, so it ends the object.
+                                                            if (ss + 31 < arr1.Count)
+                                                            {
+                                                                if (st.ts.system4[j].systemvav.compressortype == 0) ctype = "OnOffCompressor";
+                                                                else if (st.ts.system4[j].systemvav.compressortype == 1) ctype = "HotGasBypass";
+                                                                else if (st.ts.system4[j].systemvav.compressortype == 2) ctype = "VariableCapacity";
+                                                                prevplr1 = st.ts.system4[j].systemvav.plfcurve1;
+                                                                prevplr2 = st.ts.system4[j].systemvav.plfcurve2;
+                                                                minplr = st.ts.system4[j].systemvav.minplr.ToString();
+                                                                string dummy2 = buildoutline(1, ctype, ctypename);
+                                                                string dummy3 = buildoutline(1, prevplr1, plfname1);
+                                                                string dummy4 = buildoutline(1, prevplr2, plfname2);
+                                                                string dummy5 = buildoutline(2, minplr, minplrname);
+                                                                xq.Enqueue(dummy2);
+                                                                xq.Enqueue(dummy3);
+                                                                xq.Enqueue(dummy4);
+                                                                xq.Enqueue(dummy5);
+                                                            }
+                                                            // All queued lines are inserted in one step at l1.
+                                                            // Because of this, the offsets checked earlier in
+                                                            // this pass still refer to the old positions.
+                                                            arr1.InsertRange(l1, xq);
+                                                        }
+
+                                                }
+                                            }
+                                        }
+
+                                    }
+                                }
+                                // Type 4 systems get the same fan, hot water pump and two-speed
+                                // coil edits as type 3, but with no version check on the coil.
+                                if (st.nsystems[4] > 0)
+                                {
+                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    {
+                                        string dummy1 = arr1[ss].ToString();
+                                        if (dummy1.Contains("Fan:VariableVolume") && !dummy1.Contains("!"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss + 1 < arr1.Count)
+                                            {
+                                                dummy0 = arr1[ss + 1].ToString();
+                                                for (int j = 0; j < st.nsystems[4]; j++)
+                                                {
+                                                    if (dummy0.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
+                                                    {
+                                                        if (ss + 9 < arr1.Count)
+                                                            if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[0]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 1");
+                                                                arr1[ss + 9] = dum1;
+                                                            }
+                                                        if (ss + 10 < arr1.Count)
+                                                            if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[1]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 2");
+                                                                arr1[ss + 10] = dum1;
+                                                            }
+                                                        if (ss + 11 < arr1.Count)
+                                                            if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[2]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 3");
+                                                                arr1[ss + 11] = dum1;
+                                                            }
+                                                        if (ss + 12 < arr1.Count)
+                                                            if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[3]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 4");
+                                                                arr1[ss + 12] = dum1;
+                                                            }
+                                                        if (ss + 13 < arr1.Count)
+                                                            if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[4]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 5");
+                                                                arr1[ss + 13] = dum1;
+                                                            }
+                                                    }
+
+                                                }
+                                            }
+                                        }
+                                        if (dummy1.Contains("Hot Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("HW") && !dummy1.Contains("Component"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss - 1 >= 0)
+                                            {
+                                                dummy0 = arr1[ss - 1].ToString();
+                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                    for (int j = 0; j < st.nsystems[4]; j++)
+                                                    {
+                                                        if (dummy1.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
+                                                            if (st.ts.system5[j].pumppowers.boilerpumppower >= 0)
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].pumppowers.boilerpumppower);
+                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
+                                                                arr1[ss + 5] = dum1;
+                                                            }
+                                                    }
+                                            }
+                                        }
+                                            if (dummy1.Contains("Coil:Cooling:DX:TwoSpeed") && !dummy1.Contains("Cooling Coil Object Type"))
+                                            {
+                                                Queue xq = new Queue();
+                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                                string dummy0 = "";
+                                                if (ss + 1 < arr1.Count)
+                                                {
+                                                    dummy0 = arr1[ss + 1].ToString();
+                                                    for (int j = 0; j < st.nsystems[4]; j++)
+                                                    {
+                                                        if (dummy0.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
+                                                        {
+                                                            int l1 = ss + 21;
+                                                            for (int i = 21; i < 31; i++)
+                                                            {
+                                                                if (ss + i < arr1.Count)
+                                                                    if (arr1[ss + i].ToString().Contains(nameprebuild[i - 21]))
+                                                                    {
+                                                                        l1 += 1;
+                                                                        string dumbh = arr1[ss + i - 1].ToString();
+                                                                        if (dumbh.Contains(";"))
+                                                                        {
+                                                                            string[] dumbvname = dumbh.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string dumbv = dumbvname[0].Trim();
+                                                                            string dummson = dumbvname[1].Trim();
+                                                                            StringBuilder dum0 = new StringBuilder();
+                                                                            dum0.Append(dumbv);
+                                                                            dum0.Append(",          ");
+                                                                            dum0.Append(dummson);
+                                                                            arr1[ss + i - 1] = dum0.ToString();
+                                                                        }
+                                                                    }
+                                                                    else
+                                                                    {
+                                                                        //insert here
+                                                                        string dumq3 = arr1[ss + i - 1].ToString();
+                                                                        if (dumq3.Contains(";"))
+                                                                        {
+                                                                            string[] dumbvname = dumq3.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string dumbv = dumbvname[0].Trim();
+                                                                            string dummson = dumbvname[1].Trim();
+                                                                            StringBuilder dum0 = new StringBuilder();
+                                                                            dum0.Append(dumbv);
+                                                                            dum0.Append(",          ");
+                                                                            dum0.Append(dummson);
+                                                                            arr1[ss + i - 1] = dum0.ToString();
+                                                                        }
+                                                                        string buildout = "";
+                                                                        buildout = buildoutline(1, buildcommid[i - 21], nameprebuild[i - 21]);
+                                                                        xq.Enqueue(buildout);
+                                                                    }
+
+                                                            }
+                                                            string ctype = "";
+                                                            string prevplr1 = "";
+                                                            string prevplr2 = "";
+                                                            string minplr = "";
+                                                            if (ss + 31 < arr1.Count)
+                                                            {
+                                                                if (st.ts.system5[j].systemvav.compressortype == 0) ctype = "OnOffCompressor";
+                                                                else if (st.ts.system5[j].systemvav.compressortype == 1) ctype = "HotGasBypass";
+                                                                else if (st.ts.system5[j].systemvav.compressortype == 2) ctype = "VariableCapacity";
+                                                                prevplr1 = st.ts.system5[j].systemvav.plfcurve1;
+                                                                prevplr2 = st.ts.system5[j].systemvav.plfcurve2;
+                                                                minplr = st.ts.system5[j].systemvav.minplr.ToString();
+                                                                string dummy2 = buildoutline(1, ctype, ctypename);
+                                                                string dummy3 = buildoutline(1, prevplr1, plfname1);
+                                                                string dummy4 = buildoutline(1, prevplr2, plfname2);
+                                                                string dummy5 = buildoutline(2, minplr, minplrname);
+                                                                xq.Enqueue(dummy2);
+                                                                xq.Enqueue(dummy3);
+                                                                xq.Enqueue(dummy4);
+                                                                xq.Enqueue(dummy5);
+                                                            }
+                                                            arr1.InsertRange(l1, xq);
+                                                        }
+
+                                                    }
+                                                }
+                                            }
+                                    }
+                                }
+                                // Type 5 systems: fans, chilled water, condenser water and hot
+                                // water pumps, cooling towers, and replacement of
+                                // Chiller:Electric:EIR by Chiller:Electric.
+                                if (st.nsystems[5] > 0)
+                                {
+                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    {
+                                        string dummy1 = arr1[ss].ToString();
+                                        if (dummy1.Contains("Fan:VariableVolume") && !dummy1.Contains("!"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss + 1 < arr1.Count)
+                                            {
+                                                dummy0 = arr1[ss + 1].ToString();
+                                                for (int j = 0; j < st.nsystems[5]; j++)
+                                                {
+                                                    if (dummy0.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                    {
+                                                        if (ss + 9 < arr1.Count)
+                                                            if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[0]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 1");
+                                                                arr1[ss + 9] = dum1;
+                                                            }
+                                                        if (ss + 10 < arr1.Count)
+                                                            if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[1]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 2");
+                                                                arr1[ss + 10] = dum1;
+                                                            }
+                                                        if (ss + 11 < arr1.Count)
+                                                            if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[2]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 3");
+                                                                arr1[ss + 11] = dum1;
+                                                            }
+                                                        if (ss + 12 < arr1.Count)
+                                                            if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[3]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 4");
+                                                                arr1[ss + 12] = dum1;
+                                                            }
+                                                        if (ss + 13 < arr1.Count)
+                                                            if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[4]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 5");
+                                                                arr1[ss + 13] = dum1;
+                                                            }
+                                                    }
+
+                                                }
+                                            }
+                                        }
+                                        // ChW and CndW tell the chilled water and condenser water
+                                        // pumps apart, since both names contain "Chilled Water"
+                                        // and "Supply Pump".
+                                        if (dummy1.Contains("Chilled Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("ChW") && !dummy1.Contains("Component"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss - 1 >= 0)
+                                            {
+                                                dummy0 = arr1[ss - 1].ToString();
+                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                    for (int j = 0; j < st.nsystems[5]; j++)
+                                                    {
+                                                        if (dummy1.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                            if (st.ts.system6[j].pumppowers.chillerpumppower >= 0)
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.chillerpumppower);
+                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
+                                                                arr1[ss + 5] = dum1;
+                                                            }
+                                                    }
+                                            }
+                                        }
+                                        if (dummy1.Contains("Chilled Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("CndW") && !dummy1.Contains("Component"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss - 1 >= 0)
+                                            {
+                                                dummy0 = arr1[ss - 1].ToString();
+                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                    for (int j = 0; j < st.nsystems[5]; j++)
+                                                    {
+                                                        if (dummy1.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                            if (st.ts.system6[j].pumppowers.towerpumppower >= 0)
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.towerpumppower);
+                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
+                                                                arr1[ss + 5] = dum1;
+                                                            }
+                                                    }
+                                            }
+                                        }
+                                        if (dummy1.Contains("Hot Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("HW") && !dummy1.Contains("Component"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss - 1 >= 0)
+                                            {
+                                                dummy0 = arr1[ss - 1].ToString();
+                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                    for (int j = 0; j < st.nsystems[5]; j++)
+                                                    {
+                                                        if (dummy1.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                            if (st.ts.system6[j].pumppowers.boilerpumppower >= 0)
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.boilerpumppower);
+                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
+                                                                arr1[ss + 5] = dum1;
+                                                            }
+                                                    }
+                                            }
+                                        }
+                                        // Lines naming the tower as a branch component or plant
+                                        // equipment are excluded. The fan power field is taken as
+                                        // six lines below the header.
+                                        if (dummy1.Contains("CoolingTower:SingleSpeed") || dummy1.Contains("CoolingTower:TwoSpeed"))
+                                        {
+                                            if (!dummy1.Contains("Component") && !dummy1.Contains("Plant Equip"))
+                                            {
+                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                                string dummy0 = "";
+                                                if (ss + 1 < arr1.Count)
+                                                {
+                                                    dummy0 = arr1[ss + 1].ToString();
+                                                    for (int j = 0; j < st.nsystems[5]; j++)
+                                                    {
+                                                        if (dummy0.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                            if (st.ts.system6[j].pumppowers.towerfanpower >= 0)
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.towerfanpower);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Power at Design Air Flow Rate");
+                                                                arr1[ss + 6] = dum1;
+                                                            }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                        // Only the EIR chiller object itself matches. Its header
+                                        // and the next 27 lines are commented out with "!-" after
+                                        // their values are read. A 32-line Chiller:Electric object
+                                        // built from those values plus the user's chiller data is
+                                        // then inserted right after, at ss + 28.
+                                        if (dummy1.Contains("Chiller:Electric:EIR") && !dummy1.Contains("Object Type")
+                                            && !dummy1.Contains("Plant Equip"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss + 1 < arr1.Count)
+                                            {
+                                                dummy0 = arr1[ss + 1].ToString();
+                                                for (int j = 0; j < st.nsystems[5]; j++)
+                                                {
+                                                    if (dummy0.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                    {
+                                                        EnergyPlusLibrary.readext reader = new EnergyPlusLibrary.readext();
+                                                        string[] vread = new string[27];
+                                                        new EnergyPlusLibrary.EPchillerelectricEIR();
+                                                        EnergyPlusLibrary.EPelectricchiller chiller = new EnergyPlusLibrary.EPelectricchiller();
+                                                        for (int i = 0; i < 27; i++)
+                                                        {
+                                                            vread[i] = reader.readin(arr1[ss + i + 1].ToString());
+                                                            StringBuilder bld1 = new StringBuilder();
+                                                            bld1.Append("!-");
+                                                            bld1.Append(arr1[ss + i + 1].ToString());
+                                                            arr1[ss + i + 1] = bld1.ToString();
+                                                        }
+                                                        arr1[ss] = "!-" + arr1[ss].ToString();
+                                                        // bpass follows the Chiller:Electric field order.
+                                                        // Design temperatures and the three 3-coefficient
+                                                        // curves come from the user. The rest are reused
+                                                        // from the EIR fields read into vread.
+                                                        string[] bpass = new string[32];
+                                                        bpass[0] = "Chiller:Electric,";
+                                                        bpass[1] = dummy0;
+                                                        bpass[2] = vread[18];
+                                                        bpass[3] = vread[1];
+                                                        bpass[4] = vread[2];
+                                                        bpass[5] = vread[14];
+                                                        bpass[6] = vread[15];
+                                                        bpass[7] = vread[16];
+                                                        bpass[8] = vread[17];
+                                                        bpass[9] = vread[10];
+                                                        bpass[10] = vread[11];
+                                                        bpass[11] = vread[12];
+                                                        bpass[12] = dd1.stringoutput(st.ts.system6[j].electricchiller.designcondenserinlettemp);
+                                                        bpass[13] = dd1.stringoutput(st.ts.system6[j].electricchiller.temprisecoeff);
+                                                        bpass[14] = dd1.stringoutput(st.ts.system6[j].electricchiller.designchilledwateroutlettemp);
+                                                        bpass[15] = vread[5];
+                                                        bpass[16] = vread[6];
+                                                        bpass[17] = dd1.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[0]);
+                                                        bpass[18] = dd1.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[1]);
+                                                        bpass[19] = dd1.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[2]);
+                                                        bpass[20] = dd1.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[0]);
+                                                        bpass[21] = dd1.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[1]);
+                                                        bpass[22] = dd1.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[2]);
+                                                        bpass[23] = dd1.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[0]);
+                                                        bpass[24] = dd1.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[1]);
+                                                        bpass[25] = dd1.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[2]);
+                                                        bpass[26] = vread[21];
+                                                        bpass[27] = vread[22];
+                                                        bpass[28] = vread[23];
+                                                        bpass[29] = vread[24];
+                                                        bpass[30] = vread[25];
+                                                        bpass[31] = vread[26];
+                                                        string[] bpass2 = chiller.setoutput2(bpass);
+
+                                                        // The name is set again after setoutput2, so the new
+                                                        // object keeps the EIR chiller's name. Branches and
+                                                        // equipment lists can then still find it.
+                                                        bpass2[1] = dummy0;
+                                                        Queue qq = new Queue();
+                                                        for (int x = 0; x < 32; x++)
+                                                        {
+                                                            qq.Enqueue(bpass2[x]);
+                                                        }
+                                                        // The inserted lines start with "Chiller:Electric"
+                                                        // and not ":EIR", so this loop does not match them
+                                                        // again.
+                                                        arr1.InsertRange(ss + 28, qq);
+                                                    }
+
+                                                }
+                                            }
+                                        }
+                                        // A branch line that names the chiller type is changed to
+                                        // Chiller:Electric, so it points to the replacement
+                                        // object. The line three above must be the Branch header,
+                                        // and the next line must carry the system name.
+                                        if (dummy1.Contains("Chiller:Electric:EIR") && dummy1.Contains("Object Type"))
+                                        {
+                                            string dumdum = "";
+                                            if (ss - 3 >= 0)
+                                                if (ss + 1 < arr1.Count)
+                                                {
+                                                    string dummy0 = arr1[ss - 3].ToString();
+                                                    dumdum = arr1[ss + 1].ToString();
+                                                    if (dummy0.Contains("Branch"))
+                                                        for (int j = 0; j < st.nsystems[5]; j++)
+                                                        {
+                                                            if (dumdum.Contains(st.systemnames[5, j]))
+                                                            {
+                                                                StringBuilder bld1 = new StringBuilder();
+                                                                 bld1.Append("Chiller:Electric,");
+                                                                 bld1.Append("                                    !- Component 1 Object Type");
+                                                                arr1[ss] = bld1.ToString();
+                                                            }
+                                                        }
+                                                }
+                                        }
+                                        // The same rename applies in a PlantEquipmentList, where
+                                        // the list header sits two lines above.
+                                        if (dummy1.Contains("Chiller:Electric:EIR") && dummy1.Contains("Plant Equip"))
+                                        {
+                                            string dumdum = "";
+                                            if (ss - 2 >= 0)
+                                                if (ss + 1 < arr1.Count)
+                                                {
+                                                    string dummy0 = arr1[ss - 2].ToString();
+                                                    dumdum = arr1[ss + 1].ToString();
+                                                    if (dummy0.Contains("PlantEquipmentList"))
+                                                        for (int j = 0; j < st.nsystems[5]; j++)
+                                                        {
+                                                            if (dumdum.Contains(st.systemnames[5, j]))
+                                                            {
+                                                                StringBuilder bld1 = new StringBuilder();
+                                                                bld1.Append("Chiller:Electric,");
+                                                                bld1.Append("                                    !- KEY--Plant Equip");
+                                                                arr1[ss] = bld1.ToString();
+                                                            }
+                                                        }
+                                                }
+                                        }
+
+
+                                    }
+
+                                }
+                                // Type 6 systems get the same edits as type 5, reading system7
+                                // data.
+                                if (st.nsystems[6] > 0)
+                                {
+                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    {
+                                        string dummy1 = arr1[ss].ToString();
+                                        if (dummy1.Contains("Fan:VariableVolume") && !dummy1.Contains("!"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss + 1 < arr1.Count)
+                                            {
+                                                dummy0 = arr1[ss + 1].ToString();
+                                                for (int j = 0; j < st.nsystems[6]; j++)
+                                                {
+                                                    if (dummy0.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                    {
+                                                        if (ss + 9 < arr1.Count)
+                                                            if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[0]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 1");
+                                                                arr1[ss + 9] = dum1;
+                                                            }
+                                                        if (ss + 10 < arr1.Count)
+                                                            if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[1]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 2");
+                                                                arr1[ss + 10] = dum1;
+                                                            }
+                                                        if (ss + 11 < arr1.Count)
+                                                            if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[2]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 3");
+                                                                arr1[ss + 11] = dum1;
+                                                            }
+                                                        if (ss + 12 < arr1.Count)
+                                                            if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[3]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 4");
+                                                                arr1[ss + 12] = dum1;
+                                                            }
+                                                        if (ss + 13 < arr1.Count)
+                                                            if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[4]);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 5");
+                                                                arr1[ss + 13] = dum1;
+                                                            }
+                                                    }
+
+                                                }
+                                            }
+                                        }
+                                        if (dummy1.Contains("Chilled Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("ChW") && !dummy1.Contains("Component"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss - 1 >= 0)
+                                            {
+                                                dummy0 = arr1[ss - 1].ToString();
+                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                    for (int j = 0; j < st.nsystems[6]; j++)
+                                                    {
+                                                        if (dummy1.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                            if (st.ts.system7[j].pumppowers.chillerpumppower >= 0)
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.chillerpumppower);
+                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
+                                                                arr1[ss + 5] = dum1;
+                                                            }
+                                                    }
+                                            }
+                                        }
+                                        if (dummy1.Contains("Chilled Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("CndW") && !dummy1.Contains("Component"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss - 1 >= 0)
+                                            {
+                                                dummy0 = arr1[ss - 1].ToString();
+                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                    for (int j = 0; j < st.nsystems[6]; j++)
+                                                    {
+                                                        if (dummy1.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                            if (st.ts.system7[j].pumppowers.towerpumppower >= 0)
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.towerpumppower);
+                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
+                                                                arr1[ss + 5] = dum1;
+                                                            }
+                                                    }
+                                            }
+                                        }
+                                        if (dummy1.Contains("Hot Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("HW") && !dummy1.Contains("Component"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss - 1 >= 0)
+                                            {
+                                                dummy0 = arr1[ss - 1].ToString();
+                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                    for (int j = 0; j < st.nsystems[6]; j++)
+                                                    {
+                                                        if (dummy1.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                            if (st.ts.system7[j].pumppowers.boilerpumppower >= 0)
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.boilerpumppower);
+                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
+                                                                arr1[ss + 5] = dum1;
+                                                            }
+                                                    }
+                                            }
+                                        }
+                                        if (dummy1.Contains("CoolingTower:SingleSpeed") || dummy1.Contains("CoolingTower:TwoSpeed"))
+                                        {
+                                            if (!dummy1.Contains("Component") && !dummy1.Contains("Plant Equip"))
+                                            {
+                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                                string dummy0 = "";
+                                                if (ss + 1 < arr1.Count)
+                                                {
+                                                    dummy0 = arr1[ss + 1].ToString();
+                                                    for (int j = 0; j < st.nsystems[6]; j++)
+                                                    {
+                                                        if (dummy0.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                            if (st.ts.system7[j].pumppowers.towerfanpower >= 0)
+                                                            {
+                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.towerfanpower);
+                                                                string dum1 = buildoutline(1, dum0, "Fan Power at Design Air Flow Rate");
+                                                                arr1[ss + 6] = dum1;
+                                                            }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                        if (dummy1.Contains("Chiller:Electric:EIR") && !dummy1.Contains("Object Type")
+                                            && !dummy1.Contains("Plant Equip"))
+                                        {
+                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            string dummy0 = "";
+                                            if (ss + 1 < arr1.Count)
+                                            {
+                                                dummy0 = arr1[ss + 1].ToString();
+                                                for (int j = 0; j < st.nsystems[6]; j++)
+                                                {
+                                                    if (dummy0.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                    {
+                                                        EnergyPlusLibrary.readext reader = new EnergyPlusLibrary.readext();
+                                                        string[] vread = new string[27];
+                                                        new EnergyPlusLibrary.EPchillerelectricEIR();
+                                                        EnergyPlusLibrary.EPelectricchiller chiller = new EnergyPlusLibrary.EPelectricchiller();
+                                                        for (int i = 0; i < 27; i++)
+                                                        {
+                                                            vread[i] = reader.readin(arr1[ss + i + 1].ToString());
+                                                            StringBuilder bld1 = new StringBuilder();
+                                                            bld1.Append("!-");
+                                                            bld1.Append(arr1[ss + i + 1].ToString());
+                                                            arr1[ss + i + 1] = bld1.ToString();
+                                                        }
+                                                        arr1[ss] = "!-" + arr1[ss].ToString();
+                                                        string[] bpass = new string[32];
+                                                        bpass[0] = "Chiller:Electric,";
+                                                        bpass[1] = dummy0;
+                                                        bpass[2] = vread[18];
+                                                        bpass[3] = vread[1];
+                                                        bpass[4] = vread[2];
+                                                        bpass[5] = vread[14];
+                                                        bpass[6] = vread[15];
+                                                        bpass[7] = vread[16];
+                                                        bpass[8] = vread[17];
+                                                        bpass[9] = vread[10];
+                                                        bpass[10] = vread[11];
+                                                        bpass[11] = vread[12];
+                                                        bpass[12] = dd1.stringoutput(st.ts.system7[j].electricchiller.designcondenserinlettemp);
+                                                        bpass[13] = dd1.stringoutput(st.ts.system7[j].electricchiller.temprisecoeff);
+                                                        bpass[14] = dd1.stringoutput(st.ts.system7[j].electricchiller.designchilledwateroutlettemp);
+                                                        bpass[15] = vread[5];
+                                                        bpass[16] = vread[6];
+                                                        bpass[17] = dd1.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[0]);
+                                                        bpass[18] = dd1.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[1]);
+                                                        bpass[19] = dd1.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[2]);
+                                                        bpass[20] = dd1.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[0]);
+                                                        bpass[21] = dd1.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[1]);
+                                                        bpass[22] = dd1.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[2]);
+                                                        bpass[23] = dd1.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[0]);
+                                                        bpass[24] = dd1.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[1]);
+                                                        bpass[25] = dd1.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[2]);
+                                                        bpass[26] = vread[21];
+                                                        bpass[27] = vread[22];
+                                                        bpass[28] = vread[23];
+                                                        bpass[29] = vread[24];
+                                                        bpass[30] = vread[25];
+                                                        bpass[31] = vread[26];
+                                                        string[] bpass2 = chiller.setoutput2(bpass);
+
+                                                        bpass2[1] = dummy0;
+                                                        Queue qq = new Queue();
+                                                        for (int x = 0; x < 32; x++)
+                                                        {
+                                                            qq.Enqueue(bpass2[x]);
+                                                        }
+                                                        arr1.InsertRange(ss + 28, qq);
+                                                    }
+
+                                                }
+                                            }
+                                        }
+                                        if (dummy1.Contains("Chiller:Electric:EIR") && dummy1.Contains("Object Type"))
+                                        {
+                                            string dumdum = "";
+                                            if (ss - 3 >= 0)
+                                                if (ss + 1 < arr1.Count)
+                                                {
+                                                    string dummy0 = arr1[ss - 3].ToString();
+                                                    dumdum = arr1[ss + 1].ToString();
+                                                    if (dummy0.Contains("Branch"))
+                                                        for (int j = 0; j < st.nsystems[6]; j++)
+                                                        {
+                                                            if (dumdum.Contains(st.systemnames[6, j]))
+                                                            {
+                                                                StringBuilder bld1 = new StringBuilder();
+                                                                bld1.Append("Chiller:Electric,");
+                                                                bld1.Append("                                    !- Component 1 Object Type");
+                                                                arr1[ss] = bld1.ToString();
+                                                            }
+                                                        }
+                                                }
+                                        }
+                                        if (dummy1.Contains("Chiller:Electric:EIR") && dummy1.Contains("Plant Equip"))
+                                        {
+                                            string dumdum = "";
+                                            if (ss - 2 >= 0)
+                                                if (ss + 1 < arr1.Count)
+                                                {
+                                                    string dummy0 = arr1[ss - 2].ToString();
+                                                    dumdum = arr1[ss + 1].ToString();
+                                                    if (dummy0.Contains("PlantEquipmentList"))
+                                                        for (int j = 0; j < st.nsystems[6]; j++)
+                                                        {
+                                                            if (dumdum.Contains(st.systemnames[6, j]))
+                                                            {
+                                                                StringBuilder bld1 = new StringBuilder();
+                                                                bld1.Append("Chiller:Electric,");
+                                                                bld1.Append("                                    !- KEY--Plant Equip");
+                                                                arr1[ss] = bld1.ToString();
+                                                            }
+                                                        }
+                                                }
+                                        }
+
+
+                                    }
+
+                                }
+
+                                // Collects up to 10 economizer enthalpy limit curve names, one for
+                                // each occurrence. The system index pair (i, j) for each name is
+                                // recorded so the curve can be refilled from that system's data.
+                                int zqzq = 0;
+                                int[] xxx = new int[10];
+                                int[] yyy = new int[10];
+                                string[] sss = new string[10];
+                                for (int s = 0; s < arr1.Count; s++)
+                                {
+                                    string dummy = arr1[s].ToString();
+                                    if (dummy.Contains("Electronic Enthalpy Limit Curve Name"))
+                                    {
+                                        string[] dumname = dummy.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                        string dumnamea = dumname[0].Trim();
+                                        sss[zqzq] = dumnamea;
+                                        // An empty curve name is stored in sss but does not
+                                        // advance zqzq, so the next name overwrites it.
+                                        if (dumnamea != "")
+                                        {
+                                            string dumname1 = "";
+                                            // The object name is taken as 12 lines above the curve
+                                            // field. If no connected system matches, xxx and yyy
+                                            // stay 0, and system (0, 0) data is used.
+                                            if (s >= 12)
+                                                dumname1 = arr1[s - 12].ToString();
+                                            string[] dumnamename = dumname1.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                            string dumname1a = dumnamename[0].Trim();
+                                            for (int i = 0; i < 7; i++)
+                                            {
+                                                for (int j = 0; j < st.nsystems[i]; j++)
+                                                {
+                                                    if (dumname1a.Contains(st.systemnames[i, j]) && ap.plants[p].ptos.SystemConnect[i, j])
+                                                    {
+                                                        xxx[zqzq] = i;
+                                                        yyy[zqzq] = j;
+                                                    }
+                                                }
+                                            }
+                                            zqzq++;
+                                        }
+                                    }
+                                }
+                                if (zqzq > 0)
+                                {
+                                    for (int f = 0; f < zqzq; f++)
+                                    {
+                                        if (sss[f] != "")
+                                        {
+                                            for (int i = 0; i < arr1.Count; i++)
+                                            {
+                                                string dummy = "";
+                                                dummy = arr1[i].ToString();
+                                                // Each line carrying the curve name, except the
+                                                // reference field itself, is checked. The line above
+                                                // decides whether the curve is cubic or quadratic,
+                                                // and that sets which fields follow.
+                                                if (dummy.Contains(sss[f]) && !dummy.Contains("Electronic Enthalpy Limit Curve Name"))
+                                                {
+                                                    string dum1 = "";
+                                                    if (i >= 1)
+                                                        dum1 = arr1[i - 1].ToString();
+                                                    if (dum1.Contains("Cubic") || dum1.Contains("cubic"))
+                                                    {
+                                                        // elecenthalpyout returns six values: four
+                                                        // coefficients, then minimum x and maximum x. A
+                                                        // quadratic curve uses indexes 0 to 2, 4 and 5, and
+                                                        // skips 3.
+                                                        double[] dum2 = new double[6];
+                                                        dum2 = elecenthalpyout(xxx[f], yyy[f]);
+                                                        string fyind1 = "";
+                                                        string fyind2 = "";
+                                                        string fyind3 = "";
+                                                        string fyind4 = "";
+                                                        string fyind5 = "";
+                                                        string fyind6 = "";
+                                                        string fyind7 = "";
+                                                        if (i + 1 < arr1.Count)
+                                                        {
+                                                            fyind1 = arr1[i + 1].ToString();
+                                                            if (fyind1.Contains("Coefficient1") || fyind1.Contains("coefficient1"))
+                                                                arr1[i + 1] = buildoutline(1, dum2[0].ToString(), "Coefficient1 Constant");
+                                                        }
+                                                        if (i + 2 < arr1.Count)
+                                                        {
+                                                            fyind2 = arr1[i + 2].ToString();
+                                                            if (fyind2.Contains("Coefficient2") || fyind2.Contains("coefficient2"))
+                                                                arr1[i + 2] = buildoutline(1, dum2[1].ToString(), "Coefficient2 x");
+                                                        }
+                                                        if (i + 3 < arr1.Count)
+                                                        {
+                                                            fyind3 = arr1[i + 3].ToString();
+                                                            if (fyind3.Contains("Coefficient3") || fyind3.Contains("coefficient3"))
+                                                                arr1[i + 3] = buildoutline(1, dum2[2].ToString(), "Coefficient3 x**2");
+                                                        }
+                                                        if (i + 4 < arr1.Count)
+                                                        {
+                                                            fyind4 = arr1[i + 4].ToString();
+                                                            if (fyind4.Contains("Coefficient4") || fyind4.Contains("coefficient4"))
+                                                                arr1[i + 4] = buildoutline(1, dum2[3].ToString(), "Coefficient4 x**3");
+                                                        }
+                                                        if (i + 5 < arr1.Count)
+                                                        {
+                                                            fyind5 = arr1[i + 5].ToString();
+                                                            if (fyind5.Contains("Minimum value") || fyind5.Contains("Minimum Value"))
+                                                                arr1[i + 5] = buildoutline(1, dum2[4].ToString(), "Minimum Value of x");
+                                                        }
+                                                        if (i + 6 < arr1.Count)
+                                                        {
+                                                            fyind6 = arr1[i + 6].ToString();
+                                                            if (fyind6.Contains("Maximum value") || fyind6.Contains("Maximum Value"))
+                                                                arr1[i + 6] = buildoutline(2, dum2[5].ToString(), "Maximum Value of x");
+                                                        }
+                                                        if (i + 7 < arr1.Count)
+                                                        {
+                                                            fyind7 = arr1[i + 7].ToString();
+                                                            if (fyind7.Contains("Minimum Curve") || fyind7.Contains("Minimum curve"))
+                                                                arr1[i + 6] = buildoutline(1, dum2[5].ToString(), "Maximum Value of x");
+                                                        }
+                                                    }
+                                                    else if (dum1.Contains("Quadratic") || dum1.Contains("quadratic"))
+                                                    {
+                                                        double[] dum2 = new double[6];
+                                                        dum2 = elecenthalpyout(xxx[f], yyy[f]);
+                                                        string fyind1 = "";
+                                                        string fyind2 = "";
+                                                        string fyind3 = "";
+                                                        string fyind4 = "";
+                                                        string fyind5 = "";
+                                                        string fyind6 = "";
+                                                        if (i + 1 < arr1.Count)
+                                                        {
+                                                            fyind1 = arr1[i + 1].ToString();
+                                                            if (fyind1.Contains("Coefficient1") || fyind1.Contains("coefficient1"))
+                                                                arr1[i + 1] = buildoutline(1, dum2[0].ToString(), "Coefficient1 Constant");
+                                                        }
+                                                        if (i + 2 < arr1.Count)
+                                                        {
+                                                            fyind2 = arr1[i + 2].ToString();
+                                                            if (fyind2.Contains("Coefficient2") || fyind2.Contains("coefficient2"))
+                                                                arr1[i + 2] = buildoutline(1, dum2[1].ToString(), "Coefficient2 x");
+                                                        }
+                                                        if (i + 3 < arr1.Count)
+                                                        {
+                                                            fyind3 = arr1[i + 3].ToString();
+                                                            if (fyind3.Contains("Coefficient3") || fyind3.Contains("coefficient3"))
+                                                                arr1[i + 3] = buildoutline(1, dum2[2].ToString(), "Coefficient3 x**2");
+                                                        }
+                                                        if (i + 4 < arr1.Count)
+                                                        {
+                                                            fyind4 = arr1[i + 4].ToString();
+                                                            if (fyind4.Contains("Minimum value") || fyind4.Contains("Minimum Value"))
+                                                                arr1[i + 4] = buildoutline(1, dum2[4].ToString(), "Minimum Value of x");
+                                                        }
+                                                        if (i + 5 < arr1.Count)
+                                                        {
+                                                            fyind5 = arr1[i + 5].ToString();
+                                                            if (fyind5.Contains("Maximum value") || fyind5.Contains("Maximum Value"))
+                                                                arr1[i + 5] = buildoutline(2, dum2[5].ToString(), "Maximum Value of x");
+                                                        }
+                                                        if (i + 6 < arr1.Count)
+                                                        {
+                                                            fyind6 = arr1[i + 6].ToString();
+                                                            if (fyind6.Contains("Minimum Curve") || fyind6.Contains("Minimum curve"))
+                                                                arr1[i + 5] = buildoutline(1, dum2[5].ToString(), "Maximum Value of x");
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+
+                                    }
+                                }
+                                // The list is written back with Windows line endings, replacing
+                                // the plant file copied from expanded.idf.
+                                for (int s = 0; s < arr1.Count; s++)
+                                {
+                                    string dummy = arr1[s].ToString();
+
+                                    bld2.Append(dummy + "\r\n");
+                                }
+                                File.WriteAllText(planti, bld2.ToString());
+                            }
+                        }
+                    // The chosen weather file is staged as in.epw next to the executable,
+                    // replacing any earlier copy.
+                    string joc = Path.Combine(executablename, "in.epw");
+                    if (File.Exists(joc)) File.Delete(joc);
+                    File.Copy(weatherinput.WeatherName, joc);
+
+                    ProcessStartInfo startinfo2 = new ProcessStartInfo();
+                    // errindic keeps only the exit code of the last plant run. -2 means nothing
+                    // ran and -1 means the run timed out.
+                    int errindic = -2;
+                    string[] vfile = new string[10];
+                    string[] vfile6 = new string[10];
+                // RUNEP.BAT is read from the working directory and rewritten for each plant. Its
+                // SET lines are replaced, and the batch is run before the next plant.
+                for (int po = 0; po < ap.nplants; po++)
+                {
+                    string batloc = "RUNEP.BAT";
+                    string[] value13 = File.ReadAllLines(batloc);
+                    ArrayList rrr = new ArrayList();
+                    for (int m = 0; m < value13.Length; m++)
+                    {
+                        rrr.Insert(m, value13[m]);
+                    }
+                    // With version 7, the batch takes separate file names and directories.
+                    // Otherwise it takes full paths without extensions.
+                    if (version == 7)
+                    {
+                        string fname = "";
+                        string fpath = "";
+                        string weathername = "";
+                        string wfile3 = "";
+                        string wfilepath = "";
+                        string weatherpath = "";
+                        string wfilename = idflocs[po];
+
+                        if (idflocs[po].Contains(".idf"))
+                        {
+                            // Splitting on "." assumes the only dot in the path is the one before
+                            // "idf". Example: C:\x\plant0.idf gives fname plant0 and wfilepath
+                            // C:\x\.
+                            string[] wfile2 = wfilename.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
+                            string wfile30 = wfile2[0].Trim();
+                            string wfile31 = wfile2[1].Trim();
+                            wfilename = wfile30;
+                            string[] wfile4 = wfile30.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                            wfilepath = wfilename.Replace(wfile4[wfile4.Length - 1], "");
+                            wfilepath = wfilepath.Trim();
+                            fname = wfile4[wfile4.Length - 1];
+                        }
+                        string fnm2 = currentsavefile;
+                        if (currentsavefile.Contains("."))
+                        {
+                            // The output name is the save file name without extension plus "_" and
+                            // a 1-based plant number. Example: proj.aep for plant 0 gives proj_1.
+                            string[] fnmparts = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
+                            string fnma = fnmparts[0].Trim();
+                            string fnmb = fnmparts[1].Trim();
+                            StringBuilder bld1 = new StringBuilder();
+                            bld1.Append(fnma);
+                            bld1.Append("_");
+                            bld1.Append(po + 1);
+                            fnm2 = bld1.ToString();
+
+                        }
+                        else
+                        {
+                            StringBuilder bld1 = new StringBuilder();
+                            bld1.Append(currentsavefile);
+                            bld1.Append("_");
+                            bld1.Append(po + 1);
+                            fnm2 = bld1.ToString();
+                        }
+                        
+                        // The output path is made to end in a backslash before it goes into the
+                        // batch.
+                        if(!readwritepath.EndsWith(@"\"))
+                            fpath = readwritepath+@"\";
+                        else
+                            fpath =readwritepath;
+                        wfile3 = fnm2;
+                        string fnm = Path.Combine(readwritepath, fnm2);
+                    
+                        StringBuilder bld2 = new StringBuilder();
+                        StringBuilder bld8 = new StringBuilder();
+                        bld2.Append(fnm);
+                        bld2.Append("Table.tab");
+                        bld8.Append(fnm);
+                        bld8.Append(".csv");
+                        // The table file is named <output>Table.tab and the CSV is named
+                        // <output>.csv. vfile0 keeps the CSV names for later use.
+                        vfile[po] = bld2.ToString();
+                        vfile6[po] = bld8.ToString();
+                        if (vfile6[po] != "" && vfile6[po] != null)
+                        {
+                            vfile0[po] = vfile6[po];
+                        }
+                        if (weatherinput.WeatherName.Contains(".epw"))
+                        {
+                            // The weather name without ".epw" is split into a directory and a base
+                            // name for the separate SET lines.
+                            string sadter = weatherinput.WeatherName.Replace(".epw", "");
+                            sadter = sadter.Trim();
+                            string[] sddd = sadter.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                            weatherpath = sadter.Replace(sddd[sddd.Length - 1], "");
+                            weatherpath = weatherpath.Trim();
+                            weathername = sddd[sddd.Length - 1];
+                        }
+
+                        for (int s = 0; s < rrr.Count; s++)
+                        {
+                            string dum = rrr[s].ToString();
+                            // Matches upper- and lowercase SET, and replaces the whole line with
+                            // the new assignment.
+                            if (dum.Contains("SET epin") || dum.Contains("set epin"))
+                            {
+                                string fname2 = "set epin=" + fname;
+                                rrr[s] = fname2;
+                            }
+                            if (dum.Contains("SET epout") || dum.Contains("set epout"))
+                            {
+                                string fname2 = "set epout=" + wfile3;
+                                rrr[s] = fname2;
+                            }
+                            if (dum.Contains("SET epwthr") || dum.Contains("set epwthr"))
+                            {
+                                string fname2 = "set epwthr=" + weathername;
+                                rrr[s] = fname2;
+                            }
+                            if (dum.Contains("SET input_path") || dum.Contains("set input_path"))
+                            {
+                                string fpath2 = "set input_path=" + wfilepath;
+                                rrr[s] = fpath2;
+                            }
+                            if (dum.Contains("SET output_path") || dum.Contains("set output_path"))
+                            {
+                                string fpath2 = "set output_path=" + fpath;
+                                rrr[s] = fpath2;
+                            }
+                            if (dum.Contains("set weather_path") || dum.Contains("SET weather_path"))
+                            {
+                                string fpath2 = "set weather_path=" + weatherpath;
+                                rrr[s] = fpath2;
+                            }
+
+
+                        }
+                    }
+                    else
+                    {
+                        for (int s = 0; s < rrr.Count; s++)
+                        {
+                            string dum = rrr[s].ToString();
+                            if (dum.Contains("SET epin") || dum.Contains("set epin"))
+                            {
+                                string fname = idflocs[po];
+                                if (idflocs[po].Contains(".idf"))
+                                {
+                                    string[] o0 = idflocs[po].Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
+                                    string o1 = o0[0].Trim();
+                                    string o2 = o0[1].Trim();
+                                    fname = o1;
+                                }
+                                StringBuilder ss23 = new StringBuilder();
+                                ss23.Append("SET epin=");
+                                ss23.Append(fname);
+                                string fname2 = ss23.ToString();
+                                rrr[s] = fname2;
+                            }
+                            if (dum.Contains("SET epout"))
+                            {
+                                string fnm2 = currentsavefile;
+                                if (currentsavefile.Contains("."))
+                                {
+                                    string[] fnm0 = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
+                                    string fnm00 = fnm0[0].Trim();
+                                    string fnm1 = fnm0[1].Trim();
+                                    StringBuilder bld1 = new StringBuilder();
+                                    bld1.Append(fnm00);
+                                    bld1.Append("_");
+                                    bld1.Append(po + 1);
+                                    fnm2 = bld1.ToString();
+                                }
+                                else
+                                {
+                                    StringBuilder bld1 = new StringBuilder();
+                                    bld1.Append(currentsavefile);
+                                    bld1.Append("_");
+                                    bld1.Append(po + 1);
+                                    fnm2 = bld1.ToString();
+                                }
+                                string fnm = Path.Combine(readwritepath, fnm2);
+
+                                StringBuilder bld2 = new StringBuilder();
+                                StringBuilder bld8 = new StringBuilder();
+                                bld2.Append(fnm);
+                                bld2.Append("Table.tab");
+                                bld8.Append(fnm);
+                                bld8.Append(".csv");
+                                vfile[po] = bld2.ToString();
+                                vfile6[po] = bld8.ToString();
+                                if (vfile6[po] != "" && vfile6[po] != null)
+                                {
+                                    vfile0[po] = vfile6[po];
+                                }
+                                string fnm4 = "SET epout=" + fnm;
+                                rrr[s] = fnm4;
+                            }
+                            if (dum.Contains("SET epwthr"))
+                            {
+                                StringBuilder ss29 = new StringBuilder();
+                                ss29.Append("SET epwthr=");
+                                ss29.Append(weatherinput.WeatherName);
+                                string fpath2 = (ss29.ToString());
+                                rrr[s] = fpath2;
+                            }
+                        }
+                    }
+                    StringBuilder ss54 = new StringBuilder();
+                    for (int s = 0; s < rrr.Count; s++)
+                    {
+                        string dum = rrr[s].ToString();
+                        ss54.Append(dum + "\r\n");
+                    }
+                    File.WriteAllText(batloc, ss54.ToString());
+                    startinfo2.FileName = batloc;
+                    Process IDFcmd4 = Process.Start(startinfo2);
+                    // Each plant run may take up to 30 minutes. A timeout kills the batch and
+                    // records -1.
+                    if (IDFcmd4.WaitForExit(30 * 60 * 1000))
+                    {
+                        errindic = IDFcmd4.ExitCode;
+                    }
+                    else
+                    {
+                        MessageBox.Show("The system timed out waiting for the simulation");
+                        IDFcmd4.Kill();
+                        errindic = -1;
+                    }
+                }
+
+                    // The table post-processing runs only when the last batch ended normally. The
+                    // CSV post-processing always runs.
+                    if (errindic >= 0)
+                    { 
+                        pp3(vfile);
+                    }
+                    postprocess2(vfile6);
+                    reportsToolStripMenuItem.Enabled = true;
+
+                runcalcandoutputsimple();
+        }
+    }
+}

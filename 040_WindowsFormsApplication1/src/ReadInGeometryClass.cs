@@ -1,0 +1,12 @@
+using EnergyPlusLibrary;
+using ZoneLoadsLib;
+
+namespace WindowsFormsApplication1
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    class ReadInGeometryClass
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using QUANOTO.FeatureConditioning.Rules;
+using QUANOTO.FeatureConditioning;
+using QUANOTO.FeatureStrings;
+using QUANOTO.Unit.Services.Interfaces;
+using QUANOTO.Unit.Services.Repositories.FeatureMaster;
+using QUANOTO.Unit.Services.Repositories.Price;
+
+namespace QUANOTO.Unit.Services.Models
+{
+    public class AirHandlingUnit : UnitBase
+    {
+        
+        internal AirHandlingUnit()
+        {
+
+        }
+
+    }
+}

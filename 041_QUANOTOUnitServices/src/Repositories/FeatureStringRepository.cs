@@ -1,0 +1,11 @@
+using QUANOTO.Ecat.Domain.Interface;
+using QUANOTO.Ecat.Domain.Objects;
+using QUANOTO.FeatureStrings;
+using QUANOTO.UnitControls;
+
+namespace QUANOTO.Unit.Services.Repositories
+{
+    public class FeatureStringRepository
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace QUANOTO.Domain.Enums
+{
+    public enum FanSpeed
+    {
+        /// <summary>
+        /// Values start at 1, so default(FanSpeed), which is 0, is not a named speed.
+        /// </summary>
+        Low = 1,
+        Medium = 2,
+        High = 3,
+    }
+}

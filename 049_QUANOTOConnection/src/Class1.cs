@@ -1,0 +1,6 @@
+namespace QUANOTO.Connection
+{
+    public class Class1
+    {
+    }
+}

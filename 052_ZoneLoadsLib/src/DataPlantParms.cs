@@ -1,0 +1,10 @@
+namespace ZoneLoadsLib
+{
+    // This class is obsolete.
+    public struct DataPlantParms
+    {
+        public int nChillers;
+        public int nBoilers;
+        public int HasThermalStorage;
+    }
+}

@@ -1,0 +1,5 @@
+namespace QUANOTO.DataAccess.Repository.Responses;
+
+public class CreateSnapshotJobResponse
+{
+}

@@ -1,0 +1,6 @@
+namespace QUANOTO.DataAccess.Repository.Responses;
+
+public class ValidationFailureResponse
+{
+    public IEnumerable<ValidationResponse> Errors { get; set; }
+}
