@@ -1,4 +1,3 @@
-using EnergyPlusObjects;
 
 namespace EnergyPlusLibrary
 {

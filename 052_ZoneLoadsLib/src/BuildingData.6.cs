@@ -6,13 +6,8 @@ using System.IO;
 
 namespace ZoneLoadsLib
 {
-    public class BuildingData
+    public partial class BuildingData
     {
-        public int nplants;
-        public double tempelecinput;
-
-        public PlantDatas[] plants;
-        public EconomicDatas Econ;
 
         /// <summary>
         /// Reads the plant defaults file in one pass with fixed line order: the plant count, five

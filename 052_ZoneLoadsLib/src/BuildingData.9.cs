@@ -111,7 +111,7 @@ namespace ZoneLoadsLib
                 {
                     int nsysouput = allsystemcompute();
                     SystemDatas[] temp = new SystemDatas[50];
-                    SystemDatas[] temp2 = subsystemcompute();
+                    Boolean temp2 = subsystemcompute();
                     temp = tempsystemcompute(temp2);
                     sw.Write("{0}  ", nsysouput);
                     sw.Write("# of Systems");
