@@ -6,4 +6,5 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build QUANOTO.slnx -c Release
 dotnet test tests/QUANOTO.Tests/QUANOTO.Tests.csproj -c Release --no-build
+dotnet test tests/QUANOTO.Ecat.Tests/QUANOTO.Ecat.Tests.csproj -c Release --no-build
 xvfb-run -a mono tests/Energy.Tests/bin/Release/net48/xunit.console.exe tests/Energy.Tests/bin/Release/net48/Energy.Tests.dll -parallel none

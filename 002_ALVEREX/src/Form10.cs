@@ -107,7 +107,7 @@ namespace ALVEREX
         
         private string setpath()
         {
-            return Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).Remove(0, 6);
+            return Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
         }
 
         public ZoneLoadsLib.WeatherDatas GetData()
@@ -390,7 +390,7 @@ namespace ALVEREX
             string line;
 
 // extract monthly temperature file name from Locations.dat information
-            FileInfo fi = new FileInfo(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).Remove(0, 6));
+            FileInfo fi = new FileInfo(Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath));
 
             // FileInfo on the application directory gives its parent as DirectoryName, e.g.
             // C:\App\bin yields C:\App\ADEEAP SOURCE\WeatherFiles\name.

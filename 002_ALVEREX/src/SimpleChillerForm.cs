@@ -397,9 +397,8 @@ namespace ALVEREX
 		}
         private string setpath1()
         {
-            // CodeBase is a file URI; removing the first 6 characters strips the scheme prefix
-            // left after GetDirectoryName, giving a local directory path.
-            string path1 = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).ToString().Remove(0, 6);
+            // CodeBase is a file URI; its local path gives the assembly's directory.
+            string path1 = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             return path1;
         }
         private void loaddxplrtables()

@@ -647,9 +647,9 @@ namespace ALVEREX
 		
 		private string setpath()
 		{
-			// CodeBase is a file URI. Removing the first 6 characters strips the scheme prefix
-			// left after GetDirectoryName, so the data file is looked up beside the assembly.
-			return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Remove(0, 6);
+			// CodeBase is a file URI. Its local path is taken, so the data file is looked up beside
+			// the assembly.
+			return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 		}
 		
 		public void changeto5()

@@ -76,7 +76,7 @@ namespace ALVEREX
 
             buffer = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase;
 
-            return Path.GetDirectoryName(buffer).Remove(0, 6);
+            return Path.GetDirectoryName(new Uri(buffer).LocalPath);
         }
     
         public DataSysFans GetData()

@@ -366,6 +366,66 @@ internal abstract class PropertyEngineLiquidVapor
     }
 
     /// <summary>
+    /// Interpolates a pressure-enthalpy table (one section per enthalpy level, one row per
+    /// pressure): a Count × Count window around the point, sanitized against the saturated value at
+    /// each pressure, is interpolated along enthalpy for each pressure and then along pressure.
+    /// </summary>
+    protected double CalculateInterpolatedValueFromPressureAndEnthalpy(float[] pressures, float[] enthalpies, float[,] values, double pressure_psia, double enthalpy_btuLBM, FluidState state, FluidProperty property)
+    {
+        int pressureStart = GetPressureStartIndex(GetPressureIndex(pressure_psia));
+        int enthalpyStart = GetEnthalpyStartIndex(GetEnthalpyIndex(enthalpy_btuLBM));
+        return CalculateInterpolatedValue(pressures, enthalpies, values, pressureStart, enthalpyStart, pressure_psia, enthalpy_btuLBM, state, property);
+    }
+
+    /// <summary>
+    /// The pressure-entropy twin of CalculateInterpolatedValueFromPressureAndEnthalpy.
+    /// </summary>
+    protected double CalculateInterpolatedValueFromPressureAndEntropy(float[] pressures, float[] entropies, float[,] values, double pressure_psia, double entropy_btuLBMR, FluidProperty property, FluidState state)
+    {
+        int pressureStart = GetPressureStartIndex(GetPressureIndex(pressure_psia));
+        int entropyStart = GetEntropyStartIndex(GetEntropyIndex(entropy_btuLBMR));
+        return CalculateInterpolatedValue(pressures, entropies, values, pressureStart, entropyStart, pressure_psia, entropy_btuLBMR, state, property);
+    }
+
+    /// <summary>
+    /// Enthalpy from a pressure-temperature table (one section per temperature level, in °R).
+    /// Enthalpy is a two-phase property, so the window is not sanitized.
+    /// </summary>
+    protected double CalculateEnthalpyFromPressureAndTemperature_btuLBM(float[] pressures, float[] temperatures, float[,] enthalpies, double pressure_psia, double temperature_R, FluidState state)
+    {
+        int pressureStart = GetPressureStartIndex(GetPressureIndex(pressure_psia));
+        int temperatureStart = GetTemperatureStartIndex(GetTemperatureIndex(temperature_R));
+        return CalculateInterpolatedValue(pressures, temperatures, enthalpies, pressureStart, temperatureStart, pressure_psia, temperature_R, state, FluidProperty.Enthalpy);
+    }
+
+    private double CalculateInterpolatedValue(float[] pressures, float[] levels, float[,] values, int pressureStart, int levelStart, double pressure_psia, double level, FluidState state, FluidProperty property)
+    {
+        Span<double> pressureWindow = stackalloc double[Count];
+        Span<double> levelWindow = stackalloc double[Count];
+        CopyValues(pressureWindow, pressures, Count, pressureStart);
+        CopyValues(levelWindow, levels, Count, levelStart);
+
+        // values is [level, pressure]; the window is laid out with one row per pressure.
+        Span<double> window = stackalloc double[Count * Count];
+        Span<double> transposed = stackalloc double[Count * Count];
+        CopyValues(transposed, new CommunityToolkit.HighPerformance.ReadOnlySpan2D<float>(values), Count, levelStart, pressureStart);
+        for (int i = 0; i < Count; i++)
+            for (int j = 0; j < Count; j++)
+                window[i * Count + j] = transposed[j * Count + i];
+
+        if (property == FluidProperty.Density || !HasTwoPhaseValues(property))
+        {
+            Span<double> saturated = stackalloc double[Count];
+            CalculateSaturatedValues(saturated, pressureWindow, Count, state, property);
+            SanitizeValues(window, saturated, Count, state, property);
+        }
+
+        Span<double> atLevel = stackalloc double[Count];
+        CalculateInterpolations(atLevel, window, levelWindow, level, Count);
+        return PropertyEngine.DividedDifferenceInterpolation(pressureWindow, atLevel, pressure_psia);
+    }
+
+    /// <summary>
     /// Copies a count × count block from src, starting at (offsetA, offsetB), into dst in row-major
     /// order. dst must hold at least count * count values.
     /// </summary>

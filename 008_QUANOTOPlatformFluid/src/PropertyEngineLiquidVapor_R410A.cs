@@ -65,7 +65,7 @@ internal sealed class PropertyEngineLiquidVapor_R410A : PropertyEngineLiquidVapo
     /// Initializes the two-phase engine with its bubble and dew engine pair.
     /// </summary>
     internal PropertyEngineLiquidVapor_R410A()
-        : base(bubbleEngine: new PropertyEngineBubble_R410A(), dewEngine: new PropertyEngineDew_R410A())
+        : base(bubble: new PropertyEngineBubble_R410A(), dew: new PropertyEngineDew_R410A())
     {
         // Loading is done only when any of the three key axes is still null. The nested bubble and
         // dew engines have already run their own loading by this point.

@@ -711,7 +711,7 @@ namespace QUANOTO.Platform.Fluid
                 mTemperatureSaturation_F = temperature_F;
             }
             // Nominal compressible “saturation point” condition
-            else if (Common.Methodology.Mathematics.IsClose(enthalpy_btuLBM, dew_btuLBM, 1e-9, 0.01))
+            else if (Mathematics.IsClose(enthalpy_btuLBM, dew_btuLBM, 1e-9, 0.01))
             {
                 State = FluidState.Dew;
                 Quality_fraction = 1.0;
@@ -719,7 +719,7 @@ namespace QUANOTO.Platform.Fluid
                 mTemperatureSaturation_F = temperature_F;
             }
             // Nominal compressible “saturation point” condition
-            else if (Common.Methodology.Mathematics.IsClose(enthalpy_btuLBM, bubble_btuLBM, 1e-9, 0.01))
+            else if (Mathematics.IsClose(enthalpy_btuLBM, bubble_btuLBM, 1e-9, 0.01))
             {
                 State = FluidState.Bubble;
                 Quality_fraction = 0.0;
@@ -765,7 +765,7 @@ namespace QUANOTO.Platform.Fluid
                 TemperatureActual_F = mTemperatureSaturation_F.Value;
             }
             // Nominal compressible “saturation point” condition
-            else if (Common.Methodology.Mathematics.IsClose(enthalpy_btuLBM, dew_btuLBM, 1e-9, 0.01))
+            else if (Mathematics.IsClose(enthalpy_btuLBM, dew_btuLBM, 1e-9, 0.01))
             {
                 State = FluidState.Dew;
                 Quality_fraction = 1.0;
@@ -774,7 +774,7 @@ namespace QUANOTO.Platform.Fluid
                 TemperatureActual_F = mTemperatureSaturation_F.Value;
             }
             // Nominal incompressible “saturation point” condition
-            else if (Common.Methodology.Mathematics.IsClose(enthalpy_btuLBM, bubble_btuLBM, 1e-9, 0.01))
+            else if (Mathematics.IsClose(enthalpy_btuLBM, bubble_btuLBM, 1e-9, 0.01))
             {
                 State = FluidState.Bubble;
                 Quality_fraction = 0.0;
@@ -832,7 +832,7 @@ namespace QUANOTO.Platform.Fluid
                 TemperatureActual_F = TemperatureSaturation_F;
             }
             // Nominal compressible “saturation point” condition
-            else if (Common.Methodology.Mathematics.IsClose(entropy_btuLBMR, dew_btuLBMR, 1e-9, 0.01))
+            else if (Mathematics.IsClose(entropy_btuLBMR, dew_btuLBMR, 1e-9, 0.01))
             {
                 State = FluidState.Dew;
                 Quality_fraction = 1.0;
@@ -842,7 +842,7 @@ namespace QUANOTO.Platform.Fluid
                 TemperatureActual_F = TemperatureSaturation_F;
             }
             // Nominal incompressible “saturation point” condition
-            else if (Common.Methodology.Mathematics.IsClose(entropy_btuLBMR, bubble_btuLBMR, 1e-9, 0.01))
+            else if (Mathematics.IsClose(entropy_btuLBMR, bubble_btuLBMR, 1e-9, 0.01))
             {
                 State = FluidState.Bubble;
                 Quality_fraction = 0.0;

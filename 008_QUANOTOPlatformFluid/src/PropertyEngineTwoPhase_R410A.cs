@@ -10,7 +10,7 @@ internal sealed class PropertyEngineTwoPhase_R410A : PropertyEngineTwoPhase
     /// Initializes the two-phase engine with its bubble and dew engine pair.
     /// </summary>
     internal PropertyEngineTwoPhase_R410A()
-        : base(bubbleEngine: new PropertyEngineBubble_R410A(), dewEngine: new PropertyEngineDew_R410A()) { }
+        : base(bubble: new PropertyEngineBubble_R410A(), dew: new PropertyEngineDew_R410A()) { }
 
     /// <summary>
     /// Calculates a saturated property value from pressure for R-410A, applying fluid-specific
@@ -104,7 +104,7 @@ internal sealed class PropertyEngineTwoPhase_R410A : PropertyEngineTwoPhase
 
                 // A quadratic through the three transformed qualities gives a smooth blend of the
                 // three curves.
-                quality = DividedDifferenceInterpolation(boundaryPercents, x, boundaryPercent);
+                quality = PropertyEngine.DividedDifferenceInterpolation(boundaryPercents, x, boundaryPercent);
             }
         }
 

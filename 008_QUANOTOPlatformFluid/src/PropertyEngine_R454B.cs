@@ -198,21 +198,21 @@ namespace QUANOTO.Platform.Fluid
             }
 
             PropertyEngine.CopyData(values, ref PropertyEngineLiquidVapor_R454B.VariedPressureEnthalpyDensity_lbmFT3,
-                offset: 2 * rows, rows, columns, width);
+                offsetDst: 2 * rows, rows, columns, width);
             PropertyEngine.CopyData(values, ref PropertyEngineLiquidVapor_R454B.VariedPressureEnthalpyTemperature_R,
-                offset: 3 * rows, rows, columns, width);
+                offsetDst: 3 * rows, rows, columns, width);
             PropertyEngine.CopyData(values, ref PropertyEngineLiquidVapor_R454B.VariedPressureEnthalpyEntropy_btuLBMR,
-                offset: 4 * rows, rows, columns, width);
+                offsetDst: 4 * rows, rows, columns, width);
             PropertyEngine.CopyData(values, ref PropertyEngineLiquidVapor_R454B.VariedPressureEnthalpyDynamicViscosity_lbmFTSEC,
-                offset: 5 * rows, rows, columns, width);
+                offsetDst: 5 * rows, rows, columns, width);
             PropertyEngine.CopyData(values, ref PropertyEngineLiquidVapor_R454B.VariedPressureEnthalpyPrandtlNumber,
-                offset: 6 * rows, rows, columns, width);
+                offsetDst: 6 * rows, rows, columns, width);
             PropertyEngine.CopyData(values, ref PropertyEngineLiquidVapor_R454B.VariedPressureEnthalpySpecificHeat_btuLBMR,
-                offset: 7 * rows, rows, columns, width);
+                offsetDst: 7 * rows, rows, columns, width);
             PropertyEngine.CopyData(values, ref PropertyEngineLiquidVapor_R454B.VariedPressureEnthalpySurfaceTension_lbfFT,
-                offset: 8 * rows, rows, columns, width);
+                offsetDst: 8 * rows, rows, columns, width);
             PropertyEngine.CopyData(values, ref PropertyEngineLiquidVapor_R454B.VariedPressureEnthalpyThermalConductivity_btuHOURFTR,
-                offset: 9 * rows, rows, columns, width);
+                offsetDst: 9 * rows, rows, columns, width);
 
             // The enthalpy axis is taken from one value per stacked block, at index rows within
             // each block. For example, with rows 100 and scalarSize 2000, the reads are at 100,
@@ -252,9 +252,9 @@ namespace QUANOTO.Platform.Fluid
             }
 
             PropertyEngine.CopyData(values, ref PropertyEngineLiquidVapor_R454B.VariedPressureEntropyTemperature_R,
-                offset: 2 * rows, rows, columns, width);
+                offsetDst: 2 * rows, rows, columns, width);
             PropertyEngine.CopyData(values, ref PropertyEngineLiquidVapor_R454B.VariedPressureEntropyEnthalpy_btuLBM,
-                offset: 3 * rows, rows, columns, width);
+                offsetDst: 3 * rows, rows, columns, width);
 
             // The stride sampling follows the same layout as the enthalpy axis: one entropy value
             // at index rows inside each block.
@@ -290,7 +290,7 @@ namespace QUANOTO.Platform.Fluid
             PropertyEngine.CopyData(values, ref PropertyEngineLiquidVapor_R454B.VariedPressureTemperaturePressure_psia,
                 offset: 0, rows);
             PropertyEngine.CopyData(values, ref PropertyEngineLiquidVapor_R454B.VariedPressureTemperatureEnthalpy_btuLBMR,
-                offset: 2 * rows, rows, columns, width);
+                offsetDst: 2 * rows, rows, columns, width);
 
             PropertyEngineLiquidVapor_R454B.VariedPressureTemperatureTemperature_R = new float[width];
             int index = rows;

@@ -33,7 +33,7 @@ namespace QUANOTO.FeatureStrings
         /// </summary>
         private void MakeNewFS(string InputFeatureString = "", bool AllowWildCards = true)
         {
-            FsType = FeatureString.FeatureStringType.FSM3Module;
+            FsType = FeatureStringType.FSM3Module;
             SetDictionary();
             if (!string.IsNullOrEmpty(InputFeatureString))
                 SetFS(FeatureString.CleanFS(InputFeatureString, AllowWildCards));

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using static QUANOTO.FeatureStrings.WSHPDataModel;
 
 namespace QUANOTO.FeatureStrings
 {
@@ -116,7 +115,7 @@ namespace QUANOTO.FeatureStrings
         /// width of the slice that SetFS passes in.
         /// </summary>
         public override string Gen { get => FeatureByName("Gen", false); set => SetFeatureByName("Gen", value, 2); }
-        public string MajorRev { get => FeatureByName("MajorRev", false); set => SetFeatureByName("MajorRev", value, 1); }
+        public string MajorRev { get => FeatureByName("MJREV", false); set => SetFeatureByName("MJREV", value, 1); }
         public string Size { get => FeatureByName("Size", false); set => SetFeatureByName("Size", value, 3); }
         /// <summary>
         /// Size1 to Size3 are single characters of the three-character Size. Setting one rebuilds
@@ -127,7 +126,7 @@ namespace QUANOTO.FeatureStrings
         public string Size2 { get => Size.Substring(1, 1); set => SetFeatureByName("Size", Size1 + value + Size3, 3); }
         public string Size3 { get => Size.Substring(2, 1); set => SetFeatureByName("Size", Size1 + Size2 + value, 3); }
         public string Series { get => FeatureByName("Series", false); set => SetFeatureByName("Series", value, 1); }
-        public string MinorRev { get => FeatureByName("MinorRev", false); set => SetFeatureByName("MinorRev", value, 1); }
+        public string MinorRev { get => FeatureByName("MNREV", false); set => SetFeatureByName("MNREV", value, 1); }
         public override string Voltage { get => FeatureByName("Voltage", false); set => SetFeatureByName("Voltage", value, 1); }
         public string EffLevel { get => FeatureByName("EffLevel", false); set => SetFeatureByName("EffLevel", value, 1); }
         public string A1 { get => FeatureByName("A1", false); set => SetFeatureByName("A1", value, 1); }

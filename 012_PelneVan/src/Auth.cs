@@ -33,7 +33,7 @@ namespace PelneVan
           _step = 0;
 
           _client = new HttpClient();
-          _client.BaseAddress = new Uri("https://api.licensing.example/License/api/LicenseAuth/");
+          _client.BaseAddress = new Uri(Environment.GetEnvironmentVariable("PELNEVAN_LICENSE_API") ?? "https://api.licensing.example/License/api/LicenseAuth/");
           _client.DefaultRequestHeaders.Accept.Clear();
           _client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
           SetAccountTypeAndStatusLists();

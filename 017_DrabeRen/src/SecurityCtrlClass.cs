@@ -40,5 +40,7 @@ namespace DrabeRen
         public virtual extern void DisplayDialogScreen();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1610809358)]
         public virtual extern void Validate();
+        public virtual extern event __SecurityCtrl_LicenseCheckCompleteEventHandler LicenseCheckComplete;
+        public virtual extern event __SecurityCtrl_LicenseCheckFailedEventHandler LicenseCheckFailed;
     }
 }

@@ -293,11 +293,11 @@ namespace DrabeRen
 		}
 		/// <summary>
 		/// The Fingerprint indexer is a parameterized COM property. C# can only express this as an
-		/// indexer, and the IndexerName attribute keeps the COM-visible name. The bool goes in and
-		/// comes back by reference, so the component can change the caller's variable.
+		/// indexer, and the IndexerName attribute keeps the COM-visible name. An indexer takes no
+		/// ref parameter, so the bool goes in by value.
 		/// </summary>
 		[IndexerName("Fingerprint"), DispId(1745027107)]
-		string this[[In, Out] ref bool bolFormated]
+		string this[[In, Out] bool bolFormated]
 		{
 			[DispId(1745027107), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 			[return: MarshalAs(UnmanagedType.BStr)]

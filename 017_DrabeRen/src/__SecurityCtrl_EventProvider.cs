@@ -85,6 +85,9 @@ namespace DrabeRen
             this.m_ConnectionPointContainer = (IConnectionPointContainer) ConnectionPointContainerObject;
         }
 
+        event __SecurityCtrl_LicenseCheckCompleteEventHandler __SecurityCtrl_Event.LicenseCheckComplete { add { add_LicenseCheckComplete(value); } remove { remove_LicenseCheckComplete(value); } }
+        event __SecurityCtrl_LicenseCheckFailedEventHandler __SecurityCtrl_Event.LicenseCheckFailed { add { add_LicenseCheckFailed(value); } remove { remove_LicenseCheckFailed(value); } }
+
         /// <summary>
         /// Releases nothing; only the last remove releases the connection point.
         /// </summary>

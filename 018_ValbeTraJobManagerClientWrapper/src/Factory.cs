@@ -13,6 +13,9 @@ namespace ValbeTra.JobManagerClientWrapper
 	{
 		private static IJobManagerClient _jmclient;
 		private static IJobManagerClientCallback _callback;
+		// The native library keeps the registered delegates; holding them here keeps the collector
+		// from freeing them while it can still call back.
+		private static Delegate[] _nativeHandlers;
 
 		public static void Init(IJobManagerClient jmclient, IJobManagerClientCallback callback)
 		{
@@ -137,6 +140,7 @@ namespace ValbeTra.JobManagerClientWrapper
 						}
 					};
 					NativeMethods.SetPrintoutFinishedCallback(contractPrintoutFinishedHandler);
+					_nativeHandlers = new Delegate[] { contractsSaveItemEventHandler, contractsCloseItemEventHandler, contractsSaveAndCloseItemEventHandler, contractsAutoSaveItemEventHandler, contractClosedWintadsHandler, contractOpenedWintadsHandler, contractPrintItemsCompletedHandler, contractAvailablePrintoutsHandler, contractPrintoutStartedHandler, contractPrintoutFinishedHandler };
 				}
 			}
 			catch (System.Exception e)

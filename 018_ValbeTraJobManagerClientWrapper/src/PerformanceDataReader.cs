@@ -1,5 +1,6 @@
-using ValbeTra.Interface.Types;
+using Types = ValbeTra.JobManagerClientWrapper;
 using Performancedata;
+using ValbeTra.Interface;
 using System;
 using System.Collections.Generic;
 
@@ -28,7 +29,7 @@ namespace ValbeTra.JobManagerClientWrapper
             // ComponentSections.
             var performanceData = new PerformanceData()
             {
-                UnitSystem = data.UnitSystem,
+                UnitSystem = (EUnitSystem)data.UnitSystem,
                 Ahu = GetAHUData(data.Ahu)
             };
 
@@ -147,7 +148,7 @@ namespace ValbeTra.JobManagerClientWrapper
             // Unit-level values are copied after the sections; order does not matter because
             // neither depends on the list.
             ahu.Weight = pdAHU.Weight;
-            ahu.UnitLocation = pdAHU.UnitLocation;
+            ahu.UnitLocation = (EUnitLocation)pdAHU.UnitLocation;
 
             return ahu;
 
@@ -264,7 +265,7 @@ namespace ValbeTra.JobManagerClientWrapper
 
             return new FilterInfo()
             {
-                Type = pbFilterInfo.Type,
+                Type = (EFilterType)pbFilterInfo.Type,
                 TypeDescription = pbFilterInfo.TypeDescription,
                 Manufacturer = pbFilterInfo.Manufacturer,
                 Efficiency = pbFilterInfo.Efficiency,
@@ -427,9 +428,9 @@ namespace ValbeTra.JobManagerClientWrapper
         {
             var fanSection = CreateComponentSection<FanSection>(pbFanSection.ComponentSection);
 
-            fanSection.FanType = pbFanSection.FanType;
+            fanSection.FanType = (EFanType)pbFanSection.FanType;
             fanSection.FanTypeDescription = pbFanSection.FanTypeDescription;
-            fanSection.FanSupplier = pbFanSection.FanSupplier;
+            fanSection.FanSupplier = (EFanSupplier)pbFanSection.FanSupplier;
             fanSection.FanEfficiency = pbFanSection.FanEfficiency;
             fanSection.FanAbsorbedPower = pbFanSection.FanAbsorbedPower;
             fanSection.FanSpeed = pbFanSection.FanSpeed;
@@ -440,7 +441,7 @@ namespace ValbeTra.JobManagerClientWrapper
             fanSection.FanTotalPressure = pbFanSection.FanTotalPressure;
             fanSection.FanSingleInletSoundSpectrum = GetSoundSpectrumData(pbFanSection.FanSingleInletSoundSpectrum);
             fanSection.FanSingleOutletSoundSpectrum = GetSoundSpectrumData(pbFanSection.FanSingleOutletSoundSpectrum);
-            fanSection.MotorPole = pbFanSection.MotorPole;
+            fanSection.MotorPole = (EMotorPole)pbFanSection.MotorPole;
             fanSection.MotorSpeed = pbFanSection.MotorSpeed;
             fanSection.MotorPower = pbFanSection.MotorPower;
             fanSection.MotorAmps = pbFanSection.MotorAmps;
@@ -567,7 +568,7 @@ namespace ValbeTra.JobManagerClientWrapper
             heaterCooler.AirOn = GetAirInputData(pbHeaterCooler.AirOn);
             heaterCooler.AirOff = GetAirInputData(pbHeaterCooler.AirOff);
             heaterCooler.Duty = pbHeaterCooler.Duty;
-            heaterCooler.DensityType = pbHeaterCooler.DensityType;
+            heaterCooler.DensityType = (EDensityType)pbHeaterCooler.DensityType;
             heaterCooler.AirDensity = pbHeaterCooler.AirDensity;
             heaterCooler.AirSpecificHeat = pbHeaterCooler.AirSpecificHeat;
             heaterCooler.AirVolume = pbHeaterCooler.AirVolume;

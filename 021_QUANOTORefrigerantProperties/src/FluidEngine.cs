@@ -792,8 +792,9 @@ namespace QUANOTO.RefrigerantProperties
                 _R.Enthalpy = Enthalpy(RefSatTemp, RefTemp, checked((short)Math.Round(RefQuality)));
                 _R.Pressure_a = Pressure;
                 _R.Pressure_g = Pressure - 14.7d;
-                // Temperature and saturation temperature are not copied to the result, only
-                // density, enthalpy, pressures and quality.
+                // CalcFluidProp reads the temperature of a pressure-and-quality result as the
+                // saturation temperature.
+                _R.Temperature = RefTemp;
                 _R.Quality = RefQuality;
                 return _R;
             }

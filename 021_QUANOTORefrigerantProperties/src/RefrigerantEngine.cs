@@ -244,24 +244,24 @@ namespace QUANOTO.RefrigerantProperties
                             if (bSIUnits == true)
                             {
                                 if (!Double.IsNaN(RefTemp))
-                                    TEMP = UnitConversions.ConvertUnits(RefTemp, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.C, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.K);
+                                    TEMP = UnitConversions.ConvertUnits(RefTemp, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.temp_C, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.temp_K);
                                 if (!Double.IsNaN(RefSatTemp))
-                                    TSATK = UnitConversions.ConvertUnits(RefSatTemp, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.C, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.K);
+                                    TSATK = UnitConversions.ConvertUnits(RefSatTemp, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.temp_C, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.temp_K);
                                 // This conversion is kPa to kPa, so SI pressure passes through
                                 // unchanged.
                                 if (!Double.IsNaN(Pressure))
-                                    PRESS = UnitConversions.ConvertUnits(Pressure, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.kPa, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.kPa);
+                                    PRESS = UnitConversions.ConvertUnits(Pressure, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.pres_kPa, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.pres_kPa);
                             }
                             else
                             {
                                 // Temperatures are always sent to the native library in kelvin,
                                 // whatever unit system the caller uses.
                                 if (!Double.IsNaN(RefTemp))
-                                    TEMP = UnitConversions.ConvertUnits(RefTemp, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.F, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.K);
+                                    TEMP = UnitConversions.ConvertUnits(RefTemp, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.temp_F, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.temp_K);
                                 if (!Double.IsNaN(RefSatTemp))
-                                    TSATK = UnitConversions.ConvertUnits(RefSatTemp, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.F, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.K);
+                                    TSATK = UnitConversions.ConvertUnits(RefSatTemp, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.temp_F, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.temp_K);
                                 if (!Double.IsNaN(Pressure))
-                                    PRESS = UnitConversions.ConvertUnits(Pressure, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.psia, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.kPa);
+                                    PRESS = UnitConversions.ConvertUnits(Pressure, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.pres_psi, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.pres_kPa);
                             }
                             // Quality is unitless and is passed through. Enthalpy is not converted
                             // here; UseRefProp converts it using the molar mass.
@@ -296,7 +296,7 @@ namespace QUANOTO.RefrigerantProperties
                         CalcRefPropRet.Pressure_g =(((CalcRefPropRet.Pressure_g/0.006894757293168362d))/1000);
 
                                 // From C to F
-                                CalcRefPropRet.Temperature = UnitConversions.ConvertUnits(CalcRefPropRet.Temperature, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.C, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.F);
+                                CalcRefPropRet.Temperature = UnitConversions.ConvertUnits(CalcRefPropRet.Temperature, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.temp_C, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.temp_F);
 
                                 // From N/m to lbf/ft
                                 CalcRefPropRet.SurfaceTension = CalcRefPropRet.SurfaceTension /14.593902937206366;
@@ -735,13 +735,13 @@ namespace QUANOTO.RefrigerantProperties
                             WMOLdll(ref z[1], out MolarMass);
                             CalcRefPropRet.ErrorMsg = FluidName;
                             CalcRefPropRet.Enthalpy = Enthalpy / MolarMass; // From J/mol to kJ/kg
-                            CalcRefPropRet.Temperature= UnitConversions.ConvertUnits(TempK, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.K, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.C); // From K to °C
+                            CalcRefPropRet.Temperature= UnitConversions.ConvertUnits(TempK, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.temp_K, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.temp_C); // From K to °C
                             CalcRefPropRet.Quality= Quality;  // Quality
                             CalcRefPropRet.Density=Density *MolarMass;  // From mol/L to kg/cu.m
                             CalcRefPropRet.Pressure_a=PresKPa;  // Pressure_a [kPa]
                             // Gauge pressure is measured against standard atmosphere,
                             // 14.695948775513 psia (about 101.325 kPa).
-                            CalcRefPropRet.Pressure_g= PresKPa - UnitConversions.ConvertUnits(14.695948775513, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.psia, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.kPa);  // Pressure_g [kPa]
+                            CalcRefPropRet.Pressure_g= PresKPa - UnitConversions.ConvertUnits(14.695948775513, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.pres_psi, QUANOTO.Ecat.Performance.Utilities.EngineeringConstants.Units.pres_kPa);  // Pressure_g [kPa]
                             CalcRefPropRet.Entropy=Entropy/MolarMass;   // From J/mol.K to kJ/kg.K
                             CalcRefPropRet.Cv=Cv/MolarMass;  // From J/mol.K to kJ/kg.K
                             CalcRefPropRet.Cp=Cp/MolarMass;  // From J/mol.K to kJ/kg.K

@@ -13,7 +13,7 @@ namespace QUANOTO.RefrigerantProperties
             this.FluidTemperature = double.NaN;
             this.FluidFlowRate = double.NaN;
             this.FluidPressure = 14.7d;
-            this.FluidType = QUANOTO.Calculations.Domain.Objects.Fluids.WaterType.None;
+            this.FluidType = QUANOTO.Calculations.Domain.Objects.Fluids.WaterType.Unassigned;
             this.FluidConcentration = double.NaN;
         }
         public WaterStreamPoint(WaterType myFluid, double myFluidConcentration, double myFlowRate, double myTemperature)
@@ -21,7 +21,7 @@ namespace QUANOTO.RefrigerantProperties
             this.FluidTemperature = double.NaN;
             this.FluidFlowRate = double.NaN;
             this.FluidPressure = 14.7;
-            this.FluidType = QUANOTO.Calculations.Domain.Objects.Fluids.WaterType.None;
+            this.FluidType = QUANOTO.Calculations.Domain.Objects.Fluids.WaterType.Unassigned;
             this.FluidConcentration = double.NaN;
 
             // The defaults above are all overwritten except pressure, which stays 14.7.
@@ -73,7 +73,7 @@ namespace QUANOTO.RefrigerantProperties
             {
                 // A new FluidPoint is built from temperature and pressure on every read, so
                 // repeated access repeats the property lookup.
-                return FluidPoint.Create(this.FluidType, this.FluidConcentration, FluidPointInputOption.TP, this.FluidPressure, this.FluidTemperature);
+                return FluidPoint.Create(this.FluidType, this.FluidConcentration, FluidPointInputOption.PressureAndTemperature, this.FluidPressure, this.FluidTemperature);
                 
             }
         }

@@ -1,6 +1,6 @@
 namespace QUANOTO.Platform;
 
-internal static class EngineeringConstants
+internal static class EngineeringConstantValues
 {
     /// <summary>
     /// Defines a standard air density in English units: 0.075 lbm/ft^3

@@ -8,5 +8,15 @@ internal enum SolverMethod
     LinearInterpolation = 1,
     BrentsMethod,
     CurveFit,
-    DividedDifferenceInterpolation
+    DividedDifferenceInterpolation,
+    Linear,
+    Secant,
+    SecantDefaultFirst,
+    SecantLinearTrendBased,
+    Bisection,
+    BoundToleranceBisection,
+    Blend,
+    AnalyticalSqrt,
+    QuadraticPolynomialRoots,
+    robbinsMonroStochastet
 }

@@ -57,6 +57,7 @@ internal enum UnitType
     VolumeSpecific,
     Voltage,
     Weight,
+    GasConstant,
     /// <summary>
     /// Fixed at 50 and above the last member; code may use it as a bound per type, so keep the
     /// members below it.

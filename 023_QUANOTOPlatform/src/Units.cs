@@ -193,5 +193,18 @@ namespace QUANOTO.Platform
         Weight_oz = 2000,
         Weight_lbf,
         Weight_N,
+
+        GasConstant_JoulePerKilogramKelvin = 2050,
+        GasConstant_KiloJoulePerKilogramKelvin,
+
+        // Short names that the fluid library uses for the same units.
+        lbm_hour = FlowRateMass_lbmHOUR,
+        lbm_minute = FlowRateMass_lbmMIN,
+        kg_sec = FlowRateMass_kgSEC,
+        kg_hour = FlowRateMass_kgHOUR,
+        ft3_minute = FlowRateVolumetric_ft3MIN,
+        ft3_hour = FlowRateVolumetric_ft3HOUR,
+        gpm = FlowRateVolumetric_galMIN,
+        m3_sec = FlowRateVolumetric_m3SEC,
     }
 }

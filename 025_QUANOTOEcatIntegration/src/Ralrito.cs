@@ -79,7 +79,7 @@ namespace QUANOTO.Ecat.Integration
         {
             // The base path depends on the current user's LocalApplicationData folder, for example
             // C:\Users\name\AppData\Local\Programs\Computair.
-            return $"{Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)}\\Programs\\Computair";
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Programs", "Computair");
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace QUANOTO.Ecat.Integration
         {
 			// The service file name is taken from the process name constant, so renaming one
 			// changes the other.
-			return $"{GetRalritoRootPath()}\\Services\\{RALRITO_SERVICE_NAME}.exe";
+			return Path.Combine(GetRalritoRootPath(), "Services", $"{RALRITO_SERVICE_NAME}.exe");
 		}
 
 		/// <summary>
@@ -114,7 +114,7 @@ namespace QUANOTO.Ecat.Integration
 		public static FileVersionInfo GetRALRITOServiceVersionInfo() 
 		{ 
 			// Builds the same path as GetRalritoServicePath, so both must be changed together.
-			return FileVersionInfo.GetVersionInfo(GetRalritoRootPath() + $"\\Services\\{RALRITO_SERVICE_NAME}.exe");
+			return FileVersionInfo.GetVersionInfo(Path.Combine(GetRalritoRootPath(), "Services", $"{RALRITO_SERVICE_NAME}.exe"));
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace QUANOTO.Ecat.Integration
         /// </returns>
         public static string GetWintadsPath() 
 		{ 
-            return $"{GetRalritoRootPath()}\\RALRITO\\WinTads.exe";
+            return Path.Combine(GetRalritoRootPath(), "RALRITO", "WinTads.exe");
         }
 
         /// <summary>

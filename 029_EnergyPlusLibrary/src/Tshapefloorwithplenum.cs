@@ -511,8 +511,8 @@ namespace EnergyPlusLibrary
             plenum.surfaces[nperimeterzones].outsideboundaryconditionobject = plenum.surfaces[nperimeterzones].surfacename;
         }
         /// <summary>
-        /// Each zone ceiling names itself as its outside surface. The last zone's ceiling is given
-        /// SurfaceType.Window here instead of Ceiling.
+        /// Each zone ceiling names itself as its outside surface; the last zone's ceiling is
+        /// surface 6.
         /// </summary>
         public void aboveabstractnoplenum()
         {
@@ -522,7 +522,7 @@ namespace EnergyPlusLibrary
                 zones[j].surfaces[4].outsideboundarycondition = Outside.Surface;
                 zones[j].surfaces[4].outsideboundaryconditionobject = zones[j].surfaces[4].surfacename;
             }
-            zones[nzonesperfloor - 1].surfaces[6].surfacetype = SurfaceType.Window;
+            zones[nzonesperfloor - 1].surfaces[6].surfacetype = SurfaceType.Ceiling;
             zones[nzonesperfloor - 1].surfaces[6].outsideboundarycondition = Outside.Surface;
             zones[nzonesperfloor - 1].surfaces[6].outsideboundaryconditionobject = zones[nzonesperfloor - 1].surfaces[6].surfacename;
         }
@@ -986,7 +986,7 @@ namespace EnergyPlusLibrary
                 fwindow.Append(zones[0].surfaces[3].surfacename); fwindow.Append("_Window "); fwindow.Append(j);
                 zones[0].surfaces[3].nwindows++;
                 zones[0].surfaces[3].windows[j].name = fwindow.ToString();
-                zones[0].surfaces[3].windows[j].surfacetype = WindowShadingControl_ShadingType.SwitchableGlazing;
+                zones[0].surfaces[3].windows[j].surfacetype = SurfaceType.Window;
                 zones[0].surfaces[3].windows[j].buildingsurfacename = zones[0].surfaces[3].surfacename;
                 zones[0].surfaces[3].windows[j].viewfactor = -999;
                 zones[0].surfaces[3].windows[j].viewfactorauto = "autocalculate"; zones[0].surfaces[3].windows[j].multiplier = 1;
@@ -1019,7 +1019,7 @@ namespace EnergyPlusLibrary
                 fwindow.Append(zones[1].surfaces[3].surfacename); fwindow.Append("_Window "); fwindow.Append(j);
                 zones[1].surfaces[3].nwindows++;
                 zones[1].surfaces[3].windows[j].name = fwindow.ToString();
-                zones[1].surfaces[3].windows[j].surfacetype = WindowShadingControl_ShadingType.SwitchableGlazing;
+                zones[1].surfaces[3].windows[j].surfacetype = SurfaceType.Window;
                 zones[1].surfaces[3].windows[j].buildingsurfacename = zones[1].surfaces[3].surfacename;
                 zones[1].surfaces[3].windows[j].viewfactor = -999; zones[1].surfaces[3].windows[j].viewfactorauto = "autocalculate";
                 zones[1].surfaces[3].windows[j].multiplier = 1;
@@ -1044,7 +1044,7 @@ namespace EnergyPlusLibrary
                 fwindow.Append(zones[2].surfaces[3].surfacename); fwindow.Append("_Window "); fwindow.Append(j);
                 zones[2].surfaces[3].nwindows++;
                 zones[2].surfaces[3].windows[j].name = fwindow.ToString();
-                zones[2].surfaces[3].windows[j].surfacetype = WindowShadingControl_ShadingType.SwitchableGlazing;
+                zones[2].surfaces[3].windows[j].surfacetype = SurfaceType.Window;
                 zones[2].surfaces[3].windows[j].buildingsurfacename = zones[2].surfaces[3].surfacename;
                 zones[2].surfaces[3].windows[j].viewfactor = -999; zones[2].surfaces[3].windows[j].viewfactorauto = "autocalculate";
                 zones[2].surfaces[3].windows[j].multiplier = 1;
@@ -1069,7 +1069,7 @@ namespace EnergyPlusLibrary
                 fwindow.Append(zones[3].surfaces[3].surfacename); fwindow.Append("_Window "); fwindow.Append(j);
                 zones[3].surfaces[3].nwindows++;
                 zones[3].surfaces[3].windows[j].name = fwindow.ToString();
-                zones[3].surfaces[3].windows[j].surfacetype = WindowShadingControl_ShadingType.SwitchableGlazing;
+                zones[3].surfaces[3].windows[j].surfacetype = SurfaceType.Window;
                 zones[3].surfaces[3].windows[j].buildingsurfacename = zones[3].surfaces[3].surfacename;
                 zones[3].surfaces[3].windows[j].viewfactor = -999; zones[3].surfaces[3].windows[j].viewfactorauto = "autocalculate";
                 zones[3].surfaces[3].windows[j].multiplier = 1;
@@ -1094,7 +1094,7 @@ namespace EnergyPlusLibrary
                 fwindow.Append(zones[4].surfaces[3].surfacename); fwindow.Append("_Window "); fwindow.Append(j);
                 zones[4].surfaces[3].nwindows++;
                 zones[4].surfaces[3].windows[j].name = fwindow.ToString();
-                zones[4].surfaces[3].windows[j].surfacetype = WindowShadingControl_ShadingType.SwitchableGlazing;
+                zones[4].surfaces[3].windows[j].surfacetype = SurfaceType.Window;
                 zones[4].surfaces[3].windows[j].buildingsurfacename = zones[4].surfaces[3].surfacename;
                 zones[4].surfaces[3].windows[j].viewfactor = -999; zones[4].surfaces[3].windows[j].viewfactorauto = "autocalculate";
                 zones[4].surfaces[3].windows[j].multiplier = 1;
@@ -1120,7 +1120,7 @@ namespace EnergyPlusLibrary
                 fwindow.Append(zones[5].surfaces[3].surfacename); fwindow.Append("_Window "); fwindow.Append(j);
                 zones[5].surfaces[3].nwindows++;
                 zones[5].surfaces[3].windows[j].name = fwindow.ToString();
-                zones[5].surfaces[3].windows[j].surfacetype = WindowShadingControl_ShadingType.SwitchableGlazing;
+                zones[5].surfaces[3].windows[j].surfacetype = SurfaceType.Window;
                 zones[5].surfaces[3].windows[j].buildingsurfacename = zones[5].surfaces[3].surfacename;
                 zones[5].surfaces[3].windows[j].viewfactor = -999; zones[5].surfaces[3].windows[j].viewfactorauto = "autocalculate";
                 zones[5].surfaces[3].windows[j].multiplier = 1;
@@ -1145,7 +1145,7 @@ namespace EnergyPlusLibrary
                 fwindow.Append(zones[6].surfaces[3].surfacename); fwindow.Append("_Window "); fwindow.Append(j);
                 zones[6].surfaces[3].nwindows++;
                 zones[6].surfaces[3].windows[j].name = fwindow.ToString();
-                zones[6].surfaces[3].windows[j].surfacetype = WindowShadingControl_ShadingType.SwitchableGlazing;
+                zones[6].surfaces[3].windows[j].surfacetype = SurfaceType.Window;
                 zones[6].surfaces[3].windows[j].buildingsurfacename = zones[6].surfaces[3].surfacename;
                 zones[6].surfaces[3].windows[j].viewfactor = -999; zones[6].surfaces[3].windows[j].viewfactorauto = "autocalculate";
                 zones[6].surfaces[3].windows[j].multiplier = 1;
@@ -1170,7 +1170,7 @@ namespace EnergyPlusLibrary
                 fwindow.Append(zones[7].surfaces[3].surfacename); fwindow.Append("_Window "); fwindow.Append(j);
                 zones[7].surfaces[3].nwindows++;
                 zones[7].surfaces[3].windows[j].name = fwindow.ToString();
-                zones[7].surfaces[3].windows[j].surfacetype = WindowShadingControl_ShadingType.SwitchableGlazing;
+                zones[7].surfaces[3].windows[j].surfacetype = SurfaceType.Window;
                 zones[7].surfaces[3].windows[j].buildingsurfacename = zones[7].surfaces[3].surfacename;
                 zones[7].surfaces[3].windows[j].viewfactor = -999; zones[7].surfaces[3].windows[j].viewfactorauto = "autocalculate";
                 zones[7].surfaces[3].windows[j].multiplier = 1;

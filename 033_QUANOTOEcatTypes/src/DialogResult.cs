@@ -12,6 +12,13 @@ namespace QUANOTO.Ecat.Types
         Retry = 4,
         Ignore = 5,
         Yes = 6,
-        No = 7
+        No = 7,
+        Close,
+        Unknown,
+        // The same results under the spellings some callers use.
+        Ok = OK,
+        ok = OK,
+        cancel = Cancel,
+        CANCEL = Cancel
     }
 }

@@ -10,6 +10,9 @@ namespace QUANOTO.Ecat.Types
         Invalid,  
         Valid,
         Missing,
-        Unavailable
+        Unavailable,
+        Error,
+        NoChoices,
+        Disabled
     }
 }

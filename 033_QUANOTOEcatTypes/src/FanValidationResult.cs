@@ -1,5 +1,4 @@
 using QUANOTO.Domain.Types;
-using QUANOTO.Domain.Types.Interfaces;
 
 namespace QUANOTO.Ecat.Types
 {

@@ -9,6 +9,7 @@ namespace QUANOTO.Ecat.Types
         /// </summary>
         YesNoCancel = 3,
         YesNo,
-        AgreeCancel
+        AgreeCancel,
+        OkCancel = OKCancel
     }
 }

@@ -1,4 +1,3 @@
-using QUANOTO.Domain.Types.Interfaces;
 using ValbeTra.Interface;
 using System.Collections.Generic;
 

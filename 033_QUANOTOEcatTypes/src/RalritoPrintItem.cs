@@ -22,6 +22,8 @@ namespace QUANOTO.Ecat.Types
         public string RepOrganisation { get; set; }
         public string SubmittalStatus { get; set; }
         public long UnitId { get; set; }
+        public string Id { get; set; }
+        public IList<byte> RequiredPrintouts { get; set; }
         public RalritoPrintItem() { }
     }
 }

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Word;
-using ClassLibrary1;
 using ZedGraph;
 
 namespace WindowsFormsApplication1

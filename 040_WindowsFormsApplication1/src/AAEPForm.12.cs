@@ -5,13 +5,12 @@ using System.Reflection;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
-using WindowsFormsApplication12;
 using Microsoft.Office.Interop.Word;
 
 using CommandLib;
 using EnergyPlusLibrary;
 using ZoneLoadsLib;
-using WindowsFormsApplication11;
+using ALVEREX;
 
 namespace WindowsFormsApplication1
 {

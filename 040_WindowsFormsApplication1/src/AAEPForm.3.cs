@@ -2,12 +2,12 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using ExpandableDialog;
 using EnergyPlusLibrary;
 using ZoneLoadsLib;
 using CommandLib;
 using Microsoft.Office.Interop.Word;
 using ZedGraph;
+using ALVEREX;
 
 namespace WindowsFormsApplication1
 {

@@ -9,7 +9,6 @@ using EnergyPlusLibrary;
 using ZoneLoadsLib;
 using ZedGraph;
 using Word = Microsoft.Office.Interop.Word; 
-using AAEP;
 
 namespace WindowsFormsApplication1
 {

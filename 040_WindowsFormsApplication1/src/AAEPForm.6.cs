@@ -13,49 +13,13 @@ using Microsoft.Office.Interop.Word;
 using Microsoft.Win32;
 using EnergyPlusLibrary;
 using ZoneLoadsLib;
+using PlanttoSystemConnections = ZoneLoadsLib.PlanttoSystemConnections;
+using ALVEREX;
 
 namespace WindowsFormsApplication1
 {
     public partial class AAEPForm : Form
     {
-        #region "Private Variables"
-        private string enpcpath;
-        private string readwritepath;
-        private string currentsavefile;
-        private double version;
-        private bool si;
-        private bool simplemode;
-        private bool madechanges;
-
-        private bool linked;
-
-        private string openedpath;
-        private bool openedfile;
-        private int whichprog;
-
-        private bool readinidf;
-
-        private ToolStripMenuItem SItoolstripitem;
-        private ToolStripMenuItem Englishtoolstipitem;
-        private ToolStripMenuItem simpleToolStripMenuItem;
-        private ToolStripMenuItem detailedToolStripMenuItem;
-        private ToolStripMenuItem percentUtilizationToolStripMenuItem;
-        private ToolStripMenuItem monthlyDataToolStripMenuItem;
-        private ToolStripMenuItem toolStripMenuItem3;
-        private ToolStripMenuItem toolStripMenuItem4;
-        private ToolStripMenuItem toolStripMenuItem5;
-        private string[] systemnamequeue;
-
-        private BuildingData bld;
-        private EPWeatherDatas weatherinput;
-        private SimpleBuildingControl sbc;
-        private SimpleTemplateSystem st;
-
-        private Allplants ap;
-        private EPOutputControlTableStyle tablestyle;
-        private EPcurrencytype defaultcountry;
-        #endregion
-
         #region "Save Functions"
         private void activatesave()
         {

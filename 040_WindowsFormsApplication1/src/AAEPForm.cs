@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.IO;
 using ZedGraph;
 using Microsoft.Office.Interop.Word;
-using ff_functions;
 using Microsoft.Office.Interop;
 using EnergyPlusLibrary;
 

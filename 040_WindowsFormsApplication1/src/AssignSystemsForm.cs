@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using EnergyPlusLibrary;
+using ALVEREX;
 
 namespace WindowsFormsApplication1
 {

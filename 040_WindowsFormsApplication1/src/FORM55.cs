@@ -9,7 +9,6 @@ namespace WindowsFormsApplication1
 {
     public partial class Form55 : Form
     {
-        public int ntotaltariffs;
         /// <summary>
         /// Reads the tariff file and the rate-part file; the constructor relies on its ntariffs
         /// count after both reads.
@@ -22,16 +21,6 @@ namespace WindowsFormsApplication1
         /// </summary>
         public EnergyPlusLibrary.EPTotalTariff[] alltariff = new EnergyPlusLibrary.EPTotalTariff[200];
         EnergyPlusLibrary.Equateclass eq = new EnergyPlusLibrary.Equateclass();
-        bool firsttimethrough6;
-        bool firsttimethrough7;
-        bool firsttimethrough8;
-        bool firsttimethrough9;
-        bool firsttimethrough10;
-        bool firsttimethrough12;
-        bool firsttimethrough16;
-        bool firsttimethrough17;
-        bool firsttimethrough11;
-        int thistotaltariff;
         EnergyPlusLibrary.EPTotalTariff reservetariff = new EnergyPlusLibrary.EPTotalTariff();
 
         private System.ComponentModel.IContainer components;

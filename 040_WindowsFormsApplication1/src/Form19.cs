@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using EnergyPlusLibrary;
 using ZoneLoadsLib;
+using ALVEREX;
 
 namespace WindowsFormsApplication1
 {

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using EnergyPlusLibrary;
+using ALVEREX;
 
 namespace WindowsFormsApplication1
 {

@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using ALVEREX;
 
 namespace WindowsFormsApplication1
 {

@@ -10,11 +10,6 @@ namespace WindowsFormsApplication1
 		/// valid index before any of them run.
 		/// </summary>
 		private int thistotaltariff;
-		/// <summary>
-		/// Each entry holds one tariff's block consumption and block demand charges along with rp,
-		/// which supplies the tariff name and rate type.
-		/// </summary>
-		public EPTotalTariff[] alltariff;
         /// <summary>
         /// Builds three chained block charges for spring (season 2) on the current tariff, names
         /// them for its rate type, then sets up the matching variables.

@@ -2,30 +2,17 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using EnergyPlusLibrary;
+using ALVEREX;
 
 namespace WindowsFormsApplication1
 {
     public partial class Form55 : System.Windows.Forms.Form
     {
-        private System.Windows.Forms.ListBox lbNames;
-
-
         /// <summary>
         /// Number of used, contiguous entries at the start of alltariff. Delete and rename treat
         /// slots at or past this count as empty.
         /// </summary>
         public int ntotaltariffs;
-        /// <summary>
-        /// Index of the tariff that the setup methods write into. It must be a valid, non-null slot
-        /// before any of them is called.
-        /// </summary>
-        private int thistotaltariff;
-
-
-        /// <summary>
-        /// Tariff storage indexed in step with lbNames. Used entries are kept packed from index 0.
-        /// </summary>
-        public EPTotalTariff[] alltariff;
 
 
 

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using EnergyPlusLibrary;
+using ALVEREX;
 
 namespace WindowsFormsApplication1
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ZedGraph;
 
 using EnergyPlusLibrary;
-using ZoneLoads1;
 using Word1 = Microsoft.Office.Interop.Word;
 
 namespace WindowsFormsApplication1
@@ -19,13 +18,6 @@ namespace WindowsFormsApplication1
         private bool firsttimethrough16;
         private bool firsttimethrough17;
         private bool firsttimethrough11;
-        /// <summary>
-        /// Index into alltariff of the tariff being edited. cleanuptariff reads and writes only
-        /// this entry.
-        /// </summary>
-        private int thistotaltariff;
-        private EPTotalTariff t1;
-        public EPTotalTariff[] alltariff;
 
         /// <summary>
         /// Resets every first-pass flag to true so that each step behaves as if entered for the

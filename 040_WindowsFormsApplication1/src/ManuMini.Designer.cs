@@ -1,6 +1,6 @@
 namespace WindowsFormsApplication1
 {
-    partial class ManuMini
+    partial class ManuMini : System.Windows.Forms.Form
     {
         /// <summary>
         /// Required designer variable.
@@ -69,7 +69,6 @@ namespace WindowsFormsApplication1
             this.checkBox4.TabIndex = 0;
             this.checkBox4.Text = "制御表表示";
             this.checkBox4.UseVisualStyleBackColor = true;
-            this.checkBox4.CheckedChanged += new System.EventHandler(this.checkBox4_CheckedChanged);
             // 
             // button2
             // 
@@ -79,7 +78,6 @@ namespace WindowsFormsApplication1
             this.button2.TabIndex = 7;
             this.button2.Text = "終了（閉じて終了するとき押してちょうだい）";
             this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
             // 
             // gv1_ck
             // 
@@ -199,7 +197,6 @@ namespace WindowsFormsApplication1
             this.button_tableinput1.TabIndex = 20;
             this.button_tableinput1.Text = "表入力1";
             this.button_tableinput1.UseVisualStyleBackColor = true;
-            this.button_tableinput1.Click += new System.EventHandler(this.button_tableinput1_Click);
             // 
             // button_tableinput2
             // 
@@ -209,7 +206,6 @@ namespace WindowsFormsApplication1
             this.button_tableinput2.TabIndex = 21;
             this.button_tableinput2.Text = "表入力2";
             this.button_tableinput2.UseVisualStyleBackColor = true;
-            this.button_tableinput2.Click += new System.EventHandler(this.button_tableinput2_Click);
             // 
             // button_tableinput3
             // 
@@ -219,7 +215,6 @@ namespace WindowsFormsApplication1
             this.button_tableinput3.TabIndex = 22;
             this.button_tableinput3.Text = "表入力3";
             this.button_tableinput3.UseVisualStyleBackColor = true;
-            this.button_tableinput3.Click += new System.EventHandler(this.button_tableinput3_Click);
             // 
             // button_tableinput4
             // 
@@ -229,7 +224,6 @@ namespace WindowsFormsApplication1
             this.button_tableinput4.TabIndex = 23;
             this.button_tableinput4.Text = "表入力4";
             this.button_tableinput4.UseVisualStyleBackColor = true;
-            this.button_tableinput4.Click += new System.EventHandler(this.button_tableinput4_Click);
             // 
             // button_tableoutput1
             // 
@@ -239,7 +233,6 @@ namespace WindowsFormsApplication1
             this.button_tableoutput1.TabIndex = 24;
             this.button_tableoutput1.Text = "表出力1";
             this.button_tableoutput1.UseVisualStyleBackColor = true;
-            this.button_tableoutput1.Click += new System.EventHandler(this.button_tableoutput1_Click);
             // 
             // button_tableoutput2
             // 
@@ -249,7 +242,6 @@ namespace WindowsFormsApplication1
             this.button_tableoutput2.TabIndex = 25;
             this.button_tableoutput2.Text = "表出力2";
             this.button_tableoutput2.UseVisualStyleBackColor = true;
-            this.button_tableoutput2.Click += new System.EventHandler(this.button_tableoutput2_Click);
             // 
             // button_tableoutput3
             // 
@@ -259,7 +251,6 @@ namespace WindowsFormsApplication1
             this.button_tableoutput3.TabIndex = 26;
             this.button_tableoutput3.Text = "表出力3";
             this.button_tableoutput3.UseVisualStyleBackColor = true;
-            this.button_tableoutput3.Click += new System.EventHandler(this.button_tableoutput3_Click);
             // 
             // button_tableoutput4
             // 
@@ -269,7 +260,6 @@ namespace WindowsFormsApplication1
             this.button_tableoutput4.TabIndex = 27;
             this.button_tableoutput4.Text = "表出力4";
             this.button_tableoutput4.UseVisualStyleBackColor = true;
-            this.button_tableoutput4.Click += new System.EventHandler(this.button_tableoutput4_Click);
             // 
             // loaddata_ck
             // 
@@ -280,7 +270,6 @@ namespace WindowsFormsApplication1
             this.loaddata_ck.TabIndex = 33;
             this.loaddata_ck.Text = "負荷データ(RB等)";
             this.loaddata_ck.UseVisualStyleBackColor = true;
-            this.loaddata_ck.CheckedChanged += new System.EventHandler(this.loaddata_ck_CheckedChanged);
             // 
             // tableData_ck
             // 

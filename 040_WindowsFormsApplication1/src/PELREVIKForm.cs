@@ -12,10 +12,10 @@ using System.Runtime.InteropServices;
 
 namespace WindowsFormsApplication1
 {
-    public partial class PELREVIKForm : Form
+    public partial class AAEPForm : Form
     {
         #region Constructor
-        public PELREVIKForm()
+        public AAEPForm()
         {
 
             InitializeComponent();
@@ -136,7 +136,7 @@ namespace WindowsFormsApplication1
         SimpleTemplateSystem st = new SimpleTemplateSystem();
         int[] whichgroundtemp = new int[50];
 
-        soilprops soilpropsfromweather = new soilprops();
+        SoilProps soilpropsfromweather = new SoilProps();
 
         Allplants ap = new Allplants();
         EPOutputControlTableStyle tablestyle = new EPOutputControlTableStyle();

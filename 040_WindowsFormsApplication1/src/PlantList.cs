@@ -1,4 +1,5 @@
 using ZoneLoadsLib;
+using ALVEREX;
 
 namespace WindowsFormsApplication1
 {

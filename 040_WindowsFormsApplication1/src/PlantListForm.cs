@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using EnergyPlusLibrary;
+using ALVEREX;
 
 namespace WindowsFormsApplication1
 {

@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
+using ALVEREX;
 
 namespace WindowsFormsApplication1
 {

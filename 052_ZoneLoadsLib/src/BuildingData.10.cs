@@ -202,7 +202,7 @@ namespace ZoneLoadsLib
                     for (int j = 0; j < aard.Urate[i].nRates; j++)
                     {
                         outputrateinfo.WriteLine(aard.Urate[i].UtilityType);
-                        outputrateinfo.WriteLine("{0} {1}", aard.Urate[i].Rate[j].RateCode, aard.Urate[i].Rate[j].RateDescription);
+                        outputrateinfo.WriteLine("{0}  {1}", aard.Urate[i].Rate[j].RateCode, aard.Urate[i].Rate[j].RateDescription);
                         outputrateinfo.WriteLine("{0} {1}  {2} {3}", aard.Urate[i].Rate[j].MinimumBill, aard.Urate[i].Rate[j].FuelAdjustment,
                             aard.Urate[i].Rate[j].Surcharge, aard.Urate[i].Rate[j].CustomerCharge);
                         // The two literal zeros pad this line to four columns like the other

@@ -19,7 +19,7 @@ namespace InitialConfiguration
         {
             // This must produce the same folder that UserConfigConverter builds for itself, or the
             // settings file would be written somewhere else.
-            RootDirectory = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\QUANOTO";
+            RootDirectory = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "/QUANOTO";
         }
     }
 }

@@ -153,7 +153,7 @@ namespace InitialConfiguration
 
                 // Update config data
                 string QuanotoFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-                string currentAppLocal = QuanotoFolder + "\\QUANOTO\\";
+                string currentAppLocal = QuanotoFolder + "/QUANOTO/";
                 foreach (var key in _userAppDict.Keys)
                 {
                     // Stored paths are rebuilt for the current profile folder and not copied from
@@ -179,8 +179,9 @@ namespace InitialConfiguration
                         continue;
                     }
 
-                    // The version and program name always come from the new template.
-                    if (key != "AppVersion" && key != "ProgramName") //DO NOT These are values that MUST be updated from app_temp
+                    // The version and program name always come from the new template; the two
+                    // settings sections are merged key by key afterwards.
+                    if (key != "AppVersion" && key != "ProgramName" && key != "OrderSettings" && key != "WindowSettings") //DO NOT These are values that MUST be updated from app_temp
                     {
                         _tempAppDict[key] = _userAppDict[key];
                     }
@@ -357,7 +358,7 @@ namespace InitialConfiguration
         {
             try
             {
-                if (!Directory.Exists(folderPath))
+                if (!Path.IsPathRooted(folderPath) || !Directory.Exists(folderPath))
                     return;
 
                 DirectoryInfo directory = new DirectoryInfo(folderPath);

@@ -112,22 +112,22 @@ namespace InitialConfiguration
             // application data.
             var localFilePath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + programFolder;
 
-            if (File.Exists(localFilePath + "\\appSettings.json"))
+            if (File.Exists(localFilePath + "/appSettings.json"))
             {
                 // Rewrites the stored locations so databases, reports and backups always point
                 // into the current user's folder, even if the file was copied from another
                 // machine.
-                var settings = JsonConvert.DeserializeObject<AppSettingsConfig>(File.ReadAllText(localFilePath + "\\appSettings.json"));
+                var settings = JsonConvert.DeserializeObject<AppSettingsConfig>(File.ReadAllText(localFilePath + "/appSettings.json"));
 
-                settings.Path = localFilePath + "\\appSettings.json";
-                settings.OrderDataDBPath = localFilePath + "\\aaonorders.db";
-                settings.Ecat32DBPath = localFilePath + "\\aaonecat.db";
-                settings.AEFLocation = localFilePath + "\\Reports";
-                settings.JobDatabaseBackupFileLocation = localFilePath + "\\BackupDatabase";
-                settings.ReportLocation = localFilePath + "\\Reports";
+                settings.Path = localFilePath + "/appSettings.json";
+                settings.OrderDataDBPath = localFilePath + "/aaonorders.db";
+                settings.Ecat32DBPath = localFilePath + "/aaonecat.db";
+                settings.AEFLocation = localFilePath + "/Reports";
+                settings.JobDatabaseBackupFileLocation = localFilePath + "/BackupDatabase";
+                settings.ReportLocation = localFilePath + "/Reports";
 
                 string output = Newtonsoft.Json.JsonConvert.SerializeObject(settings, Newtonsoft.Json.Formatting.Indented);
-                File.WriteAllText(localFilePath + "\\appSettings.json", output);
+                File.WriteAllText(localFilePath + "/appSettings.json", output);
             }
         }
 
@@ -278,7 +278,7 @@ namespace InitialConfiguration
             {
                 // Defaults are read from AppLocal\appsettings.json under the application base
                 // directory.
-                string appSettingsJsonDir = AppDomain.CurrentDomain.BaseDirectory + @"AppLocal\appsettings.json";
+                string appSettingsJsonDir = AppDomain.CurrentDomain.BaseDirectory + "AppLocal/appsettings.json";
 
                 FileInfo fileInfo = new FileInfo(_settingsFilePath);
                 string? dir = fileInfo.DirectoryName;
@@ -286,7 +286,7 @@ namespace InitialConfiguration
                 // The original is kept as appsettings_needsfix.json next to it; File.Move throws
                 // if that name already exists, and the catch blocks below log it without writing
                 // defaults.
-                File.Move(_settingsFilePath, dir + "\\" + "appsettings_needsfix.json");
+                File.Move(_settingsFilePath, dir + "/" + "appsettings_needsfix.json");
 
                 IDictionary<string, object>? appDict;
                 appDict = JsonConvert.DeserializeObject<IDictionary<string, object>?>(File.ReadAllText(appSettingsJsonDir));

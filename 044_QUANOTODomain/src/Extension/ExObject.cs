@@ -550,6 +550,8 @@ public static class ExObject
         return returnedObject;
     }
 
+    public static Dictionary<string, object> ToDictionary(this object obj) => obj.ToDictionary<object>();
+
     public static CachingObject ToCachingSearch(this object obj) =>
         new(obj);
 

@@ -95,7 +95,7 @@ namespace QUANOTO.Domain.Objects
                     engine = EcatEngine.GetEngine();
                     break;
                 case PsychrometricEngineType.HdEngine:
-                    engine = HdEngine.GetEngine();
+                    engine = KnebelEngine.GetEngine();
                     break;
                 case PsychrometricEngineType.KnebelEngine:
                     engine = KnebelEngine.GetEngine();

@@ -28,7 +28,7 @@ namespace QUANOTO.Ecat.Conversion
         {
             // The root folder keeps its leading backslash so it can be appended straight onto the
             // local application data path.
-            RootDirectory = "\\QUANOTO";
+            RootDirectory = "/QUANOTO";
             // Every settings, database and log path in this class is built from this folder, so
             // changing it moves all of them together.
             _quanotoLocalFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + RootDirectory;
@@ -40,7 +40,7 @@ namespace QUANOTO.Ecat.Conversion
             // 1024 * 1024 * 1024 bytes, which is 1 GiB.
             _uccLogger = new LoggerConfiguration()
                 .WriteTo.File(
-                    path: _quanotoLocalFolderPath + "\\installerLog.log",
+                    path: _quanotoLocalFolderPath + "/installerLog.log",
                     outputTemplate: "{Timestamp:yyyy-MM-dd HH:mm:ss.fff zzz} [{Level:u3}] {Message:lj}{NewLine}{Exception}",
                     fileSizeLimitBytes: 1024L * 1024 * 1024)
                 .CreateLogger();
@@ -79,7 +79,7 @@ namespace QUANOTO.Ecat.Conversion
 
                     // A missing settings file is taken to mean a first install; when the file is
                     // present, the run is treated as an upgrade.
-                    if (!File.Exists(_quanotoLocalFolderPath + "\\appsettings.json"))
+                    if (!File.Exists(_quanotoLocalFolderPath + "/appsettings.json"))
                     {
                         _uccLogger.Information("Ecat 6.0 was never installed. Processing AppSetting for Ecat6 started.");
 
@@ -113,9 +113,9 @@ namespace QUANOTO.Ecat.Conversion
             {
                 // The file on disk is logged whether or not the conversion succeeded. An exception
                 // thrown here is not caught by this method.
-                if (File.Exists(_quanotoLocalFolderPath + "\\appsettings.json"))
+                if (File.Exists(_quanotoLocalFolderPath + "/appsettings.json"))
                 {
-                    var test = JsonConvert.DeserializeObject<JObject>(File.ReadAllText(_quanotoLocalFolderPath + "\\appsettings.json"));
+                    var test = JsonConvert.DeserializeObject<JObject>(File.ReadAllText(_quanotoLocalFolderPath + "/appsettings.json"));
 
                     _uccLogger.Information("AppSettingsConfig: {appSettings}", test.ToString());
                 }
@@ -132,7 +132,7 @@ namespace QUANOTO.Ecat.Conversion
         {
             // Validation reads the user's file directly, so it checks what SetDBPathsInAppSettings
             // actually wrote.
-            string currentAppSettingsFilePath = _quanotoLocalFolderPath + "\\appsettings.json";
+            string currentAppSettingsFilePath = _quanotoLocalFolderPath + "/appsettings.json";
 
             ValidateJSONSchema validateJSONSchema = new ValidateJSONSchema(_uccLogger);
 
@@ -147,8 +147,8 @@ namespace QUANOTO.Ecat.Conversion
         {
             _uccLogger.Information("Updating appsettings.json from user's version started.");
 
-            string tempAppSettingsFilePath = _uccLocalFolderPath + "\\appsettings.json";
-            string currentAppSettingsFilePath = _quanotoLocalFolderPath + "\\appsettings.json";
+            string tempAppSettingsFilePath = _uccLocalFolderPath + "/appsettings.json";
+            string currentAppSettingsFilePath = _quanotoLocalFolderPath + "/appsettings.json";
             // The merge needs both files. If either one is missing, nothing is changed and only
             // the start and end messages are logged.
             var tempAppSettingFileExists = File.Exists(tempAppSettingsFilePath);
@@ -182,14 +182,14 @@ namespace QUANOTO.Ecat.Conversion
 
             // These defaults all point inside the user's local QUANOTO folder. Reports and AEF
             // share one folder.
-            _appSettingsConfig.Path = _quanotoLocalFolderPath + "\\appSettings.json";
-            _appSettingsConfig.OrderDataDBPath = _quanotoLocalFolderPath + "\\aaonorders.db";
-            _appSettingsConfig.Ecat32DBPath = _quanotoLocalFolderPath + "\\aaonecat.db";
-            _appSettingsConfig.CacheDBPath = _quanotoLocalFolderPath + "\\aaoncache.db";
+            _appSettingsConfig.Path = _quanotoLocalFolderPath + "/appSettings.json";
+            _appSettingsConfig.OrderDataDBPath = _quanotoLocalFolderPath + "/aaonorders.db";
+            _appSettingsConfig.Ecat32DBPath = _quanotoLocalFolderPath + "/aaonecat.db";
+            _appSettingsConfig.CacheDBPath = _quanotoLocalFolderPath + "/aaoncache.db";
 
-            _appSettingsConfig.AEFLocation = _quanotoLocalFolderPath + "\\Reports";
-            _appSettingsConfig.JobDatabaseBackupFileLocation = _quanotoLocalFolderPath + "\\BackupDatabase";
-            _appSettingsConfig.ReportLocation = _quanotoLocalFolderPath + "\\Reports";
+            _appSettingsConfig.AEFLocation = _quanotoLocalFolderPath + "/Reports";
+            _appSettingsConfig.JobDatabaseBackupFileLocation = _quanotoLocalFolderPath + "/BackupDatabase";
+            _appSettingsConfig.ReportLocation = _quanotoLocalFolderPath + "/Reports";
 
 
             // If no template or user file was found, _appSettingsConfig is still null at this
@@ -222,7 +222,7 @@ namespace QUANOTO.Ecat.Conversion
 
             // The destination always resolves to the same folder as _quanotoLocalFolderPath,
             // because both are built from LocalApplicationData plus QUANOTO.
-            _jsonFilePath = StaticConfigData.RootDirectory + "\\appsettings.json";
+            _jsonFilePath = StaticConfigData.RootDirectory + "/appsettings.json";
 
             _uccLogger.Information("Creating appsettings.json destination path ended.");
         }
@@ -250,7 +250,7 @@ namespace QUANOTO.Ecat.Conversion
             {
                 // When the destination file is missing, the shipped template supplies the starting
                 // values instead.
-                var tempJsonPath = AppDomain.CurrentDomain.BaseDirectory + "AppLocal\\appsettings.json";
+                var tempJsonPath = AppDomain.CurrentDomain.BaseDirectory + "AppLocal/appsettings.json";
                 if (File.Exists(tempJsonPath))
                 {
                     var text = File.ReadAllText(tempJsonPath);

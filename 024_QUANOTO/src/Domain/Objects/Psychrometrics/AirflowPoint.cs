@@ -1,4 +1,3 @@
-using QUANOTO.Ecat.Domain.Enums.Performance.Aero;
 using QUANOTO.Ecat.Performance.Utilities.Psychrometrics;
 
 namespace QUANOTO.Domain.Objects.Psychrometrics

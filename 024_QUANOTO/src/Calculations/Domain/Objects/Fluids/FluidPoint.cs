@@ -3,7 +3,7 @@ using QUANOTO.Calculations.Domain.Objects.Fluids.Engines;
 using QUANOTO.Domain.Interfaces;
 using QUANOTO.Domain.Objects;
 using QUANOTO.Domain.Objects.Maths;
-using QUANOTO.UtilityObjects.Extensions;
+using QUANOTO.Platform;
 using System;
 
 namespace QUANOTO.Calculations.Domain.Objects.Fluids

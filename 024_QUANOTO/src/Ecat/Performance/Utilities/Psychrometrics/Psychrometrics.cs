@@ -1,6 +1,4 @@
-using QUANOTO.Ecat.Performance.Utilities.Helpers;
 using QUANOTO.Ecat.Performance.Utilities.Interfaces;
-using QUANOTO.Ecat.Performance.Utilities.UnitTrackers;
 
 namespace QUANOTO.Ecat.Performance.Utilities.Psychrometrics
 {

@@ -1,4 +1,3 @@
-using QUANOTO.Domain.Enumerations.Instance;
 using QUANOTO.Domain.Interfaces;
 using System;
 
@@ -24,8 +23,6 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             // invoking it.
             instance.CalculateSpecificVolume = null;
             instance.CalculateViscosity = MuLiquid;
-            // This refers to a member of the same name that must exist elsewhere in this partial
-            // class.
             instance.CalculateFreezingTemperature = CalculateFreezingTemperature;
             instance.EngineType = FluidEngineType.Ecat;
             instance.FluidType = FluidType.R410A;
@@ -148,6 +145,32 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             double result = 14.6990478 + -0.0991655535 * TSAT + 0.00296788534 * Math.Pow(TSAT, 2) + -3.60899675E-05 * Math.Pow(TSAT, 3) + 4.74301407E-07 * Math.Pow(TSAT, 4) + 0.335036007 * Tactual + -7.94343594E-06 * Math.Pow(Tactual, 2) + 1.99087857E-05 * Math.Pow(Tactual, 3) + 1.02083375E-06 * Math.Pow(Tactual, 4) + 0.00191089796 * TSAT * Tactual + -4.65056594E-05 * TSAT * Math.Pow(Tactual, 2) + -3.44951537E-06 * TSAT * Math.Pow(Tactual, 3) + -3.01863003E-05 * Math.Pow(TSAT, 2) * Tactual + 4.62629373E-06 * Math.Pow(TSAT, 2) * Math.Pow(Tactual, 2) + -3.1784635E-10 * Math.Pow(TSAT, 2) * Math.Pow(Tactual, 3) + -1.64465586E-06 * Math.Pow(TSAT, 3) * Tactual + -5.47985791E-09 * Math.Pow(TSAT, 3) * Math.Pow(Tactual, 2) + 1.35036853E-11 * Math.Pow(TSAT, 3) * Math.Pow(Tactual, 3);
             return result;
         }
+        /// <summary>
+        /// Liquid entropy in Btu/lbm-R, on the vapour fits' reference: at saturation the vapour
+        /// entropy less the latent heat over absolute temperature; below it ds = dh/T at constant
+        /// pressure, with the mean specific heat between TSAT and Tactual.
+        /// </summary>
+        internal static double Liquid_Entropy(double TSAT, double Tactual)
+        {
+            double tsatR = TSAT + UnitConversions.FtoR;
+            double hf = Liquid_Enthalpy(TSAT, TSAT);
+            double sf = EcatR410AVaporEngine.VAPOR_Entropy(TSAT, TSAT) - (EcatR410AVaporEngine.VAPOR_Enthalpy(TSAT, TSAT) - hf) / tsatR;
+            double tR = Tactual + UnitConversions.FtoR;
+            if (Math.Abs(tR - tsatR) < 1e-9)
+            {
+                return sf;
+            }
+            return sf + (Liquid_Enthalpy(TSAT, Tactual) - hf) * Math.Log(tR / tsatR) / (tR - tsatR);
+        }
+
+        /// <summary>
+        /// No freezing-point fit exists for this refrigerant: NaN.
+        /// </summary>
+        private static double CalculateFreezingTemperature(double Pressure, double Temperature)
+        {
+            return double.NaN;
+        }
+
         private static double Liquid_dpdt(double TSAT)
         {
             if (TSAT > 155)

@@ -1,4 +1,3 @@
-using QUANOTO.Calculations.Domain.Objects.Fluids.Interfaces;
 using QUANOTO.Domain.Interfaces;
 using System;
 
@@ -64,7 +63,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
 
         private static double CalculateEntropy(double tsat, double quality, double nothing)
         {
-            return QualityCalculator(LIQUID_Entropy(tsat, tsat), VAPOR_Entropy(tsat, tsat), quality);
+            return QualityCalculator(EcatR410ALiquidEngine.Liquid_Entropy(tsat, tsat), VAPOR_Entropy(tsat, tsat), quality);
         }
 
         private static double CalculatePrandtl(double tsat, double quality, double nothing)

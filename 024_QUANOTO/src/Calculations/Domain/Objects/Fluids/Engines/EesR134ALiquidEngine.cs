@@ -55,6 +55,14 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
         }
 
         /// <summary>
+        /// No freezing-point fit exists for this refrigerant: NaN.
+        /// </summary>
+        private static double CalculateFreezingTemperature(double Pressure, double Temperature)
+        {
+            return double.NaN;
+        }
+
+        /// <summary>
         /// A fourth-order fit in pressure and temperature with cross terms up to third order in
         /// each. It holds only over the range it was fitted to, and outside that range it can swing
         /// sharply because of the high powers.

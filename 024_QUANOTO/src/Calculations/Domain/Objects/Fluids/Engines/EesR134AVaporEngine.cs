@@ -1,5 +1,4 @@
 using QUANOTO.Domain;
-using QUANOTO.Domain.Classes;
 using QUANOTO.Domain.Interfaces;
 using System;
 using System.Linq;

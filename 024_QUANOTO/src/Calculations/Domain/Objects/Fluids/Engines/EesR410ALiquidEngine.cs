@@ -1,6 +1,5 @@
 using System;
 
-using QUANOTO.Domain.Classes;
 using QUANOTO.Domain.Interfaces;
 
 namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines

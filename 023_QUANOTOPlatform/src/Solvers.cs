@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using QUANOTO.Platform.Calculation.Math;
+
+namespace QUANOTO.Platform;
+
+/// <summary>
+/// Interpolation and root-finding steps used by SolverManager and the property engines.
+/// </summary>
+internal static class Solvers
+{
+    /// <summary>
+    /// The y on the straight line through (x1, y1) and (x2, y2) at x; extrapolates outside them.
+    /// </summary>
+    internal static double LinearInterpolation(double x1, double y1, double x2, double y2, double x)
+    {
+        if (x1 == x2)
+            throw new InvalidInputException($"Cannot interpolate between two points with the same x ({x1}).");
+        return y1 + (y2 - y1) * (x - x1) / (x2 - x1);
+    }
+
+    /// <summary>
+    /// One step of Brent's method. b is the newest estimate and a the previous one; c brackets
+    /// the root with b, d is the last step and e the step before it. Returns the state with
+    /// NextGuess (the new b) and IsFinalAnswer when b is within tolerance of the root.
+    /// </summary>
+    internal static BrentsMethodOutput BrentsMethod_InnerLoop(double iterationTolerance, double convergenceTolerance,
+        double a, double fa, double b, double fb, double c, double fc, double d, double e)
+    {
+        // Keep c on the other side of the root from b.
+        if (Math.Sign(fb) == Math.Sign(fc) && fb != 0)
+        {
+            c = a;
+            fc = fa;
+            d = e = b - a;
+        }
+        // b must be the best estimate so far.
+        if (Math.Abs(fc) < Math.Abs(fb))
+        {
+            a = b; b = c; c = a;
+            fa = fb; fb = fc; fc = fa;
+        }
+
+        double tol = 2 * iterationTolerance * Math.Abs(b) + 0.5 * convergenceTolerance;
+        double m = 0.5 * (c - b);
+        if (Math.Abs(m) <= tol || fb == 0)
+            return new BrentsMethodOutput { NextGuess = b, IsFinalAnswer = true, a = a, fa = fa, b = b, fb = fb, c = c, fc = fc, d = d, e = e };
+
+        if (Math.Abs(e) >= tol && Math.Abs(fa) > Math.Abs(fb))
+        {
+            // Inverse quadratic interpolation, or the secant step when only two points differ.
+            double p, q, s = fb / fa;
+            if (a == c)
+            {
+                p = 2 * m * s;
+                q = 1 - s;
+            }
+            else
+            {
+                double qa = fa / fc, r = fb / fc;
+                p = s * (2 * m * qa * (qa - r) - (b - a) * (r - 1));
+                q = (qa - 1) * (r - 1) * (s - 1);
+            }
+            if (p > 0) q = -q; else p = -p;
+            if (2 * p < Math.Min(3 * m * q - Math.Abs(tol * q), Math.Abs(e * q)))
+            {
+                e = d;
+                d = p / q;
+            }
+            else
+            {
+                d = m;
+                e = m;
+            }
+        }
+        else
+        {
+            // Bisection.
+            d = m;
+            e = m;
+        }
+
+        a = b;
+        fa = fb;
+        b += Math.Abs(d) > tol ? d : (m > 0 ? tol : -tol);
+        return new BrentsMethodOutput { NextGuess = b, IsFinalAnswer = false, a = a, fa = fa, b = b, fb = fb, c = c, fc = fc, d = d, e = e };
+    }
+
+    /// <summary>
+    /// Least-squares polynomial through the points (x, y), of the given order or of one less than
+    /// the number of points if that is smaller, evaluated at xValue.
+    /// </summary>
+    internal static double CurveFit(List<double> x, List<double> y, double xValue, int order)
+    {
+        if (x.Count != y.Count || x.Count == 0)
+            throw new InvalidInputException("Curve fit needs the same number of x and y values, and at least one.");
+        int n = Math.Min(order, x.Count - 1) + 1;
+        // Normal equations (XᵀX) c = Xᵀy, solved by Gaussian elimination with partial pivoting.
+        var m = new double[n, n + 1];
+        for (int k = 0; k < x.Count; k++)
+            for (int i = 0; i < n; i++)
+            {
+                for (int j = 0; j < n; j++)
+                    m[i, j] += Math.Pow(x[k], i + j);
+                m[i, n] += Math.Pow(x[k], i) * y[k];
+            }
+        for (int col = 0; col < n; col++)
+        {
+            int pivot = col;
+            for (int r = col + 1; r < n; r++)
+                if (Math.Abs(m[r, col]) > Math.Abs(m[pivot, col])) pivot = r;
+            for (int j = 0; j <= n; j++)
+                (m[col, j], m[pivot, j]) = (m[pivot, j], m[col, j]);
+            if (m[col, col] == 0)
+                throw new InvalidOperationException("Curve fit points do not determine the polynomial.");
+            for (int r = 0; r < n; r++)
+            {
+                if (r == col) continue;
+                double f = m[r, col] / m[col, col];
+                for (int j = col; j <= n; j++)
+                    m[r, j] -= f * m[col, j];
+            }
+        }
+        double result = 0;
+        for (int i = n - 1; i >= 0; i--)
+            result = result * xValue + m[i, n] / m[i, i];
+        return result;
+    }
+
+    /// <summary>
+    /// Newton's divided-difference polynomial through the points (x, y), evaluated at xValue.
+    /// </summary>
+    internal static double DividedDifferenceInterpolation(IList<double> x, IList<double> y, double xValue)
+    {
+        int n = x.Count;
+        var coef = y.ToArray();
+        for (int j = 1; j < n; j++)
+            for (int i = n - 1; i >= j; i--)
+            {
+                if (x[i] == x[i - j])
+                    throw new InvalidInputException($"Cannot interpolate between two points with the same x ({x[i]}).");
+                coef[i] = (coef[i] - coef[i - 1]) / (x[i] - x[i - j]);
+            }
+        double result = coef[n - 1];
+        for (int i = n - 2; i >= 0; i--)
+            result = result * (xValue - x[i]) + coef[i];
+        return result;
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Windows.Forms;
+using EnergyPlusLibrary;
+
+namespace WindowsFormsApplication1
+{
+    /// <summary>
+    /// Fan powered VAV box step: maximum primary flow and minimum flow fraction of each zone.
+    /// </summary>
+    public class Form109 : TemplateStepForm
+    {
+        public Form109()
+        {
+            Text = "Fan Powered VAV Boxes";
+            Name = "Form109";
+        }
+
+        private vavsupplyairdata[] data;
+        private int nzones;
+        private bool si;
+        private bool autosize;
+
+        public void SetData(vavsupplyairdata[] inputs, string[] zonenames, int innzones, bool insi, bool inautosize)
+        {
+            data = inputs;
+            nzones = innzones;
+            si = insi;
+            autosize = inautosize;
+            forward = false;
+            for (int i = 0; i < nzones; i++)
+            {
+                fields.AddObject(data[i], "z" + i + "_", zonenames[i]);
+            }
+        }
+
+        public vavsupplyairdata[] GetData()
+        {
+            return data;
+        }
+    }
+}
