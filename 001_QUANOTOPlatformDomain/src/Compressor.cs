@@ -34,7 +34,9 @@ namespace QUANOTO.Platform.Domain
 		TwentyTermVariableSpeedCompressor = 5, //keeping values the same as enginetype to avoid migration misery
 		ThirtyTermVariableSpeedCompressor,
 		TwentyTermVariableSpeedInjectionCompressor,
-		TenTermInjectionCompressor
+		TenTermInjectionCompressor,
+		VariableSpeed,
+		VariableSpeed7QS,
 	}
 
 	enum CompressorUsageType

@@ -12,7 +12,9 @@ namespace QUANOTO.Platform.Domain
 	public enum FanEnergyIndexCalculationStandard
 	{
 		AMCA208,
-		AMCA214
+		AMCA214,
+		Amca208_18 = AMCA208,
+		Amca214_21 = AMCA214,
 	}
 
 	public enum FanEnergyIndexMotorEfficiencyCalculation

@@ -1,6 +1,5 @@
 using System;
 using QUANOTO.Platform.Domain.Enum;
-using static QUANOTO.Platform.Domain.UnitConversions;
 
 namespace QUANOTO.Platform.Domain
 {

@@ -1,11 +1,7 @@
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Server.Objects;
-using QUANOTO.Platform.Services;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
-using Calcs;
 using System.Collections.Generic;
-using QUANOTO.Platform.Engineering.Objects;
 
 namespace QUANOTO.Platform.Domain {
 	/// <summary>

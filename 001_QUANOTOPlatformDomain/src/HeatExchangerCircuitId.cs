@@ -14,6 +14,10 @@ namespace QUANOTO.Platform.Domain
         CircuitA = Circuit1,
         CircuitB = Circuit2,
         CircuitC = Circuit3,
-        CircuitD = Circuit4
+        CircuitD = Circuit4,
+		Active = CircuitA,
+		Left = CircuitB,
+		Middle = CircuitC,
+		Right = CircuitD,
 	}
 }

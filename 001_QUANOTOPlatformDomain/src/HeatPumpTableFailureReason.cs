@@ -9,5 +9,6 @@ namespace QUANOTO.Platform.Domain
 		Other,
 		CompressorEnvelopeValidation,
 		DidNotBalance,
+		None,
 	}
 }

@@ -52,7 +52,7 @@ namespace QUANOTO.Platform.Domain
     /// </summary>
     private static string? GetDifferenceString(string name, double a, double b, double tolerance = 0.01)
     {
-      if (!Mathematics.IsClose(a, b, tolerance: tolerance)) return $"'{name}': {a:f4}, {b:f4} (difference: {a - b:f4})";
+      if (!Mathematics.IsClose(a, b, absoluteTolerance: tolerance)) return $"'{name}': {a:f4}, {b:f4} (difference: {a - b:f4})";
       return null;
     }
     /// <summary>
@@ -64,7 +64,7 @@ namespace QUANOTO.Platform.Domain
       if (a == null && b == null) return null;
       if (a == null) return $"'{name}': null, {b:f4}";
       if (b == null) return $"'{name}': {a:f4}, null";
-      if (!Mathematics.IsClose(a.Value, b.Value, tolerance: tolerance)) return $"'{name}': {a:f4}, {b:f4} (difference: {a - b:f4})";
+      if (!Mathematics.IsClose(a.Value, b.Value, absoluteTolerance: tolerance)) return $"'{name}': {a:f4}, {b:f4} (difference: {a - b:f4})";
       return null;
     }
     /// <summary>

@@ -7,5 +7,7 @@ namespace QUANOTO.Platform.Domain
         /// </summary>
         PrimaryHeater = 1,
         Preheat = 2,
+        Unknown,
+        ClearStreamHeat,
     }
 }

@@ -1,11 +1,6 @@
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Server.Objects;
-using QUANOTO.Platform.Services;
 using Microsoft.Extensions.Logging;
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Server.Extension;
-using Calcs;
-using Calcs.Extension;
 
 namespace QUANOTO.Platform.Domain {
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Domain.Models;
 using Newtonsoft.Json;
 
 namespace QUANOTO.Platform.Domain

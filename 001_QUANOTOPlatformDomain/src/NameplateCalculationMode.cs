@@ -1,7 +1,4 @@
-using QUANOTO.Common.Logic;
-using QUANOTO.Platform.Domain.DTO;
 using QUANOTO.Platform.Domain.Exceptions;
-using QUANOTO.Platform.Psychrometrics;
 
 namespace QUANOTO.Platform.Domain;
 

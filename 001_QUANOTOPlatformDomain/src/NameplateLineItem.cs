@@ -1,7 +1,6 @@
 using System;
 using QUANOTO.Platform.Domain.Enum;
 using Newtonsoft.Json;
-using NameplateLineItemType = QUANOTO.Platform.Domain.Enum.NameplateLineItemType;
 
 namespace QUANOTO.Platform.Domain
 {
@@ -117,7 +116,7 @@ namespace QUANOTO.Platform.Domain
         // Convert all motor power to kilowatts instead of horsepower; easier to deal with in calcs.
 
         if (Power_hp is double power_hp && (Power_kW is null || power_hp > 0 && Power_kW == 0))
-          Power_kW = Math.Round(UnitConversions.ConvertUnits(power_hp, Units.Horsepower, Units.Kilowatt), 2);
+          Power_kW = Math.Round(UnitConversions.ConvertUnits(power_hp, Units.Power_hp, Units.Power_kW, UnitType.Power), 2);
       }
     }
 

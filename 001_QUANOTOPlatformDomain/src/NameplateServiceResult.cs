@@ -1,11 +1,6 @@
 using QUANOTO.Platform.Domain.Extension;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Server.Extension;
-using QUANOTO.Platform.Server.Objects;
-using QUANOTO.Platform.Services;
-using Calcs;
 using Microsoft.Extensions.Logging;
-using Nicotra;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -2,6 +2,7 @@ using QUANOTO.Platform.Extension;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 
 namespace QUANOTO.Platform.Domain
 {

@@ -27,8 +27,9 @@ internal class PerformanceValue
     internal const string NoSpaceUnits = "%°";
     internal const string NaN = "*";
 
-    internal string GetFormattedValue(bool includeUnits)
+    internal string GetFormattedValue(bool includeUnitLabel = true, bool inParentheses = false)
     {
+        bool includeUnits = includeUnitLabel;
         // Null or blank units turn off the suffix, so no trailing space is added.
         includeUnits = includeUnits && !string.IsNullOrWhiteSpace(this.Units);
         // Units found within "%°" are attached with no space, e.g. "45%"; all other units get a
@@ -49,7 +50,7 @@ internal class PerformanceValue
         {
             ret = this.Value;
         }
-        return ret;
+        return inParentheses ? $"({ret})" : ret;
     }
 
     internal PerformanceValue(JToken token)

@@ -7,5 +7,11 @@ namespace QUANOTO.Platform.Domain
     {
         English,
         Metric,
+        Unlabeled_Internal,
+        // Other names the report code uses for the same two systems.
+        US = English,
+        IP = English,
+        USCustomary = English,
+        SI = Metric,
     }
 }

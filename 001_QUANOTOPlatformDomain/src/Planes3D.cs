@@ -8,6 +8,10 @@ namespace QUANOTO.Platform.Domain
         NotSet,
         XYPlane,
         YZPlane,
-        ZXPlane,        
+        ZXPlane,
+        XY = XYPlane,
+        XZ = ZXPlane,
+        YZ = YZPlane,
+        NONE = NotSet,
     }
 }

@@ -27,7 +27,7 @@ namespace QUANOTO.Platform.Domain
           // compressor a.
           RefrigerationSystemsToStage.Add(new RefrigerationSystemStagingIncrement(thisSystemForStaging[..^1])
           {
-            TargetCompressor = thisSystemForStaging.Last().ToString() == "a" ? TargetCompressor.a : TargetCompressor.b
+            TargetCompressor = thisSystemForStaging.Last().ToString() == "a" ? TargetCompressor.TandemLead : TargetCompressor.TandemLag
           });
         }
         else

@@ -13,6 +13,12 @@ namespace QUANOTO.Platform.Domain
         SystemE = 5,
         SystemF = 6,
         SystemG = 7,
-        SystemH = 8
+        SystemH = 8,
+        System1 = SystemA,
+        System8 = SystemH,
+        Circuit1 = SystemA,
+        Circuit2 = SystemB,
+        Circuit3 = SystemC,
+        Circuit4 = SystemD,
     }
 }

@@ -18,5 +18,17 @@ namespace QUANOTO.Platform.Domain
         TableMarks,
         TableNotesEnglish,
         TableNotesMetric,
+        ChargeOfLargestCircuit,
+        MinimumCirculationAirflowNote,
+        MinimumRoomAreaR1234YF,
+        MinimumRoomAreaR290,
+        MinimumRoomAreaR32,
+        MinimumRoomAreaR454B,
+        MinimumRoomAreaTitle1,
+        MinimumRoomAreaTitle2,
+        MinimumRoomAreaTitle3,
+        MinimumRoomAreaTitle4,
+        Model,
+        Notes,
     }
 }

@@ -12,5 +12,10 @@ namespace QUANOTO.Platform.Domain
         Disclaimer,
         Quantity,
         Size,
+        CondensateDrainConnectionsQuantity,
+        Static_Pressure,
+        X,
+        XDiv2,
+        Y,
     }
 }

@@ -1,4 +1,3 @@
-using QUANOTO.Platform.Domain.Entites.Resources;
 
 namespace QUANOTO.Platform.Domain
 {

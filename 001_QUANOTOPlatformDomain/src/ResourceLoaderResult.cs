@@ -1,5 +1,3 @@
-using QUANOTO.Platform.Server.Extension;
-using QUANOTO.Platform.Server.Objects;
 using Microsoft.Extensions.Logging;
 using System;
 

@@ -1,16 +1,12 @@
-using QUANOTO.Platform.Domain.Attributes;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Extension;
-using Calcs;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
 using System.Runtime.InteropServices;
-using Fans;
-using QUANOTO.Platform.Engineering.Objects;
 
 namespace QUANOTO.Platform.Domain {
 	internal static partial class Resources {
@@ -52,11 +48,11 @@ namespace QUANOTO.Platform.Domain {
 		/// types listed have text.
 		/// </summary>
 		internal static readonly System.Collections.ObjectModel.ReadOnlyDictionary<CoilType, string> CoilTypeDescriptions = new(new Dictionary<CoilType, string>() {
-			{ CoilType.DirectExpansion, "evaporator" },
-			{ CoilType.DirectExpansionCompressorized, "condenser" },
+			{ CoilType.Evaporator, "evaporator" },
+			{ CoilType.Condenser, "condenser" },
 			{ CoilType.ChilledWater, "chilled water" },
 			{ CoilType.HotWater, "hot water" },
-			{ CoilType.HotGas, "reheat" },
+			{ CoilType.Reheat, "reheat" },
 			{ CoilType.Steam, "steam" },
 		});
 

@@ -226,6 +226,7 @@ namespace PelneVan
                     //set default values and write it to storage
 
                     CreateStorageDefault(); 
+                    CopyFileInfoToModel();
                     return "";
                 }
 

@@ -32,15 +32,15 @@ namespace QUANOTO.Platform.Entity
         /// was not loaded. NotMapped keeps them out of the table.
         /// </summary>
         [NotMapped]
-        public double B0 { get { return Definition.B0; } }
+        public double B0 { get { return Definition.B0_inwg; } }
         [NotMapped]
-        public double B1 { get { return Definition.B1; } }
+        public double B1 { get { return Definition.B1_inwg; } }
         [NotMapped]
-        public double B2 { get { return Definition.B2; } }
+        public double B2 { get { return Definition.B2_inwg; } }
         [NotMapped]
-        public double B3 { get { return Definition.B3; } }
+        public double B3 { get { return Definition.B3_inwg; } }
         [NotMapped]
-        public double MaxFaceVelocity { get { return Definition.MaxFaceVelocity_ftMIN; } }
+        public double MaxFaceVelocity { get { return Definition.MaxFaceVelocity_fpm; } }
 
     }
 }

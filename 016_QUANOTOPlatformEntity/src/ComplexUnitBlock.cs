@@ -28,7 +28,7 @@ namespace QUANOTO.Platform.Entity
 
         public override string ToString()
         {
-            return $"Location: {UnitBlockLocation.BlockLocation}, {UnitBlock}";
+            return $"Location: {UnitBlockLocation.Location}, {UnitBlock}";
         }
     }
 }

@@ -40,7 +40,7 @@ public sealed class CompressorDefinition
     public required string EnvelopeGroupName { get; set; }
 
     [NotMapped]
-    internal string ErrorModel => Model.EscapeEngineeringTerm();
+    internal string ErrorModel => ExceptionHelper.EscapeEngineeringTerm(Model);
 
     //Variable Speed
     public double? ModulationValue { get; set; }

@@ -27,11 +27,11 @@ public sealed class CompressorTandem
 
     //Helper Properties
     [NotMapped]
-    internal string? ErrorCombinedModels => CombinedModels.EscapeEngineeringTerm();
+    internal string? ErrorCombinedModels => ExceptionHelper.EscapeEngineeringTerm(CombinedModels);
 
     [NotMapped]
-    internal string? ErrorCompressor1Model => Compressor1Model.EscapeEngineeringTerm();
+    internal string? ErrorCompressor1Model => ExceptionHelper.EscapeEngineeringTerm(Compressor1Model);
 
     [NotMapped]
-    internal string? ErrorCompressor2Model => Compressor2Model.EscapeEngineeringTerm();
+    internal string? ErrorCompressor2Model => ExceptionHelper.EscapeEngineeringTerm(Compressor2Model);
 }

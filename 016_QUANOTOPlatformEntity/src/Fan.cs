@@ -180,7 +180,7 @@ namespace QUANOTO.Platform.Entity
 		/// <value>
 		/// The fan datas.
 		/// </value>
-		public virtual ICollection<FanData> FanDatas { get; set; }
+		public virtual ICollection<FanDataDefinition> FanDatas { get; set; }
 
  		#endregion
 
@@ -200,7 +200,7 @@ namespace QUANOTO.Platform.Entity
             // marked DatabaseGeneratedOption.None, so the database never assigns it and the caller
             // must set a unique value before saving. Of the text columns, only FanName is
             // required, and it is limited to 50 characters.
-            FanDatas = new HashSet<FanData>();
+            FanDatas = new HashSet<FanDataDefinition>();
         }
 
         #endregion

@@ -1,4 +1,5 @@
 using QUANOTO.Platform.Domain;
+using QUANOTO.Platform.Extension;
 
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -212,7 +212,7 @@ public class MotorDefinition : BaseEntityVoltage
 	//##########################################################
 
 	[NotMapped]
-	internal string ErrorName => MotorName.EscapeEngineeringTerm();
+	internal string ErrorName => ExceptionHelper.EscapeEngineeringTerm(MotorName);
 	//################################################
 	//########## {Get;Set;}  motor type #############
 	//################################################

@@ -33,13 +33,13 @@ namespace QUANOTO.Platform.Entity
         /// </summary>
         public string Description { get { return Definition.Description; } }
 
-        public double B0 { get { return Definition.B0; } }
+        public double B0 { get { return Definition.B0_inwg; } }
 
-        public double B1 { get { return Definition.B1; } }
+        public double B1 { get { return Definition.B1_inwg; } }
 
-        public double B2 { get { return Definition.B2; } }
+        public double B2 { get { return Definition.B2_inwg; } }
 
-        public double B3 { get { return Definition.B3; } }
+        public double B3 { get { return Definition.B3_inwg; } }
 
         public double MaxFaceVelocity_fpm { get { return Definition.MaxFaceVelocity_fpm; } }
 

@@ -4,7 +4,7 @@ namespace QUANOTO.Platform.Entity
     /// Row of table UnitBlock; Id is inherited from BaseEntity, so the key is not declared here.
     /// </summary>
     [System.ComponentModel.DataAnnotations.Schema.Table("UnitBlock")]
-    public class UnitBlock : QUANOTO.Platform.Domain.BaseEntity
+    public class UnitBlock : BaseEntity
     {
         public int UnitBlockDetailId { get; set; }
         [System.ComponentModel.DataAnnotations.Required()]
@@ -17,7 +17,7 @@ namespace QUANOTO.Platform.Entity
         /// reloaded.
         /// </summary>
         [System.ComponentModel.DataAnnotations.Schema.NotMapped()]
-        public QUANOTO.Platform.Domain.UnitBlockLocation UnitBlockLocation;
+        public UnitBlockLocation UnitBlockLocation;
         public virtual UnitBlockDetail UnitBlockDetail { get; set; }
         public override string ToString()
         {

@@ -1,5 +1,4 @@
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Transfer;
 using System.Collections.Frozen;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -758,7 +758,7 @@ namespace QUANOTO.RefrigerantProperties
         {
             // Fluid files are written under the user's application data folder. The native library
             // is handed these full paths.
-            string MPath = Microsoft.VisualBasic.FileIO.SpecialDirectories.CurrentUserApplicationData + "\\RefProp\\";
+            string MPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "RefProp") + System.IO.Path.DirectorySeparatorChar;
             if (System.IO.Directory.Exists(MPath) == false)
                 System.IO.Directory.CreateDirectory(MPath);
             int i = 0;string TestI = string.Empty;string Hfile = string.Empty;

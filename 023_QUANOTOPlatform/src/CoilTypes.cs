@@ -52,6 +52,10 @@ internal enum FinAndTubeCoilFinPatternFactor
     Factor12,
     Factor20,
     Factor30,
+    Copper,
+    Steel,
+    Stainless,
+    Undefined,
 }
 
 internal enum FinAndTubeCoilFinTreatment

@@ -11,4 +11,7 @@ public enum PlatformFileType
     Pdf,
     Svg,
     Png,
+    DXF = Dxf,
+    DWG = Dwg,
+    PDF = Pdf,
 }

@@ -88,23 +88,29 @@ internal static class Solvers
     }
 
     /// <summary>
-    /// Least-squares polynomial through the points (x, y), of the given order or of one less than
-    /// the number of points if that is smaller, evaluated at xValue.
+    /// Least-squares polynomial of the given order (or of one less than the number of points, if
+    /// that is smaller) through the most recent order + 1 points (x, y), evaluated at xValue.
     /// </summary>
     internal static double CurveFit(List<double> x, List<double> y, double xValue, int order)
     {
         if (x.Count != y.Count || x.Count == 0)
             throw new InvalidInputException("Curve fit needs the same number of x and y values, and at least one.");
-        int n = Math.Min(order, x.Count - 1) + 1;
-        // Normal equations (XᵀX) c = Xᵀy, solved by Gaussian elimination with partial pivoting.
+        int points = Math.Min(order + 1, x.Count);
+        int first = x.Count - points;
+        int n = Math.Min(order, points - 1) + 1;
+        // Normal equations (XᵀX) c = Xᵀy in t = x - xValue, so the fit at xValue is c₀; solved by
+        // Gaussian elimination with partial pivoting.
         var m = new double[n, n + 1];
-        for (int k = 0; k < x.Count; k++)
+        for (int k = first; k < x.Count; k++)
+        {
+            double t = x[k] - xValue;
             for (int i = 0; i < n; i++)
             {
                 for (int j = 0; j < n; j++)
-                    m[i, j] += Math.Pow(x[k], i + j);
-                m[i, n] += Math.Pow(x[k], i) * y[k];
+                    m[i, j] += Math.Pow(t, i + j);
+                m[i, n] += Math.Pow(t, i) * y[k];
             }
+        }
         for (int col = 0; col < n; col++)
         {
             int pivot = col;
@@ -122,10 +128,7 @@ internal static class Solvers
                     m[r, j] -= f * m[col, j];
             }
         }
-        double result = 0;
-        for (int i = n - 1; i >= 0; i--)
-            result = result * xValue + m[i, n] / m[i, i];
-        return result;
+        return m[0, n] / m[0, 0];
     }
 
     /// <summary>

@@ -209,8 +209,7 @@ namespace WindowsFormsApplication1
 
             // now change the directory path
 
-             executablename = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-             executablename = executablename.Remove(0, 6);
+             executablename = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
            
             string ddps = Path.Combine(executablename, "HHCALC32.exe"); // this is the actual calc engines
 
@@ -227,7 +226,7 @@ namespace WindowsFormsApplication1
             // we should be done and need to do the report cleanup stuff...
        
             // output reports to txt...
-            string fpath = readwritepath + @"\" + Path.GetFileNameWithoutExtension(currentsavefile) + ".txt";
+            string fpath = readwritepath + @"/" + Path.GetFileNameWithoutExtension(currentsavefile) + ".txt";
 
             string s = File.ReadAllText(fpath);
             // Rewrites the engine's banner and version text in each report before it is shown or
@@ -239,14 +238,14 @@ namespace WindowsFormsApplication1
 
             // The S and P reports use a different first banner string from the plain report. Their
             // second replacement is the same.
-            string fpath1 = readwritepath + @"\" + Path.GetFileNameWithoutExtension(currentsavefile) + "S.txt";
+            string fpath1 = readwritepath + @"/" + Path.GetFileNameWithoutExtension(currentsavefile) + "S.txt";
             s = File.ReadAllText(fpath1);
             s = s.Replace("QUANOTO Energy and Economics Analysis Program", "QUANOTO Detailed Energy and Economics Analysis Program");
             s = s.Replace("QUANOTO Energy & Economic Analysis  Version: 9003", "QUANOTO Detailed Energy & Economic Analysis  Version: 1.0.1");
             File.WriteAllText(fpath1, s);
 
             
-            string fpath2 = readwritepath + @"\" + Path.GetFileNameWithoutExtension(currentsavefile) + "P.txt";
+            string fpath2 = readwritepath + @"/" + Path.GetFileNameWithoutExtension(currentsavefile) + "P.txt";
             s = File.ReadAllText(fpath2);
             s = s.Replace("QUANOTO Energy and Economics Analysis Program", "QUANOTO Detailed Energy and Economics Analysis Program");
             s = s.Replace("QUANOTO Energy & Economic Analysis  Version: 9003", "QUANOTO Detailed Energy & Economic Analysis  Version: 1.0.1");
@@ -263,11 +262,10 @@ namespace WindowsFormsApplication1
         private void writetransfersimple()
         {
 
-            executablename = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-            // Same 6-character strip as in runcalcandoutputsimple, so xfer.$$$ lands in the
-            // directory the engine is started from. The engine is run with executablename as its
-            // working directory.
-            executablename = executablename.Remove(0, 6);
+            // The same directory as in runcalcandoutputsimple, so xfer.$$$ lands in the directory
+            // the engine is started from. The engine is run with executablename as its working
+            // directory.
+            executablename = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             
             using (StreamWriter output = File.CreateText(System.IO.Path.Combine(executablename, "xfer.$$$")))
             {
@@ -308,7 +306,7 @@ namespace WindowsFormsApplication1
                    StringBuilder pathbuilding = new StringBuilder();
 
                    pathbuilding.Append(readwritepath);
-                   pathbuilding.Append("\\");
+                   pathbuilding.Append("/");
 
                    StringBuilder shortPathNew = new StringBuilder(255);
                    // Short 8.3 paths keep spaces out of the transfer file for the engine. If the
@@ -325,7 +323,7 @@ namespace WindowsFormsApplication1
                    pathbuilding1.Remove(currentsavefile.Length - 4, 4);
                    output.WriteLine(pathbuilding1.ToString());
 
-                   string pathbuilding2 = Path.Combine(enpcpath, "WEATHER\\");
+                   string pathbuilding2 = Path.Combine(enpcpath, "WEATHER/");
                    StringBuilder pathbuilding3 = new StringBuilder();
                    pathbuilding3.Append(pathbuilding2);
                    pathbuilding3.Append(bld.Wth.WeatherName);

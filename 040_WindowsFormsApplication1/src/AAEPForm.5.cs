@@ -1051,8 +1051,8 @@ namespace WindowsFormsApplication1
                 if (rsf.OKtoggle)
                 {
                     bld.reportswitch = rsf.GetData();
-                    string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-                    executablename = strPath.Remove(0, 6);
+                    string strPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+                    executablename = strPath;
 
                     using (StreamWriter sw = File.CreateText(Path.Combine(executablename, "ReportSelection.DAT")))
                     {
@@ -1204,7 +1204,7 @@ namespace WindowsFormsApplication1
 
                 StringBuilder sb = new StringBuilder();
                 sb.Append(readwritepath);
-                sb.Append("\\");
+                sb.Append("/");
                 sb.Append(sfd.FileName);
                 writeinfile(sb.ToString(), i);
             }
@@ -1213,7 +1213,7 @@ namespace WindowsFormsApplication1
                 string filename2 = currentsavefile;
                 StringBuilder sb7 = new StringBuilder();
                 sb7.Append(readwritepath);
-                sb7.Append("\\");
+                sb7.Append("/");
                 sb7.Append(filename2);
                 // Derives the sibling data file names from the save name by replacing text in
                 // order: ".idf" becomes ".bld", then ".bld" becomes "s.dat", then "s.dat" becomes

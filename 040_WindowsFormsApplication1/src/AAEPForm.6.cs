@@ -91,7 +91,7 @@ namespace WindowsFormsApplication1
                     }
                     StringBuilder sb1 = new StringBuilder();
                     sb1.Append(readwritepath);
-                    sb1.Append("\\");
+                    sb1.Append("/");
                     sb1.Append(curpath);
                     // The index tells writeinfile which plant's data goes into this file.
                     writeinfile(sb1.ToString(), i);
@@ -106,7 +106,7 @@ namespace WindowsFormsApplication1
 
                     StringBuilder sb = new StringBuilder();
                     sb.Append(readwritepath);
-                    sb.Append("\\");
+                    sb.Append("/");
                     sb.Append(tempstr);
                     sb.Replace(".idf", ".bld");
 

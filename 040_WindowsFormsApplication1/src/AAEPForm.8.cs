@@ -35,11 +35,9 @@ namespace WindowsFormsApplication1
                     for (int p = 0; p < ap.nplants; p++)
                     {
                             writeinfile("in.idf",p);
-                            // CodeBase is a URI. GetDirectoryName turns it into a path that still
-                            // begins with "file:\", and the first six characters are cut off below
-                            // to leave a plain directory.
-                            string filelocx = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-                            executablename = filelocx.Remove(0, 6);
+                            // CodeBase is a URI; its local path gives the executable's directory.
+                            string filelocx = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+                            executablename = filelocx;
                             // ExpandObjects reads in.idf from the executable's directory and
                             // writes expanded.idf there. That is why writeinfile writes in.idf for
                             // plant p just before this.
@@ -1588,14 +1586,13 @@ namespace WindowsFormsApplication1
 
                         if (idflocs[po].Contains(".idf"))
                         {
-                            // Splitting on "." assumes the only dot in the path is the one before
-                            // "idf". Example: C:\x\plant0.idf gives fname plant0 and wfilepath
-                            // C:\x\.
+                            // The path is cut at ".idf", so dots in folder names stay. Example:
+                            // C:\x\plant0.idf gives fname plant0 and wfilepath C:\x\.
                             string[] wfile2 = wfilename.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
-                            string wfile30 = wfile2[0].Trim();
+                            string wfile30 = wfilename.Remove(wfilename.LastIndexOf(".idf")).Trim();
                             string wfile31 = wfile2[1].Trim();
                             wfilename = wfile30;
-                            string[] wfile4 = wfile30.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] wfile4 = wfile30.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
                             wfilepath = wfilename.Replace(wfile4[wfile4.Length - 1], "");
                             wfilepath = wfilepath.Trim();
                             fname = wfile4[wfile4.Length - 1];
@@ -1653,7 +1650,7 @@ namespace WindowsFormsApplication1
                             // name for the separate SET lines.
                             string sadter = weatherinput.WeatherName.Replace(".epw", "");
                             sadter = sadter.Trim();
-                            string[] sddd = sadter.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] sddd = sadter.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
                             weatherpath = sadter.Replace(sddd[sddd.Length - 1], "");
                             weatherpath = weatherpath.Trim();
                             weathername = sddd[sddd.Length - 1];

@@ -383,7 +383,7 @@ namespace WindowsFormsApplication1
                 // For example, C:\wx\Denver_TMY3.epw gives Denver. The suffix is replaced by a
                 // space and then trimmed.
                 string weatherfile = weatherinput.WeatherName;
-                string[] pieces0 = weatherfile.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] pieces0 = weatherfile.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
                 tempstr = pieces0[pieces0.Length - 1].Replace("_TMY3.epw", " ");
                 writelocaldata(tempstr.Trim(), oldtotalco2, oldtotalcost, weatherinput.oabarometricpressure, weatherinput.city);
             }
@@ -663,7 +663,7 @@ namespace WindowsFormsApplication1
 
                 }
                 string weatherfile = weatherinput.WeatherName;
-                string[] pieces0 = weatherfile.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] pieces0 = weatherfile.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
                 tempstr = pieces0[pieces0.Length - 1].Replace("_TMY3.epw", " ");
                 writelocaldata(tempstr.Trim(), oldtotalco2, oldtotalcost, weatherinput.oabarometricpressure, weatherinput.city);
                 // Each unit header cell is split on whitespace. The first two tokens and the

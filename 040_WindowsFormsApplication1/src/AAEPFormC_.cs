@@ -235,7 +235,7 @@ namespace WindowsFormsApplication1
 
         private void detailedProgramAddendumToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string currentAssemblyDirectoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Remove(0, 6);
+            string currentAssemblyDirectoryName = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 
             string pdfpath = Path.Combine(currentAssemblyDirectoryName, "Documentation\\ADEEAP Manual Addendum.pdf");
 
@@ -262,7 +262,7 @@ namespace WindowsFormsApplication1
         {
             // The URI prefix is stripped the same way as for the addendum manual: 6 characters of
             // "file:\" are removed after GetDirectoryName.
-            string currentAssemblyDirectoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Remove(0, 6);
+            string currentAssemblyDirectoryName = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 
             string pdfpath = Path.Combine(currentAssemblyDirectoryName, "Documentation\\QUANOTO Energy and Economics Analysis Program Manual.pdf");
 

@@ -360,7 +360,7 @@ namespace WindowsFormsApplication1
                 inname = "Cooling Coil Setpoint in Degrees C";
             else
                 inname = "Cooling Coil Setpoint in Degrees F";
-            Form15 form15 = new Form15();
+            Form19 form15 = new Form19();
             if (this.si)
                 form15.SetData(this.thercsc2.Schedules, this.thercsc2.nschedules, this.thercsc2.typelimits, this.thercsc2.nlimits, this.si, 1.0, 0.0, this.textBox2.Text, 0, inname);
             else

@@ -43,6 +43,15 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
+        /// The overload with an offset, as the setpoint callers hand it (a factor and an offset
+        /// from C to F); the schedule editors take only the factor.
+        /// </summary>
+        public void SetData(EPcompactschedule[] inData, int insch, EPscheduletypelimits[] inlimits, int innlim, Boolean insi, double inconversion, double inoffset, String inschname, int intype, string incaption)
+        {
+            SetData(inData, insch, inlimits, innlim, insi, inconversion, inschname, intype, incaption);
+        }
+
+        /// <summary>
         /// This assumes a selection exists, since an index of -1 would throw.
         /// </summary>
         public EPcompactschedule get1schedule()

@@ -373,7 +373,7 @@ namespace WindowsFormsApplication1
         private void button2_Click(object sender, EventArgs e)
         {
             string colname = "Cooling Coil Availability; 1 is on , 0 is off";
-            var inlay = new Form15();
+            var inlay = new Form19();
             inlay.SetData(this.thercsc.Schedules, this.thercsc.nschedules, this.thercsc.typelimits, this.thercsc.nlimits,
                           true, 1, this.textBox18.Text, 0, colname);
             inlay.ShowDialog();

@@ -144,7 +144,7 @@ namespace WindowsFormsApplication1
 		private void button2_Click(object sender, EventArgs e)
 		{
 			string itemname = "Reheat Coil Availability; 1 is on , 0 is off";
-			Form15 form = new Form15();
+			Form19 form = new Form19();
 			form.SetData(thercsc.Schedules, thercsc.nschedules, thercsc.typelimits, thercsc.nlimits, true, 1.0, textBox18.Text, 0, itemname);
 			form.ShowDialog();
 			if (form.OKtoggle)

@@ -153,7 +153,7 @@ namespace WindowsFormsApplication1
             // linelengths[line] never goes past the 19 switches.
             int[] linestarts = { 0, 4, 12 };
             int[] linelengths = { 4, 8, 7 };
-            string reportfilename = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Remove(0, 6), "ReportSelection.DAT");
+            string reportfilename = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "ReportSelection.DAT");
             using (StreamReader file = new StreamReader(reportfilename))
             {
                 for (int line = 0; line < 3; line++)
@@ -259,17 +259,17 @@ namespace WindowsFormsApplication1
         }
         private void newsimplesystemandplants()
         {
-            // FileInfo is built on the executable's folder, so its DirectoryName is the parent of
-            // that folder, and Enpc is looked for beside it.
-            FileInfo thisfileinfo = new FileInfo(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Remove(0, 6));
+            // FileInfo is built on the executable itself, so its DirectoryName is the executable's
+            // folder, and Enpc is looked for there.
+            FileInfo thisfileinfo = new FileInfo(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             GlobalENPCPath.gloabalaeeappath = thisfileinfo.DirectoryName;
             GlobalENPCPath.globalenpcpath = System.IO.Path.Combine(GlobalENPCPath.gloabalaeeappath, "Enpc");
             enpcpath = GlobalENPCPath.globalenpcpath;
-            string ratedatafilename = enpcpath + "\\RATEINFO1.DAT";
-            string demanddatafilename = enpcpath + "\\DEMAND1.DAT";
-            string buildingenergyfilename = enpcpath + "\\DEFAULT.BLD";
-            string filename1c = enpcpath + "\\OFFICE1S.DEF";
-            string filename1d = enpcpath + "\\OFFICE1P.DEF";
+            string ratedatafilename = enpcpath + "/RATEINFO1.DAT";
+            string demanddatafilename = enpcpath + "/DEMAND1.DAT";
+            string buildingenergyfilename = enpcpath + "/DEFAULT.BLD";
+            string filename1c = enpcpath + "/OFFICE1S.DEF";
+            string filename1d = enpcpath + "/OFFICE1P.DEF";
             // The rate file is read before the demand file, and both are read before the building
             // file. The system and plant defaults come last, since they go into slot 0 of the
             // building that was just read.
@@ -334,10 +334,10 @@ namespace WindowsFormsApplication1
                     // Every file is written twice, once into the Enpc folder and once into the
                     // current working directory. Rates are read back from RATEINFO1.DAT and
                     // DEMAND1.DAT under Enpc.
-                    string filenamebldyplus = enpcpath + "\\DEMAND.DAT";
-                    string filenamebldyplus1 = enpcpath + "\\DEMAND1.DAT";
-                    string filename1bldyplus = enpcpath + "\\RATEINFO.DAT";
-                    string filename2bldyplus = enpcpath + "\\RATEINFO1.DAT";
+                    string filenamebldyplus = enpcpath + "/DEMAND.DAT";
+                    string filenamebldyplus1 = enpcpath + "/DEMAND1.DAT";
+                    string filename1bldyplus = enpcpath + "/RATEINFO.DAT";
+                    string filename2bldyplus = enpcpath + "/RATEINFO1.DAT";
                     bld.writeoutdemand(filenamebldyplus);
                     bld.writeoutdemand1(filenamebldyplus1);
                     bld.writeoutrateinfo(filename1bldyplus);
@@ -405,8 +405,8 @@ namespace WindowsFormsApplication1
                             // executable.
                             if (temppath == "temp")
                             {
-                                string pass2 = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Remove(0, 6);
-                                weatherinput.FullWeatherPath = pass2 + "\\WeatherFiles";
+                                string pass2 = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+                                weatherinput.FullWeatherPath = pass2 + "/WeatherFiles";
                             }
                             else
                                 weatherinput.FullWeatherPath = temppath;
@@ -429,7 +429,7 @@ namespace WindowsFormsApplication1
             }
 
             // For type 0 the file name is appended straight onto the folder with no separator, so
-            // the name must begin with "\" or the folder must end with one.
+            // the name must begin with a separator or the folder must end with one.
             if (weatherinput.type == 0)
                 weatherinput.WeatherName = weatherinput.FullWeatherPath + weatherfilename;
             else

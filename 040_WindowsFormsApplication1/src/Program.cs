@@ -44,7 +44,7 @@ namespace WindowsFormsApplication1
                     {
                         if (information[i].Contains("[program]"))
                         {
-                            string DIR = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).Remove(0, 6);
+                            string DIR = System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                             // Overwrites the line right after the [program] header with this
                             // install folder; the header must not be the last line or the index
                             // runs past the read lines.
@@ -82,8 +82,8 @@ namespace WindowsFormsApplication1
                         // WeatherName starts with that full prefix.
                         if (Default.type == 0)
                         {
-                            string EPdirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).Remove(0, 6);
-                            Default.FullWeatherPath = System.IO.Path.Combine(EPdirectory, "WeatherFiles\\");
+                            string EPdirectory = System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+                            Default.FullWeatherPath = System.IO.Path.Combine(EPdirectory, "WeatherFiles/");
                             int length = Default.FullWeatherPath.Length;
                             name = Default.WeatherName.Remove(0, length);
                         }

@@ -32,10 +32,25 @@ namespace WindowsFormsApplication1
             compliance = incompliance;
             si = insi;
             forward = false;
+            before = snapshot();
+            // A building not yet described (no storeys) starts as the form's defaults: a one-storey
+            // 10,000 ft2 office, 1.5 times as long as wide, facing north, five zones.
+            if (data.nstoreys <= 0)
+            {
+                data.buildingtype = 0;
+                data.nstoreys = 1;
+                data.sqft = 929.03;
+                data.sqftperton = 27.87;
+                data.tons = Math.Round(data.sqft / data.sqftperton, 1);
+                data.lengthratio = 1.5;
+                data.widthratio = 1.0;
+                data.orientation = 0;
+                zbg.zonetype = 0;
+                zbg.nstoreys = 1;
+            }
             fields.AddObject(data, "", "Building");
             fields.AddObject(zbg, "g_", "Zones");
             fields.AddObject(compliance, "c_", "Compliance");
-            before = snapshot();
         }
 
         private string snapshot()

@@ -34,7 +34,7 @@ namespace WindowsFormsApplication1
             Name = "deletewarningform";
             // The install folder as the program takes it, so that WeatherName starts with the
             // FullWeatherPath that Program and setupweather build.
-            installfolder = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).Remove(0, 6);
+            installfolder = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             weatherfolder = Path.Combine(installfolder, "WeatherFiles");
             Label label1 = new Label();
             label1.Location = new System.Drawing.Point(4, 8);
@@ -143,7 +143,7 @@ namespace WindowsFormsApplication1
             read.type = type;
             if (type == 0)
             {
-                read.FullWeatherPath = Path.Combine(installfolder, "WeatherFiles\\");
+                read.FullWeatherPath = Path.Combine(installfolder, "WeatherFiles/");
                 read.WeatherName = read.FullWeatherPath + Path.GetFileName(file);
             }
             else
@@ -194,10 +194,12 @@ namespace WindowsFormsApplication1
                 {
                     int h = Array.IndexOf(f, "Heating"), c = Array.IndexOf(f, "Cooling");
                     if (h > 0 && h + 3 < f.Length) double.TryParse(f[h + 3], NumberStyles.Float, ci, out heatingdb);
-                    if (c > 0 && c + 5 < f.Length)
+                    // Cooling is followed by the hottest month, the daily range, then the 0.4 %
+                    // dry bulb and its mean coincident wet bulb.
+                    if (c > 0 && c + 4 < f.Length)
                     {
-                        double.TryParse(f[c + 4], NumberStyles.Float, ci, out designdb);
-                        double.TryParse(f[c + 5], NumberStyles.Float, ci, out designwb);
+                        double.TryParse(f[c + 3], NumberStyles.Float, ci, out designdb);
+                        double.TryParse(f[c + 4], NumberStyles.Float, ci, out designwb);
                     }
                 }
                 else if (f[0] == "GROUND TEMPERATURES" && f.Length > 1)

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Threading;
+using QUANOTO.Setting;
 using QUANOTO.Setting.Properties;
 using Debug = System.Diagnostics.Debug;
 
@@ -487,6 +488,9 @@ namespace QUANOTO.Connection
                 case ConnectionType.NewFan:
                     return DataServices.InitializeConnection(databasePath ?? ConnectionHelper.GetNewfansDataLocation()
                             , Workgroup, UserName, Password, ConnectionType.NewFan);
+                case ConnectionType.Order:
+                    return DataServices.InitializeConnection(databasePath ?? SettingHelper.GetJobDataBase()
+                            , Workgroup, UserName, Password, ConnectionType.Order);
                 case ConnectionType.Export:
                     return DataServices.InitializeConnection(databasePath ?? ConnectionHelper.GetExportDataLocation()
                             , Workgroup, UserName, Password, ConnectionType.Export);

@@ -7,25 +7,25 @@ namespace QUANOTO.Connection
     {
         public static string GetEcat4DataLocation()
         {
-            string ecatExe = GetEcat4Location() +  @"\aaonecat32.mdb";
+            string ecatExe = Path.Combine(GetEcat4Location(), "aaonecat32.mdb");
             return ecatExe;
         }
 
         public static string GetNewfansDataLocation()
         {
-            string ecatExe = GetEcat4Location() + @"\newfans.mdb";
+            string ecatExe = Path.Combine(GetEcat4Location(), "newfans.mdb");
             return ecatExe;
         }
 
         public static string GetChillerDataLocation()
         {
-            string ecatExe = GetEcat4Location() + @"\ecat5.mdb";
+            string ecatExe = Path.Combine(GetEcat4Location(), "ecat5.mdb");
             return ecatExe;
         }
         
         public static string GetExportDataLocation()
         {
-            string ecatExe = GetEcat4Location() + @"\aaonexp.aon";
+            string ecatExe = Path.Combine(GetEcat4Location(), "aaonexp.aon");
             return ecatExe;
         }
 
@@ -49,7 +49,7 @@ namespace QUANOTO.Connection
             string workgroupLocation;
             while (true)
             {
-                workgroupLocation = GetEcat4Location() + @"\aaonecat32.mdw";
+                workgroupLocation = Path.Combine(GetEcat4Location(), "aaonecat32.mdw");
 
                 if (File.Exists(workgroupLocation) || triedAutoFix)
                     break;
@@ -68,7 +68,7 @@ namespace QUANOTO.Connection
         /// </summary>
         public static string GetEcat4Exe()
         {
-            string ecatExe = Settings.Default.Ecat4Location + @"\aaonecat32.exe";
+            string ecatExe = Path.Combine(Settings.Default.Ecat4Location, "aaonecat32.exe");
             return ecatExe;
         }
 

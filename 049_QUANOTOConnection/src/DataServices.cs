@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
-using System.Data.SQLite;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;

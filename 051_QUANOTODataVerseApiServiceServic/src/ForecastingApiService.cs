@@ -1,6 +1,7 @@
 using QUANOTO.DataVerseApiShare.Enums;
 using QUANOTO.DataVerseApiShare.Helpers;
 using QUANOTO.DataVerseApiShare.Models;
+using QUANOTO.DataAccess.Repository.Models.CRMModels.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Serilog;

@@ -1,8 +1,10 @@
 // Stand-in for HHCALC32.exe, the energy calculation engine that ALVEREX starts after writing its
 // input. It is a plain, small replacement: it reads the transfer file xfer.$$$ from its working
 // directory, the project files it names (.bld zones, systems and plants; s.dat zones served by
-// each system; p.dat systems served by each plant; r.dat rates) and the weather file, and writes
-// the monthly results <name>M.PLT and the end-use results <name>U.PLT that the graphs read. The
+// each system; p.dat systems served by each plant; r.dat rates, or the rate file Enpc\RATEINFO1.DAT
+// in its working directory when the project has none) and the weather file, and writes the monthly
+// results <name>M.PLT and the end-use results <name>U.PLT that the graphs read, and the text
+// reports <name>.txt (summary), <name>S.txt (systems) and <name>P.txt (plants). The
 // values follow from the input with simple bin-hour formulas (air flow, floor area, people and the
 // weather's hourly dry bulb), not from the real engine's models.
 using System;
@@ -27,7 +29,7 @@ namespace HHCALC32
                 string dir = xfer[3].Trim();
                 string name = xfer[4].Trim();
                 string bldfile = Path.Combine(dir, name + ".bld");
-                Run(bldfile, Path.Combine(dir, name), xfer[5].Trim());
+                Run(bldfile, Path.Combine(dir, name), xfer[5].Trim(), xfer[2].Trim());
                 return 0;
             }
             catch (Exception ex)
@@ -65,7 +67,7 @@ namespace HHCALC32
             throw new InvalidDataException(label + " not found");
         }
 
-        private static void Run(string bldfile, string stem, string weatherfile)
+        private static void Run(string bldfile, string stem, string weatherfile, string version)
         {
             // Building: zones (people, floor area), systems (room temperature), plants.
             string[] bld = File.ReadAllLines(bldfile);
@@ -143,7 +145,7 @@ namespace HHCALC32
             // Rates: energy price and monthly customer charge by rate code.
             var price = new Dictionary<string, double>();
             var customer = new Dictionary<string, double>();
-            string[] rdat = File.ReadAllLines(stem + "r.dat");
+            string[] rdat = File.ReadAllLines(File.Exists(stem + "r.dat") ? stem + "r.dat" : Path.Combine("Enpc", "RATEINFO1.DAT"));
             for (int i = 1; i + 25 < rdat.Length; i += 27)
             {
                 string code = Tokens(rdat[i + 1])[0];
@@ -172,6 +174,19 @@ namespace HHCALC32
             var mplt = new StringBuilder();
             mplt.AppendLine("Jan Feb Mar Apr May Jun Jul Aug Sep Oct Nov Dec");
             var uplt = new StringBuilder();
+            var summary = new StringBuilder();
+            var plantreport = new StringBuilder();
+            var systemreport = new StringBuilder();
+            string title = "QUANOTO Energy & Economic Analysis  Version: " + version;
+            summary.AppendLine("QUANOTO-Energy and Economics Analysis Program Version " + version).AppendLine(title).AppendLine();
+            summary.AppendLine("Annual summary by plant: electricity (kWh), gas (kBtu), energy cost");
+            plantreport.AppendLine("QUANOTO Energy and Economics Analysis Program").AppendLine(title).AppendLine();
+            systemreport.AppendLine("QUANOTO Energy and Economics Analysis Program").AppendLine(title).AppendLine();
+            systemreport.AppendLine("System                                    Supply air (cfm)  Floor area (sq ft)  People  Room temp (F)");
+            for (int s = 0; s < nsystems; s++)
+            {
+                systemreport.AppendLine(string.Format(Inv, "{0,-40}  {1,16:0.0}  {2,18:0.0}  {3,6:0.0}  {4,13:0.0}", snames[s].Trim(), sysflow[s], sysarea[s], syspeople[s], roomtemp[s]));
+            }
             uplt.AppendLine("Fans\tCooling\tElectric Heat\tGas Heat\tBoiler Auxiliary");
             for (int p = 0; p < nplants; p++)
             {
@@ -226,6 +241,12 @@ namespace HHCALC32
                     mplt.AppendLine();
                 }
                 mplt.AppendLine().AppendLine().AppendLine();
+                summary.AppendLine(string.Format(Inv, "{0,-40}  {1,12:0.00}  {2,12:0.00}  {3,12:0.00}", pnames[p].Trim(), Sum(rows, 5), Sum(rows, 6), Sum(rows, 10)));
+                plantreport.AppendLine("PLANT " + (p + 1) + " " + pnames[p].Trim() + "  chillers " + nchillers[p] + "  boilers " + nboilers[p]);
+                for (int r = 0; r < 11; r++)
+                {
+                    plantreport.AppendLine(string.Format(Inv, "  {0,-16} {1,12:0.00}", rowlabels[r], Sum(rows, r)));
+                }
                 string plantname = pnames[p].Length > 40 ? pnames[p].Substring(0, 40) : pnames[p].PadRight(40);
                 double[] enduse = { Sum(rows, 0), Sum(rows, 1), Sum(rows, 2), Sum(rows, 3) / 3.412, Sum(rows, 4) };
                 uplt.Append(plantname).Append('\t').Append(planflow.ToString("0.0", Inv));
@@ -237,6 +258,9 @@ namespace HHCALC32
             }
             File.WriteAllText(stem + "M.PLT", mplt.ToString());
             File.WriteAllText(stem + "U.PLT", uplt.ToString());
+            File.WriteAllText(stem + ".txt", summary.ToString());
+            File.WriteAllText(stem + "S.txt", systemreport.ToString());
+            File.WriteAllText(stem + "P.txt", plantreport.ToString());
         }
 
         private static double Lookup(Dictionary<string, double> table, string code)

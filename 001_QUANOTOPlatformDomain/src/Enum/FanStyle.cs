@@ -9,5 +9,7 @@ namespace QUANOTO.Platform.Domain.Enum
         Plenum,
         Axial,
         ForwardCurve,
+        BackwardCurvedPlenum = Plenum,
+        ForwardCurvedPlenum = ForwardCurve,
     }
 }

@@ -42,6 +42,22 @@ namespace QUANOTO.Platform.Domain.Enum
         LoopVolume,
         MinLoopTemperature,
         MaxLoopTemperature,
-        Model
+        Model,
+        BoilerBuildingPD,
+        BoilerEnteringFluidTemp,
+        BoilerFluidFlowRate,
+        BoilerFluidType,
+        BoilerFreezingPt,
+        BoilerGasLineSize,
+        BoilerLeavingFluidTemp,
+        BoilerLoopVolume,
+        BoilerMaxLoopTemperature,
+        BoilerMinLoopTemperature,
+        BoilerPDglycol,
+        BoilerPDwater,
+        BoilerPressureReliefValve,
+        BoilerTotalCapacity,
+        BoilerTotalInput,
+        BoilerWaterConnectionSize,
     }
 }

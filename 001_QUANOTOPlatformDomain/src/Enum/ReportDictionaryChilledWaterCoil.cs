@@ -16,6 +16,20 @@ namespace QUANOTO.Platform.Domain.Enum
         MaxOperatingPressureGauge,
         ChilledWaterCoilTotalCapacity,
         ChilledWaterCoilSensibleCapacity,
-        ChilledWaterCoilLatentCapacity
+        ChilledWaterCoilLatentCapacity,
+        EntTemp,
+        Entering_Fluid_Temperature,
+        FluidFlowRate,
+        Fluid_Flow_Rate,
+        Fluid_Velocity,
+        GlycolPercent,
+        Glycol_Percentage,
+        Leaving_Fluid_Temperature,
+        LvgTemp,
+        MaxOpPressure,
+        MaximumPressure,
+        PressureDrop,
+        Pressure_Drop,
+        Velocity,
     }
 }

@@ -20,6 +20,10 @@ namespace QUANOTO.Platform.Domain.Enum
         ReturnAirWetBulb,
         HotWaterCoilFlowRate,
         HeatingFeatureCode,
-        MixedAirAirFlowRate_acfm
+        MixedAirAirFlowRate_acfm,
+        Airflow,
+        AuxiliaryHeatingType,
+        HeatingAirflow,
+        Type,
     }
 }

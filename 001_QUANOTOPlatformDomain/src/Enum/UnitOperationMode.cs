@@ -18,6 +18,8 @@ namespace QUANOTO.Platform.Domain.Enum
         HeatPumpTable = 32,
         WatersideEconomizer = 64,
         MixedAirPreheat = 128,
-        All = Heating | Cooling | EmergencyHeat | HeatPumpTable | WatersideEconomizer | MixedAirPreheat
+        All = Heating | Cooling | EmergencyHeat | HeatPumpTable | WatersideEconomizer | MixedAirPreheat,
+        BH_Blower_Heating_Mode = Heating,
+        AC_Cooling_Mode = Cooling,
     }
 }

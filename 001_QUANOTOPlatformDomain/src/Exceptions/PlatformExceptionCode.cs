@@ -117,5 +117,6 @@ namespace QUANOTO.Platform.Domain.Exceptions
         E00104 = 104,
         E00105 = 105,
         E00106 = 106,
+        None,
     }
 }

@@ -24,6 +24,7 @@ namespace QUANOTO.Platform.Domain.Exceptions
         /// members above them.
         /// </summary>
         UnexpectedSituation,
-        NoAvailableFansForSelection
+        NoAvailableFansForSelection,
+        None,
     }
 }

@@ -5,6 +5,8 @@ using System.Reflection;
 
 namespace QUANOTO.Platform.Domain.Extension;
 
+using Enum = System.Enum;
+
 public static class ExEnum
 {
     /// <summary>

@@ -85,7 +85,7 @@ namespace QUANOTO.Platform.Domain.Extension
 
         private static T ToEnum<T>(this string str)
         {
-            return (T)Enum.Parse(typeof(T), str, true);
+            return (T)System.Enum.Parse(typeof(T), str, true);
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace QUANOTO.Platform.Domain.Interface
     /// <summary>
     /// Represents fluid combinations as well as static air properties
     /// </summary>
-    public interface IFluidPoint : IFluidProperties
+    internal interface IFluidPoint : IFluidProperties
     {
         /// <summary>
         /// Create a copy of this air point and return it. This will create a new air point, not just copy a reference.

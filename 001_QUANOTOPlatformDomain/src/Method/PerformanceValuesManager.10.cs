@@ -1,5 +1,4 @@
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Domain.Function;
 using QUANOTO.Platform.Domain.Objects;
 using System;
 

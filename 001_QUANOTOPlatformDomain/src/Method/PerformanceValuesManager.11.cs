@@ -1,7 +1,5 @@
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Domain.Objects.Main;
-using QUANOTO.Platform.Domain.PlatformRecord;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Work.Domain.Strategies;
-using QUANOTO.Platform.Work.Domain.Enums;
 
 namespace QUANOTO.Platform.Domain.Method
 {

@@ -1,10 +1,6 @@
-using QUANOTO.Common;
-using QUANOTO.Common.Factory;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Platform.Domain.Constants;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Interface;
-using QUANOTO.Platform.Domain.Model;
 using QUANOTO.Platform.Domain.Objects;
 using Newtonsoft.Json;
 using System;
@@ -225,8 +221,7 @@ namespace QUANOTO.Platform.Domain.Method
         public static string[] GetRlOutput(PerformanceValues values)
         {
             if (values.ContainsKey(ReportDictionaryGeneralInformation.SplitCUFeatureString))
-                GetRlOutputSplitUnit(values);
-            // The rooftop output is returned for every input, split or not.
+                return GetRlOutputSplitUnit(values);
             return GetRlOutputRooftop(values);
         }
 

@@ -65,10 +65,10 @@ namespace QUANOTO.Platform.Domain.Method
             rlStrings[21] = input.GetValue("{0} in wg", ReportDictionaryStaticPressure.SupplyFanTotalStaticPressure);
             // Capacities are read as doubles, multiplied by 1000 and shown with no decimals. For
             // example, 12.345 gives "12345".
-            double coolingSectionGrossTotalCapacityTon = input.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacityTotalGross).ToDouble();
-            double coolingSectionNetTotalCapacityTon = input.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacityTotalNet).ToDouble();
-            double coolingSectionGrossSensibleCapacityTon = input.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacitySensibleGross).ToDouble();
-            double coolingSectionNetSensibleCapacityTon = input.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacitySensibleNet).ToDouble();
+            double coolingSectionGrossTotalCapacityTon = ToDouble(input.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacityTotalGross));
+            double coolingSectionNetTotalCapacityTon = ToDouble(input.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacityTotalNet));
+            double coolingSectionGrossSensibleCapacityTon = ToDouble(input.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacitySensibleGross));
+            double coolingSectionNetSensibleCapacityTon = ToDouble(input.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacitySensibleNet));
             rlStrings[22] = string.Format("{0:f0}", coolingSectionGrossTotalCapacityTon * 1000);
             rlStrings[23] = string.Format("{0:f0}", coolingSectionNetTotalCapacityTon * 1000);
             rlStrings[24] = string.Format("{0:f0}", coolingSectionGrossSensibleCapacityTon * 1000);
@@ -182,9 +182,9 @@ namespace QUANOTO.Platform.Domain.Method
                 // are set.
                 if (fs.UnitOptions.Has_WaterCooledCond)
                 {
-                    double flow = input.GetValue(ReportDictionaryWaterCooledCondenser.HeatExchangerFlowRateCoolingMode).ToDouble();
-                    double WPD_MaData = input.GetValue(ReportDictionaryWaterCooledCondenser.HeatExchangerPressureDropCoolingMode).ToDouble();
-                    double WPD_LympData = input.GetValue(ReportDictionaryWaterCooledCondenser.WaterSideTotalPressureDropCoolingMode).ToDouble();
+                    double flow = ToDouble(input.GetValue(ReportDictionaryWaterCooledCondenser.HeatExchangerFlowRateCoolingMode));
+                    double WPD_MaData = ToDouble(input.GetValue(ReportDictionaryWaterCooledCondenser.HeatExchangerPressureDropCoolingMode));
+                    double WPD_LympData = ToDouble(input.GetValue(ReportDictionaryWaterCooledCondenser.WaterSideTotalPressureDropCoolingMode));
                     // The last value is the total water-side drop minus the heat exchanger drop.
                     // For example, 12.0 total and 8.5 exchanger gives "3.5 ft".
                     rlStrings[47] = $"{flow:F2} gpm / {WPD_MaData:F1} ft / {WPD_LympData - WPD_MaData:F1} ft";
@@ -386,7 +386,7 @@ namespace QUANOTO.Platform.Domain.Method
             double Capacity_UnitCoolingModeRatedAHRI = 0;
             if (input.ContainsKey(ReportDictionaryEnergyEfficiency.Capacity_UnitCoolingModeRatedAHRI))
             {
-                Capacity_UnitCoolingModeRatedAHRI = input.GetValue(ReportDictionaryEnergyEfficiency.Capacity_UnitCoolingModeRatedAHRI).ToDouble();
+                Capacity_UnitCoolingModeRatedAHRI = ToDouble(input.GetValue(ReportDictionaryEnergyEfficiency.Capacity_UnitCoolingModeRatedAHRI));
             }
             double TotalCapacity = Capacity_UnitCoolingModeRatedAHRI * 1000;
             // Builds a pipe-delimited AHRI record. Capacity is scaled by 1000 and rounded, the
@@ -692,7 +692,7 @@ namespace QUANOTO.Platform.Domain.Method
             // 45.6 gives "45600".
             if (input.ContainsKey(ReportDictionaryCoolingSectionAirHandler.EnergyRecoveryCapacityTotal))
             {
-                double mBH_O = input.GetValue(ReportDictionaryCoolingSectionAirHandler.EnergyRecoveryCapacityTotal).ToDouble();
+                double mBH_O = ToDouble(input.GetValue(ReportDictionaryCoolingSectionAirHandler.EnergyRecoveryCapacityTotal));
                 rlStrings[161] = string.Format("{0:f0}", mBH_O * 1000);
             }
 
@@ -705,7 +705,7 @@ namespace QUANOTO.Platform.Domain.Method
             {
                 // The stored percentage is divided by 100, so 75 is shown as "0.75". The text
                 // comes from default double formatting.
-                double ratio = input.GetValue(ReportDictionaryCoolingSectionAirHandler.DigitalCompressorCapacityRatio).ToDouble();
+                double ratio = ToDouble(input.GetValue(ReportDictionaryCoolingSectionAirHandler.DigitalCompressorCapacityRatio));
                 rlStrings[167] = $"{ratio / 100}";
             }
             if (fs.UnitOptions.Has_HeatPump)
@@ -726,9 +726,9 @@ namespace QUANOTO.Platform.Domain.Method
             // water-side drop.
             if (fs.UnitOptions.Has_WaterSourceHeatPump)
             {
-                double flow_Convert = input.GetValue(ReportDictionaryWaterCooledCondenser.HeatExchangerFlowRateHeatingMode).ToDouble();
-                double WPD_MA_Convert = input.GetValue(ReportDictionaryWaterCooledCondenser.HeatExchangerPressureDropHeatingMode).ToDouble();
-                double WPD_Lymp_Convert = input.GetValue(ReportDictionaryWaterCooledCondenser.WaterSideTotalPressureDropHeatingMode).ToDouble();
+                double flow_Convert = ToDouble(input.GetValue(ReportDictionaryWaterCooledCondenser.HeatExchangerFlowRateHeatingMode));
+                double WPD_MA_Convert = ToDouble(input.GetValue(ReportDictionaryWaterCooledCondenser.HeatExchangerPressureDropHeatingMode));
+                double WPD_Lymp_Convert = ToDouble(input.GetValue(ReportDictionaryWaterCooledCondenser.WaterSideTotalPressureDropHeatingMode));
                 rlStrings[171] = $"{flow_Convert:F2} gpm / {WPD_MA_Convert:F1} ft / {WPD_Lymp_Convert - WPD_MA_Convert:F1} ft";
                 rlStrings[172] = input.GetValue("{0} / {1} °F",
                     ReportDictionaryWaterCooledCondenser.HeatExchangerEnteringTemperatureHeatingMode,

@@ -9,7 +9,7 @@ namespace QUANOTO.Platform.Domain.Method
     /// custom format string, the English and metric units, and the unit category. A null result
     /// means the entry is text and gets no numeric formatting.
     /// </summary>
-    public class PerformanceValuesManager
+    public partial class PerformanceValuesManager
     {
         /// <summary>
         /// The key is matched by its runtime enum type and then by member. No switch has a default
@@ -39,7 +39,7 @@ namespace QUANOTO.Platform.Domain.Method
                         // Both labels are blanked, so the report shows only the number, for
                         // example "30". Any ampere label must come from the surrounding report
                         // text.
-                        return new PerformanceValueInformation(0, Units.Undefined, UnitType.Undefined)
+                        return new PerformanceValueInformation(0, Units.Dimensionless, UnitType.Dimensionless)
                         {
                             EnglishDisplayUnits = string.Empty,
                             MetricDisplayUnits = string.Empty
@@ -95,9 +95,9 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryNameplate.ElectricHeatFullLoadAmperagePoint2:
                     case ReportDictionaryNameplate.ElectricPreheatFullLoadAmperage:
                     case ReportDictionaryNameplate.ElectricPreheatFullLoadAmperagePoint2:
-                        // Units.Undefined with empty labels means no conversion category applies.
+                        // Units.Dimensionless with empty labels means no conversion category applies.
                         // The metric report shows the same figure as the English one.
-                        return new PerformanceValueInformation(1, Units.Undefined, UnitType.Undefined)
+                        return new PerformanceValueInformation(1, Units.Dimensionless, UnitType.Dimensionless)
                         {
                             EnglishDisplayUnits = string.Empty,
                             MetricDisplayUnits = string.Empty
@@ -148,7 +148,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryNameplate.SumpHeaterRPMPoint2:
                     case ReportDictionaryNameplate.ControlCircuitRPMPoint2:
                     case ReportDictionaryNameplate.BoilerRPMPoint2:
-                        return new PerformanceValueInformation(0, Units.RPM, UnitType.RPM);
+                        return new PerformanceValueInformation(0, Units.FrequencyRotational_revMIN, UnitType.FrequencyRotational);
                     // Frequency, SCCR text, quantities, names and safety messages are shown as
                     // written. Returning null tells the caller to skip numeric formatting. This is
                     // not a missing entry, which would throw.
@@ -258,7 +258,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryNameplate.SumpHeaterHorsepowerPoint2:
                     case ReportDictionaryNameplate.ControlCircuitHorsepowerPoint2:
                     case ReportDictionaryNameplate.BoilerHorsepowerPoint2:
-                        return new PerformanceValueInformation("{0:0.##}", Units.Brake_Power, "{0:0.##}", Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation("{0:0.##}", Units.Power_hp, "{0:0.##}", Units.Power_kW, UnitType.Power);
                     // Voltages are whole numbers with blanked labels, so 460 prints as "460" with
                     // no unit text appended.
                     case ReportDictionaryNameplate.UnitVoltage:
@@ -311,7 +311,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryNameplate.ElectricHeatVoltagePoint2:
                     case ReportDictionaryNameplate.ElectricPreheatVoltage:
                     case ReportDictionaryNameplate.ElectricPreheatVoltagePoint2:
-                        return new PerformanceValueInformation(0, Units.Voltage, UnitType.Voltage)
+                        return new PerformanceValueInformation(0, Units.Voltage_V, UnitType.Voltage)
                         {
                             EnglishDisplayUnits = string.Empty,
                             MetricDisplayUnits = string.Empty
@@ -389,12 +389,12 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryNameplate.RefrigerationChargeC8:
                     case ReportDictionaryNameplate.RefrigerationChargeC7Point2:
                     case ReportDictionaryNameplate.RefrigerationChargeC8Point2:
-                        return new PerformanceValueInformation(0, Units.RefrigerantCharge_lb, 2, Units.Weight_kg, UnitType.Weight);
-                    // The area category is UnitType.AreaSq_ft, not a generic area type, and the
+                        return new PerformanceValueInformation(0, Units.Mass_lbm, 2, Units.Mass_kg, UnitType.Weight);
+                    // The area category is UnitType.Area, not a generic area type, and the
                     // other area entries in this method follow the same naming.
                     case ReportDictionaryNameplate.MinimumRoomArea:
                     case ReportDictionaryNameplate.MinimumRoomAreaPoint2:
-                        return new PerformanceValueInformation(1, Units.AreaSq_ft, 2, Units.AreaSq_m, UnitType.AreaSq_ft);
+                        return new PerformanceValueInformation(1, Units.Area_ft2, 2, Units.Area_m2, UnitType.Area);
                     case ReportDictionaryNameplate.MinimumCeilingHeight:
                     case ReportDictionaryNameplate.MinimumCeilingHeightPoint2:
                         return new PerformanceValueInformation(1, Units.Length_ft, 2, Units.Length_m, UnitType.Length);
@@ -403,7 +403,7 @@ namespace QUANOTO.Platform.Domain.Method
                         // The English label is overridden to "SCFM". The same Units value is shown
                         // as "ACFM" elsewhere, so the override alone tells standard airflow from
                         // actual airflow on the report.
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "SCFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "SCFM" };
 
                     // Electric heat power is stored and shown only in kW, with at most one
                     // decimal. For example, 24 shows as "24" and 24.56 as "24.6".
@@ -411,7 +411,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryNameplate.ElectricHeatPowerPoint2:
                     case ReportDictionaryNameplate.ElectricPreheatPower:
                     case ReportDictionaryNameplate.ElectricPreheatPowerPoint2:
-                        return new PerformanceValueInformation("{0:0.#}", Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation("{0:0.#}", Units.Power_kW, UnitType.Power);
                 }
             }
             else if (key is ReportDictionaryNameplateSecondary)
@@ -448,7 +448,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryNameplateSecondary.Compressor4RPMPoint2:
                     case ReportDictionaryNameplateSecondary.CondenserFanMotorRPMPoint2:
                     case ReportDictionaryNameplateSecondary.CondenserFan2MotorRPMPoint2:
-                        return new PerformanceValueInformation(0, Units.RPM, UnitType.RPM);
+                        return new PerformanceValueInformation(0, Units.FrequencyRotational_revMIN, UnitType.FrequencyRotational);
                     // These are text and count entries, the same as on the primary nameplate.
                     case ReportDictionaryNameplateSecondary.UnitFrequency:
                     case ReportDictionaryNameplateSecondary.SCCRText:
@@ -477,7 +477,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryNameplateSecondary.FullLoadAmperagePoint2:
                     case ReportDictionaryNameplateSecondary.MinimumCircuitAmpacityPoint2:
                     case ReportDictionaryNameplateSecondary.MaximumOvercurrentProtectionPoint2:
-                        return new PerformanceValueInformation(0, Units.Undefined, UnitType.Undefined)
+                        return new PerformanceValueInformation(0, Units.Dimensionless, UnitType.Dimensionless)
                         {
                             EnglishDisplayUnits = string.Empty,
                             MetricDisplayUnits = string.Empty
@@ -495,7 +495,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryNameplateSecondary.Compressor4RunLoadAmperagePoint2:
                     case ReportDictionaryNameplateSecondary.CondenserFanMotorFullLoadAmperagePoint2:
                     case ReportDictionaryNameplateSecondary.CondenserFan2MotorFullLoadAmperagePoint2:
-                        return new PerformanceValueInformation(1, Units.Undefined, UnitType.Undefined)
+                        return new PerformanceValueInformation(1, Units.Dimensionless, UnitType.Dimensionless)
                         {
                             EnglishDisplayUnits = string.Empty,
                             MetricDisplayUnits = string.Empty
@@ -514,7 +514,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryNameplateSecondary.Compressor4HorsepowerPoint2:
                     case ReportDictionaryNameplateSecondary.CondenserFanMotorHorsepowerPoint2:
                     case ReportDictionaryNameplateSecondary.CondenserFan2MotorHorsepowerPoint2:
-                        return new PerformanceValueInformation("{0:0.##}", Units.Brake_Power, "{0:0.##}", Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation("{0:0.##}", Units.Power_hp, "{0:0.##}", Units.Power_kW, UnitType.Power);
                     // These use the label-free whole-number voltage format, as on the primary
                     // nameplate.
                     case ReportDictionaryNameplateSecondary.UnitVoltage:
@@ -531,7 +531,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryNameplateSecondary.Compressor4VoltagePoint2:
                     case ReportDictionaryNameplateSecondary.CondenserFanMotorVoltagePoint2:
                     case ReportDictionaryNameplateSecondary.CondenserFan2MotorVoltagePoint2:
-                        return new PerformanceValueInformation(0, Units.Voltage, UnitType.Voltage)
+                        return new PerformanceValueInformation(0, Units.Voltage_V, UnitType.Voltage)
                         {
                             EnglishDisplayUnits = string.Empty,
                             MetricDisplayUnits = string.Empty
@@ -547,14 +547,14 @@ namespace QUANOTO.Platform.Domain.Method
                     // MBH converts to kW for metric, with two decimals on the kW side. For
                     // example, 100.0 MBH shows as about "29.31" kW.
                     case ReportDictionaryHeatingSectionElectricHeat.CapacityOutput_MBH:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     // Values that are already in kW use one unit and one decimal in both systems.
                     case ReportDictionaryHeatingSectionElectricHeat.CapacityOutput_kW:
                     case ReportDictionaryHeatingSectionElectricHeat.CapacityOutputEmergencyMode_kW:
                     case ReportDictionaryHeatingSectionElectricHeat.CapacityOutputSupplementalMode_kW:
                     case ReportDictionaryHeatingSectionElectricHeat.CapacityInput:
                     case ReportDictionaryHeatingSectionElectricHeat.SupplementalModeCapacityInput_kW:
-                        return new PerformanceValueInformation(1, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_kW, UnitType.Power);
                     // Temperatures use one decimal in °F and two in °C. For example, 70.0 °F shows
                     // as "21.11" °C. The extra metric place keeps roughly the same resolution
                     // after the 5/9 scale factor.
@@ -566,14 +566,14 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryHeatingSectionElectricHeat.SupplementalModeEnteringAirWetBulb_F:
                     case ReportDictionaryHeatingSectionElectricHeat.SupplementalModeLeavingAirDryBulb_F:
                     case ReportDictionaryHeatingSectionElectricHeat.SupplementalModeLeavingAirWetBulb_F:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     // Airflow is shown in whole CFM and whole L/s. These two entries carry no
                     // SCFM/ACFM label override, unlike most airflow entries in this method.
                     case ReportDictionaryHeatingSectionElectricHeat.BypassCFM:
                     case ReportDictionaryHeatingSectionElectricHeat.MinimumAirflow:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     case ReportDictionaryHeatingSectionElectricHeat.FullLoadAmperage:
-                        return new PerformanceValueInformation(1, Units.Undefined, UnitType.Undefined)
+                        return new PerformanceValueInformation(1, Units.Dimensionless, UnitType.Dimensionless)
                         {
                             EnglishDisplayUnits = string.Empty,
                             MetricDisplayUnits = string.Empty
@@ -585,7 +585,7 @@ namespace QUANOTO.Platform.Domain.Method
                     // Opening area uses the one-decimal ft² / two-decimal m² format shared by
                     // every face-area entry.
                     case ReportDictionaryHeatingSectionElectricHeat.OpeningArea:
-                        return new PerformanceValueInformation(1, Units.AreaSq_ft, 2, Units.AreaSq_m, UnitType.AreaSq_ft);
+                        return new PerformanceValueInformation(1, Units.Area_ft2, 2, Units.Area_m2, UnitType.Area);
                 }
             }
             else if (key is ReportDictionaryPreHeatSectionElectric)
@@ -598,16 +598,16 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryPreHeatSectionElectric.CapacityOutput_kW:
                     case ReportDictionaryPreHeatSectionElectric.CapacityUsed_kW:
                     case ReportDictionaryPreHeatSectionElectric.CapacityInput:
-                        return new PerformanceValueInformation(1, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_kW, UnitType.Power);
                     case ReportDictionaryPreHeatSectionElectric.OutsideAirDryBulb_F:
                     case ReportDictionaryPreHeatSectionElectric.OutsideAirWetBulb_F:
                     case ReportDictionaryPreHeatSectionElectric.MaxDischargeDryBulb_F:
                     case ReportDictionaryPreHeatSectionElectric.MaxOperatingAmbient_F:
                     case ReportDictionaryPreHeatSectionElectric.HeaterLeavingAirDryBulb_F:
                     case ReportDictionaryPreHeatSectionElectric.HeaterLeavingAirWetBulb_F:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     case ReportDictionaryPreHeatSectionElectric.FullLoadAmperage:
-                        return new PerformanceValueInformation(1, Units.Undefined, UnitType.Undefined)
+                        return new PerformanceValueInformation(1, Units.Dimensionless, UnitType.Dimensionless)
                         {
                             EnglishDisplayUnits = string.Empty,
                             MetricDisplayUnits = string.Empty
@@ -645,7 +645,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryBlowerRating.ChartPointsSystemAirflow:
                     case ReportDictionaryBlowerRating.ChartPointsAirflow:
                     case ReportDictionaryBlowerRating.ChartPointsAirflowStandardAirDensity:
-                        return new PerformanceValueInformation(8, Units.AirflowShort_af, 8, Units.Airflow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(8, Units.FlowRateVolumetric_cfm, 8, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     // Chart static pressures keep six decimals in both systems. The single-point
                     // static pressures below use 2 in.wg / 0 Pa.
                     case ReportDictionaryBlowerRating.ChartPointOperatingStaticPressure:
@@ -654,47 +654,47 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryBlowerRating.ChartPointsSystemStaticPressure:
                     case ReportDictionaryBlowerRating.ChartPointsStaticPressure:
                     case ReportDictionaryBlowerRating.ChartPointsStaticPressureStandardAirDensity:
-                        return new PerformanceValueInformation(6, Units.Pressure, 6, Units.Pressure_Pa, UnitType.Pressure);
+                        return new PerformanceValueInformation(6, Units.Pressure_inwg, 6, Units.Pressure_Pa, UnitType.Pressure);
                     // The chart power label is overridden to "BHP". The metric side is kW.
                     case ReportDictionaryBlowerRating.ChartPointsPower:
                     case ReportDictionaryBlowerRating.ChartPointsPowerLegacy:
                     case ReportDictionaryBlowerRating.ChartPointsPowerStandardAirDensity:
-                        return new PerformanceValueInformation(6, Units.Brake_Power, 6, Units.Output_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
+                        return new PerformanceValueInformation(6, Units.Power_hp, 6, Units.Power_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
                     // Chart efficiency is a percent with six decimals and has no metric
                     // counterpart.
                     case ReportDictionaryBlowerRating.ChartPointsEfficiency:
                     case ReportDictionaryBlowerRating.ChartPointsEfficiencyLegacy:
                     case ReportDictionaryBlowerRating.ChartPointsEfficiencyStandardAirDensity:
-                        return new PerformanceValueInformation(6, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(6, Units.Percent_percentage, UnitType.Percent);
                     // Static pressures have two decimals in in.wg and none in Pa. For example,
                     // 1.25 in.wg shows as about "311" Pa.
                     case ReportDictionaryBlowerRating.StaticPressureTotal:
                     case ReportDictionaryBlowerRating.StaticPressureMaxDuctBlockedAirway:
                     case ReportDictionaryBlowerRating.StaticPressureMinimumVav:
                     case ReportDictionaryBlowerRating.PressureDropReliefDampers:
-                        return new PerformanceValueInformation(2, Units.Pressure, 0, Units.Pressure_Pa, UnitType.Pressure);
+                        return new PerformanceValueInformation(2, Units.Pressure_inwg, 0, Units.Pressure_Pa, UnitType.Pressure);
                     case ReportDictionaryBlowerRating.Airflow:
                     case ReportDictionaryBlowerRating.WheelAirflow:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     // Operating brake power has two decimals and is labelled "BHP". Motor
                     // nameplate power on the next case uses the trailing-zero-free pattern
                     // instead.
                     case ReportDictionaryBlowerRating.BrakePower:
-                        return new PerformanceValueInformation(2, Units.Brake_Power, 2, Units.Output_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
+                        return new PerformanceValueInformation(2, Units.Power_hp, 2, Units.Power_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
                     case ReportDictionaryBlowerRating.MotorNameplatePower:
-                        return new PerformanceValueInformation("{0:0.##}", Units.Brake_Power, "{0:0.##}", Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation("{0:0.##}", Units.Power_hp, "{0:0.##}", Units.Power_kW, UnitType.Power);
                     case ReportDictionaryBlowerRating.Rpm:
                     case ReportDictionaryBlowerRating.WheelRpmMax:
                     case ReportDictionaryBlowerRating.MotorNameplateRpm:
-                        return new PerformanceValueInformation(0, Units.RPM, UnitType.RPM);
+                        return new PerformanceValueInformation(0, Units.FrequencyRotational_revMIN, UnitType.FrequencyRotational);
                     case ReportDictionaryBlowerRating.Efficiency:
-                        return new PerformanceValueInformation(1, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(1, Units.Percent_percentage, UnitType.Percent);
                     // Wheel width percentage is a whole number. Efficiency above has one decimal.
                     case ReportDictionaryBlowerRating.WheelWidthPercentage:
-                        return new PerformanceValueInformation(0, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(0, Units.Percent_percentage, UnitType.Percent);
                     // The fan energy index is a dimensionless ratio with two decimals.
                     case ReportDictionaryBlowerRating.FanEnergyIndex:
-                        return new PerformanceValueInformation(2, Units.None, UnitType.None);
+                        return new PerformanceValueInformation(2, Units.Dimensionless, UnitType.Dimensionless);
                     // Inches use "{0:0.0##}": at least one and at most three decimals. For
                     // example, 12 shows as "12.0" and 12.3456 as "12.346". Millimetres use
                     // "{0:#}", which prints an exact 0 as an empty string rather than "0".
@@ -706,22 +706,22 @@ namespace QUANOTO.Platform.Domain.Method
                     // kg·m² with one decimal. As a result the metric label does not name kg·m².
                     case ReportDictionaryBlowerRating.WheelInertia:
                     case ReportDictionaryBlowerRating.MotorMaxInertialLoad:
-                        return new PerformanceValueInformation(0, Units.WR2, 1, Units.Inertia_kgm2, UnitType.WR2) { EnglishDisplayUnits = "WR²", MetricDisplayUnits = "WR²" };
+                        return new PerformanceValueInformation(0, Units.MomentOfInertia_lbmft2, 1, Units.MomentOfInertia_kgm2, UnitType.MomentOfInertia) { EnglishDisplayUnits = "WR²", MetricDisplayUnits = "WR²" };
                     // Blade pitch uses at most one decimal. For example, 30 shows as "30" and
                     // 30.27 as "30.3".
                     case ReportDictionaryBlowerRating.WheelBladePitch:
-                        return new PerformanceValueInformation("{0:0.#}", Units.Degrees, UnitType.Degrees);
+                        return new PerformanceValueInformation("{0:0.#}", Units.Angle_degree, UnitType.Angle);
                     // Nameplate frequency is whole hertz. The VFD operating frequency below has
                     // one decimal.
                     case ReportDictionaryBlowerRating.MotorNameplateVoltageFrequency:
-                        return new PerformanceValueInformation(0, Units.Hertz, UnitType.Hertz);
+                        return new PerformanceValueInformation(0, Units.Frequency_Hz, UnitType.Frequency);
                     case ReportDictionaryBlowerRating.MotorNameplateVoltagePhase:
                         return new PerformanceValueInformation(0, Units.Phase, UnitType.Phase);
                     case ReportDictionaryBlowerRating.MotorVfdOperatingFrequency:
-                        return new PerformanceValueInformation(1, Units.Hertz, UnitType.Hertz);
+                        return new PerformanceValueInformation(1, Units.Frequency_Hz, UnitType.Frequency);
                     // Motor voltage is label-free, like the nameplate voltages.
                     case ReportDictionaryBlowerRating.MotorNameplateVoltage:
-                        return new PerformanceValueInformation(0, Units.Voltage, UnitType.Voltage)
+                        return new PerformanceValueInformation(0, Units.Voltage_V, UnitType.Voltage)
                         {
                             EnglishDisplayUnits = string.Empty,
                             MetricDisplayUnits = string.Empty
@@ -731,7 +731,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryBlowerRating.SoundInletAWeight:
                     case ReportDictionaryBlowerRating.SoundOutlet:
                     case ReportDictionaryBlowerRating.SoundOutletAWeight:
-                        return new PerformanceValueInformation(0, Units.Decibel, UnitType.Decibel);
+                        return new PerformanceValueInformation(0, Units.Sound_dB, UnitType.Sound);
                 }
             }
             else if (key is ReportDictionaryBlowerRatingExhaust)
@@ -758,62 +758,62 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryBlowerRatingExhaust.ChartPointsSystemAirflow:
                     case ReportDictionaryBlowerRatingExhaust.ChartPointsAirflow:
                     case ReportDictionaryBlowerRatingExhaust.ChartPointsAirflowStandardAirDensity:
-                        return new PerformanceValueInformation(8, Units.AirflowShort_af, 8, Units.Airflow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(8, Units.FlowRateVolumetric_cfm, 8, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     case ReportDictionaryBlowerRatingExhaust.ChartPointOperatingStaticPressure:
                     case ReportDictionaryBlowerRatingExhaust.ChartPointMinimumStaticPressureBeforeStall:
                     case ReportDictionaryBlowerRatingExhaust.ChartPointsStallStaticPressure:
                     case ReportDictionaryBlowerRatingExhaust.ChartPointsSystemStaticPressure:
                     case ReportDictionaryBlowerRatingExhaust.ChartPointsStaticPressure:
                     case ReportDictionaryBlowerRatingExhaust.ChartPointsStaticPressureStandardAirDensity:
-                        return new PerformanceValueInformation(6, Units.Pressure, 6, Units.Pressure_Pa, UnitType.Pressure);
+                        return new PerformanceValueInformation(6, Units.Pressure_inwg, 6, Units.Pressure_Pa, UnitType.Pressure);
                     case ReportDictionaryBlowerRatingExhaust.ChartPointsPower:
                     case ReportDictionaryBlowerRatingExhaust.ChartPointsPowerLegacy:
                     case ReportDictionaryBlowerRatingExhaust.ChartPointsPowerStandardAirDensity:
-                        return new PerformanceValueInformation(6, Units.Brake_Power, 6, Units.Output_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
+                        return new PerformanceValueInformation(6, Units.Power_hp, 6, Units.Power_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
                     case ReportDictionaryBlowerRatingExhaust.ChartPointsEfficiency:
                     case ReportDictionaryBlowerRatingExhaust.ChartPointsEfficiencyLegacy:
                     case ReportDictionaryBlowerRatingExhaust.ChartPointsEfficiencyStandardAirDensity:
-                        return new PerformanceValueInformation(6, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(6, Units.Percent_percentage, UnitType.Percent);
                     case ReportDictionaryBlowerRatingExhaust.StaticPressureTotal:
                     case ReportDictionaryBlowerRatingExhaust.StaticPressureMaxDuctBlockedAirway:
                     case ReportDictionaryBlowerRatingExhaust.StaticPressureMinimumVav:
                     case ReportDictionaryBlowerRatingExhaust.PressureDropReliefDampers:
-                        return new PerformanceValueInformation(2, Units.Pressure, 0, Units.Pressure_Pa, UnitType.Pressure);
+                        return new PerformanceValueInformation(2, Units.Pressure_inwg, 0, Units.Pressure_Pa, UnitType.Pressure);
                     case ReportDictionaryBlowerRatingExhaust.Airflow:
                     case ReportDictionaryBlowerRatingExhaust.WheelAirflow:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     case ReportDictionaryBlowerRatingExhaust.BrakePower:
-                        return new PerformanceValueInformation(2, Units.Brake_Power, 2, Units.Output_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
+                        return new PerformanceValueInformation(2, Units.Power_hp, 2, Units.Power_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
                     case ReportDictionaryBlowerRatingExhaust.MotorNameplatePower:
-                        return new PerformanceValueInformation("{0:0.##}", Units.Brake_Power, "{0:0.##}", Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation("{0:0.##}", Units.Power_hp, "{0:0.##}", Units.Power_kW, UnitType.Power);
                     case ReportDictionaryBlowerRatingExhaust.Rpm:
                     case ReportDictionaryBlowerRatingExhaust.WheelRpmMax:
                     case ReportDictionaryBlowerRatingExhaust.MotorOperatingRpm:
                     case ReportDictionaryBlowerRatingExhaust.MotorNameplateRpm:
-                        return new PerformanceValueInformation(0, Units.RPM, UnitType.RPM);
+                        return new PerformanceValueInformation(0, Units.FrequencyRotational_revMIN, UnitType.FrequencyRotational);
                     case ReportDictionaryBlowerRatingExhaust.Efficiency:
-                        return new PerformanceValueInformation(1, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(1, Units.Percent_percentage, UnitType.Percent);
                     case ReportDictionaryBlowerRatingExhaust.WheelWidthPercentage:
-                        return new PerformanceValueInformation(0, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(0, Units.Percent_percentage, UnitType.Percent);
                     case ReportDictionaryBlowerRatingExhaust.FanEnergyIndex:
-                        return new PerformanceValueInformation(2, Units.None, UnitType.None);
+                        return new PerformanceValueInformation(2, Units.Dimensionless, UnitType.Dimensionless);
                     case ReportDictionaryBlowerRatingExhaust.WheelBandSize:
                     case ReportDictionaryBlowerRatingExhaust.WheelWidth:
                     case ReportDictionaryBlowerRatingExhaust.WheelDiameter:
                         return new PerformanceValueInformation("{0:0.0##}", Units.Length_in, "{0:#}", Units.Length_mm, UnitType.Length);
                     case ReportDictionaryBlowerRatingExhaust.WheelInertia:
                     case ReportDictionaryBlowerRatingExhaust.MotorMaxInertialLoad:
-                        return new PerformanceValueInformation(0, Units.WR2, 1, Units.Inertia_kgm2, UnitType.WR2) { EnglishDisplayUnits = "WR²", MetricDisplayUnits = "WR²" };
+                        return new PerformanceValueInformation(0, Units.MomentOfInertia_lbmft2, 1, Units.MomentOfInertia_kgm2, UnitType.MomentOfInertia) { EnglishDisplayUnits = "WR²", MetricDisplayUnits = "WR²" };
                     case ReportDictionaryBlowerRatingExhaust.WheelBladePitch:
-                        return new PerformanceValueInformation("{0:0.#}", Units.Degrees, UnitType.Degrees);
+                        return new PerformanceValueInformation("{0:0.#}", Units.Angle_degree, UnitType.Angle);
                     case ReportDictionaryBlowerRatingExhaust.MotorNameplateVoltageFrequency:
-                        return new PerformanceValueInformation(0, Units.Hertz, UnitType.Hertz);
+                        return new PerformanceValueInformation(0, Units.Frequency_Hz, UnitType.Frequency);
                     case ReportDictionaryBlowerRatingExhaust.MotorNameplateVoltagePhase:
                         return new PerformanceValueInformation(0, Units.Phase, UnitType.Phase);
                     case ReportDictionaryBlowerRatingExhaust.MotorVfdOperatingFrequency:
-                        return new PerformanceValueInformation(1, Units.Hertz, UnitType.Hertz);
+                        return new PerformanceValueInformation(1, Units.Frequency_Hz, UnitType.Frequency);
                     case ReportDictionaryBlowerRatingExhaust.MotorNameplateVoltage:
-                        return new PerformanceValueInformation(0, Units.Voltage, UnitType.Voltage)
+                        return new PerformanceValueInformation(0, Units.Voltage_V, UnitType.Voltage)
                         {
                             EnglishDisplayUnits = string.Empty,
                             MetricDisplayUnits = string.Empty
@@ -822,7 +822,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryBlowerRatingExhaust.SoundInletAWeight:
                     case ReportDictionaryBlowerRatingExhaust.SoundOutlet:
                     case ReportDictionaryBlowerRatingExhaust.SoundOutletAWeight:
-                        return new PerformanceValueInformation(0, Units.Decibel, UnitType.Decibel);
+                        return new PerformanceValueInformation(0, Units.Sound_dB, UnitType.Sound);
                 }
             }
             else if (key is ReportDictionaryBlowerRatingReturn)
@@ -848,62 +848,62 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryBlowerRatingReturn.ChartPointsSystemAirflow:
                     case ReportDictionaryBlowerRatingReturn.ChartPointsAirflow:
                     case ReportDictionaryBlowerRatingReturn.ChartPointsAirflowStandardAirDensity:
-                        return new PerformanceValueInformation(8, Units.AirflowShort_af, 8, Units.Airflow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(8, Units.FlowRateVolumetric_cfm, 8, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     case ReportDictionaryBlowerRatingReturn.ChartPointOperatingStaticPressure:
                     case ReportDictionaryBlowerRatingReturn.ChartPointMinimumStaticPressureBeforeStall:
                     case ReportDictionaryBlowerRatingReturn.ChartPointsStallStaticPressure:
                     case ReportDictionaryBlowerRatingReturn.ChartPointsSystemStaticPressure:
                     case ReportDictionaryBlowerRatingReturn.ChartPointsStaticPressure:
                     case ReportDictionaryBlowerRatingReturn.ChartPointsStaticPressureStandardAirDensity:
-                        return new PerformanceValueInformation(6, Units.Pressure, 6, Units.Pressure_Pa, UnitType.Pressure);
+                        return new PerformanceValueInformation(6, Units.Pressure_inwg, 6, Units.Pressure_Pa, UnitType.Pressure);
                     case ReportDictionaryBlowerRatingReturn.ChartPointsPower:
                     case ReportDictionaryBlowerRatingReturn.ChartPointsPowerLegacy:
                     case ReportDictionaryBlowerRatingReturn.ChartPointsPowerStandardAirDensity:
-                        return new PerformanceValueInformation(6, Units.Brake_Power, 6, Units.Output_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
+                        return new PerformanceValueInformation(6, Units.Power_hp, 6, Units.Power_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
                     case ReportDictionaryBlowerRatingReturn.ChartPointsEfficiency:
                     case ReportDictionaryBlowerRatingReturn.ChartPointsEfficiencyLegacy:
                     case ReportDictionaryBlowerRatingReturn.ChartPointsEfficiencyStandardAirDensity:
-                        return new PerformanceValueInformation(6, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(6, Units.Percent_percentage, UnitType.Percent);
                     case ReportDictionaryBlowerRatingReturn.StaticPressureTotal:
                     case ReportDictionaryBlowerRatingReturn.StaticPressureMaxDuctBlockedAirway:
                     case ReportDictionaryBlowerRatingReturn.StaticPressureMinimumVav:
                     case ReportDictionaryBlowerRatingReturn.PressureDropReliefDampers:
-                        return new PerformanceValueInformation(2, Units.Pressure, 0, Units.Pressure_Pa, UnitType.Pressure);
+                        return new PerformanceValueInformation(2, Units.Pressure_inwg, 0, Units.Pressure_Pa, UnitType.Pressure);
                     case ReportDictionaryBlowerRatingReturn.Airflow:
                     case ReportDictionaryBlowerRatingReturn.WheelAirflow:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     case ReportDictionaryBlowerRatingReturn.BrakePower:
-                        return new PerformanceValueInformation(2, Units.Brake_Power, 2, Units.Output_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
+                        return new PerformanceValueInformation(2, Units.Power_hp, 2, Units.Power_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
                     case ReportDictionaryBlowerRatingReturn.MotorNameplatePower:
-                        return new PerformanceValueInformation("{0:0.##}", Units.Brake_Power, "{0:0.##}", Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation("{0:0.##}", Units.Power_hp, "{0:0.##}", Units.Power_kW, UnitType.Power);
                     case ReportDictionaryBlowerRatingReturn.Rpm:
                     case ReportDictionaryBlowerRatingReturn.WheelRpmMax:
                     case ReportDictionaryBlowerRatingReturn.MotorOperatingRpm:
                     case ReportDictionaryBlowerRatingReturn.MotorNameplateRpm:
-                        return new PerformanceValueInformation(0, Units.RPM, UnitType.RPM);
+                        return new PerformanceValueInformation(0, Units.FrequencyRotational_revMIN, UnitType.FrequencyRotational);
                     case ReportDictionaryBlowerRatingReturn.Efficiency:
-                        return new PerformanceValueInformation(1, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(1, Units.Percent_percentage, UnitType.Percent);
                     case ReportDictionaryBlowerRatingReturn.WheelWidthPercentage:
-                        return new PerformanceValueInformation(0, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(0, Units.Percent_percentage, UnitType.Percent);
                     case ReportDictionaryBlowerRatingReturn.FanEnergyIndex:
-                        return new PerformanceValueInformation(2, Units.None, UnitType.None);
+                        return new PerformanceValueInformation(2, Units.Dimensionless, UnitType.Dimensionless);
                     case ReportDictionaryBlowerRatingReturn.WheelBandSize:
                     case ReportDictionaryBlowerRatingReturn.WheelWidth:
                     case ReportDictionaryBlowerRatingReturn.WheelDiameter:
                         return new PerformanceValueInformation("{0:0.0##}", Units.Length_in, "{0:#}", Units.Length_mm, UnitType.Length);
                     case ReportDictionaryBlowerRatingReturn.WheelInertia:
                     case ReportDictionaryBlowerRatingReturn.MotorMaxInertialLoad:
-                        return new PerformanceValueInformation(0, Units.WR2, 1, Units.Inertia_kgm2, UnitType.WR2) { EnglishDisplayUnits = "WR²", MetricDisplayUnits = "WR²" };
+                        return new PerformanceValueInformation(0, Units.MomentOfInertia_lbmft2, 1, Units.MomentOfInertia_kgm2, UnitType.MomentOfInertia) { EnglishDisplayUnits = "WR²", MetricDisplayUnits = "WR²" };
                     case ReportDictionaryBlowerRatingReturn.WheelBladePitch:
-                        return new PerformanceValueInformation("{0:0.#}", Units.Degrees, UnitType.Degrees);
+                        return new PerformanceValueInformation("{0:0.#}", Units.Angle_degree, UnitType.Angle);
                     case ReportDictionaryBlowerRatingReturn.MotorNameplateVoltageFrequency:
-                        return new PerformanceValueInformation(0, Units.Hertz, UnitType.Hertz);
+                        return new PerformanceValueInformation(0, Units.Frequency_Hz, UnitType.Frequency);
                     case ReportDictionaryBlowerRatingReturn.MotorNameplateVoltagePhase:
                         return new PerformanceValueInformation(0, Units.Phase, UnitType.Phase);
                     case ReportDictionaryBlowerRatingReturn.MotorVfdOperatingFrequency:
-                        return new PerformanceValueInformation(1, Units.Hertz, UnitType.Hertz);
+                        return new PerformanceValueInformation(1, Units.Frequency_Hz, UnitType.Frequency);
                     case ReportDictionaryBlowerRatingReturn.MotorNameplateVoltage:
-                        return new PerformanceValueInformation(0, Units.Voltage, UnitType.Voltage)
+                        return new PerformanceValueInformation(0, Units.Voltage_V, UnitType.Voltage)
                         {
                             EnglishDisplayUnits = string.Empty,
                             MetricDisplayUnits = string.Empty
@@ -912,7 +912,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryBlowerRatingReturn.SoundInletAWeight:
                     case ReportDictionaryBlowerRatingReturn.SoundOutlet:
                     case ReportDictionaryBlowerRatingReturn.SoundOutletAWeight:
-                        return new PerformanceValueInformation(0, Units.Decibel, UnitType.Decibel);
+                        return new PerformanceValueInformation(0, Units.Sound_dB, UnitType.Sound);
                 }
             }
             else if (key is ReportDictionaryBlowerRatingSupply)
@@ -939,62 +939,62 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryBlowerRatingSupply.ChartPointsSystemAirflow:
                     case ReportDictionaryBlowerRatingSupply.ChartPointsAirflow:
                     case ReportDictionaryBlowerRatingSupply.ChartPointsAirflowStandardAirDensity:
-                        return new PerformanceValueInformation(8, Units.AirflowShort_af, 8, Units.Airflow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(8, Units.FlowRateVolumetric_cfm, 8, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     case ReportDictionaryBlowerRatingSupply.ChartPointOperatingStaticPressure:
                     case ReportDictionaryBlowerRatingSupply.ChartPointMinimumStaticPressureBeforeStall:
                     case ReportDictionaryBlowerRatingSupply.ChartPointsStallStaticPressure:
                     case ReportDictionaryBlowerRatingSupply.ChartPointsSystemStaticPressure:
                     case ReportDictionaryBlowerRatingSupply.ChartPointsStaticPressure:
                     case ReportDictionaryBlowerRatingSupply.ChartPointsStaticPressureStandardAirDensity:
-                        return new PerformanceValueInformation(6, Units.Pressure, 6, Units.Pressure_Pa, UnitType.Pressure);
+                        return new PerformanceValueInformation(6, Units.Pressure_inwg, 6, Units.Pressure_Pa, UnitType.Pressure);
                     case ReportDictionaryBlowerRatingSupply.ChartPointsPower:
                     case ReportDictionaryBlowerRatingSupply.ChartPointsPowerLegacy:
                     case ReportDictionaryBlowerRatingSupply.ChartPointsPowerStandardAirDensity:
-                        return new PerformanceValueInformation(6, Units.Brake_Power, 6, Units.Output_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
+                        return new PerformanceValueInformation(6, Units.Power_hp, 6, Units.Power_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
                     case ReportDictionaryBlowerRatingSupply.ChartPointsEfficiency:
                     case ReportDictionaryBlowerRatingSupply.ChartPointsEfficiencyLegacy:
                     case ReportDictionaryBlowerRatingSupply.ChartPointsEfficiencyStandardAirDensity:
-                        return new PerformanceValueInformation(6, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(6, Units.Percent_percentage, UnitType.Percent);
                     case ReportDictionaryBlowerRatingSupply.StaticPressureTotal:
                     case ReportDictionaryBlowerRatingSupply.StaticPressureMaxDuctBlockedAirway:
                     case ReportDictionaryBlowerRatingSupply.StaticPressureMinimumVav:
                     case ReportDictionaryBlowerRatingSupply.PressureDropReliefDampers:
-                        return new PerformanceValueInformation(2, Units.Pressure, 0, Units.Pressure_Pa, UnitType.Pressure);
+                        return new PerformanceValueInformation(2, Units.Pressure_inwg, 0, Units.Pressure_Pa, UnitType.Pressure);
                     case ReportDictionaryBlowerRatingSupply.Airflow:
                     case ReportDictionaryBlowerRatingSupply.WheelAirflow:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     case ReportDictionaryBlowerRatingSupply.BrakePower:
-                        return new PerformanceValueInformation(2, Units.Brake_Power, 2, Units.Output_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
+                        return new PerformanceValueInformation(2, Units.Power_hp, 2, Units.Power_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
                     case ReportDictionaryBlowerRatingSupply.MotorNameplatePower:
-                        return new PerformanceValueInformation("{0:0.##}", Units.Brake_Power, "{0:0.##}", Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation("{0:0.##}", Units.Power_hp, "{0:0.##}", Units.Power_kW, UnitType.Power);
                     case ReportDictionaryBlowerRatingSupply.Rpm:
                     case ReportDictionaryBlowerRatingSupply.WheelRpmMax:
                     case ReportDictionaryBlowerRatingSupply.MotorOperatingRpm:
                     case ReportDictionaryBlowerRatingSupply.MotorNameplateRpm:
-                        return new PerformanceValueInformation(0, Units.RPM, UnitType.RPM);
+                        return new PerformanceValueInformation(0, Units.FrequencyRotational_revMIN, UnitType.FrequencyRotational);
                     case ReportDictionaryBlowerRatingSupply.Efficiency:
-                        return new PerformanceValueInformation(1, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(1, Units.Percent_percentage, UnitType.Percent);
                     case ReportDictionaryBlowerRatingSupply.WheelWidthPercentage:
-                        return new PerformanceValueInformation(0, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(0, Units.Percent_percentage, UnitType.Percent);
                     case ReportDictionaryBlowerRatingSupply.FanEnergyIndex:
-                        return new PerformanceValueInformation(2, Units.None, UnitType.None);
+                        return new PerformanceValueInformation(2, Units.Dimensionless, UnitType.Dimensionless);
                     case ReportDictionaryBlowerRatingSupply.WheelBandSize:
                     case ReportDictionaryBlowerRatingSupply.WheelWidth:
                     case ReportDictionaryBlowerRatingSupply.WheelDiameter:
                         return new PerformanceValueInformation("{0:0.0##}", Units.Length_in, "{0:#}", Units.Length_mm, UnitType.Length);
                     case ReportDictionaryBlowerRatingSupply.WheelInertia:
                     case ReportDictionaryBlowerRatingSupply.MotorMaxInertialLoad:
-                        return new PerformanceValueInformation(0, Units.WR2, 1, Units.Inertia_kgm2, UnitType.WR2) { EnglishDisplayUnits = "WR²", MetricDisplayUnits = "WR²" };
+                        return new PerformanceValueInformation(0, Units.MomentOfInertia_lbmft2, 1, Units.MomentOfInertia_kgm2, UnitType.MomentOfInertia) { EnglishDisplayUnits = "WR²", MetricDisplayUnits = "WR²" };
                     case ReportDictionaryBlowerRatingSupply.WheelBladePitch:
-                        return new PerformanceValueInformation("{0:0.#}", Units.Degrees, UnitType.Degrees);
+                        return new PerformanceValueInformation("{0:0.#}", Units.Angle_degree, UnitType.Angle);
                     case ReportDictionaryBlowerRatingSupply.MotorNameplateVoltageFrequency:
-                        return new PerformanceValueInformation(0, Units.Hertz, UnitType.Hertz);
+                        return new PerformanceValueInformation(0, Units.Frequency_Hz, UnitType.Frequency);
                     case ReportDictionaryBlowerRatingSupply.MotorNameplateVoltagePhase:
                         return new PerformanceValueInformation(0, Units.Phase, UnitType.Phase);
                     case ReportDictionaryBlowerRatingSupply.MotorVfdOperatingFrequency:
-                        return new PerformanceValueInformation(1, Units.Hertz, UnitType.Hertz);
+                        return new PerformanceValueInformation(1, Units.Frequency_Hz, UnitType.Frequency);
                     case ReportDictionaryBlowerRatingSupply.MotorNameplateVoltage:
-                        return new PerformanceValueInformation(0, Units.Voltage, UnitType.Voltage)
+                        return new PerformanceValueInformation(0, Units.Voltage_V, UnitType.Voltage)
                         {
                             EnglishDisplayUnits = string.Empty,
                             MetricDisplayUnits = string.Empty
@@ -1003,7 +1003,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryBlowerRatingSupply.SoundInletAWeight:
                     case ReportDictionaryBlowerRatingSupply.SoundOutlet:
                     case ReportDictionaryBlowerRatingSupply.SoundOutletAWeight:
-                        return new PerformanceValueInformation(0, Units.Decibel, UnitType.Decibel);
+                        return new PerformanceValueInformation(0, Units.Sound_dB, UnitType.Sound);
                 }
             }
             else if (key is ReportDictionaryCoolingSectionAirHandler)
@@ -1028,12 +1028,12 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryCoolingSectionAirHandler.EnergyRecoveryCapacityTotal:
                     case ReportDictionaryCoolingSectionAirHandler.Circuit7CapacityTotalGross:
                     case ReportDictionaryCoolingSectionAirHandler.Circuit8CapacityTotalGross:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     // Relative humidity and bypass fractions are percents with one decimal.
                     case ReportDictionaryCoolingSectionAirHandler.UnitRelativeHumidityPercent:
                     case ReportDictionaryCoolingSectionAirHandler.MixedAirBypassPercent:
                     case ReportDictionaryCoolingSectionAirHandler.ReturnAirBypassPercent:
-                        return new PerformanceValueInformation(1, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(1, Units.Percent_percentage, UnitType.Percent);
                     // Names, quantities, styles and condenser-fan FEIs are text here. Supply,
                     // return and exhaust fan FEIs, in the next case, are formatted with two
                     // decimals.
@@ -1069,13 +1069,13 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryCoolingSectionAirHandler.SupplyFanFanEnergyIndex:
                     case ReportDictionaryCoolingSectionAirHandler.ReturnFanFanEnergyIndex:
                     case ReportDictionaryCoolingSectionAirHandler.ExhaustFanFanEnergyIndex:
-                        return new PerformanceValueInformation(2, Units.None, UnitType.None);
+                        return new PerformanceValueInformation(2, Units.Dimensionless, UnitType.Dimensionless);
                     // Single-fan operating power is labelled "BHP" with two decimals in both
                     // systems.
                     case ReportDictionaryCoolingSectionAirHandler.SupplyFanOperatingBHPSingleFan:
                     case ReportDictionaryCoolingSectionAirHandler.ReturnFanOperatingBHPSingleFan:
                     case ReportDictionaryCoolingSectionAirHandler.ExhaustFanOperatingBHPSingleFan:
-                        return new PerformanceValueInformation(2, Units.Brake_Power, 2, Units.Output_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
+                        return new PerformanceValueInformation(2, Units.Power_hp, 2, Units.Power_kW, UnitType.Power) { EnglishDisplayUnits = "BHP" };
                     // The low, medium and high supply fan speeds share the whole-number RPM
                     // format.
                     case ReportDictionaryCoolingSectionAirHandler.SupplyFanOperatingRPM:
@@ -1084,7 +1084,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryCoolingSectionAirHandler.SupplyFanOperatingRPMHigh:
                     case ReportDictionaryCoolingSectionAirHandler.ReturnFanOperatingRPM:
                     case ReportDictionaryCoolingSectionAirHandler.ExhaustFanOperatingRPM:
-                        return new PerformanceValueInformation(0, Units.RPM, UnitType.RPM);
+                        return new PerformanceValueInformation(0, Units.FrequencyRotational_revMIN, UnitType.FrequencyRotational);
                     // Wheel dimensions use the same "{0:0.0##}" inch / "{0:#}" mm pattern as the
                     // blower-rating wheel sizes.
                     case ReportDictionaryCoolingSectionAirHandler.SupplyFanWheelWidth:
@@ -1098,26 +1098,26 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryCoolingSectionAirHandler.ExhaustFanDiameter:
                         return new PerformanceValueInformation("{0:0.0##}", Units.Length_in, "{0:#}", Units.Length_mm, UnitType.Length);
                     case ReportDictionaryCoolingSectionAirHandler.CoolingCoilFaceArea:
-                        return new PerformanceValueInformation(1, Units.AreaSq_ft, 2, Units.AreaSq_m, UnitType.AreaSq_ft);
+                        return new PerformanceValueInformation(1, Units.Area_ft2, 2, Units.Area_m2, UnitType.Area);
                     // Fins per inch are whole numbers. Fins per metre keep two decimals. For
                     // example, 12 FPI is about "472.44" fins/m.
                     case ReportDictionaryCoolingSectionAirHandler.CoolingCoilFinsPerInch:
-                        return new PerformanceValueInformation(0, Units.FinsPerInch, 2, Units.FinsPerMeter, UnitType.FinsPerInch);
+                        return new PerformanceValueInformation(0, Units.DensityFin_finIN, 2, Units.DensityFin_finM, UnitType.DensityFin);
                     // Face velocity is shown in ft/min and m/s, one decimal each. For example,
                     // 500.0 ft/min is about "2.5" m/s.
                     case ReportDictionaryCoolingSectionAirHandler.CoolingCoilVelocityAirSide:
-                        return new PerformanceValueInformation(1, Units.FaceVelocity_ftmin, 1, Units.Velocity_ms, UnitType.Velocity);
+                        return new PerformanceValueInformation(1, Units.VelocityLinear_ftMIN, 1, Units.VelocityLinear_mSEC, UnitType.VelocityLinear);
                     // The same Units value is used for both members. Only the label tells standard
                     // flow ("SCFM") from actual flow ("ACFM").
                     case ReportDictionaryCoolingSectionAirHandler.CoolingCoilAirFlowRate:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "SCFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "SCFM" };
                     case ReportDictionaryCoolingSectionAirHandler.CoolingCoilAirFlowRate_acfm:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "ACFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "ACFM" };
                     // Only the return and exhaust fan blade pitches are listed. A supply fan blade
                     // pitch member, if the enum has one, would hit the exception.
                     case ReportDictionaryCoolingSectionAirHandler.ReturnFanBladePitch:
                     case ReportDictionaryCoolingSectionAirHandler.ExhaustFanBladePitch:
-                        return new PerformanceValueInformation("{0:0.#}", Units.Degrees, UnitType.Degrees);
+                        return new PerformanceValueInformation("{0:0.#}", Units.Angle_degree, UnitType.Angle);
                     case ReportDictionaryCoolingSectionAirHandler.MixedAirDryBulb:
                     case ReportDictionaryCoolingSectionAirHandler.MixedAirWetBulb:
                     case ReportDictionaryCoolingSectionAirHandler.CoolingCoilEnteringDryBulb:
@@ -1126,12 +1126,12 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryCoolingSectionAirHandler.CoolingCoilLeavingWetBulb:
                     case ReportDictionaryCoolingSectionAirHandler.UnitLeavingAirDryBulb:
                     case ReportDictionaryCoolingSectionAirHandler.UnitLeavingAirWetBulb:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     // VFD frequencies are shown in hertz with one decimal.
                     case ReportDictionaryCoolingSectionAirHandler.SupplyFanOperatingVFDFrequency:
                     case ReportDictionaryCoolingSectionAirHandler.ReturnFanOperatingVFDFrequency:
                     case ReportDictionaryCoolingSectionAirHandler.ExhaustFanOperatingVFDFrequency:
-                        return new PerformanceValueInformation(1, Units.Hertz, UnitType.Hertz);
+                        return new PerformanceValueInformation(1, Units.Frequency_Hz, UnitType.Frequency);
                 }
             }
             else if (key is ReportDictionaryEnergyRecovery)
@@ -1168,7 +1168,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryEnergyRecovery.WinterNetSupplyAirflowSCFM:
                     case ReportDictionaryEnergyRecovery.SummerNetExhaustAirflow_scfm:
                     case ReportDictionaryEnergyRecovery.WinterNetExhaustAirflow_scfm:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "SCFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "SCFM" };
 
                     case ReportDictionaryEnergyRecovery.SummerOutsideAirDB:
                     case ReportDictionaryEnergyRecovery.SummerOutsideAirWB:
@@ -1204,7 +1204,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryEnergyRecovery.WinterReturnAirWB:
                     case ReportDictionaryEnergyRecovery.WinterExhaustAirDB:
                     case ReportDictionaryEnergyRecovery.WinterExhaustAirWB:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     // Humidity ratio has two decimals in grains and five in g/kg. For example,
                     // 70.00 grains is about "10.00000" g/kg.
                     case ReportDictionaryEnergyRecovery.SummerOutsideAirHumidityRatio_Grains:
@@ -1219,12 +1219,12 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryEnergyRecovery.WinterMixedAirDefrostHumidityRatio_Grains:
                     case ReportDictionaryEnergyRecovery.WinterReturnAirHumidityRatio_Grains:
                     case ReportDictionaryEnergyRecovery.WinterExhaustAirHumidityRatio_Grains:
-                        return new PerformanceValueInformation(2, Units.HumidityRatio_grn, 5, Units.HumidityRatio_gkg, UnitType.HumidityRatio_grn);
-                    // The outdoor air correction factor uses Units.Ratio under the Percent
+                        return new PerformanceValueInformation(2, Units.HumidityRatio_grainLBM, 5, Units.HumidityRatio_kgKG, UnitType.HumidityRatio);
+                    // The outdoor air correction factor uses Units.Percent_fraction under the Percent
                     // category, with two decimals and no metric form.
                     case ReportDictionaryEnergyRecovery.SummerOACF:
                     case ReportDictionaryEnergyRecovery.WinterOACF:
-                        return new PerformanceValueInformation(2, Units.Ratio, UnitType.Percent);
+                        return new PerformanceValueInformation(2, Units.Percent_fraction, UnitType.Percent);
                     case ReportDictionaryEnergyRecovery.SummerCoolingCapacityTotal_MBH:
                     case ReportDictionaryEnergyRecovery.SummerCoolingCapacitySensible_MBH:
                     case ReportDictionaryEnergyRecovery.SummerCoolingCapacityLatent_MBH:
@@ -1243,7 +1243,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryEnergyRecovery.WinterHeatingCapacityDefrostTotal_MBH:
                     case ReportDictionaryEnergyRecovery.WinterHeatingCapacityDefrostSensible_MBH:
                     case ReportDictionaryEnergyRecovery.WinterHeatingCapacityDefrostLatent_MBH:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     // Effectiveness values are percents with one decimal. The EATR and
                     // recovery-ratio entries further down use the same format.
                     case ReportDictionaryEnergyRecovery.SummerCapacityEffectivenessTotal:
@@ -1252,12 +1252,12 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryEnergyRecovery.WinterCapacityEffectivenessTotal:
                     case ReportDictionaryEnergyRecovery.WinterCapacityEffectivenessSensible:
                     case ReportDictionaryEnergyRecovery.WinterCapacityEffectivenessLatent:
-                        return new PerformanceValueInformation(1, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(1, Units.Percent_percentage, UnitType.Percent);
                     // Wheel pressure drops use the same 2 in.wg / 0 Pa format as the other static
                     // pressures.
                     case ReportDictionaryEnergyRecovery.PressureDropSupply_inH20:
                     case ReportDictionaryEnergyRecovery.PressureDropExhaust_inH20:
-                        return new PerformanceValueInformation(2, Units.Pressure, 0, Units.Pressure_Pa, UnitType.Pressure);
+                        return new PerformanceValueInformation(2, Units.Pressure_inwg, 0, Units.Pressure_Pa, UnitType.Pressure);
                     case ReportDictionaryEnergyRecovery.Message:
                     case ReportDictionaryEnergyRecovery.AHRI1060Certified:
                     case ReportDictionaryEnergyRecovery.AHRI1060Message:
@@ -1268,10 +1268,10 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryEnergyRecovery.SummerSensibleEnergyRecoveryRatio:
                     case ReportDictionaryEnergyRecovery.WinterEnthalpyRecoveryRatio:
                     case ReportDictionaryEnergyRecovery.WinterSensibleEnergyRecoveryRatio:
-                        return new PerformanceValueInformation(1, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(1, Units.Percent_percentage, UnitType.Percent);
                     // Purge angle shows up to one decimal in degrees, with no metric form.
                     case ReportDictionaryEnergyRecovery.PurgeAngle:
-                        return new PerformanceValueInformation("{0:0.#}", Units.Degrees, UnitType.Degrees);
+                        return new PerformanceValueInformation("{0:0.#}", Units.Angle_degree, UnitType.Angle);
                     case ReportDictionaryEnergyRecovery.SoftwareVersion:
                         return null;
                     case ReportDictionaryEnergyRecovery.SummerOutsideAirBypassAirFlow_acfm:
@@ -1292,12 +1292,12 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryEnergyRecovery.WinterExhaustAirFlow_acfm:
                     case ReportDictionaryEnergyRecovery.SummerNetSupplyAirflow_acfm:
                     case ReportDictionaryEnergyRecovery.WinterNetSupplyAirflow_acfm:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "ACFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "ACFM" };
                     // This case returns exactly what the case above it returns. It is kept as a
                     // separate group but is formatted the same.
                     case ReportDictionaryEnergyRecovery.SummerNetExhaustAirflow_acfm:
                     case ReportDictionaryEnergyRecovery.WinterNetExhaustAirflow_acfm:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "ACFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "ACFM" };
                     case ReportDictionaryEnergyRecovery.SummerDesignConsiderationText:
                     case ReportDictionaryEnergyRecovery.WinterDesignConsiderationText:
                         return null;
@@ -1321,18 +1321,18 @@ namespace QUANOTO.Platform.Domain.Method
                     // circuit charges use two decimals in kg, so the same charge can print
                     // differently in the two sections.
                     case ReportDictionaryA2LRequirements.LargestCircuitCharge:
-                        return new PerformanceValueInformation(0, Units.RefrigerantCharge_lb, 1, Units.Weight_kg, UnitType.Weight);
+                        return new PerformanceValueInformation(0, Units.Mass_lbm, 1, Units.Mass_kg, UnitType.Weight);
                     // This minimum airflow has no "SCFM" override, unlike the nameplate
                     // MinimumCirculationAirflow.
                     case ReportDictionaryA2LRequirements.MinimumCirculationAirflow:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     // Room areas in this table are whole ft² and one-decimal m². The nameplate
                     // MinimumRoomArea uses 1 / 2.
                     case ReportDictionaryA2LRequirements.MinimumRoomArea1:
                     case ReportDictionaryA2LRequirements.MinimumRoomArea2:
                     case ReportDictionaryA2LRequirements.MinimumRoomArea3:
                     case ReportDictionaryA2LRequirements.MinimumRoomArea4:
-                        return new PerformanceValueInformation(0, Units.AreaSq_ft, 1, Units.AreaSq_m, UnitType.AreaSq_ft);
+                        return new PerformanceValueInformation(0, Units.Area_ft2, 1, Units.Area_m2, UnitType.Area);
                 }
             }
             else if (key is ReportDictionaryA2LRequirementsSecondary)
@@ -1349,14 +1349,14 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryA2LRequirementsSecondary.TableNotesMetric:
                         return null;
                     case ReportDictionaryA2LRequirementsSecondary.LargestCircuitCharge:
-                        return new PerformanceValueInformation(0, Units.RefrigerantCharge_lb, 1, Units.Weight_kg, UnitType.Weight);
+                        return new PerformanceValueInformation(0, Units.Mass_lbm, 1, Units.Mass_kg, UnitType.Weight);
                     case ReportDictionaryA2LRequirementsSecondary.MinimumCirculationAirflow:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     case ReportDictionaryA2LRequirementsSecondary.MinimumRoomArea1:
                     case ReportDictionaryA2LRequirementsSecondary.MinimumRoomArea2:
                     case ReportDictionaryA2LRequirementsSecondary.MinimumRoomArea3:
                     case ReportDictionaryA2LRequirementsSecondary.MinimumRoomArea4:
-                        return new PerformanceValueInformation(0, Units.AreaSq_ft, 1, Units.AreaSq_m, UnitType.AreaSq_ft);
+                        return new PerformanceValueInformation(0, Units.Area_ft2, 1, Units.Area_m2, UnitType.Area);
                 }
             }
             else if (key is ReportDictionaryPreHeatSectionSteam)
@@ -1369,7 +1369,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryPreHeatSectionSteam.OperatingMode:
                         return null;
                     case ReportDictionaryPreHeatSectionSteam.CapacityOutput_MBH:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     case ReportDictionaryPreHeatSectionSteam.OutsideAirDryBulb_F:
                     case ReportDictionaryPreHeatSectionSteam.OutsideAirWetBulb_F:
                     case ReportDictionaryPreHeatSectionSteam.ReturnAirDryBulb_F:
@@ -1378,19 +1378,19 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryPreHeatSectionSteam.EnteringAirWetBulb_F:
                     case ReportDictionaryPreHeatSectionSteam.LeavingAirDryBulb_F:
                     case ReportDictionaryPreHeatSectionSteam.LeavingAirWetBulb_F:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     // Steam pressure is gauge pressure, labelled "psig". Bar keeps one decimal.
                     case ReportDictionaryPreHeatSectionSteam.SteamPressureGauge_psi:
-                        return new PerformanceValueInformation(1, Units.Pressure_psi, 1, Units.Pressure_bar, UnitType.Pressure) { EnglishDisplayUnits = "psig" };
+                        return new PerformanceValueInformation(1, Units.Pressure_psi, 1, Units.Pressure_kPa, UnitType.Pressure) { EnglishDisplayUnits = "psig" };
                     // Condensate flow is shown with one decimal in lb/hr and two in kg/hr.
                     case ReportDictionaryPreHeatSectionSteam.SteamCondensate_lbHR:
-                        return new PerformanceValueInformation(1, Units.MassFlow_lbhr, 2, Units.MassFlow_kghr, UnitType.MassFlow);
+                        return new PerformanceValueInformation(1, Units.FlowRateMass_lbmHOUR, 2, Units.FlowRateMass_kgHOUR, UnitType.FlowRateMass);
                     case ReportDictionaryPreHeatSectionSteam.CoilFaceArea_FT2:
-                        return new PerformanceValueInformation(1, Units.AreaSq_ft, 2, Units.AreaSq_m, UnitType.AreaSq_ft);
+                        return new PerformanceValueInformation(1, Units.Area_ft2, 2, Units.Area_m2, UnitType.Area);
                     case ReportDictionaryPreHeatSectionSteam.CoilFinsPerInch:
-                        return new PerformanceValueInformation(0, Units.FinsPerInch, 2, Units.FinsPerMeter, UnitType.FinsPerInch);
+                        return new PerformanceValueInformation(0, Units.DensityFin_finIN, 2, Units.DensityFin_finM, UnitType.DensityFin);
                     case ReportDictionaryPreHeatSectionSteam.CoilFaceVelocity_ftMIN:
-                        return new PerformanceValueInformation(1, Units.FaceVelocity_ftmin, 1, Units.Velocity_ms, UnitType.Velocity);
+                        return new PerformanceValueInformation(1, Units.VelocityLinear_ftMIN, 1, Units.VelocityLinear_mSEC, UnitType.VelocityLinear);
                 }
             }
             else if (key is ReportDictionaryPreHeatSectionHotWater)
@@ -1404,7 +1404,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryPreHeatSectionHotWater.OperatingMode:
                         return null;
                     case ReportDictionaryPreHeatSectionHotWater.CapacityOutput_MBH:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     case ReportDictionaryPreHeatSectionHotWater.ReturnAirDryBulb_F:
                     case ReportDictionaryPreHeatSectionHotWater.ReturnAirWetBulb_F:
                     case ReportDictionaryPreHeatSectionHotWater.EnteringAirDryBulb_F:
@@ -1413,26 +1413,26 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryPreHeatSectionHotWater.LeavingAirWetBulb_F:
                     case ReportDictionaryPreHeatSectionHotWater.EnteringFluidTemp_F:
                     case ReportDictionaryPreHeatSectionHotWater.LeavingFluidTemp_F:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     // Fluid flow is shown with one decimal in gpm and two in L/s. For example,
                     // 10.0 gpm is about "0.63" L/s.
                     case ReportDictionaryPreHeatSectionHotWater.FluidFlowRate_GPM:
-                        return new PerformanceValueInformation(1, Units.Gpm, 2, Units.FluidFlow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(1, Units.FlowRateVolumetric_gpm, 2, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     // Waterside pressure drop is given in feet of head and converts to kPa with
                     // two decimals.
                     case ReportDictionaryPreHeatSectionHotWater.FluidPressureDrop_ft:
-                        return new PerformanceValueInformation(1, Units.LineSizingPressureDrop_ft, 2, Units.Pressure_kPa, UnitType.Pressure);
+                        return new PerformanceValueInformation(1, Units.Pressure_ft, 2, Units.Pressure_kPa, UnitType.Pressure);
                     case ReportDictionaryPreHeatSectionHotWater.FluidGlycolPercent:
-                        return new PerformanceValueInformation(1, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(1, Units.Percent_percentage, UnitType.Percent);
                     // Tube velocity is in ft/s, shown alongside m/s.
                     case ReportDictionaryPreHeatSectionHotWater.FluidTubeVelocity_ftSEC:
-                        return new PerformanceValueInformation(1, Units.LineSizingVelocity_ftsec, 1, Units.Velocity_ms, UnitType.Velocity);
+                        return new PerformanceValueInformation(1, Units.VelocityLinear_ftSEC, 1, Units.VelocityLinear_mSEC, UnitType.VelocityLinear);
                     case ReportDictionaryPreHeatSectionHotWater.CoilFaceArea_FT2:
-                        return new PerformanceValueInformation(1, Units.AreaSq_ft, 2, Units.AreaSq_m, UnitType.AreaSq_ft);
+                        return new PerformanceValueInformation(1, Units.Area_ft2, 2, Units.Area_m2, UnitType.Area);
                     case ReportDictionaryPreHeatSectionHotWater.CoilFinsPerInch:
-                        return new PerformanceValueInformation(0, Units.FinsPerInch, 2, Units.FinsPerMeter, UnitType.FinsPerInch);
+                        return new PerformanceValueInformation(0, Units.DensityFin_finIN, 2, Units.DensityFin_finM, UnitType.DensityFin);
                     case ReportDictionaryPreHeatSectionHotWater.CoilFaceVelocity_ftMIN:
-                        return new PerformanceValueInformation(1, Units.FaceVelocity_ftmin, 1, Units.Velocity_ms, UnitType.Velocity);
+                        return new PerformanceValueInformation(1, Units.VelocityLinear_ftMIN, 1, Units.VelocityLinear_mSEC, UnitType.VelocityLinear);
                 }
             }
             else if (key is ReportDictionaryHeatingSectionGasHeat)
@@ -1449,15 +1449,15 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryHeatingSectionGasHeat.SupplementalModeEnteringAirWetBulb_F:
                     case ReportDictionaryHeatingSectionGasHeat.SupplementalModeLeavingAirDryBulb_F:
                     case ReportDictionaryHeatingSectionGasHeat.SupplementalModeLeavingAirWetBulb_F:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     case ReportDictionaryHeatingSectionGasHeat.CapacityInputMBH:
-                        return new PerformanceValueInformation(0, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(0, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     case ReportDictionaryHeatingSectionGasHeat.CapacityOutputMBH:
                     case ReportDictionaryHeatingSectionGasHeat.Consumption:
                     case ReportDictionaryHeatingSectionGasHeat.CapacityOutputEmergencyMode_MBH:
                     case ReportDictionaryHeatingSectionGasHeat.CapacityOutputSupplementalMode_MBH:
                     case ReportDictionaryHeatingSectionGasHeat.SupplementalModeCapacityInput_MBH:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     // Operation mode, heater counts and turndown ratio are text.
                     case ReportDictionaryHeatingSectionGasHeat.Operation:
                     case ReportDictionaryHeatingSectionGasHeat.HeaterQuantityHigh:
@@ -1465,9 +1465,9 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryHeatingSectionGasHeat.TurndownRatio:
                         return null;
                     case ReportDictionaryHeatingSectionGasHeat.OpeningArea:
-                        return new PerformanceValueInformation(1, Units.AreaSq_ft, 2, Units.AreaSq_m, UnitType.AreaSq_ft);
+                        return new PerformanceValueInformation(1, Units.Area_ft2, 2, Units.Area_m2, UnitType.Area);
                     case ReportDictionaryHeatingSectionGasHeat.MinimumAirflow:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                 }
             }
             else if (key is ReportDictionaryHeatingSectionSteamHeat)
@@ -1476,24 +1476,24 @@ namespace QUANOTO.Platform.Domain.Method
                 switch ((ReportDictionaryHeatingSectionSteamHeat)key)
                 {
                     case ReportDictionaryHeatingSectionSteamHeat.CapacityOutput_MBH:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     case ReportDictionaryHeatingSectionSteamHeat.HeaterEnteringAirDryBulb:
                     case ReportDictionaryHeatingSectionSteamHeat.HeaterEnteringAirWetBulb:
                     case ReportDictionaryHeatingSectionSteamHeat.HeaterLeavingAirDryBulb:
                     case ReportDictionaryHeatingSectionSteamHeat.HeaterLeavingAirWetBulb:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     case ReportDictionaryHeatingSectionSteamHeat.Pressure:
-                        return new PerformanceValueInformation(1, Units.Pressure_psi, 1, Units.Pressure_bar, UnitType.Pressure) { EnglishDisplayUnits = "psig" };
+                        return new PerformanceValueInformation(1, Units.Pressure_psi, 1, Units.Pressure_kPa, UnitType.Pressure) { EnglishDisplayUnits = "psig" };
                     case ReportDictionaryHeatingSectionSteamHeat.Condensate:
-                        return new PerformanceValueInformation(1, Units.MassFlow_lbhr, 2, Units.MassFlow_kghr, UnitType.MassFlow);
+                        return new PerformanceValueInformation(1, Units.FlowRateMass_lbmHOUR, 2, Units.FlowRateMass_kgHOUR, UnitType.FlowRateMass);
                     case ReportDictionaryHeatingSectionSteamHeat.HeatingCoilFaceArea:
-                        return new PerformanceValueInformation(1, Units.AreaSq_ft, 2, Units.AreaSq_m, UnitType.AreaSq_ft);
+                        return new PerformanceValueInformation(1, Units.Area_ft2, 2, Units.Area_m2, UnitType.Area);
                     case ReportDictionaryHeatingSectionSteamHeat.HeatingCoilRows:
                         return null;
                     case ReportDictionaryHeatingSectionSteamHeat.HeatingCoilFinsPerInch:
-                        return new PerformanceValueInformation(0, Units.FinsPerInch, 2, Units.FinsPerMeter, UnitType.FinsPerInch);
+                        return new PerformanceValueInformation(0, Units.DensityFin_finIN, 2, Units.DensityFin_finM, UnitType.DensityFin);
                     case ReportDictionaryHeatingSectionSteamHeat.HeatingCoilFaceVelocity:
-                        return new PerformanceValueInformation(1, Units.FaceVelocity_ftmin, 1, Units.Velocity_ms, UnitType.Velocity);
+                        return new PerformanceValueInformation(1, Units.VelocityLinear_ftMIN, 1, Units.VelocityLinear_mSEC, UnitType.VelocityLinear);
                 }
             }
             else if (key is ReportDictionaryHeatingSectionHotWaterHeat)
@@ -1503,36 +1503,36 @@ namespace QUANOTO.Platform.Domain.Method
                 switch ((ReportDictionaryHeatingSectionHotWaterHeat)key)
                 {
                     case ReportDictionaryHeatingSectionHotWaterHeat.CapacityTotal:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     case ReportDictionaryHeatingSectionHotWaterHeat.CoilEnteringAirDryBulb:
                     case ReportDictionaryHeatingSectionHotWaterHeat.CoilEnteringAirWetBulb:
                     case ReportDictionaryHeatingSectionHotWaterHeat.CoilLeavingAirDryBulb:
                     case ReportDictionaryHeatingSectionHotWaterHeat.CoilLeavingAirWetBulb:
                     case ReportDictionaryHeatingSectionHotWaterHeat.CoilEnteringFluidTemp:
                     case ReportDictionaryHeatingSectionHotWaterHeat.CoilLeavingFluidTemp:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     case ReportDictionaryHeatingSectionHotWaterHeat.FluidFlowRate:
-                        return new PerformanceValueInformation(1, Units.Gpm, 2, Units.FluidFlow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(1, Units.FlowRateVolumetric_gpm, 2, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     case ReportDictionaryHeatingSectionHotWaterHeat.FluidPressureDrop_ft:
-                        return new PerformanceValueInformation(1, Units.LineSizingPressureDrop_ft, 2, Units.Pressure_kPa, UnitType.Pressure);
+                        return new PerformanceValueInformation(1, Units.Pressure_ft, 2, Units.Pressure_kPa, UnitType.Pressure);
                     case ReportDictionaryHeatingSectionHotWaterHeat.FluidType:
                         return null;
                     // Pressure drop in psi converts to bar with two decimals each. There is no
                     // "psig" label, because this is a drop, not a gauge reading.
                     case ReportDictionaryHeatingSectionHotWaterHeat.FluidPressureDrop_psi:
-                        return new PerformanceValueInformation(2, Units.Pressure_psi, 2, Units.Pressure_bar, UnitType.Pressure);
+                        return new PerformanceValueInformation(2, Units.Pressure_psi, 2, Units.Pressure_kPa, UnitType.Pressure);
                     case ReportDictionaryHeatingSectionHotWaterHeat.FluidTubeVelocity:
-                        return new PerformanceValueInformation(1, Units.LineSizingVelocity_ftsec, 1, Units.Velocity_ms, UnitType.Velocity);
+                        return new PerformanceValueInformation(1, Units.VelocityLinear_ftSEC, 1, Units.VelocityLinear_mSEC, UnitType.VelocityLinear);
                     case ReportDictionaryHeatingSectionHotWaterHeat.FluidGlycolPercent:
-                        return new PerformanceValueInformation(1, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(1, Units.Percent_percentage, UnitType.Percent);
                     case ReportDictionaryHeatingSectionHotWaterHeat.HeatingCoilFaceArea:
-                        return new PerformanceValueInformation(1, Units.AreaSq_ft, 2, Units.AreaSq_m, UnitType.AreaSq_ft);
+                        return new PerformanceValueInformation(1, Units.Area_ft2, 2, Units.Area_m2, UnitType.Area);
                     case ReportDictionaryHeatingSectionHotWaterHeat.HeatingCoilRows:
                         return null;
                     case ReportDictionaryHeatingSectionHotWaterHeat.HeatingCoilFinsPerInch:
-                        return new PerformanceValueInformation(0, Units.FinsPerInch, 2, Units.FinsPerMeter, UnitType.FinsPerInch);
+                        return new PerformanceValueInformation(0, Units.DensityFin_finIN, 2, Units.DensityFin_finM, UnitType.DensityFin);
                     case ReportDictionaryHeatingSectionHotWaterHeat.HeatingCoilFaceVelocity:
-                        return new PerformanceValueInformation(1, Units.FaceVelocity_ftmin, 1, Units.Velocity_ms, UnitType.Velocity);
+                        return new PerformanceValueInformation(1, Units.VelocityLinear_ftMIN, 1, Units.VelocityLinear_mSEC, UnitType.VelocityLinear);
                 }
             }
             else if (key is ReportDictionaryHeatingGeneral)
@@ -1544,24 +1544,24 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryHeatingGeneral.MixedAirAirFlowRate:
                     case ReportDictionaryHeatingGeneral.OutsideAirAirFlow:
                     case ReportDictionaryHeatingGeneral.HotWaterCoilFlowRate:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "SCFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "SCFM" };
                     case ReportDictionaryHeatingGeneral.MixedAirAirFlowRate_acfm:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "ACFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "ACFM" };
                     case ReportDictionaryHeatingGeneral.HeatDescription:
                     case ReportDictionaryHeatingGeneral.HeatingCoilRows:
                     case ReportDictionaryHeatingGeneral.HeatingFeatureCode:
                         return null;
                     case ReportDictionaryHeatingGeneral.HeatingCoilFaceArea:
-                        return new PerformanceValueInformation(1, Units.AreaSq_ft, 2, Units.AreaSq_m, UnitType.AreaSq_ft);
+                        return new PerformanceValueInformation(1, Units.Area_ft2, 2, Units.Area_m2, UnitType.Area);
                     case ReportDictionaryHeatingGeneral.HeatingCoilFinsPerInch:
-                        return new PerformanceValueInformation(0, Units.FinsPerInch, 2, Units.FinsPerMeter, UnitType.FinsPerInch);
+                        return new PerformanceValueInformation(0, Units.DensityFin_finIN, 2, Units.DensityFin_finM, UnitType.DensityFin);
                     case ReportDictionaryHeatingGeneral.HeatingCoilFV:
-                        return new PerformanceValueInformation(1, Units.FaceVelocity_ftmin, 1, Units.Velocity_ms, UnitType.Velocity);
+                        return new PerformanceValueInformation(1, Units.VelocityLinear_ftMIN, 1, Units.VelocityLinear_mSEC, UnitType.VelocityLinear);
                     case ReportDictionaryHeatingGeneral.OutsideAirDryBulb:
                     case ReportDictionaryHeatingGeneral.OutsideAirWetBulb:
                     case ReportDictionaryHeatingGeneral.ReturnAirDryBulb:
                     case ReportDictionaryHeatingGeneral.ReturnAirWetBulb:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
 
                 }
             }
@@ -1576,39 +1576,39 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryWatersideEconomizer.CapacityTotal:
                     case ReportDictionaryWatersideEconomizer.CapacityLatent:
                     case ReportDictionaryWatersideEconomizer.CapacitySensible:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     case ReportDictionaryWatersideEconomizer.EnteringAirDryBulb:
                     case ReportDictionaryWatersideEconomizer.EnteringAirWetBulb:
                     case ReportDictionaryWatersideEconomizer.LeavingAirDryBulb:
                     case ReportDictionaryWatersideEconomizer.LeavingAirWetBulb:
                     case ReportDictionaryWatersideEconomizer.EnteringFluidTemperature:
                     case ReportDictionaryWatersideEconomizer.LeavingFluidTemperature:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     case ReportDictionaryWatersideEconomizer.FluidFlowRate:
-                        return new PerformanceValueInformation(1, Units.Gpm, 2, Units.FluidFlow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(1, Units.FlowRateVolumetric_gpm, 2, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     case ReportDictionaryWatersideEconomizer.FluidPressureDrop:
-                        return new PerformanceValueInformation(1, Units.LineSizingPressureDrop_ft, 2, Units.Pressure_kPa, UnitType.Pressure);
+                        return new PerformanceValueInformation(1, Units.Pressure_ft, 2, Units.Pressure_kPa, UnitType.Pressure);
                     // "{0:0.#}" psi shows up to one decimal. Bar uses "{0:f0}", a fixed whole
                     // number, so 10.34 bar prints "10". The chilled-water coil and water-cooled
                     // condenser entries use the same pattern.
                     case ReportDictionaryWatersideEconomizer.MaxOperatingPressureGauge:
-                        return new PerformanceValueInformation("{0:0.#}", Units.Pressure_psi, "{0:f0}", Units.Pressure_bar, UnitType.Pressure) { EnglishDisplayUnits = "psig" };
+                        return new PerformanceValueInformation("{0:0.#}", Units.Pressure_psi, "{0:f0}", Units.Pressure_kPa, UnitType.Pressure) { EnglishDisplayUnits = "psig" };
                     case ReportDictionaryWatersideEconomizer.FluidVelocity:
-                        return new PerformanceValueInformation(1, Units.LineSizingVelocity_ftsec, 1, Units.Velocity_ms, UnitType.Velocity);
+                        return new PerformanceValueInformation(1, Units.VelocityLinear_ftSEC, 1, Units.VelocityLinear_mSEC, UnitType.VelocityLinear);
                     case ReportDictionaryWatersideEconomizer.FluidConcentration:
-                        return new PerformanceValueInformation(1, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(1, Units.Percent_percentage, UnitType.Percent);
                     case ReportDictionaryWatersideEconomizer.CoilAirFlowRate:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "SCFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "SCFM" };
                     case ReportDictionaryWatersideEconomizer.CoilAirFlowRateActual:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "ACFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "ACFM" };
                     case ReportDictionaryWatersideEconomizer.CoilAirVelocity:
-                        return new PerformanceValueInformation(1, Units.FaceVelocity_ftmin, 1, Units.Velocity_ms, UnitType.Velocity);
+                        return new PerformanceValueInformation(1, Units.VelocityLinear_ftMIN, 1, Units.VelocityLinear_mSEC, UnitType.VelocityLinear);
                     case ReportDictionaryWatersideEconomizer.CoilFaceArea:
-                        return new PerformanceValueInformation(1, Units.AreaSq_ft, 2, Units.AreaSq_m, UnitType.AreaSq_ft);
+                        return new PerformanceValueInformation(1, Units.Area_ft2, 2, Units.Area_m2, UnitType.Area);
                     case ReportDictionaryWatersideEconomizer.CoilRows:
                         return null;
                     case ReportDictionaryWatersideEconomizer.CoilFinDensity:
-                        return new PerformanceValueInformation(0, Units.FinsPerInch, 2, Units.FinsPerMeter, UnitType.FinsPerInch);
+                        return new PerformanceValueInformation(0, Units.DensityFin_finIN, 2, Units.DensityFin_finM, UnitType.DensityFin);
                 }
             }
             else if (key is ReportDictionaryEnergyEfficiency)
@@ -1628,22 +1628,22 @@ namespace QUANOTO.Platform.Domain.Method
                     // Operating power is in kW with no decimals.
                     case ReportDictionaryEnergyEfficiency.Power_UnitCoolingModeOperating_kW:
                     case ReportDictionaryEnergyEfficiency.Power_UnitHeatingModeOperating_kW:
-                        return new PerformanceValueInformation(0, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(0, Units.Power_kW, UnitType.Power);
                     case ReportDictionaryEnergyEfficiency.Capacity_UnitCoolingModeOperating_MBH:
                     case ReportDictionaryEnergyEfficiency.Capacity_UnitHeatingModeOperating_MBH:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     // Moisture-removal efficiency and capacity use the unit-and-category
                     // constructor, with no precision given here.
                     case ReportDictionaryEnergyEfficiency.MRE:
                     case ReportDictionaryEnergyEfficiency.ISMRE2:
                     case ReportDictionaryEnergyEfficiency.ISMRE2_70:
-                        return new PerformanceValueInformation(Units.MoistureRemovalEfficiency_lbkWh, UnitType.MoistureRemovalEfficiency);
+                        return new PerformanceValueInformation(Units.EffiencyMoistureRemoval_lbmKWHR, UnitType.EfficiencyMoistureRemoval);
                     case ReportDictionaryEnergyEfficiency.MRC:
-                        return new PerformanceValueInformation(Units.MassFlow_lbhr, UnitType.MassFlow);
+                        return new PerformanceValueInformation(Units.FlowRateMass_lbmHOUR, UnitType.FlowRateMass);
                     // The metric unit for operating moisture removal is kg/s. Other mass flows in
                     // this method use kg/hr.
                     case ReportDictionaryEnergyEfficiency.MRC_UnitCoolingModeOperating:
-                        return new PerformanceValueInformation(1, Units.MassFlow_lbhr, 2, Units.MassFlow_kgs, UnitType.MassFlow);
+                        return new PerformanceValueInformation(1, Units.FlowRateMass_lbmHOUR, 2, Units.FlowRateMass_kgSEC, UnitType.FlowRateMass);
                     // Rated AHRI capacities are MBH only, with default precision and no metric
                     // unit passed.
                     case ReportDictionaryEnergyEfficiency.Capacity_UnitCoolingModeRatedAHRI:
@@ -1653,7 +1653,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryEnergyEfficiency.Capacity_UnitHeatingModePartLoadRatedAHRI:
                     case ReportDictionaryEnergyEfficiency.Capacity_UnitHeatingModeLowTempRatedAHRI:
                     case ReportDictionaryEnergyEfficiency.DOASHeatingCapacity:
-                        return new PerformanceValueInformation(Units.Output_Thermal_MBH, UnitType.Power);
+                        return new PerformanceValueInformation(Units.Power_MBH, UnitType.Power);
                     // Rated SEER, EER, HSPF, IEER and IPLV values are given as Btu/Wh, with
                     // default precision.
                     case ReportDictionaryEnergyEfficiency.SEER_UnitCoolingModeRatedAHRI:
@@ -1666,17 +1666,17 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryEnergyEfficiency.IEER_UnitCoolingModeRatedAHRI:
                     case ReportDictionaryEnergyEfficiency.IPLVIPAHRIConditions:
                     case ReportDictionaryEnergyEfficiency.EER_UnitCoolingModePartLoadRatedAHRI:
-                        return new PerformanceValueInformation(Units.Efficiency_BtuWh, UnitType.Efficiency);
+                        return new PerformanceValueInformation(Units.EfficiencyEnergy_EER, UnitType.EfficiencyEnergy);
                     // Operating EER is shown with one decimal in Btu/Wh and two in W/W. For
                     // example, 11.0 Btu/Wh is about "3.22" W/W.
                     case ReportDictionaryEnergyEfficiency.EER_UnitCoolingModeOperating:
-                        return new PerformanceValueInformation(1, Units.Efficiency_BtuWh, 2, Units.Efficiency_WW, UnitType.Efficiency);
+                        return new PerformanceValueInformation(1, Units.EfficiencyEnergy_EER, 2, Units.EfficiencyEnergy_COP, UnitType.EfficiencyEnergy);
                     // This member has the same format as the unit-level operating EER.
                     case ReportDictionaryEnergyEfficiency.EER_CondensingUnitCoolingModeOperating:
-                        return new PerformanceValueInformation(1, Units.Efficiency_BtuWh, 2, Units.Efficiency_WW, UnitType.Efficiency);
+                        return new PerformanceValueInformation(1, Units.EfficiencyEnergy_EER, 2, Units.EfficiencyEnergy_COP, UnitType.EfficiencyEnergy);
                     // Operating COP is already W/W, so a single unit with two decimals is used.
                     case ReportDictionaryEnergyEfficiency.COP_UnitHeatingModeOperating:
-                        return new PerformanceValueInformation(2, Units.Efficiency_WW, UnitType.Efficiency);
+                        return new PerformanceValueInformation(2, Units.EfficiencyEnergy_COP, UnitType.EfficiencyEnergy);
                     case ReportDictionaryEnergyEfficiency.COP_UnitHeatingModeRatedAHRI:
                     case ReportDictionaryEnergyEfficiency.COP2_UnitHeatingModeRatedAHRI:
                     case ReportDictionaryEnergyEfficiency.COP_UnitHeatingModeLowTempRatedAHRI:
@@ -1684,10 +1684,10 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryEnergyEfficiency.COPDOASConditionE:
                     case ReportDictionaryEnergyEfficiency.COPDOASConditionF:
                     case ReportDictionaryEnergyEfficiency.ISCOP2:
-                        return new PerformanceValueInformation(Units.Efficiency_WW, UnitType.Efficiency);
+                        return new PerformanceValueInformation(Units.EfficiencyEnergy_COP, UnitType.EfficiencyEnergy);
                     // The rated DOAS airflow carries the "SCFM" label but uses default precision.
                     case ReportDictionaryEnergyEfficiency.DOASSupplyAirflow_SCFM:
-                        return new PerformanceValueInformation(Units.AirflowShort_af, UnitType.Flow) { EnglishDisplayUnits = "SCFM" };
+                        return new PerformanceValueInformation(Units.FlowRateVolumetric_cfm, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "SCFM" };
                 }
             }
             else if (key is ReportDictionaryHeatPumpTable)
@@ -1701,14 +1701,14 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryHeatPumpTable.MixedAirWetBulbList:
                     case ReportDictionaryHeatPumpTable.SystemLeavingAirDryBulbList:
                     case ReportDictionaryHeatPumpTable.SystemLeavingAirWetBulbList:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     case ReportDictionaryHeatPumpTable.CapacityTotalGrossList_MBH:
                     case ReportDictionaryHeatPumpTable.CapacityTotalGrossIntegratedList_MBH:
                     case ReportDictionaryHeatPumpTable.CapacityTotalGrossEquivalentList_MBH:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     // Heating COP in the table has two decimals in W/W.
                     case ReportDictionaryHeatPumpTable.HeatingCOPList:
-                        return new PerformanceValueInformation(2, Units.Efficiency_WW, UnitType.Efficiency);
+                        return new PerformanceValueInformation(2, Units.EfficiencyEnergy_COP, UnitType.EfficiencyEnergy);
                     // Failure marks and notes are text.
                     case ReportDictionaryHeatPumpTable.FailureMarks:
                     case ReportDictionaryHeatPumpTable.FailureNotes:
@@ -1726,17 +1726,17 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryDirectFirePreHeat.OperatingNote:
                         return null;
                     case ReportDictionaryDirectFirePreHeat.HeatingAirFlow_CFM:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "SCFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "SCFM" };
                     case ReportDictionaryDirectFirePreHeat.CapacityInput_MBH:
                     case ReportDictionaryDirectFirePreHeat.CapacityOutput_MBH:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     case ReportDictionaryDirectFirePreHeat.EnteringAirHxDryBulb_F:
                     case ReportDictionaryDirectFirePreHeat.EnteringAirHxWetBulb_F:
                     case ReportDictionaryDirectFirePreHeat.LeavingAirHxDryBulb_F:
                     case ReportDictionaryDirectFirePreHeat.LeavingAirHxWetBulb_F:
                     case ReportDictionaryDirectFirePreHeat.LeavingAirUnitDryBulb_F:
                     case ReportDictionaryDirectFirePreHeat.LeavingAirUnitWetBulb_F:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     // Burner length is shown with one decimal in ft and two in m.
                     case ReportDictionaryDirectFirePreHeat.BurnerLength_ft:
                         return new PerformanceValueInformation(1, Units.Length_ft, 2, Units.Length_m, UnitType.Length);
@@ -1750,11 +1750,11 @@ namespace QUANOTO.Platform.Domain.Method
                     // "psig" override.
                     case ReportDictionaryDirectFirePreHeat.PressureGasInletMinimum_psi:
                     case ReportDictionaryDirectFirePreHeat.PressureGasInletMaximum_psi:
-                        return new PerformanceValueInformation(2, Units.Pressure_psi, 2, Units.Pressure_bar, UnitType.Pressure);
+                        return new PerformanceValueInformation(2, Units.Pressure_psi, 2, Units.Pressure_kPa, UnitType.Pressure);
                     case ReportDictionaryDirectFirePreHeat.HeatingAirFlow_acfm:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "ACFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "ACFM" };
                     case ReportDictionaryDirectFirePreHeat.CapacityOperating:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                 }
             }
             else if (key is ReportDictionaryHeatPump)
@@ -1768,7 +1768,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryHeatPump.TotalCapacity:
                     case ReportDictionaryHeatPump.CapacityTotalIntegrated:
                     case ReportDictionaryHeatPump.TotalEquivalentCapacity:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     case ReportDictionaryHeatPump.OutsideAirDryBulb:
                     case ReportDictionaryHeatPump.OutsideAirWetBulb:
                     case ReportDictionaryHeatPump.ReturnAirDryBulb:
@@ -1777,13 +1777,13 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryHeatPump.EnteringAirWetBulb:
                     case ReportDictionaryHeatPump.LeavingAirDryBulb:
                     case ReportDictionaryHeatPump.LeavingAirWetBulb:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     // A temperature rise is a difference, so it converts by 5/9 only, with no 32°
                     // offset. For example, 2.0 °F shows as "1.11" °C.
                     case ReportDictionaryHeatPump.FanTempRise:
-                        return new PerformanceValueInformation(1, Units.TempDelta_F, 2, Units.TempDelta_C, UnitType.TempDelta);
+                        return new PerformanceValueInformation(1, Units.TemperatureDifferential_F, 2, Units.TemperatureDifferential_C, UnitType.TemperatureDifferential);
                     case ReportDictionaryHeatPump.HeatingCFM:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "SCFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "SCFM" };
                 }
             }
             else if (key is ReportDictionaryUnitInformation)
@@ -1807,13 +1807,13 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryUnitInformation.WeightShipping:
                     case ReportDictionaryUnitInformation.WeightOperatingCondensingUnit:
                     case ReportDictionaryUnitInformation.WeightShippingCondensingUnit:
-                        return new PerformanceValueInformation(0, Units.Weight_WithoutLbs, 1, Units.Weight_kg, UnitType.Weight);
+                        return new PerformanceValueInformation(0, Units.Mass_lbm, 1, Units.Mass_kg, UnitType.Weight) { EnglishDisplayUnits = string.Empty };
                     case ReportDictionaryUnitInformation.UnitFilterVelocity:
                     case ReportDictionaryUnitInformation.UnitFinalFilterVelocity:
                     case ReportDictionaryUnitInformation.PrefilterVelocity:
                     case ReportDictionaryUnitInformation.EnergyRecoveryExhaustFilterVelocity:
                     case ReportDictionaryUnitInformation.EnergyRecoveryOutsideFilterVelocity:
-                        return new PerformanceValueInformation(1, Units.FaceVelocity_ftmin, 1, Units.Velocity_ms, UnitType.Velocity);
+                        return new PerformanceValueInformation(1, Units.VelocityLinear_ftMIN, 1, Units.VelocityLinear_mSEC, UnitType.VelocityLinear);
                     // Filter counts, efficiency ratings and types are text.
                     case ReportDictionaryUnitInformation.UnitFilterQuantity:
                     case ReportDictionaryUnitInformation.UnitFinalFilterQuantity:
@@ -1852,26 +1852,26 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryUnitInformation.OutsideAirWetBulb:
                     case ReportDictionaryUnitInformation.ReturnAirDryBulb:
                     case ReportDictionaryUnitInformation.ReturnAirWetBulb:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     case ReportDictionaryUnitInformation.OutsideAirAirFlow:
                     case ReportDictionaryUnitInformation.SupplyFanAirFlow:
                     case ReportDictionaryUnitInformation.ReturnFanAirFlow:
                     case ReportDictionaryUnitInformation.ExhaustFanAirFlow:
                     case ReportDictionaryUnitInformation.ReturnAirAirFlow:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "SCFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "SCFM" };
                     // The member name is spelled "_acmf" in the enum, and it is used as it stands.
                     // The entry gets the "ACFM" label.
                     case ReportDictionaryUnitInformation.SupplyFanAirFlow_acmf:
                     case ReportDictionaryUnitInformation.ReturnAirAirFlow_acfm:
                     case ReportDictionaryUnitInformation.OutsideAirAirFlow_acfm:
-                        return new PerformanceValueInformation(0, Units.AirflowShort_af, 0, Units.Airflow_Ls, UnitType.Flow) { EnglishDisplayUnits = "ACFM" };
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric) { EnglishDisplayUnits = "ACFM" };
                     case ReportDictionaryUnitInformation.SupplyFanExternalStaticPressure:
                     case ReportDictionaryUnitInformation.ReturnFanExternalStaticPressure:
                     case ReportDictionaryUnitInformation.ReturnFanTotalStaticPressure:
                     case ReportDictionaryUnitInformation.ExhaustFanExternalStaticPressure:
                     case ReportDictionaryUnitInformation.ExhaustFanTotalStaticPressure:
                     case ReportDictionaryUnitInformation.ReturnAirExternalStaticPressure_inwg:
-                        return new PerformanceValueInformation(2, Units.Pressure, 0, Units.Pressure_Pa, UnitType.Pressure);
+                        return new PerformanceValueInformation(2, Units.Pressure_inwg, 0, Units.Pressure_Pa, UnitType.Pressure);
                     // Filter sizes show up to one decimal in both inches and millimetres. For
                     // example, 24 shows as "24" and 609.6 mm as "609.6".
                     case ReportDictionaryUnitInformation.MixedAirCoilMainFilterDepth:
@@ -1925,26 +1925,26 @@ namespace QUANOTO.Platform.Domain.Method
                 {
                     case ReportDictionaryWaterCooledCondenser.HeatExchangerFlowRateCoolingMode:
                     case ReportDictionaryWaterCooledCondenser.HeatExchangerFlowRateHeatingMode:
-                        return new PerformanceValueInformation(2, Units.Gpm, 2, Units.FluidFlow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(2, Units.FlowRateVolumetric_gpm, 2, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     case ReportDictionaryWaterCooledCondenser.HeatExchangerPressureDropCoolingMode:
                     case ReportDictionaryWaterCooledCondenser.WaterSideTotalPressureDropCoolingMode:
                     case ReportDictionaryWaterCooledCondenser.HeatExchangerPressureDropHeatingMode:
                     case ReportDictionaryWaterCooledCondenser.WaterSideTotalPressureDropHeatingMode:
-                        return new PerformanceValueInformation(1, Units.LineSizingPressureDrop_ft, 2, Units.Pressure_kPa, UnitType.Pressure);
+                        return new PerformanceValueInformation(1, Units.Pressure_ft, 2, Units.Pressure_kPa, UnitType.Pressure);
                     case ReportDictionaryWaterCooledCondenser.HeatExchangerEnteringTemperatureCoolingMode:
                     case ReportDictionaryWaterCooledCondenser.HeatExchangerLeavingTemperatureCoolingMode:
                     case ReportDictionaryWaterCooledCondenser.HeatExchangerEnteringTemperatureHeatingMode:
                     case ReportDictionaryWaterCooledCondenser.HeatExchangerLeavingTemperatureHeatingMode:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     // Fluid type is text.
                     case ReportDictionaryWaterCooledCondenser.FluidType:
                         return null;
                     case ReportDictionaryWaterCooledCondenser.FluidGlycolConcentrationPercent:
-                        return new PerformanceValueInformation(1, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(1, Units.Percent_percentage, UnitType.Percent);
                     // This uses the same psig / whole-bar pattern as the waterside economizer
                     // maximum pressure.
                     case ReportDictionaryWaterCooledCondenser.MaxOperatingPressureGauge:
-                        return new PerformanceValueInformation("{0:0.#}", Units.Pressure_psi, "{0:f0}", Units.Pressure_bar, UnitType.Pressure) { EnglishDisplayUnits = "psig" };
+                        return new PerformanceValueInformation("{0:0.#}", Units.Pressure_psi, "{0:f0}", Units.Pressure_kPa, UnitType.Pressure) { EnglishDisplayUnits = "psig" };
                 }
             }
             else if (key is ReportDictionaryChilledWaterCoil)
@@ -1954,23 +1954,23 @@ namespace QUANOTO.Platform.Domain.Method
                 switch ((ReportDictionaryChilledWaterCoil)key)
                 {
                     case ReportDictionaryChilledWaterCoil.ChilledWaterCoilFlowRate:
-                        return new PerformanceValueInformation(1, Units.Gpm, 2, Units.FluidFlow_Ls, UnitType.Flow);
+                        return new PerformanceValueInformation(1, Units.FlowRateVolumetric_gpm, 2, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     case ReportDictionaryChilledWaterCoil.ChilledWaterCoilPressureDropHeatExchanger:
                     case ReportDictionaryChilledWaterCoil.ChilledWaterCoilPressureDropTotal:
-                        return new PerformanceValueInformation(1, Units.LineSizingPressureDrop_ft, 2, Units.Pressure_kPa, UnitType.Pressure);
+                        return new PerformanceValueInformation(1, Units.Pressure_ft, 2, Units.Pressure_kPa, UnitType.Pressure);
                     case ReportDictionaryChilledWaterCoil.MaxOperatingPressureGauge:
-                        return new PerformanceValueInformation("{0:0.#}", Units.Pressure_psi, "{0:f0}", Units.Pressure_bar, UnitType.Pressure) { EnglishDisplayUnits = "psig" };
+                        return new PerformanceValueInformation("{0:0.#}", Units.Pressure_psi, "{0:f0}", Units.Pressure_kPa, UnitType.Pressure) { EnglishDisplayUnits = "psig" };
                     case ReportDictionaryChilledWaterCoil.ChilledWaterCoilEnteringTemperature:
                     case ReportDictionaryChilledWaterCoil.ChilledWaterCoilLeavingTemperature:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     case ReportDictionaryChilledWaterCoil.ChilledWaterCoilFluidConcentration:
-                        return new PerformanceValueInformation(1, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(1, Units.Percent_percentage, UnitType.Percent);
                     case ReportDictionaryChilledWaterCoil.ChilledWaterCoilFluidVelocity:
-                        return new PerformanceValueInformation(1, Units.LineSizingVelocity_ftsec, 1, Units.Velocity_ms, UnitType.Velocity);
+                        return new PerformanceValueInformation(1, Units.VelocityLinear_ftSEC, 1, Units.VelocityLinear_mSEC, UnitType.VelocityLinear);
                     case ReportDictionaryChilledWaterCoil.ChilledWaterCoilTotalCapacity:
                     case ReportDictionaryChilledWaterCoil.ChilledWaterCoilSensibleCapacity:
                     case ReportDictionaryChilledWaterCoil.ChilledWaterCoilLatentCapacity:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                 }
             }
             else if (key is ReportDictionaryJobInformation)
@@ -1992,11 +1992,11 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryJobInformation.AirHandlerIndoorCoilVolume:
                     case ReportDictionaryJobInformation.AirHandlerReheatCoilVolume:
                     case ReportDictionaryJobInformation.AirHandlerCoilCircuitVolumes:
-                        return new PerformanceValueInformation(1, Units.Indoor_Coil_Volume, 2, Units.Indoor_Coil_Volume_L, UnitType.Indoor_Coil_Volume);
+                        return new PerformanceValueInformation(1, Units.Volume_ft3, 2, Units.Volume_liter, UnitType.Volume);
                     // The per-circuit maximum charge uses the nameplate charge format: whole lb
                     // and two decimals in kg.
                     case ReportDictionaryJobInformation.MaximumPerCircuitRefrigerantCharge:
-                        return new PerformanceValueInformation(0, Units.RefrigerantCharge_lb, 2, Units.Weight_kg, UnitType.Weight);
+                        return new PerformanceValueInformation(0, Units.Mass_lbm, 2, Units.Mass_kg, UnitType.Weight);
                 }
             }
             else if (key is ReportDictionaryCondensateDrain)
@@ -2006,7 +2006,7 @@ namespace QUANOTO.Platform.Domain.Method
                 switch ((ReportDictionaryCondensateDrain)key)
                 {
                     case ReportDictionaryCondensateDrain.StaticPressure:
-                        return new PerformanceValueInformation(2, Units.Pressure, 0, Units.Pressure_Pa, UnitType.Pressure);
+                        return new PerformanceValueInformation(2, Units.Pressure_inwg, 0, Units.Pressure_Pa, UnitType.Pressure);
                     case ReportDictionaryCondensateDrain.TrapHeightMinimumX:
                     case ReportDictionaryCondensateDrain.TrapHeightMinimumX2:
                     case ReportDictionaryCondensateDrain.TrapHeightMinimumY:
@@ -2059,19 +2059,19 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryLineSizing.GasLineHeatingTempLoss_F:
                     case ReportDictionaryLineSizing.LiquidLineTempLoss_F:
                     case ReportDictionaryLineSizing.LiquidLineMinVerticalLiftSubCooling_F:
-                        return new PerformanceValueInformation(1, Units.TempDelta_F, 2, Units.TempDelta_C, UnitType.TempDelta);
+                        return new PerformanceValueInformation(1, Units.TemperatureDifferential_F, 2, Units.TemperatureDifferential_C, UnitType.TemperatureDifferential);
                     // Refrigerant line velocities are whole ft/min and m/s with one decimal.
                     case ReportDictionaryLineSizing.ReheatLineVelocity_fpm:
                     case ReportDictionaryLineSizing.GasLineCoolingVelocity_fpm:
                     case ReportDictionaryLineSizing.GasLineHeatingVelocity_fpm:
                     case ReportDictionaryLineSizing.LiquidLineVelocity_fpm:
-                        return new PerformanceValueInformation(0, Units.FaceVelocity_ftmin, 1, Units.Velocity_ms, UnitType.Velocity);
+                        return new PerformanceValueInformation(0, Units.VelocityLinear_ftMIN, 1, Units.VelocityLinear_mSEC, UnitType.VelocityLinear);
                     // The minimum oil-return capacity is in tons, one decimal, and converts to kW
                     // with one decimal. For example, 1.0 ton is about "3.5" kW.
                     case ReportDictionaryLineSizing.ReheatLineMinOilReturn_tons:
                     case ReportDictionaryLineSizing.GasLineCoolingMinOilReturn_tons:
                     case ReportDictionaryLineSizing.GasLineHeatingMinOilReturn_tons:
-                        return new PerformanceValueInformation(1, Units.Capacity_Ton, 1, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_tons, 1, Units.Power_kW, UnitType.Power);
                 }
             }
             else if (key is ReportDictionarySplitSystemLineSizing)
@@ -2122,19 +2122,19 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionarySplitSystemLineSizing.HeatingDischargeLineTemperatureLoss:
                     case ReportDictionarySplitSystemLineSizing.HeatingLiquidLineTemperatureLoss:
                     case ReportDictionarySplitSystemLineSizing.HeatingLiquidLineMinimumSubcoolingForVerticalLift:
-                        return new PerformanceValueInformation(1, Units.TempDelta_F, 2, Units.TempDelta_C, UnitType.TempDelta);
+                        return new PerformanceValueInformation(1, Units.TemperatureDifferential_F, 2, Units.TemperatureDifferential_C, UnitType.TemperatureDifferential);
                     case ReportDictionarySplitSystemLineSizing.SuctionLineVelocity_fpm:
                     case ReportDictionarySplitSystemLineSizing.LiquidLineVelocity_fpm:
                     case ReportDictionarySplitSystemLineSizing.ReheatLineVelocity_fpm:
                     case ReportDictionarySplitSystemLineSizing.HGBLineVelocity_fpm:
                     case ReportDictionarySplitSystemLineSizing.HeatingDischargeLineVelocity:
                     case ReportDictionarySplitSystemLineSizing.HeatingLiquidLineVelocity:
-                        return new PerformanceValueInformation(0, Units.FaceVelocity_ftmin, 1, Units.Velocity_ms, UnitType.Velocity);
+                        return new PerformanceValueInformation(0, Units.VelocityLinear_ftMIN, 1, Units.VelocityLinear_mSEC, UnitType.VelocityLinear);
                     case ReportDictionarySplitSystemLineSizing.SuctionLineMinimumTonsForOilReturn_tons:
                     case ReportDictionarySplitSystemLineSizing.ReheatLineMinimumTonsForOilReturn_tons:
                     case ReportDictionarySplitSystemLineSizing.HGBLineMinimumTonsForOilReturn_tons:
                     case ReportDictionarySplitSystemLineSizing.HeatingDischargeLineMinimumTonsForOilReturn:
-                        return new PerformanceValueInformation(1, Units.Capacity_Ton, 1, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_tons, 1, Units.Power_kW, UnitType.Power);
                 }
             }
             else if (key is ReportDictionarySplitSystemConnectionSizes)
@@ -2156,13 +2156,13 @@ namespace QUANOTO.Platform.Domain.Method
                 switch ((ReportDictionaryReheatCoil)key)
                 {
                     case ReportDictionaryReheatCoil.ReheatCapacity:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     case ReportDictionaryReheatCoil.ReheatLeavingAirDryBulb:
                     case ReportDictionaryReheatCoil.ReheatLeavingAirWetBulb:
                     case ReportDictionaryReheatCoil.TargetLeavingAirDryBulb:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                     case ReportDictionaryReheatCoil.ReheatLeavingRelativeHumdityPercent:
-                        return new PerformanceValueInformation(1, Units.Percent, UnitType.Percent);
+                        return new PerformanceValueInformation(1, Units.Percent_percentage, UnitType.Percent);
                 }
             }
             else if (key is ReportDictionaryCoolingSectionCondensingUnit)
@@ -2196,7 +2196,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryCoolingSectionCondensingUnit.CapacityAt50DegreesCircuit2_MBH:
                     case ReportDictionaryCoolingSectionCondensingUnit.CapacityAt50DegreesCircuit3_MBH:
                     case ReportDictionaryCoolingSectionCondensingUnit.CapacityAt50DegreesCircuit4_MBH:
-                        return new PerformanceValueInformation(1, Units.Output_Thermal_MBH, 2, Units.Output_kW, UnitType.Power);
+                        return new PerformanceValueInformation(1, Units.Power_MBH, 2, Units.Power_kW, UnitType.Power);
                     // Saturated suction temperatures use the standard one-decimal °F / two-decimal
                     // °C format.
                     case ReportDictionaryCoolingSectionCondensingUnit.SaturatedSuctionTemperature_F:
@@ -2204,7 +2204,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryCoolingSectionCondensingUnit.SaturatedSuctionTemperatureAt40Degrees:
                     case ReportDictionaryCoolingSectionCondensingUnit.SaturatedSuctionTemperatureAt45Degrees:
                     case ReportDictionaryCoolingSectionCondensingUnit.SaturatedSuctionTemperatureAt50Degrees:
-                        return new PerformanceValueInformation(1, Units.Temp_F, 2, Units.Temp_C, UnitType.Temp);
+                        return new PerformanceValueInformation(1, Units.Temperature_F, 2, Units.Temperature_C, UnitType.Temperature);
                 }
             }
             else if (key is ReportDictionaryStaticPressure)
@@ -2214,7 +2214,7 @@ namespace QUANOTO.Platform.Domain.Method
                 int staticPressure = (int)(ReportDictionaryStaticPressure)key;
                 if (staticPressure >= 0 && staticPressure <= 20)
                 {
-                    return new PerformanceValueInformation(2, Units.Pressure, 0, Units.Pressure_Pa, UnitType.Pressure);
+                    return new PerformanceValueInformation(2, Units.Pressure_inwg, 0, Units.Pressure_Pa, UnitType.Pressure);
                 }
             }
             else if (key is ReportDictionarySoundInformation)
@@ -2306,7 +2306,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionarySoundInformation.Location8SoundPowerOctaveBand6:
                     case ReportDictionarySoundInformation.Location8SoundPowerOctaveBand7:
                     case ReportDictionarySoundInformation.Location8SoundPowerOctaveBand8:
-                        return new PerformanceValueInformation(0, Units.Decibel, UnitType.Decibel);
+                        return new PerformanceValueInformation(0, Units.Sound_dB, UnitType.Sound);
                     // Location names are text.
                     case ReportDictionarySoundInformation.Location1Name:
                     case ReportDictionarySoundInformation.Location2Name:
@@ -2340,6 +2340,7 @@ namespace QUANOTO.Platform.Domain.Method
                 // The no-preheat section only names the preheat type, as text.
                 switch ((ReportDictionaryPreHeatSectionNoPreheat)key)
                 {
+                    case ReportDictionaryPreHeatSectionNoPreheat.PreheatDescription:
                     case ReportDictionaryPreHeatSectionNoPreheat.PreheatType:
                         return null;
                 }

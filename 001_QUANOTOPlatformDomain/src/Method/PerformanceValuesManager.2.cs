@@ -6,12 +6,8 @@ namespace QUANOTO.Platform.Domain.Method
     using QUANOTO.Platform.Domain.Enum;
     using QUANOTO.Platform.Domain.Exceptions;
     using QUANOTO.Platform.Domain.Objects;
-    using QUANOTO.Platform.Domain.Result;
 
-    using DEGREE_F = DegreesFahrenheit;
 
-    using NEWLINE = NewLine;
-    using RL = QUANOTO.Platform.Domain.Localization.ReportLocalization;
     
     public partial class PerformanceValuesManager
     {

@@ -151,9 +151,9 @@ namespace QUANOTO.Platform.Domain.Method
             HeaterOutput heater = modulePreHeatElectric.Heater;
             values.Add(ReportDictionaryStaticPressure.PreheatPressureDrop, heater.PressureDropAirSide);
             values.Add(ReportDictionaryPreHeatSectionElectric.PreheatDescription, "Electric Preheat");
-            values.Add(ReportDictionaryPreHeatSectionElectric.CapacityOutput_kW, heater.GetOutputCapacity(Units.Kilowatt));
-            values.Add(ReportDictionaryPreHeatSectionElectric.CapacityUsed_kW, heater.GetOperatingCapacity(Units.Kilowatt));
-            values.Add(ReportDictionaryPreHeatSectionElectric.CapacityInput, heater.GetInputCapacity(Units.Kilowatt));
+            values.Add(ReportDictionaryPreHeatSectionElectric.CapacityOutput_kW, heater.GetOutputCapacity(Units.Power_kW));
+            values.Add(ReportDictionaryPreHeatSectionElectric.CapacityUsed_kW, heater.GetOperatingCapacity(Units.Power_kW));
+            values.Add(ReportDictionaryPreHeatSectionElectric.CapacityInput, heater.GetInputCapacity(Units.Power_kW));
             values.Add(ReportDictionaryPreHeatSectionElectric.OutsideAirDryBulb_F, heater.AirEntering.DryBulb);
             values.Add(ReportDictionaryPreHeatSectionElectric.OutsideAirWetBulb_F, heater.AirEntering.WetBulb);
             values.Add(ReportDictionaryPreHeatSectionElectric.HeaterLeavingAirDryBulb_F, heater.AirLeaving.DryBulb);
@@ -195,9 +195,9 @@ namespace QUANOTO.Platform.Domain.Method
                 values.Add(ReportDictionaryDirectFirePreHeat.HeatingAirFlow_acfm, heater.AirEntering.ActualVolumetricFlowRate);
             // These capacities are requested in Btu/h from the heater and, unlike the coil
             // sections, are not divided by 1000, even though the keys are named MBH.
-            values.Add(ReportDictionaryDirectFirePreHeat.CapacityInput_MBH, heater.GetInputCapacity(Units.BtuPerHourIP));
-            values.Add(ReportDictionaryDirectFirePreHeat.CapacityOutput_MBH, heater.GetOutputCapacity(Units.BtuPerHourIP));
-            values.Add(ReportDictionaryDirectFirePreHeat.CapacityOperating, heater.GetOperatingCapacity(Units.BtuPerHourIP));
+            values.Add(ReportDictionaryDirectFirePreHeat.CapacityInput_MBH, heater.GetInputCapacity(Units.Power_btuHOUR));
+            values.Add(ReportDictionaryDirectFirePreHeat.CapacityOutput_MBH, heater.GetOutputCapacity(Units.Power_btuHOUR));
+            values.Add(ReportDictionaryDirectFirePreHeat.CapacityOperating, heater.GetOperatingCapacity(Units.Power_btuHOUR));
             values.Add(ReportDictionaryDirectFirePreHeat.EnteringAirHxDryBulb_F, heater.AirEntering.DryBulb);
             values.Add(ReportDictionaryDirectFirePreHeat.EnteringAirHxWetBulb_F, heater.AirEntering.WetBulb);
             values.Add(ReportDictionaryDirectFirePreHeat.LeavingAirHxDryBulb_F, heater.AirLeaving.DryBulb);

@@ -4,9 +4,6 @@ using System.Linq;
 using System.Reflection.Emit;
 using System.Runtime.CompilerServices;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Platform.Common.I18n.Enum;
-using QUANOTO.Platform.Common.Log;
-using QUANOTO.Platform.Common.System;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 
@@ -64,9 +61,9 @@ namespace QUANOTO.Platform.Domain.Method
       values.Add(ReportDictionaryHeatingGeneral.HeatDescription, "Electric Heat");
       // Heating outside-air and return-air temperatures are added before the heater values.
       AddHeatingOaRaTemperatureValues(values, heating);
-      values.Add(ReportDictionaryHeatingSectionElectricHeat.CapacityOutput_kW, heater.GetOutputCapacity(Units.KILOWATT));
-      values.Add(ReportDictionaryHeatingSectionElectricHeat.CapacityOutput_MBH, heater.GetOutputCapacity(Units.MBH));
-      values.Add(ReportDictionaryHeatingSectionElectricHeat.CapacityInput, heater.GetInputCapacity(Units.KILOWATT));
+      values.Add(ReportDictionaryHeatingSectionElectricHeat.CapacityOutput_kW, heater.GetOutputCapacity(Units.Power_kW));
+      values.Add(ReportDictionaryHeatingSectionElectricHeat.CapacityOutput_MBH, heater.GetOutputCapacity(Units.Power_MBH));
+      values.Add(ReportDictionaryHeatingSectionElectricHeat.CapacityInput, heater.GetInputCapacity(Units.Power_kW));
       values.Add(ReportDictionaryHeatingSectionElectricHeat.HeaterEnteringAirDryBulb, enter.DryBulb);
       values.Add(ReportDictionaryHeatingSectionElectricHeat.HeaterEnteringAirWetBulb, enter.WetBulb);
       values.Add(ReportDictionaryHeatingSectionElectricHeat.HeaterLeavingAirDryBulb, leave.DryBulb);
@@ -89,9 +86,9 @@ namespace QUANOTO.Platform.Domain.Method
 
         // The emergency-mode output is listed under its own key only when a supplemental heater
         // exists. It repeats the capacity already reported above.
-        values.Add(ReportDictionaryHeatingSectionElectricHeat.CapacityOutputEmergencyMode_kW, moduleHeaterEmergency.Heater.GetOutputCapacity(Units.KILOWATT));
-        values.Add(ReportDictionaryHeatingSectionElectricHeat.SupplementalModeCapacityInput_kW, heater.GetInputCapacity(Units.KILOWATT));
-        values.Add(ReportDictionaryHeatingSectionElectricHeat.CapacityOutputSupplementalMode_kW, heater.GetOperatingCapacity(Units.KILOWATT));
+        values.Add(ReportDictionaryHeatingSectionElectricHeat.CapacityOutputEmergencyMode_kW, moduleHeaterEmergency.Heater.GetOutputCapacity(Units.Power_kW));
+        values.Add(ReportDictionaryHeatingSectionElectricHeat.SupplementalModeCapacityInput_kW, heater.GetInputCapacity(Units.Power_kW));
+        values.Add(ReportDictionaryHeatingSectionElectricHeat.CapacityOutputSupplementalMode_kW, heater.GetOperatingCapacity(Units.Power_kW));
         values.Add(ReportDictionaryHeatingSectionElectricHeat.SupplementalModeEnteringAirDryBulb_F, enter.DryBulb);
         values.Add(ReportDictionaryHeatingSectionElectricHeat.SupplementalModeEnteringAirWetBulb_F, enter.WetBulb);
         values.Add(ReportDictionaryHeatingSectionElectricHeat.SupplementalModeLeavingAirDryBulb_F, leave.DryBulb);
@@ -112,9 +109,9 @@ namespace QUANOTO.Platform.Domain.Method
       // moduleHeaterEmergency must not be null. Its heater supplies all base gas-heat values,
       // including the turndown ratio.
       HeaterOutput heater = moduleHeaterEmergency.Heater;
-      values.Add(ReportDictionaryHeatingSectionGasHeat.CapacityInputMBH, heater.GetInputCapacity(Units.MBH));
-      values.Add(ReportDictionaryHeatingSectionGasHeat.CapacityOutputMBH, heater.GetOutputCapacity(Units.MBH));
-      values.Add(ReportDictionaryHeatingSectionGasHeat.Consumption, heater.GetInputCapacity(Units.MBH));
+      values.Add(ReportDictionaryHeatingSectionGasHeat.CapacityInputMBH, heater.GetInputCapacity(Units.Power_MBH));
+      values.Add(ReportDictionaryHeatingSectionGasHeat.CapacityOutputMBH, heater.GetOutputCapacity(Units.Power_MBH));
+      values.Add(ReportDictionaryHeatingSectionGasHeat.Consumption, heater.GetInputCapacity(Units.Power_MBH));
       values.Add(ReportDictionaryHeatingSectionGasHeat.HeaterEnteringAirDryBulb, heater.AirEntering.DryBulb);
       values.Add(ReportDictionaryHeatingSectionGasHeat.HeaterEnteringAirWetBulb, heater.AirEntering.WetBulb);
       values.Add(ReportDictionaryHeatingSectionGasHeat.HeaterLeavingAirDryBulb, heater.AirLeaving.DryBulb);
@@ -137,9 +134,9 @@ namespace QUANOTO.Platform.Domain.Method
         AirStreamOutput ase = heater.AirEntering;
         AirStreamOutput asl = heater.AirLeaving;
 
-        values.Add(ReportDictionaryHeatingSectionGasHeat.CapacityOutputEmergencyMode_MBH, moduleHeaterEmergency.Heater.GetOutputCapacity(Units.MBH));
-        values.Add(ReportDictionaryHeatingSectionGasHeat.SupplementalModeCapacityInput_MBH, heater.GetInputCapacity(Units.MBH));
-        values.Add(ReportDictionaryHeatingSectionGasHeat.CapacityOutputSupplementalMode_MBH, heater.GetOutputCapacity(Units.MBH));
+        values.Add(ReportDictionaryHeatingSectionGasHeat.CapacityOutputEmergencyMode_MBH, moduleHeaterEmergency.Heater.GetOutputCapacity(Units.Power_MBH));
+        values.Add(ReportDictionaryHeatingSectionGasHeat.SupplementalModeCapacityInput_MBH, heater.GetInputCapacity(Units.Power_MBH));
+        values.Add(ReportDictionaryHeatingSectionGasHeat.CapacityOutputSupplementalMode_MBH, heater.GetOutputCapacity(Units.Power_MBH));
         values.Add(ReportDictionaryHeatingSectionGasHeat.SupplementalModeEnteringAirDryBulb_F, ase.DryBulb);
         values.Add(ReportDictionaryHeatingSectionGasHeat.SupplementalModeEnteringAirWetBulb_F, ase.WetBulb);
         values.Add(ReportDictionaryHeatingSectionGasHeat.SupplementalModeLeavingAirDryBulb_F, asl.DryBulb);

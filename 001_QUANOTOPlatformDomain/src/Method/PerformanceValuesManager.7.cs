@@ -3,9 +3,6 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Extension;
 using QUANOTO.Platform.Fluid;
-using QUANOTO.Platform.Logging;
-using QUANOTO.Platform.Service;
-using QUANOTO.Platform.Service.Space;
 using System.Collections.Generic;
 using System.Linq;
 

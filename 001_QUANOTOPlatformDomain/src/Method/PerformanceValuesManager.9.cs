@@ -1,18 +1,7 @@
-using QUANOTO.Platform.Domain.Model;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Platform.Unit;
-using QUANOTO.FanMotorLib.Engine;
-using QUANOTO.FilterBank;
-using QUANOTO.HeatCtrlDx;
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Domain.Extensions;
 using QUANOTO.Platform.Domain.Objects;
-using MotorStarter = QUANOTO.Platform.Motor.Starter;
-using QUANOTO.Unit;
-using ChilledWaterHeatingCoilOutput = QUANOTO.ChilledWaterHeatingCoil.ChilledWaterHeatingCoilOutput;
-using EnergyRecoveryBoxOutput = QUANOTO.EnergyRecoveryBox.EnergyRecoveryBoxOutput;
 using System.ComponentModel.DataAnnotations;
-using Unit = QUANOTO.Platform.Unit.Unit;
 
 namespace QUANOTO.Platform.Domain.Method
 {

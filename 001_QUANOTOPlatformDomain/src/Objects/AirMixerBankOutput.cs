@@ -1,4 +1,3 @@
-using QUANOTO.Platform.DataDictionaries;
 using System.Collections.Generic;
 
 namespace QUANOTO.Platform.Domain.Objects

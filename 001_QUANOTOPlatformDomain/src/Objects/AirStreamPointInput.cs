@@ -79,7 +79,7 @@ namespace QUANOTO.Platform.Domain.Objects
         internal AirStreamPoint ConvertToAirStreamPoint(AirStreamPointFlowInput input, double altitude_ft)
         {
             double cfm = input == AirStreamPointFlowInput.ACFM ? Airflow_acfm : Airflow_scfm;
-            return new AirStreamPoint(input, cfm, PsychrometricInputs.DryBulb_WetBulb, DryBulb_F, WetBulb_F, altitude_ft);
+            return new AirStreamPoint(input, cfm, PsychrometricInputs.DryBulbAndWetBulb, DryBulb_F, WetBulb_F, altitude_ft);
         }
         public override string ToString()
         {

@@ -1,4 +1,3 @@
-using QUANOTO.Platform.Data;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Fluid;
 

@@ -1,13 +1,9 @@
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Extension;
-using QUANOTO.Platform.Domain.Helpers;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Domain.Validation;
 using QUANOTO.Platform.Fluid;
-using QUANOTOPlatform.Domain.Helpers;
 using QUANOTO.FeatureStrings;
 using System;
-using Dom = QUANOTO.Platform.Domain;
 
 namespace QUANOTO.Platform.Domain.Objects
 {

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using static QUANOTO.Platform.Domain.Enum;
+using QUANOTO.Platform.Domain.Enum;
 
 namespace QUANOTO.Platform.Domain.Objects;
 

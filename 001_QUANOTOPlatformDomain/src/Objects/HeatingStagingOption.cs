@@ -1,9 +1,9 @@
 using Newtonsoft.Json;
+using QUANOTO.Platform.Domain.Serialization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using QUANOTO.Platform.Domain.Converters;
 
 namespace QUANOTO.Platform.Domain.Objects
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using QUANOTO.Platform.Domain.Data;
 using QUANOTO.Platform.Domain.Enum;
 
 namespace QUANOTO.Platform.Domain.Objects {

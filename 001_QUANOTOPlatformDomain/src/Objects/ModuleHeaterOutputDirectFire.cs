@@ -1,4 +1,3 @@
-using QUANOTO.Platform.DataDictionaries;
 
 namespace QUANOTO.Platform.Domain.Objects
 {

@@ -6,7 +6,7 @@ namespace QUANOTO.Platform.Domain.Objects
     /// Chilled-water coil results; any of the three coil or heater outputs may be left unset when
     /// the module has no such section.
     /// </summary>
-    public class ModuleM2CoilCWOutput : ModuleOutput
+    internal class ModuleM2CoilCWOutput : ModuleOutput
     {
         public HeatExchangerAirToWaterOutput CoilHotWater { get;  set; }
         

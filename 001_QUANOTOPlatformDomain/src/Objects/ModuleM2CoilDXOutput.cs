@@ -6,7 +6,7 @@ namespace QUANOTO.Platform.Domain.Objects
     /// Direct-expansion coil results, carrying the refrigeration package result beside the DX coil
     /// and the optional heaters.
     /// </summary>
-    public class ModuleM2CoilDXOutput : ModuleRefrigerationPackageOutput
+    internal class ModuleM2CoilDXOutput : ModuleRefrigerationPackageOutput
     {
         public ModuleM2CoilDXOutput()
         {

@@ -3,7 +3,7 @@ namespace QUANOTO.Platform.Domain.Objects
     /// <summary>
     /// Output data for a chiller module; the shown code sets no value for any property.
     /// </summary>
-    public class ModuleRefrigerationPackageChillerOutput : ModuleOutput
+    internal class ModuleRefrigerationPackageChillerOutput : ModuleOutput
     {
         public Enum.HeatSizingMode HeatSizingModeForHeatPump { get; set; }
         public RefrigerationPackageWaterToSomethingOutput RefrigerationPackage { get; set; }

@@ -1,6 +1,6 @@
 namespace QUANOTO.Platform.Domain.Objects
 {
-    public class ModuleWaterToAirRefrigerationOutput : ModuleRefrigerationPackageChillerOutput
+    internal class ModuleWaterToAirRefrigerationOutput : ModuleRefrigerationPackageChillerOutput
     {
         private RefrigerationPackageWaterToAirOutput _RefrigerationPackage;
 

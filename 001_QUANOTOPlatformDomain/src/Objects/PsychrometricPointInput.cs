@@ -1,10 +1,7 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Domain.Helpers;
 using QUANOTO.Platform.Domain.Extension;
-using QUANOTO.Platform.Domain.Validation;
-using QUANOTOPlatform.Domain.Helpers;
 using System.ComponentModel.DataAnnotations;
 
 

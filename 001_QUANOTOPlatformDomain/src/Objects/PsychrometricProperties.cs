@@ -1,4 +1,3 @@
-using QUANOTO.Platform.Domain.Base;
 using QUANOTO.Platform.Domain.Interface;
 
 namespace QUANOTO.Platform.Domain.Objects

@@ -6,7 +6,7 @@ namespace QUANOTO.Platform.Domain.Objects
     /// The constructor creates every list empty, so a fresh iteration never has null lists unless a
     /// setter later assigns null.
     /// </summary>
-    public class RefrigerationPackageWaterToAirIterationOutput
+    internal class RefrigerationPackageWaterToAirIterationOutput
     {
         public RefrigerationPackageWaterToAirIterationOutput()
         {
@@ -26,7 +26,7 @@ namespace QUANOTO.Platform.Domain.Objects
         internal List<RefrigerationBalanceIterationOutput> RefrigerationBalancingOutput { get; set; }
     }
 
-    public class RefrigerationPackageWaterToAirOutput : RefrigerationPackageWaterToSomethingOutput
+    internal class RefrigerationPackageWaterToAirOutput : RefrigerationPackageWaterToSomethingOutput
     {
         /// <summary>
         /// Not created by any constructor here, so it is null until a value is assigned.

@@ -81,9 +81,9 @@ namespace QUANOTO.Domain.Objects
                             else
                             {
                                 if (targetMember.MemberType == MemberTypes.Field)
-                                    ((FieldInfo)targetMember).SetValue(target, Copy<object>(valueToSet));
+                                    ((FieldInfo)targetMember).SetValue(target, JsonConvert.DeserializeObject(JsonConvert.SerializeObject(valueToSet, SerializerSettings(allowedVirtuals)), valueToSetType));
                                 else
-                                    ((PropertyInfo)targetMember).SetValue(target, Copy<object>(valueToSet), null);
+                                    ((PropertyInfo)targetMember).SetValue(target, JsonConvert.DeserializeObject(JsonConvert.SerializeObject(valueToSet, SerializerSettings(allowedVirtuals)), valueToSetType), null);
                             }
                         }
                     }

@@ -121,6 +121,8 @@ namespace Energy.Tests.Alverex
                     Assert.Equal("Plant 1", bars.Label.Text);
                     // July cooling exceeds January cooling in Chicago
                     Assert.True(bars.Points[6].Y > bars.Points[0].Y);
+                    gui.SaveAs(Path.Combine(Path.GetDirectoryName(file), "monthly.png"), 1);
+                    Gui.Menu(g, "saveToolStripMenuItem");
                     g.Close();
                 });
                 Gui.Menu(main, "monthlyGraph2ToolStripMenuItem");
@@ -129,6 +131,8 @@ namespace Energy.Tests.Alverex
                     var pane = g.GetData1().GraphPane;
                     Assert.Equal("Plant 1", pane.Title.Text.Trim());
                     Assert.Equal(5, pane.CurveList.Count);
+                    gui.SaveAs(Path.Combine(Path.GetDirectoryName(file), "pie.png"), 1);
+                    Gui.Menu(g, "saveToolStripMenuItem");
                     g.Close();
                 });
                 Gui.Menu(main, "pieGraphToolStripMenuItem");
@@ -141,6 +145,11 @@ namespace Energy.Tests.Alverex
                 Assert.StartsWith("FAN_KWH", first);
                 Assert.Equal(2 * double.Parse(first.Split(' ')[1]), double.Parse(second.Split(' ')[1]), 1);
             });
+            // Saving a graph writes a PNG image; the pie chart numbers its file after its plant.
+            foreach (string image in new[] { "monthly.png", "pie[1].png" })
+            {
+                Assert.Equal("PNG", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(file), image)), 1, 3));
+            }
         }
 
         [Fact]
@@ -245,6 +254,79 @@ namespace Energy.Tests.Alverex
                 Assert.Equal(0, e1.DemandSched.PeakSetting[5, 0, 20]);
                 Assert.Equal(RecovTypes.HeatWheel, main.bld.systems[0].dsHRecov.recovType);
                 Assert.Equal(0.6, main.bld.systems[0].dsHRecov.Exchanger.Value[0]);
+            });
+        }
+            [Fact]
+        public void EachRateEditorOpensFromUtilityRatesAndItsRatesAreSaved()
+        {
+            string file = Temp("Editors.bld");
+            Gui.Run(gui =>
+            {
+                var main = Main();
+                gui.Expect<UtilityRatesForm>(u =>
+                {
+                    // New stepped, monthly and annual electric rates and a new oil rate, each then modified in its own editor.
+                    void Edit<T>(string kind, string radio, string name, string bill) where T : Form
+                    {
+                        Gui.Get<RadioButton>(u, kind).Checked = true;
+                        if (radio != null) Gui.Get<RadioButton>(u, radio).Checked = true;
+                        if (name != null)
+                        {
+                            gui.Expect<NewUtilityRateForm>(n => { Gui.Set(n, "tbName", name); Gui.Click(n, "button1"); });
+                            Gui.Click(u, "button1");
+                        }
+                        gui.Expect<T>(f => { Gui.Set(f, "tbMinimumBill", bill); Gui.Click(f, "OKbutton"); });
+                        Gui.Click(u, "button2");
+                    }
+                    Edit<SteppedCostElectric>("rbElectric", "radioButton2", "Stepped", "11");
+                    Edit<MDemandElecRateForm>("rbElectric", "radioButton3", "Monthly", "12");
+                    Edit<AnnualDemandElectricRateForm>("rbElectric", "radioButton4", "Annual", "13");
+                    Edit<OilRateForm>("rbOil", null, "Fuel oil", "14");
+                    Edit<GasRateForm>("rbGas", null, null, "15");
+                    Gui.Click(u, "OKbutton");
+                });
+                Gui.Menu(main, "ratesToolStripMenuItem");
+                main.SaveProject(file);
+                var back = new AAEPForm();
+                back.OpenProject(file);
+                var rates = back.bld.aard.Urate;
+                Func<int, string, double> bill = (k, name) => rates[k].Rate.Take(rates[k].nRates).Single(r => r.RateDescription == name).MinimumBill;
+                Assert.Equal(new double[] { 11, 12, 13, 14, 15 }, new[] { bill(0, "'Stepped'"), bill(0, "'Monthly'"), bill(0, "'Annual'"), bill(2, "'Fuel oil'"), bill(1, "'Natural gas'") });
+                Assert.Equal(4, rates[0].nRates);
+            });
+        }
+
+        [Fact]
+        public void ComponentDialogsPickTheirPartLoadTablesAndReachTheProject()
+        {
+            Gui.Run(gui =>
+            {
+                var main = Main();
+                gui.Expect<SimpleChillerForm>(f => { Gui.Get<RadioButton>(f, "rbCentrifugal").Checked = true; Gui.Click(f, "OKbutton"); });
+                Gui.Menu(main, "chillerToolStripMenuItem");
+                gui.Expect<SimpleCoolingCoilForm>(f => { Gui.Get<RadioButton>(f, "rbAirCooled").Checked = true; Gui.Get<RadioButton>(f, "rbScrew").Checked = true; Gui.Click(f, "button5"); });
+                Gui.Menu(main, "coolingCoilToolStripMenuItem");
+                gui.Expect<SimpleFanSelection>(f => { Gui.Get<RadioButton>(f, "rbAxialFan").Checked = true; Gui.Get<RadioButton>(f, "rbDamper").Checked = true; Gui.Click(f, "button1"); });
+                Gui.Menu(main, "fanToolStripMenuItem");
+                gui.Expect<SimpleHeatRecoveryForm>(f => { Gui.Get<RadioButton>(f, "rbPlate").Checked = true; Gui.Click(f, "button1"); });
+                Gui.Menu(main, "simpleHeatRecoveryToolStripMenuItem");
+                gui.Expect<HeatPumpData>(f => { Gui.Set(f, "tbCap1", "42"); Gui.Click(f, "button5"); });
+                Gui.Menu(main, "heatPumpToolStripMenuItem");
+                gui.Expect<SimpleOutsdieAirControl>(f => { Gui.Get<RadioButton>(f, "rbEnthalpyEconomizer").Checked = true; Gui.Click(f, "button1"); });
+                Gui.Menu(main, "outsideAirToolStripMenuItem");
+
+                var chillers = main.bld.plants[0].dpChillers;
+                Assert.Equal(2, chillers.IndChiller[0].compressortype);
+                Assert.Equal("'Centrifugal'", chillers.DXPLRatios.dxplrname);
+                var sys = main.bld.systems[0];
+                Assert.Equal(1, sys.dsCCoil.coilType);
+                Assert.Equal("'Two Screw'", sys.dsCCoil.DX.DXPLRatios.dxplrname);
+                Assert.Equal("VAV-FAN", sys.dsFan.PLRatios.plrname.Trim());
+                Assert.Equal(new[] { 2, 3 }, new[] { sys.dsFan.fanType, sys.dsFan.controlType });
+                Assert.Equal(RecovTypes.Plate, sys.dsHRecov.recovType);
+                Assert.Equal(0.65, sys.dsHRecov.Exchanger.Value[0]);
+                Assert.Equal(42, sys.dsCCoil.HeatPump.Value[1, 0]);
+                Assert.Equal(4, sys.dsOutsideAir.controlType);
             });
         }
     }

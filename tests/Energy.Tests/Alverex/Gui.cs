@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -79,7 +80,7 @@ namespace Energy.Tests.Alverex
 
         public static void Menu(Form form, string name)
         {
-            Find(form.MainMenuStrip.Items, name).PerformClick();
+            Find((form.MainMenuStrip ?? Get<MenuStrip>(form, "menuStrip1")).Items, name).PerformClick();
         }
 
         private static ToolStripItem Find(ToolStripItemCollection items, string name)
@@ -92,6 +93,24 @@ namespace Energy.Tests.Alverex
                 if (found != null) return found;
             }
             return null;
+        }
+
+        /// <summary>
+        /// Answers the next Save As dialog (Mono's own file dialog form) with the file type at
+        /// typeIndex and the full path as the file name.
+        /// </summary>
+        public Gui SaveAs(string path, int typeIndex)
+        {
+            Type dialog = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+            expected.Enqueue(new KeyValuePair<Type, Action<Form>>(dialog, f =>
+            {
+                var boxes = f.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ToList();
+                var types = boxes.First(c => c.Items.Count > 1);
+                types.SelectedIndex = typeIndex;
+                boxes.First(c => c != types).Text = path;
+                f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            }));
+            return this;
         }
 
         /// <summary>Answers a name dialog (NewZone, RenamePlant, ...) with the given name.</summary>

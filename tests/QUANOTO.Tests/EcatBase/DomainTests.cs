@@ -46,6 +46,12 @@ public class DomainTests
         Assert.Equal(new[] { "Number", "Description" }, CopyCat.GetDifferencesInValues(a, b));
         CopyCat.Copy(a, b, new[] { "Description" });
         Assert.Equal(("A", (string)null), (b.Number, b.Description));
+
+        // A reference member is deep-copied into its own type.
+        var unit = new Unit { Parts = new List<Part> { new Part { Number = "P-1" } } };
+        var unitCopy = (Unit)CopyCat.Copy<Unit, Unit>(unit);
+        Assert.Equal("P-1", Assert.Single(unitCopy.Parts).Number);
+        Assert.NotSame(unit.Parts.Single(), unitCopy.Parts.Single());
     }
 
     [Fact]

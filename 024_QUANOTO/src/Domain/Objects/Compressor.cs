@@ -1,6 +1,7 @@
 using QUANOTO.Calculations.Domain.Objects.Fluids;
 using QUANOTO.Ecat.Performance.Utilities.Compressors;
 using System.Collections.Generic;
+using System.Linq;
 namespace QUANOTO.Domain.Objects
 {
     /// <summary>
@@ -28,10 +29,11 @@ namespace QUANOTO.Domain.Objects
 
 
         /// <summary>
-        /// Always null in this class and passed as-is to every curve calculation. The public
-        /// coefficient lists are never consulted.
+        /// The public coefficient lists keyed for the curve calculations: C0..C9 capacity,
+        /// P0..P9 power, A0..A9 current, M0..M9 mass flow, each in list order.
         /// </summary>
-        private List<KeyValuePair<string, double>> coefficients = null;
+        private List<KeyValuePair<string, double>> coefficients => new[] { ("C", CapacityCoefficients), ("P", PowerCoefficients), ("A", CurrentCoefficients), ("M", MassFlowCoefficients) }
+            .Where(l => l.Item2 != null).SelectMany(l => l.Item2.Select((c, i) => new KeyValuePair<string, double>(l.Item1 + i, c))).ToList();
 
 
 
@@ -150,16 +152,13 @@ namespace QUANOTO.Domain.Objects
             }
         }
 
-        /// <summary>
-        /// Filled from CalculateCurrent, so it holds the same value as Current.
-        /// </summary>
         public double MassFlow
         {
             get
             {
                 if (massFlow == null)
                 {
-                    massFlow = CompressorEngine.CalculateCurrent(EvaporationTemperature, CondensingTemperature, coefficients);
+                    massFlow = CompressorEngine.CalculateMassFlow(EvaporationTemperature, CondensingTemperature, coefficients);
                 }
 
                 return (double)massFlow;

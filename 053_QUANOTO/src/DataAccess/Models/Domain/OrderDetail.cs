@@ -1,8 +1,5 @@
-using QUANOTO.QUANOTOUniModel.Schedule_D;
-using QUANOTO.QUANOTOUniModel.Schedule_F;
 using QUANOTO.DataAccess.Repository.Enums;
 using QUANOTO.DataAccess.Repository.Models.Domain;
-using QUANOTO.DataAccess.Resources;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -5,8 +5,6 @@ using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models;
 using QUANOTO.DataAccess.Repository.Models.EcatCloud;
 using QUANOTO.FeatureStrings;
-using QUANOTO.FeatureStrings.GF;
-using QUANOTO.FeatureStrings.RN;
 
 namespace QUANOTO.DataAccess.Repository.Helpers
 {

@@ -102,12 +102,14 @@ namespace QUANOTO.DataAccess.Repository.Helpers
             _crmClientSecret = TrimOrEmpty(crmRow.ClientSecret);
             _crmTenantId = TrimOrEmpty(crmRow.TenantId);
             _crmRedirectUri = TrimOrEmpty(crmRow.RedirectUri);
+            _crmAuthority = TrimOrEmpty(crmRow.Authority);
             _crmScopes = SplitScopes(crmRow.Scope);
 
             _ecatClientId = TrimOrEmpty(ecatRow.ClientId);
             _ecatClientSecret = TrimOrEmpty(ecatRow.ClientSecret);
             _ecatTenantId = TrimOrEmpty(ecatRow.TenantId);
             _ecatRedirectUri = TrimOrEmpty(ecatRow.RedirectUri);
+            _ecatAuthority = TrimOrEmpty(ecatRow.Authority);
             _ecatScopes = SplitScopes(ecatRow.Scope);
 
             _externalClientId = TrimOrEmpty(externalRow.ClientId);
@@ -120,6 +122,7 @@ namespace QUANOTO.DataAccess.Repository.Helpers
             _dataHubClientSecret = TrimOrEmpty(dataHubRow.ClientSecret);
             _dataHubTenantId = TrimOrEmpty(dataHubRow.TenantId);
             _dataHubRedirectUri = TrimOrEmpty(dataHubRow.RedirectUri);
+            _dataHubAuthority = TrimOrEmpty(dataHubRow.Authority);
             _dataHubScopes = SplitScopes(dataHubRow.Scope);
         }
 
@@ -185,6 +188,9 @@ namespace QUANOTO.DataAccess.Repository.Helpers
         private static string _crmRedirectUri = string.Empty;
         public string RedirectUrl => _crmRedirectUri;
 
+        private static string _crmAuthority = string.Empty;
+        public string ApiAuthority => _crmAuthority;
+
         private static string[] _crmScopes = [];
         public string[] ApiScopes => _crmScopes;
 
@@ -200,6 +206,9 @@ namespace QUANOTO.DataAccess.Repository.Helpers
 
         private static string _ecatRedirectUri = string.Empty;
         public string EcatCloudRedirectUrl => _ecatRedirectUri;
+
+        private static string _ecatAuthority = string.Empty;
+        public string EcatCloudAuthority => _ecatAuthority;
 
         private static string[] _ecatScopes = [];
         public string[] EcatCloudApiScopes => _ecatScopes;
@@ -232,6 +241,9 @@ namespace QUANOTO.DataAccess.Repository.Helpers
 
         private static string _dataHubRedirectUri = string.Empty;
         public string DataHubRedirectUrl => _dataHubRedirectUri;
+
+        private static string _dataHubAuthority = string.Empty;
+        public string DataHubAuthority => _dataHubAuthority;
 
         private static string[] _dataHubScopes = [];
         public string[] DataHubScopes => _dataHubScopes;

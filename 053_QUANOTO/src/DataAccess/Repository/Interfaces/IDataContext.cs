@@ -1,3 +1,5 @@
+using QUANOTO.DataAccess.Repository.Enums;
+
 namespace QUANOTO.DataAccess.Repository.Interfaces
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using QUANOTO.DataAccess.Models;
 using QUANOTO.DataAccess.Models.Domain;
-using QUANOTO.DataAccess.Objs;
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models.EcatCloud;
 using QUANOTO.DataAccess.Repository.Models.IO;

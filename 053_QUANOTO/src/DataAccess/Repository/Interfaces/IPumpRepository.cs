@@ -25,6 +25,6 @@ namespace QUANOTO.DataAccess.Repository.Interfaces
         /// <summary>
         /// Each tuple is a name and price pair for drives up to vfdMaxHP.
         /// </summary>
-        List<(string, decimal)> GetVFDPricing(UnitTypeRec utr, double vfdMaxHP);
+        List<(string condition, decimal price)> GetVFDPricing(UnitTypeRec utr, double vfdMaxHP);
     }
 }

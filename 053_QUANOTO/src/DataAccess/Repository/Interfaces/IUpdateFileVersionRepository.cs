@@ -1,3 +1,4 @@
+using QUANOTO.DataAccess.Repository.Models.EcatCloud;
 using QUANOTO.DBUpdateContracts.Models;
 
 namespace QUANOTO.DataAccess.Repository.Interfaces

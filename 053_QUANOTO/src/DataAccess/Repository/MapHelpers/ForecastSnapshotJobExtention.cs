@@ -4,7 +4,6 @@ using QUANOTO.DataAccess.Repository.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models.EcatCloud;
 using QUANOTO.EcatCloud.Application.Models;
 using QUANOTO.FeatureStrings;
-using QUANOTO.FeatureStrings.FeatureType;
 using Serilog;
 using System;
 using System.Collections.Generic;

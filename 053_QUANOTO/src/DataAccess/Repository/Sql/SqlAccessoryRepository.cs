@@ -32,7 +32,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
         public DBResult GetAccessoryData(string category)
         {
-            DBResult result = new DBResult(0, this.SUCCESS, null);
+            DBResult result = new DBResult(0, SUCCESS, null);
             try
             {
                 this.OpenDbConnection();
@@ -65,7 +65,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
         public DBResult GetAccessory(string partNbr)
         {
-            DBResult result = new DBResult(0, this.SUCCESS, null);
+            DBResult result = new DBResult(0, SUCCESS, null);
             try
             {
                 this.OpenDbConnection();
@@ -94,7 +94,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
         public DBResult GetCategoryList()
         {
-            DBResult result = new DBResult(0, this.SUCCESS, null);
+            DBResult result = new DBResult(0, SUCCESS, null);
             try
             {
                 this.OpenDbConnection();
@@ -118,7 +118,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
         public DBResult GetAccessoryDrawingId(string partNumber)
         {
-            DBResult result = new DBResult(0, this.SUCCESS, null);
+            DBResult result = new DBResult(0, SUCCESS, null);
             try
             {
                 this.OpenDbConnection();

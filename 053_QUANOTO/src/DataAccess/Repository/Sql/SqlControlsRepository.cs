@@ -1,5 +1,4 @@
 using QUANOTO.DataAccess.Models.Controls;
-using QUANOTO.DataAccess.Models.Ecm;
 using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models.IO;

@@ -6,13 +6,11 @@ using System;
 using System.Text;
 using System.Data;
 using Microsoft.Data.Sqlite;
-using QUANOTO.Domain.Extensions;
 
 
 using System.Data.Common;
 
 using QUANOTO.DataAccess.Repository.Models;
-using QUANOTO.Domain.Utilities.IO;
 
 
 namespace QUANOTO.DataAccess.Repository.Sql
@@ -193,7 +191,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
         {
             // The column name comes from the OrderInfo.ClientID property name, so renaming that
             // property changes which column is probed.
-            return !ColumnExists("RepOrderInfo", nameof(OrderInfo.ClientID));
+            return !ColumnExists("RepOrderInfo", nameof(RepOrderInfo.ClientID));
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using QUANOTO.DataAccess.Models.Ecm;
 using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models.IO;
@@ -43,7 +42,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
         public async Task<DBResult> GetAllNationalAccountsAsync()
         {
-            DBResult result = new DBResult(0, this.SUCCESS);
+            DBResult result = new DBResult(0, SUCCESS);
             List<EcatModels.NationalAccount> naList = new List<EcatModels.NationalAccount>();
             // Runs the blocking reader on a pool thread; it shares this repository's connection,
             // so it must not overlap with other calls on the same instance.
@@ -94,7 +93,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
         {
             // ResultCode starts at 1 and stays there even when no row is found, in which case
             // Result is null; only an exception sets -1.
-            DBResult result = new DBResult(1, this.SUCCESS);
+            DBResult result = new DBResult(1, SUCCESS);
             Models.Domain.NationalAccount na = null;
             try
             {
@@ -146,7 +145,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
         /// </summary>
         public DBResult UpdateNationalAccountData(List<EcatModels.NationalAccount> data)
         {
-            DBResult result = new DBResult(0, this.SUCCESS);
+            DBResult result = new DBResult(0, SUCCESS);
             int count = 0;
             if ((data != null) && (data.Count > 0))
             {
@@ -188,7 +187,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
                             // The insert writes the caller's Id instead of letting the database
                             // generate one.
-                            naResult = this.InsertEntity<Models.Domain.NationalAccount>(new_na, this.GetCurrentTransaction(), true);
+                            naResult = this.InsertEntity(new_na, this.GetCurrentTransaction(), true);
                             if (naResult.Result is Exception)
                             {
                                 throw (Exception)(naResult.Result);

@@ -4,7 +4,6 @@ using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.DataAccess.Repository.Enums;
 using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DataAccess.Repository.Models.Domain;
-using QUANOTO.DataAccess.Repository.Models.Extractor;
 using QUANOTO.DataAccess.Repository.Models.IO;
 using QUANOTO.Domain.Delegates;
 using QUANOTO.Domain.Enums;

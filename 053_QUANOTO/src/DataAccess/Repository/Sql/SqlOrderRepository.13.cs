@@ -4,8 +4,6 @@ using QUANOTO.DataAccess.Repository.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models.IO;
 using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.Models.Ecat32Db;
-using Microsoft.Data.Sql;
-using Microsoft.Data.SqlClient;
 using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.Logging;
 using System;

@@ -4,12 +4,10 @@ using QUANOTO.DataAccess.Repository.Enums;
 using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DataAccess.Repository.Models.IO;
 using QUANOTO.DataAccess.Repository.Models.Domain;
-using QUANOTO.DataAccess.Repository.Models.PlanningTool;
 using QUANOTO.DataAccess.Repository.Models.UnitData;
 using QUANOTO.Domain.Delegates;
 using QUANOTO.Extensions;
 using QUANOTO.Models.Ecat32Db;
-using Dapper;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;
@@ -17,13 +15,8 @@ using System.Data.Common;
 using System.Dynamic;
 using System.Linq;
 using System.Text;
-using QUANOTO.Utilities;
-using QUANOTO.DataAccess.Repository.Models.Report;
 using System.Text.Json;
-using QUANOTO.DataAccess.Repository.Models.Jobs.AddUnitModels;
 using static System.Formats.Asn1.AsnWriter;
-using NXLicenseLib;
-using QUANOTO.Domain.Models.UnitGenerator;
 
 namespace QUANOTO.DataAccess.Repository.Sql
 {
@@ -579,7 +572,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
             try
             {
-                result.Result = GetEntities<JobShareOrderMapping>(whereClause: null);
+                result.Result = GetEntities<JobShareOrderMapping>(sql: null);
                 result.ResultCode = ((List<JobShareOrderMapping>)result.Result).Count;
             }
             catch (Exception ex)
@@ -599,7 +592,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
             try
             {
-                result.Result = GetEntity<JobShareOrderMapping>(whereClause: $"WHERE JobId = {jobId}");
+                result.Result = GetEntity<JobShareOrderMapping>(sql: $"WHERE JobId = {jobId}");
                 // ResultCode is 1 when a mapping is found and 0 when none exists, so callers can
                 // tell a miss from a failure (-1).
                 result.ResultCode = result.Result is null ? 0 : 1;

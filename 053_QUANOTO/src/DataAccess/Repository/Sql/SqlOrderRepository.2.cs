@@ -1,44 +1,12 @@
-using QUANOTO.DataAccess.Common.Constants;
-using QUANOTO.DataAccess.Common.Extensions;
-using QUANOTO.DataAccess.Common.Sentry;
-using QUANOTO.DataAccess.Common.Tracing;
-using QUANOTO.DataAccess.Metadata.Utility;
 using QUANOTO.DataAccess.Models;
 using QUANOTO.DataAccess.Models.Domain;
-using QUANOTO.DataAccess.Models.Extensions;
-using QUANOTO.DataAccess.Repository.Filters.Unit;
-using QUANOTO.DataAccess.Repository.Filters.Views.ForcastView;
 using QUANOTO.DataAccess.Repository.Interfaces;
-using QUANOTO.DataAccess.Repository.Models.API;
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models.EcatCloud;
-using QUANOTO.DataAccess.Repository.Models.EIO;
-using QUANOTO.DataAccess.Repository.Models.Inovizn.Request;
-using QUANOTO.DataAccess.Repository.Models.Inovizn.Response;
 using QUANOTO.DataAccess.Repository.Models.IO;
-using QUANOTO.DataAccess.Repository.Models.TTS;
-using QUANOTO.DataAccess.Repository.Models.Unit;
-using QUANOTO.DataAccess.Repository.Models.UnitData.Input;
-using QUANOTO.DataAccess.Repository.Models.UnitDto;
-using QUANOTO.DataAccess.Repository.Utility;
 using QUANOTO.Extensions;
 using QUANOTO.FeatureStrings;
-using QUANOTO.FeatureStrings.Metadata.Enums;
-using QUANOTO.Logging;
-using QUANOTO.Models.Bcvtb;
-using QUANOTO.Models.Ecat;
 using QUANOTO.Models.Ecat32Db;
-using QUANOTO.Models.EcatCloudOptions;
-using QUANOTO.Models.Ecatx;
-using QUANOTO.Models.Ecatx.Submit;
-using QUANOTO.Models.Fancy;
-using QUANOTO.Models.JobFolder;
-using QUANOTO.Models.LabelContent;
-using QUANOTO.Models.Marketing;
-using QUANOTO.Models.Oac.SubmitOrder;
-using QUANOTO.Models.Oac.Unit;
-using QUANOTO.Models.TestOnePoint;
-using QUANOTO.Ssp.Hybrid.Pricer.Models.Unit;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
 using MassTransit;
@@ -756,7 +724,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
                 trans = BeginTransaction();
 
-                orig = GetOrderHeader(oh).Data<OrderHeader>() ?? throw new Exception("[Copy Order] Missing or invalid order");
+                orig = GetOrderHeader(oh, null).Data<OrderHeader>() ?? throw new Exception("[Copy Order] Missing or invalid order");
                 orig.JobName += "-Copy";
                 // A new GUID keeps the copy distinct from the source order.
                 orig.OrderGUID = Guid.NewGuid().ToString();

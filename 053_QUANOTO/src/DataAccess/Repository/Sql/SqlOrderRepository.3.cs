@@ -3,9 +3,7 @@ using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models;
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models.IO;
-using QUANOTO.DataAccess.Repository.Models.ModelConfigurator;
 using QUANOTO.Extensions;
-using QUANOTO.FeatureStrings.Enums;
 using QUANOTO.Models;
 using QUANOTO.Models.Ecat32Db;
 using Microsoft.Extensions.Logging;
@@ -16,7 +14,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.Text;
-using Microsoft.Data.SqlClient;
 
 namespace QUANOTO.DataAccess.Repository.Sql
 {

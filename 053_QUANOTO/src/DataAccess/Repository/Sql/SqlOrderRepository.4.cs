@@ -1,13 +1,7 @@
-using QUANOTO.DataAccess.Models.Data;
 using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.DataAccess.Repository.Interfaces;
-using QUANOTO.DataAccess.Repository.Models.Catalog;
-using QUANOTO.DataAccess.Repository.Models.Data;
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models.IO;
-using QUANOTO.DataAccess.Repository.Models.Query;
-using QUANOTO.DataAccess.Repository.Models.Totals;
-using QUANOTO.DataAccess.Repository.Models.WebOrder;
 using QUANOTO.Extensions;
 using Microsoft.Extensions.Logging;
 using System;
@@ -17,10 +11,6 @@ using System.Data.Common;
 using System.Globalization;
 using System.Linq;
 using System.Text;
-using static QUANOTO.DataAccess.Repository.Catalog.CatalogConstants;
-using static QUANOTO.DataAccess.Repository.Logging.Constants;
-using static QUANOTO.DataAccess.Repository.Constants.StringConstants;
-using static QUANOTO.DataAccess.Repository.ParameterConstants;
 
 namespace QUANOTO.DataAccess.Repository.Sql
 {

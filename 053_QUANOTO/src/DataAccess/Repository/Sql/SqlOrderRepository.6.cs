@@ -1,8 +1,5 @@
 using QUANOTO.DataAccess.Models.Domain;
-using QUANOTO.DataAccess.Models.Domain.Json;
 using QUANOTO.DataAccess.Repository.Interfaces;
-using QUANOTO.DataAccess.Repository.Models.Types;
-using QUANOTOLicense;
 using Newtonsoft.Json;
 using System.Data.Common;
 using static QUANOTO.DataAccess.Repository.Sql.SqlRepository;

@@ -1,5 +1,4 @@
 using QUANOTO.DataAccess.Models.Domain;
-using QUANOTO.DataAccess.Repository.DTO;
 using QUANOTO.DataAccess.Repository;
 using QUANOTO.DataAccess.Repository.Interfaces;
 using Microsoft.Data.Sqlite;
@@ -8,7 +7,6 @@ using System.Data.Common;
 using System.Text;
 using System.Data.SqlTypes;
 using static System.Net.WebRequestMethods;
-using QUANOTO.DataAccess.Repository.Common;
 using QUANOTO.DataAccess.Models;
 using Microsoft.Extensions.DependencyInjection;
 

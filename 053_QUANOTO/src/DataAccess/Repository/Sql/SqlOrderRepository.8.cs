@@ -3,7 +3,6 @@
 using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DataAccess.Repository.Models.IO;
-using QUANOTO.Domain.Extensions;
 using QUANOTO.Models.Ecat32Db;
 using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.Logging;
@@ -13,7 +12,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.Text;
-using static QUANOTO.DataAccess.Models.Enums.ResultEnums;
 
 
 #endregion

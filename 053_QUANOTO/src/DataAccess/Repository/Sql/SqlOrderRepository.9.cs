@@ -10,7 +10,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.Text;
-using QUANOTO.Domain.IO;
 
 namespace QUANOTO.DataAccess.Repository.Sql
 {

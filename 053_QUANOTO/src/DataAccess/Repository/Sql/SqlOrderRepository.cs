@@ -1,8 +1,6 @@
 using QUANOTO.DataAccess.Repository.Models.Domain;
-using QUANOTO.DataAccess.Repository.Models.Inbound;
 using QUANOTO.Domain.Delegates;
 using QUANOTO.Domain.Types;
-using Microsoft.Data.SqlClient;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

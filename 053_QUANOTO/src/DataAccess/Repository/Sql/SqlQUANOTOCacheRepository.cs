@@ -6,7 +6,6 @@ using QUANOTO.DataAccess.Repository.Models.EcatCloud;
 using QUANOTO.DataAccess.Repository.Models.IO;
 using QUANOTO.EcatCloud.Application.Models;
 using QUANOTO.EcatCloud.Sdk;
-using Azure.Messaging.ServiceBus;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;
@@ -111,6 +110,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     c.CommandText = @"
                 CREATE TABLE IF NOT EXISTS Contacts (
                     Id                 INTEGER PRIMARY KEY AUTOINCREMENT,                   
+                    Name               TEXT,
                     EmailAddress       TEXT,
                     AccessLevel        TEXT,
                     Systemtype         TEXT,
@@ -460,9 +460,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                 OpenDbConnection();
 
                 using var c = _dbConn.CreateCommand();
-                // The query selects c.Name, but the Contacts table created above has no Name
-                // column. A query error ends up in the catch below, which logs it and returns what
-                // was collected.
+                // A query error ends up in the catch below, which logs it and returns what was
+                // collected.
                 c.CommandText = @"
                     SELECT
                         c.Name AS Contact_Name,

@@ -1,3 +1,4 @@
+using QUANOTO.DataAccess.Repository.Models.EcatCloud;
 using QUANOTO.DataAccess.Repository.DataServices;
 using QUANOTO.DataAccess.Repository.Helpers;
 using QUANOTO.DataAccess.Repository.Models.MessagingService;

@@ -17,15 +17,16 @@ namespace QUANOTO.Ecat.Performance.Utilities.Psychrometrics
 
         /// <summary>
         /// Wires the static calculators into a generic engine. Many of these delegates throw
-        /// NotImplementedException when called.
+        /// NotImplementedException when called. The engine's delegates take grains; the
+        /// calculators that take a humidity ratio get it converted.
         /// </summary>
         public static IPsychrometricEngine GetEngine()
         {
             var engine = new GenericPsychrometricsEngine();
 
             engine.CalculateAtmosphericPressure = CalculateAtmosphericPressure;
-            engine.CalculateDensity = CalculateDensity;
-            engine.CalculateDewPoint = CalculateDewPoint;
+            engine.CalculateDensity = (db, g, alt) => CalculateDensity(db, CalculateHumidityRatio(g), alt);
+            engine.CalculateDewPoint = (db, g, alt) => CalculateDewPoint(db, CalculateHumidityRatio(g), alt);
             engine.CalculateDryBulbFromDewPointAndEnthalpy = CalculateDryBulbFromDewPointAndEnthalpy;
             engine.CalculateDryBulbFromDewPointAndRelativeHumidity = CalculateDryBulbFromDewPointAndRelativeHumidity;
             engine.CalculateDryBulbFromDewPointAndWetBulb = CalculateDryBulbFromDewPointAndWetBulb;
@@ -37,7 +38,7 @@ namespace QUANOTO.Ecat.Performance.Utilities.Psychrometrics
             engine.CalculateDryBulbFromGrainsAndWetBulb = CalculateDryBulbFromGrainsAndWetBulb;
             engine.CalculateDryBulbFromWetBulbAndRelativeHumidity = CalculateDryBulbFromWetBulbAndRelativeHumidity;
             engine.CalculateDynamicViscosity = CalculateDynamicViscosity;
-            engine.CalculateEnthalpy = CalculateEnthalpy;
+            engine.CalculateEnthalpy = (db, g, alt) => CalculateEnthalpy(db, CalculateHumidityRatio(g), alt);
             engine.CalculateGrainsFromDewPoint = CalculateGrainsFromDewPoint;
             engine.CalculateGrainsFromDryBulbAndDensity = CalculateGrainsFromDryBulbAndDensity;
             engine.CalculateGrainsFromDryBulbAndEnthalpy = CalculateGrainsFromDryBulbAndEnthalpy;
@@ -46,8 +47,8 @@ namespace QUANOTO.Ecat.Performance.Utilities.Psychrometrics
             engine.CalculateGrainsFromHumidityRatio = CalculateGrainsFromHumidityRatio;
             engine.CalculateHumidityRatio = CalculateHumidityRatio;
             engine.CalculateKinematicViscosity = CalculateKinematicViscosity;
-            engine.CalculateRelativeHumidity = CalculateRelativeHumidity;
-            engine.CalculateSpecificHeatComplex = CalculateSpecificHeat;
+            engine.CalculateRelativeHumidity = (db, g, alt) => CalculateRelativeHumidity(db, CalculateHumidityRatio(g), alt);
+            engine.CalculateSpecificHeatComplex = (db, g, alt) => CalculateSpecificHeat(db, CalculateHumidityRatio(g), alt);
             engine.CalculateThermalConductivity = CalculateThermalConductivity;
             engine.CalculateWetbulb = CalculateWetbulb;
 
@@ -244,10 +245,10 @@ namespace QUANOTO.Ecat.Performance.Utilities.Psychrometrics
             var pb = AtmosphericPressure(altitude);
 
             // With wet bulb equal to dry bulb this gives the saturation humidity ratio at the dew
-            // point. The value returned is lb/lb, not grains, despite the method name.
+            // point.
             var humidityRatio = HumidityRatio_DB_WB(dewPoint, dewPoint, pb);
 
-            return humidityRatio;
+            return CalculateGrainsFromHumidityRatio(humidityRatio);
         }
 
         public static double CalculateHumidityRatio(double grains)        
@@ -260,8 +261,7 @@ namespace QUANOTO.Ecat.Performance.Utilities.Psychrometrics
 
         public static double CalculateWetbulb(double dryBulb, double grains, int altitude)
         {
-           // Here grains is passed where Wetbulb_DB_w expects a humidity ratio in lb/lb.
-           var wetbulb = Wetbulb_DB_w(dryBulb, grains, AtmosphericPressure(altitude));
+           var wetbulb = Wetbulb_DB_w(dryBulb, CalculateHumidityRatio(grains), AtmosphericPressure(altitude));
 
             return wetbulb;
         }
@@ -311,8 +311,8 @@ namespace QUANOTO.Ecat.Performance.Utilities.Psychrometrics
 
         public static double CalculateSpecificHeat(double dryBulb, double relativeHumidity, int altitude)
         {
-            // Passes altitude in the pressure slot, and the relative humidity value is used as the
-            // humidity ratio.
+            // GetEngine hands a humidity ratio in the relativeHumidity slot; altitude goes in the
+            // pressure slot, which the formula does not use.
             var specificHeat = SpecificHeat_DB_w(dryBulb, relativeHumidity, altitude);
 
             return specificHeat;

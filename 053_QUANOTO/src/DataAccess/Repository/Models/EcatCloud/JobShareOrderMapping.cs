@@ -1,4 +1,3 @@
-using QUANOTO.Extensions.Json;
 
 namespace QUANOTO.DataAccess.Repository.Models.EcatCloud
 {

@@ -19,7 +19,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
                 CalculateEntropy = CalculateEntropy,
                 CalculatePrandtl = CalculatePrandtlNumber,
                 CalculatePressure = CalculatePressure,
-                CalculateSaturationPressure = CalculateSaturationTemperature,
+                CalculateSaturationTemperature = CalculateSaturationTemperature,
                 CalculateSpecificHeat = CalculateSpecificHeat,
                 CalculateViscosity = CalculateDynamicViscosity,
                 CalculateTemperatureFromPressureAndEntropy = CalculateTemperatureFromPressureAndEntropy,

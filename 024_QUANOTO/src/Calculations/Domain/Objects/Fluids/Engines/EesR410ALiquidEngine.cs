@@ -15,8 +15,6 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
         /// </summary>
         public static ILiquidEngine GetEngine()
         {
-            // The CalculateSaturationPressure slot is filled by the method named
-            // CalculateSaturationTemperature, which takes a pressure and returns a temperature.
             var ret = new LiquidEngine
             {
                 CalculateConductivity = CalculateConductivity,
@@ -25,7 +23,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
                 CalculateEntropy = CalculateEntropy,
                 CalculatePrandtl = CalculatePrandtlNumber,
                 CalculatePressure = CalculatePressure,
-                CalculateSaturationPressure = CalculateSaturationTemperature,
+                CalculateSaturationTemperature = CalculateSaturationTemperature,
                 CalculateSpecificHeat = CalculateSpecificHeat,
                 CalculateViscosity = CalculateDynamicViscosity,
                 //T from P s

@@ -31,8 +31,9 @@ public class RefrigerantPropertiesTests
     [Fact]
     public void CalcFluidProp_RefpropOnlyFluid_ReportsTheMissingEngine()
     {
-        // R134a goes to the REFPROP library, whose fluid files and native engine are absent here.
-        Assert.ThrowsAny<Exception>(() => RefrigerantEngine.CalcFluidProp(Fluids.R134a, 60));
+        // R134a goes to the REFPROP library; its stand-in loads no fluid model, and the setup error
+        // it returns is raised as the code raises it.
+        Assert.Throws<ArithmeticException>(() => RefrigerantEngine.CalcFluidProp(Fluids.R134a, 60));
         Assert.Throws<ArgumentException>(() => RefrigerantEngine.CalcRefProp_Core(Fluids.PropyleneGlycol, 60, 14.7));
         Assert.Throws<Exception>(() => RefrigerantEngine.CalcFluidProp(Fluids.EthyleneGlycol, 60));
     }

@@ -1,0 +1,11 @@
+namespace QUANOTO.DataAccess.Repository.Enums
+{
+    /// <summary>
+    /// The part a member plays in a shared job.
+    /// </summary>
+    public enum JobShareMemberType
+    {
+        User,
+        RepFirm
+    }
+}

@@ -1,0 +1,37 @@
+namespace QUANOTO.DataAccess.Repository.Enums
+{
+    /// <summary>
+    /// The kind of an order detail error; the value is the ErrorCode stored in OrderDetailError
+    /// (the first ten match OrderDetailFailureCode).
+    /// </summary>
+    public enum OrderDetailErrorType
+    {
+        None,
+        Pricing,
+        FeatureOption,
+        ProductDesc,
+        AltitudeMismatch,
+        PerfDataMissing,
+        PerfDataInvalid,
+        UnitDimensionMissing,
+        UnitNameplateMissing,
+        UnitOptionsMissing,
+        Other,
+        Multiple,
+        UnitIncomplete,
+        Discount,
+        InvalidSectionCode,
+        InvalidSectionModelNumber,
+        MissingCodes,
+        NoPrice,
+        OutOfDate,
+        Reconfiguration,
+        UnitModified,
+        UnpricedOption,
+        InvalidOption,
+        MissingDims,
+        RepriceFailed,
+        Price,
+        Quantity
+    }
+}
