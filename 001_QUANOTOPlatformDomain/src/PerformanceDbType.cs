@@ -13,5 +13,9 @@ namespace QUANOTO.Platform.Domain
         /// SqlServer
         /// </summary>
         SqlServer,
+        /// <summary>
+        /// The shipped SQLite database at Static.PerformanceDbFileLocation
+        /// </summary>
+        Production,
     }
 }

@@ -1,11 +1,13 @@
-using QUANOTO.DataAccess.Repository.Factories;
 using QUANOTO.DataAccess.Repository.Sql;
+using QUANOTO.DBKrypto.Lib.Helpers;
+using Microsoft.Data.Sqlite;
 using QUANOTO.FeatureStrings;
 using QUANOTO.UnitControls;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 
 namespace QUANOTO.Ecat.SystemPerformance;
@@ -264,20 +266,26 @@ public class SystemProperties
     public Repo.AhriData GetAhriData()
     {
         var result = new Repo.AhriData();
-        var repo = GetSqlQUANOTOEcatRepository();
-        DataRow row = null;
+        var repo = GetSqlQUANOTOEcatRepository(out var connection);
+        // The listing rows of the unit's type and generation; the first whose condition string the
+        // feature string meets is the unit's listing.
+        var cmd = connection.CreateCommand();
+        cmd.CommandText = "Select * from [ListingData] where [FSType] = $fsType and [Gen] like $gen order by 1;";
+        cmd.Parameters.AddWithValue("$fsType", FeatureString.FsType.ToString());
+        cmd.Parameters.AddWithValue("$gen", $"%{FeatureString.Gen}%");
+        DataRow row = repo.GetDbDataTable(cmd).Rows.Cast<DataRow>().FirstOrDefault(r => FeatureString.MeetsCondition(r["ConditionString"].ToString()));
 
         if (row is not null)
         {
             result.CoolingCapacity = double.Parse(row["CoolingCap"].ToString());
-            result.CoolingEER = double.Parse(row["CoolingCap"].ToString());
-            result.CoolingSEER = double.Parse(row["CoolingCap"].ToString());
-            result.CoolingIEER = double.Parse(row["CoolingCap"].ToString());
-            result.HeatingHSPF = double.Parse(row["CoolingCap"].ToString());
-            result.HeatingHighTempCapacity = double.Parse(row["CoolingCap"].ToString());
-            result.HeatingHighTempCOP = double.Parse(row["CoolingCap"].ToString());
-            result.HeatingLowTempCapacity = double.Parse(row["CoolingCap"].ToString());
-            result.HeatingLowTempCOP = double.Parse(row["CoolingCap"].ToString());
+            result.CoolingEER = double.Parse(row["CoolingEER"].ToString());
+            result.CoolingSEER = double.Parse(row["CoolingSEER"].ToString());
+            result.CoolingIEER = double.Parse(row["CoolingIEER"].ToString());
+            result.HeatingHSPF = double.Parse(row["HeatingHSPF"].ToString());
+            result.HeatingHighTempCapacity = double.Parse(row["HeatingHighTempCap"].ToString());
+            result.HeatingHighTempCOP = double.Parse(row["HeatingHighTempCOP"].ToString());
+            result.HeatingLowTempCapacity = double.Parse(row["HeatingLowTempCap"].ToString());
+            result.HeatingLowTempCOP = double.Parse(row["HeatingLowTempCOP"].ToString());
 
             // The standard-name columns are checked in a fixed order: Listed, then OutsideScope,
             // then NotListed, then 50Hz. The first non-empty one sets the message, so reordering
@@ -338,7 +346,7 @@ public class SystemProperties
         var vendor = FeatureString.UnitOptions.Has_HeatWheel_Aluminum ? "QUANOTO" : "AirXChange";
         var query = $"Select * from [UR_HeatwheelModel] where [GEN] = '{feature.Gen}' and [Cabinet] = '{feature.UnitDetails.BoxSize}' and [Vendor] = '{vendor}' and [F4B] like '%{feature.F4B}%' and [F4C] like '%{feature.F4C}%';";
         Repo.HeatwheelData result = new Repo.HeatwheelData();
-        DataTable queryResult = null;
+        DataTable queryResult = repo.GetDbDataTable(query);
 
         if (queryResult.Rows.Count > 0)
         {
@@ -350,7 +358,7 @@ public class SystemProperties
             result.ExhaustFilter = !row["ExhaustFilter"].Equals("0");
 
             query = $"Select * from [UR_HeatwheelModel] where [GEN] = '{feature.Gen}' and [Cabinet] = '{feature.UnitDetails.BoxSize}' and [Vendor] = '{vendor}' and [F4B] like '%{feature.F4B}%' and [Alternate] = '{selection}' and [Purge] = {result.Purge} and [Sensible] = {result.Sensible} and [ExhaustFilter] = {result.ExhaustFilter};";
-            queryResult = null;
+            queryResult = repo.GetDbDataTable(query);
             if (queryResult.Rows.Count > 0)
             {
                 row = queryResult.Rows[0];
@@ -371,7 +379,7 @@ public class SystemProperties
         // Motor data is matched by model id and by a voltage code that contains the unit's
         // voltage. Only the first match is used.
         query = $"Select * From [UR_HeatWheel] Where [HWID] ='{result.Id}' and [VoltageCode] like '%{feature.Voltage}%';";
-        queryResult = null;
+        queryResult = repo.GetDbDataTable(query);
         if (queryResult?.Rows.Count > 0)
         {
             var row = queryResult.Rows[0];
@@ -383,7 +391,7 @@ public class SystemProperties
 
         var datapoints = new List<Repo.HeatwheelDatapoint>();
         query = $"Select * From [UR_HeatWheel] Where [HWID] ='{result.Id}'";
-        queryResult = null;
+        queryResult = repo.GetDbDataTable(query);
 
         // Every row for the model becomes one data point, in the order the query returns them;
         // nothing is sorted here.
@@ -403,7 +411,7 @@ public class SystemProperties
         // A limit stored under 'ALL' applies to every wheel. Only the first returned row is read,
         // whether it is the model's own limit or the 'ALL' one.
         query = $"Select * From [UR_MaxBypass] Where [HWID] ='{result.Id}' OR [HWID] = 'ALL'";
-        queryResult = null;
+        queryResult = repo.GetDbDataTable(query);
         if (queryResult.Rows.Count > 0)
         {
             result.MaxBypassCfm = double.Parse(queryResult.Rows[0]["MaxBypass"].ToString());
@@ -425,7 +433,7 @@ public class SystemProperties
         var fStringKey = string.IsNullOrEmpty(key) ? feature.F35 : key;
         string query = "SELECT PercentIncrease from [UR_WarrantyPricing] WHERE UR_F35 = '" + fStringKey + "';";
         var repo = GetSqlQUANOTOEcatRepository();
-        DataTable queryResult = null;
+        DataTable queryResult = repo.GetDbDataTable(query);
         double result = queryResult.Rows.Count > 0 ? double.Parse(queryResult.Rows[0]["PercentIncrease"].ToString()) : 0D;
 
         return result;
@@ -457,14 +465,30 @@ public class SystemProperties
     }
 
     /// <summary>
-    /// Builds a new repository and db context on every call. The catalog file is read from the
-    /// QUANOTO folder under the user's local application data.
+    /// Builds a new repository over its own connection on every call. The catalog file is read
+    /// from the QUANOTO folder under the user's local application data.
     /// </summary>
-    private SqlQUANOTOEcatRepository GetSqlQUANOTOEcatRepository()
+    private SqlQUANOTOEcatRepository GetSqlQUANOTOEcatRepository() => GetSqlQUANOTOEcatRepository(out _);
+
+    private SqlQUANOTOEcatRepository GetSqlQUANOTOEcatRepository(out SqliteConnection connection)
     {
         var drive = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-        var endOfpath = "\\QUANOTO\\aaonecat.db";
-        var dbContext = new QUANOTOEcatDbContextFactory($"{drive}{endOfpath}").CreateDbContext(null);
-        return new SqlQUANOTOEcatRepository(dbContext);
+        var path = Path.Combine(drive, "QUANOTO", "aaonecat.db");
+        connection = KryptoNiteHelper.CreateSqliteConnection(path);
+        var repo = new SqlQUANOTOEcatRepository(connection, path, null);
+        repo.Open();
+        return repo;
+    }
+
+    /// <summary>
+    /// The catalog's default row for the unit: the first UR_UnitDefaults row whose conditions the
+    /// feature string meets. Without a feature string or a matching row ud keeps its values.
+    /// </summary>
+    internal DataRow GetUnitDefaultsRow()
+    {
+        if (FeatureString == null) return null;
+        var repo = GetSqlQUANOTOEcatRepository();
+        return repo.GetDbDataTable("Select * from [UR_UnitDefaults] order by [Index];").Rows.Cast<DataRow>()
+            .FirstOrDefault(r => Enumerable.Range(0, 7).All(i => FeatureString.MeetsCondition(r[$"Condition{i}"].ToString())));
     }
 }

@@ -1,11 +1,6 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Extensions;
-using QUANOTO.Platform.DTO;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Entity.Extensions;
-using QUANOTO.Platform.Entity.Specifications;
-using QUANOTO.Platform.Extensions;
 using System.Collections.Frozen;
 using System.Collections.Immutable;
 

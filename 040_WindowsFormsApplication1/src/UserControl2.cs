@@ -22,14 +22,15 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
-        /// cantcheck has 15 slots; AllOtherDays (slot 15) is never blocked.
+        /// cantcheck has 15 slots; AllOtherDays (slot 15) is never blocked. A day of AllOtherDays
+        /// ticks every type that the earlier days leave free, so the page covers them.
         /// </summary>
         public void SetData(bool[] daychecked, bool[] cantcheck)
         {
             for (int i = 0; i < 16; i++)
             {
-                daystatus[i] = daychecked[i];
-                cbDays[i].Checked = daychecked[i];
+                daystatus[i] = daychecked[i] || (daychecked[15] && i < 15 && !cantcheck[i]);
+                cbDays[i].Checked = daystatus[i];
                 cbDays[i].Enabled = i == 15 || !cantcheck[i] || daychecked[i];
             }
         }

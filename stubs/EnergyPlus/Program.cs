@@ -62,11 +62,19 @@ namespace EnergyPlus
 
         private static void Run(string idf, string epw, string output)
         {
-            // Zones: name and floor area (field 10 of Zone; 100 m2 when autocalculated).
+            // Zones: name and floor area (field 10 of Zone; when it is 0, blank or autocalculated,
+            // the area of the zone's floor surfaces, and 100 m2 when it has none).
             var objects = ExpandObjects.Program.Objects(File.ReadAllText(idf)).ToList();
             var zones = objects.Where(o => o[0].Equals("Zone", StringComparison.OrdinalIgnoreCase)).ToList();
             string[] names = zones.Select(z => z[1]).ToArray();
-            double[] area = zones.Select(z => z.Count > 10 ? Num(z[10], 100.0) : 100.0).ToArray();
+            var floors = objects.Where(o => o[0].Equals("BuildingSurface:Detailed", StringComparison.OrdinalIgnoreCase) && o.Count > 11 && o[2].Equals("Floor", StringComparison.OrdinalIgnoreCase)).ToList();
+            double[] area = zones.Select(z =>
+            {
+                double given = z.Count > 10 ? Num(z[10], 0.0) : 0.0;
+                if (given > 0.0) return given;
+                double sum = floors.Where(f => f[4].Equals(z[1], StringComparison.OrdinalIgnoreCase)).Sum(f => Polygon(f));
+                return sum > 0.0 ? sum : 100.0;
+            }).ToArray();
             const string ideal = " Ideal Loads Air System";
             var conditioned = new HashSet<string>(objects.Where(o => o[0].Equals("ZoneHVAC:IdealLoadsAirSystem", StringComparison.OrdinalIgnoreCase) && o[1].EndsWith(ideal))
                 .Select(o => o[1].Substring(0, o[1].Length - ideal.Length)), StringComparer.OrdinalIgnoreCase);
@@ -132,6 +140,22 @@ namespace EnergyPlus
             }
             File.WriteAllText(output + ".csv", csv.ToString());
             WriteTables(output, names.Length, area.Sum(), cooling, heating, fans, lights, peakcool, peakheat);
+        }
+
+        // Area of a surface's polygon (vertex count in field 10, then x, y, z of each vertex).
+        private static double Polygon(List<string> surface)
+        {
+            int n = (int)Num(surface[10], 0.0);
+            if (surface.Count < 11 + 3 * n || n < 3) return 0.0;
+            Func<int, int, double> v = (i, k) => Num(surface[11 + 3 * (i % n) + k], 0.0);
+            double cx = 0.0, cy = 0.0, cz = 0.0;
+            for (int i = 0; i < n; i++)
+            {
+                cx += v(i, 1) * v(i + 1, 2) - v(i, 2) * v(i + 1, 1);
+                cy += v(i, 2) * v(i + 1, 0) - v(i, 0) * v(i + 1, 2);
+                cz += v(i, 0) * v(i + 1, 1) - v(i, 1) * v(i + 1, 0);
+            }
+            return Math.Sqrt(cx * cx + cy * cy + cz * cz) / 2.0;
         }
 
         // Humidity ratio from dew point (C) and pressure (Pa).

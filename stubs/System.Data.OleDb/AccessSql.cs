@@ -23,6 +23,8 @@ namespace System.Data.OleDb
             (new Regex(@"\bDISTINCTROW\b", RegexOptions.IgnoreCase), "DISTINCT"),
             (new Regex(@"\bDELETE\s+\*\s+FROM\b", RegexOptions.IgnoreCase), "DELETE FROM"),
             (new Regex(@"&", RegexOptions.None), "||"),
+            (new Regex(@"\bYes\b", RegexOptions.IgnoreCase), "1"),
+            (new Regex(@"\bNo\b", RegexOptions.IgnoreCase), "0"),
         };
 
         private static readonly Regex Top = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s+(\d+)\s+", RegexOptions.IgnoreCase);

@@ -2324,6 +2324,14 @@ namespace QUANOTO.Platform.Domain.Method
                 // General information fields are all text and get no formatting.
                 switch ((ReportDictionaryGeneralInformation)key)
                 {
+                    case ReportDictionaryGeneralInformation.FeatureString:
+                    case ReportDictionaryGeneralInformation.UnitTag:
+                    case ReportDictionaryGeneralInformation.SplitCUFeatureString:
+                    case ReportDictionaryGeneralInformation.SplitCUUnitTag:
+                    case ReportDictionaryGeneralInformation.ReturnOrExhaustTextName:
+                    case ReportDictionaryGeneralInformation.AppVersion:
+                    case ReportDictionaryGeneralInformation.WarnNote1:
+                    case ReportDictionaryGeneralInformation.WarnNote2:
                     case ReportDictionaryGeneralInformation.Date:
                     case ReportDictionaryGeneralInformation.Project:
                     case ReportDictionaryGeneralInformation.Customer:

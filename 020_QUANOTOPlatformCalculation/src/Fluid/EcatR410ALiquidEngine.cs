@@ -3,6 +3,7 @@ using System;
 
 namespace QUANOTO.Platform.Calculation.Fluid
 {
+    using Math = System.Math;
     internal partial class EcatR410ALiquidEngine
     {
         /// <summary>

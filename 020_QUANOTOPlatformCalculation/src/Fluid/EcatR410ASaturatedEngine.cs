@@ -3,6 +3,7 @@ using QUANOTO.Platform.Domain.Enum;
 
 namespace QUANOTO.Platform.Calculation.Fluid
 {
+    using Math = System.Math;
 	internal partial class EcatR410ASaturatedEngine
 	{
         /// <summary>

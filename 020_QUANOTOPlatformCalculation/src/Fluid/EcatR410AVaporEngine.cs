@@ -3,6 +3,7 @@ using QUANOTO.Platform.Domain.Enum;
 
 namespace QUANOTO.Platform.Calculation.Fluid
 {
+    using Math = System.Math;
   internal class EcatR410AVaporEngine
   {
     /// <summary>

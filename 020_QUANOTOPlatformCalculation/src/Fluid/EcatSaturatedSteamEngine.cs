@@ -2,6 +2,7 @@ using System;
 using QUANOTO.Platform.Domain.Enum;
 
 namespace QUANOTO.Platform.Calculation.Fluid;
+using Math = System.Math;
 
 /// <summary>
 /// Stateless collection of static formulas for saturated steam; GetEngine wires them into a

@@ -2,6 +2,7 @@ using System;
 using QUANOTO.Platform.Domain.Enum;
 
 namespace QUANOTO.Platform.Calculation.Fluid;
+using Math = System.Math;
 
 /// <summary>
 /// Stateless curve fits for ethylene glycol and water mixtures. Some fits take the concentration in

@@ -2,6 +2,7 @@ using System;
 using QUANOTO.Platform.Domain.Enum;
 
 namespace QUANOTO.Platform.Calculation.Fluid;
+using Math = System.Math;
 
 /// <summary>
 /// Stateless methanol and water curve fits. An optional range check on the inputs is controlled by

@@ -4,6 +4,7 @@ using System;
 
 namespace QUANOTO.Platform.Calculation.Fluid
 {
+    using Math = System.Math;
     internal class EesPropertyEngine : IFluidEngine, IFluidProperties
     {
         #region Internal Fields

@@ -1,9 +1,9 @@
-using QUANOTO.Platform.Calculation.Contracts;
 using QUANOTO.Platform.Domain.Enum;
 using System;
 
 namespace QUANOTO.Platform.Calculation.Fluid
 {
+    using Math = System.Math;
     /// <summary>
     /// Stateless factory for the glycol property set; every correlation takes pressure, temperature
     /// and mass concentration in percent and shares the propmat power expansion.

@@ -1,9 +1,9 @@
-using QUANOTO.Platform.Calculation.Contracts;
 using QUANOTO.Platform.Domain.Enum;
 using System;
 
 namespace QUANOTO.Platform.Calculation.Fluid
 {
+    using Math = System.Math;
     /// <summary>
     /// Stateless single-phase liquid R134a correlations; most take pressure and temperature, and
     /// the saturation pair maps between temperature and pressure.

@@ -1,9 +1,9 @@
-using QUANOTO.Platform.Calculation.Contracts;
 using QUANOTO.Platform.Domain.Enum;
 using System;
 
 namespace QUANOTO.Platform.Calculation.Fluid
 {
+    using Math = System.Math;
     /// <summary>
     /// Two-phase R134a properties made by blending the liquid and vapor engines by quality, which
     /// runs from 0 for all liquid to 1 for all vapor.

@@ -3,6 +3,7 @@ using System;
 
 namespace QUANOTO.Platform.Calculation.Fluid
 {
+    using Math = System.Math;
     /// <summary>
     /// Vapor-phase property set for R134A as fixed-coefficient polynomial fits. Every method is
     /// static and keeps no state, so the engine returned by GetEngine can be shared freely.

@@ -3,6 +3,7 @@ using System;
 
 namespace QUANOTO.Platform.Calculation.Fluid
 {
+    using Math = System.Math;
     /// <summary>
     /// Liquid-phase property set for R410A as fixed-coefficient polynomial fits. Powers are written
     /// out as repeated multiplication rather than through a power table.

@@ -3,6 +3,7 @@ using System;
 
 namespace QUANOTO.Platform.Calculation.Fluid
 {
+    using Math = System.Math;
     /// <summary>
     /// Saturated-state facade for R410A: each property is built from the liquid and vapour R410A
     /// engines at the same pressure and temperature, blended by quality.

@@ -3,6 +3,7 @@ using System;
 
 namespace QUANOTO.Platform.Calculation.Fluid
 {
+    using Math = System.Math;
     /// <summary>
     /// Curve-fit property engine for R454B liquid. Pressure is in psia and temperature in degF, as
     /// the parameter docs state.

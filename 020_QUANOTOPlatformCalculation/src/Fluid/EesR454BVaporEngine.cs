@@ -2,6 +2,7 @@ using QUANOTO.Platform.Domain.Enum;
 using System;
 
 namespace QUANOTO.Platform.Calculation.Fluid;
+using Math = System.Math;
 
 /// <summary>
 /// Correlation set for R454B vapor. Pressure and temperature go into polynomial fits. The psia in

@@ -1,5 +1,6 @@
 namespace QUANOTO.Platform.Calculation.Fluid
 {
+    using Math = System.Math;
     /// <summary>
     /// A FluidPoint plus a mass and a volumetric flow rate. The flow rates are derived from the
     /// point's density only when UpdateFlowRates runs.

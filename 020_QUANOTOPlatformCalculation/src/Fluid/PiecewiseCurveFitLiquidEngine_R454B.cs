@@ -1,4 +1,5 @@
 namespace QUANOTO.Platform.Calculation.Fluid;
+using Math = System.Math;
 
 internal class PiecewiseCurveFitLiquidEngine_R454B : LiquidEngine
 {

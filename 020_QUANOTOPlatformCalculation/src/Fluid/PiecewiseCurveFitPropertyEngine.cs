@@ -2,6 +2,7 @@ using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 
 namespace QUANOTO.Platform.Calculation.Fluid;
+using Math = System.Math;
 
 /// <summary>
 /// Property engine for one fluid point. Call InitialzeFluidPoint to fix the state from two inputs;

@@ -1,6 +1,7 @@
 using System;
 
 namespace QUANOTO.Platform.Calculation.Fluid;
+using Math = System.Math;
 
 /// <summary>
 /// Curve-fit vapor properties for one refrigerant. Each fit is a polynomial chosen by a range of

@@ -3,6 +3,7 @@ using QUANOTO.Platform.Domain.Exceptions;
 
 namespace QUANOTO.Platform.Calculation.Psychrometric
 {
+    using Math = System.Math;
     /// <summary>
     /// Rejects out-of-range inputs before a calculation. Options without a case here pass
     /// unchecked.

@@ -14,8 +14,9 @@ Directory.CreateDirectory(args[0]);
 for (int i = 1; i < args.Length; i++)
 {
     var target = Path.Combine(args[0], Path.GetFileNameWithoutExtension(args[i]));
-    if (File.Exists(target)) File.Delete(target);
-    var cs = new SqliteConnectionStringBuilder { DataSource = target, Mode = SqliteOpenMode.ReadWriteCreate, Pooling = false }.ToString();
+    // Written aside and moved into place, so two builds at once never share a half-made file.
+    var temp = target + "." + Environment.ProcessId + ".tmp";
+    var cs = new SqliteConnectionStringBuilder { DataSource = temp, Mode = SqliteOpenMode.ReadWriteCreate, Pooling = false }.ToString();
     using (var cn = new SqliteConnection(cs))
     {
         cn.Open();
@@ -25,6 +26,7 @@ for (int i = 1; i < args.Length; i++)
             cmd.ExecuteNonQuery();
         }
     }
+    File.Move(temp, target, true);
     Console.WriteLine("MakeDatabases: " + target);
 }
 return 0;

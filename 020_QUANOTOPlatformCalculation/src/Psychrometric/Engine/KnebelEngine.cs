@@ -65,6 +65,8 @@ namespace QUANOTO.Platform.Calculation.Psychrometric.Engine
             }
         }
 
+        public double DryBulb_F => DryBulb;
+
         public double DryBulb
         {
             get

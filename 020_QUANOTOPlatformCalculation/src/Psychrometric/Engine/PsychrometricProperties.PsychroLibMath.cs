@@ -23,6 +23,8 @@ namespace QUANOTO.Platform.Calculation.Psychrometric.Engine
         }
 
         #region Properties
+        public double DryBulb_F => DryBulb;
+
         public double DryBulb
         {
             get

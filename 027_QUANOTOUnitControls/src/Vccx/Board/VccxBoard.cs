@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 
-using QUANOTO.UnitControls.Models.Interfaces.Types;
 
 namespace QUANOTO.UnitControls.Vccx.Board {
     /// <summary>

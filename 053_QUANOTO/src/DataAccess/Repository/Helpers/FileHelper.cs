@@ -11,10 +11,9 @@ namespace QUANOTO.DataAccess.Repository.Helpers
     public class FileHelper
     {
         /// <summary>
-        /// The queue folder sits under the user's roaming application data, and the path is built
-        /// with backslash separators.
+        /// The queue folder sits under the user's roaming application data.
         /// </summary>
-        private static string _path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\EcatQueueService";
+        private static string _path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "EcatQueueService");
 
         public FileHelper()
         {
@@ -28,7 +27,7 @@ namespace QUANOTO.DataAccess.Repository.Helpers
         public static void CreateFile(PostTask postTask)
         {
             CreateHiddenFolders();
-            var path = _path + "\\" + Guid.NewGuid().ToString() + ".ecatQueue";
+            var path = Path.Combine(_path, Guid.NewGuid().ToString() + ".ecatQueue");
             using (StreamWriter sw = new StreamWriter(path))
             {
                 var serialized = Crypto.Encrypt(JsonConvert.SerializeObject(postTask));

@@ -87,9 +87,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
             {
                 if (KryptoNiteHelper.IsEncrypted(_ctx.URI))
                 {
-                    // Decrypt is given the stored SQLite password, not the context URI used by the
-                    // encryption check.
-                    KryptoNiteHelper.Decrypt(ConsoleAuthHelper.QuanotoSqlitePassword);
+                    KryptoNiteHelper.Decrypt(_ctx.URI);
                 }
             }
             catch (Exception e)
