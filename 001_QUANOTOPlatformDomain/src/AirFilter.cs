@@ -11,7 +11,14 @@ namespace QUANOTO.Platform.Domain
 		CoilPre,
 		CoilMain,
 		FinalPre,
-		FinalMain
+		FinalMain,
+		OutdoorAirFilter,
+		OutdoorAirHeatWheelFilter,
+		ExhaustAirHeatWheelFilter,
+		CoilPreFilter,
+		CoilFilter,
+		FinalPreFilter,
+		FinalFilter,
 	}
 
 	public enum AirFilterRating

@@ -37,6 +37,9 @@ namespace QUANOTO.Platform.Domain
 		TenTermInjectionCompressor,
 		VariableSpeed,
 		VariableSpeed7QS,
+		MultiStageComp,
+		HalfStageComp,
+		MultiStageNoInj,
 	}
 
 	enum CompressorUsageType

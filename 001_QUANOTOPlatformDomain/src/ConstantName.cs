@@ -73,5 +73,6 @@ namespace QUANOTO.Platform.Domain
         SplitPipingLineLengthHeatPumpMax_ft,
         SplitPipingVerticalLiftMax_ft,
         RefrigerantChargePerCircuitMax_oz,
+        MaxRefCharge,
     }
 }

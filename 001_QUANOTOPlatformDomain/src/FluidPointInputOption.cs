@@ -13,6 +13,23 @@ namespace QUANOTO.Platform.Domain
 		PressureAndQuality = 5,
 		PressureAndEnthalpy = 6,
 		PressureAndEntropy = 7,
-		EntropyAndSaturationTemperature = 8
+		EntropyAndSaturationTemperature = 8,
+		// Names that the calculation library's engines use for the same inputs, in the order
+		// their callers pass them (TemperatureAndPressure and EnthalpyAndPressure take the
+		// pressure first).
+		PressureTemperature = PressureAndTemperature,
+		TemperatureAndPressure = PressureAndTemperature,
+		TemperatureQuality = TemperatureAndQuality,
+		TemperatureAndSaturationRatio = TemperatureAndQuality,
+		TemperatureEnthalpy = TemperatureAndEnthalpy,
+		PressureQuality = PressureAndQuality,
+		PressureAndSaturationRatio = PressureAndQuality,
+		PressureEnthalpy = PressureAndEnthalpy,
+		EnthalpyAndPressure = PressureAndEnthalpy,
+		PressureEntropy = PressureAndEntropy,
+		Entropy_SatTemp = EntropyAndSaturationTemperature,
+		TemperatureAndEntropy = EntropyAndSaturationTemperature,
+		TemperatureUnknownSaturationTemperature = TemperatureAndSaturationTemperature,
+		SaturatedTemperatureAndActualTemperature = TemperatureAndSaturationTemperature
 	}
 }

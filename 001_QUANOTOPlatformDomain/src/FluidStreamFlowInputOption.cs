@@ -6,6 +6,7 @@ namespace QUANOTO.Platform.Domain
 		/// Whether flow is given as mass flow or gallons per minute.
 		/// </summary>
 		MassFlow,
-		GallonsPerMinute
+		GallonsPerMinute,
+		VolumetricFlow = GallonsPerMinute
 	}
 }

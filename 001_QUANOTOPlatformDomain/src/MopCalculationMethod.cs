@@ -6,6 +6,9 @@ namespace QUANOTO.Platform.Domain
     internal enum MopCalculationMethod //We don't have an official class representation so we will just keep this internal for the time being
     {
         Standard,
-        Updated
+        Updated,
+        LargestCompressorPlusOthers,
+        Default,
+        Alternate,
     }
 }

@@ -59,5 +59,6 @@ namespace QUANOTO.Platform.Domain
         /// </summary>
         MaximumSplitSystemLineLength_ft             = 35,
         MaximumSplitSystemVerticalLift_ft           = 36,
+        FAN_MIN_EFFICIENCY,
     }
 }

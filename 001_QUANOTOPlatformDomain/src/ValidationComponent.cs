@@ -15,5 +15,8 @@ namespace QUANOTO.Platform.Domain
         ReturnFan = 7,
         AirToHotWaterHeatExchanger = 8,
         AirToChilledWaterHeatExchanger = 9,
+        FanSupply,
+        FanReturn,
+        FanExhaust,
     }
 }

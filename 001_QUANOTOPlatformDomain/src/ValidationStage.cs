@@ -7,5 +7,6 @@ namespace QUANOTO.Platform.Domain
         /// </summary>
         Pre = 0,
         Post = 1,
+        Selection,
     }
 }

@@ -6,6 +6,7 @@ namespace QUANOTO.Platform.Domain
     public enum WatersideEconomizerOperationMode
     {
         Independent,
-        Supplemental
+        Supplemental,
+        Constant
     }
 }

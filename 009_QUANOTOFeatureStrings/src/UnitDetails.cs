@@ -954,7 +954,7 @@ namespace QUANOTO.FeatureStrings {
                                 break;
                         }
                         break;
-                    case FeatureStringType.CondensingUnitFeatureString:
+                    case FeatureStringType.CondensingUnitFS:
                         return 0;
                     case FeatureStringType.ChillerFeatureString:
                         return 0;
@@ -1138,7 +1138,7 @@ namespace QUANOTO.FeatureStrings {
                                 break;
                         }
                         break;
-                    case FeatureStringType.CondensingUnitFeatureString:
+                    case FeatureStringType.CondensingUnitFS:
                         return 0;
                     case FeatureStringType.ChillerFeatureString:
                         return 0;
@@ -1998,7 +1998,7 @@ namespace QUANOTO.FeatureStrings {
                             default:
                                 throw new ArgumentException("UnitDetails.UnitVoltage: Invalid unit voltage code.");
                         }
-                    case FeatureStringType.CondensingUnitFeatureString:
+                    case FeatureStringType.CondensingUnitFS:
                         switch (_CondUnitFS.Voltage) {
                             case "1":
                                 return "230";
@@ -2202,7 +2202,7 @@ namespace QUANOTO.FeatureStrings {
                             default:
                                 throw new Exception("UnitDetails: Cannot find Voltage Option in UnitPhase Property of UnitDetails of Feature.");
                         }
-                    case FeatureStringType.CondensingUnitFeatureString:
+                    case FeatureStringType.CondensingUnitFS:
                         switch (_CondUnitFS.Voltage) {
                             case "1":
                                 return "1";
@@ -2655,7 +2655,7 @@ namespace QUANOTO.FeatureStrings {
                         return _Rooftop2FS.Series;
                     case FeatureStringType.ChillerFeatureString:
                         return _ChillerFS.Series;
-                    case FeatureStringType.CondensingUnitFeatureString:
+                    case FeatureStringType.CondensingUnitFS:
                         return _CondUnitFS.Series;
                     case FeatureStringType.WSHPFeatureString:
                         return _WSHPFS.Series;
@@ -4104,7 +4104,7 @@ namespace QUANOTO.FeatureStrings {
                         else {
                             throw new Exception("Refrigerant not found in FindRefrigerantType Property of UnitDetails.");
                         }
-                    case FeatureStringType.CondensingUnitFeatureString:
+                    case FeatureStringType.CondensingUnitFS:
                         if (_CondUnitFS.UnitOptions.Has_R22) {
                             return "R22";
                         }
@@ -4351,7 +4351,7 @@ namespace QUANOTO.FeatureStrings {
                             default:
                                 throw new Exception("Valid Voltage Code not found in Frequency in UnitDetails of Feature.");
                         }
-                    case FeatureStringType.CondensingUnitFeatureString:
+                    case FeatureStringType.CondensingUnitFS:
                         switch (_CondUnitFS.Voltage) {
                             case "1":
                                 return 60;

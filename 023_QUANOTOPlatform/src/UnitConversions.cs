@@ -137,12 +137,14 @@ internal static class UnitConversions
         {
             Units.ConductivityThermal_btuHOURFTR => value,
             Units.ConductivityThermal_wMK => value * (3.412141285851795 / (3.280839895013123 * 1.8)),
+            Units.BTUperFootTimesHourTimesKelvin => value / 1.8,
             _ => throw new NotImplementedException(string.Format(ErrorFmt, $"{unitsInput}")),
         };
         return unitsOutput switch
         {
             Units.ConductivityThermal_btuHOURFTR => btuHOURFTR,
             Units.ConductivityThermal_wMK => btuHOURFTR * (0.2930711 / (0.3048 * (5.0 / 9.0))),
+            Units.BTUperFootTimesHourTimesKelvin => btuHOURFTR * 1.8,
             _ => double.NaN,
         };
     }
@@ -619,12 +621,14 @@ internal static class UnitConversions
         {
             Units.SpecificHeat_btuLBMR => value,
             Units.SpecificHeat_jKGK => value * (1 / 1054.350264488889) / (1 / 0.45359237) / 1.8,
+            Units.BTUperPoundMassTimesKelvin => value / 1.8,
             _ => throw new NotImplementedException(string.Format(ErrorFmt, $"{unitsInput}")),
         };
         return unitsOutput switch
         {
             Units.SpecificHeat_btuLBMR => btuLBMR,
             Units.SpecificHeat_jKGK => btuLBMR * (1.0 / 0.45359237) * (1.0 / (1 / 1054.350264488889)) * 1.8,
+            Units.BTUperPoundMassTimesKelvin => btuLBMR * 1.8,
             _ => double.NaN,
         };
     }

@@ -62,5 +62,9 @@ internal enum UnitType
     /// Fixed at 50 and above the last member; code may use it as a bound per type, so keep the
     /// members below it.
     /// </summary>
-    UnitsPerType = 50
+    UnitsPerType = 50,
+    // Names that the calculation library uses for the same quantities.
+    DynamicViscosity = ViscosityDynamic,
+    SpecificHeatCapacityConstantPressure = SpecificHeat,
+    ThermalConductivity = ConductivityThermal,
 }

@@ -206,5 +206,13 @@ namespace QUANOTO.Platform
         ft3_hour = FlowRateVolumetric_ft3HOUR,
         gpm = FlowRateVolumetric_galMIN,
         m3_sec = FlowRateVolumetric_m3SEC,
+
+        // Names that the calculation library uses, and the per-kelvin units it converts to.
+        BTUperPoundMassTimesDegFahrenheit = SpecificHeat_btuLBMR,
+        BTUperPoundMassTimesKelvin = SpecificHeat_jKGK + 1,
+        PoundMassPerFootTimesSecond = ViscosityDynamic_lbmFTSEC,
+        PoundMassPerFootTimesHour = ViscosityDynamic_lbmFTHOUR,
+        BTUperFootTimesHourTimesDegRankine = ConductivityThermal_btuHOURFTR,
+        BTUperFootTimesHourTimesKelvin = ConductivityThermal_wMK + 1,
     }
 }

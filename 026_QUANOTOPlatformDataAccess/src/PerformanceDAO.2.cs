@@ -223,8 +223,8 @@ public sealed partial class PerformanceDAO
         // take.
         ExceptionService.CheckDataIsSingle(
             coils,
-            dataNullMessage: $"No {tableName} records found for {coilType} {heaterType} coil module.",
-            dataExcessMessage: $"Too many {tableName} records found for {coilType} {heaterType} coil module.",
+            $"No {tableName} records found for {coilType} {heaterType} coil module.",
+            $"Too many {tableName} records found for {coilType} {heaterType} coil module.",
             fs,
             PlatformExceptionCode.DataHeatingCoilSelectionTooMany);
 

@@ -92,7 +92,7 @@ namespace QUANOTO.Platform.DataAccess
 		{
 			var fsType = GetFsTypeString(fs);
 			var gen = fs.Gen;
-			var size = fs.FeatureByName("SIZE", throwIfNotFound: false);
+			var size = fs.FeatureByName("SIZE", false);
 			var box = fs.UnitDetails.BoxSize;
 			
 			// An empty FsType, Gen, BoxSize or Size on a record acts as a wildcard. The Gen,

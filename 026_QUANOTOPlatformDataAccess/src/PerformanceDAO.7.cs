@@ -37,8 +37,8 @@ namespace QUANOTO.Platform.DataAccess
                 availableQuantities,
                 $"No {application} {nameof(FanQuantityCombinedFeature)} records found for '{fs.FullFeatureString}'",
                 $"Too many {application} {nameof(FanQuantityCombinedFeature)} records found for '{fs.FullFeatureString}'",
-                fs: fs,
-                code: PlatformExceptionCode._104);
+                fs,
+                PlatformExceptionCode._104);
 
             var quantity = availableQuantities.First();
 
@@ -119,7 +119,7 @@ namespace QUANOTO.Platform.DataAccess
                 FanScopeEnum.Supply => (fs.UnitDetails.SupplyFanQty, fs.UnitOptions.Has_FullWidthSupplyFan),
                 FanScopeEnum.Return => (fs.UnitDetails.ReturnFanQty, fs.UnitOptions.Has_FullWidthReturnFan),
                 FanScopeEnum.Exhaust => (fs.UnitDetails.ExhaustFanQty, fs.UnitOptions.Has_FullWidthExhaustFan),
-                _ => throw new NotImplementedException($"Received unknown/invalid {nameof(FanApplication)} ({application}).")
+                _ => throw new NotImplementedException($"Received unknown/invalid {nameof(FanScopeEnum)} ({application}).")
             };
 
             // Size-matrix rows match when their FeatureValue contains the selected size option, so
@@ -159,8 +159,8 @@ namespace QUANOTO.Platform.DataAccess
             ExceptionService.CheckDataIsAny(
                 availableQuantities,
                 $"No {application} {nameof(FanQuantity)} records found for '{fs.FullFeatureString}'",
-                fs: fs,
-                code: PlatformExceptionCode._98);
+                fs,
+                PlatformExceptionCode._98);
 
             // Several quantity rows may pass the filters; only the first is used, and no ambiguity
             // error is raised on this path.
@@ -183,8 +183,8 @@ namespace QUANOTO.Platform.DataAccess
             ExceptionService.CheckDataIsAny(
                 optionsMotorMatrixDefinitions,
                 $"No {application} {nameof(FanMotorFeatureMatrix)} records found for '{fs.FullFeatureString}'",
-                fs: fs,
-                code: PlatformExceptionCode._99);
+                fs,
+                PlatformExceptionCode._99);
 
             // Only the first matching motor matrix row gives the motor name; more than one match
             // is not treated as an error.
@@ -203,8 +203,8 @@ namespace QUANOTO.Platform.DataAccess
                 motorsAvailable,
                 $"No {application} {nameof(Ctx.Motor)} records found for '{fs.FullFeatureString}'",
                 $"Found too many {application} {nameof(Ctx.Motor)} records ({motorsAvailable.Count}) for '{fs.FullFeatureString}'",
-                fs: fs,
-                code: PlatformExceptionCode._100);
+                fs,
+                PlatformExceptionCode._100);
 
             var motor = motorsAvailable.First();
             // The feature codes and values are copied from the matrix row onto the motor, so
@@ -261,7 +261,7 @@ namespace QUANOTO.Platform.DataAccess
                 FanScopeEnum.Supply => ValidationComponent.FanSupply,
                 FanScopeEnum.Return => ValidationComponent.FanReturn,
                 FanScopeEnum.Exhaust => ValidationComponent.FanExhaust,
-                _ => throw new NotImplementedException($"Received unknown/invalid {nameof(FanApplication)} ({application}).")
+                _ => throw new NotImplementedException($"Received unknown/invalid {nameof(FanScopeEnum)} ({application}).")
             };
 
             var validation = GetValidation(fs, ValidationStage.Selection, validationComponent, ValidationCode.FAN_MIN_EFFICIENCY);

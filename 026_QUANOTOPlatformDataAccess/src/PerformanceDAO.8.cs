@@ -17,7 +17,7 @@ namespace QUANOTO.Platform.DataAccess
             var (code, _) = GetFanCodes(fs, application);
 
             // Get the option feature value:
-            string option = fs.FeatureByName(code, raiseException: false);
+            string option = fs.FeatureByName(code, false);
 
             // Get all that could possibly apply:
             List<FanQuantityCombinedFeature> listFilteredOnly = [.. Ctx.FanQuantityCombinedFeature
@@ -33,9 +33,9 @@ namespace QUANOTO.Platform.DataAccess
             // Check that there is one record:
             ExceptionService.CheckDataIsSingle(
                     list,
-                    message: $"No {application} {nameof(FanQuantityCombinedFeature)} records found for '{fs.FullFeatureString}'",
-                    messageTooMany: $"Too many {application} {nameof(FanQuantityCombinedFeature)} records found for '{fs.FullFeatureString}'",
-                    fs: fs);
+                    $"No {application} {nameof(FanQuantityCombinedFeature)} records found for '{fs.FullFeatureString}'",
+                    $"Too many {application} {nameof(FanQuantityCombinedFeature)} records found for '{fs.FullFeatureString}'",
+                    fs);
 
             FanQuantityCombinedFeature record = list.First();
             return GetMotorDefinitionByMotorNameAndFs(record.MotorName, fs);
@@ -54,8 +54,8 @@ namespace QUANOTO.Platform.DataAccess
             var (motorSizeCode, motorTypeCode) = GetFanMotorCodes(fs, application);
 
             // Get the option feature value:
-            string motorSizeOption = fs.FeatureByName(motorSizeCode, raiseException: false);
-            string motorTypeOption = fs.FeatureByName(motorTypeCode, raiseException: false);
+            string motorSizeOption = fs.FeatureByName(motorSizeCode, false);
+            string motorTypeOption = fs.FeatureByName(motorTypeCode, false);
 
             // Get all that could possibly apply:
             List<FanMotorFeatureMatrix> records = GetResults(Ctx.FanMotorFeatureMatrix
@@ -297,11 +297,11 @@ namespace QUANOTO.Platform.DataAccess
         internal static (string Code1, string Code2) GetFanCodes(FeatureString fs, FanScopeEnum application)
         {
             // Fans may appear on all supported types of FsType.
-            if (fs.UnitOptions.Has_CondensingUnitOnly || (fs.FsType != FeatureStringType.ExceptionBasedGreenTagged && fs.FsType != FeatureStringType.Base9))
+            if (fs.UnitOptions.Has_CondensingUnitOnly || (fs.FsType != FeatureStringType.Rooftop2FS && fs.FsType != FeatureStringType.FS45))
             {
                 throw new NotImplementedException($"Received unhandled {nameof(fs.FsType)} ({fs.FsType}).");
             }
-            else if (fs.FsType == FeatureStringType.ExceptionBasedGreenTagged)
+            else if (fs.FsType == FeatureStringType.Rooftop2FS)
             {
                 return application switch
                 {
@@ -356,11 +356,11 @@ namespace QUANOTO.Platform.DataAccess
         internal static (string Code1, string Code2) GetFanMotorCodes(FeatureString fs, FanScopeEnum application)
         {
             // Fan motor may appear on all supported types of FsType.
-            if (fs.UnitOptions.Has_CondensingUnitOnly || (fs.FsType != FeatureStringType.ExceptionBasedGreenTagged && fs.FsType != FeatureStringType.Base9))
+            if (fs.UnitOptions.Has_CondensingUnitOnly || (fs.FsType != FeatureStringType.Rooftop2FS && fs.FsType != FeatureStringType.FS45))
             {
                 throw new NotImplementedException($"Received unhandled {nameof(fs.FsType)} ({fs.FsType}).");
             }
-            else if (fs.FsType == FeatureStringType.ExceptionBasedGreenTagged)
+            else if (fs.FsType == FeatureStringType.Rooftop2FS)
             {
                 return application switch
                 {
@@ -450,7 +450,7 @@ namespace QUANOTO.Platform.DataAccess
             // piezo value. ToDictionary throws if two matching rows share a feature code.
             return FanPiezoMapping
                 .Where(d => d.Gen.Contains(fs.Gen))
-                .Where(d => d.PiezoValue == fs.FeatureByName(d.FeatureCode, raiseException: false))
+                .Where(d => d.PiezoValue == fs.FeatureByName(d.FeatureCode, false))
                 .ToDictionary(f => f.FeatureCode, f => f.FeatureValue);
         }
 
@@ -461,7 +461,7 @@ namespace QUANOTO.Platform.DataAccess
             string fsType = FsTypes[FeatureStringType.Split];
             string gen = fsCU.Gen;
             string box = fsCU.UnitDetails.BoxSize;
-            string size = fsCU.FeatureByName("SIZE", raiseException: false);
+            string size = fsCU.FeatureByName("SIZE", false);
 
             // An empty BoxSize or Size on a mapping row acts as a wildcard. A filled one matches
             // by substring, so a row can list several box sizes or sizes in one string. Only the
@@ -479,8 +479,8 @@ namespace QUANOTO.Platform.DataAccess
             // matches throw.
             ExceptionService.CheckDataIsSingleOrNull(
                 list,
-                message: $"Too many records found for adjusting the air handler tonnage feature.",
-                fs: fsCU);
+                $"Too many records found for adjusting the air handler tonnage feature.",
+                fsCU);
 
             return list.FirstOrDefault();
         }

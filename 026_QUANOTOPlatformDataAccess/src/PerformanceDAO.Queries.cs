@@ -222,7 +222,7 @@ namespace QUANOTO.Platform.DataAccess
                         string? name = null;
                         // Slots where no name is reported are skipped and their component members
                         // stay untouched.
-                        if (pkg.GetPipingComponentName($"Item{i}Name{header}", ref name))
+                        if (pkg.GetPipingComponentName($"Item{i}Name{header}", out name))
                         {
                             string sourceMemberName = $"Item{i}Component{header}";
                             // The same name may appear in several slots, so each name collects

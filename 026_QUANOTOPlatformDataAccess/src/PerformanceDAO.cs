@@ -79,9 +79,9 @@ public sealed partial class PerformanceDAO
         // CheckDataIsSingle throws unless exactly one row matched, so the First call after it
         // cannot fail on an empty list.
         ExceptionService.CheckDataIsSingle(data,
-            none: string.Format(Fs_None, nameof(Ctx.AirMixer), fs.FullFeatureString),
-            tooMany: string.Format(Fs_TooMany, nameof(Ctx.AirMixer), fs.FullFeatureString),
-            fs: fs, code: P.NoOrMultipleAirMixerRecords);
+            string.Format(Fs_None, nameof(Ctx.AirMixer), fs.FullFeatureString),
+            string.Format(Fs_TooMany, nameof(Ctx.AirMixer), fs.FullFeatureString),
+            fs, P.NoOrMultipleAirMixerRecords);
         return data.First();
     }
 
@@ -109,8 +109,8 @@ public sealed partial class PerformanceDAO
         // Certificates are first narrowed by type, so each type may have at most one match for a
         // feature string.
         ExceptionService.CheckDataIsSingleOrNull(data,
-            tooMany: string.Format(Fs_TooMany, nameof(Ctx.Certificate), fs.FullFeatureString),
-            fs: fs, code: P.MultipleCertificateRecords);
+            string.Format(Fs_TooMany, nameof(Ctx.Certificate), fs.FullFeatureString),
+            fs, P.MultipleCertificateRecords);
         return data.FirstOrDefault();
     }
 
@@ -119,8 +119,8 @@ public sealed partial class PerformanceDAO
         var data = GetResultsRequiredConditionString(Ctx.CondensateDrainConnection, fs);
         // Zero rows is allowed and gives null. Only more than one row raises the coded error.
         ExceptionService.CheckDataIsSingleOrNull(data,
-            tooMany: string.Format(Fs_TooMany, nameof(CondensateDrainConnection), fs.FullFeatureString),
-            fs: fs, code: P.NoOrMultipleCondensateDrainConn);
+            string.Format(Fs_TooMany, nameof(CondensateDrainConnection), fs.FullFeatureString),
+            fs, P.NoOrMultipleCondensateDrainConn);
         return data.SingleOrDefault();
     }
 
@@ -131,9 +131,9 @@ public sealed partial class PerformanceDAO
         var fs = fsCU ?? fsAH;
         var data = GetResultsVoltage(Ctx.CondenserBankFan.Where(d => d.Model == model), fs);
         ExceptionService.CheckDataIsSingle(data,
-            none: GetErrorMessageModel(Model_None, nameof(Ctx.CondenserBankFan), nameof(CondenserBankFanDefinition.Model), model),
-            tooMany: GetErrorMessageModel(Model_TooMany, nameof(Ctx.CondenserBankFan), nameof(CondenserBankFanDefinition.Model), model),
-            fs: fs, code: P.CondenserBankFanDefinitionNoOrMultipleRecords);
+            GetErrorMessageModel(Model_None, nameof(Ctx.CondenserBankFan), nameof(CondenserBankFanDefinition.Model), model),
+            GetErrorMessageModel(Model_TooMany, nameof(Ctx.CondenserBankFan), nameof(CondenserBankFanDefinition.Model), model),
+            fs, P.CondenserBankFanDefinitionNoOrMultipleRecords);
         var val = data.First();
 
         // The fan curve, sound and motor are filled in only when the row names an outdoor fan.
@@ -174,9 +174,9 @@ public sealed partial class PerformanceDAO
     {
         var data = GetResults(Ctx.DrawingMaster, fs);
         ExceptionService.CheckDataIsSingle(data,
-            none: string.Format(Fs_None, nameof(DrawingMaster), fs.FullFeatureString),
-            tooMany: string.Format(Fs_TooMany, nameof(DrawingMaster), fs.FullFeatureString),
-            fs: fs, code: P.NoOrMultipleDrawingMaster);
+            string.Format(Fs_None, nameof(DrawingMaster), fs.FullFeatureString),
+            string.Format(Fs_TooMany, nameof(DrawingMaster), fs.FullFeatureString),
+            fs, P.NoOrMultipleDrawingMaster);
         return data.First();
     }
 
@@ -190,9 +190,9 @@ public sealed partial class PerformanceDAO
         var data = FilterResults(GetDrawingMethodMatricesPrivate().Where(m => m.Unit), fs)
             .ToList();
         ExceptionService.CheckDataIsSingle(data,
-            none: "Missing drawing method record.",
-            tooMany: "Multiple drawing method records found.",
-            fs: fs, code: P.NoOrMultipleUnitSpecificDrawingMethods);
+            "Missing drawing method record.",
+            "Multiple drawing method records found.",
+            fs, P.NoOrMultipleUnitSpecificDrawingMethods);
         var val = data.First();
 
         return val.Method;
@@ -202,8 +202,8 @@ public sealed partial class PerformanceDAO
     {
         var data = GetResultsRequiredConditionString(Ctx.DrawingViewMaster, fs);
         ExceptionService.CheckDataIsSingleOrNull(data,
-            tooMany: string.Format(Fs_TooMany, nameof(DrawingViewMaster), fs.FullFeatureString),
-            fs: fs, code: P.NoOrMultipleDrawingViewMaster);
+            string.Format(Fs_TooMany, nameof(DrawingViewMaster), fs.FullFeatureString),
+            fs, P.NoOrMultipleDrawingViewMaster);
         return data.FirstOrDefault();
     }
 
@@ -211,9 +211,9 @@ public sealed partial class PerformanceDAO
     {
         var data = GetResults(Ctx.DualPointPowerPoints, fs);
         ExceptionService.CheckDataIsSingle(data,
-            none: string.Format(Fs_None, nameof(DualPointPowerPoints), fs.FullFeatureString),
-            tooMany: string.Format(Fs_TooMany, nameof(DualPointPowerPoints), fs.FullFeatureString),
-            fs: fs, code: P.NoOrMultipleDualPointPowerPoints);
+            string.Format(Fs_None, nameof(DualPointPowerPoints), fs.FullFeatureString),
+            string.Format(Fs_TooMany, nameof(DualPointPowerPoints), fs.FullFeatureString),
+            fs, P.NoOrMultipleDualPointPowerPoints);
         return data.First();
     }
 
@@ -230,9 +230,9 @@ public sealed partial class PerformanceDAO
     {
         var data = GetResults(Ctx.EnergyRecovery, fs);
         ExceptionService.CheckDataIsSingle(data,
-            none: string.Format(Fs_None, nameof(Ctx.EnergyRecovery), fs.FullFeatureString),
-            tooMany: string.Format(Fs_TooMany, nameof(Ctx.EnergyRecovery), fs.FullFeatureString),
-            fs: fs, code: P.NoOrMultipleEnergyRecoveryRecords);
+            string.Format(Fs_None, nameof(Ctx.EnergyRecovery), fs.FullFeatureString),
+            string.Format(Fs_TooMany, nameof(Ctx.EnergyRecovery), fs.FullFeatureString),
+            fs, P.NoOrMultipleEnergyRecoveryRecords);
         return data.First();
     }
 
@@ -303,9 +303,9 @@ public sealed partial class PerformanceDAO
         // can carry it.
         var data = Ctx.Heater.Where(h => h.Model == model).ToList();
         ExceptionService.CheckDataIsSingle(data,
-            none: $"Could not find heater definition for '{model.EscapeEngineeringTerm()}'.",
-            tooMany: $"Found too many heater definitions for '{model.EscapeEngineeringTerm()}'.",
-            fs: fs, code: P.HeaterGetValidHeaterOrHeaters);
+            $"Could not find heater definition for '{ExceptionHelper.EscapeEngineeringTerm(model)}'.",
+            $"Found too many heater definitions for '{ExceptionHelper.EscapeEngineeringTerm(model)}'.",
+            fs, P.HeaterGetValidHeaterOrHeaters);
         return data.First();
     }
 
@@ -313,9 +313,9 @@ public sealed partial class PerformanceDAO
     {
         var data = GetResults(Ctx.HeaterDirectFireRecirculatingLimit, fs);
         ExceptionService.CheckDataIsSingle(data,
-            none: string.Format(Fs_None, nameof(HeaterDirectFireRecirculatingLimits), fs.FullFeatureString),
-            tooMany: string.Format(Fs_TooMany, nameof(HeaterDirectFireRecirculatingLimits), fs.FullFeatureString),
-            fs: fs, code: P.NoOrMultipleDirectFireRecirculationLimits);
+            string.Format(Fs_None, nameof(HeaterDirectFireRecirculatingLimits), fs.FullFeatureString),
+            string.Format(Fs_TooMany, nameof(HeaterDirectFireRecirculatingLimits), fs.FullFeatureString),
+            fs, P.NoOrMultipleDirectFireRecirculationLimits);
         return data.First();
     }
 
@@ -325,9 +325,9 @@ public sealed partial class PerformanceDAO
         // error report.
         var data = Ctx.HeaterDirectFire.Where(h => h.Model == model).ToList();
         ExceptionService.CheckDataIsSingle(data,
-            none: GetErrorMessageModel(Model_None, nameof(Ctx.HeaterDirectFire), nameof(HeaterDirectFireDefinition.Model), model),
-            tooMany: GetErrorMessageModel(Model_TooMany, nameof(Ctx.HeaterDirectFire), nameof(HeaterDirectFireDefinition.Model), model),
-            fs: fs, code: P.DirectFireHeaterDataErrors1);
+            GetErrorMessageModel(Model_None, nameof(Ctx.HeaterDirectFire), nameof(HeaterDirectFireDefinition.Model), model),
+            GetErrorMessageModel(Model_TooMany, nameof(Ctx.HeaterDirectFire), nameof(HeaterDirectFireDefinition.Model), model),
+            fs, P.DirectFireHeaterDataErrors1);
         return data.First();
     }
 

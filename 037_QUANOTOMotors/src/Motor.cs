@@ -129,9 +129,10 @@ namespace QUANOTO.Motors
             MotorFeatures = new FeatureStrings.FeatureOptionPairList();
 
             Motor motor = this;
-            // The loader replaces the reference it is given, so fields filled in on this instance
-            // are not changed by the lookup result.
-            MotorDataAccess.getMotorInfo(ref motor, MotorID, (QUANOTO.DataAccess.Repository.Sql.SqlQUANOTOEcat32Repository)(object)MyConn, MotorVoltageCode);
+            // The loader fills this instance from the catalog read over the given connection.
+            var repo = new QUANOTO.DataAccess.Repository.Sql.SqlQUANOTOEcatRepository((System.Data.Common.DbConnection)MyConn, MyConn.Database, null);
+            repo.Open();
+            MotorDataAccess.getMotorInfo(ref motor, MotorID, repo, MotorVoltageCode);
         }
 
         #region IClonable Members

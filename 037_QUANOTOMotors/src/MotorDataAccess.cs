@@ -14,7 +14,7 @@ namespace QUANOTO.Motors
         /// Each ID is loaded in its own query, in list order; one unknown ID throws and no list is
         /// returned.
         /// </summary>
-        public static MotorList getMotorsInfo(List<string> MotorIDs, SqlQUANOTOEcat32Repository myConn, String MotorVoltageCode)
+        public static MotorList getMotorsInfo(List<string> MotorIDs, SqlQUANOTOEcatRepository myConn, String MotorVoltageCode)
         {
             MotorList motors = new MotorList();
             foreach (string ID in MotorIDs)
@@ -23,7 +23,7 @@ namespace QUANOTO.Motors
             return motors;
         }
 
-        public static Motor getMotorInfo(string MotorID, SqlQUANOTOEcat32Repository myConn, String MotorVoltageCode)
+        public static Motor getMotorInfo(string MotorID, SqlQUANOTOEcatRepository myConn, String MotorVoltageCode)
         {
             Boolean FoundRecord = false;
             DataTable myRdr = getReader(MotorID, myConn, MotorVoltageCode);
@@ -37,11 +37,11 @@ namespace QUANOTO.Motors
             return MyMotor;
         }
 
-        public static Motor getMotorInfo(ref Motor MyMotor, string MotorID, SqlQUANOTOEcat32Repository myConn, String MotorVoltageCode)
+        public static Motor getMotorInfo(ref Motor MyMotor, string MotorID, SqlQUANOTOEcatRepository myConn, String MotorVoltageCode)
         {
             Boolean FoundRecord = false;
             DataTable myRdr = getReader(MotorID, myConn, MotorVoltageCode);
-            MyMotor = ReadMotor(myRdr, ref FoundRecord);
+            MyMotor = ReadMotor(myRdr, ref FoundRecord, MyMotor);
 
             if (!FoundRecord)
                 throw new ArgumentException("No motors found in " + System.Reflection.MethodInfo.GetCurrentMethod().Name);
@@ -49,7 +49,7 @@ namespace QUANOTO.Motors
             return MyMotor;
         }
 
-        private static DataTable getReader(string MotorID, SqlQUANOTOEcat32Repository myConn, string MotorVoltageCode)
+        private static DataTable getReader(string MotorID, SqlQUANOTOEcatRepository myConn, string MotorVoltageCode)
         {
             // Motor ID must match exactly, but the voltage code is a substring match, so a short
             // code can hit several rows.
@@ -69,7 +69,7 @@ namespace QUANOTO.Motors
             return value == null ? null : value.Replace("'", "''");
         }
 
-        private static Motor ReadMotor(DataTable myRdr, ref Boolean FoundRecord)
+        private static Motor ReadMotor(DataTable myRdr, ref Boolean FoundRecord, Motor motor = null)
         {
             FoundRecord = false;
             // Duplicates are an error rather than taking the first row, since a loose voltage
@@ -77,7 +77,7 @@ namespace QUANOTO.Motors
             if (myRdr.Rows.Count > 1)
                 throw new Exception("More than one motor record was found");
 
-            Motor motor = new Motor();
+            motor ??= new Motor();
             foreach (DataRow dr in myRdr.Rows)
             {
                 FoundRecord = true;

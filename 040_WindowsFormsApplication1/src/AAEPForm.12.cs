@@ -449,24 +449,24 @@ namespace WindowsFormsApplication1
 
                 StringBuilder op2 = new StringBuilder();
                 op2.Append(readwritepath);
-                op2.Append("\\");
+                op2.Append("/");
                 op2.Append(currentsavefile);
                 // The Replace calls chain on one builder, so each step must match the suffix the
-                // step before it wrote. ".idf" becomes "S.TXT", then "L.TXT", "P.TXT" and finally
-                // ".TXT", which leaves op2 holding the plain report path.
-                op2.Replace(".idf", "S.TXT");
+                // step before it wrote. ".idf" becomes "S.txt", then "L.txt", "P.txt" and finally
+                // ".txt", which leaves op2 holding the plain report path.
+                op2.Replace(".idf", "S.txt");
                 string ops = op2.ToString();
 
 
-                op2.Replace("S.TXT", "L.TXT");
+                op2.Replace("S.txt", "L.txt");
                 string opl = op2.ToString();
 
-                op2.Replace("L.TXT", "P.TXT");
+                op2.Replace("L.txt", "P.txt");
                 string opp = op2.ToString();
 
-                // From here on op2 ends in ".TXT". Each document block below rewrites it again, so
+                // From here on op2 ends in ".txt". Each document block below rewrites it again, so
                 // the blocks depend on running in this order.
-                op2.Replace("P.TXT", ".TXT");
+                op2.Replace("P.txt", ".txt");
                 string opt = op2.ToString();
 
 
@@ -529,10 +529,10 @@ namespace WindowsFormsApplication1
 
 
 
-                        // op2 still ends in ".TXT" here, so this gives the "L.doc" name. It also
+                        // op2 still ends in ".txt" here, so this gives the "L.doc" name. It also
                         // leaves op2 ending in "L.doc", which none of the later Replace calls
                         // match.
-                        op2.Replace(".TXT", "L.doc");
+                        op2.Replace(".txt", "L.doc");
                         object nameofthedocload = op2.ToString();
 
                         object start = temp.Content.Start;
@@ -603,7 +603,7 @@ namespace WindowsFormsApplication1
                         // This only matches if the load block above did not run. If the L file
                         // existed, op2 now ends in "L.doc", so nothing is replaced and the summary
                         // is saved under the load document's name.
-                        op2.Replace(".TXT", "S.doc");
+                        op2.Replace(".txt", "S.doc");
                         object nameofthedoc = op2.ToString();
 
                         object start = temp.Content.Start;
@@ -840,7 +840,7 @@ namespace WindowsFormsApplication1
             MonthlyDataGraphOutput plotview = new MonthlyDataGraphOutput();
             StringBuilder datarp = new StringBuilder();
             datarp.Append(readwritepath);
-            datarp.Append("\\");
+            datarp.Append("/");
             datarp.Append(currentsavefile);
             
             // All monthly graphs read the same "M.PLT" file next to the save file. The first
@@ -863,7 +863,7 @@ namespace WindowsFormsApplication1
             MonthlyDataGraphOutput plotview = new MonthlyDataGraphOutput();
             StringBuilder datarp = new StringBuilder();
             datarp.Append(readwritepath);
-            datarp.Append("\\");
+            datarp.Append("/");
             datarp.Append(currentsavefile);
 
             datarp.Replace(".idf", "M.PLT");
@@ -884,7 +884,7 @@ namespace WindowsFormsApplication1
             MonthlyDataGraphOutput plotview = new MonthlyDataGraphOutput();
             StringBuilder datarp = new StringBuilder();
             datarp.Append(readwritepath);
-            datarp.Append("\\");
+            datarp.Append("/");
             datarp.Append(currentsavefile);
 
             datarp.Replace(".idf", "M.PLT");
@@ -907,7 +907,7 @@ namespace WindowsFormsApplication1
             MonthlyDataGraphOutput plotview = new MonthlyDataGraphOutput();
             StringBuilder datarp=new StringBuilder();
             datarp.Append(readwritepath);
-            datarp.Append("\\");
+            datarp.Append("/");
             datarp.Append(currentsavefile);
 
             datarp.Replace(".idf", "M.PLT");
@@ -931,7 +931,7 @@ namespace WindowsFormsApplication1
             MonthlyDataGraphOutput plotview = new MonthlyDataGraphOutput();
             StringBuilder datarp = new StringBuilder();
             datarp.Append(readwritepath);
-            datarp.Append("\\");
+            datarp.Append("/");
             datarp.Append(currentsavefile);
 
             datarp.Replace(".idf", "M.PLT");
@@ -951,7 +951,7 @@ namespace WindowsFormsApplication1
             MonthlyDataGraphOutput plotview = new MonthlyDataGraphOutput();
             StringBuilder datarp = new StringBuilder();
             datarp.Append(readwritepath);
-            datarp.Append("\\");
+            datarp.Append("/");
             datarp.Append(currentsavefile);
 
             datarp.Replace(".idf", "M.PLT");
@@ -972,7 +972,7 @@ namespace WindowsFormsApplication1
             MonthlyDataGraphOutput plotview = new MonthlyDataGraphOutput();
             StringBuilder datarp = new StringBuilder();
             datarp.Append(readwritepath);
-            datarp.Append("\\");
+            datarp.Append("/");
             datarp.Append(currentsavefile);
 
             datarp.Replace(".idf", "M.PLT");
@@ -992,7 +992,7 @@ namespace WindowsFormsApplication1
             MonthlyDataGraphOutput plotview = new MonthlyDataGraphOutput();
             StringBuilder datarp = new StringBuilder();
             datarp.Append(readwritepath);
-            datarp.Append("\\");
+            datarp.Append("/");
             datarp.Append(currentsavefile);
 
             datarp.Replace(".idf", "M.PLT");
@@ -1013,7 +1013,7 @@ namespace WindowsFormsApplication1
             MonthlyDataGraphOutput plotview = new MonthlyDataGraphOutput();
             StringBuilder datarp = new StringBuilder();
             datarp.Append(readwritepath);
-            datarp.Append("\\");
+            datarp.Append("/");
             datarp.Append(currentsavefile);
 
             datarp.Replace(".idf", "M.PLT");
@@ -1033,7 +1033,7 @@ namespace WindowsFormsApplication1
             MonthlyDataGraphOutput plotview = new MonthlyDataGraphOutput();
             StringBuilder datarp = new StringBuilder();
             datarp.Append(readwritepath);
-            datarp.Append("\\");
+            datarp.Append("/");
             datarp.Append(currentsavefile);
 
             datarp.Replace(".idf", "M.PLT");
@@ -1053,7 +1053,7 @@ namespace WindowsFormsApplication1
             MonthlyDataGraphOutput plotview = new MonthlyDataGraphOutput();
             StringBuilder datarp = new StringBuilder();
             datarp.Append(readwritepath);
-            datarp.Append("\\");
+            datarp.Append("/");
             datarp.Append(currentsavefile);
 
             datarp.Replace(".idf", "M.PLT");
@@ -1073,7 +1073,7 @@ namespace WindowsFormsApplication1
             MonthlyDataGraphOutput plotview = new MonthlyDataGraphOutput();
             StringBuilder datarp = new StringBuilder();
             datarp.Append(readwritepath);
-            datarp.Append("\\");
+            datarp.Append("/");
             datarp.Append(currentsavefile);
 
             datarp.Replace(".idf", "M.PLT");
@@ -1090,7 +1090,7 @@ namespace WindowsFormsApplication1
 
             StringBuilder datarp = new StringBuilder();
             datarp.Append(readwritepath);
-            datarp.Append("\\");
+            datarp.Append("/");
             datarp.Append(currentsavefile);
 
             // The utilization chart reads the "U.PLT" file made from the save file name.

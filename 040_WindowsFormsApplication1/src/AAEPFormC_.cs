@@ -25,12 +25,12 @@ namespace WindowsFormsApplication1
             {
                 StringBuilder sb = new StringBuilder();
                 sb.Append(readwritepath);
-                sb.Append("\\");
+                sb.Append("/");
                 sb.Append(currentsavefile);
                 // The path is built once and then re-suffixed in place. Each Replace must match
                 // the suffix written by the step before, so the order of these steps matters. For
-                // example, "Office.idf" becomes "OfficeM.PLT", then "OfficeU.PLT", "Office.TXT",
-                // "OfficeS.TXT" and "OfficeP.TXT".
+                // example, "Office.idf" becomes "OfficeM.PLT", then "OfficeU.PLT", "Office.txt",
+                // "OfficeS.txt" and "OfficeP.txt".
                 sb.Replace(".idf", "M.PLT");
 
                 if (File.Exists(sb.ToString()))
@@ -45,22 +45,22 @@ namespace WindowsFormsApplication1
                 {
                     percentUtilizationToolStripMenuItem.Enabled = true;
                 }
-                // The summary text report takes the bare ".TXT" suffix with no letter before it.
-                sb.Replace("U.PLT", ".TXT");
+                // The summary text report takes the bare ".txt" suffix with no letter before it.
+                sb.Replace("U.PLT", ".txt");
 
                 if (File.Exists(sb.ToString()))
                 {
                     toolStripMenuItem3.Enabled = true;
                 }
-                // This matches the bare ".TXT" just written, so it has to come before the "P"
+                // This matches the bare ".txt" just written, so it has to come before the "P"
                 // step.
-                sb.Replace(".TXT", "S.TXT");
+                sb.Replace(".txt", "S.txt");
 
                 if (File.Exists(sb.ToString()))
                 {
                     toolStripMenuItem4.Enabled = true;
                 }
-                sb.Replace("S.TXT", "P.TXT");
+                sb.Replace("S.txt", "P.txt");
 
                 if (File.Exists(sb.ToString()))
                 {
@@ -81,7 +81,7 @@ namespace WindowsFormsApplication1
             {
                 StringBuilder sb = new StringBuilder();
                 sb.Append(readwritepath);
-                sb.Append("\\");
+                sb.Append("/");
                 sb.Append(currentsavefile);
                 sb.Replace(".idf", "M.PLT");
 

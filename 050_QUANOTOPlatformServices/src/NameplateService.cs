@@ -5,8 +5,6 @@ using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Domain.Services;
-using QUANOTO.Platform.Domain.Services.Performance;
 using QUANOTO.Platform.Entity;
 using static QUANOTO.Platform.Services.NameplateHelper;
 

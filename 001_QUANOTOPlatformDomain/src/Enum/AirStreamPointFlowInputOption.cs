@@ -11,5 +11,9 @@ namespace QUANOTO.Platform.Domain.Enum
         /// option.
         /// </summary>
         SCFMa = ScfmAtAltitude,
+        // Long names that the calculation library uses for the same options.
+        ActualVolumetricFlowRate = ACFM,
+        StandardVolumetricFlowRate = SCFM,
+        StandardVolumetricFlowRateAtAltitude = ScfmAtAltitude,
     }
 }

@@ -19,5 +19,8 @@ namespace QUANOTO.Platform.Domain.Enum
         /// Exhaust
         /// </summary>
         Exhaust,
+        SupplyFan = Supply,
+        ReturnFan = Return,
+        ExhaustFan = Exhaust,
     }
 }

@@ -21,5 +21,12 @@ namespace QUANOTO.Platform.Domain.Enum
         NaturalGas,
         Propane,
         R454B,
+        None,
+        Steam,
+        ECAT1,
+        CO2,
+        Nitrogen,
+        WaterPropyleneGlycol60_40,
+        Ethlyene,
     }
 }

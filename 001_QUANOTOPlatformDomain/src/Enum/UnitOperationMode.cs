@@ -21,5 +21,7 @@ namespace QUANOTO.Platform.Domain.Enum
         All = Heating | Cooling | EmergencyHeat | HeatPumpTable | WatersideEconomizer | MixedAirPreheat,
         BH_Blower_Heating_Mode = Heating,
         AC_Cooling_Mode = Cooling,
+        SuctionTemperature,
+        LiquidTemperature,
     }
 }

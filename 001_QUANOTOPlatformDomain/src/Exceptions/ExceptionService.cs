@@ -13,7 +13,7 @@ internal static class ExceptionService
     /// Exactly one element is required: null or empty throws DataNullException, two or more throws
     /// DataExcessException, both with the same error code.
     /// </summary>
-    internal static void CheckDataIsSingle<T>(List<T> values, string nullMessage, string excessMessage, FeatureString fs, PlatformExceptionCode exceptionCode)
+    internal static void CheckDataIsSingle<T>(this List<T> values, string nullMessage, string excessMessage, FeatureString fs, PlatformExceptionCode exceptionCode = PlatformExceptionCode.None)
     {
         if (values == null || values.Count == 0)
         {
@@ -26,7 +26,7 @@ internal static class ExceptionService
         }
     }
 
-    internal static void CheckDataIsSingleOrNull<T>(List<T> values, string excessMessage, FeatureString fs, PlatformExceptionCode exceptionCode)
+    internal static void CheckDataIsSingleOrNull<T>(this List<T> values, string excessMessage, FeatureString fs, PlatformExceptionCode exceptionCode = PlatformExceptionCode.None)
     {     
         // The null and empty tests only keep a null list from being dereferenced; Count > 1 alone
         // decides, so null, empty and single all pass.
@@ -39,7 +39,7 @@ internal static class ExceptionService
     /// <summary>
     /// Overload for lookups keyed by two feature strings; both are passed to the exception.
     /// </summary>
-    internal static void CheckDataIsSingleOrNull<T>(List<T> values, string excessMessage, FeatureString fsAH, FeatureString fsCU, PlatformExceptionCode exceptionCode)
+    internal static void CheckDataIsSingleOrNull<T>(this List<T> values, string excessMessage, FeatureString fsAH, FeatureString fsCU, PlatformExceptionCode exceptionCode)
     {
         if (values != null && values.Count != 0 && values.Count > 1)
         {
@@ -47,7 +47,7 @@ internal static class ExceptionService
         }
     }
 
-    internal static void CheckDataIsAny<T>(List<T> values, string nullMessage, FeatureString fs, PlatformExceptionCode exceptionCode)
+    internal static void CheckDataIsAny<T>(this List<T> values, string nullMessage, FeatureString fs, PlatformExceptionCode exceptionCode)
     {
         if (values == null || values.Count == 0)
         {
@@ -55,7 +55,7 @@ internal static class ExceptionService
         }
     }
 
-    internal static void CheckDataIsAny<T>(List<T> values, string nullMessage, FeatureString fsAH, FeatureString fsCU, PlatformExceptionCode exceptionCode)
+    internal static void CheckDataIsAny<T>(this List<T> values, string nullMessage, FeatureString fsAH, FeatureString fsCU, PlatformExceptionCode exceptionCode)
     {
         if (values == null || values.Count == 0)
         {

@@ -21,7 +21,7 @@ internal class EesEthyleneEngine
         CalculateMassConcentration = CalculateMassConcentrationEthyleneGlycol,
         CalculatePrandtl = CalculatePrandtlNumber,
         EngineType = FluidEngineType.Ees,
-        FluidType = FluidType.EthyleneGlycol,
+        FluidType = FluidType.EthyleneGlycol_Water,
         FluidState = FluidState.Liquid
     };
 

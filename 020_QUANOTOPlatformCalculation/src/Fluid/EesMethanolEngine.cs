@@ -32,7 +32,7 @@ internal class EesMethanolEngine
             CalculateMassConcentration = CalculateMassConcentrationMethanol,
             CalculatePrandtl = CalculatePrandtlNumber,
             EngineType = FluidEngineType.Ees,
-            FluidType = FluidType.Methanol,
+            FluidType = FluidType.Methanol_Water,
             FluidState = FluidState.Liquid
         };
     }

@@ -276,7 +276,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                 _pressureCritical = FluidName switch
                 {
                     FluidType.R410A => 710.838034,
-                    FluidType.Water or FluidType.Propylene or FluidType.Ethylene or FluidType.Methanol => 3208.2348,
+                    FluidType.Water or FluidType.PropyleneGlycol_Water or FluidType.EthyleneGlycol_Water or FluidType.Methanol_Water => 3208.2348,
                     FluidType.R454B => 763.9060161,
                     _ => throw new NullReferenceException($"Received unknown fluid type ({FluidName}).")
                 };
@@ -402,7 +402,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                             VaporEngine = EesR454BVaporEngine.GetEngine();
                             SaturatedEngine = EesR454BSaturatedEngine.GetEngine();
                             break;
-                        case FluidType.R134A:
+                        case FluidType.R134a:
                             LiquidEngine = EesR134ALiquidEngine.GetEngine();
                             VaporEngine = EesR134AVaporEngine.GetEngine();
                             SaturatedEngine = EesR134ASaturatedEngine.GetEngine();
@@ -414,19 +414,19 @@ namespace QUANOTO.Platform.Calculation.Fluid
                             VaporEngine = null;
                             SaturatedEngine = EcatSaturatedSteamEngine.GetEngine();
                             break;
-                        case FluidType.Propylene:
+                        case FluidType.PropyleneGlycol_Water:
                             LiquidMixtureEngine = EesPropyleneEngine.GetEngine();
                             LiquidEngine = null;
                             VaporEngine = null;
                             SaturatedEngine = null;
                             break;
-                        case FluidType.Ethylene:
+                        case FluidType.EthyleneGlycol_Water:
                             LiquidMixtureEngine = EesEthyleneEngine.GetEngine();
                             LiquidEngine = null;
                             VaporEngine = null;
                             SaturatedEngine = null;
                             break;
-                        case FluidType.Methanol:
+                        case FluidType.Methanol_Water:
                             // Only methanol passes an argument to GetEngine.
                             LiquidMixtureEngine = EesMethanolEngine.GetEngine(true);
                             LiquidEngine = null;
@@ -468,13 +468,13 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 case FluidType.Unassigned or FluidType.Air or FluidType.Nitrogen or FluidType.CO2:
                     throw new Exception("Fluid type engine not created.");
-                case FluidType.R410A or FluidType.R134A or FluidType.R454B:
+                case FluidType.R410A or FluidType.R134a or FluidType.R454B:
                     InitializeCompressibleFluid(fluidType, selectedInputs, input1, input2);
                     break;
                 case FluidType.Water:
                     InitializeWaterBasedFluid(fluidType, selectedInputs, input1, input2);
                     break;
-                case FluidType.Propylene or FluidType.Ethylene or FluidType.Methanol:
+                case FluidType.PropyleneGlycol_Water or FluidType.EthyleneGlycol_Water or FluidType.Methanol_Water:
                     InitializeLiquidMixtureFluid(fluidType, concentration, selectedInputs, input1, input2);
                     break;
                 case FluidType.None:

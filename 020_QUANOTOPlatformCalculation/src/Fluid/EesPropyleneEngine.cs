@@ -24,7 +24,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                 CalculatePrandtl = CalculatePrandtlNumber,
 
                 EngineType = FluidEngineType.Ees,
-                FluidType = FluidType.PropyleneGlycol,
+                FluidType = FluidType.PropyleneGlycol_Water,
                 FluidState = FluidState.Liquid,
             };
         }

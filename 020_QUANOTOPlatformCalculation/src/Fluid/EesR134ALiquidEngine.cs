@@ -28,7 +28,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                 CalculateFreezingTemperature = CalculateFreezingTemperature,
                 CalculateSaturationTemperature = CalculateSaturationTemperature,
                 EngineType = FluidEngineType.Ees,
-                FluidType = FluidType.R134A,
+                FluidType = FluidType.R134a,
                 FluidState = FluidState.Liquid
             };
         }

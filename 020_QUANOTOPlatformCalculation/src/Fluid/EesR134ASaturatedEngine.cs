@@ -31,7 +31,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                 CalculateSpecificHeat = CalculateSpecificHeat,
                 CalculateViscosity = CalculateViscosity,
                 EngineType = FluidEngineType.Ees,
-                FluidType = FluidType.R134A,
+                FluidType = FluidType.R134a,
                 FluidState = FluidState.Saturated,
                 CalculateSurfaceTension = CalculateSurfaceTension,
                 CalculateTemperatureFromPressureAndEnthalpy = CalculateTemperatureFromPressureAndEnthalpy,

@@ -36,7 +36,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                 CalculatePressureFromTemperatureAndEnthalpy = CalculatePressureFromTemperatureAndEnthalpy,
                 CalculateSurfaceTension = CalculateSurfaceTension,
                 EngineType = FluidEngineType.Ees,
-                FluidType = FluidType.R134A,
+                FluidType = FluidType.R134a,
                 FluidState = FluidState.Vapor,
             };
         }

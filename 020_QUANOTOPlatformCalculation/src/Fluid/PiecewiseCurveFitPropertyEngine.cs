@@ -295,7 +295,7 @@ internal class PiecewiseCurveFitPropertyEngine : IFluidEngine, IFluidProperties
 
             // The critical pressure is a constant for the blend and does not depend on State, even
             // though the error text mentions the state.
-            if (FluidName == FluidType.ParaAzeotropicBlend_R454B)
+            if (FluidName == FluidType.R454B)
                 pressureCritical = PiecewiseCurveFitSaturatedEngine_R454B.PressureCritical_psia;
             else
                 throw new Exception($"Unknown fluid state ({State}).");
@@ -336,7 +336,7 @@ internal class PiecewiseCurveFitPropertyEngine : IFluidEngine, IFluidProperties
     /// </summary>
     private void SetFluidEngine()
     {
-        if (EngineType == FluidEngineType.PiecewiseCurveFit && FluidName == FluidType.ParaAzeotropicBlend_R454B)
+        if (EngineType == FluidEngineType.PiecewiseCurveFit && FluidName == FluidType.R454B)
         {
             Liquid = PiecewiseCurveFitLiquidEngine_R454B.GetEngine();
             Vapor = PiecewiseCurveFitVaporEngine_R454B.GetEngine();
@@ -353,7 +353,7 @@ internal class PiecewiseCurveFitPropertyEngine : IFluidEngine, IFluidProperties
     public void InitialzeFluidPoint(FluidType fluidType, double concentration, FluidPointInputOption selectedInputs, double input1, double input2)
     {
         ResetDependentProperties();
-        if (fluidType == FluidType.ParaAzeotropicBlend_R454B)
+        if (fluidType == FluidType.R454B)
             InitializeCompressibleFluid(fluidType, selectedInputs, input1, input2);
         else
             throw new NotImplementedException($"Received invalid fluid type ({fluidType}) for piecewise curve fit fluid engine");

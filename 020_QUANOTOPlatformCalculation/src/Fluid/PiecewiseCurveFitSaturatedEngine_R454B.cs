@@ -36,7 +36,7 @@ internal class PiecewiseCurveFitSaturatedEngine_R454B : PropertyEngine
             CalculateTemperatureFromPressureAndEntropy = CalculateTemperatureFromPressureAndEntropy,
             CalculateSaturationTemperature = CalculateSaturationTemperature,
             EngineType = FluidEngineType.PiecewiseCurveFit,
-            FluidType = FluidType.ParaAzeotropicBlend_R454B,
+            FluidType = FluidType.R454B,
             FluidState = FluidState.Saturated
         };
     }

@@ -253,7 +253,7 @@ namespace QUANOTO.Platform.Calculation.Psychrometric
                 PsychrometricInputOption.HumidityRatio_RelativeHumidity => PsychrometricInputs.HumidityRatio_RelativeHumidity,
                 PsychrometricInputOption.WetBulb_Altitude => PsychrometricInputs.WetBulb_Altitude,
                 PsychrometricInputOption.DryBulb_DewPoint => PsychrometricInputs.DryBulb_DewPoint,
-                _ => throw new NotImplementedException($"Received unknown/invalid {nameof(PsychrometricInputOptionNew)} ({inputs})")
+                _ => throw new NotImplementedException($"Received unknown/invalid {nameof(PsychrometricInputOption)} ({inputs})")
             };
 
             // Input ranges are not checked here. Any validation depends on the engine call.

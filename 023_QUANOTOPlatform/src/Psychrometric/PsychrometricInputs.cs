@@ -23,6 +23,25 @@ namespace QUANOTO.Platform.Psychrometric
         EnthalpyAndWetBulb,
         DewPointAndWetBulb,
         DewPointAndEnthalpy,
-        EnthalpyAndHumidityRatio
+        EnthalpyAndHumidityRatio,
+        HumidityRatio_Altitude,
+        Enthalpy_Altitude,
+        DryBulb_Altitude,
+        RelativeHumidity_Altitude,
+        WetBulb_HumidityRatio,
+        WetBulb_Grains,
+        Enthalpy_Grains,
+        Grains_Altitude,
+        HumidityRatio_RelativeHumidity,
+        WetBulb_Altitude,
+        // Names that the calculation library's PsychrometricPoint maps onto, for the pairs above.
+        DryBulb_Grains = DryBulbAndGrains,
+        DryBulb_WetBulb = DryBulbAndWetBulb,
+        DryBulb_RelativeHumidity = DryBulbAndRelativeHumidity,
+        DryBulb_DewPoint = DryBulbAndDewPoint,
+        DryBulb_HumidityRatio = DryBulbAndHumidityRatio,
+        WetBulb_RelativeHumidity = WetBulbAndRelativeHumidity,
+        Enthalpy_RelativeHumidity = EnthalpyAndRelativeHumidity,
+        Enthalpy_HumidityRatio = EnthalpyAndHumidityRatio,
     }
 }

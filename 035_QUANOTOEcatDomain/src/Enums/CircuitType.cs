@@ -17,5 +17,8 @@ public enum CircuitType
     R,
     S,
     T,
-    U
+    U,
+    Counterflow,
+    Simplex,
+    FourPipe
 }

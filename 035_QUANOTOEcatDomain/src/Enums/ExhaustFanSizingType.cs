@@ -11,5 +11,6 @@ public enum ExhaustFanSizingType
 	/// <summary>
 	/// Exhaust CFM
 	/// </summary>
-	EXCFM
+	EXCFM,
+	None
 }

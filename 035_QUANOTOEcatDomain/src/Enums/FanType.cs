@@ -6,5 +6,6 @@ public enum FanType
 {
     Supply,
     Exhaust,
-    Return
+    Return,
+    None
 }

@@ -3,4 +3,4 @@ namespace QUANOTO.Ecat.Domain.Enums;
 /// <summary>
 /// Heating is 0.
 /// </summary>
-public enum TempType { Heating, Cooling, Chiller }
+public enum TempType { Heating, Cooling, Chiller, Chilled, Ambient }

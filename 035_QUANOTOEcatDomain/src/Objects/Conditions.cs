@@ -1,5 +1,4 @@
 using QUANOTO.FeatureStrings;
-using static QUANOTO.Ecat.Domain.Enums.AireasConstantData;
 
 namespace QUANOTO.Ecat.Domain.Objects
 {

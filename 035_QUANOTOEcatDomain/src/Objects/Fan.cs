@@ -79,6 +79,8 @@ namespace QUANOTO.Ecat.Domain.Objects
         public double BandSize { get; set; }
 
         public string FanStyle {  get; set; }
+        public double PlenumLoss { get; set; }
+        public double InletScreenLoss { get; set; }
 
         /// <summary>
         /// The curve lists are taken as bhp, sp and cfm triples at sea level. This overload leaves
@@ -98,6 +100,14 @@ namespace QUANOTO.Ecat.Domain.Objects
         {
             var fan = new Fan { Type = fanType, Width = width, WidthPercent = widthPercent, Model = model, HasDamper = damper, Qty = qty, VfdQty = vfdQty, Rpm = rpm, Bhp = bhp, Efficiency = efficiency, SoundInformation = soundInformation, Price = price, Cfm = cfm, Sp = sp, MinVavSp = MinVAVSP, FanChartDataPointsAtSeaLevel = CreateFanDataPoints(bhps, sps, cfms) };
             return fan;
+        }
+
+        /// <summary>
+        /// A fan of a unit's fan list; the sea-level figures are kept as the sea-level rating.
+        /// </summary>
+        public static Fan Create(FanDTO dto)
+        {
+            return new Fan { Model = dto.Model, Description = dto.Description, Type = dto.Type, Qty = dto.Qty, VfdQty = dto.VfdQty, Rpm = dto.Rpm, Width = dto.Width, WidthPercent = dto.WidthPercent, Cfm = dto.Cfm, CfmMax = dto.CfmMax, CfmMin = dto.CfmMin, Sp = dto.Sp, SpSeaLevel = dto.SpAtSeaLevel, Bhp = dto.BhpAtSeaLevel, BhpSeaLevel = dto.BhpAtSeaLevel, Efficiency = dto.Efficiency, MinVavSp = dto.MinVavSp, HasDamper = dto.Damper, FieldInstaledVFDs = dto.FieldInstaledVfDs, Price = dto.Price, MotorID = dto.MotorID, SoundInformation = dto.SoundInformation, Output = dto.Output, FanChartDataPointsAtSeaLevel = dto.FanCurveDataPointsAtSeaLevel };
         }
 
         // from database query

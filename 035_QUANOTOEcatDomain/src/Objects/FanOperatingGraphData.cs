@@ -1,5 +1,4 @@
 using QUANOTO.Domain.Enums;
-using static QUANOTO.Ecat.Domain.Enums.AireasConstantData;
 
 namespace QUANOTO.Ecat.Domain.Objects
 {

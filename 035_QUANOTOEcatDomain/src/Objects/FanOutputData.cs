@@ -1,6 +1,4 @@
-using QUANOTO.Calculations.Domain.ModelMethods;
 using QUANOTO.Domain.Extension;
-using static QUANOTO.Ecat.Domain.Enums.AireasConstantData;
 
 namespace QUANOTO.Ecat.Domain.Objects
 {

@@ -1,3 +1,4 @@
+using System;
 using QUANOTO.Ecat.Domain.Enums;
 
 namespace QUANOTO.Ecat.Domain.Objects;

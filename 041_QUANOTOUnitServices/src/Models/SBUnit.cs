@@ -1,9 +1,6 @@
-using QUANOTO.FeatureConditioning;
-using QUANOTO.FeatureConditioning.Rules;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Unit.Services.Interfaces;
 using QUANOTO.Unit.Services.Repositories.FeatureMaster;
-using QUANOTO.Unit.Services.Repositories.Price;
 
 namespace QUANOTO.Unit.Services.Models
 {

@@ -1,4 +1,3 @@
-using QUANOTO.Ecat.Domain.Interface;
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.FeatureStrings;
 using QUANOTO.UnitControls;

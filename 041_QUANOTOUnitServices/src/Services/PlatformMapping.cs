@@ -9,6 +9,7 @@ using QUANOTO.Platform.Domain.Interface;
 using QUANOTO.Unit.Services.Models.Components;
 using Fan = QUANOTO.Ecat.Domain.Objects.Fan;
 using Motor = QUANOTO.Ecat.Domain.Objects.Motor;
+using WaterTemperatureManagement = QUANOTO.Ecat.Domain.Objects.WaterTemperatureManagement;
 using QUANOTO.Platform.Drawing;
 using QUANOTO.Platform.Domain.Objects;
 

@@ -8,5 +8,6 @@ namespace QUANOTO.Domain.Enums
         Low = 1,
         Medium = 2,
         High = 3,
+        Selected,
     }
 }

@@ -210,7 +210,7 @@ namespace QUANOTO.Ecat.Orders.Models.FeatureEditor.FanModels
         {
             var model = new MotorModel
             {
-                Rpm=motor.Rpm,
+                Rpm=(int)motor.Rpm,
                 IsOdpCasing=motor.IsOdpCasing,
                 IsStandardEfficiency=motor.IsStandardEfficiency,
                 HasBypass=motor.HasBypass,

@@ -13,8 +13,12 @@ namespace Energy.Tests.AdeeapDialogs
     /// Drives adeeap's HVAC template dialogs as a user would: a timer answers each modal step the
     /// wizard opens (edits it, then presses Next or Back) and closes warning boxes.
     /// </summary>
-    public class TemplateWizardTests
+    public class TemplateWizardTests : IDisposable
     {
+        private readonly string folder = Environment.CurrentDirectory;
+
+        public void Dispose() => Environment.CurrentDirectory = folder;
+
         private static readonly string[] Zones = { "Core", "Perimeter" };
 
         public TemplateWizardTests()

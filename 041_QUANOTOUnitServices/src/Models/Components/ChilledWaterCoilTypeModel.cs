@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Ecat.Domain.Objects;
-using QUANOTO.Unit.Domain.Selections;
 
 namespace QUANOTO.Unit.Services.Models.Components
 {

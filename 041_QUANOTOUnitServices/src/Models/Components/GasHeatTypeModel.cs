@@ -1,5 +1,4 @@
 using CommunityToolkit.Mvvm.ComponentModel;
-using QUANOTO.Unit.Domain.Selections;
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.Ecat.Domain.Enums;
 

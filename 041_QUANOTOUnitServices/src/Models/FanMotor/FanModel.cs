@@ -1,5 +1,6 @@
 using QUANOTO.Domain.Enums;
 using QUANOTO.Ecat.Domain.Enums;
+using FanType = QUANOTO.Ecat.Domain.Enums.FanType;
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.FeatureStrings;
 using System;

@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using static QUANOTO.Ecat.Domain.Constants;
 
 namespace QUANOTO.Unit.Services.Models.FanMotor
 {

@@ -1,6 +1,5 @@
 using QUANOTO.Domain.Extension;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Unit.Services.Repositories.QUANOTO_ForNestedDbContext;
 using QUANOTO.UnitControls;
 using System;
 using System.Collections.Generic;

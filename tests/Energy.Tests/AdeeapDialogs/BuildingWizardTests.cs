@@ -1,0 +1,53 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Energy.Tests.Adeeap;
+using EnergyPlusLibrary;
+using WindowsFormsApplication1;
+using Xunit;
+
+namespace Energy.Tests.AdeeapDialogs
+{
+    /// <summary>
+    /// The building wizard run from the main window's Building button in detailed mode: every step
+    /// is answered as a user would, and the building that comes back is checked together with the
+    /// geometry the library builds from it.
+    /// </summary>
+    public class BuildingWizardTests
+    {
+        [Fact]
+        public void WizardBuildsTheChosenShapeWithItsZonesAndSurfaces()
+        {
+            SimpleBuildingClass b = null;
+            Ui ui = Ui.Run(() =>
+            {
+                AAEPForm eplus = Ui.Main();
+                Ui.Handler(eplus, "detailedToolStripMenuItem_Click");
+                Ui.Handler(eplus, "btnBuilding_Click");
+                b = Ui.Field<SimpleBuildingControl>(eplus, "sbc").sbc;
+            }, (f, n) =>
+            {
+                if (f is SimpleBuildingForm) { Ui.Set(f, "nstoreys", "2"); Ui.Set(f, "g_zonetype", "2"); Ui.Set(f, "g_nstoreys", "2"); }
+                if (f is Form92) { Ui.Get<CheckBox>(f, "constructions").Checked = true; Ui.Get<CheckBox>(f, "windows").Checked = true; }
+                if (f is Form149) { Ui.Set(f, "f0_windown_0", "3"); Ui.Set(f, "f1_windown_0", "3"); }
+                if (f is Form22) Ui.Set(f, "l0_wattsperarea", "9.5");
+                if (f is TemplateStepForm) Ui.Click(f, "button4");
+                else if (f is Form160) Ui.Click(f, "button9");
+                else return false;
+                return true;
+            });
+            Assert.Empty(ui.Warnings);
+            Assert.Equal(2, b.zbg.zonetype);
+            Assert.Equal(2, b.basicbuildingdata.nstoreys);
+            Assert.Equal(9.5, b.loads.Lightloads[0, 0].wattsperarea);
+            // Two L-shaped storeys of six perimeter and two core zones each.
+            Assert.Equal(16, b.nzones);
+            Assert.Equal("Level_2_Core 2", b.zonenames[15]);
+            Assert.Equal(2, b.bc.lsb.nstories);
+            EPZone first = b.bc.lsb.floors[1].zones[0];
+            Assert.Equal(3, first.surfaces[3].nwindows);
+            Assert.Equal(b.zonenames[8], first.zonename);
+            Assert.True(first.nsurfaces >= 6);
+        }
+    }
+}

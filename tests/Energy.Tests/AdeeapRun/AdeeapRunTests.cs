@@ -1,0 +1,228 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Energy.Tests.AdeeapRun
+{
+    /// <summary>
+    /// adeeap's project and run jobs from its menus, behind the key check: each test builds the
+    /// main form as Program.Main does and answers the dialogs the menus open.
+    /// </summary>
+    public class AdeeapRunTests : IDisposable
+    {
+        readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "adeeap-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void ProjectsOfBothVersionsAreSavedReopenedRenewedAndDeleted()
+        {
+            string v7 = Path.Combine(dir, "Office.idf"), v31 = Path.Combine(dir, "Old.idf");
+            Ui.Run((ui, main) =>
+            {
+                ui.File(v31);
+                Ui.Menu(main, "saveAsToolStripMenuItem");
+            }, 3.1);
+            Ui.Run((ui, main) =>
+            {
+                ui.File(v7);
+                Ui.Menu(main, "saveAsToolStripMenuItem");
+                Assert.Contains("Office.idf", main.Text);
+                ui.File(v7);
+                Ui.Menu(main, "openToolStripMenuItem");
+                Assert.Equal(7.0, (double)Ui.Field(main, "version"));
+                ui.File(v31);
+                Ui.Menu(main, "openToolStripMenuItem");
+                Assert.Equal(3.1, (double)Ui.Field(main, "version"));
+                Assert.Equal("Old.idf", Ui.Field(main, "currentsavefile"));
+                ui.Expect("Form106", f => Ui.Click(f, "button9"));
+                Ui.Menu(main, "newToolStripMenuItem");
+                Assert.Null(Ui.Field(main, "currentsavefile"));
+                ui.File(v31).Expect("Form98", f => Ui.Click(f, "OKbutton"));
+                Ui.Menu(main, "deleteProjectFilesToolStripMenuItem");
+            });
+            Assert.Contains("Zone,", File.ReadAllText(v7));
+            Assert.False(File.Exists(v31));
+            Assert.True(File.Exists(Path.Combine(dir, "Office.bld")) && File.Exists(Path.Combine(dir, "Offices.dat")) && File.Exists(Path.Combine(dir, "Officep.dat")));
+        }
+
+        [Fact]
+        public void ImportedBuildingIsSavedAsTheModelPart()
+        {
+            string source = Path.Combine(dir, "Office.idf"), imported = Path.Combine(dir, "Imported.idf");
+            Ui.Run((ui, main) =>
+            {
+                ui.File(source);
+                Ui.Menu(main, "saveAsToolStripMenuItem");
+            });
+            Ui.Run((ui, main) =>
+            {
+                ui.File(source);
+                Ui.Menu(main, "importBuildingidfToolStripMenuItem");
+                ui.File(imported);
+                Ui.Menu(main, "saveAsToolStripMenuItem");
+            });
+            string text = File.ReadAllText(imported);
+            Assert.Contains("END Data From 3D Modeling File", text);
+            Assert.Contains("Level_1_Perimeter 1", text);
+        }
+
+        [Fact]
+        public void SiteComesFromTheChosenWeatherFileAndReachesTheRun()
+        {
+            Ui.Run((ui, main) =>
+            {
+                ui.Expect("deletewarningform", f =>
+                {
+                    Ui.Get<System.Windows.Forms.ComboBox>(f, "comboBox1").SelectedItem = "MIAMI.epw";
+                    Ui.Click(f, "OKbutton");
+                });
+                Ui.Click(main, "btnSiteSelection");
+                var weather = (EnergyPlusLibrary.EPWeatherDatas)Ui.Field(main, "weatherinput");
+                Assert.StartsWith("Miami", weather.city);
+                Assert.InRange(weather.climatezone, 1, 4);
+                Assert.InRange(weather.maxdb, 30, 36);
+                ui.File(Path.Combine(dir, "Office.idf"));
+                Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+            });
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            Assert.Contains("set epwthr=MIAMI", File.ReadAllText(Path.Combine(bin, "RUNEP.BAT")), StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("'Miami", File.ReadAllText(Path.Combine(bin, "localdata.txt")));
+            Assert.Contains("Level_1_Perimeter 1", File.ReadAllText(Path.Combine(bin, "dhd.txt")));
+        }
+
+        [Fact]
+        public void PlantsAreAddedAndAssignedAndARunGivesAResultPerPlant()
+        {
+            Ui.Run((ui, main) =>
+            {
+                Ui.Menu(main, "binMethodToolStripMenuItem");
+                ui.Expect("PlantListForm", f =>
+                {
+                    Ui.Click(f, "AddButton");
+                    Ui.Click(f, "EditButton");
+                    Ui.Click(f, "OKbutton");
+                });
+                ui.Expect("NewSystemForm", f =>
+                {
+                    Ui.Get<System.Windows.Forms.TextBox>(f, "tbName").Text = "Plant 2";
+                    Ui.Click(f, "OKbutton");
+                });
+                ui.Expect("AssignSystemsForm", f =>
+                {
+                    Ui.Click(f, "button1");
+                    Ui.Click(f, "button4");
+                });
+                ui.Expect("Form95", f => Ui.Click(f, "OKbutton"));
+                Ui.Click(main, "btnPlant");
+                object ap = Ui.Field(main, "ap");
+                Assert.Equal(2, (int)Ui.Field(ap, "nplants"));
+                Ui.Menu(main, "hourlyToolStripMenuItem");
+                ui.File(Path.Combine(dir, "Office.idf"));
+                Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+            });
+            foreach (string f in new[] { "Office_1.csv", "Office_1Table.tab", "Office_2.csv", "Office_2Table.tab", "Office_2Table.html", "OfficeM.PLT", "OfficeS.txt", "OfficeP.txt" })
+                Assert.True(File.Exists(Path.Combine(dir, f)), f);
+            Assert.Contains("set epout=Office_2", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RUNEP.BAT")), StringComparison.OrdinalIgnoreCase);
+            Assert.StartsWith("QUANOTO Detailed Energy and Economics Analysis Program Version 1.0.1", File.ReadAllText(Path.Combine(dir, "Office.txt")));
+            Assert.Contains("QUANOTO Detailed Energy & Economic Analysis  Version: 1.0.1", File.ReadAllText(Path.Combine(dir, "OfficeS.txt")));
+        }
+
+        [Fact]
+        public void TariffEditorKeepsADuplicatedRateInTheTariffFiles()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory, tariffs = Path.Combine(bin, "UtilityTariffs1.idf"), parts = Path.Combine(bin, "rateparts1.txt");
+            string oldtariffs = File.ReadAllText(tariffs), oldparts = File.ReadAllText(parts);
+            try
+            {
+                Ui.Run((ui, main) =>
+                {
+                    Ui.Menu(main, "binMethodToolStripMenuItem");
+                    ui.Expect("Form121", f => Ui.Click(f, "button4"));
+                    ui.Expect("Form55", f =>
+                    {
+                        Ui.Click(f, "DuplicateButton");
+                        Ui.Click(f, "button10");
+                    });
+                    ui.Expect("Form13", f =>
+                    {
+                        Ui.Get<System.Windows.Forms.TextBox>(f, "tbName").Text = "Night Rate";
+                        Ui.Click(f, "button1");
+                    });
+                    Ui.Click(main, "btnEconomics");
+                });
+                string text = File.ReadAllText(tariffs);
+                Assert.Contains("Electric Rate,", text);
+                Assert.Contains("Night Rate,", text);
+                Assert.Contains("Night Rate,", File.ReadAllText(parts));
+            }
+            finally
+            {
+                File.WriteAllText(tariffs, oldtariffs);
+                File.WriteAllText(parts, oldparts);
+            }
+        }
+
+        [Fact]
+        public void ReportsAreChosenWrittenToWordAndGraphedFromTheMonthlyResults()
+        {
+            string selection = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReportSelection.DAT");
+            string oldselection = File.ReadAllText(selection);
+            double graphed = 0;
+            try
+            {
+                Ui.Run((ui, main) =>
+                {
+                    ui.Expect("ReportSelectionForm2", f =>
+                    {
+                        Ui.Get<System.Windows.Forms.CheckBox>(f, "report_1").Checked = false;
+                        Ui.Click(f, "OKbutton");
+                    });
+                    Ui.Menu(main, "chooseReportsToolStripMenuItem");
+                    Ui.Menu(main, "outputTodocWord03AndGreaterToolStripMenuItem");
+                    ui.File(Path.Combine(dir, "Office.idf"));
+                    Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+                    ui.Expect("MonthlyDataGraphOutput", f =>
+                    {
+                        var graph = Ui.Get<ZedGraph.ZedGraphControl>(f, "zedGraphControl1");
+                        for (int i = 0; i < graph.GraphPane.CurveList[0].Points.Count; i++) graphed += graph.GraphPane.CurveList[0].Points[i].Y;
+                        f.Close();
+                    });
+                    Ui.Menu(main, "totalElectricEnergyToolStripMenuItem");
+                });
+                Assert.StartsWith("1 0 1 1", File.ReadAllText(selection));
+            }
+            finally
+            {
+                File.WriteAllText(selection, oldselection);
+            }
+            Assert.Contains("QUANOTO Detailed Energy & Economic Analysis", File.ReadAllText(Path.Combine(dir, "OfficeS.doc")));
+            Assert.True(File.Exists(Path.Combine(dir, "OfficeP.doc")) && File.Exists(Path.Combine(dir, "OfficeSUM.doc")));
+            string total = Array.Find(File.ReadAllLines(Path.Combine(dir, "OfficeM.PLT")), l => l.StartsWith("TOTAL_ELEC_KWH"));
+            double sum = 0;
+            foreach (string v in total.Split(' ')) { double d; if (double.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d)) sum += d; }
+            Assert.Equal(sum, graphed, 0);
+        }
+
+        [Fact]
+        public void DeletingTheOnlyPlantIsRefusedWithTheProgramsMessage()
+        {
+            var shown = Ui.Run((ui, main) =>
+            {
+                Ui.Menu(main, "binMethodToolStripMenuItem");
+                ui.Expect("PlantListForm", f =>
+                {
+                    Ui.Click(f, "DeleteButton");
+                    Ui.Click(f, "OKbutton");
+                });
+                ui.Expect("DeleteConfirm", f => Ui.Click(f, "OKbutton"));
+                Ui.Click(main, "btnPlant");
+                Assert.Equal(1, (int)Ui.Field(Ui.Field(main, "ap"), "nplants"));
+            }).Shown;
+            Assert.Contains("The building must have at least one Plant!", shown);
+        }
+    }
+}
