@@ -74,5 +74,11 @@ namespace QUANOTO.Platform.Domain
         SplitPipingVerticalLiftMax_ft,
         RefrigerantChargePerCircuitMax_oz,
         MaxRefCharge,
+        C080_MIN_CCWT_F,
+        C090_MIN_ECON_WT_F,
+        C160_MIN_HOT_WATER_F,
+        C170_MIN_PRE_WATER_F,
+        C250_MIN_COND_WT_F,
+        C260_MIN_METERING_WT_F,
     }
 }

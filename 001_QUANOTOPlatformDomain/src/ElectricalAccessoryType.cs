@@ -7,6 +7,7 @@ namespace QUANOTO.Platform.Domain
 	{
 		ControlCircuit,
 		SumpHeater,
-		VestibuleHeater
+		VestibuleHeater,
+		ControlPanel,
 	}
 }

@@ -9,5 +9,6 @@ namespace QUANOTO.Platform.Domain
         Preheat = 2,
         Unknown,
         ClearStreamHeat,
+        Main = PrimaryHeater,
     }
 }

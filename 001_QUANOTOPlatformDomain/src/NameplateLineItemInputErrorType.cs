@@ -10,5 +10,10 @@ namespace QUANOTO.Platform.Domain
         Generic_RunLoadAmperageInvalid,
         Generic_LockedRotorAmperageInvalid,
         Generic_ModesNotSet,
+        FLA_LessThanOne,
+        FLA_Missing,
+        LRA_LessThanOne,
+        NoOperatingStateSelected,
+        RLA_LessThanOne,
     }
 }

@@ -8,5 +8,8 @@ namespace QUANOTO.Platform.Domain
         PowerPoint1 = 1,
         PowerPoint2 = 2,
         PowerPoint3 = 3,
+        Point1 = PowerPoint1,
+        Point2 = PowerPoint2,
+        Point3 = PowerPoint3,
     }
 }

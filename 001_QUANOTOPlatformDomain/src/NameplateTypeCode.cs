@@ -7,5 +7,7 @@ namespace QUANOTO.Platform.Domain
         /// </summary>
         Electric = 0,
         Gas = 1,
+        S,
+        W,
     }
 }

@@ -30,5 +30,17 @@ namespace QUANOTO.Platform.Domain
         MinimumRoomAreaTitle4,
         Model,
         Notes,
+        Columns_Heights_ft,
+        Columns_Heights_m,
+        Columns_MaxCharge_oz,
+        Columns_MinAir_Qmin,
+        Columns_MinAir_cfm,
+        Columns_MinArea_H1interp1_ft2,
+        Columns_MinArea_H1interp2_ft2,
+        Columns_MinArea_H2interp1_ft2,
+        Columns_MinArea_H2interp2_ft2,
+        Footer_MinAir_Notes,
+        Footer_MinAir_Qmin,
+        Footer_MinAir_ResistanceHeating_Notes,
     }
 }

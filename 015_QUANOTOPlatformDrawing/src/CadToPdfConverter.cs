@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using QUANOTO.Platform.Drawing.Model;
-using QUANOTO.Platform.Drawing.Model.Acad;
 using WW.Cad.Base;
 using WW.Cad.Drawing;
 using WW.Cad.IO;

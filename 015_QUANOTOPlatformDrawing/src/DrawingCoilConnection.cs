@@ -1,5 +1,4 @@
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Extensions;
 using System;
 using WW.Cad.Model.Entities;
 

@@ -4,7 +4,6 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Drawing.Enum;
 using QUANOTO.Platform.Drawing.Model;
-using QUANOTO.Platform.Drawing.Translator;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Extension;
 using PdfSharp.Drawing;

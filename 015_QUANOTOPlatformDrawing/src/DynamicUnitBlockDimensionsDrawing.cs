@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Extensions.WW;
 using QUANOTO.Platform.Drawing.Model;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;

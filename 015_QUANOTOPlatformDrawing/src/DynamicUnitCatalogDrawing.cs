@@ -1,11 +1,9 @@
-using QUANOTO.Platform.Drawing.Extension;
 using QUANOTO.Platform.Drawing.Model;
 using QUANOTO.Platform.Domain.Enum;
 using Color = WW.Cad.Model.Color;
 using static QUANOTO.Platform.DataAccess.PerformanceDAO;
 using System.Collections.Generic;
 using QUANOTO.Platform.Drawing.Enum;
-using QUANOTO.Platform.Drawing.Utility;
 using System;
 using System.Linq;
 using WW.Cad.Model.Entities;

@@ -1,12 +1,10 @@
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Domain.Helper;
 using QUANOTO.Platform.Drawing.Enum;
 using QUANOTO.Platform.Drawing.Model;
 using Color = WW.Cad.Model.Color;
 using static QUANOTO.Platform.DataAccess.PerformanceDAO;
 using QUANOTO.Platform.Extension;
-using ExtensionMethods = QUANOTO.Platform.Drawing.Extension;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
 using System;
@@ -21,7 +19,6 @@ using WW.Collections.Generic;
 using WW.Math.Geometry;
 using WW.Math;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Drawing.Extension;
 using WW.Cad.Model.Objects.MLeader;
 
 namespace QUANOTO.Platform.Drawing

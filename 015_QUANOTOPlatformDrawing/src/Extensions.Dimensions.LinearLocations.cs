@@ -1,4 +1,3 @@
-using QUANOTO.Platform.Domain.Insight.Extensions;
 
 namespace QUANOTO.Platform.Drawing
 {

@@ -14,4 +14,9 @@ public enum PlatformFileType
     DXF = Dxf,
     DWG = Dwg,
     PDF = Pdf,
+    Unknown,
+    DxfAscii = Dxf,
+    CAD = Dwg,
+    CAD_AUTOCAD80 = Dxf,
+    DOC = Pdf,
 }

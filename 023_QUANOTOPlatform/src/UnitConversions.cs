@@ -9,6 +9,9 @@ namespace QUANOTO.Platform;
 /// </summary>
 internal static class UnitConversions
 {
+    internal const double OZ_TO_KG = 0.028349523125;
+    internal const double Ft2ToM2 = 0.09290304;
+    internal const double mSQUARED_TO_ftSQUARED = 1 / Ft2ToM2;
     /// <summary>
     /// Format string for an unknown input unit; {0} receives the unit's enum name.
     /// </summary>

@@ -67,4 +67,10 @@ internal enum UnitType
     DynamicViscosity = ViscosityDynamic,
     SpecificHeatCapacityConstantPressure = SpecificHeat,
     ThermalConductivity = ConductivityThermal,
+    Volts = Voltage,
+    VOLUMETRIC_FLOW = FlowRateVolumetric,
+    TemperatureChange = TemperatureDifferential,
+    POWER = Power,
+    Number = Dimensionless,
+    Airflow = FlowRateVolumetric,
 }

@@ -124,7 +124,7 @@ public sealed partial class PerformanceDAO
         return data.SingleOrDefault();
     }
 
-    internal CondenserBankFanDefinition GetCondenserBankFan(string model, F fsAH, F? fsCU)
+    internal CondenserBankFanDefinition GetCondenserBankFan(string model, F fsAH, F? fsCU = null)
     {
         // The condensing-unit feature string takes precedence whenever it is given. It is used for
         // the voltage filter, for the error report and for the motor lookup.

@@ -98,6 +98,12 @@ public class PerformanceDbContext(DbContextOptions options) : DbContext(options)
     public DbSet<VersionDefinition> Version { get; set; }
     public DbSet<WeightDefinition> Weight { get; set; }
     public DbSet<SplitReheatValidationBypass> WhiteListPair { get; set; }
+    public DbSet<Pump> Pump { get; set; }
+    public DbSet<PumpData> PumpData { get; set; }
+    public DbSet<PumpMotorFeatureMatrix> PumpMotorFeatureMatrix { get; set; }
+    public DbSet<PumpMotorGroup> PumpMotorGroup { get; set; }
+    public DbSet<PumpQuantity> PumpQuantity { get; set; }
+    public DbSet<PumpSizeFeatureMatrix> PumpSizeFeatureMatrix { get; set; }
 
     /// <summary>
     /// Production and Sqlite open the SQLite file at Static.PerformanceDbFileLocation; no SQL Server
@@ -111,6 +117,9 @@ public class PerformanceDbContext(DbContextOptions options) : DbContext(options)
 
     protected override void OnModelCreating(ModelBuilder modelBuilder)
     {
+        // Lookup tables that no set reads but the catalogue holds.
+        modelBuilder.Entity<CompressorTypeDefinition>();
+        modelBuilder.Entity<MotorTypeDefinition>();
         foreach (var entity in modelBuilder.Model.GetEntityTypes())
         {
             // Keys join as numbers, so they keep their own type.

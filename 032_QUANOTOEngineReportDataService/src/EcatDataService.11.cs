@@ -1,16 +1,11 @@
-using QUANOTO.Configuration;
 using QUANOTO.UnitControls;
-using QUANOTO.Domain.DataAccessObject;
-using QUANOTO.Domain.Entity.Table;
 using QUANOTO.Domain.Extension;
-using QUANOTO.Engine.Report.DataService.Base;
 using QUANOTO.Engine.Report.DataService.Model;
 using QUANOTO.Extensions;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Krypto.LibNetStandard;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Extensions;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;
@@ -18,7 +13,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Runtime.InteropServices;
-using QUANOTO.Engine.Controls.Base;
 using Newtonsoft.Json;
 namespace QUANOTO.Engine.Report.DataService
 {

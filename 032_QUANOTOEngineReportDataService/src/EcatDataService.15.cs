@@ -1,13 +1,9 @@
 using QUANOTO.Engine.Report.DataService.Model;
 using QUANOTO.Unit.Services;
-using QUANOTO.Unit.Services.Context;
-using QUANOTO.Unit.Services.Variables;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Domain.Enum;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using Microsoft.Extensions.Logging;
-using QUANOTO.Engine.Report.DataService.Model.Procedure;
 using System.Data;
 
 using UnitOptions = QUANOTO.FeatureStrings.Options;

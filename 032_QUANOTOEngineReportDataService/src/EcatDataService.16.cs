@@ -1,14 +1,9 @@
-using QUANOTO.Engine.Report.DataService.Base;
 using QUANOTO.Engine.Report.DataService.Model;
-using QUANOTO.Engine.Report.Logging;
-using QUANOTO.Engine.Report.Payload;
-using QUANOTO.FeatureConditioning;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Unit.Services.Factories;
-using Microsoft.Extensions.Configuration.UserSecrets;
 
 namespace QUANOTO.Engine.Report.DataService;
 

@@ -1,23 +1,15 @@
-using QUANOTO.DataAccess.ErpContext;
-using QUANOTO.Domain.Enum;
 using QUANOTO.Domain.Extension;
-using QUANOTO.Engine.Report.Application.Services.Interfaces;
 using QUANOTO.Engine.Report.DataService.Model;
 using QUANOTO.Extensions;
-using QUANOTO.Platform.Domain.Objects.Extensions;
 using QUANOTO.Unit.Services;
 using System.Data;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Objects;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using QUANOTO.DataAccess.Enum;
-using QUANOTO.Platform.Domain.Objects.UnitHierarchy;
 using QUANOTO.DataAccess.Models.Domain;
-using QUANOTO.Engine.Report.DataService.Model.AcaConfigGui;
 using QUANOTO.Platform.Domain.Enum;
 using OrderDetail = QUANOTO.DataAccess.Models.Domain.OrderDetail;
-using static QUANOTO.Engine.Report.DataService.ACA.Email.AcaEmailDataService;
 
 namespace QUANOTO.Engine.Report.DataService;
 

@@ -8,13 +8,8 @@ using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Domain.Extension;
 using QUANOTO.DataAccess.Models;
 using Microsoft.Extensions.Logging;
-using QUANOTO.Platform.Domain.Objects.FeatureConditioning;
-using QUANOTO.Domain.KeyedObject;
-using QUANOTO.FeatureConditioning;
 using QUANOTO.Platform.Domain;
 using QUANOTO.DataAccess.Repository.Models.Domain;
-using QUANOTO.DataAccess.Repository.Models.DTO;
-using Microsoft.Extensions.Configuration.UserSecrets;
 using QUANOTO.DataAccess.Repository.Models.IO;
 using QUANOTO.Unit.Services;
 

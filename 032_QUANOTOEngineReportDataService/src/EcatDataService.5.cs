@@ -5,7 +5,6 @@ using Microsoft.Extensions.Logging;
 using QUANOTO.Domain.Extension;
 using QUANOTO.Extensions;
 using QUANOTO.Engine.Report.DataService.Model;
-using QUANOTO.Engine.Report.DataService.Model.Enums;
 using QUANOTO.Ecat.Domain.Objects;
 
 namespace QUANOTO.Engine.Report.DataService

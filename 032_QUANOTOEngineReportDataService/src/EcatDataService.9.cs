@@ -2,33 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QUANOTO.Domain;
-using QUANOTO.Enums.Ecat.Domain;
-using QUANOTO.Enums.Platform.Domain;
 using QUANOTO.Extensions;
-using QUANOTO.Helper;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Engine.Report.DataService.Model;
 using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DataAccess.Models.Domain;
-using QUANOTO.DataAccess.Models.Models;
-using QUANOTO.DataAccess.Models.IO;
 using Newtonsoft.Json;
-using QUANOTO.Models.DataAccess;
-using QUANOTO.Report.DataService;
-using QUANOTO.Engine.Report.Enums;
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models.IO;
 using System.Net.NetworkInformation;
-using QUANOTO.ApplicationConfiguration;
 using Microsoft.Extensions.Logging;
-using QUANOTO.FeatureConditioning;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Enums.Ecat.Application;
 using Microsoft.Extensions.DependencyInjection.Extensions;
-using QUANOTO.Unit.Services.UnitLookup;
-using QUANOTO.Enums.Unit.Services;
 
 namespace QUANOTO.Engine.Report.DataService
 {

@@ -1,4 +1,3 @@
-using QUANOTO.BaseCore.Helpers;
 using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DBKrypto.Lib.Helpers;

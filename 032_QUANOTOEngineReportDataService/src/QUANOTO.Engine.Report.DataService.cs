@@ -1,12 +1,10 @@
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.UnitControls.Constants;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using QUANOTO.Ecat.Domain.Objects;
-using QUANOTO.Ecat.Domain.Extensions;
 using System.Runtime;
 using System.Diagnostics.CodeAnalysis;
 using QUANOTO.Engine.Report.DataService.Model;

@@ -982,7 +982,7 @@ namespace QUANOTO.Platform.Services
 		});
 		#endregion
 
-		internal static readonly ReadOnlySet<NameplateLineItemType> ActiveComponentsCooling = new([
+		internal static readonly ReadOnlySet<NameplateLineItemType> ActiveComponentsCooling = new((HashSet<NameplateLineItemType>)[
 			NameplateLineItemType.Preheater,
 			NameplateLineItemType.CondenserPump,
 			NameplateLineItemType.CondenserFan,
@@ -993,7 +993,7 @@ namespace QUANOTO.Platform.Services
 			NameplateLineItemType.TransformerMotor,
 		]);
 
-		internal static readonly ReadOnlySet<NameplateLineItemType> ActiveComponentsHeating = new([
+		internal static readonly ReadOnlySet<NameplateLineItemType> ActiveComponentsHeating = new((HashSet<NameplateLineItemType>)[
 			NameplateLineItemType.Preheater,
 			NameplateLineItemType.SupplyFanMotor,
 			NameplateLineItemType.GasPreheaterFanMotor,
@@ -1010,7 +1010,7 @@ namespace QUANOTO.Platform.Services
 			NameplateLineItemType.TransformerMotor,
 		]);
 
-		internal static readonly ReadOnlySet<NameplateLineItemType> ActiveComponentsSimultaneousCompressorAndHeating = new([
+		internal static readonly ReadOnlySet<NameplateLineItemType> ActiveComponentsSimultaneousCompressorAndHeating = new((HashSet<NameplateLineItemType>)[
 			NameplateLineItemType.Preheater,
 			NameplateLineItemType.SupplyFanMotor,
 			NameplateLineItemType.GasPreheaterFanMotor,

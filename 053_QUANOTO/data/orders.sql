@@ -629,10 +629,9 @@ create table "CustomerJobRelation"
 create table "Version"
 (
     "Id" INTEGER NOT NULL,
-    "VersionNbr" NUMERIC,
-    "UpdateDate" DATETIME,
-    "PriceVersionNbr" TEXT,
-    "PriceVersionDate" DATETIME,
+    "Date" INTEGER,
+    "VersionNo" REAL,
+    "CurrentUpdateId" INTEGER,
     PRIMARY KEY("Id")
 );
 

@@ -158,5 +158,13 @@ namespace QUANOTO.Platform.Domain.Exceptions
         _99,
         _100,
         _104,
+        NameplateConstantsMTDF_CannotHaveFLA_AndRLA,
+        NameplateConstantsMTDF_MustHaveEitherFLA_OrRLA,
+        No_A2L_Heater_Definition,
+        No_A2L_Heater_Selection_Master,
+        No_Heater_Selection_Master,
+        No_Supplemental_Heater_Definition,
+        No_Supplemental_Heater_Selection_Master,
+        Too_Many_Heaters,
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Galmenix.Parser;
 using System.Collections.Concurrent;
 
 namespace Galmenix.Units

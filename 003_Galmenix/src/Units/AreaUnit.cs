@@ -1,6 +1,5 @@
 using System;
 
-using Galmenix.Parser;
 
 namespace Galmenix.Units
 {

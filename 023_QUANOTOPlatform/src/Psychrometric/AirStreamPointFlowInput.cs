@@ -10,5 +10,6 @@ namespace QUANOTO.Platform.Psychrometric
         ACFM,
         SCFM,
         SCFMa,
+        VolumetricFlowRate = SCFM,
     }
 }

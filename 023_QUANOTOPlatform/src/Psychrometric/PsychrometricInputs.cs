@@ -43,5 +43,6 @@ namespace QUANOTO.Platform.Psychrometric
         WetBulb_RelativeHumidity = WetBulbAndRelativeHumidity,
         Enthalpy_RelativeHumidity = EnthalpyAndRelativeHumidity,
         Enthalpy_HumidityRatio = EnthalpyAndHumidityRatio,
+        DryBulbTemperature = DryBulbAndWetBulb,
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using QUANOTO.Domain.MasterQuote.UnitSARequest;
 using QUANOTO.Krypto.LibNetStandard;
-using QUANOTO.LibNetStandard.ECAT.Model;
 using Newtonsoft.Json;
 
 namespace QUANOTO.Engine.Report.DataService.Model;

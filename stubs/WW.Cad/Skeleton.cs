@@ -1,0 +1,11 @@
+// Stand-in for the WW.Cad CAD library: type skeleton.
+namespace WW { public static class WWLicense { } }
+namespace WW.Math { public struct Point2D{} public struct Point3D{} public struct Vector2D{} public struct Vector3D{} public struct Matrix4D{} public struct Bounds2D{} public class Bounds3D{} public struct Size2D{} public static class Transformation4D{} }
+namespace WW.Drawing { public interface IFontFileLoader{} public class FileInfo{} public struct ArgbColor{} }
+namespace WW.Cad.Base { public class CloneContext{} public enum ReferenceResolutionType{StandardReferences} }
+namespace WW.Cad.Drawing { public class GraphicsConfig{} public class BoundsCalculator{} public static class PaperSizes{} public interface IPlotStyle{} public interface IPlotPropertyOwner{} public class DrawContext{} }
+namespace WW.Cad.IO { public static class DwgReader{} public class DxfReader{} public static class DwgWriter{} public static class DxfWriter{} public class PdfExporter{} }
+namespace WW.Cad.Model { public class DxfModel{} public struct Color{} public struct EntityColor{} public enum DxfVersion{AutoCad2018} public class DxfMessageCollection{} public static class DxfUtil{} }
+namespace WW.Cad.Model.Entities { public abstract class DxfEntity{} public class DxfText:DxfEntity{} public class DxfMText:DxfEntity{} public class DxfInsert:DxfEntity{} public class DxfDimension:DxfEntity{} public class DxfLine:DxfEntity{} public class DxfLwPolyline:DxfEntity{} public class DxfCircle:DxfEntity{} public class DxfPoint:DxfEntity{} public class DxfSolid:DxfEntity{} public class DxfHatch:DxfEntity{} public class DxfViewport:DxfEntity{} public class DxfTable:DxfEntity{} public class DxfMLeader:DxfEntity{} public class DxfEntityCollection{} public enum TextHorizontalAlignment{Left} public enum TextVerticalAlignment{Baseline} public enum AttachmentPoint{TopLeft} public class DxfValueFormat{} public class DxfTableCellRange{} }
+namespace WW.Cad.Model.Tables { public class DxfBlock{} public class DxfLayer{} public class DxfLineType{} public class DxfTextStyle{} public class DxfDimensionStyle{} public class DxfVPort{} public class DxfMLineStyle{} public class DxfDimensionStyleOverrides{} public enum FractionFormat{Undefined} public class DxfBlockCollection{} }
+namespace WW.Cad.Model.Objects { public class DxfLayout{} public class DxfPattern{} }
