@@ -381,7 +381,7 @@ internal static class DrawingFactory
         // Which unit-related drawings can potentially be added here?
         if (drawingMethods.Contains(DrawingMethod.DynamicUnitBlocks))
         {
-            dynamicDrawings.Add(new DynamicUnitBlocksDrawing(engine, package, dao));
+            dynamicDrawings.Add(new DynamicUnitBlocksDrawing_Blocks(engine, package, dao));
         }
         else if (drawingMethods.Contains(DrawingMethod.DynamicUnitCatalog))
         {

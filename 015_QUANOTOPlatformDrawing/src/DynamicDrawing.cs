@@ -11,8 +11,6 @@ using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using WW.Cad.Model.Tables;
 using WW.Math;
-using SWMRACH4FeatureString = QUANOTO.FeatureStrings.SWMRACH4FeatureString;
-using SWMRDACH4FeatureString = QUANOTO.FeatureStrings.SWMRDACH4FeatureString;
 
 namespace QUANOTO.Platform.Drawing
 {

@@ -6,7 +6,6 @@ using QUANOTO.Platform.Domain.Objects;
 using Microsoft.Extensions.Logging;
 using System.Data;
 
-using UnitOptions = QUANOTO.FeatureStrings.Options;
 
 namespace QUANOTO.Engine.Report.DataService
 {

@@ -516,7 +516,7 @@ public partial class EcatDataService : IEcatDataService
     /// </summary>
     private IEnumerable<OrderSPAInfo> GetSPAInfo(DataTable dtbSPA)
     {
-        return dtbSPA.ToWith<List<OrderSPAInfo>>(new()
+        return dtbSPA.ToWith<List<OrderSPAInfo>>(mapping: new()
         {
             {
                 typeof(OrderSPAInfo),

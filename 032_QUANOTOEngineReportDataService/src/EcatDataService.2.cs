@@ -92,13 +92,13 @@ public partial class EcatDataService : IEcatDataService
             // One shared multiplier across all lines is treated as a job multiplier and the
             // header's RepMult is shown instead of the line value. With no lines neither branch
             // runs and Multiplier keeps its prior value.
-            if (result.OrderDetailsDomain.Count != 0 &&
+            if (result.OrderDetailsDomain.Count() != 0 &&
                 result.OrderDetailsDomain.DistinctBy(n => n.Multiplier).Count() == 1)
             {
                 result.Multiplier = result.OrderHeaderDomain.RepMult;
                 result.IsJobMultiplier = true;
             }
-            else if (result.OrderDetailsDomain.Count != 0 &&
+            else if (result.OrderDetailsDomain.Count() != 0 &&
                      result.OrderDetailsDomain.DistinctBy(n => n.Multiplier).Count() > 1)
             {
                 // Several multipliers give a plain average per line, not weighted by quantity or

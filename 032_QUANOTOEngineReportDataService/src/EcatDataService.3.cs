@@ -6,6 +6,7 @@ using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Domain.Extension;
+using QUANOTO.Extensions;
 using QUANOTO.DataAccess.Models;
 using Microsoft.Extensions.Logging;
 using QUANOTO.Platform.Domain;

@@ -205,7 +205,7 @@ namespace QUANOTO.Engine.Report.DataService
         {
             SqliteConnection sqlite_conn = null;
 
-            string connectionString = "data source = " + _ecatDbPath + ";Version=3;New=True;Compress=True;";
+            string connectionString = "data source = " + _ecatDbPath;
             try
             {
                 sqlite_conn = new SqliteConnection(connectionString);

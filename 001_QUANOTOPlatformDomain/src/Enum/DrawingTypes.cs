@@ -26,5 +26,26 @@ namespace QUANOTO.Platform.Domain.Enum
         /// beyond bit 10.
         /// </summary>
         AllDrawings = -1,
+        None = NotSet,
+        Unknown = NotSet,
+        All = AllDrawings,
+        Primary = Unit,
+        PipingSchematic = Piping,
+        CurbManual = Curb,
+        UnitWeights = CornerWeights,
+        DynamicUnitConnections = UnitConnections,
+        UnitBlockDimensionsDrawing = UnitBlockDimensions,
+        A2LSafetyRequirements = A2LSafetyRequirementsChart,
+        UnitWiring = 1 << 11,
+        UnitDetails = 1 << 12,
+        UnitConnectionDetails = 1 << 13,
+        CurbDetails = 1 << 14,
+        Construction = 1 << 15,
+        ElectricalPrint = 1 << 16,
+        ShopDrawing = 1 << 17,
+        PartDrawing = 1 << 18,
+        Bom = 1 << 19,
+        Ecatalog = 1 << 20,
+        CAT_PREPRIN = 1 << 21,
     }
 }

@@ -50,12 +50,12 @@ namespace QUANOTO.Engine.Report.DataService.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        ///   Looks up a localized resource of type System.Byte[].
         /// </summary>
-        internal static System.Drawing.Bitmap QuanotoLogo {
+        internal static byte[] QuanotoLogo {
             get {
                 object obj = ResourceManager.GetObject("QuanotoLogo", resourceCulture);
-                return ((global::System.Drawing.Bitmap)(obj));
+                return ((byte[])(obj));
             }
         }
         

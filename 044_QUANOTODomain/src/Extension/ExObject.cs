@@ -175,6 +175,12 @@ public static class ExObject
         }
     }
 
+    /// <summary>
+    /// The same conversion with a default of the target type, so T comes from the default:
+    /// row["Id"].To("0") gives a string.
+    /// </summary>
+    public static T To<T>(this object value, T defaultValue) => value.To<T>((object)defaultValue);
+
     public static T ToWith<T>(
         this object dataSource,
         Dictionary<Type, Dictionary<string, string>> mapping = null,

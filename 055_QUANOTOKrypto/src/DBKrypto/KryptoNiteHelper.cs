@@ -36,8 +36,22 @@ namespace QUANOTO.DBKrypto.Lib.Helpers
             };
             if (IsEncrypted(database))
                 builder.Password = ConsoleAuthHelper.QuanotoSqlitePassword;
-            return new SqliteConnection(builder.ToString());
+            var connection = new SqliteConnection(builder.ToString());
+            // The databases' SQL writes some text values in double quotes, which this SQLite build
+            // reads as identifiers unless the legacy double-quoted strings are switched on (DML and
+            // DDL) each time the connection opens.
+            connection.StateChange += (_, e) =>
+            {
+                if (e.CurrentState == System.Data.ConnectionState.Open)
+                {
+                    SQLitePCL.raw.sqlite3_db_config(connection.Handle, SqliteDbConfigDqsDml, 1, out int _);
+                    SQLitePCL.raw.sqlite3_db_config(connection.Handle, SqliteDbConfigDqsDdl, 1, out int _);
+                }
+            };
+            return connection;
         }
+
+        private const int SqliteDbConfigDqsDml = 1013, SqliteDbConfigDqsDdl = 1014;
 
         public static bool Encrypt(string database)
         {

@@ -11,7 +11,7 @@ namespace Energy.Tests.AdeeapDialogs
     /// <summary>
     /// The building wizard run from the main window's Building button in detailed mode: every step
     /// is answered as a user would, and the building that comes back is checked together with the
-    /// geometry the library builds from it.
+    /// geometry the library builds from it and the default systems generated for it.
     /// </summary>
     public class BuildingWizardTests
     {
@@ -19,12 +19,14 @@ namespace Energy.Tests.AdeeapDialogs
         public void WizardBuildsTheChosenShapeWithItsZonesAndSurfaces()
         {
             SimpleBuildingClass b = null;
+            ZoneLoadsLib.BuildingData bld = null;
             Ui ui = Ui.Run(() =>
             {
                 AAEPForm eplus = Ui.Main();
                 Ui.Handler(eplus, "detailedToolStripMenuItem_Click");
                 Ui.Handler(eplus, "btnBuilding_Click");
                 b = Ui.Field<SimpleBuildingControl>(eplus, "sbc").sbc;
+                bld = Ui.Field<ZoneLoadsLib.BuildingData>(eplus, "bld");
             }, (f, n) =>
             {
                 if (f is SimpleBuildingForm) { Ui.Set(f, "nstoreys", "2"); Ui.Set(f, "g_zonetype", "2"); Ui.Set(f, "g_nstoreys", "2"); }
@@ -32,7 +34,7 @@ namespace Energy.Tests.AdeeapDialogs
                 if (f is Form149) { Ui.Set(f, "f0_windown_0", "3"); Ui.Set(f, "f1_windown_0", "3"); }
                 if (f is Form22) Ui.Set(f, "l0_wattsperarea", "9.5");
                 if (f is TemplateStepForm) Ui.Click(f, "button4");
-                else if (f is Form160) Ui.Click(f, "button9");
+                else if (f is Form160) Ui.Click(f, "OKbutton");
                 else return false;
                 return true;
             });
@@ -48,6 +50,11 @@ namespace Energy.Tests.AdeeapDialogs
             Assert.Equal(3, first.surfaces[3].nwindows);
             Assert.Equal(b.zonenames[8], first.zonename);
             Assert.True(first.nsurfaces >= 6);
+            // New defaults for a two-storey office: its two systems serve every zone, at the
+            // per-area supply rate of the defaults file (1.2 cfm/ft2 for perimeter zones).
+            Assert.Equal(2, bld.nsystems);
+            Assert.True(bld.systems[1].StoZ.ZoneConnect[15]);
+            Assert.Equal(1.2 * bld.zones[0].Value[0], bld.systems[0].dsZoneParms[0].SupplyCFM, 6);
         }
     }
 }

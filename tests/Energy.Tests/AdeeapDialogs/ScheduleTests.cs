@@ -11,7 +11,8 @@ namespace Energy.Tests.AdeeapDialogs
 {
     /// <summary>
     /// The schedule list (Form19) as the cooling coil step opens it from a system's editor: a
-    /// schedule is added, its hours edited in the day editor, and the library file rewritten.
+    /// schedule is added, its hours edited in the day editor (which first refuses a schedule that
+    /// leaves day types out), and the library file rewritten.
     /// </summary>
     public class ScheduleTests
     {
@@ -58,8 +59,15 @@ namespace Energy.Tests.AdeeapDialogs
                 else if (f is Form19) Ui.Click(f, "button10");
                 else if (f is Form13) { Ui.Set(f, "tbName", "Night Setback"); Ui.Click(f, "button1"); }
                 else if (f is Form14) Ui.Click(f, n == 0 ? "EditButton" : "button10");
+                else if (f is Form44 && n == 0)
+                {
+                    // A day page that covers no day type is refused, and the schedule stays open.
+                    foreach (CheckBox c in Ui.Get<UserControl2>(f, "userControl21").Controls) { c.Tag = c.Checked; c.Checked = false; }
+                    Ui.Click(f, "button10");
+                }
                 else if (f is Form44)
                 {
+                    foreach (CheckBox c in Ui.Get<UserControl2>(f, "userControl21").Controls) c.Checked = (bool)c.Tag;
                     UserControl1 day = Ui.Get<UserControl1>(f, "userControl11");
                     Ui.Set(day, "hour0", "6");
                     Ui.Set(day, "hour1", "20");
@@ -69,7 +77,7 @@ namespace Energy.Tests.AdeeapDialogs
                 else return false;
                 return true;
             });
-            Assert.Empty(ui.Warnings);
+            Assert.Equal(new[] { "The Schedule is not defined for all day types" }, ui.Warnings.Select(w => w.Replace("OK", "").Trim()));
             Assert.Equal("Night Setback", system.systemunitary.coolingcoilschedule);
             string idf = File.ReadAllText(Path.Combine(work, "Schedules.idf"));
             string added = idf.Substring(idf.IndexOf("Night Setback"));

@@ -116,10 +116,15 @@ namespace Energy.Tests.AdeeapRun
                     Ui.Click(f, "button1");
                     Ui.Click(f, "button4");
                 });
-                ui.Expect("Form95", f => Ui.Click(f, "OKbutton"));
+                ui.Expect("Form95", f =>
+                {
+                    Ui.Get<System.Windows.Forms.TextBox>(f, "plant1_plantcost").Text = "250000";
+                    Ui.Click(f, "OKbutton");
+                });
                 Ui.Click(main, "btnPlant");
-                object ap = Ui.Field(main, "ap");
-                Assert.Equal(2, (int)Ui.Field(ap, "nplants"));
+                var ap = (EnergyPlusLibrary.Allplants)Ui.Field(main, "ap");
+                Assert.Equal(2, ap.nplants);
+                Assert.Equal(250000, ap.plants[1].plantcost);
                 Ui.Menu(main, "hourlyToolStripMenuItem");
                 ui.File(Path.Combine(dir, "Office.idf"));
                 Ui.Menu(main, "runEnergyPCToolStripMenuItem");

@@ -32,7 +32,7 @@ namespace LorlaFen.AHRI
         {
             string FilePath ;
             int ExceptionID = default(int);
-            string ExceptionFlag = default(string);
+            string ExceptionFlag = "default";
             FunctionDLLInputs Plate = new FunctionDLLInputs(default(UnitsOfMeasure));
             // outputs is read from Plate.CalcOutputs before the calculation, so the results below
             // are read through this reference after the calculation fills it.

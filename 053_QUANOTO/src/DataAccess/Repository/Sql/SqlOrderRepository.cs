@@ -100,6 +100,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         long count = 0;
 
                         DbTransaction ts = BeginTransaction();
+                        cmd.Transaction = ts;
 
                         using (DbDataReader ordDtlReader = cmd.ExecuteReader())
                         {
@@ -219,6 +220,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     long count = 0;
 
                     DbTransaction ts = BeginTransaction();
+                    cmd.Transaction = ts;
 
                     using (DbDataReader ordDtlReader = cmd.ExecuteReader())
                     {

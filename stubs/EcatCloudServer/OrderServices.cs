@@ -1,0 +1,125 @@
+// Stand-in for the WCF order and authentication services (AuthenticationService.svc,
+// OrderService.svc, JSON over POST), not to be had here. Users come from the data file's
+// "platformusers" section ([{UserGuid, UserName, Password, FullName, Email, RepNumber, FirmName,
+// Roles}]); sign-in hands out a session token that every other call must carry with its UserGuid.
+// Uploaded orders and their sharing are kept in memory. Only the calls the clients make.
+using System.Collections.Concurrent;
+using System.Text.Json.Nodes;
+
+namespace EcatCloudServer;
+
+public static class OrderServices
+{
+    private sealed class StoredOrder
+    {
+        public required Guid Owner;
+        public required JsonObject Order;
+        public readonly ConcurrentDictionary<Guid, string> SharedWith = new();
+    }
+
+    /// <summary>
+    /// These paths carry their own credentials in the body rather than a bearer token.
+    /// </summary>
+    public static bool Owns(PathString path) => path.Value?.EndsWith(".svc", StringComparison.OrdinalIgnoreCase) == true
+        || path.Value?.Contains(".svc/", StringComparison.OrdinalIgnoreCase) == true;
+
+    public static void Map(WebApplication app, JsonObject data)
+    {
+        var users = (data["platformusers"]?.AsArray() ?? new JsonArray()).Select(u => u!.AsObject()).ToList();
+        var sessions = new ConcurrentDictionary<Guid, Guid>();
+        var orders = new ConcurrentDictionary<Guid, StoredOrder>();
+
+        JsonObject? User(Guid id) => users.FirstOrDefault(u => Id(u["UserGuid"]) == id);
+        // The caller's user, when UserGuid and AuthenticationToken name a live session.
+        Guid? Caller(JsonNode? request) =>
+            sessions.TryGetValue(Id(request?["AuthenticationToken"]), out var user) && user == Id(request?["UserGuid"]) ? user : null;
+        static JsonObject Refused(string reason) => new() { ["IsValid"] = false, ["IsUserAuthorized"] = false, ["FailureReason"] = reason };
+        bool CanRead(StoredOrder o, Guid user) => o.Owner == user || o.SharedWith.ContainsKey(user);
+
+        app.MapPost("/AuthenticationService.svc/AuthenticateUser", (JsonObject request) =>
+        {
+            var user = users.FirstOrDefault(u => string.Equals(u["UserName"]?.ToString(), request["UserName"]?.ToString(), StringComparison.OrdinalIgnoreCase)
+                && u["Password"]?.ToString() == request["Password"]?.ToString());
+            if (user is null)
+                return Results.Json(Refused("Invalid user name or password."));
+            var token = Guid.NewGuid();
+            sessions[token] = Id(user["UserGuid"]);
+            return Results.Json(new JsonObject
+            {
+                ["IsValid"] = true,
+                ["IsUserAuthorized"] = true,
+                ["UserGuid"] = user["UserGuid"]?.ToString(),
+                ["AuthenticationToken"] = token.ToString(),
+                ["Device"] = request["Device"]?.DeepClone(),
+                ["ECATVersion"] = request["EcatVersion"]?.DeepClone(),
+                ["UserName"] = user["UserName"]?.DeepClone(),
+                ["Email"] = user["Email"]?.DeepClone(),
+                ["Roles"] = user["Roles"]?.DeepClone(),
+                ["FullName"] = user["FullName"]?.DeepClone(),
+                ["RepNumber"] = user["RepNumber"]?.DeepClone(),
+            });
+        });
+
+        // An order is stored under its OrderGuid; one that another user holds and has not shared
+        // with the caller is refused as a duplicate.
+        app.MapPost("/OrderService.svc/OrderUpload", (JsonObject request) =>
+        {
+            if (Caller(request) is not { } user) return Results.Json(Refused("Not authorized."));
+            var order = request["OrderTransfer"]?.AsObject();
+            if (order is null) return Results.Json(new JsonObject { ["IsValid"] = false, ["IsUserAuthorized"] = true, ["FailureReason"] = "No order." });
+            var guid = Id(order["OrderGuid"]);
+            if (orders.TryGetValue(guid, out var existing) && !CanRead(existing, user))
+                return Results.Json(new JsonObject
+                {
+                    ["IsValid"] = false, ["IsUserAuthorized"] = true,
+                    ["DuplicatedEntities"] = new JsonArray(new JsonObject { ["Name"] = "Order", ["Guid"] = guid.ToString() })
+                });
+            var stored = new StoredOrder { Owner = existing?.Owner ?? user, Order = (JsonObject)order.DeepClone() };
+            foreach (var s in existing?.SharedWith ?? new ConcurrentDictionary<Guid, string>()) stored.SharedWith[s.Key] = s.Value;
+            orders[guid] = stored;
+            return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true, ["DuplicatedEntities"] = new JsonArray() });
+        });
+
+        app.MapPost("/OrderService.svc/GetOrderByAsync", (JsonObject request) =>
+        {
+            if (Caller(request) is not { } user) return Results.Json(Refused("Not authorized."));
+            if (!orders.TryGetValue(Id(request["OrderGuid"]), out var o) || !CanRead(o, user))
+                return Results.Json(new JsonObject { ["IsValid"] = false, ["IsUserAuthorized"] = true, ["FailureReason"] = "Order not found." });
+            return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true, ["Order"] = o.Order.DeepClone() });
+        });
+
+        // Every listed user gets every listed order; only the owner may share.
+        app.MapPost("/OrderService.svc/SaveSharedOrderUser", (JsonObject request) =>
+        {
+            if (Caller(request) is not { } user) return Results.Json(Refused("Not authorized."));
+            var list = (request["OrderGuids"]?.AsArray() ?? new JsonArray()).Select(Id).ToList();
+            if (list.Any(g => !orders.TryGetValue(g, out var o) || o.Owner != user))
+                return Results.Json(new JsonObject { ["IsValid"] = false, ["IsUserAuthorized"] = true, ["FailureReason"] = "Only the owner may share an order." });
+            foreach (var g in list)
+                foreach (var u in request["Users"]?.AsArray() ?? new JsonArray())
+                    if (User(Id(u?["UserId"])) is not null)
+                        orders[g].SharedWith[Id(u?["UserId"])] = u?["AccessLevel"]?.ToString() ?? "ReadOnly";
+            return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true });
+        });
+
+        // The owner and the users each order is shared with, under the service's column names.
+        app.MapPost("/OrderService.svc/GetUsersBySharedOrder", (JsonObject request) =>
+        {
+            if (Caller(request) is not { } user) return Results.Json(Refused("Not authorized."));
+            var result = new JsonArray();
+            foreach (var g in (request["OrderGuids"]?.AsArray() ?? new JsonArray()).Select(Id))
+                if (orders.TryGetValue(g, out var o) && CanRead(o, user))
+                    foreach (var (id, level) in o.SharedWith.Select(s => (s.Key, s.Value)).Prepend((o.Owner, "Owner")))
+                        if (User(id) is { } u)
+                            result.Add(new JsonObject
+                            {
+                                ["UserId"] = id.ToString(), ["UserFullName"] = u["FullName"]?.DeepClone(), ["Email"] = u["Email"]?.DeepClone(),
+                                ["RepNumber"] = u["RepNumber"]?.DeepClone(), ["Firm_Name"] = u["FirmName"]?.DeepClone(),
+                                ["IsCurrentOwner"] = id == o.Owner, ["AccessLevel"] = level, ["OrderGuid"] = g.ToString()
+                            });
+            return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true, ["Users"] = result });
+        });
+    }
+
+    private static Guid Id(JsonNode? node) => Guid.TryParse(node?.ToString(), out var g) ? g : Guid.Empty;
+}

@@ -1,0 +1,85 @@
+using QUANOTO.FeatureStrings;
+using QUANOTO.Platform.DataAccess;
+using QUANOTO.Platform.Domain;
+using QUANOTO.Platform.Domain.Enum;
+using QUANOTO.Platform.Domain.Exceptions;
+using QUANOTO.Platform.Services;
+using Xunit;
+
+namespace QUANOTO.Tests.PerformanceDb;
+
+/// <summary>Jobs of the performance database (issue 11), on the shipped QUANOTO.PerformanceData.sqlite.</summary>
+public class PerformanceDbTests
+{
+    internal const string Rooftop = "RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";
+    internal const string AirHandler = "RNA-016-C-0-3-0PA05-00000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";
+    internal const string CondensingUnit = "CFA-002-A-A-3-HA00G:A-A0-00-00-000-0-A000-00E0000-0A0000B";
+
+    private static FeatureString Fs(string code) => FeatureString.CreateInstance(code);
+
+    [Fact]
+    public void Dao_PackagedUnit_FanCompressorCoilsHeaterFilterValidations()
+    {
+        var dao = new PerformanceDAO();
+        var fs = Fs(Rooftop);
+
+        var fan = dao.GetFanAssemblyData_Single(fs, FanScopeEnum.Supply);
+        Assert.Equal("PF-18", fan.Quantity.Fan.Name);
+        Assert.Equal("SFM-5HP", Assert.Single(fan.Motors).MotorName);     // F3E = D
+        Assert.Equal([2000.0, 4000, 6000, 8000], fan.Quantity.Fan.Curve.Select(p => p.CFM));
+
+        var dx = Assert.Single(dao.GetDxSystem(fs));
+        Assert.Equal("CMP-ZX15", dx.CompressorData.Compressor.MotorData!.MotorName);
+        Assert.Equal("EVAP-016", dx.IndoorHeatExchangerData.FinTube.Model);
+        Assert.Equal("COND-016", dx.OutdoorHeatExchangerData.FinTube.Model);
+        Assert.Equal("CFM-1HP", dx.OutdoorFanBank!.OutdoorFanMotor.MotorName);
+
+        var heater = Assert.Single(dao.GetHeaterSelectionMasters(fs, HeaterApplication.Main));
+        Assert.Equal(68.2, heater.Heater!.Input);
+        Assert.NotNull(dao.GetFilter(fs, AirFilterLocation.CoilFilter));
+        Assert.Null(dao.GetFilter(fs, AirFilterLocation.FinalFilter));
+        Assert.Equal(2, dao.GetValidations(fs, ValidationStage.Pre).Count);
+        Assert.Equal(480, dao.GetConstant(ConstantName.MaxRefCharge));
+    }
+
+    [Fact]
+    public void Dao_SplitSystem_JoinsAirHandlerAndCondensingUnitSystems()
+    {
+        var dao = new PerformanceDAO();
+        var dx = Assert.Single(dao.GetDxSystem(Fs(AirHandler), Fs(CondensingUnit)));
+
+        Assert.Equal("EVAP-016", dx.IndoorHeatExchangerData.FinTube.Model);
+        Assert.Equal("COND-CF002", dx.OutdoorHeatExchangerData.FinTube.Model);
+        Assert.Equal("ZX15", dx.CompressorData.Compressor.Model);
+        // The packaged-unit rows (A2-A) are not the air handler's.
+        Assert.Throws<DataNullException>(() => dao.GetDxSystemCondensingUnit(Fs(Rooftop)));
+    }
+
+    [Fact]
+    public void Dao_NoMatchingRow_GivesTheCodedExceptionOrEmpty()
+    {
+        var dao = new PerformanceDAO();
+        var fs = Fs(AirHandler);
+
+        var e = Assert.Throws<DataNullException>(() => dao.GetModelDefaultInputs(fs));
+        Assert.Equal(PlatformExceptionCode.DataModelDefaultInputNotFound, e.ErrorCode);
+        Assert.Empty(dao.GetHeaterSelectionMasters(fs, HeaterApplication.Main));   // no heat
+        Assert.Throws<DataNullException>(() => dao.GetConstant((ConstantName)0));                // not shipped
+    }
+
+    [Fact]
+    public void A2L_MinimumRoomAreaAndAirflow_FromChargeAndHeater()
+    {
+        var (rtu, _) = new PerformanceDataService(Fs(Rooftop), new PerformanceDAO()).GetA2LRequirementsChartData();
+
+        Assert.Equal(184, rtu!.Charges!.ChargeC1_oz);
+        Assert.Equal(4 * 0.09290304 * 3600, rtu.MinimumAirflow_m3HOUR!.Value, 6);   // heater opening area 4 ft2
+        Assert.Equal(173, NameplateHelper.CalculateMinimumRoomArea_ft2(184));
+        Assert.Equal(18671, NameplateHelper.CalculateMinimumCirculationAirflow_cfm(184));
+
+        var (ah, cu) = new PerformanceDataService(Fs(AirHandler), Fs(CondensingUnit), new PerformanceDAO()).GetA2LRequirementsChartData();
+        Assert.Equal(30, ah!.Charges!.ChargeC1_oz);
+        Assert.Equal(Math.Round(210 * 1.1), cu!.Charges!.ChargeC1_oz);   // adjusted charge
+        Assert.Null(ah.MinimumAirflow_cfm);                               // no main heat
+    }
+}
