@@ -6,6 +6,8 @@ namespace QUANOTO.Platform.Domain
 		/// Kinds of certificate rating.
 		/// </summary>
 		WindRating,
-		LiveLoadRating
+		LiveLoadRating,
+		Wind = WindRating,
+		LiveLoad = LiveLoadRating
 	}
 }

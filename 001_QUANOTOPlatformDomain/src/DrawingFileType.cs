@@ -17,7 +17,16 @@ namespace QUANOTO.Platform.Domain
 		UnitBlocks,
 		UnitCatalogBlocks,
 		UnitCatalogView,
-		CurbManual
+		CurbManual,
+		DynamicUnitBlocks = UnitBlocks,
+		DynamicUnitCatalog = UnitCatalogBlocks,
+		DynamicCurbManual = CurbManual,
+		UnitBlocksSpec = UnitBlocks,
+		UnitCatalog = UnitCatalogBlocks,
+		CurbingManual = CurbManual,
+		SoundOnly = CurbManual + 1,
+		DIM,
+		Drawings2021
 	}
 
 	enum DrawingPackageOutputFileType

@@ -26,5 +26,13 @@ namespace QUANOTO.Platform.Domain
         /// </summary>
         BuildingPump = 14,
         RecirculatingPump = 15,
+        None = NotSet,
+        Unknown = NotSet,
+        SupplyFanMotorVfd = SupplyFanVFD,
+        SupplyFanWheel = SupplyFanBlower,
+        ReturnFanMotorVfd = ReturnFanVFD,
+        ReturnFanWheel = ReturnFanBlower,
+        ExhaustFanMotorVfd = ExhaustFanVFD,
+        ExhaustFanWheel = ExhaustFanBlower,
     }
 }

@@ -18,7 +18,7 @@ internal class AssemblyDrawingLoader : ResourceLoader
 		var result = false;
 		try
 		{
-			var assembly = Assembly.GetAssembly(Type.GetType(ResourcePath, throwOnError: true, ignoreCase: true)); ;
+			var assembly = Assembly.GetAssembly(System.Type.GetType(ResourcePath, throwOnError: true, ignoreCase: true)); ;
 			// Matches by suffix ignoring case, so the first resource ending with the name is
 			// taken.
 			var name = assembly!.GetManifestResourceNames().FirstOrDefault(n => n.EndsWith(filename, StringComparison.OrdinalIgnoreCase));

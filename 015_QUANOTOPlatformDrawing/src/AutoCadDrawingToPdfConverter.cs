@@ -9,7 +9,6 @@ using QUANOTO.Platform.Drawing.Model;
 using QUANOTO.Platform.Extension;
 using WW.Cad.Base;
 using WW.Cad.Drawing;
-using WW.Cad.Drawing.GDI;
 using WW.Cad.IO;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
@@ -19,6 +18,12 @@ using WW.Math;
 
 namespace QUANOTO.Platform.Drawing
 {
+    // This converter works in WW's geometry, not in the platform's types of the same names.
+    using Bounds2D = WW.Math.Bounds2D;
+    using Bounds3D = WW.Math.Bounds3D;
+    using Point3D = WW.Math.Point3D;
+    using Size2D = WW.Math.Size2D;
+
     public class AutoCadDrawingToPdfConverter
     {
         private static readonly string DefaultFontFilename = "Arial.ttf";

@@ -59,6 +59,7 @@ internal class CadFontHelper
 			MatchCasing = MatchCasing.CaseInsensitive,
 		};
 
+		if (!Directory.Exists(WindowsFonts)) return new(StringComparer.InvariantCultureIgnoreCase);
 		var folder = new DirectoryInfo(WindowsFonts);
 		var files = folder.EnumerateFiles("*.ttf", options).ToList();
 		var families = new Dictionary<string, FontFile>(2, StringComparer.InvariantCultureIgnoreCase);

@@ -625,7 +625,7 @@ internal class DimensionManager
             if (chain.Contains(dimension)) return;
             if (chain.Position == dimension.Position && chain.End_in.IsClose(dimension.Start_in, 1.0e-9, 0.01))
             {
-                _ = chain.Add(dimension);
+                chain.Add(dimension);
                 return;
             }
         }
@@ -637,7 +637,7 @@ internal class DimensionManager
                 Math.Round(chain.Start_in.Y, 3) == Math.Round(dimension.Start_in.Y, 3) &&
                 !chain.OverlapsDimension(dimension))
             {
-                _ = chain.Add(dimension);
+                chain.Add(dimension);
                 return;
             }
         }
@@ -651,7 +651,7 @@ internal class DimensionManager
             if (chain.Contains(dimension)) return;
             if (chain.Position == dimension.Position && chain.End_in.IsClose(dimension.Start_in, 1.0e-9, 0.01))
             {
-                _ = chain.Add(dimension);
+                chain.Add(dimension);
                 return;
             }
         }
@@ -663,7 +663,7 @@ internal class DimensionManager
                 Math.Round(chain.Start_in.X, 3) == Math.Round(dimension.Start_in.X, 3) &&
                 !chain.OverlapsDimension(dimension))
             {
-                _ = chain.Add(dimension);
+                chain.Add(dimension);
                 return;
             }
         }

@@ -377,7 +377,7 @@ namespace QUANOTO.Platform.Drawing
 
             this.TitleBlock = DrawingEngine.CloneBlock(this.TemplatesModel, this.Model, name, this.Model.TextStyles["TitleBlockStandard"]);
             this.Model.Blocks.Add(this.TitleBlock);
-            this.PaperSpace.Entities.Add(new DxfInsert(this.TitleBlock, new Point3D(0, 0, 0)));
+            this.PaperSpace.Entities.Add(new DxfInsert(this.TitleBlock, WW.Math.Point3D.Zero));
 
             // First throws when no logo block named "QUANOTO_LOGO" or "QUANOTO" came in with the
             // title block; only hatch entities of the logo stay visible.
@@ -393,7 +393,7 @@ namespace QUANOTO.Platform.Drawing
 
             this.TitleBlock = DrawingEngine.CloneBlock(this.TemplatesModel, this.Model, this.LayoutTemplate.BlockName, this.Model.TextStyles["TitleBlockStandard"]);
             this.Model.Blocks.Add(this.TitleBlock);
-            this.PaperSpace.Entities.Add(new DxfInsert(this.TitleBlock, new Point3D(0, 0, 0)));
+            this.PaperSpace.Entities.Add(new DxfInsert(this.TitleBlock, WW.Math.Point3D.Zero));
 
             foreach (var e in this.Model.Blocks.First(b => b.Name == "QUANOTO_LOGO" || b.Name == "QUANOTO").Entities)
             {
@@ -940,6 +940,7 @@ namespace QUANOTO.Platform.Drawing
         internal static WW.Math.Point2D ToWWPoint2D(Point2D point) { return new WW.Math.Point2D(point.X, point.Y); }
         internal static WW.Math.Point3D ToWWPoint3D(Point3D point) { return new WW.Math.Point3D(point.X, point.Y, point.Z); }
         internal static WW.Math.Point3D ToWWPoint3D(Point3DC point) { return new WW.Math.Point3D(point.X, point.Y, point.Z); }
+        internal static WW.Math.Bounds3D ToWWBounds3D(Bounds3D bounds) { return bounds == null ? null : new WW.Math.Bounds3D(ToWWPoint3D(bounds.Min), ToWWPoint3D(bounds.Max)); }
 
         //
         // ENTITIES (STATIC)
@@ -1862,10 +1863,10 @@ namespace QUANOTO.Platform.Drawing
         private static string GetMeasurementText(DxfDimension dimension)
         {
             // Round the dimension
-            RationalFraction rounded = Mathematics.RoundAsImperialFraction(dimension.DimensionStyleOverrides.Rounding, 8, RationalFractionRounding.Nearest);
+            RationalFraction rounded = Domain.Mathematics.RoundAsImperialFraction(dimension.DimensionStyleOverrides.Rounding, 8);
             // The measurement is rounded to the denominator taken from the style's rounding,
             // capped at eighths; for example 5.3 with 1/8 rounding gives 5 and 3/8.
-            RationalFraction measurement = Mathematics.RoundAsImperialFraction(dimension.Measurement, rounded.Denominator, RationalFractionRounding.AsApplicable);
+            RationalFraction measurement = Domain.Mathematics.RoundAsImperialFraction(dimension.Measurement, rounded.Denominator);
             int remainder = measurement.Remainder;
             StringBuilder stringBuilder = new StringBuilder(24);
             // The alignment code and stacked fraction are written only when there is a fractional

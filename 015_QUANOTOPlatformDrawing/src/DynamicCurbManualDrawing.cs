@@ -20,12 +20,12 @@ internal sealed class DynamicCurbManualDrawing : DynamicDrawing
         PerformanceDAO dao) : base(engine, package, dao, 
             DrawingTypes.CurbManual, DrawingMethod.CurbingManual)
     {
-        // The tool diameter and tool overhang values are given in inches, as the "_in" parameter
-        // names show. They are passed to the helper that works out the openings and rails.
+        // The first horizontal and vertical dimension offsets, in inches, go to the helper that
+        // works out the openings and rails.
         Helper = new CurbManualDrawingHelper(
             package: package,
-            toolDia_in: 10d,
-            toolOverhang_in: 16d);
+            hDimOffset: 10d,
+            vDimOffset: 16d);
     }
 
     #region Create output
@@ -59,7 +59,7 @@ internal sealed class DynamicCurbManualDrawing : DynamicDrawing
         Engine.DimensionRounding = GetDimensionRounding();
 
         // This layer must exist before DrawAnnotations makes it the active layer.
-        Engine.AddLayer("ecat_annotations", plottable: true);
+        Engine.AddLayer("ecat_annotations");
         Engine.AddPaperSpaceLayout("LayoutStandard", GetTemplateName());
         AddTitleBlockInfo();
 

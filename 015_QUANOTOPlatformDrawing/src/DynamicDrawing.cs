@@ -203,7 +203,7 @@ namespace QUANOTO.Platform.Drawing
         /// runs from 0 to the far edge of the first block in plan, or to the base width when there
         /// is no first block.
         /// </summary>
-        internal Bounds3D GetDrawingExpectedModelBounds()
+        internal WW.Math.Bounds3D GetDrawingExpectedModelBounds()
         {
             #region BoundsElemiation
             
@@ -237,7 +237,7 @@ namespace QUANOTO.Platform.Drawing
 
             #endregion
 
-            return new Bounds3D(new Point3D(minX, minY, 0), new Point3D(maxX, maxY, 0));
+            return new WW.Math.Bounds3D(new WW.Math.Point3D(minX, minY, 0), new WW.Math.Point3D(maxX, maxY, 0));
         }
 
         /// <summary>
@@ -261,9 +261,9 @@ namespace QUANOTO.Platform.Drawing
             // end in X, 100 below in Y and 30 above.
             if (this.Type == DrawingTypes.CurbDetails)
             {
-                this.Engine.ModelBounds = new Bounds3D(
-                    new Point3D(-60, -100, 0),
-                    new Point3D(this.BaseLength_in + 60, this.BaseWidth_in + 30, 0));
+                this.Engine.ModelBounds = new WW.Math.Bounds3D(
+                    new WW.Math.Point3D(-60, -100, 0),
+                    new WW.Math.Point3D(this.BaseLength_in + 60, this.BaseWidth_in + 30, 0));
             }
             var modelLength = this.Engine.ModelBounds.Delta.X;
             var modelWidth = this.Engine.ModelBounds.Delta.Y;
@@ -286,9 +286,9 @@ namespace QUANOTO.Platform.Drawing
             {
                 // expand my model height to make the viewport into the correct aspect ratio
                 var widthDelta = (((modelLength/paperRatio)-modelWidth)*0.5);
-                this.Engine.ModelPaperSpaceBounds = new Bounds3D(
-                    new Point3D(this.Engine.ModelBounds.Corner1.X, this.Engine.ModelBounds.Corner1.Y-widthDelta, 0),
-                    new Point3D(this.Engine.ModelBounds.Corner2.X, this.Engine.ModelBounds.Corner2.Y+widthDelta, 0));
+                this.Engine.ModelPaperSpaceBounds = new WW.Math.Bounds3D(
+                    new WW.Math.Point3D(this.Engine.ModelBounds.Corner1.X, this.Engine.ModelBounds.Corner1.Y-widthDelta, 0),
+                    new WW.Math.Point3D(this.Engine.ModelBounds.Corner2.X, this.Engine.ModelBounds.Corner2.Y+widthDelta, 0));
                 this.Engine.PaperSpaceModelViewShrinkFactor = 0.1;
             }
 
@@ -315,9 +315,9 @@ namespace QUANOTO.Platform.Drawing
             {
                 // expand my model height to make the viewport into the correct aspect ratio
                 var widthDelta = (((modelLength / paperRatio) - modelWidth) * 0.5);
-                this.Engine.ModelPaperSpaceBounds = new Bounds3D(
-                    new Point3D(this.Engine.ModelBounds.Corner1.X, this.Engine.ModelBounds.Corner1.Y - widthDelta, 0),
-                    new Point3D(this.Engine.ModelBounds.Corner2.X, this.Engine.ModelBounds.Corner2.Y + widthDelta, 0));
+                this.Engine.ModelPaperSpaceBounds = new WW.Math.Bounds3D(
+                    new WW.Math.Point3D(this.Engine.ModelBounds.Corner1.X, this.Engine.ModelBounds.Corner1.Y - widthDelta, 0),
+                    new WW.Math.Point3D(this.Engine.ModelBounds.Corner2.X, this.Engine.ModelBounds.Corner2.Y + widthDelta, 0));
                 this.Engine.PaperSpaceModelViewShrinkFactor = 0.1;
             }
 

@@ -71,7 +71,7 @@ namespace QUANOTO.Platform.Drawing
             double maxX = Dm.BoundsDimensionsElev.Max.X;
             double minY = Dm.BoundsDimensionsElev.Min.Y;
             double maxY = Dm.BoundsDimensionsElev.Max.Y + 15;
-            this.Engine.ModelBounds = new Bounds3D(new Point3D(minX, minY, 0), new Point3D(maxX, maxY, 0));
+            this.Engine.ModelBounds = new WW.Math.Bounds3D(new WW.Math.Point3D(minX, minY, 0), new WW.Math.Point3D(maxX, maxY, 0));
         }
 
         /// <summary>

@@ -93,7 +93,7 @@ namespace QUANOTO.Platform.Drawing {
             // Model bounds are widened to include all dimensions before the viewport is set, so
             // nothing is clipped from the PDF.
             UpdateModelBounds();
-            SetViewPortBounds(null);
+            SetViewPortBounds((double?)null);
 
             Engine.CreatePdfDrawing(Type);
 
@@ -309,13 +309,13 @@ namespace QUANOTO.Platform.Drawing {
                     block_scale = x.IsMirrored ? minusMirror : plusMirror;
 
                     Engine.AddBlockFromMaster(x.ElevPlacement, x.ElevName, block_scale);
-                    DrawDebugPlacementMarker(x.ElevPlacement, (long)DrawingEngine.DebugColors.Red);
+                    DrawDebugPlacementMarker(x.ElevPlacement, DrawingEngine.Red);
                     // In H3V3SB the plan block is inserted only when IsDrawnPlanView is set.
                     // Shipping splits are collected only in the other branch, so
                     // AdjustShippingSplitBlock does nothing in H3V3SB.
                     if(x.IsDrawnPlanView) {
                         Engine.AddBlockFromMaster(x.PlanPlacement, x.PlanName, block_scale);
-                        DrawDebugPlacementMarker(x.PlanPlacement, (long)DrawingEngine.DebugColors.Red);
+                        DrawDebugPlacementMarker(x.PlanPlacement, DrawingEngine.Red);
                     }
                 }
             }
@@ -546,10 +546,10 @@ namespace QUANOTO.Platform.Drawing {
             Point3D cgSpoke1End = new Point3D(cg.X + 0.5, cg.Y + 0.5, 0);
             Point3D cgSpoke2 = new Point3D(cg.X - 0.5, cg.Y + 0.5, 0);
             Point3D cgSpoke2End = new Point3D(cg.X + 0.5, cg.Y - 0.5, 0);
-            Engine.DrawCircle(cg, radius, (long)DrawingEngine.DebugColors.Red);
-            Engine.DrawLine(cgSpoke1, cgSpoke1End, (long)DrawingEngine.DebugColors.Red);
-            Engine.DrawLine(cgSpoke2, cgSpoke2End, (long)DrawingEngine.DebugColors.Red);
-            Engine.DrawText("CG", cg, fontHeight, (long)DrawingEngine.DebugColors.Red, TextHorizontalAlignment.Center, TextVerticalAlignment.Middle);
+            Engine.DrawCircle(cg, radius, DrawingEngine.Red);
+            Engine.DrawLine(cgSpoke1, cgSpoke1End, DrawingEngine.Red);
+            Engine.DrawLine(cgSpoke2, cgSpoke2End, DrawingEngine.Red);
+            Engine.DrawText("CG", cg, fontHeight, DrawingEngine.Red, TextHorizontalAlignment.Center, TextVerticalAlignment.Middle);
 
 
             //draw CG dimensions
@@ -752,7 +752,7 @@ namespace QUANOTO.Platform.Drawing {
         }
 
         private void AddLeftRightSideLabels() {
-            DrawDebugPlanElevationLabels((long)DrawingEngine.DebugColors.Red);
+            DrawDebugPlanElevationLabels(DrawingEngine.Red);
 
             double textSize;
             double offsetPad;

@@ -12,7 +12,6 @@ using WW.Cad.Model;
 using WW.Collections.Generic;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.DataAccess;
-using WW.Math.Geometry;
 using WW.Math;
 using WW.Cad.Drawing;
 
@@ -66,7 +65,7 @@ namespace QUANOTO.Platform.Drawing
         protected override void Finalize(List<DrawingFile> output)
         {
             // Use the drawing area to position the model.
-            SetViewPortBounds(null);
+            SetViewPortBounds((double?)null);
 
             Engine.CreatePdfDrawing(Type);
             output.Add(Engine.Finalize(Type));

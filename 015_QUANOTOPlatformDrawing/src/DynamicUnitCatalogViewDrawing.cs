@@ -16,7 +16,6 @@ using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using WW.Cad.Model.Tables;
 using WW.Collections.Generic;
-using WW.Math.Geometry;
 using WW.Math;
 using QUANOTO.Platform.Entity;
 using WW.Cad.Model.Objects.MLeader;
@@ -133,7 +132,7 @@ namespace QUANOTO.Platform.Drawing
             Engine.Initialize(GetDrawingExpectedModelBounds());
 
             Engine.LayoutTemplate = LayoutTemplate;
-            Engine.EntityCloneOptions = new EntityCloneOptions(Engine.FontFilename);
+            Engine.EntityCloneOptions = new EntityCloneOptions(Engine.FontFilename, false);
 
             Engine.LayersToImport.Add("Annotations");
 
@@ -337,7 +336,7 @@ namespace QUANOTO.Platform.Drawing
                 throw new NotImplementedException($"Received unhandled {nameof(UnitCatalogViewType)} ({ViewType}).");
             }
 
-            Engine.ModelBounds = new Bounds3D(new Point3D(minX, minY, 0), new Point3D(maxX, maxY, 0));
+            Engine.ModelBounds = new WW.Math.Bounds3D(new WW.Math.Point3D(minX, minY, 0), new WW.Math.Point3D(maxX, maxY, 0));
         }
 
         internal override void AddTitleBlockInfo()

@@ -23,9 +23,10 @@ namespace QUANOTO.Platform.Drawing
     readonly DrawingBlock             BlockAH;
     readonly DimensionManager         Dm;
     readonly DrawingCoils             Coils;
+    const int RedCAD = DrawingEngine.Red;
     #endregion
     #region Constructor
-    internal DynamicUnitConnectionsDrawing(DrawingEngine engine, DrawingPackage package, PerformanceDAO dao, DrawingCoils coils) : base(engine, package, dao, DrawingTypes.DynamicUnitConnections)
+    internal DynamicUnitConnectionsDrawing(DrawingEngine engine, DrawingPackage package, PerformanceDAO dao, DrawingCoils coils) : base(engine, package, dao, DrawingTypes.DynamicUnitConnections, DrawingMethod.UnitBlocks)
     {
       Coils           = coils;
       BlockAH         = package.DrawingBlocks.AirHandler;
@@ -81,7 +82,7 @@ namespace QUANOTO.Platform.Drawing
       double xMax = Dm.BoundsDimensionsElev.Max.X;
       double yMin = Dm.BoundsDimensionsElev.Min.Y;
       double yMax = Dm.BoundsDimensionsElev.Max.Y + 15;
-      Engine.ModelBounds = new Bounds3D(new Point3D(xMin, yMin, 0), new Point3D(xMax, yMax, 0));
+      Engine.ModelBounds = new WW.Math.Bounds3D(new WW.Math.Point3D(xMin, yMin, 0), new WW.Math.Point3D(xMax, yMax, 0));
     }
     void GetBlockBounds()
     {
@@ -349,7 +350,7 @@ namespace QUANOTO.Platform.Drawing
       }
       DxfTable table = new DxfTable(Engine.Model.DefaultTableStyle)
       {
-        InsertionPoint = new Point3D(0, 0, 0),
+        InsertionPoint = WW.Math.Point3D.Zero,
         RowCount       = tableRange.Count + 1,
         ColumnCount    = 5
       };
@@ -381,7 +382,7 @@ namespace QUANOTO.Platform.Drawing
       // Merges row 0 across columns 0 to 4 so the title spans the whole table.
       table.MergedCellRanges.Add(new DxfTableCellRange(0, 0, 0, 4));
       
-      Point3D insertionPoint = new (0.2, 7.8, 0);
+      WW.Math.Point3D insertionPoint = new (0.2, 7.8, 0);
       if(Blocks.HasMirroredBlocks)
       {
         // When blocks are mirrored, the table is right-aligned at paper X 10.3. Its scaled width

@@ -15,7 +15,7 @@ internal static class Mathematics
     /// True when a and b are equal, within the absolute tolerance, or within the relative
     /// tolerance of either value; NaN and infinities only match themselves exactly.
     /// </summary>
-    internal static bool IsClose(double a, double b, double relativeTolerance = 1e-9, double absoluteTolerance = 0.001)
+    internal static bool IsClose(this double a, double b, double relativeTolerance = 1e-9, double absoluteTolerance = 0.001)
     {
         if (a == b)
             return true;

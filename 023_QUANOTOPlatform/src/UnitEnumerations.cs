@@ -73,4 +73,5 @@ internal enum UnitType
     POWER = Power,
     Number = Dimensionless,
     Airflow = FlowRateVolumetric,
+    CU_VolumeFlowRate = FlowRateVolumetric,
 }

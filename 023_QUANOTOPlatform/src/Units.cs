@@ -241,5 +241,16 @@ namespace QUANOTO.Platform
         KILOWATT = Power_kW,
         CUBIC_FEET_PER_MINUTE = FlowRateVolumetric_ft3MIN,
         METERS_CUBED_PER_MINUTE = FlowRateVolumetric_m3MIN,
+
+        // Names that the fan chart uses.
+        CFM_Imperial = FlowRateVolumetric_lSEC,
+        CFM_US = FlowRateVolumetric_ft3MIN,
+        INWG_Pa_Converted = Pressure_Pa,
+        INWG_US = Pressure_inwg,
+        POWER_kW = Power_kW,
+        FeetToMulti_Sealevel = Length_ft,
+        FeetToMeters = Length_m,
+        CU_CubicMeter_per_Hour = FlowRateVolumetric_m3HOUR,
+        CU_CubicFoot = FlowRateVolumetric_ft3MIN,
     }
 }

@@ -102,8 +102,8 @@ INSERT INTO "A2LSafetyRequirements" ("Id", "Title", "SafetyFactor", "DefaultStar
 -- Electric heat (main heat, B1 = A) for the rooftop unit.
 INSERT INTO "HeaterSelectionMaster" ("Id", "FeatureCode1", "FeatureValue1", "IsAuxiliaryHeaterOnly", "IsAvailable", "Model", "HeaterApplicationTypeId", "Gen", "BoxSize", "Size", "Voltage", "ConditionString", "FsType") VALUES
  (1, 'B1', 'A', 0, 1, 'EH-20', 1, 'RN', 'C', '', '3', 'Has_ElectricHeat', 'Rooftop2FS');
-INSERT INTO "Heater" ("Id", "Model", "Type", "Input", "Output", "NumberOfStages", "StageCapacities", "OpeningArea", "MinVelocity", "MaxVelocity", "MinTempRise", "MaxTempRise", "MotorQuantity") VALUES
- (1, 'EH-20', 0, 68.2, 68.2, 2, '[34.1,68.2]', 4.0, 300, 1100, 5, 60, 0);
+INSERT INTO "Heater" ("Id", "Model", "Type", "Input", "Output", "NumberOfStages", "StageCapacities", "OpeningArea", "MinVelocity", "MaxVelocity", "MinTempRise", "MaxTempRise", "MotorName", "MotorQuantity") VALUES
+ (1, 'EH-20', 0, 68.2, 68.2, 2, '[34.1,68.2]', 4.0, 300, 1100, 5, 60, 'EH-20-460', 1);
 
 -- Filters: 2 in pleated coil filters (six 20 x 25 in).
 INSERT INTO "SoundAttenuationComponent" ("Id", "Description", "ComponentType", "B0_inwg", "B1_inwg", "B2_inwg", "B3_inwg", "MaxFaceVelocity_fpm", "AttenuationLW1", "AttenuationLW2", "AttenuationLW3", "AttenuationLW4", "AttenuationLW5", "AttenuationLW6", "AttenuationLW7", "AttenuationLW8") VALUES

@@ -152,9 +152,6 @@ namespace EnergyPlusLibrary
         {
             Equatetemplateclass E = new Equatetemplateclass();
             templatethermostat = E.equatethermostat(s5data.thermostat);
-            // The loop is replaced here even when hot water is off, so it takes the equate result
-            // in every case.
-            hotwaterloop = E.equatehwloop(s5data.hotwater);
             pumppowers = E.equatetemplatepumppowers(s5data.pumps);
             for (int i=0;i<nattachedzones;i++)
             {

@@ -63,12 +63,12 @@ namespace QUANOTO.Engine.Report.DataService
                 DataRow row = GetOrderData(request);
                 model.JobInformation = GetControlJobInfo(row);
                 model.UnitTag = row.Field<string>("Tag");
-                // The thermostat and terminal parts are those with no assigned channel.
-                foreach (var p in GetControlParts(row).Where(p => string.IsNullOrWhiteSpace(p.AssignedChannel)))
+                // One row a terminal: its part, description, price and the channel it is wired to.
+                foreach (var p in GetControlParts(row))
                 {
                     model.TerminalInformation.Add(new GenericReportingFields
                     {
-                        Field0 = p.PartNumber, Field1 = p.PartDescription, Field2 = p.Price.ToString("C"), Field3 = p.Channels
+                        Field0 = p.PartNumber, Field1 = p.PartDescription, Field2 = p.Price.ToString("C"), Field3 = p.AssignedChannel
                     });
                     model.ListPriceWithoutSPA += (double)p.Price;
                 }

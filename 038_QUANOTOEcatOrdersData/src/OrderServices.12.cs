@@ -13,20 +13,8 @@ namespace QUANOTO.Ecat.Orders.Data
     /// Data access for the local job database, holding the revision move and a one-off schema
     /// change.
     /// </summary>
-    public static class OrderServices
+    public static partial class OrderServices
     {
-        #region Connections
-
-        static IDbConnection OrderConnection
-        {
-            get
-            {
-                return DataServices.CreateOleDbConnection(SettingHelper.GetJobDataBase());
-            }
-        }
-
-        #endregion Connections
-
         #region Methods
 
         /// <summary>

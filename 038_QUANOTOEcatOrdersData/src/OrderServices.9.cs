@@ -12,20 +12,11 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
-using QUANOTO.Ecat.Domain.ScriptEnums;
 
 namespace QUANOTO.Ecat.Orders.Data
 {
     public static partial class OrderServices
     {
-        private static IDbConnection OrderConnection
-        {
-            get
-            {
-                return ConnectionGroup.OrderConnection;
-            }
-        }
-
         private static void UpdateWithOrderGuid(int jobId, Guid? orderGuid = null)
         {
             // The update targets rows of the job whose OrderGUID is null, plus rows holding the

@@ -2,7 +2,6 @@ using QUANOTO.Connection;
 using QUANOTO.Domain.Extension;
 using QUANOTO.Ecat.Domain.Interfaces;
 using QUANOTO.Ecat.Domain.Objects;
-using QUANOTO.Features.FeatureMasterImplementation;
 using QUANOTO.Setting;
 using QUANOTO.Utility.Data.Objects;
 using QUANOTO.Utility.Objects.Enums;

@@ -1,6 +1,5 @@
 using QUANOTO.Connection;
 using QUANOTO.Domain;
-using QUANOTO.Features.FeatureMasterImplementation;
 using QUANOTO.Ecat.Domain;
 using System;
 using System.Collections.Generic;

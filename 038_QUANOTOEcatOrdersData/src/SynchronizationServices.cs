@@ -10,7 +10,6 @@ using System.Text;
 using System.Text.Json;
 using System.Threading.Tasks;
 using QUANOTO.Connection;
-using QUANOTO.Domain.Enums.Orders;
 using QUANOTO.Domain.Extension;
 using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.Ecat.Domain.Objects;
@@ -21,6 +20,9 @@ using QUANOTO.Setting;
 using QUANOTO.SignalRCore.Shared;
 using QUANOTO.Utility.Objects.Objects;
 using AuthenticateUserResponse = QUANOTO.Ecat.Orders.Data.AuthenticationService.AuthenticateUserResponse;
+using OrderDetail = QUANOTO.Ecat.Orders.Data.OrderService.OrderDetail;
+using OrderHeader = QUANOTO.Ecat.Orders.Data.OrderService.OrderHeader;
+using SpecialInfo = QUANOTO.Ecat.Orders.Data.OrderService.SpecialInfo;
 
 namespace QUANOTO.Ecat.Orders.Data
 {

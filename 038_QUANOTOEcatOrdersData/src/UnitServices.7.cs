@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
-using Newtonsoft.Json.Schema;
 
 namespace QUANOTO.Ecat.Orders.Data
 {

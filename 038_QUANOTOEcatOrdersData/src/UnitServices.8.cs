@@ -1,7 +1,6 @@
 using QUANOTO.Connection;
 using QUANOTO.Domain.Extension;
 using QUANOTO.Ecat.Domain.Objects;
-using QUANOTO.Ecat.SystemPerformance.Objects;
 using QUANOTO.Utility.Objects;
 using System;
 using System.Collections.Generic;

@@ -1,12 +1,10 @@
 using QUANOTO.Connection;
-using QUANOTO.Domain.Data;
 using QUANOTO.Domain.Extension;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Linq;
-using QUANOTO.DrawingsWeights;
 
 namespace QUANOTO.Ecat.Orders.Data
 {

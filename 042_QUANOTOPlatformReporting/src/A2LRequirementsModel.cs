@@ -1,13 +1,8 @@
 using QUANOTO.Ecat.Domain.Objects;
-using QUANOTO.Ecat.Domain.Objects.A2LRequirements;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Constants.A2LRequirements;
-using QUANOTO.Platform.Domain.Constants.EcQuery;
-using QUANOTO.Platform.Domain.DataInterfaces;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Entity.DataAccess;
 using QUANOTO.Platform.Services;
 using Microsoft.Extensions.Configuration;
 using System;

@@ -357,29 +357,29 @@ internal class BlowerChartImageService {
         // Create the performance curve series.
 
         StaticPressure = new() {
-            Name = FanChartSeriesName.StaticPressure,
+            Name = FanChartSeriesName.StaticPressureCurve,
             Points = FanChartSeriesService.CreatePoints(Data.StaticPressure.Points, true)
         };
 
         Power = new() {
-            Name = FanChartSeriesName.Power,
+            Name = FanChartSeriesName.PowerCurve,
             Points = FanChartSeriesService.CreatePoints(Data.Power.Points, true)
         };
 
         Efficiency = new() {
-            Name = FanChartSeriesName.Efficiency,
+            Name = FanChartSeriesName.EfficiencyCurve,
             Points = FanChartSeriesService.CreatePoints(Data.Efficiency.Points, true)
         };
 
         // Create the stall, system and operating point series.
 
         Stall = new() {
-            Name = FanChartSeriesName.Stall,
+            Name = FanChartSeriesName.StallCurve,
             Points = FanChartSeriesService.CreatePoints(Data.StallCurve.Points, false)
         };
 
         System = new() {
-            Name = FanChartSeriesName.System,
+            Name = FanChartSeriesName.SystemCurve,
             Points = FanChartSeriesService.CreatePoints(Data.SystemCurve.Points, false)
         };
 
@@ -409,12 +409,12 @@ internal class BlowerChartImageService {
 
         if (Data.IsHighAltitude && Data.HasStandardDensityCurves) {
             StaticPressureStandardAirDensity = new() {
-                Name = FanChartSeriesName.StaticPressureStandardAirDensity,
+                Name = FanChartSeriesName.StaticPressureStandardAirDensityCurve,
                 Points = FanChartSeriesService.CreatePoints(Data.StaticPressureStandardAirDensity.Points, true)
             };
 
             PowerStandardAirDensity = new() {
-                Name = FanChartSeriesName.PowerStandardAirDensity,
+                Name = FanChartSeriesName.PowerStandardAirDensityCurve,
                 Points = FanChartSeriesService.CreatePoints(Data.PowerStandardAirDensity.Points, true)
             };
         }

@@ -1,9 +1,6 @@
-using QUANOTO.Ecat.Domain.Objects.Chart;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Constants.Chart;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Entity.DataAccess;
 using QUANOTO.Platform.Services;
 using Microsoft.Extensions.Configuration;
 using System;

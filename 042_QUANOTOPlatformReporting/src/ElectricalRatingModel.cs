@@ -1,10 +1,7 @@
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Constants.Electrical;
-using QUANOTO.Platform.Domain.Constants.ReportDictionary;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Entity.DataAccess;
 using QUANOTO.Platform.Services;
 using Microsoft.Extensions.Configuration;
 using System.Collections.Generic;

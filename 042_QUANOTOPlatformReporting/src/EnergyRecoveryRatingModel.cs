@@ -1,10 +1,8 @@
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Constants.EnergyRecovery;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Entity.DataAccess;
 using QUANOTO.Platform.Services;
 using Microsoft.Extensions.Configuration;
 using System;

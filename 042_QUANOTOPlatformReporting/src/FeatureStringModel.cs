@@ -1,7 +1,6 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Entity.DataAccess;
 using QUANOTO.Platform.Services;
 using System;
 using System.Collections.Generic;

@@ -246,34 +246,34 @@ namespace QUANOTO.Platform.Reporting
             {
                 TitleModel = $"{type} Fan Model: {modelTitle}",
                 TitleConditions = designTitle,
-                OperatingPoint = new BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.OperatingPoint], designPoint),
-                OperatingPointHorizontalLine = new BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.OperatingPointVertical], designPointHorizontalLine),
-                OperatingPointVerticalLine = new BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.OperatingPointHorizontal], designPointVerticalLine),
-                MinimumAirflowPoint = minimumAirflowPoint == null ? null : new BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.MinimumAirflowOperatingPoint], minimumAirflowPoint),
-                StaticPressure = new BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.StaticPressure], count)
+                OperatingPoint = new Domain.BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.OperatingPoint], designPoint),
+                OperatingPointHorizontalLine = new Domain.BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.OperatingPointVerticalLine], designPointHorizontalLine),
+                OperatingPointVerticalLine = new Domain.BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.OperatingPointHorizontalLine], designPointVerticalLine),
+                MinimumAirflowPoint = minimumAirflowPoint == null ? null : new Domain.BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.MinimumAirflowPoint], minimumAirflowPoint),
+                StaticPressure = new Domain.BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.StaticPressureCurve], count)
                 {
-                    AxisY = new BlowerChartAxis(spTitle, 0, double.MaxValue),
-                    AxisX = new BlowerChartAxis(afTitle, 0, double.MaxValue)
+                    AxisY = new Domain.BlowerChartAxis(spTitle, 0, double.MaxValue),
+                    AxisX = new Domain.BlowerChartAxis(afTitle, 0, double.MaxValue)
                 },
-                Power = new BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.Power], count)
+                Power = new Domain.BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.PowerCurve], count)
                 {
-                    AxisY = new BlowerChartAxis($"Power ({ratings.GetUnitLabel(ReportDictionaryBlowerRating.BlowerCurvePower)})", 0, double.MaxValue),
-                    AxisX = new BlowerChartAxis(afTitle, 0, double.MaxValue)
+                    AxisY = new Domain.BlowerChartAxis($"Power ({ratings.GetUnitLabel(ReportDictionaryBlowerRating.BlowerCurvePower)})", 0, double.MaxValue),
+                    AxisX = new Domain.BlowerChartAxis(afTitle, 0, double.MaxValue)
                 },
-                Efficiency = new BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.Efficiency], count)
+                Efficiency = new Domain.BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.EfficiencyCurve], count)
                 {
-                    AxisY = new BlowerChartAxis($"Efficiency ({ratings.GetUnitLabel(ReportDictionaryBlowerRating.BlowerCurveEfficiency)})", 0, double.MaxValue),
-                    AxisX = new BlowerChartAxis(afTitle, 0, double.MaxValue)
+                    AxisY = new Domain.BlowerChartAxis($"Efficiency ({ratings.GetUnitLabel(ReportDictionaryBlowerRating.BlowerCurveEfficiency)})", 0, double.MaxValue),
+                    AxisX = new Domain.BlowerChartAxis(afTitle, 0, double.MaxValue)
                 },
-                StallCurve = new BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.StallCurve], 10)
+                StallCurve = new Domain.BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.StallCurve], 10)
                 {
-                    AxisY = new BlowerChartAxis(spTitle, 0, double.MaxValue),
-                    AxisX = new BlowerChartAxis(afTitle, 0, double.MaxValue)
+                    AxisY = new Domain.BlowerChartAxis(spTitle, 0, double.MaxValue),
+                    AxisX = new Domain.BlowerChartAxis(afTitle, 0, double.MaxValue)
                 },
-                SystemCurve = new BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.SystemCurve], 10)
+                SystemCurve = new Domain.BlowerChartSeries(FanChartStatic.SeriesTitles[FanChartSeriesName.SystemCurve], 10)
                 {
-                    AxisY = new BlowerChartAxis(spTitle, 0, double.MaxValue),
-                    AxisX = new BlowerChartAxis(afTitle, 0, double.MaxValue)
+                    AxisY = new Domain.BlowerChartAxis(spTitle, 0, double.MaxValue),
+                    AxisX = new Domain.BlowerChartAxis(afTitle, 0, double.MaxValue)
                 }
             };
             // The plotted points keep the source order. NaN entries from GetDoubles are passed
@@ -289,9 +289,9 @@ namespace QUANOTO.Platform.Reporting
             // their own airflow list, which may differ in length from the main curve.
             if (showAcd)
             {
-                ret.StaticPressureStandardAirDensity = new BlowerChartSeries(string.Empty, count);
-                ret.PowerStandardAirDensity = new BlowerChartSeries(string.Empty, count);
-                ret.EfficiencyStandardAirDensity = new BlowerChartSeries(string.Empty, count);
+                ret.StaticPressureStandardAirDensity = new Domain.BlowerChartSeries(string.Empty, count);
+                ret.PowerStandardAirDensity = new Domain.BlowerChartSeries(string.Empty, count);
+                ret.EfficiencyStandardAirDensity = new Domain.BlowerChartSeries(string.Empty, count);
                 blowerCurveRating = GetDoubles(ratings, ReportDictionaryBlowerRating.BlowerCurveAirflowRatingStandardAirDensity);
                 blowerCurveStaticPressure = GetDoubles(ratings, ReportDictionaryBlowerRating.BlowerCurveStaticPressureStandardAirDensity);
                 blowerCurvePower = GetDoubles(ratings, ReportDictionaryBlowerRating.BlowerCurvePowerStandardAirDensity);

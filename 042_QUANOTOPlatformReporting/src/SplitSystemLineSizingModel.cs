@@ -1,8 +1,6 @@
 using QUANOTO.Ecat.Domain.Objects;
-using QUANOTO.Ecat.Domain.Objects.SplitSystemLineSizing;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Constants.SplitSystemLineSizing;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Services;
 using Microsoft.Extensions.Configuration;

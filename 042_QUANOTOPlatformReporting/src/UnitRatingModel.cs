@@ -1,4 +1,3 @@
-using QUANOTO.Platform.Reporting.UnitRatings;
 using System.Collections.Generic;
 
 namespace QUANOTO.Platform.Reporting

@@ -338,15 +338,13 @@ public sealed class ReportEngine
                         {
                             switch (imgPath.FanType)
                             {
-                                case FanType.supply:
+                                case FanType.Supply:
                                     fanPumpModel.SupplyImgPath = imgPath.ImagePath;
                                     break;
-                                // Exhaust charts fill the return slot and burden charts fill the
-                                // exhaust slot, as coded here.
-                                case FanType.exhaust:
+                                case FanType.Return:
                                     fanPumpModel.ReturnImgPath = imgPath.ImagePath;
                                     break;
-                                case FanType.burden:
+                                case FanType.Exhaust:
                                     fanPumpModel.ExhaustImgPath = imgPath.ImagePath;
                                     break;
                                 default:

@@ -1,4 +1,3 @@
-using QUANOTO.Engines.DR3Engines;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Calculation.Fluid;
 using QUANOTO.Platform.DataAccess;

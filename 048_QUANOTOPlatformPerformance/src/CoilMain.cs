@@ -4,7 +4,6 @@ using System.Linq;
 // Outputs are the model class + other things
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Domain.Fluid;
 using QUANOTO.Platform.Calculation.Fluid;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Psychrometric;

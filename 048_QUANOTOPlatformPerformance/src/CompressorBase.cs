@@ -3,7 +3,6 @@ using QUANOTO.Platform.Calculation.Fluid;
 using QUANOTO.Platform.Calculation.Math;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Entity;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;

@@ -7,17 +7,11 @@ namespace QUANOTO.Platform.Performance
     using QUANOTO.Platform.Calculation;
     using QUANOTO.Platform.DataAccess;
     using QUANOTO.Platform.Domain;
-    using QUANOTO.Platform.Domain.Calculation;
     using QUANOTO.Platform.Domain.Enum;
     using QUANOTO.Platform.Domain.Exceptions;
     using QUANOTO.Platform.Domain.Objects;
-    using QUANOTO.Platform.Domain.Procedures.WCIP;
-    using QUANOTO.Platform.Domain.Procedures.WOAP;
-    using QUANOTO.Platform.Domain.Services;
-    using QUANOTO.Platform.Domain.Services.Fluids;
     using QUANOTO.Platform.Entity;
     using QUANOTO.Platform.Fluid;
-    using QUANOTO.Platform.LookUp;
 
     /// <summary>
     /// Updated at conditions method for Vapor Injection Mode

@@ -6,7 +6,6 @@ using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Domain.Extensions;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Fluid;
 

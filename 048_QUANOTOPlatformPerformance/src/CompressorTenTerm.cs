@@ -7,7 +7,6 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Fluid;
-using QUANOTO.Platform.Domain.Extensions;
 
 namespace QUANOTO.Platform.Performance {
     /// <summary>

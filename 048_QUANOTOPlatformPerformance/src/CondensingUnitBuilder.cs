@@ -1,14 +1,10 @@
 using QUANOTO.FeatureStrings;
-using QUANOTO.Platform.Calculation.Thermodynamic;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Entity.Storage;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Extensions;
 using QUANOTO.Platform.Performance.Unit;
 using QUANOTO.Platform.Psychrometric;
-using Dealer;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Domain.Extensions;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Psychrometric;
 

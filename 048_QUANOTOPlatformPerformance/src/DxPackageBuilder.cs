@@ -1,6 +1,5 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Calculation.Fluid;
-using QUANOTO.Platform.Calculation.Logging;
 using QUANOTO.Platform.Calculation.Psychrometric;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;

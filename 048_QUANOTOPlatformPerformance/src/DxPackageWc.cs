@@ -6,8 +6,6 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Fluid;
 using QUANOTO.Platform.Psychrometric;
-using QUANOTO.Platform.Utility;
-using QUANOTO.Platform.Validation;
 using System;
 using System.Collections.Generic;
 using System.Linq;

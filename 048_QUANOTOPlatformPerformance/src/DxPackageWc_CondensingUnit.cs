@@ -8,7 +8,6 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.DataAccess;
-using QUANOTO.Platform.Calculation.Logging;
 using Microsoft.Extensions.Logging;
 
 namespace QUANOTO.Platform.Performance

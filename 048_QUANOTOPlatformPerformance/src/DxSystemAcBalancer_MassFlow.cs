@@ -1,7 +1,6 @@
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
-using QUANOTO.Platform.Domain.Extensions;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Fluid;
 using QUANOTO.Platform.Psychrometric;

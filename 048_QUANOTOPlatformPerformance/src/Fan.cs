@@ -1,14 +1,11 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Calculation;
-using QUANOTO.Platform.Domain.Calculation.Interface;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Interface;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Entity.DataAccess;
 using QUANOTO.Platform.Psychrometric;
 using Serilog;
 

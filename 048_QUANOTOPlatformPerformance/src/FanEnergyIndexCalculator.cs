@@ -2,7 +2,6 @@ using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Psychrometric;
-using QUANOTO.Platform.Services.Enum.LogEnum;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,5 @@
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Assets.Indexing;
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Entity.Output;
 using QUANOTO.Platform.Fluid;
 using QUANOTO.Platform.Psychrometric;
 using Serilog;

@@ -1,27 +1,16 @@
-using QUANOTO.Platform.Calculation.ComponentOff;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Platform.Air;
 using QUANOTO.Platform.Calculation.Fluid;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Calculation.Interface;
-using QUANOTO.Platform.Domain.Calculation.Objects;
-using QUANOTO.Platform.Domain.Calculation.Objects.Air;
-using QUANOTO.Platform.Domain.Entity;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Interface;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Fluid;
-using QUANOTO.Platform.Parsing;
-using QUANOTO.Platform.Performance.Heat_Exchanger_FTCoil_Edt;
-using QUANOTO.Platform.Performance.PerformanceObjects;
 using QUANOTO.Platform.Psychrometric;
-using QUANOTO.Platform.Psychrometric.WCalc;
 using QUANOTO.Platform.Services;
 using Microsoft.Extensions.Logging;
-using Psychrometrics;
 using System;
 using System.Collections.Generic;
 

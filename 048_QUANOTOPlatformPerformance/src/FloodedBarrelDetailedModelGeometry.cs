@@ -1,6 +1,5 @@
 using QUANOTO.Platform.Calculation.Fluid;
 
-using QUANOTO.Platform.Entity.Enum;
 
 namespace QUANOTO.Platform.Performance
 {

@@ -2,7 +2,6 @@ using System;
 using QUANOTO.Platform.Calculation.Fluid;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Performance.Enum;
 using QUANOTO.Platform.Psychrometric;
 
 namespace QUANOTO.Platform.Performance

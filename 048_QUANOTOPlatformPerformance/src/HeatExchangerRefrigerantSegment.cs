@@ -1,7 +1,5 @@
-using QUANOTO.Platform.Calculation.Domain;
 
 using QUANOTO.Platform.Calculation.Fluid;
-using QUANOTO.Platform.Calculation.HeatTransfer;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Fluid;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using QUANOTO.Platform.Calculation.Fluid;
-using QUANOTO.Platform.Calculation.HeatTransfer;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Fluid;
 

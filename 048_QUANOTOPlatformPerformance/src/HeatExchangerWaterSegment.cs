@@ -1,5 +1,4 @@
 using QUANOTO.Platform.Calculation.Fluid;
-using QUANOTO.Platform.Calculation.HeatTransfer;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Fluid;
 

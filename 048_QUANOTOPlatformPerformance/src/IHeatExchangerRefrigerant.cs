@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using QUANOTO.Platform.Performance.Refrigeration.Circuit;
 
 namespace QUANOTO.Platform.Performance
 {

@@ -1,5 +1,4 @@
 using QUANOTO.FeatureStrings;
-using QUANOTO.Platform.Calculation.Pressure;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;

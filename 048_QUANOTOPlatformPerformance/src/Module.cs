@@ -2,9 +2,7 @@ using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Performance.Validation;
 using QUANOTO.Platform.DataAccess;
-using QUANOTO.Platform.Domain.Configuration;
 using QUANOTO.Platform.Entity;
 
 namespace QUANOTO.Platform.Performance;

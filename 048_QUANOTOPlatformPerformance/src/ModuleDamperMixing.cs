@@ -6,7 +6,6 @@ using QUANOTO.FeatureStrings;
 using static QUANOTO.Platform.Performance.FeatureStringDecoder;
 using static QUANOTO.Platform.Performance.PerformanceCalculator;
 using QUANOTO.Platform.DataAccess;
-using QUANOTO.Platform.Domain.Configuration;
 using QUANOTO.Platform.Entity;
 
 namespace QUANOTO.Platform.Performance;

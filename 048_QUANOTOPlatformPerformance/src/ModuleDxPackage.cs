@@ -1,10 +1,8 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Domain.Extensions;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Performance.Services;
 using QUANOTO.Platform.Psychrometric;
 using System;
 using System.Linq;

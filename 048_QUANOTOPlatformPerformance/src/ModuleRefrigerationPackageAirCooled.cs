@@ -8,7 +8,6 @@ using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Settings;
 using QUANOTO.FeatureStrings;
 
 namespace QUANOTO.Platform.Performance

@@ -2,7 +2,6 @@ using QUANOTO.Platform.Calculation.Fluid;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Domain.TXV;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Services;
 using System.Collections.Generic;

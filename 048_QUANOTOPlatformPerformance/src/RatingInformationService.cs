@@ -1,11 +1,9 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Calculation;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Domain.Product;
 using QUANOTO.Platform.Entity;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Domain.Extensions;
 using QUANOTO.Platform.Fluid;
 using QUANOTO.Platform.Psychrometric;
 using System;

@@ -6,7 +6,6 @@ using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Fluid;
 
-using QUANOTO.Platform.Utilities;
 
 namespace QUANOTO.Platform.Performance
 {

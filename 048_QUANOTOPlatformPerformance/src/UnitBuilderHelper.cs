@@ -4,7 +4,6 @@ using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
-using QUANOTO.Platform.Domain.Extensions;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
 using System.Collections.Frozen;

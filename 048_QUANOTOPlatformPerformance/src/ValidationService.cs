@@ -1,5 +1,4 @@
 using QUANOTO.FeatureStrings;
-using QUANOTO.FeatureStrings.Extensions;
 using QUANOTO.Platform.Calculation.Fluid;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;

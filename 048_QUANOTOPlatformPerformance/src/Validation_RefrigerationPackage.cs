@@ -5,18 +5,13 @@ using System.Collections.Generic;
 using System.Linq;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.DataAccess;
-using QUANOTO.Platform.Calculation.Psychrometrics;
-using QUANOTO.Platform.Calculation.Heat;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Calculation.EconomizerAndRecovery;
-using QUANOTO.Platform.Calculation.FanCalculator;
 using QUANOTO.Platform.Performance;
 using QUANOTO.Platform.Domain;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using QUANOTO.Platform.Calculation.Math;
-using QUANOTO.Platform.Domain.Entity;
 using QUANOTO.Platform.Fluid;
 
 namespace QUANOTO.Platform.Performance

@@ -120,6 +120,7 @@ namespace QUANOTO.Platform.Services
 					case NameplateLineItemType.SupplyFanMotor:
 					case NameplateLineItemType.CondenserPump:
 					case NameplateLineItemType.CondenserFanSummer:
+					case NameplateLineItemType.TransformerMotor:
 						foreach (var item in items)
 						{
 							status.Load2_A += item.LineSideAmps * item.Quantity;
@@ -250,6 +251,7 @@ namespace QUANOTO.Platform.Services
 					case NameplateLineItemType.SupplyFanMotor:
 					case NameplateLineItemType.CondenserPump:
 					case NameplateLineItemType.CondenserFanSummer:
+					case NameplateLineItemType.TransformerMotor:
 						foreach (var item in items)
 						{
 							status.Load2_A += item.LineSideAmps * item.Quantity;
@@ -561,17 +563,17 @@ namespace QUANOTO.Platform.Services
 		{
 			Dictionary<string, int> item = new()
 			{
-				{ nameof(points.Compressor), points.Compressor },
-				{ nameof(points.CondenserFanMotor), points.CondenserFanMotor },
-				{ nameof(points.CondenserPumpMotor), points.CondenserPumpMotor },
+				{ nameof(NameplateLineItemType.CompressorRLA), points.Compressor },
+				{ nameof(NameplateLineItemType.CondenserFan), points.CondenserFanMotor },
+				{ nameof(NameplateLineItemType.CondenserPump), points.CondenserPumpMotor },
 				{ nameof(points.SupplyFanMotor), points.SupplyFanMotor },
 				{ nameof(points.ExhaustFanMotor), points.ExhaustFanMotor },
 				{ nameof(points.ReturnFanMotor), points.ReturnFanMotor },
 				{ nameof(points.CombustionFanMotor), points.CombustionFanMotor },
-				{ nameof(points.ElectricHeat), points.ElectricHeat },
+				{ nameof(NameplateLineItemType.FLA), points.ElectricHeat },
 				{ nameof(points.ElectricHeatWithCompressors), points.ElectricHeatWithCompressors },
-				{ nameof(points.ElectricPreheat), points.ElectricPreheat },
-				{ nameof(points.Control), points.Control },
+				{ nameof(NameplateLineItemType.Preheater), points.ElectricPreheat },
+				{ nameof(NameplateLineItemType.TransformerMotor), points.Control },
 				{ nameof(points.SumpHeater), points.SumpHeater },
 				{ nameof(points.VestibuleHeater), points.VestibuleHeater },
 				{ nameof(points.HeatWheelMotor), points.HeatWheelMotor }

@@ -415,7 +415,7 @@ internal class PerformanceDataService
                     foreach (CompressorDefinition compressor in compressors)
                     {
                         lineItems.Add(NameplateHelper.CreateNameplateLineItem(
-                            NameplateLineItemType.Compressor,
+                            NameplateLineItemType.CompressorRLA,
                             1,
                             compressor.MotorData,
                             null,
@@ -457,7 +457,7 @@ internal class PerformanceDataService
                     foreach (CompressorDefinition compressor in compressors)
                     {
                         lineItems.Add(NameplateHelper.CreateNameplateLineItem(
-                            NameplateLineItemType.Compressor,
+                            NameplateLineItemType.CompressorRLA,
                             1,
                             compressor.MotorData,
                             null,
@@ -692,19 +692,19 @@ internal class PerformanceDataService
             switch (fanScope)
             {
                 case FanScopeEnum.SupplyFan:
-                    lineItemType = NameplateLineItemType.SupplyFan;
+                    lineItemType = NameplateLineItemType.SupplyFanMotor;
                     qty = Fs1.UnitDetails.SupplyFanQty;
                     vfd = Fs1.UnitOptions.Has_SupplyVFD;
                     break;
 
                 case FanScopeEnum.ReturnFan:
-                    lineItemType = NameplateLineItemType.ReturnFan;
+                    lineItemType = NameplateLineItemType.ReturnFanMotor;
                     qty = Fs1.UnitDetails.ReturnFanQty;
                     vfd = Fs1.UnitOptions.Has_ReturnVFD;
                     break;
 
                 case FanScopeEnum.ExhaustFan:
-                    lineItemType = NameplateLineItemType.ExhaustFan;
+                    lineItemType = NameplateLineItemType.ExhaustFanMotor;
                     qty = Fs1.UnitDetails.ExhaustFanQty;
                     vfd = Fs1.UnitOptions.Has_ExhaustVFD;
                     break;
@@ -847,7 +847,7 @@ internal class PerformanceDataService
         {
             // This is reached for electric main heat or electric preheat, and it always yields one
             // line.
-            NameplateLineItemType heaterType = ElectricalCondition ? NameplateLineItemType.ElectricHeater : NameplateLineItemType.PreheatHeater;
+            NameplateLineItemType heaterType = ElectricalCondition ? NameplateLineItemType.FLA : NameplateLineItemType.Preheater;
             MotorDefinition motor = Dao.GetMotorDefinitionByMotorNameAndFs(heater.MotorName!, Fs1);
 
             return new List<NameplateLineItem>(1)
@@ -921,7 +921,7 @@ internal class PerformanceDataService
         {
             MotorDefinition motor = Dao.GetMotorDefinitionByMotorNameAndFs(controlCircuit.Motor, Fs1);
             NameplateLineItem lineItem = NameplateHelper.CreateNameplateLineItem(
-                NameplateLineItemType.ControlCircuit,
+                NameplateLineItemType.TransformerMotor,
                 controlCircuit.Quantity,
                 motor
                 );

@@ -1,5 +1,43 @@
 -- The catalogue database (aaonecat.db) as SQL text. The part below is issue 18's (units, controls,
 -- performance); issue 17's catalogue tables and rows go above it.
+-- eCat data access (issue 17): the catalogue lookups for one packaged rooftop unit (RooftopFS, RN)
+-- and one split system (air handler FS16 F1 with condensing unit CondensingUnitFS CF):
+-- categories and their price modifiers, fan and pump prices, accessories, national-account
+-- options and the split pairings.
+CREATE TABLE IF NOT EXISTS FsCategoryMapType (Id INTEGER PRIMARY KEY, Description TEXT NOT NULL);
+CREATE TABLE IF NOT EXISTS FsCategoryMap (Id INTEGER PRIMARY KEY, Gen TEXT NOT NULL, FSType TEXT NOT NULL, CategoryCode TEXT NOT NULL, MapTypeId INTEGER NOT NULL REFERENCES FsCategoryMapType(Id));
+CREATE TABLE IF NOT EXISTS PriceModifierType (Id INTEGER PRIMARY KEY, Description TEXT NOT NULL);
+CREATE TABLE IF NOT EXISTS PricingModifier (Id INTEGER PRIMARY KEY, PriceModifierTypeId INTEGER NOT NULL REFERENCES PriceModifierType(Id), Multiplier NUMERIC NOT NULL, ConditionString TEXT);
+CREATE TABLE IF NOT EXISTS FsCatOptPriceMod (Id INTEGER PRIMARY KEY, FsCategoryMapId INTEGER NOT NULL REFERENCES FsCategoryMap(Id), FeatureOption TEXT NOT NULL, PricingModifierId INTEGER NOT NULL REFERENCES PricingModifier(Id), ConditionString TEXT);
+CREATE TABLE IF NOT EXISTS Pricing_Fan (Id INTEGER PRIMARY KEY, FsType TEXT NOT NULL, Gen TEXT NOT NULL, FanType TEXT NOT NULL, Condition TEXT NOT NULL, Price NUMERIC NOT NULL);
+CREATE TABLE IF NOT EXISTS Pricing_Pump (Id INTEGER PRIMARY KEY, FsType TEXT NOT NULL, Gen TEXT NOT NULL, PumpScope TEXT NOT NULL, Description TEXT NOT NULL, Price NUMERIC NOT NULL, Condition TEXT NOT NULL);
+CREATE TABLE IF NOT EXISTS Accessory (AccessoryID INTEGER PRIMARY KEY, Category TEXT NOT NULL, Unit TEXT, PartNumber TEXT NOT NULL, ModelNumber TEXT, Description TEXT, Price NUMERIC NOT NULL DEFAULT 0, UnitCatalogDrawingID INTEGER);
+CREATE TABLE IF NOT EXISTS AccessoryCondition (AccessoryConditionID INTEGER PRIMARY KEY, Gen TEXT, FsType TEXT, ConditionString TEXT, AccessoryID INTEGER NOT NULL REFERENCES Accessory(AccessoryID));
+CREATE TABLE IF NOT EXISTS NationalAccountOption (Id INTEGER PRIMARY KEY, AccountId INTEGER NOT NULL, FsType TEXT NOT NULL, Gen TEXT NOT NULL, Category TEXT NOT NULL, Option TEXT NOT NULL);
+CREATE TABLE IF NOT EXISTS UnitCategoryType (Id INTEGER PRIMARY KEY, Description TEXT NOT NULL);
+CREATE TABLE IF NOT EXISTS SplitUnitOptionStatus (Id INTEGER PRIMARY KEY, Gen TEXT NOT NULL, FSType TEXT NOT NULL, "Size" TEXT NOT NULL, UnitTypeId INTEGER NOT NULL REFERENCES UnitCategoryType(Id));
+CREATE TABLE IF NOT EXISTS SplitUnitPairing (Id INTEGER PRIMARY KEY, AirHandlerId INTEGER NOT NULL REFERENCES SplitUnitOptionStatus(Id), CondenserId INTEGER NOT NULL REFERENCES SplitUnitOptionStatus(Id));
+CREATE TABLE IF NOT EXISTS SplitUnitPairingType (Id INTEGER PRIMARY KEY, SplitUnitPairingId INTEGER NOT NULL REFERENCES SplitUnitPairing(Id), SplitUnitTypeId INTEGER NOT NULL, IsInternal INTEGER NOT NULL DEFAULT 0);
+INSERT INTO FsCategoryMapType (Id, Description) VALUES (1, 'Feature'), (2, 'Paint'), (3, 'Warranty');
+INSERT INTO FsCategoryMap (Id, Gen, FSType, CategoryCode, MapTypeId) VALUES
+  (1, 'RN', 'RooftopFS', 'A1', 1), (2, 'RN', 'RooftopFS', 'B1', 1), (3, 'RN', 'RooftopFS', 'PAINT', 2),
+  (4, 'F1', 'FS16', 'A1', 1), (5, 'CF', 'CondensingUnitFS', 'A1', 1);
+INSERT INTO PriceModifierType (Id, Description) VALUES (1, 'Pricing'), (2, 'Pricing per foot'), (3, 'Ductwork'), (4, 'Supply toe kick'), (5, 'Special');
+INSERT INTO PricingModifier (Id, PriceModifierTypeId, Multiplier, ConditionString) VALUES (1, 1, 1.10, NULL), (2, 2, 12.5, 'A1-C'), (3, 1, 1.05, NULL);
+INSERT INTO FsCatOptPriceMod (Id, FsCategoryMapId, FeatureOption, PricingModifierId, ConditionString) VALUES
+  (1, 2, 'B', 1, NULL), (2, 2, 'C', 2, 'A1-C'), (3, 3, 'D', 3, NULL);
+INSERT INTO Pricing_Fan (Id, FsType, Gen, FanType, Condition, Price) VALUES
+  (1, 'RooftopFS', 'RN', 'Supply', 'B1-B', 850), (2, 'RooftopFS', 'RN', 'Supply', 'B1-C', 1240), (3, 'RooftopFS', 'RN', 'Exhaust', 'B1-B', 610);
+INSERT INTO Pricing_Pump (Id, FsType, Gen, PumpScope, Description, Price, Condition) VALUES
+  (1, 'RooftopFS', 'RN', 'Condenser', 'Inline pump 1 HP', 1450, 'F4A-A'), (2, 'RooftopFS', 'RN', 'Condenser', 'Inline pump 2 HP', 1980, 'F4A-B');
+INSERT INTO Accessory (AccessoryID, Category, Unit, PartNumber, ModelNumber, Description, Price, UnitCatalogDrawingID) VALUES
+  (1, 'Curbs', 'RN', 'RN-CURB-14', 'CURB14', 'Roof curb 14 in', 975, 40), (2, 'Sensors', 'RN', 'CO2-WALL', 'CO2W', 'Wall CO2 sensor', 310, 0);
+INSERT INTO AccessoryCondition (AccessoryConditionID, Gen, FsType, ConditionString, AccessoryID) VALUES (1, 'RN', 'RooftopFS', 'A1-C', 1);
+INSERT INTO NationalAccountOption (Id, AccountId, FsType, Gen, Category, Option) VALUES (1, 70, 'RooftopFS', 'RN', 'B1', 'C'), (2, 70, 'RooftopFS', 'RN', 'PAINT', 'D');
+INSERT INTO UnitCategoryType (Id, Description) VALUES (1, 'Air Handling'), (2, 'Condensing');
+INSERT INTO SplitUnitOptionStatus (Id, Gen, FSType, "Size", UnitTypeId) VALUES (1, 'F1', 'FS16', '015', 1), (2, 'CF', 'CondensingUnitFS', '002', 2), (3, 'CF', 'CondensingUnitFS', '003', 2);
+INSERT INTO SplitUnitPairing (Id, AirHandlerId, CondenserId) VALUES (1, 1, 2), (2, 1, 3);
+INSERT INTO SplitUnitPairingType (Id, SplitUnitPairingId, SplitUnitTypeId, IsInternal) VALUES (1, 1, 1, 0), (2, 2, 1, 1), (3, 1, 2, 0);
 -- eCat units, controls and performance (issue 18): one rooftop's controls (VCCX, terminal block,
 -- Stratus), its listing, unit defaults, heat wheel, warranty and motors.
 CREATE TABLE IF NOT EXISTS QUANOTOControlsBoards (Id INTEGER PRIMARY KEY, FSType TEXT, Gen TEXT, QUANOTOControlsSeriesID INTEGER, Name TEXT, Code TEXT, ConditionString TEXT, Number TEXT, Description TEXT, AnalogInputCount INTEGER, AnalogOutputCount INTEGER, BinaryInputCount INTEGER, BinaryOutputCount INTEGER, DigitalInputCOunt INTEGER, RelayPriority INTEGER, BacnetRelayStartingPoint TEXT, Price NUMERIC);

@@ -94,7 +94,7 @@ create table "OrderHeader"
     "Buy_Resell" INTEGER,
     "NewConstruction" INTEGER,
     "Renovation" INTEGER,
-    "IsDeleted" INTEGER,
+    "IsDeleted" INTEGER DEFAULT 0,
     "LastUploadedDate" INTEGER,
     "LastModifiedDate" INTEGER,
     "Owner" TEXT,
@@ -298,8 +298,8 @@ create table "OrderDetail"
     "SelectedFanSpeedPartialLoad" TEXT,
     "LastUploadedDate" INTEGER,
     "LastModifiedDate" INTEGER,
-    "IsDeleted" INTEGER,
-    "IsRecycled" INTEGER,
+    "IsDeleted" INTEGER DEFAULT 0,
+    "IsRecycled" INTEGER DEFAULT 0,
     "ParentGUID" TEXT,
     "PriorityIndex" INTEGER,
     "OperatingConditions" TEXT,
@@ -323,7 +323,7 @@ create table "OrderDetailTag"
     "ItemNo" INTEGER,
     "OrderDetailGUID" TEXT,
     "Tag" TEXT,
-    "IsDeleted" INTEGER,
+    "IsDeleted" INTEGER DEFAULT 0,
     PRIMARY KEY("Id")
 );
 
@@ -360,7 +360,7 @@ create table "SpecialInfo"
     "SpaType" TEXT,
     "LastUploadedDate" INTEGER,
     "LastModifiedDate" INTEGER,
-    "IsDeleted" INTEGER,
+    "IsDeleted" INTEGER DEFAULT 0,
     PRIMARY KEY("Id")
 );
 
@@ -381,7 +381,7 @@ create table "OrderStatus"
     "LastUploadedDate" INTEGER,
     "LastModifiedDate" INTEGER,
     "ArchiveReasonID" INTEGER,
-    "IsDeleted" INTEGER,
+    "IsDeleted" INTEGER DEFAULT 0,
     "Description" TEXT,
     PRIMARY KEY("Id")
 );
@@ -482,7 +482,7 @@ create table "CreditInfo"
     "TaxStatusID" INTEGER,
     "LastUploadedDate" INTEGER,
     "LastModifiedDate" INTEGER,
-    "IsDeleted" INTEGER,
+    "IsDeleted" INTEGER DEFAULT 0,
     "CustJobRelId" INTEGER,
     "JobTypeId" INTEGER,
     PRIMARY KEY("Id")
@@ -641,6 +641,21 @@ create table "OrderGridSetting"
     "ColumnName" TEXT,
     "IsSelected" INTEGER,
     "IsDefault" INTEGER,
+    PRIMARY KEY("Id")
+);
+
+-- Column positions as SqlNationalAccountRepository reads them (Id, AccountName, -, IsActive, -,
+-- RepName, RepEmail).
+create table "NationalAccount"
+(
+    "Id" INTEGER NOT NULL,
+    "AccountName" TEXT,
+    "NationalAccountId" INTEGER,
+    "IsActive" INTEGER,
+    "RepNumber" TEXT,
+    "RepName" TEXT,
+    "RepEmail" TEXT,
+    "CreatedDate" DATETIME,
     PRIMARY KEY("Id")
 );
 

@@ -90,6 +90,20 @@ public static class Server
             Results.Json(new JsonArray(posted.GetOrAdd("telemetryrecords", _ => new JsonArray())
                 .Where(r => string.Equals(r?["EmailAddress"]?.ToString(), email, StringComparison.OrdinalIgnoreCase)).Select(r => r!.DeepClone()).ToArray())));
 
+        // Forecast jobs as the messaging worker posts them (api/snapshotjobs, api/workingjobs), read
+        // back whole or by job id; the trailing {prev} (previous month's forecasting) is ignored.
+        IResult Forecast(string kind, string? id)
+        {
+            var list = posted.GetOrAdd(kind, _ => new JsonArray());
+            if (id is null) return Results.Json(list);
+            var job = list.LastOrDefault(j => j?["JobUniqueId"]?.ToString() == id);
+            return job is null ? Results.NotFound() : Results.Json(job);
+        }
+        app.MapGet("/api/snapshotjobs/{prev:bool}", (bool prev) => Forecast("snapshotjobs", null));
+        app.MapGet("/api/snapshotjobs/JobUniqueId/{id}/{prev:bool}", (string id, bool prev) => Forecast("snapshotjobs", id));
+        app.MapGet("/api/workingjobs", () => Forecast("workingjobs", null));
+        app.MapGet("/api/workingjobs/JobUniqueId/{id}", (string id) => Forecast("workingjobs", id));
+
         // Reads: /api/v1/{section} (DataHub, CRM lists) and /api/v1/{section}/{key} (CRM look-ups by
         // e-mail, country, postal code ...), and the eCat cloud's national accounts and lead times.
         app.MapGet("/api/v1/{section}", (string section) => Section(data, section, null));

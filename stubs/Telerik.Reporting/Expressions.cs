@@ -213,7 +213,8 @@ namespace Telerik.Reporting.Processing
                     case "Parameters":
                         {
                             string p = DotIdent();
-                            var param = ctx.Report?.Parameters[p] ?? throw new InvalidOperationException($"The report has no parameter '{p}'.");
+                            if (ctx.Report == null || !ctx.Report.Parameters.TryGetValue(p, out var param))
+                                throw new InvalidOperationException($"The report has no parameter '{p}'.");
                             return param;
                         }
                     case "ReportItem": return DotIdent() == "DataObject" ? ctx.Data : null;

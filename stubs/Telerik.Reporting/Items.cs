@@ -69,7 +69,7 @@ namespace Telerik.Reporting
             get
             {
                 ReportItemBase i = this;
-                while (i != null && i is not Report) i = i.Parent;
+                while (i != null && i is not Telerik.Reporting.Report) i = i.Parent;
                 return (Report)i;
             }
         }
@@ -93,13 +93,13 @@ namespace Telerik.Reporting
         public DockingStyle Docking { get; set; }
         public bool KeepTogether { get; set; } = true;
         public PageBreak PageBreak { get; set; }
+        public bool CanShrink { get; set; }
     }
 
     public abstract class TextItemBase : ReportItem
     {
         public string Value { get; set; } = string.Empty;
         public bool CanGrow { get; set; } = true;
-        public bool CanShrink { get; set; }
         public bool Multiline { get; set; } = true;
         public bool TextWrap { get; set; } = true;
         public string Format { get; set; }
@@ -153,6 +153,9 @@ namespace Telerik.Reporting
         public Unit Height { get; set; }
     }
 
+    public class TableBodyColumnCollection : System.Collections.ObjectModel.Collection<TableBodyColumn> { }
+    public class TableBodyRowCollection : System.Collections.ObjectModel.Collection<TableBodyRow> { }
+
     public class TableCell
     {
         public int RowIndex { get; set; }
@@ -164,8 +167,8 @@ namespace Telerik.Reporting
 
     public class TableBody
     {
-        public List<TableBodyColumn> Columns { get; } = new();
-        public List<TableBodyRow> Rows { get; } = new();
+        public TableBodyColumnCollection Columns { get; } = new();
+        public TableBodyRowCollection Rows { get; } = new();
         public List<TableCell> Cells { get; } = new();
 
         public void SetCellContent(int rowIndex, int columnIndex, ReportItem item) =>
@@ -204,6 +207,8 @@ namespace Telerik.Reporting
         public List<Grouping> Groupings { get; } = new();
         public List<Sorting> Sortings { get; } = new();
         public List<TableGroup> ChildGroups { get; } = new();
+        /// <summary>A hidden group prints none of its rows.</summary>
+        public bool Visible { get; set; } = true;
         /// <summary>True when this group or a parent repeats once per data row.</summary>
         internal bool IsDetail => Groupings.Count > 0;
     }
@@ -214,6 +219,7 @@ namespace Telerik.Reporting
         public List<TableGroup> ColumnGroups { get; } = new();
         public List<TableGroup> RowGroups { get; } = new();
         public bool ColumnHeadersPrintOnEveryPage { get; set; }
+        public bool RowHeadersPrintOnEveryPage { get; set; }
     }
 
     public class List : Table { }
@@ -223,13 +229,17 @@ namespace Telerik.Reporting
     public abstract class SectionBase : ReportItemBase
     {
         public Unit Height { get; set; }
+        public bool CanShrink { get; set; }
         public bool KeepTogether { get; set; }
         public PageBreak PageBreak { get; set; }
     }
 
     public class DetailSection : SectionBase { }
     public class ReportHeaderSection : SectionBase { }
-    public class ReportFooterSection : SectionBase { }
+    public class ReportFooterSection : SectionBase
+    {
+        public bool PrintAtBottom { get; set; }
+    }
 
     public class PageHeaderSection : SectionBase
     {
@@ -254,7 +264,15 @@ namespace Telerik.Reporting
         public string DataMember { get; set; }
         public List<ObjectDataSourceParameter> Parameters { get; } = new();
         public string CalculatedFields { get; set; }
+        /// <summary>Designer-only settings of a data source that the report host resolves by
+        /// name; the stand-in keeps them and reads DataSource alone.</summary>
+        public string SelectCommand { get; set; }
+        public string DataObjectName { get; set; }
+        public ParameterRefresh ParameterRefresh { get; set; }
+        public bool IsNewItem { get; set; }
     }
+
+    public enum ParameterRefresh { OnValueChanged, OnValueChanging }
 
     public class ObjectDataSourceParameter
     {
@@ -274,6 +292,7 @@ namespace Telerik.Reporting
         public bool AllowNull { get; set; }
         public bool AllowBlank { get; set; } = true;
         public bool MultiValue { get; set; }
+        public bool AutoRefresh { get; set; }
     }
 
     public class ReportParameterCollection : List<ReportParameter>
@@ -357,6 +376,7 @@ namespace Telerik.Reporting
         public ReportParameterCollection ReportParameters { get; } = new ReportParameterCollection();
         public StyleSheet StyleSheet { get; } = new StyleSheet();
         public string DocumentName { get; set; }
+        public string ReportName { get; set; }
         public UnitType UnitOfMeasure { get; set; } = UnitType.Inch;
         public List<Sorting> Sortings { get; } = new();
         public List<Grouping> Groups { get; } = new();

@@ -141,9 +141,20 @@ namespace WW.Cad.Model.Entities
         protected override DxfEntity CreateCopy(CloneContext c) { var p = new DxfLwPolyline(Vertices.Select(v => v.Position)) { Closed = Closed, Elevation = Elevation }; return p; }
     }
 
+    /// <summary>The four corners of a solid; AddRange fills them in order.</summary>
+    public sealed class SolidPoints : IEnumerable<Point3D>
+    {
+        private readonly Point3D[] items = new Point3D[4];
+        private int next;
+        public Point3D this[int i] { get => items[i]; set => items[i] = value; }
+        public void AddRange(IEnumerable<Point3D> points) { foreach (var p in points) items[next++ % 4] = p; }
+        public IEnumerator<Point3D> GetEnumerator() => ((IEnumerable<Point3D>)items).GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => items.GetEnumerator();
+    }
+
     public class DxfSolid : DxfEntity
     {
-        public Point3D[] Points { get; } = new Point3D[4];
+        public SolidPoints Points { get; } = new();
         public override string EntityType => "SOLID";
         internal override IEnumerable<Point3D> GetPoints() => Points;
         internal override void SetPoints(IList<Point3D> p) { for (int i = 0; i < 4; i++) Points[i] = p[i]; }
@@ -152,7 +163,7 @@ namespace WW.Cad.Model.Entities
             var p = Points.Select(m.Transform).ToArray();
             s.Line(p[0], p[1], Color); s.Line(p[1], p[3], Color); s.Line(p[3], p[2], Color); s.Line(p[2], p[0], Color);
         }
-        protected override DxfEntity CreateCopy(CloneContext c) { var n = new DxfSolid(); Points.CopyTo(n.Points, 0); return n; }
+        protected override DxfEntity CreateCopy(CloneContext c) { var n = new DxfSolid(); n.Points.AddRange(Points); return n; }
     }
 
     public class DxfPattern
@@ -180,6 +191,7 @@ namespace WW.Cad.Model.Entities
             }
             public BoundaryPathType Type { get; set; }
             public Polyline? PolylineData { get; set; }
+            public List<DxfEntity> BoundaryObjects { get; } = new();
         }
         public DxfPattern? Pattern { get; set; }
         public List<BoundaryPath> BoundaryPaths { get; } = new();
@@ -560,13 +572,14 @@ namespace WW.Cad.Model.Entities
 
     public class DxfMLeader : DxfEntity
     {
-        public ContentText? Content { get; set; }
+        public MLeaderContent Content { get; set; } = new();
+        private ContentText? Text => Content.Content as ContentText;
         public DxfTextStyle? TextStyle { get; set; }
         public Point3D Position { get; set; }
         public override string EntityType => "MULTILEADER";
         internal override IEnumerable<Point3D> GetPoints() => [Position];
         internal override void SetPoints(IList<Point3D> p) => Position = p[0];
-        internal override void Draw(IPrimitiveSink s, Matrix4D m, DxfModel model) { if (Content is not null) s.Text(TextMetrics.Simplify(Content.Text), m.Transform(Position), 0.18 * m.Scale, 0, Color); }
-        protected override DxfEntity CreateCopy(CloneContext c) => new DxfMLeader { Content = Content, TextStyle = c.MapTextStyle(TextStyle), Position = Position };
+        internal override void Draw(IPrimitiveSink s, Matrix4D m, DxfModel model) { if (Text is not null) s.Text(TextMetrics.Simplify(Text.Text), m.Transform(Position), 0.18 * m.Scale, 0, Color); }
+        protected override DxfEntity CreateCopy(CloneContext c) => new DxfMLeader { Content = new MLeaderContent { Content = Content.Content }, TextStyle = c.MapTextStyle(TextStyle), Position = Position };
     }
 }

@@ -30,6 +30,7 @@ namespace WW.Math
         public Point3D(double x, double y, double z) { X = x; Y = y; Z = z; }
         public Point3D(double x, double y) : this(x, y, 0) { }
         public Point3D(Point2D p, double z) : this(p.X, p.Y, z) { }
+        public Point3D(Vector3D v) : this(v.X, v.Y, v.Z) { }
         public static readonly Point3D Zero = new(0, 0, 0);
         public static Point3D operator +(Point3D p, Vector3D v) => new(p.X + v.X, p.Y + v.Y, p.Z + v.Z);
         public static Point3D operator -(Point3D p, Vector3D v) => new(p.X - v.X, p.Y - v.Y, p.Z - v.Z);

@@ -100,6 +100,7 @@ namespace WW.Cad.Model
         public static EntityColor CreateFromRgb(byte r, byte g, byte b) => new() { ColorType = ColorType.ByColor, Rgb = (r << 16) | (g << 8) | b };
         public static EntityColor CreateFromRgb(int rgb) => new() { ColorType = ColorType.ByColor, Rgb = rgb & 0xFFFFFF };
         public static implicit operator EntityColor(Color c) => new() { ColorType = c.ColorType, Rgb = c.Rgb };
+        public static implicit operator Color(EntityColor c) => new() { ColorType = c.ColorType, Rgb = c.Rgb };
         public Color ToColor() => new() { ColorType = ColorType.ByColor, Rgb = Rgb };
     }
 
@@ -195,13 +196,13 @@ namespace WW.Cad.Model.Tables
     public class DxfLayer : INamed
     {
         public string Name { get; set; }
-        public EntityColor Color { get; set; } = EntityColor.CreateFromRgb(0);
+        public Color Color { get; set; } = Color.CreateFromRgb(0);
         public bool Enabled { get; set; } = true;
         public bool Plottable { get; set; } = true;
         public bool Frozen { get; set; }
         public DxfLineType? LineType { get; set; }
         public DxfLayer(string name) { Name = name; }
-        public DxfLayer(string name, EntityColor color) { Name = name; Color = color; }
+        public DxfLayer(string name, Color color) { Name = name; Color = color; }
     }
 
     public class DxfLineType : INamed
@@ -223,9 +224,9 @@ namespace WW.Cad.Model.Tables
     }
 
     public enum FractionFormat { Undefined, Fraction, Horizontal, Diagonal, NotStacked }
-    public enum LinearUnitFormat { Decimal, Engineering, Architectural, Fractional, Scientific, WindowsDesktop }
-    public enum TextMovement { MoveDimensionLine, AddLeader, AllowFreeMove }
-    public enum ArrowsTextFitType { BestFit, MoveArrowsFirst, MoveTextFirst, MoveArrowsAndText, KeepTextInside }
+    public enum LinearUnitFormat { Decimal, Engineering, Architectural, Fractional, Scientific, WindowsDesktop, FractionalStacked }
+    public enum TextMovement { MoveDimensionLine, AddLeader, AllowFreeMove, KeepDimensionLineAndAddLeader = AddLeader }
+    public enum ArrowsTextFitType { WithArrowsAndText, BestFit, MoveArrowsFirst, MoveTextFirst, MoveArrowsAndText, KeepTextInside }
 
     public class DxfDimensionStyleOverrides
     {
@@ -311,9 +312,9 @@ namespace WW.Cad.Model.Objects
 {
     using WW.Cad.Model;
 
-    public enum PlotRotation { None, QuarterCounterClockwise, Half, QuarterClockwise }
-    public enum PlotPaperUnits { Inches, Millimeters, Pixels }
-    [Flags] public enum PlotLayoutFlags { None = 0, PlotViewportBorders = 1, ShowPlotStyles = 2, PlotCentered = 4, PlotHidden = 8, UseStandardScale = 16, PlotPlotStyles = 32, ScaleLineWeights = 64, PrintLineWeights = 128, DrawViewportsFirst = 512, ModelType = 1024 }
+    public enum PlotRotation { NoRotation, None = NoRotation, QuarterCounterClockwise, Half, QuarterClockwise }
+    public enum PlotPaperUnits { PlotInInches, PlotInMillimeters, PlotInPixels, Inches = PlotInInches, Millimeters = PlotInMillimeters, Pixels = PlotInPixels }
+    [Flags] public enum PlotLayoutFlags { None = 0, PlotViewportBorders = 1, ShowPlotStyles = 2, PlotCentered = 4, PlotHidden = 8, UseStandardScale = 16, PlotPlotStyles = 32, ScaleLineweights = 64, PrintLineWeights = 128, DrawViewportsFirst = 512, ModelType = 1024 }
     [Flags] public enum LayoutOptions { None = 0, PaperSpaceLineTypeScaling = 1 }
 
     /// <summary>A paper-space sheet with its own entities and viewports.</summary>
@@ -367,5 +368,6 @@ namespace WW.Cad.Model.Objects
 
 namespace WW.Cad.Model.Objects.MLeader
 {
-    public class ContentText { public string Text { get; set; } = ""; public Tables.DxfTextStyle? TextStyle { get; set; } }
+    public class ContentText { public string TextLabel { get; set; } = ""; public string Text { get => TextLabel; set => TextLabel = value; } public Tables.DxfTextStyle? TextStyle { get; set; } }
+    public class MLeaderContent { public object? Content { get; set; } }
 }

@@ -8,6 +8,7 @@ namespace QUANOTO.Platform.Domain.Enum
     {
         NotSet,
         Down,
-        Up
+        Up,
+        Unknown = NotSet
     }
 }

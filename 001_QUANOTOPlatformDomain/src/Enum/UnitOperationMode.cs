@@ -23,5 +23,7 @@ namespace QUANOTO.Platform.Domain.Enum
         AC_Cooling_Mode = Cooling,
         SuctionTemperature,
         LiquidTemperature,
+        HeatingConfiguration,
+        EconomizerConfiguration,
     }
 }

@@ -166,5 +166,6 @@ namespace QUANOTO.Platform.Domain.Exceptions
         No_Supplemental_Heater_Definition,
         No_Supplemental_Heater_Selection_Master,
         Too_Many_Heaters,
+        DATA,
     }
 }

@@ -60,6 +60,7 @@ public partial class PerformanceValuesManager
 				case FeatureStringType.CVan:
 					return GetPerformanceValuesRooftop(performanceOutput, fs, operatingConditions, unitTag, versionNumber);
 				case FeatureStringType.Legacy:
+				case FeatureStringType.FS45:
 					switch (fs.Gen)
 					{
 						// Rooftops

@@ -122,7 +122,7 @@ namespace QUANOTO.Platform.Domain.Objects
             // messages collected alongside are dropped.
             if (HighestValidationResult == ValidationEnum.OptionalPass)
             {
-                messages = trueResults.First().Message;
+                messages = trueResults.First(r => r.IsOptionalPass).Message;
             }
             else
             {

@@ -3,10 +3,10 @@ namespace QUANOTO.Platform.Extension
   internal static class ExChar
   {
 #if NETSTANDARD2_0
-    internal static bool IsAsciiDigit(char c) => '0' <= c && c <= '9';
+    internal static bool IsAsciiDigit(this char c) => '0' <= c && c <= '9';
 
 #else
-    internal static bool IsAsciiDigit(char c) => char.IsAsciiDigit(c);
+    internal static bool IsAsciiDigit(this char c) => char.IsAsciiDigit(c);
 #endif
   }
 }

@@ -177,7 +177,7 @@ namespace PlateCalculations
                             // Transferred exhaust is taken off the actual flow. For example, 1000
                             // with EATR 5 gives 1000 − 50 = 950.
                             inputs.FreshFlow = freshAcfm - freshAcfm * outputs.EATR / 100.0;
-                            outAcfm = psychrometrics.ScfmToAcfm(outFlow2, inputs.InDBSum, inputs.InWBSum, inputs.Elevation);
+                            outAcfm = psychrometrics.ScfmToAcfm(outFlow2, inputs.InDBSum, returnHumRatio, inputs.Elevation);
                             inputs.OutFlow = outAcfm - outAcfm * outputs.EATR / 100.0;
                             // Each correction repeats the whole chain in the same order:
                             // pressures, then EATR/OACF, then standard flows, frost, and recovery.
@@ -315,7 +315,7 @@ namespace PlateCalculations
                         {
                             freshAcfm = psychrometrics.ScfmToAcfm(freshFlow2, outputs.SupDBWin, supplyHumRatio, inputs.Elevation);
                             inputs.FreshFlow = freshAcfm - freshAcfm * outputs.EATR / 100.0;
-                            outAcfm = psychrometrics.ScfmToAcfm(outFlow2, inputs.InDBWin, inputs.InWBWin, inputs.Elevation);
+                            outAcfm = psychrometrics.ScfmToAcfm(outFlow2, inputs.InDBWin, returnHumRatio, inputs.Elevation);
                             inputs.OutFlow = outAcfm - outAcfm * outputs.EATR / 100.0;
                             PressureTypeResolver.ResolvePressureCase(plate, inputs, ref outputs, ref errors);
                             inputs.EATR = outputs.EATR;

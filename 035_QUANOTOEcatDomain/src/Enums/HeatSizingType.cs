@@ -1,9 +1,9 @@
 namespace QUANOTO.Ecat.Domain.Enums;
 
 /// <summary>
-/// Values 0 to 2 in order.
+/// Values 0 to 3 in order.
 /// </summary>
 public enum HeatSizingType
 {
-    Emergency, Auxiliary, McaLimited
+    Emergency, Auxiliary, McaLimited, MechHeat
 }

@@ -51,5 +51,7 @@ public enum OrderStatusEnum: int
     [DefaultValue("Mach 1 Order Submitted")]
     Mach1OrderSubmitted,
     [DefaultValue("Mach 1 Order Pending")]
-    Mach1OrderPending
+    Mach1OrderPending,
+    [DefaultValue("Estimate")]
+    Estimate
 }

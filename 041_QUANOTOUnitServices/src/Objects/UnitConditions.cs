@@ -226,8 +226,8 @@ namespace QUANOTO.Unit.Services.Objects
             var coolingRa = new BulbTypeModel(10, 9);
             var airTemp = new TemperatureTypeModel((124), coolingRa, (124), outsideAir);
 
-            // The water temperature defaults use the EG30 fluid type.
-            var clWaterTemp = new ClWaterTempTypeModel(54, 44, WaterType.EG30, 0, gpm, gpm, 40);
+            // The water temperature defaults use ethylene glycol.
+            var clWaterTemp = new ClWaterTempTypeModel(54, 44, QUANOTO.Platform.Domain.Enum.FluidType.EthyleneGlycol_Water, 0, gpm, gpm, 40);
             var clCompressorTank = new ClCompressorTankTypeModel(44, 80, 2000, "");
 
             // Everything except outside air, water temperature and compressor tank stays at the

@@ -12,7 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Enums = QUANOTO.DataAccess.Repository.Enums;
+using PriceModifierType = QUANOTO.DataAccess.Repository.Enums.PriceModifierType;
 
 namespace QUANOTO.Unit.Services.Repositories
 {
@@ -68,7 +68,7 @@ namespace QUANOTO.Unit.Services.Repositories
                     if (adder.Option == option)
                     {
                         // Set special price below to adder multiplier so center statement below isn't changed
-                        if (adder.PriceModType == Enums.PriceModifierType.Special)
+                        if (adder.PriceModType == PriceModifierType.Special)
                         {
                             // A special adder is not summed per row; only the last matching
                             // special multiplier is kept and added once after the loop.
@@ -80,7 +80,7 @@ namespace QUANOTO.Unit.Services.Repositories
                         {
                             switch (adder.PriceModType)
                             {
-                                case Enums.PriceModifierType.Ductwork:
+                                case PriceModifierType.Ductwork:
                                     // The division happens in the dimension's own type before the
                                     // cast, so if that type is integral a 30 inch tunnel yields 2
                                     // feet, not 2.5.
@@ -97,8 +97,8 @@ namespace QUANOTO.Unit.Services.Repositories
                                         extendedAdder = adder.Multiplier * (decimal)ft;
                                     }
                                     break;
-                                case Enums.PriceModifierType.Pricing:
-                                case Enums.PriceModifierType.PricingPerFT:
+                                case PriceModifierType.Pricing:
+                                case PriceModifierType.PricingPerFT:
                                     ft = dimensions.Length_in / 12;
                                     // Zero multiplier means the option's own price is a per-foot
                                     // rate: 100 at 48 inches of air tunnel gives 100 * 4 = 400. A
@@ -113,7 +113,7 @@ namespace QUANOTO.Unit.Services.Repositories
                                         extendedAdder = adder.Multiplier * (decimal)ft;
                                     }
                                     break;
-                                case Enums.PriceModifierType.SupplyToeKick:
+                                case PriceModifierType.SupplyToeKick:
                                     ft = dimensions.LengthAirTunnel_in / 12;
                                     if (adder.Multiplier == decimal.Zero)
                                     {

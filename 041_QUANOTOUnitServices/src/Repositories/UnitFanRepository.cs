@@ -196,7 +196,7 @@ namespace QUANOTO.Unit.Services.Repositories
                 int emi = em == null ? 0 : ef!.MotorList.IndexOf(em);
                 exhaustFan.UpdateFanOutput(ef, emi);
 
-                isExhaustBeltDriven = ef?.FanDrive == FanDriveType.BELT;
+                isExhaustBeltDriven = ef?.FanDrive == FanDriveType.Belt;
                 exhaustFanList = new List<Fan>();
                 foreach (var efa in engineResult.FansExhaustAir)
                 {
@@ -229,7 +229,7 @@ namespace QUANOTO.Unit.Services.Repositories
                 returnMotor = rm == null ? engineResult.FansReturnAir!.First().MotorList.First().ToMotor() : rm.ToMotor();
                 int rmi = rm == null ? 0 : rf!.MotorList.IndexOf(rm);
                 returnFan.UpdateFanOutput(rf, rmi);
-                isReturnBeltDriven = rf?.FanDrive == FanDriveType.BELT;
+                isReturnBeltDriven = rf?.FanDrive == FanDriveType.Belt;
                 returnFanList = new List<Fan>();
                 foreach (var rfa in engineResult.FansReturnAir)
                 {
@@ -260,7 +260,7 @@ namespace QUANOTO.Unit.Services.Repositories
             int smi = sm == null ? 0 : sf!.MotorList.IndexOf(sm);
             supplyFan.UpdateFanOutput(sf, smi);
 
-            isSupplyBeltDriven = sf?.FanDrive == FanDriveType.BELT;
+            isSupplyBeltDriven = sf?.FanDrive == FanDriveType.Belt;
             foreach (var sfa in engineResult.FansSupplyAir)
             {
                 Fan ff = sfa.ToFan();

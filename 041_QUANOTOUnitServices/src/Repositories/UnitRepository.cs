@@ -150,7 +150,7 @@ namespace QUANOTO.Unit.Services.Repositories
                 IFeatureMasterRepository fmRepo = RepositoryFactory.GetInstance().GetFeatureMasterRepository(_ecatRepo, _serviceProvider);
                 FeatureString fs = FeatureString.CreateInstance(orderDetail.ProductDesc);
                 unit = UnitFactory.CreateUnit(fs);
-                FeatureStringInfo fsi = new FeatureStringInfo(fs, fmRepo.GetCategories(fs, natAcctId, includeCategoryDescriptions: true));
+                FeatureStringInfo fsi = new FeatureStringInfo(fs, fmRepo.GetCategories(fs, natAcctId));
                 unit.FsValues = FeatureStringValues.CreateFromFeatureStringInfo(fsi, fs.FullFeatureString);
                 unit.ItemDescription = orderDetail.ProductDesc;
                 unit.Id = orderDetail.Id;
@@ -786,7 +786,7 @@ namespace QUANOTO.Unit.Services.Repositories
             unit.UnitWidth = dims.Width_in;
             IFeatureMasterRepository fmRepo = RepositoryFactory.GetInstance().GetFeatureMasterRepository(_ecatRepo, _serviceProvider);
             fmRepo.SetUnitDimensions(dims);
-            FeatureStringInfo fsi = new FeatureStringInfo(fs, fmRepo.GetCategories(fs, natAcctId, includeCategoryDescriptions:true));
+            FeatureStringInfo fsi = new FeatureStringInfo(fs, fmRepo.GetCategories(fs, natAcctId));
             unit.FsValues = FeatureStringValues.CreateFromFeatureStringInfo(fsi, fs.FullFeatureString);
             //Performance Starting Data
             PerformanceConfiguration performanceConfiguration = new();

@@ -10,6 +10,7 @@ using QUANOTO.Unit.Services.Models.Components;
 using Fan = QUANOTO.Ecat.Domain.Objects.Fan;
 using Motor = QUANOTO.Ecat.Domain.Objects.Motor;
 using WaterTemperatureManagement = QUANOTO.Ecat.Domain.Objects.WaterTemperatureManagement;
+using FluidType = QUANOTO.Platform.Domain.Enum.FluidType;
 using QUANOTO.Platform.Drawing;
 using QUANOTO.Platform.Domain.Objects;
 
@@ -22,7 +23,7 @@ namespace QUANOTO.Unit.Services.Services
         {
             // Any stream not flagged as glycol is treated as chilled water, and the glycol percent
             // is passed through either way.
-            FluidType type = fluidStreamPointInput.IsGlycol ? FluidType.GlycolBrine : FluidType.ChilledWater;
+            FluidType type = fluidStreamPointInput.IsGlycol ? FluidType.EthyleneGlycol_Water : FluidType.Water;
             return new FluidStreamPointInput(fluidStreamPointInput.Gpm, fluidStreamPointInput.FluidTemp, fluidStreamPointInput.GlycolPercent, type);
         }
         #endregion
@@ -39,29 +40,29 @@ namespace QUANOTO.Unit.Services.Services
             {
                 // Summer
                 new PerformanceData { Name = "Summer", Value = "" },
-                new PerformanceData { Name = "Airflow", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.OutdoorAirCFM) },
-                new PerformanceData { Name = "Supply Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerEDB) },
-                new PerformanceData { Name = "Supply Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerEWB) },
-                new PerformanceData { Name = "Bypass", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.OutdoorBypassPercent)},
-                new PerformanceData { Name = "Exhaust Bypass", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.ExhaustBypassPercent) },
-                new PerformanceData { Name = "Total Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerDeltaHeat) },
-                new PerformanceData { Name = "Sensible Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerDeltaSensibleHeat) },
-                new PerformanceData { Name = "Latent Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerDeltaLatentHeat) },
-                new PerformanceData { Name = "ERR", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerEnthalpyEffectiveness) },
-                new PerformanceData { Name = "SERR", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerSensibleEffectiveness)},
+                new PerformanceData { Name = "Airflow", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerOutsideAirFlow) },
+                new PerformanceData { Name = "Supply Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerSupplyAirDB) },
+                new PerformanceData { Name = "Supply Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerSupplyAirWB) },
+                new PerformanceData { Name = "Bypass", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerOutsideAirBypassAirFlow)},
+                new PerformanceData { Name = "Exhaust Bypass", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerExhaustAirBypassAirFlow) },
+                new PerformanceData { Name = "Total Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerCoolingCapacityTotal_MBH) },
+                new PerformanceData { Name = "Sensible Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerCoolingCapacitySensible_MBH) },
+                new PerformanceData { Name = "Latent Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerCoolingCapacityLatent_MBH) },
+                new PerformanceData { Name = "ERR", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerEnthalpyRecoveryRatio) },
+                new PerformanceData { Name = "SERR", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.SummerSensibleEnergyRecoveryRatio)},
 
                 // Winter
                 new PerformanceData { Name = "Winter", Value = "" },
-                new PerformanceData { Name = "Airflow", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.ExhaustCFM) },
-                new PerformanceData { Name = "Supply Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterEDB) },
-                new PerformanceData { Name = "Supply Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterEWB) },
-                new PerformanceData { Name = "Bypass", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterBypassPercent) },
-                new PerformanceData { Name = "Exhaust Bypass", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterExhaustBypassPercent)},
-                new PerformanceData { Name = "Total Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterDeltaHeat) },
-                new PerformanceData { Name = "Sensible Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterDeltaSensibleHeat) },
-                new PerformanceData { Name = "Latent Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterDeltaLatentHeat) },
-                new PerformanceData { Name = "ERR", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterEnthalpyEffectiveness) },
-                new PerformanceData { Name = "SERR", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterSensibleEffectiveness) },
+                new PerformanceData { Name = "Airflow", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterExhaustAirFlow) },
+                new PerformanceData { Name = "Supply Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterSupplyAirDB) },
+                new PerformanceData { Name = "Supply Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterSupplyAirWB) },
+                new PerformanceData { Name = "Bypass", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterOutsideAirBypassAirFlow) },
+                new PerformanceData { Name = "Exhaust Bypass", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterExhaustAirBypassAirFlow)},
+                new PerformanceData { Name = "Total Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterHeatingCapacityTotal_MBH) },
+                new PerformanceData { Name = "Sensible Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterHeatingCapacitySensible_MBH) },
+                new PerformanceData { Name = "Latent Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterHeatingCapacityLatent_MBH) },
+                new PerformanceData { Name = "ERR", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterEnthalpyRecoveryRatio) },
+                new PerformanceData { Name = "SERR", Value = result.ReportDictionary.GetValue(ReportDictionaryEnergyRecovery.WinterSensibleEnergyRecoveryRatio) },
 
             };
         }
@@ -82,17 +83,17 @@ namespace QUANOTO.Unit.Services.Services
             return new List<PerformanceData>
                 {
                     new PerformanceData { Name = "Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.Capacity) },
-                    new PerformanceData { Name = "Entering Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.EnteringAirDb) },
-                    new PerformanceData { Name = "Entering Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.EnteringAirWb) },
-                    new PerformanceData { Name = "Leaving Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.LeavingAirDb) },
-                    new PerformanceData { Name = "Leaving Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.LeavingAirWb) },
-                    new PerformanceData { Name = "Air PD", Value = result.ReportDictionary.GetValue(ReportDictionaryStaticPressure.AirPD) },
+                    new PerformanceData { Name = "Entering Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.EnteringAirDB) },
+                    new PerformanceData { Name = "Entering Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.EnteringAirWB) },
+                    new PerformanceData { Name = "Leaving Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.LeavingAirDB) },
+                    new PerformanceData { Name = "Leaving Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.LeavingAirWB) },
+                    new PerformanceData { Name = "Air PD", Value = result.ReportDictionary.GetValue(ReportDictionaryStaticPressure.HeaterPressureDrop) },
                     new PerformanceData { Name = "Leaving Fluid", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.LeavingFluid) },
                     
-                    new PerformanceData { Name = "Fluid PD", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.FluidPressureDrop) },
-                    new PerformanceData { Name = "Fluid Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.FluidVelocity) },
-                    new PerformanceData { Name = "Coil Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.CoilVelocity) },
-                    new PerformanceData { Name = "Coil Face Area", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.CoilFaceAreaAluminumFinned) }
+                    new PerformanceData { Name = "Fluid PD", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.FluidPressureDrop_ft) },
+                    new PerformanceData { Name = "Fluid Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.FluidTubeVelocity) },
+                    new PerformanceData { Name = "Coil Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.FaceVelocity) },
+                    new PerformanceData { Name = "Coil Face Area", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.FaceArea) }
                 };
         }
         #endregion
@@ -107,13 +108,13 @@ namespace QUANOTO.Unit.Services.Services
             return new List<PerformanceData>
             {
                 new PerformanceData { Name = "Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.Capacity) },
-                new PerformanceData { Name = "Entering Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.EnteringAirDb) },
-                new PerformanceData { Name = "Entering Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.EnteringAirWb) },
-                new PerformanceData { Name = "Leaving Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.LeavingAirDb) },
-                new PerformanceData { Name = "Leaving Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.LeavingAirWb) },
-                new PerformanceData { Name = "Air PD", Value = result.ReportDictionary.GetValue(ReportDictionaryStaticPressure.AirPDWithOutLeavingDamper) },
-                new PerformanceData { Name = "Coil Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.CoilVelocity) },
-                new PerformanceData { Name = "Coil Face Area", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.SteamCoilFaceArea) },
+                new PerformanceData { Name = "Entering Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.EnteringAirDB) },
+                new PerformanceData { Name = "Entering Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.EnteringAirWB) },
+                new PerformanceData { Name = "Leaving Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.LeavingAirDB) },
+                new PerformanceData { Name = "Leaving Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.LeavingAirWB) },
+                new PerformanceData { Name = "Air PD", Value = result.ReportDictionary.GetValue(ReportDictionaryStaticPressure.HeaterPressureDrop) },
+                new PerformanceData { Name = "Coil Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.FaceVelocity) },
+                new PerformanceData { Name = "Coil Face Area", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.FaceArea) },
                 new PerformanceData { Name = "Condensate", Value = result.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.Condensate) }
             };
         }
@@ -126,21 +127,21 @@ namespace QUANOTO.Unit.Services.Services
             result.ReportDictionary.IncludeUnitLabels = true;
             return new List<PerformanceData>()
                 {
-                     new PerformanceData { Name = "Operating Mode", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.PreheatHeatOperatingMode) },
-                    new PerformanceData { Name = "Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.Capacity) },
-                    new PerformanceData { Name = "Entering Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.EnteringAirDb) },
-                    new PerformanceData { Name = "Entering Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.EnteringAirWb) },
-                    new PerformanceData { Name = "Leaving Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.LeavingAirDb) },
-                    new PerformanceData { Name = "Leaving Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.LeavingAirWb) },
-                    new PerformanceData { Name = "Air PD", Value = result.ReportDictionary.GetValue(ReportDictionaryStaticPressure.AirPDWithOutLeavingDamper) },
+                     new PerformanceData { Name = "Operating Mode", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.OperatingMode) },
+                    new PerformanceData { Name = "Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.TotalCapacity) },
+                    new PerformanceData { Name = "Entering Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.EnteringAirDB) },
+                    new PerformanceData { Name = "Entering Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.EnteringAirWB) },
+                    new PerformanceData { Name = "Leaving Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.LeavingAirDB) },
+                    new PerformanceData { Name = "Leaving Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.LeavingAirWB) },
+                    new PerformanceData { Name = "Air PD", Value = result.ReportDictionary.GetValue(ReportDictionaryStaticPressure.PreheatPressureDrop) },
 
                     new PerformanceData { Name = "Entering Fluid", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.EnteringFluid) },
                     new PerformanceData { Name = "Leaving Fluid", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.LeavingFluid) },
                     
-                    new PerformanceData { Name = "Fluid PD", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.FluidPressureDrop) },
-                    new PerformanceData { Name = "Fluid Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.FluidVelocity) },
-                    new PerformanceData { Name = "Coil Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.CoilVelocity) },
-                    new PerformanceData { Name = "Coil Face Area", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.CoilFaceAreaAluminumFinned) }
+                    new PerformanceData { Name = "Fluid PD", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.FluidPressureDrop_ft) },
+                    new PerformanceData { Name = "Fluid Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.FluidTubeVelocity_ftSEC) },
+                    new PerformanceData { Name = "Coil Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.FaceVelocity) },
+                    new PerformanceData { Name = "Coil Face Area", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionHotWater.FaceArea) }
                 };
         }
 
@@ -153,15 +154,15 @@ namespace QUANOTO.Unit.Services.Services
             result.ReportDictionary.IncludeUnitLabels = true;
             return new List<PerformanceData>
             {
-                new PerformanceData { Name = "Operating Mode", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.PreheatHeatOperatingMode) },
-                new PerformanceData { Name = "Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.Capacity) },
-                new PerformanceData { Name = "Entering Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.EnteringAirDb) },
-                new PerformanceData { Name = "Entering Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.EnteringAirWb) },
-                new PerformanceData { Name = "Leaving Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.LeavingAirDb) },
-                new PerformanceData { Name = "Leaving Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.LeavingAirWb) },
-                new PerformanceData { Name = "Air PD", Value = result.ReportDictionary.GetValue(ReportDictionaryStaticPressure.AirPDWithOutLeavingDamper) },
-                new PerformanceData { Name = "Coil Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.CoilVelocity) },
-                new PerformanceData { Name = "Coil Face Area", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.SteamCoilFaceArea) },
+                new PerformanceData { Name = "Operating Mode", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.OperatingMode) },
+                new PerformanceData { Name = "Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.TotalCapacity) },
+                new PerformanceData { Name = "Entering Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.EnteringAirDB) },
+                new PerformanceData { Name = "Entering Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.EnteringAirWB) },
+                new PerformanceData { Name = "Leaving Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.LeavingAirDB) },
+                new PerformanceData { Name = "Leaving Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.LeavingAirWB) },
+                new PerformanceData { Name = "Air PD", Value = result.ReportDictionary.GetValue(ReportDictionaryStaticPressure.PreheatPressureDrop) },
+                new PerformanceData { Name = "Coil Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.FaceVelocity) },
+                new PerformanceData { Name = "Coil Face Area", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.FaceArea) },
                 new PerformanceData { Name = "Condensate", Value = result.ReportDictionary.GetValue(ReportDictionaryPreHeatSectionSteam.Condensate) }
             };
         }
@@ -178,22 +179,22 @@ namespace QUANOTO.Unit.Services.Services
             result.ReportDictionary.IncludeUnitLabels = true;
             return new List<PerformanceData>()
                 {
-                    new PerformanceData { Name = "Total Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryChilledWaterCoil.TotalCapacity) },
-                    new PerformanceData { Name = "Sensible Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryChilledWaterCoil.SensibleCapacity) },
-                    new PerformanceData { Name = "Latent Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryChilledWaterCoil.LatentCapacity) },
-                    new PerformanceData { Name = "Entering Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.EnteringAirDbStandardEnteringWaterAndOperatingAir) },
-                    new PerformanceData { Name = "Entering Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.EnteringAirWbStandardEnteringWaterAndOperatingAir) },
-                    new PerformanceData { Name = "Leaving Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.LeavingAirDbStandardEnteringWaterAndOperatingAir) },
-                    new PerformanceData { Name = "Leaving Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.LeavingAirWbStandardEnteringWaterAndOperatingAir) },
-                    new PerformanceData { Name = "Air PD", Value = result.ReportDictionary.GetValue(ReportDictionaryStaticPressure.CoolingAirPD) },
+                    new PerformanceData { Name = "Total Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryChilledWaterCoil.ChilledWaterCoilTotalCapacity) },
+                    new PerformanceData { Name = "Sensible Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryChilledWaterCoil.ChilledWaterCoilSensibleCapacity) },
+                    new PerformanceData { Name = "Latent Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryChilledWaterCoil.ChilledWaterCoilLatentCapacity) },
+                    new PerformanceData { Name = "Entering Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoolingCoilEnteringDryBulb) },
+                    new PerformanceData { Name = "Entering Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoolingCoilEnteringWetBulb) },
+                    new PerformanceData { Name = "Leaving Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoolingCoilLeavingDryBulb) },
+                    new PerformanceData { Name = "Leaving Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoolingCoilLeavingWetBulb) },
+                    new PerformanceData { Name = "Air PD", Value = result.ReportDictionary.GetValue(ReportDictionaryStaticPressure.CoolingCoilPressureDrop) },
 
-                    new PerformanceData { Name = "Entering Fluid", Value = result.ReportDictionary.GetValue(ReportDictionaryChilledWaterCoil.EnteringFluid) },
-                    new PerformanceData { Name = "Leaving Fluid", Value = result.ReportDictionary.GetValue(ReportDictionaryChilledWaterCoil.LeavingFluid) },
-                    new PerformanceData { Name = "Fluid PD", Value = result.ReportDictionary.GetValue(ReportDictionaryChilledWaterCoil.FluidPressureDrop) },
-                    new PerformanceData { Name = "Fluid Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryChilledWaterCoil.FluidVelocity) },
+                    new PerformanceData { Name = "Entering Fluid", Value = result.ReportDictionary.GetValue(ReportDictionaryChilledWaterCoil.ChilledWaterCoilEnteringTemperature) },
+                    new PerformanceData { Name = "Leaving Fluid", Value = result.ReportDictionary.GetValue(ReportDictionaryChilledWaterCoil.ChilledWaterCoilLeavingTemperature) },
+                    new PerformanceData { Name = "Fluid PD", Value = result.ReportDictionary.GetValue(ReportDictionaryChilledWaterCoil.ChilledWaterCoilPressureDropTotal) },
+                    new PerformanceData { Name = "Fluid Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryChilledWaterCoil.ChilledWaterCoilFluidVelocity) },
 
-                    new PerformanceData { Name = "Coil Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoilVelocityMechanicalCooling) },
-                    new PerformanceData { Name = "Coil Face Area", Value = result.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoilFaceAreaAluminumFinned) },
+                    new PerformanceData { Name = "Coil Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoolingCoilVelocityAirSide) },
+                    new PerformanceData { Name = "Coil Face Area", Value = result.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoolingCoilFaceArea) },
                 };
         }
 
@@ -203,20 +204,20 @@ namespace QUANOTO.Unit.Services.Services
             var performanceDatas = new List<PerformanceData>()
             {
                 new PerformanceData { Name = "Operating Mode", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.OperatingMode) },
-                new PerformanceData { Name = "Total Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.TotalCapacity) },
-                new PerformanceData { Name = "Sensible Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.SensibleCapacity) },
-                new PerformanceData { Name = "Latent Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.LatentCapacity) },
-                new PerformanceData { Name = "Entering Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.EnteringAirDb) },
-                new PerformanceData { Name = "Entering Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.EnteringAirWb) },
-                new PerformanceData { Name = "Leaving Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.LeavingAirDb) },
-                new PerformanceData { Name = "Leaving Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.LeavingAirWb) },
-                new PerformanceData { Name = "Air PD", Value = result.ReportDictionary.GetValue(ReportDictionaryStaticPressure.EconomizerAirPD) },
+                new PerformanceData { Name = "Total Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.CapacityTotal) },
+                new PerformanceData { Name = "Sensible Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.CapacitySensible) },
+                new PerformanceData { Name = "Latent Capacity", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.CapacityLatent) },
+                new PerformanceData { Name = "Entering Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.EnteringAirDryBulb) },
+                new PerformanceData { Name = "Entering Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.EnteringAirWetBulb) },
+                new PerformanceData { Name = "Leaving Air DB", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.LeavingAirDryBulb) },
+                new PerformanceData { Name = "Leaving Air WB", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.LeavingAirWetBulb) },
+                new PerformanceData { Name = "Air PD", Value = result.ReportDictionary.GetValue(ReportDictionaryStaticPressure.WatersideEconomizerPressureDrop) },
 
                 new PerformanceData { Name = "Leaving Fluid", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.LeavingFluid) },
                 new PerformanceData { Name = "Fluid PD", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.FluidPressureDrop) },
                 new PerformanceData { Name = "Fluid Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.FluidVelocity) },
-                new PerformanceData { Name = "Coil Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.CoilVelocity) },
-                new PerformanceData { Name = "Coil Face Area", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.CoilFaceAreaAluminumFinned) }
+                new PerformanceData { Name = "Coil Velocity", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.CoilAirVelocity) },
+                new PerformanceData { Name = "Coil Face Area", Value = result.ReportDictionary.GetValue(ReportDictionaryWatersideEconomizer.CoilFaceArea) }
             };
 
             // The label flag is switched off again only in this method. The other builders leave

@@ -7,17 +7,17 @@ namespace QUANOTO.Engine.Report.Ecat
 {
     public partial class OrderForm : Telerik.Reporting.Report
     {
-        /// <summary>
-        /// Settings below run after InitializeComponent, so they override any designer values for
-        /// the same data sources. Moving them before the call would let the designer values win.
-        /// </summary>
-        public OrderForm()
-        {
-            //
-            // Required for telerik Reporting designer support
-            //
-            InitializeComponent();
+        private ObjectDataSource odsCommission = new ObjectDataSource();
+        private ObjectDataSource odsSalesTax = new ObjectDataSource();
+        private ObjectDataSource odsRepCompanyInfo = new ObjectDataSource();
+        private ObjectDataSource odsShipRepCompanyInfo = new ObjectDataSource();
 
+        /// <summary>
+        /// The designer constructor calls this after InitializeComponent, so these settings
+        /// override any designer values for the same data sources.
+        /// </summary>
+        private void InitializeSelectCommands()
+        {
             ReportName = "RequestElevationCorrection";
             odsAdditionalUnitInfo.IsNewItem = false;
             odsOrderFormModel.IsNewItem = false;

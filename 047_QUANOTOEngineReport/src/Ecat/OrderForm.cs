@@ -190,6 +190,7 @@ namespace QUANOTO.Engine.Report.Ecat
             // Required for telerik Reporting designer support
             //
             this.InitializeComponent();
+            this.InitializeSelectCommands();
 
             // Gives the designer a blank model to bind against. Its totals go through the same
             // multiplier fallback as a real order.

@@ -1,9 +1,4 @@
-using QUANOTO.Ecat.Domain.Calculators;
-using QUANOTO.Ecat.Domain.Domain;
 using QUANOTO.Engine.Report.DataService;
-using QUANOTO.Extensions.Configuration;
-using QUANOTO.Extensions.Extensions;
-using Microsoft.Extensions.Configuration.UserSecrets;
 using System.Collections.Generic;
 using System.Drawing;
 using Telerik.Reporting;

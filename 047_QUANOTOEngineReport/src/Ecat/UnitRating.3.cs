@@ -1,6 +1,4 @@
 using QUANOTO.Engine.Report.DataService;
-using QUANOTO.Extensions.QUANOTOExtensions;
-using Microsoft.Extensions.Configuration;
 using System.Drawing;
 using Telerik.Reporting;
 using Telerik.Reporting.Drawing;

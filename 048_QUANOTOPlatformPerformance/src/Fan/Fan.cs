@@ -1,6 +1,5 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Calculation.Psychrometric;
-using QUANOTO.Platform.Calculation.Statistics.Entity;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;

@@ -1,4 +1,3 @@
-using QUANOTO.Platform.Calculation.Air;
 using QUANOTO.Platform.Calculation.Fluid;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Entity;

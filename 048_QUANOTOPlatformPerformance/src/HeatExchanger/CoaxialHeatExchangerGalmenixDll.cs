@@ -210,7 +210,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
                 correctionFactor = CorrectionFactorEvap;
                 // The evaporator always simulates R410A against plain water in parallel flow,
                 // whatever the actual fluids are.
-                coaxCoil = CoaxSim.Create(DataFile, Model, GetGalmenixRefrigerant(FluidType.R410A), GetGalmenixFluid(FluidType.LiquidWater, Double.NaN), FlowConfig.Parallel);
+                coaxCoil = CoaxSim.Create(DataFile, Model, GetGalmenixRefrigerant(FluidType.R410A), GetGalmenixFluid(FluidType.LiquidWater, Double.NaN), FlowConfig.ParallelFlow);
             }         
 
             // Converts lb/h to kg/s: lb × 0.45359237 kg per lb, divided by 3600 s per h.

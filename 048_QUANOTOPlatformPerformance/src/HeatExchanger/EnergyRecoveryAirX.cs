@@ -7,8 +7,6 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions; 
 using QUANOTO.Platform.Domain.Objects; 
 using QUANOTO.Platform.Entity; 
-using QUANOTO.Platform.Performance.ComponentFactory; 
-using QUANOTO.Platform.Performance.GeneralHVAC;
 using AirXDLL; 
 using System; 
 using System.Collections.Generic; 

@@ -6,7 +6,6 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Performance.Common;
 using LorlaFen;
 using LorlaFen.AHRI;
 using System;

@@ -4,7 +4,6 @@ using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Performance.FinAndTube;
 using QUANOTO.Platform.Performance.Refrigeration;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Entity.Common;
 using QUANOTO.Platform.EngineeringConstants;
 using QUANOTO.FeatureStrings;
 using System;

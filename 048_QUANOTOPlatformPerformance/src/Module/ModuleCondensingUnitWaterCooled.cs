@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Domain.SingleValues;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Performance.Piping;
 

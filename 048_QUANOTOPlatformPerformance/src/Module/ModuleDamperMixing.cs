@@ -8,7 +8,6 @@ using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Domain.SingleValues;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Performance.AirStreamPressureLoss;
 using QUANOTO.Platform.Performance.Damper;

@@ -3,7 +3,6 @@ using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Domain.SingleValues;
 using QUANOTO.Platform.Domain.Enum;
 
 namespace QUANOTO.Platform.Performance.Module

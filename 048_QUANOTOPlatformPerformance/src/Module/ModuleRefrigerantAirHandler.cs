@@ -6,7 +6,6 @@ using QUANOTO.Platform.Entity;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Performance.AirStreamPressureLoss;
-using QUANOTO.Platform.Performance.Component;
 using QUANOTO.Platform.Performance.Damper;
 using QUANOTO.Platform.Performance.HeatExchanger;
 using QUANOTO.Platform.Performance.Refrigeration;

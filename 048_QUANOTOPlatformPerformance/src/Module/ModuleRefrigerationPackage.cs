@@ -1,5 +1,4 @@
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Extensions;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Performance.Refrigeration;

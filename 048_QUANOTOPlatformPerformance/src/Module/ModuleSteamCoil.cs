@@ -4,7 +4,6 @@ using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Performance.Coils;
 using System.Collections.Generic;
 
 namespace QUANOTO.Platform.Performance.Module

@@ -6,7 +6,6 @@ using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Performance.Filter;
-using QUANOTO.Platform.Performance.Fluid;
 using QUANOTO.Platform.Performance.Heater;
 using QUANOTO.Platform.Performance.HeatExchanger;
 using QUANOTO.Platform.Performance.Module;

@@ -3,7 +3,6 @@ using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Performance.Duct;
 using QUANOTO.Platform.Performance.Module;
 using System.Collections.Generic;
 using System.Linq;

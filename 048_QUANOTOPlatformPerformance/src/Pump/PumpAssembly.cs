@@ -5,7 +5,6 @@ using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Services.Performance.Interface;
 using Microsoft.Extensions.Logging;
 using Serilog;
 using System.Collections.Generic;

@@ -4,12 +4,10 @@ using QUANOTO.Platform.Calculation.Psychrometric;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Performance.Refrigeration.BalanceFunctions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Domain.Extensions;
 
 namespace QUANOTO.Platform.Performance.Refrigeration
 {

@@ -1,5 +1,4 @@
 using QUANOTO.FeatureStrings;
-using QUANOTO.Platform.Calculation.Humidity;
 using QUANOTO.Platform.Calculation.Psychrometric;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
@@ -15,7 +14,6 @@ using System.Linq;
 using Static = QUANOTO.Platform.Domain.Static;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Calculation.Fluid;
-using QUANOTO.Platform.Domain.BaseObjects;
 
 namespace QUANOTO.Platform.Performance.Refrigeration {
 	internal partial class RefrigerationHelper {

@@ -8,7 +8,6 @@ using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Interface;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Performance.Feature;
 using QUANOTO.Platform.Performance.HeatExchanger;
 using System;
 

@@ -4,20 +4,14 @@ using System.Linq;
 using System.Linq.Expressions;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Domain.EnumExtension;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Extension;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Domain.ValueStreams;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Performance.HeatExchanger;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Platform.Entity.Component;
-using QUANOTO.Common.Services;
 using Newtonsoft.Json;
-using QUANOTO.Common.Domain.Enum;
 using System.Collections;
-using QUANOTO.Platform.Performance.Refrigeration.DXEstimatorCoil;
 
 namespace QUANOTO.Platform.Performance.Refrigeration
 {

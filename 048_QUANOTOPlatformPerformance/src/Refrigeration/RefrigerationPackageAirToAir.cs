@@ -7,8 +7,6 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Performance.AirFlowDevice;
-using QUANOTO.Platform.Performance.Extensions;
 using QUANOTO.Platform.Performance.HeatExchanger;
 using QUANOTO.Platform.Performance.Report;
 using Serilog;

@@ -1,4 +1,3 @@
-using QUANOTO.Platform.Domain.Enums;
 using QUANOTO.Platform.Domain.Interface;
 using QUANOTO.Platform.Domain.Objects;
 using Newtonsoft.Json;

@@ -1,6 +1,5 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.DataAccess;
-using QUANOTO.Platform.Domain.Enums;
 using QUANOTO.Platform.Domain.Interface;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Performance.Sound.DARF;

@@ -1,5 +1,4 @@
 using QUANOTO.FeatureStrings;
-using QUANOTO.Platform.AirflowCalculation;
 using QUANOTO.Platform.Calculation;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
@@ -10,7 +9,6 @@ using QUANOTO.Platform.Domain.Interface;
 using QUANOTO.Platform.Domain.Method;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Entity.Adps;
 using QUANOTO.Platform.Extension;
 using QUANOTO.Platform.Fluid;
 using System;

@@ -1,5 +1,4 @@
 using QUANOTO.FeatureStrings;
-using QUANOTO.Platform.Calculation.Data;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;

@@ -1,27 +1,16 @@
 using QUANOTO.FeatureStrings;
-using QUANOTO.FeatureStrings.Extensions;
-using QUANOTO.Platform.AirX;
-using QUANOTO.Platform.AirXData;
 using QUANOTO.Platform.Calculation;
-using QUANOTO.Platform.Calculation.Extension;
-using QUANOTO.Platform.Calculation.Service;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Drawing;
-using QUANOTO.Platform.Drawing.Data.Designer;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Extension;
-using QUANOTO.Platform.Extension.Serilog;
-using QUANOTO.Platform.Data;
-using QUANOTO.Platform.Domain.Interfaces;
-using QUANOTO.Platform.Performance.Extension;
 using QUANOTO.Platform.Psychrometric;
 using QUANOTO.Platform.Services;
 using QUANOTO.Platform.DataAccess;
 using AirXDLL;
-using QUANOTO.Platform.Performance.DataAccess;
 
 namespace QUANOTO.Platform.Performance.Unit
 {

@@ -1,16 +1,12 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Calculation;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Assemblies;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Drawing;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Extension;
-using QUANOTO.Platform.Fluid.Psychrometrics;
-using QUANOTO.Platform.Multizone.Customizations;
-using QUANOTO.Platform.Performance.Unit.Modules;
 using QUANOTO.Platform.Services;
 using Newtonsoft.Json;
 using Serilog;

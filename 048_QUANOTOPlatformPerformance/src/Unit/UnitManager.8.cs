@@ -1,10 +1,6 @@
 using QUANOTO.FeatureStrings;
-using QUANOTO.FeatureStrings.Options;
-using QUANOTO.FeatureStrings.Options.Rooftop2;
 using QUANOTO.Platform.Calculation;
 using QUANOTO.Platform.Calculation.Psychrometric;
-using QUANOTO.Platform.Calculation.SupplyReturnFanSelection;
-using QUANOTO.Platform.Calculation.UnitPerformance;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Events;

@@ -72,24 +72,68 @@ namespace Energy.Tests.AdeeapDialogs
             return form;
         }
 
-        [Fact]
-        public void FullWizardCarriesTheEnteredSetpointIntoTheThermostatObject()
+        // Fields the template objects don't write: the packaged coil's outdoor limit is the heat
+        // pump's, and pump powers go into the expanded file after ExpandObjects. A box showing an
+        // earlier step's entry (the condenser loop again) is passed over.
+        private static readonly string[] Unwritten = { "maxoadb", "tower pump power" };
+
+        /// <summary>
+        /// Walks every step of one system type's whole wizard (type = SystemListForm's category
+        /// row, fan coils through the wizard's own fan coil branch), entering a distinctive number
+        /// in each step's first number box, and checks the IDF text the system writes holds them.
+        /// </summary>
+        [Theory]
+        [InlineData(0), InlineData(1), InlineData(2), InlineData(3), InlineData(4), InlineData(5), InlineData(6)]
+        public void EachSystemTypesWizardCarriesEveryStepsEntryIntoItsIdfObjects(int type)
         {
-            var form = Editor(Packaged());
-            Drive(() => Call(form, typeof(SystemEditorForm), "AllButton_Click"), f =>
+            var ts = new TemplateSystem();
+            var conn = new SystemtoZoneConnections1();
+            conn.ZoneConnect[0] = conn.ZoneConnect[1] = true;
+            SystemEditorForm editor = null;
+            Action<StreamWriter> write = null;
+            Action run = null;
+            switch (type)
             {
-                if (f is Form70) Box(f, "constantcoolingsetpoint", "23.5");
-                if (f is TemplateStepForm) Call(f, typeof(TemplateStepForm), "button4_Click");
-                else Call(f, f.GetType(), "button4_Click");
+                case 0: ts.initializesystem1(0, 2, Zones, "S", 0); var f0 = new Form100(); f0.SetData(ts.system1[0], "S", conn, Zones, 2, true, true, false, 1e4, 0); editor = f0; write = sw => { f0.getdata1().writeout(sw, 7.0); f0.getdata1().templatethermostat.writeout(sw); }; break;
+                case 1: ts.initializesystem2(0, 2, Zones, "S"); var f1 = new Form101(); f1.SetData(ts.system2[0], "S", conn, Zones, 2, true, true, false, 1e4, 0); editor = f1; write = sw => f1.getdata1().writeout(sw); break;
+                case 2:
+                    ts.initializesystem3(0, 2, Zones);
+                    var stc = new SystemTemplateControl();
+                    stc.setsystemtype(3, true, 2, Zones, true, 1e4, 0);
+                    run = () => ts.system3 = stc.importsystem(ts.system3, 1);
+                    write = sw => ts.system3[0].writeout(sw); break;
+                case 3: ts.initializesystem4(0, 2, Zones, "S"); var f3 = new Form102(); f3.SetData(ts.system4[0], "S", conn, Zones, 2, true, true, false, 1e4, 0); editor = f3; write = sw => { f3.getdata1().writeout(sw, 7.0); f3.getdata1().templatethermostat.writeout(sw); }; break;
+                case 4: ts.initializesystem5(0, 2, Zones, "S"); var f4 = new Form103(); f4.SetData(ts.system5[0], "S", conn, Zones, 2, true, true, false, 1e4, 0); editor = f4; write = sw => f4.getdata1().writeout(sw); break;
+                case 5: ts.initializesystem6(0, 2, Zones, "S"); var f5 = new Form104(); f5.SetData(ts.system6[0], "S", conn, Zones, 2, true, true, false, 1e4, 0); editor = f5; write = sw => f5.getdata1().writeout(sw); break;
+                default: ts.initializesystem7(0, 2, Zones, "S"); var f6 = new Form105(); f6.SetData(ts.system7[0], "S", conn, Zones, 2, true, true, false, 1e4, 0); editor = f6; write = sw => f6.getdata1().writeout(sw); break;
+            }
+            var entered = new System.Collections.Generic.Dictionary<string, string>();
+            var ui = Energy.Tests.Adeeap.Ui.Run(() =>
+            {
+                if (editor != null) { Call(editor, typeof(SystemEditorForm), "AllButton_Click"); editor.forceclick(); }
+                else run();
+            }, (f, n) =>
+            {
+                var step = f as TemplateStepForm;
+                FieldInfo list = typeof(DialogFieldList).GetField("entries", BindingFlags.NonPublic | BindingFlags.Instance);
+                object number = step == null || n > 0 ? null : ((System.Collections.IEnumerable)list.GetValue(step.fields)).Cast<object>()
+                    .FirstOrDefault(e => (Type)e.GetType().GetField("type").GetValue(e) == typeof(double) && !Unwritten.Contains(e.GetType().GetField("caption").GetValue(e))
+                        && !entered.ContainsValue(((Control)e.GetType().GetField("box").GetValue(e)).Text));
+                if (number != null)
+                {
+                    var box = (Control)number.GetType().GetField("box").GetValue(number);
+                    box.Text = (10 + entered.Count) + ".73";
+                    entered[f.Name + " " + box.Name] = box.Text;
+                }
+                Energy.Tests.Adeeap.Ui.Handler(f, "button4_Click");
+                return true;
             });
-            Call(form, typeof(SystemEditorForm), "button10_Click");
-            Assert.True(form.OKtoggle);
-            TemplateDXpackaged result = form.getdata1();
-            Assert.Equal(23.5, result.templatethermostat.constantcoolingsetpoint);
-            Assert.True(form.getdata2().ZoneConnect[1]);
+            Assert.Empty(ui.Warnings);
+            Assert.NotEmpty(entered);
             string file = Path.GetTempFileName();
-            using (var sw = new StreamWriter(file)) result.templatethermostat.writeout(sw);
-            Assert.Contains("23.5", File.ReadAllText(file));
+            using (var sw = new StreamWriter(file)) write(sw);
+            string idf = File.ReadAllText(file);
+            Assert.Empty(entered.Where(e => !idf.Contains(e.Value)).Select(e => e.Key + " = " + e.Value));
         }
 
         [Fact]

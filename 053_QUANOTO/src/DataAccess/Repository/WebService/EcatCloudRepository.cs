@@ -110,7 +110,7 @@ public class EcatCloudRepository : IEcatCloudApi
         // Logging Post Task for later processing
         var postTask = new PostTask
         {
-            PostTaskEnum = PostTaskEnum.SubmitSnapShotJob,
+            PostTaskEnum = PostTaskEnum.DeleteSnapShotJob,
             PayLoad = submitSnapShotJob,
             TimeStamp = DateTime.UtcNow
         };

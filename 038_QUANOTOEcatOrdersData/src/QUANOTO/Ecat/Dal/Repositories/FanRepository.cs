@@ -10,6 +10,7 @@ using QUANOTO.Ecat.Domain;
 using System.Data;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Utility.Objects.Methods;
+using FanOutputData = QUANOTO.Ecat.SystemPerformance.FanOutputData;
 namespace QUANOTO.Ecat.Dal.Repositories
 {
     public class FanRepository : IFanRepository

@@ -1,0 +1,31 @@
+-- Nameplate rows for the packaged rooftop unit of 02-units.sql (made up for this suite): the power
+-- point of each component, the electrical accessories, the nameplate constants, SCCR and clearances.
+-- The electric heater and the control transformer are rated as "motors" (amps at 460 V, code 3).
+
+INSERT INTO "Motor" ("Id", "Name", "HP", "kW", "Voltage_VAC", "Phase", "Frequency", "RPM", "RPMNominal60Hz", "AmpsFullLoad", "AmpsRunLoad", "AmpsLockedRotor", "Efficiency", "TransformerEfficiency", "RPMDesignMinimum", "RPMDesignMaximum", "Weight", "ICAP", "FrameSize", "MotorTypeId", "FEIEfficiencyC0", "FEIEfficiencyC1", "FEIEfficiencyC2", "FEIEfficiencyC3", "FEIEfficiencyC4", "Gen", "BoxSize", "Size", "Voltage", "ConditionString", "FsType") VALUES
+ (5, 'EH-20-460', NULL, '68.2', '460', '3', '60', NULL, NULL, '85.6', NULL, NULL, NULL, 1, NULL, NULL, NULL, NULL, NULL, 1, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', ''),
+ (6, 'CTL-XFMR', NULL, NULL, '460', '1', '60', NULL, NULL, NULL, NULL, NULL, NULL, 1, NULL, NULL, NULL, NULL, NULL, 1, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', '');
+
+-- Power point of each component type: 1 (main) or 2 (second point, here the electric heat).
+INSERT INTO "DualPointPowerPoints" ("Id", "Description", "Compressor", "CondenserFanMotor", "CondenserPumpMotor", "SupplyFanMotor", "ExhaustFanMotor", "ReturnFanMotor", "CombustionFanMotor", "ElectricHeat", "ElectricHeatWithCompressors", "ElectricPreheat", "Control", "SumpHeater", "VestibuleHeater", "HeatWheelMotor", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 'RN single point', 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 'RN', '', '', 'A2-A', 'Rooftop2FS');
+
+-- ElectricalAccessoryType: 0 ControlCircuit, 1 SumpHeater, 2 VestibuleHeater, 3 ControlPanel.
+INSERT INTO "ElectricalAccessory" ("Id", "Type", "Description", "Motor", "Quantity", "InputWatts", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 3, 'Control transformer, 230 W', 'CTL-XFMR', 1, '230', 'RN', '', '', '', 'Rooftop2FS');
+
+INSERT INTO "NameplateConstant" ("Id", "Category", "Code", "Value", "DataType", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 'Refrigerant', 'Name', 'R-454B', 'string', 'RN', '', '', '', 'Rooftop2FS'),
+ (2, 'Refrigerant', 'MaximumPressureLowSide_psig', '450', 'double', 'RN', '', '', '', 'Rooftop2FS'),
+ (3, 'Refrigerant', 'MaximumPressureHighSide_psig', '650', 'double', 'RN', '', '', '', 'Rooftop2FS'),
+ (4, 'Unit', 'MaximumExternalStaticPressureTested_inwg', '4', 'double', 'RN', '', '', '', 'Rooftop2FS');
+
+INSERT INTO "NameplateSCCR" ("Id", "Description", "SCCR_kA", "SCCR_Vmax", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, '5 kA standard', 5, 600, 'RN', '', '', '', 'Rooftop2FS');
+
+INSERT INTO "UnitClearance" ("Id", "Front_in", "Back_in", "Left_in", "Right_in", "Top_in", "Bottom_in", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, '48', '36', '36', '60', 'Unobstructed', '0', 'RN', 'C', '', '', 'Rooftop2FS');
+
+-- Default inputs the nameplate starts from (design airflow and external static pressure).
+INSERT INTO "ModelDefaultInput" ("Id", "MixedAirCFM", "SupplyStaticPressureExternal", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 6000, 1.0, 'RN', 'C', '016', 'A2-A', 'Rooftop2FS');

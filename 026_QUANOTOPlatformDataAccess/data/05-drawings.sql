@@ -1,0 +1,31 @@
+-- Drawing rows for the shipped units (made up for this suite). The drawing files themselves are in
+-- 015_QUANOTOPlatformDrawing/data/<StorageLocation>/, built into QUANOTO.DrawingFiles.<StorageLocation>.db.
+-- DrawingMethod 1 = Static; DrawingTypes 1 = Unit, 16 = CornerWeights; CertificateType 0 = WindRating,
+-- 1 = LiveLoadRating; AccessoryDrawing.Type 0 = Curb.
+
+INSERT INTO "DrawingMethodMatrix" ("Id", "Method", "Unit", "Curb", "Aux", "CornerWeight", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 1, 1, 0, 0, 1, 'RN', 'C', '016', '', 'Rooftop2FS');
+
+INSERT INTO "UnitCatalogDrawing" ("Id", "Description", "FileName", "StorageLocation", "DrawingType", "IsLandscape", "OldText", "NewText", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 'RN-016 rooftop unit: plan, elevation, dimensions, notes', 'RN-C-016-A2A-unit.dxf', 'Catalog', 1, 1, '', '', 'RN', 'C', '016', 'A2-A', 'Rooftop2FS'),
+ (2, 'RN-016 DX air handler: plan, elevation, dimensions, notes', 'RN-C-016-A2P-unit.dxf', 'Catalog', 1, 1, '', '', 'RN', 'C', '016', 'A2-P', 'Rooftop2FS'),
+ (3, 'RN-016 corner weights', 'RN-C-016-weights.dxf', 'Catalog', 16, 1, '', '', 'RN', 'C', '016', '', 'Rooftop2FS');
+
+INSERT INTO "AccessoryDrawing" ("Id", "Type", "PartNumber", "Description", "FileName", "StorageLocation") VALUES
+ (1, 0, 'RC-016', 'Roof curb for RN-016', 'RC-016-curb.dxf', 'Accessory');
+
+INSERT INTO "Certificate" ("Id", "Description", "StorageLocation", "FileName", "Type", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 'RN-016 wind load rating', 'Certificates', 'RN-C-016-wind.pdf', 0, 'RN', 'C', '016', '', 'Rooftop2FS'),
+ (2, 'RN-016 live load rating', 'Certificates', 'RN-C-016-liveload.pdf', 1, 'RN', 'C', '016', '', 'Rooftop2FS');
+
+INSERT INTO "UnitDimension" ("Id", "Height_in", "Length_in", "Width_in", "CgOffsetLength_in", "AirTunnelLength_in", "OAElectricPreheatLength_in", "OAElectricPreheatWidth_in", "CondenserSectionPosition_in", "CondenserSectionLength_in", "CondenserSectionWidth_in", "ExhaustFanSectionLength_in", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 56, 180, 84, 0, 150, 0, 0, NULL, NULL, NULL, NULL, 'RN', 'C', '016', 'A2-A', 'Rooftop2FS'),
+ (2, 56, 120, 84, 0, 120, 0, 0, NULL, NULL, NULL, NULL, 'RN', 'C', '016', 'A2-P', 'Rooftop2FS');
+
+-- Weights: cabinet and coil with their centres of gravity, and the compressor looked up from its
+-- record (WeightLookup 3 = Compressor).
+INSERT INTO "Weight" ("Id", "Description", "Weight", "WeightLookup", "CGX_in", "CGY_in", "CGZ_in", "BlockType", "OperatingOnly", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 'Cabinet', '1200', NULL, '90', '42', '28', '', 0, 'RN', 'C', '016', 'A2-A', 'Rooftop2FS'),
+ (2, 'Evaporator coil', '300', NULL, '40', '42', '28', '', 0, 'RN', 'C', '016', '', 'Rooftop2FS'),
+ (3, 'Condensate', '20', NULL, '40', '42', '4', '', 1, 'RN', 'C', '016', '', 'Rooftop2FS'),
+ (4, 'Cabinet', '700', NULL, '60', '42', '28', '', 0, 'RN', 'C', '016', 'A2-P', 'Rooftop2FS');

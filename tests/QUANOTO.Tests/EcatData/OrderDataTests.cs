@@ -1,0 +1,130 @@
+using QUANOTO.DataAccess.Models.Domain;
+using QUANOTO.DataAccess.Repository.Enums;
+using QUANOTO.DataAccess.Repository.Factories;
+using QUANOTO.DataAccess.Repository.Interfaces;
+using QUANOTO.DataAccess.Repository.Models.Domain;
+using QUANOTO.DataAccess.Repository.Models.IO;
+using QUANOTO.Models.Ecat32Db;
+using Xunit;
+
+namespace QUANOTO.Tests.EcatData;
+
+/// <summary>
+/// The orders database as the program gets it: the shipped base schema, brought up to date by
+/// the repository's own update processes, then orders written and read through the repository.
+/// </summary>
+public class OrderDataTests
+{
+    static IOrderRepository Upgraded()
+    {
+        // The orders database file that the build makes from data/orders.sql.
+        var path = Path.Combine(Directory.CreateTempSubdirectory("orders").FullName, "orders.db");
+        File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "orders.db"), path);
+        var repo = DataRepositoryFactory.GetOrderRepository(new Ctx { URI = path, Data = "ann@rep.test" });
+        Assert.True(repo.RequiresDBUpdate());
+        // Run as the program's update dialog runs them: each in turn, results not read.
+        foreach (var update in repo.GetUpdateProcesses())
+            update(repo, null);
+        Assert.False(repo.RequiresDBUpdate());
+        return repo;
+    }
+
+    static OrderHeader NewOrder(IOrderRepository repo)
+    {
+        var oh = (OrderHeader)repo.CreateNewOrderHeader().Result;
+        oh.JobName = "School";
+        Assert.True(repo.AddOrderHeader(oh).ResultCode > 0);
+        return oh;
+    }
+
+    static OrderDetail Line(JobScenario js, string tag, decimal price) => new(js.Id)
+    {
+        JobScenario = js, JobID = js.JobId, Tag = tag, OrdQty = 1, ListPrice = price, ListTotal = price,
+        Unit_Type = "RN", PriorityIndex = 1
+    };
+
+    [Fact]
+    public void Orders_lines_tags_nameplates_and_adders_are_written_read_updated_and_deleted()
+    {
+        var repo = Upgraded();
+        var oh = NewOrder(repo);
+        var js = Assert.Single(oh.JobScenarios);
+        var od = Line(js, "RTU-1", 1000m);
+        od.UnitNameplate.Add(new UnitNameplate { Nameplate = "460/3/60" });
+        od.OrderDetailTags.Add(new OrderDetailTag { Tag = "RTU-1A", OrderGUID = oh.OrderGUID, IsDeleted = 0 });
+        Assert.True(repo.AddOrderDetail(new OrderDetailAdderPair(od)).ResultCode > 0);
+
+        var read = (OrderHeader)repo.GetOrderHeader(oh.Id, null).Result;
+        Assert.Equal(("School", "Job 1", 1000m), (read.JobName, read.JobNumber, read.TotalListPrice));
+        var line = Assert.Single(Assert.Single(read.JobScenarios).OrderDetails);
+        Assert.Equal(("RTU-1", "RTU-1A", "460/3/60"), (line.Tag, Assert.Single(line.OrderDetailTags).Tag, Assert.Single(line.UnitNameplate).Nameplate));
+        var np = (UnitNameplate)repo.GetUnitNameplateForOrderDetail(od.Id).Result;
+        np.Nameplate = "208/3/60";
+        repo.UpdateUnitNameplate(np);
+        Assert.Equal("208/3/60", ((UnitNameplate)repo.GetUnitNameplateForOrderDetail(od.Id).Result).Nameplate);
+
+        // A per-job adder becomes its own line in the scenario, joined to the unit.
+        var adder = new UnitLineItemAdder { Id = 9, IsPerUnit = 0, ListPrice = 150m, Description = "Start-up", PartNbr = "SU-1" };
+        od.JobScenario.OrderHeader = read;
+        Assert.True(repo.AddOrderDetailAdders([new(od, [adder])]).ResultCode > 0);
+        var link = Assert.Single(repo.GetOrderDetailAddersForUnit(od.Id));
+        Assert.Equal(150m, ((OrderDetail)repo.GetOrderLine(link.AdderDetailId).Result).ListTotal);
+
+        read.JobName = "High School";
+        repo.UpdateOrderHeader(read);
+        od.ListTotal = 1200m;
+        repo.UpdateOrderDetail(od);
+        read = (OrderHeader)repo.GetOrderHeader(oh.Id, null).Result;
+        // The total is the primary scenario's lines, the adder's included.
+        Assert.Equal(("High School", 1350m), (read.JobName, read.TotalListPrice));
+
+        Assert.Equal(1, repo.DeleteOrderDetail(new OrderDetailAdderPair(od, [adder])).ResultCode);
+        Assert.Null(repo.GetOrderLine(od.Id).Result);
+        Assert.Equal(1, repo.DeleteOrderHeader(oh.Id).ResultCode);
+        Assert.Null(repo.GetOrderHeader(oh.Id, null).Result);
+    }
+
+    [Fact]
+    public void Scenarios_and_split_units_are_kept_per_job()
+    {
+        var repo = Upgraded();
+        var oh = NewOrder(repo);
+        var alt = new JobScenario(oh.Id, "Alternate", 2) { OrderHeader = oh };
+        Assert.True(repo.AddJobScenario(alt).ResultCode > 0);
+        var su = new SplitUnit(0, new SplitUnitDetail { SplitUnitTypeId = (long)SplitUnitType.DOAS })
+        {
+            AirHandler = Line(alt, "AHU-1", 800m), Condenser = Line(alt, "CU-1", 600m)
+        };
+        // As the split unit screen saves it: both lines, then the pair, in one transaction.
+        var ts = repo.BeginTransaction();
+        repo.AddOrderDetail(new OrderDetailAdderPair(su.AirHandler), true, ts);
+        repo.AddOrderDetail(new OrderDetailAdderPair(su.Condenser), true, ts);
+        Assert.Equal(SUCCESS, repo.SaveSplitUnit(su, DMLType.Insert, ts).Message);
+        repo.SaveChanges();
+
+        var back = (SplitUnit)repo.GetSplitUnit(su.Condenser.Id).Result;
+        Assert.Equal((su.AirHandler.Id, "AHU-1", "CU-1"), (back.SplitUnitDetail.AHUId, back.AirHandler.Tag, back.Condenser.Tag));
+        var scenarios = (List<JobScenario>)repo.GetJobScenariosForJob(oh).Result;
+        Assert.Equal([0, 2], scenarios.OrderBy(s => s.ScenarioNbr).Select(s => s.OrderDetails.Count));
+        // Lines of a scenario other than the primary one leave the job total alone.
+        Assert.Equal(0m, ((OrderHeader)repo.GetOrderHeader(oh.Id, null).Result).TotalListPrice);
+    }
+
+    const string SUCCESS = "success";
+
+    [Fact]
+    public void A_failed_line_rolls_back_its_header_and_an_unknown_order_is_not_found()
+    {
+        var repo = Upgraded();
+        var oh = (OrderHeader)repo.CreateNewOrderHeader().Result;
+        // Two scenarios numbered 1: the second breaks the unique index and the header goes too.
+        oh.JobScenarios.Add(new JobScenario(0, "Scenario 1", 1));
+        oh.JobScenarios.Add(new JobScenario(0, "Scenario 1", 1));
+        var r = repo.AddOrderHeader(oh);
+        Assert.Equal(-1, r.ResultCode);
+        Assert.Empty((List<OrderHeader>)repo.GetAllOrderHeaders(false).Result);
+
+        var missing = repo.GetOrderHeader(4711, null);
+        Assert.Equal((0, null), (missing.ResultCode, missing.Result));
+    }
+}
