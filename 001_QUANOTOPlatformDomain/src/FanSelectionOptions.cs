@@ -15,6 +15,7 @@ namespace QUANOTO.Platform.Domain
     enum AutoFanMotorSelectionBehavior
     {
         PreferMostEfficient,
-        MatchUiBehavior
+        MatchUiBehavior,
+        DefaultMotorRange
     }
 }

@@ -56,7 +56,7 @@ INSERT INTO "Motor" ("Id", "Name", "HP", "kW", "Voltage_VAC", "Phase", "Frequenc
  (1, 'SFM-3HP', '3', '2.24', '460', '3', '60', '1755', '1800', '4.2', NULL, NULL, '89.5', 1, '600', '1800', '45', NULL, '182T', 1, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', ''),
  (2, 'SFM-5HP', '5', '3.73', '460', '3', '60', '1750', '1800', '7.6', NULL, NULL, '89.5', 1, '600', '1800', '60', NULL, '184T', 1, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', ''),
  (3, 'CFM-1HP', '1', '0.75', '460', '3', '60', '1075', '1100', '1.8', NULL, NULL, '82.5', 1, NULL, NULL, '18', NULL, '48', 2, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', ''),
- (4, 'CMP-ZX15', NULL, NULL, '460', '3', '60', '3500', '3600', NULL, '19.2', '123', NULL, 1, NULL, NULL, NULL, NULL, NULL, 3, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', '');
+ (4, 'CMP-ZX15', NULL, '11.2', '460', '3', '60', '3500', '3600', NULL, '19.2', '123', NULL, 1, NULL, NULL, NULL, NULL, NULL, 3, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', '');
 
 -- Coils: evaporator (rooftop and air handler), rooftop condenser, condensing-unit condenser.
 INSERT INTO "HeatExchangerFinTubeCoil" ("Id", "Model", "HeatExchangerApplicationType", "LongviewPartNumber", "FinHeight", "FinLength", "FinThickness", "FinsPerInch", "FinTreatment", "FinMaterial", "TubeOD", "Rifled", "WallThk", "Circuit", "Circuit1", "Circuit2", "Circuit3", "Circuit4", "RowsDeep", "Split", "Feed1", "Feed2", "Feed3", "Feed4", "Connection", "Header") VALUES

@@ -27,7 +27,7 @@ namespace QUANOTO.Engine.Report.DataService
     {
         public List<Tuple<string, string, decimal>> GetUnitPriceDetails(OrderDetail ordDtl)
         {
-            List<Tuple<string, string, decimal>> priceDetails = RepositoryFactory.GetInstance().GetUnitRepository(_serviceProvider, EcatRepo).GetUnitPriceDetail(ordDtl);
+            List<Tuple<string, string, decimal>> priceDetails = RepositoryFactory.GetInstance().GetUnitRepository(_serviceProvider, EcatRepo).GetUnitPriceDetail(ordDtl, _orderHeaderDomain.NationalID ?? 0);
             // The database is opened after the price lookup, so the repository call does not rely
             // on this method to open it.
             OpenECATDatabase();

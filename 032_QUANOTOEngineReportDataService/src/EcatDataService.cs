@@ -101,7 +101,7 @@ namespace QUANOTO.Engine.Report.DataService
         {
             var masterRepo = RepositoryFactory.GetInstance().GetFeatureMasterRepository(EcatRepo);
 
-            return new FeatureStringInfo(fs, masterRepo.GetCategories(fs, true).ToList());
+            return new FeatureStringInfo(fs, masterRepo.GetCategories(fs, _orderHeaderDomain.NationalID ?? 0, true).ToList());
         }
 
         private FeatureStringValues GetFSV(FeatureString fs, FeatureStringInfo fsi, double altitude)

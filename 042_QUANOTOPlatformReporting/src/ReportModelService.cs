@@ -106,7 +106,7 @@ namespace QUANOTO.Platform.Reporting
             if (!Values.ContainsKey(ReportDictionaryA2LRequirements.Model))
             {
                 PerformanceDataService performanceDataService = new PerformanceDataService(Fs1, Fs2, Dao);
-                PerformanceValues a2lData = performanceDataService.GetA2LRequirementsChartData();
+                var a2lData = performanceDataService.GetA2LRequirementsChartData();
                 PerformanceValues values = PerformanceValuesService.GetA2LRequirements(a2lData);
                 Values.Add(values);
             }

@@ -122,6 +122,19 @@ internal partial class UnitRatingModelService
     private bool ContainsKey(Enum key)
         => Values.ContainsKey(key);
 
+    /// <summary>
+    /// Joins the present values of several keys into one cell, e.g. "24 x 36" or "460/3/60";
+    /// missing values are left out. Without a separator the values are joined by " / ".
+    /// </summary>
+    private string GetValues(string separator, params Enum[] keys)
+        => string.Join(separator, keys.Select(GetValue).Where(v => !string.IsNullOrEmpty(v)));
+
+    private string GetValues(params Enum[] keys)
+        => GetValues(" / ", keys);
+
+    private string GetValuesWithoutLabel(params Enum[] keys)
+        => string.Join("/", keys.Select(GetValueWithoutLabel).Where(v => !string.IsNullOrEmpty(v)));
+
     #endregion
 
     #region Model

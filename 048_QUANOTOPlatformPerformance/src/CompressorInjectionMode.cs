@@ -463,7 +463,7 @@ namespace QUANOTO.Platform.Performance
                                                                 CoefficientGroupInjection coefficientVI,
                                                                 double suctionTemperature_F,
                                                                 double? pressureInjection_psia,
-                                                                FluidType type,
+                                                                QUANOTO.Platform.Fluid.FluidType type,
                                                                 CompressorInjectionState state
                                                                 )
         {

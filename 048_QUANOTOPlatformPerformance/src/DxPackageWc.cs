@@ -5,6 +5,7 @@ using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Fluid;
+using FluidStreamPoint = QUANOTO.Platform.Calculation.Fluid.FluidStreamPoint;
 using QUANOTO.Platform.Psychrometric;
 using System;
 using System.Collections.Generic;

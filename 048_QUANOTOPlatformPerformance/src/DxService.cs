@@ -4,7 +4,7 @@ using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Domain.Resources;
+using static QUANOTO.Platform.Domain.Resources;
 using QUANOTO.Platform.Entity;
 using System;
 using System.Collections.Generic;

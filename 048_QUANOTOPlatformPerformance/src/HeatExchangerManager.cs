@@ -2,7 +2,7 @@ using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Calculation.Fluid;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Constants;
+using static QUANOTO.Platform.Domain.Constants;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;

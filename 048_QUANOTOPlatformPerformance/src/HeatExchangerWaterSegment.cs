@@ -1,6 +1,7 @@
 using QUANOTO.Platform.Calculation.Fluid;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Fluid;
+using FluidPoint = QUANOTO.Platform.Calculation.Fluid.FluidPoint;
 
 
 namespace QUANOTO.Platform.Performance

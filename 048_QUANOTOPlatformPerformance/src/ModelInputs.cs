@@ -1,6 +1,7 @@
 using System;
 using QUANOTO.Platform.Psychrometric;
 using QUANOTO.Platform.Fluid;
+using FluidPoint = QUANOTO.Platform.Calculation.Fluid.FluidPoint;
 using QUANOTO.Platform.Calculation.Fluid;
 
 namespace QUANOTO.Platform.Performance

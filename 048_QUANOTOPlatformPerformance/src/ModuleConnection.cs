@@ -33,7 +33,7 @@ internal class ModuleConnection
 
     // Connections do not have performance, as they are passing values calculated in the module.
 
-    internal ModuleConnection(ConnectionCharacteristicEnum characteristic = ConnectionCharacteristicEnum.None, AirStreamLocation location = AirStreamLocation.Undefined)
+    internal ModuleConnection(ConnectionCharacteristicEnum characteristic = ConnectionCharacteristicEnum.NotSet, AirStreamLocation location = AirStreamLocation.NotSet)
     {
         Characteristics = characteristic;
         AirConnectionLocation = location;

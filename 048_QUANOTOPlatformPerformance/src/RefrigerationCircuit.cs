@@ -20,7 +20,7 @@ namespace QUANOTO.Platform.Performance
         /// <param name="circuitId">The circuit identifier.</param>
         /// <param name="systemId">The system identifier.</param>
         /// <param name="entering">The entering.</param>
-        internal RefrigerationCircuit(HeatExchangerCircuitId circuitId, RefrigerationSystemId systemId = RefrigerationSystemId.Undefined, FluidStreamPoint entering = null)
+        internal RefrigerationCircuit(HeatExchangerCircuitId circuitId, RefrigerationSystemId systemId = RefrigerationSystemId.NotSet, FluidStreamPoint entering = null)
         {
             switch (circuitId)
             {

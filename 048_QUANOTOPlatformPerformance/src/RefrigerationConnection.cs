@@ -14,7 +14,7 @@ namespace QUANOTO.Platform.Performance
     {
         #region Constructors
 
-        internal RefrigerationConnection(ConnectionCharacteristicEnum characteristic, RefrigerationSystemId systemId = RefrigerationSystemId.Undefined, FluidStreamPoint fluid = null)
+        internal RefrigerationConnection(ConnectionCharacteristicEnum characteristic, RefrigerationSystemId systemId = RefrigerationSystemId.NotSet, FluidStreamPoint fluid = null)
         {
             ConnectionCharacteristic = characteristic;
             SystemId = systemId;

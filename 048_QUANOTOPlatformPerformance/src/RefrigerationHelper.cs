@@ -9,7 +9,7 @@ using Serilog;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Exceptions;
-using QUANOTO.Platform.Domain.Resources;
+using static QUANOTO.Platform.Domain.Resources;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Psychrometric;

@@ -7,6 +7,7 @@ using Telerik.Reporting.Drawing;
 
 namespace QUANOTO.Engine.Report.Ecat
 {
+    using Unit = Telerik.Reporting.Drawing.Unit;
     /// <summary>
     /// Summary description for CoilRating.
     /// </summary>

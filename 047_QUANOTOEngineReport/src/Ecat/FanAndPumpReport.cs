@@ -1,9 +1,9 @@
-using QUANOTO.Engine.Report.DataService.Model;
-using Telerik.Reporting;
-using Telerik.Reporting.Drawing;
-
 namespace QUANOTO.Engine.Report.Ecat
 {
+    using QUANOTO.Engine.Report.DataService.Model;
+    using Telerik.Reporting;
+    using Telerik.Reporting.Drawing;
+
     /// <summary>
     /// Summary description for FanAndPumpReport: the fan and pump curves layout over a FanAndPumpModel, one table per
     /// list the model holds and one labelled text box per value.
@@ -103,7 +103,7 @@ namespace QUANOTO.Engine.Report.Ecat
             textBox4.Size = new SizeU(Unit.Inch(1.9), Unit.Inch(0.18));
             textBox4.Style.Font.Name = "Times New Roman";
             textBox4.Style.Font.Size = Unit.Point(8D);
-            textBox4.Value = "= "Page " + PageNumber + " of " + PageCount";
+            textBox4.Value = "= \"Page \" + PageNumber + \" of \" + PageCount";
             //
             // pageHeaderSection1
             //

@@ -3,6 +3,7 @@ using Telerik.Reporting;
 using Telerik.Reporting.Drawing;
 
 namespace QUANOTO.Engine.Report.Ecat {
+    using Unit = Telerik.Reporting.Drawing.Unit;
     /// <summary>
     /// Report details for the individual unit tag.
     /// </summary>

@@ -1,9 +1,9 @@
-using QUANOTO.Engine.Report.DataService.Model;
-using Telerik.Reporting;
-using Telerik.Reporting.Drawing;
-
 namespace QUANOTO.Engine.Report.Ecat
 {
+    using QUANOTO.Engine.Report.DataService.Model;
+    using Telerik.Reporting;
+    using Telerik.Reporting.Drawing;
+
     /// <summary>
     /// Summary description for M2_Submittal: the unit submittal layout over a M2_SubmittalModel, one table per
     /// list the model holds and one labelled text box per value.
@@ -735,7 +735,7 @@ namespace QUANOTO.Engine.Report.Ecat
             textBox43.Size = new SizeU(Unit.Inch(1.9), Unit.Inch(0.18));
             textBox43.Style.Font.Name = "Times New Roman";
             textBox43.Style.Font.Size = Unit.Point(8D);
-            textBox43.Value = "= "Page " + PageNumber + " of " + PageCount";
+            textBox43.Value = "= \"Page \" + PageNumber + \" of \" + PageCount";
             //
             // pageHeaderSection1
             //

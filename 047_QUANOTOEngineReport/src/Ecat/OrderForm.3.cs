@@ -5,6 +5,7 @@ using Telerik.Reporting.Drawing;
 
 namespace QUANOTO.Engine.Report.Ecat
 {
+    using Unit = Telerik.Reporting.Drawing.Unit;
     public partial class OrderForm : Telerik.Reporting.Report
     {
         private ObjectDataSource odsCommission = new ObjectDataSource();

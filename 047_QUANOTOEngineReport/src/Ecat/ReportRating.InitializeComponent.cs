@@ -6,6 +6,7 @@ using Telerik.Reporting.Drawing;
 
 namespace QUANOTO.Engine.Report.Ecat
 {
+    using Unit = Telerik.Reporting.Drawing.Unit;
     public partial class UnitRating
     {
         #region Component Designer generated code

@@ -5,7 +5,6 @@ using System.Linq;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Interface;
-using QUANOTO.Platform.Performance.Module;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.FeatureStrings;

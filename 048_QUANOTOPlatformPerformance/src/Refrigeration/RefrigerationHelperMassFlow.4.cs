@@ -4,7 +4,6 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Extension;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Calculation.Fluid;
-using QUANOTO.Platform.Performance.Fan;
 using QUANOTO.Platform.Performance.HeatExchanger;
 using Serilog;
 using System;

@@ -5,7 +5,6 @@ using QUANOTO.Platform.Domain.Extension;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Performance.HeatExchanger;
-using QUANOTO.Platform.Performance.Module;
 using System.Collections.Generic;
 using System.Linq;
 

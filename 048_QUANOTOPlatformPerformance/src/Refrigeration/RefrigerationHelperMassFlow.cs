@@ -7,7 +7,7 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
-using QUANOTO.Platform.Entity.Constant;
+using static QUANOTO.Platform.Entity.Constant;
 using QUANOTO.Platform.Performance.HeatExchanger;
 using Serilog;
 using System;

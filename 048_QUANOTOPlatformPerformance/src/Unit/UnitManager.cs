@@ -39,7 +39,6 @@ namespace QUANOTO.Platform.Performance.Unit
 
         #region MEMBERS
         private HeatStagingAvailability allHeatStagingAvailability;
-        internal bool UseMassFlowSystemBalance { get; set; }
         private UnitBuilder Builder;
         // All Are Guaranteed At Lest Two In Count
         private List<OperatingCondition> Oc;
