@@ -29,3 +29,25 @@ INSERT INTO "Weight" ("Id", "Description", "Weight", "WeightLookup", "CGX_in", "
  (2, 'Evaporator coil', '300', NULL, '40', '42', '28', '', 0, 'RN', 'C', '016', '', 'Rooftop2FS'),
  (3, 'Condensate', '20', NULL, '40', '42', '4', '', 1, 'RN', 'C', '016', '', 'Rooftop2FS'),
  (4, 'Cabinet', '700', NULL, '60', '42', '28', '', 0, 'RN', 'C', '016', 'A2-P', 'Rooftop2FS');
+
+-- Split system: the condensing unit of the shipped pair (its sheet is in Catalog/), and the piping
+-- schematics (SplitPiping/) chosen by heat pump, reheat, hot gas bypass, low ambient and suction flow.
+INSERT INTO "DrawingMethodMatrix" ("Id", "Method", "Unit", "Curb", "Aux", "CornerWeight", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (2, 1, 1, 0, 0, 0, 'CF', '', '002', '', 'CondensingUnitFS');
+
+INSERT INTO "UnitCatalogDrawing" ("Id", "Description", "FileName", "StorageLocation", "DrawingType", "IsLandscape", "OldText", "NewText", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (4, 'CF-002 condensing unit: plan, elevation, dimensions, notes', 'CF-A-002-unit.dxf', 'Catalog', 1, 1, '', '', 'CF', '', '002', '', 'CondensingUnitFS');
+
+-- The condensing unit is weighed by its unit block (UnitBlocksService.RequiresUnitBlocks: CF).
+INSERT INTO "UnitBlockDetail" ("Id", "Name", "Description", "IsAirTunnel", "CanBeMirrored", "Length_in", "Height_in", "Width_in", "PlanShiftY_in", "ElevShiftY_in", "Dimension1", "Dimension2", "Text", "TextLocation", "InletFlangeLength_in", "OutletFlangeLength_in", "InletOpeningDim1", "InletOpeningDim2", "InletOpeningDim3", "InletOpeningDim4", "OutletOpeningDim1", "OutletOpeningDim2", "CgX_in", "CgY_in", "CgZ_in", "WeightBase", "WeightFudge", "WeightOperatingAdd", "Opening1DefinitionId", "Opening1CenterPoint", "Opening1Type", "Opening2DefinitionId", "Opening2CenterPoint", "Opening2Type", "FanType", "ComponentType", "PerfLinerArea") VALUES
+ (1, 'CF-002', 'CF-002 condensing unit cabinet', 0, 0, '60', '40', '36', 0, 0, '', '', '', '', NULL, NULL, '', '', '', '', '', '', '30', '18', '20', '450', NULL, NULL, NULL, '', '', NULL, '', '', '', '', NULL);
+
+INSERT INTO "UnitBlock" ("Id", "BlockType", "Description", "UnitBlockDetailId", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 'CU', 'Condensing unit', 1, 'CF', '', '002', '', 'CondensingUnitFS');
+
+INSERT INTO "UnitBlockLocation" ("Id", "BlockType", "Location", "IsShippingSplit", "IsFinalFilter", "IsMainFilter", "IsSaPerfLiner", "IsRaPerfLiner", "IsPreheat", "IsAuxBlock", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 'CU', 1, 0, 0, 0, 0, 0, 0, 0, 'CF', '', '002', '', 'CondensingUnitFS');
+
+INSERT INTO "SplitPipingSchematic" ("Id", "Description", "Filename", "HeatPump", "MHGR", "HGB", "LAC", "SuctionDirection") VALUES
+ (1, 'Cooling only, suction line flows down', 'split-piping-suction-down.dxf', 0, 0, 0, 0, 'Down'),
+ (2, 'Cooling only, suction line flows up', 'split-piping-suction-up.dxf', 0, 0, 0, 0, 'Up');

@@ -377,6 +377,9 @@ namespace QUANOTO.Platform.Performance
         /// <param name="operatingMode"> The unit operating mode. </param>
         public abstract void CalculatePerformance(UnitOperationMode operatingMode);
 
+        /// <summary> Envelopes come with the compressor data in Load; a compressor made of modes loads each mode's. </summary>
+        internal virtual void LoadEnvelopes(PerformanceDAO dao) { }
+
         internal virtual bool IsWithinEnvelope(UnitOperationMode mode)
         {
             // Only compressor-envelope results with Error or ErrorCritical status count as outside

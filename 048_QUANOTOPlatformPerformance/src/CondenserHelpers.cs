@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UnitSystem = QUANOTO.Platform.Domain.UnitSystem;
-using UnitConversions = QUANOTO.Platform.Utilities.UnitConversions;
 
 namespace QUANOTO.Platform.Performance
 {

@@ -22,7 +22,7 @@ namespace QUANOTO.Platform.Performance
 
         public double HeadPressureSetPoint { get; set; }
         public double HeadPressureDeadBand { get; set; }
-        public PsychrometricPoint OutsideAirPoint { get; set; }
+        public QUANOTO.Platform.Psychrometric.PsychrometricPoint OutsideAirPoint { get; set; }
 
         // Outputs
         public AirStreamPoint AirStreamLeavingIndoorHeatExchangerNoDefrost { get; set; } 

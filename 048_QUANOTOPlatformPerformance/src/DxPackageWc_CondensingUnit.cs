@@ -208,5 +208,11 @@ namespace QUANOTO.Platform.Performance
         }
 
         #endregion
+
+        public void StageDownRefrigerationPackage() =>
+            throw new NotImplementedException("Staging of water-cooled DX condensing unit not supported");
+
+        public void StageUpRefrigerationPackage() =>
+            throw new NotImplementedException("Staging of water-cooled DX condensing unit not supported");
     }
 }

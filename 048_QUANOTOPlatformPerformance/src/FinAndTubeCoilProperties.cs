@@ -12,8 +12,8 @@ internal record FinAndTubeCoilProperties
 
     internal string ErrorModel => ExceptionHelper.EscapeEngineeringTerm( Model );
 
-    internal readonly Domain.CoilApplication Application;
-    internal readonly Domain.FinAndTubeCircuitPattern CircuitPattern;
+    internal readonly CoilApplication Application;
+    internal readonly FinAndTubeCircuitPattern CircuitPattern;
 
     internal readonly Int32 CircuitsTotal;
     internal readonly Int32 TubesCircuit1;

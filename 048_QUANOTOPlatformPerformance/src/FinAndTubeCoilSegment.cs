@@ -1,9 +1,3 @@
-using static QUANOTO.Platform.Fluid.Units;
-using static QUANOTO.Platform.Fluid.UnitTypes;
-using static QUANOTO.Platform.Psychrometric.Units;
-using static QUANOTO.Platform.Psychrometric.UnitTypes;
-using static QUANOTO.Platform.Units.Units;
-using static QUANOTO.Platform.Units.UnitTypes;
 using FluidState = QUANOTO.Platform.Fluid.FluidState;
 using PsychrometricInputs = QUANOTO.Platform.Psychrometric.PsychrometricInputs;
 

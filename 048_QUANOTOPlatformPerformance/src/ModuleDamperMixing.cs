@@ -3,8 +3,6 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Psychrometric;
 using QUANOTO.FeatureStrings;
-using static QUANOTO.Platform.Performance.FeatureStringDecoder;
-using static QUANOTO.Platform.Performance.PerformanceCalculator;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Entity;
 

@@ -6,7 +6,6 @@ using QUANOTO.Platform.Entity;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using input = QUANOTO.Platform.Entity.MotorDefinition;
-using Quantities = QUANOTO.Platform.Performance.Allocation.Quantities;
 namespace QUANOTO.Platform.Performance;
 
 

@@ -15,7 +15,6 @@ using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Psychrometric;
 using QUANOTO.Platform.Calculation.Fluid;
 using QUANOTO.Platform.Extension;
-using static QUANOTO.Platform.Domain.Resources.RefrigerantProperties;
 
 namespace QUANOTO.Platform.Performance {
 	internal sealed class RefrigerationHelper {

@@ -3,7 +3,6 @@ using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Psychrometric;
 using System;
 using System.Collections.Immutable;
-using static QUANOTO.Platform.Psychrometric.AirConstants;
 
 namespace QUANOTO.Platform.Performance
 {

@@ -10,7 +10,6 @@ using Serilog;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static QUANOTO.Platform.Performance.SoundCalculationService;
 
 namespace QUANOTO.Platform.Performance
 {

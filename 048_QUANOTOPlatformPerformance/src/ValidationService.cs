@@ -1697,7 +1697,7 @@ namespace QUANOTO.Platform.Performance
 			return results;
 		}
 
-		internal static ValidationResult IsCompressorTemperaturesWithinOperatingEnvelope(Compressor compressor, List<DataPoint> envelope, UnitOperationMode operatingMode)
+		internal static ValidationResult IsCompressorTemperaturesWithinOperatingEnvelope(Compressor compressor, List<Calculation.Math.DataPoint> envelope, UnitOperationMode operatingMode)
 		{
 			var inside = Mathematics.IsPointWithinBoundaries(
 				new DataPoint(compressor.SaturatedSuctionTemp_F, compressor.SaturatedDischargeTemp_F), envelope

@@ -31,7 +31,7 @@ namespace QUANOTO.Platform.Performance.Filter
             CoefficientPressureDrop = new List<double>();
         }
 
-        public Domain.Objects.FilterOutput ConvertToOutput()
+        public Domain.FilterOutput ConvertToOutput()
         {
             return new Domain.Objects.FilterOutput()
             {

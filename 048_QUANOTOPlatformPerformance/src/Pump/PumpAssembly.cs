@@ -87,7 +87,7 @@ namespace QUANOTO.Platform.Performance.Pump
         /// sound scenario</param>
         /// <param name="motorData"></param>
         /// <param name="minimumOperatingFanEfficiency"></param>
-        public PumpAssembly(FanAssemblyData fanDefinition, List<FanData> fanCurveData, List<FanSound> fanSoundData, MotorDefinition motorData, double minimumOperatingFanEfficiency):this()
+        public PumpAssembly(FanAssemblyData fanDefinition, List<FanDataDefinition> fanCurveData, List<FanSoundDefinition> fanSoundData, MotorDefinition motorData, double minimumOperatingFanEfficiency):this()
         {
             
             // The fan-typed arguments are passed through to Load unchanged; this constructor does

@@ -1,4 +1,5 @@
 using QUANOTO.Platform.Domain.Interface;
+using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Objects;
 using Newtonsoft.Json;
 using System;

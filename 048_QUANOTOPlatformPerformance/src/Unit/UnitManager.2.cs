@@ -18,7 +18,6 @@ using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Model_Isolator = QUANOTO.Platform.Domain.IsolationForSelection;
 
 namespace QUANOTO.Platform.Performance.Unit
 {

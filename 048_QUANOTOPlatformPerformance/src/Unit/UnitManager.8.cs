@@ -8,7 +8,6 @@ using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Extension;
 using QUANOTO.Platform.Psychrometric;
-using DLL = QUANOTO.Platform.Services.DLL.Service;
 using System;
 using System.Collections.Generic;
 using System.Linq;

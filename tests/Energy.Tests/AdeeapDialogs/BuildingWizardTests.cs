@@ -56,5 +56,34 @@ namespace Energy.Tests.AdeeapDialogs
             Assert.True(bld.systems[1].StoZ.ZoneConnect[15]);
             Assert.Equal(1.2 * bld.zones[0].Value[0], bld.systems[0].dsZoneParms[0].SupplyCFM, 6);
         }
+
+        [Fact]
+        public void FiveZoneWizardPutsTheChosenSkylightsOnTheCoreRoof()
+        {
+            SimpleBuildingClass b = null;
+            Ui ui = Ui.Run(() =>
+            {
+                AAEPForm eplus = Ui.Main();
+                Ui.Handler(eplus, "detailedToolStripMenuItem_Click");
+                Ui.Handler(eplus, "btnBuilding_Click");
+                b = Ui.Field<SimpleBuildingControl>(eplus, "sbc").sbc;
+            }, (f, n) =>
+            {
+                if (f is SimpleBuildingForm) { Ui.Set(f, "nstoreys", "1"); Ui.Set(f, "g_zonetype", "0"); Ui.Set(f, "g_nstoreys", "1"); }
+                if (f is Form93) { Ui.Set(f, "sky_rows_4", "2"); Ui.Set(f, "sky_columns_4", "3"); Ui.Set(f, "sky_windowlength_4", "1.5"); Ui.Set(f, "sky_windowwidth_4", "1"); }
+                if (f is TemplateStepForm) Ui.Click(f, "button4");
+                else if (f is Form160) Ui.Click(f, "OKbutton");
+                else return false;
+                return true;
+            });
+            Assert.Empty(ui.Warnings);
+            Assert.Equal(0, b.zbg.zonetype);
+            Assert.Equal(5, b.nzones);
+            Assert.Equal(3, b.fzb.topcolumns[4]);
+            EPBuildingSurface_Detailed roof = b.fzb.floors[0].zones[4].surfaces[4];
+            Assert.Equal(6, roof.nwindows);
+            Assert.Equal(1.5, roof.windows[5].vertex[2, 0] - roof.windows[5].vertex[1, 0], 6);
+            Assert.Equal(0, b.fzb.floors[0].zones[0].surfaces[4].nwindows);
+        }
     }
 }

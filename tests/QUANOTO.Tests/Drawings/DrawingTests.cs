@@ -16,6 +16,7 @@ namespace QUANOTO.Tests.Drawings;
 public class DrawingTests
 {
     private const string Rooftop = "RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";
+    private const string AirHandler = "RNA-016-C-0-3-0PA05-00000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";
     private const string CondensingUnit = "CFA-002-A-A-3-HA00G:A-A0-00-00-000-0-A000-00E0000-0A0000B";
 
     private static FeatureString Fs(string code) => FeatureString.CreateInstance(code);
@@ -39,6 +40,20 @@ public class DrawingTests
         var file = Assert.Single(pdf.Drawings);
         Assert.True(file.IsPdf);
         Assert.Equal(2, Pages(file.Contents));
+    }
+
+    [Fact]
+    public void SplitSystem_HoldsBothUnitsAndThePipingSchematic_PdfHoldsTheirPages()
+    {
+        var package = DrawingService.GetSplitSystemDrawings(Fs(AirHandler), Fs(CondensingUnit), DrawingService.GetDefaultDimensionTypes(), SplitSystemSuctionLineFlow.Down);
+
+        Assert.Equal([DrawingTypes.Unit, DrawingTypes.CornerWeights, DrawingTypes.Unit, DrawingTypes.PipingSchematic], package.Drawings.Select(d => d.DrawingType));
+        Assert.Contains("CF-002", Text(package.Drawings[2].Contents));
+        Assert.Contains("SUCTION LINE FLOWS DOWN", Text(package.Drawings[3].Contents));
+        Assert.True(package.WeightsCondensingUnit.ShippingWeight > 0);
+
+        var pdf = Assert.Single(DrawingService.GetSplitSystemDrawingsAsPdf(Fs(AirHandler), Fs(CondensingUnit), DrawingService.GetDefaultDimensionTypes(), SplitSystemSuctionLineFlow.Down).Drawings);
+        Assert.Equal(4, Pages(pdf.Contents));
     }
 
     [Fact]
@@ -93,7 +108,7 @@ public class DrawingTests
     [Fact]
     public void FeatureStringWithNoDrawingRows_IsAnsweredWithTheDataException()
     {
-        // The condensing unit has no drawing-method, weight or unit-block rows.
-        Assert.ThrowsAny<PlatformException>(() => DrawingService.GetDrawings(Fs(CondensingUnit), DrawingService.GetDefaultDimensionTypes(), null));
+        // A condensing unit of another size has no drawing-method, weight or unit-block rows.
+        Assert.ThrowsAny<PlatformException>(() => DrawingService.GetDrawings(Fs(CondensingUnit.Replace("-002-", "-003-")), DrawingService.GetDefaultDimensionTypes(), null));
     }
 }
