@@ -76,8 +76,8 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
-        /// A chosen library construction goes to every surface of the zone, a chosen window
-        /// construction to every window.
+        /// The zone is rebuilt from the edited sizes, windows and skylights; then a chosen library
+        /// construction goes to every surface of the zone, a chosen window construction to every window.
         /// </summary>
         protected override bool InterfacetoData()
         {
@@ -87,6 +87,7 @@ namespace WindowsFormsApplication1
             }
             EnergyPlusLibrary.Equateclass z = new EnergyPlusLibrary.Equateclass();
             daylightingdefaults[0] = z.equatedaylighting(daylighting[0]);
+            data.setparameters(false);
             if (data.zone != null)
             {
                 foreach (EPBuildingSurface_Detailed surface in data.zone.surfaces)

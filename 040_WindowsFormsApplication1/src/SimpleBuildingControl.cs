@@ -1953,6 +1953,13 @@ namespace WindowsFormsApplication1
         /// </summary>
         private bool call51(ref EnergyPlusLibrary.RectangleSingleZone input, ref string[] zonenames, ref int nzones, ref double[] zoneareas, ref double[] zoneextsurfaces, ref double[] zonevolumes, ref EnergyPlusLibrary.EPDaylighting[] daylighting, ref EnergyPlusLibrary.EPDaylighting[] daylightingdefaults)
         {
+            // A single zone that was never built gets the default rectangle first, as call93 does.
+            if (input.zone.surfaces[0] == null)
+            {
+                input.defaultparameters();
+                input.setparameters(false);
+            }
+
             EnergyPlusLibrary.fivezoneshadingcontrols shadeholder = new EnergyPlusLibrary.fivezoneshadingcontrols();
             EnergyPlusLibrary.Equateclass z = new EnergyPlusLibrary.Equateclass();
 

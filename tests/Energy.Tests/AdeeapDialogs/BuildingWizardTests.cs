@@ -85,5 +85,43 @@ namespace Energy.Tests.AdeeapDialogs
             Assert.Equal(1.5, roof.windows[5].vertex[2, 0] - roof.windows[5].vertex[1, 0], 6);
             Assert.Equal(0, b.fzb.floors[0].zones[0].surfaces[4].nwindows);
         }
+            [Fact]
+        public void SingleZoneWizardBuildsTheZoneWithItsSkylightsAndDaylightingPoint()
+        {
+            SimpleBuildingClass b = null;
+            Ui ui = Ui.Run(() =>
+            {
+                AAEPForm eplus = Ui.Main();
+                Ui.Handler(eplus, "detailedToolStripMenuItem_Click");
+                Ui.Handler(eplus, "btnBuilding_Click");
+                b = Ui.Field<SimpleBuildingControl>(eplus, "sbc").sbc;
+            }, (f, n) =>
+            {
+                if (f is SimpleBuildingForm) { Ui.Set(f, "nstoreys", "2"); Ui.Set(f, "g_zonetype", "1"); }
+                if (f is Form51)
+                {
+                    Ui.Set(f, "ntopwindows", "2"); Ui.Set(f, "mtopwindows", "3"); Ui.Set(f, "toplength", "2"); Ui.Set(f, "topwidth", "1.5");
+                    Ui.Set(f, "topwindowparms_0", "5"); Ui.Set(f, "topwindowparms_1", "2");
+                    Ui.Set(f, "d0_xfirstpoint", "20"); Ui.Set(f, "d0_yfirstpoint", "30");
+                }
+                if (f is TemplateStepForm) Ui.Click(f, "button4");
+                else if (f is Form160) Ui.Click(f, "OKbutton");
+                else return false;
+                return true;
+            });
+            Assert.Empty(ui.Warnings);
+            Assert.Equal(1, b.zbg.zonetype);
+            Assert.Equal(1, b.nzones);
+            Assert.Equal("Single Zone", b.zonenames[0]);
+            Assert.Equal(b.zonenames[0], b.daylightcontrols[0].zonename);
+            Assert.Equal(20, b.daylightcontrols[0].xfirstpoint);
+            Assert.Equal(30, b.daylightcontrols[0].yfirstpoint);
+            // The default 100 by 100 rectangle, with a 2 by 3 grid of 2 long skylights on its roof.
+            EPBuildingSurface_Detailed roof = b.rsz.zone.surfaces[4];
+            Assert.Equal(6, roof.nwindows);
+            Assert.Equal(5 + (2 + 2) * 2, roof.windows[5].vertex[0, 0], 6);
+            Assert.Equal(2, roof.windows[5].vertex[2, 0] - roof.windows[5].vertex[1, 0], 6);
+            Assert.Equal(10, b.rsz.zone.surfaces[0].nwindows);
+        }
     }
 }
