@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
+using ALVEREX;
 
 namespace WindowsFormsApplication1
 {
@@ -199,6 +200,22 @@ namespace WindowsFormsApplication1
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Stores the boxes (see Read). When a box does not parse, shows why and returns false.
+        /// </summary>
+        public bool Store()
+        {
+            string mess = Read();
+            if (mess != null)
+            {
+                RenameWarning rw = new RenameWarning();
+                rw.SetData(mess);
+                rw.ShowDialog();
+                return false;
+            }
+            return true;
         }
 
         /// <summary>

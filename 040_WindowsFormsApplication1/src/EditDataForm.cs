@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ALVEREX;
 
 namespace WindowsFormsApplication1
 {
@@ -37,15 +36,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         protected virtual bool InterfacetoData()
         {
-            string mess = fields.Read();
-            if (mess != null)
-            {
-                RenameWarning rw = new RenameWarning();
-                rw.SetData(mess);
-                rw.ShowDialog();
-                return false;
-            }
-            return true;
+            return fields.Store();
         }
 
         protected void OKbutton_Click(object sender, EventArgs e)

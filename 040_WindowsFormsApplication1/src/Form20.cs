@@ -18,6 +18,15 @@ namespace WindowsFormsApplication1
             InitializeComponent();
         }
 
+        /// <summary>
+        /// The same note window under another name and text (Form123).
+        /// </summary>
+        protected Form20(string name, string note) : this()
+        {
+            Name = name;
+            label1.Text = note;
+        }
+
         private void button1_Click(object sender, EventArgs e)
         {
             Close();

@@ -1,5 +1,4 @@
 using System;
-using ALVEREX;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -36,15 +35,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         protected virtual bool InterfacetoData()
         {
-            string mess = fields.Read();
-            if (mess != null)
-            {
-                RenameWarning rw = new RenameWarning();
-                rw.SetData(mess);
-                rw.ShowDialog();
-                return false;
-            }
-            return true;
+            return fields.Store();
         }
 
         protected void button4_Click(object sender, EventArgs e)
