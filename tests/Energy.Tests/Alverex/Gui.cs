@@ -104,11 +104,12 @@ namespace Energy.Tests.Alverex
             Type dialog = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
             expected.Enqueue(new KeyValuePair<Type, Action<Form>>(dialog, f =>
             {
-                var boxes = f.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ToList();
-                var types = boxes.First(c => c.Items.Count > 1);
-                types.SelectedIndex = typeIndex;
-                boxes.First(c => c != types).Text = path;
-                f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                // The file-name box also lists earlier names, so the boxes are taken by name.
+                object owner = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+                ((ComboBox)field("fileTypeComboBox")).SelectedIndex = typeIndex;
+                ((ComboBox)field("fileNameComboBox")).Text = path;
+                ((Button)field("openSaveButton")).PerformClick();
             }));
             return this;
         }
