@@ -171,9 +171,9 @@ namespace WindowsFormsApplication1
 			{
 				// generalmulti zone and single zone VAV terminal all have fans needed at zone level
 				bld.systems[0].dsAirSys.systemIndex = 6;
-				bld.systems[1].dsAirSys.systemIndex = 6;
+				if (bld.nsystems > 1) bld.systems[1].dsAirSys.systemIndex = 6;
 				bld.systems[0].dsCCoil.controlType =0; // single speed dx coil
-				bld.systems[1].dsCCoil.controlType =0; // single speed dx coil
+				if (bld.nsystems > 1) bld.systems[1].dsCCoil.controlType =0; // single speed dx coil
 			}
 			// The name arrays are refreshed after any replacement of bld, so snames and pnames
 			// match the system and plant objects that were loaded.

@@ -58,6 +58,35 @@ namespace Energy.Tests.AdeeapDialogs
         }
 
         [Fact]
+        public void OneStoreyOfficeGetsNewDefaultsOfItsOneSystem()
+        {
+            ZoneLoadsLib.BuildingData bld = null;
+            Ui ui = Ui.Run(() =>
+            {
+                AAEPForm eplus = Ui.Main();
+                Ui.Handler(eplus, "detailedToolStripMenuItem_Click");
+                Ui.Handler(eplus, "btnBuilding_Click");
+                bld = Ui.Field<ZoneLoadsLib.BuildingData>(eplus, "bld");
+            }, (f, n) =>
+            {
+                if (f is SimpleBuildingForm) { Ui.Set(f, "buildingtype", "0"); Ui.Set(f, "nstoreys", "1"); Ui.Set(f, "sqft", "1500"); Ui.Set(f, "g_zonetype", "0"); Ui.Set(f, "g_nstoreys", "1"); }
+                if (f is TemplateStepForm) Ui.Click(f, "button4");
+                else if (f is Form160) Ui.Click(f, "OKbutton");
+                else return false;
+                return true;
+            });
+            Assert.Empty(ui.Warnings);
+            Assert.Equal(1, bld.nsystems);
+            Assert.Equal(5, bld.nzones);
+            // The one-storey office's defaults hold one system: it serves all five zones, with the
+            // zone-level VAV terminal that new defaults set.
+            Assert.Equal("System 1", bld.snames[0]);
+            Assert.Equal(5, bld.systems[0].nZones);
+            Assert.True(bld.systems[0].StoZ.ZoneConnect[4]);
+            Assert.Equal(6, bld.systems[0].dsAirSys.systemIndex);
+        }
+
+        [Fact]
         public void FiveZoneWizardPutsTheChosenSkylightsOnTheCoreRoof()
         {
             SimpleBuildingClass b = null;
