@@ -9,5 +9,14 @@ namespace QUANOTO.Platform.Domain
         NotSet,
         Ecat4Methodology,
         NewtonsMethodWithDerivatives,
+        // Names the DX packages and condensers choose their balance by; each runs the
+        // derivative (Newton) system balance.
+        Newton = NewtonsMethodWithDerivatives,
+        WeightedCircuitEvaporatingCondensing = NewtonsMethodWithDerivatives,
+        Converge = NewtonsMethodWithDerivatives,
+        // The system balance itself switches on these two: the eCat iteration and the
+        // derivative (polynomial) solve.
+        ECat = Ecat4Methodology,
+        Polynomial = NewtonsMethodWithDerivatives,
     }
 }

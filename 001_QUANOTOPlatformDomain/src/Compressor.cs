@@ -4,14 +4,21 @@ namespace QUANOTO.Platform.Domain
 	{
 		Off,
 		Vapor,
-		Wet
+		Wet,
+		NoInjection = Off,
+		Cooling = Off,
+		Full = Vapor,
+		FULL = Vapor,
+		Partial = Wet,
 	}
 
 	enum CompressorStagingDirection
 	{
 		NotSet,
 		StageDown,
-		StageUp
+		StageUp,
+		Stage = StageUp,
+		Unstage = StageDown,
 	}
 
 	enum CompressorStyle
@@ -19,7 +26,20 @@ namespace QUANOTO.Platform.Domain
 		OnOff,
 		TwoStep,
 		Tandem,
-		Digital
+		Digital,
+		// The piping rules' names for these styles, by the smallest step that must return oil:
+		// on/off 100 %, two-step 67 %, tandem 50 %, digital 100 % with 1500 fpm rising suction.
+		Standard = OnOff,
+		NonStageScroll = OnOff,
+		UNLOADING_SCREW = OnOff,
+		TwoStage = TwoStep,
+		DCSingleScrollStage = TwoStep,
+		SCROLL = TwoStep,
+		DCThreeStageScroll = Tandem,
+		RECIPROCATING = Tandem,
+		DigitalScroll = Digital,
+		DCTwoStageScroll = Digital,
+		STEP_CONTROLLED_SCREW = Digital,
 	}
 
 	enum CompressorType
@@ -40,6 +60,15 @@ namespace QUANOTO.Platform.Domain
 		MultiStageComp,
 		HalfStageComp,
 		MultiStageNoInj,
+		// The engine's names for the types above; the compressor record's type id selects the class.
+		TenTerm = TenTermCompressor,
+		twentyTerm = TwentyTermPWMCompressor,
+		ThirtyTerm = ThirtyTermVariableSpeedCompressor,
+		TwentyTermInjectionOn = TwentyTermVariableSpeedInjectionCompressor,
+		TenTermInjectionOn = TenTermInjectionCompressor,
+		TwentyTermVariableSpeed = TwentyTermVariableSpeedCompressor,
+		variableSpeed = TwentyTermVariableSpeedCompressor,
+		twoStep = MultiStageComp,
 	}
 
 	enum CompressorUsageType

@@ -6,6 +6,8 @@ namespace QUANOTO.Platform.Domain
 		/// Heater use with all outside air or with recirculated air.
 		/// </summary>
 		Preheat100PercentOutsideAir,
-		PreheatRecirculating
+		PreheatRecirculating,
+		NoPreheat,
+		RecirculatingPreheat = PreheatRecirculating,
 	}
 }

@@ -7,6 +7,8 @@ namespace QUANOTO.Platform.Domain
 		/// </summary>
 		CircuitBreaker,
 		PowerBlock,
-		PowerSwitch
+		PowerSwitch,
+		ConventionalDisconnect,
+		DisconnectSwitch = PowerSwitch,
 	}
 }

@@ -3,7 +3,9 @@ namespace QUANOTO.Platform.Domain
 	public enum EnergyRecoveryEngineType
 	{
 		AirX,
-		EvroNix
+		EvroNix,
+		Airxchange = AirX,
+		AirxchangePlate = EvroNix
 	}
 
 	//NOTE: Do not change the values of this enum as it will break deserialization.
@@ -15,7 +17,11 @@ namespace QUANOTO.Platform.Domain
 		/// <summary>
 		/// An alias of Total with the same stored value, so it serializes and compares as Total.
 		/// </summary>
-		Enthalpy = Total
+		Enthalpy = Total,
+		TotalHeatTransfer = Total,
+		EnergyRecoveryWheel = Total,
+		SensibleHeatRecovery = Sensible,
+		HeatRecoveryWheel = Sensible
 	}
 
 	enum EnergyRecoveryVentilatorType

@@ -15,6 +15,14 @@ namespace QUANOTO.Platform.Domain
 		UnstableRegion = 0x4,
 		FailsMinimumEfficiency = 0x8,
 		CalculationError = 0x10,
-		FailsMaximumEfficiency = 0x20
+		FailsMaximumEfficiency = 0x20,
+		RPMExceedsMaxForFan = RPMExceedsMaxRPM,
+		SPExceedsMaxForAirflowOnFan = UnstableRegion, // operating airflow left of the curve's peak-pressure point
+		FanEfficiencyLowerThanMin = FailsMinimumEfficiency,
+		FanEfficiencyGreaterThan100Pct = FailsMaximumEfficiency,
+		AirFlowPerFanExceedsMax = 0x40,
+		InvalidStaticPressure = 0x80,
+		None = NoError,
+		AirFlowPerFanExceedsFreeDelivery = AirflowExceedsFreeDeliveryAirflow,
 	}
 }

@@ -9,13 +9,28 @@ namespace QUANOTO.Platform.Domain
         /// </summary>
         KeepCurrentFanThrowExceptionWhenInvalid,
         KeepCurrentFanSelectNewFanWhenInvalid,
-        KeepCurrentFanIgnoreWhenInvalid
+        KeepCurrentFanIgnoreWhenInvalid,
+        /// <summary>
+        /// The unit manager's names: auto-select and performance pick a new fan every run; the
+        /// operating-point options keep the fan and throw, reselect or carry on when it no longer
+        /// works at the new point. The airflow options keep the fan assemblies between runs.
+        /// </summary>
+        Airflow,
+        AirflowWithMotorBand,
+        AirflowWithMotorBandAndSelectedPulley,
+        AUTO_SELECT = AlwaysSelectNewFan,
+        Performance = AlwaysSelectNewFan,
+        INPUTS_ARE_OPERATING_POINT = KeepCurrentFanThrowExceptionWhenInvalid,
+        OPERATING_POINT_NEEDS_MET = KeepCurrentFanSelectNewFanWhenInvalid,
+        KEEP_FAN_CONDITIONS_FIXED = KeepCurrentFanIgnoreWhenInvalid,
     }
 
     enum AutoFanMotorSelectionBehavior
     {
         PreferMostEfficient,
         MatchUiBehavior,
-        DefaultMotorRange
+        DefaultMotorRange,
+        NamePlate,
+        Efficiency = PreferMostEfficient,
     }
 }

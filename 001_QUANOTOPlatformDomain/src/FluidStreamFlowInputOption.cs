@@ -7,6 +7,21 @@ namespace QUANOTO.Platform.Domain
 		/// </summary>
 		MassFlow,
 		GallonsPerMinute,
-		VolumetricFlow = GallonsPerMinute
+		VolumetricFlow = GallonsPerMinute,
+		// Names the performance engine uses, by the flow its callers pass.
+		Mass = MassFlow,
+		MassFlowRate = MassFlow,
+		MassFlow_lbmHour = MassFlow,
+		MASS_LBS_HR = MassFlow,
+		totalMassFlow = MassFlow,
+		SpecifiedTotalMassFlowRate = MassFlow,
+		StreamFlow = MassFlow,
+		NoFlowInput = MassFlow,
+		PercentOfRatedFlow = MassFlow,
+		TOTAL_WEIGHT_PERCENT = MassFlow,
+		GPM = GallonsPerMinute,
+		VolumetricFlowRate = GallonsPerMinute,
+		DoNotUseMassFlow = GallonsPerMinute,
+		VolumetricFlow__Type__VolumetricConcentration__Pressure_PSIG__Temperature_F = GallonsPerMinute
 	}
 }

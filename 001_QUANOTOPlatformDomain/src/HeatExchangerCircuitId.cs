@@ -19,5 +19,13 @@ namespace QUANOTO.Platform.Domain
 		Left = CircuitB,
 		Middle = CircuitC,
 		Right = CircuitD,
+		A = CircuitA,
+		B = CircuitB,
+		C = CircuitC,
+		D = CircuitD,
+		One = Circuit1,
+		CircuitId1 = Circuit1,
+		OnlyOrPrimary = Circuit1,
+		primary = Circuit1,
 	}
 }

@@ -7,6 +7,7 @@ namespace QUANOTO.Platform.Domain
 		/// Order fixes the stored values.
 		/// </summary>
 		ParallelFlow,
-		CounterFlow
+		CounterFlow,
+		PARALLEL = ParallelFlow
 	}
 }

@@ -10,5 +10,11 @@ namespace QUANOTO.Platform.Domain
 		CompressorEnvelopeValidation,
 		DidNotBalance,
 		None,
+		FailsValidations,
+		MinimumStaticPressureRiseNotMet,
+		Unknown = Other,
+		GeneralError = Other,
+		IterationLimitsExceeded = DidNotBalance,
+		IterationNotConverged = DidNotBalance,
 	}
 }

@@ -8,6 +8,14 @@ namespace QUANOTO.Platform.Domain
 		WavyFin_MirthRamadhyani,
 		WavyFin_WangHwangLin,
 		WavyFin_LinHwangWang,
-		WavyFin_Webb
+		WavyFin_Webb,
+		McQuistonEvaporatorDry,
+		MirthRamadhyaniWavyFin = WavyFin_MirthRamadhyani,
+		RamadhyaniShah = WavyFin_MirthRamadhyani,
+		WangHwangLin = WavyFin_WangHwangLin,
+		WangHwangLinWavyFinCoolingCoil = WavyFin_WangHwangLin,
+		LinHwangWangWavyFinCoolingCoil = WavyFin_LinHwangWang,
+		Webb = WavyFin_Webb,
+		WebbWavyFin = WavyFin_Webb,
 	}
 }

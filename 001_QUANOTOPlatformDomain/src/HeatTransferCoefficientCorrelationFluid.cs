@@ -20,5 +20,18 @@ namespace QUANOTO.Platform.Domain
         TwoPhaseEvaporation_RollmannSpindler,
         TwoPhaseEvaporation_Shah,
         TwoPhaseEvaporation_YuKoyamaMomoki,
+        YunTubeDiameter,
+        Gnielinski = SinglePhase_Gnielinski,
+        Gnielinksi_SinglePhase = SinglePhase_Gnielinski,
+        DittusBoelter_SinglePhase = SinglePhase_DittusBoelter,
+        LambrechtsLiebenbergBerglesMeyer_TwoPhaseCondensation = TwoPhaseCondensation_LambrechtsLiebenbergBerglesMeyer,
+        ShahAndSinger2 = TwoPhaseCondensation_LambrechtsLiebenbergBerglesMeyer,
+        Shah_TwoPhaseCondensation = TwoPhaseCondensation_Shah,
+        ShahAndSinger1 = TwoPhaseCondensation_Shah,
+        AkhavanBehabadi_TwoPhaseEvaporation = TwoPhaseEvaporation_AkhavanBehabadi,
+        JungMcLindenRadermacherDidion_TwoPhaseEvaporation = TwoPhaseEvaporation_JungRadermacher,
+        RollmannSpindler = TwoPhaseEvaporation_RollmannSpindler,
+        RollmannSpindler_TwoPhaseEvaporation = TwoPhaseEvaporation_RollmannSpindler,
+        Shah_TwoPhaseEvaporation = TwoPhaseEvaporation_Shah,
     }
 }

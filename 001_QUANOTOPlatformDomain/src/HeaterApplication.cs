@@ -10,5 +10,9 @@ namespace QUANOTO.Platform.Domain
         Unknown,
         ClearStreamHeat,
         Main = PrimaryHeater,
+        Direct,
+        MainHeat = PrimaryHeater,
+        SpaceHeat = PrimaryHeater,
+        OutsideAirPreheat = Preheat,
     }
 }

@@ -8,5 +8,8 @@ namespace QUANOTO.Platform.Domain
         SupplyAirHeat,
         OutsideAirPreheat,
         MixedAirPreheat,
+        Main = SupplyAirHeat,
+        SupplyAir = SupplyAirHeat,
+        Preheat = OutsideAirPreheat,
     }
 }

@@ -7,5 +7,6 @@ namespace QUANOTO.Platform.Domain
         /// </summary>
         Electric = 0,
         Gas = 1,
+        Indirect = Gas,
     }
 }

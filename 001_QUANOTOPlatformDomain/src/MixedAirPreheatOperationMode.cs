@@ -6,6 +6,8 @@ namespace QUANOTO.Platform.Domain
     internal enum MixedAirPreheatOperationMode
     {
         Independent,
-        Supplemental
+        Supplemental,
+        BeforeCoolingCoil,
+        BeforeReheatCoil,
     }
 }

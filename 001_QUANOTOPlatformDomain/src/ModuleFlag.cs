@@ -12,5 +12,15 @@ namespace QUANOTO.Platform.Domain
         HasHeatToSize = 1,
         SizeForPartialHeat = 2,
         RunPerformanceForConditions = 4,
+        AlwaysRuns = 8,
+        OperatesWhenOff = 16,
+        AlwaysModulate = 32,
+        AlternateSelection = 64,
+        AutoResize = 128,
+        HeaterSelected = 256,
+        UseMaximumCapacityHeaterCooling = 512,
+        NONE = None,
+        MustHeat = HasHeatToSize,
+        AlwaysOn = AlwaysRuns,
     }
 }

@@ -9,5 +9,9 @@ namespace QUANOTO.Platform.Domain
         ODP = 0,
         TEAO = 1,
         TEFC = 2,
+        NotAvailable = NotSet,
+        OpenDripProof = ODP,
+        TotallyEnclosedAirOverMotor = TEAO,
+        TotallyEnclosedFanCooled = TEFC,
     }
 }

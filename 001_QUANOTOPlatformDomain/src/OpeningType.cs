@@ -13,6 +13,13 @@ namespace QUANOTO.Platform.Domain
         ExhaustAir,
         EconOA,
         EconRA,
-        AirTunnel
+        AirTunnel,
+        Inlet1,
+        Outlet1,
+        Discharge = SupplyAir,
+        Outdoor = OutsideAir,
+        OpeningEconomizerOutsideAir = EconOA,
+        OpeningEconomizerReturnAir = EconRA,
+        OpeningAirTunnel = AirTunnel,
     }
 }

@@ -7,5 +7,6 @@ namespace QUANOTO.Platform.Domain
     {
         SysBal,
         Sound,
+        Debug,
     }
 }

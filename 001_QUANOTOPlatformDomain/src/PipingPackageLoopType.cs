@@ -6,6 +6,8 @@ namespace QUANOTO.Platform.Domain
     public enum PipingPackageLoopType
     {
         Primary,
-        Secondary
+        Secondary,
+        SourceHead = Primary,
+        CoolantLoop = Secondary,
     }
 }

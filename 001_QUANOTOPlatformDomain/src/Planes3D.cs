@@ -13,5 +13,8 @@ namespace QUANOTO.Platform.Domain
         XZ = ZXPlane,
         YZ = YZPlane,
         NONE = NotSet,
+        X,
+        Y,
+        Z,
     }
 }

@@ -7,5 +7,7 @@ namespace QUANOTO.Platform.Domain
     {
         WavyFin_WangHwangLin,
         Ecat,
+        WangHwangLinWavyFin = WavyFin_WangHwangLin,
+        ECatAirSide = Ecat,
     }
 }

@@ -6,5 +6,6 @@ namespace QUANOTO.Platform.Domain
     internal enum PressureDropCorrelationAirSideMicrochannel //internal for the time being because we don't want customers to use them...
     {
         Louvered_KimBullard,
+        KimBullard2011 = Louvered_KimBullard,
     }
 }

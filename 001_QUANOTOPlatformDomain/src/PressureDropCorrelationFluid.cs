@@ -10,5 +10,14 @@ namespace QUANOTO.Platform.Domain
         TwoPhaseCondensation_OlivierLiebenbergThomeMeyer,
         TwoPhaseCondensation_HanLee,
         TwoPhaseEvaporation_WuWuSundenLi,
+        VdiFriction,
+        DarcyWeisbach = SinglePhase_DarcyWeisbach,
+        Haaland_DarcyWeisbach = SinglePhase_DarcyWeisbach,
+        OlivierLiebenbergThomeMeyer_TwoPhaseCondensation = TwoPhaseCondensation_OlivierLiebenbergThomeMeyer,
+        ShahAndSinger2 = TwoPhaseCondensation_OlivierLiebenbergThomeMeyer,
+        HanLee_TwoPhaseCondensation = TwoPhaseCondensation_HanLee,
+        FrictionalMultiplier = TwoPhaseCondensation_HanLee,
+        WuWuSundenLi_TwoPhaseEvaporation = TwoPhaseEvaporation_WuWuSundenLi,
+        WuAndWu = TwoPhaseEvaporation_WuWuSundenLi,
     }
 }

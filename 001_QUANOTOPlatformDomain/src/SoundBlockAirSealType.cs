@@ -8,6 +8,7 @@ namespace QUANOTO.Platform.Domain
         Opening,
         Fan,
         Component,
-        Empty
+        Empty,
+        Regular = Empty,
     }
 }

@@ -21,5 +21,13 @@ namespace QUANOTO.Platform.Domain
         Coil                 = 11,
         EconRADamper         = 12,
         EconOADamper         = 13,
+        Undefined            = NotSet,
+        SupplyAirOpening     = OpeningSupplyAir,
+        ReturnAirOpening     = OpeningReturnAir,
+        OutdoorAirOpening    = OpeningOutsideAir,
+        SupplyAirFan         = SourceFanSupply,
+        ReturnAirFan         = SourceFanReturn,
+        ExhaustAirFan        = SourceFanExhaust,
+        Economizer           = EconRADamper,
     }
 }

@@ -65,6 +65,15 @@ public static class Static
     }
 
     /// <summary>
+    /// Major.Minor.Build.Revision of the assembly file of that name in the program's folder.
+    /// </summary>
+    public static string GetAssemblyVersion(string assemblyFileName)
+    {
+        Version v = AssemblyName.GetAssemblyName(Path.Combine(AppContext.BaseDirectory, assemblyFileName)).Version ?? new Version(0, 0, 0, 0);
+        return $"{v.Major}.{v.Minor}.{v.Build}.{v.Revision}";
+    }
+
+    /// <summary>
     /// Reads JSON written by Json.NET, including members marked [JsonProperty] that are not public.
     /// </summary>
     public static T Deserialize<T>(string json)

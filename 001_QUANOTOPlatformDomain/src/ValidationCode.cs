@@ -60,5 +60,39 @@ namespace QUANOTO.Platform.Domain
         MaximumSplitSystemLineLength_ft             = 35,
         MaximumSplitSystemVerticalLift_ft           = 36,
         FAN_MIN_EFFICIENCY,
+
+
+        /// <summary>
+        /// The validation's own names for the checks above; each is an alias of the check it reads.
+        /// </summary>
+        AirToRefrigerantHeatExchanger_MinVel        = MinimumAirVelocity,
+        AirToRefrigerantHeatExchanger_MaxVel        = MaximumAirVelocity,
+        MinimumUnitAmbientTemperature_dF            = MinimumAmbientTemperature,
+        MaximumUnitAmbientTemperature_dF            = MaximumAmbientTemperature,
+        CondenserTemperature_Maximum                = MaximumCondenserTemperature,
+        Heater_Discharge_Temp_Air_Max               = MaximumDischargeTemperature,
+        MaxEnteringAirTemperature_forUnit           = MaximumEnteringAirTemperature,
+        MaxEnteringAirTemperature_for_IndoorCoil_FA = MaximumEnteringAirTemperatureIndoorCoil,
+        WaterToRefrigerantHeatExchanger_MinFR       = MinimumFlowRate,
+        WaterToRefrigerantHeatExchanger_MaxFR       = MaximumFlowRate,
+        MinEnteringWatercondenserTemperature_forCoolingMode_FA= MinimumFluidTemperatureWaterCondenser,
+        MaxEnteringWatercondenserTemperature_forCoolingMode_FA= MaximumFluidTemperatureWaterCondenser,
+        AirToLiquidHeatExchanger_MinVel             = MinimumFluidVelocity,
+        AirToLiquidHeatExchanger_MaxVel             = MaximumFluidVelocity,
+        Minimum_Return_Air_Temperature_dF           = MinimumReturnAirTemperatureDirectFirePreheat,
+        Maximum_Return_Air_Temperature_dF           = MaximumReturnAirTemperatureDirectFirePreheat,
+        SaturatedSuctionTemperature_Minimum         = MinimumSaturatedSuctionTemperature,
+        SaturatedSuctionTemperature_Maximum         = MaximumSaturatedSuctionTemperature,
+        SelectedSteamHeatingCoilPressure_psi_Minimum= MinimumSteamPressureGauge,
+        SelectedSteamHeatingCoilPressure_psi_Maximum= MaximumSteamPressureGauge,
+        MinimumAirflowForUnit_SCFM                  = MinimumUnitAirflow,
+        MaximumAirflowForUnit_SCFM                  = MaximumUnitAirflow,
+        HeatingOADB_Min                             = MinimumAirSourceHeatPumpAmbientTemperature,
+        CondenserTemperature_Minimum                = MinimumCondenserTemperature,
+        Chilled_Minimum_FluidTemp_Coil_dF           = MinimumFluidTemperatureCWCoil,
+        Chilled_Minimum_FluidTemp_Economizer_dF     = MinimumFluidTemperatureWSECoil,
+        MinOutsideAirPercent_dF_Direct_Preheat      = MinimumOutsideAirPercentageDirectFirePreheat,
+        Cooling_LAT_Minimum_WaterCooled_dF          = FluidFreezingPointBuffer,
+        Cooling_Default_SST_Minimum_WaterCooled_dF  = WSHPSaturatedSuctionFreezingPointBuffer,
     }
 }

@@ -18,5 +18,6 @@ namespace QUANOTO.Platform.Domain
         FanSupply,
         FanReturn,
         FanExhaust,
+        RefrigerantPackageAirToAir = RefrigerationPackage,
     }
 }

@@ -13,5 +13,17 @@ namespace QUANOTO.Platform.Domain
         MaximumCoilVelocity = 5,
         HeatPumpOperatingLimit = 6,
         SplitSystemReheatCheck = 7,
+        Performance = 8,
+        Configuration = 9,
+        FullFeatureString = 10,
+        Internal = 11,
+        SubSystem = 12,
+        MinimumTotalStaticPressureRise = 13,
+        MINIMUM_LIMITATION = 14,
+        MAXIMUM_LIMITATION = 15,
+        EnvelopeCompressor = CompressorOperatingEnvelope,
+        SaturatedSuctionTemperatureMin = MinimumSaturatedSuctionTemperature,
+        HeatExchangerCoilFaceVelocityMinimum = MinimumCoilVelocity,
+        HeatExchangerCoilFaceVelocityMaximum = MaximumCoilVelocity,
     }
 }

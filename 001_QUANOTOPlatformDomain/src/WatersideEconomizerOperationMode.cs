@@ -7,6 +7,13 @@ namespace QUANOTO.Platform.Domain
     {
         Independent,
         Supplemental,
-        Constant
+        Constant,
+        BeforeCoolingCoil,
+        AfterHeatingCoil,
+        Economizing,
+        FullEconomizer,
+        Mechanical,
+        StandardThroughEconomizer,
+        DebugMode,
     }
 }

@@ -10,4 +10,6 @@ enum FluidState
     TwoPhase,
     Vapor,
     Liquid,
+    ColdLiquid = Liquid,
+    SubCooled = Liquid,
 }

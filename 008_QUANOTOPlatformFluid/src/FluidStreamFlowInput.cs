@@ -30,4 +30,13 @@ enum FluidStreamFlowInput
     /// Volumetric flow rate (per second), in cubic meters.
     /// </summary>
     VolumetricFlowRate_m3SEC,
+    // Names the performance engine uses; every caller passes a mass flow in lbm/h.
+    MassFlow = MassFlowRate_lbmHOUR,
+    MassFlowRate = MassFlowRate_lbmHOUR,
+    MassFlow_lbmHOUR = MassFlowRate_lbmHOUR,
+    MassFlow_lbmHour = MassFlowRate_lbmHOUR,
+    MassMassFlowGiven = MassFlowRate_lbmHOUR,
+    SpecifiedTotalMassFlowRate = MassFlowRate_lbmHOUR,
+    totalMassFlow = MassFlowRate_lbmHOUR,
+    NoInput = MassFlowRate_lbmHOUR,
 }

@@ -210,7 +210,8 @@ namespace QUANOTO.FeatureStrings
         WaterSourceHeatPump,
         WaterSourceHeatPumpCooling,
         rooftop,
-        rooftop_2
+        rooftop_2,
+        SWC,
 
     };
 }

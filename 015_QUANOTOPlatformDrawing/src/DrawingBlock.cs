@@ -106,6 +106,16 @@ namespace QUANOTO.Platform.Drawing {
         /// air handler itself, positive after, and 50 for SB. MaxValue sorts unset blocks last.
         /// </summary>
         internal Int32 Location = Int32.MaxValue;
+
+        /// <summary>
+        /// Locations of blocks placed by the performance engine rather than read from the
+        /// database: the outside-air hood below the unit (Lower) or under its centre (BottomCenter).
+        /// </summary>
+        internal static class UnitBlockLocations
+        {
+            internal const Int32 Lower = 70;
+            internal const Int32 BottomCenter = 380;
+        }
         internal String Type = String.Empty;
 
         internal Boolean IsBeforeAH => Location < 0;

@@ -11,6 +11,19 @@ internal enum CoilApplication
     HotWater,
     Outdoor,
     Indoor,
+    FluidCooler,
+    ElectricHeat,
+    GasHeat,
+    SteamPreheat = Steam,
+    HotWaterPreheat = HotWater,
+    ChilledWaterCoil = ChilledWater,
+    WaterHeater = HotWater,
+    AirCooled = Condenser,
+    Evaporative = Evaporator,
+    OutdoorHeatExchanger = Condenser,
+    OutdoorHXCAutomatic = Condenser,
+    IndoorHXCAutomatic = Evaporator,
+    HeatPumpAirHeatExchanger = Indoor,
 }
 
 internal enum CoilMaterial
@@ -19,6 +32,9 @@ internal enum CoilMaterial
     Aluminum_1100O,
     Copper,
     Copper_C11000,
+    CopperCu = Copper_C11000,
+    CopperTubing = Copper_C11000,
+    AluminumAl = Aluminum_1100O,
 }
 
 internal enum CoilType
@@ -41,6 +57,8 @@ internal enum FinAndTubeCircuitPattern
     FullSerpentine = SingleSerpentine,
     DoubleSerpentine,
     HalfSerpentine,
+    SerpentineFlatBottom,
+    TwoPass = SerpentineFlatBottom,
 }
 
 /// <summary>
@@ -64,9 +82,19 @@ internal enum FinAndTubeCoilFinTreatment
     Louvered,
     SineWave,
     RaisedLanceSineWave,
+    Bare,
+    BareANACoated,
+    BareElectroFin,
+    BareAlphaCoated,
+    FullyCleaned = Bare,
+    Clean = Corrugated,
+    Light = Louvered,
+    Standard = SineWave,
+    Rough = RaisedLanceSineWave,
 }
 
 internal enum MicrochannelFinTreatment
 {
     Louvered,
+    WhiteE,
 }

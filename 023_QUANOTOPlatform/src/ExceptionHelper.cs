@@ -84,36 +84,36 @@ internal static class ExceptionHelper
     internal static string FormatValue(double? value, int digits, string units)
         => EscapeEngineeringTerm(FormatValue(value: value, digits: digits) + " " + units);
 
-    internal static string FormatValue_A(double value) => FormatValue(value, Units.Amperage_A);
-    internal static string FormatValue_A(double? value) => FormatValue(value, Units.Amperage_A);
-    internal static string FormatValue_CFM(double value)    => FormatValue(value, Units.FlowRateVolumetric_ft3MIN);
-    internal static string FormatValue_CFM(double? value)   => FormatValue(value, Units.FlowRateVolumetric_ft3MIN);
-    internal static string FormatValue_ACFM(double value)   => FormatValue(value, digits: 0, AirflowUnits_ACFM);
-    internal static string FormatValue_ACFM(double? value)  => FormatValue(value, digits: 0, AirflowUnits_ACFM);
-    internal static string FormatValue_SCFM(double value)   => FormatValue(value, digits: 0, AirflowUnits_SCFM);
-    internal static string FormatValue_SCFM(double? value)  => FormatValue(value, digits: 0, AirflowUnits_SCFM);
-    internal static string FormatValue_lbmHOUR(double? value) => FormatValue(value, Units.FlowRateMass_lbmHOUR);
-    internal static string FormatValue_gpm(double value)    => FormatValue(value, Units.FlowRateVolumetric_galMIN);
-    internal static string FormatValue_gpm(double? value)   => FormatValue(value, Units.FlowRateVolumetric_galMIN);
-    internal static string FormatValue_ft(double value)     => FormatValue(value, fmt: "{0:0.#}", "ft");
-    internal static string FormatValue_oz(double value)     => FormatValue(value, digits: 0, "oz");
-    internal static string FormatValue_percent(double value)    => FormatValue(value, Units.Percent_percentage);
-    internal static string FormatValue_percent(double? value)   => FormatValue(value, Units.Percent_percentage);
-    internal static string FormatValue_inwg(double value)   => FormatValue(value, Units.Pressure_inwg);
-    internal static string FormatValue_inwg(double? value)  => FormatValue(value, Units.Pressure_inwg);
-    internal static string FormatValue_psi(double value)    => FormatValue(value, Units.Pressure_lbfIN2);
-    internal static string FormatValue_psi(double? value)   => FormatValue(value, Units.Pressure_lbfIN2);
-    internal static string FormatValue_psia(double value)   => FormatValue(value, digits: 1, PressureUnits_psia);
-    internal static string FormatValue_psia(double? value)  => FormatValue(value, digits: 1, PressureUnits_psia);
-    internal static string FormatValue_psig(double value)   => FormatValue(value, digits: 1, PressureUnits_psig);
-    internal static string FormatValue_psig(double? value)  => FormatValue(value, digits: 1, PressureUnits_psig);
-    internal static string FormatValue_W(double value) => FormatValue(value, Units.Power_W);
-    internal static string FormatValue_F(double value)  => FormatValue(value, Units.Temperature_F);
-    internal static string FormatValue_F(double? value) => FormatValue(value, Units.Temperature_F);
-    internal static string FormatValue_dF(double value) => FormatValue(value, Units.TemperatureDifferential_F);
-    internal static string FormatValue_dF(double? value) => FormatValue(value, Units.TemperatureDifferential_F);
-    internal static string FormatValue_fpm(double value)     => FormatValue(value, Units.VelocityLinear_ftMIN);
-    internal static string FormatValue_fps(double value)     => FormatValue(value, Units.VelocityLinear_ftSEC);
+    internal static string FormatValue_A(this double value) => FormatValue(value, Units.Amperage_A);
+    internal static string FormatValue_A(this double? value) => FormatValue(value, Units.Amperage_A);
+    internal static string FormatValue_CFM(this double value)    => FormatValue(value, Units.FlowRateVolumetric_ft3MIN);
+    internal static string FormatValue_CFM(this double? value)   => FormatValue(value, Units.FlowRateVolumetric_ft3MIN);
+    internal static string FormatValue_ACFM(this double value)   => FormatValue(value, digits: 0, AirflowUnits_ACFM);
+    internal static string FormatValue_ACFM(this double? value)  => FormatValue(value, digits: 0, AirflowUnits_ACFM);
+    internal static string FormatValue_SCFM(this double value)   => FormatValue(value, digits: 0, AirflowUnits_SCFM);
+    internal static string FormatValue_SCFM(this double? value)  => FormatValue(value, digits: 0, AirflowUnits_SCFM);
+    internal static string FormatValue_lbmHOUR(this double? value) => FormatValue(value, Units.FlowRateMass_lbmHOUR);
+    internal static string FormatValue_gpm(this double value)    => FormatValue(value, Units.FlowRateVolumetric_galMIN);
+    internal static string FormatValue_gpm(this double? value)   => FormatValue(value, Units.FlowRateVolumetric_galMIN);
+    internal static string FormatValue_ft(this double value)     => FormatValue(value, fmt: "{0:0.#}", "ft");
+    internal static string FormatValue_oz(this double value)     => FormatValue(value, digits: 0, "oz");
+    internal static string FormatValue_percent(this double value)    => FormatValue(value, Units.Percent_percentage);
+    internal static string FormatValue_percent(this double? value)   => FormatValue(value, Units.Percent_percentage);
+    internal static string FormatValue_inwg(this double value)   => FormatValue(value, Units.Pressure_inwg);
+    internal static string FormatValue_inwg(this double? value)  => FormatValue(value, Units.Pressure_inwg);
+    internal static string FormatValue_psi(this double value)    => FormatValue(value, Units.Pressure_lbfIN2);
+    internal static string FormatValue_psi(this double? value)   => FormatValue(value, Units.Pressure_lbfIN2);
+    internal static string FormatValue_psia(this double value)   => FormatValue(value, digits: 1, PressureUnits_psia);
+    internal static string FormatValue_psia(this double? value)  => FormatValue(value, digits: 1, PressureUnits_psia);
+    internal static string FormatValue_psig(this double value)   => FormatValue(value, digits: 1, PressureUnits_psig);
+    internal static string FormatValue_psig(this double? value)  => FormatValue(value, digits: 1, PressureUnits_psig);
+    internal static string FormatValue_W(this double value) => FormatValue(value, Units.Power_W);
+    internal static string FormatValue_F(this double value)  => FormatValue(value, Units.Temperature_F);
+    internal static string FormatValue_F(this double? value) => FormatValue(value, Units.Temperature_F);
+    internal static string FormatValue_dF(this double value) => FormatValue(value, Units.TemperatureDifferential_F);
+    internal static string FormatValue_dF(this double? value) => FormatValue(value, Units.TemperatureDifferential_F);
+    internal static string FormatValue_fpm(this double value)     => FormatValue(value, Units.VelocityLinear_ftMIN);
+    internal static string FormatValue_fps(this double value)     => FormatValue(value, Units.VelocityLinear_ftSEC);
 
     /// <summary>
     /// Digits per unit decide the rounding in every Units-based FormatValue; units without an entry

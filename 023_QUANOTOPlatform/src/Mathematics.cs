@@ -12,6 +12,11 @@ internal static class Mathematics
     internal static double Difference(double a, double b) => Math.Abs(a - b);
 
     /// <summary>
+    /// The real cube root, negative for a negative value.
+    /// </summary>
+    internal static double CubeRoot(double x) => Math.Cbrt(x);
+
+    /// <summary>
     /// True when a and b are equal, within the absolute tolerance, or within the relative
     /// tolerance of either value; NaN and infinities only match themselves exactly.
     /// </summary>

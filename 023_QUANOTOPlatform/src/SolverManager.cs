@@ -31,6 +31,9 @@ namespace QUANOTO.Platform
                 SolverMethod.BrentsMethod => GetNextGuessBrentsMethod(y),
                 SolverMethod.CurveFit => GetNextGuessCurveFit(y),
                 SolverMethod.DividedDifferenceInterpolation => GetNextGuessDividedDifferenceInterpolation(y),
+                SolverMethod.AnalyticalSqrt => GetNextGuessAnalyticalSqrt(y),
+                SolverMethod.Secant => GetNextGuessSecant(DataPoints[^2], y),
+                SolverMethod.SecantDefaultFirst => GetNextGuessSecant(DataPoints[0], y),
                 _ => throw new NotImplementedException($"Encountered unknown/invalid solver method ({nameof(SolverMethod)}.{method})"),
             };
         }
@@ -154,6 +157,26 @@ namespace QUANOTO.Platform
                 change = Math.Max(change, Math.Abs(DataPoints[i].Y - DataPoints[i + 1].Y));
             }
             return change;
+        }
+
+        /// <summary>
+        /// Secant step on X squared: takes Y as linear in X² through the two newest points and
+        /// solves analytically for X, which suits a Y that grows faster than linearly in X.
+        /// </summary>
+        private double GetNextGuessAnalyticalSqrt(double y)
+        {
+            DataPoint p1 = DataPoints[^2], p2 = DataPoints[^1];
+            return Math.Sqrt(Solvers.LinearInterpolation(p1.Y, p1.X * p1.X, p2.Y, p2.X * p2.X, y));
+        }
+
+        /// <summary>
+        /// The x where the line through the given point and the newest point reaches y: the two
+        /// newest points for Secant, the first and the newest for SecantDefaultFirst.
+        /// </summary>
+        private double GetNextGuessSecant(DataPoint p1, double y)
+        {
+            DataPoint p2 = DataPoints[^1];
+            return Solvers.LinearInterpolation(p1.Y, p1.X, p2.Y, p2.X, y);
         }
 
         private double GetNextGuessCurveFit(double y)

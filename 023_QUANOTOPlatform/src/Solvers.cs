@@ -88,6 +88,31 @@ internal static class Solvers
     }
 
     /// <summary>
+    /// The x in [min, max] at which function(x) equals target, by Brent's method: stops when
+    /// |function(x) - target| is within tolerance or the bracket is narrower than
+    /// 10^-significantDigits relative to x, and throws when the bracket holds no root or
+    /// maxIterations steps do not converge.
+    /// </summary>
+    internal static double FindConvergingValue(Func<double, double> function, double min, double max, double target,
+        double tolerance, int significantDigits, int maxIterations)
+    {
+        double fa = function(min) - target, fb = function(max) - target;
+        if (Math.Abs(fa) <= tolerance) return min;
+        if (Math.Abs(fb) <= tolerance) return max;
+        if (Math.Sign(fa) == Math.Sign(fb))
+            throw new InvalidInputException($"No value in [{min}, {max}] reaches the target {target}.");
+        var state = new BrentsMethodOutput { a = min, fa = fa, b = max, fb = fb, c = min, fc = fa, d = max - min, e = max - min };
+        for (int i = 0; i < maxIterations; i++)
+        {
+            state = BrentsMethod_InnerLoop(Math.Pow(10, -significantDigits), 0, state.a, state.fa, state.b, state.fb, state.c, state.fc, state.d, state.e);
+            if (state.IsFinalAnswer) return state.NextGuess;
+            state.fb = function(state.b) - target;
+            if (Math.Abs(state.fb) <= tolerance) return state.b;
+        }
+        throw new InvalidInputException($"No converged value in [{min}, {max}] after {maxIterations} iterations.");
+    }
+
+    /// <summary>
     /// Least-squares polynomial of the given order (or of one less than the number of points, if
     /// that is smaller) through the most recent order + 1 points (x, y), evaluated at xValue.
     /// </summary>

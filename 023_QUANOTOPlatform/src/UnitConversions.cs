@@ -12,6 +12,10 @@ internal static class UnitConversions
     internal const double OZ_TO_KG = 0.028349523125;
     internal const double Ft2ToM2 = 0.09290304;
     internal const double mSQUARED_TO_ftSQUARED = 1 / Ft2ToM2;
+    internal const double IN_TO_FT = 1 / 12.0;
+    internal const double IN_TO_M = 0.0254;
+    internal const double M_TO_IN = 1 / IN_TO_M;
+    internal const double CU_IN_TO_CU_M = IN_TO_M * IN_TO_M * IN_TO_M;
     /// <summary>
     /// Format string for an unknown input unit; {0} receives the unit's enum name.
     /// </summary>
@@ -20,6 +24,9 @@ internal static class UnitConversions
     // Dimension-specific unit conversions.
     internal static double ConvertUnits(double value, Units unitsInput, Units unitsOutput, UnitType typeInput)
     {
+        unitsInput = UnitsOfSystem(unitsInput, typeInput);
+        unitsOutput = UnitsOfSystem(unitsOutput, typeInput);
+
         //Check value for bad values and bad or identical units
         if(unitsInput == unitsOutput || double.IsNaN(value) || double.IsInfinity(value))
             return value;
@@ -79,6 +86,31 @@ internal static class UnitConversions
                         // enum member.
                         throw new NotImplementedException($"Conversion calculation not found for input units ({unitsInput}) and output units ({unitsOutput})");
         }
+    }
+
+    /// <summary>
+    /// Units.IP and Units.SI (METRIC) name the customary and the metric unit of a quantity that the
+    /// fluid and coil code works in: °F and K, psia and Pa, BTU/lbm and J/kg, BTU/lbm·°R and J/kg·K,
+    /// BTU/h·ft·°R and W/m·K, lbm/ft³ and kg/m³, lbm/ft·h and Pa·s, h·ft²·°R/BTU and m²·K/W. Other
+    /// units pass through.
+    /// </summary>
+    private static Units UnitsOfSystem(Units units, UnitType type)
+    {
+        if (units != Units.IP && units != Units.SI)
+            return units;
+        bool ip = units == Units.IP;
+        return type switch
+        {
+            UnitType.Temperature => ip ? Units.Temperature_F : Units.Temperature_K,
+            UnitType.Pressure => ip ? Units.Pressure_lbfIN2 : Units.Pressure_Pa,
+            UnitType.Enthalpy => ip ? Units.Enthalpy_btuLBM : Units.Enthalpy_jKG,
+            UnitType.SpecificHeat => ip ? Units.SpecificHeat_btuLBMR : Units.SpecificHeat_jKGK,
+            UnitType.ConductivityThermal => ip ? Units.ConductivityThermal_btuHOURFTR : Units.ConductivityThermal_wMK,
+            UnitType.Density => ip ? Units.Density_lbmFT3 : Units.Density_kgM3,
+            UnitType.ViscosityDynamic => ip ? Units.ViscosityDynamic_lbmFTHOUR : Units.ViscosityDynamic_Pas,
+            UnitType.FoulingFactor => ip ? Units.FoulingFactor_hourft2rBTU : Units.FoulingFactor_m2kW,
+            _ => throw new NotImplementedException(string.Format(ErrorFmt, $"{units} for {type}")),
+        };
     }
 
     /// <summary>
@@ -246,12 +278,14 @@ internal static class UnitConversions
         {
             Units.Enthalpy_btuLBM => value,
             Units.Enthalpy_jKG => value * (1 / 1054.350264488889) / (1 / 0.45359237),
+            Units.Enthalpy_kJKG => value * 1000.0 * (1 / 1054.350264488889) / (1 / 0.45359237),
             _ => throw new NotImplementedException(string.Format(ErrorFmt, $"{unitsInput}")),
         };
         return unitsOutput switch
         {
             Units.Enthalpy_btuLBM => btuLBM,
             Units.Enthalpy_jKG => btuLBM * (1.0 / 0.45359237) * (1.0 / (1 / 1054.350264488889)),
+            Units.Enthalpy_kJKG => btuLBM * (1.0 / 0.45359237) * (1.0 / (1 / 1054.350264488889)) / 1000.0,
             _ => double.NaN,
         };
     }
@@ -625,6 +659,7 @@ internal static class UnitConversions
             Units.SpecificHeat_btuLBMR => value,
             Units.SpecificHeat_jKGK => value * (1 / 1054.350264488889) / (1 / 0.45359237) / 1.8,
             Units.BTUperPoundMassTimesKelvin => value / 1.8,
+            Units.SpecificHeat_kJKGK => value * 1000.0 * (1 / 1054.350264488889) / (1 / 0.45359237) / 1.8,
             _ => throw new NotImplementedException(string.Format(ErrorFmt, $"{unitsInput}")),
         };
         return unitsOutput switch
@@ -632,6 +667,7 @@ internal static class UnitConversions
             Units.SpecificHeat_btuLBMR => btuLBMR,
             Units.SpecificHeat_jKGK => btuLBMR * (1.0 / 0.45359237) * (1.0 / (1 / 1054.350264488889)) * 1.8,
             Units.BTUperPoundMassTimesKelvin => btuLBMR * 1.8,
+            Units.SpecificHeat_kJKGK => btuLBMR * (1.0 / 0.45359237) * (1.0 / (1 / 1054.350264488889)) * 1.8 / 1000.0,
             _ => double.NaN,
         };
     }
@@ -645,12 +681,14 @@ internal static class UnitConversions
         {
             Units.SurfaceTension_lbfFT => value,
             Units.SurfaceTension_nM => value * 0.2248089430997105 / 3.280839895013123,
+            Units.SurfaceTension_dynCM => value * 0.001 * 0.2248089430997105 / 3.280839895013123,
             _ => throw new NotImplementedException(string.Format(ErrorFmt, $"{unitsInput}")),
         };
         return unitsOutput switch
         {
             Units.SurfaceTension_lbfFT => lbfFT,
             Units.SurfaceTension_nM => lbfFT * (1 / 0.2248089430997105) * (1 / 0.3048),
+            Units.SurfaceTension_dynCM => lbfFT * (1 / 0.2248089430997105) * (1 / 0.3048) * 1000.0,
             _ => double.NaN,
         };
     }
@@ -761,6 +799,8 @@ internal static class UnitConversions
             Units.ViscosityDynamic_lbmFTHOUR => value,
             Units.ViscosityDynamic_lbmFTSEC => value * 3600.0,
             Units.ViscosityDynamic_Pas => value * (1 / 0.45359237) * (1 / (1 / 0.3048)) * 3600.0,
+            Units.ViscosityDynamic_cP => value * 0.001 * (1 / 0.45359237) * 0.3048 * 3600.0,
+            Units.ViscosityDynamic_lbfSECFT2 => value / 0.2248089430997105 / 0.09290304 * (1 / 0.45359237) * 0.3048 * 3600.0,
             _ => throw new NotImplementedException(string.Format(ErrorFmt, $"{unitsInput}")),
         };
         return unitsOutput switch
@@ -768,6 +808,8 @@ internal static class UnitConversions
             Units.ViscosityDynamic_lbmFTHOUR => lbmFTHOUR,
             Units.ViscosityDynamic_lbmFTSEC => lbmFTHOUR / 3600.0,
             Units.ViscosityDynamic_Pas => lbmFTHOUR * 0.45359237 / 0.3048 / 3600.0,
+            Units.ViscosityDynamic_cP => lbmFTHOUR * 0.45359237 / 0.3048 / 3600.0 * 1000.0,
+            Units.ViscosityDynamic_lbfSECFT2 => lbmFTHOUR * 0.45359237 / 0.3048 / 3600.0 * 0.2248089430997105 * 0.09290304,
             _ => double.NaN,
         };
     }

@@ -5,6 +5,7 @@ using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Calculation.Fluid;
+using FluidState = QUANOTO.Platform.Calculation.Fluid.FluidState;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain.Objects;

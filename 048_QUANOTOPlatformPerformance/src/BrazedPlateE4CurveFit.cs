@@ -1,5 +1,6 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Calculation.Fluid;
+using FluidState = QUANOTO.Platform.Calculation.Fluid.FluidState;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;

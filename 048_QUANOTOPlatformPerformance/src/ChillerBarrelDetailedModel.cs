@@ -156,7 +156,7 @@ namespace QUANOTO.Platform.Performance
             // updated in place with the current entering conditions.
             if (ChillerBarrel.Inputs.FluidInlet == null)
             {
-                ChillerBarrel.Inputs.FluidInlet = new FluidPoint(WaterEntering.FluidName, WaterEntering.VolumetricConcentration, inputOption: FluidPointInputOption.TemperatureAndPressure, WaterEntering.Pressure, WaterEntering.Temperature);
+                ChillerBarrel.Inputs.FluidInlet = new FluidPoint(WaterEntering.FluidName, WaterEntering.VolumetricConcentration, FluidPointInputOption.TemperatureAndPressure, WaterEntering.Pressure, WaterEntering.Temperature);
                 ChillerBarrel.Inputs.FluidFlowVolumetric = WaterEntering.VolumetricFlowRateGallonsPerMinute;
             }
             else
@@ -241,7 +241,7 @@ namespace QUANOTO.Platform.Performance
                 {
                     // Every circuit inlet uses the refrigerant of circuit 0, so all circuits are
                     // assumed to carry one refrigerant.
-                    ChillerBarrel.Inputs.RefrigerantInlet[i] = new FluidPoint(RefrigerationCircuits[0].Entering.RefrigerationStreamPoint.FluidName, inputOption: FluidPointInputOption.TemperatureAndQuality, refrigerationStreamPoint.SaturationTemperature, refrigerationStreamPoint.Quality);
+                    ChillerBarrel.Inputs.RefrigerantInlet[i] = new FluidPoint(RefrigerationCircuits[0].Entering.RefrigerationStreamPoint.FluidName, FluidPointInputOption.TemperatureAndQuality, refrigerationStreamPoint.SaturationTemperature, refrigerationStreamPoint.Quality);
                 }
                 else
                 {
@@ -274,7 +274,7 @@ namespace QUANOTO.Platform.Performance
                     {
                         // Leaving enthalpy is inlet enthalpy plus circuit capacity per unit mass
                         // flow. Leaving pressure is inlet pressure less the refrigerant-side loss.
-                        Outputs.RefrigerantOutlet[i] = new FluidPoint(RefrigerationCircuits[0].Entering.RefrigerationStreamPoint.FluidName, inputOption: FluidPointInputOption.PressureAndEnthalpy, ChillerBarrel.Inputs.RefrigerantInlet[i].Pressure - Outputs.PressureLoss_ref[i],
+                        Outputs.RefrigerantOutlet[i] = new FluidPoint(RefrigerationCircuits[0].Entering.RefrigerationStreamPoint.FluidName, FluidPointInputOption.PressureAndEnthalpy, ChillerBarrel.Inputs.RefrigerantInlet[i].Pressure - Outputs.PressureLoss_ref[i],
                             Outputs.CapacityPerCircuit[i] / ChillerBarrel.Inputs.MassFlowRef_LBMhour[i] + ChillerBarrel.Inputs.RefrigerantInlet[i].Enthalpy);
                     }
                     else
@@ -299,9 +299,9 @@ namespace QUANOTO.Platform.Performance
                 // flow carry over before the state is reset from the engine outlet.
                 circuit.Leaving.RefrigerationStreamPoint = circuit.Entering.RefrigerationStreamPoint.CopyOf();
                 circuit.Leaving.RefrigerationStreamPoint.UpdateConditions(
-                    inputOption: FluidPointInputOption.PressureAndEnthalpy,
-                    pressure_psi: Outputs.RefrigerantOutlet[i].Pressure,
-                    value1: Outputs.RefrigerantOutlet[i].Enthalpy);
+                    FluidPointInputOption.PressureAndEnthalpy,
+                    Outputs.RefrigerantOutlet[i].Pressure,
+                    Outputs.RefrigerantOutlet[i].Enthalpy);
                 circuit.CapacityTotal_btuHOUR = Outputs.CapacityPerCircuit[i];
             }
 

@@ -1,5 +1,6 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Calculation.Fluid;
+using FluidState = QUANOTO.Platform.Calculation.Fluid.FluidState;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
@@ -151,18 +152,18 @@ namespace QUANOTO.Platform.Performance
                 double refrigerationDeltaH = circuit.CapacityTotal_btuHOUR / circuit.Entering.RefrigerationStreamPoint.MassFlowRatePoundsPerHour;
                 circuit.Leaving.RefrigerationStreamPoint = circuit.Entering.RefrigerationStreamPoint.CopyOf();
                 circuit.Leaving.RefrigerationStreamPoint.UpdateConditions(
-                    inputOption: FluidPointInputOption.PressureAndEnthalpy,
-                    pressure_psi: circuit.Entering.RefrigerationStreamPoint.Pressure,
-                    value1: circuit.Entering.RefrigerationStreamPoint.Enthalpy - refrigerationDeltaH);
+                    FluidPointInputOption.PressureAndEnthalpy,
+                    circuit.Entering.RefrigerationStreamPoint.Pressure,
+                    circuit.Entering.RefrigerationStreamPoint.Enthalpy - refrigerationDeltaH);
 
                 // Any leaving state that is not superheated is forced to saturated liquid at the
                 // inlet pressure.
                 if (circuit.Leaving.RefrigerationStreamPoint.State != FluidState.SuperHeated)
                 {
                     circuit.Leaving.RefrigerationStreamPoint.UpdateConditions(
-                        inputOption: FluidPointInputOption.PressureAndQuality,
-                        pressure_psi: circuit.Entering.RefrigerationStreamPoint.Pressure,
-                        value1: 0);
+                        FluidPointInputOption.PressureAndQuality,
+                        circuit.Entering.RefrigerationStreamPoint.Pressure,
+                        0);
                 }
             }
 

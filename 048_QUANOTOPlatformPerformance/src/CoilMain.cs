@@ -5,6 +5,7 @@ using System.Linq;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Calculation.Fluid;
+using FluidState = QUANOTO.Platform.Calculation.Fluid.FluidState;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Psychrometric;
 
@@ -1956,7 +1957,7 @@ namespace QUANOTO.Platform.Performance
             CoilOutputs output = new CoilOutputs();
             double t_out_expected = 0.5;
 
-            if (fluidinlet.FluidName == FluidType.Propylene_Glycol || fluidinlet.FluidName == FluidType.Optera_PT)
+            if (fluidinlet.FluidName == FluidType.PropyleneGlycol_Water || fluidinlet.FluidName == FluidType.EthyleneGlycol_Water)
             {
                 // The fluid solver does not run if the fluid temperature approaches freezing
                 t_out_expected = UnitConversions.ConvertUnits(fluidinlet.FreezingTemperature, Units.IP, Units.SI, UnitType.Temperature) + 0.5;

@@ -11,5 +11,16 @@ namespace QUANOTO.Platform.Performance
         HotWater = 3,
         Reheat = 4,
         Steam = 5,
+        Interior = 6,
+        BayDxEvaporator = 7,
+        OutdoorDxEvaporator = 8,
+        OutdoorReheat = 9,
+        Evap = Evaporator,
+        AirCooled = Condenser,
+        HotReheat = Reheat,
+        WaterHeater = HotWater,
+        HeatExchangerWaterChilled = ChilledWater,
+        CoolingWater = ChilledWater,
+        SteamHeating = Steam,
     }
 }

@@ -16,7 +16,7 @@ using FluidTypeNew = QUANOTO.Platform.Fluid.FluidType;
 
 namespace QUANOTO.Platform.Performance
 {
-    internal abstract class Compressor : IComponentRefrigeration
+    internal abstract class Compressor : IComponentRefrigeration, IComponent
     {
         #region Constants
         protected const string Error_InactiveCompressor = "Attempted calculating compressor performance while compressor is inactive.";
@@ -355,7 +355,7 @@ namespace QUANOTO.Platform.Performance
             DisplacementNominal = data.Displacement ?? 0;
             // Refrigerant names that cannot be parsed become Undefined in both engines, not
             // exceptions.
-            Refrigerant = data.Refrigerant.Parse<FluidType>(true, FluidType.Undefined);
+            Refrigerant = data.Refrigerant.Parse<FluidType>(true, FluidType.Unassigned);
             RefrigerantNew = data.Refrigerant.Parse<FluidTypeNew>(true, FluidTypeNew.Undefined);
             RatedSubcool_dF = RatedSuperheat_dF = Subcool_dF = Superheat_dF = data.SubCoolRated;
             // Rated and operating superheat come from the superheat rating.

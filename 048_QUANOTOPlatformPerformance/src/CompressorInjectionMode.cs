@@ -1,3 +1,5 @@
+using QUANOTO.Platform.Extension;
+
 namespace QUANOTO.Platform.Performance
 {
     using System;

@@ -7,6 +7,7 @@ using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Fluid;
 using System;
 using System.Collections.Generic;
+using DataPoint = QUANOTO.Platform.Calculation.Math.DataPoint;
 
 namespace QUANOTO.Platform.Performance
 {

@@ -334,14 +334,14 @@ namespace QUANOTO.Platform.Performance
             double dischargeTemperature_R = c0 + (suctionTemperature_R * sumPowerRatios) + (c4 * compressorSpeed_RPS);
             double dischargeTemperature_F = UnitConversions.Convert_RtoF(dischargeTemperature_R);
 
-            var fluidPointSuction = new QUANOTO.Platform.Fluid.FluidPoint(type: type, inputs: Fluid.FluidStateInputs.PT, pressure_psia: pressureSaturatedSuction_psia, temperature_F: suctionTemperature_F);
+            var fluidPointSuction = new QUANOTO.Platform.Fluid.FluidPoint(type, Fluid.FluidStateInputs.PT, pressureSaturatedSuction_psia, suctionTemperature_F);
             QUANOTO.Platform.Fluid.FluidPoint fluidPointDischarge;
             // Building the discharge point from pressure and the curve temperature can throw when
             // that pair has no valid state; the fallback then places discharge on the same
             // pressure at a slightly lower entropy than suction.
             try
             {
-                fluidPointDischarge = new QUANOTO.Platform.Fluid.FluidPoint(type: type, inputs: Fluid.FluidStateInputs.PT, pressure_psia: pressureSaturatedDischarge_psia, temperature_F: dischargeTemperature_F);
+                fluidPointDischarge = new QUANOTO.Platform.Fluid.FluidPoint(type, Fluid.FluidStateInputs.PT, pressureSaturatedDischarge_psia, dischargeTemperature_F);
             }
             catch
             {
@@ -351,10 +351,10 @@ namespace QUANOTO.Platform.Performance
 
                 fluidPointDischarge = new QUANOTO.Platform.Fluid.FluidPoint
                     (
-                        type: type,
-                        inputs: QUANOTO.Platform.Fluid.FluidStateInputs.Entropy_pressure,
-                        pressure_psia: pressureSaturatedDischarge_psia,
-                        entropy_btuLBMR: fluidPointSuction.Entropy_btuLBMR + entropyDelta
+                        type,
+                        QUANOTO.Platform.Fluid.FluidStateInputs.Entropy_pressure,
+                        pressureSaturatedDischarge_psia,
+                        fluidPointSuction.Entropy_btuLBMR + entropyDelta
                     );
             }
 
@@ -374,7 +374,7 @@ namespace QUANOTO.Platform.Performance
                 // Limit how far the discharge entropy may rise above the suction entropy
                 entropyDischargeVerified = Math.Min(fluidPointDischarge.Entropy_btuLBMR, fluidPointSuction.Entropy_btuLBMR + 0.3);
             }
-            else if (Mathematics.IsClose(firstInput: 0, secondInput: entropyDifference, relativePrecision: 1e-09, absolutePrecision: 0.001))
+            else if (Mathematics.IsClose(0, entropyDifference, 1e-09, 0.001))
             {                
                 // Both entropies already match, so the discharge point is kept as it is
                 entropyDischargeVerified = fluidPointDischarge.Entropy_btuLBMR;
@@ -390,10 +390,10 @@ namespace QUANOTO.Platform.Performance
             {
                 fluidPointDischarge = new QUANOTO.Platform.Fluid.FluidPoint 
                     (
-                        type: type, 
-                        inputs: QUANOTO.Platform.Fluid.FluidStateInputs.Entropy_pressure, 
-                        pressure_psia: pressureSaturatedDischarge_psia, 
-                        entropy_btuLBMR: entropyDischargeVerified
+                        type, 
+                        QUANOTO.Platform.Fluid.FluidStateInputs.Entropy_pressure, 
+                        pressureSaturatedDischarge_psia, 
+                        entropyDischargeVerified
                     );
                 dischargeTemperature_F = fluidPointDischarge.Temperature_F;
             }

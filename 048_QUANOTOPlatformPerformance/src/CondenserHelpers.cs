@@ -131,7 +131,7 @@ namespace QUANOTO.Platform.Performance
             UseCondenserFanForAirFlow = data.CalculateFanPerformance;
             if (data.OutdoorFan != null)
             {
-                FanAssembly = new FanAssembly(data.OutdoorFan, data.OutdoorFanData, data.OutdoorFanSound, data.OutdoorFanMotor)
+                FanAssembly = new FanAssembly(data.OutdoorFan, data.OutdoorFanData, data.OutdoorFanSound, data.OutdoorFanMotor, 0)
                 {
                     ActiveModesOfOperation = Domain.Enum.UnitOperationMode.Cooling | 
                     Domain.Enum.UnitOperationMode.CoolingEmergency | 
@@ -149,6 +149,8 @@ namespace QUANOTO.Platform.Performance
                 PressureDrops = data.PressureDropData.Select(d => new CondenserBankPressureDrop(d)).ToList();
             }
         }
+
+        private bool HasLowAmbientValues => FanInputPower_LowAmbient.HasValue && LowAmbientTemperature_F.HasValue && AirPointEntering != null;
 
         private bool IsLowAmbient()
         {

@@ -158,8 +158,8 @@ internal class DxCondenserAc : IOutdoorSectionAirCooled
 
         RefrigerationHelper.BalanceCondenserBankAirflowsWithFans(CondenserBanks, OutdoorHeatExchangers, OutsideAirPoint);
 
-        // Starting guess for the balance; the ±500 Btu/h gains carry opposite signs because
-        // heating capacity is negative in this model.
+        // Starting guess for the balance; the step multipliers and the ±500 °F entering dry-bulb
+        // placeholders are the callee's defaults.
         var firstGuess = RefrigerationHelper.InitializeFirstGuess(
             SaturatedEvaporatorTemperature_F,
             sst_initial_F,
@@ -169,22 +169,22 @@ internal class DxCondenserAc : IOutdoorSectionAirCooled
             initialKs2_rpm,
             Compressors,
             initial_discharge_dF,
-            coolingCapacityGain_mul: 1,
-            heatingCapacityGain_mul: 1,
-            coolingCapacityGain_abs: 500,
-            heatingCapacityGain_abs: -500);
+            setStepMultiplier: 1,
+            sctStepMultiplier: 1,
+            indoorEnteringDB: 500,
+            outdoorEnteringDB: -500);
 
         // Iterates compressors, outdoor coils and condenser banks to a balanced state and keeps
         // each pass for diagnostics.
         RefrigerationPackageIterations = RefrigerationHelper.BalanceRefrigerationCondenserOnly2A(
-            mode: OperatingMode,
-            condenserTaggedHeatExchangers: OutdoorHeatExchangers,
+            operatingMode: OperatingMode,
+            outdoorHeatExchangers: OutdoorHeatExchangers,
             compressors: Compressors,
             condenserBanks: CondenserBanks,
-            initialGuessIterations: firstGuess,
-            outdoorAirPoint: OutsideAirPoint,
+            balancePoints: firstGuess,
+            outdoorHeatExhangerEnteringAir: OutsideAirPoint,
             balanceEngineType: BalanceEngineType,
-            headPressureSetPoint: HeadPressureSetPoint);
+            saturatedCondensingTemperatureSetpoint: HeadPressureSetPoint);
 
         // The indoor capacity estimate is the sum of compressor capacities from the balanced
         // state, negative in heat pump mode.

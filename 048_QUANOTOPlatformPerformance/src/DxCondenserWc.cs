@@ -129,10 +129,10 @@ internal class DxCondenserWc : IOutdoorRefrigerationComponents
             initialKs1_rpm,
             initialKs2_rpm,
             Compressors,
-            coolingCapacityGain_mul: 1,
-            heatingCapacityGain_mul: 1,
-            coolingCapacityGain_abs: 500,
-            heatingCapacityGain_abs: -500);
+            setStepMultiplier: 1,
+            sctStepMultiplier: 1,
+            indoorEnteringDB: 500,
+            outdoorEnteringDB: -500);
 
         RefrigerationPackageIterations = RefrigerationHelper.BalanceRefrigerationCondenserOnly2W(
             OperatingMode,

@@ -905,8 +905,8 @@ internal sealed class DxService
                     // Both ends of every reheat circuit start as saturated vapor at a fixed
                     // pressure with zero mass flow. This gives the solver an initial state to
                     // start from.
-                    circuit.Entering.RefrigerationStreamPoint = new FluidStreamPoint(Domain.FluidStreamFlowInputOption.MassFlow, 0, Domain.Enum.FluidType.SaturatedVapor, Domain.FluidPointInputOption.Pressure, 50, 0);
-                    circuit.Leaving.RefrigerationStreamPoint = new FluidStreamPoint(Domain.FluidStreamFlowInputOption.MassFlow, 0, Domain.Enum.FluidType.SaturatedVapor, Domain.FluidPointInputOption.Pressure, 50, 0);
+                    circuit.Entering.RefrigerationStreamPoint = new FluidStreamPoint(Domain.FluidStreamFlowInputOption.MassFlow, 0, Domain.Enum.FluidType.R410A, Domain.FluidPointInputOption.Pressure, 50, 0);
+                    circuit.Leaving.RefrigerationStreamPoint = new FluidStreamPoint(Domain.FluidStreamFlowInputOption.MassFlow, 0, Domain.Enum.FluidType.R410A, Domain.FluidPointInputOption.Pressure, 50, 0);
                 }
             }
         }

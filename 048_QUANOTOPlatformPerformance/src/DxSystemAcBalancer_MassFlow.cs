@@ -269,7 +269,7 @@ namespace QUANOTO.Platform.Performance
         internal RefrigerationPackageAirToAirIterationOutput CreateOutput()
         {
             // The argument 1 is passed as-is to every heat exchanger output.
-            List<HeatExchangerAirToRefrigerantOutput> CreateHxsOutput(List<IHeatExchangerAirToRefrigerant> hxs) => hxs.Select(hx => hx.GetHeatExchangerAirToRefrigerantOutput(1)).ToList();
+            List<HeatExchangerAirToRefrigerantOutput> CreateHxsOutput(List<IHeatExchangerAirToRefrigerant> hxs) => hxs.Select(hx => RefrigerationHelper.GetHeatExchangerAirToRefrigerantOutput(hx, 1)).ToList();
 
             var output = new RefrigerationPackageAirToAirIterationOutput
             {

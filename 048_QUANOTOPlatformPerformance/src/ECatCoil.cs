@@ -487,7 +487,7 @@ internal class ECatCoil {
 						// Cubic in entering dry bulb. The fourth-order coefficient is zero.
 						defrostCorrectionFactor = (defrostBase + (defrostTempCoeff * EnteringAirDB_F) + (defrostTempSquaredCoeff * Math.Pow(EnteringAirDB_F, 2)) + (defrostTempCubedCoeff * Math.Pow(EnteringAirDB_F, 3)) + (defrostTempQuarterCoeff * Math.Pow(EnteringAirDB_F, 4)));
 					}
-					else if (Refrigerant == FluidType.R410a && Geometry.UseHeatPumpDerate) {
+					else if (Refrigerant == FluidType.R410A && Geometry.UseHeatPumpDerate) {
 						double defrostBase = 0.7;
 						double defrostTempCoeff = -0.004689;
 						double defrostTempSquaredCoeff = 0.000143;
@@ -926,7 +926,7 @@ internal class ECatCoil {
 					h_i = 157 + 1.41 * (mn_MassVel / 1000);
 				}
 			}
-			else if (Refrigerant == FluidType.R410a) {
+			else if (Refrigerant == FluidType.R410A) {
 				if (IsRifledTubing) {
 					h_i = 351 + 1.91 * (mn_MassVel / 1000);
 				}
@@ -966,7 +966,7 @@ internal class ECatCoil {
 					h_i = 227 + 3.91 * (mn_MassVel / 1000);
 				}
 			}
-			else if (Refrigerant == FluidType.R410a) {
+			else if (Refrigerant == FluidType.R410A) {
 				if (IsRifledTubing) {
 					h_i = 553 + 5.42 * (mn_MassVel / 1000);
 				}

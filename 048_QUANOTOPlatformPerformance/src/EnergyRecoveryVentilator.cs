@@ -259,7 +259,7 @@ namespace QUANOTO.Platform.Performance
             {
                 EnergyRecoveryEngineType.Airxchange => EnergyRecoveryVentilatorType.HeatWheel,
                 EnergyRecoveryEngineType.AirxchangePlate => EnergyRecoveryVentilatorType.HeatWheel,
-                _ => throw new NotSupportedException($"{nameof(EnergyRecovery)}.{nameof(EnergyRecoveryDefinition.CalculationEngineType)} '{data.CalculationEngineType}' is an invalid energy recovery engine type")
+                _ => throw new NotSupportedException($"{nameof(EnergyRecoveryDefinition)}.{nameof(EnergyRecoveryDefinition.CalculationEngineType)} '{data.CalculationEngineType}' is an invalid energy recovery engine type")
             };
 
             // Ensure Quantity
@@ -349,7 +349,7 @@ namespace QUANOTO.Platform.Performance
 
                 default:
                     throw new PlatformException(fs, $"Could not find the requested energy recovery calculation engine {data.CalculationEngineType} for " +
-                        $"{nameof(EnergyRecovery)}.{data.Id}.");
+                        $"{nameof(EnergyRecoveryDefinition)}.{data.Id}.");
             }
         }
         /// <summary>

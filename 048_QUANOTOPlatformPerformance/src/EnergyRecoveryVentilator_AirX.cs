@@ -260,8 +260,8 @@ namespace QUANOTO.Platform.Performance
 
 			// Clamping here keeps the first library call inside the wheel's limits; the iteration
 			// then adjusts the flows from these starting values.
-			inputs.SupplyAirFlow = Mathematics.MinMax(inputs.SupplyAirFlow, AirflowMin_scfm, AirflowMax_scfm);
-			inputs.ReturnAirFlow = Mathematics.MinMax(inputs.ReturnAirFlow, AirflowMin_scfm, AirflowMax_scfm);
+			inputs.SupplyAirFlow = Calculation.Math.MathFunctions.MinMaxLimits(inputs.SupplyAirFlow, AirflowMin_scfm, AirflowMax_scfm);
+			inputs.ReturnAirFlow = Calculation.Math.MathFunctions.MinMaxLimits(inputs.ReturnAirFlow, AirflowMin_scfm, AirflowMax_scfm);
 
 			//Purge
 			if (HasPurge && PurgeAngle_deg > 0)

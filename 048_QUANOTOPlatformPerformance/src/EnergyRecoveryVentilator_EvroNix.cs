@@ -5,6 +5,9 @@ using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Psychrometric;
 using LorlaFen.AHRI;
+using SupplySPLocation = LorlaFen.SupplySPLocation;
+using ExhaustSPLocation = LorlaFen.ExhaustSPLocation;
+using FrostControl = LorlaFen.FrostControl;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -162,7 +165,7 @@ namespace QUANOTO.Platform.Performance
             leavingOutsideAirHumidityRatio = seasonalOutputs.LeavingValues.SupplyAirHumidityRatio;
             // Errors are checked with the relative humidity check on, so code 6 raises the
             // input-condition message.
-            CheckAirXErrors(outputs, isHeating: true);
+            CheckAirXErrors(outputs, checkRH: true);
         }
 
         private AHRIInputs CreateInputs(bool limitAirflowToMinMax = true, bool isNetFlowInput = true)
@@ -215,8 +218,8 @@ namespace QUANOTO.Platform.Performance
             // since the library's calculation is only valid inside that range.
             if (limitAirflowToMinMax)
             {
-                supplyAirflow = Mathematics.MinMax(supplyAirflow, AirflowMin_scfm, AirflowMax_scfm);
-                returnAirflow = Mathematics.MinMax(returnAirflow, AirflowMin_scfm, AirflowMax_scfm);
+                supplyAirflow = Calculation.Math.MathFunctions.MinMaxLimits(supplyAirflow, AirflowMin_scfm, AirflowMax_scfm);
+                returnAirflow = Calculation.Math.MathFunctions.MinMaxLimits(returnAirflow, AirflowMin_scfm, AirflowMax_scfm);
                 inputs.SupplyAirFlow = supplyAirflow;
                 inputs.ReturnAirFlow = returnAirflow;
             }

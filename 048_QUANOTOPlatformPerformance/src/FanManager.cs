@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QUANOTO.Platform.DataAccess;
+using DataPoint = QUANOTO.Platform.Calculation.Math.DataPoint;
 
 namespace QUANOTO.Platform.Performance
 {
@@ -523,7 +524,7 @@ namespace QUANOTO.Platform.Performance
             do
             {
                 FanPoint sourceDataSp = GetFanPointFromAirflow(sourceDataFan, airflowOfSingleFan);
-                if (Mathematics.WithinTolerance(previousSp_inwg, sourceDataSp.StaticPressure_inwg, 0.001))
+                if (Calculation.Math.MathFunctions.WithinTolerance(previousSp_inwg, sourceDataSp.StaticPressure_inwg, 0.001))
                     pass = true;
 
                 previousSp_inwg = sourceDataSp.StaticPressure_inwg;

@@ -1,12 +1,14 @@
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Fluid;
+using FluidState = QUANOTO.Platform.Fluid.FluidState;
 using QUANOTO.Platform.Psychrometric;
 using Serilog;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
+using DataPoint = QUANOTO.Platform.Calculation.Math.DataPoint;
 
 namespace QUANOTO.Platform.Performance
 {
@@ -528,7 +530,7 @@ namespace QUANOTO.Platform.Performance
 							}
 						}
 					}
-					enthalpy_btuLBM = Solver.GetNextGuess(SolverMethod.SecantDefaultFirst);
+					enthalpy_btuLBM = Solver.GetNextGuess(SolverMethod.SecantDefaultFirst, 0);
 					if (IsAirEnthalpyGuessInvalid(enthalpy_btuLBM))
 					{
 						CleanupSolverDataPoints();
@@ -588,7 +590,7 @@ namespace QUANOTO.Platform.Performance
 				}
 				else
 				{
-					fluidEnthalpy_btuLBM = Solver.GetNextGuess(SolverMethod.SecantDefaultFirst);
+					fluidEnthalpy_btuLBM = Solver.GetNextGuess(SolverMethod.SecantDefaultFirst, 0);
 					if (IsWaterEnthalpyGuessInvalid(fluidEnthalpy_btuLBM))
 					{
 						fluidEnthalpy_btuLBM = NextEnthalpyGuess(result.FluidLeaving.Enthalpy_btuLBM, enthalpyDelta_btuLBM);
@@ -649,7 +651,7 @@ namespace QUANOTO.Platform.Performance
 					{
 						Solver.DataPoints.RemoveAt(0);
 					}
-					enthalpy_btuLBM = Solver.GetNextGuess(SolverMethod.SecantDefaultFirst);
+					enthalpy_btuLBM = Solver.GetNextGuess(SolverMethod.SecantDefaultFirst, 0);
 				}
 				// The air humidity ratio is held at its entering value for every guess.
 				newAirEntering = new AirStreamPoint(AirStreamPointFlowInput.VolumetricFlow, AirEntering.Airflow_ACFM, PsychrometricInputs.EnthalpyRelativeHumidity, enthalpy_btuLBM, AirEntering.HumidityRatio_lbmLBM, AirEntering.Altitude_ft);

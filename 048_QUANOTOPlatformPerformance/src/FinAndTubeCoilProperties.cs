@@ -182,21 +182,21 @@ internal record FinAndTubeCoilProperties
              this.MicrofinFinQuantity = 50;
           }
 
-          this.MicrofinHelixAngle_radian = Mathematics.ConvertDegreesToRadians( this.MicrofinHelixAngle_degree );
-          this.MicrofinApexAngle_radian = Mathematics.ConvertDegreesToRadians( this.MicrofinApexAngle_degree );
+          this.MicrofinHelixAngle_radian = Domain.Mathematics.ConvertDegreesToRadians( this.MicrofinHelixAngle_degree );
+          this.MicrofinApexAngle_radian = Domain.Mathematics.ConvertDegreesToRadians( this.MicrofinApexAngle_degree );
        }
 
        // An application code outside this list stops construction, so a property set never exists
        // without a known application.
        this.Application = coil.HeatExchangerApplicationType switch
        {
-          "C" => Domain.CoilApplication.FluidCooler,
-          "E" => Domain.CoilApplication.ElectricHeat,
-          "H" => Domain.CoilApplication.GasHeat,
-          "S" => Domain.CoilApplication.SteamPreheat,
-          "W" => Domain.CoilApplication.HotWaterPreheat,
-          "OD" => Domain.CoilApplication.Condenser,
-          "ID" => Domain.CoilApplication.Evaporator,
+          "C" => CoilApplication.FluidCooler,
+          "E" => CoilApplication.ElectricHeat,
+          "H" => CoilApplication.GasHeat,
+          "S" => CoilApplication.SteamPreheat,
+          "W" => CoilApplication.HotWaterPreheat,
+          "OD" => CoilApplication.Condenser,
+          "ID" => CoilApplication.Evaporator,
           _ => throw new NotImplementedException( $"Found fin-and-tube coil with invalid {nameof( HeatExchangerFinTubeCoil.HeatExchangerApplicationType )} ({coil.HeatExchangerApplicationType}), {paramPath}: {this.ErrorModel}" )
        };
 

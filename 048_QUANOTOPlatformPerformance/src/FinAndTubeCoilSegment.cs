@@ -358,10 +358,10 @@ namespace QUANOTO.Platform.Performance
         /// </summary>
         internal void CalculateM()
         {
-            double hairDry_btuHOURFT2R = UnitConversions.ConvertUnits(HeatTransferCoefficientFinDry_btuHOURFT2R, btu____hr__ft2__R, W___m2__K, Coefficients);
+            double hairDry_btuHOURFT2R = UnitConversions.ConvertUnits(HeatTransferCoefficientFinDry_btuHOURFT2R, Units.HeatTransferCoefficient_btuHOURFT2R, Units.HeatTransferCoefficient_wM2K, UnitType.HeatTransferCoefficient);
             MDry = Correlations.CalculateFinEfficiencyMParameter_EdtWang(hairDry_btuHOURFT2R);
 
-            double hairWet_btuHOURFT2R = UnitConversions.ConvertUnits(HeatTransferCoefficientFinWet_btuHOURFT2R, btu____hr__ft2__R, W___m2__K, Coefficients);
+            double hairWet_btuHOURFT2R = UnitConversions.ConvertUnits(HeatTransferCoefficientFinWet_btuHOURFT2R, Units.HeatTransferCoefficient_btuHOURFT2R, Units.HeatTransferCoefficient_wM2K, UnitType.HeatTransferCoefficient);
             double cWet = CalculateCwet();
             MWet = Correlations.CalculateFinEfficiencyMParameter_EdtWang(hairWet_btuHOURFT2R, cWet);
         }
@@ -535,12 +535,12 @@ namespace QUANOTO.Platform.Performance
 
         private static double Convert_FTtoPSI(double pressure_ft)
         {
-            return UnitConversions.ConvertUnits(pressure_ft, ft__F__ft__H_2_O, lbf__in2, CustomPressure);
+            return UnitConversions.ConvertUnits(pressure_ft, Units.Pressure_ft, Units.Pressure_lbfIN2, UnitType.Pressure);
         }
 
         private static double Convert_PSItoFT(double pressure_psi)
         {
-            return UnitConversions.ConvertUnits(pressure_psi, lbf__in2, ft__F__ft__H_2_O, CustomPressure);
+            return UnitConversions.ConvertUnits(pressure_psi, Units.Pressure_lbfIN2, Units.Pressure_ft, UnitType.Pressure);
         }
 
         #endregion

@@ -538,7 +538,7 @@ namespace QUANOTO.Platform.Performance
             }
             else
             {
-                double d = Mathematics.ConvertDegreesToRadians(15);
+                double d = Domain.Mathematics.ConvertDegreesToRadians(15);
                 ff = 1.0 + 0.2 * Math.Pow(x, 1.2) * Math.Cos(d);
             }
 
@@ -1519,7 +1519,7 @@ namespace QUANOTO.Platform.Performance
             return n;
         }
 
-        internal double CalculateFinEfficiencyMParameter_EdtWang(double heatTransferCoefficient_wM2K, double Cwet)
+        internal double CalculateFinEfficiencyMParameter_EdtWang(double heatTransferCoefficient_wM2K, double Cwet = 1)
         {
             double k = Properties.FinThermalConductivity_wMK;
             double t = Properties.FinThickness_m;

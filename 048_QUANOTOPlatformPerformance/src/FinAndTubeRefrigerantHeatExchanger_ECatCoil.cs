@@ -192,7 +192,7 @@ namespace QUANOTO.Platform.Performance
             this.CapacitySensible_btuHOUR = 0;
             // The leaving air starts with zero mass flow so that adding each circuit's stream
             // gives a mixed leaving state. Circuits that are off add their entering air unchanged.
-            this.AirStreamLeaving = new AirStreamPoint(AirStreamPointFlowInput.UseMassFlow, 0, PsychrometricInputs.DryBulbAndRelativeHumidity, airTemperature_F: 75, 0, AirStreamEntering.Altitude_ft);
+            this.AirStreamLeaving = new AirStreamPoint(AirStreamPointFlowInput.UseMassFlow, 0, PsychrometricInputs.DryBulbAndRelativeHumidity, 75, 0, AirStreamEntering.Altitude_ft);
 
             for (int i = 0; i < RefrigerationCircuits.Count; i++)
             {
@@ -282,7 +282,7 @@ namespace QUANOTO.Platform.Performance
                 if (circuit.Entering.RefrigerationStreamPoint == null)
                 {
                     //Need some refrigerant data if it doesn't exist. Use stub data.
-                    circuit.Entering.RefrigerationStreamPoint = new FluidStreamPoint(FluidStreamFlowInputOption.DoNotUseMassFlow, 0, FluidType.Superheat, 0, FluidPointInputOption.PressureAndTemp, 50, 55);
+                    circuit.Entering.RefrigerationStreamPoint = new FluidStreamPoint(FluidStreamFlowInputOption.DoNotUseMassFlow, 0, FluidType.R410A, 0, FluidPointInputOption.PressureAndTemp, 50, 55);
                 }
 
                 // Leaving state is the entering state.
@@ -303,7 +303,7 @@ namespace QUANOTO.Platform.Performance
                 coil.Sysbal_AssignCoilVariables(coil.Geometry);
                 // The coil counts as air conditioning when saturation temperature is above
                 // entering dry bulb, which decides whether latent effects enter the pressure drop.
-                coil.SysBal_AirPD(ac: coil.SET_F > coil.EnteringAirDB_F, BlowThroughEvaporatorTemperature);
+                coil.SysBal_AirPD(isHot: coil.SET_F > coil.EnteringAirDB_F, BlowThroughEvaporatorTemperature);
             }
 
             this.CapacityTotal_btuHOUR = 0;

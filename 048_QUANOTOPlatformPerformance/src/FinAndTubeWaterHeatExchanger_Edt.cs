@@ -106,9 +106,9 @@ namespace QUANOTO.Platform.Performance
 
         private void CalculatePerformanceComponentOn()
         {
-            // Only glycol at zero volumetric concentration gets past this check; any other fluid
+            // Only water at zero volumetric concentration gets past this check; any other fluid
             // type, or any nonzero concentration, throws before the solver runs.
-            if (FluidStreamEntering.Type != Domain.Enum.FluidType.Glycol
+            if (FluidStreamEntering.Type != Fluid.FluidType.Water
                 || FluidStreamEntering.ConcentrationVolumetric_percent != 0)
             {
                 throw new NotImplementedException("QUANOTO.Platform.Fluid does not yet handle fluid mixtures");

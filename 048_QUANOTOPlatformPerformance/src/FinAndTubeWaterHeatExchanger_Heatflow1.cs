@@ -1,5 +1,8 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Calculation.Fluid;
+using FluidState = QUANOTO.Platform.Calculation.Fluid.FluidState;
+using BesselTypes = QUANOTO.Platform.Calculation.Math.BesselTypes;
+using MathFunctions = QUANOTO.Platform.Calculation.Math.MathFunctions;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
@@ -684,11 +687,11 @@ namespace QUANOTO.Platform.Performance
 
             nAPA = TBP * Math.Pow(nMD / (6.0 * HeatExchangerGeometry._nkf * HeatExchangerGeometry.FinThickness_in), .5) / (M / LargeA - 1.0);
             nAA1 = nAPA * (M / LargeA);
-            BesselTypes nBesselReturnAA = Solvers.Bessel(nAA1);
+            BesselTypes nBesselReturnAA = MathFunctions.Bessel(nAA1);
             double nMC = nBesselReturnAA.I1 / nBesselReturnAA.K1;
 
 
-            BesselTypes nBesselReturnAPA1 = Solvers.Bessel(nAPA);
+            BesselTypes nBesselReturnAPA1 = MathFunctions.Bessel(nAPA);
             double nMP = (2.0 / (nAPA * (1.0 - Math.Pow(nAA1 / nAPA, 2))) * ((nBesselReturnAPA1.I1 - nMC * nBesselReturnAPA1.K1) /
                           (nBesselReturnAPA1.I0 + nMC * nBesselReturnAPA1.K0)) * HeatExchangerGeometry._nAsubS + HeatExchangerGeometry._nAsubP) / HeatExchangerGeometry.mnAsubO;
             // The fin resistance is (1 − η) / η over h, where η is the overall surface efficiency.
@@ -1527,7 +1530,7 @@ namespace QUANOTO.Platform.Performance
                     sTemp2 = WaterEntering.Density * (1.0 - Math.Pow(cepah, 2) + cepsh) * Math.Pow(HeatExchangerGeometry.FluidTubeVelocity_ftSEC,
                       2) / 2.0 * .000498139;
 
-                    if (WaterEntering.FluidName == FluidType.Coolant)
+                    if (WaterEntering.FluidName == FluidType.EthyleneGlycol_Water)
                     {
                         // For coolant, a temperature-based friction multiplier replaces the water
                         // density and viscosity correction.

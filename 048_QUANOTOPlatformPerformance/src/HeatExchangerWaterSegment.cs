@@ -29,7 +29,7 @@ namespace QUANOTO.Platform.Performance
 		/// </summary>
 		internal void UpdateOutlet()
 		{
-			this.Outlet.UpdateConditions( FluidPointInputOption.PT,
+			this.Outlet.UpdateConditions( FluidPointInputOption.PressureTemperature,
 				UnitConversions.ConvertUnits( this.OutletPressure_SI,
 					Units.PascalAbsolute,
 					Units.PoundFoceSquareInchAbsolute,
@@ -45,7 +45,7 @@ namespace QUANOTO.Platform.Performance
 		/// </summary>
 		internal void UpdateInlet()
 		{
-			this.Inlet.UpdateConditions( FluidPointInputOption.PT,
+			this.Inlet.UpdateConditions( FluidPointInputOption.PressureTemperature,
 				UnitConversions.ConvertUnits( this.InletPressure_SI,
 					Units.PascalAbsolute,
 					Units.PoundFoceSquareInchAbsolute,

@@ -8,6 +8,14 @@ namespace QUANOTO.Platform.Performance
     /// </summary>
     internal static class LoggingHelper
     {
+        /// <summary>
+        /// Keys of the values attached to log entries and validation debug information.
+        /// </summary>
+        internal enum LogKeys
+        {
+            SystemID,
+        }
+
         internal static bool IsDebugEnabled(Microsoft.Extensions.Logging.ILogger? logger)
         {
             if (logger == null)

@@ -11,7 +11,7 @@ namespace QUANOTO.Platform.Performance
             Model = coil.Model;
             // Doubled braces keep {0} and {1} as placeholders for the later string.Format calls,
             // while Model is filled in now. Model must therefore be set before this line.
-            string illegalFormat = $"Found microchannel coil with invalid {{0}} ({{1}}), {nameof(HeatExchangerMicrochannel)}.{nameof(HeatExchangerMicrochannel.Model)}: {Model}";
+            string illegalFormat = $"Found microchannel coil with invalid {{0}} ({{1}}), {nameof(HeatExchangerMicrochannelDefinition)}.{nameof(HeatExchangerMicrochannelDefinition.Model)}: {Model}";
 
             // Only the codes "C" and "R" are accepted. Any other code, including null, throws
             // before any geometry is derived.
@@ -37,10 +37,8 @@ namespace QUANOTO.Platform.Performance
             // Zero would make that divide by zero, and a negative value would give nonsense
             // geometry.
             if (FinDensity_fpi <= 0)
-                throw new Exception(string.Format(illegalFormat, nameof(HeatExchangerMicrochannel.FinsPerInch), FinDensity_fpi));
-            // The unit type passed here is a surface-area type, even though the conversion is a
-            // linear fin count.
-            FinDensity_finM = UnitConversions.ConvertUnits(FinDensity_fpi, Units.FINSPERINCH, Units.FINSPERMETER, UnitType.SURFACEAREA);
+                throw new Exception(string.Format(illegalFormat, nameof(HeatExchangerMicrochannelDefinition.FinsPerInch), FinDensity_fpi));
+            FinDensity_finM = UnitConversions.ConvertUnits(FinDensity_fpi, Units.FINSPERINCH, Units.FINSPERMETER, UnitType.DensityFin);
             ChannelWidth_in = coil.ChannelWidth;
             ChannelWidth_ft = ChannelWidth_in * UnitConversions.IN_TO_FT;
             ChannelWidth_m = ChannelWidth_in * UnitConversions.IN_TO_M;

@@ -19,7 +19,7 @@ namespace QUANOTO.Platform.Performance
             Mode = mode;
             // Config is taken once from the mode at construction and stays readonly even if the
             // mode's config changes later.
-            Config = mode.Config;
+            Config = mode.Configuration;
             Id = id;
             Type = type;
             Name = name;

@@ -86,11 +86,11 @@ namespace QUANOTO.Platform.Performance
             FluidType RefrigerantFluid;
             if (this.Package.Fs.UnitOptions.Has_R410A)
             {
-                RefrigerantFluid = FluidType.R_410A;
+                RefrigerantFluid = FluidType.R410A;
             }
             else if (this.Package.Fs.UnitOptions.Has_R454B)
             {
-                RefrigerantFluid = FluidType.R_454B;
+                RefrigerantFluid = FluidType.R454B;
             }
             else
             {

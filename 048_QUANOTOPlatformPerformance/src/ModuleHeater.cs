@@ -576,7 +576,7 @@ namespace QUANOTO.Platform.Performance
             if (Heater?.IsComponentActive ?? false)
             {
                 list.AddRange(Heater.RunPostComponentPerformanceValidation(fs, dao));
-                list.AddRange(ValidationService.ValidateHeaterModulePostPerformance(changesMade: DidUserSelectedHeaterChange));
+                list.AddRange(ValidationService.ValidateHeaterModulePostPerformance(didUserSelectedHeaterChange: DidUserSelectedHeaterChange));
                 return list;
             }
             return list;

@@ -126,10 +126,10 @@ internal class ModuleMixingAir : Module
                     break;
             }
 
-            results.Add(ValidationResult.Minimum($"{nameof(ValidateSpecificInput)}.{conditionName}", mixed_air_db_f_min, mixed_air_db_f,
+            results.Add(ValidationResult.Minimum($"{nameof(ValidationService.ValidateSpecificInput)}.{conditionName}", mixed_air_db_f_min, mixed_air_db_f,
                 $"The {mode_name} mode mixed air dry bulb of {mixed_air_db_f:f1} °F is below the minimum value of {mixed_air_db_f_min:f1} °F.", conditionName));
 
-            results.Add(ValidationResult.Maximum($"{nameof(ValidateSpecificInput)}.{conditionName}", mixed_air_db_f_max, mixed_air_db_f,
+            results.Add(ValidationResult.Maximum($"{nameof(ValidationService.ValidateSpecificInput)}.{conditionName}", mixed_air_db_f_max, mixed_air_db_f,
                 $"The {mode_name} mode mixed air dry bulb of {mixed_air_db_f:f1} °F is above the maximum value of {mixed_air_db_f_max:f1} °F.", conditionName));
 
         }

@@ -140,7 +140,7 @@ namespace QUANOTO.Platform.Performance
 
             //Default values need for max-rate pre-screening.
             this.FluidStreamEntering = new FluidStreamPoint(
-                        FluidStreamFlowInputOption.TOTAL_WEIGHT_PERCENT, 1, FluidType.SteamDryBulb, 0, FluidPointInputOption.PRESSURE_PSIG, pressureGauge_psi + 14.7);
+                        FluidStreamFlowInputOption.TOTAL_WEIGHT_PERCENT, 1, FluidType.Steam, 0, FluidPointInputOption.PRESSURE_PSIG, pressureGauge_psi + 14.7, 1.0);
         }
 
         internal override ModuleOutput GetOutput()

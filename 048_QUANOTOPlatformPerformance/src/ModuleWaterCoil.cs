@@ -148,7 +148,7 @@ internal class ModuleWaterCoil : Module
         var output = this.ConvertToOutput<T>();
 
         // The coil output receives QuantityCoil so it can report totals for all coils.
-        output.CoilWater = Coil.ConvertToOutput(QuantityCoil);
+        output.CoilWater = ModuleUtility.ConvertToOutput(Coil, QuantityCoil);
 
         return output;
     }

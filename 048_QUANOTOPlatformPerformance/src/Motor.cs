@@ -258,7 +258,7 @@ internal sealed class Motor : IMotor
         MotorTypeFeatureCode = data.MotorTypeFeatureCode;
         MotorTypeFeatureValue = data.MotorTypeFeatureValue;
 
-        MotorCharacteristics = data.MotorCharacteristics;
+        MotorCharacteristics = data.MotorCharacteristics ?? MotorCharacteristics.NotSet;
 
         // Missing numeric data becomes NaN, so calculations on it spread NaN instead of passing
         // silently as zero; only ICAP defaults to 0.

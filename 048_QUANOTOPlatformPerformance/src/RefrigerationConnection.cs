@@ -3,6 +3,7 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Extension;
 using QUANOTO.Platform.Fluid;
 using Prime = QUANOTO.Platform.Calculation.Fluid;
+using FluidType = QUANOTO.Platform.Domain.Enum.FluidType;
 
 namespace QUANOTO.Platform.Performance
 {

@@ -496,8 +496,8 @@ namespace QUANOTO.Platform.Performance {
 		internal static List<RefrigerationCircuitIterationInformation> InitializeFirstGuess(double saturatedEvaporatingTemperature, double saturatedCondensingTemperature, double suctionLineLossDegreesF, double dischargeLineLossDegreesF, double? superheat, double? subcool, IEnumerable<Compressor> compressors, double derivativeStepMultiplier = 1.0, double setStepMultiplier = 1.0, double sctStepMultiplier = 1.0, double indoorEnteringDB = 500.0, double outdoorEnteringDB = -500.0) {
 			var points = new List<RefrigerationCircuitIterationInformation>();
 			// A balance point is only created for system ids that have at least one compressor, in
-			// RefrigerationSystemIds.List order.
-			foreach(var systemID in RefrigerationSystemIds.List) {
+			// RefrigerationSystemIds order.
+			foreach(var systemID in RefrigerationSystemIds) {
 				if(compressors.Any(c => c.Entering.SystemId == systemID)) {
 					RefrigerationCircuitIterationInformation info = new RefrigerationCircuitIterationInformation(systemID) {
 						SCT_F = saturatedCondensingTemperature,
@@ -606,15 +606,15 @@ namespace QUANOTO.Platform.Performance {
 				output.FanAirFlow = bank.FanAssembly.Fan.OperatingPointActual.Airflow_cfm;
 				output.FanStaticPressure = bank.FanAssembly.Fan.OperatingPointActual.StaticPressure_inwg;
 				output.FanRPM = bank.FanAssembly.Fan.OperatingPointActual.RPM.GetValueOrDefault();
-				output.ErrorFraction = Mathematics.ErrorFraction(output.OutdoorHeatExchangersPressureDrop, output.FanStaticPressure);
+				output.ErrorFraction = Calculation.Math.MathFunctions.ErrorFraction(output.OutdoorHeatExchangersPressureDrop, output.FanStaticPressure);
 				// Balanced means the fan's operating airflow and static pressure both agree with
 				// the coils within 0.0002.
-				bool isBalancedFan = Mathematics.WithinTolerance(airflow, bank.FanAssembly.Fan.OperatingPointActual.Airflow_cfm, tol);
-				bool isBalancedPd = Mathematics.WithinTolerance(pd, bank.FanAssembly.Fan.OperatingPointActual.StaticPressure_inwg, tol);
+				bool isBalancedFan = Calculation.Math.MathFunctions.WithinTolerance(airflow, bank.FanAssembly.Fan.OperatingPointActual.Airflow_cfm, tol);
+				bool isBalancedPd = Calculation.Math.MathFunctions.WithinTolerance(pd, bank.FanAssembly.Fan.OperatingPointActual.StaticPressure_inwg, tol);
 				output.IsBalanced = isBalancedFan & isBalancedPd;
 			} else {
 				output.ErrorFraction = 0;
-				bool isBalanced = Mathematics.WithinTolerance(airflow, bank.Airflow_acfm, tol);
+				bool isBalanced = Calculation.Math.MathFunctions.WithinTolerance(airflow, bank.Airflow_acfm, tol);
 				output.IsBalanced = isBalanced;
 			}
 
@@ -1493,7 +1493,7 @@ namespace QUANOTO.Platform.Performance {
 						// Discharge flow is split evenly across every condenser circuit tagged to
 						// the system. With 3 circuits and 3000 lb/h, each circuit gets 1000 lb/h
 						// at discharge temperature and the SCT saturation.
-						cond.Entering.RefrigerationStreamPoint = new FluidStreamPoint(FluidStreamFlowInputOption.MassFlowRate, drp.MassFlowRatePoundsPerHour / circuitCount, drp.FluidName, drp.MassConcentration, FluidPointInputOption.Temperature, drp.Temperature, system.SCT_F);
+						cond.Entering.RefrigerationStreamPoint = new FluidStreamPoint(FluidStreamFlowInputOption.MassFlowRate, drp.MassFlowRatePoundsPerHour / circuitCount, drp.FluidName, drp.MassConcentration, FluidPointInputOption.TemperatureAndSaturationTemperature, drp.Temperature, system.SCT_F);
 					}
 				}
 			}

@@ -131,9 +131,9 @@ namespace QUANOTO.Platform.Performance
                 string dm_s = Size.Name;
                 string dm_l = Size.Name;
 
-                double Nominal_d = Size.NominalPipeOD_in;
-                double Nominal_s = Size.NominalPipeOD_in;
-                double Nominal_l = Size.NominalPipeOD_in;
+                double Nominal_d = Size.NominalOuterDiameter_in;
+                double Nominal_s = Size.NominalOuterDiameter_in;
+                double Nominal_l = Size.NominalOuterDiameter_in;
 
                 string Label1 = string.Empty;
                 string Label2 = string.Empty;
@@ -555,19 +555,19 @@ namespace QUANOTO.Platform.Performance
         private static List<RefrigerationPipeSize> GetNominalPipeSizes()
         {
             var ss = new List<RefrigerationPipeSize>(13);
-            ss.Add(new RefrigerationPipeSize { Name = "3/8 od", NominalPipeOD_in = 0.375, PipeID_in = 0.311, ElbowEquivalentLength_ft = 0.8 });
-            ss.Add(new RefrigerationPipeSize { Name = "1/2 od", NominalPipeOD_in = 0.5, PipeID_in = 0.436, ElbowEquivalentLength_ft = 0.9 });
-            ss.Add(new RefrigerationPipeSize { Name = "5/8 od", NominalPipeOD_in = 0.625, PipeID_in = 0.555, ElbowEquivalentLength_ft = 1 });
-            ss.Add(new RefrigerationPipeSize { Name = "3/4 od", NominalPipeOD_in = 0.75, PipeID_in = 0.666, ElbowEquivalentLength_ft = 1.2 });
-            ss.Add(new RefrigerationPipeSize { Name = "7/8 od", NominalPipeOD_in = 0.875, PipeID_in = 0.785, ElbowEquivalentLength_ft = 1.4 });
-            ss.Add(new RefrigerationPipeSize { Name = "1-1/8 od", NominalPipeOD_in = 1.125, PipeID_in = 1.025, ElbowEquivalentLength_ft = 1.7 });
-            ss.Add(new RefrigerationPipeSize { Name = "1-3/8 od", NominalPipeOD_in = 1.375, PipeID_in = 1.245, ElbowEquivalentLength_ft = 2.3 });
-            ss.Add(new RefrigerationPipeSize { Name = "1-5/8 od", NominalPipeOD_in = 1.625, PipeID_in = 1.481, ElbowEquivalentLength_ft = 2.6 });
-            ss.Add(new RefrigerationPipeSize { Name = "2-1/8 od", NominalPipeOD_in = 2.125, PipeID_in = 1.985, ElbowEquivalentLength_ft = 3.3 });
-            ss.Add(new RefrigerationPipeSize { Name = "2-5/8 od", NominalPipeOD_in = 2.625, PipeID_in = 2.435, ElbowEquivalentLength_ft = 4.1 });
-            ss.Add(new RefrigerationPipeSize { Name = "3-1/8 od", NominalPipeOD_in = 3.125, PipeID_in = 2.945, ElbowEquivalentLength_ft = 5 });
-            ss.Add(new RefrigerationPipeSize { Name = "4-1/8 od", NominalPipeOD_in = 4.125, PipeID_in = 3.905, ElbowEquivalentLength_ft = 6.7 });
-            ss.Add(new RefrigerationPipeSize { Name = "5-1/8 od", NominalPipeOD_in = 5.125, PipeID_in = 4.875, ElbowEquivalentLength_ft = 8.2 });
+            ss.Add(new RefrigerationPipeSize("3/8 od", 0.375, 0.311, 0.8));
+            ss.Add(new RefrigerationPipeSize("1/2 od", 0.5, 0.436, 0.9));
+            ss.Add(new RefrigerationPipeSize("5/8 od", 0.625, 0.555, 1));
+            ss.Add(new RefrigerationPipeSize("3/4 od", 0.75, 0.666, 1.2));
+            ss.Add(new RefrigerationPipeSize("7/8 od", 0.875, 0.785, 1.4));
+            ss.Add(new RefrigerationPipeSize("1-1/8 od", 1.125, 1.025, 1.7));
+            ss.Add(new RefrigerationPipeSize("1-3/8 od", 1.375, 1.245, 2.3));
+            ss.Add(new RefrigerationPipeSize("1-5/8 od", 1.625, 1.481, 2.6));
+            ss.Add(new RefrigerationPipeSize("2-1/8 od", 2.125, 1.985, 3.3));
+            ss.Add(new RefrigerationPipeSize("2-5/8 od", 2.625, 2.435, 4.1));
+            ss.Add(new RefrigerationPipeSize("3-1/8 od", 3.125, 2.945, 5));
+            ss.Add(new RefrigerationPipeSize("4-1/8 od", 4.125, 3.905, 6.7));
+            ss.Add(new RefrigerationPipeSize("5-1/8 od", 5.125, 4.875, 8.2));
 
             return ss;
         }
@@ -1270,7 +1270,7 @@ namespace QUANOTO.Platform.Performance
             out double ID, out double MinPDoilReturn, out double d_i, out double Le,
             out double Area_x)
         {
-            ID = Nominal.PipeID_in; // [inch]
+            ID = Nominal.InnerDiameter_in; // [inch]
             // The flow equations work in feet, so the inch ID is converted here.
             d_i = ID / 12; // [ft]
 

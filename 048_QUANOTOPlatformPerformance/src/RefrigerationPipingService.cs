@@ -86,7 +86,8 @@ namespace QUANOTO.Platform.Performance
             (
                 refrigerant,
                 FluidStateInputs.SATURATION_PRESSURE,
-                input.SET_F
+                input.SET_F,
+                1
             );
 
             // Lift here is positive when suction flows up; the cooling path uses the opposite
@@ -268,7 +269,8 @@ namespace QUANOTO.Platform.Performance
             (
                 refrigerant,
                 FluidStateInputs.SATURATION_PRESSURE,
-                input.SET_F
+                input.SET_F,
+                1
             );
 
             int elbows, trapQuantity;

@@ -5,6 +5,8 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Fluid;
+using FluidStreamPoint = QUANOTO.Platform.Calculation.Fluid.FluidStreamPoint;
+using FluidType = QUANOTO.Platform.Domain.Enum.FluidType;
 using QUANOTO.Platform.Psychrometric;
 using System;
 using System.Collections.Generic;
@@ -173,7 +175,7 @@ namespace QUANOTO.Platform.Performance
             // duct is under suction relative to the unit.
             if (mode.ReturnAir.AirStreamPoint is not null) mode.ReturnAir.AirStreamPoint.RelativePressure_inwg = -oc.ESPReturn;
 
-            if (UnitManager.MustCalculateMixedAir(Fs1))
+            if (Unit.UnitManager.MustCalculateMixedAir(Fs1))
             {
                 // NaN conditions leave the mixed air temperatures to be calculated downstream from
                 // outside and return air, instead of using the condition's values.
@@ -252,7 +254,7 @@ namespace QUANOTO.Platform.Performance
                             default:
                                 // Any exhaust sizing option besides these two throws, so adding a
                                 // new option means adding a case here.
-                                throw new NotImplementedException($"Received unknown/invalid {nameof(ModuleType)} ({m.Type}).");
+                                throw new NotImplementedException($"Received unknown/invalid {nameof(ModuleTypeEnum)} ({m.Type}).");
                         }
                         break;
                     case ModuleTypeEnum.Compressor:
@@ -295,7 +297,7 @@ namespace QUANOTO.Platform.Performance
                     default:
                         // Every module type must be listed. An unlisted type throws, so a new
                         // module type needs a case in both update paths.
-                        throw new NotImplementedException($"Received unknown/invalid {nameof(ModuleType)} ({m.Type}).");
+                        throw new NotImplementedException($"Received unknown/invalid {nameof(ModuleTypeEnum)} ({m.Type}).");
                 }
             }
         }
@@ -336,7 +338,7 @@ namespace QUANOTO.Platform.Performance
 
             // User mixed air temperatures are used only when the unit does not require mixed air
             // to be calculated. Otherwise NaN lets the temperatures be calculated.
-            if (oc.IsUserSuppliedMixedAirTemperatures && !UnitManager.MustCalculateMixedAir(Fs1))
+            if (oc.IsUserSuppliedMixedAirTemperatures && !Unit.UnitManager.MustCalculateMixedAir(Fs1))
             {
                 mode.MixedAir.AirStreamPoint.UpdateConditions(PsychrometricInputs.DryBulb_WetBulb, oc.MixedAirStreamPoint.DryBulb, oc.MixedAirStreamPoint.WetBulb, oc.Altitude);
             }
@@ -384,7 +386,7 @@ namespace QUANOTO.Platform.Performance
                                 fanExhaust.AirflowForFanSizing_scfm = null;
                                 break;
                             default:
-                                throw new NotImplementedException($"Received unknown/invalid {nameof(ExhaustFanSizingType)} ({oc.ExhaustFanSizingOption}).");
+                                throw new NotImplementedException($"Received unknown/invalid {nameof(ExhaustFanSizingTypeEnum)} ({oc.ExhaustFanSizingOption}).");
                         }
                         break;
                     case ModuleTypeEnum.Preheat:
@@ -436,7 +438,7 @@ namespace QUANOTO.Platform.Performance
                     case ModuleTypeEnum.Condenser:
                         break;
                     default:
-                        throw new NotImplementedException($"Received unknown/invalid {nameof(ModuleType)} ({m.Type}).");
+                        throw new NotImplementedException($"Received unknown/invalid {nameof(ModuleTypeEnum)} ({m.Type}).");
                 }
             }
         }

@@ -15,10 +15,10 @@ namespace QUANOTO.Platform.Performance
         internal double Velocity { get; set; } 
         internal SoundPoint Data { get; set; }
 
-        internal SoundDataDamperSelfGenerated(double velocity, SoundPoint data)
+        internal SoundDataDamperSelfGenerated(double Velocity, SoundPoint Data)
         {
-            Velocity = velocity;
-            Data = data;
+            this.Velocity = Velocity;
+            this.Data = Data;
         }
     }
 }

@@ -889,8 +889,8 @@ internal class SoundEngine_DARF : SoundEngine
             return new SoundAttenuationComponent()
             {
                 Attenuation = attenuation,
-                CenterPoint = new(X: x, Y: y, Z: z),
-                Size = new(Length: 0, Width: width, Height: height),
+                CenterPoint = new(x: x, y: y, z: z),
+                Size = new(length: 0, width: width, height: height),
                 Type = type
             };
         }
@@ -912,7 +912,7 @@ internal class SoundEngine_DARF : SoundEngine
                 SoundBlockSource source = previousBlock.SoundSource;
                 soundBlock.OpeningAirSeal = new()
                 {
-                    CenterPoint = new(X: 0, Y: source.CenterPoint.Y, Z: source.CenterPoint.Z),
+                    CenterPoint = new(x: 0, y: source.CenterPoint.Y, z: source.CenterPoint.Z),
                     Size = source.Size
                 };
             }
@@ -921,7 +921,7 @@ internal class SoundEngine_DARF : SoundEngine
                 SoundAttenuationComponent source = previousBlock.Attenuation;
                 soundBlock.OpeningAirSeal = new()
                 {
-                    CenterPoint = new(X: 0, Y: source.CenterPoint.Y, Z: source.CenterPoint.Z),
+                    CenterPoint = new(x: 0, y: source.CenterPoint.Y, z: source.CenterPoint.Z),
                     Size = source.Size
                 };
             }

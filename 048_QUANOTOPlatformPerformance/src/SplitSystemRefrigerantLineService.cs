@@ -47,7 +47,7 @@ namespace QUANOTO.Platform.Performance
         private readonly bool HasHotGasBypass;
 
         private bool IsDigitalCompressor => CompressorStyle == CompressorStyle.DigitalScroll;
-        private bool IsTandemCompressor => CompressorStyle == CompressorStyle.TandemSingleCircuit;
+        private bool IsTandemCompressor => CompressorStyle == CompressorStyle.Tandem;
 
         internal const string SuctionType = "Suction";
         internal const string LiquidType = "Liquid";
@@ -457,7 +457,7 @@ namespace QUANOTO.Platform.Performance
 
             double velocity_fps = velocity_fpm / 60.0;
 
-            PressureDropFluidOutput dpoutput = FinAndTubeCorrelations.CalculatePressureDropSinglePhaseHorizontal_DarcyWeisbach(point, size.InnerDiameter_ft, length_ft, velocity_fps);
+            PressureDropFluidOutput dpoutput = FinAndTubeCorrelations.CalculatePressureDropSinglePhaseHorizontal_DarcyWeisbach(point, size.InnerDiameter_ft, length_ft, velocity_fps, 0.000005);
             dP_psi = dpoutput.PressureDrop_psi;
             // Pressure drops of 30 psi or more, or ones leaving 5 psia or less, stop the
             // calculation before the property lookup at the outlet pressure.

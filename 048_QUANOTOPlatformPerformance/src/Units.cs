@@ -30,9 +30,8 @@ internal sealed class UnitPerformance {
     internal UnitPerformance(FeatureString fsAH, FeatureString? fsCU = null, List<OperatingCondition>? oc = null, PerformanceConfiguration? config = null) {
         Fs1 = fsAH;
         Fs2 = fsCU;
-        // Without a configuration, the default skips mixed-air and load-percent validation but
-        // keeps calculation memory for output.
-        Configuration = config ?? PerformanceConfiguration.CreateDefault(validateAndFailMixedAirConditions: false, validateAndIncrementOperatingLoadPercent: false, outputCalculationMemory: true);
+        // Without a configuration, the default configuration is used.
+        Configuration = config ?? PerformanceConfiguration.CreateDefault();
         // Altitude is taken from the first supplied condition, and is 0 when none are given, so
         // default conditions are built at sea level.
         int altitude = ((oc == null) || (oc.Count == 0)) ? 0 : oc.First().Altitude;

@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using static QUANOTO.Platform.Domain.Resources;
+using DataPoint = QUANOTO.Platform.Calculation.Math.DataPoint;
 
 namespace QUANOTO.Platform.Performance
 {
@@ -1699,7 +1700,7 @@ namespace QUANOTO.Platform.Performance
 
 		internal static ValidationResult IsCompressorTemperaturesWithinOperatingEnvelope(Compressor compressor, List<Calculation.Math.DataPoint> envelope, UnitOperationMode operatingMode)
 		{
-			var inside = Mathematics.IsPointWithinBoundaries(
+			var inside = Calculation.Math.MathFunctions.IsPointWithinBoundaries(
 				new DataPoint(compressor.SaturatedSuctionTemp_F, compressor.SaturatedDischargeTemp_F), envelope
 			);
 
@@ -1708,7 +1709,7 @@ namespace QUANOTO.Platform.Performance
 
 		internal static ValidationResult IsCompressorTemperaturesWithinOperatingEnvelope(Compressor compressor, List<Point2D> envelope, UnitOperationMode operatingMode)
 		{
-			var inside = Mathematics.IsPointWithinBoundaries(
+			var inside = Calculation.Math.MathFunctions.IsPointWithinBoundaries(
 				new Point2D(compressor.SaturatedSuctionTemp_F, compressor.SaturatedDischargeTemp_F), envelope
 			);
 
@@ -1824,7 +1825,7 @@ namespace QUANOTO.Platform.Performance
 		{
 			var minValue = GetConstant(validations, ValidationCode.AirToRefrigerantHeatExchanger_MinVel);
 			var velocityAirSide = refrigerantToAirHeatExchanger.VelocityAirSide_ftMIN;
-			var type = CoilTypeDescriptions[coilType];
+			var type = CoilTypeDescriptions[(QUANOTO.Platform.CoilType)coilType];
 
 			double result;
 			// A missing limit fails outright instead of passing.
@@ -1853,7 +1854,7 @@ namespace QUANOTO.Platform.Performance
 		{
 			var maxValue = GetConstant(validations, ValidationCode.AirToRefrigerantHeatExchanger_MaxVel);
 			var velocityAirSide = refrigerantToAirHeatExchanger.VelocityAirSide_ftMIN;
-			var type = CoilTypeDescriptions[coilType];
+			var type = CoilTypeDescriptions[(QUANOTO.Platform.CoilType)coilType];
 
 			double result;
 			if (maxValue.HasValue)
@@ -1881,7 +1882,7 @@ namespace QUANOTO.Platform.Performance
 		{
 			var minValue = GetConstant(validations, ValidationCode.AirToLiquidHeatExchanger_MinVel);
 			var velocityFluidSide = heatExchanger.VelocityWaterSide_ftSEC;
-			var type = CoilTypeDescriptions[coilType];
+			var type = CoilTypeDescriptions[(QUANOTO.Platform.CoilType)coilType];
 
 			double result;
 			if (minValue.HasValue)
@@ -1915,7 +1916,7 @@ namespace QUANOTO.Platform.Performance
 		{
 			var maxValue = GetConstant(validations, ValidationCode.AirToLiquidHeatExchanger_MaxVel);
 			var velocityFluidSide = heatExchanger.VelocityWaterSide_ftSEC;
-			var type = CoilTypeDescriptions[coilType];
+			var type = CoilTypeDescriptions[(QUANOTO.Platform.CoilType)coilType];
 
 			double result;
 			if (maxValue.HasValue)

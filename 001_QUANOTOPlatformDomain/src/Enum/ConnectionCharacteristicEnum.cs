@@ -13,5 +13,15 @@ namespace QUANOTO.Platform.Domain.Enum
         Entering = 1 << 0,
         Leaving  = 1 << 1,
         UserDefined = 1 << 2,
+        None = NotSet,
+        Inlet = Entering,
+        EnteringHeatExchanger = Entering,
+        Outlet = Leaving,
+        LeavingHeatExchanger = Leaving,
+        /// <summary>
+        /// A connection that both leaves one module and enters the next.
+        /// </summary>
+        EnteringExiting = Entering | Leaving,
+        NormalConnection = Entering | Leaving,
     }
 }

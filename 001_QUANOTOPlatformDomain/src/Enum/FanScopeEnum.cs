@@ -22,5 +22,18 @@ namespace QUANOTO.Platform.Domain.Enum
         SupplyFan = Supply,
         ReturnFan = Return,
         ExhaustFan = Exhaust,
+        /// <summary>
+        /// The whole unit's fans together.
+        /// </summary>
+        Unit = 4,
+        None = NotSet,
+        Unknown = NotSet,
+        SUPPLY = Supply,
+        SUPPLY_AIR = Supply,
+        SupplyFanOnly = Supply,
+        RETURN_AIR = Return,
+        ReturnFanOnly = Return,
+        EXHAUST_RELIEF = Exhaust,
+        ExhaustFanOnly = Exhaust,
     }
 }

@@ -11,5 +11,6 @@ namespace QUANOTO.Platform.Domain.Enum
         ForwardCurve,
         BackwardCurvedPlenum = Plenum,
         ForwardCurvedPlenum = ForwardCurve,
+        ExhaustPropeller = Axial,
     }
 }

@@ -13,5 +13,12 @@ namespace QUANOTO.Platform.Domain.Enum
         /// </summary>
         Fraction, //0 - 1 range
         PWM, //Pulse Width Modulation
+        NA = None,
+        Unset = None,
+        undefined = None,
+        RevolutionsPerMinute = RPM,
+        RotationalSpeed_RPM = RPM,
+        RevolutionsPerSecond = RPS,
+        RotationalSpeed = RPS,
     }
 }

@@ -14,6 +14,14 @@ namespace QUANOTO.Platform.Domain.Enum
         Premium,
         HighEfficiency,
         PermanentMagnet,
-        PSC
+        PSC,
+        NEMAInverterDuty,
+        ECMInverterDuty,
+        NEMAWithEnclosure,
+        VFD,
+        AC_VFD_Optimizer,
+        NEMABase = Standard,
+        NEMAPremiumEfficiency = Premium,
+        ECMBase = ECM,
     }
 }

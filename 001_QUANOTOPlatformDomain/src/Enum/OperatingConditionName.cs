@@ -165,6 +165,155 @@ namespace QUANOTO.Platform.Domain.Enum
         [OperatingModeAttribute(UnitOperationMode.Cooling)]
         ChillerEWT,
         [OperatingModeAttribute(UnitOperationMode.Cooling)]
-        LineLossTemperature
+        LineLossTemperature,
+        /// <summary>
+        /// The names below are the short names the validation uses. A short name that reads the
+        /// same input, in the same mode, as a member above is an alias of it and carries the same
+        /// mode; the others are conditions of their own.
+        /// </summary>
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingHwrDesTemp,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingBhwrDesTemp,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingPreHeatDesTemp,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingHwPctGC,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingHwEWT,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingSpPressGage,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingCWPctGC,
+        None = NotSet,
+        Undefined = NotSet,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingOASCFM = OutsideAirFlowRateCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingOAACFM = OutsideAirFlowRateCooling_acfm,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingOADB = OutsideAirDryBulbCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingOAWB = OutsideAirWetBulbCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingRASCFM = ReturnAirFlowRateCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingRAACFM = ReturnAirFlowRateCooling_acfm,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingRADB = ReturnAirDryBulbCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingRAWB = ReturnAirWetBulbCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingMATSCFM = MixedAirFlowRateCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingMATACFM = MixedAirFlowRateCooling_acfm,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingMixedDb = MixedAirDryBulbCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingMixedWb = MixedAirWetBulbCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingDesignCfm = DesignAirPointFlowRateCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingDesignAcfm = DesignAirPointFlowRateCooling_acfm,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingDesignDb = DesignAirPointDryBulbCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingDesignWb = DesignAirPointWetBulbCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingSP = StaticPressureSupplyExternalCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingRP = StaticPressureReturnExternalCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingDirty = StaticPressureDirtyFilterCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingCWes = WaterHXCoolingGPM,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingCWEWT = WaterHXCoolingEWT,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingOASCFM = OutsideAirFlowRateHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingOAACFM = OutsideAirFlowRateHeating_acfm,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingOADB = OutsideAirDryBulbHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingOAWB = OutsideAirWetBulbHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingRASCFM = ReturnAirFlowRateHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingRAACFM = ReturnAirFlowRateHeating_acfm,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingRADB = ReturnAirDryBulbHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingRAWB = ReturnAirWetBulbHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingMATSCFM = MixedAirFlowRateHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingMATACFM = MixedAirFlowRateHeating_acfm,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingMixedDb = MixedAirDryBulbHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingMixedWb = MixedAirWetBulbHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingDesignCfm = DesignAirPointFlowRateHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingDesignAcfm = DesignAirPointFlowRateHeating_acfm,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingDesignDb = DesignAirPointDryBulbHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingDesignWb = DesignAirPointWetBulbHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingSP = StaticPressureSupplyExternalHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingRP = StaticPressureReturnExternalHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingDirty = StaticPressureDirtyFilterHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingCWes = WaterHXHeatingGPM,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingCWEWT = WaterHXHeatingEWT,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingChwACFM = ChilledWaterGPM,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingChwEWT = ChilledWaterEWT,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingChwPctGC = ChilledWaterGlycolPercent,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingWses = WatersideEconomizerGPM,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingWsEWT = WatersideEconomizerEWT,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingWsPctGC = WatersideEconomizerGlycolPercent,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingSST = SuctionTemperature,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingSuctionLineLoss = LineLossTemperature,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingRABypassPercent = ReturnAirBypassPercent,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingMABypassPercent = MixedAirBypassPercent,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingChillerLoopFlowRate = ChillerGPM,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingChillerEWT = ChillerEWT,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingElecReheatDesTemp = ElectricHeatDesiredLATCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        CoolingHeatDesTemp = GasHeatDesiredLATCooling,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingWSHPOADB = WaterHXHeatingEADB,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingHwPctGC = HotWaterPreHeatGlycolPercent,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingHwEWT = HotWaterPreHeatEWT,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        HeatingSpPressGage = SteamPreHeatPSI,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        MixedAirCoolingDryBulb = MixedAirDryBulbCooling,
+        [OperatingModeAttribute(UnitOperationMode.Cooling)]
+        Evaporator = MixedAirDryBulbCooling,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        MixedAirHeatingDryBulbMax = MixedAirDryBulbHeating,
+        [OperatingModeAttribute(UnitOperationMode.Heating)]
+        Condenser = MixedAirDryBulbHeating
     }
 }

@@ -7,6 +7,9 @@ namespace QUANOTO.Platform.Domain.Enum
     {
         NotSet,
         RecirculatingPump,
-        BuildingPump
+        BuildingPump,
+        CondensingUnit,
+        CoolantLoop = RecirculatingPump,
+        Source = BuildingPump,
     }
 }

@@ -35,7 +35,6 @@ namespace QUANOTO.Platform.Domain.Enum
         Elevation,
         IndoorCoilQuantity,
         JobElevation,
-        JobInformation,
         JobInformationRefrigerant,
         JobName,
         OverMaxPerCircuitChargeDisclaimer,
@@ -48,6 +47,10 @@ namespace QUANOTO.Platform.Domain.Enum
         StandardAltitude,
         SystemVolume,
         SystemVolumes,
+        /// <summary>
+        /// The job's altitude as the blower ratings copy it; the reports read it back as Altitude.
+        /// </summary>
+        JobInformation = Altitude,
     }
 
     public enum ReportDictionaryReheatCoil

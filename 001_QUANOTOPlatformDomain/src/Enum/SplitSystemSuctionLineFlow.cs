@@ -9,6 +9,8 @@ namespace QUANOTO.Platform.Domain.Enum
         NotSet,
         Down,
         Up,
-        Unknown = NotSet
+        Unknown = NotSet,
+        FlowDown = Down,
+        FlowUp = Up,
     }
 }

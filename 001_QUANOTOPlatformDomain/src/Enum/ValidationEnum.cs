@@ -13,6 +13,20 @@ namespace QUANOTO.Platform.Domain.Enum
         Pass = 1,
         Warning = 2,
         OptionalPass = 3,
-        Fail = 4
+        Fail = 4,
+        // The engine's other names for these results are aliases: every failing level is Fail.
+        Passed = Pass,
+        Info = Pass,
+        Attention = Warning,
+        Incomplete = Skipped,
+        FAIL = Fail,
+        Failed = Fail,
+        Failure = Fail,
+        Error = Fail,
+        ErrorCritical = Fail,
+        Danger = Fail,
+        Severe = Fail,
+        Invalid = Fail,
+        CondensingTemperatureLimit = Fail,
     }
 }

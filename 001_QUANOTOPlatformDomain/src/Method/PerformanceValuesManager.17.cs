@@ -635,6 +635,9 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryBlowerRating.MotorHasVfdBypass:
                     case ReportDictionaryBlowerRating.MotorEnclosureType:
                     case ReportDictionaryBlowerRating.MotorFrameSize:
+                    case ReportDictionaryBlowerRating.MfrrCfm:
+                    case ReportDictionaryBlowerRating.CF:
+                    case ReportDictionaryBlowerRating.CCfm:
                         return null;
                     // Chart points keep eight decimals in both unit systems. This is the full
                     // precision of the fan-curve data, and the report presumably does not show it

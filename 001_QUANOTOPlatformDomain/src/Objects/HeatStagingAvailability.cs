@@ -89,6 +89,25 @@ namespace QUANOTO.Platform.Domain.Objects
             return matchSpace.FirstOrDefault(h => h.IsValid && h.FeatureOptionPairs.All(i => fs.FeatureByName(i.Key, false) == i.Value));
         }
 
+        /// <summary>
+        /// Deep copy: every heater option is copied with CopyOf, so changing a heater in the copy
+        /// (for example its validity) leaves this availability untouched. The exception is shared.
+        /// </summary>
+        internal HeatStagingAvailability Copy()
+        {
+            return new HeatStagingAvailability()
+            {
+                MainHeaters = MainHeaters?.Select(h => h.CopyOf()).ToList(),
+                PreHeaters = PreHeaters?.Select(h => h.CopyOf()).ToList(),
+                MainHeatersBySize = MainHeatersBySize?.ToDictionary(s => s.Key, s => s.Value?.Select(h => h.CopyOf()).ToList()),
+                DefaultHeater = DefaultHeater?.CopyOf(),
+                SelectedHeater = SelectedHeater?.CopyOf(),
+                DefaultPreHeater = DefaultPreHeater?.CopyOf(),
+                SelectedPreHeater = SelectedPreHeater?.CopyOf(),
+                HeatSelectionException = HeatSelectionException,
+            };
+        }
+
         internal HeatingStagingOption FindMatchingHeater(FeatureString fs)
         {
             return FindMatchingHeater(fs, HeaterApplication.PrimaryHeater);

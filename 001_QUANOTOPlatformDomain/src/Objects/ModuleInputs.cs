@@ -36,6 +36,32 @@ namespace QUANOTO.Platform.Domain.Objects
         CondenserFluidType,
         CondenserFluidTemperature,
         CondenserFluidConcentration,
-        CondenserFluidPressure
+        CondenserFluidPressure,
+        /// <summary>
+        /// Names the modules read their inputs by; each is an alias of the key above that holds
+        /// the same input (a water coil's fluid is coil 1's), so a value stored under one is read
+        /// under the other.
+        /// </summary>
+        FluidVolumetricFlowRate = Coil1FluidFlowRate,
+        FluidType = Coil1FluidType,
+        FluidTemperature = Coil1FluidTemperature,
+        FluidVolumetricConcentration = Coil1FluidConcentration,
+        FluidPressure = Coil1FluidPressure,
+        PrimaryDesiredSupplyTemperature = DesiredTemperature,
+        PressureDropOutsideUnit_inwg = ExtraPressureDropOutsideOfUnit,
+        PressureDropInsideUnit_inwg = ExtraPressureDropInsideOfUnit,
+        OutsideAirDryBulb = AirTemperatureDryBulb,
+        OutsideAirWetBulb = AirTemperatureWetBulb,
+        OutsideAirAltitude = Altitude,
+        DivertingAirAttemptedLeavingPrimaryMassFlow = FlowFraction,
+        SuctionLinePressureLoss_psi = SuctionLineLoss,
+        LoadHeadPressureDischargeLinePressureLoss_psi = DischargeLineLoss,
+        HeadPressureDSP = HeadPressureSetPoint,
+        LoadHeadPressureSetPoint_psi = HeadPressureSetPoint,
+        LoadWaterCondenser_gpm = CondenserFluidFlowRate,
+        LoadWaterCondenser_FluidType = CondenserFluidType,
+        LoadWaterCondenser_Temperature_F = CondenserFluidTemperature,
+        LoadWaterCondenser_Concentration = CondenserFluidConcentration,
+        LoadWaterCondenser_Pressure_psig = CondenserFluidPressure,
     }
 }

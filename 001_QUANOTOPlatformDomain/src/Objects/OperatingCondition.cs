@@ -579,6 +579,17 @@ namespace QUANOTO.Platform.Domain.Objects
         }
 
         /// <summary>
+        /// Names of the members whose values differ from other's (each once, in GetDifferences'
+        /// order); empty when the two conditions match.
+        /// </summary>
+        internal List<string> GetDifferencesInValues(OperatingCondition other)
+        {
+            // In GetDifferences' text each differing member is a name line followed by "1: value".
+            string[] lines = GetDifferences(this, other).Split(Environment.NewLine);
+            return lines.Where((line, i) => i + 1 < lines.Length && lines[i + 1].StartsWith("1: ")).Distinct().ToList();
+        }
+
+        /// <summary>
         /// Gets the String representation of this object, using the OperatingMode.
         /// </summary>
         /// <returns>The mode of this object.</returns>

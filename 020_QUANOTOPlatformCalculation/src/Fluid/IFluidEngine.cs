@@ -18,7 +18,15 @@ namespace QUANOTO.Platform.Calculation.Fluid
         Liquid, // 1
         Saturated, // 2-phase
         Vapor, // gas
-        LiquidMixture // liquid
+        LiquidMixture, // liquid
+        // Other names the performance engine uses for the states above.
+        SubCooled = Liquid,
+        Subcooled = Liquid,
+        TwoPhase = Saturated,
+        SaturatedSteam = Saturated,
+        SuperHeat = Vapor,
+        SuperHeated = Vapor,
+        Steam = Vapor
     }
 
     /// <summary>

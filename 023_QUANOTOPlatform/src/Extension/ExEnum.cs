@@ -18,7 +18,7 @@ namespace QUANOTO.Platform.Extension
       return memberInfo.GetCustomAttributes(false).SingleOrDefault(a => a is TAttribute) as TAttribute;
     }
 
-    internal static TEnum Parse<TEnum>(string? value, bool ignoreCase = true, TEnum defaultValue = default) where TEnum : struct, Enum
+    internal static TEnum Parse<TEnum>(this string? value, bool ignoreCase = true, TEnum defaultValue = default) where TEnum : struct, Enum
     {
       // Null, empty, whitespace and unparsable text all give defaultValue; numeric strings are
       // accepted by TryParse even when undefined.

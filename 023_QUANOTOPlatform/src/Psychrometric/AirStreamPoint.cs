@@ -89,6 +89,12 @@ namespace QUANOTO.Platform.Psychrometric
             set;
         }
 
+        internal double RelativePressure
+        {
+            get { return RelativePressure_inwg; }
+            set { RelativePressure_inwg = value; }
+        }
+
         #endregion // Properties
 
         #region Constructors

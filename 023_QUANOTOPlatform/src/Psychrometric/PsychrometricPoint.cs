@@ -277,7 +277,7 @@ namespace QUANOTO.Platform.Psychrometric
     /// <summary>
     /// Creates a new psychrometric point with the given inputs.
     /// </summary>
-    internal PsychrometricPoint(PsychrometricInputs inputs, double input1, double input2, double altitude_ft)
+    internal PsychrometricPoint(PsychrometricInputs inputs, double input1, double input2, double altitude_ft = 0)
     {
       Properties = new PropertyEngine_PsychroLib();
       UpdateConditions(inputs, input1, input2, altitude_ft);

@@ -13,6 +13,8 @@ namespace LorlaFen
         /// <summary>
         /// Exhaust air plenum location
         /// </summary>
-        ExhaustAirPlenum = 2
+        ExhaustAirPlenum = 2,
+
+        Enthalpy_Wheel_Panel = 3
     }
 }

@@ -13,6 +13,8 @@ namespace LorlaFen
         /// <summary>
         /// Frost control is included
         /// </summary>
-        Included = 1
+        Included = 1,
+
+        None = NotIncluded
     }
 }

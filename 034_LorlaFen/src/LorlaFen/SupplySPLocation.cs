@@ -13,6 +13,8 @@ namespace LorlaFen
         /// <summary>
         /// Supply air plenum location
         /// </summary>
-        SupplyAirPlenum = 2
+        SupplyAirPlenum = 2,
+
+        Enthalpy_Wheel_Panel = 3
     }
 }

@@ -11,12 +11,12 @@ namespace QUANOTO.Utility.Objects.Methods {
     /// <summary>
     /// A collection of parsing methods that abstract away parsing for different types
     /// </summary>
-    public class Parsers {
+    public static class Parsers {
         /// <summary>
         /// Each Parser overload returns defaultValue when the input is null or does not parse; the
         /// out value from a failed TryParse is never used.
         /// </summary>
-        public static byte Parser(object text, byte defaultValue) {
+        public static byte Parser(this object text, byte defaultValue) {
             byte temp = 0;
             // DBNull is not special-cased here: its ToString is empty, so it falls back to
             // defaultValue through the failed parse.
@@ -24,7 +24,7 @@ namespace QUANOTO.Utility.Objects.Methods {
                 temp : defaultValue;
             return returnValue;
         }
-        public static short Parser(object text, short defaultValue) {
+        public static short Parser(this object text, short defaultValue) {
             short temp = 0;
             var returnValue = (short.TryParse((text == null) ? "" : text.ToString(), out temp)) ?
                 temp : defaultValue;
@@ -34,20 +34,20 @@ namespace QUANOTO.Utility.Objects.Methods {
         /// Without a second argument the result is null on failure, so callers can tell "missing"
         /// from a parsed zero.
         /// </summary>
-        public static int? Parser(object text, int? defaultValue = null) {
+        public static int? Parser(this object text, int? defaultValue = null) {
             int? returnValue = null;
             int temp = 0;
             returnValue = (int.TryParse((text == null) ? "" : text.ToString(), out temp)) ?
                 temp : defaultValue;
             return returnValue;
         }
-        public static int Parser(object text, int defaultValue) {
+        public static int Parser(this object text, int defaultValue) {
             int temp = 0;
             var returnValue = (int.TryParse((text == null) ? "" : text.ToString(), out temp)) ?
                 temp : defaultValue;
             return returnValue;
         }
-        public static long Parser(object text, long defaultValue) {
+        public static long Parser(this object text, long defaultValue) {
             long temp = 0;
             var returnValue = (long.TryParse((text == null) ? "" : text.ToString(), out temp)) ?
                 temp : defaultValue;
@@ -57,19 +57,19 @@ namespace QUANOTO.Utility.Objects.Methods {
         /// float and double parse with the current culture, so "1,5" and "1.5" may read differently
         /// on different machines.
         /// </summary>
-        public static float Parser(object text, float defaultValue) {
+        public static float Parser(this object text, float defaultValue) {
             float temp = 0;
             var returnValue = (float.TryParse((text == null) ? "" : text.ToString(), out temp)) ?
                 temp : defaultValue;
             return returnValue;
         }
-        public static double Parser(object text, double defaultValue) {
+        public static double Parser(this object text, double defaultValue) {
             double temp = 0;
             var returnValue = (double.TryParse((text == null) ? "" : text.ToString(), out temp)) ?
                 temp : defaultValue;
             return returnValue;
         }
-        public static decimal Parser(object text, decimal defaultValue) {
+        public static decimal Parser(this object text, decimal defaultValue) {
             // Only this numeric overload checks DBNull explicitly; the result is the same as for
             // the other overloads.
             var returnValue = (decimal.TryParse((text == null || text == DBNull.Value) ? "" : text.ToString(), out decimal temp)) ?
@@ -80,7 +80,7 @@ namespace QUANOTO.Utility.Objects.Methods {
         /// "1" is mapped to "true" before parsing; "0" is not mapped, so it returns defaultValue
         /// rather than false.
         /// </summary>
-        public static bool Parser(object text, bool defaultValue) {
+        public static bool Parser(this object text, bool defaultValue) {
             bool temp = false;
             var returnValue = (bool.TryParse((text == null) ? "" : (text.ToString() == "1") ? "true" : text.ToString(), out temp)) ?
                 temp : defaultValue;
@@ -89,14 +89,14 @@ namespace QUANOTO.Utility.Objects.Methods {
         /// <summary>
         /// Parsing uses the invariant culture and treats a string without a zone as local time.
         /// </summary>
-        public static DateTime Parser(object text, DateTime defaultValue) {
+        public static DateTime Parser(this object text, DateTime defaultValue) {
             DateTime temp = DateTime.MinValue;
             var returnValue = (DateTime.TryParse((text == null) ? "" : text.ToString(),
                 System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out temp)) ?
                 temp : defaultValue;
             return returnValue;
         }
-        public static Guid Parser(object text, Guid defaultValue) {
+        public static Guid Parser(this object text, Guid defaultValue) {
             Guid temp = defaultValue;
             var returnBool = Guid.TryParse((text == null) ? "" : text.ToString(), out temp);
             if (returnBool)
@@ -104,11 +104,11 @@ namespace QUANOTO.Utility.Objects.Methods {
             else
                 return defaultValue;
         }
-        public static char Parser(object text, char defaultValue) {
+        public static char Parser(this object text, char defaultValue) {
             // Takes only the first character; an empty string or DBNull gives defaultValue.
             return (!(text == null || text == DBNull.Value) && text.ToString().Length > 0) ? text.ToString()[0] : defaultValue;
         }
-        public static string Parser(object text, string defaultValue) {
+        public static string Parser(this object text, string defaultValue) {
             // DBNull gives defaultValue here instead of the empty string its ToString would
             // return.
             return !(text == null || text == DBNull.Value) ? text.ToString() : defaultValue;

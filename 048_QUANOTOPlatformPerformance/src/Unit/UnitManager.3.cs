@@ -73,6 +73,10 @@ public sealed partial class UnitManager
 	/// </summary>
 	internal PerformanceConfiguration Configuration { get; private set; }
 
+	// Backing fields of the supply, return and exhaust fan assembly lists and of UseMassFlowSystemBalance.
+	private List<FanAssemblyForSelection> ly, lz, ma;
+	private bool mb;
+
 	/// <summary>
 	/// Gets the <see cref="P:QUANOTO.Platform.Performance.Unit.UnitManager.SupplyFanAssemblies" /> property.
 	/// </summary>
@@ -466,7 +470,7 @@ public sealed partial class UnitManager
 	{
 		if (Fs1.UnitOptions.Has_R454B)
 		{
-			var (a2LRequirementsChartData, _) = new PerformanceDataService(Fs1, Fs2, Dao).GetA2LRequirementsChartData();
+			var a2LRequirementsChartData = new PerformanceDataService(Fs1, Fs2, Dao).GetA2LRequirementsChartData();
 			uo.A2LRequirementValues = PerformanceValuesService.GetA2LRequirements(a2LRequirementsChartData);
 		}
 	}
@@ -550,7 +554,7 @@ public sealed partial class UnitManager
 		{
 			// A default configuration is created only when none is given; the debug and ACFM/SCFM
 			// flags below overwrite the values on whichever configuration is used.
-			config = PerformanceConfiguration.CreateDefault(unitPricing: false, universalFans: false, useMassFlowSystemBalance: false);
+			config = PerformanceConfiguration.CreateDefault();
 		}
 		config.PrintPerformanceDebugReport = printPerformanceDebugReport;
 		config.PrintSoundDebugReport = printSoundDebugReport;

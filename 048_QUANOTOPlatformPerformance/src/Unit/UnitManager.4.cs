@@ -156,7 +156,7 @@ namespace QUANOTO.Platform.Performance.Unit
                                 if (this.MustCalculateMixedAir() && this.ReturnFanAssemblies != null && this.ReturnFanAssemblies.Count > 0)  //note: ReturnFanAssemblies will be empty when cycle type is OA100
                                 {
                                     // Pick return AND supply fan as per return fan, so mixed air is adjusted accordingly
-                                    AutoPickFan(ReturnFanAssemblies, FanScopeEnum.RETURN_AIR);
+                                    AutoPickFan(ReturnFanAssemblies, FanScopeEnum.RETURN_AIR, AutoFanMotorSelectionBehavior.DefaultMotorRange);
                                 }
                             }
 
@@ -268,8 +268,8 @@ namespace QUANOTO.Platform.Performance.Unit
                 var heatingOC = Oc.Single(c => c.IsHeating);
 
                 // Checking for heating which has a fail validation
-                if (PerformanceValidationResult.Contains(ValidationType.MAXIMUM_LIMITATION) ||
-                    PerformanceValidationResult.Contains(ValidationType.MINIMUM_LIMITATION))
+                if (PerformanceValidationResult.Contains(ValidationType.MAXIMUM_LIMITATION, ValidationEnum.Fail) ||
+                    PerformanceValidationResult.Contains(ValidationType.MINIMUM_LIMITATION, ValidationEnum.Fail))
                 {
                     /* If elec heat capacity is exceeding then
                     * 1. Check if we have an emergency heat mode

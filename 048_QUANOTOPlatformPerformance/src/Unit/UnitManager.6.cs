@@ -426,17 +426,17 @@ public sealed partial class UnitManager
 		// section is still longer than the split length.
 		if (output.UnitLength_in > lengthMax || output.WeightShipping > weightMax)
 		{
-			fs.SetFeatureByName(FeatureCode.F24, "A");
+			fs.SetFeatureByName("F24", "A");
 
 			if (UnitBlocksService.GetUnitDrawingBlocks(fs, Dao).GetUnitSplits().First().Sum(b => b.Length_in) > lengthSplit)
 			{
-				fs.SetFeatureByName(FeatureCode.F24, "D");
+				fs.SetFeatureByName("F24", "D");
 			}
 		}
-		else if (fs.FeatureByName(FeatureCode.F24, false) == "D")
+		else if (fs.FeatureByName("F24", false) == "D")
 		{
 			// Unit does not meet the threshold for F24 = "D", return it to "A".
-			fs.SetFeatureByName(FeatureCode.F24, "A");
+			fs.SetFeatureByName("F24", "A");
 		}
 	}
 

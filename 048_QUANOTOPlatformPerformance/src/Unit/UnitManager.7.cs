@@ -318,7 +318,7 @@ namespace QUANOTO.Platform.Performance.Unit
           modeMixedAirPreheat = mode;
       }
 
-      UnitPerformanceModeOutput.GetModes(uo.Modes, ref uo.ModeCooling, ref uo.ModeHeating, ref uo.ModeEmergencyHeat);
+      UnitPerformanceModeOutput.GetModes(uo.Modes, out uo.ModeCooling, out uo.ModeHeating, out uo.ModeEmergencyHeat);
 
       if (Fs1.UnitOptions.Has_WatersideEconomizer)
       {

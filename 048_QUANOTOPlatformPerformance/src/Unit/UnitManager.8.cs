@@ -133,7 +133,7 @@ namespace QUANOTO.Platform.Performance.Unit
                 // We only need to provide output if it was successful
                 if (validationResults.HighestValidationResult != ValidationEnum.Failed && validationResults.HighestValidationResult != ValidationEnum.Incomplete && !resultsInFailure)
                 {
-                    UnitOperatingModeEnergyOutput result = RatingInformationService.CalculateEnergyEfficiency(outputMode: mode, fs: Fs1, dao: Dao, mode.SupplyAirFan.FanAssembly.FanHeat_btuHOUR);
+                    UnitOperatingModeEnergyOutput result = RatingInformationService.CalculateEnergyEfficiency(mode, Fs1, Dao, mode.SupplyAirFan.FanAssembly.FanHeat_btuHOUR);
                     UnitPerformanceModeOutput output = mode.GetOutput();
 
                     RefrigerationPackageAirToAirOutput refrigeration = null;

@@ -78,6 +78,9 @@ public class CalculationTests
 
         // Steam engine: saturation pressure at 212 °F.
         Assert.Equal(14.696, new FluidPoint(FluidType.Water, FluidPointInputOption.TemperatureAndQuality, 212, 1).Pressure, 1);
+        // and back: saturation temperature from pressure (steam tables: 212 °F, 327.8 °F at 100 psia).
+        Assert.Equal(212, new FluidPoint(FluidType.Water, FluidPointInputOption.PressureAndQuality, 14.696, 1).Temperature, 0);
+        Assert.InRange(new FluidPoint(FluidType.Water, FluidPointInputOption.PressureAndQuality, 100, 0).Temperature, 325.5, 330);
 
         // R134a saturated at 40 °F: 49.7 psia.
         Assert.Equal(49.7, new FluidPoint(FluidType.R134a, FluidPointInputOption.TemperatureAndQuality, 40, 0.5).Pressure, 0);

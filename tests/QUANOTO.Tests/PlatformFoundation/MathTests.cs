@@ -21,6 +21,8 @@ public class MathTests
     [InlineData((int)SolverMethod.BrentsMethod)]
     [InlineData((int)SolverMethod.CurveFit)]
     [InlineData((int)SolverMethod.DividedDifferenceInterpolation)]
+    [InlineData((int)SolverMethod.Secant)]
+    [InlineData((int)SolverMethod.SecantDefaultFirst)]
     public void Solver_manager_finds_the_root_with_each_method(int solverMethod)
     {
         var method = (SolverMethod)solverMethod;
@@ -36,7 +38,7 @@ public class MathTests
         var solver = new SolverManager();
         solver.AddDataPoint(0, 0);
         solver.AddDataPoint(1, 1);
-        Assert.Throws<NotImplementedException>(() => solver.GetNextGuess(SolverMethod.Secant, 0.5));
+        Assert.Throws<NotImplementedException>(() => solver.GetNextGuess((SolverMethod)0, 0.5));
         Assert.Throws<InvalidInputException>(() => solver.GetNextGuess(SolverMethod.LinearInterpolation, double.NaN));
         Assert.Equal(0.5, solver.GetNextGuess(SolverMethod.LinearInterpolation, 0.5), 9);
     }

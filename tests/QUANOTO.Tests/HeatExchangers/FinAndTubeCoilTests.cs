@@ -1,0 +1,44 @@
+using QUANOTO.Platform;
+using QUANOTO.Platform.Domain.Enum;
+using QUANOTO.Platform.Entity;
+using QUANOTO.Platform.Performance;
+using CoilType = QUANOTO.Platform.Performance.CoilType;
+using Xunit;
+
+namespace QUANOTO.Tests.HeatExchangers;
+
+public class FinAndTubeCoilTests
+{
+    // A catalogue row: 3/8" tubes (pattern 3), four rows, 12 fpi aluminium fins, two circuits.
+    static HeatExchangerFinTubeCoil Coil(string application) => new()
+    {
+        Model = "T-3R4", HeatExchangerApplicationType = application, CoilPatternCode = "3", Rifled = "N", Split = "N",
+        FinHeight = 20, FinLength = 30, FinThickness = 0.006, FinsPerInch = 12, FinMaterial = "A", FinTreatment = "C",
+        TubeWallThickness = 0.012, Circuit1 = 10, Circuit2 = 10, Feed1 = 5, Feed2 = 5, RowsDeep = 4,
+        CircuitPattern = FinAndTubeCircuitPattern.TwoPass,
+    };
+
+    [Fact]
+    public void Heat_pump_outdoor_coil_builds_from_its_catalogue_row_and_rates_the_bare_fin_air_pressure_drop()
+    {
+        var hx = FinAndTubeRefrigerantHeatExchanger_Edt.Create(Coil("OD"), UnitOperationMode.StandardCooling);
+        Assert.True(hx.IsCondenser);
+        Assert.Equal(2, hx.RefrigerationCircuits.Count);
+
+        // 3/8" bare fins at 500 fpm: 0.0078 (v / 100)^1.772 ((rows - 2) 0.385 + 1), 12 fpi.
+        var dp = hx.Correlations.CalculatePressureDropAir_ECat(new PressureDropAirSideInput(null, null, 500 / 60.0), false);
+        Assert.Equal(0.0078 * Math.Pow(5, 1.772) * 1.77, dp.PressureDrop_inwg, 9);
+        Assert.Equal(dp.PressureDrop_inwg * 0.036127290549706315, dp.PressureDrop_psi, 12);
+
+        // Steam-preheat rows are no refrigerant coil.
+        Assert.ThrowsAny<Exception>(() => new FinAndTubeRefrigerantHeatExchanger_Edt(Coil("S"), CoilType.Evaporator));
+    }
+
+    [Fact]
+    public void Wang_friction_coefficient_solves_the_smooth_tube_law()
+    {
+        double f = FinAndTubeCorrelations.CalculateFrictionCoefficient_Wang(1e4);
+        Assert.Equal(1, Math.Sqrt(f) * (4 * Math.Log10(1e4 * Math.Sqrt(f)) - 0.4), 3);
+        Assert.InRange(f, 0.0075, 0.0081);
+    }
+}
