@@ -9,6 +9,8 @@ using Xunit;
 
 namespace QUANOTO.Tests.EcatBase;
 
+using Unit = QUANOTO.Domain.Objects.Unit;
+
 // 044 QUANOTO.Domain: serialization, copies, conversions, Result and the REST client base.
 public class DomainTests
 {

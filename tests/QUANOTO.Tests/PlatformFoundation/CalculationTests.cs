@@ -4,10 +4,11 @@ using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using Xunit;
-using Engine = QUANOTO.Platform.Calculation.Psychrometric.Engine;
 using FluidState = QUANOTO.Platform.Calculation.Fluid.FluidState;
 
 namespace QUANOTO.Tests.PlatformFoundation;
+
+using Engine = QUANOTO.Platform.Calculation.Psychrometric.Engine;
 
 // 020 (QUANOTO.Platform.Calculation): air streams and psychrometric engines, fluid curve fits.
 // Psychrometric reference: 100 °F dry bulb, 65 °F wet bulb at sea level (ASHRAE Handbook -
