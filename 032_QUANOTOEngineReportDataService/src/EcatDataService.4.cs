@@ -37,12 +37,8 @@ namespace QUANOTO.Engine.Report.DataService
                 model.UnitTag = orderData.Field<string>("Tag");
                 model.FeatureString = orderData.Field<string>("ProductDesc");
 
-                string humidityRatio = "";
                 string altitude = "";
-                // Performance values are built from the empty humidityRatio string here, not from
-                // the order row as in the chiller path, so every value read below comes from that
-                // instance.
-                PerformanceValues dataValues = PerformanceValues.CreateInstance(humidityRatio);
+                PerformanceValues dataValues = PerformanceValues.CreateInstance(orderData.Field<string>("PerformanceValues"));
 
                 altitude = dataValues.GetValue(ReportDictionaryJobInformation.Altitude);
 

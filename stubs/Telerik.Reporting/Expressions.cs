@@ -90,10 +90,13 @@ namespace Telerik.Reporting.Processing
                 if (source is Type t) source = Activator.CreateInstance(t);
                 if (!string.IsNullOrEmpty(ods.DataMember) && source != null)
                 {
+                    // A source that has no such member (a collection handed in for a designer's
+                    // type and member) is its own data.
                     var type = source.GetType();
                     var prop = type.GetProperty(ods.DataMember);
-                    source = prop != null ? prop.GetValue(source)
-                        : type.GetMethod(ods.DataMember, Type.EmptyTypes)?.Invoke(source, null);
+                    var method = prop == null ? type.GetMethod(ods.DataMember, Type.EmptyTypes) : null;
+                    if (prop != null || method != null)
+                        source = prop != null ? prop.GetValue(source) : method.Invoke(source, null);
                 }
             }
             return source switch

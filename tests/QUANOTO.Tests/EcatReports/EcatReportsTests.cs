@@ -1,13 +1,13 @@
-// Waits for 041 (QUANOTO.Unit.Services) to build: then it moves to tests/QUANOTO.Tests/EcatReports/
-// beside a ProjectReference to 032 (checked passing against a scratch build of 032).
 using Microsoft.Data.Sqlite;
 using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.DataAccess.Repository.Enums;
 using QUANOTO.DataAccess.Repository.Factories;
 using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DataAccess.Repository.Models.IO;
+using QUANOTO.Engine.Report;
 using QUANOTO.Engine.Report.DataService;
 using QUANOTO.Engine.Report.DataService.Model;
+using QUANOTO.Engine.Report.Shared;
 using Xunit;
 
 namespace QUANOTO.Tests.EcatReports;
@@ -39,11 +39,18 @@ public class EcatReportsTests
         return path;
     }
 
+    static (EcatDataService Service, ReportRequest Request) Order()
+    {
+        var (orders, catalogue, request, _) = NewOrder();
+        return (new EcatDataService(catalogue, orders, null, "Ann", "Ann", "2026.1", request.OrderGuid), request);
+    }
+
     /// <summary>
     /// A direct-sell order (10 % markup, shipping 75, outside items 100 + 50, third-party
-    /// freight) with two lines at different multipliers and one recycled line.
+    /// freight) with two lines at different multipliers and one recycled line; mixed adds a
+    /// split-system condensing unit and a water-source heat pump.
     /// </summary>
-    static (EcatDataService Service, ReportRequest Request) Order()
+    static (IDataContext Orders, IDataContext Catalogue, ReportRequest Request, List<OrderDetail> Lines) NewOrder(bool mixed = false)
     {
         var dir = Directory.CreateTempSubdirectory("ecatreports").FullName;
         var orders = new Ctx { URI = Db(dir, "orders.sql"), Data = "ann@rep.test" };
@@ -65,13 +72,16 @@ public class EcatReportsTests
         Assert.True(repo.AddOrderHeader(oh).ResultCode > 0);
         var js = Assert.Single(oh.JobScenarios);
 
-        OrderDetail Line(string tag, decimal price, int qty, double mult, int recycled = 0, string f16 = "DA0B")
+        var lines = new List<OrderDetail>();
+        OrderDetail Line(string tag, decimal price, int qty, double mult, int recycled = 0, string f16 = "DA0B", string fs = null)
         {
-            var od = new OrderDetail(js.Id) { JobScenario = js, JobID = js.JobId, Tag = tag, OrdQty = qty, ListPrice = price, Multiplier = mult, IsRecycled = recycled, Unit_Type = "RN",
-                ProductDesc = $"RNA-016-C-0-3-BAA05-00000:01-0000-E00-0000-0000-DA-0000-00-00-0-000-00-{f16}-00-000-A00000-C00000-000000B" };
+            var od = new OrderDetail(js.Id) { JobScenario = js, JobID = js.JobId, Tag = tag, OrdQty = qty, ListPrice = price, Multiplier = mult, IsRecycled = recycled, Unit_Type = fs?[..2] ?? "RN",
+                ProductDesc = fs ?? $"RNA-016-C-0-3-BAA05-00000:01-0000-E00-0000-0000-DA-0000-00-00-0-000-00-{f16}-00-000-A00000-C00000-000000B" };
+            lines.Add(od);
+            // The engine's stored values for the line (version 1 form: values, then lists).
             od.UnitPerformanceValues.Add(new UnitPerformanceValues(0, od.OrderDetailGUID)
             {
-                PerformanceValues = "[\"{}\",\"{}\"]"
+                PerformanceValues = "[\"{\\\"ReportDictionaryJobInformation.Altitude\\\":\\\"1200\\\"}\",\"{}\"]"
             });
             var r = repo.AddOrderDetail(new OrderDetailAdderPair(od));
             Assert.True(r.ResultCode > 0, r.Message + r.Result);
@@ -81,10 +91,14 @@ public class EcatReportsTests
         var rtu = Line("RTU-1", 1000m, 2, 0.5, f16: "D00B");
         Line("RTU-2", 400m, 1, 0.25);
         Line("RTU-OLD", 9999m, 1, 1, recycled: 1);
+        if (mixed)
+        {
+            Line("CU-1", 800m, 1, 0.5, fs: "CFA-002-A-A-3-HA00G:A-A0-00-00-000-0-A000-00E0000-0A0000B");
+            Line("WSHP-1", 600m, 1, 0.5, fs: "WHA-024-C-0-1-1-000-00:00-0A-00-00-B0000-00000");
+        }
 
         var catalogue = new Ctx { URI = Db(dir, "aaonecat.sql") };
-        var service = new EcatDataService(catalogue, orders, null, "Ann", "Ann", "2026.1", Guid.Parse(oh.OrderGUID));
-        return (service, new ReportRequest { OrderGuid = Guid.Parse(oh.OrderGUID), OrderDetailGuid = Guid.Parse(rtu.OrderDetailGUID) });
+        return (orders, catalogue, new ReportRequest { OrderGuid = Guid.Parse(oh.OrderGUID), OrderDetailGuid = Guid.Parse(rtu.OrderDetailGUID) }, lines);
     }
 
     [Fact]
@@ -127,6 +141,11 @@ public class EcatReportsTests
         Assert.Equal("School", submittal.JobInfo[0].LeftValue);
         Assert.Equal("RTU-1", submittal.UnitTag);
         Assert.StartsWith("RNA-016", submittal.FeatureString);
+
+        // The M2 rating takes the altitude from the line's stored performance values.
+        var rating = service.GetM2UnitRatingModel(request);
+        Assert.Equal("RTU-1", rating.UnitTag);
+        Assert.Equal("1200", rating.JobInfo[1].LeftValue);
     }
 
     [Fact]
@@ -139,5 +158,40 @@ public class EcatReportsTests
         Assert.Equal("School", model.JobInformation[0].Field1);
         Assert.Equal(["TB1-1 Power", "TB1-2 Cooling"], model.TerminalInformation.Select(t => t.Field0 + " " + t.Field3));
         Assert.Equal(35, model.ListPriceWithoutSPA);
+    }
+
+    [Fact]
+    public void ReportEngine_RendersTheOrdersReportsToPdfsHoldingTheModelsValues()
+    {
+        var (orders, catalogue, request, lines) = NewOrder(mixed: true);
+        var engine = ReportEngine.Create(null, orders, catalogue, "Ann", "Ann", "2026.1", request.OrderGuid);
+        var dir = Directory.CreateTempSubdirectory("ecatpdf").FullName;
+        string Pdf(EcatReport type, string tag)
+        {
+            var line = lines.First(l => l.Tag == tag);
+            var model = type == EcatReport.FeatureString ? engine.MakeReportModel(line.ProductDesc)
+                : engine.MakeReportModel(request.OrderGuid, new EcatReportType(type), Guid.Parse(line.OrderDetailGUID));
+            var source = (Telerik.Reporting.InstanceReportSource)engine.MakeReport(new EcatReportType(type), model);
+            var path = Path.Combine(dir, $"{tag}-{type}.pdf");
+            var bytes = ((Telerik.Reporting.Report)source.ReportDocument).SaveAs(path);
+            Assert.Equal(bytes, File.ReadAllBytes(path));
+            var pdf = System.Text.Encoding.Latin1.GetString(bytes);
+            Assert.StartsWith("%PDF", pdf);
+            // The text shown, one string a drawing operator, joined by '|'.
+            return "|" + string.Join("|", System.Text.RegularExpressions.Regex.Matches(pdf, @"\((.*?)\) Tj").Select(m => m.Groups[1].Value)) + "|";
+        }
+
+        // The order form lists the live lines (not the recycled one) and bills 1800 net + 180
+        // markup + 150 outside items + 75 shipping.
+        var form = Pdf(EcatReport.OrderForm, "RTU-1");
+        Assert.All(new[] { "|School|", "|RTU-1|", "|CU-1|", "|WSHP-1|", "2,205.00|" }, v => Assert.Contains(v, form));
+        Assert.DoesNotContain("RTU-OLD", form);
+        var quote = Pdf(EcatReport.CustomerQuote, "RTU-1");
+        Assert.All(new[] { "|School|", "|Roof crane by others|", "|Curb|", "|RNA-016-C-0-3-BAA05" }, v => Assert.Contains(v, quote));
+        Assert.Contains("|Power|", Pdf(EcatReport.ThermostatTerminal, "RTU-1"));
+        foreach (var tag in new[] { "CU-1", "WSHP-1" })
+            Assert.All(new[] { $"|{tag}|", "|School|", "|Unit Rating|" }, v => Assert.Contains(v, Pdf(EcatReport.UnitRating, tag)));
+        // The feature-string sheet sets out the split condensing unit's string one character a box.
+        Assert.Contains("|C|F|A|-|0|0|2|-|A|-|A|-|3|-|H|", Pdf(EcatReport.FeatureString, "CU-1"));
     }
 }
