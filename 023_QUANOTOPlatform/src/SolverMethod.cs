@@ -9,7 +9,6 @@ internal enum SolverMethod
     BrentsMethod,
     CurveFit,
     DividedDifferenceInterpolation,
-    Linear,
     Secant,
     SecantDefaultFirst,
     SecantLinearTrendBased,
@@ -18,5 +17,7 @@ internal enum SolverMethod
     Blend,
     AnalyticalSqrt,
     QuadraticPolynomialRoots,
-    robbinsMonroStochastet
+    robbinsMonroStochastet,
+    // The engine's name for linear interpolation.
+    Linear = LinearInterpolation,
 }

@@ -26,6 +26,17 @@ INSERT INTO "NameplateSCCR" ("Id", "Description", "SCCR_kA", "SCCR_Vmax", "Gen",
 INSERT INTO "UnitClearance" ("Id", "Front_in", "Back_in", "Left_in", "Right_in", "Top_in", "Bottom_in", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
  (1, '48', '36', '36', '60', 'Unobstructed', '0', 'RN', 'C', '', '', 'Rooftop2FS');
 
--- Default inputs the nameplate starts from (design airflow and external static pressure).
-INSERT INTO "ModelDefaultInput" ("Id", "MixedAirCFM", "SupplyStaticPressureExternal", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
- (1, 6000, 1.0, 'RN', 'C', '016', 'A2-A', 'Rooftop2FS');
+-- Default inputs the nameplate and the default operating conditions start from (design airflow,
+-- 400 cfm a ton, all return air, and external static pressure), for the rooftop unit and the split air handler.
+INSERT INTO "ModelDefaultInput" ("Id", "MixedAirCFM", "ReturnAirCFM", "OutsideAirCFM", "SupplyStaticPressureExternal", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 6000, 6000, 0, 1.0, 'RN', 'C', '016', 'A2-A', 'Rooftop2FS'),
+ (2, 6000, 6000, 0, 1.0, 'RN', 'C', '016', 'A2-P', 'Rooftop2FS');
+
+-- Electrical disconnect sized from the nameplate MOP (smallest size at or above it), written back as
+-- F13A: 0 no factory disconnect (terminal block), A disconnect switch, B circuit breaker (up to
+-- 100 A; a larger MOP falls back to the terminal block).
+-- ComponentType 0 CircuitBreaker, 2 PowerSwitch (disconnect switch), 3 ConventionalDisconnect.
+INSERT INTO "ElectricalDisconnectMatrix" ("Id", "Description", "DisconnectSize", "ComponentType", "FeatureCodePrimary1", "FeatureValuePrimary1", "FeatureCodePrimary2", "FeatureValuePrimary2", "FeatureCodeSecondary1", "FeatureValueSecondary1", "FeatureCodeSecondary2", "FeatureValueSecondary2", "Gen", "BoxSize", "Size", "Voltage", "ConditionString", "FsType") VALUES
+ (1, 'Power terminal block, 200 A', 200, 3, 'F13A', '0', '', '', 'F13A', '0', '', '', 'RN', '', '', '', '', 'Rooftop2FS'),
+ (2, 'Non-fused disconnect switch, 150 A', 150, 2, 'F13A', 'A', '', '', 'F13A', 'A', '', '', 'RN', '', '', '', '', 'Rooftop2FS'),
+ (3, 'Circuit breaker, 100 A', 100, 0, 'F13A', 'B', '', '', 'F13A', 'B', '', '', 'RN', '', '', '', '', 'Rooftop2FS');

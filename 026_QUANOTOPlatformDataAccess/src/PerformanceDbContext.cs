@@ -117,6 +117,9 @@ public class PerformanceDbContext(DbContextOptions options) : DbContext(options)
 
     protected override void OnModelCreating(ModelBuilder modelBuilder)
     {
+        // Rows are read through the setters, which some entities use to fill derived members
+        // (CompressorDefinition.CompressorType, parsed point lists).
+        modelBuilder.UsePropertyAccessMode(PropertyAccessMode.PreferProperty);
         // Lookup tables that no set reads but the catalogue holds.
         modelBuilder.Entity<CompressorTypeDefinition>();
         modelBuilder.Entity<MotorTypeDefinition>();

@@ -1,4 +1,3 @@
-using QUANOTO.Features.FeatureMasterImplementation.Interfaces;
 using System.Data;
 using QUANOTO.Connection;
 

@@ -1,10 +1,7 @@
-using QUANOTO.Features.FeatureMasterImplementation.DAL;
-using QUANOTO.Features.FeatureMasterImplementation.Repositories;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Ecat.Orders.Data.Objects;
 using System.Linq;
 using static QUANOTO.Ecat.Orders.Data.Objects.UnitSpaAvailableResponse;
-using QUANOTO.FeatureConditioning;
 
 namespace QUANOTO.Ecat.Orders.Data
 {

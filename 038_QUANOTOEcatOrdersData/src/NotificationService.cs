@@ -2,7 +2,7 @@ using QUANOTO.Domain.Extension;
 using QUANOTO.Setting;
 using QUANOTO.SignalRCore.Shared;
 using QUANOTO.Ecat.Domain.Objects;
-using QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
+using static QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
 using System;
 
 namespace QUANOTO.Ecat.Orders.Data

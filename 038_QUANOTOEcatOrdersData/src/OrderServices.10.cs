@@ -1,3 +1,4 @@
+using QUANOTO.Utility.Objects.Objects;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -349,7 +350,7 @@ namespace QUANOTO.Ecat.Orders.Data
             }
             catch (Exception ex)
             {
-                Objects.EcatWindowsBinder.FileLogger.LogError(ex.Message, string.Format("Failure attempting to update {0} and LastModifiedDate for table {1}", guidColumn, tableName) , "UpdateTableNewGuids - Update Failure");
+                EcatWindowsBinder.FileLogger.LogError(ex.Message, string.Format("Failure attempting to update {0} and LastModifiedDate for table {1}", guidColumn, tableName) , "UpdateTableNewGuids - Update Failure");
 
             }
           

@@ -95,7 +95,7 @@ namespace QUANOTO.Ecat.Orders.Data
                                 isAllGood = orderConn.ExecuteNonQuery(sql,
                                                                             DataServices.CreateOleDbParameter("@newRevisionGuid", newRevisionGuid),
                                                                             DataServices.CreateOleDbParameter("@priGuid", r.NewTableGuid),
-                                                                            DataServices.CreateOleDbParameter("@priGuid", "r.NewOdGuid"),
+                                                                            DataServices.CreateOleDbParameter("@newOdGuid", r.NewOdGuid),
                                                                             DataServices.CreateOleDbParameter("@prePriGuid", r.PreviousTableGuid),
                                                                             DataServices.CreateOleDbParameter("@orderGuid", orderGuid)) >= 0 ? true : false;
                                 break;

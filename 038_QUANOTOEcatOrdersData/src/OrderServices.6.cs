@@ -8,7 +8,10 @@ using QUANOTO.Domain.Extension;
 using QUANOTO.Ecat.Orders.Data.Objects;
 using QUANOTO.Ecat.Orders.Data.OrderService;
 using QUANOTO.Utility.Objects.Methods;
-using QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
+using static QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
+using OrderHeader = QUANOTO.Ecat.Orders.Data.OrderService.OrderHeader;
+using OrderDetail = QUANOTO.Ecat.Orders.Data.OrderService.OrderDetail;
+using SpecialInfo = QUANOTO.Ecat.Orders.Data.OrderService.SpecialInfo;
 
 namespace QUANOTO.Ecat.Orders.Data
 {

@@ -1,3 +1,4 @@
+using QUANOTO.Utility.Objects.Objects;
 using QUANOTO.Connection;
 using QUANOTO.Domain.Extension;
 using QUANOTO.Utility.Objects;
@@ -51,7 +52,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     if (execRslt < 0)
                     {
                         generatedQuery = DataServices.GetGeneratedQuery(kvQuery.Key, kvQuery.Value);
-                        Objects.EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
+                        EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
                     }
                 }
                 else
@@ -62,7 +63,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     if (execRslt < 0)
                     {
                         generatedQuery = DataServices.GetGeneratedQuery(kvQuery.Key, kvQuery.Value);
-                        Objects.EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
+                        EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
                     }
                 }
             }
@@ -98,7 +99,7 @@ namespace QUANOTO.Ecat.Orders.Data
                             if (execRslt < 0)
                             {
                                 generatedQuery = DataServices.GetGeneratedQuery(query.Key, query.Value);
-                                Objects.EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
+                                EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
                             }
                         });
                     }
@@ -115,7 +116,7 @@ namespace QUANOTO.Ecat.Orders.Data
                         if (execRslt < 0)
                         {
                             generatedQuery = DataServices.GetGeneratedQuery(kvQuery.Key, kvQuery.Value);
-                            Objects.EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
+                            EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
                         }
                     }
                 }
@@ -137,7 +138,7 @@ namespace QUANOTO.Ecat.Orders.Data
                         if (execRslt < 0)
                         {
                             generatedQuery = DataServices.GetGeneratedQuery(kvQuery.Key, kvQuery.Value);
-                            Objects.EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
+                            EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
                         }
                     }
                     else
@@ -151,7 +152,7 @@ namespace QUANOTO.Ecat.Orders.Data
                         if (execRslt < 0)
                         {
                             generatedQuery = DataServices.GetGeneratedQuery(kvQuery.Key, kvQuery.Value);
-                            Objects.EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
+                            EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
                         }
                     }
                 });
@@ -171,7 +172,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     if (execRslt < 0)
                     {
                         generatedQuery = DataServices.GetGeneratedQuery(kvQuery.Key, kvQuery.Value);
-                        Objects.EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
+                        EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
                     }
                 }
                 else
@@ -184,7 +185,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     if (execRslt < 0)
                     {
                         generatedQuery = DataServices.GetGeneratedQuery(kvQuery.Key, kvQuery.Value);
-                        Objects.EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
+                        EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
                     }
                 }
             }
@@ -212,7 +213,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     if (execRslt < 0)
                     {
                         generatedQuery = DataServices.GetGeneratedQuery(kvQuery.Key, kvQuery.Value);
-                        Objects.EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
+                        EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
                     }
                 }
                 else
@@ -225,7 +226,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     if (execRslt < 0)
                     {
                         generatedQuery = DataServices.GetGeneratedQuery(kvQuery.Key, kvQuery.Value);
-                        Objects.EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
+                        EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
                     }
                 }
             }
@@ -247,7 +248,7 @@ namespace QUANOTO.Ecat.Orders.Data
                         if (execRslt < 0)
                         {
                             generatedQuery = DataServices.GetGeneratedQuery(kvQuery.Key, kvQuery.Value);
-                            Objects.EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
+                            EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
                         }
                     }
                     else
@@ -262,7 +263,7 @@ namespace QUANOTO.Ecat.Orders.Data
                         if (execRslt < 0)
                         {
                             generatedQuery = DataServices.GetGeneratedQuery(kvQuery.Key, kvQuery.Value);
-                            Objects.EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
+                            EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
                         }
                     }
                 });
@@ -288,7 +289,7 @@ namespace QUANOTO.Ecat.Orders.Data
                         if (execRslt < 0)
                         {
                             generatedQuery = DataServices.GetGeneratedQuery(kvQuery.Key, kvQuery.Value);
-                            Objects.EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
+                            EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
                         }
                     }
                     else
@@ -303,7 +304,7 @@ namespace QUANOTO.Ecat.Orders.Data
                         if (execRslt < 0)
                         {
                             generatedQuery = DataServices.GetGeneratedQuery(kvQuery.Key, kvQuery.Value);
-                            Objects.EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
+                            EcatWindowsBinder.ErrorHandler.LogError(new Exception(generatedQuery), "Download order queue error", "DonwloadQueueError");
                         }
                     }
                 });

@@ -11,7 +11,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
+using static QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
 
 namespace QUANOTO.Ecat.Orders.Data
 {
@@ -81,7 +81,7 @@ namespace QUANOTO.Ecat.Orders.Data
             {
                 // The export file starts as a copy of the template, so its tables and columns
                 // decide what gets exported.
-                var sourcepath = String.Format(@"{0}\{1}", SettingHelper.GetEcat4Location(), "aaonexp.aon");
+                var sourcepath = Path.Combine(SettingHelper.GetEcat4Location(), "aaonexp.aon");
                 System.IO.File.Copy(sourcepath, aefPath, true);
 
                 using (IDbConnection aefConnection = DataServices.CreateAccessConnection(aefPath, SettingHelper.GetWorkgroupLocation()))
@@ -100,7 +100,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     File.Delete(aefPath);
                 }
 
-                MessageBox.Show("Export failed: " + ex.Message);
+                ErrorHandler.PresentMessage("Export failed: " + ex.Message);
             }
         }
 

@@ -1,6 +1,6 @@
 using QUANOTO.Ecat.Orders.Data.RepService;
 using QUANOTO.Setting;
-using QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
+using static QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
 using System.Collections.Generic;
 
 namespace QUANOTO.Ecat.Orders.Data

@@ -226,7 +226,7 @@ namespace QUANOTO.Ecat.Orders.Data
             }
             catch (IOException ex)
             {
-                MessageBox.Show("Error opening schedule spreadsheet\r\n\n" + ex.Message);
+                QUANOTO.Utility.Objects.Objects.EcatWindowsBinder.ErrorHandler.PresentMessage("Error opening schedule spreadsheet\r\n\n" + ex.Message);
             }
             catch (System.Exception ex)
             {

@@ -1,3 +1,4 @@
+using QUANOTO.Utility.Objects.Objects;
 using QUANOTO.Connection;
 using QUANOTO.Domain;
 using QUANOTO.Ecat.Domain;
@@ -173,7 +174,7 @@ namespace QUANOTO.Ecat.Orders.Data
             // old columns are written.
             if (!DataServices.CreateDataTable("SELECT * FROM [SpecialInfo]", ConnectionGroup.OrderConnection).Columns.Contains("TitleType"))
             {
-                Objects.EcatWindowsBinder.ErrorHandler.LogError(new DataMisalignedException(), "The spa table is of the old format.", "Spa Services - Save Spa");
+                EcatWindowsBinder.ErrorHandler.LogError(new DataMisalignedException(), "The spa table is of the old format.", "Spa Services - Save Spa");
                 // Receives the unitId already resolved from -9999, so the old path attaches to the
                 // same unit.
                 SaveSpaOld(desc, price, number, jobId, unitId);

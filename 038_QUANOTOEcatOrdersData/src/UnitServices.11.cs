@@ -1,22 +1,12 @@
-using QUANOTO.Ecat.Domain.Extension;
 using QUANOTO.Ecat.Domain.Objects;
-using QUANOTO.Ecat.Nameplate;
-using QUANOTO.Ecat.Orders.Domain.Objects;
-using QUANOTO.Ecat.SystemPerformance.DAC;
 using QUANOTO.Connection;
 using QUANOTO.Domain.Enums;
 using QUANOTO.Domain.Extension;
 using QUANOTO.Domain.Objects;
 
-using QUANOTO.Features.FeatureConditioning.Objects;
-using QUANOTO.Features.FeatureMasterImplementation.Service;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Nameplate.Data;
-using QUANOTO.Nameplate.Objects;
 using QUANOTO.Setting;
-using QUANOTO.UnitRatings;
 using QUANOTO.Utility.Data;
-using QUANOTO.Utility.Objects.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -25,14 +15,10 @@ using System.Data.OleDb;
 using QUANOTO.Ecat.Domain.Enums;
 using System.Text;
 using QUANOTO.Calculations.Domain.Objects.Fluids;
-using QUANOTO.Ecat.Orders.Data.Features;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
-using QUANOTO.Features.FeatureConditioning.Services;
-using QUANOTO.Utility.Objects.Objects;
 using System.Threading;
 using Newtonsoft.Json.Linq;
-using QUANOTO.SignalRCore.Shared.Constants;
 
 namespace QUANOTO.Ecat.Orders.Data
 {
@@ -43,6 +29,7 @@ namespace QUANOTO.Ecat.Orders.Data
 
         #region DataAccess
 
+using QUANOTO.Utility.Objects.Objects;
 		public static void AddChiller(Unit unit)
         {
             var fs = (ChillerUnitFeatureString)unit.FsString;

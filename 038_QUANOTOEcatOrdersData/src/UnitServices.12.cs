@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using System.Drawing;
 using System.Linq;
 using QUANOTO.Calculations.Domain.Objects.Fluids;
-using QUANOTO.Compressors;
 using QUANOTO.Connection;
 using QUANOTO.Domain.Dtos;
 using QUANOTO.Domain.Enums;
@@ -13,18 +12,15 @@ using QUANOTO.Domain.Extension;
 using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.Ecat.Dal.Repositories;
-using QUANOTO.FeatureConditioning;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Piping;
 using QUANOTO.RefrigerantProperties;
-using QUANOTO.UnitRatings;
 using QUANOTO.Utility.Data;
 using QUANOTO.Utility.Objects.Methods;
-using QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
 using System.Windows.Forms;
 
 namespace QUANOTO.Ecat.Orders.Data
 {
+using static QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
     public partial class UnitServices
     {
         #region Get Performance Constraints 

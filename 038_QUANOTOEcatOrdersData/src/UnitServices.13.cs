@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using QUANOTO.Calculations.Domain.Objects.Maths.Objects;
-using QUANOTO.Compressors;
 using QUANOTO.Connection;
 using QUANOTO.Domain.Dtos;
 using QUANOTO.Domain.Enums;
@@ -12,15 +11,12 @@ using QUANOTO.Domain.Extension;
 using QUANOTO.Domain.Objects.Maths;
 using QUANOTO.Ecat.Domain.Model;
 using QUANOTO.Ecat.Domain.Objects;
-using QUANOTO.Ecat.WinForms.Objects;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Nameplate.Objects;
-using QUANOTO.Piping;
-using QUANOTO.UnitRatings;
 using QUANOTO.Utility.Objects.Methods;
 
 namespace QUANOTO.Ecat.Orders.Data
 {
+using QUANOTO.UnitRatings;
     public partial class UnitServices
     {
         /// <summary>

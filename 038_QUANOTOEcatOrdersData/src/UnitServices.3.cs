@@ -1,11 +1,9 @@
 using QUANOTO.Calculations.Domain.Objects.Fluids;
-using QUANOTO.Compressors;
 using QUANOTO.Domain.Enums;
 using QUANOTO.Domain.Extension;
 using QUANOTO.Domain.Objects.Maths;
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.FeatureStrings;
-using QUANOTO.UnitRatings;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,35 +1,12 @@
 using System;
 using System.Data;
 using QUANOTO.Domain.Interfaces;
-using QUANOTO.Domain.Paths;
 using QUANOTO.Domain;
-using QUANOTO.Ecat.Orders.Core;
-using System.Web.Services;
-using QUANOTO.Ecat.SystemPerformance.Data.Services;
 using System.Linq;
-using QUANOTO.Orders.Domain;
 using QUANOTO.Utility.Objects;
-using QUANOTO.Domain.Assembly;
-using QUANOTO.Ecat.SystemPerformance.Core;
-using CoilSelectService;
 using QUANOTO.Domain.Enums;
-using QUANOTO.Psychrometrics;
 using QUANOTO.Domain.Extension;
-using QUANOTO.UnitRatings;
-using QUANOTO.Ecat.DTO.Order;
-using QUANOTO.Utility.Services;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Ecat.Domain.Order;
-using QUANOTO.UnitRatings.Coils;
-using QUANOTO.Domain.Selection;
-using QUANOTO.Setting.Services;
-using QUANOTO.Nameplate.Interface;
-using QUANOTO.Nameplate.Objects;
-using static QUANOTO.Ecat.Orders.Data.DBCommon;
-using QUANOTO.UnitRatings.Domain;
-using QUANOTO.Utility.Data.EntityFramework;
-using QUANOTO.Ecat.Orders.DTO.Order;
-using QUANOTO.UnitRatings.Interface;
 
 namespace QUANOTO.Ecat.Orders.Data
 {

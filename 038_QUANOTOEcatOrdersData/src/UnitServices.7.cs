@@ -1,6 +1,6 @@
 using QUANOTO.Connection;
 using QUANOTO.Ecat.Domain.Objects;
-using QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
+using static QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
 using System;
 using System.Collections.Generic;
 using System.Data;

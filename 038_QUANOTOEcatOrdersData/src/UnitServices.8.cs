@@ -1,3 +1,4 @@
+using QUANOTO.Utility.Objects.Objects;
 using QUANOTO.Connection;
 using QUANOTO.Domain.Extension;
 using QUANOTO.Ecat.Domain.Objects;
@@ -413,7 +414,7 @@ Where [JobID] = @JobID AND [ItemNo] = @ItemNo;";
 						{
 								// On failure nothing is thrown to the caller. The error is logged
 								// and shown to the user, and the method returns normally.
-								Objects.EcatWindowsBinder.ErrorHandler.LogAndPresentError(new Exception($"An error has occurred while inserting the unit."), $"An error has occurred while inserting the unit.", $"Save Unit Failed");
+								EcatWindowsBinder.ErrorHandler.LogAndPresentError(new Exception($"An error has occurred while inserting the unit."), $"An error has occurred while inserting the unit.", $"Save Unit Failed");
 						}
 				}
 

@@ -9,9 +9,8 @@ using System.Data;
 using System.Data.OleDb;
 using System.Linq;
 using QUANOTO.Domain;
-using QUANOTO.Piping;
-using QUANOTO.UnitRatings;
 using QUANOTO.Domain.Extension;
+using QUANOTO.UnitRatings;
 using System.Windows.Forms;
 
 namespace QUANOTO.Ecat.Orders.Data

@@ -76,7 +76,7 @@ namespace QUANOTO.Platform.Reporting {
             PerformanceValues.OutputUnitSystem = PerformanceValuesOutputUnitSystem.Unlabeled_Internal;
             // Read only after the unit system is switched, so the value parses as a plain number
             // in feet.
-            Altitude_ft = double.Parse(PerformanceValues.GetValue(ReportDictionaryJobInformation.AltitudeFt));
+            Altitude_ft = double.Parse(PerformanceValues.GetValue(ReportDictionaryJobInformation.Altitude));
             // 2000 ft and above counts as high altitude.
             IsHighAltitude = Altitude_ft >= 2000;
             // A request counts as split only when both feature strings are present.

@@ -1,9 +1,6 @@
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using Serilog;
 using DomainEnums = QUANOTO.Ecat.Domain.Enums;
-using GlobalUnit = QUANOTO.Unit.UnitModel;
-using Globals = QUANOTO.Ecat.Domain.Globals;
-using UnitModel = QUANOTO.Unit.UnitModel;
 
 namespace QUANOTO.Ecat.Reporting
 {

@@ -1,5 +1,6 @@
 using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DataAccess.Repository.Models.Domain;
+using QUANOTO.DataAccess.Repository.Enums;
 using System;
 
 namespace QUANOTO.Ecat.Reporting

@@ -6,6 +6,7 @@ using Telerik.Reporting.Drawing;
 using QUANOTO.FeatureStrings;
 
 namespace QUANOTO.Ecat.Reporting;
+using Unit = Telerik.Reporting.Drawing.Unit;
 
 /// <summary>
 /// Lays out a feature string as a grid of rotated category ids above option characters; any other

@@ -3,7 +3,6 @@ using QUANOTO.DataAccess.Models;
 using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.FeatureStrings;
-using QUANOTO.FeatureStrings.Extensions;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.UnitControls;
@@ -13,7 +12,6 @@ using System.Diagnostics;
 
 using Static = QUANOTO.Ecat.Reporting.ReportingService;
 using System.Linq;
-using QUANOTO.FeatureConditioning;
 using QUANOTO.Ecat.Reporting;
 using QUANOTO.Unit.Services;
 
@@ -339,19 +337,19 @@ namespace QUANOTO.Ecat.Reporting
 
         if (null != fs)
         {
-          this.SupplyFan = new UnitFanDetail(FanType.SF, fs);
+          this.SupplyFan = new UnitFanDetail(FanType.Supply, fs);
           this.HasSupplyAirFan = true;
         }
 
         if (null != fr)
         {
-          this.ReturnFan = new UnitFanDetail(FanType.RF, fr);
+          this.ReturnFan = new UnitFanDetail(FanType.Return, fr);
           this.HasReturnAirFan = true;
         }
 
         if (null != fe)
         {
-          this.ExhaustFan = new UnitFanDetail(FanType.EF, fe);
+          this.ExhaustFan = new UnitFanDetail(FanType.Exhaust, fe);
           this.HasExhaustAirFan = true;
         }
       }
@@ -367,10 +365,10 @@ namespace QUANOTO.Ecat.Reporting
 
         List<OperatingCondition> operatingConditions = Static.Deserialize<List<OperatingCondition>>(od.OperatingConditions);
 
-        // First throws when no CompleteSystem condition exists. It also fails if the operating
+        // First throws when no cooling condition exists. It also fails if the operating
         // conditions deserialize to null.
         OperatingCondition occ =
-          operatingConditions.First(c => c.OperatingMode == UnitOperationMode.CompleteSystem);
+          operatingConditions.First(c => c.OperatingMode == UnitOperationMode.Cooling);
 
         this.UnitSupplyFanAirflow = $"{occ.MixedAirStreamPoint.StandardVolumetricFlowRate:f0}";
         this.UnitSupplyFanExternalStaticPressure = $"{occ.ESPSupply:0.0#} in. w.g.";

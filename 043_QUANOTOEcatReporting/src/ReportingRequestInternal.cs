@@ -156,27 +156,27 @@ namespace QUANOTO.Ecat.Reporting
             PlatformTypes = new(8);
 
             if (NeedsUnitRating)
-                _ = PlatformTypes.Add(Platform.Reporting.ReportType.Unit);
+                _ = PlatformTypes.Add(Platform.Reporting.ReportType.UnitRating);
 
             // Energy recovery, line sizing, heat pump and A2L reports are added only for Internal
             // and Developer roles; unit and blower ratings go to everyone.
             if (UserInformation.IsInternal)
             {
                 if (NeedsEnergyRecoveryRating)
-                    _ = PlatformTypes.Add(Platform.Reporting.ReportType.EnergyRecovery);
+                    _ = PlatformTypes.Add(Platform.Reporting.ReportType.EnergyRecoveryRating);
 
                 if (NeedsSplitSystemLineSizing)
                     _ = PlatformTypes.Add(Platform.Reporting.ReportType.SplitSystemLineSizing);
 
                 if (NeedsHeatPumpTable)
-                    _ = PlatformTypes.Add(Platform.Reporting.ReportType.HeatPump);
+                    _ = PlatformTypes.Add(Platform.Reporting.ReportType.HeatPumpTable);
 
                 if (NeedsA2LRequirements)
                     _ = PlatformTypes.Add(Platform.Reporting.ReportType.A2LRequirements);
             }
 
             if (NeedsBlowerRating)
-                _ = PlatformTypes.Add(Platform.Reporting.ReportType.Blower);
+                _ = PlatformTypes.Add(Platform.Reporting.ReportType.BlowerRating);
 
             // Controls details are needed whenever feature string details are, so a submittal or
             // worksheet also loads them.

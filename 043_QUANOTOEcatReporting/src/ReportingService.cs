@@ -6,6 +6,7 @@ using Microsoft.Extensions.Logging;
 using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.DataAccess.Repository.Factories;
 using QUANOTO.DataAccess.Repository.Interfaces;
+using QUANOTO.DataAccess.Repository.Enums;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain.Enum;
@@ -15,7 +16,6 @@ using QUANOTO.Unit.Services;
 using QUANOTO.Unit.Services.Factories;
 using QUANOTO.Unit.Services.Interfaces;
 
-using OrderModel = QUANOTO.Platform.Reporting.OrderModel;
 using PlatformReporting = QUANOTO.Platform.Reporting;
 
 namespace QUANOTO.Ecat.Reporting;
@@ -537,8 +537,8 @@ public class ReportingService
                 EcatVersionNumber = od.Parent.AppVersion
             };
 
-            var suctionLineFlow = SplitSystemSuctionLineFlow.Undefined;
-            // Suction flow stays Undefined when there is no line sizing data or when
+            var suctionLineFlow = SplitSystemSuctionLineFlow.NotSet;
+            // Suction flow stays NotSet when there is no line sizing data or when
             // IsSuctionFlowUp is null.
             if(!string.IsNullOrWhiteSpace(od.OrderDetail.LineSizeData))
             {

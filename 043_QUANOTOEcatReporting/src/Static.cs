@@ -44,9 +44,25 @@ internal static class Static
 
     /// <summary>
     /// Template text keyed by file name. It has to be filled before Templates.LoadFromXml runs, or
-    /// that call throws.
+    /// that call throws; it is read from the assembly's embedded resources when the class loads.
     /// </summary>
-    internal static Dictionary<string, string> Resources;
+    internal static Dictionary<string, string> Resources = LoadResources();
+
+    /// <summary>
+    /// The embedded templates and settings, each embedded under its own file name (such as
+    /// "OrderForm.trdx" or "appsettings.json"), read through the <see cref="ResourceLoader"/>.
+    /// </summary>
+    private static Dictionary<string, string> LoadResources()
+    {
+        var loader = new ResourceLoader();
+        var resources = new Dictionary<string, string>();
+        foreach (string name in typeof(Static).Assembly.GetManifestResourceNames())
+        {
+            var result = loader.Load(name);
+            if (result.HasContents) resources[name] = System.Text.Encoding.UTF8.GetString(result.Contents);
+        }
+        return resources;
+    }
 
     internal const string ACCESSORY = "Accessory";
     internal const string CURB = "Curb";

@@ -5,8 +5,6 @@ using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.FeatureStrings;
 using DomainEnums = QUANOTO.Ecat.Domain.Enums;
-using GlobalUnit = QUANOTO.Unit.UnitModel;
-using UnitModel = QUANOTO.Unit.UnitModel;
 
 namespace QUANOTO.Ecat.Reporting
 {
@@ -49,11 +47,11 @@ namespace QUANOTO.Ecat.Reporting
             // Only fans present on the line are added, so lookups by FanType need ContainsKey or
             // TryGetValue.
             if (od.SupplyFan is UnitFanDetail)
-                Fans[FanType.SupplyFan] = od.SupplyFan;
+                Fans[FanType.Supply] = od.SupplyFan;
             if (od.ReturnFan is UnitFanDetail)
-                Fans[FanType.ReturnFan] = od.ReturnFan;
+                Fans[FanType.Return] = od.ReturnFan;
             if (od.ExhaustFan is UnitFanDetail)
-                Fans[FanType.ExhaustFan] = od.ExhaustFan;
+                Fans[FanType.Exhaust] = od.ExhaustFan;
 
             // SPAs
             Spas = od.OrderDetail.SpecialInfoRecs.Select(s => new SpaDetail(s)).ToList();

@@ -509,7 +509,7 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
     private void CalculatePerformanceOff(Enum.UnitOperationMode operatingMode)
     {
         // When the unit is off, leaving air copies entering air, and the coils are still run in
-        // cooling so their air-side values, such as pressure drop, are current.
+        // the mode so their air-side values, such as pressure drop, are current.
         AirStreamLeavingIndoorHeatExchanger = new AirStreamPoint(AirStreamEnteringIndoorHeatExchanger);
         if (IsMassFlowSystemBalance)
         {
@@ -521,7 +521,7 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
         }
         foreach (IHeatExchangerAirToRefrigerant indoorHeatExchanger in IndoorHeatExchangers)
         {
-            indoorHeatExchanger.CalculatePerformance(Enum.UnitOperationMode.Cooling);
+            indoorHeatExchanger.CalculatePerformance(operatingMode);
         }
         IndoorCapacityLatent_btuHOUR = 0.0;
         IndoorCapacitySensible_btuHOUR = 0.0;

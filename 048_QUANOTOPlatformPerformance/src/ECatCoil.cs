@@ -425,7 +425,7 @@ internal class ECatCoil {
 				LeavingAirDB_F = (CapacityTotal_btuHR / (60 * mn_Density * n_cpa * Airflow_ACFM)) + EnteringAirDB_F;
 				Wb = entering.Grains_grainsLBM;
 				// Humidity ratio is carried unchanged from entering to leaving air.
-				PsychrometricPoint LvgAir = new(PsychrometricInputs.DryBulb, LeavingAirDB_F, Wb, Altitude_ft);
+				PsychrometricPoint LvgAir = new(PsychrometricInputs.DryBulb_Grains, LeavingAirDB_F, Wb, Altitude_ft);
 				LeavingAirWB_F = LvgAir.WetBulb_F;
 			}
 		}

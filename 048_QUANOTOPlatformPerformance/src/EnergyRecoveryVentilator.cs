@@ -212,7 +212,7 @@ namespace QUANOTO.Platform.Performance
         /// </summary>
         static EnergyRecoveryVentilator()
         {
-            var uri = new UriBuilder(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            var uri = new UriBuilder(new Uri(System.Reflection.Assembly.GetExecutingAssembly().Location));
             // UriBuilder turns the location into an escaped URI path, so characters such as spaces
             // come back as %20 and must be unescaped before use as a file path.
             string path = Uri.UnescapeDataString(uri.Path);

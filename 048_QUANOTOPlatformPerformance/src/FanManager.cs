@@ -338,7 +338,7 @@ namespace QUANOTO.Platform.Performance
                         rpmError = FanErrorCode.AirFlowPerFanExceedsFreeDelivery;
                         fanRPM_current = 0d;
                     }
-                    if (airflow_current > sourceDataFan.StaticPressureBaseMaxPoint.Airflow_cfm)
+                    if (airflow_current < sourceDataFan.StaticPressureBaseMaxPoint.Airflow_cfm)
                     {
                         rpmError = FanErrorCode.AirFlowPerFanExceedsMax;
                         if (double.IsNaN(fanRPM_current) || fanRPM_current <= 0)

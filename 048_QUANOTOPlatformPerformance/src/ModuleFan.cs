@@ -118,7 +118,7 @@ namespace QUANOTO.Platform.Performance
         internal override void UpdateOperatingConditions(Domain.Objects.OperatingCondition oc)
         {
             // these property are for E4 compatibility
-            if (Type == ModuleTypeEnum.SupplyFan
+            if (Type is ModuleTypeEnum.SupplyFan or ModuleTypeEnum.DrawThroughSupplyFan or ModuleTypeEnum.BlowThroughSupplyFan
                 || Type == ModuleTypeEnum.ReturnFan)
             {
                 // Only supply and return fans take these values; the outside-unit drop is set from

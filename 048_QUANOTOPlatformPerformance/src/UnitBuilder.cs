@@ -29,6 +29,11 @@ internal abstract class UnitBuilder(QUANOTO.Platform.Performance.Unit.UnitManage
     internal static readonly System.Collections.Immutable.ImmutableList<QUANOTO.Platform.Domain.Enum.ModuleTypeEnum> FanModuleTypes = [
         QUANOTO.Platform.Domain.Enum.ModuleTypeEnum.DownblastPlenumFan,
         QUANOTO.Platform.Domain.Enum.ModuleTypeEnum.PlugFan,
-        QUANOTO.Platform.Domain.Enum.ModuleTypeEnum.RaupFan
+        QUANOTO.Platform.Domain.Enum.ModuleTypeEnum.RaupFan,
+        // The types ModuleService gives the supply, return and exhaust fans it builds.
+        QUANOTO.Platform.Domain.Enum.ModuleTypeEnum.BlowThroughSupplyFan,
+        QUANOTO.Platform.Domain.Enum.ModuleTypeEnum.DrawThroughSupplyFan,
+        QUANOTO.Platform.Domain.Enum.ModuleTypeEnum.ReturnAirFan,
+        QUANOTO.Platform.Domain.Enum.ModuleTypeEnum.ExhaustAirFan
     ];
 }

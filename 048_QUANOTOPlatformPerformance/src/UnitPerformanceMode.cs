@@ -861,6 +861,22 @@ internal sealed class UnitPerformanceMode
                 case ModuleTypeEnum.ERV:
                 case ModuleTypeEnum.Heater:
                 case ModuleTypeEnum.Preheat:
+                // The types ModuleService creates the openings, filters, supply fans, mixing
+                // sections, DX package, outside air preheat and cooling coil under.
+                case ModuleTypeEnum.Opening:
+                case ModuleTypeEnum.Return_Air_Opening:
+                case ModuleTypeEnum.Supply_Air_Opening:
+                case ModuleTypeEnum.Exhaust_Air_Opening:
+                case ModuleTypeEnum.Filter_Section:
+                case ModuleTypeEnum.Filter_Coil_Section:
+                case ModuleTypeEnum.Final_Filter_Section:
+                case ModuleTypeEnum.Blow_Thru_Supply_Fan:
+                case ModuleTypeEnum.Draw_Thru_Supply_Fan:
+                case ModuleTypeEnum.Economizer:
+                case ModuleTypeEnum.FakeEconomizer:
+                case ModuleTypeEnum.ReturnOrMixedAirBypass:
+                case ModuleTypeEnum.SupplyAirHeating_OA:
+                case ModuleTypeEnum.Cooling:
                     module.UpdateOperatingConditions(oc);
                     break;
                 case ModuleTypeEnum.ExhaustFan:
@@ -880,6 +896,9 @@ internal sealed class UnitPerformanceMode
                     }
                     break;
                 case ModuleTypeEnum.DivertingAir:
+                case ModuleTypeEnum.ExhaustAirDiverting:
+                case ModuleTypeEnum.ReturnAirBypassDiverting:
+                case ModuleTypeEnum.MixedAirBypassDiverting:
                     if (module is ModuleDivertingAir md)
                     {
                         // This back calculates what the diverting damper percentages would be based off the Mix Air and OA AirSteam flow rates.
@@ -934,6 +953,8 @@ internal sealed class UnitPerformanceMode
             {
                 case ModuleTypeEnum.SupplyFan:
                 case ModuleTypeEnum.PackagedSupplyFan:
+                case ModuleTypeEnum.Blow_Thru_Supply_Fan:
+                case ModuleTypeEnum.Draw_Thru_Supply_Fan:
                     output.SupplyAirFan = module as ModuleFanOutput;
                     break;
                 case ModuleTypeEnum.ReturnFan:

@@ -158,8 +158,9 @@ namespace QUANOTO.Connection
         {
             IDbCommand cmd = _idbConnection.CreateCommand();
             // Commands made while a transaction is open are enlisted in it; without this, SQL
-            // Server rejects commands on a connection that has a pending local transaction.
-            if (_transaction != null)
+            // Server rejects commands on a connection that has a pending local transaction. A
+            // transaction committed or rolled back through its own object has no connection left.
+            if (_transaction != null && _transaction.Connection != null)
             {
                 cmd.Transaction = _transaction;
             }

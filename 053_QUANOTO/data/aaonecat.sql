@@ -100,3 +100,181 @@ INSERT INTO Motors_Definitions (Id, MotorID, VoltageCode, Efficiency, Amps_FullL
   (1, 'M-10-1800', '3;4', 91.7, 13.0, 81.0, 12.0, 60, 10, 7.46, 3, 1800, 460, 300, 2000, 180, 0.5, '215T'),
   (2, 'M-10-1800', '5', 91.7, 10.4, 65.0, 9.6, 60, 10, 7.46, 3, 1800, 575, 300, 2000, 180, 0.5, '215T'),
   (3, 'M-10-1800', '3', 90.2, 13.2, 82.0, 12.1, 60, 10, 7.46, 3, 1800, 460, 300, 2000, 182, 0.5, '215T');
+-- Unit services (issue 18): the packaged rooftop, the DX air handler and its condensing unit that
+-- the performance database ships (Rooftop2FS RN-016, CondensingUnitFS CF-002): their feature
+-- masters (one category per feature string position), defaults, supported sizes, price adders,
+-- fan, motor and VFD prices and the split pairing (a DOAS split, type 2).
+CREATE TABLE IF NOT EXISTS Version (Id INTEGER PRIMARY KEY, VersionNbr NUMERIC, UpdateDate TEXT, PriceVersionNbr TEXT, PriceVersionDate TEXT);
+INSERT INTO Version (Id, VersionNbr, UpdateDate, PriceVersionNbr, PriceVersionDate) VALUES (1, 6.2550, '2025-01-01', '2025.1', '2025-01-01');
+CREATE TABLE IF NOT EXISTS RNFeatureMaster (AttribNum INTEGER, AttribOption TEXT, Description TEXT, CatID TEXT, Category TEXT, IsAvailable INTEGER, Condition1 TEXT, Condition2 TEXT, Condition3 TEXT, Condition4 TEXT, Condition5 TEXT, Condition6 TEXT, Condition7 TEXT, Condition8 TEXT, Condition9 TEXT, Internal INTEGER DEFAULT 0, Rep INTEGER DEFAULT 1, Eng INTEGER DEFAULT 1, [001] NUMERIC, [002] NUMERIC, [003] NUMERIC, [004] NUMERIC, [005] NUMERIC, [006] NUMERIC, [007] NUMERIC, [008] NUMERIC, [009] NUMERIC, [010] NUMERIC, [011] NUMERIC, [013] NUMERIC, [014] NUMERIC, [015] NUMERIC, [016] NUMERIC, [017] NUMERIC, [018] NUMERIC, [020] NUMERIC, [025] NUMERIC, [026] NUMERIC, [030] NUMERIC, [031] NUMERIC, [040] NUMERIC, [050] NUMERIC, [060] NUMERIC, [070] NUMERIC, [055] NUMERIC, [065] NUMERIC, [075] NUMERIC, [090] NUMERIC, [105] NUMERIC, [120] NUMERIC, [130] NUMERIC, [140] NUMERIC, Setup_Charge NUMERIC DEFAULT 0, IsSelectableForSplit INTEGER DEFAULT 1);
+CREATE TABLE IF NOT EXISTS RQFeatureMaster (AttribNum INTEGER, AttribOption TEXT, Description TEXT, CatID TEXT, Category TEXT, IsAvailable INTEGER, Condition1 TEXT, Condition2 TEXT, Condition3 TEXT, Condition4 TEXT, Condition5 TEXT, Condition6 TEXT, Condition7 TEXT, Condition8 TEXT, Condition9 TEXT, Internal INTEGER DEFAULT 0, Rep INTEGER DEFAULT 1, Eng INTEGER DEFAULT 1, [001] NUMERIC, [002] NUMERIC, [003] NUMERIC, [004] NUMERIC, [005] NUMERIC, [006] NUMERIC, Setup_Charge NUMERIC DEFAULT 0, IsSelectableForSplit INTEGER DEFAULT 1);
+CREATE TABLE IF NOT EXISTS DisplayMaster_UnifiedCU ([Index] INTEGER PRIMARY KEY, CatID TEXT, SelectionCode TEXT, Description TEXT, Category TEXT, IsAvailable INTEGER, Condition1 TEXT, [002] NUMERIC, [003] NUMERIC, Setup_Charge NUMERIC DEFAULT 0);
+CREATE TABLE IF NOT EXISTS FeatureMasterFallbackOptions (Id INTEGER PRIMARY KEY, FsType TEXT, Gen TEXT, CatId TEXT, Option TEXT, ConditionString TEXT, Fallback TEXT);
+CREATE TABLE IF NOT EXISTS FeatureMasterWaterfallOptions (Id INTEGER PRIMARY KEY, FsType TEXT, Gen TEXT, CatId TEXT, Option TEXT, ConditionString TEXT, Waterfall TEXT);
+CREATE TABLE IF NOT EXISTS FeaturesRequirePerformance (Id INTEGER PRIMARY KEY, FsType TEXT, Gen TEXT, RequireFanSelection TEXT, RequirePerformanceTab TEXT, RequireHeatStaging TEXT);
+CREATE TABLE IF NOT EXISTS FeatureSelectorPrevention (Id INTEGER PRIMARY KEY, FsType TEXT, Gen TEXT, FeatureCode TEXT, Notes TEXT);
+CREATE TABLE IF NOT EXISTS FeaturesAffectingUnitLength (Id INTEGER PRIMARY KEY, FsType TEXT, Gen TEXT, Features TEXT);
+CREATE TABLE IF NOT EXISTS UnitFSDefault (Id INTEGER PRIMARY KEY, Gen TEXT, FSType TEXT, Title TEXT, FS TEXT, DetailedDesc TEXT, IsNewUnitDefault INTEGER DEFAULT 0, IsAvailableForSplits INTEGER DEFAULT 0);
+CREATE TABLE IF NOT EXISTS SplitFSDefault (Id INTEGER PRIMARY KEY, Gen TEXT, FSType TEXT, SplitUnitTypeId INTEGER, IsNewUnitDefault INTEGER DEFAULT 0, FS TEXT);
+CREATE TABLE IF NOT EXISTS SupportedUnits (Id INTEGER PRIMARY KEY, Gen TEXT, FSType TEXT, "Size" TEXT);
+CREATE TABLE IF NOT EXISTS Pricing_FanMotorSize (Id INTEGER PRIMARY KEY, FsType TEXT, Gen TEXT, FanType TEXT, FanMotorSizeCode TEXT, HorsePower NUMERIC);
+CREATE TABLE IF NOT EXISTS Pricing_FanMotor (Id INTEGER PRIMARY KEY, FsType TEXT, Gen TEXT, FanType TEXT, Condition TEXT, PriceType TEXT, PriceForSize_D NUMERIC, PriceForSize_E NUMERIC);
+CREATE TABLE IF NOT EXISTS Pricing_VFD (Id INTEGER PRIMARY KEY, FsType TEXT, Gen TEXT, Condition TEXT, MaxHorsePower NUMERIC, Price NUMERIC, AdditionalQtyPrice NUMERIC);
+INSERT INTO RNFeatureMaster (AttribNum, AttribOption, Description, CatID, Category, IsAvailable, [016], Setup_Charge, IsSelectableForSplit) VALUES
+  (10, 'RN', 'Generation RN', 'GEN', 'Generation', 1, 0, 0, 1),
+  (20, 'A', 'Major Revision A', 'MJREV', 'Major Revision', 1, 0, 0, 1),
+  (30, '016', 'Base unit', 'SIZE', 'Unit Size', 1, 42000, 0, 1),
+  (40, 'C', 'Series C', 'SERIES', 'Series', 1, 0, 0, 1),
+  (50, '0', 'Minor Revision 0', 'MNREV', 'Minor Revision', 1, 0, 0, 1),
+  (60, '3', 'Voltage 3', 'VOLTAGE', 'Voltage', 1, 0, 0, 1),
+  (70, '0', 'No heat', 'A1', 'Heating Type', 1, 0, 0, 1),
+  (71, 'F', 'Electric heat', 'A1', 'Heating Type', 1, 1850, 0, 1),
+  (80, 'A', 'Packaged DX', 'A2', 'Unit Configuration', 1, 0, 0, 0),
+  (81, 'P', 'DX air handler, split', 'A2', 'Unit Configuration', 1, 0, 0, 1),
+  (90, 'A', 'A3 A', 'A3', 'A3', 1, 0, 0, 1),
+  (100, '0', 'A4 0', 'A4', 'A4', 1, 0, 0, 1),
+  (110, '5', 'A5 5', 'A5', 'A5', 1, 0, 0, 1),
+  (120, '0', 'No economizer', 'B1', 'B1', 1, 0, 0, 1),
+  (121, 'A', 'Economizer', 'B1', 'B1', 1, 1420, 250, 1),
+  (130, '0', 'B2 0', 'B2', 'B2', 1, 0, 0, 1),
+  (140, '0', 'B3 0', 'B3', 'B3', 1, 0, 0, 1),
+  (150, '0', 'B4 0', 'B4', 'B4', 1, 0, 0, 1),
+  (160, '0', 'B5 0', 'B5', 'B5', 1, 0, 0, 1),
+  (170, '0', 'F1 0', 'F1', 'F1', 1, 0, 0, 1),
+  (180, '1', 'F2 1', 'F2', 'F2', 1, 0, 0, 1),
+  (190, '0', 'Supply Fan Quantity 0', 'F3A', 'Supply Fan Quantity', 1, 0, 0, 1),
+  (191, 'A', 'Two supply fans', 'F3A', 'Supply Fan Quantity', 1, 0, 0, 1),
+  (200, '0', 'Supply Fan VFDs 0', 'F3B', 'Supply Fan VFDs', 1, 0, 0, 1),
+  (201, 'A', 'One VFD per fan', 'F3B', 'Supply Fan VFDs', 1, 0, 0, 1),
+  (210, '0', 'F3C 0', 'F3C', 'F3C', 1, 0, 0, 1),
+  (220, '0', 'F3D 0', 'F3D', 'F3D', 1, 0, 0, 1),
+  (230, 'D', 'Supply Fan Motor D', 'F3E', 'Supply Fan Motor', 1, 0, 0, 1),
+  (240, 'E', 'F4A E', 'F4A', 'F4A', 1, 0, 0, 1),
+  (250, '0', 'F4B 0', 'F4B', 'F4B', 1, 0, 0, 1),
+  (260, '0', 'F4C 0', 'F4C', 'F4C', 1, 0, 0, 1),
+  (270, '0', 'F5A 0', 'F5A', 'F5A', 1, 0, 0, 1),
+  (280, '0', 'F5B 0', 'F5B', 'F5B', 1, 0, 0, 1),
+  (290, '0', 'F5C 0', 'F5C', 'F5C', 1, 0, 0, 1),
+  (300, '0', 'F5D 0', 'F5D', 'F5D', 1, 0, 0, 1),
+  (310, '0', 'F5E 0', 'F5E', 'F5E', 1, 0, 0, 1),
+  (320, '0', 'F6A 0', 'F6A', 'F6A', 1, 0, 0, 1),
+  (330, '0', 'F6B 0', 'F6B', 'F6B', 1, 0, 0, 1),
+  (340, '0', 'F6C 0', 'F6C', 'F6C', 1, 0, 0, 1),
+  (350, '0', 'F6D 0', 'F6D', 'F6D', 1, 0, 0, 1),
+  (360, '0', 'F6E 0', 'F6E', 'F6E', 1, 0, 0, 1),
+  (370, 'D', 'F7 D', 'F7', 'F7', 1, 0, 0, 1),
+  (380, 'A', 'F8 A', 'F8', 'F8', 1, 0, 0, 1),
+  (390, '0', 'F9A 0', 'F9A', 'F9A', 1, 0, 0, 1),
+  (400, '0', 'F9B 0', 'F9B', 'F9B', 1, 0, 0, 1),
+  (410, '0', 'F9C 0', 'F9C', 'F9C', 1, 0, 0, 1),
+  (420, '0', 'F9D 0', 'F9D', 'F9D', 1, 0, 0, 1),
+  (430, '0', 'F10A 0', 'F10A', 'F10A', 1, 0, 0, 1),
+  (440, '0', 'F10B 0', 'F10B', 'F10B', 1, 0, 0, 1),
+  (450, '0', 'F11A 0', 'F11A', 'F11A', 1, 0, 0, 1),
+  (460, '0', 'F11B 0', 'F11B', 'F11B', 1, 0, 0, 1),
+  (470, '0', 'F12 0', 'F12', 'F12', 1, 0, 0, 1),
+  (480, '0', 'F13A 0', 'F13A', 'F13A', 1, 0, 0, 1),
+  (490, '0', 'F13B 0', 'F13B', 'F13B', 1, 0, 0, 1),
+  (500, '0', 'F13C 0', 'F13C', 'F13C', 1, 0, 0, 1),
+  (510, '0', 'F14 0', 'F14', 'F14', 1, 0, 0, 1),
+  (520, '0', 'F15 0', 'F15', 'F15', 1, 0, 0, 1),
+  (530, 'D', 'F16A D', 'F16A', 'F16A', 1, 0, 0, 1),
+  (540, 'A', 'Unit Controls A', 'F16B', 'Unit Controls', 1, 0, 0, 1),
+  (541, 'K', 'VCCX controls', 'F16B', 'Unit Controls', 1, 0, 0, 1),
+  (542, 'N', 'Stratus controls', 'F16B', 'Unit Controls', 1, 0, 0, 1),
+  (550, '0', 'F16C 0', 'F16C', 'F16C', 1, 0, 0, 1),
+  (560, 'B', 'F16D B', 'F16D', 'F16D', 1, 0, 0, 1),
+  (570, '0', 'F17A 0', 'F17A', 'F17A', 1, 0, 0, 1),
+  (580, '0', 'F17B 0', 'F17B', 'F17B', 1, 0, 0, 1),
+  (590, '0', 'F18A 0', 'F18A', 'F18A', 1, 0, 0, 1),
+  (600, '0', 'F18B 0', 'F18B', 'F18B', 1, 0, 0, 1),
+  (610, '0', 'F18C 0', 'F18C', 'F18C', 1, 0, 0, 1),
+  (620, 'A', 'F19 A', 'F19', 'F19', 1, 0, 0, 1),
+  (630, '0', 'F20 0', 'F20', 'F20', 1, 0, 0, 1),
+  (640, '0', 'F21 0', 'F21', 'F21', 1, 0, 0, 1),
+  (650, '0', 'F22 0', 'F22', 'F22', 1, 0, 0, 1),
+  (660, '0', 'F23 0', 'F23', 'F23', 1, 0, 0, 1),
+  (670, '0', 'F24 0', 'F24', 'F24', 1, 0, 0, 1),
+  (680, 'C', 'F25 C', 'F25', 'F25', 1, 0, 0, 1),
+  (690, '0', 'F26 0', 'F26', 'F26', 1, 0, 0, 1),
+  (700, '0', 'F27 0', 'F27', 'F27', 1, 0, 0, 1),
+  (710, '0', 'F28 0', 'F28', 'F28', 1, 0, 0, 1),
+  (720, '0', 'F29 0', 'F29', 'F29', 1, 0, 0, 1),
+  (730, '0', 'F30 0', 'F30', 'F30', 1, 0, 0, 1),
+  (740, '0', 'F31 0', 'F31', 'F31', 1, 0, 0, 1),
+  (750, '0', 'F32 0', 'F32', 'F32', 1, 0, 0, 1),
+  (760, '0', 'F33 0', 'F33', 'F33', 1, 0, 0, 1),
+  (770, '0', 'F34 0', 'F34', 'F34', 1, 0, 0, 1),
+  (780, '0', 'Warranty 0', 'F35', 'Warranty', 1, 0, 0, 1),
+  (781, 'B', 'Extended warranty', 'F35', 'Warranty', 1, 0, 0, 1),
+  (790, '0', 'Specials & Paint 0', 'F36', 'Specials & Paint', 1, 0, 0, 1),
+  (791, 'B', 'Coil coating', 'F36', 'Specials & Paint', 1, 40, 0, 1),
+  (792, 'C', 'Ductwork', 'F36', 'Specials & Paint', 1, 0, 0, 1),
+  (800, 'B', 'F37 B', 'F37', 'F37', 1, 0, 0, 1);
+INSERT INTO DisplayMaster_UnifiedCU ([Index], CatID, SelectionCode, Description, Category, IsAvailable, [002], Setup_Charge) VALUES
+  (1, 'GEN', 'CF', 'Generation CF', 'Generation', 1, 0, 0),
+  (2, 'MJREV', 'A', 'Major Revision A', 'Major Revision', 1, 0, 0),
+  (3, 'SIZE', '002', 'Base unit', 'Unit Size', 1, 18500, 0),
+  (4, 'SERIES', 'A', 'Series A', 'Series', 1, 0, 0),
+  (5, 'MNREV', 'A', 'Minor Revision A', 'Minor Revision', 1, 0, 0),
+  (6, 'VOLTAGE', '3', 'Voltage 3', 'Voltage', 1, 0, 0),
+  (7, 'A1', 'H', 'Heating Type H', 'Heating Type', 1, 0, 0),
+  (8, 'A2', 'A', 'Unit Configuration A', 'Unit Configuration', 1, 0, 0),
+  (9, 'A3', '0', 'A3 0', 'A3', 1, 0, 0),
+  (10, 'A4', '0', 'A4 0', 'A4', 1, 0, 0),
+  (11, 'A5', 'G', 'A5 G', 'A5', 1, 0, 0),
+  (12, 'F1', 'A', 'F1 A', 'F1', 1, 0, 0),
+  (13, 'F2A', 'A', 'F2A A', 'F2A', 1, 0, 0),
+  (14, 'F2B', '0', 'F2B 0', 'F2B', 1, 0, 0),
+  (15, 'F3A', '0', 'Supply Fan Quantity 0', 'Supply Fan Quantity', 1, 0, 0),
+  (16, 'F3B', '0', 'Supply Fan VFDs 0', 'Supply Fan VFDs', 1, 0, 0),
+  (17, 'F4', '0', 'F4 0', 'F4', 1, 0, 0),
+  (18, 'F5', '0', 'F5 0', 'F5', 1, 0, 0),
+  (19, 'F6A', '0', 'F6A 0', 'F6A', 1, 0, 0),
+  (20, 'F6B', '0', 'F6B 0', 'F6B', 1, 0, 0),
+  (21, 'F6C', '0', 'F6C 0', 'F6C', 1, 0, 0),
+  (22, 'F7', '0', 'F7 0', 'F7', 1, 0, 0),
+  (23, 'F8A', 'A', 'F8A A', 'F8A', 1, 0, 0),
+  (24, 'F8B', '0', 'F8B 0', 'F8B', 1, 0, 0),
+  (25, 'F8C', '0', 'F8C 0', 'F8C', 1, 0, 0),
+  (26, 'F8D', '0', 'F8D 0', 'F8D', 1, 0, 0),
+  (27, 'F9', '0', 'F9 0', 'F9', 1, 0, 0),
+  (28, 'F10', '0', 'F10 0', 'F10', 1, 0, 0),
+  (29, 'F11', 'E', 'F11 E', 'F11', 1, 0, 0),
+  (30, 'F12', '0', 'F12 0', 'F12', 1, 0, 0),
+  (31, 'F13', '0', 'F13 0', 'F13', 1, 0, 0),
+  (32, 'F14', '0', 'F14 0', 'F14', 1, 0, 0),
+  (33, 'F15', '0', 'F15 0', 'F15', 1, 0, 0),
+  (34, 'F16', '0', 'F16 0', 'F16', 1, 0, 0),
+  (35, 'F17', 'A', 'F17 A', 'F17', 1, 0, 0),
+  (36, 'F18', '0', 'F18 0', 'F18', 1, 0, 0),
+  (37, 'F19', '0', 'F19 0', 'F19', 1, 0, 0),
+  (38, 'F20', '0', 'F20 0', 'F20', 1, 0, 0),
+  (39, 'F21', '0', 'F21 0', 'F21', 1, 0, 0),
+  (40, 'F22', 'B', 'F22 B', 'F22', 1, 0, 0);
+INSERT INTO FeaturesRequirePerformance (Id, FsType, Gen, RequireFanSelection, RequirePerformanceTab, RequireHeatStaging) VALUES (1, 'Rooftop2FS', 'RN', 'F3A;F3B;F3E', 'A1;A2', 'A1');
+INSERT INTO FeatureSelectorPrevention (Id, FsType, Gen, FeatureCode, Notes) VALUES (1, 'Rooftop2FS', 'RN', 'F35', 'Chosen in the warranty dialog');
+INSERT INTO FeaturesAffectingUnitLength (Id, FsType, Gen, Features) VALUES (1, 'Rooftop2FS', 'RN', 'A2;B1');
+INSERT INTO FsCategoryMapType (Id, Description) VALUES (4, 'Shipping/Air Curtain Weight');
+INSERT INTO FsCategoryMap (Id, Gen, FSType, CategoryCode, MapTypeId) VALUES (11, 'RN', 'Rooftop2FS', 'F36', 2), (12, 'RN', 'Rooftop2FS', 'F35', 3), (13, 'RN', 'Rooftop2FS', 'F36', 4);
+INSERT INTO PricingModifier (Id, PriceModifierTypeId, Multiplier, ConditionString) VALUES (11, 2, 0, NULL), (12, 5, 250, 'A2-A'), (13, 3, 12.5, NULL);
+INSERT INTO FsCatOptPriceMod (Id, FsCategoryMapId, FeatureOption, PricingModifierId, ConditionString) VALUES (11, 11, 'B', 11, NULL), (12, 11, 'B', 12, NULL), (13, 11, 'C', 13, NULL);
+INSERT INTO UnitFSDefault (Id, Gen, FSType, Title, FS, DetailedDesc, IsNewUnitDefault, IsAvailableForSplits) VALUES
+  (1, 'RN', 'RNE', 'Default', 'RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B', 'Packaged rooftop, electric heat', 1, 0),
+  (2, 'RN', 'RNE', 'Air handler', 'RNA-016-C-0-3-0PA05-00000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B', 'DX air handler for a split system', 0, 1);
+INSERT INTO SplitFSDefault (Id, Gen, FSType, SplitUnitTypeId, IsNewUnitDefault, FS) VALUES
+  (1, 'RN', 'Rooftop2FS', 2, 1, 'RNA-016-C-0-3-0PA05-00000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B'), (2, 'CF', 'CondensingUnitFS', 2, 1, 'CFA-002-A-A-3-HA00G:A-A0-00-00-000-0-A000-00E0000-0A0000B');
+INSERT INTO SplitUnitOptionStatus (Id, Gen, FSType, "Size", UnitTypeId) VALUES (4, 'RN', 'Rooftop2FS', '016', 1);
+INSERT INTO SplitUnitPairing (Id, AirHandlerId, CondenserId) VALUES (3, 4, 2);
+INSERT INTO SplitUnitPairingType (Id, SplitUnitPairingId, SplitUnitTypeId, IsInternal) VALUES (4, 3, 2, 0);
+INSERT INTO SupportedUnits (Id, Gen, FSType, "Size") VALUES (1, 'RN', 'Rooftop2FS', '015;016'), (2, 'CF', 'CondensingUnitFS', 'ALL');
+INSERT INTO Pricing_Fan (Id, FsType, Gen, FanType, Condition, Price) VALUES (11, 'Rooftop2FS', 'RN', 'Supply', 'F3A-A', 1240), (12, 'Rooftop2FS', 'RN', 'Supply', 'F3A-0', 980);
+INSERT INTO Pricing_FanMotorSize (Id, FsType, Gen, FanType, FanMotorSizeCode, HorsePower) VALUES (1, 'Rooftop2FS', 'RN', 'Supply', 'D', 7.5), (2, 'Rooftop2FS', 'RN', 'Supply', 'E', 10);
+INSERT INTO Pricing_FanMotor (Id, FsType, Gen, FanType, Condition, PriceType, PriceForSize_D, PriceForSize_E) VALUES
+  (1, 'Rooftop2FS', 'RN', 'Supply', 'VOLTAGE-3', 'BASE', 620, 780), (2, 'Rooftop2FS', 'RN', 'Supply', 'VOLTAGE-4', 'BASE', 660, 820),
+  (3, 'Rooftop2FS', 'RN', 'Supply', 'F3B-A', 'VFD ready', 85, 95);
+INSERT INTO Pricing_VFD (Id, FsType, Gen, Condition, MaxHorsePower, Price, AdditionalQtyPrice) VALUES
+  (1, 'Rooftop2FS', 'RN', 'F3B-A', 5, 650, 100), (2, 'Rooftop2FS', 'RN', 'F3B-A', 10, 900, 150), (3, 'Rooftop2FS', 'RN', 'F3B-B', 15, 1200, 200);
+-- The rooftop's extended warranty (F35 B) adds 5 % to the warranted unit price.
+INSERT INTO PricingModifier (Id, PriceModifierTypeId, Multiplier, ConditionString) VALUES (14, 1, 0.05, NULL);
+INSERT INTO FsCatOptPriceMod (Id, FsCategoryMapId, FeatureOption, PricingModifierId, ConditionString) VALUES (14, 12, 'B', 14, NULL);

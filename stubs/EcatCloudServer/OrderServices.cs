@@ -2,7 +2,8 @@
 // OrderService.svc, JSON over POST), not to be had here. Users come from the data file's
 // "platformusers" section ([{UserGuid, UserName, Password, FullName, Email, RepNumber, FirmName,
 // Roles}]); sign-in hands out a session token that every other call must carry with its UserGuid.
-// Uploaded orders and their sharing are kept in memory. Only the calls the clients make.
+// Uploaded orders, their sharing, the download queue and comments are kept in memory. Only the
+// calls the clients make.
 using System.Collections.Concurrent;
 using System.Text.Json.Nodes;
 
@@ -102,12 +103,60 @@ public static class OrderServices
             return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true });
         });
 
-        // The owner and the users each order is shared with, under the service's column names.
+        // The orders shared with the caller that the caller has not downloaded yet (at most
+        // MaxOrdersToDownload when it is above 0); each is handed out once.
+        var downloaded = new ConcurrentDictionary<(Guid, Guid), bool>();
+        app.MapPost("/OrderService.svc/DownloadOrder", (JsonObject request) =>
+        {
+            if (Caller(request) is not { } user) return Results.Json(Refused("Not authorized."));
+            var max = request["MaxOrdersToDownload"]?.GetValue<int>() ?? 0;
+            var queued = orders.Where(o => o.Value.SharedWith.ContainsKey(user) && !downloaded.ContainsKey((o.Key, user)))
+                .Take(max > 0 ? max : int.MaxValue).ToList();
+            foreach (var o in queued) downloaded[(o.Key, user)] = true;
+            return Results.Json(new JsonObject
+            {
+                ["IsValid"] = true, ["IsUserAuthorized"] = true,
+                ["OrderTransfers"] = new JsonArray(queued.Select(o => (JsonNode)o.Value.Order.DeepClone()).ToArray())
+            });
+        });
+
+        // Comments on an order that the caller may read, numbered in the order they come.
+        var comments = new ConcurrentQueue<JsonObject>();
+        app.MapPost("/OrderService.svc/AddComment", (JsonObject request) =>
+        {
+            if (Caller(request) is not { } user) return Results.Json(Refused("Not authorized."));
+            var guid = Id(request["OrderGuid"]);
+            if (!orders.TryGetValue(guid, out var o) || !CanRead(o, user))
+                return Results.Json(new JsonObject { ["IsValid"] = false, ["IsUserAuthorized"] = true, ["FailureReason"] = "Order not found." });
+            lock (comments)
+                comments.Enqueue(new JsonObject
+                {
+                    ["CommentID"] = comments.Count + 1, ["OrderGUID"] = guid.ToString(), ["Message"] = request["Comment"]?.DeepClone(),
+                    ["CreatedBy"] = user.ToString(), ["CreatedByName"] = User(user)?["FullName"]?.DeepClone(), ["CreatedDate"] = DateTime.UtcNow
+                });
+            return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true });
+        });
+        app.MapPost("/OrderService.svc/GetComments", (JsonObject request) =>
+        {
+            if (Caller(request) is not { } user) return Results.Json(Refused("Not authorized."));
+            var guid = Id(request["OrderGuid"]);
+            if (!orders.TryGetValue(guid, out var o) || !CanRead(o, user))
+                return Results.Json(new JsonObject { ["IsValid"] = false, ["IsUserAuthorized"] = true, ["FailureReason"] = "Order not found." });
+            var ids = (request["CommentIds"]?.AsArray() ?? new JsonArray()).Select(i => i!.GetValue<int>()).ToList();
+            var list = comments.Where(c => Id(c["OrderGUID"]) == guid && (ids.Count == 0 || ids.Contains(c["CommentID"]!.GetValue<int>())));
+            return Results.Json(new JsonObject
+            {
+                ["IsValid"] = true, ["IsUserAuthorized"] = true, ["Comments"] = new JsonArray(list.Select(c => (JsonNode)c.DeepClone()).ToArray())
+            });
+        });
+
+        // The owner and the users each order is shared with, under the service's column names (the
+        // orders listed as OrderGuids, or OrderGuid as the older order layer names them).
         app.MapPost("/OrderService.svc/GetUsersBySharedOrder", (JsonObject request) =>
         {
             if (Caller(request) is not { } user) return Results.Json(Refused("Not authorized."));
             var result = new JsonArray();
-            foreach (var g in (request["OrderGuids"]?.AsArray() ?? new JsonArray()).Select(Id))
+            foreach (var g in ((request["OrderGuids"] ?? request["OrderGuid"])?.AsArray() ?? new JsonArray()).Select(Id))
                 if (orders.TryGetValue(g, out var o) && CanRead(o, user))
                     foreach (var (id, level) in o.SharedWith.Select(s => (s.Key, s.Value)).Prepend((o.Owner, "Owner")))
                         if (User(id) is { } u)

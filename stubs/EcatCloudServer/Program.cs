@@ -41,7 +41,7 @@ public static class Server
         app.Use(async (ctx, next) =>
         {
             var auth = ctx.Request.Headers.Authorization.ToString();
-            if (ctx.Request.Path != "/oauth2/token" && !OrderServices.Owns(ctx.Request.Path) && !(auth.StartsWith("Bearer ") && tokens.ContainsKey(auth[7..])))
+            if (ctx.Request.Path != "/oauth2/token" && !OrderServices.Owns(ctx.Request.Path) && !RepService.Owns(ctx.Request.Path) && !(auth.StartsWith("Bearer ") && tokens.ContainsKey(auth[7..])))
             {
                 ctx.Response.StatusCode = 401;
                 return;
@@ -111,6 +111,7 @@ public static class Server
         app.MapGet("/api/NationalAccounts/GetAllNationalAccountsAsync", () => Section(data, "nationalaccounts", null));
         app.MapGet("/api/LeadTimeDefinitions/GetLeadTimeDefinitionAsync", () => Section(data, "leadtimedefinitions", null));
         OrderServices.Map(app, data);
+        RepService.Map(app, data);
         return app;
     }
 

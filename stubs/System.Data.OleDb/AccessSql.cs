@@ -25,6 +25,8 @@ namespace System.Data.OleDb
             (new Regex(@"&", RegexOptions.None), "||"),
             (new Regex(@"\bYes\b", RegexOptions.IgnoreCase), "1"),
             (new Regex(@"\bNo\b", RegexOptions.IgnoreCase), "0"),
+            // Jet takes a column named Index after ORDER BY; SQLite reads INDEX as a keyword there.
+            (new Regex(@"\bORDER\s+BY\s+Index\b", RegexOptions.IgnoreCase), "ORDER BY [Index]"),
         };
 
         private static readonly Regex Top = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s+(\d+)\s+", RegexOptions.IgnoreCase);

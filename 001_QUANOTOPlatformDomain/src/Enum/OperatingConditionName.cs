@@ -168,23 +168,23 @@ namespace QUANOTO.Platform.Domain.Enum
         LineLossTemperature,
         /// <summary>
         /// The names below are the short names the validation uses. A short name that reads the
-        /// same input, in the same mode, as a member above is an alias of it and carries the same
-        /// mode; the others are conditions of their own.
+        /// same input as a member above is an alias of it (the heat and preheat set points, hot
+        /// water, steam pressure and condenser glycol ones read the members these name).
         /// </summary>
         [OperatingModeAttribute(UnitOperationMode.Cooling)]
-        CoolingHwrDesTemp,
+        CoolingHwrDesTemp = ElectricHeatDesiredLATHeating,
         [OperatingModeAttribute(UnitOperationMode.Cooling)]
-        CoolingBhwrDesTemp,
+        CoolingBhwrDesTemp = GasHeatDesiredLATHeating,
         [OperatingModeAttribute(UnitOperationMode.Cooling)]
-        CoolingPreHeatDesTemp,
+        CoolingPreHeatDesTemp = ElectricPreHeatDesiredLAT,
         [OperatingModeAttribute(UnitOperationMode.Cooling)]
-        CoolingHwPctGC,
+        CoolingHwPctGC = HotWaterGlycolPercent,
         [OperatingModeAttribute(UnitOperationMode.Cooling)]
-        CoolingHwEWT,
+        CoolingHwEWT = HotWaterEWT,
         [OperatingModeAttribute(UnitOperationMode.Cooling)]
-        CoolingSpPressGage,
+        CoolingSpPressGage = SteamHeatPSI,
         [OperatingModeAttribute(UnitOperationMode.Heating)]
-        HeatingCWPctGC,
+        HeatingCWPctGC = WaterHXGlycolPercent,
         None = NotSet,
         Undefined = NotSet,
         [OperatingModeAttribute(UnitOperationMode.Cooling)]

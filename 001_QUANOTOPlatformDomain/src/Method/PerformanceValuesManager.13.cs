@@ -69,15 +69,19 @@ namespace QUANOTO.Platform.Domain.Method
                     switch (nameplateLineItem.Type)
                     {
                         case NameplateLineItemType.ElectricHeat:
+                        case NameplateLineItemType.FLA:
                             nameplateElectricHeat = nameplateLineItem;
                             break;
                         case NameplateLineItemType.ElectricPreheat:
+                        case NameplateLineItemType.Preheater:
                             nameplateElectricPreheat = nameplateLineItem;
                             break;
                         case NameplateLineItemType.CondenserFanMotor:
+                        case NameplateLineItemType.CondenserFan:
                             nameplateCondenserFanMotor = nameplateLineItem;
                             break;
                         case NameplateLineItemType.CondenserPumpMotor:
+                        case NameplateLineItemType.CondenserPump:
                             nameplateCondenserPumpMotor = nameplateLineItem;
                             break;
                         case NameplateLineItemType.SupplyFanMotor:
@@ -93,6 +97,7 @@ namespace QUANOTO.Platform.Domain.Method
                             nameplateHeatWheelMotor = nameplateLineItem;
                             break;
                         case NameplateLineItemType.Control:
+                        case NameplateLineItemType.TransformerMotor:
                             nameplateControlCircuit = nameplateLineItem;
                             break;
                         case NameplateLineItemType.VestibuleHeater:
@@ -105,6 +110,7 @@ namespace QUANOTO.Platform.Domain.Method
                             nameplateHeaterCombustionMotorLineItems.Add(nameplateLineItem);
                             break;
                         case NameplateLineItemType.Compressor:
+                        case NameplateLineItemType.CompressorRLA:
                             nameplateCompressorLineItems.Add(nameplateLineItem);
                             break;
                         // Line items of this type are accepted but add no report values on this
@@ -387,15 +393,19 @@ namespace QUANOTO.Platform.Domain.Method
                     switch (nameplateLineItem.Type)
                     {
                         case NameplateLineItemType.ElectricHeat:
+                        case NameplateLineItemType.FLA:
                             nameplateElectricHeat = nameplateLineItem;
                             break;
                         case NameplateLineItemType.ElectricPreheat:
+                        case NameplateLineItemType.Preheater:
                             nameplateElectricPreheat = nameplateLineItem;
                             break;
                         case NameplateLineItemType.CondenserFanMotor:
+                        case NameplateLineItemType.CondenserFan:
                             nameplateCondenserFanMotor = nameplateLineItem;
                             break;
                         case NameplateLineItemType.CondenserPumpMotor:
+                        case NameplateLineItemType.CondenserPump:
                             nameplateCondenserPumpMotor = nameplateLineItem;
                             break;
                         case NameplateLineItemType.SupplyFanMotor:
@@ -411,6 +421,7 @@ namespace QUANOTO.Platform.Domain.Method
                             nameplateHeatWheelMotor = nameplateLineItem;
                             break;
                         case NameplateLineItemType.Control:
+                        case NameplateLineItemType.TransformerMotor:
                             nameplateControlCircuit = nameplateLineItem;
                             break;
                         case NameplateLineItemType.VestibuleHeater:
@@ -423,6 +434,7 @@ namespace QUANOTO.Platform.Domain.Method
                             nameplateHeaterCombustionMotorLineItems.Add(nameplateLineItem);
                             break;
                         case NameplateLineItemType.Compressor:
+                        case NameplateLineItemType.CompressorRLA:
                             nameplateCompressorLineItems.Add(nameplateLineItem);
                             break;
                         case NameplateLineItemType.ElectricHeatWithCompressors:

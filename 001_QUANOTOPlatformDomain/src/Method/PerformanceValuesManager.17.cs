@@ -1335,7 +1335,24 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryA2LRequirements.MinimumRoomArea2:
                     case ReportDictionaryA2LRequirements.MinimumRoomArea3:
                     case ReportDictionaryA2LRequirements.MinimumRoomArea4:
+                    case ReportDictionaryA2LRequirements.Columns_MinArea_H1interp1_ft2:
+                    case ReportDictionaryA2LRequirements.Columns_MinArea_H1interp2_ft2:
+                    case ReportDictionaryA2LRequirements.Columns_MinArea_H2interp1_ft2:
+                    case ReportDictionaryA2LRequirements.Columns_MinArea_H2interp2_ft2:
                         return new PerformanceValueInformation(0, Units.Area_ft2, 1, Units.Area_m2, UnitType.Area);
+                    // The requirements table's columns: the minimum airflow and charge of each row.
+                    case ReportDictionaryA2LRequirements.Columns_MinAir_cfm:
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
+                    case ReportDictionaryA2LRequirements.Columns_MaxCharge_oz:
+                        return new PerformanceValueInformation(0, Units.Mass_ozm, 2, Units.Mass_kg, UnitType.Weight);
+                    // The heights are labels ("Floor", "7.2"), and the marks and notes are text.
+                    case ReportDictionaryA2LRequirements.Columns_Heights_ft:
+                    case ReportDictionaryA2LRequirements.Columns_Heights_m:
+                    case ReportDictionaryA2LRequirements.Columns_MinAir_Qmin:
+                    case ReportDictionaryA2LRequirements.Footer_MinAir_Notes:
+                    case ReportDictionaryA2LRequirements.Footer_MinAir_Qmin:
+                    case ReportDictionaryA2LRequirements.Footer_MinAir_ResistanceHeating_Notes:
+                        return null;
                 }
             }
             else if (key is ReportDictionaryA2LRequirementsSecondary)
@@ -1359,7 +1376,22 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryA2LRequirementsSecondary.MinimumRoomArea2:
                     case ReportDictionaryA2LRequirementsSecondary.MinimumRoomArea3:
                     case ReportDictionaryA2LRequirementsSecondary.MinimumRoomArea4:
+                    case ReportDictionaryA2LRequirementsSecondary.Columns_MinArea_H1interp1_ft2:
+                    case ReportDictionaryA2LRequirementsSecondary.Columns_MinArea_H1interp2_ft2:
+                    case ReportDictionaryA2LRequirementsSecondary.Columns_MinArea_H2interp1_ft2:
+                    case ReportDictionaryA2LRequirementsSecondary.Columns_MinArea_H2interp2_ft2:
                         return new PerformanceValueInformation(0, Units.Area_ft2, 1, Units.Area_m2, UnitType.Area);
+                    case ReportDictionaryA2LRequirementsSecondary.Columns_MinAir_cfm:
+                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
+                    case ReportDictionaryA2LRequirementsSecondary.Columns_MaxCharge_oz:
+                        return new PerformanceValueInformation(0, Units.Mass_ozm, 2, Units.Mass_kg, UnitType.Weight);
+                    case ReportDictionaryA2LRequirementsSecondary.Columns_Heights_ft:
+                    case ReportDictionaryA2LRequirementsSecondary.Columns_Heights_m:
+                    case ReportDictionaryA2LRequirementsSecondary.Columns_MinAir_Qmin:
+                    case ReportDictionaryA2LRequirementsSecondary.Footer_MinAir_Notes:
+                    case ReportDictionaryA2LRequirementsSecondary.Footer_MinAir_Qmin:
+                    case ReportDictionaryA2LRequirementsSecondary.Footer_MinAir_ResistanceHeating_Notes:
+                        return null;
                 }
             }
             else if (key is ReportDictionaryPreHeatSectionSteam)

@@ -55,9 +55,11 @@ public partial class PerformanceValuesManager
 			{
 				case FeatureStringType.RQ:
 				case FeatureStringType.RN:
+				case FeatureStringType.CondensingUnitFS:
 					return GetPerformanceValuesCondensingUnit(performanceOutput, fs, operatingConditions, unitTag, versionNumber);
 				case FeatureStringType.DV:
 				case FeatureStringType.CVan:
+				case FeatureStringType.Rooftop2FS:
 					return GetPerformanceValuesRooftop(performanceOutput, fs, operatingConditions, unitTag, versionNumber);
 				case FeatureStringType.Legacy:
 				case FeatureStringType.FS45:

@@ -477,6 +477,10 @@ namespace QUANOTO.Platform.Calculation.Fluid
                 case FluidType.PropyleneGlycol_Water or FluidType.EthyleneGlycol_Water or FluidType.Methanol_Water:
                     InitializeLiquidMixtureFluid(fluidType, concentration, selectedInputs, input1, input2);
                     break;
+                // 60 % water, 40 % propylene glycol: the name carries the concentration.
+                case FluidType.WaterPropyleneGlycol60_40:
+                    InitializeLiquidMixtureFluid(FluidType.PropyleneGlycol_Water, 40, selectedInputs, input1, input2);
+                    break;
                 case FluidType.None:
                     throw new ArgumentOutOfRangeException(nameof(fluidType));
                 default:

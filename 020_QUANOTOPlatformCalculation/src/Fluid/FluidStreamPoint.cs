@@ -421,8 +421,8 @@ namespace QUANOTO.Platform.Calculation.Fluid
         }
 
         /// <summary>
-        /// The default point is WaterPropyleneGlycol60_40 at pressure 14 and temperature 55, with
-        /// concentration 0. Its flow is zero, which makes both rates 0.
+        /// The default point is WaterPropyleneGlycol60_40 (40 % glycol) at pressure 14 and
+        /// temperature 55. Its flow is zero, which makes both rates 0.
         /// </summary>
         public FluidStreamPoint()
         {

@@ -40,5 +40,29 @@ public enum ConnectionStatusEnum: int
     [DefaultValue("Data synced successfully...")]
     SignalrSucced,
     [DefaultValue("Failed on handling signal from cloud...")]
-    SignalrFailed
+    SignalrFailed,
+    [DefaultValue("Disconnected")]
+    Disconnected,
+    [DefaultValue("Connecting")]
+    Connecting,
+    [DefaultValue("Uploading")]
+    Uploading,
+    [DefaultValue("Offline")]
+    Offline,
+    [DefaultValue("Uploaded")]
+    Uploaded,
+    [DefaultValue("Do Update Order Status")]
+    DoUpdateOrderStatus,
+    [DefaultValue("Activity Done")]
+    ActivityDone,
+    [DefaultValue("Activity Failed")]
+    ActivityFailed,
+    [DefaultValue("Do Ecat Order Updated")]
+    DoEcatOrderUpdated,
+    [DefaultValue("Idle")]
+    Idle,
+    [DefaultValue("Do Ecat Shared Order")]
+    DoEcatSharedOrder,
+    [DefaultValue("Do Added Comment")]
+    DoAddedComment
 }

@@ -6,5 +6,6 @@ namespace QUANOTO.Ecat.Domain.Enums;
 public enum GridViewType
 {
     Default,
-    ViewOnly
+    ViewOnly,
+    Status
 }

@@ -29,5 +29,11 @@ public enum JobControlFunctionEnum
     Export,
     Validate,
     RequestChange,
-    LineItemMultiplier
+    LineItemMultiplier,
+    Expand,
+    None,
+    Update,
+    Editpart,
+    DuplicateOrder,
+    Duplicate
 }

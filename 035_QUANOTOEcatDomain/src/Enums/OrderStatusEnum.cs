@@ -53,5 +53,49 @@ public enum OrderStatusEnum: int
     [DefaultValue("Mach 1 Order Pending")]
     Mach1OrderPending,
     [DefaultValue("Estimate")]
-    Estimate
+    Estimate,
+    [DefaultValue("Working")]
+    Working,
+    [DefaultValue("Confirmed")]
+    Confirmed,
+    [DefaultValue("Quoted")]
+    Quoted,
+    [DefaultValue("Won")]
+    Won,
+    [DefaultValue("Produced")]
+    Produced,
+    [DefaultValue("Default")]
+    Default,
+    [DefaultValue("Project Canceled")]
+    ProjectCanceled,
+    [DefaultValue("Ordered")]
+    Ordered,
+    [DefaultValue("Get Location Approval")]
+    GetLocationApproval,
+    [DefaultValue("Preapproved Pricing Requested")]
+    PreapprovedPricingRequested,
+    [DefaultValue("Preapproved Pricing Received")]
+    PreapprovedPricingReceived,
+    [DefaultValue("Preapproved Drawings Requested")]
+    PreapprovedDrawingsRequested,
+    [DefaultValue("Preapproved Drawings Received")]
+    PreapprovedDrawingsReceived,
+    [DefaultValue("Submitted")]
+    Submitted,
+    [DefaultValue("Approval Drawing Requested")]
+    ApprovalDrawingRequested,
+    [DefaultValue("Approval Drawing Received")]
+    ApprovalDrawingReceived,
+    [DefaultValue("Created")]
+    Created,
+    [DefaultValue("Rev Return Un Locked")]
+    RevReturnUnLocked,
+    [DefaultValue("Rev Details Un Locked")]
+    RevDetailsUnLocked,
+    [DefaultValue("Rev Details Locked")]
+    RevDetailsLocked,
+    [DefaultValue("Credited")]
+    Credited,
+    [DefaultValue("Cancelled")]
+    Cancelled
 }

@@ -19,5 +19,6 @@ public enum OrdersGridFilterEnum: int
     Archive,
     [DefaultValue("Archive - LostBids")]
     LostBid,
-    Recycled
+    Recycled,
+    NoTemperature
 }

@@ -381,15 +381,15 @@ namespace QUANOTO.Ecat.Orders.Data.AuthenticationService {
         }
         
         public AuthenticationServiceClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
+                base(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(QUANOTO.Setting.SettingHelper.BaseServiceUrl + "/AuthenticationService.svc")) {
         }
         
         public AuthenticationServiceClient(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
+                base(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(remoteAddress)) {
         }
         
         public AuthenticationServiceClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
+                base(new System.ServiceModel.BasicHttpBinding(), remoteAddress) {
         }
         
         public AuthenticationServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 

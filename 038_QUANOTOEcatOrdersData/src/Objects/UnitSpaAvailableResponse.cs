@@ -2,6 +2,13 @@ namespace QUANOTO.Ecat.Orders.Data.Objects
 {
     public class UnitSpaAvailableResponse
     {
+        public enum SpaResponseType
+        {
+            NoChangeNeed,
+            AnotherFeatureConflict,
+            WillRemoveCurrent
+        }
+
         public SpaResponseType Type { get; set; }
 
         public string ErrorMessage { get; set; }

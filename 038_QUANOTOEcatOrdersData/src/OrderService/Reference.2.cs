@@ -84,15 +84,15 @@ namespace QUANOTO.Ecat.Orders.Data.OrderService {
         }
         
         public OrderServiceClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
+                base(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(QUANOTO.Setting.SettingHelper.BaseServiceUrl + "/OrderService.svc")) {
         }
         
         public OrderServiceClient(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
+                base(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(remoteAddress)) {
         }
         
         public OrderServiceClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
+                base(new System.ServiceModel.BasicHttpBinding(), remoteAddress) {
         }
         
         public OrderServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 

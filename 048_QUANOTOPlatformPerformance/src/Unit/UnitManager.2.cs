@@ -63,7 +63,7 @@ namespace QUANOTO.Platform.Performance.Unit
                 // Takes the last mixed-air module of the mode, which is the final mixing point.
                 // First and Last throw if the mode or a mixed-air module is absent; the catch in
                 // the caller records that.
-                var mixedAirConnection = Modes.First(u => u.OperatingMode == mode).Modules.Last(m => m.Type is ModuleTypeEnum.MixedAirOutside or ModuleTypeEnum.MixedAirReturn)
+                var mixedAirConnection = Modes.First(u => u.OperatingMode == mode).Modules.Last(m => m.Type is ModuleTypeEnum.Economizer or ModuleTypeEnum.EconomizerFake)
                     .LeavingConnections.FirstOrDefault()?.AirStreamPoint;
                 if (mixedAirConnection != null)
                 {

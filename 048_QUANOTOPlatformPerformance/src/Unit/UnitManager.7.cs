@@ -289,6 +289,9 @@ namespace QUANOTO.Platform.Performance.Unit
               break;
             case UnitOperationMode.MixedAirPreheat:
               break;
+            case UnitOperationMode.Cooling:
+            case UnitOperationMode.Heating:
+            case UnitOperationMode.EmergencyHeat:
             case UnitOperationMode.HeatPumpCooling:
             case UnitOperationMode.HeatPumpHeating:
             case UnitOperationMode.HeatPumpEmergencyHeat:
@@ -300,7 +303,6 @@ namespace QUANOTO.Platform.Performance.Unit
                 uo.HeatPumpTable.AddRange(RunHeatPumpPerformanceTable(mode));
               }
               break;
-            case UnitOperationMode.Cooling:
             case UnitOperationMode.All:
             default:
               throw new NotImplementedException($"Received unknown/invalid {nameof(UnitOperationMode)} ({mode.OperatingMode}).");

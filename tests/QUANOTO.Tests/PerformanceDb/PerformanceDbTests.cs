@@ -38,7 +38,7 @@ public class PerformanceDbTests
         Assert.Equal(68.2, heater.Heater!.Input);
         Assert.NotNull(dao.GetFilter(fs, AirFilterLocation.CoilFilter));
         Assert.Null(dao.GetFilter(fs, AirFilterLocation.FinalFilter));
-        Assert.Equal(2, dao.GetValidations(fs, ValidationStage.Pre).Count);
+        Assert.Equal(4, dao.GetValidations(fs, ValidationStage.Pre).Count);   // coil and unit-airflow rules
         Assert.Equal(480, dao.GetConstant(ConstantName.MaxRefCharge));
     }
 
@@ -61,10 +61,10 @@ public class PerformanceDbTests
         var dao = new PerformanceDAO();
         var fs = Fs(AirHandler);
 
-        var e = Assert.Throws<DataNullException>(() => dao.GetModelDefaultInputs(fs));
+        var e = Assert.Throws<DataNullException>(() => dao.GetModelDefaultInputs(Fs(Rooftop.Replace("-016-", "-025-"))));   // no size-025 row
         Assert.Equal(PlatformExceptionCode.DataModelDefaultInputNotFound, e.ErrorCode);
         Assert.Empty(dao.GetHeaterSelectionMasters(fs, HeaterApplication.Main));   // no heat
-        Assert.Throws<DataNullException>(() => dao.GetConstant((ConstantName)0));                // not shipped
+        Assert.Throws<DataNullException>(() => dao.GetConstant((ConstantName)999));              // not shipped
     }
 
     [Fact]

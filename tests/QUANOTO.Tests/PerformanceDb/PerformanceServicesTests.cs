@@ -79,7 +79,7 @@ public class PerformanceServicesTests
         Assert.Equal("ZX15", Assert.Single(rtu.Systems!).CompressorModel);
         Assert.Equal("EH-20", Assert.Single(rtu.HeaterMasters_Main!).Model);
         Assert.Single(rtu.Filters!);
-        Assert.Equal(2, rtu.ValidationsPreFs1!.Count);
+        Assert.Equal(4, rtu.ValidationsPreFs1!.Count);
         Assert.Equal(480, rtu.Constants![ConstantName.MaxRefCharge]);
 
         var split = PerformanceDataService.GetUnitBuilderData(Fs(AirHandler), Fs(CondensingUnit), new PerformanceDAO());

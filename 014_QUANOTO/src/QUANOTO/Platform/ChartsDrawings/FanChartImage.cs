@@ -427,7 +427,7 @@ namespace QUANOTO.Platform.ChartsDrawings
             return GenerateFanCurveImage([fanGraphData], path);
         }
 
-        public List<FanChartImagePathInfo> GenerateFanCurveImages(DataAccess.Models.Domain.OrderDetail od)
+        public List<FanChartImagePathInfo> GenerateFanCurveImages(QUANOTO.DataAccess.Models.Domain.OrderDetail od)
         {
             return GenerateFanCurveImages(od.SupplyFanSPData, od.ReturnFanSPData, od.ExhaustFanSPData);
         }

@@ -32,7 +32,7 @@ namespace QUANOTO.Platform.ChartsDrawings
         /// The chart must define at least three Y axes: 0 for static pressure, 1 for horsepower and
         /// 2 for efficiency. Series that set no ScalesYAt use axis 0.
         /// </summary>
-        public SeriesCollection GenerateFanCurvesSeries(IEnumerable<FanOperatingGraphData> fanData, double scale, bool resizeChart, FanDataPoint partialLoadDataPoint = null)
+        public SeriesCollection GenerateFanCurvesSeries(IEnumerable<FanOperatingGraphData> fanData, double scale, bool doResize, FanDataPoint partialLoadDataPoint = null)
         {
             // fanData must hold a fan with IsSelectedFan set, and only the first one is used. With
             // none, selectedFan is null and the next line throws.

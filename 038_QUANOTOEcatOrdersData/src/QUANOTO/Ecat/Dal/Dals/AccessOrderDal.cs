@@ -3,7 +3,6 @@ using QUANOTO.Connection;
 using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.Ecat.Domain.Interfaces;
 using QUANOTO.Ecat.Domain.Objects;
-using QUANOTO.Ecat.SystemPerformance.Psychrometrics;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Utility.Data.Objects;
 using QUANOTO.Utility.Objects;

@@ -1,0 +1,8 @@
+-- Rows the eCat unit services (041) read when they create the split system's condensing unit on
+-- its own (CF-002 of 02-units.sql): its dimensions, from its cabinet block in 05-drawings.sql, and
+-- the default inputs its operating conditions start from (the paired air handler's airflow).
+INSERT INTO "UnitDimension" ("Height_in", "Length_in", "Width_in", "CgOffsetLength_in", "AirTunnelLength_in", "OAElectricPreheatLength_in", "OAElectricPreheatWidth_in", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (40, 60, 36, 0, 0, 0, 0, 'CF', '', '002', '', 'CondensingUnitFS');
+
+INSERT INTO "ModelDefaultInput" ("MixedAirCFM", "ReturnAirCFM", "OutsideAirCFM", "SupplyStaticPressureExternal", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (6000, 6000, 0, 0, 'CF', '', '002', '', 'CondensingUnitFS');

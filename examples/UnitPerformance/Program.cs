@@ -1,0 +1,56 @@
+// The platform library's example: runs UnitManager on a shipped unit of the performance database and
+// prints the summary values. Usage: UnitPerformance [FEATURESTRING] [name=value ...], where the names
+// set the cooling condition: oadb (outside air dry bulb, F), radb, rawb (return air dry bulb and wet
+// bulb, F), cfm (supply airflow, scfm), esp (external static pressure, in. w.g.); the defaults come
+// from the database (AHRI 340/360 rating points).
+using QUANOTO.FeatureStrings;
+using QUANOTO.Platform.Domain;
+using QUANOTO.Platform.Domain.Enum;
+using QUANOTO.Platform.Domain.Objects;
+using QUANOTO.Platform.Performance.Unit;
+
+string code = args.FirstOrDefault(a => !a.Contains('=')) ?? "RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";
+var settings = args.Where(a => a.Contains('=')).Select(a => a.Split('=', 2)).ToDictionary(p => p[0].ToLowerInvariant(), p => double.Parse(p[1], System.Globalization.CultureInfo.InvariantCulture));
+
+var fs = FeatureString.CreateInstance(code);
+var config = new PerformanceConfiguration();
+var conditions = UnitManager.GetDefaultOperatingConditions(fs, config);
+foreach (var oc in conditions)
+{
+    if (settings.TryGetValue("cfm", out double cfm))
+    {
+        oc.MixedAirStreamPoint.StandardVolumetricFlowRate = cfm;
+        oc.ReturnAirStreamPoint.StandardVolumetricFlowRate = cfm;
+    }
+    if (settings.TryGetValue("esp", out double esp)) oc.ESPSupply = esp;
+    if (!oc.IsCooling) continue;
+    if (settings.TryGetValue("oadb", out double oadb)) oc.OutsideAirStreamPoint.DryBulb = oadb;
+    if (settings.TryGetValue("radb", out double radb)) oc.ReturnAirStreamPoint.DryBulb = oc.MixedAirStreamPoint.DryBulb = radb;
+    if (settings.TryGetValue("rawb", out double rawb)) oc.ReturnAirStreamPoint.WetBulb = oc.MixedAirStreamPoint.WetBulb = rawb;
+}
+
+var um = new UnitManager(fs, conditions, config);
+var validation = um.RunPerformance();
+var output = um.GetUnitOutputWithSummaryValues("Example");
+Console.WriteLine($"Unit {fs.FullFeatureString}");
+foreach (var r in validation.Where(r => r.Status == ValidationEnum.Fail)) Console.WriteLine($"  validation: {r.Message}");
+if (output == null) { Console.WriteLine("Performance failed."); return 1; }
+var values = new QUANOTO.Platform.Domain.Method.PerformanceValuesManager().GetPerformanceValues(output, fs, conditions, "Example");
+values.IncludeUnitLabels = true;
+
+static string Air(AirStreamOutput a) => a == null ? "-" : $"{a.DryBulb:f1} F DB / {a.WetBulb:f1} F WB, {a.StandardVolumetricFlowRate:f0} scfm";
+foreach (var mode in output.UnitPerformanceModeOutputList)
+{
+    Console.WriteLine(mode.IsCooling ? "Cooling" : mode.IsHeating ? "Heating" : mode.OperatingMode.ToString());
+    Console.WriteLine($"  mixed air   {Air(mode.MixedAir?.AirStreamPoint)}");
+    Console.WriteLine($"  supply air  {Air(mode.SupplyAir?.AirStreamPoint)}");
+}
+// The summary values the reports print: cooling and heating sections and the energy efficiency ratings.
+foreach (var keys in new[] { typeof(ReportDictionaryCoolingSectionAirHandler), typeof(ReportDictionaryHeatingSectionElectricHeat), typeof(ReportDictionaryEnergyEfficiency) })
+{
+    Console.WriteLine(keys.Name.Replace("ReportDictionary", ""));
+    foreach (var key in Enum.GetValues(keys))
+        if (values.TryGetValueWithLabel(key, out string text) && !string.IsNullOrWhiteSpace(text))
+            Console.WriteLine($"  {key,-40} {text}");
+}
+return 0;

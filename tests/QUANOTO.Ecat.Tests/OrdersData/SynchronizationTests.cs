@@ -1,0 +1,105 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using QUANOTO.Ecat.Orders.Data;
+using QUANOTO.Ecat.Orders.Data.OrderService;
+using QUANOTO.Setting;
+using Xunit;
+using Job = QUANOTO.Ecat.Orders.Data.RepService.Job;
+
+namespace QUANOTO.Ecat.Tests.OrdersData;
+
+// 038's synchronisation with the order and authentication services and the rep service, on the
+// stand-in server (its own process on a free loopback port) that the settings point at.
+[Collection("OrdersData")]
+public class SynchronizationTests : IAsyncLifetime
+{
+    private static readonly Guid Ann = Guid.Parse("0a000000-0000-0000-0000-00000000000a"), Bob = Guid.Parse("0b000000-0000-0000-0000-00000000000b");
+    private readonly string _data = Path.Combine(Path.GetTempPath(), "sync-" + Guid.NewGuid().ToString("N") + ".json");
+    private Process _server;
+    private OrderServicesTests _orders;
+
+    public async Task InitializeAsync()
+    {
+        File.WriteAllText(_data, Newtonsoft.Json.JsonConvert.SerializeObject(new
+        {
+            platformusers = new[]
+            {
+                new { UserGuid = Ann, UserName = "ann", Password = "pw-a", FullName = "Ann Rep", Email = "ann@rep.test", RepNumber = "101", FirmName = "Rep One", Roles = "Rep" },
+                new { UserGuid = Bob, UserName = "bob", Password = "pw-b", FullName = "Bob Rep", Email = "bob@rep.test", RepNumber = "101", FirmName = "Rep One", Roles = "Rep" },
+            },
+            spas = new[]
+            {
+                new { SPANumber = "SPA-1", ActivationCode = "ACT-1", Site = "TUL", Description = "Rooftop school discount" },
+                new { SPANumber = "SPA-2", ActivationCode = "ACT-2", Site = "TUL", Description = "Chiller hospital discount" },
+            },
+            requiredjobfields = new[] { "JobName", "CustomerNumber" },
+        }));
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var url = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}";
+        listener.Stop();
+        // The server's build sits beside this one: stubs/EcatCloudServer/bin/<configuration>/net10.0.
+        var configuration = new DirectoryInfo(AppContext.BaseDirectory).Parent!.Name;
+        var dll = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/EcatCloudServer/bin", configuration, "net10.0/EcatCloudServer.dll"));
+        _server = Process.Start(new ProcessStartInfo("dotnet") { ArgumentList = { dll, "--urls", url, "--data", _data }, UseShellExecute = false });
+        using var http = new HttpClient();
+        for (var i = 0; ; i++)
+        {
+            try { await http.PostAsync(url + "/ECATRepWs/ECATRepService.asmx", new StringContent("")); break; }
+            catch (HttpRequestException) when (i < 100 && !_server.HasExited) { await Task.Delay(100); }
+        }
+        SettingHelper.BaseServiceUrl = url;
+        QUANOTO.Ecat.Orders.Data.Properties.Settings.Default["QUANOTO_Ecat_Orders_Data_RepService_ECATRepService"] = url + "/ECATRepWs/ECATRepService.asmx";
+        _orders = new OrderServicesTests();
+    }
+
+    public async Task DisposeAsync()
+    {
+        _orders.Dispose();
+        _server.Kill();
+        await _server.WaitForExitAsync();
+        File.Delete(_data);
+    }
+
+    [Fact]
+    public async Task Order_IsUploadedSharedCommentedAndDownloadedByTheUserItIsSharedWith()
+    {
+        Assert.False(SynchronizationServices.AuthenticateUser("ann", "wrong").IsValid);
+        var ann = SynchronizationServices.AuthenticateUser("ann", "pw-a");
+        Assert.True(ann.IsValid);
+        Assert.Equal(Ann, SynchronizationServices.AuthenticationCredentials.UserGuid);
+
+        var orderGuid = Guid.NewGuid();
+        OrderServicesTests.NewOrder(orderGuid, "Clinic");
+        Assert.True(await SynchronizationServices.ProcessUploadingOrderTransferAsync(orderGuid, true));
+
+        Assert.True(SynchronizationServices.SaveShareOrderUsers(new List<Guid> { orderGuid },
+            new List<UserGetBySharedOrderResult> { new() { UserId = Bob, AccessLevel = "ReadOnly" } }).IsValid);
+        var users = SynchronizationServices.GetShareOrderUsers(new List<Guid> { orderGuid }).Users;
+        Assert.Equal(new[] { (Ann, true), (Bob, false) }, users.Select(u => (u.UserId, u.IsCurrentOwner)).OrderBy(u => u.UserId));
+
+        Assert.True(SynchronizationServices.AddComment(orderGuid, "Crane on site at 7").IsValid);
+
+        Assert.True(SynchronizationServices.AuthenticateUser("bob", "pw-b").IsValid);
+        Assert.True(SynchronizationServices.GetPendingOrderDownloadQueue().IsValid);
+        var comment = Assert.Single(SynchronizationServices.GetComments(orderGuid).Comments);
+        Assert.Equal(("Crane on site at 7", Ann), (comment.Message, comment.CreatedBy));
+        // Only the owner may share the order on.
+        Assert.False(SynchronizationServices.SaveShareOrderUsers(new List<Guid> { orderGuid },
+            new List<UserGetBySharedOrderResult> { new() { UserId = Ann } }).IsValid);
+    }
+
+    [Fact]
+    public void RepService_FindsSpecialPricingAgreementsAndValidatesAJob()
+    {
+        var spa = Assert.Single(RepServices.GetWebSPAs("rooftop", "TUL"));
+        Assert.Equal("SPA-1", spa.SPANumber);
+        Assert.Equal("Chiller hospital discount", RepServices.GetSpa("SPA-2", "ACT-2", "TUL").Description);
+        Assert.Null(RepServices.GetSpa("SPA-2", "ACT-1", "TUL"));
+
+        var issue = Assert.Single(RepServices.ValidateOrder(new Job { JobName = "Clinic" }).Issues);
+        Assert.Equal(("CustomerNumber", "CustomerNumber is required."), (issue.Code, issue.Description));
+        Assert.Empty(RepServices.ValidateOrder(new Job { JobName = "Clinic", CustomerNumber = "C-1" }).Issues ?? []);
+    }
+}

@@ -1,0 +1,88 @@
+using System.Text;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Content;
+using PdfSharp.Pdf.Content.Objects;
+using PdfSharp.Pdf.IO;
+using QUANOTO.FeatureStrings;
+using QUANOTO.Platform.Domain.Enum;
+using QUANOTO.Platform.Domain.Method;
+using QUANOTO.Platform.Domain.Objects;
+using QUANOTO.Platform.Drawing.Enum;
+using QUANOTO.Platform.Performance.Unit;
+using QUANOTO.Platform.Reporting;
+using Xunit;
+
+namespace QUANOTO.Ecat.Tests.Reporting;
+
+/// <summary>The platform rating reports of a unit run through the performance engine, as the eCat reports ask for them.</summary>
+public class PlatformReportsTests
+{
+    private const string Rooftop = "RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";
+
+    // The unit run as the eCat performance view runs it: run, save the first offered supply fan while one is wanted and run again, then the
+    // report values. (Its pre-build check is left out: the shipped rooftop's A2L charge asks more circulation airflow than its defaults give.)
+    private static (FeatureString Fs, PerformanceValues Values) RunUnit()
+    {
+        var fs = FeatureString.CreateInstance(Rooftop);
+        var config = new PerformanceConfiguration();
+        var oc = UnitManager.GetDefaultOperatingConditions(fs, config, 1000);
+        var um = new UnitManager(fs, oc, config);
+        um.RunPerformance();
+        if (um.HasFanToSelect())
+        {
+            var fan = um.SupplyFanAssembliesForSelection.First();
+            um.SaveFan(fs, fan, 0, fan.ModuleID);
+            um.RunPerformance();
+        }
+        var output = um.GetUnitOutputWithSummaryValues("RTU-1");
+        return (fs, new PerformanceValuesManager().GetPerformanceValues(output, fs, null, oc, "RTU-1", "", "1"));
+    }
+
+    // The text shown on each page, read from the page's content stream.
+    private static List<string> PageTexts(byte[] pdf)
+    {
+        var doc = PdfReader.Open(new MemoryStream(pdf), PdfDocumentOpenMode.Import);
+        return [.. doc.Pages.Cast<PdfPage>().Select(p => { var sb = new StringBuilder(); Collect(ContentReader.ReadContent(p), sb); return sb.ToString(); })];
+    }
+
+    private static void Collect(CSequence seq, StringBuilder sb)
+    {
+        foreach (var o in seq)
+        {
+            if (o is COperator op && op.OpCode.Name is "Tj" or "TJ") Collect(op.Operands, sb);
+            else if (o is CString s) sb.Append(s.Value).Append('|');
+            else if (o is CSequence q) Collect(q, sb);
+        }
+    }
+
+    private static List<string> Reports(FeatureString fs, PerformanceValues values, bool isMetric)
+    {
+        var result = new ReportingService(new ReportingRequest
+        {
+            Fs1 = fs, Fs2 = null, Tag1 = "RTU-1", Tag2 = null, EcatApplicationVersion = "1", PerformanceValues = values,
+            SupplyFanData = null, ReturnFanData = null, ExhaustFanData = null, Types = [ReportType.UnitRating], IsMetric = isMetric,
+            Job = new() { Name = "Riverside School", Number = "J-1001", ScenarioName = "Base", LastModifiedBy = "tester", LastModifiedDateTime = new DateTime(2026, 1, 2) },
+            User = new() { Name = "tester", Role = ReportingUserRole.Engineer, DimensionTypes = DimensionTypes.NoDimensions },
+        }).GetReports();
+        Assert.Null(result.Exception);
+        return PageTexts(result.Contents);
+    }
+
+    [Fact]
+    public void GetReports_UnitRatingOfARunUnit_HoldsItsComputedValues_AndAMetricRequestAppendsAnImperialCopy()
+    {
+        var (fs, values) = RunUnit();
+        values.IncludeUnitLabels = false;
+        string mca = values.GetValue(ReportDictionaryNameplate.MinimumCircuitAmpacity), mop = values.GetValue(ReportDictionaryNameplate.MaximumOvercurrentProtection);
+        Assert.True(double.Parse(mca) > 0 && double.Parse(mop) >= double.Parse(mca));
+
+        var imperial = Reports(fs, values, false);
+        var metric = Reports(fs, values, true);
+
+        Assert.Equal(2 * imperial.Count, metric.Count);
+        var rating = Assert.Single(imperial, t => t.StartsWith("Unit Rating|"));
+        Assert.Contains($"Tag|RTU-1|Feature String|{Rooftop}|", rating);
+        Assert.Contains($"|MCA|{mca}|MOP|{mop}|", rating);
+        Assert.Equal([rating, rating], metric.Where(t => t.StartsWith("Unit Rating|")));
+    }
+}

@@ -1,0 +1,116 @@
+using QUANOTO.FeatureStrings;
+using QUANOTO.Platform.Domain;
+using QUANOTO.Platform.Domain.Enum;
+using QUANOTO.Platform.Domain.Method;
+using QUANOTO.Platform.Domain.Objects;
+using QUANOTO.Platform.Performance.Unit;
+using System.Globalization;
+using Xunit;
+using static QUANOTO.Tests.PerformanceDb.PerformanceDbTests;
+
+namespace QUANOTO.Tests.PerformanceEngine
+{
+    /// <summary>Issue 13 job 1 and issue 14 job 1: UnitManager runs the shipped units and reports computed performance.</summary>
+    public class UnitPerformanceTests
+    {
+        static FeatureString Fs(string code) => FeatureString.CreateInstance(code);
+
+        static UnitManager Run(string ah, string? cu, out List<ValidationResult> validation, out List<OperatingCondition> oc)
+        {
+            var config = new PerformanceConfiguration();
+            oc = UnitManager.GetDefaultOperatingConditions(Fs(ah), config);
+            var um = cu == null ? new UnitManager(Fs(ah), oc, config) : new UnitManager(Fs(ah), Fs(cu), oc, config);
+            validation = um.RunPerformance();
+            return um;
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void RunPerformance_ShippedUnit_ReturnsItsValidationResults(bool split)
+        {
+            var um = Run(split ? AirHandler : Rooftop, split ? CondensingUnit : null, out var validation, out _);
+
+            Assert.False(um.HasPerformanceFailed);
+            Assert.DoesNotContain(validation, r => r.Status == ValidationEnum.Fail);
+            // The compressor's operating point was checked against its envelope, and the coils' face velocity against their limits.
+            Assert.Contains(validation, r => r.Status == ValidationEnum.Pass && r.Message.Contains("within the operating envelope"));
+            Assert.Contains(validation, r => r.Status == ValidationEnum.Pass && r.Message.StartsWith("ValidateMaximumAirVelocity"));
+            Assert.Equal(split, um.IsSplit);
+            var output = um.GetUnitOutput();
+            Assert.NotNull(output.ModeCooling);
+            Assert.NotNull(output.ModeHeating);
+        }
+
+        [Fact]
+        public void UnitOutput_Rooftop_CoolingCapacityLeavingAirPowerAndHeat()
+        {
+            var um = Run(Rooftop, null, out _, out var oc);
+            var output = um.GetUnitOutput();
+
+            // Cooling at AHRI 340/360 indoor 80/67 F, 6000 scfm.
+            var cooling = output.ModeCooling;
+            Assert.Equal((80, 67), (Math.Round(cooling.MixedAir.AirStreamPoint.DryBulb), Math.Round(cooling.MixedAir.AirStreamPoint.WetBulb)));
+            var dx = Assert.Single(cooling.ModuleOutputList.OfType<ModuleRefrigerationPackageOutput>()).RefrigerationPackage;
+            double total = dx.CapacityTotalIndoorCoil_btuHOUR, sensible = dx.CapacitySensibleIndoorCoil_btuHOUR;
+            var leaving = dx.AirStreamLeavingIndoorHeatExchanger;
+            Assert.InRange(total, 150_000, 200_000);                         // about 15 tons
+            Assert.Equal(total, sensible + dx.CapacityLatentIndoorCoil_btuHOUR, 0);
+            Assert.InRange(leaving.DryBulb, 52, 65);
+            Assert.True(leaving.WetBulb <= leaving.DryBulb && leaving.WetBulb < 67);
+            // Sensible capacity = 1.08 x scfm x temperature drop (standard air), within 3 %.
+            Assert.Equal(1.0, sensible / (1.08 * 6000 * (80 - leaving.DryBulb)), 1.0 - 0.97);
+            Assert.Equal(leaving.DryBulb, cooling.SupplyAir.AirStreamPoint.DryBulb, 0.5);
+
+            // Summary values: EER = capacity / power.
+            var values = new PerformanceValuesManager().GetPerformanceValues(um.GetUnitOutputWithSummaryValues(), Fs(Rooftop), oc, "T");
+            double Value(object key) => double.Parse(values.GetValueWithoutLabel(key), CultureInfo.InvariantCulture);
+            double power = Value(ReportDictionaryEnergyEfficiency.Power_UnitCoolingModeOperating_kW);
+            double capacity = Value(ReportDictionaryEnergyEfficiency.Capacity_UnitCoolingModeOperating_MBH);
+            Assert.InRange(power, 8, 14);                                     // compressor, condenser fans (and the supply fan once selected)
+            Assert.Equal(total / 1000, capacity, 0.1);
+            Assert.InRange(Value(ReportDictionaryEnergyEfficiency.EER_UnitCoolingModeOperating), capacity / (power + 0.5), capacity / (power - 0.5));   // power prints in whole kW
+            // Electric heat: the 68.2 kW heater (232.7 MBH at 3412 Btu/kWh) on the heating mode.
+            Assert.Equal(68.2, Value(ReportDictionaryHeatingSectionElectricHeat.CapacityOutput_kW), 1);
+            Assert.Equal(232.7, Value(ReportDictionaryHeatingSectionElectricHeat.CapacityOutput_MBH), 1);
+        }
+        static double CoolingTotal(UnitManager um) =>
+            Assert.Single(um.GetUnitOutput().ModeCooling.ModuleOutputList.OfType<ModuleRefrigerationPackageOutput>()).RefrigerationPackage.CapacityTotalIndoorCoil_btuHOUR;
+
+        [Fact]
+        public void InputChanges_FeatureStringChangedEventAndRerunOnNewConditions()
+        {
+            // A circuit breaker (F13A = B) is offered up to 100 A; the rooftop's 125 A MOP falls back to the terminal block.
+            var fs = Fs(Rooftop);
+            fs.SetFeatureByName("F13A", "B");
+            var config = new PerformanceConfiguration();
+            var oc = UnitManager.GetDefaultOperatingConditions(fs, config);
+            var um = new UnitManager(fs, oc, config);
+            var changes = new List<Dictionary<string, string>>();
+            um.OnFeatureStringChangedEventHandler += (_, e) => changes.Add(e.DictionaryArg);
+
+            um.RunPerformance();
+            var output = um.GetUnitOutputWithSummaryValues();
+            Assert.Equal("0", Assert.Single(Assert.Single(changes)).Value);
+            Assert.Equal("F13A", changes[0].Keys.Single());
+            Assert.Equal("0", output.UnitFeatureString.FeatureByName("F13A"));
+            um.GetUnitOutputWithSummaryValues();
+            Assert.Single(changes);                                                   // reported once
+
+            // Warmer, wetter return air (85/71 F) on the built unit: the coil does more work.
+            double before = CoolingTotal(um);
+            var warmer = UnitManager.GetDefaultOperatingConditions(fs, config);
+            var cooling = warmer.Single(c => c.IsCooling);
+            cooling.MixedAirStreamPoint.DryBulb = cooling.ReturnAirStreamPoint.DryBulb = 85;
+            cooling.MixedAirStreamPoint.WetBulb = cooling.ReturnAirStreamPoint.WetBulb = 71;
+            um.UpdateInputs(fs, warmer);
+            um.RunPerformance();
+            Assert.Equal(85, um.GetUnitOutput().ModeCooling.MixedAir.AirStreamPoint.DryBulb, 1);
+            Assert.True(CoolingTotal(um) > before * 1.05, $"{CoolingTotal(um)} vs {before}");
+
+            um.OperatingConditionsUpdate(oc);
+            um.RunPerformance();
+            Assert.Equal(before, CoolingTotal(um), 100.0);                          // back to the first result
+        }
+    }
+}

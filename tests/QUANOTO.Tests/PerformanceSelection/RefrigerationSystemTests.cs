@@ -1,0 +1,50 @@
+using QUANOTO.FeatureStrings;
+using QUANOTO.Platform.Domain.Enum;
+using QUANOTO.Platform.Domain.Objects;
+using QUANOTO.Platform.Performance;
+using QUANOTO.Platform.Performance.Unit;
+using Xunit;
+using static QUANOTO.Tests.PerformanceSelection.EnergyRecoveryAndPipingTests;
+
+namespace QUANOTO.Tests.PerformanceSelection;
+
+/// <summary>Issue 14, job 10: the rooftop's compressor map, condenser bank and system balance at the AHRI 95 °F point.</summary>
+public class RefrigerationSystemTests
+{
+    [Fact]
+    public void Rooftop_Cooling_CompressorCoilAndCondenserBalance()
+    {
+        var fs = FeatureString.CreateInstance(Rooftop);
+        var um = new UnitManager(fs, UnitManager.GetDefaultOperatingConditions(fs, new PerformanceConfiguration(), 0));
+        um.RunPerformance();
+        var pick = um.SupplyFanAssembliesForSelection[0];
+        um.SaveFan(null, pick, 0, pick.ModuleID);
+        um.RunPerformance();
+        var mode = um.Modes.Single(m => m.OperatingMode == UnitOperationMode.Cooling);
+        var dx = mode.Modules.OfType<ModuleDxPackageAc>().Single();
+        var pkg = dx.Package;
+        var comp = Assert.Single(pkg.Compressors);
+
+        // The refrigerant evaporates below the air leaving the coil and condenses above the 95 °F outdoor air.
+        var air = dx.LeavingConnections.First().AirStreamPoint;
+        Assert.True(comp.SaturatedSuctionTemp_F < air.DryBulb_F && air.DryBulb_F < 80);
+        Assert.True(comp.SaturatedDischargeTemp_F > 95);
+        Assert.True(comp.Capacity_btuHOUR > 0 && comp.InputPower_W > 0);
+        // Heat rejected = heat absorbed + compressor work (3.412 Btu/h per W).
+        Assert.Equal(comp.Capacity_btuHOUR + 3.412 * comp.InputPower_W, comp.HeatOfRejection_btuHOUR, 0.05 * comp.HeatOfRejection_btuHOUR);
+        // The coil's air-side capacity balances the compressor's refrigerant-side capacity.
+        Assert.Equal(comp.Capacity_btuHOUR, pkg.IndoorCapacityTotal_btuHOUR, 0.05 * comp.Capacity_btuHOUR);
+        Assert.Equal(1.08 * 6000 * (80 - air.DryBulb_F), pkg.IndoorCapacitySensible_btuHOUR, 0.05 * pkg.IndoorCapacitySensible_btuHOUR);
+        // The condenser bank moves its rated air with both fans running.
+        var bank = Assert.Single(pkg.CondenserBanks);
+        Assert.True(bank.Airflow_acfm > 0 && bank.FanInputPower > 0);
+
+        // Operating rating: net capacity (coil less supply fan heat) over the power of compressor,
+        // condenser fans and supply fan.
+        var rating = new RatingInformationService(fs, null!, um.Dao, um.Modes).GetUnitRatingInformation();
+        var supplyFan = mode.SupplyAirFan.FanAssembly;
+        Assert.Equal(pkg.IndoorCapacityTotal_btuHOUR - supplyFan.FanHeat_btuHOUR, rating.OperatingCoolingNetCapacity_MBH!.Value * 1000, 0.02 * pkg.IndoorCapacityTotal_btuHOUR);
+        Assert.Equal(comp.InputPower_W + bank.FanInputPower + supplyFan.FanPowerInput_W, rating.OperatingCoolingPower_kW!.Value * 1000, 0.05 * comp.InputPower_W);
+        Assert.Equal(rating.OperatingCoolingNetCapacity_MBH.Value / rating.OperatingCoolingPower_kW.Value, rating.OperatingCoolingEER!.Value, 2);
+    }
+}

@@ -1,0 +1,99 @@
+using QUANOTO.FeatureStrings;
+using QUANOTO.Platform.DataAccess;
+using QUANOTO.Platform.Domain.Exceptions;
+using QUANOTO.Platform.Domain.Objects;
+using QUANOTO.Platform.Performance.Unit;
+using Xunit;
+using static QUANOTO.Tests.PerformanceSelection.EnergyRecoveryAndPipingTests;
+
+namespace QUANOTO.Tests.PerformanceSelection;
+
+/// <summary>Issue 14, jobs 7 and 8 on the shipped rooftop unit: heat staging and mixed air.</summary>
+public class UnitSelectionTests
+{
+    static UnitManager Unit(string code, out FeatureString fs)
+    {
+        fs = FeatureString.CreateInstance(code);
+        return new UnitManager(fs, UnitManager.GetDefaultOperatingConditions(fs, new PerformanceConfiguration(), 0));
+    }
+
+    [Fact]
+    public void Staging_RooftopElectricHeat_OptionsFromTheBuiltHeaterAndSelection()
+    {
+        var um = Unit(Rooftop, out _);
+        // Before a build there is no heater to offer, so a selection is refused.
+        Assert.Throws<PlatformException>(() => um.SetSelectedHeatOption(null!));
+        um.RunPerformance();
+
+        var all = um.AllHeatStagingAvailability;
+        var eh = Assert.Single(all.MainHeaters);
+        Assert.Equal("EH-20", eh.HeaterModel);
+        Assert.Equal(2, eh.NumberOfStages);              // 34.1 and 68.2 kW steps
+        Assert.Null(um.HeatStagingAvailability);         // no heater offers auxiliary heat
+        um.SetSelectedHeatOption(eh);
+        Assert.Same(eh, um.AllHeatStagingAvailability.SelectedHeater);
+        // No preheater on this unit: the selection is traced and left unset.
+        um.SetSelectedPreHeatOption(eh);
+        Assert.Null(um.AllHeatStagingAvailability.SelectedPreHeater);
+
+        // One fixed-speed scroll: one cooling stage, no modulation.
+        var cool = um.GetUnitStagingOptions();
+        Assert.False(cool.HasModulatingCompressors || cool.HasStagedCompressors);
+        Assert.Equal((1, 1), (cool.MinimumStages, cool.MaximumStages));
+    }
+
+    [Fact]
+    public void MixedAir_OnlyForRecoveryOrPreheat_ElseReturnAirOrTheA2LMinimum()
+    {
+        Assert.False(Unit(Rooftop, out _).MustCalculateMixedAir());
+        Assert.True(Unit(Rooftop.Replace("-E00-", "-EA0-"), out _).MustCalculateMixedAir());   // heat wheel
+
+        var r = Unit(Rooftop, out var fs).CalculateMixedAir();
+        Assert.Null(r.Exception);
+        // An A2L unit needs 30 m³/min of circulation per kg of its largest circuit charge / 0.296 kg/m³ (LFL).
+        double charge_kg = new PerformanceDAO().GetRefrigerationChargeCircuits(fs).Adjusted.LargestCharge_oz * 0.028349523;
+        double min_cfm = Math.Ceiling(30 * charge_kg / 0.296 * 35.3146667);
+        if (min_cfm > 6000)
+        {
+            Assert.True(r.HasValidationFailures);
+            Assert.Contains(r.Validations.ValidationResults, v => v.Message.Contains($"minimum of {min_cfm:#,0}") || v.Message.Contains($"minimum of {min_cfm:0}"));
+            Assert.Null(r.CoolingMixedAir);
+            return;
+        }
+        // The default conditions bring no outside air in: the mixed air is the return air, 80 °F in
+        // cooling and 70 °F in heating, at the design 6000 cfm.
+        Assert.Equal(80, r.CoolingMixedAir.DryBulb, 1);
+        Assert.Equal(70, r.HeatingMixedAir.DryBulb, 1);
+        Assert.Equal(6000, r.CoolingMixedAir.StandardVolumetricFlowRate, 0);
+    }
+
+    [Fact]
+    public void SupplyFan_ListedThenSaved_OperatingPointMotorAndFei()
+    {
+        var um = Unit(Rooftop, out var fs);
+        Assert.Throws<UnexpectedSituation>(() => um.HasFanToSelect());   // not built yet
+        um.RunPerformance();
+        Assert.True(um.HasFanToSelect());
+        var pick = Assert.Single(um.SupplyFanAssembliesForSelection);
+        Assert.Equal(QUANOTO.Platform.Domain.Enum.FanDriveType.DirectDrive, pick.FanDrive);
+        // 3.9 bhp at the 6000 cfm / 2 in. sizing point leaves only the 5 hp motor of the group.
+        Assert.Equal(5, ((QUANOTO.Platform.Performance.Motor)Assert.Single(pick.MotorList)).PowerNominal_hp);
+
+        var modified = FeatureString.CreateInstance(Rooftop.Replace(":01-0000D-", ":01-0000C-"));   // F3E rewritten
+        um.SaveFan(modified, pick, 0, pick.ModuleID);
+        Assert.Equal("C", um.Fs1.FeatureByName("F3E"));
+        Assert.False(um.HasFanToSelect());
+        um.RunPerformance();
+
+        var cooling = um.Modes.Single(m => m.OperatingMode == QUANOTO.Platform.Domain.Enum.UnitOperationMode.Cooling);
+        var fan = cooling.Modules.OfType<QUANOTO.Platform.Performance.ModuleFan>().Single();
+        var op = fan.FanAssembly.Fan.OperatingPointActual;
+        // The fan covers the unit's own losses and leaves the 1.0 in. external static at the supply opening.
+        Assert.Equal(1.0, cooling.Modules.Last().LeavingConnections.First().AirStreamPoint.RelativePressure_inwg, 2);
+        Assert.True(op.StaticPressure_inwg > 1.2);
+        Assert.InRange(op.RPM!.Value, 1200, 1800);                       // below the 1800 rpm test curve, which gives 2.2 in at 6000 cfm
+        // Air power over shaft power: a plenum fan's static efficiency lies between 40 and 75 %.
+        Assert.InRange(op.Airflow_cfm * op.StaticPressure_inwg / 6356 / op.Power_bhp, 0.4, 0.75);
+        Assert.InRange(fan.FanAssembly.FanEnergyIndex, 0.6, 1.4);
+    }
+}
