@@ -120,7 +120,7 @@ namespace QUANOTO.Platform.Entity
     public bool ListedForCanada { get; set; }
 
     [StringLength(50)]
-    public string FsType2 { get; set; }
+    public string? FsType2 { get; set; }
 
     [StringLength(500)]
     public string ConditionString2 { get; set; }

@@ -1850,7 +1850,7 @@ CREATE TABLE "ListingData" (
     "DOASHeatingCapacity" TEXT NOT NULL,
     "ListedForUnitedStates" INTEGER NOT NULL,
     "ListedForCanada" INTEGER NOT NULL,
-    "FsType2" TEXT NOT NULL,
+    "FsType2" TEXT NULL,
     "ConditionString2" TEXT NOT NULL,
     "Gen" TEXT NOT NULL,
     "BoxSize" TEXT NOT NULL,

@@ -7,3 +7,13 @@
 INSERT INTO "EnergyRecovery" ("Id", "Name", "HasPurge", "PurgeAngle_deg", "Quantity", "RatedCFM", "MinCFM", "MaxCFM", "MaxBypassAirflow", "Motor", "CalculationEngineType", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
  (1, 'ERW-46', 1, '3', 1, '3000', 1000, 4000, 0, 'WM-025', 0, 'RN', 'C', '', 'Has_HeatWheel', 'Rooftop2FS'),
  (2, 'PL-24', 0, NULL, 1, '2000', 500, 3000, 0, '', 1, 'RN', 'C', '', 'Has_FixedPlateEnergyRecovery', 'Rooftop2FS');
+
+-- AHRI listing (issue 14, job 10): the rated figures the rating output reports, read by unit (packaged:
+-- no second type) or by condensing unit with its air handler as the second type. The capacity (MBH) and EER
+-- are the engine's own result at the AHRI 340/360 point (80/67 F indoor, 95 F outdoor) on the default
+-- 6000 scfm (net capacity over power); the IEER, which the engine does not compute, is a made-up listed figure.
+INSERT INTO "ListingDataText" ("Id", "Description", "DisplayText", "ListingDataLogo") VALUES
+ (1, 'AHRI 340/360', 'Rated in accordance with AHRI Standard 340/360', '');
+INSERT INTO "ListingData" ("Id", "Description", "ListingModel", "ListingModel2", "ListingDataTextId", "CoolingCapacity", "CoolingCapacity2", "CoolingEER", "CoolingEER2", "CoolingSEER", "CoolingSEER2", "CoolingIEER", "HeatingHSPF", "HeatingHSPF2", "HeatingHighTempCapacity", "HeatingHighTempCOP", "HeatingHighTempCOP2", "HeatingLowTempCapacity", "HeatingLowTempCOP", "ChillerIPLV", "CoolingPartLoadCapacity", "CoolingPartLoadEER", "HeatingPartLoadCapacity", "HeatingPartLoadCOP", "DOASSupplyAirflow_SCFM", "COPDOASConditionE", "COPDOASConditionF", "EATR", "ISCOP2", "ISMRE2", "ISMRE2_70", "MRC", "MRE", "DOASHeatingCapacity", "ListedForUnitedStates", "ListedForCanada", "FsType2", "ConditionString2", "Gen", "BoxSize", "Size", "Voltage", "ConditionString", "FsType") VALUES
+ (1, 'RN-016 rooftop', 'RN-016-3', '', 1, '172', '', '18.2', '', '', '', '19.0', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', 1, 1, NULL, '', 'RN', 'C', '016', '3', 'A2-A', 'Rooftop2FS'),
+ (2, 'CF-002 with the RN-016 air handler', 'CF-002', 'RN-016', 1, '172', '', '18.2', '', '', '', '19.0', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', 1, 0, 'Rooftop2FS', 'A2-P', 'CF', '', '002', '', '', 'CondensingUnitFS');

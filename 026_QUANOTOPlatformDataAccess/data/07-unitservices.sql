@@ -1,8 +1,11 @@
 -- Rows the eCat unit services (041) read when they create the split system's condensing unit on
 -- its own (CF-002 of 02-units.sql): its dimensions, from its cabinet block in 05-drawings.sql, and
--- the default inputs its operating conditions start from (the paired air handler's airflow).
+-- the default inputs its operating conditions start from (the paired air handler's airflow); and the
+-- dimensions of the catalogue's rooftop (RooftopFS RN-016, packaged), from its unit drawing in
+-- 015_QUANOTOPlatformDrawing/data/Catalog/RN-C-016-A2A-unit.dxf, that the eCat reports read.
 INSERT INTO "UnitDimension" ("Height_in", "Length_in", "Width_in", "CgOffsetLength_in", "AirTunnelLength_in", "OAElectricPreheatLength_in", "OAElectricPreheatWidth_in", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
- (40, 60, 36, 0, 0, 0, 0, 'CF', '', '002', '', 'CondensingUnitFS');
+ (40, 60, 36, 0, 0, 0, 0, 'CF', '', '002', '', 'CondensingUnitFS'),
+ (56, 180, 84, 0, 0, 0, 0, 'RN', 'C', '016', 'A2-A', 'RooftopFS');
 
 INSERT INTO "ModelDefaultInput" ("MixedAirCFM", "ReturnAirCFM", "OutsideAirCFM", "SupplyStaticPressureExternal", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
  (6000, 6000, 0, 0, 'CF', '', '002', '', 'CondensingUnitFS');

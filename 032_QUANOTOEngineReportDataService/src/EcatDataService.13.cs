@@ -307,6 +307,7 @@ namespace QUANOTO.Engine.Report.DataService
                             // "CL" adds rows. The grouped cases below it add nothing on purpose,
                             // and so does any code not listed.
                             case FeatureStringType.RTU:
+                            case FeatureStringType.RooftopFS: case FeatureStringType.Rooftop2FS:
                                 switch (fs.Gen)
                                 {
                                     case "CL":

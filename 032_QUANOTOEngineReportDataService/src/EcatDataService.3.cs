@@ -247,8 +247,10 @@ namespace QUANOTO.Engine.Report.DataService
                     switch (fs.FsType)
                     {
                         case FeatureStringType.DOASDblWall:
+                        case FeatureStringType.FS45:
                             return MakeFeatureStringModel(fsModel, fs, 4, 11);
                         case FeatureStringType.RTU:
+                        case FeatureStringType.RooftopFS: case FeatureStringType.Rooftop2FS:
                         case FeatureStringType.DOASSngWall:
                             return MakeFeatureStringModel(fsModel, fs, 6, 14);
                         default:
@@ -374,6 +376,7 @@ namespace QUANOTO.Engine.Report.DataService
                 switch (fs.FsType)
                 {
                     case FeatureStringType.DOASDblWall:
+                    case FeatureStringType.FS45:
                         switch (fs.Gen)
                         {
                             case "V3":
@@ -386,6 +389,7 @@ namespace QUANOTO.Engine.Report.DataService
                         }
                         break;
                     case FeatureStringType.RTU:
+                    case FeatureStringType.RooftopFS: case FeatureStringType.Rooftop2FS:
                         if (fs.Gen == "RN")
                         {
                             result.IsRNA = true;

@@ -216,6 +216,10 @@ namespace QUANOTO.Platform.Performance
                 }
             }
 
+            // The all-heater pass leaves every candidate at zero operating capacity; the selected
+            // heater runs at its full output unless the part-load heater set it above.
+            if (!useAuxiliaryHeat || mode == UnitOperationMode.Normal) Heater.CapacityOperating = Heater.CapacityOutput;
+
             // The heater gets a fresh copy of the original entering air, so flow changes made
             // during the all-heater pass do not carry over.
             Heater.AirStreamEntering = new AirStreamPoint(original);

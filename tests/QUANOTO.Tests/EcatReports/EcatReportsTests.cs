@@ -191,7 +191,8 @@ public class EcatReportsTests
         Assert.Contains("|Power|", Pdf(EcatReport.ThermostatTerminal, "RTU-1"));
         foreach (var tag in new[] { "CU-1", "WSHP-1" })
             Assert.All(new[] { $"|{tag}|", "|School|", "|Unit Rating|" }, v => Assert.Contains(v, Pdf(EcatReport.UnitRating, tag)));
-        // The feature-string sheet sets out the split condensing unit's string one character a box.
+        // The feature-string sheet sets out the split condensing unit's and the rooftop's strings one character a box.
         Assert.Contains("|C|F|A|-|0|0|2|-|A|-|A|-|3|-|H|", Pdf(EcatReport.FeatureString, "CU-1"));
+        Assert.Contains("|R|N|A|-|0|1|6|-|C|-|0|-|3|-|B|", Pdf(EcatReport.FeatureString, "RTU-1"));
     }
 }

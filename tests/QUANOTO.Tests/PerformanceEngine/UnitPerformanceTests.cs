@@ -73,6 +73,9 @@ namespace QUANOTO.Tests.PerformanceEngine
             // Electric heat: the 68.2 kW heater (232.7 MBH at 3412 Btu/kWh) on the heating mode.
             Assert.Equal(68.2, Value(ReportDictionaryHeatingSectionElectricHeat.CapacityOutput_kW), 1);
             Assert.Equal(232.7, Value(ReportDictionaryHeatingSectionElectricHeat.CapacityOutput_MBH), 1);
+            // ... and it heats the 6000 scfm: rise = kW x 3412 / (1.08 x scfm), within 3 %.
+            var heater = Assert.Single(output.ModeHeating.ModuleOutputList.OfType<ModuleHeaterOutput>()).Heater;
+            Assert.Equal(1.0, (heater.AirLeaving.DryBulb - heater.AirEntering.DryBulb) / (68.2 * 3412 / (1.08 * 6000)), 0.03);
         }
         static double CoolingTotal(UnitManager um) =>
             Assert.Single(um.GetUnitOutput().ModeCooling.ModuleOutputList.OfType<ModuleRefrigerationPackageOutput>()).RefrigerationPackage.CapacityTotalIndoorCoil_btuHOUR;
