@@ -39,9 +39,10 @@ public class EcatReportsTests
         return path;
     }
 
-    static (EcatDataService Service, ReportRequest Request) Order()
+    static (EcatDataService Service, ReportRequest Request) Order(int line = 0)
     {
-        var (orders, catalogue, request, _) = NewOrder();
+        var (orders, catalogue, request, lines) = NewOrder();
+        request.OrderDetailGuid = Guid.Parse(lines[line].OrderDetailGUID);
         return (new EcatDataService(catalogue, orders, null, "Ann", "Ann", "2026.1", request.OrderGuid), request);
     }
 
@@ -87,9 +88,9 @@ public class EcatReportsTests
             Assert.True(r.ResultCode > 0, r.Message + r.Result);
             return od;
         }
-        // RTU-1 has terminal-block controls (F16 D00B).
-        var rtu = Line("RTU-1", 1000m, 2, 0.5, f16: "D00B");
-        Line("RTU-2", 400m, 1, 0.25);
+        // RTU-1 is the shipped Rooftop2FS rooftop; RTU-2 has terminal-block controls (F16 D00B).
+        var rtu = Line("RTU-1", 1000m, 2, 0.5, fs: "RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B");
+        Line("RTU-2", 400m, 1, 0.25, f16: "D00B");
         Line("RTU-OLD", 9999m, 1, 1, recycled: 1);
         if (mixed)
         {
@@ -151,10 +152,10 @@ public class EcatReportsTests
     [Fact]
     public void ThermostatTerminal_ListsTheUnitsTerminalPartsFromTheCatalogue()
     {
-        var (service, request) = Order();
+        var (service, request) = Order(1);
         var model = service.GetThermostatTerminalModel(request);
 
-        Assert.Equal("RTU-1", model.UnitTag);
+        Assert.Equal("RTU-2", model.UnitTag);
         Assert.Equal("School", model.JobInformation[0].Field1);
         Assert.Equal(["TB1-1 Power", "TB1-2 Cooling"], model.TerminalInformation.Select(t => t.Field0 + " " + t.Field3));
         Assert.Equal(35, model.ListPriceWithoutSPA);
@@ -188,11 +189,13 @@ public class EcatReportsTests
         Assert.DoesNotContain("RTU-OLD", form);
         var quote = Pdf(EcatReport.CustomerQuote, "RTU-1");
         Assert.All(new[] { "|School|", "|Roof crane by others|", "|Curb|", "|RNA-016-C-0-3-BAA05" }, v => Assert.Contains(v, quote));
-        Assert.Contains("|Power|", Pdf(EcatReport.ThermostatTerminal, "RTU-1"));
+        Assert.Contains("|Power|", Pdf(EcatReport.ThermostatTerminal, "RTU-2"));
+        // The rooftop's submittal sets out its feature string option by option from the catalogue.
+        Assert.All(new[] { "|RTU-1|", "|Base unit|", "|Electric heat|", "|RNA-016-C-0-3-FAA05" }, v => Assert.Contains(v, Pdf(EcatReport.UnitSubmittal, "RTU-1")));
         foreach (var tag in new[] { "CU-1", "WSHP-1" })
             Assert.All(new[] { $"|{tag}|", "|School|", "|Unit Rating|" }, v => Assert.Contains(v, Pdf(EcatReport.UnitRating, tag)));
         // The feature-string sheet sets out the split condensing unit's and the rooftop's strings one character a box.
         Assert.Contains("|C|F|A|-|0|0|2|-|A|-|A|-|3|-|H|", Pdf(EcatReport.FeatureString, "CU-1"));
-        Assert.Contains("|R|N|A|-|0|1|6|-|C|-|0|-|3|-|B|", Pdf(EcatReport.FeatureString, "RTU-1"));
+        Assert.Contains("|R|N|A|-|0|1|6|-|C|-|0|-|3|-|F|", Pdf(EcatReport.FeatureString, "RTU-1"));
     }
 }
