@@ -7,7 +7,7 @@ namespace QUANOTO.Platform.Domain.Enum
     /// default(UnitOperationMode) is 0, which matches no named member. All leaves out NotSet and
     /// Off and sums to 252.
     /// The engine's other names for modes follow one rule: a name that plainly means one of the
-    /// modes above is an alias of it (Winter = Heating); a name that is a mode of its own, or that
+    /// modes above is an alias of it (HeatingMode = Heating); a name that is a mode of its own, or that
     /// shares a switch or an | with one it could alias, has its own bit, from 256 up, which is why
     /// the type is long; a name for a set of modes is their |, and ISO_Mode_Matrix and the fan
     /// scopes are every mode but NotSet and Off.
@@ -77,10 +77,8 @@ namespace QUANOTO.Platform.Domain.Enum
         Design = 1L << 53,
         Psychrometric = 1L << 54,
         Normal = 1L << 55,
-        HeatingStage1_EBK_HO = 1L << 56,
         None = NotSet,
         IDLE = Off,
-        Winter = Heating,
         WinterHeating = Heating,
         HeatingMode = Heating,
         HeatingOn = Heating,
@@ -96,16 +94,13 @@ namespace QUANOTO.Platform.Domain.Enum
         // The default operating conditions name their cooling-rating condition ActiveHeating and
         // their heating-rating one StartupHeating (their temperatures are the cooling and heating ones).
         StartupHeating = Heating,
-        Summer = Cooling,
         ActiveHeating = Cooling,
         SummerCooling = Cooling,
         CoolingMode = Cooling,
         CoolingOn = Cooling,
         StandardCooling = Cooling,
         IndoorCoolingMode = Cooling,
-        DirectExpansionCooling = Cooling,
         Cooling_Operation = Cooling,
-        CoolingStage1 = Cooling,
         CoolingMode1 = Cooling,
         CoolingCirci4080 = Cooling,
         FrontSeat = Cooling,
@@ -122,7 +117,6 @@ namespace QUANOTO.Platform.Domain.Enum
         HotGasReheat = Reheat,
         RheatHeating = Reheat,
         SIMULTANEOUS_HEATING_COOLING = Reheat,
-        SummerDehumidification = Dehumidification,
         DehumidificationMode = Dehumidification,
         Dehumidify = Dehumidification,
         DehumOn = Dehumidification,
@@ -136,7 +130,6 @@ namespace QUANOTO.Platform.Domain.Enum
         ReverseCycleHeating = HeatPumpHeating,
         HeatPump = HeatPumpHeating,
         AshpMode = HeatPumpHeating,
-        HeatingStage1_GR36_AuxHeat = AuxiliaryHeat,
         AuxHeatingMode = AuxiliaryHeat,
         Defrost = DefrostReverseCycle,
         AhuDefrost = DefrostReverseCycle,
