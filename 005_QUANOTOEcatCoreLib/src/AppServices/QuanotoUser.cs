@@ -4,7 +4,6 @@ using System.Windows;
 using System.Xml.Serialization;
 using QUANOTO.DataAccess.Repository;
 using QUANOTO.DataAccess.Repository.Interfaces;
-using QUANOTO.Ecat.Domain.Extensions;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 
 namespace QUANOTO.Ecat.CoreLib.AppServices

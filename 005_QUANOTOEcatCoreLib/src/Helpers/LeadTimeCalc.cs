@@ -1,4 +1,3 @@
-using QUANOTO.DataAccess.Context.Interfaces;
 using QUANOTO.Domain.Delegates;
 using QUANOTO.Domain.Types;
 using QUANOTO.DataAccess.Models.Domain;
@@ -6,8 +5,6 @@ using QUANOTO.DataAccess.Models.Domain;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QUANOTO.DataAccess.Context.Models.Analytical;
-using QUANOTO.DataAccess.Models.EcatCloud;
 using QUANOTO.DataAccess.Repository.Models.EcatCloud;
 using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DataAccess.Repository.Models.Domain;

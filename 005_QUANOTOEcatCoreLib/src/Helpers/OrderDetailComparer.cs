@@ -1,4 +1,3 @@
-using QUANOTO.DataAccess.Context.Models.Analytical;
 using QUANOTO.DataAccess.Models.Domain;
 using System.Collections.Generic;
 

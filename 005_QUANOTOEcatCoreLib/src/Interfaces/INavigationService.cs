@@ -1,5 +1,4 @@
 using QUANOTO.Ecat.CoreLib.ViewModels;
-using QUANOTO.UnitControls.Model;
 using System;
 
 namespace QUANOTO.Ecat.CoreLib.Interfaces

@@ -1,5 +1,4 @@
 using QUANOTO.Ecat.CoreLib.Configuration;
-using QUANOTO.Ecat.Domain.Enum;
 using CommunityToolkit.Mvvm.Messaging.Messages;
 
 namespace QUANOTO.Ecat.CoreLib.Messages

@@ -1,4 +1,3 @@
-using QUANOTO.FeatureConditioning.Domain.Entities;
 
 namespace QUANOTO.Ecat.CoreLib.Models;
 

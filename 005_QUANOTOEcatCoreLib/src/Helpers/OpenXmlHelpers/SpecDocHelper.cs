@@ -3,7 +3,6 @@ using QUANOTO.Domain.Types;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models;
 using CommunityToolkit.Mvvm.Messaging;
-using ValbeTra.Iterface;
 using DocsHelpers = QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers;
 using ECat = QUANOTO.Ecat.CoreLib.Models;
 using JSM = ValbeTra.Iterface;

@@ -1,8 +1,6 @@
 using System.Collections.ObjectModel;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models.Components;
-using QUANOTO.Ecat.CoreLib.Services;
-using QUANOTO.Ecat.CoreLib.Utility;
 using QUANOTO.Ecat.Domain;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Enum;

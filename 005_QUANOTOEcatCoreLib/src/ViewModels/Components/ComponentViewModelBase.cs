@@ -4,7 +4,6 @@ using QUANOTO.Ecat.CoreLib.Messages.Types;
 using QUANOTO.Ecat.CoreLib.Models.Components;
 using QUANOTO.Ecat.CoreLib.ViewModels.Units;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Platform.Calculation.Models;
 using QUANOTO.Unit.Services.Models;
 using CommunityToolkit.Mvvm.Messaging;
 

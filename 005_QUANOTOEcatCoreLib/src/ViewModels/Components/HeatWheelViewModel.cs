@@ -2,8 +2,6 @@ using QUANOTO.Domain.Types;
 using QUANOTO.Ecat.CoreLib.AppServices;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models.Components;
-using QUANOTO.Ecat.CoreLib.ViewModels.ModelBuilders;
-using QUANOTO.Ecat.CoreLib.ViewModels.ModelBuilders.Components;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Unit.Services.Factories;
 using QUANOTO.Unit.Services.Models;

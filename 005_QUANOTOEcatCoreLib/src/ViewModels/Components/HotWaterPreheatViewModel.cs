@@ -1,15 +1,11 @@
 using QUANOTO.Domain.Extension;
 using QUANOTO.Domain.Types;
-using QUANOTO.Entra.ExternalID.Lib.Models;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Unit.Services.Factories;
 using CommunityToolkit.Mvvm.ComponentModel;
 using QUANOTO.Ecat.CoreLib.AppServices;
-using QUANOTO.Ecat.CoreLib.Autofac;
-using QUANOTO.Ecat.CoreLib.Domain;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models.Components;
-using QUANOTO.Ecat.CoreLib.Models.Data;
 using QUANOTO.FeatureStrings;
 using Serilog;
 using System;

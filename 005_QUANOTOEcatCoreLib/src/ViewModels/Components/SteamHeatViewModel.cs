@@ -1,6 +1,5 @@
 using QUANOTO.Domain.Types;
 using QUANOTO.Ecat.CoreLib.AppServices;
-using QUANOTO.Ecat.CoreLib.Extensions;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models.Components;
 using QUANOTO.Ecat.Types;

@@ -1,8 +1,4 @@
-using QUANOTO.Ecat.CoreLib.Controls;
-using QUANOTO.Ecat.CoreLib.Localization;
-using QUANOTO.Ecat.CoreLib.Service;
 using QUANOTO.Ecat.Interfaces;
-using QUANOTO.Ecat.Interfaces.Helpers;
 using QUANOTO.UnitControls;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;

@@ -3,7 +3,6 @@ using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DataAccess.Repository.Models.IO;
 using QUANOTO.Ecat.CoreLib.AppServices;
-using QUANOTO.Ecat.CoreLib.AppServices.Settings;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using CommunityToolkit.Mvvm.Input;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using QUANOTO.Unit.Services.Models.FanMotor;
-using QUANOTO.Unit.Services.Unit;
 using CommunityToolkit.Mvvm.Input;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs

@@ -1,7 +1,6 @@
 using QUANOTO.Ecat.Types;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using QUANOTO.Ecat.CoreLib.Constants;
 using QUANOTO.Platform.Domain.Objects;
 using System.Linq;
 using QUANOTO.Domain.Extension;

@@ -22,7 +22,6 @@ using QUANOTO.Unit.Services.Factories;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Models.Ecat32Db;
 using CommunityToolkit.Mvvm.Messaging;
-using QUANOTO.Crypto;
 using System.IO.Compression;
 using System.Windows;
 using System.Windows.Threading;

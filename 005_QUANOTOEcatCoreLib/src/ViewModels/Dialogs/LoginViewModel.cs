@@ -20,8 +20,6 @@ using QUANOTO.Ecat.CoreLib.Messages.Types;
 using QUANOTO.Ecat.Interfaces;
 using QUANOTO.Ecat.Types;
 using QUANOTO.Entra.ExternalID.Lib.Interface;
-using QUANOTO.Entra.ExternalID.Lib.Services;
-using QUANOTO.Unit.Services.ViewModels.Base;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Extensions.Configuration;

@@ -1,12 +1,8 @@
 using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.Domain.Delegates;
-using QUANOTO.Domain.Models;
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using QUANOTO.Ecat.CoreLib.AppServices;
-using QUANOTO.Ecat.CoreLib.Elements.Enums;
-using QUANOTO.Ecat.CoreLib.Events;
 using QUANOTO.Ecat.CoreLib.Interfaces;
-using QUANOTO.Ecat.Domain.Models;
 using QUANOTO.Ecat.Types;
 using QUANOTO.Extensions;
 using CommunityToolkit.Mvvm.Input;

@@ -1,11 +1,8 @@
 using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.Domain.Extension;
 using QUANOTO.Domain.Types;
-using QUANOTO.Domain.Utility;
-using QUANOTO.DataAccess.Repository.Utility;
 using QUANOTO.Ecat.CoreLib.AppServices;
 using QUANOTO.Ecat.CoreLib.Interfaces;
-using QUANOTO.Ecat.Domain.EntityReference;
 using QUANOTO.Ecat.Interfaces;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Models.Ecat32Db;

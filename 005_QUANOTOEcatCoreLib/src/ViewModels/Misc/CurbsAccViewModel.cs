@@ -3,7 +3,6 @@ using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DataAccess.Repository.Models;
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models.IO;
-using QUANOTO.Domain.Common;
 using QUANOTO.Domain.Types;
 using QUANOTO.Ecat.CoreLib.AppServices;
 using QUANOTO.Ecat.CoreLib.Interfaces;

@@ -2,14 +2,7 @@ using QUANOTO.DataAccess.Models;
 using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models.CRMModels.Models;
 using QUANOTO.DataAccess.Repository.Models.Domain;
-using QUANOTO.Domain.Logging;
-using QUANOTO.Ecat.CoreLib.Events;
 using QUANOTO.Ecat.CoreLib.Interfaces;
-using QUANOTO.Ecat.CoreLib.Messages.Orders;
-using QUANOTO.Ecat.CoreLib.Restrictions;
-using QUANOTO.Ecat.CoreLib.Services;
-using QUANOTO.Ecat.CoreLib.SessionServices;
-using QUANOTO.Ecat.CoreLib.ViewModels.Restrictions;
 using QUANOTO.Ecat.Types;
 using QUANOTO.Extensions;
 using QUANOTO.FeatureStrings;
@@ -17,7 +10,6 @@ using QUANOTO.Models.Ecat32Db;
 using CommunityToolkit.Mvvm.Input;
 using DocumentFormat.OpenXml.Bibliography;
 using System.ComponentModel;
-using Unit.Service.ConversionServices;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 {

@@ -3,8 +3,6 @@ using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models;
-using QUANOTO.Ecat.CoreLib.Services;
-using Quanoto.Ecat.Interfaces;
 using QUANOTO.Extensions;
 using QUANOTO.Models.Ecat32Db;
 using CommunityToolkit.Mvvm.ComponentModel;

@@ -2,24 +2,12 @@ using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DataAccess.Repository.Models.CRMModels.Models;
 using QUANOTO.DataAccess.Repository.Models.Domain;
-using QUANOTO.DataAccess.Repository.Models.FeatureFormModels;
-using QUANOTO.DataAccess.Repository.Models.FormModels;
 using QUANOTO.EcatCloud.Application.Models;
 using QUANOTO.Ecat.CoreLib;
 using QUANOTO.Ecat.CoreLib.AppServices;
-using QUANOTO.Ecat.CoreLib.Dialogs;
-using QUANOTO.Ecat.CoreLib.Collections;
-using QUANOTO.Ecat.CoreLib.DependencyInjection;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.Models;
-using QUANOTO.Ecat.CoreLib.Models.Configurations;
-using QUANOTO.Ecat.CoreLib.Services;
-using QUANOTO.Ecat.CoreLib.Views;
-using QUANOTO.Ecat.CrudExplorer.Interface;
-using QUANOTO.Ecat.Types.Enums;
 using ValbeTra.JobManagerClientWrapper;
-using QUANOTO.Ecat.CoreLib.Models.Data;
-using QUANOTO.Ecat.Types.Messages;
 using QUANOTO.Extensions;
 using QUANOTO.Models.Ecat32Db;
 using CommunityToolkit.Mvvm.Messaging;
@@ -31,9 +19,6 @@ using System.ComponentModel;
 using System.Net.NetworkInformation;
 using System.Windows;
 using CommunityToolkit.Mvvm.Input;
-using Unit.Services.Model;
-using QUANOTO.UnitControls.UnitCharts.BaseCharts;
-using QUANOTO.Ecat.Domain.Models.DataModels;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 {

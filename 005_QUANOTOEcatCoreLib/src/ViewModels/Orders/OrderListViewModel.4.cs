@@ -17,7 +17,6 @@ using QUANOTO.FeatureStrings;
 using QUANOTO.Models.Ecat32Db;
 using QUANOTO.Unit.Services.Interfaces;
 using CommunityToolkit.Mvvm.Messaging;
-using IAAON.Utility;
 using Serilog;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using QUANOTO.Ecat.CoreLib.AppServices;
-using QUANOTO.Ecat.CoreLib.ViewModels.Pricing;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Domain.Types;
 using QUANOTO.Unit.Services.Factories;

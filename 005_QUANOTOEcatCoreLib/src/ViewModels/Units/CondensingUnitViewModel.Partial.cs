@@ -1,5 +1,4 @@
 using QUANOTO.DataAccess.Models.Domain;
-using QUANOTO.Domain.Enum;
 using QUANOTO.Domain.Extension;
 using QUANOTO.Domain.Objects;
 using QUANOTO.Domain.Types;
@@ -8,12 +7,10 @@ using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models.Performance;
 using QUANOTO.Ecat.CoreLib.ViewModels.Units;
-using QUANOTO.Ecat.Domain.Enum;
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.Extensions;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Enum;
-using QUANOTO.Platform.Domain.Interfaces;
 using QUANOTO.Platform.Domain.Objects;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;

@@ -1,7 +1,6 @@
 using QUANOTO.DataAccess.Repository.Models.IO;
 using QUANOTO.Domain.Types;
 using QUANOTO.Ecat.CoreLib.AppServices;
-using QUANOTO.Ecat.CoreLib.Extensions;
 using QUANOTO.Ecat.CoreLib.Helpers;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.Messages;

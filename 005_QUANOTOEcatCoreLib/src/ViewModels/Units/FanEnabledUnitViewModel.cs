@@ -1,6 +1,5 @@
 #region Using Statements
 using QUANOTO.DataAccess.Repository.Models.IO;
-using QUANOTO.Domain.DataAccess.Entities;
 using QUANOTO.Domain.Extension;
 using QUANOTO.Domain.Types;
 using QUANOTO.Ecat.CoreLib.AppServices;
@@ -14,7 +13,6 @@ using QUANOTO.Ecat.CoreLib.Models.Performance;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
 using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.Ecat.Domain.Objects;
-using QUANOTO.Ecat.Domain.StatusIdentifiers;
 using QUANOTO.Ecat.Interfaces;
 using QUANOTO.Ecat.Types;
 using QUANOTO.FeatureStrings;

@@ -1,6 +1,5 @@
 using QUANOTO.Domain.Types;
 using QUANOTO.Ecat.CoreLib.AppServices;
-using QUANOTO.Ecat.CoreLib.Extensions;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
 using QUANOTO.Ecat.Domain.Enums;

@@ -10,7 +10,6 @@ using QUANOTO.Platform.Domain.Interface;
 using QUANOTO.Platform.Domain.Method;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Performance.Unit;
-using QUANOTO.Shared.Enum;
 using QUANOTO.Unit.Services;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;

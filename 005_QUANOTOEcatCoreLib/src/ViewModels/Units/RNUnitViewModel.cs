@@ -1,7 +1,6 @@
 using QUANOTO.Unit.Services.Models;
 using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Ecat.Types.Models;
 using QUANOTO.Unit.Services.Models.FanMotor;
 
 // ReSharper disable TemplateIsNotCompileTimeConstantProblem

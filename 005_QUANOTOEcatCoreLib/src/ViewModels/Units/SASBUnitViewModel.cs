@@ -1,12 +1,10 @@
 using QUANOTO.Domain.Types;
 using QUANOTO.Ecat.CoreLib.AppServices;
-using QUANOTO.Ecat.CoreLib.Extenions;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models;
 using QUANOTO.Ecat.CoreLib.Models.Components;
 using QUANOTO.Ecat.CoreLib.Models.Performance;
-using QUANOTO.Ecat.CoreLib.Models.UIControls;
 using QUANOTO.Ecat.CoreLib.ViewModels.Components;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Enum;

@@ -1,4 +1,3 @@
-using QUANOTO.Ecat.CoreLib.ViewModels.Controls;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
 using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.FeatureStrings;

@@ -1,14 +1,10 @@
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models.Components;
-using QUANOTO.Ecat.CoreLib.Utility;
 using QUANOTO.Ecat.CoreLib.ViewModels.Components;
 using System.Data;
 using DocumentFormat.OpenXml.Wordprocessing;
-using QUANOTO.Ecat.Domain.Models;
-using QUANOTO.Ecat.Interfaces.SMART_Components;
 using QUANOTO.Extensions;
-using QUANOTO.FeatureConditioning.FSInfo;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Unit.Services.Factories;

@@ -1,13 +1,10 @@
 using QUANOTO.DataAccess.Models.Domain;
-using QUANOTO.DataAccess.Models.Enums;
-using QUANOTO.DataAccess.Models.Interfaces;
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models.IO;
 using QUANOTO.Domain.Types;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models.Components;
-using QUANOTO.Ecat.CoreLib.Models.Units;
 using QUANOTO.FeatureConditioning;
 using QUANOTO.FeatureStrings;
 using CommunityToolkit.Mvvm.Input;

@@ -1,7 +1,5 @@
-using QUANOTO.DataAccess.Repository.Interfaces.Tables.Base;
 using QUANOTO.Domain.Types;
 using QUANOTO.Ecat.CoreLib.AppServices;
-using QUANOTO.Ecat.CoreLib.Filter;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models;
@@ -12,9 +10,6 @@ using QUANOTO.Ecat.Interfaces;
 using QUANOTO.Ecat.Types;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Events;
-using QUANOTO.Platform.Performance.Loaders.Fans;
-using QUANOTO.Platform.Performance.Loaders.Fans.Specifications;
-using QUANOTO.Platform.Performance.Loaders.Motors;
 using QUANOTO.Unit.Services.Interfaces;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Messaging;

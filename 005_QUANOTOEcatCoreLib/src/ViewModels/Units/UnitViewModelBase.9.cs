@@ -4,21 +4,17 @@ using System.Linq;
 using System.Text.Json;
 
 using QUANOTO.DataAccess.Models.Domain;
-using QUANOTO.DataAccess.Repository.Comparers;
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models.IO;
 using QUANOTO.Domain.Types;
 using QUANOTO.Ecat.Interfaces;
 using QUANOTO.Ecat.Types;
 using QUANOTO.Ecat.CoreLib.AppServices;
-using QUANOTO.Ecat.CoreLib.Bases.IO;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.Models;
 using QUANOTO.Ecat.CoreLib.Models.Components;
 using QUANOTO.Ecat.CoreLib.ViewModels.Components;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
-using QUANOTO.Ecat.CoreLib.ViewModels.Pages;
-using QUANOTO.Ecat.CoreLib.ViewModels.PerformanceSelections;
 using QUANOTO.FeatureConditioning;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Models.Ecat32Db;
@@ -27,12 +23,10 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Drawing;
 using QUANOTO.UnitControls;
 using QUANOTO.UnitControls.Interfaces;
-using QUANOTO.Unit.Services.Calculations.OperatingConditions;
 
 using Microsoft.Extensions.DependencyInjection;
 
 using Serilog;
-using QUANOTO.Ecat.CoreLib.Models.Options;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
 {

@@ -1,11 +1,9 @@
-using QUANOTO.DataAccess.Enums;
 using System.Collections.Generic;
 using QUANOTO.Domain.Extension;
 using QUANOTO.DataAccess.Models.Domain;
 using CommunityToolkit.Mvvm.Messaging;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Ecat.CoreLib.ViewModels.Components;
-using QUANOTO.Ecat.CoreLib.Views.Pages.Units;
 using QUANOTO.Ecat.CoreLib.Models.Components;
 using QUANOTO.Ecat.Types;
 using QUANOTO.Ecat.CoreLib.Messages;
@@ -17,30 +15,17 @@ using Serilog;
 using CommunityToolkit.Mvvm.Input; 
 using QUANOTO.Ecat.CoreLib.AppServices;
 using QUANOTO.Ecat.CoreLib.Interfaces;
-using QUANOTO.Ecat.CoreLib.Models.Components.OAControlComponents;
-using QUANOTO.Ecat.CoreLib.Models.Components.AllComponents;
-using QUANOTO.Ecat.CoreLib.Models.Components.SFControlComponents;
-using QUANOTO.Ecat.CoreLib.ViewModels.Interfaces;
 using QUANOTO.Ecat.Domain;
 using QUANOTO.Ecat.Interfaces;
-using QUANOTO.Ecat.CoreLib.Models.Mapping;
-using QUANOTO.Ecat.CoreLib.Views.Model;
-using QUANOTO.DataAccess.AAONE; 
-using QUANOTO.DataAccess.AAONE.Extension; 
 using QUANOTO.Ecat.CoreLib.Helpers;
-using QUANOTO.Ecat.CoreLib.Models.Core;
 using QUANOTO.Extensions;
-using QUANOTO.F3AL;
 using QUANOTO.Unit.Services;
-using QUANOTO.Unit.Services.Events;
 using QUANOTO.Unit.Services.Factories;
 using QUANOTO.Unit.Services.Interfaces;
-using QUANOTO.Unit.Services.Pocos;
 using CommunityToolkit.Mvvm;
 using CommunityToolkit.Mvvm.ComponentModel;
 using QUANOTO.DataAccess.Repository;
 using QUANOTO.DataAccess.Repository.Interfaces;
-using QUANOTO.Ecat.CoreLib.Models.Config;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
 {

@@ -4,7 +4,6 @@ using QUANOTO.Ecat.CoreLib.Configuration;
 using QUANOTO.Ecat.CoreLib.Models.DisplayMaster;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Unit.Services.Models;
-using QUANOTO.Unit.Services.Service;
 using QUANOTO.Ecat.CoreLib.ViewModels;
 using QUANOTO.Ecat.CoreLib.ViewModels.Units;
 using System;

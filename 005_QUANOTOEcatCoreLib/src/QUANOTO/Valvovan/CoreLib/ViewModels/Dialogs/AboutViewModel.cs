@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
-using QUANOTO.Valvovan.CoreLib.AppServices;
-using QUANOTO.Valvovan.CoreLib.Helpers;
-using QUANOTO.Valvovan.CoreLib.Interfaces;
 
 using CommunityToolkit.Mvvm.Input;
 
