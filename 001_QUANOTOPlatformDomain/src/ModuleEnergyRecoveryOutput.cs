@@ -6,7 +6,7 @@ namespace QUANOTO.Platform.Domain
   /// Energy recovery module result. Each air stream has entering, leaving, defrost and bypass
   /// states, and each side has its own filter bank.
   /// </summary>
-  internal class ModuleEnergyRecoveryOutput : ModuleOutput
+  public class ModuleEnergyRecoveryOutput : ModuleOutput
   {
     internal AirStreamOutput BypassAirStreamSide1;
     internal AirStreamOutput BypassAirStreamSide2;

@@ -19,5 +19,6 @@ namespace QUANOTO.Platform.Domain
         /// Each code owns one bit; a new code needs the next unused shift, 1 &lt;&lt; 6.
         /// </summary>
         OperatingPointOutsideOfImpellerSizes    = 1 << 5,
+        TargetForcesOutOfRetrieverBoundary      = OperatingPointOutsideOfImpellerSizes,
     }
 }

@@ -3,6 +3,7 @@ using QUANOTO.Ecat.Interfaces;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
+using System.IO;
 using System.Reflection;
 using Serilog;
 
@@ -74,7 +75,7 @@ public class Bootstrapper
 		// a configured path is kept.
 		if (appSettings.Path == null || appSettings.Path.Length == 0)
 		{
-			appSettings.Path = path + "\\" + settingsFile;
+			appSettings.Path = Path.Combine(path, settingsFile);
 		}
 
 		return instance.ServiceCollection;
@@ -85,7 +86,7 @@ public class Bootstrapper
 		// The per-user folder is used only when the settings file exists there; otherwise the
 		// assembly's folder is returned without checking for the file.
 		string settingsFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + StaticData.RootDirectory;
-		if (!File.Exists(settingsFolder + "\\" + settingsFile))
+		if (!File.Exists(Path.Combine(settingsFolder, settingsFile)))
 		{
 			settingsFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 		}

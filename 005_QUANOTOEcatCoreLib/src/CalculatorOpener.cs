@@ -154,6 +154,9 @@ public static class CalculatorOpener
                 return false;
             }
 
+            // The folder parts are written with backslashes; use this system's separator.
+            path = path.Replace('\\', Path.DirectorySeparatorChar);
+
             // Check if file exists before attempting to start
             if (!File.Exists(path))
             {
@@ -164,7 +167,7 @@ public static class CalculatorOpener
             // Skip actual execution in test environments
             if (PreventExecution)
             {
-                Log.Information("Execution prevented for {CalculatorName} at path: {Path} (test mode)", calculatorName, path);
+                Log.Information("Execution prevented for {CalculatorName} at path: {Path} with arguments: {Arguments} (test mode)", calculatorName, path, arguments);
                 return true; // Return true to simulate success in tests
             }
 

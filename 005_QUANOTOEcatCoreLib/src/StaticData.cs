@@ -12,6 +12,7 @@ using QUANOTO.FeatureStrings;
 using QUANOTO.Ecat.Types;
 using QUANOTO.DataAccess.Repository.Enums;
 using QUANOTO.DataAccess.Repository.Models.EcatCloud;
+using Environment = System.Environment;
 
 namespace QUANOTO.Ecat.CoreLib
 {
@@ -196,7 +197,7 @@ namespace QUANOTO.Ecat.CoreLib
         public static List<string> BackupFreqType { get; set; } = new List<string>{ "Sessions", "Days"};
         public static List<string> DefAefName { get; set; } = new List<string>{ "Job Number", "Job Name"};
         public static List<string> ReportNames { get; set; } = new List<string>{ "Job Number", "Job Name"};
-        public static List<Country> Countries { get; set; }
+        public static List<QUANOTO.Models.Ecat32Db.Country> Countries { get; set; }
         public static List<CustomerJobRelation> CustJobRel { get; set; }
         /// <summary>
         /// Display text for each configuration error code. Lookups by code depend on each code
@@ -243,9 +244,9 @@ namespace QUANOTO.Ecat.CoreLib
         public static ApiEnvironmentEnum ApiEnvironmentEnum { get; internal set; } = ApiEnvironmentEnum.Production;
         public static string TelemetryUserId { get; internal set; }
         /// <summary>
-        /// This verbatim string has a leading backslash, so it is rooted at the current drive.
+        /// Starts with the directory separator, so it is appended straight to a folder path.
         /// </summary>
-        public static string RootDirectory { get; internal set; } = @"\QUANOTO";
+        public static string RootDirectory { get; internal set; } = Path.DirectorySeparatorChar + "QUANOTO";
 
         //Unit Input Source
         public static List<long> UserUnitInputSources { get; set; } = new  List<long>();
@@ -292,11 +293,10 @@ namespace QUANOTO.Ecat.CoreLib
                 if (LeadTimes?.Count > 0)
                 {
                     // Keeps only definitions for this product line whose Gen list includes the
-                    // code's generation and whose condition the parsed code meets. The second
-                    // argument to MeetsCondition is passed as false.
+                    // code's generation and whose condition the parsed code meets.
                     var leadTimeAll = LeadTimes
                         .Where(f => f.FsType == fs.FsType.ToString() && f.Gen.Contains(fs.Gen))
-                        .Where(f => fs.MeetsCondition(f.Condition, false))
+                        .Where(f => fs.MeetsCondition(f.Condition))
                         .ToList();
 
                     // Rows with a base time compete with one another. Rows with a zero base only

@@ -212,6 +212,7 @@ namespace QUANOTO.FeatureStrings
         rooftop,
         rooftop_2,
         SWC,
+        Unit,
 
     };
 }
@@ -536,7 +537,41 @@ namespace QUANOTO.FeatureStrings
         /// This is the last member, so its number is one less than the member count. New options go
         /// after it so that existing values stay the same.
         /// </summary>
-        ValtalixControlsModule
+        ValtalixControlsModule,
+        K_FactorBleedAirRegulators,
+        StainlessSteelCasing,
+        Ultra_QuietConstructionCasingPackage,
+        DoubleWallConstruction,
+        _508EnergyEfficiencyMode,
+        BackwardCurvedFan_ElectronicGenecOrEcobreeze,
+        CGM4080_3ModulatingStepsReheat_2AantiCycleTimers,
+        CGM4080_3ModulatingStepsReheat_2AantiCycleTimersWithDisconnect,
+        LowNOx_NaturalGasHeat,
+        E100_14_9kW,
+        LowExhaustStaticPressureClimateilConnection,
+        MultiSpeedDriveHeat,
+        PoweredExhaust,
+        CGM4080_1ModulatingHeatPerSourceIffCooling,
+        CGM4080_1ModulatingHeatPerSourceIffCoolingWithDisconnect,
+        HotGasModulatingReheatMHGR,
+        NordyneE2XProtectorTouchScreenHMI,
+        CMH_RefrigerantCircuit_CCN_3SystemOutput_200ReservedForFutureUse,
+        CMH_RefrigerantCircuit_RapidRestart,
+        CMH_RefrigerantCircuit_CCN_2SystemOutput,
+        VariableCapacityScrollCompressor,
+        TandemCompressors,
+        V_IFan_AC_0to10VDCSpeedInputSignal,
+        V_IFanMotor_MidGradeStainlessSteelLinerStandardDutyLifeCycle,
+        V_IQuietFan_MidGradeStainlessSteelLinerUltraQuietConstruction,
+        V_ICondenserFanMotor_1420rpm_controlledtoAbsoluteminimumBleed,
+        LowAmbientCondenserFanControl,
+        AirCooled_Condensor_Unit,
+        HF_CoolingCircuit_KeepsBottomOfSplitCoilDry,
+        PipedHotWater_StandardReheatCoil,
+        PipedHotWater_StainlessSteelReheatCoil,
+        CI54_FanPowerTransducer_1_5inchWc,
+        NottoExceed6foot0inch,
+        _508Panel_654,
     };
 
 

@@ -11,7 +11,7 @@ public enum ControlType
   CheckBox = 1,
   Radio = 2,
   ComboBox = 3,
-  ExDropDown = 4
+  ExDropDown = 4,
 }
 
 #endregion

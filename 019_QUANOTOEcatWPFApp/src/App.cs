@@ -264,6 +264,7 @@ namespace QUANOTO.Ecat.WPFApp
             services.AddTransient<SpecDocViewModel>();
             services.AddTransient<CurbsAccViewModel>();
             services.AddTransient<NetItemsDisclaimerViewModel>();
+            services.AddTransient<PumpChartPreviewViewModel>();
             services.AddTransient<ForecastingViewModel>();
 
             // Register all services that consume them as INetworkStateService.
@@ -336,20 +337,10 @@ namespace QUANOTO.Ecat.WPFApp
                 }
             }
 
-            // Start whatever IsOnline says, right now.
+            // No connectivity change restarts messaging once the app is exiting.
             if (_networkStateService != null)
             {
-                _networkStateService.ConnectivityChanged += OnConnectivityChanged;
-                Task.Run(async () =>
-                {
-                    var online = await _networkStateService.CheckNowAsync().ConfigureAwait(false);
-                    await HandleMessagingConnectivityAsync(online).ConfigureAwait(false);
-                });
-            }
-            else
-            {
-                Log.Warning("[Messaging] INetworkStateService unavailable. Messaging remains disabled.");
-                Task.Run(() => HandleMessagingConnectivityAsync(false));
+                _networkStateService.ConnectivityChanged -= OnConnectivityChanged;
             }
 
             // Stop the messaging service
@@ -428,7 +419,7 @@ namespace QUANOTO.Ecat.WPFApp
             catch (Exception ex)
             {
                 Log.Error(ex, "[BackUpOrderDB]");
-                _ = TelemetryService.SendErrorTelemetryAsync(ex, appSettings.LoginName, "BackUpOrderDB", appSettings, AppService.GetInstance().ServiceProvider);
+                TelemetryService.SendErrorTelemetryAsync(ex, appSettings.LoginName, "BackUpOrderDB", appSettings, AppService.GetInstance().ServiceProvider);
             }
             finally
             {
@@ -504,7 +495,7 @@ namespace QUANOTO.Ecat.WPFApp
             {
                 Log.Error(ex, "[App.OnStartup]");
                 var appSettings = AppService.GetInstance().GetAppSettings();
-                _ = TelemetryService.SendErrorTelemetryAsync(ex, appSettings.LoginName, "App.OnStartup", appSettings, AppService.GetInstance().ServiceProvider);
+                TelemetryService.SendErrorTelemetryAsync(ex, appSettings.LoginName, "App.OnStartup", appSettings, AppService.GetInstance().ServiceProvider);
             }
         }
 
@@ -532,7 +523,7 @@ namespace QUANOTO.Ecat.WPFApp
 
                     DataService.EcatDataContext = new QUANOTODataContext()
                     {
-                        DataContextType = DataAccess.Repository.Interfaces.DataContextTypes.ecatDb,
+                        DataContextType = DataAccess.Repository.Enums.DataContextTypes.ecatDb,
                         URI = arg
                     };
                 }
@@ -544,7 +535,7 @@ namespace QUANOTO.Ecat.WPFApp
 
                     DataService.OrdersDataContext = new QUANOTODataContext()
                     {
-                        DataContextType = DataAccess.Repository.Interfaces.DataContextTypes.ecatDb,
+                        DataContextType = DataAccess.Repository.Enums.DataContextTypes.File,
                         URI = arg
                     };
                 }

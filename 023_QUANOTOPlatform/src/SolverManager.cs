@@ -34,6 +34,7 @@ namespace QUANOTO.Platform
                 SolverMethod.AnalyticalSqrt => GetNextGuessAnalyticalSqrt(y),
                 SolverMethod.Secant => GetNextGuessSecant(DataPoints[^2], y),
                 SolverMethod.SecantDefaultFirst => GetNextGuessSecant(DataPoints[0], y),
+                SolverMethod.robbinsMonroStochastet => GetNextGuessRobbinsMonro(y),
                 _ => throw new NotImplementedException($"Encountered unknown/invalid solver method ({nameof(SolverMethod)}.{method})"),
             };
         }
@@ -64,6 +65,32 @@ namespace QUANOTO.Platform
             } while (!isFinalAnswer);
 
             return answer;
+        }
+
+        /// <summary>
+        /// Robbins-Monro stochastic approximation of the x where the curve through the data points
+        /// (in x order, straight between them) reaches y: x(n+1) = x(n) - a(n) (f(x(n)) - y), with
+        /// the gain a(n) = 1 / (s n^0.6), s the slope from the first to the last point, starting
+        /// from the middle of the data; stops within ConvergenceTolerance or after 10,000 steps.
+        /// </summary>
+        private double GetNextGuessRobbinsMonro(double y)
+        {
+            var points = DataPoints.OrderBy(p => p.X).ToList();
+            if (points.Count < 2)
+                throw new InvalidInputException($"Not enough points for a stochastic approximation.");
+            List<double> xs = points.Select(p => p.X).ToList(), ys = points.Select(p => p.Y).ToList();
+            double slope = (ys[^1] - ys[0]) / (xs[^1] - xs[0]);
+            if (slope == 0 || double.IsNaN(slope))
+                throw new InvalidInputException($"The data points have no slope to approximate along.");
+            double x = (xs[0] + xs[^1]) / 2;
+            for (int n = 1; n <= 10000; n++)
+            {
+                double error = Solvers.LinearInterpolation(xs, ys, x, false) - y;
+                if (Math.Abs(error) < ConvergenceTolerance)
+                    break;
+                x -= error / (slope * Math.Pow(n, 0.6));
+            }
+            return x;
         }
 
         private double GetNextGuessLinearInterpolation(double y)

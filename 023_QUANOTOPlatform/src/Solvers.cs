@@ -21,6 +21,21 @@ internal static class Solvers
     }
 
     /// <summary>
+    /// The y of the table (xs ascending, ys beside them) at x, on the straight line between the two
+    /// points around x, or through the first or last two points outside the table. With
+    /// updateMissingData, points whose y is NaN are left out, so their neighbours fill the gap.
+    /// </summary>
+    internal static double LinearInterpolation(List<double> xs, List<double> ys, double x, bool updateMissingData = true)
+    {
+        var points = xs.Zip(ys).Where(p => !updateMissingData || !double.IsNaN(p.Second)).ToList();
+        if (points.Count < 2)
+            throw new InvalidInputException($"Cannot interpolate in a table of {points.Count} point(s).");
+        int i = 1;
+        while (i < points.Count - 1 && points[i].First < x) i++;
+        return LinearInterpolation(points[i - 1].First, points[i - 1].Second, points[i].First, points[i].Second, x);
+    }
+
+    /// <summary>
     /// One step of Brent's method. b is the newest estimate and a the previous one; c brackets
     /// the root with b, d is the last step and e the step before it. Returns the state with
     /// NextGuess (the new b) and IsFinalAnswer when b is within tolerance of the root.

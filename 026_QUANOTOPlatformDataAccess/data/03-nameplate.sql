@@ -27,10 +27,11 @@ INSERT INTO "UnitClearance" ("Id", "Front_in", "Back_in", "Left_in", "Right_in",
  (1, '48', '36', '36', '60', 'Unobstructed', '0', 'RN', 'C', '', '', 'Rooftop2FS');
 
 -- Default inputs the nameplate and the default operating conditions start from (design airflow,
--- 400 cfm a ton, all return air, and external static pressure), for the rooftop unit and the split air handler.
-INSERT INTO "ModelDefaultInput" ("Id", "MixedAirCFM", "ReturnAirCFM", "OutsideAirCFM", "SupplyStaticPressureExternal", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
- (1, 6000, 6000, 0, 1.0, 'RN', 'C', '016', 'A2-A', 'Rooftop2FS'),
- (2, 6000, 6000, 0, 1.0, 'RN', 'C', '016', 'A2-P', 'Rooftop2FS');
+-- 400 cfm a ton, all return air, and external static pressure), for the rooftop unit and the split air handler;
+-- the air handler's saturated suction temperature (45 F, a DX coil's design point) that its cooling condition states.
+INSERT INTO "ModelDefaultInput" ("Id", "MixedAirCFM", "ReturnAirCFM", "OutsideAirCFM", "SupplyStaticPressureExternal", "SuctionTemperature", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 6000, 6000, 0, 1.0, NULL, 'RN', 'C', '016', 'A2-A', 'Rooftop2FS'),
+ (2, 6000, 6000, 0, 1.0, 45, 'RN', 'C', '016', 'A2-P', 'Rooftop2FS');
 
 -- Electrical disconnect sized from the nameplate MOP (smallest size at or above it), written back as
 -- F13A: 0 no factory disconnect (terminal block), A disconnect switch, B circuit breaker (up to
@@ -40,3 +41,19 @@ INSERT INTO "ElectricalDisconnectMatrix" ("Id", "Description", "DisconnectSize",
  (1, 'Power terminal block, 200 A', 200, 3, 'F13A', '0', '', '', 'F13A', '0', '', '', 'RN', '', '', '', '', 'Rooftop2FS'),
  (2, 'Non-fused disconnect switch, 150 A', 150, 2, 'F13A', 'A', '', '', 'F13A', 'A', '', '', 'RN', '', '', '', '', 'Rooftop2FS'),
  (3, 'Circuit breaker, 100 A', 100, 0, 'F13A', 'B', '', '', 'F13A', 'B', '', '', 'RN', '', '', '', '', 'Rooftop2FS');
+
+-- The split pair of 02-units.sql (issue 14, job 10): the air handler (A2 = P) and the CF-002
+-- condensing unit are each one power point; the condensing unit's refrigerant, SCCR and its
+-- disconnect, F6A: 0 terminal block, A disconnect switch (up to 60 A).
+INSERT INTO "DualPointPowerPoints" ("Description", "Compressor", "CondenserFanMotor", "CondenserPumpMotor", "SupplyFanMotor", "ExhaustFanMotor", "ReturnFanMotor", "CombustionFanMotor", "ElectricHeat", "ElectricHeatWithCompressors", "ElectricPreheat", "Control", "SumpHeater", "VestibuleHeater", "HeatWheelMotor", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ ('RN air handler single point', 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 'RN', '', '', 'A2-P', 'Rooftop2FS'),
+ ('CF single point', 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 'CF', '', '', '', 'CondensingUnitFS');
+INSERT INTO "NameplateConstant" ("Category", "Code", "Value", "DataType", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ ('Refrigerant', 'Name', 'R-454B', 'string', 'CF', '', '', '', 'CondensingUnitFS'),
+ ('Refrigerant', 'MaximumPressureLowSide_psig', '450', 'double', 'CF', '', '', '', 'CondensingUnitFS'),
+ ('Refrigerant', 'MaximumPressureHighSide_psig', '650', 'double', 'CF', '', '', '', 'CondensingUnitFS');
+INSERT INTO "NameplateSCCR" ("Description", "SCCR_kA", "SCCR_Vmax", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ ('5 kA standard', 5, 600, 'CF', '', '', '', 'CondensingUnitFS');
+INSERT INTO "ElectricalDisconnectMatrix" ("Description", "DisconnectSize", "ComponentType", "FeatureCodePrimary1", "FeatureValuePrimary1", "FeatureCodePrimary2", "FeatureValuePrimary2", "FeatureCodeSecondary1", "FeatureValueSecondary1", "FeatureCodeSecondary2", "FeatureValueSecondary2", "Gen", "BoxSize", "Size", "Voltage", "ConditionString", "FsType") VALUES
+ ('Power terminal block, 100 A', 100, 3, 'F6A', '0', '', '', 'F6A', '0', '', '', 'CF', '', '', '', '', 'CondensingUnitFS'),
+ ('Non-fused disconnect switch, 60 A', 60, 2, 'F6A', 'A', '', '', 'F6A', 'A', '', '', 'CF', '', '', '', '', 'CondensingUnitFS');

@@ -1,4 +1,5 @@
 using QUANOTO.Ecat.Domain.Objects;
+using QUANOTO.Utility.Objects.Objects;
 using QUANOTO.Connection;
 using QUANOTO.Domain.Enums;
 using QUANOTO.Domain.Extension;
@@ -29,7 +30,6 @@ namespace QUANOTO.Ecat.Orders.Data
 
         #region DataAccess
 
-using QUANOTO.Utility.Objects.Objects;
 		public static void AddChiller(Unit unit)
         {
             var fs = (ChillerUnitFeatureString)unit.FsString;

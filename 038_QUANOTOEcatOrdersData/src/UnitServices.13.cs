@@ -13,6 +13,7 @@ using QUANOTO.Ecat.Domain.Model;
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Utility.Objects.Methods;
+using OrderDetailDto = QUANOTO.Service.PlatformClient.OrderDetailDto;
 
 namespace QUANOTO.Ecat.Orders.Data
 {

@@ -30,7 +30,17 @@ public enum ReportType
     SplitSystemLineSizing,
     A2LRequirements,
     WindRating,
-    LiveLoadRating
+    LiveLoadRating,
+    Pump,
+    // The same reports under the names the print dialogs use.
+    Summary = OrderSummary,
+    JobSummary = OrderSummary,
+    Quote = CustomerQuote,
+    Rating = UnitRating,
+    Submittal = UnitSubmittal,
+    Worksheet = UnitWorksheet,
+    WRC = WindRating,
+    LRC = LiveLoadRating
 }
 
 public enum ReportingUserRole
@@ -38,7 +48,13 @@ public enum ReportingUserRole
     SalesRep,
     Engineer,
     Internal,
-    Developer
+    Developer,
+    // The same roles under the names the print dialogs use.
+    QuanotoUser = Internal,
+    Rep = SalesRep,
+    Pricing = SalesRep,
+    Customer = SalesRep,
+    Broker = SalesRep
 }
 
 public enum UnitFeaturePriceDetailSection

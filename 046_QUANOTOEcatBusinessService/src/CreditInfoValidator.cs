@@ -1,6 +1,6 @@
 using QUANOTO.Ecat.Orders.Objects;
 using FluentValidation;
-using Mach1Message;
+using static QUANOTO.Ecat.BusinessService.Mach1Message;
 
 namespace QUANOTO.Ecat.BusinessService
 {

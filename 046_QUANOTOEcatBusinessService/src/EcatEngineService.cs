@@ -20,12 +20,16 @@ using QUANOTO.Platform.Domain.Events;
 using QUANOTO.Platform.Domain.Interface;
 using QUANOTO.Platform.Domain.Method;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Entity.PerformanceEngine;
+using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Performance.Unit;
 using QUANOTO.Utility.Objects.Objects;
+using QUANOTO.Unit.Services.Models;
+using Fan = QUANOTO.Ecat.Domain.Objects.Fan;
+using Motor = QUANOTO.Ecat.Domain.Objects.Motor;
 
 namespace QUANOTO.Ecat.BusinessService
 {
+    using Unit = QUANOTO.Ecat.Domain.Objects.Unit;
     public class EcatEngineService : IEcatEngineService
     {
         private UnitManager _manager;
@@ -435,7 +439,7 @@ namespace QUANOTO.Ecat.BusinessService
                 UpdateManager(fs, new List<OperatingCondition>());
             }
 
-            var output = _manager.GetUnitStagingOoptions(fs);
+            var output = _manager.GetUnitStagingOptions();
             output.DefaultModulationValueHeating = 1;
             
             return output;
@@ -444,9 +448,9 @@ namespace QUANOTO.Ecat.BusinessService
         public ModelInputLimit GetOperatingConditionInputLimits(FeatureString fs)
         {
             var p = new PerformanceDAO();
-            // First throws when the database has no limits for this feature string, while the
-            // defaults above return null.
-            return p.GetModelInputLimits(fs).First();
+            // Throws when the database has no limits for this feature string, while the defaults
+            // above return null.
+            return p.GetModelInputLimits(fs);
         }
 
         private void PassThroughFeatureStringChangedEvent(object sender, DictionaryEventArgs args)
@@ -503,7 +507,7 @@ namespace QUANOTO.Ecat.BusinessService
             // Snapshots are copies, so later edits to the caller's feature string or conditions do
             // not alter what the next call compares against.
             _previousFs = FeatureString.CreateInstance(currentFs.FullFeatureString);
-            _previousOperatingConditions = currentOperatingConditions.Copy() as List<OperatingCondition>;
+            _previousOperatingConditions = currentOperatingConditions?.Select(OperatingCondition.Clone).ToList();
         }
         private bool DidFsChange(FeatureString currentFs)
         {
@@ -664,7 +668,7 @@ namespace QUANOTO.Ecat.BusinessService
                 throw new Exception(result.ValidationMessages);
             }
 
-            manager.BuildUnitForMixedAir();
+            manager.BuildUnit();
             if (QuanotoStatic.Instance.IsDebugMode)
                 EcatWindowsBinder.FileLogger.LogError(fs.Serialize(), operatingConditions.Serialize(), $"CalculateMixedAirCondition {DateTime.Now.ToShortDateString()} {DateTime.Now.ToShortTimeString()}");
 
@@ -734,10 +738,36 @@ namespace QUANOTO.Ecat.BusinessService
             }
         }
         
+        public string[] CalculateUnitPerformanceStringArray(FeatureString fs, UnitConditions uc)
+        {
+            var engineResult = CalculateUnitPerformance(fs, uc);
+            return GetRlOutputData(engineResult.UnitOutput, fs, _previousOperatingConditions, null);
+        }
+
+        /// <summary>
+        /// The heat module is run as part of the unit last built by this service, under the given
+        /// conditions.
+        /// </summary>
+        public UnitOutput CalculateHeatModulePerformance(ComponentModel componentModel, UnitConditions unitCondition)
+        {
+            return CalculateUnitPerformance(_previousFs, unitCondition).UnitOutput;
+        }
+
+        /// <summary>
+        /// The energy-recovery module of the last run's cooling output, or null when the unit has none
+        /// or nothing has run yet.
+        /// </summary>
+        public ModuleEnergyRecoveryOutput CalculateHeatWheelModulePerformance()
+        {
+            return _manager?.GetUnitOutput().UnitPerformanceModeOutputList
+                .First(x => x.OperatingMode == UnitOperationMode.Cooling)
+                .ModuleOutputList.OfType<ModuleEnergyRecoveryOutput>().FirstOrDefault();
+        }
+
         public string[] GetRlOutputData(UnitOutput output, FeatureString fsString, List<OperatingCondition> operating, string tag)
         {
             var unitOutputManager = new PerformanceValuesManager();
-            return unitOutputManager.GetRlOutput(output, fsString, operating, tag);
+            return PerformanceValuesManager.GetRlOutput(unitOutputManager.GetPerformanceValues(output, fsString, operating, tag));
         }
 
         /// <summary>

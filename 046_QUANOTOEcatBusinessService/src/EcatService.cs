@@ -19,18 +19,21 @@ using QUANOTO.Features.FeatureMasterImplementation.Repositories;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.DataAccess;
 using QUANOTO.Platform.Domain;
-using QUANOTO.Platform.Domain.Extension;
 using QUANOTO.Platform.Entity.CelUnitData;
-using QUANOTO.Platform.Entity.PerformanceEngine;
+using QUANOTO.Platform.Entity;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using QUANOTO.Ecat.Orders.Data.RepService;
+using FanOutputData = QUANOTO.Ecat.SystemPerformance.FanOutputData;
+using Job = QUANOTO.Ecat.Orders.Objects.Job;
+using ValidationResult = FluentValidation.Results.ValidationResult;
 
 namespace QUANOTO.Ecat.BusinessService
 {
+    using Unit = QUANOTO.Ecat.Domain.Objects.Unit;
     public class EcatService : IEcatService, IDisposable
     {
         private IUnitFactory _unitFactory;

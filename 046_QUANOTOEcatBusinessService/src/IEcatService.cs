@@ -13,10 +13,13 @@ namespace QUANOTO.Ecat.BusinessService
     using QUANOTO.Ecat.Orders.Models.FeatureEditor;
     using QUANOTO.Ecat.Orders.Objects;
     using QUANOTO.FeatureStrings;
-    using QUANOTO.Platform.Entity.PerformanceEngine;
+    using QUANOTO.Platform.Entity;
     using Domain.Model;
     using System.Threading.Tasks;
     using WinForms.Objects;
+    using FanOutputData = QUANOTO.Ecat.SystemPerformance.FanOutputData;
+    using CreditInfo = QUANOTO.Ecat.Orders.Objects.CreditInfo;
+    using Unit = QUANOTO.Ecat.Domain.Objects.Unit;
 
     /// <summary>
     /// ECAT service travels between WebUI and WinForms

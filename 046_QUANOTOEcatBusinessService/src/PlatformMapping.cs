@@ -6,10 +6,13 @@ using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.Ecat.Orders;
 using QUANOTO.Ecat.SystemPerformance;
 using QUANOTO.FeatureStrings;
-using QUANOTO.Performance.Domain.Objects;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Interface;
 using QUANOTO.Platform.Domain.Objects;
+using QUANOTO.Unit.Services.Models;
+using HeatExchangerAirToSteamOutput = QUANOTO.Platform.Domain.HeatExchangerAirToSteamOutput;
+using FluidType = QUANOTO.Platform.Domain.Enum.FluidType;
+using FanOutputData = QUANOTO.Ecat.Domain.Objects.FanOutputData;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,7 +32,7 @@ namespace QUANOTO.Ecat.BusinessService
     /// M2 units go through the module-based path, which reads the M2 conditions model and the
     /// feature string's module list rather than the rooftop-style UnitConditions.
     /// </summary>
-    public static List<OperatingCondition> ToOperatingCondition(this Domain.Model.M2Unit unit, FeatureString fs)
+    public static List<OperatingCondition> ToOperatingCondition(this M2Unit unit, FeatureString fs)
     {
       return ToOperatingConditionWithModules(unit, fs);
     }
@@ -49,6 +52,8 @@ namespace QUANOTO.Ecat.BusinessService
         case FeatureStringType.M2Module:
         case FeatureStringType.AirMover:
         case FeatureStringType.Rooftop:
+        case FeatureStringType.RooftopFS:
+        case FeatureStringType.Rooftop2FS:
         case FeatureStringType.Mark6:
           return model.ToOperatingConditionRooftop(fs);
       }
@@ -139,8 +144,8 @@ namespace QUANOTO.Ecat.BusinessService
       }
       if (fs.UnitOptions.Has_ElectricPreheat)
       {
-        ocCooling.ElectricPreheatDesiredTemperature = model.ElectricPreheat.LaDb;
-        ocHeating.ElectricPreheatDesiredTemperature = model.ElectricPreheat.LaDb;
+        ocCooling.PreheatDesiredTemperature = model.ElectricPreheat.LaDb;
+        ocHeating.PreheatDesiredTemperature = model.ElectricPreheat.LaDb;
       }
       if (fs.UnitOptions.Has_SteamPreheat)
       {
@@ -195,7 +200,7 @@ namespace QUANOTO.Ecat.BusinessService
     /// Unit-level external pressures are fixed here: supply 0.35, with return, minimum VAV and
     /// dirty-filter allowance all 0. They are not read from the unit model.
     /// </summary>
-    private static List<OperatingCondition> ToOperatingConditionWithModules(this Domain.Model.M2Unit unit, FeatureString fs)
+    private static List<OperatingCondition> ToOperatingConditionWithModules(this M2Unit unit, FeatureString fs)
     {
       var ocCooling = new OperatingCondition()
       {
@@ -364,6 +369,8 @@ namespace QUANOTO.Ecat.BusinessService
       ocHeating.Altitude = uc.Altitude;
       ocHeating.MixedAirStreamPoint = new AirStreamPointInput(
         uc.MixedAir.HeatingBulbs.DryBulb, uc.MixedAir.HeatingBulbs.WetBulb, uc.MixedAir.Cfm);
+      ocHeating.DesignAirStreamPoint = new AirStreamPointInput(
+        uc.MixedAir.HeatingBulbs.DryBulb, uc.MixedAir.HeatingBulbs.WetBulb, uc.MixedAir.Cfm);
       ocHeating.OutsideAirStreamPoint = new AirStreamPointInput(
         uc.OutsideAir.HeatingBulbs.DryBulb, uc.OutsideAir.HeatingBulbs.WetBulb, uc.OutsideAir.Cfm);
       ocHeating.ReturnAirStreamPoint = new AirStreamPointInput(
@@ -374,6 +381,8 @@ namespace QUANOTO.Ecat.BusinessService
     {
       ocCooling.Altitude = uc.Altitude;
       ocCooling.MixedAirStreamPoint = new AirStreamPointInput(
+        uc.MixedAir.CoolingBulbs.DryBulb, uc.MixedAir.CoolingBulbs.WetBulb, uc.MixedAir.Cfm);
+      ocCooling.DesignAirStreamPoint = new AirStreamPointInput(
         uc.MixedAir.CoolingBulbs.DryBulb, uc.MixedAir.CoolingBulbs.WetBulb, uc.MixedAir.Cfm);
       ocCooling.OutsideAirStreamPoint = new AirStreamPointInput(
         uc.OutsideAir.CoolingBulbs.DryBulb, uc.OutsideAir.CoolingBulbs.WetBulb, uc.OutsideAir.Cfm);
@@ -421,9 +430,9 @@ namespace QUANOTO.Ecat.BusinessService
       ocCooling.MixedAirStreamPoint = new AirStreamPointInput(
         double.NaN, double.NaN, (double)uc.SACFM);
       ocCooling.OutsideAirStreamPoint = new AirStreamPointInput(
-        (double)uc.OADB0, (double)uc.OAWB0, uc.OutsideAirCfm);
+        (double)uc.OADB, (double)uc.OAWB, uc.OutsideAirCfm);
       ocCooling.ReturnAirStreamPoint = new AirStreamPointInput(
-        (double)uc.RADB0, (double)uc.RAWB0, uc.ReturnAirCfm);
+        (double)uc.RADB, (double)uc.RAWB, uc.ReturnAirCfm);
     }
 
     /// <summary>
@@ -467,21 +476,21 @@ namespace QUANOTO.Ecat.BusinessService
     /// unit's module order. The feature string is cast with "as", so a non-M2 string reaches the
     /// helpers as null.
     /// </summary>
-    private static List<Platform.Domain.Objects.OperatingCondition> ToOperatingCondition(this Domain.Model.M2Unit unit)
+    private static List<Platform.Domain.Objects.OperatingCondition> ToOperatingCondition(this M2Unit unit)
     {
       List<Platform.Domain.Objects.OperatingCondition> ocs = new List<Platform.Domain.Objects.OperatingCondition>();
 
 
-      var unitOperatingConditionCooling = ToOperatingConditionCooling(unit.M2UnitConditions, unit.FsString as QUANOTO.FeatureStrings.FeatureStringM2);
+      var unitOperatingConditionCooling = ToOperatingConditionCooling(unit.M2UnitConditions, unit.FeatureString as QUANOTO.FeatureStrings.FeatureStringM2);
       foreach (var module in unit.Modules)
       {
-        unitOperatingConditionCooling.ModuleConditions.Add(ToOperatingConditionCooling(module, unit.FsString as QUANOTO.FeatureStrings.FeatureStringM2));
+        unitOperatingConditionCooling.ModuleConditions.Add(ToOperatingConditionCooling(module, unit.FeatureString as QUANOTO.FeatureStrings.FeatureStringM2));
 
       }
-      var unitOperatingConditionHeating = ToOperatingConditionHeating(unit.M2UnitConditions, unit.FsString as QUANOTO.FeatureStrings.FeatureStringM2);
+      var unitOperatingConditionHeating = ToOperatingConditionHeating(unit.M2UnitConditions, unit.FeatureString as QUANOTO.FeatureStrings.FeatureStringM2);
       foreach (var module in unit.Modules)
       {
-        unitOperatingConditionHeating.ModuleConditions.Add(ToOperatingConditionHeating(module, unit.FsString as QUANOTO.FeatureStrings.FeatureStringM2));
+        unitOperatingConditionHeating.ModuleConditions.Add(ToOperatingConditionHeating(module, unit.FeatureString as QUANOTO.FeatureStrings.FeatureStringM2));
 
       }
       ocs.Add(unitOperatingConditionCooling);
@@ -494,7 +503,7 @@ namespace QUANOTO.Ecat.BusinessService
     /// Unlike the module-based path, supply and return pressures here come from the model, and the
     /// dirty-filter allowance is 0.2 instead of 0.
     /// </summary>
-    private static Platform.Domain.Objects.OperatingCondition ToOperatingConditionCooling(this Domain.Model.M2UnitConditionsModel model, QUANOTO.FeatureStrings.FeatureStringM2 fs)
+    private static Platform.Domain.Objects.OperatingCondition ToOperatingConditionCooling(this M2UnitConditionsModel model, QUANOTO.FeatureStrings.FeatureStringM2 fs)
     {
       var ocCooling = new Platform.Domain.Objects.OperatingCondition()
       {
@@ -502,10 +511,10 @@ namespace QUANOTO.Ecat.BusinessService
       };
 
       ocCooling.MixedAirStreamPoint = new AirStreamPointInput(double.NaN, double.NaN, (double)model.SACFM);
-      ocCooling.OutsideAirStreamPoint = new AirStreamPointInput((double)model.OADB0, (double)model.OAWB0, model.OutsideAirCfm);
-      ocCooling.ReturnAirStreamPoint = new AirStreamPointInput((double)model.RADB0, (double)model.RAWB0, model.ReturnAirCfm);
-      ocCooling.ESPSupply = (double)model.SAESP;
-      ocCooling.ESPReturn = (double)model.ReturnSP;
+      ocCooling.OutsideAirStreamPoint = new AirStreamPointInput((double)model.OADB, (double)model.OAWB, model.OutsideAirCfm);
+      ocCooling.ReturnAirStreamPoint = new AirStreamPointInput((double)model.RADB, (double)model.RAWB, model.ReturnAirCfm);
+      ocCooling.ESPSupply = (double)model.SupplyStaticPressure;
+      ocCooling.ESPReturn = (double)model.RaEaStaticPressure;
       ocCooling.ESPMinVAVSystem = 0;
       ocCooling.DirtyFilterAllowance = 0.2;
       return ocCooling;
@@ -516,7 +525,7 @@ namespace QUANOTO.Ecat.BusinessService
     /// valid feature string. Option checks after the module blocks read the unit feature string,
     /// and any set option throws.
     /// </summary>
-    private static Platform.Domain.Objects.ModuleOperatingConditions ToOperatingConditionCooling(this Domain.Model.M2ComponentModel model, QUANOTO.FeatureStrings.FeatureStringM2 fs)
+    private static Platform.Domain.Objects.ModuleOperatingConditions ToOperatingConditionCooling(this M2ComponentModel model, QUANOTO.FeatureStrings.FeatureStringM2 fs)
     {
       var ocModuleCooling = new Platform.Domain.Objects.ModuleOperatingConditions();
       ocModuleCooling.ModuleFS = model.ModuleDescription;
@@ -588,7 +597,7 @@ namespace QUANOTO.Ecat.BusinessService
       return ocModuleCooling;
     }
 
-    private static Platform.Domain.Objects.OperatingCondition ToOperatingConditionHeating(this Domain.Model.M2UnitConditionsModel model, QUANOTO.FeatureStrings.FeatureStringM2 fs)
+    private static Platform.Domain.Objects.OperatingCondition ToOperatingConditionHeating(this M2UnitConditionsModel model, QUANOTO.FeatureStrings.FeatureStringM2 fs)
     {
       var ocHeating = new Platform.Domain.Objects.OperatingCondition()
       {
@@ -599,8 +608,8 @@ namespace QUANOTO.Ecat.BusinessService
       ocHeating.OutsideAirStreamPoint = new AirStreamPointInput((double)model.OADB1, (double)model.OAWB1, model.OutsideAirCfm);
       ocHeating.ReturnAirStreamPoint = new AirStreamPointInput((double)model.RADB1, (double)model.RAWB1, model.ReturnAirCfm);
 
-      ocHeating.ESPSupply = (double)model.SAESP;
-      ocHeating.ESPReturn = (double)model.ReturnSP;
+      ocHeating.ESPSupply = (double)model.SupplyStaticPressure;
+      ocHeating.ESPReturn = (double)model.RaEaStaticPressure;
       ocHeating.ESPMinVAVSystem = 0;
       ocHeating.DirtyFilterAllowance = 0.2;
       return ocHeating;
@@ -610,7 +619,7 @@ namespace QUANOTO.Ecat.BusinessService
     /// Same fixed module values as the cooling variant, except condenser water flow, which is 65
     /// gpm instead of 85.
     /// </summary>
-    private static Platform.Domain.Objects.ModuleOperatingConditions ToOperatingConditionHeating(this Domain.Model.M2ComponentModel model, QUANOTO.FeatureStrings.FeatureStringM2 fs)
+    private static Platform.Domain.Objects.ModuleOperatingConditions ToOperatingConditionHeating(this M2ComponentModel model, QUANOTO.FeatureStrings.FeatureStringM2 fs)
     {
       var ocModuleHeating = new Platform.Domain.Objects.ModuleOperatingConditions();
       ocModuleHeating.ModuleFS = model.ModuleDescription;
@@ -693,14 +702,14 @@ namespace QUANOTO.Ecat.BusinessService
       var data = new List<PerformanceData>();
       var summer = result.UnitOutput.UnitPerformanceModeOutputList.First(x => x.OperatingMode == UnitOperationMode.CompressorCoolingOperation)
         .ModuleOutputList.FirstOrDefault(y => y.ModuleTypeIdentifier == ModuleTypeEnum.EnergyRecovery)
-        as Platform.Domain.Objects.ModuleEnergyRecoveryOutput;
+        as Platform.Domain.ModuleEnergyRecoveryOutput;
       // A heading row with a placeholder value separates the summer rows from the winter rows in
       // the returned list.
       data.Add(new PerformanceData() { Name = "Summer", Value = "_ _ _ _ _ _ _ _" });
       data.AddRange(summer.ToPerformanceData());
       var winter = result.UnitOutput.UnitPerformanceModeOutputList.First(x => x.OperatingMode == UnitOperationMode.MechanicalHeatingOperation)
         .ModuleOutputList.FirstOrDefault(y => y.ModuleTypeIdentifier == ModuleTypeEnum.EnergyRecovery)
-        as Platform.Domain.Objects.ModuleEnergyRecoveryOutput;
+        as Platform.Domain.ModuleEnergyRecoveryOutput;
       data.Add(new PerformanceData() { Name = "Winter", Value = "_ _ _ _ _ _ _ _" });
       data.AddRange(winter.ToPerformanceData());
       return data;
@@ -726,7 +735,7 @@ namespace QUANOTO.Ecat.BusinessService
       {
         performanceData = moduleM2CoilDXOutput.CoilHotWater.ToPerformanceData();
       }
-      else if (module is Platform.Domain.Objects.ModuleHeaterOutput heatOutput)
+      else if (module is Platform.Domain.ModuleHeaterOutput heatOutput)
       {
         throw new NotImplementedException("Unexpected type in ToHotWaterPerformanceDatas") { Data = { { "ModuleOutputType", module.GetType() } } };
       }
@@ -747,7 +756,7 @@ namespace QUANOTO.Ecat.BusinessService
       .ModuleOutputList.FirstOrDefault(x => x.ModuleTypeIdentifier == ModuleTypeEnum.WaterCoil);
       IEnumerable<PerformanceData> performanceData;
 
-      if (ismodule is Platform.Domain.Objects.ModuleWaterCoilOutput coilOutput)
+      if (ismodule is Platform.Domain.ModuleWaterCoilOutput coilOutput)
       {
         performanceData = coilOutput.CoilWater.ToPerformanceData();
       }
@@ -769,7 +778,7 @@ namespace QUANOTO.Ecat.BusinessService
       .ModuleOutputList.FirstOrDefault(x => x.ModuleTypeIdentifier == ModuleTypeEnum.WaterCoil);
       IEnumerable<PerformanceData> performanceData = new List<PerformanceData>();
 
-      if (ismodule is Platform.Domain.Objects.ModuleSteamOutput steamOutput)
+      if (ismodule is Platform.Domain.ModuleSteamOutput steamOutput)
       {
         performanceData = steamOutput.CoilSteam.ToPerformanceData();
       }
@@ -790,7 +799,7 @@ namespace QUANOTO.Ecat.BusinessService
       .ModuleOutputList.FirstOrDefault(x => x.ModuleTypeIdentifier == ModuleTypeEnum.PreheatWaterCoil || x.ModuleTypeIdentifier == ModuleTypeEnum.CoolingWaterCoil);
       IEnumerable<PerformanceData> performanceData;
 
-      if (ismodule is Platform.Domain.Objects.ModuleWaterCoilOutput coilOutput)
+      if (ismodule is Platform.Domain.ModuleWaterCoilOutput coilOutput)
       {
         performanceData = coilOutput.CoilWater.ToPerformanceData();
       }
@@ -808,7 +817,7 @@ namespace QUANOTO.Ecat.BusinessService
       .ModuleOutputList.FirstOrDefault(x => x.ModuleTypeIdentifier == ModuleTypeEnum.PreheatWaterCoil || x.ModuleTypeIdentifier == ModuleTypeEnum.CoolingWaterCoil);
       IEnumerable<PerformanceData> performanceData = new List<PerformanceData>();
 
-      if (ismodule is Platform.Domain.Objects.ModuleSteamOutput steamOutput)
+      if (ismodule is Platform.Domain.ModuleSteamOutput steamOutput)
       {
         performanceData = steamOutput.CoilSteam.ToPerformanceData();
       }
@@ -830,7 +839,7 @@ namespace QUANOTO.Ecat.BusinessService
             .ModuleOutputList.FirstOrDefault(x => x.ModuleTypeIdentifier == ModuleTypeEnum.ChilledWater);
       IEnumerable<PerformanceData> performanceData;
 
-      if (ismodule is Platform.Domain.Objects.ModuleWaterCoilOutput chilledWaterCoil)
+      if (ismodule is Platform.Domain.ModuleWaterCoilOutput chilledWaterCoil)
       {
         performanceData = chilledWaterCoil.CoilWater.ToPerformanceData();
       }
@@ -902,14 +911,14 @@ namespace QUANOTO.Ecat.BusinessService
         Sp = fanAssembly.Fan.OperatingPointStandardAirSingleFan.StaticPressure,
         SpSeaLevel = Math.Round(fanAssembly.Fan.OperatingPointStandardAirSingleFan.StaticPressure, 2),
         Width = fanAssembly.Fan.WheelWidth,
-        WidthPercent = (100 - (fanAssembly.Fan.BandSize / fanAssembly.Fan.WheelWidth * 100)).To<int>(),
+        WidthPercent = (100 - (fanAssembly.Fan.BandSizeSelected / fanAssembly.Fan.WheelWidth * 100)).To<int>(),
         SoundInformation = fanAssembly.Fan.SoundInlet.ToFanSoundInformationArray(),
         SoundOutletInformation = fanAssembly.Fan.SoundOutlet.ToFanSoundInformationArray(),
         Motors = fanAssembly.MotorList.Select(x => ToMotor(x)).ToList(),
         Price = decimal.Zero,
         WR2C1 = fanAssembly.Fan.WR2,
-        InletArea = fanAssembly.Fan.InletArea,
-        OutleArea = fanAssembly.Fan.OutletArea,
+        InletArea = fanAssembly.Fan.InletArea_ft2,
+        OutleArea = fanAssembly.Fan.OutletArea_ft2,
         StallLine = fanAssembly.Fan.PerformanceDataAtStandardAirSingleFan.StallLine.Select(f => ToFanDataPoint(f)).ToList(),
         MinCFMPoint_CFM = fanAssembly.Fan.PerformanceDataAtStandardAirSingleFan.MinimumAirFlowBeforeStall.Airflow,
         MinCFMPoint_SP = fanAssembly.Fan.PerformanceDataAtStandardAirSingleFan.MinimumAirFlowBeforeStall.StaticPressure,
@@ -941,7 +950,7 @@ namespace QUANOTO.Ecat.BusinessService
       output.FanDia = assembly.Fan.WheelDiameter;
       // Unlike WidthPercent in ToFan, this is a fraction: band 2 on width 10 gives (10 - 2) / 10 =
       // 0.8.
-      output.NewWidthPct = (assembly.Fan.WheelWidth - assembly.Fan.BandSize) / assembly.Fan.WheelWidth;
+      output.NewWidthPct = (assembly.Fan.WheelWidth - assembly.Fan.BandSizeSelected) / assembly.Fan.WheelWidth;
       output.IsFullWidthFan = assembly.Fan.IsFullWidthFan;
       output.NewRPM = assembly.Fan.OperatingPointActual.RPM.Value;
       output.NewBHP = assembly.Fan.OperatingPointActualSingleFan.BrakeHorsepower;
@@ -985,8 +994,8 @@ namespace QUANOTO.Ecat.BusinessService
       output.RPMMAX = (int)assembly.Fan.RPMMax;
       output.WR2C1 = assembly.Fan.WR2;
       output.RPMTest = assembly.Fan.SourceDataFanSingleFan.RPM.To<int>();
-      output.InletArea = assembly.Fan.InletArea;
-      output.OutletArea = assembly.Fan.OutletArea;
+      output.InletArea = assembly.Fan.InletArea_ft2;
+      output.OutletArea = assembly.Fan.OutletArea_ft2;
       output.BlockedDuctStaticPressure = ecatFan.BlockedDuctStaticPressure;
       fan.Output = output;
     }
@@ -1006,9 +1015,9 @@ namespace QUANOTO.Ecat.BusinessService
       string motorType_code = iMotor.MotorTypeFeatureCode;
       string motorType_value = iMotor.MotorTypeFeatureValue;
 
-      return Domain.Objects.Motor.Create(rpm_operating, isbypass, isElectronic, iMotor.MotorEffType.ToString(),
-        false, iMotor.HP_nominal, Math.Round(iMotor.HP_available, 1), iMotor.Efficiency_nominal, iMotor.FrameSize, 0, iMotor.Amperage, decimal.Zero,
-        motorSize_code, motorSize_value, motorType_code, motorType_value, nominalRpm, iMotor.MotorID);
+      return new Domain.Objects.Motor(iMotor.MotorID, rpm_operating, false, false, iMotor.MotorEffType.ToString(),
+        isbypass, iMotor.HP_nominal, Math.Round(iMotor.HP_available, 1), iMotor.Efficiency_nominal, iMotor.FrameSize, 0, iMotor.Amperage, decimal.Zero,
+        motorSize_code, motorSize_value, motorType_code, motorType_value, nominalRpm);
     }
 
     private static FanDataPoint ToFanDataPoint(this Platform.Domain.Interface.IFanPoint point)
@@ -1067,8 +1076,8 @@ namespace QUANOTO.Ecat.BusinessService
       var outAirHeat = outHeating.OutsideAir.AirStreamPoint;
       uc.OutsideAirCfm = (int)outAir.StandardVolumetricFlowRate;
       uc.OAESP = outAir.RelativePressure;
-      uc.OADB0 = outAir.DryBulb;
-      uc.OAWB0 = outAir.WetBulb;
+      uc.OADB = outAir.DryBulb;
+      uc.OAWB = outAir.WetBulb;
       uc.OADB1 = outAirHeat.DryBulb;
       uc.OAWB1 = outAirHeat.WetBulb;
       
@@ -1076,8 +1085,8 @@ namespace QUANOTO.Ecat.BusinessService
       var retAirHeat = outHeating.ReturnAir.AirStreamPoint;
       uc.RaCFM = (int)retAir.StandardVolumetricFlowRate;
       uc.ReturnAirCfm = retAir.RelativePressure;
-      uc.RADB0 = retAir.DryBulb;
-      uc.RAWB0 = retAir.WetBulb;
+      uc.RADB = retAir.DryBulb;
+      uc.RAWB = retAir.WetBulb;
       uc.RADB1 = retAirHeat.DryBulb;
       uc.RAWB1 = retAirHeat.WetBulb;
 
@@ -1089,7 +1098,7 @@ namespace QUANOTO.Ecat.BusinessService
       var supply = OutCooling.SupplyAir.AirStreamPoint;
       var supplyHeat = outHeating.SupplyAir.AirStreamPoint;
       uc.SACFM = (int)supply.StandardVolumetricFlowRate;
-      uc.SAESP = (double)supply.RelativePressure;
+      uc.SupplyStaticPressure = (double)supply.RelativePressure;
 
       return uc;
     }
@@ -1101,18 +1110,18 @@ namespace QUANOTO.Ecat.BusinessService
     {
       return new List<PerformanceData>()
       {
-        new PerformanceData() { Name = "Coil Qt:", Value = string.Format("{0:F1} MBH", coil.CapacityTotalIndoorCoil * 0.001)},
-        new PerformanceData() { Name = "Coil Qs:",Value = string.Format("{0:F1} MBH", coil.CapacitySensibleIndoorCoil * 0.001) },
+        new PerformanceData() { Name = "Coil Qt:", Value = string.Format("{0:F1} MBH", coil.CapacityTotalIndoorCoil_btuHOUR * 0.001)},
+        new PerformanceData() { Name = "Coil Qs:",Value = string.Format("{0:F1} MBH", coil.CapacitySensibleIndoorCoil_btuHOUR * 0.001) },
         new PerformanceData() { Name = "Ent Air DB:", Value = string.Format("{0:F1} °F", coil.AirStreamEnteringIndoorHeatExhanger.DryBulb)} ,
         new PerformanceData() { Name = "Ent Air WB:",Value = string.Format("{0:F1} °F", coil.AirStreamEnteringIndoorHeatExhanger.WetBulb)},
         new PerformanceData() { Name = "Lvg Air DB:", Value = string.Format("{0:F1} °F", coil.AirStreamLeavingIndoorHeatExhanger.DryBulb)},
         new PerformanceData() { Name = "Lvg Air WB", Value = string.Format("{0:F1} °F",coil.AirStreamLeavingIndoorHeatExhanger.WetBulb)},
-        new PerformanceData(){Name = "Air PD", Value = string.Format("{0:F2} wg in",coil.PressureDropAirSide)},
-        new PerformanceData() { Name = "Lvg Fluid:", Value = string.Format("{0:F1} °F", coil.WaterLeaving.Temperature)},
+        new PerformanceData(){Name = "Air PD", Value = string.Format("{0:F2} wg in",coil.PressureDropAirSide_inwg)},
+        new PerformanceData() { Name = "Lvg Fluid:", Value = string.Format("{0:F1} °F", coil.WaterLeaving.Temperature_F)},
         new PerformanceData() { Name = "Fluid PD:",Value = string.Format("{0:F1} ft", coil.PressureDropWaterSide_ft)},
-        new PerformanceData() { Name = "Fluid Vel:", Value = string.Format("{0:F2} FPS", coil.VelocityWaterSide)},
-        new PerformanceData() { Name = "Coil Vel:", Value = string.Format("{0:F2} FPS", coil.VelocityAirSide)},
-        new PerformanceData() { Name = "Coil FA:", Value = string.Format("{0:F2} ft2", coil.FaceAreaCoil)},
+        new PerformanceData() { Name = "Fluid Vel:", Value = string.Format("{0:F2} FPS", coil.VelocityWaterSide_ftSEC)},
+        new PerformanceData() { Name = "Coil Vel:", Value = string.Format("{0:F2} FPS", coil.VelocityAirSide_fpm)},
+        new PerformanceData() { Name = "Coil FA:", Value = string.Format("{0:F2} ft2", coil.FaceAreaCoil_ft2)},
       };
     }
 
@@ -1120,7 +1129,7 @@ namespace QUANOTO.Ecat.BusinessService
     /// The row names are fixed labels that readers may look up by name. Capacities are divided by
     /// 1000, so 48250 becomes "48.3".
     /// </summary>
-    private static IEnumerable<PerformanceData> ToPerformanceData(this Platform.Domain.Objects.ModuleEnergyRecoveryOutput input)
+    private static IEnumerable<PerformanceData> ToPerformanceData(this Platform.Domain.ModuleEnergyRecoveryOutput input)
     {
       return new List<PerformanceData>() {
         new PerformanceData() { Name = "CFM", Value = string.Format("{0:F0}", input.EnergyRecovery.AirStream1Entering.ActualVolumetricFlowRate)},
@@ -1128,9 +1137,9 @@ namespace QUANOTO.Ecat.BusinessService
         new PerformanceData() { Name = "WB", Value = string.Format("{0:F1}", input.EnergyRecovery.AirStream1Leaving.WetBulb)},
         new PerformanceData() { Name = "Bypass", Value = string.Format("{0:F1}", input.BypassAirStreamSide1.StandardVolumetricFlowRate)},
         new PerformanceData() { Name = "ExBypass", Value = string.Format("{0:F1}", input.BypassAirStreamSide2.StandardVolumetricFlowRate)},
-        new PerformanceData() { Name = "Total Cap (MBH)", Value = string.Format("{0:F1}", input.EnergyRecovery.CapacityTotal / 1000) },
-        new PerformanceData() { Name = "Sen Cap (MBH)", Value = string.Format("{0:F1}", input.EnergyRecovery.CapacitySensible / 1000) },
-        new PerformanceData() { Name = "Latent Cap (MBH)", Value = string.Format("{0:F1}", input.EnergyRecovery.CapacityLatent / 1000) }
+        new PerformanceData() { Name = "Total Cap (MBH)", Value = string.Format("{0:F1}", input.EnergyRecovery.CapacityTotal_btuHOUR / 1000) },
+        new PerformanceData() { Name = "Sen Cap (MBH)", Value = string.Format("{0:F1}", input.EnergyRecovery.CapacitySensible_btuHOUR / 1000) },
+        new PerformanceData() { Name = "Latent Cap (MBH)", Value = string.Format("{0:F1}", input.EnergyRecovery.CapacityLatent_btuHOUR / 1000) }
       };
     }
 
@@ -1138,14 +1147,14 @@ namespace QUANOTO.Ecat.BusinessService
     {
       return new List<PerformanceData>()
       {
-        new PerformanceData() { Name = "Capacity:",Value = string.Format("{0:F1} MBH", coil.CapacityTotalIndoorCoil * 0.001) },
+        new PerformanceData() { Name = "Capacity:",Value = string.Format("{0:F1} MBH", coil.CapacityTotalIndoorCoil_btuHOUR * 0.001) },
         new PerformanceData() { Name = "Ent Air DB:",Value = string.Format("{0:F1} °F", coil.AirStreamEnteringIndoorHeatExhanger.DryBulb) },
         new PerformanceData() { Name = "Ent Air WB:",Value = string.Format("{0:F1} °F", coil.AirStreamEnteringIndoorHeatExhanger.WetBulb) },
         new PerformanceData() { Name = "Lvg Air DB:",Value = string.Format("{0:F1} °F", coil.AirStreamLeavingIndoorHeatExhanger.DryBulb) },
         new PerformanceData() { Name = "Lvg Air WB",Value = string.Format("{0:F1} °F", coil.AirStreamLeavingIndoorHeatExhanger.WetBulb) },
-        new PerformanceData() { Name = "Air PD",Value = string.Format("{0:F2} wg in", coil.PressureDropAirSide) },
-        new PerformanceData() { Name = "Coil Vel:", Value = string.Format("{0:F2} FPS", coil.VelocityAirSide)},
-        new PerformanceData() { Name = "Coil FA:", Value = string.Format("{0:F2} ft2", coil.FaceAreaCoil)},
+        new PerformanceData() { Name = "Air PD",Value = string.Format("{0:F2} wg in", coil.PressureDropAirSide_inwg) },
+        new PerformanceData() { Name = "Coil Vel:", Value = string.Format("{0:F2} FPS", coil.VelocityAirSide_fpm)},
+        new PerformanceData() { Name = "Coil FA:", Value = string.Format("{0:F2} ft2", coil.FaceAreaCoil_ft2)},
         new PerformanceData() { Name = "Condensate:",Value = string.Format("{0:F2} lb/hr", coil.CondensateRate) },
       };
     }
@@ -1200,35 +1209,35 @@ namespace QUANOTO.Ecat.BusinessService
     /// A null input leaves the properties unchanged. The flow values use .Value, so each must be
     /// present, while the pressure values default to 0 when missing.
     /// </summary>
-    public static void UpdateFromDefaults(this SystemProperties systemProperties, FeatureString fs, Platform.Entity.PerformanceEngine.ModelDefaultInput input)
+    public static void UpdateFromDefaults(this SystemProperties systemProperties, FeatureString fs, Platform.Entity.ModelDefaultInput input)
     {
       if (input == null) return;
       systemProperties.RLCond.nMinVAVSP = 0;
-      systemProperties.RLCond.nReturnSP = (float)input.StaticPressureReturnExternal.GetValueOrDefault();
-      systemProperties.RLCond.nSupplySP = (float)input.StaticPressureSupplyExternal.GetValueOrDefault();
+      systemProperties.RLCond.nReturnSP = (float)input.ReturnStaticPressureExternal.GetValueOrDefault();
+      systemProperties.RLCond.nSupplySP = (float)input.SupplyStaticPressureExternal.GetValueOrDefault();
       // The mixed-air flow is used for the evaporator CFM, the default CFM and the minimum VAV
       // heating CFM alike.
-      systemProperties.RLCond.iCFM = (int)input.FlowRateMixedAirCFM.Value;
-      systemProperties.ud.lEvapDefaultCFM = (int)input.FlowRateMixedAirCFM.Value;
-      systemProperties.RLCond.iHeatMinCFMVAV = (int)input.FlowRateMixedAirCFM.Value;
+      systemProperties.RLCond.iCFM = (int)input.MixedAirCFM.Value;
+      systemProperties.ud.lEvapDefaultCFM = (int)input.MixedAirCFM.Value;
+      systemProperties.RLCond.iHeatMinCFMVAV = (int)input.MixedAirCFM.Value;
       systemProperties.RLCond.iOptHeatSizing = 0;
-      systemProperties.RLCond.iRACfm = (int)input.FlowRateReturnAirCFM.Value;
-      systemProperties.RLCond.iRedOACFM = (int)input.FlowRateOutsideAirCFM.Value;
+      systemProperties.RLCond.iRACfm = (int)input.ReturnAirCFM.Value;
+      systemProperties.RLCond.iRedOACFM = (int)input.OutsideAirCFM.Value;
       systemProperties.RLCond.nEvapBypass = 20;
       // The condenser flow at 85 is used for water-cooled units; otherwise it is the chilled-water
       // flow at 45.
       if (fs.UnitOptions.Has_WaterCooledCond)
       {
-        systemProperties.RLCond.nFLGPM = (float)input.FlowRateCondenser.Value;
+        systemProperties.RLCond.nFLGPM = (float)input.WaterHXFluidGPM.Value;
         systemProperties.RLCond.nFLTemp = 85;
       }
       else
       {
-        systemProperties.RLCond.nFLGPM = (float)input.FlowRateChilledWater.Value;
+        systemProperties.RLCond.nFLGPM = (float)input.ChilledWaterGPM.Value;
         systemProperties.RLCond.nFLTemp = 45;
       }
       systemProperties.RLCond.nHeatFLTemp = 150;
-      systemProperties.RLCond.nHeatGpm = (float)input.FlowRateHotWater.Value;
+      systemProperties.RLCond.nHeatGpm = (float)input.HotWaterGPM.Value;
       systemProperties.RLCond.nHeatInLADB = 80;
       systemProperties.RLCond.nHeatMaDB = 60;
       systemProperties.RLCond.nHeatMaWB = 45;
@@ -1243,7 +1252,7 @@ namespace QUANOTO.Ecat.BusinessService
       systemProperties.RLCond.nOAWB = 75;
       systemProperties.RLCond.nPreHeatFLTemp = 180;
       // Preheat GPM is taken from the chilled-water flow, not the hot-water flow.
-      systemProperties.RLCond.nPreHeatGPM = (float)input.FlowRateChilledWater.Value;
+      systemProperties.RLCond.nPreHeatGPM = (float)input.ChilledWaterGPM.Value;
       systemProperties.RLCond.nPreHeatLVTemp = 40;
       systemProperties.RLCond.nPreHeatPSIG = 15;
       systemProperties.RLCond.nRADB = 75;
@@ -1256,10 +1265,10 @@ namespace QUANOTO.Ecat.BusinessService
     /// Only the mixed-air CFM limits come from the input, and both must be present. The fluid
     /// velocity and suction temperature limits are fixed.
     /// </summary>
-    public static void UpdateFromInputLimits(this SystemProperties systemProperties, FeatureString fs, Platform.Entity.PerformanceEngine.ModelInputLimit input)
+    public static void UpdateFromInputLimits(this SystemProperties systemProperties, FeatureString fs, Platform.Entity.ModelInputLimit input)
     {
-      systemProperties.ud.lEvapMaxCFM = (int)input.CFMMixedAirMax.Value;
-      systemProperties.ud.lEvapMinCFM = (int)input.CFMMixedAirMin.Value;
+      systemProperties.ud.lEvapMaxCFM = (int)input.MixedAirCoolingCFMMax.Value;
+      systemProperties.ud.lEvapMinCFM = (int)input.MixedAirCoolingCFMMin.Value;
       systemProperties.ud.nMaxflFPS = 8f;
       systemProperties.ud.nMaxSuctionTemp = 55;
       systemProperties.ud.nMinflFPS = 1;

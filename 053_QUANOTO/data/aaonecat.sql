@@ -105,7 +105,7 @@ INSERT INTO Motors_Definitions (Id, MotorID, VoltageCode, Efficiency, Amps_FullL
 -- masters (one category per feature string position), defaults, supported sizes, price adders,
 -- fan, motor and VFD prices and the split pairing (a DOAS split, type 2).
 CREATE TABLE IF NOT EXISTS Version (Id INTEGER PRIMARY KEY, VersionNbr NUMERIC, UpdateDate TEXT, PriceVersionNbr TEXT, PriceVersionDate TEXT);
-INSERT INTO Version (Id, VersionNbr, UpdateDate, PriceVersionNbr, PriceVersionDate) VALUES (1, 6.2550, '2025-01-01', '2025.1', '2025-01-01');
+INSERT INTO Version (Id, VersionNbr, UpdateDate, PriceVersionNbr, PriceVersionDate) VALUES (1, 6.2550, '2025-01-01', '6.372.1', '2025-01-01');
 CREATE TABLE IF NOT EXISTS RNFeatureMaster (AttribNum INTEGER, AttribOption TEXT, Description TEXT, CatID TEXT, Category TEXT, IsAvailable INTEGER, Condition1 TEXT, Condition2 TEXT, Condition3 TEXT, Condition4 TEXT, Condition5 TEXT, Condition6 TEXT, Condition7 TEXT, Condition8 TEXT, Condition9 TEXT, Internal INTEGER DEFAULT 0, Rep INTEGER DEFAULT 1, Eng INTEGER DEFAULT 1, [001] NUMERIC, [002] NUMERIC, [003] NUMERIC, [004] NUMERIC, [005] NUMERIC, [006] NUMERIC, [007] NUMERIC, [008] NUMERIC, [009] NUMERIC, [010] NUMERIC, [011] NUMERIC, [013] NUMERIC, [014] NUMERIC, [015] NUMERIC, [016] NUMERIC, [017] NUMERIC, [018] NUMERIC, [020] NUMERIC, [025] NUMERIC, [026] NUMERIC, [030] NUMERIC, [031] NUMERIC, [040] NUMERIC, [050] NUMERIC, [060] NUMERIC, [070] NUMERIC, [055] NUMERIC, [065] NUMERIC, [075] NUMERIC, [090] NUMERIC, [105] NUMERIC, [120] NUMERIC, [130] NUMERIC, [140] NUMERIC, Setup_Charge NUMERIC DEFAULT 0, IsSelectableForSplit INTEGER DEFAULT 1);
 CREATE TABLE IF NOT EXISTS RQFeatureMaster (AttribNum INTEGER, AttribOption TEXT, Description TEXT, CatID TEXT, Category TEXT, IsAvailable INTEGER, Condition1 TEXT, Condition2 TEXT, Condition3 TEXT, Condition4 TEXT, Condition5 TEXT, Condition6 TEXT, Condition7 TEXT, Condition8 TEXT, Condition9 TEXT, Internal INTEGER DEFAULT 0, Rep INTEGER DEFAULT 1, Eng INTEGER DEFAULT 1, [001] NUMERIC, [002] NUMERIC, [003] NUMERIC, [004] NUMERIC, [005] NUMERIC, [006] NUMERIC, Setup_Charge NUMERIC DEFAULT 0, IsSelectableForSplit INTEGER DEFAULT 1);
 CREATE TABLE IF NOT EXISTS DisplayMaster_UnifiedCU ([Index] INTEGER PRIMARY KEY, CatID TEXT, SelectionCode TEXT, Description TEXT, Category TEXT, IsAvailable INTEGER, Condition1 TEXT, [002] NUMERIC, [003] NUMERIC, Setup_Charge NUMERIC DEFAULT 0);
@@ -278,3 +278,33 @@ INSERT INTO Pricing_VFD (Id, FsType, Gen, Condition, MaxHorsePower, Price, Addit
 -- The rooftop's extended warranty (F35 B) adds 5 % to the warranted unit price.
 INSERT INTO PricingModifier (Id, PriceModifierTypeId, Multiplier, ConditionString) VALUES (14, 1, 0.05, NULL);
 INSERT INTO FsCatOptPriceMod (Id, FsCategoryMapId, FeatureOption, PricingModifierId, ConditionString) VALUES (14, 12, 'B', 14, NULL);
+-- Spec document text of the rooftop (RN): one row a paragraph in document order; Format is the
+-- paragraph layout (1 title, 2 heading, 5/6 list levels), C1-C4 the conditions a unit must meet.
+CREATE TABLE IF NOT EXISTS RNSpec (ID INTEGER PRIMARY KEY, Logic INTEGER NOT NULL DEFAULT 1, Format INTEGER NOT NULL, C1 TEXT, C2 TEXT, C3 TEXT, C4 TEXT, URFS_C1 TEXT, URFS_C2 TEXT, URFS_C3 TEXT, URFS_C4 TEXT, Text TEXT);
+INSERT INTO RNSpec (ID, Logic, Format, C1, Text) VALUES
+  (1, 1, 1, NULL, 'SECTION 23 74 13 - PACKAGED OUTDOOR CENTRAL-STATION AIR-HANDLING UNITS'),
+  (2, 1, 2, NULL, 'PART 1 - GENERAL'),
+  (3, 1, 5, NULL, 'Summary'),
+  (4, 1, 6, NULL, 'Section includes packaged rooftop units with cooling and heating.'),
+  (5, 1, 5, NULL, 'Electrical'),
+  (6, 1, 6, 'VOLTAGE-3', 'Units shall be wired for voltage 3.'),
+  (7, 1, 6, 'VOLTAGE-4', 'Units shall be wired for voltage 4.');
+-- Line-item adders (issue 21, order import): the catalogue's per-unit and per-job price adders,
+-- matched to a unit by FsType and Gen; none ship.
+CREATE TABLE IF NOT EXISTS UnitLineItemAdder (Id INTEGER PRIMARY KEY, AdderTypeId INTEGER, FsType TEXT, Gen TEXT, ConditionString TEXT, PartNbr TEXT, MfgPartNbr TEXT, Description TEXT, IsPerUnit INTEGER, IsUnique INTEGER, ListPrice NUMERIC);
+-- Countries and states (issue 21, order info): the picklists of the order's addresses.
+CREATE TABLE IF NOT EXISTS Country (Id INTEGER PRIMARY KEY, ShortName TEXT, LongName TEXT);
+INSERT INTO Country (Id, ShortName, LongName) VALUES (1, 'US', 'United States'), (2, 'CA', 'Canada');
+CREATE TABLE IF NOT EXISTS State (Id INTEGER PRIMARY KEY, ShortName TEXT, Name TEXT, CountryId INTEGER);
+INSERT INTO State (Id, ShortName, Name, CountryId) VALUES (1, 'OK', 'Oklahoma', 1), (2, 'TX', 'Texas', 1), (3, 'ON', 'Ontario', 2);
+-- The schedule generator's columns: a unit's value is read from its performance values
+-- (ReportDictionaryKey) or from the unit itself; a column may have one row per condition.
+CREATE TABLE IF NOT EXISTS ScheduleGen ("Index" INTEGER PRIMARY KEY, FieldFullName TEXT NOT NULL, FieldShortName TEXT, ReportDictionaryKey TEXT, ConditionString TEXT);
+INSERT INTO ScheduleGen ("Index", FieldFullName, FieldShortName, ReportDictionaryKey, ConditionString) VALUES
+  (1, 'Unit Tag', 'Tag', NULL, NULL),
+  (2, 'Unit Quantity', 'Qty', NULL, NULL),
+  (3, 'Model String', 'Model', NULL, NULL),
+  (4, 'Nominal Size', 'Size', NULL, NULL),
+  (5, 'Site Altitude', 'Altitude', 'ReportDictionaryJobInformation.Altitude', NULL),
+  (6, 'Refrigerant', 'Refrig', 'ReportDictionaryJobInformation.RefrigerantName', 'VOLTAGE-3'),
+  (7, 'Refrigerant', 'Refrig', NULL, 'VOLTAGE-4');

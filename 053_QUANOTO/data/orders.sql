@@ -667,10 +667,11 @@ insert into Version (Id, Date, VersionNo, CurrentUpdateId) values (1, 0, 3.52, 0
 insert into JobNbrSeq (Id, NextNbr) values (1, 1);
 insert into Status (Id, StatusName, IsActiveStatus) values
     (1, 'New Work', 1), (2, 'Final Selection', 1), (3, 'Quote', 1), (4, 'Submittal', 1), (5, 'Order', 1), (6, 'Archive', 0);
-insert into SpecType (Id, SpecName) values (1, 'Base Spec'), (2, 'Alternate'), (3, 'Design Build');
+insert into SpecType (Id, SpecName) values (1, 'Base Spec'), (2, 'Alternate'), (3, 'Design Build'), (4, 'Not Specified');
 insert into JobType (Id, TypeOfJob) values (1, 'Commercial'), (2, 'Government'), (3, 'Residential');
 insert into MarketingCode (Id, Code) values (1, 'NONE');
 insert into CustomerJobRelation (Id, Relationship) values (1, 'Owner'), (2, 'Contractor');
 insert into ArchiveReason (Id, Description, IsDescriptionRequired) values (1, 'Lost', 0), (2, 'Other', 1);
-insert into RepOrderInfoType (Id, Description) values (1, 'Rep01'), (2, 'Rep02'), (3, 'Rep03'), (4, 'Rep04'), (5, 'Forecaster');
-insert into ProbabilityPercentage (Id, SpecTypeID, StatusID, Probability) values (1, 1, 1, 10), (2, 1, 5, 100);
+insert into RepOrderInfoType (Id, Description) values (1, 'Rep1'), (2, 'Rep2'), (3, 'Rep3'), (4, 'Rep4'), (5, 'Forecaster');
+insert into ProbabilityPercentage (Id, SpecTypeID, StatusID, Probability) values (1, 1, 1, 10), (2, 1, 5, 100),
+    (3, 4, 1, 10), (4, 4, 2, 25), (5, 4, 3, 50), (6, 4, 4, 75), (7, 4, 5, 100), (8, 4, 6, 0);

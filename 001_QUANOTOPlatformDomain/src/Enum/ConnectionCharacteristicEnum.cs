@@ -23,5 +23,6 @@ namespace QUANOTO.Platform.Domain.Enum
         /// </summary>
         EnteringExiting = Entering | Leaving,
         NormalConnection = Entering | Leaving,
+        EvaporatorCoilOutput = Leaving,
     }
 }

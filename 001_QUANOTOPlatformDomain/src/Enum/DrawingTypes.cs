@@ -47,5 +47,11 @@ namespace QUANOTO.Platform.Domain.Enum
         Bom = 1 << 19,
         Ecatalog = 1 << 20,
         CAT_PREPRIN = 1 << 21,
+        Unit_View = 1 << 22,
+        Slice_Section_View = 1 << 23,
+        Fire_Schematic = 1 << 24,
+        Unit_Plan_View = 1 << 25,
+        Section = 1 << 26,
+        Section_Plan_View = 1 << 27,
     }
 }

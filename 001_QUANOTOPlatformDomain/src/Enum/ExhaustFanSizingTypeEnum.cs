@@ -19,5 +19,7 @@ namespace QUANOTO.Platform.Domain.Enum
         ReturnAir = 3,
         UserSupplied = OutdoorAir,
         AutoSize = ReturnAir,
+        CFM = UserSupplied,
+        Percent = AutoSize,
     }
 }

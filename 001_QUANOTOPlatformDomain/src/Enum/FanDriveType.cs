@@ -26,5 +26,7 @@ namespace QUANOTO.Platform.Domain.Enum
         BELT_DRIVE = Belt,
         V_BELT_DRIVE = Belt,
         NonAdjustableVFD = Belt,
+        Beltdrive = Belt,
+        NoSupplyFan = NotSet,
     }
 }

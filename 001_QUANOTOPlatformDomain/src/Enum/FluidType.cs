@@ -28,5 +28,11 @@ namespace QUANOTO.Platform.Domain.Enum
         Nitrogen,
         WaterPropyleneGlycol60_40,
         Ethlyene,
+        AirToWater,
+        Brine,
+        ChilledWater = Water,
+        Refrigerant_134A = R134a,
+        Refrigerant_410A = R410A,
+        Glycol = PropyleneGlycol_Water,
     }
 }

@@ -24,5 +24,13 @@ namespace QUANOTO.Platform.Domain.Enum
         StandardAir,
         Mixed,
         None = NotSet,
+        Capacity = 18,
+        Cfm,
+        EnteringAirTemperature,
+        HeatRejection,
+        SizingOnly,
+        WithCapacity,
+        ECAT_Heat_and_Reheat,
+        PADAPT_Integrated_Reheat,
     }
 }

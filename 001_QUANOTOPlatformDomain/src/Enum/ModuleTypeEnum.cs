@@ -194,5 +194,10 @@ namespace QUANOTO.Platform.Domain.Enum
         DxCondenserAirToAir = DxCondenser,
         REFRIGERATION = RefrigerationPackage,
         HeatRecoveryWheel = HeatWheel,
+        PreheatWaterCoil = PreheatCoilWater,
+        CoolingWaterCoil = CoolingCoilWater,
+        ChilledWater = CoolingCoilWater,
+        Lv2Exhaust = Economizer,
+        Lv3Split = EconomizerFake,
     }
 }

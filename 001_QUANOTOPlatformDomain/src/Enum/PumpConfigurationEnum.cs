@@ -10,6 +10,6 @@ namespace QUANOTO.Platform.Domain.Enum
         SinglePump,
         DualArmPumps,
         TwoSinglePumps,
-        Any
+        Any,
     }
 }

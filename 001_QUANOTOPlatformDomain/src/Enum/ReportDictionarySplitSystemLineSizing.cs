@@ -139,5 +139,6 @@ namespace QUANOTO.Platform.Domain.Enum
         Suction_Pipe_Required_Traps_Qty,
         Suction_Temp_Loss,
         Suction_Velocity,
+        RecLineSizing,
     }
 }

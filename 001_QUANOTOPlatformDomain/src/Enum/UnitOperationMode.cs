@@ -142,5 +142,7 @@ namespace QUANOTO.Platform.Domain.Enum
         ISO_Mode_Matrix = ~(NotSet | Off),
         ReturnAir_FanScope = ISO_Mode_Matrix,
         SupplyAir_FanScope = ISO_Mode_Matrix,
+        CompressorCoolingOperation = Cooling,
+        MechanicalHeatingOperation = Heating,
     }
 }

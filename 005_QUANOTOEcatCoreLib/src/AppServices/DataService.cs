@@ -9,6 +9,7 @@ using QUANOTO.Ecat.Interfaces;
 using QUANOTO.EcatCloud.Sdk;
 using QUANOTO.DataAccess.Repository;
 using QUANOTO.DataAccess.Repository.DataServices;
+using QUANOTO.DataAccess.Repository.Enums;
 using QUANOTO.DataAccess.Repository.Factories;
 using QUANOTO.DataAccess.Repository.Interfaces;
 using Microsoft.Extensions.DependencyInjection;

@@ -30,8 +30,9 @@ public sealed class NetworkStateService : INetworkStateService, IDisposable
 {
     #region Constants ────────────────────────────────────────────────────────────────
 
-    /// <summary>URL used to determine actual internet reachability.</summary>
-    private const string ProbeUrl = "https://auth.ciamlogin.com/";
+    /// <summary>URL used to determine actual internet reachability; a setting, so that a run
+    /// without the sign-in service can point it at this machine.</summary>
+    public static string ProbeUrl { get; set; } = "https://auth.ciamlogin.com/";
 
     /// <summary>How often the background timer fires a connectivity check.</summary>
     private static readonly TimeSpan CheckInterval = TimeSpan.FromSeconds(15);

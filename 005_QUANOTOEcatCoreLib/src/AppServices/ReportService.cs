@@ -1,7 +1,6 @@
 using QUANOTO.Ecat.CoreLib.Helpers;
 using QUANOTO.Ecat.CoreLib.ViewModels;
 using QUANOTO.Ecat.Types;
-using QUANOTO.FeatureConditioning;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Drawing;

@@ -43,7 +43,7 @@ public static class TelemetryService
                 EventDateTime = DateTime.UtcNow,
                 EmailAddress = user.AuthedInfo.Email
             };
-            var result = await ecatCloudApiRepository.CreateTelemetryRecordAsync(telemetryRecords);
+            await ecatCloudApiRepository.CreateTelemetryRecordAsync(telemetryRecords);
         }
         catch (Exception ex)
         {
@@ -80,7 +80,7 @@ public static class TelemetryService
                 EventDateTime = DateTime.UtcNow,
                 EmailAddress = email
             };
-            var result = await ecatCloudApiRepository.CreateTelemetryRecordAsync(telemetryRecords);
+            await ecatCloudApiRepository.CreateTelemetryRecordAsync(telemetryRecords);
         }
         catch (Exception ex)
         {
@@ -113,7 +113,7 @@ public static class TelemetryService
                 EmailAddress = email
             };
 
-            var result = await ecatCloudApiRepository.CreateTelemetryRecordAsync(telemetryRecords);
+            await ecatCloudApiRepository.CreateTelemetryRecordAsync(telemetryRecords);
         }
         catch (Exception ex)
         {
@@ -145,7 +145,7 @@ public static class TelemetryService
                 EmailAddress = email
             };
 
-            var result = await ecatCloudApiRepository.CreateTelemetryRecordAsync(telemetryRecords);
+            await ecatCloudApiRepository.CreateTelemetryRecordAsync(telemetryRecords);
         }
         catch (Exception ex)
         {

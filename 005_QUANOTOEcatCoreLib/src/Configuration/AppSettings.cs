@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.IO;
-using static QUANOTO.FeatureStrings.UserFromDb;
 namespace QUANOTO.Ecat.CoreLib.Configuration;
 /// <summary>
 /// Observable application settings. Each setter raises a change notification only when the value

@@ -1,3 +1,4 @@
+using QUANOTO.DataAccess.Repository.Enums;
 using QUANOTO.DataAccess.Repository.Interfaces;
 
 namespace QUANOTO.Ecat.CoreLib.DataContexts

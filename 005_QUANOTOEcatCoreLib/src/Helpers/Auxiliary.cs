@@ -1,3 +1,4 @@
+using System.IO;
 using QUANOTO.Ecat.CoreLib.AppServices;
 using QUANOTO.Entra.ExternalID.Lib;
 using QUANOTO.Extensions;

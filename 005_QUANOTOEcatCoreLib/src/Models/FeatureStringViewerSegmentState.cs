@@ -9,5 +9,6 @@ public enum FeatureStringViewerSegmentState
 {
     Neutral,
     Changed,
-    Invalid
+    Invalid,
+    Viewed,
 }

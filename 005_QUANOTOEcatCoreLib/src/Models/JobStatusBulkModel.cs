@@ -79,7 +79,7 @@ namespace QUANOTO.Ecat.CoreLib.Models
                     JobStatus = SelectedStatus.StatusName;
                     StatusId = (int)SelectedStatus.Id;
                     // A status counts as valid only if it appears in the shared status list.
-                    IsJobStatusValid = Helpers.StaticData.Status.Contains(SelectedStatus); // testing if the new value is valid per the DDL
+                    IsJobStatusValid = StaticData.Status.Contains(SelectedStatus); // testing if the new value is valid per the DDL
                     IsModified = true;
                 }
 

@@ -1,11 +1,13 @@
 #pragma warning disable IDE0290, MVVMTK0075
 using System.Diagnostics;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows;
 using System.Windows.Threading;
 using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.DataAccess.Repository.Helpers;
+using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using QUANOTO.DataAccess.Repository.Sql;
 using QUANOTO.Domain.Delegates;
@@ -30,13 +32,11 @@ using Newtonsoft.Json;
 using Serilog;
 using Serilog.Extensions.Logging;
 using QUANOTO.EcatCloud.Application.Models;
-using EcatDomain = QUANOTO.Ecat.CoreLib.Models.Domain;
-using DtoAccountSummary = QUANOTO.DataAccess.Repository.Models.EcatCloud.AccountSummary;
 using DbVersion = QUANOTO.Models.Ecat32Db.Version;
-using KeyedMutex = QUANOTO.Ecat.CoreLib.Helpers.KeyedMutex;
 using UserMessageSeverity = QUANOTO.Ecat.CoreLib.Messages.Types.UserMessageSeverity;
 using static QUANOTO.DataAccess.Repository.Factories.DataRepositoryFactory;
 using Result = QUANOTO.Domain.Types.Result;
+using NationalAccount = QUANOTO.EcatCloud.Application.Models.NationalAccount;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels
 {
@@ -1257,12 +1257,12 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels
 					{
 						// A unit tag is generated against the selected scenario before navigation;
 						// the returned value is discarded here.
-						_ = unitViewModel.GetUnitTag(model.SelectedScenario);
+						unitViewModel.GetUnitTag(model.SelectedScenario);
 					}
 
 					if (viewModel is SplitUnitViewModel splitUnitVM)
 					{
-						_ = splitUnitVM.GetUnitTag(model.SelectedScenario);
+						splitUnitVM.GetUnitTag(model.SelectedScenario);
 					}
 
 					// Curb accessories are added straight to the order list and never navigated
@@ -2350,7 +2350,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels
 					if (orderDetails.Count == 0)
 					{
 						Log.Warning("[MainViewModel.PreviewRating] No units selected to preview.");
-						_ = ShowWarningMessage(title: "ECat 6 Preview", message: "No units selected to preview. Please select at least one unit.");
+						ShowWarningMessage(title: "ECat 6 Preview", message: "No units selected to preview. Please select at least one unit.");
 						return;
 					}
 
@@ -2371,7 +2371,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels
 						StringBuilder sb = new StringBuilder();
 						sb.AppendLine("One or more of the selected units has not been saved in ECat 6.");
 						sb.AppendLine("Please save all units in E6 prior to running reports");
-						_ = ShowWarningMessage(title: "ECat 6 Preview", message: $"{sb}");
+						ShowWarningMessage(title: "ECat 6 Preview", message: $"{sb}");
 						TelemetryService.SendWarningTelemetryAsync(sb.ToString(), User.AuthedInfo.Email, "MainViewModel.PreviewRating", AppSettings, _serviceProvider);
 					}
 				}
@@ -2734,7 +2734,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels
 				else
 				{
 					// Without a dialog service the user is warned and signed out unconditionally.
-					_ = ShowWarningMessage("Session Expired", "Your offline session has expired. Reconnect to the internet and sign in again.");
+					ShowWarningMessage("Session Expired", "Your offline session has expired. Reconnect to the internet and sign in again.");
 					SignOut();
 				}
 			}

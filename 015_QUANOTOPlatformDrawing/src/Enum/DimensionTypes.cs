@@ -18,5 +18,10 @@ public enum DimensionTypes
     DebugText                = 128,
     ShippingSplitDim         = 256,
     ShippingSplitCG          = 512,
-    All                      = 65536
+    All                      = 65536,
+    A_Plus_DP                = 131072,
+    Fan_Configuration        = 262144,
+    BasePlate                = 524288,
+    Weight                   = 1048576,
+    Grams                    = Weight
 }

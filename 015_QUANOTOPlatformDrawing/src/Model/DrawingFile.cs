@@ -9,6 +9,18 @@ public class DrawingFile : PlatformFile
 
     public byte[] ByteArray { get => Contents; }
     public DrawingTypes DrawingType { get; set; }
+    /// <summary>
+    /// The file name extension of the contents, without the dot ("pdf", "dwg", "dxf").
+    /// </summary>
+    public string FileExtension => FileType switch
+    {
+        PlatformFileType.Dwg => "dwg",
+        PlatformFileType.Dxf => "dxf",
+        PlatformFileType.Pdf => "pdf",
+        PlatformFileType.Svg => "svg",
+        PlatformFileType.Png => "png",
+        _ => "bin"
+    };
     public bool IsLandscape { get; set; }
     /// <summary>
     /// True only when a path is set and the file exists right now; it is rechecked on every read.

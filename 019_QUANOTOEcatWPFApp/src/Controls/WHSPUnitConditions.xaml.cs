@@ -1,4 +1,3 @@
-using QUANOTO.Ecat.WPFApp.ViewModels;
 using System.Windows.Controls;
 
 

@@ -1,7 +1,5 @@
 using QUANOTO.Domain.Types;
-using QUANOTO.Ecat.CoreLib.Models.Orders;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
-using QUANOTO.Ecat.CoreLib.ViewModels.JobStatus;
 using QUANOTO.Ecat.Interfaces;
 using QUANOTO.Ecat.Types;
 using QUANOTO.Ecat.WPFApp.Views.Dialogs;

@@ -12,5 +12,7 @@ public enum ExhaustFanSizingType
 	/// Exhaust CFM
 	/// </summary>
 	EXCFM,
-	None
+	None,
+	CFM = EXCFM,
+	Percent = RACFM
 }

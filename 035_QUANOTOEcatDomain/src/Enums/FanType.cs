@@ -7,5 +7,5 @@ public enum FanType
     Supply,
     Exhaust,
     Return,
-    None
+    None,
 }

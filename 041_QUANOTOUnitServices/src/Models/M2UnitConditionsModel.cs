@@ -26,4 +26,24 @@ public class M2UnitConditionsModel
     public double GPM { get; set; }
     public CoilEngineData ChilledWaterCoilEngineData { get; set; }
     public CoilEngineData HotWaterCoilEngineData { get; set; }
+    /// <summary>
+    /// Heating-mode outside and return air (OADB, OAWB, RADB and RAWB are the cooling values).
+    /// </summary>
+    public double OADB1 { get; set; }
+    public double OAWB1 { get; set; }
+    public double RADB1 { get; set; }
+    public double RAWB1 { get; set; }
+    /// <summary>
+    /// Read back from an engine run: mixed air, return, exhaust and the outside and exhaust
+    /// external static pressures.
+    /// </summary>
+    public int MixedAirCFM { get; set; }
+    public int MaDB { get; set; }
+    public int MaWB { get; set; }
+    public string HeatMixedAirDryBulb { get; set; }
+    public string HeatMixedAirWetBulb { get; set; }
+    public double OAESP { get; set; }
+    public int RaCFM { get; set; }
+    public int ExCFM { get; set; }
+    public double EXAESP { get; set; }
 }

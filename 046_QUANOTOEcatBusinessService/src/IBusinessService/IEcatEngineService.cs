@@ -4,7 +4,7 @@ using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Events;
 using QUANOTO.Platform.Domain.Objects;
-using QUANOTO.Platform.Entity.PerformanceEngine;
+using QUANOTO.Platform.Entity;
 using QUANOTO.Ecat.SystemPerformance;
 
 namespace QUANOTO.Ecat.BusinessService.IBusinessService
@@ -13,7 +13,7 @@ namespace QUANOTO.Ecat.BusinessService.IBusinessService
 	using Domain.Enums;
 	using Orders.Models.FeatureEditor;
     using Orders.Models.FeatureEditor.FanModels;
-	using Platform.Domain.Enums;
+    using Unit = QUANOTO.Ecat.Domain.Objects.Unit;
 
 	/// <summary>
 	/// Engine-side contract for performance, fan, pricing and default-condition calculations driven

@@ -86,25 +86,25 @@ namespace QUANOTO.Platform.Performance.Pump
             pumpAssembly.PumpScope = pumpScope;
             // A first coarse filter on nominal HP; the stricter check against available HP comes
             // later in the loop.
-            var filteredMotors = motors.Where(m => m.HP_nominal >= pump.OperatingPoint.BrakeHorsepower);
+            var filteredMotors = motors.Where(m => m.PowerNominal_hp >= pump.OperatingPoint.BrakeHorsepower);
             var impellerDataPointsToConsider = pumpAssembly.Pump.SourceDataFanSinglePump.TrimmedImpellerDataPoints;
             // The non-overloading size is the smallest motor strictly larger than the peak brake
             // HP along the trimmed curve. For example, with motors of 5, 7.5 and 10 HP and a peak
             // of 6.2, the result is 7.5. Min throws if no motor is large enough, and Max throws if
             // the curve has no points.
-            pumpAssembly.Pump.OperatingPoint.NonOverloadingHp = motors.Where(m => m.HP_nominal > impellerDataPointsToConsider.Max(p => p.BrakeHorsepower))
-                                                .Min(m => m.HP_nominal); //Find the next-biggest motor size
+            pumpAssembly.Pump.OperatingPoint.NonOverloadingHp = motors.Where(m => m.PowerNominal_hp > impellerDataPointsToConsider.Max(p => p.BrakeHorsepower))
+                                                .Min(m => m.PowerNominal_hp); //Find the next-biggest motor size
             foreach (var m in filteredMotors)
             {
                 // This sets the operating RPM on a shared Motor object before validating it; the
                 // list keeps a copy, so later pumps can overwrite the value without changing
                 // motors already added.
-                m.RPM_operating = pumpAssembly.Pump.OperatingPoint.RPM;
+                m.RpmOperating = pumpAssembly.Pump.OperatingPoint.RPM;
 
                 // Candidates are kept in filter order, so the cap applies to the first ones that
                 // pass.
-                if ( m.IsValid() && IsMotorSizeValid(m, pumpAssembly.Pump.OperatingPoint) && DoWeNeedMoreMotors(pumpAssembly.MotorList, m)) {
-                    pumpAssembly.MotorList.Add(m.CopyOf());                
+                if ( m.IsValid && IsMotorSizeValid(m, pumpAssembly.Pump.OperatingPoint) && DoWeNeedMoreMotors(pumpAssembly.MotorList, m)) {
+                    pumpAssembly.MotorList.Add(new Motor(m));                
                 }                   
             }
 

@@ -7,10 +7,10 @@ namespace QUANOTO.Platform.Performance.Pump
     internal class PumpPoint : IPumpPoint
     {
         /// <summary>
-        /// Equals 1/2750. Efficiency = gpm × ft / BHP / 2750. For example, 100 gpm at 55 ft on 2.5
-        /// BHP gives 5500 / 2.5 / 2750 = 0.80.
+        /// Equals 1/3960 (water horsepower = gpm × ft / 3960). Efficiency = gpm × ft / BHP / 3960.
+        /// For example, 100 gpm at 55 ft on 2.5 BHP gives 5500 / 2.5 / 3960 = 0.56.
         /// </summary>
-        internal const double EfficiencyConversionFactor = 0.0003636363636363636;
+        internal const double EfficiencyConversionFactor = 1.0 / 3960;
 
         public double FlowRate_gpm { get; set; }
         public double BrakeHorsepower { get; set; }

@@ -285,8 +285,38 @@ namespace QUANOTO.Platform.Performance.Unit
             return;
         }
 
+        /// <summary>
+        /// Lists the pumps of each pump option for the cooling condition's building loop flow and
+        /// head, of the pump type the condition names for that scope.
+        /// </summary>
+        internal void PackagePumpsForUISelection()
+        {
+            var oc = Oc.First(c => c.IsCooling);
+            BuildingPumpAssembliesForSelection = Fs1.UnitOptions.Has_BuildingPump
+                ? Pump.PumpManager.ListAvailablePumps(Fs1, PumpScopeEnum.BuildingPump, oc.ChillerBuildingPumpType, oc.ChillerBuildingHead_ft, oc.ChillerBuildingFlowRate_gpm, ModuleID.Chiller01, Dao, Configuration)
+                : null;
+            RecirculatingPumpAssembliesForSelection = Fs1.UnitOptions.Has_RecirculatingPump
+                ? Pump.PumpManager.ListAvailablePumps(Fs1, PumpScopeEnum.RecirculatingPump, oc.ChillerRecirculatingPumpType, oc.ChillerBuildingHead_ft, oc.ChillerBuildingFlowRate_gpm, ModuleID.Chiller01, Dao, Configuration)
+                : null;
+        }
+
+        /// <summary>
+        /// Saves the pump: the modified feature string's features are copied in as SaveFan does, then
+        /// the selected pump's size and series and its chosen motor's size and type are written.
+        /// </summary>
         public void SavePump(FeatureString modifiedFS, IPumpAssemblyForSelection selectedPump, int selectedMotorIndex, ModuleID moduleID)
         {
+            var pump = selectedPump.Pump;
+            var motor = selectedPump.MotorList[selectedMotorIndex];
+            List<(string Code, string Value)> features = modifiedFS is null ? [] : [.. Fs1.GetFeatureNameList().Select(f => (f, modifiedFS.FeatureByName(f)))];
+            features.AddRange([(pump.FeatureCode1, pump.FeatureValue1), (pump.FeatureCode2, pump.FeatureValue2),
+                               (motor.MotorSizeFeatureCode, motor.MotorSizeFeatureValue), (motor.MotorTypeFeatureCode, motor.MotorTypeFeatureValue)]);
+            // Each feature goes into both Fs1 and Fs1Original so the two stay in step.
+            foreach (var (code, value) in features.Where(f => !string.IsNullOrEmpty(f.Code)))
+            {
+                Fs1.SetFeatureByName(code, value);
+                Fs1Original.SetFeatureByName(code, value);
+            }
         }
 
         /// <summary>

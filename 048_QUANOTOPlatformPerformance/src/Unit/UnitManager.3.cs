@@ -463,6 +463,8 @@ public sealed partial class UnitManager
 	private void UpdateFsForSplitPairing()
 	{
 		SplitTonnageMapping splitTonnageMapping = PerformanceDAO.GetSplitTonnageMapping(Fs1, Fs2);
+		// No mapping for the pair means no tonnage adjustment.
+		if (splitTonnageMapping is null) return;
 		Fs1.SetFeatureByName(splitTonnageMapping.FeatureCode, splitTonnageMapping.FeatureValue);
 	}
 

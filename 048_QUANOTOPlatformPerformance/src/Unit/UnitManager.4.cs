@@ -114,6 +114,13 @@ namespace QUANOTO.Platform.Performance.Unit
                 // rerun does not calculate it twice.
                 chapter.HasBeenRead = true;
 
+                // A unit without an air tunnel whose feature string has a pump (a chiller) lists its
+                // building and recirculating pumps once the chapter has been calculated.
+                if (chapter.HasPumpToSelect)
+                {
+                    PackagePumpsForUISelection();
+                }
+
                 // An empty main-heater list means no staging option meets the requirement; a null
                 // list or availability adds nothing.
                 if (HeatStagingAvailability != null && HeatStagingAvailability.MainHeaters != null &&

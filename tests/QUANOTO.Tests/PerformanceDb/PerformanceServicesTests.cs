@@ -36,8 +36,8 @@ public class PerformanceServicesTests
         Assert.Null(web.Exception);
         Assert.Equal(123, Assert.Single(web.Calculations!).Nameplate.MinimumCircuitAmpacity);
         Assert.IsType<ArgumentNullException>(NameplateService.GetNameplatesForWeb(fs, (NameplateDataResult)null!).Exception);
-        // The air handler has no power-point row: the data error comes back in the result.
-        Assert.NotNull(new PerformanceDataService(Fs(AirHandler), new PerformanceDAO()).GetNameplateData().Exception);
+        // The heat-pump rooftop (A2 = J) has no power-point row: the data error comes back in the result.
+        Assert.NotNull(new PerformanceDataService(Fs(Rooftop.Replace("-FAA05-", "-FJA05-")), new PerformanceDAO()).GetNameplateData().Exception);
     }
 
     [Fact]

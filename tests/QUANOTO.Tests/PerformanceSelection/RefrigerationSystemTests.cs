@@ -8,7 +8,7 @@ using static QUANOTO.Tests.PerformanceSelection.EnergyRecoveryAndPipingTests;
 
 namespace QUANOTO.Tests.PerformanceSelection;
 
-/// <summary>Issue 14, job 10: the rooftop's compressor map, condenser bank and system balance at the AHRI 95 °F point.</summary>
+/// <summary>Issue 14, job 10: the rooftop's compressor map, condenser bank and system balance at the AHRI 95 °F point; the split pair's summary.</summary>
 public class RefrigerationSystemTests
 {
     [Fact]
@@ -49,5 +49,23 @@ public class RefrigerationSystemTests
         // AHRI rating, listed for the unit (ListingData): its EER is this run's net capacity over power at the 95 °F point.
         Assert.Equal(("RN-016-3", "172", "19.0"), (rating.ListingModel, rating.RatedCoolingCapacity, rating.RatedCoolingIEER));
         Assert.Equal(double.Parse(rating.RatedCoolingEER!, System.Globalization.CultureInfo.InvariantCulture), rating.OperatingCoolingEER.Value, 0.1);
+    }
+    [Fact]
+    public void SplitPair_Summary_NameplatePerUnitAndTheirListings()
+    {
+        FeatureString ah = FeatureString.CreateInstance(QUANOTO.Tests.PerformanceDb.PerformanceDbTests.AirHandler), cu = FeatureString.CreateInstance(QUANOTO.Tests.PerformanceDb.PerformanceDbTests.CondensingUnit);
+        var oc = UnitManager.GetDefaultOperatingConditions(ah, new PerformanceConfiguration(), 0);
+        var um = new UnitManager(ah, cu, oc, new PerformanceConfiguration());
+        um.RunPerformance();
+        var output = um.GetUnitOutputWithSummaryValues("AH-1", "CU-1");
+        var ahPlate = Assert.Single(output.Nameplates);
+        var cuPlate = Assert.Single(output.NameplatesCondensingUnit);
+        // Minimum circuit ampacity, 125 % of the largest motor plus the others (NEC 440.33): the air
+        // handler carries its 5 hp supply fan (7.6 A), 9.5 A; the condensing unit its compressor
+        // (19.2 A rated load) and two 1.8 A condenser fans, 24 + 3.6 = 27.6 A.
+        Assert.Equal((10.0, 28.0), (ahPlate.MinimumCircuitAmpacity, cuPlate.MinimumCircuitAmpacity));
+        Assert.True(cuPlate.MaximumOvercurrentProtection >= cuPlate.MinimumCircuitAmpacity);
+        // Each plate carries its own unit's model from the pair's one listing row.
+        Assert.Equal(("RN-016", "CF-002"), (ahPlate.ListingModel, cuPlate.ListingModel));
     }
 }

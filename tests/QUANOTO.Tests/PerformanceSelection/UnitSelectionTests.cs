@@ -8,7 +8,7 @@ using static QUANOTO.Tests.PerformanceSelection.EnergyRecoveryAndPipingTests;
 
 namespace QUANOTO.Tests.PerformanceSelection;
 
-/// <summary>Issue 14, jobs 7 and 8 on the shipped rooftop unit: heat staging and mixed air.</summary>
+/// <summary>Issue 14, jobs 7 and 8 on the shipped rooftop unit and split pair: heat staging and mixed air.</summary>
 public class UnitSelectionTests
 {
     static UnitManager Unit(string code, out FeatureString fs)
@@ -65,6 +65,21 @@ public class UnitSelectionTests
         Assert.Equal(80, r.CoolingMixedAir.DryBulb, 1);
         Assert.Equal(70, r.HeatingMixedAir.DryBulb, 1);
         Assert.Equal(6000, r.CoolingMixedAir.StandardVolumetricFlowRate, 0);
+    }
+
+    [Fact]
+    public void MixedAir_SplitPair_PassesValidationRunsAndReadsTheMixingModule()
+    {
+        var ah = FeatureString.CreateInstance(QUANOTO.Tests.PerformanceDb.PerformanceDbTests.AirHandler);
+        var cu = FeatureString.CreateInstance(QUANOTO.Tests.PerformanceDb.PerformanceDbTests.CondensingUnit);
+        var um = new UnitManager(ah, cu, UnitManager.GetDefaultOperatingConditions(ah, new PerformanceConfiguration(), 0), new PerformanceConfiguration());
+        Assert.False(um.MustCalculateMixedAir());
+        var r = um.CalculateMixedAir();
+        Assert.Null(r.Exception);
+        Assert.False(r.HasValidationFailures);
+        // The air handler takes no outside air: its mixed air is the return air at the design 6000 scfm.
+        Assert.Equal((80, 67, 6000), (Math.Round(r.CoolingMixedAir.DryBulb, 1), Math.Round(r.CoolingMixedAir.WetBulb, 1), Math.Round(r.CoolingMixedAir.StandardVolumetricFlowRate)));
+        Assert.Equal(70, r.HeatingMixedAir.DryBulb, 1);
     }
 
     [Fact]

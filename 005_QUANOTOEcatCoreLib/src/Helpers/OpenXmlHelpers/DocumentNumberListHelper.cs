@@ -36,14 +36,13 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
                                     Hanging = "500"
                                 },
 
-                                ParagraphMarkRunProperties = new ParagraphMarkRunProperties
-                                {
-                                    RunFonts = new RunFonts()
+                                ParagraphMarkRunProperties = new ParagraphMarkRunProperties(
+                                    new RunFonts()
                                     {
                                         Ascii = "Times New Roman",
                                         HighAnsi = "Times New Roman"
                                     }
-                                }
+                                )
                             },
                             new Run(
                                 new Text
@@ -94,14 +93,13 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
                                     Hanging = "500"
                                 },
 
-                                ParagraphMarkRunProperties = new ParagraphMarkRunProperties
-                                {
-                                    RunFonts = new RunFonts()
+                                ParagraphMarkRunProperties = new ParagraphMarkRunProperties(
+                                    new RunFonts()
                                     {
                                         Ascii = "Times New Roman",
                                         HighAnsi = "Times New Roman"
                                     }
-                                }
+                                )
                             },
                             new Run(
                                 new Text
@@ -146,14 +144,13 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
                                     Hanging = "500"
                                 },
 
-                                ParagraphMarkRunProperties = new ParagraphMarkRunProperties
-                                {
-                                    RunFonts = new RunFonts()
+                                ParagraphMarkRunProperties = new ParagraphMarkRunProperties(
+                                    new RunFonts()
                                     {
                                         Ascii = "Times New Roman",
                                         HighAnsi = "Times New Roman"
                                     }
-                                }
+                                )
                             },
                             new Run(
                                 new Text
@@ -198,14 +195,13 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
                                     Hanging = "500"
                                 },
 
-                                ParagraphMarkRunProperties = new ParagraphMarkRunProperties
-                                {
-                                    RunFonts = new RunFonts()
+                                ParagraphMarkRunProperties = new ParagraphMarkRunProperties(
+                                    new RunFonts()
                                     {
                                         Ascii = "Times New Roman",
                                         HighAnsi = "Times New Roman"
                                     }
-                                }
+                                )
                             },
                             new Run(
                                 new Text
@@ -250,14 +246,13 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
                                     Hanging = "500"
                                 },
 
-                                ParagraphMarkRunProperties = new ParagraphMarkRunProperties
-                                {
-                                    RunFonts = new RunFonts()
+                                ParagraphMarkRunProperties = new ParagraphMarkRunProperties(
+                                    new RunFonts()
                                     {
                                         Ascii = "Times New Roman",
                                         HighAnsi = "Times New Roman"
                                     }
-                                }
+                                )
                             },
                             new Run(
                                 new Text
@@ -302,14 +297,13 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
                                     Hanging = "500"
                                 },
 
-                                ParagraphMarkRunProperties = new ParagraphMarkRunProperties
-                                {
-                                    RunFonts = new RunFonts()
+                                ParagraphMarkRunProperties = new ParagraphMarkRunProperties(
+                                    new RunFonts()
                                     {
                                         Ascii = "Times New Roman",
                                         HighAnsi = "Times New Roman"
                                     }
-                                }
+                                )
                             },
                             new Run(
                                 new Text

@@ -1,3 +1,4 @@
+using System.IO;
 using QUANOTO.Ecat.CoreLib.Models;
 using DocsHelpers = QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers;
 
@@ -48,7 +49,7 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
                 }
 
                 //create the docx file.
-                tmpDocumentPath = Path.GetTempPath() + "ECAT//SpecDocuments//spec.docx";
+                tmpDocumentPath = Path.Combine(Path.GetTempPath(), "ECAT", "SpecDocuments", "spec.docx");
                 // The temp folder must already exist; OpenXmlHelper.CreateTempDir creates it
                 // before this runs.
                 writer.SaveToFile(tmpDocumentPath);

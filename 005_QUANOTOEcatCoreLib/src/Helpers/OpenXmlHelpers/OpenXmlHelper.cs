@@ -52,7 +52,7 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
         /// </summary>
         private void CreateTempDir()
         {
-            TempDOCxDirectory = Path.GetTempPath() + "ECAT\\SpecDocuments";
+            TempDOCxDirectory = Path.Combine(Path.GetTempPath(), "ECAT", "SpecDocuments");
 
             if (!Directory.Exists(TempDOCxDirectory))
             {
@@ -70,10 +70,10 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
             else
             {
                 //remove old file.
-                File.Delete(TempDOCxDirectory + "\\spec.docx");
+                File.Delete(Path.Combine(TempDOCxDirectory, "spec.docx"));
                 // File.Delete does not throw when the file is absent, so a first run with an
                 // existing folder is fine.
-                File.Delete(TempDOCxDirectory + "\\spec.html");
+                File.Delete(Path.Combine(TempDOCxDirectory, "spec.html"));
             }
         }
 
@@ -101,7 +101,7 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
         /// </summary>
         private void ConvertToHTML()
         {
-            string wordDocumentPath = TempDOCxDirectory + "\\spec.docx";
+            string wordDocumentPath = Path.Combine(TempDOCxDirectory, "spec.docx");
             string htmlDocPath = TempDOCxDirectory;
             try
             {

@@ -5,7 +5,7 @@ using QUANOTO.Ecat.CoreLib.Models;
 using CommunityToolkit.Mvvm.Messaging;
 using DocsHelpers = QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers;
 using ECat = QUANOTO.Ecat.CoreLib.Models;
-using JSM = ValbeTra.Iterface;
+using JSM = ValbeTra.Interface;
 
 namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
 {

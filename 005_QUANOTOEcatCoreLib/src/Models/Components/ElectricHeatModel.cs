@@ -4,11 +4,16 @@ using QUANOTO.Platform.Domain.Objects;
 namespace QUANOTO.Ecat.CoreLib.Models.Components;
 
 /// <summary>
-/// No constructor sets Data, so it stays null until assigned, and Refresh then does nothing.
+/// Electric main heat; Refresh does nothing while Data is null.
 /// </summary>
 public class ElectricHeatModel : ComponentModel
 {
     public ElectricHeatTypeModel Data { get; set; }
+
+    public ElectricHeatModel(ElectricHeatTypeModel data) : base("Electric Heat", "Heating", 6, typeof(ElectricHeatViewModel))
+    {
+        Data = data;
+    }
     
     public override void Refresh(List<OperatingCondition> oc)
     {

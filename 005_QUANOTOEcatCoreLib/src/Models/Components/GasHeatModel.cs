@@ -11,6 +11,11 @@ public class GasHeatModel : ComponentModel
 {
     public GasHeatTypeModel Data { get; set; }
 
+    public GasHeatModel(GasHeatTypeModel data) : base("Gas Heat", "Heating", 9, typeof(GasHeatViewModel))
+    {
+        Data = data;
+    }
+
     /// <summary>
     /// Takes both heating and cooling conditions because sizing and leaving air temperature are
     /// kept on each; either missing makes First throw.

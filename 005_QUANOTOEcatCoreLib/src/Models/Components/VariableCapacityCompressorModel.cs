@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using QUANOTO.Ecat.CoreLib.ViewModels.Components;
-using static QUANOTO.Platform.Domain.Enum.EnumExtension;
-using static QUANOTO.Ecat.Domain.Enum.EnumExtension;
-using static QUANOTO.Ecat.Types.EnumExtension;
 
 namespace QUANOTO.Ecat.CoreLib.Models.Components
 {
@@ -30,8 +27,8 @@ namespace QUANOTO.Ecat.CoreLib.Models.Components
 		 public override void Refresh(List<QUANOTO.Platform.Domain.Objects.OperatingCondition> oc) 
 		 { 
 			Data?.RefreshData(
-                ocCooling: oc.First(c => c.OperatingMode == Platform.Domain.Enum.UnitOperationMode.MECHANICAL_COOLING),
-                ocHeating: oc.First(c => c.OperatingMode == Platform.Domain.Enum.UnitOperationMode.MECHANICAL_HEATING)
+                ocCooling: oc.First(c => c.OperatingMode == Platform.Domain.Enum.UnitOperationMode.Cooling),
+                ocHeating: oc.First(c => c.OperatingMode == Platform.Domain.Enum.UnitOperationMode.Heating)
             );
 		 }
 	}

@@ -1,6 +1,5 @@
 using QUANOTO.Platform.Domain.Enum;
 using CommunityToolkit.Mvvm.ComponentModel;
-using static QUANOTO.Platform.Domain.Enum.EnumExtension;
 
 namespace QUANOTO.Ecat.CoreLib.Models.Components
 {
@@ -26,7 +25,7 @@ namespace QUANOTO.Ecat.CoreLib.Models.Components
             MaxModulationValueHeating = 0.0;
             MinModulationValueHeating = 0.0;
             ModulationValueHeating = 0;
-            ModulationValueUnit = ModulationValueUnits.PERCENT;
+            ModulationValueUnit = ModulationValueUnits.Percent;
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace QUANOTO.Ecat.CoreLib.Models.Components
         { 
             // Filter OC's To Populate Cooling Data
             Data?.RefreshData(
-                ocCooling: oc.First(c => c.OperatingMode == Platform.Domain.Enum.UnitOperationMode.MECHANICAL_COOLING)
+                ocCooling: oc.First(c => c.OperatingMode == Platform.Domain.Enum.UnitOperationMode.Cooling)
                 );
         }
 	}

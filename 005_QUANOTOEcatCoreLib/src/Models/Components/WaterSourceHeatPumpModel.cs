@@ -31,8 +31,8 @@ namespace QUANOTO.Ecat.CoreLib.Models.Components
         {
             // Filter OC's To Populate Heating/Cooling Data
             Data?.RefreshData(
-                ocCooling: oc.First(c => c.OperatingMode == Platform.Domain.Enum.UnitOperationMode.MECHANICAL_COOLING),
-                ocHeating: oc.First(c => c.OperatingMode == Platform.Domain.Enum.UnitOperationMode.MECHANICAL_HEATING)
+                ocCooling: oc.First(c => c.OperatingMode == Platform.Domain.Enum.UnitOperationMode.Cooling),
+                ocHeating: oc.First(c => c.OperatingMode == Platform.Domain.Enum.UnitOperationMode.Heating)
                 );
         }
 	}

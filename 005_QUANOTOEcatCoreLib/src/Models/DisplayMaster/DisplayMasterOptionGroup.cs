@@ -90,7 +90,7 @@ public class DisplayMasterOptionGroup : DisplayMasterObject
     /// Easy way to know to use a combo box (dropdown) for the UI
     /// </summary>
     public bool IsDropDownList =>
-        _displayMasterOptions.FirstOrDefault()?.OptionType == ControlType.Dropdown;
+        _displayMasterOptions.FirstOrDefault()?.OptionType == ControlType.ComboBox;
     #endregion
 
     #region Methods

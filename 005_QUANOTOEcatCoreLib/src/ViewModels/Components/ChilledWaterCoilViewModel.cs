@@ -105,7 +105,7 @@ public class ChilledWaterCoilViewModel : PerformanceComponentViewModel, IDataErr
         // against the model rather than a stale value.
         get
         {
-            _isGlycol = Model.Data.FluidType == FluidType.Propylene_Glycol;
+            _isGlycol = Model.Data.FluidType == FluidType.PropyleneGlycol_Water;
             return _isGlycol;
         }
         set
@@ -114,7 +114,7 @@ public class ChilledWaterCoilViewModel : PerformanceComponentViewModel, IDataErr
             {
                 if(_isGlycol)
                 {
-                    Model.Data.FluidType = FluidType.Propylene_Glycol;
+                    Model.Data.FluidType = FluidType.PropyleneGlycol_Water;
                 }
                 else
                 {

@@ -121,7 +121,7 @@ public class ClWaterTempViewModel : ComponentViewModelBase
         // offered.
         Model = model;
         FluidTypeList.Add(new FluidTypeData(FluidType.Water, "Water"));
-        FluidTypeList.Add(new FluidTypeData(FluidType.Propylene_Glycol, "Propylene Glycol"));
+        FluidTypeList.Add(new FluidTypeData(FluidType.PropyleneGlycol_Water, "Propylene Glycol"));
     }
 
     #endregion Constructors

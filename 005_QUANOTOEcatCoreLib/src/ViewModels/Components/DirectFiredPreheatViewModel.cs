@@ -73,10 +73,10 @@ public class DirectFiredPreheatViewModel : PreheatStagingViewModelBase, IDataErr
         System.Runtime.InteropServices.CollectionsMarshal.SetCount(data, 4);
         var span = System.Runtime.InteropServices.CollectionsMarshal.AsSpan(data);
 
-        span[0] = new PerformanceData { Name = "BTU Amount", Value = $"{pv.GetValue(ReportDictionaryDirectFirePreHeat.BTU_Amount)} MBH" };
-        span[1] = new PerformanceData { Name = "BTU Used", Value = $"{pv.GetValue(ReportDictionaryDirectFirePreHeat.BTU_Used)} MBH" };
-        span[2] = new PerformanceData { Name = "Ent Air", Value = $"{pv.GetValue(ReportDictionaryDirectFirePreHeat.Ent_Air)} °F" };
-        span[3] = new PerformanceData { Name = "Lv Air", Value = $"{pv.GetValue(ReportDictionaryDirectFirePreHeat.Lv_Air)} °F" };
+        span[0] = new PerformanceData { Name = "BTU Amount", Value = $"{pv.GetValue(ReportDictionaryDirectFirePreHeat.CapacityOutput_MBH)} MBH" };
+        span[1] = new PerformanceData { Name = "BTU Used", Value = $"{pv.GetValue(ReportDictionaryDirectFirePreHeat.CapacityOperating)} MBH" };
+        span[2] = new PerformanceData { Name = "Ent Air", Value = $"{pv.GetValue(ReportDictionaryDirectFirePreHeat.EnteringAirHxDryBulb_F)} °F" };
+        span[3] = new PerformanceData { Name = "Lv Air", Value = $"{pv.GetValue(ReportDictionaryDirectFirePreHeat.LeavingAirUnitDryBulb_F)} °F" };
 
         return data;
     }

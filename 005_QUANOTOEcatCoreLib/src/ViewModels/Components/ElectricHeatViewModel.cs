@@ -52,28 +52,28 @@ public class ElectricHeatViewModel : HeatStagingViewModelBase
 
         // Rows with an empty value act as section headers in the list.
         data.Add(new PerformanceData { Name = "Main Heat", Value = "" });
-        data.Add(new PerformanceData { Name = "Capacity Input", Value = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.MainHeat_CapacityInput) ?? "" } );
-        data.Add(new PerformanceData { Name = "Capacity Output", Value = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.MainHeat_CapacityOutput) ?? "" } );
+        data.Add(new PerformanceData { Name = "Capacity Input", Value = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.CapacityInput) ?? "" } );
+        data.Add(new PerformanceData { Name = "Capacity Output", Value = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.CapacityOutput_kW) ?? "" } );
         // A missing report value becomes an empty string, so a row reads "/" instead of failing.
-        var db = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.MainHeat_EnteringAirDB) ?? "" ;
-        var wb = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.MainHeat_EnteringAirWB) ?? "";
+        var db = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.HeaterEnteringAirDryBulb) ?? "" ;
+        var wb = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.HeaterEnteringAirWetBulb) ?? "";
         data.Add(new PerformanceData { Name = "Entering Air Db/Wb", Value = $"{db}/{wb}" });
-        db = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.MainHeat_LeavingAirDB) ?? "";
-        wb = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.MainHeat_LeavingAirWB) ?? "";
+        db = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.HeaterLeavingAirDryBulb) ?? "";
+        wb = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.HeaterLeavingAirWetBulb) ?? "";
         data.Add(new PerformanceData { Name = "Leaving Air Db/Wb", Value = $"{db}/{wb}" });
-        data.Add(new PerformanceData { Name = "Air Pd", Value = pv.GetValue(ReportDictionaryStaticPressure.SupplyAir_PressureDrop) ?? "" } );
+        data.Add(new PerformanceData { Name = "Air Pd", Value = pv.GetValue(ReportDictionaryStaticPressure.HeaterPressureDrop) ?? "" } );
 
         // The auxiliary rows are added only when UpdateViewModelProps has turned this flag on.
         if (ShowAuxiliaryHeat)
         {
             data.Add(new PerformanceData { Name = "Auxiliary Heat", Value = ""});
-            data.Add(new PerformanceData { Name = "Capacity Input", Value = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.AuxHeat_CapacityInput) ?? "" } );
-            data.Add(new PerformanceData { Name = "Capacity Output", Value = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.AuxHeat_CapacityOutput) ?? "" } );
-            db = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.AuxHeat_EnteringAirDB) ?? "" ;
-            wb = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.AuxHeat_EnteringAirWB) ?? "";
+            data.Add(new PerformanceData { Name = "Capacity Input", Value = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.SupplementalModeCapacityInput_kW) ?? "" } );
+            data.Add(new PerformanceData { Name = "Capacity Output", Value = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.CapacityOutputSupplementalMode_kW) ?? "" } );
+            db = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.SupplementalModeEnteringAirDryBulb_F) ?? "" ;
+            wb = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.SupplementalModeEnteringAirWetBulb_F) ?? "";
             data.Add(new PerformanceData { Name = "Entering Air Db/Wb", Value = $"{db}/{wb}" });
-            db = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.AuxHeat_LeavingAirDB) ?? "";
-            wb = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.AuxHeat_LeavingAirWB) ?? "";
+            db = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.SupplementalModeLeavingAirDryBulb_F) ?? "";
+            wb = pv.GetValue(ReportDictionaryHeatingSectionElectricHeat.SupplementalModeLeavingAirWetBulb_F) ?? "";
             data.Add(new PerformanceData { Name = "Leaving Air Db/Wb", Value = $"{db}/{wb}" });
         }
 

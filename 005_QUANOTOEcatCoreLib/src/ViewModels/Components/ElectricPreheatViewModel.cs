@@ -87,7 +87,7 @@ public class ElectricPreheatViewModel : PreheatStagingViewModelBase, IDataErrorI
         
         try
         {
-            var repo = RepositoryFactory.GetInstance().GetUnitRepository(ecatRepository: DataService.EcatRepo);
+            var repo = RepositoryFactory.GetInstance().GetUnitRepository(null, DataService.EcatRepo);
             // The matrix has to be loaded before InitializeComponentData, which searches it.
             MatrixItems = repo.GetMatrixForFeatureString(unit.FeatureString).ToList();
             InitializeComponentData();
@@ -105,12 +105,12 @@ public class ElectricPreheatViewModel : PreheatStagingViewModelBase, IDataErrorI
         System.Runtime.InteropServices.CollectionsMarshal.SetCount(data, 6);
         var span = System.Runtime.InteropServices.CollectionsMarshal.AsSpan(data);
 
-        span[0] = new PerformanceData { Name = "kW Amount", Value = $"{pv.GetValue(ReportDictionaryPreHeatSectionElectric.kW_Amount)} kW"};
-        span[1] = new PerformanceData { Name = "kW Used", Value = $"{pv.GetValue(ReportDictionaryPreHeatSectionElectric.kW_Used)} kW"};
-        span[2] = new PerformanceData { Name = "Ent Air", Value = $"{pv.GetValue(ReportDictionaryPreHeatSectionElectric.Ent_Air)} °F"};
-        span[3] = new PerformanceData { Name = "Lv Air", Value = $"{pv.GetValue(ReportDictionaryPreHeatSectionElectric.Lv_Air)} °F"};
-        span[4] = new PerformanceData { Name = "Air PD", Value = $"{pv.GetValue(ReportDictionaryStaticPressure.ReturnAirPressureDrop)} wg"};
-        span[5] = new PerformanceData { Name = "Max Ambient", Value = $"{pv.GetValue(ReportDictionaryPreHeatSectionElectric.MaxAmbient)} °F DB"};
+        span[0] = new PerformanceData { Name = "kW Amount", Value = $"{pv.GetValue(ReportDictionaryPreHeatSectionElectric.CapacityOutput_kW)} kW"};
+        span[1] = new PerformanceData { Name = "kW Used", Value = $"{pv.GetValue(ReportDictionaryPreHeatSectionElectric.CapacityUsed_kW)} kW"};
+        span[2] = new PerformanceData { Name = "Ent Air", Value = $"{pv.GetValue(ReportDictionaryPreHeatSectionElectric.OutsideAirDryBulb_F)} °F"};
+        span[3] = new PerformanceData { Name = "Lv Air", Value = $"{pv.GetValue(ReportDictionaryPreHeatSectionElectric.HeaterLeavingAirDryBulb_F)} °F"};
+        span[4] = new PerformanceData { Name = "Air PD", Value = $"{pv.GetValue(ReportDictionaryStaticPressure.PreheatPressureDrop)} wg"};
+        span[5] = new PerformanceData { Name = "Max Ambient", Value = $"{pv.GetValue(ReportDictionaryPreHeatSectionElectric.MaxOperatingAmbient_F)} °F DB"};
 
         return data;
     }

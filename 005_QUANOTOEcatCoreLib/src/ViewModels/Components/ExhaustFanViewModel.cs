@@ -24,24 +24,24 @@ public class ExhaustFanViewModel : ComponentViewModelBase
     {
         // The getter reads the model, while the setter tracks a backing field used only to detect
         // changes.
-        get => Model!.Data.Sizing == ExhaustFanSizingTypeEnum.SupplyCFM;
+        get => Model!.Data.Sizing == ExhaustFanSizingTypeEnum.OutdoorAir;
         // Only a flag turned on writes Sizing; turning one off does nothing, and the other flag
         // sets the new value.
         set { if (SetProperty(ref _exCFM, value) && _exCFM)
         {
-            Model.Data.Sizing = ExhaustFanSizingTypeEnum.SupplyCFM;
+            Model.Data.Sizing = ExhaustFanSizingTypeEnum.OutdoorAir;
             Messenger.Send(new ConditionChangedMessage(_model));
         }}
     }
 
     public bool RaCFM
     {
-        get => Model!.Data.Sizing == ExhaustFanSizingTypeEnum.RelConstCFM;
+        get => Model!.Data.Sizing == ExhaustFanSizingTypeEnum.ReturnAir;
         set
         {
             if (SetProperty(ref _raCFM, value) && _raCFM)
             {
-                Model.Data.Sizing = ExhaustFanSizingTypeEnum.RelConstCFM;
+                Model.Data.Sizing = ExhaustFanSizingTypeEnum.ReturnAir;
                 Messenger.Send(new ConditionChangedMessage(_model));
             }
         }
@@ -61,8 +61,8 @@ public class ExhaustFanViewModel : ComponentViewModelBase
         if (option == null)
         {
             // Backing fields are synced from the model so the next change detection matches what
-            // is shown; any sizing other than RelConstCFM counts as ExCFM here.
-            _raCFM = Model.Data.Sizing == ExhaustFanSizingTypeEnum.RelConstCFM;
+            // is shown; any sizing other than ReturnAir counts as ExCFM here.
+            _raCFM = Model.Data.Sizing == ExhaustFanSizingTypeEnum.ReturnAir;
             _exCFM = !_raCFM;
 
             OnPropertyChanged("ExCFM");

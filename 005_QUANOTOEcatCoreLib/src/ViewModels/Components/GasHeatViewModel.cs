@@ -72,26 +72,26 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
             pd.Add(new PerformanceData()
             {
                 Name = "Capacity Input",
-                Value = EngineResult?.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.AirsideHeatInput) ?? ""
+                Value = EngineResult?.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.CapacityInputMBH) ?? ""
             });
             pd.Add(new PerformanceData()
             {
                 Name = "Capacity Output",
-                Value = EngineResult?.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.AirsideHeatOutput) ?? ""
+                Value = EngineResult?.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.CapacityOutputMBH) ?? ""
             });
 
             // These lines dereference EngineResult without the null check used above, so they
             // assume a performance result already exists.
-            string db = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.DBTemperatureEntering) ?? "";
-            string wb = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.WBTemperatureEntering) ?? "";
+            string db = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.HeaterEnteringAirDryBulb) ?? "";
+            string wb = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.HeaterEnteringAirWetBulb) ?? "";
             // Db and wb are joined with a slash, so a missing value shows as "70/" or "/".
             pd.Add(new PerformanceData()
             {
                 Name = "Ent Air Db/Wb",
                 Value = db + "/" + wb
             });
-            db = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.DBTemperatureLeaving) ?? "";
-            wb = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.WBTemperatureLeaving) ?? "";
+            db = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.HeaterLeavingAirDryBulb) ?? "";
+            wb = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.HeaterLeavingAirWetBulb) ?? "";
             pd.Add(new PerformanceData()
             {
                 Name = "LAT Db/Wb",
@@ -100,7 +100,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
             pd.Add(new PerformanceData()
             {
                 Name = "Air Pd",
-                Value = EngineResult.ReportDictionary.GetValue(ReportDictionaryStaticPressure.LeavingStatic) ?? ""
+                Value = EngineResult.ReportDictionary.GetValue(ReportDictionaryStaticPressure.HeaterPressureDrop) ?? ""
             });
 
             // The auxiliary rows appear only when ShowAuxiliaryHeat is set, which keeps the row
@@ -111,23 +111,23 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                 pd.Add(new PerformanceData()
                 {
                     Name = "Capacity Input",
-                    Value = EngineResult?.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.AuxiliaryInput) ?? ""
+                    Value = EngineResult?.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.SupplementalModeCapacityInput_MBH) ?? ""
                 });
                 pd.Add(new PerformanceData()
                 {
                     Name = "Capacity Output",
-                    Value = EngineResult?.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.AuxiliaryOutput) ?? ""
+                    Value = EngineResult?.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.CapacityOutputSupplementalMode_MBH) ?? ""
                 });
 
-                db = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.AuxiliaryDBEntering) ?? "";
-                wb = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.AuxiliaryWBEntering) ?? "";
+                db = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.SupplementalModeEnteringAirDryBulb_F) ?? "";
+                wb = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.SupplementalModeEnteringAirWetBulb_F) ?? "";
                 pd.Add(new PerformanceData()
                 {
                     Name = "Entering Air Db/Wb",
                     Value = db + "/" + wb
                 });
-                db = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.AuxiliaryDBLeaving) ?? "";
-                wb = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.AuxiliaryWBLeaving) ?? "";
+                db = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.SupplementalModeLeavingAirDryBulb_F) ?? "";
+                wb = EngineResult.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.SupplementalModeLeavingAirWetBulb_F) ?? "";
                 pd.Add(new PerformanceData()
                 {
                     Name = "Leaving Air Db/Wb",

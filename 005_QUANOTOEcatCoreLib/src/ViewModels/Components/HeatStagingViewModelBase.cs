@@ -1,6 +1,7 @@
 using QUANOTO.Domain.Types;
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.Ecat.Interfaces;
+using QUANOTO.Extensions;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;

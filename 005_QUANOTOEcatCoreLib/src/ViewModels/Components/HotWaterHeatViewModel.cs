@@ -101,13 +101,13 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
         {
             // The getter also resyncs _isGlycol from the model's fluid type, so SetProperty
             // compares against the current model value.
-            get { return _isGlycol = Model.Data.FluidType == FluidType.Glycol; }
+            get { return _isGlycol = Model.Data.FluidType == FluidType.PropyleneGlycol_Water; }
             set
             {
                 if (SetProperty(ref _isGlycol, value))
                 {
                     if (_isGlycol)
-                        Model.Data.FluidType = FluidType.Glycol;
+                        Model.Data.FluidType = FluidType.PropyleneGlycol_Water;
                     else
                         Model.Data.FluidType = FluidType.Water;
                 }
@@ -214,7 +214,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
 
             try
             {
-                var _unitRepo = RepositoryFactory.GetInstance().GetUnitRepository(ecatRepo: DataService.EcatRepo);
+                var _unitRepo = RepositoryFactory.GetInstance().GetUnitRepository(null, DataService.EcatRepo);
 
                 // Matrix items and valid options must be loaded before SetItemLists and
                 // SetComponentValueFromFs, which both read them.
@@ -284,7 +284,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
 
         private void ReloadCircuitItems()
         {
-            var unitRepo = RepositoryFactory.GetInstance().GetUnitRepository(ecatRepo: DataService.EcatRepo);
+            var unitRepo = RepositoryFactory.GetInstance().GetUnitRepository(null, DataService.EcatRepo);
             MatrixItems = unitRepo.GetMatrixForFeatureString(Unit.FeatureString).ToList();
             ValidOptionsA = FeatureStringValues.GetValidOptionsDescriptionDictionary(Unit.FsValues, _featureCodeA);
 

@@ -3,6 +3,7 @@ using QUANOTO.Domain.Types;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Unit.Services.Factories;
 using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Messaging;
 using QUANOTO.Ecat.CoreLib.AppServices;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models.Components;
@@ -15,7 +16,6 @@ using System.ComponentModel;
 using System.Linq;
 
 using QUANOTO.Unit.Services.Models;
-using ServiceProvider = QUANOTO.Ecat.CoreLib.AppServices.ServiceProvider;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
 {
@@ -121,14 +121,14 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
             // Getter re-syncs the backing field from the model on every read, so SetProperty in
             // the setter compares against the model's current fluid type rather than a stale
             // field.
-            get => _isGlycol = Model.Data.FluidType == FluidType.Glycol;
+            get => _isGlycol = Model.Data.FluidType == FluidType.PropyleneGlycol_Water;
             set
             {
                 if (SetProperty(ref _isGlycol, value))
                 {
                     if (_isGlycol)
                     {
-                        Model.Data.FluidType = FluidType.Glycol;
+                        Model.Data.FluidType = FluidType.PropyleneGlycol_Water;
                         return;
                     }
 
@@ -366,7 +366,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
             try
             {
                 _featureCodeA = _unit.FsValues.FsString.UnitOptions.Cat_PreHeat_Qty;
-                ValidOptionsA = _unit.FsValues.GetValidOptionsDescriptionDictionary(_featureCodeA);
+                ValidOptionsA = FeatureStringValues.GetValidOptionsDescriptionDictionary(_unit.FsValues, _featureCodeA);
                 _matrixValuesA = MatrixItems.First(f => f.FeatureCode == _featureCodeA).FeatureValues;
                 _matrixListA = MatrixItems.First(f => f.FeatureCode == _featureCodeA);
 
@@ -397,7 +397,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
             try
             {
                 _featureCodeB = _unit.FsValues.FsString.UnitOptions.Cat_PreHeat_Circuit;
-                ValidOptionsB = _unit.FsValues.GetValidOptionsDescriptionDictionary(_featureCodeB);
+                ValidOptionsB = FeatureStringValues.GetValidOptionsDescriptionDictionary(_unit.FsValues, _featureCodeB);
                 _matrixValuesB = MatrixItems.First(f => f.FeatureCode == _featureCodeB).FeatureValues;
                 _matrixListB = MatrixItems.First(f => f.FeatureCode == _featureCodeB);
 
@@ -459,7 +459,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
 
             try
             {
-                ValidOptionsA = _unit.FsValues.GetValidOptionsDescriptionDictionary(_featureCodeA);
+                ValidOptionsA = FeatureStringValues.GetValidOptionsDescriptionDictionary(_unit.FsValues, _featureCodeA);
                 var option = _unit.FsValues.GetCategoryValue(_featureCodeA)?.Option;
                 _matrixValuesA = MatrixItems.First(f => f.FeatureCode == _featureCodeA).FeatureValues;
                 var selected = _matrixValuesA.Where(w => w.FeatureValue == option).First();

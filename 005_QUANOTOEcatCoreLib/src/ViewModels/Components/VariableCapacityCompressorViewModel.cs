@@ -203,16 +203,16 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                 case Platform.Domain.Enum.ModulationValueUnits.Hertz:
                     modValUnitStr = "Hz";
                     break;
-                case Platform.Domain.Enum.ModulationValueUnits.OpenPct:
+                case Platform.Domain.Enum.ModulationValueUnits.Percent:
                     modValUnitStr = "%";
                     break;
-                case Platform.Domain.Enum.ModulationValueUnits.RotationsPerMin:
+                case Platform.Domain.Enum.ModulationValueUnits.RPM:
                     modValUnitStr = "RPM";
                     break;
-                case Platform.Domain.Enum.ModulationValueUnits.RotationsPerSec:
+                case Platform.Domain.Enum.ModulationValueUnits.RPS:
                     modValUnitStr = "RPS";
                     break;
-                case Platform.Domain.Enum.ModulationValueUnits.PulseWidthModulation:
+                case Platform.Domain.Enum.ModulationValueUnits.PWM:
                     modValUnitStr = "PWM";
                     break;
                 default:

@@ -78,14 +78,14 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
             // The getter overwrites _isGlycol from the model's fluid type, so SetProperty compares
             // against the model's state rather than the last value set. Unlike the other setters,
             // a change here sends no ConditionChangedMessage.
-            get => _isGlycol = Model.Data.FluidType == FluidType.Glycol;
+            get => _isGlycol = Model.Data.FluidType == FluidType.PropyleneGlycol_Water;
             set
             {
                 if (SetProperty(ref _isGlycol, value, nameof(IsGlycol)))
                 {
                     if (_isGlycol)
                     {
-                        Model.Data.FluidType = FluidType.Glycol;
+                        Model.Data.FluidType = FluidType.PropyleneGlycol_Water;
                     }
                     else
                     {

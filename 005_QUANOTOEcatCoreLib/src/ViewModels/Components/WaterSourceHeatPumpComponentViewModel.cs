@@ -81,18 +81,18 @@ public class WaterSourceHeatPumpComponentViewModel : ComponentViewModelBase
 
     public bool IsGlycol
     {
-        get => _isGlycol = (Model.Data.FluidType == FluidType.Glycol);
+        get => _isGlycol = (Model.Data.FluidType == FluidType.PropyleneGlycol_Water);
         set
         {
             if (SetProperty(ref _isGlycol, value))
             {
                 if (_isGlycol)
                 {
-                    Model.Data.FluidType = FluidType.Glycol;
+                    Model.Data.FluidType = FluidType.PropyleneGlycol_Water;
                 }
                 else
                 {
-                    Model.Data.FluidType = FluidType.WaterGlycol;
+                    Model.Data.FluidType = FluidType.PropyleneGlycol_Water;
                 }
             }
         }

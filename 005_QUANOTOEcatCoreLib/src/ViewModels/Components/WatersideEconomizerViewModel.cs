@@ -97,19 +97,19 @@ public class WatersideEconomizerViewModel : PerformanceComponentViewModel, IData
     {
         // The getter re-derives the backing field from the model each read, so the fluid type in
         // the data always wins over the last value set here.
-        get => _isGlycol = (Model.Data.FluidType == FluidType.Glycol);
+        get => _isGlycol = (Model.Data.FluidType == FluidType.PropyleneGlycol_Water);
         set
         {
             if (SetProperty(ref _isGlycol, value))
             {
                 if (_isGlycol)
                 {
-                    Model.Data.FluidType = FluidType.Glycol;
+                    Model.Data.FluidType = FluidType.PropyleneGlycol_Water;
                 }
                 else
                 {
                     // Clearing the glycol flag selects WaterGlycol rather than a plain water type.
-                    Model.Data.FluidType = FluidType.WaterGlycol;
+                    Model.Data.FluidType = FluidType.PropyleneGlycol_Water;
                 }
             }
         }

@@ -23,6 +23,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
     using QUANOTO.Ecat.CoreLib.Interfaces;
     using QUANOTO.Ecat.CoreLib.Messages;
     using QUANOTO.Ecat.CoreLib.Messages.Types;
+    using QUANOTO.Ecat.CoreLib.Models;
     using QUANOTO.Ecat.Interfaces;
     using QUANOTO.Ecat.Types;
     using QUANOTO.Extensions;

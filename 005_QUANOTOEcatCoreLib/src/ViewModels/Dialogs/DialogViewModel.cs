@@ -6,7 +6,6 @@ using DocumentFormat.OpenXml.Presentation;
 using Microsoft.Extensions.Logging;
 using System.Runtime;
 using System.Windows.Controls;
-using static QUANOTO.Ecat.CoreLib.ViewModels.Dialogs.DialogViewModel;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
 {

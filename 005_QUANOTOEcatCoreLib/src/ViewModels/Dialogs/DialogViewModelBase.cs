@@ -4,6 +4,7 @@ using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.Types;
 using QUANOTO.FeatureStrings;
+using CommunityToolkit.Mvvm.Messaging;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using System.Threading.Tasks;
@@ -155,12 +156,12 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
         public virtual void OnNavigatedTo(object parameter = null)
         {
             // Announces the dialog as opened; OnNavigatingFrom sends the matching closed notice.
-            Messenger.Send(new IsDialogPropertyChangedMessage(this, nameof(IsDialogOpen), false, true));
+            Messenger.Send(new IsDialogPropertyChangedMessage(this, nameof(MainViewModel.IsDialogOpen), false, true));
         }
 
         public virtual void OnNavigatingFrom(object parameter = null)
         {
-            Messenger.Send(new IsDialogPropertyChangedMessage(this, nameof(IsDialogOpen), true));
+            Messenger.Send(new IsDialogPropertyChangedMessage(this, nameof(MainViewModel.IsDialogOpen), true, false));
             // Every navigation away also raises the close message, so listeners get the result
             // even when leaving without OK or Cancel.
             Messenger.Send(new DialogCloseMessage(DialogResult, this, _data));

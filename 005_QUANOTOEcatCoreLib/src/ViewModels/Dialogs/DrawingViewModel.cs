@@ -18,6 +18,7 @@ using PdfReader = PdfSharp.Pdf.IO.PdfReader;
 using Serilog;
 using QUANOTO.Platform.Drawing;
 using QUANOTO.Ecat.CoreLib.AppServices;
+using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using System.Windows.Interop;
 
@@ -271,7 +272,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         // included; others are skipped silently.
                         if (document.Name.EndsWith(".dwg", StringComparison.OrdinalIgnoreCase))
                         {
-                            var drawing = new DrawingFile(document.Document);
+                            var drawing = new DrawingFile(document.Document, QUANOTO.Platform.PlatformFileType.Dwg);
                             if (drawing.IsCad && drawing.HasContents)
                             {
                                 drawingFiles.Add(drawing);

@@ -7,6 +7,7 @@ using QUANOTO.Ecat.CoreLib.Interfaces;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using CommunityToolkit.Mvvm.Input;
 using QUANOTO.Ecat.Interfaces;
+using QUANOTO.Ecat.Types;
 using QUANOTO.Unit.Services.Models;
 using System;
 using System.Collections.Generic;

@@ -408,7 +408,7 @@ public class EditJobScenarioViewModel : DialogViewModelBase
         {
             OrderRepo.RollbackChanges();
             Serilog.Log.Error(e, "[EditJobScenario]");
-            Domain.Types.Result r = new(true, "E6 Error", e.Message);
+            QUANOTO.Domain.Types.Result r = new(true, "E6 Error", e.Message);
             ShowErrorMessage(r, true);
         }
         finally

@@ -587,9 +587,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             SpaNumber = rec.SBA;
             Model = rec.Model;
             Amount = (decimal)rec.AddDeduct.Value;
-            CreatedOn = rec.CreatedOn.ConvertLongToDateTime();
-            LastModifiedDate = rec.LastModifiedDate.ConvertLongToDateTime();
-            ExpiresOn = rec.ExpiresOn.ConvertLongToDateTime();
+            CreatedOn = Auxiliary.ConvertLongToDateTime(rec.CreatedOn);
+            LastModifiedDate = Auxiliary.ConvertLongToDateTime(rec.LastModifiedDate);
+            ExpiresOn = Auxiliary.ConvertLongToDateTime(rec.ExpiresOn);
             Features = rec.Features;
             Desc = rec.Desc;
             Disclaimer = rec.Disclaimer;

@@ -4,9 +4,11 @@ using QUANOTO.Ecat.CoreLib.AppServices;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Messages.Types;
+using QUANOTO.Ecat.CoreLib.Models;
 using QUANOTO.Ecat.Interfaces;
 using QUANOTO.Ecat.Types;
 using QUANOTO.Platform.Domain.Method;
+using CommunityToolkit.Mvvm.Messaging;
 using CommunityToolkit.Mvvm.Input;
 using Newtonsoft.Json;
 using Serilog;
@@ -16,7 +18,7 @@ using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Text;
-using static QUANOTO.Crypto.Crypto;
+using static PelneVan.Crypto;
 using static QUANOTO.Ecat.CoreLib.StaticData;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
@@ -88,10 +90,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                     if (!string.IsNullOrEmpty(_fileName))
                     {
                         // With no '.' in the name, LastIndexOf returns -1 and the extension
-                        // becomes the whole name. With no '\\', the path Substring throws because
-                        // its length is -1.
+                        // becomes the whole name.
                         _ext = _fileName.Substring(_fileName.LastIndexOf('.') + 1);
-                        _path = _fileName.Substring(0, _fileName.LastIndexOf('\\'));
+                        _path = Path.GetDirectoryName(_fileName);
                         // Choosing a file reruns validation, because CanExport requires a FileName
                         // once the user may continue.
                         Validate();
@@ -601,8 +602,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                 // The order's first OrderStatus entry decides the status. Jobs that are archived
                 // or already ordered cannot be exported.
                 var orderStatusId = _order.OrderStatus.First().StatusID.Value;
-                if (orderStatusId == (long)OrderStatusIdType.Archived
-                || orderStatusId == (long)OrderStatusIdType.Ordered)
+                if (orderStatusId == (long)StatusType.Archive
+                || orderStatusId == (long)StatusType.Order)
                 {
                     CanExport = false;
                     MsgTitle = "Archived job with out of date pricing";

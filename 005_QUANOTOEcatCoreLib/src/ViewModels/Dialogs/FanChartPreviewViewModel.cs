@@ -15,7 +15,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
     {
         // User Controls Placeholders
         public FanModel FanModel { get; set; }
-        private string _titleText = $"Placeholder{global::System.Environment.NewLine}Fan Title";
+        private string _titleText = $"Placeholder{System.Environment.NewLine}Fan Title";
         public string TitleText { get => _titleText; set => SetProperty(ref _titleText, value); }
 
         public FanChartPreviewViewModel()

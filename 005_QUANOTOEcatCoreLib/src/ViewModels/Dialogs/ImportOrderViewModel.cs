@@ -9,6 +9,7 @@ using Newtonsoft.Json;
 using QUANOTO.Domain.Types;
 using System.Threading;
 using QUANOTO.Ecat.CoreLib.AppServices;
+using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.DataAccess.Models;
 using Newtonsoft.Json.Linq;
 using System.Linq;
@@ -62,12 +63,11 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                 {
                     if(!string.IsNullOrEmpty(_fileName))
                     {
-                        // The extension is taken after the last '.', and the folder is taken
-                        // before the last '\'. For example, "C:\Orders\a.aefx" gives ext "aefx"
-                        // and path "C:\Orders". The name must contain a backslash, because
-                        // LastIndexOf returns -1 otherwise and the range end becomes invalid.
+                        // The extension is taken after the last '.', and the folder is the file's
+                        // directory. For example, "C:\Orders\a.aefx" gives ext "aefx" and path
+                        // "C:\Orders".
                         _ext = _fileName[(_fileName.LastIndexOf('.') + 1)..];
-                        _path = _fileName[..(_fileName.LastIndexOf('\\'))];
+                        _path = Path.GetDirectoryName(_fileName);
                     }
                     else
                     {
@@ -274,7 +274,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             {
                 if(File.Exists(fileName))
                 {
-                    string str = Crypto.Crypto.Decrypt(File.ReadAllText(fileName));
+                    string str = PelneVan.Crypto.Decrypt(File.ReadAllText(fileName));
                     JObject jObj = JObject.Parse(str);
 
                     var culture = Thread.CurrentThread.CurrentCulture;
@@ -689,7 +689,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                             else if (StaticData.IsUnit(od.Unit_Type))
                             {
                                 //add an option record in case it was missing
-                                od.UnitOption.Add(new UnitOption()
+                                od.UnitOption.Add(new QUANOTO.DataAccess.Repository.Models.Domain.UnitOption()
                                 {
                                     Id = 0,
                                     UnitOptionGUID = Guid.NewGuid().ToString(),

@@ -296,7 +296,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             }
 
             DialogResult = DialogResult.Close;
-            Messenger.Send(new DialogCloseMessage(DialogResult, this));
+            Messenger.Send(new DialogCloseMessage(DialogResult, this, _data));
         }
 
         public override bool CanSave()
@@ -323,7 +323,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                             jobStatusBulkModel.OrderStatus.SpecTypeID = jobStatusBulkModel.SpecTypeId;
                             jobStatusBulkModel.OrderStatus.StatusID = jobStatusBulkModel.SelectedStatus.Id;
                             jobStatusBulkModel.OrderStatus.Status = jobStatusBulkModel.SelectedStatus;
-                            jobStatusBulkModel.OrderStatus.OrderDate = jobStatusBulkModel.OrderDate.ToUnixDate();
+                            jobStatusBulkModel.OrderStatus.OrderDate = jobStatusBulkModel.OrderDate.ToUnixDateNull();
 
                             dbFeedback = OrderRepo.UpdateOrderStatus(jobStatusBulkModel.OrderStatus);
                             // A failed update is logged and the loop goes on. The dialog still
@@ -339,7 +339,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                             // Probability is only ever raised, never lowered. For example, a
                             // stored 40 with a new 60 is written, but 60 with 40 is skipped. If
                             // either value is missing, nothing is written.
-                            if ((existingProbability < jobStatusBulkModel.Probability?.Percentage) && (existingProbability.HasValue && jobStatusBulkModel.Probability.Percentage.HasValue))
+                            if ((existingProbability < jobStatusBulkModel.Probability?.Percentage) && existingProbability.HasValue)
                             {
                                 dbFeedback = OrderRepo.UpdateOrderProbabilityPercentage(jobStatusBulkModel.Probability);
                                 if (dbFeedback.ResultCode <= 0)
@@ -378,7 +378,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                     // Reached only when CanSave held. Otherwise the dialog stays open and nothing
                     // is written.
                     DialogResult = DialogResult.OK;
-                    Messenger.Send(new DialogCloseMessage(DialogResult, this));
+                    Messenger.Send(new DialogCloseMessage(DialogResult, this, _data));
                 }
             }
             catch (Exception e)

@@ -20,6 +20,7 @@ using QUANOTO.Ecat.CoreLib.Messages.Types;
 using QUANOTO.Ecat.Interfaces;
 using QUANOTO.Ecat.Types;
 using QUANOTO.Entra.ExternalID.Lib.Interface;
+using QUANOTO.Entra.ExternalID.Lib.Services;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Extensions.Configuration;
@@ -356,10 +357,10 @@ public class LoginViewModel : DialogViewModelBase
                 catch (Exception parseEx)
                 {
                     Log.Error(parseEx, "[Auth][Token] ParseFailed Event={Event} UserKey={UserKey}", EVT_AUTHENTICATE, CurrentUserKey);
-                    _ = TelemetryService.SendErrorTelemetryAsync(
+                    TelemetryService.SendErrorTelemetryAsync(
                         parseEx,
                         CurrentUserKey,
-                        source: EVT_AUTHENTICATE,
+                        classMethodName: EVT_AUTHENTICATE,
                         appSettings: AppSettings,
                         serviceProvider: _serviceProvider);
                 }
@@ -418,13 +419,12 @@ public class LoginViewModel : DialogViewModelBase
                 correlationId: correlationId,
                 userKey: CurrentUserKey);
             Log.Error(authEx, "[Auth][Authenticate] {Context}", context);
-            _ = TelemetryService.SendErrorTelemetryAsync(
+            TelemetryService.SendErrorTelemetryAsync(
                 authEx,
                 CurrentUserKey,
-                source: EVT_AUTHENTICATE,
+                classMethodName: EVT_AUTHENTICATE,
                 appSettings: AppSettings,
-                serviceProvider: _serviceProvider,
-                failureContext: context);
+                serviceProvider: _serviceProvider);
             // The error path uses the strict network check, which counts an unknown state as
             // offline. The main path does the opposite and counts an unknown state as online.
             var isOnline = await IsNetworkAvailableForAuthErrorAsync().ConfigureAwait(false);
@@ -541,10 +541,10 @@ public class LoginViewModel : DialogViewModelBase
         catch (Exception usersViewEx)
         {
             Log.Error(usersViewEx, "[Auth][CompanyUsers] Failed Event={Event} UserKey={UserKey}", EVT_COMPANY_USERS, CurrentUserKey);
-            _ = TelemetryService.SendErrorTelemetryAsync(
+            TelemetryService.SendErrorTelemetryAsync(
                 usersViewEx,
                 CurrentUserKey,
-                source: EVT_COMPANY_USERS,
+                classMethodName: EVT_COMPANY_USERS,
                 appSettings: AppSettings,
                 serviceProvider: _serviceProvider);
         }
@@ -632,10 +632,10 @@ public class LoginViewModel : DialogViewModelBase
                     causeCode: "CRM_CONTACT_NOT_FOUND",
                     correlationId: Guid.NewGuid().ToString("N"),
                     userKey: userKey);
-                _ = TelemetryService.SendInfoTelemetryAsync(
+                TelemetryService.SendInfoTelemetryAsync(
                     validationContext,
                     userKey,
-                    source: EVT_USERDATA_VALIDATE,
+                    classMethodName: EVT_USERDATA_VALIDATE,
                     appSettings: AppSettings,
                     serviceProvider: _serviceProvider);
                 throw new InvalidOperationException("User authorization validation failed.");
@@ -644,10 +644,10 @@ public class LoginViewModel : DialogViewModelBase
         catch (Exception validateEx)
         {
             Log.Error(validateEx, "[Auth][UserDataValidate] Failed Event={Event} UserKey={UserKey}", EVT_USERDATA_VALIDATE, userKey);
-            _ = TelemetryService.SendErrorTelemetryAsync(
+            TelemetryService.SendErrorTelemetryAsync(
                 validateEx,
                 userKey,
-                source: EVT_USERDATA_VALIDATE,
+                classMethodName: EVT_USERDATA_VALIDATE,
                 appSettings: AppSettings,
                 serviceProvider: _serviceProvider);
         }
@@ -692,10 +692,10 @@ public class LoginViewModel : DialogViewModelBase
                     correlationId: correlationId,
                     userKey: userKey);
                 Log.Warning("[Auth][UserData] {Context}", skipContext);
-                _ = TelemetryService.SendWarningTelemetryAsync(
+                TelemetryService.SendWarningTelemetryAsync(
                     skipContext,
                     userKey,
-                    source: EVT_USERDATA_RETRIEVAL,
+                    classMethodName: EVT_USERDATA_RETRIEVAL,
                     appSettings: AppSettings,
                     serviceProvider: _serviceProvider);
                 return;
@@ -711,10 +711,10 @@ public class LoginViewModel : DialogViewModelBase
                     correlationId: correlationId,
                     userKey: userKey);
                 Log.Error("[Auth][UserData] {Context}", apiFailureContext);
-                _ = TelemetryService.SendWarningTelemetryAsync(
+                TelemetryService.SendWarningTelemetryAsync(
                     apiFailureContext,
                     userKey,
-                    source: EVT_USERDATA_RETRIEVAL,
+                    classMethodName: EVT_USERDATA_RETRIEVAL,
                     appSettings: AppSettings,
                     serviceProvider: _serviceProvider);
                 return;
@@ -736,13 +736,12 @@ public class LoginViewModel : DialogViewModelBase
                 correlationId: correlationId,
                 userKey: userKey);
             Log.Error(getContactEx, "[Auth][UserData] {Context}", context);
-            _ = TelemetryService.SendErrorTelemetryAsync(
+            TelemetryService.SendErrorTelemetryAsync(
                 getContactEx,
                 userKey,
-                source: EVT_USERDATA_RETRIEVAL,
+                classMethodName: EVT_USERDATA_RETRIEVAL,
                 appSettings: AppSettings,
-                serviceProvider: _serviceProvider,
-                failureContext: context);
+                serviceProvider: _serviceProvider);
             Application.Current.Dispatcher.Invoke(() =>
             {
                 _msgBoxSvc.ShowErrorMessage(
@@ -887,10 +886,10 @@ public class LoginViewModel : DialogViewModelBase
                 catch (Exception resolveEx)
                 {
                     Log.Error(resolveEx, "[Auth][RegionalSalesManager] ResolveFailed Event={Event} UserKey={UserKey}", EVT_SET_RSM, CurrentUserKey);
-                    _ = TelemetryService.SendErrorTelemetryAsync(
+                    TelemetryService.SendErrorTelemetryAsync(
                         resolveEx,
                         CurrentUserKey,
-                        source: EVT_SET_RSM,
+                        classMethodName: EVT_SET_RSM,
                         appSettings: AppSettings,
                         serviceProvider: _serviceProvider);
                 }
@@ -900,20 +899,20 @@ public class LoginViewModel : DialogViewModelBase
                 if (result.Result is Exception resultEx)
                 {
                     Log.Error(resultEx, "[Auth][RegionalSalesManager] QueryFailed Event={Event} UserKey={UserKey}", EVT_SET_RSM, CurrentUserKey);
-                    _ = TelemetryService.SendErrorTelemetryAsync(
+                    TelemetryService.SendErrorTelemetryAsync(
                         resultEx,
                         CurrentUserKey,
-                        source: EVT_SET_RSM,
+                        classMethodName: EVT_SET_RSM,
                         appSettings: AppSettings,
                         serviceProvider: _serviceProvider);
                 }
                 else
                 {
                     Log.Error("[Auth][RegionalSalesManager] ZeroResultCode Event={Event} UserKey={UserKey}", EVT_SET_RSM, CurrentUserKey);
-                    _ = TelemetryService.SendWarningTelemetryAsync(
+                    TelemetryService.SendWarningTelemetryAsync(
                         "Return code = 0 for GetRegionalManagerAccountIds",
                         CurrentUserKey,
-                        source: EVT_SET_RSM,
+                        classMethodName: EVT_SET_RSM,
                         appSettings: AppSettings,
                         serviceProvider: _serviceProvider);
                 }
@@ -935,10 +934,10 @@ public class LoginViewModel : DialogViewModelBase
         {
             Log.Error(getDosEx, "[Auth][DirectorOfSales] ResolveFailed Event={Event} UserKey={UserKey}", EVT_GET_DOS, CurrentUserKey);
             AppService.GetInstance().GetAppSettings();
-            _ = TelemetryService.SendErrorTelemetryAsync(
+            TelemetryService.SendErrorTelemetryAsync(
                 getDosEx,
                 CurrentUserKey,
-                source: EVT_GET_DOS,
+                classMethodName: EVT_GET_DOS,
                 appSettings: AppSettings,
                 serviceProvider: _serviceProvider);
         }
@@ -1065,13 +1064,12 @@ public class LoginViewModel : DialogViewModelBase
                             correlationId: correlationId,
                             userKey: CurrentUserKey);
                         Log.Error(parseEx, "[Auth][Token] {Context}", context);
-                        _ = TelemetryService.SendErrorTelemetryAsync(
+                        TelemetryService.SendErrorTelemetryAsync(
                             parseEx,
                             CurrentUserKey,
-                            source: EVT_AUTH_CALLBACK,
+                            classMethodName: EVT_AUTH_CALLBACK,
                             appSettings: AppSettings,
-                            serviceProvider: _serviceProvider,
-                            failureContext: context);
+                            serviceProvider: _serviceProvider);
                     }
 
                     if (!string.IsNullOrEmpty(idToken))
@@ -1123,13 +1121,12 @@ public class LoginViewModel : DialogViewModelBase
                 correlationId: correlationId,
                 userKey: CurrentUserKey);
             Log.Error(callbackEx, "[Auth][Callback] {Context}", context);
-            _ = TelemetryService.SendErrorTelemetryAsync(
+            TelemetryService.SendErrorTelemetryAsync(
                 callbackEx,
                 CurrentUserKey,
-                source: EVT_AUTH_CALLBACK,
+                classMethodName: EVT_AUTH_CALLBACK,
                 appSettings: AppSettings,
-                serviceProvider: _serviceProvider,
-                failureContext: context);
+                serviceProvider: _serviceProvider);
         }
         finally
         {
@@ -1164,13 +1161,12 @@ public class LoginViewModel : DialogViewModelBase
                 correlationId: correlationId,
                 userKey: CurrentUserKey);
             Log.Error(parseEx, "[Auth][Token] {Context}", context);
-            _ = TelemetryService.SendErrorTelemetryAsync(
+            TelemetryService.SendErrorTelemetryAsync(
                 parseEx,
                 CurrentUserKey,
-                source: EVT_AUTHENTICATE,
+                classMethodName: EVT_AUTHENTICATE,
                 appSettings: AppSettings,
-                serviceProvider: _serviceProvider,
-                failureContext: context);
+                serviceProvider: _serviceProvider);
             throw;
         }
         if (!string.IsNullOrEmpty(tokenJson))

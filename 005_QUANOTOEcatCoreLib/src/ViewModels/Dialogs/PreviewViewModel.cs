@@ -19,7 +19,6 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
   using System.ComponentModel;
   using System.Diagnostics;
   using System.IO;
-  using QUANOTO.Ecat.CoreLib.Enum;
 
   /// <summary>
   /// Dialog that turns a chosen order, scenario and units into a single job summary PDF written
@@ -104,7 +103,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
           Log.Logger.Error(ex, CerrorLabel);
 #pragma warning disable CS4014
           // Fire and Forget
-          TelemetryService.SendErrorTelemetryAsync(exception: ex, email: User.AuthedInfo.Email, operationName: "PreviewViewModel.CreateTempDir", appSettings: AppSettings, serviceProvider: _serviceProvider);
+          TelemetryService.SendErrorTelemetryAsync(exception: ex, email: User.AuthedInfo.Email, classMethodName: "PreviewViewModel.CreateTempDir", appSettings: AppSettings, serviceProvider: _serviceProvider);
 #pragma warning restore CS4014
         }
       }
@@ -151,7 +150,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
           Log.Logger.Error(ex, CerrorLabel);
 #pragma warning disable CS4014
           // Fire and Forget
-          TelemetryService.SendErrorTelemetryAsync(exception: ex, email: User.AuthedInfo.Email, operationName: "PreviewViewModel.CreatePDFOutputDir", appSettings: AppSettings, serviceProvider: _serviceProvider);
+          TelemetryService.SendErrorTelemetryAsync(exception: ex, email: User.AuthedInfo.Email, classMethodName: "PreviewViewModel.CreatePDFOutputDir", appSettings: AppSettings, serviceProvider: _serviceProvider);
 #pragma warning restore CS4014
         }
       }
@@ -276,7 +275,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
           ShowErrorMessage(result);
 #pragma warning disable CS4014
           // Fire and Forget
-          TelemetryService.SendErrorTelemetryAsync(exception: ex, email: User.AuthedInfo.Email, operationName: "PreviewViewModel.GenerateRatingReportsAsync", appSettings: AppSettings, serviceProvider: _serviceProvider);
+          TelemetryService.SendErrorTelemetryAsync(exception: ex, email: User.AuthedInfo.Email, classMethodName: "PreviewViewModel.GenerateRatingReportsAsync", appSettings: AppSettings, serviceProvider: _serviceProvider);
 #pragma warning restore CS4014
         }
 
@@ -405,7 +404,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
       CreatePDFOutputDir();
       string pre = GetCombinedPrefix();
       // Produces e.g. "<temp>\ECAT\Combined\1225957Combined.pdf".
-      return $"{_pdfOutputDirectory}\\{pre}Combined.pdf";
+      return Path.Combine(_pdfOutputDirectory, $"{pre}Combined.pdf");
     }
   }
 }

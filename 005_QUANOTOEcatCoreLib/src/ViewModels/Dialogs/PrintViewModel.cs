@@ -15,6 +15,7 @@ using QUANOTO.Extensions;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Calculation;
 using QUANOTO.Platform.Drawing;
+using QUANOTO.Platform.Drawing.Enum;
 using QUANOTO.Unit.Services;
 using QUANOTO.Unit.Services.Factories;
 using QUANOTO.Unit.Services.Interfaces;
@@ -758,7 +759,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
         }
         private Result PrintToScreen()
         {
-            Result result = new(false);
+            Result result = new(false, null);
 
             try
             {

@@ -11,6 +11,7 @@ using QUANOTO.Ecat.CoreLib.AppServices;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.ViewModels.Units;
 using QUANOTO.Ecat.Types;
+using QUANOTO.Ecat.CoreLib.Models;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Unit.Services;
 using QUANOTO.Unit.Services.Factories;
@@ -238,7 +239,7 @@ public class RepriceOrderViewModel : DialogViewModelBase
                 detailsWorker.SetEcatRepository(DataService.EcatRepo);
 
                 // Check to make sure we aren't trying to update the surcharge amount on an order that has been confirmed
-                if (JobScenario.OrderHeader.OrderStatus.First().StatusID <= (long)ApplicationConstants.OrderStatus.SalesReview && _jobScenario.OrderHeader.SurchargePct > 0)
+                if (JobScenario.OrderHeader.OrderStatus.First().StatusID <= (long)StatusType.SalesReview && _jobScenario.OrderHeader.SurchargePct > 0)
                 {
                     _jobScenario.OrderHeader.SurchargePct = 0;
                 }
@@ -308,7 +309,7 @@ public class RepriceOrderViewModel : DialogViewModelBase
                     {
                         hasErrors = true;
 
-                        var ecm = StaticData.ErrorCodeMsgs.First(m => m.ErrorCode == (int)ApplicationConstants.ErrorCodeTypes.UNSUPPORTED_VERSION);
+                        var ecm = StaticData.ErrorCodeMsgs.First(m => m.ErrorCode == (int)ErrorCode.UNSUPPORTED_VERSION);
 
                         SelectedItem.Errors = ecm.Message;
                         detailIdsToMsgs.Add(detail.Id, new Dictionary<int, string> { { ecm.ErrorCode, ecm.Message } });
@@ -325,7 +326,7 @@ public class RepriceOrderViewModel : DialogViewModelBase
                         {
                             SelectedItem.Errors = "Unit dimensions missing.";
 
-                            var ecm = StaticData.ErrorCodeMsgs.First(ec => ec.ErrorCode == (int)ApplicationConstants.ErrorCodeTypes.REPRICE_MISSING_DIM);
+                            var ecm = StaticData.ErrorCodeMsgs.First(ec => ec.ErrorCode == (int)ErrorCode.REPRICE_MISSING_DIM);
 
                             if (!detailIdsToMsgs.TryGetValue(detail.Id, out var msgs))
                             {
@@ -442,7 +443,7 @@ public class RepriceOrderViewModel : DialogViewModelBase
                             // Drops the trailing comma left by the loop above.
                             SelectedItem.Errors = SelectedItem.Errors[..^1];
 
-                            var ecm = StaticData.ErrorCodeMsgs.First(ec => ec.ErrorCode == (int)ApplicationConstants.ErrorCodeTypes.REPRICE_INV_OPTS);
+                            var ecm = StaticData.ErrorCodeMsgs.First(ec => ec.ErrorCode == (int)ErrorCode.REPRICE_INV_OPTS);
 
                             // we already have errors for invalid options if we get here, lets add a new instance of the error to the details
                             if (!detailIdsToMsgs.TryGetValue(detail.Id, out var msgs))

@@ -209,16 +209,16 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             // lookup never throws.
             var fsAvail = UnitRepo.GetUnitCustomFSAvailable();
 
-            RNFS45HasAvailFS = fsAvail.ContainsKey(UnitType.RNFS45) && fsAvail[UnitType.RNFS45];
-            RNURFS2HasAvailFS = fsAvail.ContainsKey(UnitType.RNURFS2) && fsAvail[UnitType.RNURFS2];
-            RZHasAvailFS = fsAvail.ContainsKey(UnitType.RZ) && fsAvail[UnitType.RZ];
-            H3HasAvailFS = fsAvail.ContainsKey(UnitType.H3) && fsAvail[UnitType.H3];
-            CFHasAvailFS = fsAvail.ContainsKey(UnitType.CF) && fsAvail[UnitType.CF];
-            SAHasAvailFS = fsAvail.ContainsKey(UnitType.SA) && fsAvail[UnitType.SA];
-            SBHasAvailFS = fsAvail.ContainsKey(UnitType.SB) && fsAvail[UnitType.SB];
-            SplitComfHasAvailFS = fsAvail.ContainsKey(UnitType.SplitComf) && fsAvail[UnitType.SplitComf];
-            SplitDOASHasAvailFS = fsAvail.ContainsKey(UnitType.SplitDOAS) && fsAvail[UnitType.SplitDOAS];
-            SplitServHasAvailFS = fsAvail.ContainsKey(UnitType.SplitServ) && fsAvail[UnitType.SplitServ];
+            RNFS45HasAvailFS = fsAvail.ContainsKey(UnitType.RNUnit) && fsAvail[UnitType.RNUnit];
+            RNURFS2HasAvailFS = fsAvail.ContainsKey(UnitType.RNAUnit) && fsAvail[UnitType.RNAUnit];
+            RZHasAvailFS = fsAvail.ContainsKey(UnitType.RZAUnit) && fsAvail[UnitType.RZAUnit];
+            H3HasAvailFS = fsAvail.ContainsKey(UnitType.H3Unit) && fsAvail[UnitType.H3Unit];
+            CFHasAvailFS = fsAvail.ContainsKey(UnitType.CFUnit) && fsAvail[UnitType.CFUnit];
+            SAHasAvailFS = fsAvail.ContainsKey(UnitType.SAUnit) && fsAvail[UnitType.SAUnit];
+            SBHasAvailFS = fsAvail.ContainsKey(UnitType.SBUnit) && fsAvail[UnitType.SBUnit];
+            SplitComfHasAvailFS = fsAvail.ContainsKey(UnitType.SplitComfortUnit) && fsAvail[UnitType.SplitComfortUnit];
+            SplitDOASHasAvailFS = fsAvail.ContainsKey(UnitType.SplitDOASUnit) && fsAvail[UnitType.SplitDOASUnit];
+            SplitServHasAvailFS = fsAvail.ContainsKey(UnitType.SplitServerUnit) && fsAvail[UnitType.SplitServerUnit];
 
             // A ResultCode of zero or below leaves RalritoUnits as the empty collection from the
             // initializer. The assignment replaces the instance without a change notification, so
@@ -288,7 +288,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         }
                         else
                         {
-                            unit = UnitRepo.CreateUnit(UnitType.RNFS45, _nationalAcctId);
+                            unit = UnitRepo.CreateUnit(UnitType.RNUnit, _nationalAcctId);
                         }
 
                         if(unit != null)
@@ -308,7 +308,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         }
                         else
                         {
-                            Serilog.Log.Error($"[selectUnitViewMode.DoSelectUnitWork] the {UnitType.RNFS45} unit was null");
+                            Serilog.Log.Error($"[selectUnitViewMode.DoSelectUnitWork] the {UnitType.RNUnit} unit was null");
                             _snackbarUpdate.Content = "Unable to create the RN/RQ unit, contact support";
                             // The telemetry call is not awaited. The worker finishes without
                             // waiting for it, and a failure inside it is not caught by this try
@@ -327,7 +327,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         }
                         else
                         {
-                            unit = UnitRepo.CreateUnit(UnitType.RNURFS2, _nationalAcctId);
+                            unit = UnitRepo.CreateUnit(UnitType.RNAUnit, _nationalAcctId);
                         }
 
                         if (unit != null)
@@ -349,7 +349,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         }
                         else
                         {
-                            Serilog.Log.Error($"[selectUnitViewMode.DoSelectUnitWork] the {UnitType.RNE} unit was null");
+                            Serilog.Log.Error($"[selectUnitViewMode.DoSelectUnitWork] the {UnitType.RNEUnit} unit was null");
                             _snackbarUpdate.Content = "Unable to create the RNE unit, contact support";
                             TelemetryService.SendWarningTelemetryAsync($"RNEUnit was null",
                                                                     User.AuthedInfo.Email,
@@ -365,7 +365,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         }
                         else
                         {
-                            unit = UnitRepo.CreateUnit(UnitType.RZ, _nationalAcctId);
+                            unit = UnitRepo.CreateUnit(UnitType.RZAUnit, _nationalAcctId);
                         }
 
                         if (unit != null)
@@ -387,7 +387,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         }
                         else
                         {
-                            Serilog.Log.Error($"[selectUnitViewMode.DoSelectUnitWork] the {UnitType.RZ} unit was null");
+                            Serilog.Log.Error($"[selectUnitViewMode.DoSelectUnitWork] the {UnitType.RZAUnit} unit was null");
                             _snackbarUpdate.Content = "Unable to create the RZA unit, contact support";
                             TelemetryService.SendWarningTelemetryAsync($"RZAUnit was null",
                                                                     User.AuthedInfo.Email,
@@ -399,7 +399,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                     // H3V3, CF, SA and SB always build from the family default. SelectedFS is
                     // never read for these types, even when a preset was picked.
                     case UnitSelectionType.H3V3:
-                        unit = UnitRepo.CreateUnit(UnitType.H3, _nationalAcctId);
+                        unit = UnitRepo.CreateUnit(UnitType.H3Unit, _nationalAcctId);
 
                         if (unit != null)
                         {
@@ -420,7 +420,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         }
                         else
                         {
-                            Serilog.Log.Error($"[selectUnitViewMode.DoSelectUnitWork] the {UnitType.H3} unit was null");
+                            Serilog.Log.Error($"[selectUnitViewMode.DoSelectUnitWork] the {UnitType.H3Unit} unit was null");
                             _snackbarUpdate.Content = "Unable to create the H3 unit, contact support";
                             TelemetryService.SendWarningTelemetryAsync($"H3Unit was null",
                                                                     User.AuthedInfo.Email,
@@ -430,7 +430,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         }
                         break;
                     case UnitSelectionType.CF:
-                        unit = UnitRepo.CreateUnit(UnitType.CF, _nationalAcctId);
+                        unit = UnitRepo.CreateUnit(UnitType.CFUnit, _nationalAcctId);
 
                         if (unit != null)
                         {
@@ -451,7 +451,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         }
                         else
                         {
-                            Serilog.Log.Error($"[selectUnitViewMode.DoSelectUnitWork] the {UnitType.CF} unit was null");
+                            Serilog.Log.Error($"[selectUnitViewMode.DoSelectUnitWork] the {UnitType.CFUnit} unit was null");
                             _snackbarUpdate.Content = "Unable to create the CF unit, contact support";
                             TelemetryService.SendWarningTelemetryAsync($"CFUnit was null",
                                                                     User.AuthedInfo.Email,
@@ -461,7 +461,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         }
                         break;
                     case UnitSelectionType.SA:
-                        unit = UnitRepo.CreateUnit(UnitType.SA, _nationalAcctId);
+                        unit = UnitRepo.CreateUnit(UnitType.SAUnit, _nationalAcctId);
 
                         if (unit != null)
                         {
@@ -484,7 +484,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         }
                         else
                         {
-                            Serilog.Log.Error($"[selectUnitViewMode.DoSelectUnitWork] the {UnitType.SA} unit was null");
+                            Serilog.Log.Error($"[selectUnitViewMode.DoSelectUnitWork] the {UnitType.SAUnit} unit was null");
                             _snackbarUpdate.Content = "Unable to create the SA unit, contact support";
                              TelemetryService.SendWarningTelemetryAsync($"SAUnit was null",
                                                                     User.AuthedInfo.Email,
@@ -494,7 +494,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         }
                         break;
                     case UnitSelectionType.SB:
-                        unit = UnitRepo.CreateUnit(UnitType.SB, _nationalAcctId);
+                        unit = UnitRepo.CreateUnit(UnitType.SBUnit, _nationalAcctId);
 
                         if (unit != null)
                         {
@@ -515,7 +515,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         }
                         else
                         {
-                            Serilog.Log.Error($"[selectUnitViewMode.DoSelectUnitWork] the {UnitType.SB} unit was null");
+                            Serilog.Log.Error($"[selectUnitViewMode.DoSelectUnitWork] the {UnitType.SBUnit} unit was null");
                             _snackbarUpdate.Content = "Unable to create the SB unit, contact support";
                             TelemetryService.SendWarningTelemetryAsync($"SBUnit was null",
                                                                     User.AuthedInfo.Email,
@@ -647,7 +647,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             if (ShowFSList)
             {
                 // The list is rebuilt on every open, so it only holds defaults for the family that
-                // was just clicked. For selections that map to UnitType.None, the result depends
+                // was just clicked. For selections that map to UnitType.NotSet, the result depends
                 // on what the repository returns for None.
                 FSList.Clear();
                 
@@ -689,43 +689,43 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
 
         /// <summary>
         /// This maps a selection button to the repository's unit type, used to look up preset
-        /// configurations. Acc and the Ralrito selections map to UnitType.None.
+        /// configurations. Acc and the Ralrito selections map to UnitType.NotSet.
         /// </summary>
         private static QUANOTO.Unit.Services.Enums.UnitType UnitSelectionToUnitType(UnitSelectionType unitId)
         {
-            UnitType unitType = UnitType.None;
+            UnitType unitType = UnitType.NotSet;
 
             switch (unitId)
             {
                 case UnitSelectionType.RN:
-                    unitType = UnitType.RNFS45;
+                    unitType = UnitType.RNUnit;
                     break;
                 case UnitSelectionType.RNA:
-                    unitType = UnitType.RNURFS2;
+                    unitType = UnitType.RNAUnit;
                     break;
                 case UnitSelectionType.RZ:
-                    unitType = UnitType.RZ;
+                    unitType = UnitType.RZAUnit;
                     break;
                 case UnitSelectionType.H3V3:
-                    unitType = UnitType.H3;
+                    unitType = UnitType.H3Unit;
                     break;
                 case UnitSelectionType.CF:
-                    unitType = UnitType.CF;
+                    unitType = UnitType.CFUnit;
                     break;
                 case UnitSelectionType.SA:
-                    unitType = UnitType.SA;
+                    unitType = UnitType.SAUnit;
                     break;
                 case UnitSelectionType.SB:
-                    unitType = UnitType.SB;
+                    unitType = UnitType.SBUnit;
                     break;
                 case UnitSelectionType.Comf:
-                    unitType = UnitType.SplitComf;
+                    unitType = UnitType.SplitComfortUnit;
                     break;
                 case UnitSelectionType.DOAS:
-                    unitType = UnitType.SplitDOAS;
+                    unitType = UnitType.SplitDOASUnit;
                     break;
                 case UnitSelectionType.SERV:
-                    unitType = UnitType.SplitServ;
+                    unitType = UnitType.SplitServerUnit;
                     break;
             }
 

@@ -311,7 +311,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
 
                         // The result is the path of the generated HTML preview in the helper's
                         // temporary folder; an empty string means no document was produced.
-                        response = docHelper.TempDOCxDirectory + @"\spec.html";
+                        response = System.IO.Path.Combine(docHelper.TempDOCxDirectory, "spec.html");
                         CanRegenerate = true;
                     }
                 }

@@ -490,9 +490,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Forecasting
 			switch (ForecastUserType)
 			{
 				case ForecastUserType.SalesDirector:
-					foreach (var region in forecastRegions)
+					foreach (var region1 in forecastRegions)
 					{
-						foreach (var office in region.ForecastOffices)
+						foreach (var office in region1.ForecastOffices)
 						{
 							jobs.Add(office.ForecastJobs);
 						}

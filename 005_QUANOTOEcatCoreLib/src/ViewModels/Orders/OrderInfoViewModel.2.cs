@@ -9,7 +9,6 @@ using QUANOTO.Platform.Performance;
 using Microsoft.Extensions.Logging;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using static QUANOTO.Ecat.CoreLib.Services.CustomerAddressService;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 {
@@ -66,7 +65,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
                             // The tab index is the enum value minus one. This assumes the
                             // relationship enum starts at 1 and follows the same order as the
                             // tabs, so Owner maps to tab 0.
-                            SelectedCreditInfoTab = (long)Enums.CustJobRelationship.Owner - 1;
+                            SelectedCreditInfoTab = (int)Enums.CustJobRelationship.Owner - 1;
                             ActionGenEnabled = false;
                             ActionSubEnabled = false;
                             ActionSubSubEnabled = false;
@@ -81,7 +80,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
                             GetOnlyContractorNameList();
                             ActionGenEnabled = true;
                             CustJobRelEnabled = true;
-                            SelectedCreditInfoTab = (long)Enums.CustJobRelationship.GenericContractor - 1;
+                            SelectedCreditInfoTab = (int)Enums.CustJobRelationship.GenericContractor - 1;
                             ActionOwnerEnabled = true;
                             ActionSubEnabled = false;
                             ActionSubSubEnabled = false;
@@ -94,7 +93,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
                             GetOnlySubContractorNameList();
                             CustJobRelEnabled = true;
                             ActionSubEnabled = true;
-                            SelectedCreditInfoTab = (long)Enums.CustJobRelationship.Subcontractor - 1;
+                            SelectedCreditInfoTab = (int)Enums.CustJobRelationship.Subcontractor - 1;
                             ActionOwnerEnabled = true;
                             ActionGenEnabled = true;
                             ActionSubSubEnabled = false;
@@ -111,7 +110,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
                             GetOnlySubContractorNameList();
                             CustJobRelEnabled = true;
                             ActionSubSubEnabled = true;
-                            SelectedCreditInfoTab = (long)Enums.CustJobRelationship.PrimeContractor - 1;
+                            SelectedCreditInfoTab = (int)Enums.CustJobRelationship.PrimeContractor - 1;
                             ActionOwnerEnabled = true;
                             ActionGenEnabled = true;
                             ActionSubEnabled = true;

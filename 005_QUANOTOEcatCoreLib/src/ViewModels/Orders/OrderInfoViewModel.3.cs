@@ -9,7 +9,6 @@ using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
 using QUANOTO.Ecat.Types;
 using QUANOTO.Extensions;
-using QUANOTO.FeatureConditioning;
 using QUANOTO.Models.Ecat32Db;
 using ValbeTra;
 using CommunityToolkit.Mvvm.Input;

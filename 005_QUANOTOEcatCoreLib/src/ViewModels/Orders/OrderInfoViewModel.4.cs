@@ -274,8 +274,6 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
         private ObservableCollection<string> _repContactList = new ObservableCollection<string>();
         private ObservableCollection<NationalAccount> _nationalAccountList = new ObservableCollection<NationalAccount>();
 
-        private string _netItemsError = string.Empty;
-
 
         /// <summary>
         /// This constructor allows for the ViewModel to be created from a default state when the view is created.

@@ -5,13 +5,13 @@ using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models;
 using QUANOTO.Extensions;
 using QUANOTO.Models.Ecat32Db;
+using CommunityToolkit.Mvvm.Messaging;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using MenuItem = Quanoto.Ecat.Interfaces.MenuItem;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 {

@@ -24,14 +24,10 @@ using System.Linq;
 using System.Text.Json;
 using System.Data;
 using Microsoft.Extensions.DependencyInjection;
-using static QUANOTO.DataAccess.Models.Repositories.DataFlagsRepository;
-using static QUANOTO.Ecat.CoreLib.AppServices.RoleManagement.RolesControl;
 using System.Threading.Tasks.Dataflow;
-using static QUANOTO.DataAccess.Models.Domain.Enums.Enums;
 using DocumentFormat.OpenXml.Spreadsheet;
 using QUANOTO.Ecat.Domain;
 using Serilog;
-using ProductType = QUANOTO.DataAccess.Models.Domain.ProductType;
 using System.Runtime.CompilerServices;
 using QUANOTO.Extensions;
 using QUANOTO.Domain.Types;
@@ -290,7 +286,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
                     {
                         // New orders take the current price version and a requested ship date six
                         // months ahead, stored as a Unix date.
-                        SelectedOrder.VersionCheck = EcatRepo.GetDbVersionInfo().PriceVersionNbr;
+                        SelectedOrder.VersionCheck = DataService.EcatRepo.GetDbVersionInfo().PriceVersionNbr;
                         SelectedOrder.ReqShipDate = DateTime.Now.AddMonths(6).Date.ToUnixDate();
 
                         var ci = System.Threading.Thread.CurrentThread.CurrentCulture;

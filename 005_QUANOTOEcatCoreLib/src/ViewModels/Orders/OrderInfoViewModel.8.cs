@@ -271,7 +271,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
             }
 
             // A null account cache is treated as empty rather than throwing.
-            var filtered = (StaticData.NationalAccounts ?? new System.Collections.Generic.List<NationalAccount>())
+            var filtered = (StaticData.NationalAccounts ?? new System.Collections.Generic.List<QUANOTO.EcatCloud.Application.Models.NationalAccount>())
                 .Where(na => string.Equals(na?.RepEmail?.Trim(), repEmail, StringComparison.OrdinalIgnoreCase))
                 .OrderBy(na => na?.AccountName)
                 .ToList();

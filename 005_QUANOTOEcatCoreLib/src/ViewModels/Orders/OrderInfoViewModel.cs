@@ -19,6 +19,8 @@ using System.ComponentModel;
 using System.Net.NetworkInformation;
 using System.Windows;
 using CommunityToolkit.Mvvm.Input;
+using Country = QUANOTO.Models.Ecat32Db.Country;
+using NationalAccount = QUANOTO.EcatCloud.Application.Models.NationalAccount;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 {
@@ -827,33 +829,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 		}
 
 		private string _selectedCJR;
-		private bool _custJobRelEnabled;
-		private bool _actionOwnerEnabled;
-		private bool _actionGenEnabled;
-		private bool _actionSubEnabled;
-		private bool _actionSubSubEnabled;
 
 		#endregion Other Various Prop
 
 		#region customer contacts details
-		private ObservableCollection<CustomerNameInformation> _custNames;
-		private ObservableCollection<CustomerNameInformation> _shipNames;
-		private ObservableCollection<CustomerNameInformation> _engNames;
-		private ObservableCollection<CustomerNameInformation> _propertyNames;
-		private ObservableCollection<CustomerNameInformation> _genContractorNames;
-		private ObservableCollection<CustomerNameInformation> _subContractorNames;
-		private ObservableCollection<CustomerNameInformation> _subSubContractorNames;
-
-		private CustomerNameInformation _customerInformation;
-		private CustomerNameInformation _shippingInformation;
-		private CustomerNameInformation _engineerInformation;
-		private CustomerNameInformation _propertyInformation;
-		private CustomerNameInformation _genContractorInformation;
-		private CustomerNameInformation _subContractorInformation;
-		private CustomerNameInformation _subSubContractorInformation;
-		private CustomerNameInformation _jobLocationInformation;
-		private CustomerNameInformation _suretyInformation;
-
 		public ObservableCollection<NationalAccount> NationalAccountList
 		{
 			get { return _nationalAccountList; }
@@ -863,22 +842,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 
 		private bool _altitudeIsDiff;
 
-		private long _siteAltitude;
-
 		#region state
-		private State _selectedState;
-		private Country _selectedCountry;
-
-		private State _selectedShipState;
-		private Country _selectedShipCountry;
-
-		private State _selectedEngState;
-		private Country _selectedEngCountry;
-
-		private State _selectedPropertyState;
-		private Country _selectedPropertyCountry;
-
-		private State _selectedGenContractorState;
 		private Country _selectedGenContractorCountry;
 
 		private State _selectedSubContractorState;
@@ -917,10 +881,6 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 		#endregion forecast
 
 		#region dialog
-
-		private bool _isValid;
-
-		private int _selectedCreditInfoTab;
 
 		private string _selectedGenContractorName;
 

@@ -35,6 +35,7 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Threading;
 using System.Xml.Serialization;
+using NationalAccount = QUANOTO.EcatCloud.Application.Models.NationalAccount;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 {

@@ -30,7 +30,6 @@ using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Extensions.DependencyInjection;
 using Serilog;
 using MessageBoxButton = QUANOTO.Ecat.Types.MessageBoxButton;
-using MessageBoxImage = QUANOTO.Ecat.Types.MessageBoxImage;
 using MessageBoxResult = QUANOTO.Ecat.Types.MessageBoxResult;
 using Task = System.Threading.Tasks.Task;
 using System.IO;
@@ -228,48 +227,6 @@ public partial class OrderListViewModel : ViewModelBase, INavigableViewModel
             TelemetryService.SendErrorTelemetryAsync(error, User.AuthedInfo.Email, "OrderListViewModel.DeleteJobScenario", AppSettings, _serviceProvider);
         }
         finally { IsBusy = false; }
-    }
-
-    public async Task DeleteOrder()
-    {
-        // The whole delete, including the confirmation box and the list refresh, runs on a thread
-        // pool thread, not the UI thread.
-        await Task.Run(() =>
-        {
-            try
-            {
-                if (SelectedOrder == null)
-                {
-                    return;
-                }
-                
-                var msgBox = AppService.GetInstance().ServiceProvider.GetService<IMessageBoxService>();
-                var resp = msgBox.ShowMessageBox("This will delete the order and all of its contents including scenarios.  Sales Orders produced from this order will be converted to job quotes.  Continue?", 
-                                                                    "Delete Order", MessageBoxButton.YesNo);
-                if(resp != MessageBoxResult.Yes) { return; }
-
-                IsBusy = true;   
-                var accountIdOG = SelectedOrder?.AccountId;
-                // The empty OrderHeader fallback only matters if the selection is cleared between
-                // the null check above and this call.
-                var result = OrderRepo.DeleteOrder(SelectedOrder ?? new OrderHeader());
-                if (result.Result is Exception ex) { throw ex; }
-                RefreshOrderList(accountIdOG);
-
-                // This runs after the list refresh, so it reads whatever SelectedOrder is once the
-                // refresh is done.
-                OrderRepo.AddChangeHistory(new OrderChangeHistory(SelectedOrder.Id, SelectedOrder.Id, nameof(OrderHeader), OrderChangeType.Delete, null));
-            }
-            catch (Exception error)
-            {
-                Log.Error(error, $"[{nameof(OrderListViewModel)}]");
-                var result = new Result(true, "ECat 6 Error", "There was an error deleting the order")
-                {
-                    Error = error,
-                };
-                ShowErrorMessage(result);
-            }
-        });
     }
 
     public void DeleteUnits()

@@ -99,7 +99,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 
 					string oprCond = string.Join(",", operatingConditions);
 
-					_ = TelemetryService.SendErrorTelemetryAsync(ex, User.AuthedInfo.Email, $"{nameof(OrderListViewModel)}.{nameof(PasteUnits)}", AppSettings, _serviceProvider, hvacuType, oprCond);
+					TelemetryService.SendErrorTelemetryAsync(ex, User.AuthedInfo.Email, $"{nameof(OrderListViewModel)}.{nameof(PasteUnits)}", AppSettings, _serviceProvider, hvacuType, oprCond);
 				}
 			}
 			else
@@ -148,7 +148,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 				// PrintUnits calls it.
 				Application.Current.Dispatcher.Invoke(() =>
 				{
-					MainViewModel mainVM = ((MainWindow)Application.Current.MainWindow).DataContext as MainViewModel;
+					MainViewModel mainVM = Application.Current.MainWindow.DataContext as MainViewModel;
 					mainVM.CenterMsg = "Launching RALRITO...";
 					mainVM.IsDialogOpen = true;
 					this.IsBusy = true;
@@ -178,7 +178,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 						var dlgSvc = (IDialogService)AppService.GetInstance().ServiceProvider.GetService(typeof(IDialogService));
 						// The print dialog is shown at Send priority on the dispatcher. The RALRITO
 						// process is closed as soon as the invoke returns.
-						await App.Current.Dispatcher.InvokeAsync(async () => {
+						await Application.Current.Dispatcher.InvokeAsync(async () => {
 							dlgSvc.ShowRalritoPrintDialog(printVm);
 						}, System.Windows.Threading.DispatcherPriority.Send);
 						vm.Close();
@@ -203,7 +203,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 				// printing succeeded or failed.
 				Application.Current.Dispatcher.Invoke(() =>
 				{
-					MainViewModel mainVM = ((MainWindow)Application.Current.MainWindow).DataContext as MainViewModel;
+					MainViewModel mainVM = Application.Current.MainWindow.DataContext as MainViewModel;
 					mainVM.CenterMsg = "";
 					mainVM.IsDialogOpen = false;
 					this.IsBusy = false;
@@ -222,6 +222,12 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 				ShowErrorMessage(r);
 			}
 		}
+
+		/// <summary>
+		/// A unit is new (not yet run and saved in E6) while its detail has no performance values.
+		/// </summary>
+		private bool NewUnitCheck(long detailId) =>
+			SelectedScenario.OrderDetails.First(d => d.Id == detailId).UnitPerformanceValues.Count == 0;
 
 		public async void PrintUnits()
 		{
@@ -292,7 +298,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 					Result r = new Result(true, "ECat 6 Print Units Error", sb.ToString());
 					ShowErrorMessage(r);
 
-					_ = TelemetryService.SendWarningTelemetryAsync(sb.ToString(), User.AuthedInfo.Email,
+					TelemetryService.SendWarningTelemetryAsync(sb.ToString(), User.AuthedInfo.Email,
 						$"{nameof(MainViewModel)}.{nameof(PrintUnits)}", AppSettings, _serviceProvider, null, null);
 				}
 			}
@@ -441,7 +447,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 				catch (Exception ex)
 				{
 					Log.Error(ex, "[RecycleUnit]");
-					_ = TelemetryService.SendInfoTelemetryAsync("Recycle Unit", User.AuthedInfo.Email, $"{nameof(OrderListViewModel)}.{nameof(RecycleUnit)}", AppSettings, _serviceProvider, "", "");
+					TelemetryService.SendInfoTelemetryAsync("Recycle Unit", User.AuthedInfo.Email, $"{nameof(OrderListViewModel)}.{nameof(RecycleUnit)}", AppSettings, _serviceProvider, "", "");
 				}
 
 				// The refresh is sent even after a failure, so the list reflects what the database

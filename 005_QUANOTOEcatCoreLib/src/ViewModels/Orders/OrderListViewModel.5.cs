@@ -25,6 +25,7 @@ using QUANOTO.Unit.Services.Factories;
 using QUANOTO.Unit.Services.Models;
 using CommunityToolkit.Mvvm.Messaging;
 using Serilog;
+using DiagResult = QUANOTO.Ecat.Types.DialogResult;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 {
@@ -556,7 +557,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
             }
         }
 
-        private void LoadSelectedOrder(long jobId, bool isRefresh)
+        private void LoadSelectedOrder(long jobId, bool isRefresh = false)
         {
             try
             {

@@ -22,6 +22,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
+using NationalAccount = QUANOTO.EcatCloud.Application.Models.NationalAccount;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders;
 public partial class OrderListViewModel : ViewModelBase, INavigableViewModel
@@ -187,7 +188,7 @@ public partial class OrderListViewModel : ViewModelBase, INavigableViewModel
             // AllOrders is cleared before the query, so a failed load leaves it empty.
             AllOrders.Clear();
 
-            DBResult dbresult = OrderRepo.GetAllOrderHeaders(false, OrderByClause: "order by LastModifiedDate desc");
+            DBResult dbresult = OrderRepo.GetAllOrderHeaders(false, orderBy: "order by LastModifiedDate desc");
 
             if (dbresult.ResultCode > 0)
             {

@@ -120,9 +120,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
                     // Convert.ToInt32 throws on a non-numeric account number, which sends the
                     // whole validation to the catch and returns false with no message shown.
                     var accts = StaticData.UsersCompanyUserRecords.Select(c => Convert.ToInt32(c.RepFirmRecord.AccountNumber)).ToList();
-                    // Reached only when a Rep01 entry exists; a null AccountID on it throws and
-                    // ends in the catch.
-                    var rep1AcctId = orderHeader.RepOrderInfos.FirstOrDefault(c => c.RepOrderInfoTypeId == (int)RepOrderInfoTypeEnum.Rep01).AccountID.Value;//Rep01
+                    // Reached only when a Rep01 entry exists.
+                    var rep1AcctId = orderHeader.RepOrderInfos.FirstOrDefault(c => c.RepOrderInfoTypeId == (int)RepOrderInfoTypeEnum.Rep01).AccountID;//Rep01
                     // Account 3 is accepted as Rep 1 even when it is not among the user's company
                     // accounts.
                     if (!accts.Contains(rep1AcctId) && !rep1AcctId.Equals(3))

@@ -151,7 +151,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
                 LoadNationalAccounts();
                 if (updatedOrder.NationalID != null)
                 {
-                    SelectedNationalAccount = this.StaticData.NationalAccounts.FirstOrDefault(account => account.NationalAccountId == updatedOrder.NationalID);
+                    SelectedNationalAccount = StaticData.NationalAccounts.FirstOrDefault(account => account.NationalAccountId == updatedOrder.NationalID);
                 }
 
             }
@@ -572,7 +572,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
             {
                 // The selected order is reused when it matches, so unsaved in-memory state is
                 // used. Other orders are loaded from the repository.
-                OrderHeader oh = (jm.Id == SelectedOrder?.Id) ? SelectedOrder : OrderRepo.GetOrderHeader(jm.Id, this.StaticData.UserUnitInputSources).Data<OrderHeader>();
+                OrderHeader oh = (jm.Id == SelectedOrder?.Id) ? SelectedOrder : OrderRepo.GetOrderHeader(jm.Id, StaticData.UserUnitInputSources).Data<OrderHeader>();
                 result = LeadTimeCalc.UpdateLeadTimeForJob(OrderRepo, oh, progUpdate);
             }
             else

@@ -19,7 +19,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Threading.Tasks;
 using static QUANOTO.Ecat.CoreLib.AppServices.AppService;
-using static QUANOTO.Ecat.CoreLib.ViewModels.Orders.Enums.OrderFilterTypeEnum;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders;
 
@@ -29,7 +28,7 @@ public partial class OrderListViewModel : ViewModelBase, INavigableViewModel
     /// Deletes the selected job after two Yes answers, removes any linked forecast first, then
     /// updates the lists and selection; any failure is logged, shown and sent as telemetry.
     /// </summary>
-    private async Task DeleteOrder()
+    public async Task DeleteOrder()
     {
         bool answer = GetInstance().ServiceProvider.GetService<IMessageBoxService>().ShowMessageBox("Deleting the job will permanently remove it for all other shared users, are you sure you want to continue?", "Confirm", MessageBoxButton.YesNo) == MessageBoxResult.Yes;
 

@@ -30,6 +30,7 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Documents;
 using Timer = System.Timers.Timer;
+using NationalAccount = QUANOTO.EcatCloud.Application.Models.NationalAccount;
 
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders;

@@ -22,6 +22,7 @@ using QUANOTO.Platform.Domain.Interface;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Unit.Services.Models;
 using CommunityToolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Messaging;
 using Serilog;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
@@ -86,7 +87,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             // Ids that are not in _compDict are ignored, and the selection stays as it was.
             if (_compDict.ContainsKey(ctModel.Id))
             {
-                SelectedComponent = _compDict[ctModel.Id];
+                SelectedComponent = (ComponentViewModelBase)_compDict[ctModel.Id];
                 switch (ctModel.Id)
                 {   // verify the value sent
 
@@ -127,14 +128,14 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             {
                 Name = "Capacity (MBtu/hr)",
 
-                Value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.CoolMBH) ?? ""
+                Value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.Capacity_UnitCoolingModeOperating_MBH) ?? ""
             });
             PerfCoolingData.Add(new PerformanceData
             {
                 Name = "Capacity (Tons)",
-                Value = engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.CoolTons) ?? ""
+                Value = engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.UnitCapacity_Tons) ?? ""
             });
-            double kw = QUANOTO.Extensions.Extensions.ToDouble(engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.UnitkWTon));
+            double kw = QUANOTO.Extensions.Extensions.ToDouble(engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.UnitPowerPerTon_kwTON));
             kw = Math.Round(kw, 2);
             PerfCoolingData.Add(new PerformanceData
             {
@@ -144,7 +145,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             PerfCoolingData.Add(new PerformanceData
             {
                 Name = "Energy Efficiency (EER)",
-                Value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.EER) ?? ""
+                Value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.EER_UnitCoolingModeRatedAHRI) ?? ""
             });
         }
 
@@ -248,18 +249,18 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             PerfRatingData.Add(new PerformanceData
             {
                 Name = "Fluid Flow Rate (GPM)",
-                Value = engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.GPM) ?? ""
+                Value = engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.DesignFluidFlowRate_gpm) ?? ""
             });
 
             PerfRatingData.Add(new PerformanceData
             {
                 Name = "Entering Fluid Temp (°F)",
-                Value = engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.EnteringEvap) ?? ""
+                Value = engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.EvaporatorEnteringFluidTemp_F) ?? ""
             });
 
             // The leaving temperature is rounded to two places, while the entering temperature
             // above is shown exactly as the report gives it.
-            double val = QUANOTO.Extensions.Extensions.ToDouble(engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.LeavingEvap));
+            double val = QUANOTO.Extensions.Extensions.ToDouble(engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.EvaporatorLeavingFluidTemp_F));
             val = Math.Round(val, 2);
             PerfRatingData.Add(new PerformanceData
             {
@@ -270,9 +271,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             // Both drops are rounded to two places and joined with a slash in the order fluid
             // cooler, then heat exchanger, to match the "psi/ft w.g" label. For example, 3.456 and
             // 7.1 give "3.46/7.1".
-            val = QUANOTO.Extensions.Extensions.ToDouble(engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.FluidCooler));
+            val = QUANOTO.Extensions.Extensions.ToDouble(engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.TotalFluidPressureDrop_psi));
             val = Math.Round(val, 2);
-            double val2 = QUANOTO.Extensions.Extensions.ToDouble(engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.HeatExchanger));
+            double val2 = QUANOTO.Extensions.Extensions.ToDouble(engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.EvaporatorFluidPressureDrop_ft));
             val2 = Math.Round(val2, 2);
             PerfRatingData.Add(new PerformanceData
             {

@@ -12,10 +12,12 @@ using QUANOTO.Extensions;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;
+using QUANOTO.Unit.Services.Models;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Serilog;
+using Log = Serilog.Log;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.ObjectModel;
@@ -263,17 +265,17 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             if (_unit.FeatureString.UnitOptions.Has_AirCooledCond)
             {
                 PerfCoolingData.Add(new CoolingModel("Ambient Temperature", "",
-                    $"{engRes.ReportDictionary.GetValue(ReportDictionaryUnitInformation.CD1)}/{engRes.ReportDictionary.GetValue(ReportDictionaryUnitInformation.CD2)} °F DB/°F WB"));
+                    $"{engRes.ReportDictionary.GetValue(ReportDictionaryUnitInformation.OutsideAirDryBulb)}/{engRes.ReportDictionary.GetValue(ReportDictionaryUnitInformation.OutsideAirWetBulb)} °F DB/°F WB"));
             }
             
             // The suction temperature and capacity rows are always added, even when a value is
             // empty. In that case only the unit text is shown.
-            PerfCoolingData.Add(new CoolingModel("Design Suction Temperature", "", $"{engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.ST)} °F"));
-            PerfCoolingData.Add(new CoolingModel("Capacity at Design", "", $"{engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.DC1)} MBH"));
-            PerfCoolingData.Add(new CoolingModel("Capacity at 35°F", "", $"{engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.DC7)} MBH"));
-            PerfCoolingData.Add(new CoolingModel("Capacity at 40°F", "", $"{engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.DC12)} MBH"));
-            PerfCoolingData.Add(new CoolingModel("Capacity at 45°F", "", $"{engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.DC17)} MBH"));
-            PerfCoolingData.Add(new CoolingModel("Capacity at 50°F", "", $"{engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.DC22)} MBH"));
+            PerfCoolingData.Add(new CoolingModel("Design Suction Temperature", "", $"{engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.SaturatedSuctionTemperature_F)} °F"));
+            PerfCoolingData.Add(new CoolingModel("Capacity at Design", "", $"{engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CapacityAtDesign_MBH)} MBH"));
+            PerfCoolingData.Add(new CoolingModel("Capacity at 35°F", "", $"{engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CapacityAt35Degrees_MBH)} MBH"));
+            PerfCoolingData.Add(new CoolingModel("Capacity at 40°F", "", $"{engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CapacityAt40Degrees_MBH)} MBH"));
+            PerfCoolingData.Add(new CoolingModel("Capacity at 45°F", "", $"{engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CapacityAt45Degrees_MBH)} MBH"));
+            PerfCoolingData.Add(new CoolingModel("Capacity at 50°F", "", $"{engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CapacityAt50Degrees_MBH)} MBH"));
         }
 
         protected override ObservableCollection<FeatureOption> GetDisplayedOptions()
@@ -314,7 +316,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             // Show the Heating Type and Heating CFM for all units which have heat.
             PerfHeatingData.Clear();
             PerfHeatingData.Add(new PerformanceData() { Name = "Heating Type", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingGeneral.Type) ?? "" });
-            PerfHeatingData.Add(new PerformanceData() { Name = "Heating CFM", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingGeneral.CFM) ?? "" });
+            PerfHeatingData.Add(new PerformanceData() { Name = "Heating CFM", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingGeneral.MixedAirAirFlowRate) ?? "" });
 
             // Only the first matching heat type is reported. Gas takes precedence over electric,
             // then hot water, then steam.
@@ -323,23 +325,23 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 PerfHeatingData.Add(new PerformanceData()
                 {
                     Name = "Input",
-                    Value = $"{engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.Input)} MBH"
+                    Value = $"{engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.CapacityInputMBH)} MBH"
                 });
                 PerfHeatingData.Add(new PerformanceData()
                 {
                     Name = "Total Capacity",
-                    Value = $"{engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.TotalCapacity)} MBH"
+                    Value = $"{engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.CapacityOutputMBH)} MBH"
                 });
-                var dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.EnteringDB);
-                var wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.EnteringWB);
+                var dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.HeaterEnteringAirDryBulb);
+                var wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.HeaterEnteringAirWetBulb);
                 PerfHeatingData.Add(new PerformanceData()
                 {
                     Name = "Entering Air",
                     Value = $"{dryBulb} °F DB/{wetBulb} °F WB"
                 });
 
-                dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.LeavingDB);
-                wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.LeavingWB);
+                dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.HeaterLeavingAirDryBulb);
+                wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.HeaterLeavingAirWetBulb);
                 PerfHeatingData.Add(new PerformanceData()
                 {
                     Name = "Leaving Air",
@@ -352,18 +354,18 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 PerfHeatingData.Add(new PerformanceData()
                 {
                     Name = "Total Capacity",
-                    Value = $"{engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.TotalCapacityKW)} kW"
+                    Value = $"{engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.CapacityOutput_kW)} kW"
                 });
-                var dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.EnteringDB);
-                var wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.EnteringWB);
+                var dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.HeaterEnteringAirDryBulb);
+                var wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.HeaterEnteringAirWetBulb);
                 PerfHeatingData.Add(new PerformanceData()
                 {
                     Name = "Entering Air",
                     Value = $"{dryBulb} °F DB/{wetBulb} °F WB"
                 });
 
-                dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.LeavingDB);
-                wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.LeavingWB);
+                dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.HeaterLeavingAirDryBulb);
+                wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.HeaterLeavingAirWetBulb);
                 PerfHeatingData.Add(new PerformanceData()
                 {
                     Name = "Leaving Air",
@@ -377,16 +379,16 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                     Name = "Total Capacity",
                     Value = $"{engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.TotalCapacity)} MBH"
                 });
-                var dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.EnteringDB);
-                var wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.EnteringWB);
+                var dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.CoilEnteringAirDryBulb);
+                var wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.CoilEnteringAirWetBulb);
                 PerfHeatingData.Add(new PerformanceData()
                 {
                     Name = "Entering Air",
                     Value = $"{dryBulb} °F DB/{wetBulb} °F WB"
                 });
 
-                dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.LeavingDB);
-                wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.LeavingWB);
+                dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.CoilLeavingAirDryBulb);
+                wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.CoilLeavingAirWetBulb);
                 PerfHeatingData.Add(new PerformanceData()
                 {
                     Name = "Leaving Air",
@@ -400,16 +402,16 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                     Name = "Total Capacity",
                     Value = $"{engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.TotalCapacity)} MBH"
                 });
-                var dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.EnteringDB);
-                var wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.EnteringWB);
+                var dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.HeaterEnteringAirDryBulb);
+                var wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.HeaterEnteringAirWetBulb);
                 PerfHeatingData.Add(new PerformanceData()
                 {
                     Name = "Entering Air",
                     Value = $"{dryBulb} °F DB/{wetBulb} °F WB"
                 });
 
-                dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.LeavingDB);
-                wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.LeavingWB);
+                dryBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.HeaterLeavingAirDryBulb);
+                wetBulb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.HeaterLeavingAirWetBulb);
                 PerfHeatingData.Add(new PerformanceData()
                 {
                     Name = "Leaving Air",
@@ -597,42 +599,42 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 ShowPerfRating = true;
             }
 
-            value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.COP_EER_Cooling);
+            value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.EER_UnitCoolingModeRatedAHRI);
             if (!string.IsNullOrEmpty(value))
             {
                 PerfRatingData.Add(new PerformanceData() { Name = "Rated Cooling EER", Value = value ?? "" });
                 ShowPerfRating = true;
             }
 
-            value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.SEER);
+            value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.SEER_UnitCoolingModeRatedAHRI);
             if (!string.IsNullOrEmpty(value))
             {
                 PerfRatingData.Add(new PerformanceData() { Name = "Rated Cooling SEER", Value = value ?? "" });
                 ShowPerfRating = true;
             }
 
-            value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.IEER);
+            value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.IEER_UnitCoolingModeRatedAHRI);
             if (!string.IsNullOrEmpty(value))
             {
                 PerfRatingData.Add(new PerformanceData() { Name = "Rated Cooling IEER", Value = value ?? "" });
                 ShowPerfRating = true;
             }
 
-            value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.HeatingCapacity);
+            value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.Capacity_UnitHeatingModeRatedAHRI);
             if (!string.IsNullOrEmpty(value))
             {
                 PerfRatingData.Add(new PerformanceData() { Name = "Rated Heating Capacity", Value = $"{value} MBH" });
                 ShowPerfRating = true;
             }
 
-            value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.COP_Heating);
+            value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.COP_UnitHeatingModeRatedAHRI);
             if (!string.IsNullOrEmpty(value))
             {
                 PerfRatingData.Add(new PerformanceData() { Name = "Rated Heating COP", Value = value ?? "" });
                 ShowPerfRating = true;
             }
 
-            value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.HSPF);
+            value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.HSPF_UnitHeatingModeAHRI);
             if (!string.IsNullOrEmpty(value))
             {
                 PerfRatingData.Add(new PerformanceData() { Name = "Rated Heating HSPF", Value = value ?? "" });

@@ -200,6 +200,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
         /// </summary>
         protected override string GetSelectedMotorHPCode() => GetSelectedMotorConfigCode();
 
+        protected override string GetSelectedMotorEfficiencyCode() => GetSelectedFanMatrixCode();
+
         public override void OnNavigatedTo(object? parameter = null)
         {
             if (parameter is SplitUnitViewModel)
@@ -311,7 +313,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 ErrorResult.FeatureStrings.Add(_unit.FeatureString.FullFeatureString); //Default to sending the original FS
 
                 ErrorResult.Data = Unit.OperatingConditions;
-                ShowErrorMessage(ErrorResult, LogErrorMessage: true);
+                ShowErrorMessage(ErrorResult, true);
 
                 var sp = AppService.GetInstance().ServiceProvider;
                 // Telemetry is sent without awaiting, so the error path does not block the UI.

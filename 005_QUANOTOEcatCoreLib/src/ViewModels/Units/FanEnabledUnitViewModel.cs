@@ -103,6 +103,12 @@ public abstract class FanEnabledUnitViewModel : UnitViewModelBase, INavigableVie
     protected decimal _maxVfdHP;
     #endregion
 
+    #region Constructors
+    protected FanEnabledUnitViewModel() { }
+    protected FanEnabledUnitViewModel(string pageTitle, QUANOTO.Unit.Services.Models.UnitBase unit = null) : base(pageTitle, unit) { }
+    protected FanEnabledUnitViewModel(QUANOTO.Unit.Services.Models.UnitBase unit, bool isRepricing) : base(unit, isRepricing) { }
+    #endregion
+
     #region Public Properties
     public bool CanFilterCategories { get; set; }
     public string CancelIcon
@@ -953,16 +959,16 @@ public abstract class FanEnabledUnitViewModel : UnitViewModelBase, INavigableVie
             throw new Exception("No supply fans meet these conditions or configuration");
         }
 
-        if (EngineResult.FansSupplyAir.First().FanDrive == FanDriveType.Direct)
+        if (EngineResult.FansSupplyAir.First().FanDrive == FanDriveType.DirectDrive)
         {
             throw new Exception("Belt hasn't been configured for this unit");
         }
 
         IUnitFanRepository fanRepo = QUANOTO.Unit.Services.Factories.RepositoryFactory.GetInstance().GetFanRepository(QUANOTO.Ecat.CoreLib.AppServices.DataService.EcatRepo);
 
-        fanRepo.SetSupplyFanData(EngineResult, _unit, out supplyFan, out supplyMotor, out isSupplyVFD, out supplyCustFans);
-        fanRepo.SetReturnFanData(EngineResult, _unit, out returnFan, out returnMotor, out isReturnVFD, out returnCustFans);
-        fanRepo.SetExhaustFanData(EngineResult, _unit, out exhaustFan, out exhaustMotor, out isExhaustVFD, out exhaustCustFans);
+        fanRepo.SetSupplyFanData(EngineResult, _unit, ref supplyFan, ref supplyMotor, ref isSupplyVFD, ref supplyCustFans);
+        fanRepo.SetReturnFanData(EngineResult, _unit, ref returnFan, ref returnMotor, ref isReturnVFD, ref returnCustFans);
+        fanRepo.SetExhaustFanData(EngineResult, _unit, ref exhaustFan, ref exhaustMotor, ref isExhaustVFD, ref exhaustCustFans);
 
         _unit.FansModel = new FansModel(EngineResult, _unit, supplyFan, supplyMotor, isSupplyVFD, supplyCustFans, returnFan, returnMotor, isReturnVFD, returnCustFans, exhaustFan, exhaustMotor, isExhaustVFD, exhaustCustFans)
         {
@@ -2256,21 +2262,21 @@ public abstract class FanEnabledUnitViewModel : UnitViewModelBase, INavigableVie
             ShowPerfRating = true;
         }
 
-        tempVal = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.CoolingEER);
+        tempVal = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.EER_UnitCoolingModeRatedAHRI);
         if (!string.IsNullOrEmpty(tempVal))
         {
             PerfRatingData.Add(new PerformanceData() { Name = "Cooling EER", Value = tempVal ?? "" });
             ShowPerfRating = true;
         }
 
-        tempVal = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.CoolingIEER);
+        tempVal = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.IEER_UnitCoolingModeRatedAHRI);
         if (!string.IsNullOrEmpty(tempVal))
         {
             PerfRatingData.Add(new PerformanceData() { Name = "Cooling IEER", Value = tempVal ?? "" });
             ShowPerfRating = true;
         }
 
-        tempVal = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.EERAtOpConditions);
+        tempVal = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.EER_UnitCoolingModeOperating);
         if (!string.IsNullOrEmpty(tempVal))
         {
             PerfRatingData.Add(new PerformanceData() { Name = "Application EER @ Op Conditions", Value = tempVal ?? "" });
@@ -2286,8 +2292,8 @@ public abstract class FanEnabledUnitViewModel : UnitViewModelBase, INavigableVie
     {
         PerfUnitData.Clear();
         PerfUnitData.Add(new PerformanceData() { Name = "Site Altitude", Value = $"{_unit.Altitude} ft" });
-        PerfUnitData.Add(new PerformanceData() { Name = "External", Value = engRes.ReportDictionary.GetValue(ReportDictionaryUnitInformation.UnitTotalExternalStaticPressure) + " in. wg" });
-        PerfUnitData.Add(new PerformanceData() { Name = "Total", Value = engRes.ReportDictionary.GetValue(ReportDictionaryStaticPressure.TotalExternalStaticPressure) + " in. wg" });
+        PerfUnitData.Add(new PerformanceData() { Name = "External", Value = engRes.ReportDictionary.GetValue(ReportDictionaryUnitInformation.SupplyFanExternalStaticPressure) + " in. wg" });
+        PerfUnitData.Add(new PerformanceData() { Name = "Total", Value = engRes.ReportDictionary.GetValue(ReportDictionaryStaticPressure.SupplyFanTotalStaticPressure) + " in. wg" });
     }
 
     protected override string GetUnitPerformanceValues()
@@ -2299,7 +2305,7 @@ public abstract class FanEnabledUnitViewModel : UnitViewModelBase, INavigableVie
     public override void OnNavigatedTo(object parameter = null)
     {
         ShowStatusBarMessage(null, "");
-        Messenger.Send(new IsDialogPropertyChangedMessage(this, nameof(IsDialogOpen), false, true));
+        Messenger.Send(new IsDialogPropertyChangedMessage(this, nameof(MainViewModel.IsDialogOpen), false, true));
         base.OnNavigatedTo(parameter);
     }
 
@@ -2309,7 +2315,7 @@ public abstract class FanEnabledUnitViewModel : UnitViewModelBase, INavigableVie
         CanFilterCategories = false;
         // Split children leave navigation to the SplitUnitViewModel to avoid a circular
         // navigate-from.
-        Messenger.Send(new IsDialogPropertyChangedMessage(this, nameof(IsDialogOpen), true, false));
+        Messenger.Send(new IsDialogPropertyChangedMessage(this, nameof(MainViewModel.IsDialogOpen), true, false));
 
         //Only navigate from in the SplitUnitViewModel, don't cause a circular loop to occur
         if (SplitOwner == null)
@@ -2323,7 +2329,7 @@ public abstract class FanEnabledUnitViewModel : UnitViewModelBase, INavigableVie
     protected virtual void GetHeatingPerfData(EngineResult engRes)
     {
         PerfHeatingData.Clear();
-        PerfHeatingData.Add(new PerformanceData() { Name = "Heating CFM", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingGeneral.RequiredStdVolumetricFlowRate) ?? "" });
+        PerfHeatingData.Add(new PerformanceData() { Name = "Heating CFM", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingGeneral.MixedAirAirFlowRate) ?? "" });
 
         string dB;
         string wB;
@@ -2331,62 +2337,62 @@ public abstract class FanEnabledUnitViewModel : UnitViewModelBase, INavigableVie
         if (_unit.HasAirSourceHeatPump || _unit.HasWaterSourceHeatPump)
         {
             PerfHeatingData.Add(new PerformanceData() { Name = "Heat Pump", Value = "" });
-            string cap = engRes.ReportDictionary.ContainsKey(ReportDictionaryHeatPump.TotalHeatingCapacity) ? engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.TotalHeatingCapacity) + " MBH" : "Not Operational";
+            string cap = engRes.ReportDictionary.ContainsKey(ReportDictionaryHeatPump.TotalCapacity) ? engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.TotalCapacity) + " MBH" : "Not Operational";
 
             PerfHeatingData.Add(new PerformanceData() { Name = "Total Capacity", Value = cap });
-            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.DryBulbTemperature_Inlet);
-            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.WetBulbTemperature_Inlet);
+            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.EnteringAirDryBulb);
+            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.EnteringAirWetBulb);
             PerfHeatingData.Add(new PerformanceData() { Name = "Entering Air", Value = dB + " °F DB/" + wB + " °F WB" });
-            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.DryBulbTemperature_Outlet);
-            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.WetBulbTemperature_Outlet);
+            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.LeavingAirDryBulb);
+            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.LeavingAirWetBulb);
             PerfHeatingData.Add(new PerformanceData() { Name = "Leaving Air", Value = dB + " °F DB/" + wB + " °F WB" });
         }
 
         if (_unit.HasGasHeat || _unit.HasElectricHeat || _unit.HasHotWaterHeat || _unit.HasSteamHeat)
         {
-            PerfHeatingData.Add(new PerformanceData() { Name = "Heating Type", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingGeneral.HeatingAsString) ?? "" });
+            PerfHeatingData.Add(new PerformanceData() { Name = "Heating Type", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingGeneral.HeatDescription) ?? "" });
         }
 
         if (_unit.HasGasHeat)
         {
-            PerfHeatingData.Add(new PerformanceData() { Name = "Input", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.InputOutputBTU) + " MBH" });
-            PerfHeatingData.Add(new PerformanceData() { Name = "Total Capacity", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.TotalHeatingCapacity) + " MBH" });
-            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.DryBulbTemperature_Inlet);
-            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.WetBulbTemperature_Inlet);
+            PerfHeatingData.Add(new PerformanceData() { Name = "Input", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.CapacityInputMBH) + " MBH" });
+            PerfHeatingData.Add(new PerformanceData() { Name = "Total Capacity", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.CapacityOutputMBH) + " MBH" });
+            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.HeaterEnteringAirDryBulb);
+            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.HeaterEnteringAirWetBulb);
             PerfHeatingData.Add(new PerformanceData() { Name = "Entering Air", Value = dB + " °F DB/" + wB + " °F WB" });
-            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.DryBulbTemperature_Outlet);
-            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.WetBulbTemperature_Outlet);
+            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.HeaterLeavingAirDryBulb);
+            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.HeaterLeavingAirWetBulb);
             PerfHeatingData.Add(new PerformanceData() { Name = "Leaving Air", Value = dB + " °F DB/" + wB + " °F WB" });
         }
         else if (_unit.HasElectricHeat)
         {
-            PerfHeatingData.Add(new PerformanceData() { Name = "Total Capacity", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.TotalHeatingCapacity) + " kW" });
-            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.DryBulbTemperature_Inlet);
-            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.WetBulbTemperature_Inlet);
+            PerfHeatingData.Add(new PerformanceData() { Name = "Total Capacity", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.CapacityOutput_kW) + " kW" });
+            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.HeaterEnteringAirDryBulb);
+            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.HeaterEnteringAirWetBulb);
             PerfHeatingData.Add(new PerformanceData() { Name = "Entering Air", Value = dB + " °F DB/" + wB + " °F WB" });
-            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.DryBulbTemperature_Outlet);
-            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.WetBulbTemperature_Outlet);
+            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.HeaterLeavingAirDryBulb);
+            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionElectricHeat.HeaterLeavingAirWetBulb);
             PerfHeatingData.Add(new PerformanceData() { Name = "Leaving Air", Value = dB + " °F DB/" + wB + " °F WB" });
 
         }
         else if (_unit.HasHotWaterHeat)
         {
-            PerfHeatingData.Add(new PerformanceData() { Name = "Total Capacity", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.TotalHeatingCapacity) + " MBH" });
-            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.DryBulbTemperature_Inlet);
-            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.WetBulbTemperature_Inlet);
+            PerfHeatingData.Add(new PerformanceData() { Name = "Total Capacity", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.CapacityTotal) + " MBH" });
+            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.CoilEnteringAirDryBulb);
+            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.CoilEnteringAirWetBulb);
             PerfHeatingData.Add(new PerformanceData() { Name = "Entering Air", Value = dB + " °F DB/" + wB + " °F WB" });
-            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.DryBulbTemperature_Outlet);
-            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.WetBulbTemperature_Outlet);
+            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.CoilLeavingAirDryBulb);
+            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionHotWaterHeat.CoilLeavingAirWetBulb);
             PerfHeatingData.Add(new PerformanceData() { Name = "Leaving Air", Value = dB + " °F DB/" + wB + " °F WB" });
         }
         else if (_unit.HasSteamHeat)
         {
-            PerfHeatingData.Add(new PerformanceData() { Name = "Total Capacity", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.TotalHeatingCapacity) + " MBH" });
-            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.DryBulbTemperature_Inlet);
-            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.WetBulbTemperature_Inlet);
+            PerfHeatingData.Add(new PerformanceData() { Name = "Total Capacity", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.CapacityOutput_MBH) + " MBH" });
+            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.HeaterEnteringAirDryBulb);
+            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.HeaterEnteringAirWetBulb);
             PerfHeatingData.Add(new PerformanceData() { Name = "Entering Air", Value = dB + " °F DB/" + wB + " °F WB" });
-            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.DryBulbTemperature_Outlet);
-            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.WetBulbTemperature_Outlet);
+            dB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.HeaterLeavingAirDryBulb);
+            wB = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionSteamHeat.HeaterLeavingAirWetBulb);
             PerfHeatingData.Add(new PerformanceData() { Name = "Leaving Air", Value = dB + " °F DB/" + wB + " °F WB" });
         }
     }
@@ -2395,13 +2401,13 @@ public abstract class FanEnabledUnitViewModel : UnitViewModelBase, INavigableVie
     {
         PerfCoolingData.Clear();
         PerfCoolingData.Add(new CoolingModel() { Name = "", GrossValue = "Gross", NetValue = "Net" });
-        PerfCoolingData.Add(new CoolingModel("Total Capacity", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.TotalCoolingCapacity) + " MBH", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.NetTotalCoolingCapacity) + " MBH"));
-        PerfCoolingData.Add(new CoolingModel("Sensible Capacity", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.SensibleCoolingCapacity) + " MBH", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.NetSensibleCoolingCapacity) + " MBH"));
-        PerfCoolingData.Add(new CoolingModel("Latent Capacity", "", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.LatentCoolingCapacity) + " MBH"));
-        PerfCoolingData.Add(new CoolingModel("Mixed Air Temp", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.MixedAir_CoolingDryBulb) + " °F DB", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.MixedAir_CoolingWetBulb) + " °F WB"));
-        PerfCoolingData.Add(new CoolingModel("Entering Air Temp", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.EnteringAir_CoolingDryBulb) + " °F DB", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.EnteringAir_CoolingWetBulb) + " °F WB"));
-        PerfCoolingData.Add(new CoolingModel() { Name = "Lv Air Temp (Coil)", GrossValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.LeavingAir_Coil_CoolingDryBulb) + " °F DB", NetValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.LeavingAir_Coil_CoolingWetBulb) + " °F WB" });
-        PerfCoolingData.Add(new CoolingModel() { Name = "Lv Air Temp (Unit)", GrossValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.LeavingAir_Cooling_DryBulb) + " °F DB", NetValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.LeavingAir_Cooling_WetBulb) + " °F WB" });
+        PerfCoolingData.Add(new CoolingModel("Total Capacity", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacityTotalGross) + " MBH", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacityTotalNet) + " MBH"));
+        PerfCoolingData.Add(new CoolingModel("Sensible Capacity", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacitySensibleGross) + " MBH", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacitySensibleNet) + " MBH"));
+        PerfCoolingData.Add(new CoolingModel("Latent Capacity", "", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitLatentCapacity) + " MBH"));
+        PerfCoolingData.Add(new CoolingModel("Mixed Air Temp", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.MixedAirDryBulb) + " °F DB", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.MixedAirWetBulb) + " °F WB"));
+        PerfCoolingData.Add(new CoolingModel("Entering Air Temp", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoolingCoilEnteringDryBulb) + " °F DB", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoolingCoilEnteringWetBulb) + " °F WB"));
+        PerfCoolingData.Add(new CoolingModel() { Name = "Lv Air Temp (Coil)", GrossValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoolingCoilLeavingDryBulb) + " °F DB", NetValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoolingCoilLeavingWetBulb) + " °F WB" });
+        PerfCoolingData.Add(new CoolingModel() { Name = "Lv Air Temp (Unit)", GrossValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitLeavingAirDryBulb) + " °F DB", NetValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitLeavingAirWetBulb) + " °F WB" });
     }
 
     public override void SetData(object data)

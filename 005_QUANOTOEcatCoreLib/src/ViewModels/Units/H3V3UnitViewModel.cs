@@ -148,7 +148,7 @@ public class H3V3UnitViewModel : FS45UnitViewModel
             };
             ErrorResult.FeatureStrings.Add(Unit.FeatureString.FullFeatureString); //Default to sending the original FS
 
-            ShowErrorMessage(ErrorResult, LogErrorMessage: true);
+            ShowErrorMessage(ErrorResult, true);
             TelemetryService.SendErrorTelemetryAsync(e, User.AuthedInfo.Email, "FanEnabledViewModel.SetSelectedFanFromFeatureString", AppSettings, _serviceProvider);
         }
     }
@@ -230,7 +230,7 @@ public class H3V3UnitViewModel : FS45UnitViewModel
             ErrorResult.FeatureStrings.Add(_unit.FeatureString.FullFeatureString); //Default to sending the original FS
 
             ErrorResult.Data = Unit.OperatingConditions;
-            ShowErrorMessage(ErrorResult, LogErrorMessage: true);
+            ShowErrorMessage(ErrorResult, true);
 
             TelemetryService.SendErrorTelemetryAsync(e, User.AuthedInfo.Email, "H3V3UnitViewModel.ApplySelectionsToFeatureString", AppSettings, _serviceProvider);
         }

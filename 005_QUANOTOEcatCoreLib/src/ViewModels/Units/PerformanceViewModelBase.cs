@@ -92,7 +92,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
 		/// engine did not report.
 		/// </summary>
 		protected virtual QUANOTO.Ecat.Domain.Objects.CombinedTemperatureModel CalculateMixedAirCondition(FeatureString fs, 
-			List<OperatingCondition> operatingConditions, bool resetMixedAir)
+			List<OperatingCondition> operatingConditions, bool resetMixedAir = false)
 		{
 			QUANOTO.Ecat.Domain.Objects.CombinedTemperatureModel combinedTempModel = new QUANOTO.Ecat.Domain.Objects.CombinedTemperatureModel();
 
@@ -153,9 +153,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
 			AirStreamOutput airStreamOutput = unitOutput.UnitPerformanceModeOutputList
 				.First(x => x.OperatingMode == UnitOperationMode.Cooling)
 				.ModuleOutputList
-				.Last(x => x.ModuleTypeIdentifier == ModuleTypeEnum.Evaporator_Coil || x.ModuleTypeIdentifier == ModuleTypeEnum.DxCoil)
+				.Last(x => x.ModuleTypeIdentifier == ModuleTypeEnum.MixedAirCoolingCoil || x.ModuleTypeIdentifier == ModuleTypeEnum.DxCoil)
 				.ModuleConnections
-				.FirstOrDefault(x => x.ConnectionCharacteristics == ConnectionCharacteristicEnum.Primary)
+				.FirstOrDefault(x => x.ConnectionCharacteristics == ConnectionCharacteristicEnum.Entering)
 				?.AirStreamPoint;
 
 			combinedTempModel.MixedAirDryBulbCooling = airStreamOutput?.DryBulb ?? -999;
@@ -166,9 +166,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
 			airStreamOutput = unitOutput.UnitPerformanceModeOutputList
 				.First(x => x.OperatingMode == UnitOperationMode.Heating)
 				.ModuleOutputList
-				.Last(x => x.ModuleTypeIdentifier == ModuleTypeEnum.Evaporator_Coil || x.ModuleTypeIdentifier == ModuleTypeEnum.DxCoil)
+				.Last(x => x.ModuleTypeIdentifier == ModuleTypeEnum.MixedAirCoolingCoil || x.ModuleTypeIdentifier == ModuleTypeEnum.DxCoil)
 				.ModuleConnections
-				.FirstOrDefault(x => x.ConnectionCharacteristics == ConnectionCharacteristicEnum.Primary)
+				.FirstOrDefault(x => x.ConnectionCharacteristics == ConnectionCharacteristicEnum.Entering)
 				?.AirStreamPoint;
 
 			combinedTempModel.MixedAirDryBulbHeating = airStreamOutput?.DryBulb ?? -999;

@@ -344,19 +344,19 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             _comps[MOTOR_EFFICIENCY] = "High";
             _comps[PUMP_QUANTITY] = "1";
 
-            // Tertiary sets no VFD quantity, so whatever quantity _comps already held is kept.
+            // Two single pumps set no VFD quantity, so whatever quantity _comps already held is kept.
             switch (config)
             {
 
-                case PumpConfigurationEnum.Primary:
+                case PumpConfigurationEnum.SinglePump:
                     _comps[VFD_QUANTITY] = "1";
                     break;
 
-                case PumpConfigurationEnum.Secondary:
+                case PumpConfigurationEnum.DualArmPumps:
                     _comps[VFD_QUANTITY] = "2";
                     break;
 
-                case PumpConfigurationEnum.Tertiary:
+                case PumpConfigurationEnum.TwoSinglePumps:
                     break;
             }
 
@@ -496,7 +496,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
 
                 // Each scope fills the list from a different UnitManager collection. All items get
                 // the same fixed price.
-                if (SelectedPumpScope == PumpScopeEnum.Recirculating)
+                if (SelectedPumpScope == PumpScopeEnum.RecirculatingPump)
                 {
                     foreach (IPumpAssemblyForSelection pump in UnitManager.BuildingPumpAssembliesForSelection)
                     {
@@ -522,9 +522,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             {
                 Log.Error(ex, "[PumpEnabledViewModel]");
 
-                // The telemetry task is discarded, so a send failure does not reach this handler.
+                // The telemetry send is fire-and-forget, so a send failure does not reach this handler.
                 // This needs User and its AuthedInfo to be set.
-                _ = TelemetryService.SendErrorTelemetryAsync(
+                TelemetryService.SendErrorTelemetryAsync(
                     ex,
                     User.AuthedInfo.Email,
                     "PumpEnabledViewModel.OnSelectedPumpConfigChanged",
@@ -708,16 +708,16 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                     // detail all fall through to Recirculating.
                     if (_orderDetail.UnitPumpDetails.Count == 1)
                     {
-                        if (_orderDetail.UnitPumpDetails.Any(upd => upd.PumpScope == PumpScopeEnum.Building.ToString()))
+                        if (_orderDetail.UnitPumpDetails.Any(upd => upd.PumpScope == PumpScopeEnum.BuildingPump.ToString()))
                         {
-                            SelectedPumpScope = PumpScopeEnum.Building;
+                            SelectedPumpScope = PumpScopeEnum.BuildingPump;
                             // Returning inside try still runs finally, so the flags are reset on
                             // this path too.
                             return;
                         }
                     }
 
-                    SelectedPumpScope = PumpScopeEnum.Recirculating;
+                    SelectedPumpScope = PumpScopeEnum.RecirculatingPump;
                 }
             }
             finally

@@ -50,8 +50,8 @@ public class PumpConfigItem
         // Any configuration not listed here gets an empty display name.
         Name = configuration switch
         {
-            PumpConfigurationEnum.DualArm    => "Dual Arm Pumps",
-            PumpConfigurationEnum.TwoSingle  => "Two Single Pumps",
+            PumpConfigurationEnum.DualArmPumps    => "Dual Arm Pumps",
+            PumpConfigurationEnum.TwoSinglePumps  => "Two Single Pumps",
             PumpConfigurationEnum.SinglePump => "Single Pump",
             _ => string.Empty
         };

@@ -40,6 +40,6 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
         HotWaterHeat,
         HGB_MHGR,
         DOAS_MHGR,
-        GasHeat
+        GasHeat,
     }
 }

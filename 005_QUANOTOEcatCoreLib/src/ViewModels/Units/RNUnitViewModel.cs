@@ -51,12 +51,12 @@ public class RNUnitViewModel : FS45UnitViewModel
     /// </summary>
     protected override string GetSelectedFanQtyCode()
     {
-        return GetSelectedFanFeatureNumber() + (SelectedFanType == FanType.SupplyFan ? "A" : "B");
+        return GetSelectedFanFeatureNumber() + (SelectedFanType == FanType.Supply ? "A" : "B");
     }
 
     protected override string GetSelectedFanMatrixCode()
     {
-        return GetSelectedFanFeatureNumber() + (SelectedFanType == FanType.SupplyFan ? "A" : "B");
+        return GetSelectedFanFeatureNumber() + (SelectedFanType == FanType.Supply ? "A" : "B");
     }
 
     /// <summary>
@@ -64,7 +64,7 @@ public class RNUnitViewModel : FS45UnitViewModel
     /// </summary>
     protected override string GetSelectedFanSelectionCode()
     {
-        return GetSelectedFanFeatureNumber() + (SelectedFanType == FanType.SupplyFan ? "B" : "C");
+        return GetSelectedFanFeatureNumber() + (SelectedFanType == FanType.Supply ? "B" : "C");
     }
 
     /// <summary>
@@ -72,12 +72,12 @@ public class RNUnitViewModel : FS45UnitViewModel
     /// </summary>
     protected override string GetSelectedMotorConfigCode()
     {
-        return GetSelectedFanFeatureNumber() + (SelectedFanType == FanType.SupplyFan ? "C" : "D");
+        return GetSelectedFanFeatureNumber() + (SelectedFanType == FanType.Supply ? "C" : "D");
     }
 
     protected override string GetSelectedMotorHPCode()
     {
-        return GetSelectedFanFeatureNumber() + (SelectedFanType == FanType.SupplyFan ? "C" : "D");
+        return GetSelectedFanFeatureNumber() + (SelectedFanType == FanType.Supply ? "C" : "D");
     }
 
     /// <summary>

@@ -13,11 +13,11 @@ using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Unit.Services.Models;
 using QUANOTO.Unit.Services.Models.Components;
 using QUANOTO.Unit.Services.Models.FanMotor;
+using VariableCapacityCompressorTypeModel = QUANOTO.Ecat.CoreLib.Models.Components.VariableCapacityCompressorTypeModel;
 using CommunityToolkit.Mvvm.Messaging;
 using MaterialDesignThemes.Wpf;
 using Serilog;
 
-using unitservicesenums = QUANOTO.Unit.Services.Enum;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Units;
 
@@ -131,15 +131,15 @@ public class SASBUnitViewModel : FS45UnitViewModel
             // Ambient conditions only apply when the unit has an air-cooled condenser.
             if (_unit.FeatureString.UnitOptions.Has_AirCooledCond)
             {
-                PerfCoolingData.Add(new CoolingModel("Ambient Temperature", "", engRes.ReportDictionary.GetValue(ReportDictionaryUnitInformation.DesignDryBulb) + "/" + engRes.ReportDictionary.GetValue(ReportDictionaryUnitInformation.DesignWetBulb) + " °F DB/°F WB"));
+                PerfCoolingData.Add(new CoolingModel("Ambient Temperature", "", engRes.ReportDictionary.GetValue(ReportDictionaryUnitInformation.OutsideAirDryBulb) + "/" + engRes.ReportDictionary.GetValue(ReportDictionaryUnitInformation.OutsideAirWetBulb) + " °F DB/°F WB"));
             }
 
-            PerfCoolingData.Add(new CoolingModel("Design Suction Temperature", "", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.SCT) + " °F"));
-            PerfCoolingData.Add(new CoolingModel("Capacity at Design", "", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CapacityAtDesign) + " MBH"));
-            PerfCoolingData.Add(new CoolingModel("Capacity at 35°F", "", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CC35F) + " MBH"));
-            PerfCoolingData.Add(new CoolingModel("Capacity at 40°F", "", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CC40F) + " MBH"));
-            PerfCoolingData.Add(new CoolingModel("Capacity at 45°F", "", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CC45F) + " MBH"));
-            PerfCoolingData.Add(new CoolingModel("Capacity at 50°F", "", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CC50F) + " MBH"));
+            PerfCoolingData.Add(new CoolingModel("Design Suction Temperature", "", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.SaturatedSuctionTemperature_F) + " °F"));
+            PerfCoolingData.Add(new CoolingModel("Capacity at Design", "", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CapacityAtDesign_MBH) + " MBH"));
+            PerfCoolingData.Add(new CoolingModel("Capacity at 35°F", "", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CapacityAt35Degrees_MBH) + " MBH"));
+            PerfCoolingData.Add(new CoolingModel("Capacity at 40°F", "", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CapacityAt40Degrees_MBH) + " MBH"));
+            PerfCoolingData.Add(new CoolingModel("Capacity at 45°F", "", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CapacityAt45Degrees_MBH) + " MBH"));
+            PerfCoolingData.Add(new CoolingModel("Capacity at 50°F", "", engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionCondensingUnit.CapacityAt50Degrees_MBH) + " MBH"));
         }
     }
 

@@ -14,7 +14,6 @@ using QUANOTO.Ecat.Integration;
 using QUANOTO.Ecat.Reporting;
 using QUANOTO.Entra.ExternalID.Lib;
 using QUANOTO.Extensions;
-using QUANOTO.FeatureConditioning;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Events;

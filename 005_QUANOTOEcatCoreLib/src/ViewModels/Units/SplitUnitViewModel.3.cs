@@ -474,26 +474,26 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             PerfCoolingData.Clear();
             PerfCoolingData.Add(new CoolingModel() { Name = "", GrossValue = "Gross", NetValue = "Net" });
             PerfCoolingData.Add(new CoolingModel("Total Capacity"
-                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.GrossTotalCapacity) + " MBH"
-                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.NetTotalCapacity) + " MBH"));
+                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacityTotalGross) + " MBH"
+                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacityTotalNet) + " MBH"));
             PerfCoolingData.Add(new CoolingModel("Sensible Capacity"
-                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.GrossSensibleCapacity) + " MBH"
-                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.NetSensibleCapacity) + " MBH"));
+                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacitySensibleGross) + " MBH"
+                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacitySensibleNet) + " MBH"));
             PerfCoolingData.Add(new CoolingModel("Latent Capacity"
                 , ""
-                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.NetLatentCapacity) + " MBH"));
+                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitLatentCapacity) + " MBH"));
             PerfCoolingData.Add(new CoolingModel("Mixed Air Temp"
-                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.MixedAirDB) + " °F DB"
-                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.MixedAirWB) + " °F WB"));
+                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.MixedAirDryBulb) + " °F DB"
+                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.MixedAirWetBulb) + " °F WB"));
             PerfCoolingData.Add(new CoolingModel("Entering Air Temp"
-                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.EnteringAirDB) + " °F DB"
-                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.EnteringAirWB) + " °F WB"));
+                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoolingCoilEnteringDryBulb) + " °F DB"
+                , engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoolingCoilEnteringWetBulb) + " °F WB"));
             PerfCoolingData.Add(new CoolingModel() { Name = "Lv Air Temp (Coil)"
-                , GrossValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoilLeavingAirDB) + " °F DB"
-                , NetValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoilLeavingAirWB) + " °F WB" });
+                , GrossValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoolingCoilLeavingDryBulb) + " °F DB"
+                , NetValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.CoolingCoilLeavingWetBulb) + " °F WB" });
             PerfCoolingData.Add(new CoolingModel() { Name = "Lv Air Temp (Unit)"
-                , GrossValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitLeavingAirDB) + " °F DB"
-                , NetValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitLeavingAirWB) + " °F WB" });
+                , GrossValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitLeavingAirDryBulb) + " °F DB"
+                , NetValue = engRes.ReportDictionary.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitLeavingAirWetBulb) + " °F WB" });
         }
         /// <summary>
         /// The heat pump block is added only when the condenser has heat or an air source heat
@@ -510,24 +510,24 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 PerfHeatingData.Add(new PerformanceData() { Name = "Heat Pump", Value = "" });
                 string tot = engRes.ReportDictionary.ContainsKey(ReportDictionaryHeatPump.TotalCapacity) ? engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.TotalCapacity) + " MBH" : "Not Operational";
                 PerfHeatingData.Add(new PerformanceData() { Name = "Total Capacity", Value = tot });
-                db = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.EnteringAirDB);
-                wb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.EnteringAirWB);
+                db = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.EnteringAirDryBulb);
+                wb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.EnteringAirWetBulb);
                 PerfHeatingData.Add(new PerformanceData() { Name = "Entering Air", Value = $"{db} °F DB/{wb} °F WB" });
-                db = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.LeavingAirDB);
-                wb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.LeavingAirWB);
+                db = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.LeavingAirDryBulb);
+                wb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.LeavingAirWetBulb);
                 PerfHeatingData.Add(new PerformanceData() { Name = "Leaving Air", Value = $"{db} °F DB/{wb} °F WB" });
             }
 
             //all aux types
-            PerfHeatingData.Add(new PerformanceData() { Name = "Heating Type", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingGeneral.HeatingType) ?? "" });
+            PerfHeatingData.Add(new PerformanceData() { Name = "Heating Type", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingGeneral.HeatDescription) ?? "" });
             // The auxiliary heat types are checked in the order gas, electric, hot water, steam.
             // Only the first one present is shown, and electric capacity is given in kW rather
             // than MBH.
-            PerfHeatingData.Add(new PerformanceData() { Name = "Heating CFM", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingGeneral.HeatingCFM) ?? "" });
+            PerfHeatingData.Add(new PerformanceData() { Name = "Heating CFM", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingGeneral.MixedAirAirFlowRate) ?? "" });
             if (AirHandler.Unit.HasGasHeat)
             {
-                PerfHeatingData.Add(new PerformanceData() { Name = "Input", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.Input) + " MBH" });
-                PerfHeatingData.Add(new PerformanceData() { Name = "Total Capacity", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.TotalCapacity) + " MBH" });
+                PerfHeatingData.Add(new PerformanceData() { Name = "Input", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.CapacityInputMBH) + " MBH" });
+                PerfHeatingData.Add(new PerformanceData() { Name = "Total Capacity", Value = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.CapacityOutputMBH) + " MBH" });
                 db = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.EnteringAirDB);
                 wb = engRes.ReportDictionary.GetValue(ReportDictionaryHeatingSectionGasHeat.EnteringAirWB);
                 PerfHeatingData.Add(new PerformanceData() { Name = "Entering Air", Value = $"{db} °F DB/{wb} °F WB" });
@@ -573,10 +573,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
         private void GetRatingPerfData(EngineResult engRes)
         {
             PerfRatingData.Clear();
-            PerfRatingData.Add(new PerformanceData() { Name = "Cooling Capacity (MBH)", Value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.CoolingCapacityEER) ?? "" });
-            PerfRatingData.Add(new PerformanceData() { Name = "Cooling EER", Value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.EER) ?? "" });
-            PerfRatingData.Add(new PerformanceData() { Name = "Cooling IEER", Value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.IEER) ?? "" });
-            PerfRatingData.Add(new PerformanceData() { Name = "Application EER @ Op Conditions", Value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.AppEER) ?? "" });
+            PerfRatingData.Add(new PerformanceData() { Name = "Cooling Capacity (MBH)", Value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.Capacity_UnitCoolingModeRatedAHRI) ?? "" });
+            PerfRatingData.Add(new PerformanceData() { Name = "Cooling EER", Value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.EER_UnitCoolingModeRatedAHRI) ?? "" });
+            PerfRatingData.Add(new PerformanceData() { Name = "Cooling IEER", Value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.IEER_UnitCoolingModeRatedAHRI) ?? "" });
+            PerfRatingData.Add(new PerformanceData() { Name = "Application EER @ Op Conditions", Value = engRes.ReportDictionary.GetValue(ReportDictionaryEnergyEfficiency.EER_UnitCoolingModeOperating) ?? "" });
         }
         /// <summary>
         /// Unlike CheckForAuxHeat, this also counts condenser heat, heat pump and modulating

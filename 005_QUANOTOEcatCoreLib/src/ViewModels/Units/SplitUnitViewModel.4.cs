@@ -46,8 +46,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
         {
             this.PerfUnitData.Clear();
             this.PerfUnitData.Add(new PerformanceData() { Name = "Site Altitude ", Value = $"{this.AirHandler.Unit.Altitude} ft" });
-            this.PerfUnitData.Add(new PerformanceData() { Name = "External", Value = engRes.ReportDictionary.GetValue(ReportDictionaryUnitInformation.ExternalStatic) + " in. wg" });
-            this.PerfUnitData.Add(new PerformanceData() { Name = "Total", Value = engRes.ReportDictionary.GetValue(ReportDictionaryStaticPressure.TotalStatic) + " in. wg" });
+            this.PerfUnitData.Add(new PerformanceData() { Name = "External", Value = engRes.ReportDictionary.GetValue(ReportDictionaryUnitInformation.SupplyFanExternalStaticPressure) + " in. wg" });
+            this.PerfUnitData.Add(new PerformanceData() { Name = "Total", Value = engRes.ReportDictionary.GetValue(ReportDictionaryStaticPressure.SupplyFanTotalStaticPressure) + " in. wg" });
         }
 
         public void GetUnitTag(JobScenario jobScenario)

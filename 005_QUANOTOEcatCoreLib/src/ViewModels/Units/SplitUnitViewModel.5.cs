@@ -402,7 +402,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units {
 		private void SetHotGasBypass() {
 			var hgbCatCode = HasHeatPump && HasHotGasBypass && HasModGasReheat
 				? CatCodes.HeatPump_HGP_MHGR
-				: HasHeatPump && HasHotGasBypass ? CatCodes.HeatPump_HGP : HasHotGasBypass && HasModGasReheat ? CatCodes.HGP_MHGR : CatCodes.HotGasBypass;
+				: HasHeatPump && HasHotGasBypass ? CatCodes.HeatPump_HGP : HasHotGasBypass && HasModGasReheat ? CatCodes.HGB_MHGR : CatCodes.HotGasBypass;
 
 			// When reheat is on and bypass is not allowed, nothing is changed and no modified
 			// flags are raised.
@@ -517,12 +517,12 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units {
 		/// <summary>
 		/// Applies or clears modulating hot gas reheat on both units. The category code depends on
 		/// all three refrigerant options, so one of four maps is used. For example, with heat pump
-		/// off and bypass on it is HGP_MHGR, and with only reheat it is RHModGas.
+		/// off and bypass on it is HGB_MHGR, and with only reheat it is ModGasReheat.
 		/// </summary>
 		private void SetModGasReheat() {
 			var modGasRhCatCode = HasHeatPump && HasHotGasBypass && HasModGasReheat
 				? CatCodes.HeatPump_HGP_MHGR
-				: HasHeatPump && HasModGasReheat ? CatCodes.HeatPump_MHGR : HasHotGasBypass && HasModGasReheat ? CatCodes.HGP_MHGR : CatCodes.RHModGas;
+				: HasHeatPump && HasModGasReheat ? CatCodes.HeatPump_MHGR : HasHotGasBypass && HasModGasReheat ? CatCodes.HGB_MHGR : CatCodes.ModGasReheat;
 
 			var catCodeMap = GetAHCatCodeMap(modGasRhCatCode);
 			var condCatCodeMap = GetCondCatCodeMap(modGasRhCatCode);

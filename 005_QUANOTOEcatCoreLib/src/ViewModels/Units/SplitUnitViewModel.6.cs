@@ -17,7 +17,6 @@ using Serilog;
 using System.Collections.ObjectModel;
 using System.Text;
 using System.Windows;
-using ProcessUnit = QUANOTO.Unit.Services.Models.ProcessUnit;
 using UnitSize = QUANOTO.Ecat.CoreLib.Models.SplitUnits.UnitSize;
 
 
@@ -69,7 +68,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             catch (Exception ex)
             {
                 Log.Error(ex, "[SplitUnitViewModel]");
-                var result = new Result(true, header:"E6 Split System Error", message:"Controls option error.")
+                var result = new Result(true, title:"E6 Split System Error", msg:"Controls option error.")
                 {
                     Error = ex,
                     Data = AirHandler.Unit.OperatingConditions

@@ -495,7 +495,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                     result = new Result(true, "E6 Split System Error", "There was an error setting the selected air handler.") { Error = ex, Data = AirHandler.Unit.OperatingConditions };
                     result.FeatureStrings.Add(AirHandler.Unit.FeatureString.FullFeatureString);
                     result.FeatureStrings.Add(Condenser?.Unit.FeatureString.FullFeatureString!);
-                    ShowErrorMessage(result, logError: true);
+                    ShowErrorMessage(result, true);
                     SendTelemetryData(ex, "Set => SelectedAirHandler");
                 }
                 finally
@@ -553,13 +553,13 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
         }
         public bool AHEngRecHasExFan
         {
-            get => _ahEngRecHasExFan = AirHandler?.Unit?.OCCooling.ExhaustFanSizingOption == ExhaustFanSizingTypeEnum.ExhaustFan;
+            get => _ahEngRecHasExFan = AirHandler?.Unit?.OCCooling.ExhaustFanSizingOption == ExhaustFanSizingTypeEnum.ExhaustAirAirFlow;
             set
             {
                 if (SetProperty(ref _ahEngRecHasExFan, value) && _ahEngRecHasExFan == true)
                 {
-                    AirHandler.Unit.OCCooling.ExhaustFanSizingOption = ExhaustFanSizingTypeEnum.ExhaustFan;
-                    AirHandler.Unit.OCHeating.ExhaustFanSizingOption = ExhaustFanSizingTypeEnum.ExhaustFan;
+                    AirHandler.Unit.OCCooling.ExhaustFanSizingOption = ExhaustFanSizingTypeEnum.ExhaustAirAirFlow;
+                    AirHandler.Unit.OCHeating.ExhaustFanSizingOption = ExhaustFanSizingTypeEnum.ExhaustAirAirFlow;
                     _ahEngRecHasRaFan = false;
                     AirHandler.IsModified = true;
                     IsModified = true;
@@ -568,13 +568,13 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
         }
         public bool AHEngRecHasRaFan
         {
-            get => _ahEngRecHasRaFan = AirHandler?.Unit?.OCCooling.ExhaustFanSizingOption == ExhaustFanSizingTypeEnum.ReliefFan;
+            get => _ahEngRecHasRaFan = AirHandler?.Unit?.OCCooling.ExhaustFanSizingOption == ExhaustFanSizingTypeEnum.ReturnAirAirFlow;
             set
             {
                 if (SetProperty(ref _ahEngRecHasRaFan, value) && _ahEngRecHasRaFan == true)
                 {
-                    AirHandler.Unit.OCCooling.ExhaustFanSizingOption = ExhaustFanSizingTypeEnum.ReliefFan;
-                    AirHandler.Unit.OCHeating.ExhaustFanSizingOption = ExhaustFanSizingTypeEnum.ReliefFan;
+                    AirHandler.Unit.OCCooling.ExhaustFanSizingOption = ExhaustFanSizingTypeEnum.ReturnAirAirFlow;
+                    AirHandler.Unit.OCHeating.ExhaustFanSizingOption = ExhaustFanSizingTypeEnum.ReturnAirAirFlow;
                     _ahEngRecHasExFan = false;
                     AirHandler.IsModified = true;
                     IsModified = true;

@@ -14,10 +14,11 @@ using QUANOTO.Ecat.CoreLib.Models.Performance;
 using QUANOTO.Ecat.CoreLib.ViewModels.Components;
 using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.DataAccess.Repository;
-using QUANOTO.FeatureConditioning;
 using QUANOTO.Unit.Services.Interfaces;
+using QUANOTO.Unit.Services.Models;
 using QUANOTO.Platform.Calculation.Psychrometric;
 using QUANOTO.Platform.Domain.Events;
+using QUANOTO.Extensions;
 using QUANOTO.FeatureStrings;
 using QUANOTO.UnitControls;
 using QUANOTO.Ecat.Domain.Objects;
@@ -34,7 +35,6 @@ using System.Windows.Input;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Serilog;
-using static QUANOTO.Ecat.CoreLib.Helpers.HelpLinkHelper;
 using static QUANOTO.Ecat.CoreLib.Models.Components.ComponentModel;
 #endregion
 
@@ -325,10 +325,10 @@ public abstract partial class UnitViewModelBase : PerformanceViewModelBase, INav
                     .Where(s => viewedCategories.Contains(s.Category))
                     .ForEach(seg =>
                     {
-                        // Invalid segments become Viewed and all others revert to Unviewed. Only
+                        // Invalid segments become Viewed and all others revert to Neutral. Only
                         // the segment of the new category is marked selected.
                         seg.State = seg.State == FeatureStringViewerSegmentState.Invalid ?
-                            FeatureStringViewerSegmentState.Viewed : FeatureStringViewerSegmentState.Unviewed;
+                            FeatureStringViewerSegmentState.Viewed : FeatureStringViewerSegmentState.Neutral;
                         seg.IsSelected = seg.Category == value.Code;
                     });
 

@@ -48,36 +48,36 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             {
                 // Conditions must be set before UpdateFlowRates. If the order were swapped, the
                 // flow would be converted at the previous point's temperatures.
-                outsideAir.UpdateConditions(PsychrometricInputOption.Db_Wb, DesignAirCoolingDryBulb, DesignAirCoolingWetBulb, Unit.Altitude);
+                outsideAir.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, DesignAirCoolingDryBulb, DesignAirCoolingWetBulb, Unit.Altitude);
                 outsideAir.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, DesignAirCoolingSCFM);
                 Unit.OCCooling.DesignAirStreamPoint.ActualVolumetricFlowRate = outsideAir.ActualVolumetricFlowRate;
                 if (AppSettings.EnableSCFM_ACFM)
                 {
                     Unit.OCCooling.MixedAirStreamPoint.StandardVolumetricFlowRate = DesignAirCoolingSCFM;
                 }
-                outsideAir.UpdateConditions(PsychrometricInputOption.Db_Wb, MixedAirCoolingDryBulb, MixedAirCoolingWetBulb, Unit.Altitude);
+                outsideAir.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, MixedAirCoolingDryBulb, MixedAirCoolingWetBulb, Unit.Altitude);
                 outsideAir.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, MixedAirCoolingSCFM);
                 Unit.OCCooling.MixedAirStreamPoint.ActualVolumetricFlowRate = outsideAir.ActualVolumetricFlowRate;
-                outsideAir.UpdateConditions(PsychrometricInputOption.Db_Wb, ReturnAirCoolingDryBulb, ReturnAirCoolingWetBulb, Unit.Altitude);
+                outsideAir.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, ReturnAirCoolingDryBulb, ReturnAirCoolingWetBulb, Unit.Altitude);
                 outsideAir.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, ReturnAirCoolingSCFM);
                 Unit.OCCooling.ReturnAirStreamPoint.ActualVolumetricFlowRate = outsideAir.ActualVolumetricFlowRate;
-                outsideAir.UpdateConditions(PsychrometricInputOption.Db_Wb, OutsideAirCoolingDryBulb, OutsideAirCoolingWetBulb, Unit.Altitude);
+                outsideAir.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, OutsideAirCoolingDryBulb, OutsideAirCoolingWetBulb, Unit.Altitude);
                 outsideAir.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, OutsideAirCoolingSCFM);
                 Unit.OCCooling.OutsideAirStreamPoint.ActualVolumetricFlowRate = outsideAir.ActualVolumetricFlowRate;
             }
             else
             {
-                outsideAir.UpdateConditions(PsychrometricInputOption.Db_Wb, DesignAirCoolingDryBulb, DesignAirCoolingWetBulb, Unit.Altitude);
+                outsideAir.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, DesignAirCoolingDryBulb, DesignAirCoolingWetBulb, Unit.Altitude);
                 outsideAir.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, DesignAirCoolingACFM);
                 Unit.OCCooling.DesignAirStreamPoint.StandardVolumetricFlowRate = outsideAir.StandardVolumetricFlowRate;
                 if (AppSettings.EnableSCFM_ACFM)
                 {
                     Unit.OCCooling.MixedAirStreamPoint.StandardVolumetricFlowRate = DesignAirCoolingSCFM;
                 }
-                outsideAir.UpdateConditions(PsychrometricInputOption.Db_Wb, ReturnAirCoolingDryBulb, ReturnAirCoolingWetBulb, Unit.Altitude);
+                outsideAir.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, ReturnAirCoolingDryBulb, ReturnAirCoolingWetBulb, Unit.Altitude);
                 outsideAir.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, ReturnAirCoolingACFM);
                 Unit.OCCooling.ReturnAirStreamPoint.StandardVolumetricFlowRate = outsideAir.StandardVolumetricFlowRate;
-                outsideAir.UpdateConditions(PsychrometricInputOption.Db_Wb, OutsideAirCoolingDryBulb, OutsideAirCoolingWetBulb, Unit.Altitude);
+                outsideAir.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, OutsideAirCoolingDryBulb, OutsideAirCoolingWetBulb, Unit.Altitude);
                 outsideAir.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, OutsideAirCoolingACFM);
                 Unit.OCCooling.OutsideAirStreamPoint.StandardVolumetricFlowRate = outsideAir.StandardVolumetricFlowRate;
             }
@@ -91,10 +91,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
         {
             if (IsStandardAirInput)
             {
-                outsideAir.UpdateConditions(PsychrometricInputOption.Db_Wb, DesignAirHeatingDryBulb, DesignAirHeatingWetBulb, Unit.Altitude);
+                outsideAir.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, DesignAirHeatingDryBulb, DesignAirHeatingWetBulb, Unit.Altitude);
                 outsideAir.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, DesignAirHeatingSCFM);
                 Unit.OCHeating.DesignAirStreamPoint.ActualVolumetricFlowRate = outsideAir.ActualVolumetricFlowRate;
-                outsideAir.UpdateConditions(PsychrometricInputOption.Db_Wb, MixedAirHeatingDryBulb, MixedAirHeatingWetBulb, Unit.Altitude);
+                outsideAir.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, MixedAirHeatingDryBulb, MixedAirHeatingWetBulb, Unit.Altitude);
                 if (AppSettings.EnableSCFM_ACFM)
                 {
                     Unit.OCHeating.MixedAirStreamPoint.ActualVolumetricFlowRate = DesignAirHeatingACFM;
@@ -103,26 +103,26 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 // written next therefore reflects mixed air temperatures at the unit's altitude.
                 outsideAir.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, MixedAirHeatingSCFM);
                 Unit.OCHeating.MixedAirStreamPoint.ActualVolumetricFlowRate = outsideAir.ActualVolumetricFlowRate;
-                outsideAir.UpdateConditions(PsychrometricInputOption.Db_Wb, ReturnAirHeatingDryBulb, ReturnAirHeatingWetBulb, Unit.Altitude);
+                outsideAir.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, ReturnAirHeatingDryBulb, ReturnAirHeatingWetBulb, Unit.Altitude);
                 outsideAir.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, ReturnAirHeatingSCFM);
                 Unit.OCHeating.ReturnAirStreamPoint.ActualVolumetricFlowRate = outsideAir.ActualVolumetricFlowRate;
-                outsideAir.UpdateConditions(PsychrometricInputOption.Db_Wb, OutsideAirHeatingDryBulb, OutsideAirHeatingWetBulb, Unit.Altitude);
+                outsideAir.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, OutsideAirHeatingDryBulb, OutsideAirHeatingWetBulb, Unit.Altitude);
                 outsideAir.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, OutsideAirHeatingSCFM);
                 Unit.OCHeating.OutsideAirStreamPoint.ActualVolumetricFlowRate = outsideAir.ActualVolumetricFlowRate;
             }
             else
             {
-                outsideAir.UpdateConditions(PsychrometricInputOption.Db_Wb, DesignAirHeatingDryBulb, DesignAirHeatingWetBulb, Unit.Altitude);
+                outsideAir.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, DesignAirHeatingDryBulb, DesignAirHeatingWetBulb, Unit.Altitude);
                 outsideAir.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, DesignAirHeatingACFM);
                 Unit.OCHeating.DesignAirStreamPoint.StandardVolumetricFlowRate = outsideAir.StandardVolumetricFlowRate;
                 if (AppSettings.EnableSCFM_ACFM)
                 {
                     Unit.OCHeating.MixedAirStreamPoint.StandardVolumetricFlowRate = DesignAirHeatingSCFM;
                 }
-                outsideAir.UpdateConditions(PsychrometricInputOption.Db_Wb, ReturnAirHeatingDryBulb, ReturnAirHeatingWetBulb, Unit.Altitude);
+                outsideAir.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, ReturnAirHeatingDryBulb, ReturnAirHeatingWetBulb, Unit.Altitude);
                 outsideAir.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, ReturnAirHeatingACFM);
                 Unit.OCHeating.ReturnAirStreamPoint.StandardVolumetricFlowRate = outsideAir.StandardVolumetricFlowRate;
-                outsideAir.UpdateConditions(PsychrometricInputOption.Db_Wb, OutsideAirHeatingDryBulb, OutsideAirHeatingWetBulb, Unit.Altitude);
+                outsideAir.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, OutsideAirHeatingDryBulb, OutsideAirHeatingWetBulb, Unit.Altitude);
                 outsideAir.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, OutsideAirHeatingACFM);
                 Unit.OCHeating.OutsideAirStreamPoint.StandardVolumetricFlowRate = outsideAir.StandardVolumetricFlowRate;
             }

@@ -5,9 +5,9 @@ using QUANOTO.Domain.Types;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models.Components;
-using QUANOTO.FeatureConditioning;
 using QUANOTO.FeatureStrings;
 using CommunityToolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Messaging;
 using Newtonsoft.Json;
 using System.Collections.Immutable;
 using System.ComponentModel;
@@ -17,6 +17,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 
 using UIWindow = System.Windows.Window;
+using UnitOption = QUANOTO.FeatureStrings.UnitOption;
 
 namespace QUANOTO.Ecat.CoreLib.ViewModels.Units;
 
@@ -445,14 +446,14 @@ public abstract partial class UnitViewModelBase : PerformanceViewModelBase, INav
 	public virtual void OnNavigatedTo(object parameter = null)
 	{
 		// Show the Navigator and Menu
-		Messenger.Send(new VisiblilityPropertyChangedMessage(this, nameof(LeftNavVisibility), Visibility.Visible, Visibility.Collapsed));
-		Messenger.Send(new VisiblilityPropertyChangedMessage(this, nameof(MenuBarVisibility), Visibility.Visible, Visibility.Collapsed));
+		Messenger.Send(new VisiblilityPropertyChangedMessage(this, nameof(MainViewModel.LeftNavVisibility), Visibility.Visible, Visibility.Collapsed));
+		Messenger.Send(new VisiblilityPropertyChangedMessage(this, nameof(MainViewModel.MenuBarVisibility), Visibility.Visible, Visibility.Collapsed));
 	}
 	public virtual void OnNavigatingFrom(object parameter = null)
 	{
 		// Hide the Navigator and Menu
-		Messenger.Send(new VisiblilityPropertyChangedMessage(this, nameof(LeftNavVisibility), Visibility.Collapsed, Visibility.Visible));
-		Messenger.Send(new VisiblilityPropertyChangedMessage(this, nameof(MenuBarVisibility), Visibility.Collapsed, Visibility.Visible));
+		Messenger.Send(new VisiblilityPropertyChangedMessage(this, nameof(MainViewModel.LeftNavVisibility), Visibility.Collapsed, Visibility.Visible));
+		Messenger.Send(new VisiblilityPropertyChangedMessage(this, nameof(MainViewModel.MenuBarVisibility), Visibility.Collapsed, Visibility.Visible));
 	}
 	public virtual void OnNavigatingTo(object parameter = null)
 	{

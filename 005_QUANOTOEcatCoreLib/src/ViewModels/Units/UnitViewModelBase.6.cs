@@ -264,7 +264,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 _orderDetail.FLLeavingTemp = Unit.OCCooling.ChilledWaterCoilFluidStreamPoint.FluidPoint.Temperature;
                 _orderDetail.CoolGPM = Unit.OCCooling.ChilledWaterCoilFluidStreamPoint.VolumetricFlowRate;
                 _orderDetail.GlyPer = Unit.OCCooling.ChilledWaterCoilFluidStreamPoint.FluidPoint.VolumetricConcentration;
-                _orderDetail.FLType = Unit.OCCooling.ChilledWaterCoilFluidStreamPoint.FluidPoint.FluidType == FluidType.Glycol ? "Glycol" : "Water";
+                _orderDetail.FLType = Unit.OCCooling.ChilledWaterCoilFluidStreamPoint.FluidPoint.FluidType == FluidType.PropyleneGlycol_Water ? "Glycol" : "Water";
             }
 
             else if (Unit.HasWaterCooledCondenser)
@@ -272,7 +272,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 _orderDetail.FLLeavingTemp = Unit.OCCooling.WaterCondenserFluidStreamPoint.FluidPoint.Temperature;
                 _orderDetail.CoolGPM = Unit.OCCooling.WaterCondenserFluidStreamPoint.VolumetricFlowRate;
                 _orderDetail.GlyPer = Unit.OCCooling.WaterCondenserFluidStreamPoint.FluidPoint.VolumetricConcentration;
-                _orderDetail.FLType = Unit.OCCooling.WaterCondenserFluidStreamPoint.FluidPoint.FluidType == FluidType.Glycol ? "Glycol" : "Water";
+                _orderDetail.FLType = Unit.OCCooling.WaterCondenserFluidStreamPoint.FluidPoint.FluidType == FluidType.PropyleneGlycol_Water ? "Glycol" : "Water";
             }
 
             //Heat wheel
@@ -292,7 +292,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             if (Unit.FeatureString.UnitOptions.Has_HotWaterPreheat)
             {
                 _orderDetail.PreHeatGlylPer = Unit.OCHeating.HotWaterPreheatCoilFluidStreamPoint.FluidPoint.VolumetricConcentration;
-                _orderDetail.PreHeatFLType = Unit.OCHeating.HotWaterPreheatCoilFluidStreamPoint.FluidPoint.FluidType == FluidType.Glycol ? "Glycol" : "Water";
+                _orderDetail.PreHeatFLType = Unit.OCHeating.HotWaterPreheatCoilFluidStreamPoint.FluidPoint.FluidType == FluidType.PropyleneGlycol_Water ? "Glycol" : "Water";
             }
             else
             {
@@ -308,7 +308,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 _orderDetail.HeatPSIG = Unit.OCHeating.SteamCoilPressureGauge_psi;
                 _orderDetail.HeatGPM = Unit.OCHeating.HotWaterCoilFluidStreamPoint.VolumetricFlowRate;
                 _orderDetail.HeatGlylPer = Unit.OCHeating.HotWaterCoilFluidStreamPoint.FluidPoint.VolumetricConcentration;
-                _orderDetail.HeatFLType = Unit.OCHeating.HotWaterCoilFluidStreamPoint.FluidPoint.FluidType == FluidType.Glycol ? "Glycol" : "Water";
+                _orderDetail.HeatFLType = Unit.OCHeating.HotWaterCoilFluidStreamPoint.FluidPoint.FluidType == FluidType.PropyleneGlycol_Water ? "Glycol" : "Water";
             }
 
             else
@@ -317,7 +317,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 _orderDetail.HeatPSIG = Unit.OCHeating.SteamCoilPressureGauge_psi;
                 _orderDetail.HeatGPM = Unit.OCHeating.HotWaterCoilFluidStreamPoint.VolumetricFlowRate;
                 _orderDetail.HeatGlylPer = Unit.OCHeating.HotWaterCoilFluidStreamPoint.FluidPoint.VolumetricConcentration;
-                _orderDetail.HeatFLType = Unit.OCHeating.HotWaterCoilFluidStreamPoint.FluidPoint.FluidType == FluidType.Glycol ? "Glycol" : "Water";
+                _orderDetail.HeatFLType = Unit.OCHeating.HotWaterCoilFluidStreamPoint.FluidPoint.FluidType == FluidType.PropyleneGlycol_Water ? "Glycol" : "Water";
             }
 
             // This overwrites the cooling fluid temperature and flow from the branch above, and
@@ -332,7 +332,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 _orderDetail.CoolGPM = Unit.OCCooling.WaterCondenserFluidStreamPoint.VolumetricFlowRate;
 
                 _orderDetail.HeatGlylPer = Unit.OCCooling.WaterCondenserFluidStreamPoint.FluidPoint.VolumetricConcentration;
-                _orderDetail.HeatFLType = Unit.OCCooling.WaterCondenserFluidStreamPoint.FluidPoint.FluidType == FluidType.Glycol ? "Glycol" : "Water";
+                _orderDetail.HeatFLType = Unit.OCCooling.WaterCondenserFluidStreamPoint.FluidPoint.FluidType == FluidType.PropyleneGlycol_Water ? "Glycol" : "Water";
             }
 
             // A missing SP data or output object gives an empty string, never null.
@@ -392,11 +392,11 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             {
                 _orderDetail.CoolTemp = Unit.OCCooling.WaterCondenserFluidStreamPoint.FluidPoint.Temperature;
                 _orderDetail.CoolGPM = Unit.OCCooling.WaterCondenserFluidStreamPoint.VolumetricFlowRate;
-                _orderDetail.FLType = Unit.OCCooling.WaterCondenserFluidStreamPoint.FluidPoint.FluidType == FluidType.Glycol ? "Glycol" : "Water";
+                _orderDetail.FLType = Unit.OCCooling.WaterCondenserFluidStreamPoint.FluidPoint.FluidType == FluidType.PropyleneGlycol_Water ? "Glycol" : "Water";
                 _orderDetail.GlyPer = Unit.OCCooling.WaterCondenserFluidStreamPoint.FluidPoint.VolumetricConcentration;
                 _orderDetail.HeatTemp = Unit.OCHeating.WaterCondenserFluidStreamPoint.FluidPoint.Temperature;
                 _orderDetail.HeatGPM = Unit.OCHeating.WaterCondenserFluidStreamPoint.VolumetricFlowRate;
-                _orderDetail.HeatFLType = Unit.OCHeating.WaterCondenserFluidStreamPoint.FluidPoint.FluidType == FluidType.Glycol ? "Glycol" : "Water";
+                _orderDetail.HeatFLType = Unit.OCHeating.WaterCondenserFluidStreamPoint.FluidPoint.FluidType == FluidType.PropyleneGlycol_Water ? "Glycol" : "Water";
                 _orderDetail.HeatGlylPer = Unit.OCHeating.WaterCondenserFluidStreamPoint.FluidPoint.VolumetricConcentration;
                 _orderDetail.HeatGPM2 = 45;
                 _orderDetail.HeatBuildPD = 40;

@@ -9,7 +9,7 @@ using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.Models.Components;
 using QUANOTO.Ecat.CoreLib.ViewModels.Components;
 using QUANOTO.Ecat.Domain.Objects;
-using QUANOTO.FeatureConditioning;
+using QUANOTO.Extensions;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Interface;
 using QUANOTO.Platform.Domain.Objects;
@@ -19,13 +19,13 @@ using CommunityToolkit.Mvvm.Messaging;
 using DocumentFormat.OpenXml.Drawing.Charts;
 using Lib = QUANOTO.Platform.Domain;
 using Fsi = QUANOTO.Domain.Extension;
-using Fsc = QUANOTO.FeatureConditioning;
 using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.DataAccess.Models.Domain.Enums;
 using QUANOTO.DataAccess.Repository.Enums;
 using QUANOTO.DataAccess.Repository.Interfaces;
 using QUANOTO.DataAccess.Repository.Models.Domain;
 using IDom = QUANOTO.DataAccess.Repository.Models.IO;
+using UnitOption = QUANOTO.DataAccess.Repository.Models.Domain.UnitOption;
 using QUANOTO.Models;
 using CommunityToolkit.Mvvm.Messaging.Messages;
 using DocumentFormat.OpenXml.Vml;
@@ -336,7 +336,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
 
                var spaCat = _unit.FsInfo.Categories.FirstOrDefault(c => c.Code == catCode);
 
-               var validOptions = spaCat.Options.Where(o => FsFunc.TestCondition(_unit.FsInfo.FeatureCodes, o.ConditionString)).ToList();
+               var validOptions = spaCat.Options.Where(o => _unit.FeatureString.MeetsCondition(o.ConditionString)).ToList();
 
                //".. the amount to deduct should be unclamped and therefore not influenced by the Max Configured Price."
 

@@ -523,7 +523,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 }
             }
         }
-        protected virtual void UpdateHeatStagingComponentData(FeatureOption option)
+        protected virtual void UpdateHeatStagingComponentData(FeatureOption option = null)
         {
             // Component Ids treated as heating components; every component with one of these Ids
             // must be registered as an IHeatStagingComponent or the cast fails and is only logged.

@@ -5,6 +5,7 @@ using System.Text.Json;
 
 using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.DataAccess.Repository.Models.Domain;
+using QUANOTO.DataAccess.Repository.Comparers;
 using QUANOTO.DataAccess.Repository.Models.IO;
 using QUANOTO.Domain.Types;
 using QUANOTO.Ecat.Interfaces;
@@ -15,7 +16,6 @@ using QUANOTO.Ecat.CoreLib.Models;
 using QUANOTO.Ecat.CoreLib.Models.Components;
 using QUANOTO.Ecat.CoreLib.ViewModels.Components;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
-using QUANOTO.FeatureConditioning;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Models.Ecat32Db;
 using QUANOTO.Platform.Domain;
@@ -72,7 +72,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                     component = ComponentList.FirstOrDefault();
                     if (component != null)
                     {
-                        SelectedComponent = _compDict[component.Id];
+                        SelectedComponent = (ComponentViewModelBase)_compDict[component.Id];
                     }
                 }
             }
@@ -173,7 +173,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 comp = ComponentList.FirstOrDefault();
                 if (comp != null)
                 {
-                    SelectedComponent = _compDict[comp.Id];
+                    SelectedComponent = (ComponentViewModelBase)_compDict[comp.Id];
                 }
             }
         }
@@ -217,7 +217,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 comp = ComponentList.FirstOrDefault();
                 if (comp != null)
                 {
-                    SelectedComponent = _compDict[comp.Id];
+                    SelectedComponent = (ComponentViewModelBase)_compDict[comp.Id];
                 }
             }
         }
@@ -299,8 +299,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 // controls amount.
                 try
                 {
-                    // Only special records in the "ControlSPA" category feed the controls pricing.
-                    listSpaNumbers = [.. _orderDetail.SpecialInfoRecs.Where(si => si.Category == "ControlSPA").Select(si => si.Option)];
+                    // Only the control SPA records (their SBA numbers) feed the controls pricing.
+                    listSpaNumbers = [.. _orderDetail.SpecialInfoRecs.Where(si => si.SpaType == "Control").Select(si => si.SBA)];
 
                     IControlService? cService = ControlServiceFactory.GetInstance().GetControlService(Unit.FeatureString, DataService.EcatRepo, AppService.GetInstance().ServiceProvider);
                     if (cService != null)

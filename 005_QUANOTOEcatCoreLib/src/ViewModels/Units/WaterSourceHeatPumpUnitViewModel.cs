@@ -139,7 +139,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             {
                 cat.DisplayOptions.ForEach(opt =>
                 {
-                    opt.DisplayPrice = AppSettings.ShowPricing ? opt.FeatureOption.GetCurrentPrice(FsValues.FsString, 1M) : -1;
+                    opt.DisplayPrice = AppSettings.ShowPricing ? opt.FeatureOption.GetCurrentPrice(FsValues.FsString, 1) : -1;
                 });
             });
 
@@ -159,11 +159,11 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             var setGroup = setCategory.DisplayGroups.FirstOrDefault(grp => grp.DisplayOptions.Contains(setOption));
 
             //Clear other column selections if selected column selection is included in only one per choice
-            if (setOption.OptionType == ControlType.SelectOne)
+            if (setOption.OptionType == ControlType.Radio)
             {
                 // Only SelectOne options in the same group are cleared; multi-select options stay
                 // as they are.
-                foreach (var otherOption in setGroup.DisplayOptions.Where(d => d.OptionType == ControlType.SelectOne && d != setOption).ToList())
+                foreach (var otherOption in setGroup.DisplayOptions.Where(d => d.OptionType == ControlType.Radio && d != setOption).ToList())
                 {
                     otherOption.IsSelected = false;
                 }

@@ -34,6 +34,7 @@ public partial class ErrorMsgBox : Window
 
     private void OkBtn_Click(object sender, RoutedEventArgs e)
     {
+        Close();
     }
 
     /// <summary>

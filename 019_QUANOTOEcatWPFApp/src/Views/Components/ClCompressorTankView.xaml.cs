@@ -1,5 +1,4 @@
 using QUANOTO.Ecat.CoreLib.ViewModels.Components;
-using QUANOTO.Ecat.Domain.Data.Database.ProcessConfig;
 using QUANOTO.Ecat.WPFApp.Controls;
 using System.Windows.Controls;
 

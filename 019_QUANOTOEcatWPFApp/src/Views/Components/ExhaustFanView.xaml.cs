@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using QUANOTO.Ecat.Domain.Data.Calculation;
 using QUANOTO.Ecat.WPFApp.Controls;
 
 namespace QUANOTO.Ecat.WPFApp.Views.Components

@@ -15,7 +15,7 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
 {
     public partial class EditTagsDialog : Window
     {
-        public Domain.Types.Result Result { get; set; }
+        public QUANOTO.Domain.Types.Result Result { get; set; }
         public EditTagsViewModel ViewModel { get; set; }
         protected IMessenger Messenger { get; }
 
@@ -35,7 +35,7 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
             ViewModel.SetData(data);
             DataContext = ViewModel;
 
-            Result = new Domain.Types.Result();
+            Result = new QUANOTO.Domain.Types.Result();
             // DialogResult starts as 0 so a window closed without either button still reports a
             // defined code.
             Result.Codes.Add("DialogResult", 0L);

@@ -1,7 +1,6 @@
 using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
 using QUANOTO.Ecat.Types;
-using QUANOTO.Platform.Domain.FanChart.Extensions;
 using QUANOTO.Platform.FanChart;
 using CommunityToolkit.Mvvm.Messaging;
 using Serilog;
@@ -62,15 +61,15 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
                 fc.ConfigureAxis(FanChartAxisName.Power, PowerAxis);
                 fc.ConfigureSeries(FanChartSeriesName.PowerStandardAirDensityCurve, PowerStandardAirDensityCurveSeries);
                 fc.ConfigureSeries(FanChartSeriesName.StaticPressureStandardAirDensityCurve, StaticPressureStandardAirDensityCurveSeries);
-                fc.ConfigureSeries(FanChartSeriesName.InputPowerCurve, PowerCurveSeries);
+                fc.ConfigureSeries(FanChartSeriesName.PowerCurve, PowerCurveSeries);
                 fc.ConfigureSeries(FanChartSeriesName.EfficiencyCurve, EfficiencyCurveSeries);
                 fc.ConfigureSeries(FanChartSeriesName.StaticPressureCurve, StaticPressureCurveSeries);
-                fc.ConfigureSeries(FanChartSeriesName.StallLine, StallCurveSeries);
+                fc.ConfigureSeries(FanChartSeriesName.StallCurve, StallCurveSeries);
                 fc.ConfigureSeries(FanChartSeriesName.SystemCurve, SystemCurveSeries);
                 fc.ConfigureSeries(FanChartSeriesName.OperatingPointVerticalLine, OperatingPointVerticalLineSeries);
                 fc.ConfigureSeries(FanChartSeriesName.OperatingPointHorizontalLine, OperatingPointHorizontalLineSeries);
-                fc.ConfigureSeries(FanChartSeriesName.OperatingPointCircle, OperatingPointSeries);
-                fc.ConfigureSeries(FanChartSeriesName.MinimumAirflow, MinimumAirflowPointSeries);
+                fc.ConfigureSeries(FanChartSeriesName.OperatingPoint, OperatingPointSeries);
+                fc.ConfigureSeries(FanChartSeriesName.MinimumAirflowPoint, MinimumAirflowPointSeries);
                 // Redraw once after every axis and series has been configured, so the chart never
                 // renders a partial setup.
                 UnitFanChart.Update(true, true);

@@ -17,7 +17,6 @@ using QUANOTO.Ecat.WPFApp.CustomUI;
 using QUANOTO.Entra.ExternalID.Lib.Interface;
 using Microsoft.Web.WebView2.Core;
 using Serilog;
-using QUANOTO.Ecat.WPFApp.Extensions;
 using System.Text.Json;
 using System.Threading.Tasks;
 
@@ -134,7 +133,7 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
                 }
 
                 Log.Information("[Auth][LoginDialog] Calling Authenticate");
-                _loginViewModel.Authenticate(interactiveAllowed: true);
+                _loginViewModel.Authenticate();
                 Log.Information("[Auth][LoginDialog] Window_Loaded completed successfully");
             }
             catch (Exception ex)
@@ -148,7 +147,7 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
                     if (_loginViewModel != null)
                     {
                         _loginViewModel.BrowserVisible = false;
-                        _loginViewModel.Authenticate(interactiveAllowed: true);
+                        _loginViewModel.Authenticate();
                     }
                 }
                 catch (Exception fallbackEx)

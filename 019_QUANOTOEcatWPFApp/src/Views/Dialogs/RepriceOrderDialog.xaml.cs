@@ -22,7 +22,7 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
         {
             InitializeComponent();
             Messenger = WeakReferenceMessenger.Default;
-            Messenger.Register<DialogCloseMessage>(this, (r, m) =>
+            Messenger.Register<RepriceOrderDialog, DialogCloseMessage>(this, (r, m) =>
             {
                 r.Close();
             });

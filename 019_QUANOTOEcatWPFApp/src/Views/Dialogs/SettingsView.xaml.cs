@@ -1,5 +1,4 @@
 using QUANOTO.Ecat.CoreLib.Interfaces;
-using QUANOTO.Ecat.CoreLib.Utilities;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
 using System;
 using System.Windows;

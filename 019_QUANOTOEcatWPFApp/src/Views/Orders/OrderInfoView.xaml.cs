@@ -5,11 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Controls.Primitives;
-using QUANOTO.Ecat.CoreLib.ViewModels.QUANOTOSequencing;
 using QUANOTO.Ecat.CoreLib.ViewModels.Orders;
 using QUANOTO.Ecat.Domain;
-using QUANOTO.Ecat.WPFApp.Helpers.Converters;
-using QUANOTO.Ecat.WPFApp.UserControls;
 
 
 namespace QUANOTO.Ecat.WPFApp.Views.Orders

@@ -76,7 +76,7 @@ namespace QUANOTO.Ecat.WPFApp.Views.Orders
             }
             // Paired with UnregisterAll in OnUnloaded; without it a reloaded view would register
             // again and fire once per load.
-            WeakReferenceMessenger.Default.Register<UpdateUIMessage>(this, (r, m) =>
+            WeakReferenceMessenger.Default.Register<OrderListView, UpdateUIMessage>(this, (r, m) =>
             {
                 r.RaiseDoubleClickForTab();
             });
@@ -195,6 +195,15 @@ namespace QUANOTO.Ecat.WPFApp.Views.Orders
         private void OrderDtlGrd_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             ((OrderListViewModel)DataContext).EditUnitCmd.Execute(null);
+        }
+
+        /// <summary>
+        /// A double-click on the scenario tabs, the user's or the one RaiseDoubleClickForTab raises,
+        /// edits the selected scenario.
+        /// </summary>
+        private void ScenarioTabs_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            ((OrderListViewModel)DataContext).EditScenarioCmd.Execute(null);
         }
         private void OrderHdrGrd_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {

@@ -114,6 +114,32 @@ namespace QUANOTO.Ecat.WPFApp.Views.Units
             e.Handled = true;
         }
 
+        /// <summary>
+        /// The selected item of the fan-type rail becomes the view model's fan type.
+        /// </summary>
+        private void FanTypeNvr_NavigationItemSelected(object sender, NavigationItemSelectedEventArgs args)
+        {
+            if (DataContext is FanEnabledUnitViewModel vm)
+            {
+                vm.SelectedFanType = FanTypeOf(args.NavigationItem);
+            }
+
+            args.Handled = true;
+        }
+
+        /// <summary>
+        /// The fan-type rail names its items Supply, Return and Exhaust.
+        /// </summary>
+        internal static FanType FanTypeOf(INavigationItem item)
+        {
+            return (item as FirstLevelNavigationItem)?.Label switch
+            {
+                "Return" => FanType.Return,
+                "Exhaust" => FanType.Exhaust,
+                _ => FanType.Supply
+            };
+        }
+
         private void FeatureSelectTabCtl_SelectionChanged(object sender, SelectionChangedEventArgs args)
         {
             // The count check skips SelectionChanged events bubbling up from nested selectors such

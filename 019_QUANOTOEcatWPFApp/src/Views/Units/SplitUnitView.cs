@@ -1,11 +1,8 @@
 using QUANOTO.Ecat.CoreLib.Models.Components;
 using QUANOTO.Ecat.CoreLib.Models.SplitUnits;
-using QUANOTO.Ecat.CoreLib.Types.Configurations;
 using QUANOTO.Ecat.CoreLib.ViewModels;
 using QUANOTO.Ecat.CoreLib.ViewModels.Units;
 using QUANOTO.Ecat.WPFApp.Controls;
-using QUANOTO.Ecat.WPFApp.ViewModels;
-using QUANOTO.Ecat.WPFApp.Windows;
 using MaterialDesignExtensions.Controls;
 using MaterialDesignExtensions.Model;
 using MaterialDesignThemes.Wpf;
@@ -215,6 +212,30 @@ namespace QUANOTO.Ecat.WPFApp.Views.Units
                     {
                         CondSizeBtn_Click(button, null);
                     }
+                }
+            }
+
+            e.Handled = true;
+        }
+
+        /// <summary>
+        /// Air-handler counterpart of CondSizeLbx_SelectionChanged: the picked size becomes the
+        /// selected air handler's size.
+        /// </summary>
+        private void AHSizeLbx_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (sender is ListBox lbx && e.AddedItems.Count > 0)
+            {
+                if (lbx.DataContext != AirHndLbx.SelectedItem)
+                {
+                    AirHndLbx.SelectedItem = lbx.DataContext;
+                }
+
+                SplitUnitViewModel viewModel = DataContext as SplitUnitViewModel;
+                if (viewModel != null && viewModel.SelectedAirHandler != null)
+                {
+                    viewModel.SelectedAirHandler.SelectedSize = (e.AddedItems[0] as UnitSize);
+                    viewModel.UpdateAirHandlerSize((e.AddedItems[0] as UnitSize).Size);
                 }
             }
 
@@ -669,6 +690,19 @@ namespace QUANOTO.Ecat.WPFApp.Views.Units
                 var selectButton = FindVisualChild<Button>(CondLbx.ItemContainerGenerator.ContainerFromIndex(CondLbx.SelectedIndex));
                 CondSizeBtn_Click(selectButton, null);
             }
+        }
+
+        /// <summary>
+        /// The selected item of the fan-type rail becomes the split system's fan type.
+        /// </summary>
+        private void FanTypeNvr_NavigationItemSelected(object sender, NavigationItemSelectedEventArgs args)
+        {
+            if (DataContext is SplitUnitViewModel vm)
+            {
+                vm.SelectedFanType = FanEnabledUnitView.FanTypeOf(args.NavigationItem);
+            }
+
+            args.Handled = true;
         }
 
         private void HeatCatLsv_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)

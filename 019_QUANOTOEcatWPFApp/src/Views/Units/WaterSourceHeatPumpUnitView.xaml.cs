@@ -5,14 +5,9 @@ using System.Windows;
 using System.Windows.Controls;
 using QUANOTO.Ecat.CoreLib.ViewModels;
 using QUANOTO.Ecat.Domain;
-using QUANOTO.Ecat.Interfaces.Domain;
 using QUANOTO.Ecat.Types;
-using QUANOTO.Ecat.CoreLib.FeaturePatterns;
-using QUANOTO.Ecat.CoreLib.ViewModels.FeatureStrings;
 using QUANOTO.Ecat.CoreLib;
-using QUANOTO.Ecat.Interfaces.Units;
-using QUANOTO.Ecat.Domain.MiscEnums;
-using Microsoft.Xaml.Behaviors.Core;
+using QUANOTO.Ecat.CoreLib.Models.DisplayMaster;
 using QUANOTO.Ecat.CoreLib.ViewModels.Units;
 
 namespace QUANOTO.Ecat.WPFApp.Views.Units;
@@ -52,6 +47,21 @@ public partial class WaterSourceHeatPumpUnitView
 
     private void FeatureSelectTabCtl_SelectionChanged(object sender, SelectionChangedEventArgs args)
     {
+    }
+
+    /// <summary>
+    /// A drop-down option group's new option goes to the view model's drop-down command.
+    /// </summary>
+    private void DropDown_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+        if (sender is ComboBox { DataContext: DisplayMasterOptionGroup group }
+            && DataContext is WaterSourceHeatPumpUnitViewModel unit
+            && unit.DropDownChangeCommand?.CanExecute(group) == true)
+        {
+            unit.DropDownChangeCommand.Execute(group);
+        }
+
+        e.Handled = true;
     }
 
     private void ComponentLV_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -28,6 +28,16 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids
         /// <summary>
         /// Methanol fluid type
         /// </summary>
-        Methanol = 11
+        Methanol = 11,
+
+        AirToWater = 12,
+
+        Brine = 13,
+
+        R134a = 14,
+
+        ChilledWater = Water,
+
+        Glycol = PropyleneGlycol
     }
 }

@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
+using QUANOTO.Ecat.CoreLib.AppServices;
+using QUANOTO.Ecat.CoreLib.Helpers;
+using QUANOTO.Ecat.CoreLib.Interfaces;
 
 using CommunityToolkit.Mvvm.Input;
 
@@ -9,7 +12,7 @@ using Microsoft.Extensions.DependencyInjection;
 
 using Serilog;
 
-namespace QUANOTO.Valvovan.CoreLib.ViewModels.Dialogs
+namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
 {
     public class ThirdParty
     {
