@@ -1,6 +1,7 @@
 -- Rows for two units of different families, made up for this suite (no catalogue data):
 --   packaged rooftop unit, R-454B, air-cooled, electric heat, one supply fan:
 --     RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B
+--     and its air-source heat pump (A2 = J), on the same system, charge, defaults, power points, dimensions and weights
 --   split system: DX air handler (A2 = P) with its air-cooled condensing unit:
 --     RNA-016-C-0-3-0PA05-00000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B
 --     CFA-002-A-A-3-HA00G:A-A0-00-00-000-0-A000-00E0000-0A0000B
@@ -153,7 +154,7 @@ INSERT INTO "ValidationCompressorEnvelope" ("Id", "EnvelopeGroupName", "Descript
 
 -- DX systems: the rooftop unit in one table, the split pair in the air-handler and condensing-unit tables.
 INSERT INTO "ModelDX" ("Id", "Description", "CompressorModel", "SystemNumber", "IndoorHeatExchangerModel", "IndoorHeatExchanger1Circuit", "IndoorHeatExchanger1Code", "IndoorHeatExchanger2Circuit", "IndoorHeatExchanger2Code", "OutdoorHeatExchangerModel", "OutdoorHeatExchangerQuantity", "OutdoorHeatExchangerCircuit", "OutdoorHeatExchangerCode", "OutdoorDesuperheaterModel", "OutdoorFanBankCode", "OutdoorFanBankModel", "InjectionBrazedPlateModel", "ChillerFlowRateMinimumPartLoad", "Gen", "BoxSize", "Size", "Voltage", "ConditionString", "FsType") VALUES
- (1, 'RN-016 system 1', 'ZX15', 1, 'EVAP-016', 'A', 'E1', '', '', 'COND-016', 1, 'A', 'C1', '', 'CB1', 'CBF-016', '', 0, 'RN', 'C', '016', '', 'A2-A', 'Rooftop2FS');
+ (1, 'RN-016 system 1', 'ZX15', 1, 'EVAP-016', 'A', 'E1', '', '', 'COND-016', 1, 'A', 'C1', '', 'CB1', 'CBF-016', '', 0, 'RN', 'C', '016', '', 'A2-AJ', 'Rooftop2FS');
 INSERT INTO "ModelDXAirHandler" ("Id", "Description", "SystemNumber", "IndoorHeatExchangerModel", "IndoorHeatExchanger1Circuit", "IndoorHeatExchanger1Code", "IndoorHeatExchanger2Circuit", "IndoorHeatExchanger2Code", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
  (1, 'RN-016 DX air handler system 1', 1, 'EVAP-016', 'A', 'E1', '', '', 'RN', 'C', '016', 'A2-P', 'Rooftop2FS');
 INSERT INTO "ModelDXCondensingUnit" ("Id", "Description", "CompressorModel", "SystemNumber", "OutdoorHeatExchangerModel", "OutdoorHeatExchangerQuantity", "OutdoorHeatExchangerCircuit", "OutdoorHeatExchangerCode", "OutdoorDesuperheaterModel", "OutdoorFanBankCode", "OutdoorFanBankModel", "IsCompressorized", "Gen", "BoxSize", "Size", "Voltage", "ConditionString", "FsType") VALUES
@@ -171,7 +172,7 @@ INSERT INTO "CondenserBankPressureDrop" ("Id", "CondenserBankPressureDropTypeId"
 
 -- Refrigerant charge per circuit (oz) and the A2L safety table (R-454B).
 INSERT INTO "RefrigerationChargeCircuits" ("Id", "Description", "ChargeC1_oz", "AdjustmentFactor", "OilType", "OilChargeC1_oz", "Gen", "BoxSize", "Size", "Voltage", "ConditionString", "FsType") VALUES
- (1, 'RN-016 packaged', '184', 1, 'POE', '42', 'RN', 'C', '016', '', 'A2-A', 'Rooftop2FS'),
+ (1, 'RN-016 packaged', '184', 1, 'POE', '42', 'RN', 'C', '016', '', 'A2-AJ', 'Rooftop2FS'),
  (2, 'RN-016 air handler coil', '30', 1, 'POE', NULL, 'RN', 'C', '016', '', 'A2-P', 'Rooftop2FS'),
  (3, 'CF-002 with 25 ft line set', '210', 1.1, 'POE', '42', 'CF', '', '002', '', '', 'CondensingUnitFS');
 INSERT INTO "A2LSafetyRequirements" ("Id", "Title", "SafetyFactor", "DefaultStartCharge_oz", "Increment_oz", "CeilingHeights_ft", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES

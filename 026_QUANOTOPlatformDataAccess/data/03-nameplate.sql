@@ -8,7 +8,7 @@ INSERT INTO "Motor" ("Id", "Name", "HP", "kW", "Voltage_VAC", "Phase", "Frequenc
 
 -- Power point of each component type: 1 (main) or 2 (second point, here the electric heat).
 INSERT INTO "DualPointPowerPoints" ("Id", "Description", "Compressor", "CondenserFanMotor", "CondenserPumpMotor", "SupplyFanMotor", "ExhaustFanMotor", "ReturnFanMotor", "CombustionFanMotor", "ElectricHeat", "ElectricHeatWithCompressors", "ElectricPreheat", "Control", "SumpHeater", "VestibuleHeater", "HeatWheelMotor", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
- (1, 'RN single point', 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 'RN', '', '', 'A2-A', 'Rooftop2FS');
+ (1, 'RN single point', 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 'RN', '', '', 'A2-AJ', 'Rooftop2FS');
 
 -- ElectricalAccessoryType: 0 ControlCircuit, 1 SumpHeater, 2 VestibuleHeater, 3 ControlPanel.
 INSERT INTO "ElectricalAccessory" ("Id", "Type", "Description", "Motor", "Quantity", "InputWatts", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
@@ -30,7 +30,7 @@ INSERT INTO "UnitClearance" ("Id", "Front_in", "Back_in", "Left_in", "Right_in",
 -- 400 cfm a ton, all return air, and external static pressure), for the rooftop unit and the split air handler;
 -- the air handler's saturated suction temperature (45 F, a DX coil's design point) that its cooling condition states.
 INSERT INTO "ModelDefaultInput" ("Id", "MixedAirCFM", "ReturnAirCFM", "OutsideAirCFM", "SupplyStaticPressureExternal", "SuctionTemperature", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
- (1, 6000, 6000, 0, 1.0, NULL, 'RN', 'C', '016', 'A2-A', 'Rooftop2FS'),
+ (1, 6000, 6000, 0, 1.0, NULL, 'RN', 'C', '016', 'A2-AJ', 'Rooftop2FS'),
  (2, 6000, 6000, 0, 1.0, 45, 'RN', 'C', '016', 'A2-P', 'Rooftop2FS');
 
 -- Electrical disconnect sized from the nameplate MOP (smallest size at or above it), written back as

@@ -19,13 +19,13 @@ INSERT INTO "Certificate" ("Id", "Description", "StorageLocation", "FileName", "
  (2, 'RN-016 live load rating', 'Certificates', 'RN-C-016-liveload.pdf', 1, 'RN', 'C', '016', '', 'Rooftop2FS');
 
 INSERT INTO "UnitDimension" ("Id", "Height_in", "Length_in", "Width_in", "CgOffsetLength_in", "AirTunnelLength_in", "OAElectricPreheatLength_in", "OAElectricPreheatWidth_in", "CondenserSectionPosition_in", "CondenserSectionLength_in", "CondenserSectionWidth_in", "ExhaustFanSectionLength_in", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
- (1, 56, 180, 84, 0, 150, 0, 0, NULL, NULL, NULL, NULL, 'RN', 'C', '016', 'A2-A', 'Rooftop2FS'),
+ (1, 56, 180, 84, 0, 150, 0, 0, NULL, NULL, NULL, NULL, 'RN', 'C', '016', 'A2-AJ', 'Rooftop2FS'),
  (2, 56, 120, 84, 0, 120, 0, 0, NULL, NULL, NULL, NULL, 'RN', 'C', '016', 'A2-P', 'Rooftop2FS');
 
 -- Weights: cabinet and coil with their centres of gravity, and the compressor looked up from its
 -- record (WeightLookup 3 = Compressor).
 INSERT INTO "Weight" ("Id", "Description", "Weight", "WeightLookup", "CGX_in", "CGY_in", "CGZ_in", "BlockType", "OperatingOnly", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
- (1, 'Cabinet', '1200', NULL, '90', '42', '28', '', 0, 'RN', 'C', '016', 'A2-A', 'Rooftop2FS'),
+ (1, 'Cabinet', '1200', NULL, '90', '42', '28', '', 0, 'RN', 'C', '016', 'A2-AJ', 'Rooftop2FS'),
  (2, 'Evaporator coil', '300', NULL, '40', '42', '28', '', 0, 'RN', 'C', '016', '', 'Rooftop2FS'),
  (3, 'Condensate', '20', NULL, '40', '42', '4', '', 1, 'RN', 'C', '016', '', 'Rooftop2FS'),
  (4, 'Cabinet', '700', NULL, '60', '42', '28', '', 0, 'RN', 'C', '016', 'A2-P', 'Rooftop2FS');

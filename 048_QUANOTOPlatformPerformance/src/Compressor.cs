@@ -848,15 +848,16 @@ namespace QUANOTO.Platform.Performance
         internal void UpdateSystemModulation(ModelDx system, UnitOperationMode mode)
         {
             double? initialModulation = null;
-            // Cooling takes the system's cooling speed. Heating and reverse-cycle defrost take the
-            // heating speed. The listed modes without a speed leave the current modulation
-            // untouched, and any other mode throws.
+            // Cooling takes the system's cooling speed. Heating, the heat pump table and
+            // reverse-cycle defrost take the heating speed. The listed modes without a speed
+            // leave the current modulation untouched, and any other mode throws.
             switch (mode)
             {
                 case UnitOperationMode.Cooling:
                     initialModulation = system.ModulationValueCooling;
                     break;
                 case UnitOperationMode.Heating:
+                case UnitOperationMode.HeatPumpTable:
                 case UnitOperationMode.DefrostReverseCycle:
                     initialModulation = system.ModulationValueHeating;
                     break;
@@ -893,6 +894,7 @@ namespace QUANOTO.Platform.Performance
                     initialModulation = system.ModulationValueCooling;
                     break;
                 case UnitOperationMode.Heating:
+                case UnitOperationMode.HeatPumpTable:
                 case UnitOperationMode.DefrostReverseCycle:
                     initialModulation = system.ModulationValueHeating;
                     break;

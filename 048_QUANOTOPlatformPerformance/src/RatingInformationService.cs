@@ -100,6 +100,7 @@ namespace QUANOTO.Platform.Performance
             switch (mode.OperatingMode)
             {
                 case Domain.Enum.UnitOperationMode.Heating:
+                case Domain.Enum.UnitOperationMode.HeatPumpTable:
                 case Domain.Enum.UnitOperationMode.UnitHeatingMode1:
                 case Domain.Enum.UnitOperationMode.UnitHeatingMode2:
                     isReversingValveForDefrost = true;

@@ -91,7 +91,8 @@ public static class Server
                 .Where(r => string.Equals(r?["EmailAddress"]?.ToString(), email, StringComparison.OrdinalIgnoreCase)).Select(r => r!.DeepClone()).ToArray())));
 
         // Forecast jobs as the messaging worker posts them (api/snapshotjobs, api/workingjobs), read
-        // back whole or by job id; the trailing {prev} (previous month's forecasting) is ignored.
+        // back whole, by job id or by forecaster; the trailing {prev} (previous month's
+        // forecasting) is ignored.
         IResult Forecast(string kind, string? id)
         {
             var list = posted.GetOrAdd(kind, _ => new JsonArray());
@@ -101,6 +102,19 @@ public static class Server
         }
         app.MapGet("/api/snapshotjobs/{prev:bool}", (bool prev) => Forecast("snapshotjobs", null));
         app.MapGet("/api/snapshotjobs/JobUniqueId/{id}/{prev:bool}", (string id, bool prev) => Forecast("snapshotjobs", id));
+        app.MapGet("/api/snapshotjobs/ForecasterEmail/{email}/{prev:bool}", (string email, bool prev) =>
+            Results.Json(new JsonArray(ForecasterJobs(email).Select(j => j.DeepClone()).ToArray())));
+        // The highest approval level that all of the forecaster's jobs carry (0: none yet).
+        app.MapGet("/api/snapshotjobs/CurrentApprovalLevel/{email}/{offices}/{regions}/{level:int}", (string email, string offices, string regions, int level) =>
+        {
+            var scope = ForecasterJobs(email).ToList();
+            var approved = 0;
+            while (approved < 4 && scope.Count > 0 && scope.All(j => (j["Approval" + (approved + 1)]?.GetValue<int?>() ?? 0) > 0))
+                approved++;
+            return Results.Json(approved);
+        });
+        IEnumerable<JsonNode> ForecasterJobs(string email) => posted.GetOrAdd("snapshotjobs", _ => new JsonArray())
+            .Where(j => string.Equals(j?["ForecasterEmail"]?.ToString(), email, StringComparison.OrdinalIgnoreCase)).Select(j => j!);
         app.MapGet("/api/workingjobs", () => Forecast("workingjobs", null));
         app.MapGet("/api/workingjobs/JobUniqueId/{id}", (string id) => Forecast("workingjobs", id));
 

@@ -127,7 +127,7 @@ namespace QUANOTO.Platform.Domain.Enum
         ModulatingHeatReclaim = HeatReclaim,
         Economizing = CoolingEconomizer,
         ReverseCycleCooling = HeatPumpCooling,
-        ReverseCycleHeating = HeatPumpHeating,
+        ReverseCycleHeating = Heating,
         HeatPump = HeatPumpHeating,
         AshpMode = HeatPumpHeating,
         AuxHeatingMode = AuxiliaryHeat,

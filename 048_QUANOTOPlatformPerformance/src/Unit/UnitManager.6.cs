@@ -62,11 +62,11 @@ public sealed partial class UnitManager
 
 		if (IsAshp)
 		{
-			RemoveMode(Oc, UnitOperationMode.HotGasReheat);
-			// Hot gas reheat is cloned from the heating conditions, replacing any entry that came
-			// from the file.
+			RemoveMode(Oc, UnitOperationMode.HeatPumpTable);
+			// The heat pump table condition is cloned from the heating conditions, replacing any
+			// entry that came from the file.
 			OperatingCondition oc = Oc.First(c => c.IsHeating).Clone();
-			oc.OperatingMode = UnitOperationMode.HotGasReheat;
+			oc.OperatingMode = UnitOperationMode.HeatPumpTable;
 			Oc.Add(oc);
 		}
 

@@ -36,8 +36,8 @@ public class PerformanceServicesTests
         Assert.Null(web.Exception);
         Assert.Equal(123, Assert.Single(web.Calculations!).Nameplate.MinimumCircuitAmpacity);
         Assert.IsType<ArgumentNullException>(NameplateService.GetNameplatesForWeb(fs, (NameplateDataResult)null!).Exception);
-        // The heat-pump rooftop (A2 = J) has no power-point row: the data error comes back in the result.
-        Assert.NotNull(new PerformanceDataService(Fs(Rooftop.Replace("-FAA05-", "-FJA05-")), new PerformanceDAO()).GetNameplateData().Exception);
+        // A rooftop variant the database holds no power-point row for (A2 = B): the data error comes back in the result.
+        Assert.NotNull(new PerformanceDataService(Fs(Rooftop.Replace("-FAA05-", "-FBA05-")), new PerformanceDAO()).GetNameplateData().Exception);
     }
 
     [Fact]

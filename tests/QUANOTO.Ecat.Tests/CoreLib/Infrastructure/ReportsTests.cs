@@ -20,10 +20,10 @@ namespace QUANOTO.Ecat.Tests.CoreLib.Infrastructure;
 [Collection("CoreLibProcessState")]
 public class ReportsTests
 {
-    private const string Rooftop = "RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";
+    internal const string Rooftop = "RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";
 
     /// <summary>A saved order holding one rooftop line.</summary>
-    private static OrderHeader RooftopOrder(OrdersHarness h, string name, string tag)
+    internal static OrderHeader RooftopOrder(OrdersHarness h, string name, string tag)
     {
         var order = (OrderHeader)h.Repo.CreateNewOrderHeader().Result;
         order.JobName = name;

@@ -25,7 +25,7 @@ public class OrderInfoTests
         public INavigableViewModel NavigateTo(string key, object parameter = null!) => null!;
     }
 
-    static OrderInfoViewModel Open(OrderHeader order, Back back)
+    internal static OrderInfoViewModel Open(OrderHeader order, INavigationService back)
     {
         // The screen as the view opens it: its lists load once the view has loaded.
         var info = new OrderInfoViewModel { NavigationService = back };
@@ -41,7 +41,7 @@ public class OrderInfoTests
         return info;
     }
 
-    sealed class UiThread : SynchronizationContext
+    internal sealed class UiThread : SynchronizationContext
     {
         public readonly System.Collections.Concurrent.BlockingCollection<Action> Posted = [];
         public override void Post(SendOrPostCallback d, object? state) => Posted.Add(() => d(state));

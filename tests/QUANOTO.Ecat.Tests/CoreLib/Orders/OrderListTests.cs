@@ -1,15 +1,155 @@
+using System.Windows;
+using CommunityToolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Messaging;
 using Newtonsoft.Json.Linq;
+using QUANOTO.DataAccess.Models.Domain;
+using QUANOTO.DataAccess.Repository.Models.Domain;
+using QUANOTO.Ecat.CoreLib;
+using QUANOTO.Ecat.CoreLib.Configuration;
+using QUANOTO.Ecat.CoreLib.Interfaces;
+using QUANOTO.Ecat.CoreLib.Messages;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
+using QUANOTO.Ecat.CoreLib.ViewModels.Orders;
+using QUANOTO.Ecat.Tests.CoreLib.Infrastructure;
 using Xunit;
 
 namespace QUANOTO.Ecat.Tests.CoreLib.Orders;
 
-// The order list's own commands, Save of the status dialog and the importer's progress log run
-// through WPF (SortDescription, Application.Current); they are followed through the code. These
-// tests drive the dialog models the list opens as far as they run without WPF.
+// The order list and the dialogs it opens, as the main window drives them; WPF's dispatcher is the
+// test-time stand-in (stubs/WindowsBase), which runs the work on the calling thread.
 [Collection("CoreLibProcessState")]
 public class OrderListTests
 {
+    /// <summary>The main window's navigation: the screen asked for and what it was handed.</summary>
+    internal sealed class Nav : INavigationService
+    {
+        public object? Parameter;
+        public bool CanClose() => true;
+        public bool CanGoBack() => true;
+        public INavigableViewModel CurrentViewModel => null!;
+        public INavigationController NavigationController { get; set; } = null!;
+        public void Configure(string key, Type viewModelType) { }
+        public INavigableViewModel NavigateBack(object parameter = null!, bool canDispose = false) => null!;
+        public INavigableViewModel NavigateTo(INavigableViewModel viewModel, object parameter = null!) => viewModel;
+        public INavigableViewModel NavigateTo(string key, object parameter = null!) { Parameter = parameter; return null!; }
+    }
+
+    /// <summary>The order list as the main window opens it, with the orders database's orders loaded.</summary>
+    internal static OrderListViewModel OpenList(Nav nav)
+    {
+        _ = Application.Current ?? new Application();
+        var list = new OrderListViewModel { NavigationService = nav };
+        list.LoadOrders();
+        return list;
+    }
+
+    [Fact]
+    public async Task The_list_creates_copies_changes_status_archives_deletes_and_imports_orders()
+    {
+        using var h = new OrdersHarness();
+        // An order with one of the catalogue's accessories.
+        h.NewOrder("Clinic", partNo: "CO2-WALL");
+        var nav = new Nav();
+        using var list = OpenList(nav);
+        Assert.Equal("Clinic", list.SelectedOrder!.JobName);
+
+        // Add Order opens the order info screen on a new header; its save lists the new order.
+        list.AddOrderCmd.Execute(null);
+        StaticData.OrderInfoHeaders = [];
+        StaticData.RepContactRecords = [new() { Name = "Bob Rep", RepFirmRecord = new() { AccountNumber = "101", Name = "Rep One" } }];
+        var info = OrderInfoTests.Open((OrderHeader)nav.Parameter!, nav);
+        info.SelectedOrder.JobName = "Museum";
+        info.SelectedRep1 = 101;
+        info.SaveAndNavigateBack();
+        Assert.Equal("Museum", list.SelectedOrder!.JobName);
+        long museum = list.SelectedOrder.Id;
+
+        list.CopyOrderCmd.Execute(null);
+        var copy = h.Reload(list.SelectedOrderRow!.Id);
+        Assert.NotEqual(museum, copy.Id);
+        Assert.Equal("Museum-Copy", copy.JobName);
+
+        // Change Status: the user picks Quote in the dialog and saves.
+        h.Ui.Act = vm =>
+        {
+            var status = (ChangeOrderStatusViewModel)vm;
+            status.SetStatus("Quote");
+            (status.OrderDate, status.ShipToZipcode) = (DateTime.Today.AddDays(30), "74107");
+            status.Save();
+        };
+        list.ChangeOrdStatusCmd.Execute(null);
+        h.Ui.Act = null;
+        Assert.Equal("Quote", h.Reload(copy.Id).Status);
+
+        await ((IAsyncRelayCommand)list.ArchiveOrderCmd).ExecuteAsync(null);
+        Assert.Equal("Archive", h.Reload(copy.Id).Status);
+        Assert.DoesNotContain(list.Orders, o => o.Id == copy.Id);
+
+        // Delete asks twice; the order leaves the database and the list.
+        list.SelectedOrderRow = list.Orders.Single(o => o.Id == museum);
+        await ((IAsyncRelayCommand)list.DeleteOrderCmd).ExecuteAsync(null);
+        Assert.Null(h.Reload(museum));
+        Assert.DoesNotContain(list.AllOrders, o => o.Id == museum);
+
+        // Export the remaining order and import the file back: a new order with its line.
+        var clinic = list.SelectedOrder!;
+        string file = Path.Combine(h.Dir, "Clinic.aefx");
+        h.Ui.Act = vm => { var export = (ExportOrderViewModel)vm; export.FileName = file; export.ExportOrder(); };
+        list.ExportOrderCmd.Execute(null);
+        // The user picks the file in the import folder the settings remember.
+        AppSettings.GetInstance().AEFLocation = h.Dir;
+        ImportDataItem? item = null;
+        h.Ui.Act = vm =>
+        {
+            if (vm is not ImportOrderViewModel import)
+                return;
+            import.ImportData.Add(item = new ImportDataItem(-1, "Pending", file, ""));
+            // The import runs on a worker, which hands its completion back to the UI thread: there
+            // the imported order is listed and opened.
+            var ui = new OrderInfoTests.UiThread();
+            SynchronizationContext.SetSynchronizationContext(ui);
+            import.StartImport();
+            SynchronizationContext.SetSynchronizationContext(null);
+            Assert.True(ui.Posted.TryTake(out var completed, 10000));
+            completed();
+        };
+        list.ImportOrderCmd.Execute(null);
+        Assert.Equal("Success", item!.Status);
+        var imported = h.Reload(list.AllOrders[0].Id);
+        Assert.NotEqual(clinic.Id, imported.Id);
+        Assert.Equal(("Clinic", "RTU-1"), (imported.JobName, imported.JobScenarios[0].OrderDetails.Single().Tag));
+    }
+
+    // Update Lead Time: each unit's lead time from the catalogue's definitions (the longest base
+    // plus the largest adder), the scenario's from its units; the list shows it on the order.
+    [Fact]
+    public void Update_lead_time_stores_the_units_and_the_scenarios_lead_time_the_list_shows()
+    {
+        using var h = new OrdersHarness();
+        var order = ReportsTests.RooftopOrder(h, "School", "RTU-2");
+        // The definitions the main window reads from the cache database at start-up.
+        StaticData.LeadTimes = [new() { FsType = "Rooftop2FS", Gen = "RN", BaseLeadTime = 8 }, new() { FsType = "Rooftop2FS", Gen = "RN", BaseLeadTime = 12, Condition = "VOLTAGE-4" },
+            new() { FsType = "Rooftop2FS", Gen = "RN", AdditionalLeadTime = 2 }, new() { FsType = "Rooftop2FS", Gen = "RN", AdditionalLeadTime = 3 }];
+        using var list = OpenList(new Nav());
+        Assert.Equal("-", list.ScenarioLeadTime);
+
+        // The progress dialog runs the update and closes when it is done.
+        h.Ui.Act = vm =>
+        {
+            using var done = new ManualResetEventSlim();
+            WeakReferenceMessenger.Default.Register<ManualResetEventSlim, DialogCloseMessage>(done, (r, m) => r.Set());
+            ((ProcessUpdatesViewModel)vm).ProcessUpdates();
+            Assert.True(done.Wait(10000));
+            WeakReferenceMessenger.Default.UnregisterAll(done);
+        };
+        list.UpdateLeadTimeCmd.Execute(null);
+
+        Assert.Equal(11, h.Repo.GetJobScenarioLeadTimeForScenario(order.JobScenarios[0].Id).Data<JobScenarioLeadTime>().LeadTime);
+        using var reopened = OpenList(new Nav());
+        Assert.Equal(("11", "11"), (reopened.ScenarioLeadTime, reopened.Orders.Single().LeadTime));
+        StaticData.LeadTimes = [];
+    }
+
     [Fact]
     public void Export_writes_the_order_encrypted_to_an_aefx_file_the_importer_reads()
     {

@@ -50,7 +50,7 @@ public sealed class OrdersHarness : IDisposable
     }
 
     /// <summary>A saved order with one line in its primary scenario.</summary>
-    public OrderHeader NewOrder(string name, string lineType = "Accessory")
+    public OrderHeader NewOrder(string name, string lineType = "Accessory", string? partNo = null)
     {
         var oh = (OrderHeader)Repo.CreateNewOrderHeader().Result;
         oh.JobName = name;
@@ -58,7 +58,7 @@ public sealed class OrdersHarness : IDisposable
         oh.VersionCheck = DataService.EcatRepo.GetDbVersionInfo().PriceVersionNbr;
         Repo.AddOrderHeader(oh);
         var js = oh.JobScenarios[0];
-        Repo.AddOrderDetail(new(new OrderDetail(js.Id) { JobScenario = js, JobID = js.JobId, Tag = "RTU-1", OrdQty = 1, ListPrice = 1000m, ListTotal = 1000m, Unit_Type = lineType, PriorityIndex = 1 }));
+        Repo.AddOrderDetail(new(new OrderDetail(js.Id) { JobScenario = js, JobID = js.JobId, Tag = "RTU-1", OrdQty = 1, ListPrice = 1000m, ListTotal = 1000m, Unit_Type = lineType, PartNo = partNo, PriorityIndex = 1 }));
         return Reload(oh.Id);
     }
 
@@ -82,7 +82,9 @@ public sealed class OrdersHarness : IDisposable
         public MessageBoxResult ShowWarningMessage(string title, string message) => Say(message);
         public MessageBoxResult ShowInfoMessage(string title, string message) => Say(message);
         public object? Dialog;
-        DialogResult Open(object vm) { Dialog = vm; return DialogResult.OK; }
+        /// <summary>What the user does in a dialog before closing it.</summary>
+        public Action<object>? Act;
+        DialogResult Open(object vm) { Dialog = vm; Act?.Invoke(vm); return DialogResult.OK; }
         public QUANOTO.Domain.Types.Result ShowRalritoPrintDialog(object viewModel) => new();
         public DialogResult ShowChangeOrderStatusDialog(object viewModel) => Open(viewModel);
         public DialogResult ShowChangeOrderStatusFourteenDaysDialog(object viewModel) => Open(viewModel);
@@ -93,11 +95,11 @@ public sealed class OrdersHarness : IDisposable
         public DialogResult ShowEditMultiplierDialog(object viewModel) => Open(viewModel);
         public QUANOTO.Domain.Types.Result ShowEditUnitTagsDialog(object data) => new();
         public DialogResult ShowFanChartDialog(object viewModel) => Open(viewModel);
-        public QUANOTO.Domain.Types.Result ShowImportOrderDialog(object viewModel) { Dialog = viewModel; return new(); }
+        public QUANOTO.Domain.Types.Result ShowImportOrderDialog(object viewModel) { Open(viewModel); return new(); }
         public DialogResult ShowPreviewDialog(object viewModel) => Open(viewModel);
         public DialogResult ShowSpecDocDialog(object data) => Open(data);
         public DialogResult ShowPrintDialog(object viewModel) => Open(viewModel);
-        public QUANOTO.Domain.Types.Result ShowProcessUpdatesDialog(object viewModel) => new();
+        public QUANOTO.Domain.Types.Result ShowProcessUpdatesDialog(object viewModel) { Open(viewModel); return new(); }
         public QUANOTO.Domain.Types.Result ShowRepriceDialog(object viewModel) => new();
         public QUANOTO.Domain.Types.Result ShowSelectUnitDialog(object viewModel) => new();
         public DialogResult ShowMoveDtlRowDialog(object viewModel) => Open(viewModel);

@@ -1,0 +1,44 @@
+using QUANOTO.FeatureStrings;
+using QUANOTO.Platform.Domain;
+using QUANOTO.Platform.Domain.Objects;
+using QUANOTO.Platform.Performance.Unit;
+using Xunit;
+using static QUANOTO.Tests.PerformanceDb.PerformanceDbTests;
+
+namespace QUANOTO.Tests.PerformanceEngine
+{
+    /// <summary>Issue 14 job 10: the air-source heat-pump rooftop (A2 = J, no electric heat) heats through its refrigerant circuit.</summary>
+    public class HeatPumpTests
+    {
+        static (double Capacity, double Cop, AirStreamOutput Entering, AirStreamOutput Leaving) Heating(double outsideDb, double outsideWb)
+        {
+            var fs = FeatureString.CreateInstance(Rooftop.Replace("-FAA05-A0000:", "-FJA05-00000:"));
+            var config = new PerformanceConfiguration();
+            var oc = UnitManager.GetDefaultOperatingConditions(fs, config);
+            var heating = oc.Single(c => c.IsHeating);
+            (heating.OutsideAirStreamPoint.DryBulb, heating.OutsideAirStreamPoint.WetBulb) = (outsideDb, outsideWb);
+            var um = new UnitManager(fs, oc, config);
+            um.RunPerformance();
+            Assert.False(um.HasPerformanceFailed);
+            var mode = um.GetUnitOutput().ModeHeating;
+            var dx = Assert.Single(mode.ModuleOutputList.OfType<ModuleRefrigerationPackageOutput>()).RefrigerationPackage;
+            return (dx.CapacityTotalIndoorCoil_btuHOUR, mode.EnergyEfficiency.COP, dx.AirStreamEnteringIndoorHeatExchanger, dx.AirStreamLeavingIndoorHeatExchanger);
+        }
+
+        [Fact]
+        public void HeatingMode_HeatPumpRooftop_CapacityAndCopFallWithOutdoorTemperature()
+        {
+            // AHRI 340/360 heating points: 47 F DB / 43 F WB and 17 F DB / 15 F WB outdoors, 70 F indoors.
+            var high = Heating(47, 43);
+            var low = Heating(17, 15);
+            Assert.Equal(70, high.Entering.DryBulb, 0.5);
+            Assert.InRange(high.Capacity, 100_000, 250_000);
+            // Sensible heat = 1.08 x scfm x temperature rise (6000 scfm, standard air), within 3 %.
+            Assert.Equal(1.0, high.Capacity / (1.08 * 6000 * (high.Leaving.DryBulb - high.Entering.DryBulb)), 0.03);
+            Assert.InRange(low.Capacity, 0.3 * high.Capacity, 0.9 * high.Capacity);
+            Assert.True(low.Leaving.DryBulb < high.Leaving.DryBulb);
+            Assert.InRange(high.Cop, 2, 6);
+            Assert.True(low.Cop < high.Cop);
+        }
+    }
+}
