@@ -139,9 +139,9 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
         {
 
             _operatingMode = value;
-            // Both heating modes count as heating, but only plain Heating is treated as the
-            // heat-pump table mode.
-            IsHeating = value == Enum.UnitOperationMode.Heating2Stage8020 || value == Enum.UnitOperationMode.Heating;
+            // Both heating modes count as heating, and so does the heat-pump table (heating at
+            // each table point); only plain Heating is treated as the heat-pump table mode.
+            IsHeating = value == Enum.UnitOperationMode.Heating2Stage8020 || value == Enum.UnitOperationMode.Heating || value == Enum.UnitOperationMode.HeatPumpTable;
             IsHeatPumpTable = value == Enum.UnitOperationMode.Heating;
         }
     }

@@ -587,11 +587,11 @@ internal sealed class DxService
         }
 
         var activeModesOfOperation = Mode.Cooling;
-        // Air-cooled heat pumps also run reverse-cycle cooling and heating. The water-cooled
-        // package below adds only reverse-cycle cooling.
+        // Air-cooled heat pumps also run reverse-cycle cooling and heating, and heating at each
+        // heat-pump table point. The water-cooled package below adds only reverse-cycle cooling.
         if (Fs1.UnitOptions.Has_HeatPump)
         {
-            activeModesOfOperation |= Mode.ReverseCycleCooling | Mode.ReverseCycleHeating;
+            activeModesOfOperation |= Mode.ReverseCycleCooling | Mode.ReverseCycleHeating | Mode.HeatPumpTable;
         }
         package.ActiveModesOfOperation = activeModesOfOperation;
 

@@ -119,6 +119,7 @@ namespace QUANOTO.Platform.Performance
                     break;
                 case UnitOperationMode.BackSeat:
                 case UnitOperationMode.EconomizedHeat:
+                case UnitOperationMode.HeatPumpTable:
                     InitialGuessSCT_F = MixedAir.DryBulb_F + 37.5;
                     InitialGuessSET_F = OutsideAir.DryBulb_F - 7.5;
 

@@ -129,14 +129,15 @@ namespace QUANOTO.Platform.Performance
                     case UnitOperationMode.HeatingMode1:
                     case UnitOperationMode.HeatingMode2:
                     case UnitOperationMode.HeatingMode3:
+                    case UnitOperationMode.HeatPumpTable:
                         coil.Geometry.HeatingCondenserCoilResistance = this.HeatingCondenserCoilResistance;
                         coil.Geometry.HeatingEvaporatorCoilResistance = this.HeatingEvaporatorCoilResistance;
                         coil.Geometry.UseHeatPumpDerate = this.UseHeatPumpDerate;
                         coil.IsHeatingMode = true;
                         break;
-                    // Only CoolingMode3 and the heating modes pass on coil resistances and the
-                    // derate flag. Other cooling modes keep whatever values the coil already
-                    // holds.
+                    // Only CoolingMode3 and the heating modes (the heat-pump table too) pass on
+                    // coil resistances and the derate flag. Other cooling modes keep whatever
+                    // values the coil already holds.
                     case UnitOperationMode.CoolingMode3:
                         coil.Geometry.CoolingCondenserCoilResistance = this.CoolingCondenserCoilResistance;
                         coil.Geometry.CoolingEvaporatorCoilResistance = this.CoolingEvaporatorCoilResistance;

@@ -186,12 +186,14 @@ internal class ModuleDxPackageAc : ModuleDxPackage, IModuleRefrigerationPackage
         switch (oc.OperatingMode)
         {
             case UnitOperationMode.Cooling:
-                // Line losses are 1.5 F in cooling and 2.5 F in heating. Split systems take
-                // suction loss from the operating condition. Other modes keep the previous values.
+                // Line losses are 1.5 F in cooling and 2.5 F in heating and at heat-pump table
+                // points. Split systems take suction loss from the operating condition. Other
+                // modes keep the previous values.
                 Package.DischargeLineLoss_dF = 1.5;
                 Package.SuctionLineLoss_dF = Package.IsSplit ? oc.SuctionLineLossSplitSystem : 1.5;
                 break;
             case UnitOperationMode.Heating:
+            case UnitOperationMode.HeatPumpTable:
             case UnitOperationMode.RheatHeating:
                 Package.DischargeLineLoss_dF = 2.5;
                 Package.SuctionLineLoss_dF = Package.IsSplit ? oc.SuctionLineLossSplitSystem : 2.5;

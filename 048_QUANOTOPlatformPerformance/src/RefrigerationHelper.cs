@@ -65,6 +65,7 @@ namespace QUANOTO.Platform.Performance {
 						condensingTemperature = outdoorHeatExchangerEnteringFluid.Temperature + 20;
 						break;
 				    }
+				case UnitOperationMode.HeatPumpTable:
 				case UnitOperationMode.Heating: {
 						// Heating condenses at entering indoor dry bulb plus 20 °F, with a floor
 						// of 80 °F.
@@ -99,9 +100,10 @@ namespace QUANOTO.Platform.Performance {
 						break;
 				    }
 				case UnitOperationMode.Heating:
+				case UnitOperationMode.HeatPumpTable:
                 case UnitOperationMode.HeatReclaim: {
-						// Heating and heat reclaim start SCT at 30 °F above indoor air and SET at
-						// 15 °F below outdoor air.
+						// Heating (also run at each heat-pump table point) and heat reclaim start
+						// SCT at 30 °F above indoor air and SET at 15 °F below outdoor air.
 						condensingTemperature = indoorHeatExchangerEnteringAir.DryBulb_F + 30;
 						evaporatingTemperature = outdoorHeatExchangerEnteringAir.DryBulb_F - 15;
 						break;
@@ -314,6 +316,7 @@ namespace QUANOTO.Platform.Performance {
 						isNeedReballance = CheckHeadPressure(condenserBanks, outdoorHeatExchangers, outdoorHeatExhangerEnteringAir, iterationOutput, saturatedCondensingTemperatureSetpoint, loopCounter);
 						break;
 					case UnitOperationMode.Heating:
+					case UnitOperationMode.HeatPumpTable:
 					case UnitOperationMode.HeatReclaim:
 						iterationOutput.RefrigerationBalancingOutput = BalanceRefrigerationSystems(balanceEngineType, operatingMode, indoorHeatExchangers, outdoorHeatExchangers, compressors, balancePoints);
 						break;
@@ -357,6 +360,7 @@ namespace QUANOTO.Platform.Performance {
 						break;
 
 					case UnitOperationMode.Heating:
+					case UnitOperationMode.HeatPumpTable:
 					case UnitOperationMode.HeatReclaim:
 						balanceIterationOutput = BalanceRefrigerationCondenserOnly(balanceEngineType, operatingMode, outdoorHeatExchangers, compressors, balancePoints);
 						break;
@@ -397,6 +401,7 @@ namespace QUANOTO.Platform.Performance {
 						break;
 
 					case UnitOperationMode.Heating:
+					case UnitOperationMode.HeatPumpTable:
 					case UnitOperationMode.HeatReclaim:
 						balanceIterationOutput = BalanceRefrigerationSystems(balanceEngineType, operatingMode, indoorHeatExchangers, outdoorHeatExchangers, compressors, balancePoints);
 						break;
@@ -432,6 +437,7 @@ namespace QUANOTO.Platform.Performance {
 						break;
 
 					case UnitOperationMode.Heating:
+					case UnitOperationMode.HeatPumpTable:
 					case UnitOperationMode.HeatReclaim:
 						balanceIterationOutput = BalanceRefrigerationCondenserOnly(balanceEngineType, operatingMode, outdoorHeatExchangers, compressors, balancePoints);
 						break;
@@ -1012,6 +1018,7 @@ namespace QUANOTO.Platform.Performance {
 
 							break;
 						case UnitOperationMode.Heating:
+						case UnitOperationMode.HeatPumpTable:
 						case UnitOperationMode.HeatReclaim:
 							// In heating, SET moves by the fraction divided by 0.15, about half as
 							// fast as in cooling. A 15% mismatch gives 1 °F.
@@ -1073,6 +1080,7 @@ namespace QUANOTO.Platform.Performance {
 							point.SCT_F += point.CondenserConvergenceFraction / 0.07;
 							break;
 						case UnitOperationMode.Heating:
+						case UnitOperationMode.HeatPumpTable:
 						case UnitOperationMode.HeatReclaim:
 							point.SCT_F += point.CondenserConvergenceFraction / 0.07;
 							break;

@@ -10,9 +10,11 @@ namespace QUANOTO.Tests.PerformanceEngine
     /// <summary>Issue 14 job 10: the air-source heat-pump rooftop (A2 = J, no electric heat) heats through its refrigerant circuit.</summary>
     public class HeatPumpTests
     {
+        static readonly string HeatPump = Rooftop.Replace("-FAA05-A0000:", "-FJA05-00000:");
+
         static (double Capacity, double Cop, AirStreamOutput Entering, AirStreamOutput Leaving) Heating(double outsideDb, double outsideWb)
         {
-            var fs = FeatureString.CreateInstance(Rooftop.Replace("-FAA05-A0000:", "-FJA05-00000:"));
+            var fs = FeatureString.CreateInstance(HeatPump);
             var config = new PerformanceConfiguration();
             var oc = UnitManager.GetDefaultOperatingConditions(fs, config);
             var heating = oc.Single(c => c.IsHeating);
@@ -39,6 +41,28 @@ namespace QUANOTO.Tests.PerformanceEngine
             Assert.True(low.Leaving.DryBulb < high.Leaving.DryBulb);
             Assert.InRange(high.Cop, 2, 6);
             Assert.True(low.Cop < high.Cop);
+        }
+
+        [Fact]
+        public void HeatPumpTable_RowsAreHeatingModeAtEachOutdoorPoint_CapacityFallsWithOutdoorTemperature()
+        {
+            var fs = FeatureString.CreateInstance(HeatPump);
+            var config = new PerformanceConfiguration();
+            var um = new UnitManager(fs, UnitManager.GetDefaultOperatingConditions(fs, config), config);
+            um.RunPerformance();
+            var table = um.GetUnitOutputWithSummaryValues().HeatPumpTable;
+            Assert.Equal(15, table.Count);
+            Assert.All(table, r => Assert.False(r.Failed));
+            // Each row is the heating mode run at that outdoor point, defrost and line losses included.
+            foreach (var (db, wb) in new[] { (47.0, 42.6), (17.0, 15.0) })
+            {
+                var row = table.Single(r => r.OutsideAirDryBulb_F == db);
+                var heating = Heating(db, wb);
+                Assert.Equal(1.0, row.HeatPumpTotal_btuHOUR!.Value / heating.Capacity, 0.01);
+                Assert.Equal(heating.Cop, row.CoefficientOfPerformance!.Value, 0.05);
+            }
+            // Rows run from 62 F down to 0 F outdoors; capacity falls at every step.
+            Assert.All(table.Zip(table.Skip(1)), p => Assert.True(p.Second.OutsideAirDryBulb_F < p.First.OutsideAirDryBulb_F && p.Second.HeatPumpTotal_btuHOUR < p.First.HeatPumpTotal_btuHOUR));
         }
     }
 }
