@@ -496,7 +496,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
 
                 // Each scope fills the list from a different UnitManager collection. All items get
                 // the same fixed price.
-                if (SelectedPumpScope == PumpScopeEnum.RecirculatingPump)
+                if (SelectedPumpScope == PumpScopeEnum.BuildingPump)
                 {
                     foreach (IPumpAssemblyForSelection pump in UnitManager.BuildingPumpAssembliesForSelection)
                     {
