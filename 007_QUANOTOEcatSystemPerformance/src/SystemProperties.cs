@@ -250,6 +250,11 @@ public class SystemProperties
     public double AltStdDen;
     public bool bAirCooled;
     public bool RerunPostFan { get; set; }
+    /// <summary>
+    /// The catalogue the fan and motor selections price from; the caller that runs a selection
+    /// hands it in.
+    /// </summary>
+    public Repo.IEcatRepository EcatRepo;
 
     public SystemProperties()
     {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using QUANOTO.Features.FeatureMasterImplementation.Interfaces;
 
 namespace QUANOTO.FeatureStrings
 {
@@ -115,6 +116,27 @@ namespace QUANOTO.FeatureStrings
         public List<KeyValuePair<string, string>> WaterfallOptions { get; set; } = new List<KeyValuePair<string, string>>();
 
         /// <summary>
+        /// The option's fixed price per unit size code, from the feature master's size columns.
+        /// </summary>
+        public Dictionary<string, decimal> FixedPricesBySize { get; set; } = new Dictionary<string, decimal>();
+
+        /// <summary>
+        /// An option that only names its code, for a category of a unit-option rule.
+        /// </summary>
+        public static FeatureOption CreateFeatureOptionForUseInCondition(string option)
+        {
+            return new FeatureOption { Option = option };
+        }
+
+        /// <summary>
+        /// Whether the feature string of the values meets this option's condition string.
+        /// </summary>
+        public bool MeetsConditions(FeatureStringValues fsv)
+        {
+            return fsv.FsString.MeetsCondition(ConditionString);
+        }
+
+        /// <summary>
         /// Gets current price.
         /// </summary>
         public decimal GetCurrentPrice(FeatureString fs, int qty = 1)
@@ -178,6 +200,14 @@ namespace QUANOTO.FeatureStrings
         public List<UnitOption> AffectedUnitOptions { get; set; } = new List<UnitOption>();
 
         public bool FeatureAffectsUnitLength { get; set; } = false;
+
+        /// <summary>
+        /// A category that only names its code and the options a unit-option rule accepts.
+        /// </summary>
+        public static FeatureStringCategory CreateFeatureCategoryForUseInCondition(string code, List<FeatureOption> options = null)
+        {
+            return new FeatureStringCategory { Code = code, Options = options ?? new List<FeatureOption>() };
+        }
     }
     #endregion
 
@@ -243,6 +273,21 @@ namespace QUANOTO.FeatureStrings
             // Feature categories start at the colon's position and run to the end; the two ranges
             // together cover every category.
             this.FeatureCategories = Categories.GetRange(colonIndex, categories.Count - colonIndex);
+        }
+
+        /// <summary>
+        /// Load a generation's categories from the feature master, each option with its condition
+        /// string when a condition repository is given. Model and feature categories stay empty,
+        /// since the generation alone does not tell where the ":" falls.
+        /// </summary>
+        public FeatureStringInfo(string gen, IFeatureStringRepository fsRepository, IConditionRepository conditionRepository)
+        {
+            this.Categories = fsRepository.GetCategories(gen);
+
+            if (conditionRepository != null)
+                foreach (var category in Categories)
+                    foreach (var option in category.Options)
+                        option.ConditionString = conditionRepository.GetConditionString(gen, category.Code, option.Option);
         }
 
         #endregion Constructors

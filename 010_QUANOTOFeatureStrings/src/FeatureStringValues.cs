@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.Linq;
 using System.Text;
+using QUANOTO.Features.FeatureMasterImplementation.Interfaces;
 
 namespace QUANOTO.FeatureStrings;
 
@@ -417,6 +418,13 @@ public class FeatureStringValues {
 
     return fsv;
   }
+
+  /// <summary>
+  /// Values of a feature string with its generation's categories from the feature master (and
+  /// the options' conditions when a condition repository is given).
+  /// </summary>
+  public static FeatureStringValues GetFeatureStringValuesForFeatureString(string featureString, IFeatureStringRepository repository, IConditionRepository conditions = null) =>
+    CreateFromFeatureStringInfo(new FeatureStringInfo(FeatureString.CreateInstance(featureString).Gen, repository, conditions), featureString);
   #endregion
 
   /// <summary>

@@ -1,5 +1,7 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Ecat.Orders.Data.Objects;
+using QUANOTO.Features.FeatureMasterImplementation.DAL;
+using QUANOTO.Features.FeatureMasterImplementation.Repositories;
 using System.Linq;
 using static QUANOTO.Ecat.Orders.Data.Objects.UnitSpaAvailableResponse;
 

@@ -151,7 +151,7 @@ namespace QUANOTO.Ecat.Orders.Data
         {
             switch (unit.FsType)
             {
-                case FeatureStringType.Chiller:
+                case FeatureStringType.ChillerFeatureString:
                     {
                         try
                         {
@@ -199,7 +199,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     }
 
                     break;
-                case FeatureStringType.WSHP:
+                case FeatureStringType.WSHPFeatureString:
                     try
                     {
                         // Not awaited, so an exception thrown inside the asynchronous work never

@@ -6,6 +6,7 @@ using QUANOTO.Domain.Extension;
 using QUANOTO.Domain.Objects;
 
 using QUANOTO.FeatureStrings;
+using QUANOTO.UnitRatings;
 using QUANOTO.Setting;
 using QUANOTO.Utility.Data;
 using System;
@@ -20,6 +21,7 @@ using Newtonsoft.Json;
 using System.Threading.Tasks;
 using System.Threading;
 using Newtonsoft.Json.Linq;
+using Unit = QUANOTO.Ecat.Domain.Objects.Unit;
 
 namespace QUANOTO.Ecat.Orders.Data
 {
@@ -260,7 +262,7 @@ namespace QUANOTO.Ecat.Orders.Data
         private static void UpdateUnitWithoutPerformance(Unit unit)
         {
             // Only allow Chiller for now.
-            if (unit.FsType == FeatureStringType.Chiller)
+            if (unit.FsType == FeatureStringType.ChillerFeatureString)
             {
                 // The SQL uses named placeholders, but OleDb binds parameters by position. The
                 // parameter array below must therefore list them in the same order as they appear
@@ -404,7 +406,7 @@ namespace QUANOTO.Ecat.Orders.Data
 
             switch (unit.FsType)
             {
-                case FeatureStringType.Chiller: // 002 - CH - Chiller
+                case FeatureStringType.ChillerFeatureString: // 002 - CH - Chiller
 
                     // Skip it if it is already rated.
                     if (unit.UnitRating != null && !unit.RerunUnitRating) return unit;
@@ -534,7 +536,7 @@ namespace QUANOTO.Ecat.Orders.Data
         {
             switch (unit.FsType)
             {
-                case FeatureStringType.Chiller: // 002 - CH - Chiller
+                case FeatureStringType.ChillerFeatureString: // 002 - CH - Chiller
                     return new OperatingConditions
                     {
                         Altitude = unit.Altitude,

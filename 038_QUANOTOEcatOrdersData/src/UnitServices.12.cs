@@ -10,10 +10,12 @@ using QUANOTO.Domain.Dtos;
 using QUANOTO.Domain.Enums;
 using QUANOTO.Domain.Extension;
 using QUANOTO.Ecat.Domain.Enums;
+using FanType = QUANOTO.Ecat.Domain.Enums.FanType;
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.Ecat.Dal.Repositories;
 using QUANOTO.FeatureStrings;
 using QUANOTO.RefrigerantProperties;
+using QUANOTO.UnitRatings;
 using QUANOTO.Utility.Data;
 using QUANOTO.Utility.Objects.Methods;
 using System.Windows.Forms;
@@ -277,9 +279,9 @@ using static QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
             // own result, and any other type passes with an empty string.
             switch (unit.FsType)
             {
-                case FeatureStringType.Chiller:
+                case FeatureStringType.ChillerFeatureString:
                     return CheckchillerPreperformanceValidations(unit);
-                case FeatureStringType.WaterSourceHeatPump:
+                case FeatureStringType.WSHPFeatureString:
                     break;
                 default:
                     return string.Empty;
@@ -355,14 +357,14 @@ using static QUANOTO.Utility.Objects.Objects.EcatWindowsBinder;
         {
             //Performance Post Validations
             var validationResult = string.Empty;
-            // Any FsType other than Chiller or WaterSourceHeatPump falls through and returns an
+            // Any FsType other than ChillerFeatureString or WSHPFeatureString falls through and returns an
             // empty string, meaning valid.
             switch (unit.FsType)
             {
-                case FeatureStringType.Chiller:
+                case FeatureStringType.ChillerFeatureString:
                     validationResult = CheckchillerPostPerformanceValidations(unit);
                     break;
-                case FeatureStringType.WaterSourceHeatPump:
+                case FeatureStringType.WSHPFeatureString:
                     var unitRating = unit.UnitRating;
                     if (unitRating == null)
                     {

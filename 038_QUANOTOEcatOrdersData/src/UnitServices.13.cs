@@ -29,7 +29,7 @@ using QUANOTO.UnitRatings;
         public static bool CheckchillerFeaturestring(Unit unit, ref List<string> lstErrors)
         {
             ChillerUnitFeatureString fs;
-            if (unit.FsString.GetFSType == FeatureStringType.Chiller)
+            if (unit.FsString.GetFSType == FeatureStringType.ChillerFeatureString)
             {
                 fs = unit.FsString as ChillerUnitFeatureString;
             }

@@ -4,6 +4,8 @@ using QUANOTO.Domain.Extension;
 using QUANOTO.Domain.Objects.Maths;
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.FeatureStrings;
+using QUANOTO.UnitRatings;
+using QUANOTO.Domain.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,6 +7,11 @@ using QUANOTO.Utility.Objects;
 using QUANOTO.Domain.Enums;
 using QUANOTO.Domain.Extension;
 using QUANOTO.FeatureStrings;
+using QUANOTO.UnitRatings;
+using QUANOTO.Ecat.Domain.Objects;
+using QUANOTO.Domain.Objects;
+using ECatCoil = QUANOTO.Platform.Performance.ECatCoil;
+using HeatFlowCoil = QUANOTO.Platform.Performance.FinAndTubeRefrigerantHeatExchanger_Heatflow1;
 
 namespace QUANOTO.Ecat.Orders.Data
 {
@@ -132,14 +137,14 @@ namespace QUANOTO.Ecat.Orders.Data
             if (unitRatingFullLoad.UnitComponents.DXPackage_Cooling.IndoorHXList.Any() && unitRatingFullLoad.UnitComponents.DXPackage_Cooling.IndoorHXList[0] is ECatCoil)
             {
                 ECatCoil ic = (ECatCoil)unitRatingFullLoad.UnitComponents.DXPackage_Cooling.IndoorHXList[0];
-                arData[38] = string.Format("{0:0.0} ft² ", unitRatingFullLoad.UnitComponents.DXPackage_Cooling.IndoorHXList.FaceArea, ic.mi_RD, ic.mi_FPI);
-                arData[39] = String.Format("{0:0.0} fpm / {1:0} CFM", ic.mn_AirVelocity, ic.mn_ACFM);
+                arData[38] = string.Format("{0:0.0} ft² ", unitRatingFullLoad.UnitComponents.DXPackage_Cooling.IndoorHXList.FaceArea, ic.RowsDeep, ic.FinsPerInch);
+                arData[39] = String.Format("{0:0.0} fpm / {1:0} CFM", ic.AirVelocity_ftMIN, ic.Airflow_ACFM);
             }
             else if (unitRatingFullLoad.UnitComponents.DXPackage_Cooling.IndoorHXList.Any() && unitRatingFullLoad.UnitComponents.DXPackage_Cooling.IndoorHXList[0] is HeatFlowCoil)
             {
                 HeatFlowCoil ic = (HeatFlowCoil)unitRatingFullLoad.UnitComponents.DXPackage_Cooling.IndoorHXList[0];
                 arData[38] = string.Format("{0:0.0} ft²", unitRatingFullLoad.UnitComponents.DXPackage_Cooling.IndoorHXList.FaceArea);
-                arData[39] = String.Format("{0:0.0} fpm / {1:0} CFM", ic._nAirvelocity, ic._nAcfm);
+                arData[39] = String.Format("{0:0.0} fpm / {1:0} CFM", ic.VelocityAirSide_ftMIN, ic.Airflow_acfm);
             }
             else
             {
@@ -345,7 +350,7 @@ namespace QUANOTO.Ecat.Orders.Data
                 if (unitRatingFullLoad.UnitComponents.WSEPackage.IndoorHXList.Any() && unitRatingFullLoad.UnitComponents.WSEPackage.IndoorHXList[0] is HeatFlowCoil)
                 {
                     HeatFlowCoil FreeCoolingCoil = (HeatFlowCoil)unitRatingFullLoad.UnitComponents.WSEPackage.IndoorHXList[0];
-                    arData[206] = String.Format("Water Side Econ Coil:| {0:0.0} ft² / {1:0} Rows / {2:0} fpi", unitRatingFullLoad.UnitComponents.WSEPackage.IndoorHXList.Air_FaceArea, FreeCoolingCoil.CG_iRD, FreeCoolingCoil.CG_iFPI);
+                    arData[206] = String.Format("Water Side Econ Coil:| {0:0.0} ft² / {1:0} Rows / {2:0} fpi", unitRatingFullLoad.UnitComponents.WSEPackage.IndoorHXList.Air_FaceArea, FreeCoolingCoil.RowsCoil, FreeCoolingCoil.FinsPerInchCoil);
                 }
                 else
                 {

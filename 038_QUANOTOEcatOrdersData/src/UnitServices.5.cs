@@ -3,6 +3,8 @@ using QUANOTO.Domain.Extension;
 using QUANOTO.Domain.Objects.Maths;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Utility.Objects;
+using QUANOTO.UnitRatings;
+using Methods = QUANOTO.Utility.Objects.Methods;
 using System;
 using System.Data;
 using System.Data.OleDb;
@@ -30,7 +32,7 @@ namespace QUANOTO.Ecat.Orders.Data
                 string sql = "Update OrderDetail Set Multiplier=@multiplier, Unit_ShipDate=@shipDate Where ItemNo=@itemNo";
                 // The parameters are added in the same order as the placeholders in the SQL,
                 // because OleDb binds them by position, not by name.
-                OrderConnection.ExecuteScalar(sql,
+                ((QuanotoDbConnection)OrderConnection).ExecuteScalar(sql,
                      DataServices.CreateOleDbParameter("@multiplier", i.Multiplier),
                      DataServices.CreateOleDbParameter("@shipDate", i.ShipDate),
                      DataServices.CreateOleDbParameter("@itemNo", i.UnitId)).To<int>();

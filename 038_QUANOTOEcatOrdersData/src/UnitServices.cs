@@ -103,7 +103,7 @@ namespace QUANOTO.Ecat.Orders.Data
             // For WSHP units the listing row is further narrowed by loop type. Feature A2 "0"
             // means Water Loop, "A" means Ground Loop and "B" means Ground Water. Any other value
             // keeps the Water Loop default.
-            if (FeatureStringType.WSHP == fs.GetFSType)
+            if (FeatureStringType.WSHPFeatureString == fs.GetFSType)
             {
                 string PSC = "Water Loop";
 
@@ -136,7 +136,7 @@ namespace QUANOTO.Ecat.Orders.Data
         public static DataTable GetSkipPerfromance(Unit unit)
         {
             // Only WSHP units have a skip-performance table; every other type gets null.
-            if (unit.FsType == FeatureStringType.WSHP)
+            if (unit.FsType == FeatureStringType.WSHPFeatureString)
                 return DataServices.CreateDataTable("Select * from WSHP_Performance", ConnectionGroup.Ecat5Connection);
             return null;
         }

@@ -2,6 +2,7 @@ using Telerik.Reporting;
 using QUANOTO.DataAccess.Models;
 using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.Ecat.Domain.Objects;
+using FanOutputData = QUANOTO.Ecat.SystemPerformance.FanOutputData;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Objects;

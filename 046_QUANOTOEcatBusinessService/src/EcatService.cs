@@ -12,7 +12,6 @@ using QUANOTO.Ecat.Orders.Factories;
 using QUANOTO.Ecat.Orders.Models.FeatureEditor;
 using QUANOTO.Ecat.Orders.Objects;
 using QUANOTO.Ecat.SystemPerformance;
-using QUANOTO.Ecat.WinForms.Objects;
 using QUANOTO.Features.FeatureMasterImplementation.DAL;
 using QUANOTO.Features.FeatureMasterImplementation.Interfaces;
 using QUANOTO.Features.FeatureMasterImplementation.Repositories;
@@ -74,11 +73,11 @@ namespace QUANOTO.Ecat.BusinessService
 
         public Unit CreateUnit(string featureString)
         {
-            // The repositories are assigned only inside the UnitFactory getter, and the factory is
-            // read on the next line. Until UnitFactory has been touched once, this call receives
-            // null repositories.
+            // The repositories are assigned inside the UnitFactory getter, so the factory is read
+            // first.
+            var unitFactory = UnitFactory;
             var unit = Unit.CreateUnit(featureString, _fsRepository, _conditionRepository);
-            unit.UnitConditions = UnitFactory.CreateDefaultUnitConditions(unit.FsString, null);
+            unit.UnitConditions = unitFactory.CreateDefaultUnitConditions(unit.FsString, null);
             return unit;
         }
 
@@ -89,22 +88,19 @@ namespace QUANOTO.Ecat.BusinessService
 
             InitRoofTopSystemProperties(fsObject, data);
 
-            // This uses the field directly rather than the UnitFactory property, so it needs the
-            // factory to have been built by an earlier UnitFactory access. CreateDefaultUnit,
-            // CreateDefaultRZAtUnit and CreateDefaultRZAUnitCondition follow the same rule.
-            var unit = _unitFactory.CreateDefaultRZAUnit(fsObject, SystemProperties, true);
+            var unit = UnitFactory.CreateDefaultRZAUnit(fsObject, SystemProperties, true);
             unit.Sp = SystemProperties;
             return unit;
         }
 
-        public Unit CreateDefaultUnit(string gen) => _unitFactory.CreateDefaultUnitFromGen(gen);
+        public Unit CreateDefaultUnit(string gen) => UnitFactory.CreateDefaultUnitFromGen(gen);
 
         public Unit CreateDefaultRZAtUnit(FeatureString fsObject, ModelDefaultInput data = null)
         {
             InitRoofTopSystemProperties(fsObject, data);
             // The last argument tells the factory whether model defaults were found and applied to
             // SystemProperties.
-            return _unitFactory.CreateDefaultRZAUnit(fsObject, SystemProperties, data != null);
+            return UnitFactory.CreateDefaultRZAUnit(fsObject, SystemProperties, data != null);
         }
 
         /// <summary>
@@ -396,7 +392,7 @@ namespace QUANOTO.Ecat.BusinessService
             var data = _performanceDAO.GetModelDefaultInputs(fs).FirstOrDefault();
 
             InitRoofTopSystemProperties(fs, data);
-            var conditons = _unitFactory.CreateDefaultUnitConditions(fs, SystemProperties);
+            var conditons = UnitFactory.CreateDefaultUnitConditions(fs, SystemProperties);
             // Default conditions for RZA units always start with a fresh
             // VariableCapacityCompressor.
             conditons.VariableCapacityCompressor = new VariableCapacityCompressor();

@@ -16,9 +16,9 @@ namespace QUANOTO.Ecat.BusinessService
     using QUANOTO.Platform.Entity;
     using Domain.Model;
     using System.Threading.Tasks;
-    using WinForms.Objects;
     using FanOutputData = QUANOTO.Ecat.SystemPerformance.FanOutputData;
     using CreditInfo = QUANOTO.Ecat.Orders.Objects.CreditInfo;
+    using MultiplierItem = QUANOTO.Ecat.Orders.Data.MultiplierItem;
     using Unit = QUANOTO.Ecat.Domain.Objects.Unit;
 
     /// <summary>

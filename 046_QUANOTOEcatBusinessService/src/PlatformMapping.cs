@@ -12,7 +12,7 @@ using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Unit.Services.Models;
 using HeatExchangerAirToSteamOutput = QUANOTO.Platform.Domain.HeatExchangerAirToSteamOutput;
 using FluidType = QUANOTO.Platform.Domain.Enum.FluidType;
-using FanOutputData = QUANOTO.Ecat.Domain.Objects.FanOutputData;
+using FanOutputData = QUANOTO.Ecat.SystemPerformance.FanOutputData;
 using System;
 using System.Collections.Generic;
 using System.Linq;

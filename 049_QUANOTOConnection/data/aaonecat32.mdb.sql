@@ -23,3 +23,141 @@ INSERT INTO ScheduleGEN ([Index], FieldFullName, FieldShortName, RL, RN, HB) VAL
 INSERT INTO ScheduleGEN ([Index], FieldFullName, FieldShortName, RL, RN, HB) VALUES (2, 'Unit Size', 'Size', '0.2', '0.2', '0.2');
 INSERT INTO ScheduleGEN ([Index], FieldFullName, FieldShortName, RL, RN, HB) VALUES (3, 'Base Model', 'Model', '0.25', '0.25', '0.25');
 INSERT INTO ScheduleGEN ([Index], FieldFullName, FieldShortName, RL, RN, HB) VALUES (4, 'Supply Air', 'CFM', '2', '2', '3');
+
+-- The feature master of the older catalogue (038's FeatureMasterDal and FeatureOptionDal): per
+-- generation, each category (CatID, in layout order by AttribNum) with its options, their
+-- conditions in the feature string's condition syntax and a fixed price per unit size column.
+-- One RN unit (45-character string RN-015-3-0-BA02-000:...): packaged DX, water-source heat pump or
+-- water-cooled condenser, economizer with exhaust fan; and one WH water-source heat pump unit.
+CREATE TABLE FeatureMaster (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    Gen TEXT(3) NOT NULL,
+    AttribNum INTEGER,
+    CatID TEXT(20),
+    Category TEXT(100),
+    AttribOption TEXT(5),
+    Description TEXT(255),
+    Condition1 TEXT(255),
+    Condition2 TEXT(255),
+    Condition3 TEXT(255),
+    [015] CURRENCY,
+    [024] CURRENCY
+);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 10, 'GEN', 'Generation', 'RN', 'Generation RN', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 20, 'SIZE', 'Unit Size', '015', '15 ton', 38500.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 30, 'VOLTAGE', 'Voltage', '3', '460V/3Ph/60Hz', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 40, 'INTERPROTECTION', 'Interrupt Protection', '0', 'INTERPROTECTION 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 50, 'A1', 'Compressor Type', 'B', 'A1 B', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 60, 'A2', 'Unit Configuration', 'A', 'Packaged DX', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 61, 'A2', 'Unit Configuration', '7', 'Water-source heat pump', 4200.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 62, 'A2', 'Unit Configuration', 'J', 'Water-cooled condenser', 3600.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 70, 'A3', 'A3', '0', 'A3 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 80, 'A4', 'A4', '2', 'A4 2', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 90, 'B1', 'Heat Type', '0', 'B1 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 100, 'B2', 'B2', '0', 'B2 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 110, 'B3', 'B3', '0', 'B3 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 120, 'F1A', 'F1A', '0', 'F1A 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 121, 'F1A', 'F1A', 'B', 'Economizer with exhaust fan', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 130, 'F1B', 'F1B', '0', 'F1B 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 140, 'F1C', 'F1C', '0', 'F1C 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 150, 'F1D', 'F1D', '0', 'F1D 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 160, 'F2', 'F2', '0', 'F2 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 170, 'F3', 'F3', '0', 'F3 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 180, 'F4', 'F4', '0', 'F4 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 190, 'F5A', 'F5A', 'D', 'F5A D', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 200, 'F5B', 'F5B', 'S', 'F5B S', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 210, 'F5C', 'F5C', 'G', 'F5C G', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 220, 'F6A', 'F6A', '0', 'F6A 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 230, 'F6B', 'F6B', '0', 'F6B 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 240, 'F6C', 'F6C', '0', 'F6C 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 250, 'F7', 'F7', '0', 'F7 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 260, 'F8', 'F8', '0', 'F8 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 270, 'F9', 'F9', '0', 'F9 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 280, 'F10', 'F10', '0', 'F10 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 290, 'F11', 'F11', '0', 'F11 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 300, 'F12', 'F12', '0', 'F12 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 310, 'F13', 'F13', '0', 'F13 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 320, 'F14A', 'F14A', '0', 'F14A 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 330, 'F14B', 'F14B', '0', 'F14B 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 340, 'F15', 'F15', '0', 'F15 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 350, 'F16', 'F16', '0', 'F16 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 360, 'F17', 'F17', '0', 'F17 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 370, 'F18', 'F18', '0', 'F18 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 380, 'F19', 'F19', '0', 'F19 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 390, 'F20', 'F20', '0', 'F20 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 400, 'F21', 'F21', '0', 'F21 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 410, 'F22', 'F22', '0', 'F22 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 420, 'F23', 'Special Pricing', 'B', 'Standard', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [015]) VALUES ('RN', 421, 'F23', 'Special Pricing', 'X', 'Special pricing authorization', 0.00);
+-- One WH water-source heat pump (33-character string WHA-024-C-0-1-1-000-00:00-0A-00-00-B0000-00000).
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 10, 'GEN', 'Generation', 'WH', 'Generation WH', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 20, 'MJREV', 'Major Revision', 'A', 'MJREV A', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 30, 'SIZE', 'Unit Size', '024', '2 ton', 3150.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 40, 'SERIES', 'Series', 'C', 'SERIES C', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 50, 'MNREV', 'Minor Revision', '0', 'MNREV 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 60, 'VOLTAGE', 'Voltage', '1', 'VOLTAGE 1', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 70, 'EFFLEVEL', 'Efficiency Level', '1', 'EFFLEVEL 1', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 80, 'A1', 'A1', '0', 'A1 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 90, 'A2', 'A2', '0', 'A2 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 100, 'A3', 'A3', '0', 'A3 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 110, 'B1', 'B1', '0', 'B1 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 120, 'B2', 'B2', '0', 'B2 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 130, 'F1', 'F1', '0', 'F1 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 140, 'F2', 'F2', '0', 'F2 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 150, 'F3A', 'F3A', '0', 'F3A 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 160, 'F3B', 'F3B', 'A', 'F3B A', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 170, 'F4', 'F4', '0', 'F4 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 180, 'F5', 'F5', '0', 'F5 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 190, 'F6A', 'F6A', '0', 'F6A 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 200, 'F6B', 'F6B', '0', 'F6B 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 210, 'F7', 'F7', 'B', 'F7 B', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 220, 'F8', 'F8', '0', 'F8 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 230, 'F9', 'F9', '0', 'F9 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 240, 'F10', 'F10', '0', 'F10 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 250, 'F11', 'F11', '0', 'F11 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 260, 'F12', 'F12', '0', 'F12 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 270, 'F13', 'F13', '0', 'F13 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 280, 'F14', 'F14', '0', 'F14 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 290, 'F15', 'F15', '0', 'F15 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 300, 'F16', 'Special Pricing', '0', 'F16 0', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 301, 'F16', 'Special Pricing', 'X', 'Special pricing authorization', 0.00);
+
+-- The short-circuit current ratings (UnitServices.Get_WSHP_KAIC) by generation and F5 option.
+CREATE TABLE KAICMatrix (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    [Gen] TEXT(3),
+    [Condition] TEXT(255),
+    Description TEXT(255)
+);
+INSERT INTO KAICMatrix ([Gen], [Condition], Description) VALUES ('WH', 'F5-0', '5 KAIC');
+INSERT INTO KAICMatrix ([Gen], [Condition], Description) VALUES ('WH', 'F5-A', '65 KAIC');
+
+-- The water-source heat pump price list (038's GetWshpPricing and CheckWshpFeatureString): each
+-- selectable option (CatID, SelectionCode; VOLT stands for the Voltage category) with its price
+-- per unit size column, and in FeatureMaster_WSHP the options that are built from a combination
+-- of lower-case selection codes. The WH unit above: size 024, voltage 1, efficiency level 1 (= a + b);
+-- level 2 needs option c, which is off.
+CREATE TABLE DisplayMaster_WSHP (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    CatID TEXT(20) NOT NULL,
+    SelectionCode TEXT(5) NOT NULL,
+    Description TEXT(255),
+    OnOff BIT NOT NULL DEFAULT 0,
+    Condition1 TEXT(255),
+    [024] CURRENCY
+);
+INSERT INTO DisplayMaster_WSHP (CatID, SelectionCode, Description, OnOff, [024]) VALUES ('SIZE', '024', '2 ton', 1, 3150.00);
+INSERT INTO DisplayMaster_WSHP (CatID, SelectionCode, Description, OnOff, [024]) VALUES ('VOLT', '1', '208-230V/1Ph/60Hz', 1, 120.00);
+INSERT INTO DisplayMaster_WSHP (CatID, SelectionCode, Description, OnOff, [024]) VALUES ('VOLT', '2', '460V/3Ph/60Hz', 1, 185.00);
+INSERT INTO DisplayMaster_WSHP (CatID, SelectionCode, Description, OnOff, [024]) VALUES ('EFFLEVEL', 'a', 'High-efficiency compressor', 1, 240.00);
+INSERT INTO DisplayMaster_WSHP (CatID, SelectionCode, Description, OnOff, [024]) VALUES ('EFFLEVEL', 'b', 'ECM blower motor', 1, 95.00);
+INSERT INTO DisplayMaster_WSHP (CatID, SelectionCode, Description, OnOff, [024]) VALUES ('EFFLEVEL', 'c', 'Variable-speed pump', 0, 60.00);
+CREATE TABLE FeatureMaster_WSHP (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    CatID TEXT(20) NOT NULL,
+    AttribOption TEXT(5) NOT NULL,
+    Combination TEXT(20),
+    Description TEXT(255)
+);
+INSERT INTO FeatureMaster_WSHP (CatID, AttribOption, Combination, Description) VALUES ('EFFLEVEL', '1', 'ab', 'Efficiency level 1');
+INSERT INTO FeatureMaster_WSHP (CatID, AttribOption, Combination, Description) VALUES ('EFFLEVEL', '2', 'ac', 'Efficiency level 2');

@@ -135,6 +135,7 @@ CREATE TABLE OrderDetail (
     [EvapBypass] INTEGER,
     [ExCFM] DOUBLE,
     [ExhByCFM] INTEGER,
+    [ExhaustFanData] MEMO,
     [ExhaustFanSPData] MEMO,
     [ExhaustSP] DOUBLE,
     [ExternalVol] DOUBLE,

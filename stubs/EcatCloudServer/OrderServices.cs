@@ -81,6 +81,19 @@ public static class OrderServices
             return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true, ["DuplicatedEntities"] = new JsonArray() });
         });
 
+        // A submitted order replaces the uploaded copy; an order that was never uploaded, or that
+        // the caller may not read, is refused as the service words it.
+        app.MapPost("/OrderService.svc/SubmitOrderAsync", (JsonObject request) =>
+        {
+            if (Caller(request) is not { } user) return Results.Json(Refused("Not authorized."));
+            var order = request["OrderTransfer"]?.AsObject();
+            var guid = Id(order?["OrderGuid"]);
+            if (order is null || !orders.TryGetValue(guid, out var o) || !CanRead(o, user))
+                return Results.Json(new JsonObject { ["IsValid"] = false, ["IsUserAuthorized"] = true, ["ErrorMessages"] = new JsonArray("Order was not uploaded") });
+            o.Order = (JsonObject)order.DeepClone();
+            return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true });
+        });
+
         app.MapPost("/OrderService.svc/GetOrderByAsync", (JsonObject request) =>
         {
             if (Caller(request) is not { } user) return Results.Json(Refused("Not authorized."));

@@ -14,5 +14,9 @@ namespace QUANOTO.Ecat.SystemPerformance.Repo
         double GetMotorPrice(string MotorCode, string RPM, string Eff, string F5A = "", string F1B = "");
         double GetShaftGroundPrice(double motorHorsepower);
         double GetTEFCPrice(double motorHorsepower, string motorRPM);
+        /// <summary>
+        /// The engineering-data lookups (blower and motor prices) of the same catalogue.
+        /// </summary>
+        IEngineeringDataRepository EngineeringDataRepository { get; }
     }
 }

@@ -20,5 +20,7 @@ public enum CircuitType
     U,
     Counterflow,
     Simplex,
-    FourPipe
+    FourPipe,
+    OnePass,
+    TwoPipe
 }

@@ -14,5 +14,6 @@ public enum ExhaustFanSizingType
 	EXCFM,
 	None,
 	CFM = EXCFM,
-	Percent = RACFM
+	Percent = RACFM,
+	Standard = 3
 }

@@ -5,5 +5,5 @@ namespace QUANOTO.Ecat.Domain.Enums;
 /// </summary>
 public enum HeatSizingType
 {
-    Emergency, Auxiliary, McaLimited, MechHeat
+    Emergency, Auxiliary, McaLimited, MechHeat, Maximum, available, Standard
 }

@@ -25,5 +25,6 @@ public enum UnitTypeEnum
     LF_LN = 79,
     M3 = 300,
     LZ = 790,
-    WH_WV=80
+    WH_WV=80,
+    ChillerChiller
 }

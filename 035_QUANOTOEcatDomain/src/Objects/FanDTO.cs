@@ -29,6 +29,7 @@ namespace QUANOTO.Ecat.Domain.Objects
         public double SpAtSeaLevel { get; set; }
         public double SPBaseMax { get; set; }
         public double BhpAtSeaLevel { get; set; }
+        public double Bhp { get; set; }
         public double Efficiency { get; set; }
         public double MinVavSp { get; set; }
         public bool Damper { get; set; }

@@ -99,5 +99,15 @@ namespace QUANOTO.Ecat.Domain.Objects
             MotorTypeFeatureValue = motorTypeFeatureValue;
             RpmNominal = rpmNominal;
         }
+
+        /// <summary>
+        /// A motor selected for a fan at its nominal speed, with a new identity and no feature codes.
+        /// </summary>
+        public static Motor Create(double rpm, bool odpCasing, bool standardEfficincy, string efficiencyType, bool hasBypass,
+            double hp, double avHp, double efficiency, string frm, int wr, double fla, decimal price)
+        {
+            return new Motor(Guid.NewGuid(), rpm, odpCasing, standardEfficincy, efficiencyType, hasBypass, hp, avHp, efficiency,
+                frm, wr, fla, price, null, null, null, null, rpm);
+        }
     }
 }

@@ -29,5 +29,28 @@ namespace QUANOTO.UnitRatings
         public double EfficiencyPercentage { get; set; }
         public double RPM { get; set; }
         public decimal PriceSinglePump { get; set; }
+        /// <summary>How the pumps of one system are arranged (for example simplex or duplex).</summary>
+        public string Config { get; set; }
+        public double Weight { get; set; }
+        public PumpMotor Motor { get; set; }
+    }
+
+    /// <summary>
+    /// The motor that drives a selected pump, with its variable-frequency drive.
+    /// </summary>
+    public class PumpMotor
+    {
+        public double HP { get; set; }
+        public int RPM { get; set; }
+        public int Voltage { get; set; }
+        public int Phase { get; set; }
+        public int Frequency { get; set; }
+        public double EfficiencyPercentage { get; set; }
+        public double FLA { get; set; }
+        public double Weight { get; set; }
+        public decimal Price { get; set; }
+        public int VfdQty { get; set; }
+        public double VfdWeight { get; set; }
+        public decimal VfdPrice { get; set; }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using QUANOTO.Domain.Extension;
 using QUANOTO.Ecat.Domain.Objects;
+using FanOutputData = QUANOTO.Ecat.SystemPerformance.FanOutputData;
 using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Interface;

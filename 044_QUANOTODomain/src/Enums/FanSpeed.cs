@@ -9,5 +9,8 @@ namespace QUANOTO.Domain.Enums
         Medium = 2,
         High = 3,
         Selected,
+        Single_Speed,
+        Variable_Speed,
+        Variable_Speed_Max,
     }
 }

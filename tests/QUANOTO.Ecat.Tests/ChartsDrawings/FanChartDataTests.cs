@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.Ecat.Domain.Objects;
+using FanOutputData = QUANOTO.Ecat.SystemPerformance.FanOutputData;
 using QUANOTO.Unit.Services.Models.FanMotor;
 using Xunit;
 using ChartData = QUANOTO.Platform.ChartsDrawings.FanChartData;

@@ -4,6 +4,7 @@ using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
 using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.Ecat.Domain.Objects;
+using FanOutputData = QUANOTO.Ecat.SystemPerformance.FanOutputData;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Unit.Services.Models;
 using QUANOTO.Unit.Services.Models.FanMotor;

@@ -23,6 +23,14 @@ namespace QUANOTO.Domain.Enums
         SupplementalElectricHeat,
         ElectricPreheat,
         BuildingPump,
-        RecirculatingPump
+        RecirculatingPump,
+        FanMotor,
+        SupplyFan,
+        ControlCircuitTransformer,
+        VFD,
+        Pump,
+        ExhaustFan,
+        PowerFan,
+        Convenience
     }
 }

@@ -6,6 +6,7 @@ namespace QUANOTO.Domain.Enums
     public enum FinTubeHXModelType
     {
         SimE = 0,
-        HF = 1
+        HF = 1,
+        MCHX
     }
 }

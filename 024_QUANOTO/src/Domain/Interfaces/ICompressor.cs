@@ -5,5 +5,11 @@ namespace QUANOTO.Domain.Interfaces
 	/// </summary>
 	public interface ICompressor
 	{
+		string Name { get; }
+
+		/// <summary>
+		/// Whether the compressor runs inside its operating envelope at its current temperatures.
+		/// </summary>
+		bool IsCompOpEnvValid { get; }
 	}
 }

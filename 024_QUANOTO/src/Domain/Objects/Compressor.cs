@@ -8,7 +8,7 @@ namespace QUANOTO.Domain.Objects
     /// Performance values are computed on first read from the current temperatures and cached until
     /// Reset or Update.
     /// </summary>
-    public class Compressor : Motor
+    public class Compressor : Motor, QUANOTO.Domain.Interfaces.ICompressor
     {
         public Compressor()
             : base()
@@ -239,6 +239,10 @@ namespace QUANOTO.Domain.Objects
                 return (bool)validOperation;
             }
         }
+
+        string QUANOTO.Domain.Interfaces.ICompressor.Name => Model;
+
+        bool QUANOTO.Domain.Interfaces.ICompressor.IsCompOpEnvValid => ValidOperation;
 
         public Motor Operating { get; private set; }
 

@@ -2,6 +2,7 @@ using QUANOTO.Domain;
 using QUANOTO.Domain.Extension;
 using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.Ecat.Domain.Objects;
+using FanOutputData = QUANOTO.Ecat.SystemPerformance.FanOutputData;
 using QUANOTO.Models.UnitData;
 using QUANOTO.Platform.Domain.Objects;
 using Microsoft.Extensions.Logging;

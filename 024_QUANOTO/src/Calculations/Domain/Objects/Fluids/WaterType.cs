@@ -38,6 +38,12 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids
 
         ChilledWater = Water,
 
-        Glycol = PropyleneGlycol
+        Glycol = PropyleneGlycol,
+
+        DI_Water = Water,
+
+        Ethylene_Glycol = EthyleneGlycol,
+
+        NotEnteringWater = 15
     }
 }

@@ -1,4 +1,5 @@
 using QUANOTO.Ecat.Domain.Interfaces;
+using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.FeatureStrings;
 using System.Collections.Generic;
 

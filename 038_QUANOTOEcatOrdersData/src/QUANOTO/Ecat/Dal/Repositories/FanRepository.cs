@@ -10,7 +10,6 @@ using QUANOTO.Ecat.Domain;
 using System.Data;
 using QUANOTO.FeatureStrings;
 using QUANOTO.Utility.Objects.Methods;
-using FanOutputData = QUANOTO.Ecat.SystemPerformance.FanOutputData;
 namespace QUANOTO.Ecat.Dal.Repositories
 {
     public class FanRepository : IFanRepository
@@ -730,8 +729,8 @@ namespace QUANOTO.Ecat.Dal.Repositories
             nfan.CFM = (int)Math.Round(cFMBase);
             nfan.FanDia = newDiameter;
             nfan.FanQty = newFanQty;
-            nfan.LWCI = newlwc;
-            nfan.LWCO = newlwco;
+            nfan.LWCI = Array.ConvertAll(newlwc, v => (double)v);
+            nfan.LWCO = Array.ConvertAll(newlwco, v => (double)v);
 
             nfan.BHPBaseMax = bHPBaseMax;
             nfan.SPBaseMax = sPBaseMax;
@@ -788,8 +787,8 @@ namespace QUANOTO.Ecat.Dal.Repositories
             nfan.CFM = (int)Math.Round(cFMBase);
             nfan.FanDia = newDiameter;
             nfan.FanQty = newFanQty;
-            nfan.LWCI = newlwc;
-            nfan.LWCO = newlwco;
+            nfan.LWCI = Array.ConvertAll(newlwc, v => (double)v);
+            nfan.LWCO = Array.ConvertAll(newlwco, v => (double)v);
 
             nfan.BHPBaseMax = bHPBaseMax;
             nfan.SPBaseMax = sPBaseMax;
@@ -850,8 +849,8 @@ namespace QUANOTO.Ecat.Dal.Repositories
             nfan.CFM = (int)Math.Round(cFMBase);
             nfan.FanDia = newDiameter;
             nfan.FanQty = newFanQty;
-            nfan.LWCI = newlwc;
-            nfan.LWCO = newlwco;
+            nfan.LWCI = Array.ConvertAll(newlwc, v => (double)v);
+            nfan.LWCO = Array.ConvertAll(newlwco, v => (double)v);
 
             nfan.BHPBaseMax = bHPBaseMax;
             nfan.SPBaseMax = sPBaseMax;
