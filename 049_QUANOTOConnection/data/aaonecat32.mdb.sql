@@ -121,6 +121,77 @@ INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Descri
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 290, 'F15', 'F15', '0', 'F15 0', 0.00);
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 300, 'F16', 'Special Pricing', '0', 'F16 0', 0.00);
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 301, 'F16', 'Special Pricing', 'X', 'Special pricing authorization', 0.00);
+-- One LF chiller (72-character string LFA-015-C-A-3-DAA0E-0000:0J-0000-0000-0000-0B-000-0-0A00-00000-0C000-00000-000000-00000-000B):
+-- each category at the string's option; its prices are in the chiller price list (DisplayMaster_UnifiedChiller).
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 10, 'GEN', 'Generation', 'LF', 'Generation LF');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 20, 'MJREV', 'Major Revision', 'A', 'MJREV A');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 30, 'SIZE', 'Unit Size', '015', '15 ton');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 40, 'SERIES', 'Series', 'C', 'SERIES C');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 50, 'MNREV', 'Minor Revision', 'A', 'MNREV A');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 60, 'VOLTAGE', 'Voltage', '3', '460V/3Ph/60Hz');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 70, 'A1', 'A1', 'D', 'A1 D');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 80, 'A2', 'A2', 'A', 'A2 A');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 90, 'A3', 'A3', 'A', 'A3 A');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 100, 'A4', 'A4', '0', 'A4 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 110, 'A5', 'A5', 'E', 'A5 E');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 120, 'B1', 'B1', '0', 'B1 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 130, 'B2', 'B2', '0', 'B2 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 140, 'B3', 'B3', '0', 'B3 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 150, 'B4', 'B4', '0', 'B4 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 160, 'F1', 'F1', '0', 'F1 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 170, 'F2', 'F2', 'J', 'F2 J');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 180, 'F3A', 'F3A', '0', 'F3A 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 190, 'F3B', 'F3B', '0', 'F3B 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 200, 'F3C', 'F3C', '0', 'F3C 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 210, 'F3D', 'F3D', '0', 'F3D 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 220, 'F4A', 'F4A', '0', 'F4A 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 230, 'F4B', 'F4B', '0', 'F4B 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 240, 'F4C', 'F4C', '0', 'F4C 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 250, 'F4D', 'F4D', '0', 'F4D 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 260, 'F5A', 'F5A', '0', 'F5A 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 270, 'F5B', 'F5B', '0', 'F5B 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 280, 'F5C', 'F5C', '0', 'F5C 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 290, 'F5D', 'F5D', '0', 'F5D 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 300, 'F6', 'F6', '0', 'F6 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 310, 'F7', 'F7', 'B', 'F7 B');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 320, 'F8A', 'F8A', '0', 'F8A 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 330, 'F8B', 'F8B', '0', 'F8B 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 340, 'F8C', 'F8C', '0', 'F8C 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 350, 'F9', 'F9', '0', 'F9 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 360, 'F10A', 'F10A', '0', 'F10A 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 370, 'F10B', 'F10B', 'A', 'F10B A');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 380, 'F10C', 'F10C', '0', 'F10C 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 390, 'F10D', 'F10D', '0', 'F10D 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 400, 'F11', 'F11', '0', 'F11 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 410, 'F12', 'F12', '0', 'F12 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 420, 'F13', 'F13', '0', 'F13 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 430, 'F14', 'F14', '0', 'F14 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 440, 'F15', 'F15', '0', 'F15 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 450, 'F16', 'F16', '0', 'F16 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 460, 'F17', 'F17', 'C', 'F17 C');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 470, 'F18', 'F18', '0', 'F18 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 480, 'F19', 'F19', '0', 'F19 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 490, 'F20', 'F20', '0', 'F20 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 500, 'F21', 'F21', '0', 'F21 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 510, 'F22', 'F22', '0', 'F22 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 520, 'F23', 'F23', '0', 'F23 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 530, 'F24', 'F24', '0', 'F24 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 540, 'F25', 'F25', '0', 'F25 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 550, 'F26', 'F26', '0', 'F26 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 560, 'F27', 'F27', '0', 'F27 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 570, 'F28', 'F28', '0', 'F28 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 580, 'F29', 'F29', '0', 'F29 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 590, 'F30', 'F30', '0', 'F30 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 600, 'F31', 'F31', '0', 'F31 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 610, 'F32A', 'F32A', '0', 'F32A 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 620, 'F32B', 'F32B', '0', 'F32B 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 630, 'F32C', 'F32C', '0', 'F32C 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 640, 'F32D', 'F32D', '0', 'F32D 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 650, 'F32E', 'F32E', '0', 'F32E 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 660, 'F33A', 'F33A', '0', 'F33A 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 670, 'F33B', 'F33B', '0', 'F33B 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 680, 'F34', 'F34', '0', 'F34 0');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 690, 'F35', 'F35', 'B', 'F35 B');
 
 -- The short-circuit current ratings (UnitServices.Get_WSHP_KAIC) by generation and F5 option.
 CREATE TABLE KAICMatrix (
@@ -161,3 +232,22 @@ CREATE TABLE FeatureMaster_WSHP (
 );
 INSERT INTO FeatureMaster_WSHP (CatID, AttribOption, Combination, Description) VALUES ('EFFLEVEL', '1', 'ab', 'Efficiency level 1');
 INSERT INTO FeatureMaster_WSHP (CatID, AttribOption, Combination, Description) VALUES ('EFFLEVEL', '2', 'ac', 'Efficiency level 2');
+
+-- The chiller price list (038's CheckchillerFeaturestring and UnitRating.GetChillerPricing): each
+-- option (CatID, SelectionCode) of the generations in Gen, switched on by OnOff, with its price in
+-- the model's column (generation + size + series). One model, LF015C, the chiller
+-- LFA-015-C-A-3-DAA0E-0000:0J-...: size 015, A1 D and F2 J are its options; A1 B is not.
+CREATE TABLE DisplayMaster_UnifiedChiller (
+    [Index] INTEGER PRIMARY KEY AUTOINCREMENT,
+    Gen TEXT(20),
+    CatID TEXT(20) NOT NULL,
+    Category TEXT(100),
+    SelectionCode TEXT(5) NOT NULL,
+    Description TEXT(255),
+    OnOff BIT NOT NULL DEFAULT 0,
+    [LF015C] CURRENCY
+);
+INSERT INTO DisplayMaster_UnifiedChiller (Gen, CatID, Category, SelectionCode, Description, OnOff, [LF015C]) VALUES ('LF', 'SIZE', 'Unit Size', '015', '15 ton', 1, 61200.00);
+INSERT INTO DisplayMaster_UnifiedChiller (Gen, CatID, Category, SelectionCode, Description, OnOff, [LF015C]) VALUES ('LF', 'A1', 'A1', 'B', 'A1 B', 1, 2900.00);
+INSERT INTO DisplayMaster_UnifiedChiller (Gen, CatID, Category, SelectionCode, Description, OnOff, [LF015C]) VALUES ('LF', 'A1', 'A1', 'D', 'A1 D', 1, 4350.00);
+INSERT INTO DisplayMaster_UnifiedChiller (Gen, CatID, Category, SelectionCode, Description, OnOff, [LF015C]) VALUES ('LF', 'F2', 'F2', 'J', 'F2 J', 1, 1875.00);

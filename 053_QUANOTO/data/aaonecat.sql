@@ -39,7 +39,8 @@ INSERT INTO SplitUnitOptionStatus (Id, Gen, FSType, "Size", UnitTypeId) VALUES (
 INSERT INTO SplitUnitPairing (Id, AirHandlerId, CondenserId) VALUES (1, 1, 2), (2, 1, 3);
 INSERT INTO SplitUnitPairingType (Id, SplitUnitPairingId, SplitUnitTypeId, IsInternal) VALUES (1, 1, 1, 0), (2, 2, 1, 1), (3, 1, 2, 0);
 -- eCat units, controls and performance (issue 18): one rooftop's controls (VCCX, terminal block,
--- Stratus), its listing, unit defaults, heat wheel, warranty and motors.
+-- Stratus), its listing, unit defaults, heat wheel, warranty and motors; the WH heat pump's
+-- terminal block (issue 23).
 CREATE TABLE IF NOT EXISTS QUANOTOControlsBoards (Id INTEGER PRIMARY KEY, FSType TEXT, Gen TEXT, QUANOTOControlsSeriesID INTEGER, Name TEXT, Code TEXT, ConditionString TEXT, Number TEXT, Description TEXT, AnalogInputCount INTEGER, AnalogOutputCount INTEGER, BinaryInputCount INTEGER, BinaryOutputCount INTEGER, DigitalInputCOunt INTEGER, RelayPriority INTEGER, BacnetRelayStartingPoint TEXT, Price NUMERIC);
 CREATE TABLE IF NOT EXISTS QUANOTOControlsConfigurations (Id INTEGER PRIMARY KEY, FSType TEXT, Gen TEXT, QUANOTOControlsSeriesID INTEGER, Condition0 TEXT, Condition1 TEXT, Channels TEXT, Byte TEXT, Parts TEXT);
 CREATE TABLE IF NOT EXISTS QUANOTOControlsParts (Id INTEGER PRIMARY KEY, QUANOTOControlsSeriesID INTEGER, Channel TEXT, Number TEXT, Description TEXT, DetailedDescription TEXT, Location TEXT, HarnessWireColor TEXT, BacnetPoint TEXT, Price NUMERIC, Condition0 TEXT);
@@ -71,7 +72,9 @@ INSERT INTO VccxSpas (Id, Gen, FSType, SPA, Title, Condition1, ExcludedSPAs, Des
 INSERT INTO TerminalBlockConfigurations (TerminalBlockConfigurationsID, FSType, ConditionString, Heading, Terminal, Description, Price, Notes) VALUES
   (501, 'RooftopFS', 'GEN-RN', 'Power', 'TB1-1', 'Unit enable', 20, 'R to G'),
   (502, 'RooftopFS', 'GEN-RN AND F16B-0', 'Cooling', 'TB1-2', 'Cooling stage 1', 15, 'Y1'),
-  (503, 'RooftopFS', 'GEN-RN AND F16B-K', 'Cooling', 'TB1-3', 'VCCX only', 99, 'none');
+  (503, 'RooftopFS', 'GEN-RN AND F16B-K', 'Cooling', 'TB1-3', 'VCCX only', 99, 'none'),
+  (504, 'WSHPFeatureString', 'GEN-WH', 'Power', 'TB1-1', 'Unit enable', 40, 'R to C'),
+  (505, 'WSHPFeatureString', 'GEN-WH AND F6A-0', 'Thermostat', 'TB1-2', 'Heat pump thermostat', 25, 'Y1 O G');
 CREATE TABLE IF NOT EXISTS ListingData (Id INTEGER PRIMARY KEY, FSType TEXT, Gen TEXT, ConditionString TEXT, ListingModel TEXT, CoolingCap REAL, CoolingEER REAL, CoolingSEER REAL, CoolingIEER REAL, HeatingHSPF REAL, HeatingHighTempCap REAL, HeatingHighTempCOP REAL, HeatingLowTempCap REAL, HeatingLowTempCOP REAL, StandardName_Listed TEXT, StandardName_OutsideScope TEXT, StandardName_NotListed TEXT, StandardName_50Hz TEXT);
 INSERT INTO ListingData (Id, FSType, Gen, ConditionString, ListingModel, CoolingCap, CoolingEER, CoolingSEER, CoolingIEER, HeatingHSPF, HeatingHighTempCap, HeatingHighTempCOP, HeatingLowTempCap, HeatingLowTempCOP, StandardName_Listed, StandardName_OutsideScope, StandardName_NotListed, StandardName_50Hz) VALUES
   (1, 'RooftopFS', 'RN', 'VOLTAGE-4', 'RN-016-4', 190000, 11.0, 0, 12.8, 0, 0, 0, 0, 0, '', '', '', 'ISO 5151'),

@@ -2,8 +2,9 @@
 // OrderService.svc, JSON over POST), not to be had here. Users come from the data file's
 // "platformusers" section ([{UserGuid, UserName, Password, FullName, Email, RepNumber, FirmName,
 // Roles}]); sign-in hands out a session token that every other call must carry with its UserGuid.
-// Uploaded orders, their sharing, the download queue and comments are kept in memory. Only the
-// calls the clients make.
+// Uploaded orders, their sharing, the download queue and comments are kept in memory; validation
+// checks an uploaded order's header against the rep service's required job fields. Only the calls
+// the clients make.
 using System.Collections.Concurrent;
 using System.Text.Json.Nodes;
 
@@ -92,6 +93,32 @@ public static class OrderServices
                 return Results.Json(new JsonObject { ["IsValid"] = false, ["IsUserAuthorized"] = true, ["ErrorMessages"] = new JsonArray("Order was not uploaded") });
             o.Order = (JsonObject)order.DeepClone();
             return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true });
+        });
+
+        // Validation of an uploaded order: its header against the rep service's required job fields
+        // (read under the header's names: without underscores, CustomerNumber as CustomerID), then
+        // every line sent passes at its own multiplier with no Mach1 markup.
+        app.MapPost("/OrderService.svc/ValidateOrderAsync", (JsonObject request) =>
+        {
+            if (Caller(request) is not { } user) return Results.Json(Refused("Not authorized."));
+            var order = request["OrderTransfer"]?.AsObject();
+            if (order is null || !orders.TryGetValue(Id(order["OrderGuid"]), out var o) || !CanRead(o, user))
+                return Results.Json(new JsonObject { ["IsValid"] = false, ["IsUserAuthorized"] = true, ["ErrorMessages"] = new JsonArray("Order was not uploaded") });
+            var header = order["OrderHeader"]?.AsObject();
+            string? Field(string f) => (header?[f] ?? header?[f.Replace("_", "")] ?? (f == "CustomerNumber" ? header?["CustomerID"] : null))?.ToString();
+            var missing = RepService.MissingJobFields(data, Field).Select(m => (JsonNode)m.Message).ToArray();
+            if (missing.Length > 0)
+                return Results.Json(new JsonObject { ["IsValid"] = false, ["IsUserAuthorized"] = true, ["ErrorMessages"] = new JsonArray(missing) });
+            var details = (order["OrderDetails"]?.AsArray() ?? new JsonArray()).Select(d => (JsonNode)new JsonObject
+            {
+                ["Id"] = d?["OrderDetailGUID"]?.ToString(), ["MultiplierInfo"] = $"{d?["Multiplier"]?.ToString() ?? "1"}*0",
+                ["QtyOnHand"] = 0, ["IsPassed"] = true,
+                ["ExpectedShipDate"] = (d?["Unit_ShipDate"] ?? d?["AvailableDate"])?.DeepClone() ?? default(DateTime)
+            }).ToArray();
+            var result = new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true, ["Details"] = new JsonArray(details) };
+            foreach (var flag in new[] { "IsCreditEligible", "IsRepEligible", "IsMaxCountEligible", "IsPartEligible", "IsScheduleEligible", "IsOrderEligible" })
+                result[flag] = true;
+            return Results.Json(result);
         });
 
         app.MapPost("/OrderService.svc/GetOrderByAsync", (JsonObject request) =>

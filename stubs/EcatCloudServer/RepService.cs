@@ -18,7 +18,6 @@ public static class RepService
     public static void Map(WebApplication app, JsonObject data)
     {
         var spas = (data["spas"]?.AsArray() ?? new JsonArray()).Select(s => s!.AsObject()).ToList();
-        var required = (data["requiredjobfields"]?.AsArray() ?? new JsonArray()).Select(f => f!.ToString()).ToList();
 
         app.MapPost("/{*path}", async (HttpRequest req, string path) =>
         {
@@ -45,16 +44,24 @@ public static class RepService
                     return spa is null ? Envelope(new XElement(Tempuri + "GetSPAResponse")) : Reply("GetSPA", Spa(spa).Elements());
                 case "ValidateJob":
                     var job = call.Element(Tempuri + "job");
-                    var issues = required.Where(f => string.IsNullOrWhiteSpace(job?.Element(Tempuri + f)?.Value)).Select(f =>
+                    var issues = MissingJobFields(data, f => job?.Element(Tempuri + f)?.Value).Select(m =>
                         new XElement(Tempuri + "ValidationIssue",
-                            new XElement(Tempuri + "Code", f), new XElement(Tempuri + "Name", f),
-                            new XElement(Tempuri + "Description", $"{f} is required."), new XElement(Tempuri + "IssueType", "Error")));
+                            new XElement(Tempuri + "Code", m.Field), new XElement(Tempuri + "Name", m.Field),
+                            new XElement(Tempuri + "Description", m.Message), new XElement(Tempuri + "IssueType", "Error")));
                     return Reply("ValidateJob", new XElement(Tempuri + "Issues", issues));
                 default:
                     return Fault("Unknown operation.");
             }
         });
     }
+
+    /// <summary>
+    /// The required job fields ("requiredjobfields") that a job leaves blank, each with its message;
+    /// value reads a field of the job by name.
+    /// </summary>
+    public static IEnumerable<(string Field, string Message)> MissingJobFields(JsonObject data, Func<string, string?> value) =>
+        (data["requiredjobfields"]?.AsArray() ?? new JsonArray()).Select(f => f!.ToString())
+            .Where(f => string.IsNullOrWhiteSpace(value(f))).Select(f => (f, $"{f} is required."));
 
     private static IResult Reply(string operation, IEnumerable<XElement>? result = null) => Envelope(
         new XElement(Tempuri + operation + "Response", new XElement(Tempuri + operation + "Result", result)));

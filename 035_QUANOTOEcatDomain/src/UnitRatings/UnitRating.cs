@@ -76,15 +76,37 @@ namespace QUANOTO.UnitRatings
         }
 
         /// <summary>
-        /// The list price of qty chillers: the pumps, the piping package, the controls and the
-        /// special price. The chiller's own feature prices come from the older rating engine's
-        /// price tables, which are not in the tree, and are not part of it.
+        /// The list price of qty chillers: the chiller's own options from the catalogue's chiller
+        /// price list, the pumps, the piping package, the controls and the special price. The price
+        /// list (DisplayMaster_UnifiedChiller) holds each option (CatID, SelectionCode) of the
+        /// generations in Gen, switched on by OnOff, with its price in the model's column, named
+        /// generation + size + series (LF015C); a blank cell means no price for that model.
         /// </summary>
         public static decimal GetChillerPricing(ref ChillerUnitFeatureString fs, ref int qty, Pump chilledWaterPump, Pump condenserWaterPump, decimal pipingPrice, decimal controlPrice, decimal spaPrice, IDbConnection connection)
         {
+            var model = fs.Gen + fs.Size + fs.Series;
+            var priceList = new DataTable();
+            if (connection.State != ConnectionState.Open) connection.Open();
+            using (var cmd = connection.CreateCommand())
+            {
+                cmd.CommandText = "SELECT * FROM DisplayMaster_UnifiedChiller WHERE [OnOff] = True AND [Gen] LIKE @gen";
+                var gen = cmd.CreateParameter();
+                gen.ParameterName = "@gen";
+                gen.Value = "%" + fs.Gen + "%";
+                cmd.Parameters.Add(gen);
+                using (var reader = cmd.ExecuteReader()) priceList.Load(reader);
+            }
+
+            var optionPrice = 0M;
+            foreach (DataRow row in priceList.Rows)
+            {
+                if (row[model] != DBNull.Value && fs.FeatureByName(row["CatID"].ToString()) == row["SelectionCode"].ToString())
+                    optionPrice += Convert.ToDecimal(row[model]);
+            }
+
             var pumpPrice = chilledWaterPump.PriceSinglePump * chilledWaterPump.Quantity
                             + condenserWaterPump.PriceSinglePump * condenserWaterPump.Quantity;
-            return (pumpPrice + pipingPrice + controlPrice + spaPrice) * qty;
+            return (optionPrice + pumpPrice + pipingPrice + controlPrice + spaPrice) * qty;
         }
     }
 }

@@ -10,8 +10,9 @@ namespace QUANOTO.Ecat.Tests.BusinessService;
 
 /// <summary>
 /// Issue 23 job 6: the business service creates a water-source heat pump from its feature string,
-/// prices it and its controls from the catalogues, saves it in an order and submits the order to
-/// the stand-in order service (the synchronisation tests' server and order database).
+/// prices it and its controls from the catalogues, refuses a job missing a required field, saves the
+/// unit in an order, validates it and submits the order to the stand-in order service (the
+/// synchronisation tests' server and order database).
 /// </summary>
 [Collection("OrdersData")]
 public class EcatServiceTests : IAsyncLifetime
@@ -36,7 +37,7 @@ public class EcatServiceTests : IAsyncLifetime
     }
 
     [Fact]
-    public async Task CreatesAWshpUnit_PricesItAndItsControls_AndSubmitsItsOrder()
+    public async Task CreatesAWshpUnit_PricesItAndItsControls_ValidatesAndSubmitsItsOrder()
     {
         using var service = new EcatService();
         var unit = service.CreateUnit(Wshp);
@@ -44,29 +45,45 @@ public class EcatServiceTests : IAsyncLifetime
         Assert.Equal("2 ton", unit.FsValues.CategoryValues["SIZE"].Description);
         Assert.NotNull(unit.UnitConditions.WaterSourceHeatPump);
 
-        // The heat pump has no controls option (VCCX, terminal block, Stratus): no control package.
-        Assert.Equal(0m, service.GetControlPrice(unit.FsString));
-        // Size, voltage 1 (not 2) and the two parts of efficiency level 1, times the quantity.
+        // F6A 0 is the terminal-block controls option: its package is the catalogue's WH terminals
+        // (unit enable 40, and the thermostat 25 that F6A 0 asks).
+        Assert.Equal(40m + 25m, service.GetControlPrice(unit.FsString));
+        // Size, voltage 1 (not 2), the two parts of efficiency level 1 and the controls, times the quantity.
         unit.OrderQty = 2;
-        Assert.Equal(2 * (3150m + 120m + 240m + 95m), service.GetWshpPricing(unit));
+        Assert.Equal(2 * (3150m + 120m + 240m + 95m + 65m), service.GetWshpPricing(unit));
         // Level 2 combines a with c, which is off: the unavailable-combination marker is added once.
         var level2 = (WSHPFeatureString)FeatureString.CreateInstance(Wshp.Replace("-C-0-1-1-", "-C-0-1-2-"));
-        Assert.Equal(3150m + 120m + 989898m + 50m, service.GetWshpPricing(1, 50m, level2));
+        Assert.Equal(3150m + 120m + 989898m + 50m + 65m, service.GetWshpPricing(1, 50m, level2));
+
+        // A job without the shipping-notification phone is refused with the validator's message.
+        var job = new Job { Name = "Clinic", Number = "J-7", QUANOTOContact = "Manager", MarketingCode = "M1", NewConstruction = true, NotifyName = "Pat" };
+        var issue = Assert.Single(service.PreMainframeValidation(job));
+        Assert.Equal(("NotifyPhone", "Shipping notification contact name and telephone number must be provided to process this order."), (issue.Code, issue.Description));
 
         Assert.True(SynchronizationServices.AuthenticateUser("ann", "pw-a").IsValid);
         var orderGuid = Guid.NewGuid();
         unit.OrderGuid = orderGuid;
         unit.JobId = OrderServicesTests.NewOrder(orderGuid, "Clinic");
         unit.ListPrice = service.GetWshpPricing(unit);
+        unit.Multiplier = 0.45m;
         service.SaveUnit(unit);
         var line = Assert.Single(OrderServices.GetOrderTransferBy(orderGuid).OrderDetails);
-        Assert.Equal((Wshp, 7210m), (line.ProductDesc, line.ListPrice));
+        Assert.Equal((Wshp, 7340m), (line.ProductDesc, line.ListPrice));
 
-        // Once uploaded the order is submitted; one the service never received is refused.
+        // Once uploaded the order validates, its line at its own multiplier, and is submitted; one
+        // the service never received is refused, and once uploaded its nameless job is. An upload
+        // hands its reply to the caller's context (the app's UI thread); the awaits resume without.
+        var ui = SynchronizationContext.Current;
         Assert.True(await SynchronizationServices.ProcessUploadingOrderTransferAsync(orderGuid, true));
+        var model = new Mach1OrderModel { OrderGuid = orderGuid, Details = { new() { OrdDetailGuid = line.OrderDetailGUID, ListPrice = 7340m } } };
+        var detail = Assert.Single((await service.ValidateOrderAsync(model)).Details);
+        Assert.Equal((0.45m, 3303m, "Passed", true), (detail.Multiplier, detail.NetPrice, detail.Status, model.IsOrderEligible));
         var other = Guid.NewGuid();
-        OrderServicesTests.NewOrder(other, "Depot");
+        OrderServicesTests.NewOrder(other, "");
         Assert.False((await service.SubmitOrderAsync(new Mach1OrderModel { OrderGuid = other })).IsValid);
+        SynchronizationContext.SetSynchronizationContext(ui);
+        Assert.True(await SynchronizationServices.ProcessUploadingOrderTransferAsync(other, true));
+        Assert.Equal("JobName is required.", (await Assert.ThrowsAsync<Exception>(() => service.ValidateOrderAsync(new Mach1OrderModel { OrderGuid = other }))).Message);
         Assert.True((await service.SubmitOrderAsync(new Mach1OrderModel { OrderGuid = orderGuid })).IsValid);
     }
 }

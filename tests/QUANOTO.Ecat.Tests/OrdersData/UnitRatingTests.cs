@@ -1,30 +1,40 @@
 using QUANOTO.Calculations.Domain.Objects.Fluids;
+using QUANOTO.Connection;
+using QUANOTO.Ecat.Dal.Dals;
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.Ecat.Orders.Data;
+using QUANOTO.Ecat.Orders.Factories;
+using QUANOTO.Features.FeatureMasterImplementation.DAL;
+using QUANOTO.Features.FeatureMasterImplementation.Repositories;
 using QUANOTO.FeatureStrings;
 using Xunit;
-using EcatUnit = QUANOTO.Ecat.Domain.Objects.Unit;
 
 namespace QUANOTO.Ecat.Tests.OrdersData;
 
-// 038's chiller rating through the older rating model (035's QUANOTO.UnitRatings) on the shipped
-// ecat5 input limits and constants.
+// Issue 23 job 3: a chiller from its feature string (the unit factory over the catalogue's feature
+// master), validated and rated through the older rating model (035's QUANOTO.UnitRatings) on the
+// shipped ecat5 limits and constants, and its order line priced from the catalogue's chiller price list.
 [Collection("OrdersData")]
 public class UnitRatingTests
 {
+    const string Lf015 = "LFA-015-C-A-3-DAA0E-0000:0J-0000-0000-0000-0B-000-0-0A00-00000-0C000-00000-000000-00000-000B";
+
     [Fact]
-    public void ChillerRating_IsValidatedAndRatedAtTheEnteredConditions()
+    public void Chiller_FromItsFeatureString_IsRatedAndItsOrderLinePriced()
     {
         var db = new OrderServicesTests();
         try
         {
-            var unit = new EcatUnit
-            {
-                FsString = new ChillerUnitFeatureString("LFA-015-C-A-3-DAA0E-0000:0J-0000-0000-0000-0B-000-0-0A00-00000-0C000-00000-000000-00000-000B"),
-                Tag = "CH-1", Altitude = 1000,
-                UnitConditions = UnitConditions.Create(Temperature.Create(0, new Bulbs(), new Bulbs { DryBulb = 95, WetBulb = 75 }),
-                    ClWaterTemp.Create(54, 44, WaterType.DI_Water, 0, 36, 36, 5, null), ClCompressorTank.Create(40, 60, 100, null))
-            };
+            var factory = UnitFactory.Create(HardcodedUnitOptionsDal.Create(),
+                FeatureStringValuesRepository.CreateFeatureStringValuesRepository(FeatureMasterDal.CreateFeatureMasterDal()),
+                ConditionRepository.CreateConditionsRepositoryForFeatureOptions(FeatureOptionDal.CreateFeatureOptionDal()));
+            var unit = factory.CreateUnitFromFeatureString(Lf015);
+            Assert.Equal(("15 ton", "460V/3Ph/60Hz"), (unit.FsValues.CategoryValues["SIZE"].Description, unit.VoltageDescription));
+            unit.Tag = "CH-1";
+            unit.Altitude = 1000;
+            unit.OrderQty = 2;
+            unit.UnitConditions = UnitConditions.Create(Temperature.Create(0, new Bulbs(), new Bulbs { DryBulb = 95, WetBulb = 75 }),
+                ClWaterTemp.Create(54, 44, WaterType.DI_Water, 0, 36, 36, 5, null), ClCompressorTank.Create(40, 60, 100, null));
             // 36 GPM lies inside the LF limits (18 to 72); 10 GPM does not.
             Assert.Equal("", UnitServices.PrePerformanceValidation(unit));
             unit.UnitConditions.ClWaterTemp.Gpm = 10;
@@ -33,14 +43,22 @@ public class UnitRatingTests
 
             // The rating holds the supply of voltage code 3 and the entered fluid stream at the
             // entered conditions; the chiller's capacity is not in the tree, so its leaving
-            // temperature stays unset.
+            // temperature stays unset. The fan database holds no supply fan for the chiller.
             Assert.Same(unit, UnitServices.GetUnitRating(unit));
             var ur = unit.UnitRating;
+            Assert.Empty(ur.FanList);
             Assert.Equal((460d, 3, 60d), (ur.Nameplate.UnitVoltage, ur.Nameplate.Phase, ur.Nameplate.Frequency));
             var water = ur.UnitPerformanceNumbers.CoolingMode.UnitLeavingWater;
             Assert.Equal((WaterType.Water, 36d, true), (water.FluidType, water.FluidFlowRate, double.IsNaN(water.FluidTemperature)));
             Assert.Equal((54d, 44d, 1000d, 95d), (unit.OperatingConditions.Summer.ChillerEWT, unit.OperatingConditions.Summer.ChillerLWT,
                 unit.OperatingConditions.Summer.OA.Altitude, unit.OperatingConditions.Summer.OA.Drybulb));
+
+            // Two chillers of the LF015C price list's size 015, A1 D and F2 J (A1 B is not chosen).
+            ConnectionGroup.OrderConnection.ExecuteNonQuery("INSERT INTO OrderDetail (JobID, UnitID, OrdQty) VALUES (1, 'CH-1', 2)");
+            unit.ItemNo = Convert.ToInt64(ConnectionGroup.OrderConnection.CreateDataTable("SELECT ItemNo FROM OrderDetail WHERE UnitID = 'CH-1'").Rows[0][0]);
+            UnitServices.UpdateChillerUnitPricing(unit);
+            var line = ConnectionGroup.OrderConnection.CreateDataTable("SELECT ListPrice, SpecialPrice, PipingPrice FROM OrderDetail WHERE UnitID = 'CH-1'").Rows[0];
+            Assert.Equal((2 * (61200m + 4350m + 1875m), 0m, 0m), (Convert.ToDecimal(line["ListPrice"]), Convert.ToDecimal(line["SpecialPrice"]), Convert.ToDecimal(line["PipingPrice"])));
         }
         finally { db.Dispose(); }
     }
