@@ -57,12 +57,12 @@ namespace QUANOTO.FeatureStrings {
         /// Sizes with a letter prefix, such as "A01", follow the same three-character rule as the
         /// numeric ones.
         /// </summary>
-        private const string Size_RM_ABox = "001;002;003;004;005;A01;A02;A03;A04;A05";
-        private const string Size_RN_ABox = "006;007;008;010";
-        private const string Size_RN_BBox = "009;011;013;015";
-        private const string Size_RN_CBox = "014;016;018;020;025;030";
-        private const string Size_RN_DBox = "026;031;040;050;060;070";
-        private const string Size_RN_EBox = "055;065;075;090;105;120;130;140";
+        public const string Size_RM_ABox = "001;002;003;004;005;A01;A02;A03;A04;A05";
+        public const string Size_RN_ABox = "006;007;008;010";
+        public const string Size_RN_BBox = "009;011;013;015";
+        public const string Size_RN_CBox = "014;016;018;020;025;030";
+        public const string Size_RN_DBox = "026;031;040;050;060;070";
+        public const string Size_RN_EBox = "055;065;075;090;105;120;130;140";
         private const string F1A_RN_LowCFMHeatwheel = "FGHJQRST";
         private const string F1A_RN_HighCFMHeatwheel = "UVWYZ123";
         private const string F1A_RN_DBoxSingleWheelTotalLowCFMwithBypass = "4";
