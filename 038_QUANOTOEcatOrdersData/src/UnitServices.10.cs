@@ -187,7 +187,7 @@ namespace QUANOTO.Ecat.Orders.Data
 
                         break;
                     }
-                case FeatureStringType.Package:
+                case FeatureStringType.Rooftop2FS:
                     try
                     {
                         SaveRooftopFs2(unit);

@@ -84,9 +84,9 @@ namespace QUANOTO.Ecat.Orders.Data
                 // scope, not listed, then 50 Hz. The first non-empty one decides the message.
                 if (resultSubset["StandardName_Listed"].ToString() != "")
                 {
-                    // WSHP catalogs get the certification program wording, and other types get the
+                    // WSHP units get the certification program wording, and other types get the
                     // shorter "Rated in accordance with" text.
-                    if (fs.GetFSType == FeatureStringType.WSHPCatalog)
+                    if (fs.GetFSType == FeatureStringType.WSHPFeatureString)
                     {
                         message = "Certified in accordance with the AHRI WSHP Certification Program, which is based on AHRI Standard " + resultSubset["StandardName_Listed"].ToString();
                     }
@@ -97,7 +97,7 @@ namespace QUANOTO.Ecat.Orders.Data
                 }
                 else if (resultSubset["StandardName_OutsideScope"].ToString() != string.Empty)
                 {
-                    if (fs.GetFSType == FeatureStringType.WSHPCatalog)
+                    if (fs.GetFSType == FeatureStringType.WSHPFeatureString)
                     {
                         message = "Application or unit is outside of the scope of AHRI WSHP Certification Program but is rated in accordance with AHRI Standard " + resultSubset["StandardName_OutsideScope"].ToString();
                     }

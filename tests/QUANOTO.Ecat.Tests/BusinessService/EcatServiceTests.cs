@@ -86,4 +86,22 @@ public class EcatServiceTests : IAsyncLifetime
         Assert.Equal("JobName is required.", (await Assert.ThrowsAsync<Exception>(() => service.ValidateOrderAsync(new Mach1OrderModel { OrderGuid = other }))).Message);
         Assert.True((await service.SubmitOrderAsync(new Mach1OrderModel { OrderGuid = orderGuid })).IsValid);
     }
+
+    // A Rooftop2 unit created as the service creates RZ units is saved with its entered airflow.
+    [Fact]
+    public void SavesARooftop2UnitAsAnOrderLine()
+    {
+        const string rz = "RZA-016-C-0-3-BAA05-00000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";
+        using var service = new EcatService();
+        var unit = service.CreateDefaultRZAtUnit(FeatureString.CreateInstance(rz));
+        Assert.Equal((FeatureStringType.Rooftop2FS, "16 ton"), (unit.FsType, unit.FsValues.CategoryValues["SIZE"].Description));
+        unit.UnitConditions.MixedAir.Cfm = 6000;
+        var orderGuid = Guid.NewGuid();
+        unit.OrderGuid = orderGuid;
+        unit.JobId = OrderServicesTests.NewOrder(orderGuid, "School");
+        unit.ListPrice = 52000m;
+        service.SaveUnit(unit);
+        var line = Assert.Single(OrderServices.GetOrderTransferBy(orderGuid).OrderDetails);
+        Assert.Equal((rz, 52000m, 6000), (line.ProductDesc, line.ListPrice, line.CFM));
+    }
 }

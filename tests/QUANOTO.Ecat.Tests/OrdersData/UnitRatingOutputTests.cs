@@ -15,6 +15,7 @@ namespace QUANOTO.Ecat.Tests.OrdersData;
 public class UnitRatingOutputTests
 {
     const string Wh024 = "WHA-024-C-0-3-1-000-00:00-0A-00-00-B0000-00000";
+    const string Certified = "Certified in accordance with the AHRI WSHP Certification Program, which is based on AHRI Standard ISO 13256-1 Water Loop";
 
     [Fact]
     public void GetAhriDTO_ReadsTheListingOfTheFeatureStringsSize()
@@ -24,9 +25,9 @@ public class UnitRatingOutputTests
         {
             var listed = UnitServices.GetAhriDTO(new WSHPFeatureString(Wh024));
             Assert.Equal((23800d, 15.2, 17900d, 5.6), (listed.CoolingCapacity, listed.CoolingEER, listed.CoolingPartLoadCapacity, listed.HeatingPartLoadCOP));
-            Assert.Equal("Rated in accordance with ISO 13256-1 Water Loop", listed.Message);
+            Assert.Equal(Certified, listed.Message);
             // The 036 size's listing names its standard only as outside its scope.
-            Assert.StartsWith("Outside the scope of ISO 13256-1 Water Loop conditions.", UnitServices.GetAhriDTO(new WSHPFeatureString(Wh024.Replace("024", "036"))).Message);
+            Assert.StartsWith("Application or unit is outside of the scope of AHRI WSHP Certification Program but is rated in accordance with AHRI Standard ISO 13256-1 Water Loop conditions", UnitServices.GetAhriDTO(new WSHPFeatureString(Wh024.Replace("024", "036"))).Message);
             // A size no listing condition matches has no listing.
             var none = UnitServices.GetAhriDTO(new WSHPFeatureString(Wh024.Replace("024", "048")));
             Assert.Equal((0d, ""), (none.CoolingCapacity, none.Message));
@@ -66,7 +67,7 @@ public class UnitRatingOutputTests
             Assert.Equal("6 / 9.23 ft", fields[47]);
             Assert.Equal(("1", "208", "11.2"), (fields[50], fields[70], fields[100]));
             Assert.Equal(("1", "0.5", "2.8"), (fields[54], fields[64], fields[104]));
-            Assert.Equal(("Rated in accordance with ISO 13256-1 Water Loop", "WH-024", "5 KAIC"), (fields[119], fields[139], fields[174]));
+            Assert.Equal((Certified, "WH-024", "5 KAIC"), (fields[119], fields[139], fields[174]));
             Assert.Equal(("Heat Pump", "28.4 MBH"), (fields[150], fields[151]));
 
             // Without a fan there is no record.
