@@ -37,6 +37,8 @@ public static class OrderServices
             sessions.TryGetValue(Id(request?["AuthenticationToken"]), out var user) && user == Id(request?["UserGuid"]) ? user : null;
         static JsonObject Refused(string reason) => new() { ["IsValid"] = false, ["IsUserAuthorized"] = false, ["FailureReason"] = reason };
         bool CanRead(StoredOrder o, Guid user) => o.Owner == user || o.SharedWith.ContainsKey(user);
+        // An order that was never uploaded, or that the caller may not read, as the service words it.
+        static JsonObject NotUploaded() => new() { ["IsValid"] = false, ["IsUserAuthorized"] = true, ["ErrorMessages"] = new JsonArray("Order was not uploaded") };
 
         app.MapPost("/AuthenticationService.svc/AuthenticateUser", (JsonObject request) =>
         {
@@ -82,15 +84,14 @@ public static class OrderServices
             return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true, ["DuplicatedEntities"] = new JsonArray() });
         });
 
-        // A submitted order replaces the uploaded copy; an order that was never uploaded, or that
-        // the caller may not read, is refused as the service words it.
+        // A submitted order replaces the uploaded copy; one not uploaded is refused.
         app.MapPost("/OrderService.svc/SubmitOrderAsync", (JsonObject request) =>
         {
             if (Caller(request) is not { } user) return Results.Json(Refused("Not authorized."));
             var order = request["OrderTransfer"]?.AsObject();
             var guid = Id(order?["OrderGuid"]);
             if (order is null || !orders.TryGetValue(guid, out var o) || !CanRead(o, user))
-                return Results.Json(new JsonObject { ["IsValid"] = false, ["IsUserAuthorized"] = true, ["ErrorMessages"] = new JsonArray("Order was not uploaded") });
+                return Results.Json(NotUploaded());
             o.Order = (JsonObject)order.DeepClone();
             return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true });
         });
@@ -103,7 +104,7 @@ public static class OrderServices
             if (Caller(request) is not { } user) return Results.Json(Refused("Not authorized."));
             var order = request["OrderTransfer"]?.AsObject();
             if (order is null || !orders.TryGetValue(Id(order["OrderGuid"]), out var o) || !CanRead(o, user))
-                return Results.Json(new JsonObject { ["IsValid"] = false, ["IsUserAuthorized"] = true, ["ErrorMessages"] = new JsonArray("Order was not uploaded") });
+                return Results.Json(NotUploaded());
             var header = order["OrderHeader"]?.AsObject();
             string? Field(string f) => (header?[f] ?? header?[f.Replace("_", "")] ?? (f == "CustomerNumber" ? header?["CustomerID"] : null))?.ToString();
             var missing = RepService.MissingJobFields(data, Field).Select(m => (JsonNode)m.Message).ToArray();
