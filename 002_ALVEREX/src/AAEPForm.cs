@@ -67,6 +67,24 @@ namespace ALVEREX
             bld.readinbld(Path.Combine(enpcpath, "DEFAULT.BLD"));
             bld.readindefaults_system(Path.Combine(enpcpath, "OFFICE1S.DEF"), 0, enpcpath);
             bld.readindefaults_plant(Path.Combine(enpcpath, "OFFICE1P.DEF"), 0, enpcpath);
+            // The system defaults give supply air per sq ft and exhaust per person: each zone's
+            // airflows are those rates times its floor area and people, summed for the system.
+            for (int i = 0; i < bld.nsystems; i++)
+            {
+                for (int j = 0; j < bld.nzones; j++)
+                {
+                    DataSysZoneParms zp = bld.systems[i].dsZoneParms[j];
+                    if (bld.systems[i].StoZ.ZoneConnect[j])
+                    {
+                        zp.cfmPerSqFoot = zp.SupplyCFM;
+                        zp.cfmPerPerson = zp.ExhaustCFM;
+                        zp.SupplyCFM *= bld.zones[j].Value[0];
+                        zp.ExhaustCFM *= bld.zones[j].PeopleSum;
+                        bld.systems[i].dsAirSys.Air2.Value[0] += zp.SupplyCFM;
+                        bld.systems[i].dsAirSys.Air2.Value[2] += zp.ExhaustCFM;
+                    }
+                }
+            }
             PrepareProject();
             currentsavefile = null;
             madechanges = false;

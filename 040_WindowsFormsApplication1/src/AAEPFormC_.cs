@@ -919,11 +919,13 @@ namespace WindowsFormsApplication1
 
                 }
 
-                // The zone type is reset to -1 and the model is flagged as read. Both happen only
-                // after a successful pick; cancelling the dialog leaves the previous state, apart
+                // The zone type is reset to -1, the model is flagged as read and no longer as an
+                // opened project, so the input file is written from the imported file. These happen
+                // only after a successful pick; cancelling the dialog leaves the previous state, apart
                 // from the outputs already disabled above.
                 sbc.sbc.zbg.zonetype = -1;
                 readinidf = true;
+                openedfile = false;
 
             }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Energy.Tests.AdeeapRun
@@ -68,6 +69,80 @@ namespace Energy.Tests.AdeeapRun
             string text = File.ReadAllText(imported);
             Assert.Contains("END Data From 3D Modeling File", text);
             Assert.Contains("Level_1_Perimeter 1", text);
+        }
+
+        [Fact]
+        public void BuildingImportedAfterAnOpenReplacesTheOpenedProject()
+        {
+            string opened = Path.Combine(dir, "Office.idf"), annex = Path.Combine(dir, "Annex.idf"), saved = Path.Combine(dir, "Saved.idf");
+            Ui.Run((ui, main) =>
+            {
+                ui.File(opened);
+                Ui.Menu(main, "saveAsToolStripMenuItem");
+            });
+            File.WriteAllText(annex, File.ReadAllText(opened).Replace("Level_1_", "Annex_"));
+            Ui.Run((ui, main) =>
+            {
+                ui.File(opened);
+                Ui.Menu(main, "openToolStripMenuItem");
+                ui.File(annex);
+                Ui.Menu(main, "importBuildingidfToolStripMenuItem");
+                ui.File(saved);
+                Ui.Menu(main, "saveAsToolStripMenuItem");
+            });
+            // The model part, ahead of what the program writes itself, is the imported building.
+            string text = File.ReadAllText(saved);
+            text = text.Substring(0, text.IndexOf("END Data From 3D Modeling File"));
+            Assert.Contains("Annex_Perimeter 1", text);
+            Assert.DoesNotContain("Level_1_", text);
+        }
+
+        [Fact]
+        public void StartsInSimpleModeAndItsSavedProjectReopensSo()
+        {
+            string file = Path.Combine(dir, "Office.idf");
+            var shown = Ui.Run((ui, main) =>
+            {
+                Assert.True(((ZoneLoadsLib.BuildingData)Ui.Field(main, "bld")).simplemode);
+                ui.File(file);
+                Ui.Menu(main, "saveAsToolStripMenuItem");
+                ui.File(file);
+                Ui.Menu(main, "openToolStripMenuItem");
+                Assert.True(((System.Windows.Forms.ToolStripMenuItem)Ui.Field(main, "simpleToolStripMenuItem")).Checked);
+            }).Shown;
+            Assert.DoesNotContain(shown, s => s.Contains("Detailed Mode"));
+        }
+
+        /// <summary>Annual electricity (kWh), gas (kBtu) and energy cost of plant 1 in the run's summary.</summary>
+        double[] Summary()
+        {
+            string[] t = Array.Find(File.ReadAllLines(Path.Combine(dir, "Office.txt")), l => l.StartsWith("Plant 1")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            return Array.ConvertAll(t.Skip(t.Length - 3).ToArray(), v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
+        public void DefaultRunGivesPlausibleEnergyThatFollowsTheBuildingsArea()
+        {
+            double[] first = null, second = null;
+            Ui.Run((ui, main) =>
+            {
+                ui.File(Path.Combine(dir, "Office.idf"));
+                Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+                first = Summary();
+                ui.Expect("SimpleBuildingForm", f =>
+                {
+                    Ui.Get<System.Windows.Forms.Control>(f, "sqft").Text = "1858.06";
+                    Ui.Click(f, "button4");
+                });
+                Ui.Click(main, "btnBuilding");
+                Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+                second = Summary();
+            });
+            // The default office of 10,001 sq ft uses a few kWh and costs well under a dollar per sq ft a year.
+            Assert.InRange(first[0] / 10001, 2, 30);
+            Assert.InRange(first[2] / 10001, 0.1, 3);
+            // Twice the floor area, about twice the energy.
+            Assert.InRange(second[0] / first[0], 1.6, 2.4);
         }
 
         [Fact]

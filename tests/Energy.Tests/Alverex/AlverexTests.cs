@@ -112,6 +112,8 @@ namespace Energy.Tests.Alverex
             Gui.Run(gui =>
             {
                 var main = Main();
+                // The defaults' supply air is 1 cfm per sq ft of the zone.
+                Assert.Equal(main.bld.zones[0].Value[0], main.bld.systems[0].dsZoneParms[0].SupplyCFM);
                 main.SaveProject(file);
                 main.RunCalculation();
                 Assert.True(main.IsCalculated);

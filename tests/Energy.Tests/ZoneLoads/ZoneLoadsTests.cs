@@ -50,7 +50,8 @@ namespace Energy.Tests.ZoneLoads
             var sys = bld.systems[0];
             Assert.Equal("System 1", sys.SysName);
             Assert.True(sys.StoZ.ZoneConnect[0]);
-            Assert.Equal(4000, sys.dsZoneParms[0].SupplyCFM);
+            // supply air per sq ft, scaled by the zone's area when defaults are generated
+            Assert.Equal(1.0, sys.dsZoneParms[0].SupplyCFM);
             // fan type and control come from the VAV-FAN header of FANPLR1.TAB
             Assert.Equal(2, sys.dsFan.fanType);
             Assert.Equal(3, sys.dsFan.controlType);
@@ -113,6 +114,7 @@ namespace Energy.Tests.ZoneLoads
         {
             var bld = LoadProject();
             var sys = bld.systems[0];
+            sys.dsZoneParms[0].SupplyCFM = sys.dsAirSys.Air2.Value[0] = 4000;
             for (int z = 1; z < 3; z++)
             {
                 sys.StoZ.ZoneConnect[z] = true;
