@@ -124,6 +124,8 @@ public static class Server
         app.MapGet("/api/v1/{section}/{*key}", (string section, string key) => Section(data, section, key));
         app.MapGet("/api/NationalAccounts/GetAllNationalAccountsAsync", () => Section(data, "nationalaccounts", null));
         app.MapGet("/api/LeadTimeDefinitions/GetLeadTimeDefinitionAsync", () => Section(data, "leadtimedefinitions", null));
+        // The released version that the new-version banner compares with (the data's "ecatversion").
+        app.MapGet("/api/ecatversion", () => Section(data, "ecatversion", null));
         OrderServices.Map(app, data);
         RepService.Map(app, data);
         return app;

@@ -51,6 +51,7 @@ public sealed class EcatServerFixture : IAsyncLifetime
                              Accounts = new[] { new { Name = "Rep One", RepNumber = "101", AccountId = "A1", AccountNumber = "9", ModifiedDate = DateTime.UtcNow } } },
             nationalaccounts = new[] { new { Id = 7, AccountName = "Big Stores", NationalAccountId = 70, IsActive = 1, ModifiedDate = DateTime.UtcNow } },
             leadtimedefinitions = new[] { new { Id = 1, Description = "Standard", BaseLeadTime = 6, AdditionalLeadTime = 0, ModifiedDate = DateTime.UtcNow } },
+            ecatversion = new { Id = 1, Release = 373, Patch = 2, MinOrderPatch = 1 },
             Roles = new Dictionary<string, object> { ["ann@rep.test"] = new[] { new { AppName = "eCat", RoleName = "Rep" } } }
         });
         json["regional-manager-account-ids"] = Newtonsoft.Json.Linq.JArray.FromObject(new[] { new { Id = 1, AccountIdsCSV = "A1", RegionalManagerEmail = "rm@rep.test", ModifiedDate = DateTime.UtcNow } });
@@ -196,5 +197,14 @@ public class EcatDataTests(EcatServerFixture fx)
         ZipHelper.ExtractZipWithPassword(zipPath, outDir, Crypto.Encrypt("p@tch"));
 
         Assert.Equal("RN-006", File.ReadAllText(Path.Combine(outDir, "data", "units.txt")));
+    }
+
+    // The main window's new-version banner reads the released version from the cloud.
+    [Fact]
+    public async Task Released_ecat_version_is_read_for_the_new_version_banner()
+    {
+        var cloud = DataRepositoryFactory.GetEcatCloudApi(fx.Cache, new EcatHttpService(new HttpClient(), ApiEnvironmentEnum.dev));
+        var version = await cloud.GetEcatVersion();
+        Assert.Equal((373, 2, 1), (version.Release, version.Patch, version.MinOrderPatch));
     }
 }
