@@ -282,7 +282,7 @@ namespace QUANOTO.Ecat.WPFApp
                                 .HandleTransientHttpError()
                                 .WaitAndRetryAsync(3, retryAttempts => TimeSpan.FromMilliseconds(500));
 
-            services.AddHttpClient<IEcatHttpService, EcatHttpService>((serviceProvider, httpClient) =>
+            services.AddHttpClient<IEcatHttpService, EcatHttpService>(nameof(EcatHttpService), (serviceProvider, httpClient) =>
             {
                 // 2 minutes
                 httpClient.Timeout = new TimeSpan(TimeSpan.TicksPerMinute * 2);
@@ -291,7 +291,7 @@ namespace QUANOTO.Ecat.WPFApp
                     .AddPolicyHandler(retryPolicy)
                     ;
 
-            services.AddHttpClient<IEcatHttpService, CrmHttpService>((serviceProvider, httpClient) =>
+            services.AddHttpClient<CrmHttpService>(nameof(CrmHttpService), (serviceProvider, httpClient) =>
             {
                 httpClient.Timeout = new TimeSpan(0, 0, 5);
             })
@@ -299,7 +299,7 @@ namespace QUANOTO.Ecat.WPFApp
                     .AddPolicyHandler(retryPolicy)
                     ;
 
-            services.AddHttpClient<IDataHubHttpService, DataHubHttpService>((serviceProvider, httpClient) =>
+            services.AddHttpClient<IDataHubHttpService, DataHubHttpService>(nameof(DataHubHttpService), (serviceProvider, httpClient) =>
             {
                 // 2 minutes
                 httpClient.Timeout = new TimeSpan(TimeSpan.TicksPerMinute * 2);
