@@ -877,6 +877,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels
 				ExportOrderCmd = new RelayCommand(ExportOrder);
 				GenerateScheduleCmd = new RelayCommand(OpenGenSchedView);
 				ImportOrderCmd = new RelayCommand(ImportOrder);
+				NavigateBackCmd = new RelayCommand(NavigateBack);
 				OpenDrawingCmd = new RelayCommand(OpenDrawing);
 				OpenExternalDEEAPCmd = new RelayCommand(GoToExternalDEEAP);
 				OpenExternalEEAPCmd = new RelayCommand(GoToExternalEEAP);
@@ -888,6 +889,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels
 				OpenMICustomSpecCmd = new RelayCommand<string>(OpenMICustomSpec);
 				OpenMICustomSeqCmd = new RelayCommand<string>(OpenMICustomSeq);
 				OpenOrderCmntsCmd = new RelayCommand(OpenOrderCmnts);
+				OpenPrintDialogCmd = new RelayCommand(PrintUnits);
 				OpenSettingsViewCmd = new RelayCommand(OpenSettingsView);
 				OpenSpecDocCmd = new RelayCommand<object>(OpenSpecDocView);
 				PrintUnitCmd = new RelayCommand(PrintUnits);
