@@ -115,4 +115,29 @@ public class OrderInfoTests
         Assert.Equal(new[] { (1, true), (2, false) }, saved.Select(js => (js.ScenarioNbr, js.IsPrimary)));
         Assert.Equal("Alternate", saved[1].Name);
     }
+
+    // Order comments (Units menu): the selected line's order shows its notes; Add Comment appends
+    // the new text and OK stores it on the order, its disclaimer kept.
+    [Fact]
+    public void A_comment_added_to_an_order_is_stored_beside_its_disclaimer()
+    {
+        using var h = new OrdersHarness();
+        var order = h.NewOrder("Arena");
+        order.SpecialNotes = "[DisclaimerStart]Net items[DisclaimerEnd]\n\nCall before delivery.";
+        h.Repo.UpdateOrderHeader(order);
+        var comments = new OrderCommentsViewModel();
+        comments.SetData(new QUANOTO.Ecat.CoreLib.Models.Presentation.UnitModel(order.JobScenarios[0].OrderDetails.Single()));
+        Assert.Equal("Call before delivery.", comments.Comments);
+
+        comments.NewComments = "  Crane on site.  ";
+        comments.AddCommentCmd.Execute(null);
+        comments.NewComments = " ";
+        comments.AddCommentCmd.Execute(null);
+        Assert.Equal("Call before delivery." + Environment.NewLine + "Crane on site.", comments.Comments);
+        comments.OkCmd.Execute(null);
+
+        var saved = h.Reload(order.Id).SpecialNotes;
+        Assert.Equal("Net items", QUANOTO.Ecat.CoreLib.Helpers.SpecialNotesHelper.GetDisclaimer(saved));
+        Assert.Equal("Call before delivery." + Environment.NewLine + "Crane on site.", QUANOTO.Ecat.CoreLib.Helpers.SpecialNotesHelper.GetCustomerNotes(saved));
+    }
 }
