@@ -47,6 +47,7 @@ public class UnitViewModelFactory
 			RZAUnit unit8 => new RZAUnitViewModel("Edit " + gen + " Unit", unit), 
 			SAUnit unit9 => new SASBUnitViewModel("Edit " + gen + " Unit", unit), 
 			SBUnit unit10 => new SASBUnitViewModel("Edit " + gen + " Unit", unit), 
+			LFLNLZUnit unit11 => new LFUnitViewModel("Edit " + gen + " Unit", unit), 
 			WSHPUnit unit13 => new WaterSourceHeatPumpUnitViewModel("Edit " + gen + " Unit", unit), 
 			_ => null, 
 		};
