@@ -478,6 +478,13 @@ namespace ALVEREX
         {
             PlantDatas plant = CurrentPlant();
             if (plant == null) return;
+            if (plant.dpChillers.nChillers <= 0)
+            {
+                RenameWarning rw = new RenameWarning();
+                rw.SetData("There are no chillers in this plant!");
+                rw.ShowDialog();
+                return;
+            }
             SimpleChillerForm form = new SimpleChillerForm();
             form.SetData(plant.dpChillers);
             form.ShowDialog();

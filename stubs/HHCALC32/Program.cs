@@ -146,7 +146,7 @@ namespace HHCALC32
             var price = new Dictionary<string, double>();
             var customer = new Dictionary<string, double>();
             string[] rdat = File.ReadAllLines(File.Exists(stem + "r.dat") ? stem + "r.dat" : Path.Combine("Enpc", "RATEINFO1.DAT"));
-            for (int i = 1; i + 25 < rdat.Length; i += 27)
+            for (int i = 1; i + 25 < rdat.Length; i += 26)
             {
                 string code = Tokens(rdat[i + 1])[0];
                 double primary = Num(rdat[i + 5], 1), nonprimary = Num(rdat[i + 15], 1);

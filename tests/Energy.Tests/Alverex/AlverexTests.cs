@@ -84,6 +84,42 @@ namespace Energy.Tests.Alverex
         }
 
         [Fact]
+        public void FileNewRestoresTheDefaultProject()
+        {
+            Gui.Run(gui =>
+            {
+                var main = Main();
+                main.bld.zones[0].Value[0] = 5;
+                gui.Expect<GenerateNewClarificationForm>(c => Gui.Click(c, "OKbutton"));
+                Gui.Menu(main, "newToolStripMenuItem");
+                Assert.Equal(10000, main.bld.zones[0].Value[0]);
+            });
+        }
+
+        [Fact]
+        public void ChillerMenuOnAPlantWithoutChillersWarnsInsteadOfOpeningTheForm()
+        {
+            var messages = new List<string>();
+            Gui.Run(gui =>
+            {
+                var main = Main();
+                gui.Expect<PlantList>(pl =>
+                {
+                    gui.Expect<AssignSystemsForm>(a => Gui.Click(a, "OKbutton"));
+                    gui.Expect<PlantSystemsParametersForm>(p => Gui.Click(p, "OKbutton"));
+                    gui.Expect<PlantSpecifications>(s => Gui.Click(s, "OKbutton"));
+                    Gui.Click(pl, "EditButton");
+                    Gui.Click(pl, "OKbutton");
+                });
+                Gui.Menu(main, "plantsToolStripMenuItem");
+                Assert.Equal(0, main.bld.plants[0].dpChillers.nChillers);
+                gui.Warning(messages);
+                Gui.Menu(main, "chillerToolStripMenuItem");
+            });
+            Assert.Equal(new[] { "There are no chillers in this plant!" }, messages);
+        }
+
+        [Fact]
         public void WeatherSitePickedInForm10ChangesTheProjectsWeather()
         {
             Gui.Run(gui =>
@@ -144,6 +180,14 @@ namespace Energy.Tests.Alverex
                 string second = File.ReadAllLines(AAEPForm.Companion(file, "M.PLT"))[2];
                 Assert.StartsWith("FAN_KWH", first);
                 Assert.Equal(2 * double.Parse(first.Split(' ')[1]), double.Parse(second.Split(' ')[1]), 1);
+
+                // With the doubled air the plant burns gas in winter, priced by G1, the project's second
+                // rate: doubling its price raises the plant's cost.
+                Func<double> cost = () => File.ReadAllLines(AAEPForm.Companion(file, "M.PLT")).Single(l => l.StartsWith("TOTAL_COST")).Split(' ').Skip(1).Sum(double.Parse);
+                double before = cost();
+                main.bld.aard.Urate[1].Rate[0].Primary.Consumption.PricePerUnit[0] *= 2;
+                main.RunCalculation();
+                Assert.True(cost() > before);
             });
             // Saving a graph writes a PNG image; the pie chart numbers its file after its plant.
             foreach (string image in new[] { "monthly.png", "pie[1].png" })
@@ -299,6 +343,7 @@ namespace Energy.Tests.Alverex
         [Fact]
         public void ComponentDialogsPickTheirPartLoadTablesAndReachTheProject()
         {
+            string file = Temp("Parts.bld");
             Gui.Run(gui =>
             {
                 var main = Main();
@@ -306,7 +351,7 @@ namespace Energy.Tests.Alverex
                 Gui.Menu(main, "chillerToolStripMenuItem");
                 gui.Expect<SimpleCoolingCoilForm>(f => { Gui.Get<RadioButton>(f, "rbAirCooled").Checked = true; Gui.Get<RadioButton>(f, "rbScrew").Checked = true; Gui.Click(f, "button5"); });
                 Gui.Menu(main, "coolingCoilToolStripMenuItem");
-                gui.Expect<SimpleFanSelection>(f => { Gui.Get<RadioButton>(f, "rbAxialFan").Checked = true; Gui.Get<RadioButton>(f, "rbDamper").Checked = true; Gui.Click(f, "button1"); });
+                gui.Expect<SimpleFanSelection>(f => { Gui.Get<RadioButton>(f, "rbAirfoilFan").Checked = true; Gui.Get<RadioButton>(f, "rbVFD").Checked = true; Gui.Click(f, "button1"); });
                 Gui.Menu(main, "fanToolStripMenuItem");
                 gui.Expect<SimpleHeatRecoveryForm>(f => { Gui.Get<RadioButton>(f, "rbPlate").Checked = true; Gui.Click(f, "button1"); });
                 Gui.Menu(main, "simpleHeatRecoveryToolStripMenuItem");
@@ -321,12 +366,17 @@ namespace Energy.Tests.Alverex
                 var sys = main.bld.systems[0];
                 Assert.Equal(1, sys.dsCCoil.coilType);
                 Assert.Equal("'Two Screw'", sys.dsCCoil.DX.DXPLRatios.dxplrname);
-                Assert.Equal("VAV-FAN", sys.dsFan.PLRatios.plrname.Trim());
-                Assert.Equal(new[] { 2, 3 }, new[] { sys.dsFan.fanType, sys.dsFan.controlType });
+                Assert.Equal("AF-VFD-FAN", sys.dsFan.PLRatios.plrname.Trim());
+                Assert.Equal(new[] { 1, 4 }, new[] { sys.dsFan.fanType, sys.dsFan.controlType });
                 Assert.Equal(RecovTypes.Plate, sys.dsHRecov.recovType);
                 Assert.Equal(0.65, sys.dsHRecov.Exchanger.Value[0]);
                 Assert.Equal(42, sys.dsCCoil.HeatPump.Value[1, 0]);
                 Assert.Equal(4, sys.dsOutsideAir.controlType);
+                // The fan's table carries its type and control through a save and reopen.
+                main.SaveProject(file);
+                var back = new AAEPForm();
+                back.OpenProject(file);
+                Assert.Equal(new[] { 1, 4 }, new[] { back.bld.systems[0].dsFan.fanType, back.bld.systems[0].dsFan.controlType });
             });
         }
     }
