@@ -650,7 +650,7 @@ namespace QUANOTO.RefrigerantProperties
             public static double Tsat_Vapor(double Psat)
             {
                 double value = double.NaN;
-                value = 39.0988648d + 0.783914047d * Psat + -0.00170666862d * Math.Pow(Psat, 2d) + 2.21918079E-06d * Math.Pow(Psat, 3d) + -1.15291843E-09d * Math.Pow(Psat, 4d);
+                value = -39.0988648d + 0.783914047d * Psat + -0.00170666862d * Math.Pow(Psat, 2d) + 2.21918079E-06d * Math.Pow(Psat, 3d) + -1.15291843E-09d * Math.Pow(Psat, 4d);
                 return value;
             }
 

@@ -1,13 +1,15 @@
+using QUANOTO.UnitControls.Stratus.Spa;
 using QUANOTO.UnitControls.Vccx.Spa;
 using System.Xml.Serialization;
 
 namespace QUANOTO.UnitControls {
     /// <summary>
-    /// Base special-pricing adjustment; VccxSpa must be listed to serialize through this type.
+    /// Base special-pricing adjustment; VccxSpa and StratusSpa must be listed to serialize through this type.
     /// </summary>
     [Serializable()]
     [XmlType("ControlsSpa")]
     [XmlInclude(typeof(VccxSpa))]
+    [XmlInclude(typeof(StratusSpa))]
     public class ControlsSpa {
         public decimal TotalPrice { get; set; }
         public string BriefDescription { get; set; } = string.Empty;

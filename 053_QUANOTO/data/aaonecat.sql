@@ -69,6 +69,8 @@ INSERT INTO QUANOTOControlsParts (Id, QUANOTOControlsSeriesID, Channel, Number, 
 INSERT INTO VccxSpas (Id, Gen, FSType, SPA, Title, Condition1, ExcludedSPAs, Desc_Brief, SPAListPrice, Parts, Channels) VALUES
   (401, 'RN', 'RooftopFS', 'SPA-101', 'CO2 sensing', 'F16B-K', '', 'Demand ventilation by space CO2', 100, 'CO2-1;', 'E\AI2'),
   (402, 'RN', 'RooftopFS', 'SPA-102', 'Stratus only', 'F16B-N', '', 'Not for VCCX units', 75, '', '');
+INSERT INTO VccxSpas (Id, Gen, FSType, SPA, Title, Condition1, ExcludedSPAs, Desc_Brief, SPAListPrice, Parts, Channels) VALUES
+  (403, 'RN', 'Rooftop2FS', 'SPA-102', 'Stratus only', 'F16B-N', '', 'Stratus supply air reset', 75, '', '');
 INSERT INTO TerminalBlockConfigurations (TerminalBlockConfigurationsID, FSType, ConditionString, Heading, Terminal, Description, Price, Notes) VALUES
   (501, 'RooftopFS', 'GEN-RN', 'Power', 'TB1-1', 'Unit enable', 20, 'R to G'),
   (502, 'RooftopFS', 'GEN-RN AND F16B-0', 'Cooling', 'TB1-2', 'Cooling stage 1', 15, 'Y1'),

@@ -20,12 +20,17 @@ public class RefrigerantPropertiesTests
         // The curve fits take no unit system: SI and IP calls give the same values.
         Assert.Equal(glycol.Density, RefrigerantEngine.CalcFluidProp(Fluids.PropyleneGlycol, 60, 30f, 14.7, true).Density);
 
-        // The vapour fit puts saturation near 117 F at an input of 130: 140 F is vapour, 20 F liquid.
-        var vapor = RefrigerantEngine.CalcFluidProp(Fluids.R410A, 140, 10f, 130);
+        // The vapour fit inverts the pressure fit: saturation near 40 F at 130 psia, so 50 F is vapour, 20 F liquid.
+        Assert.InRange(RefrigerantEngine.CalcRefProp_Core(Fluids.R410A, double.NaN, 130, double.NaN, 1, double.NaN).Temperature, 38, 40);
+        var vapor = RefrigerantEngine.CalcFluidProp(Fluids.R410A, 50, 10f, 130);
         var liquid = RefrigerantEngine.CalcFluidProp(Fluids.R410A, 20, 10f, 130);
         Assert.Equal((1.0, 0.0), (vapor.Quality, liquid.Quality));
         Assert.True(liquid.Density > 5 * vapor.Density);
         Assert.True(vapor.Enthalpy > liquid.Enthalpy);
+        // 150 F at 250 psia (saturation near 80 F) is superheated vapour of a few lb/ft3.
+        var hot = RefrigerantEngine.CalcFluidProp(Fluids.R410A, 150, 10f, 250);
+        Assert.Equal(1.0, hot.Quality);
+        Assert.InRange(hot.Density, 3, 5);
     }
 
     [Fact]

@@ -120,6 +120,11 @@ public class ControlsTests(CatalogueFixture db)
         var board = Assert.Single(stratus.Parts.Cast<ControlsBoard>());
         Assert.Equal(("S", "STR-SAT", "STR-FAN"), (board.BoardCode, board.AnalogInputs.Single().PartNumber, board.BinaryOutputs.Single().PartNumber));
         Assert.Equal(705m, stratus.TotalPrice);
+        // With its SPA the Stratus package serializes, the SPA under its own type.
+        var withSpa = ControlServiceFactory.GetInstance().GetControlService(Units.Rooftop2("DN0B"), db.Repo).GetControls(["SPA-102"]);
+        Assert.Equal("SPA-102", Assert.Single(withSpa.Spas).Number);
+        var spaXml = XDocument.Parse(withSpa.XMLString).Descendants("ControlsSpa").Single();
+        Assert.Equal(("StratusSpa", "SPA-102"), (spaXml.Attributes().Single(a => a.Name.LocalName == "type").Value, spaXml.Element("Number").Value));
     }
 }
 
