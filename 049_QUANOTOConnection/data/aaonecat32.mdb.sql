@@ -28,7 +28,7 @@ INSERT INTO ScheduleGEN ([Index], FieldFullName, FieldShortName, RL, RN, HB) VAL
 -- generation, each category (CatID, in layout order by AttribNum) with its options, their
 -- conditions in the feature string's condition syntax and a fixed price per unit size column.
 -- One RN unit (45-character string RN-015-3-0-BA02-000:...): packaged DX, water-source heat pump or
--- water-cooled condenser, economizer with exhaust fan; and one WH water-source heat pump unit.
+-- water-cooled condenser, economizer with exhaust fan; and one WH water-source heat pump unit (voltage 1 or 2).
 CREATE TABLE FeatureMaster (
     ID INTEGER PRIMARY KEY AUTOINCREMENT,
     Gen TEXT(3) NOT NULL,
@@ -96,6 +96,7 @@ INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Descri
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 40, 'SERIES', 'Series', 'C', 'SERIES C', 0.00);
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 50, 'MNREV', 'Minor Revision', '0', 'MNREV 0', 0.00);
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 60, 'VOLTAGE', 'Voltage', '1', 'VOLTAGE 1', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 61, 'VOLTAGE', 'Voltage', '2', 'VOLTAGE 2', 0.00);
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 70, 'EFFLEVEL', 'Efficiency Level', '1', 'EFFLEVEL 1', 0.00);
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 80, 'A1', 'A1', '0', 'A1 0', 0.00);
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 90, 'A2', 'A2', '0', 'A2 0', 0.00);
@@ -122,7 +123,7 @@ INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Descri
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 300, 'F16', 'Special Pricing', '0', 'F16 0', 0.00);
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 301, 'F16', 'Special Pricing', 'X', 'Special pricing authorization', 0.00);
 -- One LF chiller (72-character string LFA-015-C-A-3-DAA0E-0000:0J-0000-0000-0000-0B-000-0-0A00-00000-0C000-00000-000000-00000-000B):
--- each category at the string's option; its prices are in the chiller price list (DisplayMaster_UnifiedChiller).
+-- each category at the string's option, A1 also at B; its prices are in the chiller price list (DisplayMaster_UnifiedChiller).
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 10, 'GEN', 'Generation', 'LF', 'Generation LF');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 20, 'MJREV', 'Major Revision', 'A', 'MJREV A');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 30, 'SIZE', 'Unit Size', '015', '15 ton');
@@ -130,6 +131,7 @@ INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Descri
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 50, 'MNREV', 'Minor Revision', 'A', 'MNREV A');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 60, 'VOLTAGE', 'Voltage', '3', '460V/3Ph/60Hz');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 70, 'A1', 'A1', 'D', 'A1 D');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 71, 'A1', 'A1', 'B', 'A1 B');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 80, 'A2', 'A2', 'A', 'A2 A');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 90, 'A3', 'A3', 'A', 'A3 A');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 100, 'A4', 'A4', '0', 'A4 0');

@@ -19,6 +19,7 @@ public class EcatServiceTests : IAsyncLifetime
 {
     // The shipped WH unit: size 024, voltage 1, efficiency level 1 (priced as options a + b).
     const string Wshp = "WHA-024-C-0-1-1-000-00:00-0A-00-00-B0000-00000";
+    const string Rz = "RZA-016-C-0-3-BAA05-00000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";
     private readonly SynchronizationTests _server = new();
     private readonly string _catalogue = Path.Combine(Path.GetTempPath(), "controls-" + Guid.NewGuid().ToString("N") + ".db");
 
@@ -51,6 +52,10 @@ public class EcatServiceTests : IAsyncLifetime
         // Size, voltage 1 (not 2), the two parts of efficiency level 1 and the controls, times the quantity.
         unit.OrderQty = 2;
         Assert.Equal(2 * (3150m + 120m + 240m + 95m + 65m), service.GetWshpPricing(unit));
+        // Voltage 2 stays voltage 2 and is priced at its own row.
+        var volt2 = service.CreateUnit(Wshp.Replace("-C-0-1-1-", "-C-0-2-1-"));
+        volt2.OrderQty = 3;
+        Assert.Equal(("2", 3 * (3150m + 185m + 240m + 95m + 65m)), (volt2.FsValues.CategoryValues["VOLTAGE"].Option, service.GetWshpPricing(volt2)));
         // Level 2 combines a with c, which is off: the unavailable-combination marker is added once.
         var level2 = (WSHPFeatureString)FeatureString.CreateInstance(Wshp.Replace("-C-0-1-1-", "-C-0-1-2-"));
         Assert.Equal(3150m + 120m + 989898m + 50m + 65m, service.GetWshpPricing(1, 50m, level2));
@@ -87,13 +92,24 @@ public class EcatServiceTests : IAsyncLifetime
         Assert.True((await service.SubmitOrderAsync(new Mach1OrderModel { OrderGuid = orderGuid })).IsValid);
     }
 
+    // An RZ unit and its default conditions from the performance database's defaults: design
+    // airflow and the chilled- and hot-water coil flows.
+    [Fact]
+    public void CreatesAnRzUnitFromItsModelDefaults()
+    {
+        using var service = new EcatService();
+        var unit = service.CreateRZAUnitInstance(Rz);
+        Assert.Equal((6000, 6000, 38.4f, 20f, 1f), (unit.Sp.RLCond.iCFM, unit.Sp.RLCond.iRACfm, unit.Sp.RLCond.nFLGPM, unit.Sp.RLCond.nHeatGpm, unit.Sp.RLCond.nSupplySP));
+        var conditions = service.CreateDefaultRZAUnitCondition(FeatureString.CreateInstance(Rz));
+        Assert.Equal(6000, conditions.MixedAir.Cfm);
+    }
+
     // A Rooftop2 unit created as the service creates RZ units is saved with its entered airflow.
     [Fact]
     public void SavesARooftop2UnitAsAnOrderLine()
     {
-        const string rz = "RZA-016-C-0-3-BAA05-00000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";
         using var service = new EcatService();
-        var unit = service.CreateDefaultRZAtUnit(FeatureString.CreateInstance(rz));
+        var unit = service.CreateDefaultRZAtUnit(FeatureString.CreateInstance(Rz));
         Assert.Equal((FeatureStringType.Rooftop2FS, "16 ton"), (unit.FsType, unit.FsValues.CategoryValues["SIZE"].Description));
         unit.UnitConditions.MixedAir.Cfm = 6000;
         var orderGuid = Guid.NewGuid();
@@ -102,6 +118,6 @@ public class EcatServiceTests : IAsyncLifetime
         unit.ListPrice = 52000m;
         service.SaveUnit(unit);
         var line = Assert.Single(OrderServices.GetOrderTransferBy(orderGuid).OrderDetails);
-        Assert.Equal((rz, 52000m, 6000), (line.ProductDesc, line.ListPrice, line.CFM));
+        Assert.Equal((Rz, 52000m, 6000), (line.ProductDesc, line.ListPrice, line.CFM));
     }
 }

@@ -53,12 +53,21 @@ public class UnitRatingTests
             Assert.Equal((54d, 44d, 1000d, 95d), (unit.OperatingConditions.Summer.ChillerEWT, unit.OperatingConditions.Summer.ChillerLWT,
                 unit.OperatingConditions.Summer.OA.Altitude, unit.OperatingConditions.Summer.OA.Drybulb));
 
-            // Two chillers of the LF015C price list's size 015, A1 D and F2 J (A1 B is not chosen).
+            // Two chillers of the LF015C price list's size 015, A1 D and F2 J.
             ConnectionGroup.OrderConnection.ExecuteNonQuery("INSERT INTO OrderDetail (JobID, UnitID, OrdQty) VALUES (1, 'CH-1', 2)");
             unit.ItemNo = Convert.ToInt64(ConnectionGroup.OrderConnection.CreateDataTable("SELECT ItemNo FROM OrderDetail WHERE UnitID = 'CH-1'").Rows[0][0]);
             UnitServices.UpdateChillerUnitPricing(unit);
             var line = ConnectionGroup.OrderConnection.CreateDataTable("SELECT ListPrice, SpecialPrice, PipingPrice FROM OrderDetail WHERE UnitID = 'CH-1'").Rows[0];
             Assert.Equal((2 * (61200m + 4350m + 1875m), 0m, 0m), (Convert.ToDecimal(line["ListPrice"]), Convert.ToDecimal(line["SpecialPrice"]), Convert.ToDecimal(line["PipingPrice"])));
+
+            // With A1 = B the chiller keeps B and is priced at B's row.
+            var a1b = factory.CreateUnitFromFeatureString(Lf015.Replace("-DAA0E-", "-BAA0E-"));
+            Assert.Equal("B", a1b.FsValues.CategoryValues["A1"].Option);
+            a1b.Tag = "CH-1";
+            a1b.ItemNo = unit.ItemNo;
+            a1b.OrderQty = 1;
+            UnitServices.UpdateChillerUnitPricing(a1b);
+            Assert.Equal(61200m + 2900m + 1875m, Convert.ToDecimal(ConnectionGroup.OrderConnection.CreateDataTable("SELECT ListPrice FROM OrderDetail WHERE UnitID = 'CH-1'").Rows[0][0]));
         }
         finally { db.Dispose(); }
     }
