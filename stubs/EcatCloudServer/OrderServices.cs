@@ -3,10 +3,13 @@
 // "platformusers" section ([{UserGuid, UserName, Password, FullName, Email, RepNumber, FirmName,
 // Roles}]); sign-in hands out a session token that every other call must carry with its UserGuid.
 // Uploaded orders, their sharing, the download queue and comments are kept in memory; validation
-// checks an uploaded order's header against the rep service's required job fields. Only the calls
-// the clients make.
+// checks an uploaded order's header against the rep service's required job fields. The order
+// service's SignalR hub (/OrderServiceHub?clientId=<UserGuid>:<device>) tells the other users of an
+// order that it was shared with them, updated, commented on or submitted, with notifications the
+// clients confirm. Only the calls the clients make.
 using System.Collections.Concurrent;
 using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.SignalR;
 
 namespace EcatCloudServer;
 
@@ -23,7 +26,21 @@ public static class OrderServices
     /// These paths carry their own credentials in the body rather than a bearer token.
     /// </summary>
     public static bool Owns(PathString path) => path.Value?.EndsWith(".svc", StringComparison.OrdinalIgnoreCase) == true
-        || path.Value?.Contains(".svc/", StringComparison.OrdinalIgnoreCase) == true;
+        || path.Value?.Contains(".svc/", StringComparison.OrdinalIgnoreCase) == true || path.StartsWithSegments("/OrderServiceHub");
+
+    /// <summary>
+    /// Each connection joins the group of the user its clientId names.
+    /// </summary>
+    public sealed class OrderServiceHub : Hub
+    {
+        public override async Task OnConnectedAsync()
+        {
+            var clientId = Context.GetHttpContext()?.Request.Query["clientId"].ToString() ?? "";
+            if (Guid.TryParse(clientId.Split(':')[0], out var user))
+                await Groups.AddToGroupAsync(Context.ConnectionId, user.ToString());
+            await base.OnConnectedAsync();
+        }
+    }
 
     public static void Map(WebApplication app, JsonObject data)
     {
@@ -39,6 +56,31 @@ public static class OrderServices
         bool CanRead(StoredOrder o, Guid user) => o.Owner == user || o.SharedWith.ContainsKey(user);
         // An order that was never uploaded, or that the caller may not read, as the service words it.
         static JsonObject NotUploaded() => new() { ["IsValid"] = false, ["IsUserAuthorized"] = true, ["ErrorMessages"] = new JsonArray("Order was not uploaded") };
+
+        // A hub message (the NotificationGroup the clients read) to each user of the order but the
+        // sender, one notification each, kept until its user confirms it.
+        app.MapHub<OrderServiceHub>("/OrderServiceHub");
+        var hub = app.Services.GetRequiredService<IHubContext<OrderServiceHub>>();
+        var notifications = new ConcurrentDictionary<int, Guid>();
+        var lastNotification = 0;
+        void Notify(string handler, Guid order, IEnumerable<Guid> to, Guid from, string message, int commentId = 0, int statusId = 0)
+        {
+            foreach (var user in to.Where(u => u != from).Distinct())
+            {
+                var id = Interlocked.Increment(ref lastNotification);
+                notifications[id] = user;
+                var notification = new JsonObject
+                {
+                    ["NotificationId"] = id, ["CommentId"] = commentId, ["StatusId"] = statusId, ["UserGuid"] = user.ToString(), ["OrderGuid"] = order.ToString(),
+                    ["Message"] = message, ["CreatedBy"] = User(from)?["FullName"]?.DeepClone(), ["CreatedDate"] = DateTime.UtcNow
+                };
+                hub.Clients.Group(user.ToString()).SendAsync(handler, new JsonObject { ["OrderGuid"] = order.ToString(), ["Notifications"] = new JsonArray(notification) });
+            }
+        }
+        IEnumerable<Guid> Users(StoredOrder o) => o.SharedWith.Keys.Prepend(o.Owner);
+        app.MapPost("/OrderService.svc/ConfirmAsync", (JsonObject request) =>
+            Results.Json(Caller(request) is { } user && notifications.TryGetValue(request["NotificationId"]?.GetValue<int>() ?? 0, out var to) && to == user
+                && notifications.TryRemove(request["NotificationId"]!.GetValue<int>(), out _)));
 
         app.MapPost("/AuthenticationService.svc/AuthenticateUser", (JsonObject request) =>
         {
@@ -81,6 +123,8 @@ public static class OrderServices
             var stored = new StoredOrder { Owner = existing?.Owner ?? user, Order = (JsonObject)order.DeepClone() };
             foreach (var s in existing?.SharedWith ?? new ConcurrentDictionary<Guid, string>()) stored.SharedWith[s.Key] = s.Value;
             orders[guid] = stored;
+            if (existing is not null)
+                Notify("OnEcatOrderUpdatedHandler", guid, Users(stored), user, $"{User(user)?["FullName"]} updated the order.");
             return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true, ["DuplicatedEntities"] = new JsonArray() });
         });
 
@@ -93,6 +137,8 @@ public static class OrderServices
             if (order is null || !orders.TryGetValue(guid, out var o) || !CanRead(o, user))
                 return Results.Json(NotUploaded());
             o.Order = (JsonObject)order.DeepClone();
+            Notify("OnUpdateOrderStatusHandler", guid, Users(o), user, $"{User(user)?["FullName"]} submitted the order.",
+                statusId: order["OrderStatus"]?["StatusID"]?.GetValue<int>() ?? 0);
             return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true });
         });
 
@@ -140,7 +186,11 @@ public static class OrderServices
             foreach (var g in list)
                 foreach (var u in request["Users"]?.AsArray() ?? new JsonArray())
                     if (User(Id(u?["UserId"])) is not null)
+                    {
+                        var added = !orders[g].SharedWith.ContainsKey(Id(u?["UserId"]));
                         orders[g].SharedWith[Id(u?["UserId"])] = u?["AccessLevel"]?.ToString() ?? "ReadOnly";
+                        if (added) Notify("OnEcatSharedOrderHandler", g, [Id(u?["UserId"])], user, $"{User(user)?["FullName"]} shared the order with you.");
+                    }
             return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true });
         });
 
@@ -169,12 +219,14 @@ public static class OrderServices
             var guid = Id(request["OrderGuid"]);
             if (!orders.TryGetValue(guid, out var o) || !CanRead(o, user))
                 return Results.Json(new JsonObject { ["IsValid"] = false, ["IsUserAuthorized"] = true, ["FailureReason"] = "Order not found." });
+            int commentId;
             lock (comments)
                 comments.Enqueue(new JsonObject
                 {
-                    ["CommentID"] = comments.Count + 1, ["OrderGUID"] = guid.ToString(), ["Message"] = request["Comment"]?.DeepClone(),
+                    ["CommentID"] = commentId = comments.Count + 1, ["OrderGUID"] = guid.ToString(), ["Message"] = request["Comment"]?.DeepClone(),
                     ["CreatedBy"] = user.ToString(), ["CreatedByName"] = User(user)?["FullName"]?.DeepClone(), ["CreatedDate"] = DateTime.UtcNow
                 });
+            Notify("OnCrudCommentHandler", guid, Users(o), user, $"{User(user)?["FullName"]} commented on the order.", commentId);
             return Results.Json(new JsonObject { ["IsValid"] = true, ["IsUserAuthorized"] = true });
         });
         app.MapPost("/OrderService.svc/GetComments", (JsonObject request) =>

@@ -18,6 +18,7 @@ public static class Server
     {
         var builder = WebApplication.CreateSlimBuilder(args);
         builder.Logging.ClearProviders();
+        builder.Services.AddSignalR();
         var app = builder.Build();
         var dataFile = app.Configuration["data"];
         var data = dataFile is not null && File.Exists(dataFile) ? JsonNode.Parse(File.ReadAllText(dataFile))!.AsObject() : new JsonObject();

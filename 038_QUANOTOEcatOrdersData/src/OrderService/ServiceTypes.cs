@@ -149,6 +149,7 @@ namespace QUANOTO.Ecat.Orders.Data.OrderService
     [DataContract(Name = "OrderDownloadResponse", Namespace = "http://schemas.datacontract.org/2004/07/QUANOTO.Platform.Entity")]
     public class OrderDownloadResponse : AuthenticateUserResponse
     {
+        [DataMember] public OrderTransfer[] OrderTransfers { get; set; }
     }
 
     [DataContract(Name = "DownloadQueueDeleteRequest", Namespace = "http://schemas.datacontract.org/2004/07/QUANOTO.Platform.Entity")]

@@ -17,6 +17,9 @@ public class SynchronizationTests : IAsyncLifetime
     private static readonly Guid Ann = Guid.Parse("0a000000-0000-0000-0000-00000000000a"), Bob = Guid.Parse("0b000000-0000-0000-0000-00000000000b");
     private readonly string _data = Path.Combine(Path.GetTempPath(), "sync-" + Guid.NewGuid().ToString("N") + ".json");
     private Process _server;
+    // One loopback port for the test run: the signed-in user's hub connection, made once a process,
+    // keeps the address it was made with.
+    private static readonly string _url = FreeUrl();
     private OrderServicesTests _orders;
 
     public async Task InitializeAsync()
@@ -35,10 +38,7 @@ public class SynchronizationTests : IAsyncLifetime
             },
             requiredjobfields = new[] { "JobName", "CustomerNumber" },
         }));
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var url = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}";
-        listener.Stop();
+        var url = _url;
         // The server's build sits beside this one: stubs/EcatCloudServer/bin/<configuration>/net10.0.
         var configuration = new DirectoryInfo(AppContext.BaseDirectory).Parent!.Name;
         var dll = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/EcatCloudServer/bin", configuration, "net10.0/EcatCloudServer.dll"));
@@ -50,8 +50,18 @@ public class SynchronizationTests : IAsyncLifetime
             catch (HttpRequestException) when (i < 100 && !_server.HasExited) { await Task.Delay(100); }
         }
         SettingHelper.BaseServiceUrl = url;
+        SettingHelper.OrderServiceHubUrl = url;
         QUANOTO.Ecat.Orders.Data.Properties.Settings.Default["QUANOTO_Ecat_Orders_Data_RepService_ECATRepService"] = url + "/ECATRepWs/ECATRepService.asmx";
         _orders = new OrderServicesTests();
+    }
+
+    private static string FreeUrl()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var url = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}";
+        listener.Stop();
+        return url;
     }
 
     public async Task DisposeAsync()
@@ -82,12 +92,43 @@ public class SynchronizationTests : IAsyncLifetime
         Assert.True(SynchronizationServices.AddComment(orderGuid, "Crane on site at 7").IsValid);
 
         Assert.True(SynchronizationServices.AuthenticateUser("bob", "pw-b").IsValid);
-        Assert.True(SynchronizationServices.GetPendingOrderDownloadQueue().IsValid);
+        var queue = SynchronizationServices.GetPendingOrderDownloadQueue();
+        Assert.Equal(("Clinic", 0), (Assert.Single(queue.OrderTransfers).OrderHeader.JobName, SynchronizationServices.GetPendingOrderDownloadQueue().OrderTransfers.Length));
         var comment = Assert.Single(SynchronizationServices.GetComments(orderGuid).Comments);
         Assert.Equal(("Crane on site at 7", Ann), (comment.Message, comment.CreatedBy));
         // Only the owner may share the order on.
         Assert.False(SynchronizationServices.SaveShareOrderUsers(new List<Guid> { orderGuid },
             new List<UserGetBySharedOrderResult> { new() { UserId = Ann } }).IsValid);
+    }
+
+    // Bob, on his own machine, uploads an order and shares it with Ann: the service's hub tells Ann's
+    // signed-in eCat, which downloads the order into its database and keeps the notification.
+    [Fact]
+    public async Task Order_SharedWithTheSignedInUser_IsDownloadedThroughTheHub()
+    {
+        var orderGuid = Guid.NewGuid();
+        OrderServicesTests.NewOrder(orderGuid, "Depot");
+        var transfer = OrderServices.GetOrderTransferBy(orderGuid);
+        _orders.Dispose();
+        _orders = new OrderServicesTests();
+        Assert.Equal(0, OrderServices.GetJobIdFromOrderGuid(orderGuid));
+
+        Assert.True(SynchronizationServices.AuthenticateUser("ann", "pw-a").IsValid);
+        for (var i = 0; i < 100 && NotificationService.Instance.MyHubStatus != "(Connected)"; i++) await Task.Delay(100);
+        Assert.Equal("(Connected)", NotificationService.Instance.MyHubStatus);
+
+        using var http = new HttpClient();
+        async Task<Newtonsoft.Json.Linq.JObject> Post(string call, object body) => Newtonsoft.Json.Linq.JObject.Parse(await (await http.PostAsync($"{_url}/{call}",
+            new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(body), System.Text.Encoding.UTF8, "application/json"))).Content.ReadAsStringAsync());
+        var token = (string)(await Post("AuthenticationService.svc/AuthenticateUser", new { UserName = "bob", Password = "pw-b" }))["AuthenticationToken"];
+        Assert.True((bool)(await Post("OrderService.svc/OrderUpload", new { UserGuid = Bob, AuthenticationToken = token, OrderTransfer = transfer }))["IsValid"]);
+        Assert.True((bool)(await Post("OrderService.svc/SaveSharedOrderUser", new { UserGuid = Bob, AuthenticationToken = token, OrderGuids = new[] { orderGuid }, Users = new[] { new { UserId = Ann } } }))["IsValid"]);
+
+        for (var i = 0; i < 100 && OrderServices.GetJobIdFromOrderGuid(orderGuid) == 0; i++) await Task.Delay(100);
+        var job = OrderServices.GetJobByJobID(OrderServices.GetJobIdFromOrderGuid(orderGuid)).Rows[0];
+        Assert.Equal("Depot", job["JobName"]);
+        for (var i = 0; i < 50 && QUANOTO.Connection.ConnectionGroup.OrderConnection.CreateDataTable("SELECT * FROM Notification").Rows.Count == 0; i++) await Task.Delay(100);
+        Assert.Equal("Bob Rep shared the order with you.", QUANOTO.Connection.ConnectionGroup.OrderConnection.CreateDataTable("SELECT Message FROM Notification").Rows[0][0]);
     }
 
     [Fact]
