@@ -12,9 +12,10 @@ namespace QUANOTO.UnitRatings
     /// A unit's rating in the older rating model: its components, the performance, nameplate,
     /// weights and dimensions rated at a set of operating conditions, and for chillers the NPLV.
     /// The older rating engine's performance calculation is not in the tree: what CalcUnitRating
-    /// can take from the feature string, the conditions and the components it sets, the rest
-    /// (capacities, powers, efficiencies, leaving temperatures, nameplate amps, weights and
-    /// dimensions) is left unset.
+    /// can take from the feature string, the conditions and the components it sets, and the
+    /// nameplate amps of a unit the performance database holds; the rest (capacities, powers,
+    /// efficiencies, leaving temperatures, other units' nameplate amps, weights and dimensions) is
+    /// left unset.
     /// </summary>
     public partial class UnitRating
     {
@@ -40,8 +41,9 @@ namespace QUANOTO.UnitRatings
 
         /// <summary>
         /// Loads what the rating rates: the nameplate's supply from the feature string's voltage
-        /// code and, for a chiller, its piping package. The components already set on
-        /// UnitComponents (the selected pumps) stay.
+        /// code and, for a chiller, its piping package; for a unit whose nameplate rows the
+        /// performance database holds, the amps 050's nameplate calculation gives its first power
+        /// point. The components already set on UnitComponents (the selected pumps) stay.
         /// </summary>
         public void LoadUnitRating(FeatureString fs, OperatingConditions operatingConditions, IDbConnection connection)
         {
@@ -53,6 +55,15 @@ namespace QUANOTO.UnitRatings
                 Nameplate.Phase = int.Parse(fs.UnitDetails.UnitPhase);
                 Nameplate.Frequency = fs.UnitDetails.UnitFrequency;
                 UnitComponents.PipingPackageChiller = new PipingPackage(fs, connection);
+            }
+
+            var dao = new QUANOTO.Platform.DataAccess.PerformanceDAO();
+            var data = new QUANOTO.Platform.Services.PerformanceDataService(fs, dao).GetNameplateData();
+            if (!data.HasException)
+            {
+                data.UnitInformation = QUANOTO.Platform.Services.NameplateService.GetDefaultUnitInformation(fs, dao);
+                var plate = QUANOTO.Platform.Services.NameplateService.GetNameplates(fs, data)[0].Nameplate;
+                Nameplate.CalculationValues = new NameplateCalculationValues { FLA = plate.FullLoadAmperage, MCA = plate.MinimumCircuitAmpacity, MOP = plate.MaximumOvercurrentProtection };
             }
         }
 

@@ -48,6 +48,8 @@ public class UnitRatingTests
             var ur = unit.UnitRating;
             Assert.Empty(ur.FanList);
             Assert.Equal((460d, 3, 60d), (ur.Nameplate.UnitVoltage, ur.Nameplate.Phase, ur.Nameplate.Frequency));
+            // The performance database holds no chiller nameplate rows: its amps stay unset.
+            Assert.Equal(0d, ur.Nameplate.CalculationValues.MOP);
             var water = ur.UnitPerformanceNumbers.CoolingMode.UnitLeavingWater;
             Assert.Equal((WaterType.Water, 36d, true), (water.FluidType, water.FluidFlowRate, double.IsNaN(water.FluidTemperature)));
             Assert.Equal((54d, 44d, 1000d, 95d), (unit.OperatingConditions.Summer.ChillerEWT, unit.OperatingConditions.Summer.ChillerLWT,
@@ -70,5 +72,15 @@ public class UnitRatingTests
             Assert.Equal(61200m + 2900m + 1875m, Convert.ToDecimal(ConnectionGroup.OrderConnection.CreateDataTable("SELECT ListPrice FROM OrderDetail WHERE UnitID = 'CH-1'").Rows[0][0]));
         }
         finally { db.Dispose(); }
+    }
+
+    // The RN rooftop's nameplate rows are in the performance database: the rating's nameplate
+    // takes the amps of its power point from 050's nameplate calculation.
+    [Fact]
+    public void Nameplate_TakesTheAmpsOfAUnitThePerformanceDatabaseHolds()
+    {
+        var ur = new QUANOTO.UnitRatings.UnitRating();
+        ur.LoadUnitRating(FeatureString.CreateInstance("RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B"), new QUANOTO.UnitRatings.OperatingConditions(), null);
+        Assert.Equal((117d, 123d, 125d), (ur.Nameplate.CalculationValues.FLA, ur.Nameplate.CalculationValues.MCA, ur.Nameplate.CalculationValues.MOP));
     }
 }
