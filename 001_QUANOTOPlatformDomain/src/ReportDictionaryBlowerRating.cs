@@ -264,7 +264,6 @@ namespace QUANOTO.Platform.Domain
         MinFlow,
         MinVAVSP,
         MotorDescription,
-        RPM,
         RPMMotorLabel,
         ReturnFanSP,
         SpRestrictredBlRpTable,
@@ -319,6 +318,8 @@ namespace QUANOTO.Platform.Domain
         Total_CFM = AirflowTotal,
         Total_SP = StaticPressureTotal,
         WrSquaredC1 = WheelInertia,
+        // The names the reports read for values the engine writes under another member.
+        RPM = Rpm,
     }
 
     public enum ReportDictionaryBlowerRatingReturn
@@ -402,7 +403,6 @@ namespace QUANOTO.Platform.Domain
         MinFlow,
         MinVAVSP,
         MotorDescription,
-        RPM,
         RPMMotorLabel,
         ReturnFan,
         ReturnFanCFM,
@@ -460,6 +460,8 @@ namespace QUANOTO.Platform.Domain
         Total_CFM = AirflowTotal,
         Total_SP = StaticPressureTotal,
         WrSquaredC1 = WheelInertia,
+        // The names the reports read for values the engine writes under another member.
+        RPM = Rpm,
     }
 
     public enum ReportDictionaryBlowerRatingSupply
@@ -542,7 +544,6 @@ namespace QUANOTO.Platform.Domain
         MinFlow,
         MinVAVSP,
         MotorDescription,
-        RPM,
         RPMMotorLabel,
         SpRestrictredBlRpTable,
         SupplyFan,
@@ -599,5 +600,7 @@ namespace QUANOTO.Platform.Domain
         Total_CFM = AirflowTotal,
         Total_SP = StaticPressureTotal,
         WrSquaredC1 = WheelInertia,
+        // The names the reports read for values the engine writes under another member.
+        RPM = Rpm,
     }
 }

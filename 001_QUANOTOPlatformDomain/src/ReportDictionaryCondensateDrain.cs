@@ -12,10 +12,11 @@ namespace QUANOTO.Platform.Domain
         Disclaimer,
         Quantity,
         Size,
-        CondensateDrainConnectionsQuantity,
-        Static_Pressure,
-        X,
-        XDiv2,
-        Y,
+        // The names the reports read for values the engine writes under another member.
+        CondensateDrainConnectionsQuantity = Quantity,
+        Static_Pressure = StaticPressure,
+        X = TrapHeightMinimumX,
+        XDiv2 = TrapHeightMinimumX2,
+        Y = TrapHeightMinimumY,
     }
 }

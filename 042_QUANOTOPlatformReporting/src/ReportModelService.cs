@@ -102,8 +102,8 @@ namespace QUANOTO.Platform.Reporting
         internal A2LRequirementsModels GetA2LRequirementsModels()
         {
             // The A2L values are fetched and merged into the shared values only on the first call.
-            // Later calls find the Model key and reuse them.
-            if (!Values.ContainsKey(ReportDictionaryA2LRequirements.Model))
+            // Later calls find the Title key and reuse them.
+            if (!Values.ContainsKey(ReportDictionaryA2LRequirements.Title))
             {
                 PerformanceDataService performanceDataService = new PerformanceDataService(Fs1, Fs2, Dao);
                 var a2lData = performanceDataService.GetA2LRequirementsChartData();
@@ -112,16 +112,16 @@ namespace QUANOTO.Platform.Reporting
             }
 
             A2LRequirementsModels ret = new A2LRequirementsModels();
-            // This is checked again because the fetch above may not produce a Model key. In that
+            // This is checked again because the fetch above may not produce a Title key. In that
             // case Unit1 stays unset and no exception is thrown.
-            if (Values.ContainsKey(ReportDictionaryA2LRequirements.Model))
+            if (Values.ContainsKey(ReportDictionaryA2LRequirements.Title))
             {
                 A2LRequirementsModel unit1 = new A2LRequirementsModel(UnitModel, UnitModel.Fs1, UnitModel.TagTitle1, UnitModel.Tag1, 1, IsMetric);
                 ret.Unit1 = unit1;
             }
             // The secondary unit is read only for split selections. The null-forgiving operators
             // rely on Fs2 and both tags being set whenever IsSplit is true.
-            if (UnitModel.IsSplit && Values.ContainsKey(ReportDictionaryA2LRequirementsSecondary.Model))
+            if (UnitModel.IsSplit && Values.ContainsKey(ReportDictionaryA2LRequirementsSecondary.Title))
             {
                 A2LRequirementsModel unit2 = new A2LRequirementsModel(UnitModel, UnitModel.Fs2!, UnitModel.TagTitle2!, UnitModel.Tag2!, 2, IsMetric);
                 ret.Unit2 = unit2;

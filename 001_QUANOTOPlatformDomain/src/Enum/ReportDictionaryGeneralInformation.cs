@@ -26,10 +26,11 @@ namespace QUANOTO.Platform.Domain.Enum
         ControlsVersion,
         EcatPriceBookDate,
         Name,
-        PerformanceCalculatorVersion,
         PerformanceValuesVersion,
-        PerformanceVersion,
         SELECTVERSION,
-        UnitPerformanceEngineVersion,
+        // The names the reports read for values the engine writes under another member.
+        PerformanceCalculatorVersion = AppVersion,
+        PerformanceVersion = AppVersion,
+        UnitPerformanceEngineVersion = AppVersion,
     }
 }

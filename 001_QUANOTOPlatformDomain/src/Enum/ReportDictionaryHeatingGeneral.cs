@@ -21,9 +21,10 @@ namespace QUANOTO.Platform.Domain.Enum
         HotWaterCoilFlowRate,
         HeatingFeatureCode,
         MixedAirAirFlowRate_acfm,
-        Airflow,
         AuxiliaryHeatingType,
-        HeatingAirflow,
-        Type,
+        // The names the reports read for values the engine writes under another member.
+        Airflow = MixedAirAirFlowRate,
+        HeatingAirflow = MixedAirAirFlowRate,
+        Type = HeatDescription,
     }
 }

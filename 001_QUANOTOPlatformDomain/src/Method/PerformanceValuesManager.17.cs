@@ -389,6 +389,10 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryNameplate.RefrigerationChargeC8:
                     case ReportDictionaryNameplate.RefrigerationChargeC7Point2:
                     case ReportDictionaryNameplate.RefrigerationChargeC8Point2:
+                    case ReportDictionaryNameplate.RefrigerantChargeSecondary:
+                    case ReportDictionaryNameplate.RefrigerantChargeSecondaryCircuit2:
+                    case ReportDictionaryNameplate.RefrigerantChargeSecondaryCircuit3:
+                    case ReportDictionaryNameplate.RefrigerantChargeSecondaryCircuit4:
                         return new PerformanceValueInformation(0, Units.Mass_lbm, 2, Units.Mass_kg, UnitType.Weight);
                     // The area category is UnitType.Area, not a generic area type, and the
                     // other area entries in this method follow the same naming.
@@ -1340,9 +1344,7 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryA2LRequirements.Columns_MinArea_H2interp1_ft2:
                     case ReportDictionaryA2LRequirements.Columns_MinArea_H2interp2_ft2:
                         return new PerformanceValueInformation(0, Units.Area_ft2, 1, Units.Area_m2, UnitType.Area);
-                    // The requirements table's columns: the minimum airflow and charge of each row.
-                    case ReportDictionaryA2LRequirements.Columns_MinAir_cfm:
-                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
+                    // The requirements table's charge column (its airflow column is MinimumCirculationAirflow).
                     case ReportDictionaryA2LRequirements.Columns_MaxCharge_oz:
                         return new PerformanceValueInformation(0, Units.Mass_ozm, 2, Units.Mass_kg, UnitType.Weight);
                     // The heights are labels ("Floor", "7.2"), and the marks and notes are text.
@@ -1381,8 +1383,6 @@ namespace QUANOTO.Platform.Domain.Method
                     case ReportDictionaryA2LRequirementsSecondary.Columns_MinArea_H2interp1_ft2:
                     case ReportDictionaryA2LRequirementsSecondary.Columns_MinArea_H2interp2_ft2:
                         return new PerformanceValueInformation(0, Units.Area_ft2, 1, Units.Area_m2, UnitType.Area);
-                    case ReportDictionaryA2LRequirementsSecondary.Columns_MinAir_cfm:
-                        return new PerformanceValueInformation(0, Units.FlowRateVolumetric_cfm, 0, Units.FlowRateVolumetric_lSEC, UnitType.FlowRateVolumetric);
                     case ReportDictionaryA2LRequirementsSecondary.Columns_MaxCharge_oz:
                         return new PerformanceValueInformation(0, Units.Mass_ozm, 2, Units.Mass_kg, UnitType.Weight);
                     case ReportDictionaryA2LRequirementsSecondary.Columns_Heights_ft:

@@ -110,17 +110,12 @@ namespace QUANOTO.Platform.Domain.Method
                     values.Add(ReportDictionaryNameplateSecondary.CondenserFanMotorFullLoadAmperage, fanMotor.FullLoadAmperage);
                 }
 
-                // All eight charge circuits are always written, whether or not the unit has that
-                // many compressors. ParseNameplateDoubleValue decides what an absent charge
-                // becomes.
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC1, ParseNameplateDoubleValue(nameplate.RefrigerantAdjusted_ChargeC1_oz));
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC2, ParseNameplateDoubleValue(nameplate.RefrigerantAdjusted_ChargeC2_oz));
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC3, ParseNameplateDoubleValue(nameplate.RefrigerantAdjusted_ChargeC3_oz));
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC4, ParseNameplateDoubleValue(nameplate.RefrigerantAdjusted_ChargeC4_oz));
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC5, ParseNameplateDoubleValue(nameplate.RefrigerantAdjusted_ChargeC5_oz));
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC6, ParseNameplateDoubleValue(nameplate.RefrigerantAdjusted_ChargeC6_oz));
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC7, ParseNameplateDoubleValue(nameplate.RefrigerantAdjusted_ChargeC7_oz));
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC8, ParseNameplateDoubleValue(nameplate.RefrigerantAdjusted_ChargeC8_oz));
+                // The condensing unit's charges go under the secondary charge keys, circuits 1 to
+                // 4: the air handler's nameplate pass has already written the primary ones.
+                values.Add(ReportDictionaryNameplate.RefrigerantChargeSecondary, ParseNameplateDoubleValue(nameplate.RefrigerantAdjusted_ChargeC1_oz));
+                values.Add(ReportDictionaryNameplate.RefrigerantChargeSecondaryCircuit2, ParseNameplateDoubleValue(nameplate.RefrigerantAdjusted_ChargeC2_oz));
+                values.Add(ReportDictionaryNameplate.RefrigerantChargeSecondaryCircuit3, ParseNameplateDoubleValue(nameplate.RefrigerantAdjusted_ChargeC3_oz));
+                values.Add(ReportDictionaryNameplate.RefrigerantChargeSecondaryCircuit4, ParseNameplateDoubleValue(nameplate.RefrigerantAdjusted_ChargeC4_oz));
             }
             else if (powerPoint == 2)
             {
@@ -193,17 +188,6 @@ namespace QUANOTO.Platform.Domain.Method
                     values.Add(ReportDictionaryNameplateSecondary.CondenserFanMotorRPMPoint2, fanMotor.RPM);
                     values.Add(ReportDictionaryNameplateSecondary.CondenserFanMotorFullLoadAmperagePoint2, fanMotor.FullLoadAmperage);
                 }
-
-                // Point 2 takes the unadjusted Refrigerant_Charge fields, unlike the adjusted
-                // fields used for point 1.
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC1Point2, ParseNameplateDoubleValue(nameplate.Refrigerant_ChargeC1_oz));
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC2Point2, ParseNameplateDoubleValue(nameplate.Refrigerant_ChargeC2_oz));
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC3Point2, ParseNameplateDoubleValue(nameplate.Refrigerant_ChargeC3_oz));
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC4Point2, ParseNameplateDoubleValue(nameplate.Refrigerant_ChargeC4_oz));
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC5Point2, ParseNameplateDoubleValue(nameplate.Refrigerant_ChargeC5_oz));
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC6Point2, ParseNameplateDoubleValue(nameplate.Refrigerant_ChargeC6_oz));
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC7Point2, ParseNameplateDoubleValue(nameplate.Refrigerant_ChargeC7_oz));
-                values.Add(ReportDictionaryNameplate.RefrigerationChargeC8Point2, ParseNameplateDoubleValue(nameplate.Refrigerant_ChargeC8_oz));
             }
             else
             {

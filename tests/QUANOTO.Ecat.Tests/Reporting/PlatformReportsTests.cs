@@ -4,6 +4,7 @@ using PdfSharp.Pdf.Content;
 using PdfSharp.Pdf.Content.Objects;
 using PdfSharp.Pdf.IO;
 using QUANOTO.FeatureStrings;
+using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Method;
 using QUANOTO.Platform.Domain.Objects;
@@ -55,12 +56,12 @@ public class PlatformReportsTests
         }
     }
 
-    private static List<string> Reports(FeatureString fs, PerformanceValues values, bool isMetric)
+    private static List<string> Reports(FeatureString fs, PerformanceValues values, bool isMetric, params ReportType[] types)
     {
         var result = new ReportingService(new ReportingRequest
         {
             Fs1 = fs, Fs2 = null, Tag1 = "RTU-1", Tag2 = null, EcatApplicationVersion = "1", PerformanceValues = values,
-            SupplyFanData = null, ReturnFanData = null, ExhaustFanData = null, Types = [ReportType.UnitRating], IsMetric = isMetric,
+            SupplyFanData = null, ReturnFanData = null, ExhaustFanData = null, Types = types.Length > 0 ? [.. types] : [ReportType.UnitRating], IsMetric = isMetric,
             Job = new() { Name = "Riverside School", Number = "J-1001", ScenarioName = "Base", LastModifiedBy = "tester", LastModifiedDateTime = new DateTime(2026, 1, 2) },
             User = new() { Name = "tester", Role = ReportingUserRole.Engineer, DimensionTypes = DimensionTypes.NoDimensions },
         }).GetReports();
@@ -83,6 +84,27 @@ public class PlatformReportsTests
         var rating = Assert.Single(imperial, t => t.StartsWith("Unit Rating|"));
         Assert.Contains($"Tag|RTU-1|Feature String|{Rooftop}|", rating);
         Assert.Contains($"|MCA|{mca}|MOP|{mop}|", rating);
-        Assert.Equal([rating, rating], metric.Where(t => t.StartsWith("Unit Rating|")));
+        var metricRatings = metric.Where(t => t.StartsWith("Unit Rating|")).ToList();
+        Assert.Equal(rating, metricRatings[1]);
+        Assert.NotEqual(rating, metricRatings[0]);
+    }
+
+    [Fact]
+    public void GetReports_UnitRatingShowsTheEngineCapacitiesAndCompressors_AndTheA2LPageItsNotes()
+    {
+        var (fs, values) = RunUnit();
+        values.IncludeUnitLabels = true;
+        string total = values.GetValue(ReportDictionaryCoolingSectionAirHandler.UnitCapacityTotalGross);
+        string rla = values.GetValueWithoutLabel(ReportDictionaryNameplate.Compressor1RunLoadAmperage);
+
+        var pages = Reports(fs, values, false, ReportType.UnitRating, ReportType.A2LRequirements);
+
+        var rating = Assert.Single(pages, t => t.StartsWith("Unit Rating|"));
+        Assert.Contains($"Total Capacity|{total}|{total}|", rating);
+        Assert.Contains($"|{rla}|", rating);
+        var a2l = Assert.Single(pages, t => t.Contains("Minimum Circulation Airflow and Room Area"));
+        // The engine's notes, read under the report's subtitle names (its height titles head the table).
+        Assert.Contains("Minimum heating airflow is", a2l);
+        Assert.StartsWith("A2L Requirements|Unit|Minimum Circulation Airflow and Room Area|", a2l);
     }
 }
