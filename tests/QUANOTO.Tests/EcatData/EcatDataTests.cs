@@ -58,7 +58,7 @@ public sealed class EcatServerFixture : IAsyncLifetime
         App = EcatCloudServer.Server.Build(["--urls", "http://127.0.0.1:0", "--data", data]);
         await App.StartAsync();
         BaseUrl = App.Urls.First().TrimEnd('/');
-        Cache = new Ctx { URI = CreateDb("cache.sql", "cache.db") };
+        Cache = new Ctx { URI = CreateDb("aaoncache.sql", "aaoncache.db") };
         using var c = new SqliteConnection($"Data Source={Cache.URI};Pooling=false");
         c.Open();
         using var cmd = c.CreateCommand();
@@ -104,7 +104,7 @@ public class EcatDataTests(EcatServerFixture fx)
     [Fact]
     public void UrlHelper_refuses_a_cache_without_the_service_rows()
     {
-        var ctx = new Ctx { URI = fx.CreateDb("cache.sql", "nocrm.db") };
+        var ctx = new Ctx { URI = fx.CreateDb("aaoncache.sql", "nocrm.db") };
         using (var c = new SqliteConnection($"Data Source={ctx.URI};Pooling=false"))
         {
             c.Open();

@@ -17,9 +17,9 @@ public class OrderDataTests
 {
     static IOrderRepository Upgraded()
     {
-        // The orders database file that the build makes from data/orders.sql.
-        var path = Path.Combine(Directory.CreateTempSubdirectory("orders").FullName, "orders.db");
-        File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "orders.db"), path);
+        // The orders database file that the build makes from data/aaonorders.sql.
+        var path = Path.Combine(Directory.CreateTempSubdirectory("orders").FullName, "aaonorders.db");
+        File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "aaonorders.db"), path);
         var repo = DataRepositoryFactory.GetOrderRepository(new Ctx { URI = path, Data = "ann@rep.test" });
         Assert.True(repo.RequiresDBUpdate());
         // Run as the program's update dialog runs them: each in turn, results not read.

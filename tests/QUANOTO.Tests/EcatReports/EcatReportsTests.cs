@@ -54,7 +54,7 @@ public class EcatReportsTests
     static (IDataContext Orders, IDataContext Catalogue, ReportRequest Request, List<OrderDetail> Lines) NewOrder(bool mixed = false)
     {
         var dir = Directory.CreateTempSubdirectory("ecatreports").FullName;
-        var orders = new Ctx { URI = Db(dir, "orders.sql"), Data = "ann@rep.test" };
+        var orders = new Ctx { URI = Db(dir, "aaonorders.sql"), Data = "ann@rep.test" };
         var repo = DataRepositoryFactory.GetOrderRepository(orders);
         if (repo.RequiresDBUpdate())
             foreach (var update in repo.GetUpdateProcesses())

@@ -1,7 +1,10 @@
+using InitialConfiguration;
 using Microsoft.Extensions.DependencyInjection;
+using QUANOTO.Ecat.Conversion;
 using QUANOTO.Ecat.CoreLib;
 using QUANOTO.Ecat.CoreLib.AppServices;
 using QUANOTO.Ecat.CoreLib.Configuration;
+using QUANOTO.Ecat.CoreLib.Helpers;
 using QUANOTO.Ecat.Interfaces;
 using Xunit;
 
@@ -49,6 +52,27 @@ public class BootstrapperTests
         Assert.Equal((1600d, "ErrorColor2"), (provider.GetRequiredService<IWindowSettings>().Width, settings.WindowSettings.ErrorColor));
         Assert.Equal(("JobName desc", true), (settings.SortSettings.JobSortOrder, settings.SortSettings.KeepSelectedUnit));
         AppService.GetInstance().ServiceProvider = null;
+        AppSettings.UpdateInstance(new AppSettings());
+    }
+
+    [Fact]
+    public void A_fresh_install_finds_the_built_databases_where_the_first_start_points_the_settings()
+    {
+        using var home = new TempDataHome();
+        StaticConfigData.RootDirectory = Path.Combine(home.Dir, "QUANOTO");
+
+        // The first start writes the user's settings; the install step copies the built databases
+        // beside them, under the names the build gives them.
+        new UserConfigConverter().Execute().Wait();
+        foreach (var db in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "data"), "*.db"))
+            File.Copy(db, Path.Combine(home.Dir, "QUANOTO", Path.GetFileName(db)));
+        AppSettings.UpdateInstance(new AppSettings());
+        Bootstrapper.Configure();
+        DataService.Dispose();
+        DataService.EcatDataContext = DataService.OrdersDataContext = DataService.CacheDataContext = null;
+
+        Assert.True(AppSettingValidations.IsValidInstallation());
+        DataService.EcatDataContext = DataService.OrdersDataContext = DataService.CacheDataContext = null;
         AppSettings.UpdateInstance(new AppSettings());
     }
 }

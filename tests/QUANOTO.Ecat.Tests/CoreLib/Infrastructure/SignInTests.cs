@@ -55,8 +55,8 @@ public class SignInTests
     public async Task Signs_in_with_pkce_refreshes_the_token_and_keeps_the_offline_window()
     {
         using var h = new OrdersHarness();
-        string cache = Path.Combine(h.Dir, "cache.db");
-        File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "cache.db"), cache);
+        string cache = Path.Combine(h.Dir, "aaoncache.db");
+        File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "aaoncache.db"), cache);
         using (var c = new SqliteConnection($"Data Source={cache};Pooling=false"))
         {
             c.Open();

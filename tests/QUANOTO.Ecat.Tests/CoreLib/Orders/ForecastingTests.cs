@@ -49,8 +49,8 @@ public class ForecastingTests
                 ForecastedOrderDate = "2027-01-15", ForecastedRequestedShipDate = "2027-03-01", ForecastTotal = 5000m, JobTotal = 5000m };
             (await http.PostAsJsonAsync(url + "/api/snapshotjobs", job)).EnsureSuccessStatusCode();
 
-            string cache = Path.Combine(h.Dir, "cache.db");
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "cache.db"), cache);
+            string cache = Path.Combine(h.Dir, "aaoncache.db");
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "aaoncache.db"), cache);
             DataService.CacheDataContext = new QUANOTODataContext { DataContextType = DataContextTypes.File, URI = cache };
             var user = (QuanotoUser)QuanotoUser.GetInstance();
             user.IsForeCaster = true;

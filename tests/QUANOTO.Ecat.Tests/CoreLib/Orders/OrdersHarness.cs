@@ -25,10 +25,10 @@ public sealed class OrdersHarness : IDisposable
 
     public OrdersHarness()
     {
-        foreach (var name in new[] { "orders.db", "aaonecat.db" })
+        foreach (var name in new[] { "aaonorders.db", "aaonecat.db" })
             File.Copy(Path.Combine(AppContext.BaseDirectory, "data", name), Path.Combine(Dir, name));
         DataService.Dispose();
-        DataService.OrdersDataContext = new QUANOTODataContext { DataContextType = DataContextTypes.File, URI = Path.Combine(Dir, "orders.db") };
+        DataService.OrdersDataContext = new QUANOTODataContext { DataContextType = DataContextTypes.File, URI = Path.Combine(Dir, "aaonorders.db") };
         DataService.EcatDataContext = new QUANOTODataContext { DataContextType = DataContextTypes.File, URI = Path.Combine(Dir, "aaonecat.db") };
         StaticData.UserContactRecord = new ContactRecord { ContactId = "ann", AccessLevel = "User" };
         var user = (QuanotoUser)QuanotoUser.GetInstance();
