@@ -38,10 +38,11 @@ public static class Server
             tokens[token] = form["client_id"].ToString();
             return Results.Json(new { access_token = token, token_type = "Bearer", expires_in = 3600 });
         });
+        SignInPage.Map(app);
         app.Use(async (ctx, next) =>
         {
             var auth = ctx.Request.Headers.Authorization.ToString();
-            if (ctx.Request.Path != "/oauth2/token" && !OrderServices.Owns(ctx.Request.Path) && !RepService.Owns(ctx.Request.Path) && !(auth.StartsWith("Bearer ") && tokens.ContainsKey(auth[7..])))
+            if (ctx.Request.Path != "/oauth2/token" && !OrderServices.Owns(ctx.Request.Path) && !RepService.Owns(ctx.Request.Path) && !SignInPage.Owns(ctx.Request.Path) && !(auth.StartsWith("Bearer ") && tokens.ContainsKey(auth[7..])))
             {
                 ctx.Response.StatusCode = 401;
                 return;

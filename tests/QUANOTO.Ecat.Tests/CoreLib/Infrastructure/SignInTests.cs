@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Web;
@@ -100,13 +101,38 @@ public class SignInTests
         vm.OnNavigateToAuthUrl += u => url ??= u;
         await Run(vm, () => vm.Authenticate());
         Assert.False(vm.IsLoginValidated);
-        Assert.StartsWith("http://localhost/local/oauth2/v2.0/authorize?client_id=external-client&", url);
+        // The sign-in page is the stand-in server's, at the base URL of the shipped cache's rows
+        // (its own process): its e-mail form sends the browser to the callback with a code and the state.
+        Assert.StartsWith("http://127.0.0.1:5080/local/oauth2/v2.0/authorize?client_id=external-client&", url);
         var query = HttpUtility.ParseQueryString(new Uri(url!).Query);
         Assert.Equal("S256", query["code_challenge_method"]);
-        await vm.HandleAuthCallbackAsync($"http://localhost/?code=ann@rep.test&state=wrong", null);
-        Assert.Equal("", store.IdToken);
-        await vm.HandleAuthCallbackAsync($"http://localhost/?code=ann@rep.test&state={query["state"]}", null);
-        Assert.NotEqual("", store.IdToken);
+        var configuration = new DirectoryInfo(AppContext.BaseDirectory).Parent!.Name;
+        var dll = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/EcatCloudServer/bin", configuration, "net10.0/EcatCloudServer.dll"));
+        using (var server = Process.Start(new ProcessStartInfo("dotnet") { ArgumentList = { dll, "--urls", "http://127.0.0.1:5080" }, UseShellExecute = false })!)
+        {
+            try
+            {
+                using var browser = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+                string page = null!;
+                for (var i = 0; ; i++)
+                {
+                    try { page = await browser.GetStringAsync(url); break; }
+                    catch (HttpRequestException) when (i < 100 && !server.HasExited) { await Task.Delay(100); }
+                }
+                Assert.Contains("<input type=\"email\" name=\"email\"", page);
+                string callback = (await browser.GetAsync(url + "&email=ann%40rep.test")).Headers.Location!.ToString();
+                Assert.StartsWith("http://localhost", callback);
+                await vm.HandleAuthCallbackAsync(callback.Replace(query["state"]!, "wrong"), null);
+                Assert.Equal("", store.IdToken);
+                await vm.HandleAuthCallbackAsync(callback, null);
+                Assert.NotEqual("", store.IdToken);
+            }
+            finally
+            {
+                server.Kill();
+                await server.WaitForExitAsync();
+            }
+        }
         string firstRefresh = store.RefreshToken;
 
         // Next start: the refresh token is exchanged (and replaced) and the user is signed in.
