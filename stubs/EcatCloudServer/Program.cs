@@ -118,6 +118,24 @@ public static class Server
             .Where(j => string.Equals(j?["ForecasterEmail"]?.ToString(), email, StringComparison.OrdinalIgnoreCase)).Select(j => j!);
         app.MapGet("/api/workingjobs", () => Forecast("workingjobs", null));
         app.MapGet("/api/workingjobs/JobUniqueId/{id}", (string id) => Forecast("workingjobs", id));
+        // The other queued forecast writes the messaging worker sends: updates (approvals, totals,
+        // dates) laid over the stored snapshot job of each request's JobUniqueId, and deletes.
+        app.MapPost("/api/snapshotjobs/UpdateSnapshotJobV3", (JsonArray requests) =>
+        {
+            foreach (var request in requests.Select(r => r!.AsObject()))
+                foreach (var job in posted.GetOrAdd("snapshotjobs", _ => new JsonArray()).Where(j => j?["JobUniqueId"]?.ToString() == request["JobUniqueId"]?.ToString()))
+                    foreach (var (key, value) in request)
+                        job![key] = value?.DeepClone();
+            return Results.Ok();
+        });
+        foreach (var kind in new[] { "snapshotjobs", "workingjobs" })
+            app.MapDelete("/api/" + kind + "/{id}", (string id) =>
+            {
+                var list = posted.GetOrAdd(kind, _ => new JsonArray());
+                var gone = list.Where(j => j?["JobUniqueId"]?.ToString() == id).ToList();
+                gone.ForEach(j => list.Remove(j));
+                return gone.Count > 0 ? Results.NoContent() : Results.NotFound();
+            });
 
         // Reads: /api/v1/{section} (DataHub, CRM lists) and /api/v1/{section}/{key} (CRM look-ups by
         // e-mail, country, postal code ...), and the eCat cloud's national accounts and lead times.

@@ -1,40 +1,66 @@
+using MassTransit;
+using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json.Linq;
+using QUANOTO.DataAccess.Repository.CloudMessaging;
 using QUANOTO.DataAccess.Repository.DataServices;
 using QUANOTO.DataAccess.Repository.Enums;
 using QUANOTO.DataAccess.Repository.Factories;
 using QUANOTO.DataAccess.Repository.Helpers;
 using QUANOTO.DataAccess.Repository.Models.MessagingService;
 using QUANOTO.EcatCloud.Application.Models;
+using QUANOTO.EcatCloud.Contracts.Request;
 using Xunit;
 
 namespace QUANOTO.Tests.EcatData;
 
 /// <summary>
-/// Forecast snapshot and working jobs: written as queued tasks, delivered to the stand-in server
-/// as the messaging worker posts them, and read back through the cloud repository.
+/// Forecast snapshot and working jobs, their approval and a telemetry record: written as queued
+/// tasks, sent to the stand-in server by the app's messaging worker, and read back through the
+/// cloud repository.
 /// </summary>
 [Collection("EcatData")]
 public class ForecastDataTests(EcatServerFixture fx)
 {
     [Fact]
-    public async Task Forecast_jobs_are_queued_delivered_and_read_back_and_a_delete_is_queued_as_a_delete()
+    public async Task Queued_forecast_jobs_approval_and_telemetry_are_sent_by_the_worker_and_read_back()
     {
         var http = new EcatHttpService(new HttpClient(), ApiEnvironmentEnum.dev);
         var cloud = DataRepositoryFactory.GetEcatCloudApi(fx.Cache, http);
         var id = Guid.NewGuid().ToString();
+        var gone = Guid.NewGuid().ToString();
         await cloud.CreateSnapshotJob(new ForecastingSnapshotJob { JobUniqueId = id, JobName = "School" });
         await cloud.CreateWorkingJob(new ForecastingWorkingJob { JobUniqueId = id, JobName = "School" });
-        await cloud.DeleteSnapshotJob(id);
+        await cloud.CreateSnapshotJob(new ForecastingSnapshotJob { JobUniqueId = gone, JobName = "Clinic" });
+        await cloud.DeleteSnapshotJob(gone);
+        await cloud.UpdateSnapshotJob([new UpdateSnapshotReguest_V2 { JobUniqueId = id, Approval1 = 1, Approval1ClientID = "ann" }]);
+        await cloud.CreateTelemetryRecordAsync(TelemetryFactory.Create("ann@rep.test", "Login", "sent-" + id, null));
 
-        var mine = FileHelper.ReadFiles().Where(t => JObject.FromObject(t.PayLoad).ToString().Contains(id)).OrderBy(t => t.TimeStamp).ToList();
-        Assert.Equal([PostTaskEnum.SubmitSnapShotJob, PostTaskEnum.SubmitWorkingJob, PostTaskEnum.DeleteSnapShotJob], mine.Select(t => t.PostTaskEnum));
-        // The worker posts each submitted job to its URI.
-        foreach (var task in mine.Take(2).Select(t => JObject.FromObject(t.PayLoad)))
-            Assert.True((await http.Post(task["URI"]!.ToString(), task["SnapshotJob"] ?? task["WorkingJob"])).IsSuccessStatusCode);
+        bool Mine(PostTask t) => JObject.FromObject(t.PayLoad).ToString().Contains(id) || JObject.FromObject(t.PayLoad).ToString().Contains(gone);
+        Assert.Equal([PostTaskEnum.SubmitSnapShotJob, PostTaskEnum.SubmitWorkingJob, PostTaskEnum.SubmitSnapShotJob, PostTaskEnum.DeleteSnapShotJob,
+            PostTaskEnum.SubmitUpdateSnapshotReguest, PostTaskEnum.SubmitTelemetry], FileHelper.ReadFiles().Where(Mine).OrderBy(t => t.TimeStamp).Select(t => t.PostTaskEnum));
 
-        Assert.Equal("School", (await cloud.GetSnapshotJobByJobUniqueId(id))!.JobName);
+        // The worker as the app starts it, on the bus the app configures.
+        var services = new ServiceCollection().AddHttpClient();
+        MassTransitConfig.ConfigureMassTransit(services, ApiEnvironmentEnum.dev);
+        await using var provider = services.BuildServiceProvider();
+        var worker = new MessagingWorker(provider.GetRequiredService<IBus>());
+        await worker.StartAsync(default);
+        async Task<bool> Telemetry() => (await cloud.GetTelemetryRecordsByEmailAddressAsync("ann@rep.test")).Any(r => r.EventDetail.Contains("sent-" + id));
+        try
+        {
+            for (int i = 0; i < 300 && !await Telemetry(); i++)
+                await Task.Delay(100);
+        }
+        finally
+        {
+            await worker.StopAsync(default);
+        }
+
+        Assert.DoesNotContain(FileHelper.ReadFiles(), Mine);
+        var job = await cloud.GetSnapshotJobByJobUniqueId(id);
+        Assert.Equal(("School", 1, "ann"), (job!.JobName, job.Approval1, job.Approval1ClientID));
         Assert.Equal(id, (await cloud.GetWorkingJobByJobUniqueId(id))!.JobUniqueId);
-        Assert.Contains(await cloud.GetAllSnapshotJobs(), j => j.JobUniqueId == id);
-        Assert.Null(await cloud.GetWorkingJobByJobUniqueId(Guid.NewGuid().ToString()));
+        Assert.Null(await cloud.GetSnapshotJobByJobUniqueId(gone));
+        Assert.True(await Telemetry());
     }
 }
