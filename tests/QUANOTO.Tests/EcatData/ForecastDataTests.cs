@@ -31,6 +31,8 @@ public class ForecastDataTests(EcatServerFixture fx)
         await cloud.CreateSnapshotJob(new ForecastingSnapshotJob { JobUniqueId = id, JobName = "School" });
         await cloud.CreateWorkingJob(new ForecastingWorkingJob { JobUniqueId = id, JobName = "School" });
         await cloud.CreateSnapshotJob(new ForecastingSnapshotJob { JobUniqueId = gone, JobName = "Clinic" });
+        // The queue's order is its files' creation times, whose tick here is a few milliseconds.
+        await Task.Delay(20);
         await cloud.DeleteSnapshotJob(gone);
         await cloud.UpdateSnapshotJob([new UpdateSnapshotReguest_V2 { JobUniqueId = id, Approval1 = 1, Approval1ClientID = "ann" }]);
         await cloud.CreateTelemetryRecordAsync(TelemetryFactory.Create("ann@rep.test", "Login", "sent-" + id, null));
@@ -45,22 +47,27 @@ public class ForecastDataTests(EcatServerFixture fx)
         await using var provider = services.BuildServiceProvider();
         var worker = new MessagingWorker(provider.GetRequiredService<IBus>());
         await worker.StartAsync(default);
-        async Task<bool> Telemetry() => (await cloud.GetTelemetryRecordsByEmailAddressAsync("ann@rep.test")).Any(r => r.EventDetail.Contains("sent-" + id));
+        async Task<(string?, int?, string?, bool, bool, bool)> Listed()
+        {
+            var job = await cloud.GetSnapshotJobByJobUniqueId(id);
+            return (job?.JobName, job?.Approval1, job?.Approval1ClientID, await cloud.GetWorkingJobByJobUniqueId(id) is not null,
+                await cloud.GetSnapshotJobByJobUniqueId(gone) is null, (await cloud.GetTelemetryRecordsByEmailAddressAsync("ann@rep.test")).Any(r => r.EventDetail.Contains("sent-" + id)));
+        }
+        var listed = await Listed();
         try
         {
-            for (int i = 0; i < 300 && !await Telemetry(); i++)
+            for (int i = 0; i < 300 && listed != ("School", 1, "ann", true, true, true); i++)
+            {
                 await Task.Delay(100);
+                listed = await Listed();
+            }
         }
         finally
         {
             await worker.StopAsync(default);
         }
 
+        Assert.Equal(("School", 1, "ann", true, true, true), listed);
         Assert.DoesNotContain(FileHelper.ReadFiles(), Mine);
-        var job = await cloud.GetSnapshotJobByJobUniqueId(id);
-        Assert.Equal(("School", 1, "ann"), (job!.JobName, job.Approval1, job.Approval1ClientID));
-        Assert.Equal(id, (await cloud.GetWorkingJobByJobUniqueId(id))!.JobUniqueId);
-        Assert.Null(await cloud.GetSnapshotJobByJobUniqueId(gone));
-        Assert.True(await Telemetry());
     }
 }

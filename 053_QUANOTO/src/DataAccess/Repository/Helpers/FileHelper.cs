@@ -57,14 +57,14 @@ namespace QUANOTO.DataAccess.Repository.Helpers
         /// <returns></returns>
         public static PostTask ReadLastFile()
         {
-            // The list is sorted newest first, so Last returns the oldest file, the same one that
-            // DeleteTheFirstFile removes. Reading then deleting pops the queue head. An empty
-            // folder makes Last throw.
+            // The list is sorted oldest first as DeleteTheFirstFile sorts it, so First is the same
+            // file that it removes, also among files of the same creation time. Reading then
+            // deleting pops the queue head. An empty folder makes First throw.
             if (Directory.Exists(_path))
             {
                 var datas = Directory.GetFiles(_path);
-                var modifiedDate = datas.OrderByDescending(f => new FileInfo(f).CreationTime);
-                var lastFile = modifiedDate.Last();
+                var modifiedDate = datas.OrderBy(f => new FileInfo(f).CreationTime);
+                var lastFile = modifiedDate.First();
                 using (StreamReader sr = new StreamReader(lastFile))
                 {
                     // Only the first line is read, matching the single line that CreateFile
