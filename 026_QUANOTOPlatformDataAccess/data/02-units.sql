@@ -127,9 +127,9 @@ INSERT INTO "FanEnergyIndex" ("Id", "CalculationStandard", "MotorEfficiency", "G
 -- Motors (fan, condenser fan and compressor motors), 460 V three-phase (voltage code 3).
 INSERT INTO "MotorType" ("Id", "Description") VALUES (1, 'ODP'), (2, 'TEFC'), (3, 'Hermetic');
 INSERT INTO "Motor" ("Id", "Name", "HP", "kW", "Voltage_VAC", "Phase", "Frequency", "RPM", "RPMNominal60Hz", "AmpsFullLoad", "AmpsRunLoad", "AmpsLockedRotor", "Efficiency", "TransformerEfficiency", "RPMDesignMinimum", "RPMDesignMaximum", "Weight", "ICAP", "FrameSize", "MotorTypeId", "FEIEfficiencyC0", "FEIEfficiencyC1", "FEIEfficiencyC2", "FEIEfficiencyC3", "FEIEfficiencyC4", "Gen", "BoxSize", "Size", "Voltage", "ConditionString", "FsType") VALUES
- (1, 'SFM-3HP', '3', '2.24', '460', '3', '60', '1755', '1800', '4.2', NULL, NULL, '89.5', 1, '600', '1800', '45', NULL, '182T', 1, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', ''),
- (2, 'SFM-5HP', '5', '3.73', '460', '3', '60', '1750', '1800', '7.6', NULL, NULL, '89.5', 1, '600', '1800', '60', NULL, '184T', 1, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', ''),
- (3, 'CFM-1HP', '1', '0.75', '460', '3', '60', '1075', '1100', '1.8', NULL, NULL, '82.5', 1, NULL, NULL, '18', NULL, '48', 2, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', ''),
+ (1, 'SFM-3HP', '3', '2.24', '460', '3', '60', '1755', '1800', '4.2', NULL, NULL, '0.895', 1, '600', '1800', '45', NULL, '182T', 1, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', ''),
+ (2, 'SFM-5HP', '5', '3.73', '460', '3', '60', '1750', '1800', '7.6', NULL, NULL, '0.895', 1, '600', '1800', '60', NULL, '184T', 1, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', ''),
+ (3, 'CFM-1HP', '1', '0.75', '460', '3', '60', '1075', '1100', '1.8', NULL, NULL, '0.825', 1, NULL, NULL, '18', NULL, '48', 2, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', ''),
  (4, 'CMP-ZX15', NULL, '11.2', '460', '3', '60', '3500', '3600', NULL, '19.2', '123', NULL, 1, NULL, NULL, NULL, NULL, NULL, 3, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', '');
 
 -- Coils: evaporator (rooftop and air handler), rooftop condenser, condensing-unit condenser; one
@@ -141,14 +141,15 @@ INSERT INTO "HeatExchangerFinTubeCoil" ("Id", "Model", "HeatExchangerApplication
 
 -- Compressor: a ten-term scroll (AHRI 540 form in SST and SDT, F: capacity C0-C9 in Btu/h, power
 -- P0-P9 in W, mass flow M0-M9 in lb/h at a refrigerating effect of 75 Btu/lb, current A0-A9 in A
--- at 460 V three-phase and 0.85 power factor).
+-- at 460 V three-phase and 0.85 power factor). Power is 7881 W at the AHRI 540 rating point (45 F
+-- SST, 130 F SDT), rising with the discharge and falling a little with the suction temperature.
 INSERT INTO "CompressorType" ("Id", "CompressorType", "Description") VALUES (1, 'TenTermCompressor', 'Ten-term compressor');
 INSERT INTO "Compressor" ("Id", "CompressorTypeId", "Model", "Vendor", "Product", "EnvelopeGroupName", "ModulationValue", "IsContinuousModulation", "Refrigerant", "OilType", "SuperHeatRated", "SubCoolRated", "Motor", "Weight", "Displacement", "C0", "C1", "C2", "C3", "C4", "C5", "C6", "C7", "C8", "C9", "P0", "P1", "P2", "P3", "P4", "P5", "P6", "P7", "P8", "P9", "M0", "M1", "M2", "M3", "M4", "M5", "M6", "M7", "M8", "M9", "A0", "A1", "A2", "A3", "A4", "A5", "A6", "A7", "A8", "A9", "MassFlowCorrection", "PowerCorrection") VALUES
  (1, 1, 'ZX15', 'Sample', 'Scroll', 'ENV-R454B', NULL, 0, 'R454B', 'POE', 20, 15, 'CMP-ZX15', '95', '9.2',
   84000, 2660, -588, 35, -13.3, 2.94, -0.21, 0.0168, -0.0294, 0.0063,
-  2100, -16.8, 133, -0.14, 0.168, -0.77, 0.00028, -0.00126, 0.00294, -0.000168,
+  7256, -15, -55, 0, 0, 0.5, 0, 0, 0, 0,
   1120, 35.4667, -7.84, 0.466667, -0.177333, 0.0392, -0.0028, 0.000224, -0.000392, 8.4e-05,
-  3.10192, -0.0248154, 0.196455, -0.000206794, 0.000248154, -0.00113737, 4.13589e-07, -1.86115e-06, 4.34269e-06, -2.48154e-07, 1, 1);
+  10.717872, -0.022157, -0.081241, 0, 0, 0.000739, 0, 0, 0, 0, 1, 1);
 INSERT INTO "ValidationCompressorEnvelope" ("Id", "EnvelopeGroupName", "Description", "Dataset", "MinSpeed", "MaxSpeed") VALUES
  (1, 'ENV-R454B', 'R-454B scroll envelope (suction, discharge dew point F), fixed speed (modulation 0 to 1)', '[{"X":-10,"Y":80},{"X":60,"Y":80},{"X":60,"Y":150},{"X":20,"Y":150},{"X":-10,"Y":120}]', 0, 1);
 
@@ -210,7 +211,8 @@ INSERT INTO "Validation" ("Id", "ValidationStage", "ComponentType", "Code", "Val
 -- Air openings of the RN-016 cabinet (rooftop and air handler): return air in the floor, supply air
 -- out of the floor, outside air through the hood, and the air tunnel (the cabinet cross-section
 -- the air crosses, at the coil), and the economizer's outside and return air dampers.
--- OpeningType 0 SupplyAir, 1 OutsideAir, 2 ReturnAir, 5 EconOA, 6 EconRA, 7 AirTunnel.
+-- OpeningType 0 SupplyAir, 1 OutsideAir, 2 ReturnAir, 5 EconOA, 6 EconRA, 7 AirTunnel; the cabinet
+-- sound reads 8 Inlet1 (the return inlet) and 9 Outlet1 (the box section at the fan).
 -- Damper pressure drop: C0 + C1 V + C2 V^2 + C3 (V / C4)^C5, V in fpm through the free area.
 INSERT INTO "DamperPressureDrop" ("Id", "Description", "C0", "C1", "C2", "C3", "C4", "C5") VALUES
  (1, 'Opposed-blade damper, open: 0.1 in. w.g. at 1000 fpm', 0, 0, 1e-7, 0, 1, 2);
@@ -228,7 +230,9 @@ INSERT INTO "OpeningDamperMatrix" ("Id", "OpeningType", "OpeningId", "OpeningQua
  (3, 7, 3, 1, NULL, 'RN', 'C', '', '', 'Rooftop2FS'),
  (4, 1, 4, 1, NULL, 'RN', 'C', '', '', 'Rooftop2FS'),
  (5, 5, 4, 1, 1, 'RN', 'C', '', '', 'Rooftop2FS'),
- (6, 6, 1, 1, 2, 'RN', 'C', '', '', 'Rooftop2FS');
+ (6, 6, 1, 1, 2, 'RN', 'C', '', '', 'Rooftop2FS'),
+ (7, 8, 1, 1, NULL, 'RN', 'C', '', '', 'Rooftop2FS'),
+ (8, 9, 3, 1, NULL, 'RN', 'C', '', '', 'Rooftop2FS');
 
 -- Input limits of RN-016 (15 tons; 300 to 500 cfm a ton), rooftop and air handler alike.
 INSERT INTO "ModelInputLimit" ("Id", "MixedAirCoolingCFMMin", "MixedAirCoolingCFMMax", "MixedAirHeatingCFMMin", "MixedAirHeatingCFMMax", "OutsideAirCoolingCFMMin", "OutsideAirCoolingCFMMax", "OutsideAirHeatingCFMMin", "OutsideAirHeatingCFMMax", "ReturnAirCoolingCFMMin", "ReturnAirCoolingCFMMax", "ReturnAirHeatingCFMMin", "ReturnAirHeatingCFMMax", "OutsideAirCoolingDryBulbMin", "OutsideAirCoolingDryBulbMax", "OutsideAirHeatingDryBulbMin", "OutsideAirHeatingDryBulbMax", "ReturnAirCoolingDryBulbMin", "ReturnAirCoolingDryBulbMax", "ReturnAirHeatingDryBulbMin", "ReturnAirHeatingDryBulbMax", "MixedAirCoolingDryBulbMin", "MixedAirCoolingDryBulbMax", "MixedAirHeatingDryBulbMin", "MixedAirHeatingDryBulbMax", "SupplyStaticPressureExternalMin", "SupplyStaticPressureExternalMax", "ReturnStaticPressureExternalMin", "ReturnStaticPressureExternalMax", "DirtyFilterStaticPressureMin", "DirtyFilterStaticPressureMax", "SuctionTemperatureMin", "SuctionTemperatureMax", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES

@@ -7,6 +7,9 @@
 INSERT INTO "EnergyRecovery" ("Id", "Name", "HasPurge", "PurgeAngle_deg", "Quantity", "RatedCFM", "MinCFM", "MaxCFM", "MaxBypassAirflow", "Motor", "CalculationEngineType", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
  (1, 'ERW-46', 1, '3', 1, '3000', 1000, 4000, 0, 'WM-025', 0, 'RN', 'C', '', 'Has_HeatWheel', 'Rooftop2FS'),
  (2, 'PL-24', 0, NULL, 1, '2000', 500, 3000, 0, '', 1, 'RN', 'C', '', 'Has_FixedPlateEnergyRecovery', 'Rooftop2FS');
+-- The wheel's drive motor (1/4 hp, 460 V three-phase), which the nameplate lists.
+INSERT INTO "Motor" ("Name", "HP", "kW", "Voltage_VAC", "Phase", "Frequency", "RPM", "RPMNominal60Hz", "AmpsFullLoad", "AmpsRunLoad", "AmpsLockedRotor", "Efficiency", "TransformerEfficiency", "RPMDesignMinimum", "RPMDesignMaximum", "Weight", "ICAP", "FrameSize", "MotorTypeId", "FEIEfficiencyC0", "FEIEfficiencyC1", "FEIEfficiencyC2", "FEIEfficiencyC3", "FEIEfficiencyC4", "Gen", "BoxSize", "Size", "Voltage", "ConditionString", "FsType") VALUES
+ ('WM-025', '0.25', '0.19', '460', '3', '60', '1725', '1800', '0.5', NULL, NULL, '0.68', 1, NULL, NULL, '12', NULL, '48', 2, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', '');
 
 -- AHRI listing (issue 14, job 10): the rated figures the rating output reports, read by unit (packaged:
 -- no second type) or by condensing unit with its air handler as the second type. The capacity (MBH) and EER

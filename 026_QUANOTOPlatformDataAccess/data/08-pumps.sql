@@ -31,9 +31,9 @@ INSERT INTO "PumpSizeFeatureMatrix" ("PumpId", "PumpScope", "PumpSeriesFeatureCo
  (1, 'RecirculatingPump', 'F3B', 'A', 'F3A', 'B', 'ChillerFeatureString');
 
 INSERT INTO "Motor" ("Name", "HP", "kW", "Voltage_VAC", "Phase", "Frequency", "RPM", "RPMNominal60Hz", "AmpsFullLoad", "AmpsRunLoad", "AmpsLockedRotor", "Efficiency", "TransformerEfficiency", "RPMDesignMinimum", "RPMDesignMaximum", "Weight", "ICAP", "FrameSize", "MotorTypeId", "FEIEfficiencyC0", "FEIEfficiencyC1", "FEIEfficiencyC2", "FEIEfficiencyC3", "FEIEfficiencyC4", "Gen", "BoxSize", "Size", "Voltage", "ConditionString", "FsType") VALUES
- ('PM-1HP', '1', '0.75', '460', '3', '60', '3450', '3600', '1.6', NULL, NULL, '77', 1, NULL, NULL, '22', NULL, '56C', 2, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', ''),
- ('PM-1.5HP', '1.5', '1.12', '460', '3', '60', '3450', '3600', '2.1', NULL, NULL, '84', 1, NULL, NULL, '26', NULL, '56C', 2, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', ''),
- ('PM-2HP', '2', '1.49', '460', '3', '60', '3450', '3600', '2.8', NULL, NULL, '85.5', 1, NULL, NULL, '30', NULL, '145TC', 2, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', '');
+ ('PM-1HP', '1', '0.75', '460', '3', '60', '3450', '3600', '1.6', NULL, NULL, '0.77', 1, NULL, NULL, '22', NULL, '56C', 2, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', ''),
+ ('PM-1.5HP', '1.5', '1.12', '460', '3', '60', '3450', '3600', '2.1', NULL, NULL, '0.84', 1, NULL, NULL, '26', NULL, '56C', 2, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', ''),
+ ('PM-2HP', '2', '1.49', '460', '3', '60', '3450', '3600', '2.8', NULL, NULL, '0.855', 1, NULL, NULL, '30', NULL, '145TC', 2, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', '');
 INSERT INTO "PumpMotorFeatureMatrix" ("MotorName", "PumpScope", "MotorSizeFeatureCode", "MotorSizeFeatureValue", "MotorTypeFeatureCode", "MotorTypeFeatureValue", "FsType", "ConditionString") VALUES
  ('PM-1HP', 'BuildingPump', 'F3C', 'A', 'F3D', 'B', 'ChillerFeatureString', ''),
  ('PM-1.5HP', 'BuildingPump', 'F3C', 'B', 'F3D', 'B', 'ChillerFeatureString', ''),

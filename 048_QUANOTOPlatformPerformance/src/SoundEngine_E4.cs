@@ -71,7 +71,7 @@ internal class SoundEngine_E4(
 
         // Every other feature-string type reports no opening sound at all: both openings are set
         // to null in the else branch.
-        if(Fs.FsType == FeatureStringType.DX || Fs.FsType == FeatureStringType.AH)
+        if(Fs.FsType == FeatureStringType.DX || Fs.FsType == FeatureStringType.AH || Fs.FsType == FeatureStringType.Rooftop2FS)
         {
             switch(Fs.Gen)
             {

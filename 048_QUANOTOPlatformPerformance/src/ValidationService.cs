@@ -304,7 +304,7 @@ namespace QUANOTO.Platform.Performance
 					// its flow is reset below to convert each limit.
 					var oaTest = new AirStreamPoint(AirStreamPointFlowInput.ActualAt, 0, PsychrometricInputs.PressureAndDryAndWetBulb, primaryOC.OutsideAirStreamPoint.DryBulb, primaryOC.OutsideAirStreamPoint.WetBulb, primaryOC.Altitude);
 
-					// Each limit is fed in as an actual flow and read back as Airflow_ACFM. The
+					// Each limit is fed in as a standard flow and read back as Airflow_ACFM. The
 					// minimum rounds up and the maximum rounds down, so rounding never widens the
 					// allowed range; for example 1200.3 becomes 1201 and 7999.8 becomes 7999.
 					if (min.HasValue)
@@ -2649,7 +2649,7 @@ namespace QUANOTO.Platform.Performance
 				oa_htg,
 				ra_htg;
 
-			// The E4 path feeds standard flows in as actual flows at each stream's own state.
+			// The E4 path feeds the standard flows in as standard flows, each at its stream's own state.
 			if (config.UseE4AirFlowMethodology)
 			{
 				mat_clg = new AirStreamPoint(AirStreamPointFlowInput.ActualAt, coolingOC.MixedAirStreamPoint.StandardVolumetricFlowRate, PsychrometricInputs.PressureAndDryAndWetBulb, coolingOC.MixedAirStreamPoint.DryBulb, coolingOC.MixedAirStreamPoint.WetBulb, coolingOC.Altitude);

@@ -793,12 +793,12 @@ namespace QUANOTO.Platform.Services
 		internal static double CalculateMinimumCirculationAirflow_cfm(double maxCharge_oz)
 		{
 			var O = maxCharge_oz * UnitConversions.OZ_TO_KG;
-			// Example: 10 kg gives 30 × 10 / 0.296 ≈ 1013.5 m³/min, which is about 35791.6 cfm and
-			// rounds up to 35792.
-			var airflow_mCUBEDmin = 30.0 * O / 0.296;
+			// Example: 10 kg gives 30 × 10 / 0.296 ≈ 1013.5 m³/h, which is about 596.5 cfm and
+			// rounds up to 597.
+			var airflow_mCUBEDhour = 30.0 * O / 0.296;
 			var airflow_cfm = Math.Ceiling(UnitConversions.ConvertUnits(
-				airflow_mCUBEDmin,
-				Units.METERS_CUBED_PER_MINUTE,
+				airflow_mCUBEDhour,
+				Units.CU_CubicMeter_per_Hour,
 				Units.CUBIC_FEET_PER_MINUTE,
 				UnitType.VOLUMETRIC_FLOW
 			));
@@ -917,6 +917,7 @@ namespace QUANOTO.Platform.Services
 			{NameplateLineItemType.FLAWinterEconomized, Strings.DisplayString.nameplate_EHOnlyWinterEco_english},
 			{NameplateLineItemType.GasPreheaterFanMotor, Strings.DisplayString.nameplate_PHFan_english},
 			{NameplateLineItemType.CombustionFanMotor, Strings.DisplayString.nameplate_CCF_english},
+			{NameplateLineItemType.HeatWheelMotor, Strings.DisplayString.nameplate_ERW_english},
 			{NameplateLineItemType.TransformerMotor, Strings.DisplayString.nameplate_transformer_english},
 		});
 
@@ -938,6 +939,7 @@ namespace QUANOTO.Platform.Services
 			{NameplateLineItemType.FLAWinterEconomized, Strings.DisplayString.nameplate_EHOnlyWinterEco_french},
 			{NameplateLineItemType.GasPreheaterFanMotor, Strings.DisplayString.nameplate_PHFan_french},
 			{NameplateLineItemType.CombustionFanMotor, Strings.DisplayString.nameplate_CCF_french},
+			{NameplateLineItemType.HeatWheelMotor, Strings.DisplayString.nameplate_ERW_french},
 			{NameplateLineItemType.TransformerMotor, Strings.DisplayString.nameplate_transformer_french},
 		});
 

@@ -6,13 +6,21 @@
 using QUANOTO.FeatureStrings;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
+using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Performance.Unit;
 
 string code = args.FirstOrDefault(a => !a.Contains('=')) ?? "RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";
-var settings = args.Where(a => a.Contains('=')).Select(a => a.Split('=', 2)).ToDictionary(p => p[0].ToLowerInvariant(), p => double.Parse(p[1], System.Globalization.CultureInfo.InvariantCulture));
+var settings = new Dictionary<string, double>();
+foreach (var p in args.Where(a => a.Contains('=')).Select(a => a.Split('=', 2)))
+{
+    if (!double.TryParse(p[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double value))
+        return Fail($"{p[0]}={p[1]}: not a number.");
+    settings[p[0].ToLowerInvariant()] = value;
+}
 
 var fs = FeatureString.CreateInstance(code);
+if (fs == null) return Fail($"{code}: not a feature string of a known unit type.");
 var config = new PerformanceConfiguration();
 var conditions = UnitManager.GetDefaultOperatingConditions(fs, config);
 foreach (var oc in conditions)
@@ -30,8 +38,21 @@ foreach (var oc in conditions)
 }
 
 var um = new UnitManager(fs, conditions, config);
-var validation = um.RunPerformance();
-var output = um.GetUnitOutputWithSummaryValues("Example");
+List<ValidationResult> validation;
+UnitOutput output;
+try
+{
+    validation = um.RunPerformance();
+    // As the eCat flow runs a unit: while a fan is wanted, save the first one offered and run again.
+    if (!um.HasPerformanceFailed && um.HasFanToSelect())
+    {
+        var fan = um.SupplyFanAssembliesForSelection.First();
+        um.SaveFan(fs, fan, 0, fan.ModuleID);
+        validation = um.RunPerformance();
+    }
+    output = um.GetUnitOutputWithSummaryValues("Example");
+}
+catch (PlatformException e) { return Fail(e.Message); }
 Console.WriteLine($"Unit {fs.FullFeatureString}");
 foreach (var r in validation.Where(r => r.Status == ValidationEnum.Fail)) Console.WriteLine($"  validation: {r.Message}");
 if (output == null) { Console.WriteLine("Performance failed."); return 1; }
@@ -54,3 +75,9 @@ foreach (var keys in new[] { typeof(ReportDictionaryCoolingSectionAirHandler), t
             Console.WriteLine($"  {key,-40} {text}");
 }
 return 0;
+
+static int Fail(string message)
+{
+    Console.Error.WriteLine($"UnitPerformance: {message.ReplaceLineEndings(" ")}");
+    return 1;
+}

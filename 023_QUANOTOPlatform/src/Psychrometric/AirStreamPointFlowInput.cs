@@ -19,7 +19,6 @@ namespace QUANOTO.Platform.Psychrometric
         // passes MassFlow_lbmHOUR with this name.
         StandardAirflow = MassFlow,
         Actual = ACFM,
-        ActualAt = ACFM,
         ASHRAE_ACFM = ACFM,
         Airflow_ACFM = ACFM,
         CFM_Actual = ACFM,
@@ -49,6 +48,9 @@ namespace QUANOTO.Platform.Psychrometric
         OactCfm = SCFM,
         E3 = SCFM,
         E4 = SCFM,
+        // A standard flow whose actual flow follows from the stream's own state (validation
+        // turns standard limits and inputs into actual flows with it).
+        ActualAt = SCFM,
         StandardAt = SCFMa,
         ScfmAltitude = SCFMa,
         ScfmAtAltitudeWithFixedHumidityRatio = SCFMa,

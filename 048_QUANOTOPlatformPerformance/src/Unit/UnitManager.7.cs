@@ -214,7 +214,7 @@ namespace QUANOTO.Platform.Performance.Unit
     void SetSoundInformation(UnitOutput uo, PerformanceConfiguration config)
     {
       // Sound is computed only for cabinet and condensing unit feature strings.
-      if (Fs1.FsType != FeatureStringType.Cabinet && Fs1.FsType != FeatureStringType.CondensingUnit)
+      if (Fs1.FsType != FeatureStringType.Rooftop2FS && Fs1.FsType != FeatureStringType.CondensingUnitFS)
         return;
       SoundServiceResult summary = null;
       // A sound failure is logged but does not stop the rest of the unit output. The sound fields
