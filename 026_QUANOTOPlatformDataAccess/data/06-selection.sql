@@ -14,9 +14,10 @@ INSERT INTO "Motor" ("Name", "HP", "kW", "Voltage_VAC", "Phase", "Frequency", "R
 -- AHRI listing (issue 14, job 10): the rated figures the rating output reports, read by unit (packaged:
 -- no second type) or by condensing unit with its air handler as the second type. The capacity (MBH) and EER
 -- are the engine's own result at the AHRI 340/360 point (80/67 F indoor, 95 F outdoor) on the default
--- 6000 scfm (net capacity over power); the IEER, which the engine does not compute, is a made-up listed figure.
+-- 6000 scfm with the first offered supply fan saved (net capacity over power); the IEER, which the engine does
+-- not compute, is a made-up listed figure.
 INSERT INTO "ListingDataText" ("Id", "Description", "DisplayText", "ListingDataLogo") VALUES
  (1, 'AHRI 340/360', 'Rated in accordance with AHRI Standard 340/360', '');
 INSERT INTO "ListingData" ("Id", "Description", "ListingModel", "ListingModel2", "ListingDataTextId", "CoolingCapacity", "CoolingCapacity2", "CoolingEER", "CoolingEER2", "CoolingSEER", "CoolingSEER2", "CoolingIEER", "HeatingHSPF", "HeatingHSPF2", "HeatingHighTempCapacity", "HeatingHighTempCOP", "HeatingHighTempCOP2", "HeatingLowTempCapacity", "HeatingLowTempCOP", "ChillerIPLV", "CoolingPartLoadCapacity", "CoolingPartLoadEER", "HeatingPartLoadCapacity", "HeatingPartLoadCOP", "DOASSupplyAirflow_SCFM", "COPDOASConditionE", "COPDOASConditionF", "EATR", "ISCOP2", "ISMRE2", "ISMRE2_70", "MRC", "MRE", "DOASHeatingCapacity", "ListedForUnitedStates", "ListedForCanada", "FsType2", "ConditionString2", "Gen", "BoxSize", "Size", "Voltage", "ConditionString", "FsType") VALUES
- (1, 'RN-016 rooftop', 'RN-016-3', '', 1, '172', '', '18.2', '', '', '', '19.0', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', 1, 1, NULL, '', 'RN', 'C', '016', '3', 'A2-A', 'Rooftop2FS'),
- (2, 'CF-002 with the RN-016 air handler', 'CF-002', 'RN-016', 1, '172', '', '18.2', '', '', '', '19.0', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', 1, 0, 'Rooftop2FS', 'A2-P', 'CF', '', '002', '', '', 'CondensingUnitFS');
+ (1, 'RN-016 rooftop', 'RN-016-3', '', 1, '163', '', '15.1', '', '', '', '19.0', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', 1, 1, NULL, '', 'RN', 'C', '016', '3', 'A2-A', 'Rooftop2FS'),
+ (2, 'CF-002 with the RN-016 air handler', 'CF-002', 'RN-016', 1, '164', '', '15.2', '', '', '', '19.0', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', 1, 0, 'Rooftop2FS', 'A2-P', 'CF', '', '002', '', '', 'CondensingUnitFS');

@@ -130,7 +130,9 @@ namespace QUANOTO.Platform.Performance.Unit
                         "The staging requirements required for the electrical heat is not available. Please either change to modulating heat or contact the applications department for assistance."));
                 }
 
-                if (chapter.HasFanToSelect)
+                // The heat-pump table runs on the fans already chosen (its supply fan steps are
+                // off), so its points select and list no fans.
+                if (chapter.HasFanToSelect && operatingModes != UnitOperationMode.HeatPumpTable)
                 {
                     var module = GetFanModule(chapter, ModeCooling);
 

@@ -20,7 +20,7 @@ public class PlatformReportsTests
     private const string Rooftop = "RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";
 
     // The unit run as the eCat performance view runs it: run, save the first offered supply fan while one is wanted and run again, then the
-    // report values. (Its pre-build check is left out: the shipped rooftop's A2L charge asks more circulation airflow than its defaults give.)
+    // report values.
     private static (FeatureString Fs, PerformanceValues Values) RunUnit()
     {
         var fs = FeatureString.CreateInstance(Rooftop);

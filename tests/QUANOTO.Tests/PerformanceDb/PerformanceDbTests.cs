@@ -75,7 +75,7 @@ public class PerformanceDbTests
         Assert.Equal(184, rtu!.Charges!.ChargeC1_oz);
         Assert.Equal(4 * 0.09290304 * 3600, rtu.MinimumAirflow_m3HOUR!.Value, 6);   // heater opening area 4 ft2
         Assert.Equal(173, NameplateHelper.CalculateMinimumRoomArea_ft2(184));
-        Assert.Equal(18671, NameplateHelper.CalculateMinimumCirculationAirflow_cfm(184));
+        Assert.Equal(312, NameplateHelper.CalculateMinimumCirculationAirflow_cfm(184));   // 30 x 5.216 kg / 0.296 kg/m³ = 528.7 m³/h
 
         var (ah, cu) = new PerformanceDataService(Fs(AirHandler), Fs(CondensingUnit), new PerformanceDAO()).GetA2LRequirementsChartData();
         Assert.Equal(30, ah!.Charges!.ChargeC1_oz);

@@ -64,5 +64,25 @@ namespace QUANOTO.Tests.PerformanceEngine
             // Rows run from 62 F down to 0 F outdoors; capacity falls at every step.
             Assert.All(table.Zip(table.Skip(1)), p => Assert.True(p.Second.OutsideAirDryBulb_F < p.First.OutsideAirDryBulb_F && p.Second.HeatPumpTotal_btuHOUR < p.First.HeatPumpTotal_btuHOUR));
         }
+
+        [Fact]
+        public void HeatPumpTable_AfterTheSupplyFanIsSaved_RowsRunOnThatFan()
+        {
+            var fs = FeatureString.CreateInstance(HeatPump);
+            var config = new PerformanceConfiguration();
+            var um = new UnitManager(fs, UnitManager.GetDefaultOperatingConditions(fs, config), config);
+            um.RunPerformance();
+            var pick = um.SupplyFanAssembliesForSelection.First();
+            um.SaveFan(fs, pick, 0, pick.ModuleID);
+            um.RunPerformance();
+            var table = um.GetUnitOutputWithSummaryValues().HeatPumpTable;
+            Assert.Equal(15, table.Count);
+            Assert.All(table, r => Assert.False(r.Failed));
+            // The same coil capacity as without a fan, and a COP that now pays for the fan's motor.
+            var row = table.Single(r => r.OutsideAirDryBulb_F == 47);
+            var (capacity, cop, _, _) = Heating(47, 42.6);
+            Assert.Equal(1.0, row.HeatPumpTotal_btuHOUR!.Value / capacity, 0.01);
+            Assert.True(row.CoefficientOfPerformance < cop - 0.3, $"{row.CoefficientOfPerformance} vs {cop}");
+        }
     }
 }

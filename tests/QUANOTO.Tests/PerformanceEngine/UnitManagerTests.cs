@@ -4,6 +4,7 @@ using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Performance.Unit;
+using System.Text.RegularExpressions;
 using Xunit;
 using static QUANOTO.Tests.PerformanceDb.PerformanceDbTests;
 
@@ -67,11 +68,12 @@ namespace QUANOTO.Tests.PerformanceEngine
         {
             var um = Rtu(out var oc);
             var group = um.RunPreBuildValidation();
-            // The one default outside a rule: A2L circulation airflow, 30 x charge / LFL (184 oz of R-454B: 18671 cfm).
-            Assert.All(group.ValidationResults.Where(r => r.Status == ValidationEnum.Fail),
-                r => Assert.Matches(@"below the minimum of 18671\W+CFM for a unit with A2L refrigerant", r.Message));
+            // The defaults break no rule; the A2L circulation airflow, 30 x charge / LFL in m³/h (184 oz of R-454B: 312 cfm),
+            // lies far below the unit's 4500 to 7500 scfm.
+            Assert.DoesNotContain(group.ValidationResults, r => r.Status == ValidationEnum.Fail);
             Assert.Contains(group.ValidationResults, r => r.Status == ValidationEnum.Pass && r.Message.Contains("ValidateUnitMaximumAirflow"));
-            Assert.Equal(ValidationEnum.Fail, group.HighestValidationResult);
+            var a2l = um.ValidateSpecificInput(new ValidateInput { fs = Fs(Rooftop), OperatingConditions = oc, InputToValidate = OperatingConditionName.CoolingMATSCFM, value = 300 });
+            Assert.Contains(a2l.ValidationResults, r => r.Status == ValidationEnum.Fail && Regex.IsMatch(r.Message, @"below the minimum of 312\W+CFM for a unit with A2L refrigerant"));
 
             // ModelInputLimit: the cooling outside air dry bulb is 55 to 125 F, the supply external static 0 to 2.5 in. w.g.
             var tooHot = um.ValidateSpecificInput(new ValidateInput { fs = Fs(Rooftop), OperatingConditions = oc, InputToValidate = OperatingConditionName.CoolingOADB, value = 130 });
@@ -105,6 +107,30 @@ namespace QUANOTO.Tests.PerformanceEngine
             var again = um.RunPreBuildValidation().ValidationResults;
             Assert.DoesNotContain(again, r => r.Status == ValidationEnum.Fail && r.OperatingConditionName == OperatingConditionName.CoolingOADB);
             Assert.DoesNotContain(again, r => r.Status == ValidationEnum.Fail && r.Message.StartsWith("The maximum airflow"));
+        }
+
+        [Theory]
+        [InlineData(4000.0, null, null)]     // 2000 outside + 4000 return make the 6000 supply
+        [InlineData(3900.0, 2100.0, 4000.0)] // 100 short: raise the outside air to 2100 or the return to 4000
+        public void PreBuildValidation_OutsideAndReturnAirMustMakeUpTheSupply(double returnAir, double? outsideNeeded, double? returnNeeded)
+        {
+            var oc = UnitManager.GetDefaultOperatingConditions(Fs(Rooftop), new PerformanceConfiguration());
+            foreach (var c in oc)
+            {
+                c.OutsideAirStreamPoint.StandardVolumetricFlowRate = 2000;     // at 95 °F, warmer than the 80 °F return
+                c.ReturnAirStreamPoint.StandardVolumetricFlowRate = returnAir;
+            }
+            var sums = new UnitManager(Fs(Rooftop), oc, new PerformanceConfiguration()).RunPreBuildValidation().ValidationResults
+                .Where(r => r.Title == "Validate airflow sums").ToList();
+            Assert.Equal(2, sums.Count);                                                 // cooling and heating
+            if (outsideNeeded == null)
+            {
+                Assert.All(sums, r => Assert.NotEqual(ValidationEnum.Fail, r.Status));
+                return;
+            }
+            Assert.All(sums, r => Assert.Equal(ValidationEnum.Fail, r.Status));
+            Assert.All(sums, r => Assert.Contains($"greater than {outsideNeeded} SCFM", r.Message));
+            Assert.All(sums, r => Assert.Contains($"greater than {returnNeeded} SCFM", r.Message));
         }
     }
 }

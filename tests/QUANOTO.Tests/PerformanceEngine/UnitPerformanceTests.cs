@@ -115,5 +115,76 @@ namespace QUANOTO.Tests.PerformanceEngine
             um.RunPerformance();
             Assert.Equal(before, CoolingTotal(um), 100.0);                          // back to the first result
         }
+
+        // The unit run as the eCat flow runs it: run, save the first supply fan offered, run again.
+        static UnitManager RunWithSavedFan(string code, Action<OperatingCondition> change, out List<OperatingCondition> oc)
+        {
+            var fs = Fs(code);
+            var config = new PerformanceConfiguration();
+            oc = UnitManager.GetDefaultOperatingConditions(fs, config);
+            oc.ForEach(change);
+            var um = new UnitManager(fs, oc, config);
+            um.RunPerformance();
+            Assert.True(um.HasFanToSelect());
+            var pick = um.SupplyFanAssembliesForSelection.First();
+            um.SaveFan(fs, pick, 0, pick.ModuleID);
+            um.RunPerformance();
+            Assert.False(um.HasPerformanceFailed);
+            return um;
+        }
+
+        [Fact]
+        public void SavedSupplyFan_DrawsShaftPowerOverMotorEfficiency_AndExternalStaticMovesNetCapacity()
+        {
+            (double Bhp, double Watts, double Gross, double Net) At(double esp)
+            {
+                var um = RunWithSavedFan(Rooftop, c => c.ESPSupply = esp, out var oc);
+                var fan = um.Modes.Single(m => m.OperatingMode == UnitOperationMode.Cooling).Modules.OfType<QUANOTO.Platform.Performance.ModuleFan>().Single().FanAssembly;
+                var values = new PerformanceValuesManager().GetPerformanceValues(um.GetUnitOutputWithSummaryValues(), Fs(Rooftop), oc, "T");
+                double Value(object key) => double.Parse(values.GetValueWithoutLabel(key), CultureInfo.InvariantCulture);
+                return (fan.Fan.OperatingPointActual.Power_bhp, fan.FanPowerInput_W,
+                    Value(ReportDictionaryCoolingSectionAirHandler.UnitCapacityTotalGross), Value(ReportDictionaryCoolingSectionAirHandler.UnitCapacityTotalNet));
+            }
+            var low = At(0.5);
+            var high = At(1.5);
+            // The 5 hp motor is 89.5 % efficient: the input is the shaft power over that (745.7 W a bhp).
+            Assert.InRange(low.Watts / (low.Bhp * 745.7), 1 / 0.95, 1 / 0.85);
+            // Net cooling is gross less the fan's heat (3.412 Btu/h a W).
+            Assert.Equal(low.Gross - low.Watts * 3.412 / 1000, low.Net, 0.2);
+            Assert.True(high.Bhp > low.Bhp + 0.5, $"{high.Bhp} vs {low.Bhp}");
+            Assert.True(high.Net < low.Net - 1, $"{high.Net} vs {low.Net}");
+        }
+
+        [Fact]
+        public void Compressor_PowerRisesWithOutdoorTemperature_SoEerFalls()
+        {
+            (double Compressor_W, double Eer) At(double outdoor)
+            {
+                var um = RunWithSavedFan(Rooftop, c => { if (c.IsCooling) c.OutsideAirStreamPoint.DryBulb = outdoor; }, out var oc);
+                var output = um.GetUnitOutputWithSummaryValues();
+                var dx = (RefrigerationPackageAirToAirOutput)Assert.Single(output.ModeCooling.ModuleOutputList.OfType<ModuleRefrigerationPackageOutput>()).RefrigerationPackage;
+                var values = new PerformanceValuesManager().GetPerformanceValues(output, Fs(Rooftop), oc, "T");
+                return (Assert.Single(dx.RefrigerationPackageIterations.Last().CompressorOutput).PowerInput_W,
+                    double.Parse(values.GetValueWithoutLabel(ReportDictionaryEnergyEfficiency.EER_UnitCoolingModeOperating), CultureInfo.InvariantCulture));
+            }
+            var mild = At(85);
+            var hot = At(115);
+            // A hotter condenser raises the discharge pressure: the scroll draws more (6 to 10 kW over its envelope).
+            Assert.InRange(mild.Compressor_W, 5000, 10000);
+            Assert.True(hot.Compressor_W > mild.Compressor_W * 1.1, $"{hot.Compressor_W} vs {mild.Compressor_W}");
+            Assert.True(hot.Eer < mild.Eer - 1, $"{hot.Eer} vs {mild.Eer}");
+        }
+
+        [Fact]
+        public void CabinetSound_RooftopWithSavedFan_DischargeAndReturnPowerLevels()
+        {
+            var sound = RunWithSavedFan(Rooftop, _ => { }, out _).GetUnitOutputWithSummaryValues().SoundOutput;
+            Assert.NotNull(sound);
+            // Eight octave bands at each opening, from the fan's sound less the cabinet's losses: audible, below the fan's own.
+            Assert.Equal(8, sound.DischargePowerLevels.OctaveValues.Count);
+            Assert.All(sound.DischargePowerLevels.OctaveValues, lw => Assert.InRange(lw, 45, 90));
+            Assert.All(sound.ReturnPowerLevels.OctaveValues, lw => Assert.InRange(lw, 45, 90));
+            Assert.True(sound.DischargePowerLevels.OctaveValues[0] > sound.DischargePowerLevels.OctaveValues[7]);
+        }
     }
 }

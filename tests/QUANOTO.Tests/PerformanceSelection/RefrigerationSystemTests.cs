@@ -47,7 +47,7 @@ public class RefrigerationSystemTests
         Assert.Equal(comp.InputPower_W + bank.FanInputPower + supplyFan.FanPowerInput_W, rating.OperatingCoolingPower_kW!.Value * 1000, 0.05 * comp.InputPower_W);
         Assert.Equal(rating.OperatingCoolingNetCapacity_MBH.Value / rating.OperatingCoolingPower_kW.Value, rating.OperatingCoolingEER!.Value, 2);
         // AHRI rating, listed for the unit (ListingData): its EER is this run's net capacity over power at the 95 °F point.
-        Assert.Equal(("RN-016-3", "172", "19.0"), (rating.ListingModel, rating.RatedCoolingCapacity, rating.RatedCoolingIEER));
+        Assert.Equal(("RN-016-3", "163", "19.0"), (rating.ListingModel, rating.RatedCoolingCapacity, rating.RatedCoolingIEER));
         Assert.Equal(double.Parse(rating.RatedCoolingEER!, System.Globalization.CultureInfo.InvariantCulture), rating.OperatingCoolingEER.Value, 0.1);
     }
     [Fact]

@@ -50,16 +50,11 @@ public class UnitSelectionTests
 
         var r = Unit(Rooftop, out var fs).CalculateMixedAir();
         Assert.Null(r.Exception);
-        // An A2L unit needs 30 m³/min of circulation per kg of its largest circuit charge / 0.296 kg/m³ (LFL).
+        // An A2L unit needs 30 m³/h of circulation per kg of its largest circuit charge / 0.296 kg/m³ (LFL),
+        // which the design airflow passes.
         double charge_kg = new PerformanceDAO().GetRefrigerationChargeCircuits(fs).Adjusted.LargestCharge_oz * 0.028349523;
-        double min_cfm = Math.Ceiling(30 * charge_kg / 0.296 * 35.3146667);
-        if (min_cfm > 6000)
-        {
-            Assert.True(r.HasValidationFailures);
-            Assert.Contains(r.Validations.ValidationResults, v => v.Message.Contains($"minimum of {min_cfm:#,0}") || v.Message.Contains($"minimum of {min_cfm:0}"));
-            Assert.Null(r.CoolingMixedAir);
-            return;
-        }
+        Assert.InRange(Math.Ceiling(30 * charge_kg / 0.296 * 35.3146667 / 60), 300, 400);
+        Assert.False(r.HasValidationFailures);
         // The default conditions bring no outside air in: the mixed air is the return air, 80 °F in
         // cooling and 70 °F in heating, at the design 6000 cfm.
         Assert.Equal(80, r.CoolingMixedAir.DryBulb, 1);
@@ -110,5 +105,31 @@ public class UnitSelectionTests
         // Air power over shaft power: a plenum fan's static efficiency lies between 40 and 75 %.
         Assert.InRange(op.Airflow_cfm * op.StaticPressure_inwg / 6356 / op.Power_bhp, 0.4, 0.75);
         Assert.InRange(fan.FanAssembly.FanEnergyIndex, 0.6, 1.4);
+    }
+
+    [Fact]
+    public void HeatWheelRooftop_SummaryWithTheWheelMotorOnTheNameplate_AndItsMixedAir()
+    {
+        var fs = FeatureString.CreateInstance(Rooftop.Replace("-E00-", "-EA0-"));
+        var oc = UnitManager.GetDefaultOperatingConditions(fs, new PerformanceConfiguration(), 0);
+        foreach (var c in oc)
+        {
+            c.OutsideAirStreamPoint.StandardVolumetricFlowRate = 2000;
+            c.ReturnAirStreamPoint.StandardVolumetricFlowRate = 5000;   // 1000 scfm leaves through the wheel's exhaust side
+        }
+        var um = new UnitManager(fs, oc);
+        Assert.DoesNotContain(um.RunPerformance(), v => v.Status == QUANOTO.Platform.Domain.Enum.ValidationEnum.Fail);
+        var output = um.GetUnitOutputWithSummaryValues();
+        // The wheel's 1/4 hp motor (WM-025, 0.5 A at 460 V) is a line of the unit's nameplate.
+        var wheel = Assert.Single(output.Nameplates.SelectMany(n => n.LineItems), i => i.Type == QUANOTO.Platform.Domain.NameplateLineItemType.HeatWheelMotor);
+        Assert.Equal("WM-025", wheel.InternalName);
+        Assert.Equal(0.5, wheel.FullLoadAmperage);
+        Assert.Equal(0.25, wheel.Power_hp);
+        // The mixed air is worked out from 2000 scfm of outside air through the wheel and 4000 of return air:
+        // the wheel brings the outside air towards the return, so the mix lies nearer the return than a plain 1:2 mix.
+        var r = um.CalculateMixedAir();
+        Assert.Null(r.Exception);
+        Assert.InRange(r.CoolingMixedAir.DryBulb, 80.5, (2000 * 95 + 4000 * 80) / 6000.0);
+        Assert.InRange(r.HeatingMixedAir.DryBulb, (2000 * 47 + 4000 * 70) / 6000.0, 70);
     }
 }

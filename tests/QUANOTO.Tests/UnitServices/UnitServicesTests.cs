@@ -184,12 +184,12 @@ public class PlatformMappingTests(CatalogueFixture db)
         Assert.Equal((30d, 44d, 25d, FluidType.EthyleneGlycol_Water), (chw.VolumetricFlowRate, chw.FluidPoint.Temperature, chw.FluidPoint.VolumetricConcentration, chw.FluidPoint.FluidType));
         Assert.Equal(FluidType.Water, WaterTemperatureManagement.Create(0, 180, 12).ToFluidStreamPointInput().FluidPoint.FluidType);
 
-        // The engine runs on these conditions; the only rule they break is the A2L circulation
-        // minimum of the unit's refrigerant charge, above its default airflow.
+        // The engine runs on these conditions and they break no rule (the A2L circulation minimum
+        // of the unit's refrigerant charge lies far below its default airflow).
         var manager = new UnitManager(unit.FeatureString, unit.OperatingConditions, new PerformanceConfiguration());
         var validation = manager.RunPreBuildValidation();
         validation.AddValidationResults(manager.RunPerformance());
-        Assert.All(validation.ValidationResults.Where(r => r.Status == ValidationEnum.Error), r => Assert.Contains("A2L", r.Message));
+        Assert.DoesNotContain(validation.ValidationResults, r => r.Status == ValidationEnum.Error);
 
         // The selected supply fan comes back as the catalogue's fan, at the unit's 6000 scfm as
         // actual airflow at the warmer inlet, on a motor that carries its power.
