@@ -70,9 +70,10 @@ foreach (var mode in output.UnitPerformanceModeOutputList)
 foreach (var keys in new[] { typeof(ReportDictionaryCoolingSectionAirHandler), typeof(ReportDictionaryHeatingSectionElectricHeat), typeof(ReportDictionaryEnergyEfficiency) })
 {
     Console.WriteLine(keys.Name.Replace("ReportDictionary", ""));
-    foreach (var key in Enum.GetValues(keys))
-        if (values.TryGetValueWithLabel(key, out string text) && !string.IsNullOrWhiteSpace(text))
-            Console.WriteLine($"  {key,-40} {text}");
+    // Each value once, under its first name (later members may be aliases of it).
+    foreach (var field in keys.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).DistinctBy(f => f.GetValue(null)))
+        if (values.TryGetValueWithLabel(field.GetValue(null), out string text) && !string.IsNullOrWhiteSpace(text))
+            Console.WriteLine($"  {field.Name,-40} {text}");
 }
 return 0;
 
