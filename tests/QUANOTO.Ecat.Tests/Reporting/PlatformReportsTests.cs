@@ -56,11 +56,13 @@ public class PlatformReportsTests
         }
     }
 
-    private static List<string> Reports(FeatureString fs, PerformanceValues values, bool isMetric, params ReportType[] types)
+    private static List<string> Reports(FeatureString fs, PerformanceValues values, bool isMetric, params ReportType[] types) => Reports(fs, null, values, isMetric, types);
+
+    private static List<string> Reports(FeatureString fs, FeatureString fs2, PerformanceValues values, bool isMetric, params ReportType[] types)
     {
         var result = new ReportingService(new ReportingRequest
         {
-            Fs1 = fs, Fs2 = null, Tag1 = "RTU-1", Tag2 = null, EcatApplicationVersion = "1", PerformanceValues = values,
+            Fs1 = fs, Fs2 = fs2, Tag1 = "RTU-1", Tag2 = fs2 is null ? null : "CU-1", EcatApplicationVersion = "1", PerformanceValues = values,
             SupplyFanData = null, ReturnFanData = null, ExhaustFanData = null, Types = types.Length > 0 ? [.. types] : [ReportType.UnitRating], IsMetric = isMetric,
             Job = new() { Name = "Riverside School", Number = "J-1001", ScenarioName = "Base", LastModifiedBy = "tester", LastModifiedDateTime = new DateTime(2026, 1, 2) },
             User = new() { Name = "tester", Role = ReportingUserRole.Engineer, DimensionTypes = DimensionTypes.NoDimensions },
@@ -106,5 +108,26 @@ public class PlatformReportsTests
         // The engine's notes, read under the report's subtitle names (its height titles head the table).
         Assert.Contains("Minimum heating airflow is", a2l);
         Assert.StartsWith("A2L Requirements|Unit|Minimum Circulation Airflow and Room Area|", a2l);
+    }
+
+    [Fact]
+    public void GetReports_SplitPair_RendersWithEachUnitsChargeAndNameplate()
+    {
+        FeatureString ah = FeatureString.CreateInstance("RNA-016-C-0-3-0PA05-00000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B");
+        FeatureString cu = FeatureString.CreateInstance("CFA-002-A-A-3-HA00G:A-A0-00-00-000-0-A000-00E0000-0A0000B");
+        var config = new PerformanceConfiguration();
+        var oc = UnitManager.GetDefaultOperatingConditions(ah, config, 0);
+        var um = new UnitManager(ah, cu, oc, config);
+        um.RunPerformance();
+        var values = new PerformanceValuesManager().GetPerformanceValues(um.GetUnitOutputWithSummaryValues("RTU-1", "CU-1"), ah, cu, oc, "RTU-1", "CU-1", "1");
+        values.IncludeUnitLabels = false;
+        string mca = values.GetValue(ReportDictionaryNameplate.MinimumCircuitAmpacity), cuMca = values.GetValue(ReportDictionaryNameplateSecondary.MinimumCircuitAmpacity);
+        // Each unit's charge under its own key: the air handler's first circuit, the condensing unit's secondary.
+        Assert.True(double.Parse(values.GetValue(ReportDictionaryNameplate.RefrigerantChargeSecondary)) > double.Parse(values.GetValue(ReportDictionaryNameplate.RefrigerantCharge)));
+
+        var rating = Assert.Single(Reports(ah, cu, values, false), t => t.StartsWith("Unit Rating|"));
+        Assert.Contains("|Split System Rating|", rating);
+        Assert.Contains($"Air Handler Power Point 1|Rating|460/3/60|FLA|8|MCA|{mca}|", rating);
+        Assert.Contains($"Condensing Unit Power Point 1|Rating|460/3/60|FLA|23|MCA|{cuMca}|", rating);
     }
 }
