@@ -7,7 +7,7 @@ INSERT INTO "DrawingMethodMatrix" ("Id", "Method", "Unit", "Curb", "Aux", "Corne
  (1, 1, 1, 0, 0, 1, 'RN', 'C', '016', '', 'Rooftop2FS');
 
 INSERT INTO "UnitCatalogDrawing" ("Id", "Description", "FileName", "StorageLocation", "DrawingType", "IsLandscape", "OldText", "NewText", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
- (1, 'RN-016 rooftop unit: plan, elevation, dimensions, notes', 'RN-C-016-A2A-unit.dxf', 'Catalog', 1, 1, '', '', 'RN', 'C', '016', 'A2-A', 'Rooftop2FS'),
+ (1, 'RN-016 rooftop unit: plan, elevation, dimensions, notes', 'RN-C-016-A2A-unit.dxf', 'Catalog', 1, 1, '', '', 'RN', 'C', '016', 'A2-AJ', 'Rooftop2FS'),
  (2, 'RN-016 DX air handler: plan, elevation, dimensions, notes', 'RN-C-016-A2P-unit.dxf', 'Catalog', 1, 1, '', '', 'RN', 'C', '016', 'A2-P', 'Rooftop2FS'),
  (3, 'RN-016 corner weights', 'RN-C-016-weights.dxf', 'Catalog', 16, 1, '', '', 'RN', 'C', '016', '', 'Rooftop2FS');
 

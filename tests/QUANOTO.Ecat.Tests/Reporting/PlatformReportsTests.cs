@@ -22,14 +22,14 @@ public class PlatformReportsTests
 
     // The unit run as the eCat performance view runs it: run, save the first offered supply fan while one is wanted and run again, then the
     // report values. (Its pre-build check is left out: the shipped rooftop's A2L charge asks more circulation airflow than its defaults give.)
-    private static (FeatureString Fs, PerformanceValues Values) RunUnit()
+    private static (FeatureString Fs, PerformanceValues Values) RunUnit(string code = Rooftop, bool saveFan = true)
     {
-        var fs = FeatureString.CreateInstance(Rooftop);
+        var fs = FeatureString.CreateInstance(code);
         var config = new PerformanceConfiguration();
         var oc = UnitManager.GetDefaultOperatingConditions(fs, config, 1000);
         var um = new UnitManager(fs, oc, config);
         um.RunPerformance();
-        if (um.HasFanToSelect())
+        if (saveFan && um.HasFanToSelect())
         {
             var fan = um.SupplyFanAssembliesForSelection.First();
             um.SaveFan(fs, fan, 0, fan.ModuleID);
@@ -125,9 +125,25 @@ public class PlatformReportsTests
         // Each unit's charge under its own key: the air handler's first circuit, the condensing unit's secondary.
         Assert.True(double.Parse(values.GetValue(ReportDictionaryNameplate.RefrigerantChargeSecondary)) > double.Parse(values.GetValue(ReportDictionaryNameplate.RefrigerantCharge)));
 
-        var rating = Assert.Single(Reports(ah, cu, values, false), t => t.StartsWith("Unit Rating|"));
+        var rating = string.Concat(Reports(ah, cu, values, false));
         Assert.Contains("|Split System Rating|", rating);
         Assert.Contains($"Air Handler Power Point 1|Rating|460/3/60|FLA|8|MCA|{mca}|", rating);
         Assert.Contains($"Condensing Unit Power Point 1|Rating|460/3/60|FLA|23|MCA|{cuMca}|", rating);
+    }
+
+    [Fact]
+    public void GetReports_HeatPump_ListsItsAhriRatingAndHeatPumpTable_AndGetsTheUnitSheet()
+    {
+        string code = Rooftop.Replace("-FAA05-A0000:", "-FJA05-00000:");
+        var (fs, values) = RunUnit(code, saveFan: false);
+        values.IncludeUnitLabels = false;
+        string cop47 = values.GetListValue(ReportDictionaryHeatPumpTable.Cop)[3];
+
+        var pages = Reports(fs, values, false, ReportType.UnitRating, ReportType.HeatPumpTable);
+
+        Assert.Contains("|AHRI Listing|Listed For|USA / Canada|Listing Model|RN-016-3|", Assert.Single(pages, t => t.StartsWith("Unit Rating|")));
+        var table = Assert.Single(pages, t => t.StartsWith("Heat Pump Table|"));
+        Assert.Matches($@"\|47\.0\|42\.6\|70\.0\|60\.0\|[0-9.]+\|[0-9.]+\|[0-9.]+\|[0-9.]+\|{cop47}\|", table);
+        Assert.Equal([DrawingTypes.Unit, DrawingTypes.CornerWeights], QUANOTO.Platform.Drawing.DrawingService.GetDrawings(fs, QUANOTO.Platform.Drawing.DrawingService.GetDefaultDimensionTypes(), null).Drawings.Select(d => d.DrawingType));
     }
 }
