@@ -57,6 +57,14 @@ public class DrawingTests
     }
 
     [Fact]
+    public void UnitDimensions_WaterSourceHeatPump_ReadsItsSizesRow()
+    {
+        var ud = UnitDimensionsService.GetUnitDimensions(Fs("WHA-024-C-0-1-1-000-00:00-0A-00-00-B0000-00000"));
+        Assert.Equal((44.0, 21.0, 21.0), (ud.Length_in, ud.Width_in, ud.Height_in));
+        Assert.Equal(52.0, UnitDimensionsService.GetUnitDimensions(Fs("WHA-036-C-0-1-1-000-00:00-0A-00-00-B0000-00000")).Length_in);
+    }
+
+    [Fact]
     public void CatalogueAndAccessoryDrawings_ByIdAndPartNumber_AsDxfAndPdf_UnknownGivesNull()
     {
         Assert.Contains("RN-016 ROOFTOP UNIT", Text(DrawingService.GetUnitCatalogDrawingById(1)!.Contents));
