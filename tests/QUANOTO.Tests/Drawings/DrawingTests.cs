@@ -119,4 +119,22 @@ public class DrawingTests
         // A condensing unit of another size has no drawing-method, weight or unit-block rows.
         Assert.ThrowsAny<PlatformException>(() => DrawingService.GetDrawings(Fs(CondensingUnit.Replace("-002-", "-003-")), DrawingService.GetDefaultDimensionTypes(), null));
     }
+
+    [Fact]
+    public void DrawingPdf_Rooftop_DimensionLinesShowTheirLengths()
+    {
+        var pdf = Assert.Single(DrawingService.GetDrawingsAsPdf(Fs(Rooftop), DrawingService.GetDefaultDimensionTypes(), null).Drawings);
+        var page = PdfReader.Open(new MemoryStream(pdf.Contents), PdfDocumentOpenMode.Import).Pages[0];
+        var shown = new List<string>();
+        void Collect(PdfSharp.Pdf.Content.Objects.CSequence seq)
+        {
+            foreach (var o in seq)
+                if (o is PdfSharp.Pdf.Content.Objects.COperator { OpCode.Name: "Tj" } op) shown.AddRange(op.Operands.OfType<PdfSharp.Pdf.Content.Objects.CString>().Select(c => c.Value));
+                else if (o is PdfSharp.Pdf.Content.Objects.CSequence q) Collect(q);
+        }
+        Collect(PdfSharp.Pdf.Content.ContentReader.ReadContent(page));
+
+        // length and width on the plan, height on the elevation (inches)
+        Assert.Equal(["180", "84", "56"], shown.Take(3));
+    }
 }
