@@ -57,6 +57,14 @@ public class DrawingTests
     }
 
     [Fact]
+    public void UnitDimensions_WaterSourceHeatPump_ReadsItsSizesRow()
+    {
+        var ud = UnitDimensionsService.GetUnitDimensions(Fs("WHA-024-C-0-1-1-000-00:00-0A-00-00-B0000-00000"));
+        Assert.Equal((44.0, 21.0, 21.0), (ud.Length_in, ud.Width_in, ud.Height_in));
+        Assert.Equal(52.0, UnitDimensionsService.GetUnitDimensions(Fs("WHA-036-C-0-1-1-000-00:00-0A-00-00-B0000-00000")).Length_in);
+    }
+
+    [Fact]
     public void CatalogueAndAccessoryDrawings_ByIdAndPartNumber_AsDxfAndPdf_UnknownGivesNull()
     {
         Assert.Contains("RN-016 ROOFTOP UNIT", Text(DrawingService.GetUnitCatalogDrawingById(1)!.Contents));
@@ -110,5 +118,23 @@ public class DrawingTests
     {
         // A condensing unit of another size has no drawing-method, weight or unit-block rows.
         Assert.ThrowsAny<PlatformException>(() => DrawingService.GetDrawings(Fs(CondensingUnit.Replace("-002-", "-003-")), DrawingService.GetDefaultDimensionTypes(), null));
+    }
+
+    [Fact]
+    public void DrawingPdf_Rooftop_DimensionLinesShowTheirLengths()
+    {
+        var pdf = Assert.Single(DrawingService.GetDrawingsAsPdf(Fs(Rooftop), DrawingService.GetDefaultDimensionTypes(), null).Drawings);
+        var page = PdfReader.Open(new MemoryStream(pdf.Contents), PdfDocumentOpenMode.Import).Pages[0];
+        var shown = new List<string>();
+        void Collect(PdfSharp.Pdf.Content.Objects.CSequence seq)
+        {
+            foreach (var o in seq)
+                if (o is PdfSharp.Pdf.Content.Objects.COperator { OpCode.Name: "Tj" } op) shown.AddRange(op.Operands.OfType<PdfSharp.Pdf.Content.Objects.CString>().Select(c => c.Value));
+                else if (o is PdfSharp.Pdf.Content.Objects.CSequence q) Collect(q);
+        }
+        Collect(PdfSharp.Pdf.Content.ContentReader.ReadContent(page));
+
+        // length and width on the plan, height on the elevation (inches)
+        Assert.Equal(["180", "84", "56"], shown.Take(3));
     }
 }
