@@ -103,7 +103,8 @@ public class PlatformReportsTests
 
         var rating = Assert.Single(pages, t => t.StartsWith("Unit Rating|"));
         Assert.Contains($"Total Capacity|{total}|{total}|", rating);
-        Assert.Contains($"|{rla}|", rating);
+        // The electrical table runs on to the rating's next page.
+        Assert.Contains($"Compressor|1|1|460|3|3500|{rla}|", string.Concat(pages.TakeWhile(t => !t.StartsWith("A2L"))));
         var a2l = Assert.Single(pages, t => t.Contains("Minimum Circulation Airflow and Room Area"));
         // The engine's notes, read under the report's subtitle names (its height titles head the table).
         Assert.Contains("Minimum heating airflow is", a2l);
