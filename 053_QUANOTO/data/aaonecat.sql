@@ -217,6 +217,81 @@ INSERT INTO RNFeatureMaster (AttribNum, AttribOption, Description, CatID, Catego
   (791, 'B', 'Coil coating', 'F36', 'Specials & Paint', 1, 40, 0, 1),
   (792, 'C', 'Ductwork', 'F36', 'Specials & Paint', 1, 0, 0, 1),
   (800, 'B', 'F37 B', 'F37', 'F37', 1, 0, 0, 1);
+-- The WH water-source heat pump's feature master (041's FeatureMasterRepository reads it through
+-- the display/feature join for DisplayMaster_WSHP): one option a category of the 33-character
+-- string WHA-024-C-0-1-1-000-00:00-0A-00-00-B0000-00000 (and voltage 2, special pricing X), the
+-- price per unit size column; no groups ship.
+CREATE TABLE IF NOT EXISTS CategoryGroup (GroupId INTEGER PRIMARY KEY, Name TEXT);
+CREATE TABLE IF NOT EXISTS DisplayMaster_SubGroup (SubGroupId INTEGER PRIMARY KEY, Name TEXT);
+CREATE TABLE IF NOT EXISTS DisplayMaster_OptionGroup (OptionGroupId INTEGER PRIMARY KEY, Name TEXT);
+CREATE TABLE IF NOT EXISTS FeatureMaster_WSHP (AttribNum INTEGER, CatID TEXT, AttribOption TEXT, Combination TEXT, Description TEXT);
+CREATE TABLE IF NOT EXISTS DisplayMaster_WSHP ([Index] INTEGER PRIMARY KEY, CatID TEXT, SelectionCode TEXT, Description TEXT, Category TEXT, IsAvailable INTEGER, GroupId INTEGER, SubGroupId INTEGER, OptionGroupId INTEGER, Condition1 TEXT, [024] NUMERIC, Setup_Charge NUMERIC DEFAULT 0);
+INSERT INTO FeatureMaster_WSHP (AttribNum, CatID, AttribOption, Description) VALUES
+  (10, 'GEN', 'WH', 'Generation WH'),
+  (20, 'MJREV', 'A', 'Major Revision A'),
+  (30, 'SIZE', '024', '2 ton'),
+  (40, 'SERIES', 'C', 'Series C'),
+  (50, 'MNREV', '0', 'Minor Revision 0'),
+  (60, 'VOLTAGE', '1', '208-230V/1Ph/60Hz'),
+  (61, 'VOLTAGE', '2', '460V/3Ph/60Hz'),
+  (70, 'EFFLEVEL', '1', 'Efficiency level 1'),
+  (80, 'A1', '0', 'A1 0'),
+  (90, 'A2', '0', 'A2 0'),
+  (100, 'A3', '0', 'A3 0'),
+  (110, 'B1', '0', 'B1 0'),
+  (120, 'B2', '0', 'B2 0'),
+  (130, 'F1', '0', 'F1 0'),
+  (140, 'F2', '0', 'F2 0'),
+  (150, 'F3A', '0', 'F3A 0'),
+  (160, 'F3B', 'A', 'F3B A'),
+  (170, 'F4', '0', 'F4 0'),
+  (180, 'F5', '0', 'F5 0'),
+  (190, 'F6A', '0', 'F6A 0'),
+  (200, 'F6B', '0', 'F6B 0'),
+  (210, 'F7', 'B', 'F7 B'),
+  (220, 'F8', '0', 'F8 0'),
+  (230, 'F9', '0', 'F9 0'),
+  (240, 'F10', '0', 'F10 0'),
+  (250, 'F11', '0', 'F11 0'),
+  (260, 'F12', '0', 'F12 0'),
+  (270, 'F13', '0', 'F13 0'),
+  (280, 'F14', '0', 'F14 0'),
+  (290, 'F15', '0', 'F15 0'),
+  (300, 'F16', '0', 'F16 0'),
+  (301, 'F16', 'X', 'Special pricing authorization');
+INSERT INTO DisplayMaster_WSHP ([Index], CatID, SelectionCode, Description, Category, IsAvailable, [024]) VALUES
+  (1, 'GEN', 'WH', 'Generation WH', 'Generation', 1, 0),
+  (2, 'MJREV', 'A', 'Major Revision A', 'Major Revision', 1, 0),
+  (3, 'SIZE', '024', '2 ton', 'Unit Size', 1, 3150),
+  (4, 'SERIES', 'C', 'Series C', 'Series', 1, 0),
+  (5, 'MNREV', '0', 'Minor Revision 0', 'Minor Revision', 1, 0),
+  (6, 'VOLTAGE', '1', '208-230V/1Ph/60Hz', 'Voltage', 1, 120),
+  (7, 'VOLTAGE', '2', '460V/3Ph/60Hz', 'Voltage', 1, 185),
+  (8, 'EFFLEVEL', '1', 'Efficiency level 1', 'Efficiency Level', 1, 0),
+  (9, 'A1', '0', 'A1 0', 'A1', 1, 0),
+  (10, 'A2', '0', 'A2 0', 'A2', 1, 0),
+  (11, 'A3', '0', 'A3 0', 'A3', 1, 0),
+  (12, 'B1', '0', 'B1 0', 'B1', 1, 0),
+  (13, 'B2', '0', 'B2 0', 'B2', 1, 0),
+  (14, 'F1', '0', 'F1 0', 'F1', 1, 0),
+  (15, 'F2', '0', 'F2 0', 'F2', 1, 0),
+  (16, 'F3A', '0', 'F3A 0', 'F3A', 1, 0),
+  (17, 'F3B', 'A', 'F3B A', 'F3B', 1, 0),
+  (18, 'F4', '0', 'F4 0', 'F4', 1, 0),
+  (19, 'F5', '0', 'F5 0', 'F5', 1, 0),
+  (20, 'F6A', '0', 'F6A 0', 'F6A', 1, 0),
+  (21, 'F6B', '0', 'F6B 0', 'F6B', 1, 0),
+  (22, 'F7', 'B', 'F7 B', 'F7', 1, 0),
+  (23, 'F8', '0', 'F8 0', 'F8', 1, 0),
+  (24, 'F9', '0', 'F9 0', 'F9', 1, 0),
+  (25, 'F10', '0', 'F10 0', 'F10', 1, 0),
+  (26, 'F11', '0', 'F11 0', 'F11', 1, 0),
+  (27, 'F12', '0', 'F12 0', 'F12', 1, 0),
+  (28, 'F13', '0', 'F13 0', 'F13', 1, 0),
+  (29, 'F14', '0', 'F14 0', 'F14', 1, 0),
+  (30, 'F15', '0', 'F15 0', 'F15', 1, 0),
+  (31, 'F16', '0', 'F16 0', 'Special Pricing', 1, 0),
+  (32, 'F16', 'X', 'Special pricing authorization', 'Special Pricing', 1, 0);
 INSERT INTO DisplayMaster_UnifiedCU ([Index], CatID, SelectionCode, Description, Category, IsAvailable, [002], Setup_Charge) VALUES
   (1, 'GEN', 'CF', 'Generation CF', 'Generation', 1, 0, 0),
   (2, 'MJREV', 'A', 'Major Revision A', 'Major Revision', 1, 0, 0),

@@ -15,6 +15,7 @@ public class ReportingServiceTests
 {
     // A rooftop with the extended warranty (F35 B), from the shipped catalogue database's defaults.
     private const string RooftopFs = "RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-0000B0B";
+    private const string WshpFs = "WHA-024-C-0-1-1-000-00:00-0A-00-00-B0000-00000";
 
     private sealed class Steps : IProgress<ReportProgress>
     {
@@ -106,5 +107,19 @@ public class ReportingServiceTests
         Assert.Equal(471.43m, decimal.Round(p.WarrantyList, 2));
         var warranty = od.UnitDetails.FeatureOptions["F35"];
         Assert.Equal((471.43m, 235.71m, 282.86m), (decimal.Round(warranty.ListPrice, 2), decimal.Round(warranty.RepPrice, 2), decimal.Round(warranty.CustomerPrice, 2)));
+    }
+
+    [Fact]
+    public void GetReports_WaterSourceHeatPump_ShowsItsCatalogueOptionsAndTerminals()
+    {
+        var request = Request(ReportType.UnitSubmittal, ReportType.Controls);
+        request.OrderHeader.JobScenarios[0].OrderDetails[0].ProductDesc = WshpFs;
+
+        var pages = string.Concat(PageTexts(new ReportingService(request).GetReports().Contents));
+
+        // the options from the catalogue's WSHP feature master, and the heat pump's terminal block
+        Assert.Contains("|SIZE|Unit Size|024|2 ton|", pages);
+        Assert.Contains("|VOLTAGE|Voltage|1|208-230V/1Ph/60Hz|", pages);
+        Assert.Contains("|TB1-2|Heat pump thermostat|Y1 O G|", pages);
     }
 }
