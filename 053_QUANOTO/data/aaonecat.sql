@@ -292,6 +292,25 @@ INSERT INTO DisplayMaster_WSHP ([Index], CatID, SelectionCode, Description, Cate
   (30, 'F15', '0', 'F15 0', 'F15', 1, 0),
   (31, 'F16', '0', 'F16 0', 'Special Pricing', 1, 0),
   (32, 'F16', 'X', 'Special pricing authorization', 'Special Pricing', 1, 0);
+-- Both rooftop layouts (RooftopFS, 80 characters; Rooftop2FS, 83) are RN units: the Rooftop2FS
+-- unit's VCCX controls, terminal block, SPA and AHRI listing rows, as the RooftopFS unit's above
+-- (its VCCX options are F16B A-D where the RooftopFS layout has K).
+INSERT INTO QUANOTOControlsBoards (Id, FSType, Gen, QUANOTOControlsSeriesID, Name, Code, ConditionString, Number, Description, AnalogInputCount, AnalogOutputCount, BinaryInputCount, BinaryOutputCount, DigitalInputCOunt, RelayPriority, BacnetRelayStartingPoint, Price) VALUES
+  (111, 'Rooftop2FS', 'RN', 1, 'VCCX Main', 'C', '', 'VCCX-750C', 'VCCX main controller', 2, 1, 1, 2, 0, 1, 'BI:47', 500),
+  (112, 'Rooftop2FS', 'RN', 1, 'VCCX Expansion', 'E', '', 'VCCX-2400C', 'VCCX expansion module', 2, 0, 0, 2, 0, 2, 'BI:55', 200),
+  (113, 'Rooftop2FS', 'RN', 1, 'VCCX Relay', 'R', '', 'VCCX-3600C', 'VCCX relay module', 0, 0, 0, 4, 0, 3, 'BI:60', 150);
+INSERT INTO QUANOTOControlsConfigurations (Id, FSType, Gen, QUANOTOControlsSeriesID, Condition0, Condition1, Channels, Byte, Parts) VALUES
+  (211, 'Rooftop2FS', 'RN', 1, 'F16B-ABCD', '', 'C\AI1;C\AI2;C\AO1;C\BO1;C\R1;E\AI1', '0x01', ''),
+  (212, 'Rooftop2FS', 'RN', 1, 'F16B-ABCD', 'F4A-A', 'E\BO1', '0x02', '');
+INSERT INTO VccxSpas (Id, Gen, FSType, SPA, Title, Condition1, ExcludedSPAs, Desc_Brief, SPAListPrice, Parts, Channels) VALUES
+  (411, 'RN', 'Rooftop2FS', 'SPA-101', 'CO2 sensing', 'F16B-ABCD', '', 'Demand ventilation by space CO2', 100, 'CO2-1;', 'E\AI2');
+INSERT INTO TerminalBlockConfigurations (TerminalBlockConfigurationsID, FSType, ConditionString, Heading, Terminal, Description, Price, Notes) VALUES
+  (511, 'Rooftop2FS', 'GEN-RN', 'Power', 'TB1-1', 'Unit enable', 20, 'R to G'),
+  (512, 'Rooftop2FS', 'GEN-RN AND F16B-0', 'Cooling', 'TB1-2', 'Cooling stage 1', 15, 'Y1'),
+  (513, 'Rooftop2FS', 'GEN-RN AND F16B-ABCD', 'Cooling', 'TB1-3', 'VCCX only', 99, 'none');
+INSERT INTO ListingData (Id, FSType, Gen, ConditionString, ListingModel, CoolingCap, CoolingEER, CoolingSEER, CoolingIEER, HeatingHSPF, HeatingHighTempCap, HeatingHighTempCOP, HeatingLowTempCap, HeatingLowTempCOP, StandardName_Listed, StandardName_OutsideScope, StandardName_NotListed, StandardName_50Hz) VALUES
+  (11, 'Rooftop2FS', 'RN', 'VOLTAGE-4', 'RN-016-4', 190000, 11.0, 0, 12.8, 0, 0, 0, 0, 0, '', '', '', 'ISO 5151'),
+  (12, 'Rooftop2FS', 'RN', 'SIZE-016 AND VOLTAGE-3', 'RN-016-3', 192000, 11.2, 0, 13.1, 0, 0, 0, 0, 0, '', 'AHRI Standard 340/360', '', '');
 INSERT INTO DisplayMaster_UnifiedCU ([Index], CatID, SelectionCode, Description, Category, IsAvailable, [002], Setup_Charge) VALUES
   (1, 'GEN', 'CF', 'Generation CF', 'Generation', 1, 0, 0),
   (2, 'MJREV', 'A', 'Major Revision A', 'Major Revision', 1, 0, 0),

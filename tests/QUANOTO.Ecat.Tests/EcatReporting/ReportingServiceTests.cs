@@ -87,6 +87,8 @@ public class ReportingServiceTests
         // billing: 2 × 10,000 + 800 at 0.5, plus 150 freight
         Assert.Contains("10,550.00|", pages[1]);
         Assert.Contains("RN-016 ROOFTOP UNIT", string.Concat(pages));
+        // its VCCX controller (F16B A) with the parts of its configuration
+        Assert.Contains("|VCCX-750C|VCCX main controller|BI:47|", string.Concat(pages));
         Assert.Contains("ROOF CURB RC-016", pages[^1]);
     }
 
