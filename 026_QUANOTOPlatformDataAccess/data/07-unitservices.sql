@@ -3,13 +3,15 @@
 -- the default inputs its operating conditions start from (the paired air handler's airflow); and the
 -- dimensions of the catalogue's rooftop (RooftopFS RN-016, packaged), from its unit drawing in
 -- 015_QUANOTOPlatformDrawing/data/Catalog/RN-C-016-A2A-unit.dxf, and of the water-source heat pumps
--- WH-024, 036 and 048 (made-up cabinets), that the eCat reports read.
+-- WH-024, 036 and 048 and of the chiller LF-015 (made-up cabinets), that the eCat reports read.
 INSERT INTO "UnitDimension" ("Height_in", "Length_in", "Width_in", "CgOffsetLength_in", "AirTunnelLength_in", "OAElectricPreheatLength_in", "OAElectricPreheatWidth_in", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
  (40, 60, 36, 0, 0, 0, 0, 'CF', '', '002', '', 'CondensingUnitFS'),
  (56, 180, 84, 0, 0, 0, 0, 'RN', 'C', '016', 'A2-A', 'RooftopFS'),
  (21, 44, 21, 0, 0, 0, 0, 'WH', '', '024', '', 'WSHPFeatureString'),
  (21, 52, 23, 0, 0, 0, 0, 'WH', '', '036', '', 'WSHPFeatureString'),
  (23, 60, 25, 0, 0, 0, 0, 'WH', '', '048', '', 'WSHPFeatureString');
+INSERT INTO "UnitDimension" ("Height_in", "Length_in", "Width_in", "CgOffsetLength_in", "AirTunnelLength_in", "OAElectricPreheatLength_in", "OAElectricPreheatWidth_in", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (62, 110, 50, 0, 0, 0, 0, 'LF', '', '015', '', 'ChillerFeatureString');
 
 INSERT INTO "ModelDefaultInput" ("MixedAirCFM", "ReturnAirCFM", "OutsideAirCFM", "SupplyStaticPressureExternal", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
  (6000, 6000, 0, 0, 'CF', '', '002', '', 'CondensingUnitFS');
