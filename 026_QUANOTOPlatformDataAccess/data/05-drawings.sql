@@ -51,3 +51,11 @@ INSERT INTO "UnitBlockLocation" ("Id", "BlockType", "Location", "IsShippingSplit
 INSERT INTO "SplitPipingSchematic" ("Id", "Description", "Filename", "HeatPump", "MHGR", "HGB", "LAC", "SuctionDirection") VALUES
  (1, 'Cooling only, suction line flows down', 'split-piping-suction-down.dxf', 0, 0, 0, 0, 'Down'),
  (2, 'Cooling only, suction line flows up', 'split-piping-suction-up.dxf', 0, 0, 0, 0, 'Up');
+
+-- Water-source heat pumps: static sheets; WH-024's unit sheet (Catalog/) from its cabinet in
+-- 07-unitservices.sql (21 x 44 x 21 in).
+INSERT INTO "DrawingMethodMatrix" ("Method", "Unit", "Curb", "Aux", "CornerWeight", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 1, 0, 0, 0, 'WH', '', '', '', 'WSHPFeatureString');
+
+INSERT INTO "UnitCatalogDrawing" ("Description", "FileName", "StorageLocation", "DrawingType", "IsLandscape", "OldText", "NewText", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ ('WH-024 water-source heat pump: plan, elevation, dimensions, notes', 'WH-A-024-unit.dxf', 'Catalog', 1, 1, '', '', 'WH', '', '024', '', 'WSHPFeatureString');

@@ -112,9 +112,9 @@ public class ReportingServiceTests
     }
 
     [Fact]
-    public void GetReports_WaterSourceHeatPump_ShowsItsCatalogueOptionsAndTerminals()
+    public void GetReports_WaterSourceHeatPump_ShowsItsCatalogueOptionsTerminalsAndDrawing()
     {
-        var request = Request(ReportType.UnitSubmittal, ReportType.Controls);
+        var request = Request(ReportType.UnitSubmittal, ReportType.Controls, ReportType.Drawings);
         request.OrderHeader.JobScenarios[0].OrderDetails[0].ProductDesc = WshpFs;
 
         var pages = string.Concat(PageTexts(new ReportingService(request).GetReports().Contents));
@@ -123,5 +123,7 @@ public class ReportingServiceTests
         Assert.Contains("|SIZE|Unit Size|024|2 ton|", pages);
         Assert.Contains("|VOLTAGE|Voltage|1|208-230V/1Ph/60Hz|", pages);
         Assert.Contains("|TB1-2|Heat pump thermostat|Y1 O G|", pages);
+        // its unit sheet, dimensioned 44 long, 21 wide and 21 high
+        Assert.Contains("|44|21|21|PLAN VIEW|ELEVATION VIEW|WH-024 WATER-SOURCE HEAT PUMP|", pages);
     }
 }
