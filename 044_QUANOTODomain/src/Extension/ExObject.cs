@@ -178,7 +178,9 @@ public static class ExObject
     /// <summary>
     /// A JSON element (a hub message's argument) read as a T, its member names matched ignoring case.
     /// </summary>
-    public static T To<T>(this System.Text.Json.JsonElement value) => System.Text.Json.JsonSerializer.Deserialize<T>(value, new System.Text.Json.JsonSerializerOptions { PropertyNameCaseInsensitive = true });
+    public static T To<T>(this System.Text.Json.JsonElement value) => System.Text.Json.JsonSerializer.Deserialize<T>(value, CaseInsensitiveJson);
+
+    private static readonly System.Text.Json.JsonSerializerOptions CaseInsensitiveJson = new() { PropertyNameCaseInsensitive = true };
 
     /// <summary>
     /// The same conversion with a default of the target type, so T comes from the default:
