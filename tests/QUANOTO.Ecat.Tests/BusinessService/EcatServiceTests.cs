@@ -1,4 +1,6 @@
 using QUANOTO.Ecat.BusinessService;
+using QUANOTO.Ecat.Domain.Enums;
+using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.Ecat.Orders.Data;
 using QUANOTO.Ecat.Orders.Objects;
 using QUANOTO.Ecat.Tests.OrdersData;
@@ -71,14 +73,22 @@ public class EcatServiceTests : IAsyncLifetime
         unit.JobId = OrderServicesTests.NewOrder(orderGuid, "Clinic");
         unit.ListPrice = service.GetWshpPricing(unit);
         unit.Multiplier = 0.45m;
+        // The save uploads the order unawaited and stores the reply through the order connection on
+        // the caller's context: the test goes on once that upload is done.
+        var ui = SynchronizationContext.Current;
+        var uploaded = new TaskCompletionSource();
+        EventHandler<AppActivityStatus> done = (_, s) => { if (s.ConnectionStatusEnum == ConnectionStatusEnum.Uploaded) uploaded.TrySetResult(); };
+        SynchronizationServices.OnAppActivityStatusChanged += done;
         service.SaveUnit(unit);
+        Assert.Same(uploaded.Task, await Task.WhenAny(uploaded.Task, Task.Delay(10000)));
+        SynchronizationServices.OnAppActivityStatusChanged -= done;
+        SynchronizationContext.SetSynchronizationContext(ui);
         var line = Assert.Single(OrderServices.GetOrderTransferBy(orderGuid).OrderDetails);
         Assert.Equal((Wshp, 7340m), (line.ProductDesc, line.ListPrice));
 
         // Once uploaded the order validates, its line at its own multiplier, and is submitted; one
         // the service never received is refused, and once uploaded its nameless job is. An upload
         // hands its reply to the caller's context (the app's UI thread); the awaits resume without.
-        var ui = SynchronizationContext.Current;
         Assert.True(await SynchronizationServices.ProcessUploadingOrderTransferAsync(orderGuid, true));
         var model = new Mach1OrderModel { OrderGuid = orderGuid, Details = { new() { OrdDetailGuid = line.OrderDetailGUID, ListPrice = 7340m } } };
         var detail = Assert.Single((await service.ValidateOrderAsync(model)).Details);

@@ -113,6 +113,8 @@ public class SynchronizationTests : IAsyncLifetime
         _orders = new OrderServicesTests();
         Assert.Equal(0, OrderServices.GetJobIdFromOrderGuid(orderGuid));
 
+        var stored = new TaskCompletionSource();
+        SynchronizationServices.OnNotificationUpdated += (_, _) => stored.TrySetResult();
         Assert.True(SynchronizationServices.AuthenticateUser("ann", "pw-a").IsValid);
         for (var i = 0; i < 100 && NotificationService.Instance.MyHubStatus != "(Connected)"; i++) await Task.Delay(100);
         Assert.Equal("(Connected)", NotificationService.Instance.MyHubStatus);
@@ -124,10 +126,11 @@ public class SynchronizationTests : IAsyncLifetime
         Assert.True((bool)(await Post("OrderService.svc/OrderUpload", new { UserGuid = Bob, AuthenticationToken = token, OrderTransfer = transfer }))["IsValid"]);
         Assert.True((bool)(await Post("OrderService.svc/SaveSharedOrderUser", new { UserGuid = Bob, AuthenticationToken = token, OrderGuids = new[] { orderGuid }, Users = new[] { new { UserId = Ann } } }))["IsValid"]);
 
-        for (var i = 0; i < 100 && OrderServices.GetJobIdFromOrderGuid(orderGuid) == 0; i++) await Task.Delay(100);
+        // The hub's handler writes through the shared order connection on its own thread; the test
+        // reads it only once the handler has stored the notification, its last write.
+        Assert.Same(stored.Task, await Task.WhenAny(stored.Task, Task.Delay(10000)));
         var job = OrderServices.GetJobByJobID(OrderServices.GetJobIdFromOrderGuid(orderGuid)).Rows[0];
         Assert.Equal("Depot", job["JobName"]);
-        for (var i = 0; i < 50 && QUANOTO.Connection.ConnectionGroup.OrderConnection.CreateDataTable("SELECT * FROM Notification").Rows.Count == 0; i++) await Task.Delay(100);
         Assert.Equal("Bob Rep shared the order with you.", QUANOTO.Connection.ConnectionGroup.OrderConnection.CreateDataTable("SELECT Message FROM Notification").Rows[0][0]);
     }
 
