@@ -80,7 +80,7 @@ public class EcatServiceTests : IAsyncLifetime
         EventHandler<AppActivityStatus> done = (_, s) => { if (s.ConnectionStatusEnum == ConnectionStatusEnum.Uploaded) uploaded.TrySetResult(); };
         SynchronizationServices.OnAppActivityStatusChanged += done;
         service.SaveUnit(unit);
-        Assert.Same(uploaded.Task, await Task.WhenAny(uploaded.Task, Task.Delay(10000)));
+        await uploaded.Task.WaitAsync(TimeSpan.FromSeconds(10));
         SynchronizationServices.OnAppActivityStatusChanged -= done;
         SynchronizationContext.SetSynchronizationContext(ui);
         var line = Assert.Single(OrderServices.GetOrderTransferBy(orderGuid).OrderDetails);

@@ -128,7 +128,7 @@ public class SynchronizationTests : IAsyncLifetime
 
         // The hub's handler writes through the shared order connection on its own thread; the test
         // reads it only once the handler has stored the notification, its last write.
-        Assert.Same(stored.Task, await Task.WhenAny(stored.Task, Task.Delay(10000)));
+        await stored.Task.WaitAsync(TimeSpan.FromSeconds(10));
         var job = OrderServices.GetJobByJobID(OrderServices.GetJobIdFromOrderGuid(orderGuid)).Rows[0];
         Assert.Equal("Depot", job["JobName"]);
         Assert.Equal("Bob Rep shared the order with you.", QUANOTO.Connection.ConnectionGroup.OrderConnection.CreateDataTable("SELECT Message FROM Notification").Rows[0][0]);
