@@ -29,11 +29,12 @@ INSERT INTO "UnitClearance" ("Id", "Front_in", "Back_in", "Left_in", "Right_in",
 -- Default inputs the nameplate and the default operating conditions start from (design airflow,
 -- 400 cfm a ton, all return air, and external static pressure), for the rooftop unit and the split air handler;
 -- the air handler's saturated suction temperature (45 F, a DX coil's design point) that its cooling condition states;
--- the rooftop units' chilled-water (2.4 gpm a ton) and hot-water coil flows, for the RN unit and the RZ unit of 16 tons.
-INSERT INTO "ModelDefaultInput" ("Id", "MixedAirCFM", "ReturnAirCFM", "OutsideAirCFM", "ChilledWaterGPM", "HotWaterGPM", "SupplyStaticPressureExternal", "SuctionTemperature", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
- (1, 6000, 6000, 0, 38.4, 20, 1.0, NULL, 'RN', 'C', '016', 'A2-AJ', 'Rooftop2FS'),
- (2, 6000, 6000, 0, NULL, NULL, 1.0, 45, 'RN', 'C', '016', 'A2-P', 'Rooftop2FS'),
- (3, 6000, 6000, 0, 38.4, 20, 1.0, NULL, 'RZ', 'C', '016', '', 'Rooftop2FS');
+-- the rooftop units' chilled-water (2.4 gpm a ton) and hot-water coil flows, for the RN unit and the RZ unit of 16 tons;
+-- the RZ unit's water-cooled condenser flow (A2 E: 3 gpm a ton, entering at 85 F).
+INSERT INTO "ModelDefaultInput" ("Id", "MixedAirCFM", "ReturnAirCFM", "OutsideAirCFM", "ChilledWaterGPM", "HotWaterGPM", "WaterHXFluidGPM", "SupplyStaticPressureExternal", "SuctionTemperature", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (1, 6000, 6000, 0, 38.4, 20, NULL, 1.0, NULL, 'RN', 'C', '016', 'A2-AJ', 'Rooftop2FS'),
+ (2, 6000, 6000, 0, NULL, NULL, NULL, 1.0, 45, 'RN', 'C', '016', 'A2-P', 'Rooftop2FS'),
+ (3, 6000, 6000, 0, 38.4, 20, 48, 1.0, NULL, 'RZ', 'C', '016', '', 'Rooftop2FS');
 
 -- Electrical disconnect sized from the nameplate MOP (smallest size at or above it), written back as
 -- F13A: 0 no factory disconnect (terminal block), A disconnect switch, B circuit breaker (up to

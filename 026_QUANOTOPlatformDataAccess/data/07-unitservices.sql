@@ -3,7 +3,9 @@
 -- the default inputs its operating conditions start from (the paired air handler's airflow); and the
 -- dimensions of the catalogue's rooftop (RooftopFS RN-016, packaged), from its unit drawing in
 -- 015_QUANOTOPlatformDrawing/data/Catalog/RN-C-016-A2A-unit.dxf, and of the water-source heat pumps
--- WH-024, 036 and 048 and of the chiller LF-015 (made-up cabinets), that the eCat reports read.
+-- WH-024, 036 and 048 and of the chiller LF-015 (made-up cabinets), that the eCat reports read;
+-- and WH-024's default inputs (2 tons: 400 cfm a ton, all return air, 0.5 in. w.g. external static
+-- pressure, 3 gpm a ton of loop water).
 INSERT INTO "UnitDimension" ("Height_in", "Length_in", "Width_in", "CgOffsetLength_in", "AirTunnelLength_in", "OAElectricPreheatLength_in", "OAElectricPreheatWidth_in", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
  (40, 60, 36, 0, 0, 0, 0, 'CF', '', '002', '', 'CondensingUnitFS'),
  (56, 180, 84, 0, 0, 0, 0, 'RN', 'C', '016', 'A2-A', 'RooftopFS'),
@@ -15,3 +17,5 @@ INSERT INTO "UnitDimension" ("Height_in", "Length_in", "Width_in", "CgOffsetLeng
 
 INSERT INTO "ModelDefaultInput" ("MixedAirCFM", "ReturnAirCFM", "OutsideAirCFM", "SupplyStaticPressureExternal", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
  (6000, 6000, 0, 0, 'CF', '', '002', '', 'CondensingUnitFS');
+INSERT INTO "ModelDefaultInput" ("MixedAirCFM", "ReturnAirCFM", "OutsideAirCFM", "WaterHXFluidGPM", "SupplyStaticPressureExternal", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
+ (800, 800, 0, 6, 0.5, 'WH', '', '024', '', 'WSHPFeatureString');

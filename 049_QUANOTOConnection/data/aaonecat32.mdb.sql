@@ -28,7 +28,8 @@ INSERT INTO ScheduleGEN ([Index], FieldFullName, FieldShortName, RL, RN, HB) VAL
 -- generation, each category (CatID, in layout order by AttribNum) with its options, their
 -- conditions in the feature string's condition syntax and a fixed price per unit size column.
 -- One RN unit (45-character string RN-015-3-0-BA02-000:...): packaged DX, water-source heat pump or
--- water-cooled condenser, economizer with exhaust fan; and one WH water-source heat pump unit (voltage 1 or 2).
+-- water-cooled condenser, economizer with exhaust fan; and one WH water-source heat pump unit (voltage 1 or 2,
+-- efficiency level 1 or 2).
 CREATE TABLE FeatureMaster (
     ID INTEGER PRIMARY KEY AUTOINCREMENT,
     Gen TEXT(3) NOT NULL,
@@ -98,6 +99,7 @@ INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Descri
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 60, 'VOLTAGE', 'Voltage', '1', 'VOLTAGE 1', 0.00);
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 61, 'VOLTAGE', 'Voltage', '2', 'VOLTAGE 2', 0.00);
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 70, 'EFFLEVEL', 'Efficiency Level', '1', 'EFFLEVEL 1', 0.00);
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 71, 'EFFLEVEL', 'Efficiency Level', '2', 'EFFLEVEL 2', 0.00);
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 80, 'A1', 'A1', '0', 'A1 0', 0.00);
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 90, 'A2', 'A2', '0', 'A2 0', 0.00);
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description, [024]) VALUES ('WH', 100, 'A3', 'A3', '0', 'A3 0', 0.00);
@@ -195,7 +197,7 @@ INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Descri
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 680, 'F34', 'F34', '0', 'F34 0');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('LF', 690, 'F35', 'F35', 'B', 'F35 B');
 -- One RZ Rooftop2 unit (83-character string RZA-016-C-0-3-BAA05-00000:01-0000D-E00-...-000000B): its
--- categories, each at the string's option.
+-- categories, each at the string's option, A2 also at E (water-cooled condenser).
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('RZ', 10, 'GEN', 'Generation', 'RZ', 'Generation RZ');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('RZ', 20, 'MJREV', 'MJREV', 'A', 'MJREV A');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('RZ', 30, 'SIZE', 'Unit Size', '016', '16 ton');
@@ -204,6 +206,7 @@ INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Descri
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('RZ', 60, 'VOLTAGE', 'VOLTAGE', '3', 'VOLTAGE 3');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('RZ', 70, 'A1', 'A1', 'B', 'A1 B');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('RZ', 80, 'A2', 'A2', 'A', 'A2 A');
+INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('RZ', 81, 'A2', 'A2', 'E', 'A2 E');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('RZ', 90, 'A3', 'A3', 'A', 'A3 A');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('RZ', 100, 'A4', 'A4', '0', 'A4 0');
 INSERT INTO FeatureMaster (Gen, AttribNum, CatID, Category, AttribOption, Description) VALUES ('RZ', 110, 'A5', 'A5', '5', 'A5 5');
@@ -291,7 +294,7 @@ INSERT INTO KAICMatrix ([Gen], [Condition], Description) VALUES ('WH', 'F5-A', '
 -- selectable option (CatID, SelectionCode; VOLT stands for the Voltage category) with its price
 -- per unit size column, and in FeatureMaster_WSHP the options that are built from a combination
 -- of lower-case selection codes. The WH unit above: size 024, voltage 1, efficiency level 1 (= a + b);
--- level 2 needs option c, which is off.
+-- level 2 is a + c.
 CREATE TABLE DisplayMaster_WSHP (
     ID INTEGER PRIMARY KEY AUTOINCREMENT,
     CatID TEXT(20) NOT NULL,
@@ -306,7 +309,7 @@ INSERT INTO DisplayMaster_WSHP (CatID, SelectionCode, Description, OnOff, [024])
 INSERT INTO DisplayMaster_WSHP (CatID, SelectionCode, Description, OnOff, [024]) VALUES ('VOLT', '2', '460V/3Ph/60Hz', 1, 185.00);
 INSERT INTO DisplayMaster_WSHP (CatID, SelectionCode, Description, OnOff, [024]) VALUES ('EFFLEVEL', 'a', 'High-efficiency compressor', 1, 240.00);
 INSERT INTO DisplayMaster_WSHP (CatID, SelectionCode, Description, OnOff, [024]) VALUES ('EFFLEVEL', 'b', 'ECM blower motor', 1, 95.00);
-INSERT INTO DisplayMaster_WSHP (CatID, SelectionCode, Description, OnOff, [024]) VALUES ('EFFLEVEL', 'c', 'Variable-speed pump', 0, 60.00);
+INSERT INTO DisplayMaster_WSHP (CatID, SelectionCode, Description, OnOff, [024]) VALUES ('EFFLEVEL', 'c', 'Variable-speed pump', 1, 60.00);
 CREATE TABLE FeatureMaster_WSHP (
     ID INTEGER PRIMARY KEY AUTOINCREMENT,
     CatID TEXT(20) NOT NULL,

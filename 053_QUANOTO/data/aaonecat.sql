@@ -219,8 +219,8 @@ INSERT INTO RNFeatureMaster (AttribNum, AttribOption, Description, CatID, Catego
   (800, 'B', 'F37 B', 'F37', 'F37', 1, 0, 0, 1);
 -- The WH water-source heat pump's feature master (041's FeatureMasterRepository reads it through
 -- the display/feature join for DisplayMaster_WSHP): one option a category of the 33-character
--- string WHA-024-C-0-1-1-000-00:00-0A-00-00-B0000-00000 (and voltage 2, special pricing X), the
--- price per unit size column; no groups ship.
+-- string WHA-024-C-0-1-1-000-00:00-0A-00-00-B0000-00000 (and voltage 2, efficiency level 2,
+-- special pricing X), the price per unit size column; no groups ship.
 CREATE TABLE IF NOT EXISTS CategoryGroup (GroupId INTEGER PRIMARY KEY, Name TEXT);
 CREATE TABLE IF NOT EXISTS DisplayMaster_SubGroup (SubGroupId INTEGER PRIMARY KEY, Name TEXT);
 CREATE TABLE IF NOT EXISTS DisplayMaster_OptionGroup (OptionGroupId INTEGER PRIMARY KEY, Name TEXT);
@@ -235,6 +235,7 @@ INSERT INTO FeatureMaster_WSHP (AttribNum, CatID, AttribOption, Description) VAL
   (60, 'VOLTAGE', '1', '208-230V/1Ph/60Hz'),
   (61, 'VOLTAGE', '2', '460V/3Ph/60Hz'),
   (70, 'EFFLEVEL', '1', 'Efficiency level 1'),
+  (71, 'EFFLEVEL', '2', 'Efficiency level 2'),
   (80, 'A1', '0', 'A1 0'),
   (90, 'A2', '0', 'A2 0'),
   (100, 'A3', '0', 'A3 0'),
@@ -291,7 +292,8 @@ INSERT INTO DisplayMaster_WSHP ([Index], CatID, SelectionCode, Description, Cate
   (29, 'F14', '0', 'F14 0', 'F14', 1, 0),
   (30, 'F15', '0', 'F15 0', 'F15', 1, 0),
   (31, 'F16', '0', 'F16 0', 'Special Pricing', 1, 0),
-  (32, 'F16', 'X', 'Special pricing authorization', 'Special Pricing', 1, 0);
+  (32, 'F16', 'X', 'Special pricing authorization', 'Special Pricing', 1, 0),
+  (33, 'EFFLEVEL', '2', 'Efficiency level 2', 'Efficiency Level', 1, 0);
 -- Both rooftop layouts (RooftopFS, 80 characters; Rooftop2FS, 83) are RN units: the Rooftop2FS
 -- unit's VCCX controls, terminal block, SPA and AHRI listing rows, as the RooftopFS unit's above
 -- (its VCCX options are F16B A-D where the RooftopFS layout has K).

@@ -1,3 +1,4 @@
+using QUANOTO.Connection;
 using QUANOTO.Ecat.BusinessService;
 using QUANOTO.Ecat.Domain.Enums;
 using QUANOTO.Ecat.Domain.Objects;
@@ -58,7 +59,8 @@ public class EcatServiceTests : IAsyncLifetime
         var volt2 = service.CreateUnit(Wshp.Replace("-C-0-1-1-", "-C-0-2-1-"));
         volt2.OrderQty = 3;
         Assert.Equal(("2", 3 * (3150m + 185m + 240m + 95m + 65m)), (volt2.FsValues.CategoryValues["VOLTAGE"].Option, service.GetWshpPricing(volt2)));
-        // Level 2 combines a with c, which is off: the unavailable-combination marker is added once.
+        // Level 2 combines a with c; with c switched off the unavailable-combination marker is added once.
+        ConnectionGroup.EcatConnection.ExecuteNonQuery("UPDATE DisplayMaster_WSHP SET OnOff = 0 WHERE SelectionCode = 'c'");
         var level2 = (WSHPFeatureString)FeatureString.CreateInstance(Wshp.Replace("-C-0-1-1-", "-C-0-1-2-"));
         Assert.Equal(3150m + 120m + 989898m + 50m + 65m, service.GetWshpPricing(1, 50m, level2));
 
