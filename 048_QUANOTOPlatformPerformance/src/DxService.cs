@@ -359,6 +359,7 @@ internal sealed class DxService
             {
                 condenserBank = new(system.OutdoorFanBankCode, system.OutdoorFanBank, mode);
                 condenserBank.HeatExchangerNames.Add(system.OutdoorHeatExchangerCode);
+                condenserBank.FanAssembly?.Config = Config;
 
                 package.CondenserBanks.Add(condenserBank);
             }

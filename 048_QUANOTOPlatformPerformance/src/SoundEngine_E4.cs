@@ -21,6 +21,14 @@ internal class SoundEngine_E4(
     {
         SoundServiceResult result = new();
 
+        // A condensing unit has no air tunnel: its sound is that of its condenser fans, outdoors.
+        if(Fs.UnitOptions.Has_CondensingUnitOnly)
+        {
+            result.OpeningSoundOutside = (Mode.ModuleDxCondenser as ModuleDxCondenserAc)?.Package.CondenserBanks
+                .Where(b => b.FanAssembly != null).Select(b => b.FanAssembly.Fan.SoundOutlet).Aggregate((SoundPoint?)null, SoundPoint.Add);
+            return result;
+        }
+
         // Units without a supply fan get a result whose opening sounds are left at their defaults,
         // not the empty points below.
         if(!Fs.UnitOptions.Has_SupplyFan)

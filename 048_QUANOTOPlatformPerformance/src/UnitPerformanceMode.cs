@@ -937,7 +937,10 @@ internal sealed class UnitPerformanceMode
             OperatingMode = OperatingMode,
             FeatureString = FeatureString.CreateInstance(Fs1!.FullFeatureString),
             FeatureStringCondensingUnit = (Fs2 == null) ? null : FeatureString.CreateInstance(Fs2.FullFeatureString),
-            MixedAir = MixedAir?.ConvertToOutput(),
+            // A mixed air left to be calculated (NaN) is reported as the mixing section worked it out.
+            MixedAir = (double.IsNaN(MixedAir.AirStreamPoint.DryBulb_F)
+                ? Modules.LastOrDefault(m => m.Type is ModuleTypeEnum.Economizer or ModuleTypeEnum.EconomizerFake)?.LeavingConnections.FirstOrDefault() ?? MixedAir
+                : MixedAir).ConvertToOutput(),
             SupplyAir = SupplyAir?.ConvertToOutput(),
             ExhaustAir = ExhaustAir?.ConvertToOutput(),
             OutsideAir = OutsideAir?.ConvertToOutput(),
