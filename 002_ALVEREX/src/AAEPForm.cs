@@ -145,9 +145,11 @@ namespace ALVEREX
         /// The readers keep names only inside the zones, systems and plants; the lists that the
         /// forms take are filled from them. A zone read from a .bld holds only its people and
         /// floor area: it gets the rest of a zone's parts, with its people as one occupancy level.
+        /// This program has no simple mode, so the project is detailed whatever its .bld marks.
         /// </summary>
         private void PrepareProject()
         {
+            bld.simplemode = false;
             for (int i = 0; i < bld.nzones; i++)
             {
                 ZoneDatas zone = bld.zones[i];

@@ -621,7 +621,7 @@ namespace WindowsFormsApplication1
                         {
                             simpleToolStripMenuItem.Enabled = true;
                         }
-                        detailedToolStripMenuItem.Checked = false;
+                        simplemodeactivate();
                     }
 
                 }

@@ -199,6 +199,10 @@ namespace WindowsFormsApplication1
             // The building, system template and plant slots are replaced before newbuilding fills
             // them again. This keeps anything from the previous project from carrying over.
             clearsystemsandplants();
+            // A new project starts in simple mode, as the program does.
+            simplemodeactivate();
+            simpleToolStripMenuItem.Enabled = true;
+            bld.simplemode = true;
             newbuilding();
             readinreportselection();
             // When whichprog is 1 the economics defaults and the output table choices are not

@@ -349,6 +349,10 @@ namespace Energy.Tests.Alverex
             Gui.Run(gui =>
             {
                 var main = Main();
+                // The default plant serves a DX system and has no chiller: a chilled-water coil gives it one on Plants > Edit.
+                gui.Expect<SimpleCoolingCoilForm>(f => { Gui.Get<RadioButton>(f, "rbChilledWater").Checked = true; Gui.Click(f, "button5"); });
+                Gui.Menu(main, "coolingCoilToolStripMenuItem");
+                PlantsAndModesTests.EditPlants(gui, main, pl => { }, new[] { 0 });
                 gui.Expect<SimpleChillerForm>(f => { Gui.Get<RadioButton>(f, "rbCentrifugal").Checked = true; Gui.Click(f, "OKbutton"); });
                 Gui.Menu(main, "chillerToolStripMenuItem");
                 gui.Expect<SimpleCoolingCoilForm>(f => { Gui.Get<RadioButton>(f, "rbAirCooled").Checked = true; Gui.Get<RadioButton>(f, "rbScrew").Checked = true; Gui.Click(f, "button5"); });

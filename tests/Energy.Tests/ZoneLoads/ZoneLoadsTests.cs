@@ -58,7 +58,8 @@ namespace Energy.Tests.ZoneLoads
             Assert.Equal((int)ConstantsWindow.iCoolingCoils.AirCooled, sys.dsCCoil.coilType);
             Assert.StartsWith("4\t1", sys.dsCCoil.DX.DXPLRatios.dxplrinfo.ToString());
             var plant = bld.plants[0];
-            Assert.Equal(200, plant.dpChillers.IndChiller[0].Value[0]);
+            // the plant serves the DX system above, so it has no chillers
+            Assert.Equal(new[] { 0, 0 }, new[] { plant.dpChillers.nChillers, plant.dpParms.nChillers });
             Assert.StartsWith("4\t1", plant.dpChillers.DXPLRatios.dxplrinfo.ToString());
             Assert.True(plant.PtoS.SystemConnect[0]);
             Assert.Equal(2, plant.dpCosts.edd.PeakSetting[0, 0, 10]);
