@@ -89,6 +89,7 @@ INSERT INTO "Constant" ("Id", "Code", "Value", "Description") VALUES
  (74, 73, 100, 'SafetyDisconnect_MaxHeatingKw: most heating kW on one safety disconnect, kW');
 
 -- Fans: a plenum supply fan (rooftop and air handler) and a condenser propeller fan.
+-- Each curve (FanData) runs to free delivery at 0 in.: the engine takes its highest-airflow point as that.
 INSERT INTO "Fan" ("Id", "FanName", "Description", "Notes", "RPMTest", "Diameter", "Width", "Pitch", "RPMMax", "SPBaseMax", "FanStyle", "BladeQuantity", "WR2", "Weight", "InletArea", "OutletArea", "IsFanMotorCombinationCurve", "PairedMotorName", "AvailableFanBands") VALUES
  (1, 'PF-18', '18 in plenum fan', '', 1800, 18.25, 7.5, NULL, 3000, 4.0, 0, 9, '1.6', '65', '1.8', '3.1', 0, '', ''),
  (2, 'PROP-24', '24 in propeller fan', '', 1100, 24, 6, '28', 1140, 0.5, 0, 4, '0.9', '22', '3.1', '3.1', 0, '', '');
@@ -98,6 +99,7 @@ INSERT INTO "FanData" ("Id", "FanId", "CFM", "StaticPressure", "BHP", "RPM", "Sp
  (2, 1, 4000, 2.9, 3.1, '1800', NULL),
  (3, 1, 6000, 2.2, 4.0, '1800', NULL),
  (4, 1, 8000, 1.0, 4.4, '1800', NULL),
+ (8, 1, 9500, 0.0, 4.5, '1800', NULL),
  (5, 2, 3000, 0.4, 0.45, '1100', NULL),
  (6, 2, 4500, 0.2, 0.50, '1100', NULL),
  (7, 2, 6000, 0.0, 0.52, '1100', NULL);

@@ -22,7 +22,9 @@ foreach (var p in args.Where(a => a.Contains('=')).Select(a => a.Split('=', 2)))
 var fs = FeatureString.CreateInstance(code);
 if (fs == null) return Fail($"{code}: not a feature string of a known unit type.");
 var config = new PerformanceConfiguration();
-var conditions = UnitManager.GetDefaultOperatingConditions(fs, config);
+List<OperatingCondition> conditions;
+try { conditions = UnitManager.GetDefaultOperatingConditions(fs, config); }
+catch (PlatformException e) { return Fail(e.Message); }
 foreach (var oc in conditions)
 {
     if (settings.TryGetValue("cfm", out double cfm))
@@ -42,11 +44,21 @@ List<ValidationResult> validation;
 UnitOutput output;
 try
 {
+    // As the eCat flow runs a unit: inputs that break the engine's rules stop it before the run. The
+    // wet bulbs go first, alone: the pre-build rules build each air state, and a wet bulb above its
+    // dry bulb is none.
+    var cooling = conditions.First(c => c.IsCooling);
+    var inputs = new ValidationGroup();
+    foreach (var (name, wb) in new[] { (OperatingConditionName.CoolingOAWB, cooling.OutsideAirStreamPoint.WetBulb), (OperatingConditionName.CoolingRAWB, cooling.ReturnAirStreamPoint.WetBulb) })
+        inputs.AddValidationResults(um.ValidateSpecificInput(new ValidateInput { fs = fs, OperatingConditions = conditions, InputToValidate = name, value = wb }).ValidationResults);
+    if (inputs.HighestValidationResult != ValidationEnum.Fail) inputs = um.RunPreBuildValidation();
+    if (inputs.HighestValidationResult == ValidationEnum.Fail) return Fail(inputs.ValidationMessages);
     validation = um.RunPerformance();
-    // As the eCat flow runs a unit: while a fan is wanted, save the first one offered and run again.
+    // While a fan is wanted, save the first one offered and run again.
     if (!um.HasPerformanceFailed && um.HasFanToSelect())
     {
-        var fan = um.SupplyFanAssembliesForSelection.First();
+        var fan = um.SupplyFanAssembliesForSelection.FirstOrDefault();
+        if (fan == null) return Fail($"no supply fan offered serves {cooling.MixedAirStreamPoint.StandardVolumetricFlowRate} scfm at {cooling.ESPSupply} in. w.g. external static pressure.");
         um.SaveFan(fs, fan, 0, fan.ModuleID);
         validation = um.RunPerformance();
     }

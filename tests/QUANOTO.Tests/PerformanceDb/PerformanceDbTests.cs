@@ -26,7 +26,7 @@ public class PerformanceDbTests
         var fan = dao.GetFanAssemblyData_Single(fs, FanScopeEnum.Supply);
         Assert.Equal("PF-18", fan.Quantity.Fan.Name);
         Assert.Equal("SFM-5HP", Assert.Single(fan.Motors).MotorName);     // F3E = D
-        Assert.Equal([2000.0, 4000, 6000, 8000], fan.Quantity.Fan.Curve.Select(p => p.CFM));
+        Assert.Equal([2000.0, 4000, 6000, 8000, 9500], fan.Quantity.Fan.Curve.Select(p => p.CFM));   // to free delivery at 0 in.
 
         var dx = Assert.Single(dao.GetDxSystem(fs));
         Assert.Equal("CMP-ZX15", dx.CompressorData.Compressor.MotorData!.MotorName);
