@@ -27,6 +27,7 @@ public class UnitViewModelFactory
 			RZAUnit unit8 => new RZAUnitViewModel(unit, isRepricing: true),
 			SAUnit unit9 => new SASBUnitViewModel(unit, isRepricing: true),
 			SBUnit unit10 => new SASBUnitViewModel(unit, isRepricing: true),
+			LFLNLZUnit unit11 => new LFUnitViewModel(unit, isRepricing: true),
 			_ => null, 
 		};
 	}

@@ -53,6 +53,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                 User = (IQuanotoUser)AppService.GetInstance().ServiceProvider.GetService(typeof(IQuanotoUser));
         }
 
+        public ChillerUnitViewModel(UnitBase unit, bool isRepricing) : base(unit, isRepricing)
+        { }
+
         ~ChillerUnitViewModel()
         {
         }

@@ -13,6 +13,8 @@ public class LFUnitViewModel : ChillerUnitViewModel
 
     public LFUnitViewModel(string pageTitle, UnitBase? unit = null) : base(pageTitle, unit) { }
 
+    public LFUnitViewModel(UnitBase unit, bool isRepricing) : base(unit, isRepricing) { }
+
     ~LFUnitViewModel()
     {
     }

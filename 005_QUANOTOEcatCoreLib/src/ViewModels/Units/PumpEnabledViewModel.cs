@@ -260,6 +260,14 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
         }
 
         /// <summary>
+        /// The repricing view model: the unit's pump matrix, which SetData reads, and nothing else.
+        /// </summary>
+        public PumpEnabledViewModel(UnitBase unit, bool isRepricing) : base(unit, isRepricing)
+        {
+            _matrixItems = [.. UnitRepo.GetMatrixForFeatureString(unit.FeatureString)];
+        }
+
+        /// <summary>
         /// Finalizes instances of the <see cref="PumpEnabledViewModel"/>
         /// </summary>
         ~PumpEnabledViewModel()

@@ -1,0 +1,45 @@
+using System.ComponentModel;
+using Newtonsoft.Json;
+using QUANOTO.Ecat.CoreLib;
+using QUANOTO.Ecat.CoreLib.AppServices;
+using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
+using QUANOTO.Unit.Services.Factories;
+using Xunit;
+
+namespace QUANOTO.Ecat.Tests.CoreLib.Orders;
+
+/// <summary>
+/// Issue 39 item 1: repricing an order prices its chiller line on the shipped catalogue.
+/// </summary>
+[Collection("CoreLibProcessState")]
+public class RepriceChillerTests
+{
+    [Fact]
+    public void Repricing_an_order_prices_its_chiller_line()
+    {
+        // The LF chiller of the chiller page's test, with its building and recirculating pumps.
+        const string Chiller = "LFA-015-C-A-3-DAA0E-0000:0E-BABB-0000-0000-0B-000-0-0A00-00000-0C000-00000-000000-00000-000B";
+        using var h = new OrdersHarness();
+        _ = System.Windows.Application.Current ?? new System.Windows.Application();
+        var order = h.NewOrder("Plant", "LF");
+        // The line as the unit page saves it: the chiller with its dimensions and operating conditions.
+        var unit = RepositoryFactory.GetInstance().GetUnitRepository(AppService.GetInstance().ServiceProvider, DataService.EcatRepo).CreateUnit(Chiller, 0);
+        var line = order.JobScenarios[0].OrderDetails.Single();
+        (line.ProductDesc, line.Unit_Length, line.Unit_Width, line.Unit_Height) = (Chiller, unit.UnitLength, unit.UnitWidth, unit.UnitHeight);
+        line.OperatingConditions = JsonConvert.SerializeObject(unit.OperatingConditions);
+        h.Repo.UpdateOrderDetail(line);
+        order = h.Reload(order.Id);
+
+        // As the order list opens the reprice dialog on the order's scenario and the dialog runs it.
+        var reprice = new RepriceOrderViewModel { ForceReprice = true };
+        reprice.SetData(order.JobScenarios[0]);
+        reprice.SetNationalAcctId(0);
+        reprice.RepriceOrderWork(null!, new DoWorkEventArgs(null));
+
+        Assert.Equal("Repriced", reprice.RepriceData.Single().Status);
+        // The model's price column (LF015C): the 15-ton base and the A1 D compressors.
+        var saved = h.Reload(order.Id);
+        var priced = saved.JobScenarios[0].OrderDetails.Single();
+        Assert.Equal((61200m + 4350m, 61200m + 4350m, 61200m + 4350m), (priced.ListPrice, priced.ListTotal, saved.TotalListPrice));
+    }
+}
