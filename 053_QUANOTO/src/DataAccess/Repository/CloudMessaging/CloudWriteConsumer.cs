@@ -7,7 +7,8 @@ namespace QUANOTO.DataAccess.Repository.CloudMessaging
     /// <summary>
     /// The receiving end of the cloud write queue: each queued write goes on to its address (URI)
     /// on the eCat cloud service, a delete as a DELETE and the others as a POST of what they carry.
-    /// A refused write faults the message.
+    /// A taken write is answered (CloudWriteTaken, which the messaging worker waits for); a refused
+    /// write faults the message.
     /// </summary>
     public class CloudWriteConsumer :
         IConsumer<SubmitSnapShotJob>, IConsumer<SubmitWorkingJob>, IConsumer<SubmitTelemetry>, IConsumer<SubmitUpdateSnapshotReguest>,
@@ -40,12 +41,21 @@ namespace QUANOTO.DataAccess.Repository.CloudMessaging
         {
             using var response = await _ecatHttpService.Post(uri, content, context.CancellationToken);
             response.EnsureSuccessStatusCode();
+            await context.RespondAsync(new CloudWriteTaken());
         }
 
         private async Task Delete(ConsumeContext context, string uri)
         {
             using var response = await _ecatHttpService.Delete(uri, context.CancellationToken);
             response.EnsureSuccessStatusCode();
+            await context.RespondAsync(new CloudWriteTaken());
         }
+    }
+
+    /// <summary>
+    /// The answer to a cloud write that the service took.
+    /// </summary>
+    public class CloudWriteTaken
+    {
     }
 }

@@ -10,7 +10,8 @@ namespace QUANOTO.DataAccess.Repository.CloudMessaging
     /// Starts and stops the cloud message bus; the app starts it when the network comes online and
     /// stops it when the network goes offline or the app exits. While it runs, it sends the cloud
     /// writes queued as files (FileHelper), oldest first, each on the bus to its address, removes
-    /// each file once sent, and looks for new ones every few seconds.
+    /// each file once the consumer answers that the service took it, and looks for new ones every
+    /// few seconds; a write not taken stays queued, with those after it, until the next look.
     /// </summary>
     public class MessagingWorker
     {
@@ -53,7 +54,7 @@ namespace QUANOTO.DataAccess.Repository.CloudMessaging
                             token.ThrowIfCancellationRequested();
                             var message = Message(FileHelper.ReadLastFile());
                             if (message is not null)
-                                await _busControl.Publish(message, message.GetType(), token);
+                                await Send((dynamic)message, token);
                             FileHelper.DeleteTheFirstFile();
                         }
                     }
@@ -68,6 +69,13 @@ namespace QUANOTO.DataAccess.Repository.CloudMessaging
             {
             }
         }
+
+        /// <summary>
+        /// Sends the write as a request and waits for the consumer's answer; a write the service
+        /// refused faults the request, so it throws here.
+        /// </summary>
+        private Task Send<T>(T message, CancellationToken token) where T : class
+            => _busControl.CreateRequestClient<T>().GetResponse<CloudWriteTaken>(message, token);
 
         /// <summary>
         /// The queued task's contract, by its kind; a delete carries only its address. A kind with
