@@ -190,6 +190,9 @@ namespace EnergyPlusLibrary {
 							idfz.zones[i].surfaces[k].nwindows++;
 						}
 			nzones = nz;
+			// An imported model is served as one group of zones, by one system and the one-storey
+			// defaults, so it has one storey whatever the building before it had.
+			basicbuildingdata.nstoreys = 1;
 			for (int i = 0; i < nzones; ++i)
 				zonenames[i] = idfz.zones[i].zonename;
 			// When a zone has several floors, the last one decides its Floorsurface.

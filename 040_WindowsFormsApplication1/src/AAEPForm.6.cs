@@ -389,11 +389,16 @@ namespace WindowsFormsApplication1
                         weatherinput.WeatherName = sbc.sbc.inputweather.WeatherName;
                     }
                     // A zonetype of -1 marks the building as read from the IDF itself, and its
-                    // path is kept for later use.
+                    // path is kept for later use. Its zones are read again as Import reads them,
+                    // into the model that the save writes.
                     if (sbc.sbc.zbg.zonetype == -1)
                     {
                         readinidf = true;
                         sbc.sbd.idfpath = openpath.ToString();
+                        using (StreamReader sr = new StreamReader(filepath))
+                        {
+                            sbc.sbc.readinzones2(sr, this.version);
+                        }
                     }
                     else
                     {

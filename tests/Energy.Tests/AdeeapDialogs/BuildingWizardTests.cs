@@ -50,10 +50,10 @@ namespace Energy.Tests.AdeeapDialogs
             Assert.Equal(3, first.surfaces[3].nwindows);
             Assert.Equal(b.zonenames[8], first.zonename);
             Assert.True(first.nsurfaces >= 6);
-            // New defaults for a two-storey office: its two systems serve every zone, at the
+            // New defaults for a two-storey office: its one system serves every zone, at the
             // per-area supply rate of the defaults file (1.2 cfm/ft2 for perimeter zones).
-            Assert.Equal(2, bld.nsystems);
-            Assert.True(bld.systems[1].StoZ.ZoneConnect[15]);
+            Assert.Equal(1, bld.nsystems);
+            Assert.True(bld.systems[0].StoZ.ZoneConnect[15]);
             Assert.Equal(1.2 * bld.zones[0].Value[0], bld.systems[0].dsZoneParms[0].SupplyCFM, 6);
         }
 

@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Energy.Tests.AdeeapRun
+{
+    /// <summary>
+    /// adeeap's multi-storey defaults and imported models, from its menus behind the key check:
+    /// the storeys of a default building and of an imported one, and an imported model saved,
+    /// reopened and run.
+    /// </summary>
+    public class StoreysAndImportTests : IDisposable
+    {
+        readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "adeeap-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>A one-zone model as another program writes it: a 10 x 8 x 3 m box, its six surfaces and a south window.</summary>
+        string Model()
+        {
+            string model = Path.Combine(dir, "Box.idf");
+            var idf = new System.Text.StringBuilder();
+            Action<string, string> add = (type, fields) => idf.Append("  " + type + ",\n     " + fields.Replace("|", ",\n     ") + ";\n\n");
+            add("Version", "7.0");
+            add("Zone", "Box|0|0|0|0|1|1|3|240|80|||Yes");
+            string[] walls = { "0,0,3|0,0,0|10,0,0|10,0,3", "10,0,3|10,0,0|10,8,0|10,8,3", "10,8,3|10,8,0|0,8,0|0,8,3", "0,8,3|0,8,0|0,0,0|0,0,3" };
+            for (int i = 0; i < 4; i++)
+                add("BuildingSurface:Detailed", "Box Wall " + i + "|Wall|Exterior Wall|Box|Outdoors||SunExposed|WindExposed|autocalculate|4|" + walls[i]);
+            add("BuildingSurface:Detailed", "Box Floor|Floor|Slab|Box|Ground||NoSun|NoWind|autocalculate|4|0,0,0|0,8,0|10,8,0|10,0,0");
+            add("BuildingSurface:Detailed", "Box Roof|Roof|Roof|Box|Outdoors||SunExposed|WindExposed|autocalculate|4|0,8,3|0,0,3|10,0,3|10,8,3");
+            add("FenestrationSurface:Detailed", "Box Window|Window|Glazing|Box Wall 0||autocalculate|||1|4|2,0,2.5|2,0,1|8,0,1|8,0,2.5");
+            File.WriteAllText(model, idf.ToString());
+            return model;
+        }
+
+        /// <summary>The live zones, surfaces and windows of an input file.</summary>
+        static int[] Geometry(string file)
+        {
+            string[] live = File.ReadAllLines(file).Where(l => !l.TrimStart().StartsWith("!")).Select(l => l.Split(',')[0].Trim()).ToArray();
+            return new[] { live.Count(l => l == "Zone"), live.Count(l => l == "BuildingSurface:Detailed"), live.Count(l => l == "FenestrationSurface:Detailed") };
+        }
+
+        /// <summary>Annual electricity (kWh) of plant 1 in the run's summary.</summary>
+        double Electricity(string name)
+        {
+            string[] t = Array.Find(File.ReadAllLines(Path.Combine(dir, name + ".txt")), l => l.StartsWith("Plant 1")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            return double.Parse(t[t.Length - 3], System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>The floor area (sq ft) of each system in the run's system report.</summary>
+        double[] SystemAreas(string name)
+        {
+            return File.ReadAllLines(Path.Combine(dir, name + "S.txt")).Where(l => l.StartsWith("System ") && !l.Contains("Supply air"))
+                .Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).Select(t => double.Parse(t[t.Length - 3], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+        }
+
+        [Fact]
+        public void DefaultsOfOneTwoAndThreeStoreysCountEachZoneOnce()
+        {
+            var perarea = new double[3];
+            var areas = new double[3][];
+            Ui.Run((ui, main) =>
+            {
+                for (int n = 1; n <= 3; n++)
+                {
+                    ui.Expect("SimpleBuildingForm", f =>
+                    {
+                        Ui.Get<System.Windows.Forms.Control>(f, "sqft").Text = "1858.06";
+                        Ui.Get<System.Windows.Forms.Control>(f, "nstoreys").Text = n.ToString();
+                        Ui.Get<System.Windows.Forms.Control>(f, "g_nstoreys").Text = n.ToString();
+                        Ui.Click(f, "button4");
+                    });
+                    Ui.Click(main, "btnBuilding");
+                    if (n == 1) ui.File(Path.Combine(dir, "Office.idf"));
+                    Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+                    areas[n - 1] = SystemAreas("Office");
+                    perarea[n - 1] = Electricity("Office") / areas[n - 1].Sum();
+                }
+            });
+            // 1,858 m2 is 20,000 sq ft on any number of storeys, each zone on one system once.
+            foreach (double[] a in areas) Assert.InRange(a.Sum(), 19900, 20100);
+            Assert.InRange(perarea[1] / perarea[0], 0.8, 1.25);
+            Assert.InRange(perarea[2] / perarea[0], 0.8, 1.25);
+        }
+
+        [Fact]
+        public void ImportedModelKeepsItsGeometryWhenSavedReopenedAndSavedAgainAndRuns()
+        {
+            string model = Model(), saved = Path.Combine(dir, "Office.idf"), again = Path.Combine(dir, "Again.idf");
+            Ui.Run((ui, main) =>
+            {
+                ui.File(model);
+                Ui.Menu(main, "importBuildingidfToolStripMenuItem");
+                ui.Expect("Form158", f => Ui.Click(f, "button4"));
+                ui.Expect("Form22", f => Ui.Click(f, "button4"));
+                Ui.Click(main, "btnBuilding");
+                ui.File(saved);
+                Ui.Menu(main, "saveAsToolStripMenuItem");
+            });
+            Assert.Equal(new[] { 1, 6, 1 }, Geometry(saved));
+            Ui.Run((ui, main) =>
+            {
+                ui.File(saved);
+                Ui.Menu(main, "openToolStripMenuItem");
+                ui.File(again);
+                Ui.Menu(main, "saveAsToolStripMenuItem");
+                Assert.Equal(new[] { 1, 6, 1 }, Geometry(again));
+                ui.File(again);
+                Ui.Menu(main, "openToolStripMenuItem");
+                Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+            });
+            Assert.Equal(new[] { 1, 6, 1 }, Geometry(again));
+            // The run is the box's: 80 m2 is 861 sq ft, on one system.
+            Assert.Equal(861.1, SystemAreas("Again").Single(), 0);
+            Assert.True(Electricity("Again") > 0);
+        }
+
+        [Fact]
+        public void BuildingAfterAnImportIntoATwoStoreyBuildingTakesTheModelsStorey()
+        {
+            string model = Model();
+            EnergyPlusLibrary.SimpleBuildingClass building = null;
+            Ui.Run((ui, main) =>
+            {
+                ui.Expect("SimpleBuildingForm", f =>
+                {
+                    Ui.Get<System.Windows.Forms.Control>(f, "nstoreys").Text = "2";
+                    Ui.Get<System.Windows.Forms.Control>(f, "g_nstoreys").Text = "2";
+                    Ui.Click(f, "button4");
+                });
+                Ui.Click(main, "btnBuilding");
+                ui.Expect("Form99", f => Ui.Click(f, "button2")).File(model);
+                Ui.Menu(main, "importBuildingidfToolStripMenuItem");
+                ui.Expect("Form158", f => Ui.Click(f, "button4"));
+                ui.Expect("Form22", f => Ui.Click(f, "button4"));
+                Ui.Click(main, "btnBuilding");
+                building = ((WindowsFormsApplication1.SimpleBuildingControl)Ui.Field(main, "sbc")).sbc;
+            });
+            Assert.Equal(1, building.basicbuildingdata.nstoreys);
+            Assert.Equal(new[] { "Box" }, building.zonenames.Take(building.nzones));
+        }
+    }
+}
