@@ -114,9 +114,11 @@ namespace Energy.Tests.AdeeapRun
         }
 
         /// <summary>Annual electricity (kWh), gas (kBtu) and energy cost of plant 1 in the run's summary.</summary>
-        double[] Summary()
+        double[] Summary() => Summary(Path.Combine(dir, "Office.txt"));
+
+        internal static double[] Summary(string file)
         {
-            string[] t = Array.Find(File.ReadAllLines(Path.Combine(dir, "Office.txt")), l => l.StartsWith("Plant 1")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] t = Array.Find(File.ReadAllLines(file), l => l.StartsWith("Plant 1")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             return Array.ConvertAll(t.Skip(t.Length - 3).ToArray(), v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture));
         }
 

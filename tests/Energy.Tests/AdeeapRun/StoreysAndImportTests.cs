@@ -45,11 +45,7 @@ namespace Energy.Tests.AdeeapRun
         }
 
         /// <summary>Annual electricity (kWh) of plant 1 in the run's summary.</summary>
-        double Electricity(string name)
-        {
-            string[] t = Array.Find(File.ReadAllLines(Path.Combine(dir, name + ".txt")), l => l.StartsWith("Plant 1")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            return double.Parse(t[t.Length - 3], System.Globalization.CultureInfo.InvariantCulture);
-        }
+        double Electricity(string name) => AdeeapRunTests.Summary(Path.Combine(dir, name + ".txt"))[0];
 
         /// <summary>The floor area (sq ft) of each system in the run's system report.</summary>
         double[] SystemAreas(string name)
