@@ -14,7 +14,8 @@ namespace QUANOTO.Tests.EcatData;
 
 /// <summary>
 /// Issue 39 item 2: cloud writes queued while the service is stopped stay queued until it has
-/// taken them, and go again at the messaging worker's next poll, in order.
+/// taken them, and go again at the messaging worker's next poll, in order. Issue 43 item 1: a
+/// delete of a job the service does not hold (404) has done its work and leaves the queue.
 /// </summary>
 [Collection("EcatData")]
 public class QueuedWriteRetryTests(EcatServerFixture fx)
@@ -49,6 +50,35 @@ public class QueuedWriteRetryTests(EcatServerFixture fx)
             if (tries == 2)
                 queuedAtRetry = mine.All(File.Exists);
         });
+        await SendQueued(services, mine);
+
+        Assert.True(queuedAtRetry);
+        Assert.DoesNotContain(mine, File.Exists);
+        var jobs = (await cloud.GetAllSnapshotJobs())!.Where(j => j.JobUniqueId == school || j.JobUniqueId == clinic);
+        Assert.Equal([("School", (int?)1), ("Clinic", null)], jobs.Select(j => (j.JobName, j.Approval1)));
+    }
+
+    [Fact]
+    public async Task A_delete_the_service_answers_404_leaves_the_queue_and_the_telemetry_after_it_is_sent()
+    {
+        var cloud = DataRepositoryFactory.GetEcatCloudApi(fx.Cache, new EcatHttpService(new HttpClient(), ApiEnvironmentEnum.dev));
+        var queue = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "EcatQueueService");
+        var before = Directory.Exists(queue) ? Directory.GetFiles(queue) : [];
+        var id = Guid.NewGuid().ToString();
+        await cloud.DeleteWorkingJob(id);
+        await Task.Delay(20);
+        await cloud.CreateTelemetryRecordAsync(TelemetryFactory.Create("ann@rep.test", "Login", "after-" + id, null));
+        var mine = Directory.GetFiles(queue).Except(before).ToList();
+
+        await SendQueued(new ServiceCollection().AddHttpClient(), mine);
+
+        Assert.DoesNotContain(mine, File.Exists);
+        Assert.Contains(await cloud.GetTelemetryRecordsByEmailAddressAsync("ann@rep.test"), r => r.EventDetail == "after-" + id);
+    }
+
+    /// <summary>The worker as the app starts it, on the bus the app configures, until the files have left the queue (30 s at most).</summary>
+    private static async Task SendQueued(IServiceCollection services, List<string> mine)
+    {
         MassTransitConfig.ConfigureMassTransit(services, ApiEnvironmentEnum.dev);
         await using var provider = services.BuildServiceProvider();
         var worker = new MessagingWorker(provider.GetRequiredService<IBus>());
@@ -62,10 +92,5 @@ public class QueuedWriteRetryTests(EcatServerFixture fx)
         {
             await worker.StopAsync(default);
         }
-
-        Assert.True(queuedAtRetry);
-        Assert.DoesNotContain(mine, File.Exists);
-        var jobs = (await cloud.GetAllSnapshotJobs())!.Where(j => j.JobUniqueId == school || j.JobUniqueId == clinic);
-        Assert.Equal([("School", (int?)1), ("Clinic", null)], jobs.Select(j => (j.JobName, j.Approval1)));
     }
 }

@@ -1,3 +1,4 @@
+using System.Net;
 using MassTransit;
 using QUANOTO.DataAccess.Repository.DataServices;
 using QUANOTO.DataAccess.Repository.Models.MessagingService.Contracts;
@@ -7,8 +8,8 @@ namespace QUANOTO.DataAccess.Repository.CloudMessaging
     /// <summary>
     /// The receiving end of the cloud write queue: each queued write goes on to its address (URI)
     /// on the eCat cloud service, a delete as a DELETE and the others as a POST of what they carry.
-    /// A taken write is answered (CloudWriteTaken, which the messaging worker waits for); a refused
-    /// write faults the message.
+    /// A taken write is answered (CloudWriteTaken, which the messaging worker waits for), as is a
+    /// delete of what the service does not hold; a refused write faults the message.
     /// </summary>
     public class CloudWriteConsumer :
         IConsumer<SubmitSnapShotJob>, IConsumer<SubmitWorkingJob>, IConsumer<SubmitTelemetry>, IConsumer<SubmitUpdateSnapshotReguest>,
@@ -47,7 +48,9 @@ namespace QUANOTO.DataAccess.Repository.CloudMessaging
         private async Task Delete(ConsumeContext context, string uri)
         {
             using var response = await _ecatHttpService.Delete(uri, context.CancellationToken);
-            response.EnsureSuccessStatusCode();
+            // A job the service does not hold (404) is as good as deleted.
+            if (response.StatusCode != HttpStatusCode.NotFound)
+                response.EnsureSuccessStatusCode();
             await context.RespondAsync(new CloudWriteTaken());
         }
     }
