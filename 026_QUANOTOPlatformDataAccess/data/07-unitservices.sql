@@ -1,7 +1,8 @@
 -- Rows the eCat unit services (041) read when they create the split system's condensing unit on
 -- its own (CF-002 of 02-units.sql): its dimensions, from its cabinet block in 05-drawings.sql, and
--- the default inputs its operating conditions start from (the paired air handler's airflow; 45 F
--- saturated suction, a DX coil's design point, for the unit run alone); and the
+-- the default inputs its operating conditions start from (the paired air handler's airflow, and no
+-- return air, as a condensing unit has none; 45 F saturated suction, a DX coil's design point, for
+-- the unit run alone); and the
 -- dimensions of the catalogue's rooftop (RooftopFS RN-016, packaged), from its unit drawing in
 -- 015_QUANOTOPlatformDrawing/data/Catalog/RN-C-016-A2A-unit.dxf, and of the water-source heat pumps
 -- WH-024, 036 and 048 and of the chiller LF-015 (made-up cabinets), that the eCat reports read;
@@ -17,6 +18,6 @@ INSERT INTO "UnitDimension" ("Height_in", "Length_in", "Width_in", "CgOffsetLeng
  (62, 110, 50, 0, 0, 0, 0, 'LF', '', '015', '', 'ChillerFeatureString');
 
 INSERT INTO "ModelDefaultInput" ("MixedAirCFM", "ReturnAirCFM", "OutsideAirCFM", "SupplyStaticPressureExternal", "SuctionTemperature", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
- (6000, 6000, 0, 0, 45, 'CF', '', '002', '', 'CondensingUnitFS');
+ (6000, 0, 0, 0, 45, 'CF', '', '002', '', 'CondensingUnitFS');
 INSERT INTO "ModelDefaultInput" ("MixedAirCFM", "ReturnAirCFM", "OutsideAirCFM", "WaterHXFluidGPM", "SupplyStaticPressureExternal", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES
  (800, 800, 0, 6, 0.5, 'WH', '', '024', '', 'WSHPFeatureString');

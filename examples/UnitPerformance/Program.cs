@@ -30,7 +30,7 @@ foreach (var oc in conditions)
     if (settings.TryGetValue("cfm", out double cfm))
     {
         oc.MixedAirStreamPoint.StandardVolumetricFlowRate = cfm;
-        oc.ReturnAirStreamPoint.StandardVolumetricFlowRate = cfm;
+        if (fs.UnitOptions.Has_ReturnAir) oc.ReturnAirStreamPoint.StandardVolumetricFlowRate = cfm;
     }
     if (settings.TryGetValue("esp", out double esp)) oc.ESPSupply = esp;
     if (!oc.IsCooling) continue;

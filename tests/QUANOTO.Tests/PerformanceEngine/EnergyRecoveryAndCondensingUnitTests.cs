@@ -10,7 +10,7 @@ using static QUANOTO.Tests.PerformanceDb.PerformanceDbTests;
 
 namespace QUANOTO.Tests.PerformanceEngine
 {
-    /// <summary>Issue 38 items 3 and 4: energy-recovery units' mixed air and capacities; a condensing unit run alone.</summary>
+    /// <summary>Issue 38 items 3 and 4: energy-recovery units' mixed air and capacities; a condensing unit run alone; issue 43 item 4: and through the example.</summary>
     public class EnergyRecoveryAndCondensingUnitTests
     {
         [Theory]
@@ -73,6 +73,18 @@ namespace QUANOTO.Tests.PerformanceEngine
             Assert.Equal(8, outside.Count);
             Assert.Equal(85, outside[0], 1.0);
             Assert.True(outside.Zip(outside.Skip(1)).All(p => p.First > p.Second));
+        }
+
+        [Fact]
+        public void CondensingUnitAlone_ThroughTheExample_PassesTheInputChecksAndRuns()
+        {
+            // As the eCat flow: the input checks (the unit's own limits; no return air) first, then the run.
+            // 5000 scfm is the paired air handler's; 105 F outdoors gives less than the 151.8 MBH, EER 18.9 at 95 F.
+            var (exitCode, output, error) = LowStaticFanAndExampleInputTests.RunExample(CondensingUnit, "oadb=105", "cfm=5000");
+
+            Assert.Equal((0, ""), (exitCode, error));
+            Assert.Matches(@"Capacity_UnitCoolingModeOperating_MBH +147\.2 MBH", output);
+            Assert.Matches(@"EER_UnitCoolingModeOperating +16\.9 ", output);
         }
     }
 }

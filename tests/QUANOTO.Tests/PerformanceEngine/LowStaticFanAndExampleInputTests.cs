@@ -39,19 +39,27 @@ namespace QUANOTO.Tests.PerformanceEngine
         [InlineData("RNA-025-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B", "No ModelDefaultInput records found")]
         public void Example_InputMistake_EndsInOneLineAndExitCode1(string argument, string message)
         {
-            // The example's build sits beside this one: examples/UnitPerformance/bin/<configuration>/net10.0.
-            var configuration = new DirectoryInfo(AppContext.BaseDirectory).Parent!.Name;
-            var dll = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../examples/UnitPerformance/bin", configuration, "net10.0/UnitPerformance.dll"));
-            using var run = Process.Start(new ProcessStartInfo("dotnet") { ArgumentList = { dll, argument }, RedirectStandardOutput = true, RedirectStandardError = true })!;
-            var output = run.StandardOutput.ReadToEndAsync();
-            var error = run.StandardError.ReadToEnd();
-            run.WaitForExit();
+            var (exitCode, output, error) = RunExample(argument);
 
-            Assert.Equal(1, run.ExitCode);
-            Assert.Equal("", output.Result);
+            Assert.Equal(1, exitCode);
+            Assert.Equal("", output);
             var line = Assert.Single(error.Split('\n', StringSplitOptions.RemoveEmptyEntries));
             Assert.StartsWith("UnitPerformance: ", line);
             Assert.Contains(message, line);
+        }
+
+        internal static (int ExitCode, string Output, string Error) RunExample(params string[] arguments)
+        {
+            // The example's build sits beside this one: examples/UnitPerformance/bin/<configuration>/net10.0.
+            var configuration = new DirectoryInfo(AppContext.BaseDirectory).Parent!.Name;
+            var dll = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../examples/UnitPerformance/bin", configuration, "net10.0/UnitPerformance.dll"));
+            var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
+            foreach (var a in arguments.Prepend(dll)) start.ArgumentList.Add(a);
+            using var run = Process.Start(start)!;
+            var output = run.StandardOutput.ReadToEndAsync();
+            var error = run.StandardError.ReadToEnd();
+            run.WaitForExit();
+            return (run.ExitCode, output.Result, error);
         }
     }
 }
