@@ -20,12 +20,12 @@ namespace QUANOTO.FeatureStrings
         #region Override
 
         /// <summary>
-        /// The price key joins Size and MajorRev. For example, Size "036" with MajorRev "A" gives
-        /// "036A".
+        /// The price key is the Size: the price list's columns are named by the size option (041
+        /// reads them so, and 043 and 038 price by them).
         /// </summary>
         public override string GetKeyForPriceBySize()
         {
-            return (this.Size+ this.MajorRev);
+            return (this.Size);
         }
 
         /// <summary>

@@ -76,7 +76,7 @@ namespace QUANOTO.Unit.Services.Repositories
             int fanQty = 0;
             int vfdQty = 0;
             String motorHpCode = "0";
-            if (fanType == "Supply" && fs.UnitOptions.Has_SAFan)
+            if (fanType == "Supply" && fs.UnitOptions.Has_SAFan && fs.UnitDetails.SupplyFanQty != 0)
             {
                 fanQty = fs.UnitDetails.SupplyFanQty;
                 vfdQty = fs.UnitDetails.SupplyVfdQuantity;

@@ -90,11 +90,11 @@ public class FeatureStringParsingTests
     }
 
     [Fact]
-    public void Wshp_ReadsRevisionsFromTheirPositions_ForThePriceKey()
+    public void Wshp_ReadsRevisionsFromTheirPositions_AndPricesBySize()
     {
         var fs = new WSHPFeatureString("WHA-024-C-0-1-1-000-00:00-0A-00-00-B0000-00000");
         Assert.Equal(("A", "0"), (fs.MajorRev, fs.MinorRev));
-        Assert.Equal("024A", fs.GetKeyForPriceBySize());
+        Assert.Equal("024", fs.GetKeyForPriceBySize());
     }
 
     [Theory]

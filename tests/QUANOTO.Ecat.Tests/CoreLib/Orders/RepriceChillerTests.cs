@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using Newtonsoft.Json;
+using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.Ecat.CoreLib;
 using QUANOTO.Ecat.CoreLib.AppServices;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
@@ -41,5 +42,38 @@ public class RepriceChillerTests
         var saved = h.Reload(order.Id);
         var priced = saved.JobScenarios[0].OrderDetails.Single();
         Assert.Equal((61200m + 4350m, 61200m + 4350m, 61200m + 4350m), (priced.ListPrice, priced.ListTotal, saved.TotalListPrice));
+    }
+
+    [Fact]
+    public void A_line_repriced_once_its_dimensions_are_given_loses_its_missing_dimensions_row()
+    {
+        // An LF chiller line saved without its dimensions, then given them, repriced each time.
+        const string Chiller = "LFA-015-C-A-3-DAA0E-0000:0E-BABB-0000-0000-0B-000-0-0A00-00000-0C000-00000-000000-00000-000B";
+        using var h = new OrdersHarness();
+        _ = System.Windows.Application.Current ?? new System.Windows.Application();
+        var order = h.NewOrder("Plant", "LF");
+        var unit = RepositoryFactory.GetInstance().GetUnitRepository(AppService.GetInstance().ServiceProvider, DataService.EcatRepo).CreateUnit(Chiller, 0);
+        var line = order.JobScenarios[0].OrderDetails.Single();
+        (line.ProductDesc, line.OperatingConditions) = (Chiller, JsonConvert.SerializeObject(unit.OperatingConditions));
+        h.Repo.UpdateOrderDetail(line);
+        RepriceDataItem Reprice()
+        {
+            var reprice = new RepriceOrderViewModel { ForceReprice = true };
+            reprice.SetData(h.Reload(order.Id).JobScenarios[0]);
+            reprice.SetNationalAcctId(0);
+            reprice.RepriceOrderWork(null!, new DoWorkEventArgs(null));
+            return reprice.RepriceData.Single();
+        }
+        OrderDetail Saved() => h.Reload(order.Id).JobScenarios[0].OrderDetails.Single();
+
+        var item = Reprice();
+        Assert.Equal(("Errors", "Unit dimensions missing."), (item.Status, item.Errors));
+        Assert.Equal([(7, "Unit dimensions missing")], Saved().OrderDetailError.Select(e => (e.ErrorCode, e.ErrorMessage)));
+
+        line = Saved();
+        (line.Unit_Length, line.Unit_Width, line.Unit_Height) = (unit.UnitLength, unit.UnitWidth, unit.UnitHeight);
+        h.Repo.UpdateOrderDetail(line);
+        Assert.Equal("Repriced", Reprice().Status);
+        Assert.Equal((61200m + 4350m, 0), (Saved().ListPrice, Saved().OrderDetailError.Count));
     }
 }

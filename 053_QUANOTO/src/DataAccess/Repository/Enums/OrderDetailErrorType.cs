@@ -28,10 +28,11 @@ namespace QUANOTO.DataAccess.Repository.Enums
         Reconfiguration,
         UnitModified,
         UnpricedOption,
-        InvalidOption,
-        MissingDims,
-        RepriceFailed,
         Price,
-        Quantity
+        Quantity,
+        // The errors a reprice records (033's ErrorCode) and clears, at the codes it records.
+        InvalidOption = FeatureOption,
+        MissingDims = UnitDimensionMissing,
+        RepriceFailed = Pricing
     }
 }
