@@ -148,6 +148,44 @@ namespace Energy.Tests.AdeeapRun
         }
 
         [Fact]
+        public void SingleZoneAndMakeUpAirBuildingsAreSavedReopenedAndRunWithLibraryConstructionsAndTheirSystems()
+        {
+            foreach (int type in new[] { 4, 5 })
+            {
+                string file = Path.Combine(dir, "Type" + type + ".idf"), area = type == 4 ? "500" : "2000";
+                ZoneLoadsLib.BuildingData bld = null;
+                Ui.Run((ui, main) =>
+                {
+                    ui.Expect("SimpleBuildingForm", f =>
+                    {
+                        Ui.Get<System.Windows.Forms.Control>(f, "buildingtype").Text = type.ToString();
+                        Ui.Get<System.Windows.Forms.Control>(f, "sqft").Text = area;
+                        Ui.Click(f, "button4");
+                    });
+                    Ui.Click(main, "btnBuilding");
+                    ui.File(file);
+                    Ui.Menu(main, "saveAsToolStripMenuItem");
+                });
+                Ui.Run((ui, main) =>
+                {
+                    ui.File(file);
+                    Ui.Menu(main, "openToolStripMenuItem");
+                    bld = (ZoneLoadsLib.BuildingData)Ui.Field(main, "bld");
+                    Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+                });
+                // Library construction 4 on every surface and window construction 208 on every window (the single zone's; make-up air has none).
+                string[] lines = File.ReadAllLines(file);
+                var constructions = lines.Select((l, i) => l.Trim() == "BuildingSurface:Detailed," || l.Trim() == "FenestrationSurface:Detailed," ? lines[i + 3].Split(',')[0].Trim() : null).Where(c => c != null);
+                Assert.Equal(type == 4 ? new[] { "Double Low-E 6mm Argon 13mm Clear 6mm", "Exterior Envelope" } : new[] { "Exterior Envelope" }, constructions.Distinct().OrderBy(c => c));
+                // Make-up air: both systems on the one zone, each set up as a make-up-air unit (index 12).
+                Assert.Equal(type == 5 ? new[] { 12, 12 } : new[] { 6 }, bld.systems.Take(bld.nsystems).Select(s => s.dsAirSys.systemIndex));
+                string[] system = File.ReadAllLines(Path.Combine(dir, "Type" + type + "S.txt")).First(l => l.StartsWith("System 1")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.InRange(double.Parse(system[system.Length - 3], System.Globalization.CultureInfo.InvariantCulture) / double.Parse(area), 10.7, 10.8);
+                Assert.True(Summary(Path.Combine(dir, "Type" + type + ".txt"))[0] > 0 && File.Exists(Path.Combine(dir, "Type" + type + "_1Table.tab")));
+            }
+        }
+
+        [Fact]
         public void SiteComesFromTheChosenWeatherFileAndReachesTheRun()
         {
             Ui.Run((ui, main) =>
