@@ -2325,10 +2325,22 @@ namespace WindowsFormsApplication1
                         subholder.Plenum2constructions[2] = input.floors[1].plenum.surfaces[9].constructionname;
                     }
 
-                    windowholder.Floor2windows[0] = input.floors[1].zones[0].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[1] = input.floors[1].zones[1].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[2] = input.floors[1].zones[2].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[3] = input.floors[1].zones[3].surfaces[3].windows[0].constructionname;
+                    if (input.floors[1].zones[0].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor2windows[0] = input.floors[1].zones[0].surfaces[3].windows[0].constructionname;
+                    }
+                    if (input.floors[1].zones[1].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor2windows[1] = input.floors[1].zones[1].surfaces[3].windows[0].constructionname;
+                    }
+                    if (input.floors[1].zones[2].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor2windows[2] = input.floors[1].zones[2].surfaces[3].windows[0].constructionname;
+                    }
+                    if (input.floors[1].zones[3].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor2windows[3] = input.floors[1].zones[3].surfaces[3].windows[0].constructionname;
+                    }
 
                     for (int y = 0; y < 4; y++)
                     {
@@ -2363,10 +2375,22 @@ namespace WindowsFormsApplication1
                         subholder.Plenum3constructions[2] = input.floors[2].plenum.surfaces[9].constructionname;
                     }
 
-                    windowholder.Floor3windows[0] = input.floors[2].zones[0].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor3windows[1] = input.floors[2].zones[1].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor3windows[2] = input.floors[2].zones[2].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor3windows[3] = input.floors[2].zones[3].surfaces[3].windows[0].constructionname;
+                    if (input.floors[2].zones[0].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor3windows[0] = input.floors[2].zones[0].surfaces[3].windows[0].constructionname;
+                    }
+                    if (input.floors[2].zones[1].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor3windows[1] = input.floors[2].zones[1].surfaces[3].windows[0].constructionname;
+                    }
+                    if (input.floors[2].zones[2].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor3windows[2] = input.floors[2].zones[2].surfaces[3].windows[0].constructionname;
+                    }
+                    if (input.floors[2].zones[3].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor3windows[3] = input.floors[2].zones[3].surfaces[3].windows[0].constructionname;
+                    }
 
                     for (int y = 0; y < 4; y++)
                     {
@@ -3267,10 +3291,22 @@ namespace WindowsFormsApplication1
                         subholder.Plenum2constructions[2] = input.floors[1].plenum.surfaces[9].constructionname;
                     }
 
-                    windowholder.Floor2windows[0] = input.floors[1].zones[0].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[1] = input.floors[1].zones[1].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[2] = input.floors[1].zones[2].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[3] = input.floors[1].zones[3].surfaces[3].windows[0].constructionname;
+                    if (input.floors[1].zones[0].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor2windows[0] = input.floors[1].zones[0].surfaces[3].windows[0].constructionname;
+                    }
+                    if (input.floors[1].zones[1].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor2windows[1] = input.floors[1].zones[1].surfaces[3].windows[0].constructionname;
+                    }
+                    if (input.floors[1].zones[2].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor2windows[2] = input.floors[1].zones[2].surfaces[3].windows[0].constructionname;
+                    }
+                    if (input.floors[1].zones[3].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor2windows[3] = input.floors[1].zones[3].surfaces[3].windows[0].constructionname;
+                    }
 
                     for (int y = 0; y < 4; y++)
                     {
@@ -3305,10 +3341,22 @@ namespace WindowsFormsApplication1
                         subholder.Plenum3constructions[2] = input.floors[2].plenum.surfaces[9].constructionname;
                     }
 
-                    windowholder.Floor3windows[0] = input.floors[2].zones[0].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor3windows[1] = input.floors[2].zones[1].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor3windows[2] = input.floors[2].zones[2].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor3windows[3] = input.floors[2].zones[3].surfaces[3].windows[0].constructionname;
+                    if (input.floors[2].zones[0].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor3windows[0] = input.floors[2].zones[0].surfaces[3].windows[0].constructionname;
+                    }
+                    if (input.floors[2].zones[1].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor3windows[1] = input.floors[2].zones[1].surfaces[3].windows[0].constructionname;
+                    }
+                    if (input.floors[2].zones[2].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor3windows[2] = input.floors[2].zones[2].surfaces[3].windows[0].constructionname;
+                    }
+                    if (input.floors[2].zones[3].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor3windows[3] = input.floors[2].zones[3].surfaces[3].windows[0].constructionname;
+                    }
 
                     for (int y = 0; y < 4; y++)
                     {

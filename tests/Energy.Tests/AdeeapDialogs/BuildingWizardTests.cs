@@ -87,6 +87,29 @@ namespace Energy.Tests.AdeeapDialogs
         }
 
         [Fact]
+        public void TwoStoreyRetailWithoutWindowsGoesThroughTheFiveZoneStep()
+        {
+            SimpleBuildingClass b = null;
+            Ui ui = Ui.Run(() =>
+            {
+                AAEPForm eplus = Ui.Main();
+                Ui.Handler(eplus, "detailedToolStripMenuItem_Click");
+                Ui.Handler(eplus, "btnBuilding_Click");
+                b = Ui.Field<SimpleBuildingControl>(eplus, "sbc").sbc;
+            }, (f, n) =>
+            {
+                if (f is SimpleBuildingForm) { Ui.Set(f, "buildingtype", "2"); Ui.Set(f, "nstoreys", "2"); Ui.Set(f, "g_zonetype", "0"); Ui.Set(f, "g_nstoreys", "2"); }
+                if (f is TemplateStepForm) Ui.Click(f, "button4");
+                else if (f is Form160) Ui.Click(f, "OKbutton");
+                else return false;
+                return true;
+            });
+            Assert.Empty(ui.Warnings);
+            Assert.Equal(10, b.nzones);
+            Assert.Equal(0, b.fzb.floors[1].zones[0].surfaces[3].nwindows);
+        }
+
+        [Fact]
         public void FiveZoneWizardPutsTheChosenSkylightsOnTheCoreRoof()
         {
             SimpleBuildingClass b = null;

@@ -84,6 +84,30 @@ namespace Energy.Tests.AdeeapRun
         }
 
         [Fact]
+        public void RetailStoreysChangedTwiceInOneWindowRuns()
+        {
+            Ui.Run((ui, main) =>
+            {
+                foreach (string n in new[] { "2", "3", "1" })
+                {
+                    ui.Expect("SimpleBuildingForm", f =>
+                    {
+                        Ui.Get<System.Windows.Forms.Control>(f, "buildingtype").Text = "2";
+                        Ui.Get<System.Windows.Forms.Control>(f, "nstoreys").Text = n;
+                        Ui.Get<System.Windows.Forms.Control>(f, "g_nstoreys").Text = n;
+                        Ui.Click(f, "button4");
+                    });
+                    Ui.Click(main, "btnBuilding");
+                }
+                ui.File(Path.Combine(dir, "Retail.idf"));
+                Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+            });
+            // The default 10,000 sq ft, on one storey after the changes.
+            Assert.InRange(SystemAreas("Retail").Sum(), 9900, 10100);
+            Assert.True(Electricity("Retail") > 0);
+        }
+
+        [Fact]
         public void ImportedModelKeepsItsGeometryWhenSavedReopenedAndSavedAgainAndRuns()
         {
             string model = Model(), saved = Path.Combine(dir, "Office.idf"), again = Path.Combine(dir, "Again.idf");
