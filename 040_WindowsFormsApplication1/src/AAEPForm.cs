@@ -849,17 +849,27 @@ namespace WindowsFormsApplication1
             bld.tons = Math.Round(sbc.sbc.basicbuildingdata.tons * .284345136, 1);
             if (rungen == true)
             {
-                importbuildingchangedefaults();
-                initializesimplesystemandplants();
-                linked = false;
-                // defaultsystems is true only while systemclickmethod runs, so that call takes the
-                // default path. It is then cleared.
-                defaultsystems=true;
-                systemclickmethod();
-                defaultsystems = false;
-                readinreportselection();
+                newbuildingdefaults();
             }
             madechanges = true;
+        }
+
+        /// <summary>
+        /// Puts the project's systems and plants on the building in sbc, from its defaults, with
+        /// the zones they serve. Building runs it when new defaults are generated, Import after
+        /// a model is read.
+        /// </summary>
+        private void newbuildingdefaults()
+        {
+            importbuildingchangedefaults();
+            initializesimplesystemandplants();
+            linked = false;
+            // defaultsystems is true only while systemclickmethod runs, so that call takes the
+            // default path. It is then cleared.
+            defaultsystems=true;
+            systemclickmethod();
+            defaultsystems = false;
+            readinreportselection();
         }
     }
 

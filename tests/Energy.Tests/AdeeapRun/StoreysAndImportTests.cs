@@ -19,20 +19,24 @@ namespace Energy.Tests.AdeeapRun
             Directory.Delete(dir, true);
         }
 
-        /// <summary>A one-zone model as another program writes it: a 10 x 8 x 3 m box, its six surfaces and a south window.</summary>
-        string Model()
+        /// <summary>A model as another program writes it: n boxes of 10 x 8 x 3 m, 20 m apart, each with its six surfaces and a south window.</summary>
+        string Model(int n = 1)
         {
             string model = Path.Combine(dir, "Box.idf");
             var idf = new System.Text.StringBuilder();
             Action<string, string> add = (type, fields) => idf.Append("  " + type + ",\n     " + fields.Replace("|", ",\n     ") + ";\n\n");
             add("Version", "7.0");
-            add("Zone", "Box|0|0|0|0|1|1|3|240|80|||Yes");
             string[] walls = { "0,0,3|0,0,0|10,0,0|10,0,3", "10,0,3|10,0,0|10,8,0|10,8,3", "10,8,3|10,8,0|0,8,0|0,8,3", "0,8,3|0,8,0|0,0,0|0,0,3" };
-            for (int i = 0; i < 4; i++)
-                add("BuildingSurface:Detailed", "Box Wall " + i + "|Wall|Exterior Wall|Box|Outdoors||SunExposed|WindExposed|autocalculate|4|" + walls[i]);
-            add("BuildingSurface:Detailed", "Box Floor|Floor|Slab|Box|Ground||NoSun|NoWind|autocalculate|4|0,0,0|0,8,0|10,8,0|10,0,0");
-            add("BuildingSurface:Detailed", "Box Roof|Roof|Roof|Box|Outdoors||SunExposed|WindExposed|autocalculate|4|0,8,3|0,0,3|10,0,3|10,8,3");
-            add("FenestrationSurface:Detailed", "Box Window|Window|Glazing|Box Wall 0||autocalculate|||1|4|2,0,2.5|2,0,1|8,0,1|8,0,2.5");
+            for (int b = 0; b < n; b++)
+            {
+                string box = b == 0 ? "Box" : "Box" + b;
+                add("Zone", box + "|0|" + 20 * b + "|0|0|1|1|3|240|80|||Yes");
+                for (int i = 0; i < 4; i++)
+                    add("BuildingSurface:Detailed", box + " Wall " + i + "|Wall|Exterior Wall|" + box + "|Outdoors||SunExposed|WindExposed|autocalculate|4|" + walls[i]);
+                add("BuildingSurface:Detailed", box + " Floor|Floor|Slab|" + box + "|Ground||NoSun|NoWind|autocalculate|4|0,0,0|0,8,0|10,8,0|10,0,0");
+                add("BuildingSurface:Detailed", box + " Roof|Roof|Roof|" + box + "|Outdoors||SunExposed|WindExposed|autocalculate|4|0,8,3|0,0,3|10,0,3|10,8,3");
+                add("FenestrationSurface:Detailed", box + " Window|Window|Glazing|" + box + " Wall 0||autocalculate|||1|4|2,0,2.5|2,0,1|8,0,1|8,0,2.5");
+            }
             File.WriteAllText(model, idf.ToString());
             return model;
         }
@@ -47,11 +51,11 @@ namespace Energy.Tests.AdeeapRun
         /// <summary>Annual electricity (kWh) of plant 1 in the run's summary.</summary>
         double Electricity(string name) => AdeeapRunTests.Summary(Path.Combine(dir, name + ".txt"))[0];
 
-        /// <summary>The floor area (sq ft) of each system in the run's system report.</summary>
-        double[] SystemAreas(string name)
+        /// <summary>The floor area (sq ft) of each system in the run's system report, or with fromEnd 4 its supply air (cfm).</summary>
+        double[] SystemAreas(string name, int fromEnd = 3)
         {
             return File.ReadAllLines(Path.Combine(dir, name + "S.txt")).Where(l => l.StartsWith("System ") && !l.Contains("Supply air"))
-                .Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).Select(t => double.Parse(t[t.Length - 3], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                .Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).Select(t => double.Parse(t[t.Length - fromEnd], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
         }
 
         [Fact]
@@ -113,6 +117,37 @@ namespace Energy.Tests.AdeeapRun
             // The run is the box's: 80 m2 is 861 sq ft, on one system.
             Assert.Equal(861.1, SystemAreas("Again").Single(), 0);
             Assert.True(Electricity("Again") > 0);
+        }
+
+        [Fact]
+        public void ImportedModelSavedAndReopenedTwiceWithoutBuildingRunsItsZones()
+        {
+            string model = Model(3), first = Path.Combine(dir, "NoB1.idf"), second = Path.Combine(dir, "NoB2.idf");
+            Ui.Run((ui, main) =>
+            {
+                ui.File(model);
+                Ui.Menu(main, "importBuildingidfToolStripMenuItem");
+                ui.File(first);
+                Ui.Menu(main, "saveAsToolStripMenuItem");
+            });
+            Ui.Run((ui, main) =>
+            {
+                ui.File(first);
+                Ui.Menu(main, "openToolStripMenuItem");
+                ui.File(second);
+                Ui.Menu(main, "saveAsToolStripMenuItem");
+            });
+            Ui.Run((ui, main) =>
+            {
+                ui.File(second);
+                Ui.Menu(main, "openToolStripMenuItem");
+                Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+            });
+            Assert.Equal(new[] { 3, 18, 3 }, Geometry(second));
+            // The run is the three boxes': 240 m2 is 2,583 sq ft, on one system of the model's defaults, not the office's 10,001 cfm.
+            Assert.Equal(2583.4, SystemAreas("NoB2").Single(), 0);
+            Assert.Equal(2583.4, SystemAreas("NoB2", 4).Single(), 0);
+            Assert.True(Electricity("NoB2") > 0);
         }
 
         [Fact]
