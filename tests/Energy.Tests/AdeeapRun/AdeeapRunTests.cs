@@ -122,6 +122,13 @@ namespace Energy.Tests.AdeeapRun
             return Array.ConvertAll(t.Skip(t.Length - 3).ToArray(), v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture));
         }
 
+        /// <summary>The floor area (sq ft) of each system in the run's system report, or with fromEnd 4 its supply air (cfm).</summary>
+        internal static double[] SystemAreas(string file, int fromEnd = 3)
+        {
+            return File.ReadAllLines(file).Where(l => l.StartsWith("System ") && !l.Contains("Supply air"))
+                .Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).Select(t => double.Parse(t[t.Length - fromEnd], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+        }
+
         [Fact]
         public void DefaultRunGivesPlausibleEnergyThatFollowsTheBuildingsArea()
         {
@@ -179,8 +186,7 @@ namespace Energy.Tests.AdeeapRun
                 Assert.Equal(type == 4 ? new[] { "Double Low-E 6mm Argon 13mm Clear 6mm", "Exterior Envelope" } : new[] { "Exterior Envelope" }, constructions.Distinct().OrderBy(c => c));
                 // Make-up air: both systems on the one zone, each set up as a make-up-air unit (index 12).
                 Assert.Equal(type == 5 ? new[] { 12, 12 } : new[] { 6 }, bld.systems.Take(bld.nsystems).Select(s => s.dsAirSys.systemIndex));
-                string[] system = File.ReadAllLines(Path.Combine(dir, "Type" + type + "S.txt")).First(l => l.StartsWith("System 1")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                Assert.InRange(double.Parse(system[system.Length - 3], System.Globalization.CultureInfo.InvariantCulture) / double.Parse(area), 10.7, 10.8);
+                Assert.InRange(SystemAreas(Path.Combine(dir, "Type" + type + "S.txt"))[0] / double.Parse(area), 10.7, 10.8);
                 Assert.True(Summary(Path.Combine(dir, "Type" + type + ".txt"))[0] > 0 && File.Exists(Path.Combine(dir, "Type" + type + "_1Table.tab")));
             }
         }

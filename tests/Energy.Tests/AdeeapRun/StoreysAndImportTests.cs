@@ -52,11 +52,7 @@ namespace Energy.Tests.AdeeapRun
         double Electricity(string name) => AdeeapRunTests.Summary(Path.Combine(dir, name + ".txt"))[0];
 
         /// <summary>The floor area (sq ft) of each system in the run's system report, or with fromEnd 4 its supply air (cfm).</summary>
-        double[] SystemAreas(string name, int fromEnd = 3)
-        {
-            return File.ReadAllLines(Path.Combine(dir, name + "S.txt")).Where(l => l.StartsWith("System ") && !l.Contains("Supply air"))
-                .Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).Select(t => double.Parse(t[t.Length - fromEnd], System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-        }
+        double[] SystemAreas(string name, int fromEnd = 3) => AdeeapRunTests.SystemAreas(Path.Combine(dir, name + "S.txt"), fromEnd);
 
         [Fact]
         public void DefaultsOfOneTwoAndThreeStoreysCountEachZoneOnce()

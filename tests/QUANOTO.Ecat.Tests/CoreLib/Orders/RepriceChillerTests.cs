@@ -5,6 +5,7 @@ using QUANOTO.Ecat.CoreLib;
 using QUANOTO.Ecat.CoreLib.AppServices;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
 using QUANOTO.Unit.Services.Factories;
+using QUANOTO.Unit.Services.Models;
 using Xunit;
 
 namespace QUANOTO.Ecat.Tests.CoreLib.Orders;
@@ -15,29 +16,40 @@ namespace QUANOTO.Ecat.Tests.CoreLib.Orders;
 [Collection("CoreLibProcessState")]
 public class RepriceChillerTests
 {
+    // The LF chiller of the chiller page's test, with its building and recirculating pumps.
+    const string Chiller = "LFA-015-C-A-3-DAA0E-0000:0E-BABB-0000-0000-0B-000-0-0A00-00000-0C000-00000-000000-00000-000B";
+
+    /// <summary>An order whose one line is the chiller as the unit page saves it (its operating conditions, and its dimensions when asked).</summary>
+    static (OrderHeader Order, UnitBase Unit) ChillerOrder(OrdersHarness h, bool withDimensions)
+    {
+        _ = System.Windows.Application.Current ?? new System.Windows.Application();
+        var order = h.NewOrder("Plant", "LF");
+        var unit = RepositoryFactory.GetInstance().GetUnitRepository(AppService.GetInstance().ServiceProvider, DataService.EcatRepo).CreateUnit(Chiller, 0);
+        var line = order.JobScenarios[0].OrderDetails.Single();
+        (line.ProductDesc, line.OperatingConditions) = (Chiller, JsonConvert.SerializeObject(unit.OperatingConditions));
+        if (withDimensions)
+            (line.Unit_Length, line.Unit_Width, line.Unit_Height) = (unit.UnitLength, unit.UnitWidth, unit.UnitHeight);
+        h.Repo.UpdateOrderDetail(line);
+        return (order, unit);
+    }
+
+    /// <summary>As the order list opens the reprice dialog on the order's scenario and the dialog runs it.</summary>
+    static RepriceDataItem Reprice(OrdersHarness h, long orderId)
+    {
+        var reprice = new RepriceOrderViewModel { ForceReprice = true };
+        reprice.SetData(h.Reload(orderId).JobScenarios[0]);
+        reprice.SetNationalAcctId(0);
+        reprice.RepriceOrderWork(null!, new DoWorkEventArgs(null));
+        return reprice.RepriceData.Single();
+    }
+
     [Fact]
     public void Repricing_an_order_prices_its_chiller_line()
     {
-        // The LF chiller of the chiller page's test, with its building and recirculating pumps.
-        const string Chiller = "LFA-015-C-A-3-DAA0E-0000:0E-BABB-0000-0000-0B-000-0-0A00-00000-0C000-00000-000000-00000-000B";
         using var h = new OrdersHarness();
-        _ = System.Windows.Application.Current ?? new System.Windows.Application();
-        var order = h.NewOrder("Plant", "LF");
-        // The line as the unit page saves it: the chiller with its dimensions and operating conditions.
-        var unit = RepositoryFactory.GetInstance().GetUnitRepository(AppService.GetInstance().ServiceProvider, DataService.EcatRepo).CreateUnit(Chiller, 0);
-        var line = order.JobScenarios[0].OrderDetails.Single();
-        (line.ProductDesc, line.Unit_Length, line.Unit_Width, line.Unit_Height) = (Chiller, unit.UnitLength, unit.UnitWidth, unit.UnitHeight);
-        line.OperatingConditions = JsonConvert.SerializeObject(unit.OperatingConditions);
-        h.Repo.UpdateOrderDetail(line);
-        order = h.Reload(order.Id);
+        var (order, _) = ChillerOrder(h, withDimensions: true);
 
-        // As the order list opens the reprice dialog on the order's scenario and the dialog runs it.
-        var reprice = new RepriceOrderViewModel { ForceReprice = true };
-        reprice.SetData(order.JobScenarios[0]);
-        reprice.SetNationalAcctId(0);
-        reprice.RepriceOrderWork(null!, new DoWorkEventArgs(null));
-
-        Assert.Equal("Repriced", reprice.RepriceData.Single().Status);
+        Assert.Equal("Repriced", Reprice(h, order.Id).Status);
         // The model's price column (LF015C): the 15-ton base and the A1 D compressors.
         var saved = h.Reload(order.Id);
         var priced = saved.JobScenarios[0].OrderDetails.Single();
@@ -48,32 +60,18 @@ public class RepriceChillerTests
     public void A_line_repriced_once_its_dimensions_are_given_loses_its_missing_dimensions_row()
     {
         // An LF chiller line saved without its dimensions, then given them, repriced each time.
-        const string Chiller = "LFA-015-C-A-3-DAA0E-0000:0E-BABB-0000-0000-0B-000-0-0A00-00000-0C000-00000-000000-00000-000B";
         using var h = new OrdersHarness();
-        _ = System.Windows.Application.Current ?? new System.Windows.Application();
-        var order = h.NewOrder("Plant", "LF");
-        var unit = RepositoryFactory.GetInstance().GetUnitRepository(AppService.GetInstance().ServiceProvider, DataService.EcatRepo).CreateUnit(Chiller, 0);
-        var line = order.JobScenarios[0].OrderDetails.Single();
-        (line.ProductDesc, line.OperatingConditions) = (Chiller, JsonConvert.SerializeObject(unit.OperatingConditions));
-        h.Repo.UpdateOrderDetail(line);
-        RepriceDataItem Reprice()
-        {
-            var reprice = new RepriceOrderViewModel { ForceReprice = true };
-            reprice.SetData(h.Reload(order.Id).JobScenarios[0]);
-            reprice.SetNationalAcctId(0);
-            reprice.RepriceOrderWork(null!, new DoWorkEventArgs(null));
-            return reprice.RepriceData.Single();
-        }
+        var (order, unit) = ChillerOrder(h, withDimensions: false);
         OrderDetail Saved() => h.Reload(order.Id).JobScenarios[0].OrderDetails.Single();
 
-        var item = Reprice();
+        var item = Reprice(h, order.Id);
         Assert.Equal(("Errors", "Unit dimensions missing."), (item.Status, item.Errors));
         Assert.Equal([(7, "Unit dimensions missing")], Saved().OrderDetailError.Select(e => (e.ErrorCode, e.ErrorMessage)));
 
-        line = Saved();
+        var line = Saved();
         (line.Unit_Length, line.Unit_Width, line.Unit_Height) = (unit.UnitLength, unit.UnitWidth, unit.UnitHeight);
         h.Repo.UpdateOrderDetail(line);
-        Assert.Equal("Repriced", Reprice().Status);
+        Assert.Equal("Repriced", Reprice(h, order.Id).Status);
         Assert.Equal((61200m + 4350m, 0), (Saved().ListPrice, Saved().OrderDetailError.Count));
     }
 }
