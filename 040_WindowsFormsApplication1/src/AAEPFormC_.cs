@@ -920,14 +920,14 @@ namespace WindowsFormsApplication1
                 }
 
                 // The zone type is reset to -1, the model is flagged as read and no longer as an
-                // opened project, so the input file is written from the imported file, and the
-                // systems and plants are set on the model's zones as Building sets them. These happen
+                // opened project, so the input file is written from the imported file, and, when the
+                // model has zones, the systems and plants are set on them as Building sets them. These happen
                 // only after a successful pick; cancelling the dialog leaves the previous state, apart
                 // from the outputs already disabled above.
                 sbc.sbc.zbg.zonetype = -1;
                 readinidf = true;
                 openedfile = false;
-                newbuildingdefaults();
+                if (sbc.sbc.nzones > 0) newbuildingdefaults();
 
             }
 

@@ -171,6 +171,27 @@ namespace Energy.Tests.AdeeapRun
         }
 
         [Fact]
+        public void FilesWithoutABuildingImportedThenAModelRunsItsZones()
+        {
+            string text = Path.Combine(dir, "Notes.idf"), version = Path.Combine(dir, "Version.idf"), model = Model(3);
+            File.WriteAllText(text, "no building here\nonly text\nthree lines\n");
+            File.WriteAllText(version, "  Version,\n     7.0;\n");
+            Ui.Run((ui, main) =>
+            {
+                foreach (string file in new[] { text, version, model })
+                {
+                    ui.File(file);
+                    Ui.Menu(main, "importBuildingidfToolStripMenuItem");
+                }
+                ui.File(Path.Combine(dir, "After.idf"));
+                Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+            });
+            // The three boxes' 2,583 sq ft and their cfm on one system, not 0 sq ft and 1 cfm.
+            Assert.Equal(2583.4, SystemAreas("After").Single(), 0);
+            Assert.Equal(2583.4, SystemAreas("After", 4).Single(), 0);
+        }
+
+        [Fact]
         public void BuildingAfterAnImportIntoATwoStoreyBuildingTakesTheModelsStorey()
         {
             string model = Model();
