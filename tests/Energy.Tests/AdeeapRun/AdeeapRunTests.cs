@@ -159,7 +159,7 @@ namespace Energy.Tests.AdeeapRun
         {
             foreach (int type in new[] { 4, 5 })
             {
-                string file = Path.Combine(dir, "Type" + type + ".idf"), area = type == 4 ? "500" : "2000";
+                string file = Path.Combine(dir, "Type" + type + ".idf"), area = type == 4 ? "500" : "2000", before = null;
                 ZoneLoadsLib.BuildingData bld = null;
                 Ui.Run((ui, main) =>
                 {
@@ -172,6 +172,8 @@ namespace Energy.Tests.AdeeapRun
                     Ui.Click(main, "btnBuilding");
                     ui.File(file);
                     Ui.Menu(main, "saveAsToolStripMenuItem");
+                    Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+                    before = File.ReadAllText(Path.Combine(dir, "Type" + type + ".txt"));
                 });
                 Ui.Run((ui, main) =>
                 {
@@ -180,6 +182,8 @@ namespace Energy.Tests.AdeeapRun
                     bld = (ZoneLoadsLib.BuildingData)Ui.Field(main, "bld");
                     Ui.Menu(main, "runEnergyPCToolStripMenuItem");
                 });
+                // The reopened project runs as it did before it was saved (make-up air: both systems still on a plant).
+                Assert.Equal(before, File.ReadAllText(Path.Combine(dir, "Type" + type + ".txt")));
                 // Library construction 4 on every surface and window construction 208 on every window (the single zone's; make-up air has none).
                 string[] lines = File.ReadAllLines(file);
                 var constructions = lines.Select((l, i) => l.Trim() == "BuildingSurface:Detailed," || l.Trim() == "FenestrationSurface:Detailed," ? lines[i + 3].Split(',')[0].Trim() : null).Where(c => c != null);
