@@ -29,6 +29,8 @@ namespace WindowsFormsApplication1
         private readonly List<Entry> entries = new List<Entry>();
         private readonly EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
         private int top = 4;
+        /// <summary>Names of number boxes that may not be left empty: an empty one is refused as a word is.</summary>
+        public string[] filled = new string[0];
 
         public DialogFieldList(Panel inpanel)
         {
@@ -243,7 +245,7 @@ namespace WindowsFormsApplication1
                     double number;
                     if (text == "autosize") values[i] = -1000.0;
                     else if (text == "autocalculate") values[i] = -1001.0;
-                    else if (text == "") values[i] = -999.0;
+                    else if (text == "" && Array.IndexOf(filled, entry.box.Name) < 0) values[i] = -999.0;
                     else if (double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out number)) values[i] = number;
                     else
                     {

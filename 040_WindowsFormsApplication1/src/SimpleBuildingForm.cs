@@ -48,6 +48,7 @@ namespace WindowsFormsApplication1
                 zbg.zonetype = 0;
                 zbg.nstoreys = 1;
             }
+            fields.filled = new[] { "nstoreys", "sqft" };
             fields.AddObject(data, "", "Building");
             fields.AddObject(zbg, "g_", "Zones");
             fields.AddObject(compliance, "c_", "Compliance");

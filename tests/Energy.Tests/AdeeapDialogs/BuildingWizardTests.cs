@@ -11,7 +11,7 @@ namespace Energy.Tests.AdeeapDialogs
     /// <summary>
     /// The building wizard run from the main window's Building button in detailed mode: every step
     /// is answered as a user would, and the building that comes back is checked together with the
-    /// geometry the library builds from it and the default systems generated for it.
+    /// geometry the library builds from it and the default systems generated for it; and, in simple mode, the Building dialog's refusal of an empty box.
     /// </summary>
     public class BuildingWizardTests
     {
@@ -84,6 +84,38 @@ namespace Energy.Tests.AdeeapDialogs
             Assert.Equal(5, bld.systems[0].nZones);
             Assert.True(bld.systems[0].StoZ.ZoneConnect[4]);
             Assert.Equal(6, bld.systems[0].dsAirSys.systemIndex);
+        }
+
+        [Fact]
+        public void EmptyStoreysOrFloorAreaIsRefusedAndTheBuildingKept()
+        {
+            SimpleBuildingClass b = null;
+            int zones = 0;
+            string[] empty = { null, "nstoreys", "sqft" };
+            int shown = 0;
+            Ui ui = Ui.Run(() =>
+            {
+                AAEPForm eplus = Ui.Main();
+                Ui.Handler(eplus, "btnBuilding_Click");
+                b = Ui.Field<SimpleBuildingControl>(eplus, "sbc").sbc;
+                zones = b.nzones;
+                Ui.Handler(eplus, "btnBuilding_Click");
+                Ui.Handler(eplus, "btnBuilding_Click");
+            }, (f, n) =>
+            {
+                if (!(f is SimpleBuildingForm)) return false;
+                // A refused step stays open; the user then closes it.
+                if (n > 0) { f.Close(); return true; }
+                if (empty[shown] != null) Ui.Set(f, empty[shown], "");
+                shown++;
+                Ui.Click(f, "button4");
+                return true;
+            });
+            Assert.Equal(new[] { "Please enter a number for nstoreys.", "Please enter a number for sqft." }, ui.Warnings.Select(w => w.Replace("OK", "").Trim()));
+            Assert.Equal(1, b.basicbuildingdata.nstoreys);
+            Assert.Equal(929.03, b.basicbuildingdata.sqft);
+            Assert.Equal(5, zones);
+            Assert.Equal(zones, b.nzones);
         }
 
         [Fact]
