@@ -3736,15 +3736,12 @@ namespace WindowsFormsApplication1
                     subholder.Plenum1constructions[1] = input.floors[0].plenum20.surfaces[6].constructionname;
                     subholder.Plenum1constructions[2] = input.floors[0].plenum20.surfaces[14].constructionname;
                 }
-                windowholder.Floor1windows[0] = input.floors[0].zones[0].surfaces[3].windows[0].constructionname;
-                windowholder.Floor1windows[1] = input.floors[0].zones[1].surfaces[3].windows[0].constructionname;
-                windowholder.Floor1windows[2] = input.floors[0].zones[2].surfaces[3].windows[0].constructionname;
-                windowholder.Floor1windows[3] = input.floors[0].zones[3].surfaces[3].windows[0].constructionname;
-                windowholder.Floor1windows[4] = input.floors[0].zones[4].surfaces[3].windows[0].constructionname;
-                windowholder.Floor1windows[5] = input.floors[0].zones[5].surfaces[3].windows[0].constructionname;
-
                 for (int x = 0; x < 6; x++)
                 {
+                    if (input.floors[0].zones[x].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor1windows[x] = input.floors[0].zones[x].surfaces[3].windows[0].constructionname;
+                    }
                     if (input.floors[0].zones[x].surfaces[3].shadingcontrols[0] != null)
                     {
                         shadeholder.shadingcontrols[x] = z.equatewindowshadingcontrol(input.floors[0].zones[x].surfaces[3].shadingcontrols[0]);
@@ -3775,15 +3772,12 @@ namespace WindowsFormsApplication1
                         subholder.Plenum2constructions[2] = input.floors[1].plenum20.surfaces[14].constructionname;
                     }
 
-                    windowholder.Floor2windows[0] = input.floors[1].zones[0].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[1] = input.floors[1].zones[1].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[2] = input.floors[1].zones[2].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[3] = input.floors[1].zones[3].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[4] = input.floors[1].zones[4].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[5] = input.floors[1].zones[5].surfaces[3].windows[0].constructionname;
-
                     for (int x = 0; x < 6; x++)
                     {
+                        if (input.floors[1].zones[x].surfaces[3].nwindows > 0)
+                        {
+                            windowholder.Floor2windows[x] = input.floors[1].zones[x].surfaces[3].windows[0].constructionname;
+                        }
                         if (input.floors[1].zones[x].surfaces[3].shadingcontrols[0] != null)
                         {
                             shadeholder.shadingcontrols[x + 6] = z.equatewindowshadingcontrol(input.floors[1].zones[x].surfaces[3].shadingcontrols[0]);
@@ -3815,15 +3809,12 @@ namespace WindowsFormsApplication1
                     subholder.Plenum3constructions[1] = input.floors[2].plenum20.surfaces[6].constructionname;
                     subholder.Plenum3constructions[2] = input.floors[2].plenum20.surfaces[14].constructionname;
                 }
-                windowholder.Floor3windows[0] = input.floors[2].zones[0].surfaces[3].windows[0].constructionname;
-                windowholder.Floor3windows[1] = input.floors[2].zones[1].surfaces[3].windows[0].constructionname;
-                windowholder.Floor3windows[2] = input.floors[2].zones[2].surfaces[3].windows[0].constructionname;
-                windowholder.Floor3windows[3] = input.floors[2].zones[3].surfaces[3].windows[0].constructionname;
-                windowholder.Floor3windows[4] = input.floors[2].zones[4].surfaces[3].windows[0].constructionname;
-                windowholder.Floor3windows[5] = input.floors[2].zones[5].surfaces[3].windows[0].constructionname;
-
                 for (int x = 0; x < 6; x++)
                 {
+                    if (input.floors[2].zones[x].surfaces[3].nwindows > 0)
+                    {
+                        windowholder.Floor3windows[x] = input.floors[2].zones[x].surfaces[3].windows[0].constructionname;
+                    }
                     if (input.floors[2].zones[x].surfaces[3].shadingcontrols[0] != null)
                     {
                         shadeholder.shadingcontrols[x + 12] = z.equatewindowshadingcontrol(input.floors[2].zones[x].surfaces[3].shadingcontrols[0]);
@@ -4238,15 +4229,12 @@ namespace WindowsFormsApplication1
                         subholder.Plenum1constructions[1] = input.floors[0].plenum20.surfaces[6].constructionname;
                         subholder.Plenum1constructions[2] = input.floors[0].plenum20.surfaces[14].constructionname;
                     }
-                    windowholder.Floor1windows[0] = input.floors[0].zones[0].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor1windows[1] = input.floors[0].zones[1].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor1windows[2] = input.floors[0].zones[2].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor1windows[3] = input.floors[0].zones[3].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor1windows[4] = input.floors[0].zones[4].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor1windows[5] = input.floors[0].zones[5].surfaces[3].windows[0].constructionname;
-
                     for (int x = 0; x < 6; x++)
                     {
+                        if (input.floors[0].zones[x].surfaces[3].nwindows > 0)
+                        {
+                            windowholder.Floor1windows[x] = input.floors[0].zones[x].surfaces[3].windows[0].constructionname;
+                        }
                         if (input.floors[0].zones[x].surfaces[3].shadingcontrols[0] != null)
                         {
                             shadeholder.shadingcontrols[x] = z.equatewindowshadingcontrol(input.floors[0].zones[x].surfaces[3].shadingcontrols[0]);
@@ -4278,15 +4266,12 @@ namespace WindowsFormsApplication1
                         subholder.Plenum2constructions[2] = input.floors[1].plenum20.surfaces[14].constructionname;
                     }
 
-                    windowholder.Floor2windows[0] = input.floors[1].zones[0].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[1] = input.floors[1].zones[1].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[2] = input.floors[1].zones[2].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[3] = input.floors[1].zones[3].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[4] = input.floors[1].zones[4].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor2windows[5] = input.floors[1].zones[5].surfaces[3].windows[0].constructionname;
-
                     for (int x = 0; x < 6; x++)
                     {
+                        if (input.floors[1].zones[x].surfaces[3].nwindows > 0)
+                        {
+                            windowholder.Floor2windows[x] = input.floors[1].zones[x].surfaces[3].windows[0].constructionname;
+                        }
                         if (input.floors[1].zones[x].surfaces[3].shadingcontrols[0] != null)
                         {
                             shadeholder.shadingcontrols[x + 6] = z.equatewindowshadingcontrol(input.floors[1].zones[x].surfaces[3].shadingcontrols[0]);
@@ -4317,15 +4302,12 @@ namespace WindowsFormsApplication1
                         subholder.Plenum3constructions[1] = input.floors[2].plenum20.surfaces[6].constructionname;
                         subholder.Plenum3constructions[2] = input.floors[2].plenum20.surfaces[14].constructionname;
                     }
-                    windowholder.Floor3windows[0] = input.floors[2].zones[0].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor3windows[1] = input.floors[2].zones[1].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor3windows[2] = input.floors[2].zones[2].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor3windows[3] = input.floors[2].zones[3].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor3windows[4] = input.floors[2].zones[4].surfaces[3].windows[0].constructionname;
-                    windowholder.Floor3windows[5] = input.floors[2].zones[5].surfaces[3].windows[0].constructionname;
-
                     for (int x = 0; x < 6; x++)
                     {
+                        if (input.floors[2].zones[x].surfaces[3].nwindows > 0)
+                        {
+                            windowholder.Floor3windows[x] = input.floors[2].zones[x].surfaces[3].windows[0].constructionname;
+                        }
                         if (input.floors[2].zones[x].surfaces[3].shadingcontrols[0] != null)
                         {
                             shadeholder.shadingcontrols[x + 12] = z.equatewindowshadingcontrol(input.floors[2].zones[x].surfaces[3].shadingcontrols[0]);
@@ -4748,7 +4730,10 @@ namespace WindowsFormsApplication1
                         }
                         for (int y = 0; y < input.floors[x].nperimeterzones; y++)
                         {
-                            windowholder.Floorwindows[x, y] = input.floors[x].zones[y].surfaces[3].windows[0].constructionname;
+                            if (input.floors[x].zones[y].surfaces[3].nwindows > 0)
+                            {
+                                windowholder.Floorwindows[x, y] = input.floors[x].zones[y].surfaces[3].windows[0].constructionname;
+                            }
                         }
 
                         for (int y = 0; y < input.floors[x].nperimeterzones; y++)

@@ -110,6 +110,30 @@ namespace Energy.Tests.AdeeapDialogs
         }
 
         [Fact]
+        public void ThreeStoreyRetailLWithoutWindowsGoesThroughTheLShapeStep()
+        {
+            SimpleBuildingClass b = null;
+            Ui ui = Ui.Run(() =>
+            {
+                AAEPForm eplus = Ui.Main();
+                Ui.Handler(eplus, "detailedToolStripMenuItem_Click");
+                Ui.Handler(eplus, "btnBuilding_Click");
+                b = Ui.Field<SimpleBuildingControl>(eplus, "sbc").sbc;
+            }, (f, n) =>
+            {
+                if (f is SimpleBuildingForm) { Ui.Set(f, "buildingtype", "2"); Ui.Set(f, "nstoreys", "3"); Ui.Set(f, "sqft", "2000"); Ui.Set(f, "g_zonetype", "2"); Ui.Set(f, "g_nstoreys", "3"); }
+                if (f is TemplateStepForm) Ui.Click(f, "button4");
+                else if (f is Form160) Ui.Click(f, "OKbutton");
+                else return false;
+                return true;
+            });
+            Assert.Empty(ui.Warnings);
+            // Eight zones a storey, on the 2,000 m2 asked for.
+            Assert.Equal(24, b.nzones);
+            Assert.Equal(2000, b.zoneareas.Take(24).Sum(), 1);
+        }
+
+        [Fact]
         public void FiveZoneWizardPutsTheChosenSkylightsOnTheCoreRoof()
         {
             SimpleBuildingClass b = null;

@@ -108,6 +108,32 @@ namespace Energy.Tests.AdeeapRun
         }
 
         [Fact]
+        public void RetailLChangedInOneWindowRunsOnItsNewStoreysAndArea()
+        {
+            var zones = new System.Collections.Generic.List<int>();
+            Ui.Run((ui, main) =>
+            {
+                foreach (string[] c in new[] { new[] { "1", "2000" }, new[] { "2", "2000" }, new[] { "3", "2000" }, new[] { "1", "2000" }, new[] { "1", "1500" } })
+                {
+                    ui.Expect("SimpleBuildingForm", f =>
+                    {
+                        foreach (string n in new[] { "buildingtype|2", "g_zonetype|2", "nstoreys|" + c[0], "g_nstoreys|" + c[0], "sqft|" + c[1] })
+                            Ui.Get<System.Windows.Forms.Control>(f, n.Split('|')[0]).Text = n.Split('|')[1];
+                        Ui.Click(f, "button4");
+                    });
+                    Ui.Click(main, "btnBuilding");
+                    zones.Add(((WindowsFormsApplication1.SimpleBuildingControl)Ui.Field(main, "sbc")).sbc.nzones);
+                }
+                ui.File(Path.Combine(dir, "RetailL.idf"));
+                Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+            });
+            // Eight zones a storey; the last building's 1,500 m2 is 16,146 sq ft.
+            Assert.Equal(new[] { 8, 16, 24, 8, 8 }, zones);
+            Assert.InRange(SystemAreas("RetailL").Sum(), 16130, 16162);
+            Assert.True(Electricity("RetailL") > 0);
+        }
+
+        [Fact]
         public void ImportedModelKeepsItsGeometryWhenSavedReopenedAndSavedAgainAndRuns()
         {
             string model = Model(), saved = Path.Combine(dir, "Office.idf"), again = Path.Combine(dir, "Again.idf");
