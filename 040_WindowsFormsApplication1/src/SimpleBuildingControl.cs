@@ -1534,9 +1534,9 @@ namespace WindowsFormsApplication1
 
             if (bldghape == 3)
             {
-                // T-shape bounding box scaled by 5/9, with the wing sizes taken as thirds of the
-                // box sides.
-                longdistanceacross = Math.Sqrt(lastarea * (input.widthratio / input.lengthratio) * 5 / 9);
+                // A T with wings a third of the box sides covers 5/9 of the box, so the box is
+                // scaled up by 9/5 to keep the floor area.
+                longdistanceacross = Math.Sqrt(lastarea * (input.widthratio / input.lengthratio) * 9 / 5);
                 shortdistanceacross = input.lengthratio / input.widthratio * longdistanceacross;
                 lateralsizes[1] = longdistanceacross / 3;
                 lateralsizes[0] = shortdistanceacross / 3;
@@ -4861,11 +4861,8 @@ namespace WindowsFormsApplication1
                 EnergyPlusLibrary.computeareas sg = new EnergyPlusLibrary.computeareas();
 
 
-                // The library's area arrays replace zoneareas and zoneextsurfarea outright, so
-                // their length now comes from computetshapeareas. Later storeys index into the
-                // replaced arrays.
-                zoneareas = sg.computetshapeareas(holder[0]);
-                zoneextsurfarea = sg.computeextsurfaceareas(holder[0]);
+                sg.computetshapeareas(holder[0]).CopyTo(zoneareas, 0);
+                sg.computeextsurfaceareas(holder[0]).CopyTo(zoneextsurfarea, 0);
 
 
                 for (int x = 0; x < nzones; x++)
@@ -5177,8 +5174,8 @@ namespace WindowsFormsApplication1
                  EnergyPlusLibrary.computeareas sg = new EnergyPlusLibrary.computeareas();
 
 
-                 zoneareas = sg.computetshapeareas(holder[0]);
-                 zoneextsurfarea = sg.computeextsurfaceareas(holder[0]);
+                 sg.computetshapeareas(holder[0]).CopyTo(zoneareas, 0);
+                 sg.computeextsurfaceareas(holder[0]).CopyTo(zoneextsurfarea, 0);
 
 
                  for (int x = 0; x < nzones; x++)

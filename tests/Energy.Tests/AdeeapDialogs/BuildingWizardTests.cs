@@ -87,6 +87,30 @@ namespace Energy.Tests.AdeeapDialogs
         }
 
         [Fact]
+        public void TwoStoreyTShapeHasTheFloorAreaAsked()
+        {
+            SimpleBuildingClass b = null;
+            Ui ui = Ui.Run(() =>
+            {
+                AAEPForm eplus = Ui.Main();
+                Ui.Handler(eplus, "detailedToolStripMenuItem_Click");
+                Ui.Handler(eplus, "btnBuilding_Click");
+                b = Ui.Field<SimpleBuildingControl>(eplus, "sbc").sbc;
+            }, (f, n) =>
+            {
+                if (f is SimpleBuildingForm) { Ui.Set(f, "sqft", "2000"); Ui.Set(f, "nstoreys", "2"); Ui.Set(f, "g_zonetype", "3"); Ui.Set(f, "g_nstoreys", "2"); }
+                if (f is TemplateStepForm) Ui.Click(f, "button4");
+                else if (f is Form160) Ui.Click(f, "OKbutton");
+                else return false;
+                return true;
+            });
+            Assert.Empty(ui.Warnings);
+            // Two T-shaped storeys of ten zones, 2,000 m2 in all.
+            Assert.Equal(20, b.nzones);
+            Assert.InRange(b.zoneareas.Take(20).Sum(), 1998, 2002);
+        }
+
+        [Fact]
         public void TwoStoreyRetailWithoutWindowsGoesThroughTheFiveZoneStep()
         {
             SimpleBuildingClass b = null;

@@ -108,6 +108,36 @@ namespace Energy.Tests.AdeeapRun
         }
 
         [Fact]
+        public void ThreeStoreyTShapeAndARectangleAfterItRunTheirFloorArea()
+        {
+            var areas = new double[2];
+            var zones = new int[2];
+            string file = Path.Combine(dir, "Office.idf");
+            Ui.Run((ui, main) =>
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    ui.Expect("SimpleBuildingForm", f =>
+                    {
+                        Ui.Get<System.Windows.Forms.Control>(f, "sqft").Text = "2000";
+                        Ui.Get<System.Windows.Forms.Control>(f, "nstoreys").Text = "3";
+                        Ui.Get<System.Windows.Forms.Control>(f, "g_zonetype").Text = i == 0 ? "3" : "0";
+                        Ui.Get<System.Windows.Forms.Control>(f, "g_nstoreys").Text = "3";
+                        Ui.Click(f, "button4");
+                    });
+                    Ui.Click(main, "btnBuilding");
+                    if (i == 0) ui.File(file);
+                    Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+                    areas[i] = SystemAreas("Office").Sum();
+                    zones[i] = Geometry(file)[0];
+                }
+            });
+            // 2,000 m2 is 21,528 sq ft: the T on three storeys of ten zones, then the rectangle on three of five.
+            Assert.Equal(new[] { 30, 15 }, zones);
+            foreach (double a in areas) Assert.InRange(a, 21506, 21550);
+        }
+
+        [Fact]
         public void ImportedModelKeepsItsGeometryWhenSavedReopenedAndSavedAgainAndRuns()
         {
             string model = Model(), saved = Path.Combine(dir, "Office.idf"), again = Path.Combine(dir, "Again.idf");
