@@ -48,6 +48,9 @@ namespace WindowsFormsApplication1
             fields.AddHeading("Apply to the whole zone");
             comboBox2 = fields.AddChoice("comboBox2", "construction of every surface", library.constructions, library.nconstructions);
             comboBox41 = fields.AddChoice("comboBox41", "construction of every window", library.windows, library.nwindows);
+            // Next rebuilds the zone, so the choices start where the simple path sets them.
+            setcombo2(4);
+            setcombo41(208);
         }
 
         public void setcombo2(int index)

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Energy.Tests.Adeeap;
@@ -174,6 +175,30 @@ namespace Energy.Tests.AdeeapDialogs
             Assert.Equal(5 + (2 + 2) * 2, roof.windows[5].vertex[0, 0], 6);
             Assert.Equal(2, roof.windows[5].vertex[2, 0] - roof.windows[5].vertex[1, 0], 6);
             Assert.Equal(10, b.rsz.zone.surfaces[0].nwindows);
+        }
+
+        [Fact]
+        public void SingleZoneStepWithItsDefaultsGivesEverySurfaceAConstructionAndSavesAndRuns()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "adeeap-" + Guid.NewGuid().ToString("N"))).FullName;
+            SimpleBuildingClass b = null;
+            AdeeapRun.Ui.Run((ui, main) =>
+            {
+                AdeeapRun.Ui.Menu(main, "detailedToolStripMenuItem");
+                ui.Expect("SimpleBuildingForm", f => { Ui.Set(f, "g_zonetype", "1"); Ui.Click(f, "button4"); });
+                foreach (string step in new[] { "Form92", "Form51", "Form22" }) ui.Expect(step, f => Ui.Click(f, "button4"));
+                ui.Expect("Form160", f => Ui.Click(f, "OKbutton"));
+                Ui.Click(main, "btnBuilding");
+                b = Ui.Field<SimpleBuildingControl>(main, "sbc").sbc;
+                ui.File(Path.Combine(dir, "Zone.idf"));
+                AdeeapRun.Ui.Menu(main, "saveAsToolStripMenuItem");
+                AdeeapRun.Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+            });
+            // Library construction 4 on every surface and window construction 208 on every window, as the simple path sets them.
+            Assert.All(b.rsz.zone.surfaces.Take(6), s => Assert.Equal("Exterior Envelope", s.constructionname));
+            Assert.All(b.rsz.zone.surfaces.Take(4).SelectMany(s => s.windows.Take(s.nwindows)), w => Assert.Equal("Double Low-E 6mm Argon 13mm Clear 6mm", w.constructionname));
+            Assert.True(AdeeapRun.AdeeapRunTests.Summary(Path.Combine(dir, "Zone.txt"))[0] > 0);
+            Directory.Delete(dir, true);
         }
     }
 }
