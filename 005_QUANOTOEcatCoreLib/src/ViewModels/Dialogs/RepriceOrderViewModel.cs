@@ -386,7 +386,7 @@ public class RepriceOrderViewModel : DialogViewModelBase
                                 Log.Error($"[RepriceOrderViewModel] {dbrslt.Message}");
 
                                 Result.IsError = true;
-                                Result.Codes.Add($"UpdateOrderDetail", dbrslt.ResultCode);
+                                Result.Codes[$"UpdateOrderDetail"] = dbrslt.ResultCode;
                             }
                         }
                         else
@@ -466,7 +466,7 @@ public class RepriceOrderViewModel : DialogViewModelBase
                         Log.Error($"[RepriceOrderViewModel] {res.Message}");
 
                         Result.IsError = true;
-                        Result.Codes.Add($"UpdateOrderDetail", res.ResultCode);
+                        Result.Codes[$"UpdateOrderDetail"] = res.ResultCode;
                     }
                 }
 

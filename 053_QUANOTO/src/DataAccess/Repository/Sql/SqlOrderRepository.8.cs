@@ -642,33 +642,33 @@ namespace QUANOTO.DataAccess.Repository.Sql
                 // Id above 0 are updated.
                 addList.AddRange(ordDtl.SpecialInfoRecs.Where(x => x.Id == 0));
 
-                retVal = AddSpecialInfo(addList, transaction);
-                if (retVal.Result is Exception)
-                { throw (Exception)retVal.Result; }
+                DBResult specialInfoResult = AddSpecialInfo(addList, transaction);
+                if (specialInfoResult.Result is Exception)
+                { throw (Exception)specialInfoResult.Result; }
 
                 List<SpecialInfo> updateList = new List<SpecialInfo>();
                 updateList.AddRange(ordDtl.SpecialInfoRecs.Where(x => x.Id > 0));
 
-                retVal = UpdateSpecialInfo(updateList, transaction);
+                specialInfoResult = UpdateSpecialInfo(updateList, transaction);
 
-                if (retVal.Result is Exception)
-                { throw (Exception)retVal.Result; }
+                if (specialInfoResult.Result is Exception)
+                { throw (Exception)specialInfoResult.Result; }
               }
 
               if (ordDtl.UnitPriceDetail?.Count > 0)
               {
                 // Price details are replaced as a set. All stored rows for the line are deleted
                 // first, then only entries with Id 0 are inserted.
-                retVal = DeleteUnitPriceDetailsForOrderDetail(ordDtl.Id, transaction);
+                DBResult priceDetailResult = DeleteUnitPriceDetailsForOrderDetail(ordDtl.Id, transaction);
 
-                if (retVal.Result is Exception)
-                { throw (Exception)retVal.Result; }
+                if (priceDetailResult.Result is Exception)
+                { throw (Exception)priceDetailResult.Result; }
 
                 // Entries that already carry an Id are not re-inserted after the delete above.
-                retVal = AddUnitPriceDetails(ordDtl.UnitPriceDetail.Where(x => x.Id == 0).ToList(), transaction);
+                priceDetailResult = AddUnitPriceDetails(ordDtl.UnitPriceDetail.Where(x => x.Id == 0).ToList(), transaction);
 
-                if (retVal.Result is Exception)
-                { throw (Exception)retVal.Result; }
+                if (priceDetailResult.Result is Exception)
+                { throw (Exception)priceDetailResult.Result; }
               }
 
               if (calcOrderTotal)
