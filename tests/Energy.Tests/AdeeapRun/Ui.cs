@@ -67,6 +67,9 @@ namespace Energy.Tests.AdeeapRun
             return Expect("DialogForm", f =>
             {
                 object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                // The dialog opens in its last folder or, where that is gone (an earlier test's), on the
+                // desktop, and refuses to save while its folder is missing.
+                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
                 Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
                 Field<Button>(dialog, "openSaveButton").PerformClick();
             });

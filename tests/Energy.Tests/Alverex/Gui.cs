@@ -108,6 +108,9 @@ namespace Energy.Tests.Alverex
                 object owner = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                 Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
                 ((ComboBox)field("fileTypeComboBox")).SelectedIndex = typeIndex;
+                // The dialog opens in its last folder or, where that is gone (an earlier test's), on the
+                // desktop, and refuses to save while its folder is missing.
+                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
                 ((ComboBox)field("fileNameComboBox")).Text = path;
                 ((Button)field("openSaveButton")).PerformClick();
             }));
