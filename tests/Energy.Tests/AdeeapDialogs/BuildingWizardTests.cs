@@ -119,11 +119,11 @@ namespace Energy.Tests.AdeeapDialogs
             Assert.Equal(zones, b.nzones);
         }
 
-        [Fact]
-        public void TwoStoreyTShapeHasTheFloorAreaAsked()
+        /// <summary>The detailed wizard with the Building dialog's boxes set (name, text, ...) and every step's defaults.</summary>
+        static SimpleBuildingClass Wizard(out Ui ui, params string[] boxes)
         {
             SimpleBuildingClass b = null;
-            Ui ui = Ui.Run(() =>
+            ui = Ui.Run(() =>
             {
                 AAEPForm eplus = Ui.Main();
                 Ui.Handler(eplus, "detailedToolStripMenuItem_Click");
@@ -131,12 +131,19 @@ namespace Energy.Tests.AdeeapDialogs
                 b = Ui.Field<SimpleBuildingControl>(eplus, "sbc").sbc;
             }, (f, n) =>
             {
-                if (f is SimpleBuildingForm) { Ui.Set(f, "sqft", "2000"); Ui.Set(f, "nstoreys", "2"); Ui.Set(f, "g_zonetype", "3"); Ui.Set(f, "g_nstoreys", "2"); }
+                if (f is SimpleBuildingForm) for (int i = 0; i < boxes.Length; i += 2) Ui.Set(f, boxes[i], boxes[i + 1]);
                 if (f is TemplateStepForm) Ui.Click(f, "button4");
                 else if (f is Form160) Ui.Click(f, "OKbutton");
                 else return false;
                 return true;
             });
+            return b;
+        }
+
+        [Fact]
+        public void TwoStoreyTShapeHasTheFloorAreaAsked()
+        {
+            SimpleBuildingClass b = Wizard(out Ui ui, "sqft", "2000", "nstoreys", "2", "g_zonetype", "3", "g_nstoreys", "2");
             Assert.Empty(ui.Warnings);
             // Two T-shaped storeys of ten zones, 2,000 m2 in all.
             Assert.Equal(20, b.nzones);
@@ -146,21 +153,7 @@ namespace Energy.Tests.AdeeapDialogs
         [Fact]
         public void TwoStoreyRetailWithoutWindowsGoesThroughTheFiveZoneStep()
         {
-            SimpleBuildingClass b = null;
-            Ui ui = Ui.Run(() =>
-            {
-                AAEPForm eplus = Ui.Main();
-                Ui.Handler(eplus, "detailedToolStripMenuItem_Click");
-                Ui.Handler(eplus, "btnBuilding_Click");
-                b = Ui.Field<SimpleBuildingControl>(eplus, "sbc").sbc;
-            }, (f, n) =>
-            {
-                if (f is SimpleBuildingForm) { Ui.Set(f, "buildingtype", "2"); Ui.Set(f, "nstoreys", "2"); Ui.Set(f, "g_zonetype", "0"); Ui.Set(f, "g_nstoreys", "2"); }
-                if (f is TemplateStepForm) Ui.Click(f, "button4");
-                else if (f is Form160) Ui.Click(f, "OKbutton");
-                else return false;
-                return true;
-            });
+            SimpleBuildingClass b = Wizard(out Ui ui, "buildingtype", "2", "nstoreys", "2", "g_zonetype", "0", "g_nstoreys", "2");
             Assert.Empty(ui.Warnings);
             Assert.Equal(10, b.nzones);
             Assert.Equal(0, b.fzb.floors[1].zones[0].surfaces[3].nwindows);
@@ -169,21 +162,7 @@ namespace Energy.Tests.AdeeapDialogs
         [Fact]
         public void ThreeStoreyRetailLWithoutWindowsGoesThroughTheLShapeStep()
         {
-            SimpleBuildingClass b = null;
-            Ui ui = Ui.Run(() =>
-            {
-                AAEPForm eplus = Ui.Main();
-                Ui.Handler(eplus, "detailedToolStripMenuItem_Click");
-                Ui.Handler(eplus, "btnBuilding_Click");
-                b = Ui.Field<SimpleBuildingControl>(eplus, "sbc").sbc;
-            }, (f, n) =>
-            {
-                if (f is SimpleBuildingForm) { Ui.Set(f, "buildingtype", "2"); Ui.Set(f, "nstoreys", "3"); Ui.Set(f, "sqft", "2000"); Ui.Set(f, "g_zonetype", "2"); Ui.Set(f, "g_nstoreys", "3"); }
-                if (f is TemplateStepForm) Ui.Click(f, "button4");
-                else if (f is Form160) Ui.Click(f, "OKbutton");
-                else return false;
-                return true;
-            });
+            SimpleBuildingClass b = Wizard(out Ui ui, "buildingtype", "2", "nstoreys", "3", "sqft", "2000", "g_zonetype", "2", "g_nstoreys", "3");
             Assert.Empty(ui.Warnings);
             // Eight zones a storey, on the 2,000 m2 asked for.
             Assert.Equal(24, b.nzones);
@@ -265,7 +244,7 @@ namespace Energy.Tests.AdeeapDialogs
             AdeeapRun.Ui.Run((ui, main) =>
             {
                 AdeeapRun.Ui.Menu(main, "detailedToolStripMenuItem");
-                ui.Expect("SimpleBuildingForm", f => { Ui.Set(f, "g_zonetype", "1"); Ui.Click(f, "button4"); });
+                ui.Building("g_zonetype", "1");
                 foreach (string step in new[] { "Form92", "Form51", "Form22" }) ui.Expect(step, f => Ui.Click(f, "button4"));
                 ui.Expect("Form160", f => Ui.Click(f, "OKbutton"));
                 Ui.Click(main, "btnBuilding");

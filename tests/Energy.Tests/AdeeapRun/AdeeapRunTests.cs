@@ -138,11 +138,7 @@ namespace Energy.Tests.AdeeapRun
                 ui.File(Path.Combine(dir, "Office.idf"));
                 Ui.Menu(main, "runEnergyPCToolStripMenuItem");
                 first = Summary();
-                ui.Expect("SimpleBuildingForm", f =>
-                {
-                    Ui.Get<System.Windows.Forms.Control>(f, "sqft").Text = "1858.06";
-                    Ui.Click(f, "button4");
-                });
+                ui.Building("sqft", "1858.06");
                 Ui.Click(main, "btnBuilding");
                 Ui.Menu(main, "runEnergyPCToolStripMenuItem");
                 second = Summary();
@@ -163,12 +159,7 @@ namespace Energy.Tests.AdeeapRun
                 ZoneLoadsLib.BuildingData bld = null;
                 Ui.Run((ui, main) =>
                 {
-                    ui.Expect("SimpleBuildingForm", f =>
-                    {
-                        Ui.Get<System.Windows.Forms.Control>(f, "buildingtype").Text = type.ToString();
-                        Ui.Get<System.Windows.Forms.Control>(f, "sqft").Text = area;
-                        Ui.Click(f, "button4");
-                    });
+                    ui.Building("buildingtype", type.ToString(), "sqft", area);
                     Ui.Click(main, "btnBuilding");
                     ui.File(file);
                     Ui.Menu(main, "saveAsToolStripMenuItem");

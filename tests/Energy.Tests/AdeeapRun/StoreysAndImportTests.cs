@@ -63,13 +63,7 @@ namespace Energy.Tests.AdeeapRun
             {
                 for (int n = 1; n <= 3; n++)
                 {
-                    ui.Expect("SimpleBuildingForm", f =>
-                    {
-                        Ui.Get<System.Windows.Forms.Control>(f, "sqft").Text = "1858.06";
-                        Ui.Get<System.Windows.Forms.Control>(f, "nstoreys").Text = n.ToString();
-                        Ui.Get<System.Windows.Forms.Control>(f, "g_nstoreys").Text = n.ToString();
-                        Ui.Click(f, "button4");
-                    });
+                    ui.Building("sqft", "1858.06", "nstoreys", n.ToString(), "g_nstoreys", n.ToString());
                     Ui.Click(main, "btnBuilding");
                     if (n == 1) ui.File(Path.Combine(dir, "Office.idf"));
                     Ui.Menu(main, "runEnergyPCToolStripMenuItem");
@@ -90,13 +84,7 @@ namespace Energy.Tests.AdeeapRun
             {
                 foreach (string n in new[] { "2", "3", "1" })
                 {
-                    ui.Expect("SimpleBuildingForm", f =>
-                    {
-                        Ui.Get<System.Windows.Forms.Control>(f, "buildingtype").Text = "2";
-                        Ui.Get<System.Windows.Forms.Control>(f, "nstoreys").Text = n;
-                        Ui.Get<System.Windows.Forms.Control>(f, "g_nstoreys").Text = n;
-                        Ui.Click(f, "button4");
-                    });
+                    ui.Building("buildingtype", "2", "nstoreys", n, "g_nstoreys", n);
                     Ui.Click(main, "btnBuilding");
                 }
                 ui.File(Path.Combine(dir, "Retail.idf"));
@@ -115,12 +103,7 @@ namespace Energy.Tests.AdeeapRun
             {
                 foreach (string[] c in new[] { new[] { "1", "2000" }, new[] { "2", "2000" }, new[] { "3", "2000" }, new[] { "1", "2000" }, new[] { "1", "1500" } })
                 {
-                    ui.Expect("SimpleBuildingForm", f =>
-                    {
-                        foreach (string n in new[] { "buildingtype|2", "g_zonetype|2", "nstoreys|" + c[0], "g_nstoreys|" + c[0], "sqft|" + c[1] })
-                            Ui.Get<System.Windows.Forms.Control>(f, n.Split('|')[0]).Text = n.Split('|')[1];
-                        Ui.Click(f, "button4");
-                    });
+                    ui.Building("buildingtype", "2", "g_zonetype", "2", "nstoreys", c[0], "g_nstoreys", c[0], "sqft", c[1]);
                     Ui.Click(main, "btnBuilding");
                     zones.Add(((WindowsFormsApplication1.SimpleBuildingControl)Ui.Field(main, "sbc")).sbc.nzones);
                 }
@@ -143,14 +126,7 @@ namespace Energy.Tests.AdeeapRun
             {
                 for (int i = 0; i < 2; i++)
                 {
-                    ui.Expect("SimpleBuildingForm", f =>
-                    {
-                        Ui.Get<System.Windows.Forms.Control>(f, "sqft").Text = "2000";
-                        Ui.Get<System.Windows.Forms.Control>(f, "nstoreys").Text = "3";
-                        Ui.Get<System.Windows.Forms.Control>(f, "g_zonetype").Text = i == 0 ? "3" : "0";
-                        Ui.Get<System.Windows.Forms.Control>(f, "g_nstoreys").Text = "3";
-                        Ui.Click(f, "button4");
-                    });
+                    ui.Building("sqft", "2000", "nstoreys", "3", "g_zonetype", i == 0 ? "3" : "0", "g_nstoreys", "3");
                     Ui.Click(main, "btnBuilding");
                     if (i == 0) ui.File(file);
                     Ui.Menu(main, "runEnergyPCToolStripMenuItem");
@@ -254,12 +230,7 @@ namespace Energy.Tests.AdeeapRun
             EnergyPlusLibrary.SimpleBuildingClass building = null;
             Ui.Run((ui, main) =>
             {
-                ui.Expect("SimpleBuildingForm", f =>
-                {
-                    Ui.Get<System.Windows.Forms.Control>(f, "nstoreys").Text = "2";
-                    Ui.Get<System.Windows.Forms.Control>(f, "g_nstoreys").Text = "2";
-                    Ui.Click(f, "button4");
-                });
+                ui.Building("nstoreys", "2", "g_nstoreys", "2");
                 Ui.Click(main, "btnBuilding");
                 ui.Expect("Form99", f => Ui.Click(f, "button2")).File(model);
                 Ui.Menu(main, "importBuildingidfToolStripMenuItem");

@@ -61,6 +61,16 @@ namespace Energy.Tests.AdeeapRun
             return this;
         }
 
+        /// <summary>Answers the next Building dialog: its boxes set (name, text, name, text, ...), then OK.</summary>
+        public Ui Building(params string[] boxes)
+        {
+            return Expect("SimpleBuildingForm", f =>
+            {
+                for (int i = 0; i < boxes.Length; i += 2) Get<Control>(f, boxes[i]).Text = boxes[i + 1];
+                Click(f, "button4");
+            });
+        }
+
         /// <summary>Answers the next file dialog with path (Open or Save).</summary>
         public Ui File(string path)
         {
