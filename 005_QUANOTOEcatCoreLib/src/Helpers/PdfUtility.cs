@@ -3,6 +3,7 @@ using PdfSharp.Pdf.IO;
 
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -66,16 +67,16 @@ namespace QUANOTO.Ecat.CoreLib.Helpers
         }
 
         /// <summary>
-        /// A page counts as blank when it has no image XObject and at most one content element. A
-        /// page with text in a single content stream therefore still counts as blank.
+        /// A page counts as blank when it has no image XObject and no content stream holding data. A
+        /// page with text in a single content stream therefore does not count as blank.
         /// </summary>
         private static bool IsBlankPage(PdfItem currentItem)
         {
             // Items that are not a PdfPage are never reported blank.
             if (currentItem is PdfPage pdf)
             {
-                var pageContents = pdf.Contents.Elements.Count;
-                var result = !DoesPageHaveImage(pdf) && !(pageContents > 1);
+                var pageContents = Enumerable.Range(0, pdf.Contents.Elements.Count).Count(i => pdf.Contents.Elements.GetDictionary(i)?.Stream?.UnfilteredValue.Length > 0);
+                var result = !DoesPageHaveImage(pdf) && !(pageContents > 0);
                 return result;
             }
             return false;
@@ -141,21 +142,30 @@ namespace QUANOTO.Ecat.CoreLib.Helpers
             // Iterate through the processes to find the one holding up the file
             foreach (Process process in processes)
             {
-                if (!process.HasExited)
+                try
                 {
-                    // Check if the process has the file open
-                    foreach (ProcessModule module in process.Modules.Cast<ProcessModule>().ToList())
+                    if (!process.HasExited)
                     {
-                        // Both sides are lower-cased, so the match ignores case but still needs
-                        // the same full-path form.
-                        string moduleFilePath = module.FileName.ToLowerInvariant();
-                        string targetFilePath = filePath.ToLowerInvariant();
-
-                        if (moduleFilePath == targetFilePath)
+                        // Check if the process has the file open
+                        foreach (ProcessModule module in process.Modules.Cast<ProcessModule>().ToList())
                         {
-                            break;
+                            // Both sides are lower-cased, so the match ignores case but still needs
+                            // the same full-path form.
+                            string moduleFilePath = module.FileName.ToLowerInvariant();
+                            string targetFilePath = filePath.ToLowerInvariant();
+
+                            if (moduleFilePath == targetFilePath)
+                            {
+                                break;
+                            }
                         }
                     }
+                }
+                catch (Win32Exception)
+                {
+                }
+                catch (InvalidOperationException)
+                {
                 }
             }
         }
