@@ -9,8 +9,8 @@ namespace QUANOTO.Ecat.CoreLib.Models.Presentation
 	public class UnitModel : DomainObject
 	{
 		/// <summary>
-		/// Set only by the OrderDetail constructor, so copies made from another UnitModel and
-		/// default instances always use zero markup.
+		/// Set only by the OrderDetail and copy constructors, so default instances always use
+		/// zero markup.
 		/// </summary>
 		private readonly decimal _markup;
 
@@ -194,6 +194,7 @@ namespace QUANOTO.Ecat.CoreLib.Models.Presentation
 		{
 			if (model != null)
 			{
+				_markup = model._markup;
 				Id = model.Id;
 				OrdQty = model.OrdQty;
 				ProductDesc = model.ProductDesc;
