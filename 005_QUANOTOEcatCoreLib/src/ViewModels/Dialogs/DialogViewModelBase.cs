@@ -100,9 +100,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
         {
             base.Cancel();
             DialogResult = DialogResult.cancel;
-            // SetResult throws if the task was already completed, so a second completion of the
-            // same ShowModalAsync task (Cancel after OK, or OK twice) fails here.
-            _tcs?.SetResult(DialogResult.cancel);
+            // TrySetResult leaves an already completed task as it is, so Cancel after OK still
+            // navigates back.
+            _tcs?.TrySetResult(DialogResult.cancel);
             NavigationService?.NavigateBack(_data);
         }
 
@@ -125,7 +125,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                 DialogResult = DialogResult.ok;
                 // Completed after Save and after DialogResult is set, so an awaiting caller sees
                 // the saved state and the final result.
-                _tcs?.SetResult(DialogResult.ok);
+                _tcs?.TrySetResult(DialogResult.ok);
             }
         }
 
@@ -178,7 +178,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             {
                 Save();
                 DialogResult = DialogResult.ok;
-                _tcs?.SetResult(DialogResult.ok);
+                _tcs?.TrySetResult(DialogResult.ok);
                 // Navigation happens only after the task is completed, so the awaiting caller
                 // resumes with the saved result.
                 NavigationService?.NavigateBack(_data);

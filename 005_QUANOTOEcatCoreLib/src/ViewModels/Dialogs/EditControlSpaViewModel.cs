@@ -205,7 +205,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
         public override void Cancel()
         {
             DialogResult = DialogResult.Cancel;
-            _tcs?.SetResult(DialogResult);
+            _tcs?.TrySetResult(DialogResult);
         }
 
         #endregion
@@ -344,7 +344,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                 Save();
                 DialogResult = DialogResult.OK;
                 // Completing the task source returns the result to whoever is awaiting the dialog.
-                _tcs?.SetResult(DialogResult);
+                _tcs?.TrySetResult(DialogResult);
             }
         }
 

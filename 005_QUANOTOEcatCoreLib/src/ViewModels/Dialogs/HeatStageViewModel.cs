@@ -285,7 +285,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
         {
             SetHeatStagingStages(SelectedEmrStages.Value, SelectedAuxStages.Value);
             DialogResult = DialogResult.OK;
-            _tcs.SetResult(DialogResult.OK);
+            _tcs.TrySetResult(DialogResult.OK);
         }
         /// <summary>
         /// Applies nothing if either stage count has no matching option.
