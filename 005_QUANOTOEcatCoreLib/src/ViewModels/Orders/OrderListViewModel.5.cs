@@ -638,9 +638,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
                 // Statuses with ids 5 and 6 are never advanced automatically.
                 StaticData.Status.ForEach(status => { if (status.Id != 5 && status.Id != 6) { validUpdateStatuses.Add(status.StatusName); } });
                 OrderStatusUpdateTime statusUpdateTime = OrderRepo.GetOrderStatusUpdateTime(SelectedOrder.Id).Result as OrderStatusUpdateTime;
-                // A missing update time also triggers the change. That happens regardless of the
-                // current status, so the status list only applies when a time exists.
-                if (statusUpdateTime == null || ((DateTime.Now >= statusUpdateTime.UpdatedDate.AddDays(14)) && validUpdateStatuses.Contains(SelectedOrder.Status)))
+                // An order with no stored update time is never advanced.
+                if (statusUpdateTime != null && (DateTime.Now >= statusUpdateTime.UpdatedDate.AddDays(14)) && validUpdateStatuses.Contains(SelectedOrder.Status))
                 {
                     ChangeOrderStatus();
                     return true;

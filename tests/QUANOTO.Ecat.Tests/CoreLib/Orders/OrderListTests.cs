@@ -182,6 +182,22 @@ public class OrderListTests
         Assert.Equal("Archived job with out of date pricing", export.MsgTitle);
     }
 
+    // An order saved before status times were kept, now in Order status: opening it shows no
+    // status dialog, and a double-click goes on to the order editor.
+    [Fact]
+    public void An_order_in_Order_status_with_no_status_time_opens_without_the_status_dialog()
+    {
+        using var h = new OrdersHarness();
+        var order = h.NewOrder("Arena");
+        order.OrderStatus[0].StatusID = 5;
+        h.Repo.UpdateOrderHeader(order);
+        h.Repo.DeleteOrderStatusUpdateTime(order.Id);
+        using var list = OpenList(new Nav());
+        Assert.Equal("Order", list.SelectedOrder!.Status);
+        Assert.Null(h.Ui.Dialog);
+        Assert.False(list.ProcessStatusCheck());
+    }
+
     [Fact]
     public void The_status_dialog_requires_a_future_order_date_and_a_valid_ship_zip_for_a_quote()
     {
