@@ -316,7 +316,7 @@ namespace QUANOTO.Platform.Drawing
                 minY = Math.Min(BoundsBlocksElev.Min.Y, Engine.ModelBounds.Min.Y);
                 maxY = Math.Max(BoundsBlocksElev.Max.Y, Engine.ModelBounds.Max.Y);
             }
-            else if (ViewType == UnitCatalogViewType.PlanElevationDetails)
+            else if (ViewType == UnitCatalogViewType.PlanElevation || ViewType == UnitCatalogViewType.PlanElevationDetails)
             {
                 minX = Math.Min(BoundsBlocksElev.Min.X, BoundsBlocksPlan.Min.X);
                 maxX = Math.Max(BoundsBlocksElev.Max.X, BoundsBlocksPlan.Max.X);
