@@ -1,5 +1,6 @@
 using QUANOTO.Ecat.CoreLib.AppServices;
 using QUANOTO.Ecat.CoreLib.Interfaces;
+using QUANOTO.Ecat.WPFApp.Views.Dialogs;
 using QUANOTO.Entra.ExternalID.Lib.Interface;
 using Microsoft.Web.WebView2.Core;
 using Serilog;
@@ -60,7 +61,7 @@ namespace QUANOTO.Ecat.WPFApp.CustomUI
                 if (string.IsNullOrWhiteSpace(source)) return false;
 
                 var uri = new Uri(source);
-                return uri.Scheme == "http" || uri.Scheme == "https";
+                return uri.GetLeftPart(UriPartial.Authority) == new Uri(LoginDialog.AuthOrigin).GetLeftPart(UriPartial.Authority);
             }
             catch
             {

@@ -26,10 +26,10 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
     public partial class LoginDialog : UserControl
     {
         /// <summary>
-        /// Fixed origin loaded first to warm up the browser, and also the origin whose cookies and
-        /// storage are wiped after a sign-out.
+        /// Fixed origin loaded first to warm up the browser, the only origin whose localStorage holds
+        /// the tokens, and the origin whose cookies and storage are wiped after a sign-out.
         /// </summary>
-        private const string AuthOrigin = "https://auth-portal.example/";
+        internal const string AuthOrigin = "https://auth-portal.example/";
         private LoginViewModel _loginViewModel;
         private INetworkStateService? _networkStateService;
         /// <summary>
