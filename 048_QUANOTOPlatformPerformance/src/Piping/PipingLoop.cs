@@ -51,8 +51,8 @@ namespace QUANOTO.Platform.Performance.Piping
                 results.UpdateFlowRates(FluidStreamFlowInputOption.GallonsPerMinute, results.VolumetricFlowRateGallonsPerMinute / ParallelLoopQuanity);
                 seriesResults = CalculateFluidComponents(FluidComponents_Parallel, results, operatingMode);
             }
-            // If there are neither series nor parallel parts, seriesResults is null here.
-            FluidStreamLeaving = seriesResults.CopyOf();
+            // If there are neither series nor parallel parts, the entering point passes through.
+            FluidStreamLeaving = (seriesResults ?? results).CopyOf();
             return;
         }
 
