@@ -39,9 +39,8 @@ namespace QUANOTO.Platform.Performance
                 entering.UpdateFlowRates(FluidStreamFlowInputOption.VolumetricFlowRate, entering.VolumetricFlowRateGallonsPerMinute / ParallelLoopQuanity);
                 leaving = CalculateFluidComponents(Components_Parallel, entering, operatingMode);
             }
-            // When both lists are empty, leaving is still null at this point and the copy cannot
-            // be made.
-            FluidStreamLeaving = leaving.CopyOf();
+            // When both lists are empty, the entering stream passes through unchanged.
+            FluidStreamLeaving = (leaving ?? entering).CopyOf();
         }
 
         /// <summary>
