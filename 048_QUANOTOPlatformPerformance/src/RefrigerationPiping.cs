@@ -616,10 +616,9 @@ namespace QUANOTO.Platform.Performance
             }
             else
             {
-                // LineSize converts its own inputs again when the line type is HGB. The values
-                // passed here have already been through Hgb once, so they go through the
-                // conversion a second time inside LineSize.
-                LineSize(Nominal_d, Quantity_d, Length_d, Refrigerant, DischargeType, Tons_HGB, SST_HGB, SCT_HGB, SubCool, SH,
+                // The values passed here have already been through Hgb, so LineSize sizes the
+                // line on them as discharge gas.
+                LineSize(Nominal_d, Quantity_d, Length_d, Refrigerant, "Discharge", Tons_HGB, SST_HGB, SCT_HGB, SubCool, SH,
                          out id_d, out MinPDoilReturn_d, out d_i_d, out Le_d, out Area_x_d, out m_ref_d, out m_ref_per_min_d,
                          out Pd_d, out Pd_psia_d, out dt_d, out MinTonsOilReturn_d, out vel_fpmMin_d, out vel_fpm_d, out lbs_ref_d);
             }

@@ -636,15 +636,15 @@ namespace QUANOTO.Platform.Performance
         }
 
         /// <summary>
-        /// "HGB" sizes with the bypass capacity and temperatures; any other type uses the design
-        /// values.
+        /// "HGB" sizes a discharge-gas line at the bypass capacity and temperatures, which have
+        /// already been through Hgb; any other type uses the design values.
         /// </summary>
         private void CalculateDischarge(RefrigerationPipeSize size, int elbows, double length_ft, string type, double capacity_tons, double sst_F, double sct_F, double sc_dF, double sh_dF, double capacityHgb_tons, double sstHgb_F, double sctHgb_F, out double minPressureDropOilReturn_psi, out double Le_ft, out double mdot_lbmSEC, out double mdot_lbmMIN, out double dP_psi, out double dT_dF, out double minCapacityOilReturn_tons, out double min_fpm, out double velocity_fpm)
         {
             switch (type)
             {
                 case "HGB":
-                    LineSize(size, elbows, length_ft, type, capacityHgb_tons, sstHgb_F, sctHgb_F, sc_dF, sh_dF, out minPressureDropOilReturn_psi, out Le_ft, out mdot_lbmSEC, out mdot_lbmMIN, out dP_psi, out dT_dF, out minCapacityOilReturn_tons, out min_fpm, out velocity_fpm);
+                    LineSize(size, elbows, length_ft, "Reheat", capacityHgb_tons, sstHgb_F, sctHgb_F, sc_dF, sh_dF, out minPressureDropOilReturn_psi, out Le_ft, out mdot_lbmSEC, out mdot_lbmMIN, out dP_psi, out dT_dF, out minCapacityOilReturn_tons, out min_fpm, out velocity_fpm);
                     break;
                 default:
                     LineSize(size, elbows, length_ft, type, capacity_tons, sst_F, sct_F, sc_dF, sh_dF, out minPressureDropOilReturn_psi, out Le_ft, out mdot_lbmSEC, out mdot_lbmMIN, out dP_psi, out dT_dF, out minCapacityOilReturn_tons, out min_fpm, out velocity_fpm);

@@ -204,8 +204,8 @@ namespace QUANOTO.Platform.Performance.Refrigeration
                 #endregion
                 #region Discharge/HGB Line Size
                 // When DischargeType is HGB, this receives the bypass-adjusted tons and
-                // temperatures from HGBdata. LineSize then runs Hgb once more on those values with
-                // CompressorStyle.Single.
+                // temperatures from HGBdata. LineSize then sizes the line on those values as
+                // discharge gas.
                 ssLines_Discharge(nominal, Num_FittingsInc_d, Length_d, Refrigerant_, DischargeType, Tons, SST, SCT, SubCool, SH, Tons_HGB_int, SST_HGB_int, SCT_HGB_int, out ID_d, out MinPDoilReturn_d, out d_i_d, out Le_d_d, out Area_x_d, out m_ref_d, out m_ref_per_min_d, out PD_d_d, out Pd_psia_d, out DT_d, out MinTonsOilReturn_d, out vel_fpmMin_d, out vel_fpm_d, out lbs_ref_d);
                 #endregion
                 #region Suction Line Size
@@ -706,7 +706,7 @@ namespace QUANOTO.Platform.Performance.Refrigeration
             }
             else
             {
-                LineSize(Nominal_d, Quantity_d, Length_d, Refrigerant, DischargeType, Tons_HGB, SST_HGB, SCT_HGB, SubCool, SH, out id_d, out MinPDoilReturn_d, out d_i_d, out Le_d, out Area_x_d, out m_ref_d, out m_ref_per_min_d, out Pd_d, out Pd_psia_d, out dt_d, out MinTonsOilReturn_d, out vel_fpmMin_d, out vel_fpm_d, out lbs_ref_d);
+                LineSize(Nominal_d, Quantity_d, Length_d, Refrigerant, "Discharge", Tons_HGB, SST_HGB, SCT_HGB, SubCool, SH, out id_d, out MinPDoilReturn_d, out d_i_d, out Le_d, out Area_x_d, out m_ref_d, out m_ref_per_min_d, out Pd_d, out Pd_psia_d, out dt_d, out MinTonsOilReturn_d, out vel_fpmMin_d, out vel_fpm_d, out lbs_ref_d);
             }
         }
 

@@ -88,6 +88,26 @@ public class EnergyRecoveryAndPipingTests
     }
 
     [Fact]
+    public void SplitLines_HotGasBypassLine_SizedAtTheDesignPointItReports()
+    {
+        static RefrigerationPipingPackage Run(double tons, double set, double sct, bool hgb) =>
+            new RefrigerationPipingService(true, true, true, false).CalculateCoolingMode(new SplitSystemRefrigerantLineServiceInput
+            {
+                CapacityFirstCircuit_tons = tons, SET_F = set, SCT_F = sct, Subcooling_dF = 15, Superheat_dF = 10,
+                Refrigerant = QUANOTO.Platform.Domain.Enum.FluidType.R410A, CompressorStyle = CompressorStyle.Standard, Mode = UnitOperationMode.Cooling,
+                IsHeatPump = false, HasHotGasBypass = hgb, HasReheat = !hgb, SuctionFlowDirection = SplitSystemSuctionLineFlow.FlowDown,
+                LineLength_ft = 50, ElbowQuantity = 4, VerticalRise_ft = 20,
+            });
+        var hgb = Run(5, 45, 110, true).HotGasBypass;
+        Assert.NotEmpty(hgb);
+        // A discharge-gas line sized at the bypass line's reported capacity and temperatures runs at the same velocity.
+        var p = hgb[0];
+        var same = Run(p.DesignCapacity, p.SaturatedEvaporatorTemperature, p.SaturatedCondenserTemperature, false).Reheat
+            .Where(r => r.PipeOutsideDiameter == p.PipeOutsideDiameter).ToList();
+        Assert.Equal(p.RefrigerantVelocity_fpm, Assert.Single(same).RefrigerantVelocity_fpm, 6);
+    }
+
+    [Fact]
     public void SplitPair_PipingPackageFromTheRun_AndTheSavedSelection()
     {
         var ah = FeatureString.CreateInstance("RNA-016-C-0-3-0PA05-00000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B");
