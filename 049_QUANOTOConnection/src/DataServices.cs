@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Diagnostics;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Threading;
 using ADOX;
@@ -217,7 +218,7 @@ namespace QUANOTO.Connection
                         Thread.Sleep(500);
                         cmCommand = ResetCommand(cmCommand);
                     }
-                    else if (ex.Message.StartsWith("Too many fields defined."))
+                    else if (ex.Message.StartsWith("Too many fields defined.") && !cmCommand.CommandText.TrimStart().StartsWith("INSERT", StringComparison.OrdinalIgnoreCase))
                     {
                         GetSplittingQueries(cmCommand).ForEach(query =>
                         {
@@ -226,7 +227,7 @@ namespace QUANOTO.Connection
                         excuted = 1;
                         TryTimes = _maxReTry;
                     }
-                    else if (TryTimes == _maxReTry || ex.Message == "Overflow")
+                    else if (TryTimes == _maxReTry || ex.Message == "Overflow" || ex.Message.StartsWith("Too many fields defined."))
                     {
                         throw;
                     }
@@ -434,7 +435,7 @@ namespace QUANOTO.Connection
         {
             var SQL_LIMIT = 100;
 
-            while (paras.Count > SQL_LIMIT)
+            while (updateKeys.Any() && paras.Count > SQL_LIMIT)
             {
                 var keyParas = paras.Where(p => updateKeys.Any() && updateKeys.Any(k => k.ToUpper().Equals(p.ParameterName.ToUpper()))).ToList();
                 var toBeUpdatedParas = paras.Where(p => !keyParas.Any(kp => kp.Equals(p))).Take(SQL_LIMIT - keyParas.Count).ToList();
@@ -1649,7 +1650,7 @@ namespace QUANOTO.Connection
                 {
                     return "0";
                 }
-                return IsPlainNumber(parameter.Value) ? parameter.Value.ToString() : ConvertSingleToDoubleSingleQuote(parameter.Value.ToString());
+                return IsPlainNumber(parameter.Value) ? Convert.ToString(parameter.Value, CultureInfo.InvariantCulture) : ConvertSingleToDoubleSingleQuote(parameter.Value.ToString());
             }
             return parameter.Value != DBNull.Value ? ConvertSingleToDoubleSingleQuote(parameter.Value.ToString()) : "null";
         }

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using QUANOTO.Connection;
 using QUANOTO.Setting.Properties;
 using QUANOTO.Utility.Data.Objects;
@@ -83,6 +84,25 @@ public class AccessDatabaseTests : IDisposable
         DbOperator.Delete("OrderDetail", key, cn);
         Assert.False(DbOperator.ItemExists("OrderDetail", key, cn));
         Assert.True(DbOperator.ItemExists("OrderDetail", DbProperty.Create("JobID", "J-1001"), cn));
+    }
+
+    [Fact]
+    public void ExecuteNonQuery_WritesADecimalUnderACommaDecimalCulture()
+    {
+        ConnectionGroup.SetConnectionGroup();
+        var cn = ConnectionGroup.OrderConnection;
+        var paras = new List<OleDbParameter> { new("@JobID", "J-1002"), new("@Model", "RN-010"), new("@ListTotal", 830.25m) };
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("de-DE");
+        try
+        {
+            Assert.Equal(1, cn.ExecuteNonQuery(cn.CreateSQLInsertQueryString("OrderDetail", paras), paras));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+        Assert.Equal(830.25m, DbOperator.GetDataAtPropertyMatch("OrderDetail", DbProperty.Create("JobID", "J-1002"), cn).Rows[0]["ListTotal"]);
     }
 
     [Fact]
