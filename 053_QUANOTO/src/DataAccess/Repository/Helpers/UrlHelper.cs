@@ -16,7 +16,7 @@ namespace QUANOTO.DataAccess.Repository.Helpers
         /// instances.
         /// </summary>
         private static ApiEnvironmentEnum? _loadedEnvironment;
-        private static bool _isLoaded;
+        private static volatile bool _isLoaded;
 
         /// <summary>
         /// Only loads the cache once, when the object is initialized.
@@ -35,6 +35,9 @@ namespace QUANOTO.DataAccess.Repository.Helpers
                 // Check again inside the lock
                 if (_isLoaded && _loadedEnvironment == environment)
                     return;
+
+                _isLoaded = false;
+                Thread.MemoryBarrier();
 
                 CacheDb.EnsureInitialized();
                 var cacheRepository = DataRepositoryFactory.GetQUANOTOCacheRepository(CacheDb.DataContext, CacheDb.ServiceProvider, environment);
@@ -74,6 +77,9 @@ namespace QUANOTO.DataAccess.Repository.Helpers
                 // Check again inside the lock
                 if (_isLoaded && _loadedEnvironment == environment)
                     return;
+
+                _isLoaded = false;
+                Thread.MemoryBarrier();
 
                 LoadAuthSettings(cacheRepository);
                 LoadEnvironmentSettings(environment, cacheRepository);
