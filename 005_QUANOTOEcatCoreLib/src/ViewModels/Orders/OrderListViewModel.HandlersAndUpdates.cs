@@ -594,7 +594,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
             JobNumberFilter = "";
         }
 
-        private bool abv(long id)
+        private bool HasNoPerformanceValues(long id)
         {
             OrderDetail orderDetail = SelectedScenario.OrderDetails.First(d => d.Id == id);
             // A unit counts as having no performance values when its list is empty or the first
