@@ -101,7 +101,7 @@ namespace EnergyPlusLibrary
         /// </summary>
         public void writeout(StreamWriter sw, double version)
         {
-            if (version == (double)7.0)
+            if (version == 7.0)
             {
                 for (int i = 0; i < nattachedzones; i++)
                 {
