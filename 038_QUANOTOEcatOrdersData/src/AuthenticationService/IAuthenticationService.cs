@@ -1,4 +1,4 @@
-// The authentication service's contract, which AuthenticationServiceClient (Reference.2.cs) implements:
+// The authentication service's contract, which AuthenticationServiceClient (UserFirmMessagesAndClient.cs) implements:
 // one operation for each of the client's methods.
 namespace QUANOTO.Ecat.Orders.Data.AuthenticationService
 {

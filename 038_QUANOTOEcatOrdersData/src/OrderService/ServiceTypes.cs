@@ -1,4 +1,4 @@
-// The order service's data contracts that the service reference (Reference.cs, Reference.3.cs) names and
+// The order service's data contracts that the service reference (Reference.cs, IOrderService.cs) names and
 // the order layer fills and reads: written from how the code uses them, plain [DataContract] classes.
 using System.Runtime.Serialization;
 
