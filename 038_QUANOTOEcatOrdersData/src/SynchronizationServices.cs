@@ -1025,8 +1025,8 @@ namespace QUANOTO.Ecat.Orders.Data
                         CFM = dr["CFM"] != null ? dr["CFM"].To<int>(0) : 0,
                         MaDB = dr["MaDB"] != null ? dr["MaDB"].To<decimal>(0.0M) : 0,
                         MaWB = dr["MaWB"] != null ? dr["MaWB"].To<decimal>(0.0M) : 0,
-                        HeatMaDB = dr["HeatMaDB"] != null ? dr["HeatMaDB"].To<decimal>(0.0M) : 0, //NEW F1 ACTIVITY 17009
-                        HeatMaWB = dr["HeatMaWB"] != null ? dr["HeatMaWB"].To<decimal>(0.0M) : 0, //NEW F1 ACTIVITY 17009
+                        HeatMaDB = dr["HeatMaDB"] != null ? dr["HeatMaDB"].To<decimal>(0.0M) : 0,
+                        HeatMaWB = dr["HeatMaWB"] != null ? dr["HeatMaWB"].To<decimal>(0.0M) : 0,
                         OaCFM = dr["OaCFM"] != null ? dr["OaCFM"].To<int>(0) : 0,
                         OADB = dr["OADB"] != null ? dr["OADB"].To<decimal>(0.0M) : 0,
                         OaWb = dr["OaWb"] != null ? dr["OaWb"].To<decimal>(0.0M) : 0,
@@ -1174,7 +1174,7 @@ namespace QUANOTO.Ecat.Orders.Data
                         MinVAVSP = dr["MinVAVSP"] != null ? dr["MinVAVSP"].To<decimal>(0.0M) : 0,
                         PreHeatLVTemp = dr["PreHeatLVTemp"] != null ? dr["PreHeatLVTemp"].To<decimal>(0.0M) : 0,
                         OptElectricPreheat = dr.To<short?>("OptElectricPreheat"),
-                        SST = dr["SST"] != null ? dr["SST"].To<decimal>(0.0M) : 0,//F1 ACTIVITY #16219
+                        SST = dr["SST"] != null ? dr["SST"].To<decimal>(0.0M) : 0,
                         PreheatFlag = dr["PreheatFlag"] != null ? dr["PreheatFlag"].To<decimal>(0.0M) : 0,
                         Starty = dr["Starty"] != null ? dr["Starty"].To<decimal>(0.0M) : 0, //NEW VERSION 24023 FEATURE NOTES
                         EntWb1 = dr["EntWb1"] != null ? dr["EntWb1"].To<decimal>(0.0M) : 0,
@@ -1478,8 +1478,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     : InsertType; //assume it was inserted since no updated dated in child table
         }
 
-        // F1 ACTIVITY #18220
-        // F1 ACTIVITY #18811 - Get only on updated records
+        // Get only on updated records
         public static List<CreditInfo> CreditInfosGetForUpload(IDbConnection orderConnection = null)
         {
             var creditInfos = new List<CreditInfo>();
