@@ -312,9 +312,8 @@ namespace QUANOTO.Ecat.Orders.Data
                     OrderServices.InsertOrderDetailTags(unitID, orderGuid, orderDetailGuid, orderDetailTags, orderConn);
                 }
 
-                // The job is marked as changed only on a successful insert. jobID is widened to
-                // long to match the call.
-                OrderServices.SetIsDirty((long)jobID, true, orderConn);
+                // The job is marked as changed only on a successful insert.
+                OrderServices.SetIsDirty(jobID, true, orderConn);
 
                 // The id is read as a 32-bit int and widened to the long return type. An identity
                 // above Int32.MaxValue would make Convert.ToInt32 throw an OverflowException.
