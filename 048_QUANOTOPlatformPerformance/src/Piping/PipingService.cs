@@ -107,7 +107,6 @@ namespace QUANOTO.Platform.Performance.Piping
 
             }
 
-            //Requirement Issue Number: 42716  Line Item: 1
             if (fs.FsType == FeatureStringType.WaterEvaporativeCooledHeatTrapVVT && fs.UnitOptions.Has_WaterCooledCond && output.PipingLoops.Count() > 1)
             {
                 // This unit type with a water-cooled condenser allows only one loop.

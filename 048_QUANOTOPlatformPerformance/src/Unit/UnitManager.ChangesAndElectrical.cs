@@ -412,7 +412,7 @@ public sealed partial class UnitManager
 	{
 		if (fs.Gen != "RZ")
 		{
-			// #2211- Currently, no point in splitting other units, no packaging for them.
+			// Currently, no point in splitting other units, no packaging for them.
 			// Additional handling may be required if there's ever a fs that splits, changes to unit split feature values may re-run this logic.
 			return;
 		}
