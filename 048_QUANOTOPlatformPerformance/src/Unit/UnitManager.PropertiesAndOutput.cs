@@ -74,8 +74,8 @@ public sealed partial class UnitManager
 	internal PerformanceConfiguration Configuration { get; private set; }
 
 	// Backing fields of the supply, return and exhaust fan assembly lists and of UseMassFlowSystemBalance.
-	private List<FanAssemblyForSelection> ly, lz, ma;
-	private bool mb;
+	private List<FanAssemblyForSelection> supplyFanAssemblies, returnFanAssemblies, exhaustFanAssemblies;
+	private bool useMassFlowSystemBalance;
 
 	/// <summary>
 	/// Gets the <see cref="P:QUANOTO.Platform.Performance.Unit.UnitManager.SupplyFanAssemblies" /> property.
@@ -84,13 +84,13 @@ public sealed partial class UnitManager
 	{
 		get
 		{
-			return ly;
+			return supplyFanAssemblies;
 		}
 		private set
 		{
 			// The interface-typed copy is rebuilt on every set, so the two views of the supply
 			// assemblies stay in step; null clears both.
-			ly = value;
+			supplyFanAssemblies = value;
 			List<IFanAssemblyForSelection> arg;
 			if (value != null)
 			{
@@ -112,11 +112,11 @@ public sealed partial class UnitManager
 	{
 		get
 		{
-			return lz;
+			return returnFanAssemblies;
 		}
 		private set
 		{
-			lz = value;
+			returnFanAssemblies = value;
 			List<IFanAssemblyForSelection> arg;
 			if (value != null)
 			{
@@ -138,11 +138,11 @@ public sealed partial class UnitManager
 	{
 		get
 		{
-			return ma;
+			return exhaustFanAssemblies;
 		}
 		private set
 		{
-			ma = value;
+			exhaustFanAssemblies = value;
 			List<IFanAssemblyForSelection> arg;
 			if (value != null)
 			{
@@ -164,17 +164,17 @@ public sealed partial class UnitManager
 	{
 		get
 		{
-			return mb;
+			return useMassFlowSystemBalance;
 		}
 		set
 		{
 			// Changing the balance method after modes are built clears them, so stale results
 			// can't be mixed with the new setting; setting the same value keeps them.
-			if (mb != value && Modes != null && Modes.Count > 0)
+			if (useMassFlowSystemBalance != value && Modes != null && Modes.Count > 0)
 			{
 				ResetUnits();
 			}
-			mb = value;
+			useMassFlowSystemBalance = value;
 		}
 	}
 
