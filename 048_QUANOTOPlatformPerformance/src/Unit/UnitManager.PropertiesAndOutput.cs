@@ -91,17 +91,7 @@ public sealed partial class UnitManager
 			// The interface-typed copy is rebuilt on every set, so the two views of the supply
 			// assemblies stay in step; null clears both.
 			supplyFanAssemblies = value;
-			List<IFanAssemblyForSelection> arg;
-			if (value != null)
-			{
-				List<FanAssemblyForSelection> source = value;
-				arg = source.ToList<IFanAssemblyForSelection>();
-			}
-			else
-			{
-				arg = null;
-			}
-			SupplyFanAssembliesForSelection = arg;
+			SupplyFanAssembliesForSelection = value?.ToList<IFanAssemblyForSelection>();
 		}
 	}
 
@@ -117,17 +107,7 @@ public sealed partial class UnitManager
 		private set
 		{
 			returnFanAssemblies = value;
-			List<IFanAssemblyForSelection> arg;
-			if (value != null)
-			{
-				List<FanAssemblyForSelection> source = value;
-				arg = source.ToList<IFanAssemblyForSelection>();
-			}
-			else
-			{
-				arg = null;
-			}
-			ReturnFanAssembliesForSelection = arg;
+			ReturnFanAssembliesForSelection = value?.ToList<IFanAssemblyForSelection>();
 		}
 	}
 
@@ -143,17 +123,7 @@ public sealed partial class UnitManager
 		private set
 		{
 			exhaustFanAssemblies = value;
-			List<IFanAssemblyForSelection> arg;
-			if (value != null)
-			{
-				List<FanAssemblyForSelection> source = value;
-				arg = source.ToList<IFanAssemblyForSelection>();
-			}
-			else
-			{
-				arg = null;
-			}
-			ExhaustFanAssembliesForSelection = arg;
+			ExhaustFanAssembliesForSelection = value?.ToList<IFanAssemblyForSelection>();
 		}
 	}
 
