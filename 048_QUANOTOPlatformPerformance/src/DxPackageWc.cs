@@ -30,7 +30,7 @@ namespace QUANOTO.Platform.Performance
         #endregion
 
         #region properties private
-        private UnitOperationMode ld = UnitOperationMode.Cooling;
+        private UnitOperationMode activeModesOfOperation = UnitOperationMode.Cooling;
         #endregion
 
         #region properties interface        
@@ -38,11 +38,11 @@ namespace QUANOTO.Platform.Performance
         {
             get
             {
-                return ld;
+                return activeModesOfOperation;
             }
             set
             {
-                ld = value;
+                activeModesOfOperation = value;
                 // Setting the mode pushes it to every coil, condenser and compressor, so all three
                 // lists must be non-null before this setter is used.
                 this.IndoorHeatExchangers.ForEach(hx => hx.ActiveModesOfOperation = value);

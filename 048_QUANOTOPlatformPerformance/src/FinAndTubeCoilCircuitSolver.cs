@@ -48,9 +48,9 @@ namespace QUANOTO.Platform.Performance
 
 		internal double ThermalResistanceCorrection
 		{
-			get => jr;
+			get => thermalResistanceCorrection;
 			// A NaN correction is replaced by 1.0, so segments always receive a number.
-			set => jr = double.IsNaN(value) ? 1.0 : value;
+			set => thermalResistanceCorrection = double.IsNaN(value) ? 1.0 : value;
 		}
 
 		internal UnitOperationMode OperatingMode { get; private set; } = UnitOperationMode.Cooling;
@@ -77,7 +77,7 @@ namespace QUANOTO.Platform.Performance
 
 		// Internal Fields
 		private double TubesHigh = double.NaN;
-		private double jr = 1.0;
+		private double thermalResistanceCorrection = 1.0;
 
 		// Methods
 		internal FinAndTubeCoilCircuitSolver(FinAndTubeCorrelations correlations, CoilType type)

@@ -17,7 +17,7 @@ namespace QUANOTO.Platform.Performance;
 internal abstract class ModuleDxPackage : Module
 {
     #region Fields & Properties
-    private CabinetTemperatureLoss km;
+    private CabinetTemperatureLoss cabinetTemperatureLoss;
     private SolverManager HeatingUaBeforeCoilSolver, HeatingUaAfterCoilSolver, CoolingUaBeforeCoilSolver, CoolingUaAfterCoilSolver;
 
     /// <summary>
@@ -26,23 +26,23 @@ internal abstract class ModuleDxPackage : Module
     /// </summary>
     internal CabinetTemperatureLoss CabinetTemperatureLoss
     {
-        get => km;
+        get => cabinetTemperatureLoss;
         set
         {
-            km = value;
+            cabinetTemperatureLoss = value;
             if (value is not null)
             {
-                if (km.HeatingUaBeforeCoilPoints is not null)
-                    HeatingUaBeforeCoilSolver = new SolverManager(km.HeatingUaBeforeCoilPoints);
+                if (cabinetTemperatureLoss.HeatingUaBeforeCoilPoints is not null)
+                    HeatingUaBeforeCoilSolver = new SolverManager(cabinetTemperatureLoss.HeatingUaBeforeCoilPoints);
 
-                if (km.HeatingUaAfterCoilPoints is not null)
-                    HeatingUaAfterCoilSolver = new SolverManager(km.HeatingUaAfterCoilPoints);
+                if (cabinetTemperatureLoss.HeatingUaAfterCoilPoints is not null)
+                    HeatingUaAfterCoilSolver = new SolverManager(cabinetTemperatureLoss.HeatingUaAfterCoilPoints);
 
-                if (km.CoolingUaBeforeCoilPoints is not null)
-                    CoolingUaBeforeCoilSolver = new SolverManager(km.CoolingUaBeforeCoilPoints);
+                if (cabinetTemperatureLoss.CoolingUaBeforeCoilPoints is not null)
+                    CoolingUaBeforeCoilSolver = new SolverManager(cabinetTemperatureLoss.CoolingUaBeforeCoilPoints);
 
-                if (km.CoolingUaAfterCoilPoints is not null)
-                    CoolingUaAfterCoilSolver = new SolverManager(km.CoolingUaAfterCoilPoints);
+                if (cabinetTemperatureLoss.CoolingUaAfterCoilPoints is not null)
+                    CoolingUaAfterCoilSolver = new SolverManager(cabinetTemperatureLoss.CoolingUaAfterCoilPoints);
             }
         }
     }

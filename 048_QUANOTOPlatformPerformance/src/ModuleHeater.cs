@@ -19,7 +19,7 @@ namespace QUANOTO.Platform.Performance
         internal Heater AuxiliaryHeater;
         internal const string Error_NoAvailableHeatersFmt = "No heaters are available for the design conditions and leaving air temperature set point. Lower the {0} air entering temperatures and/or increase outside airflow so leaving air temperature set point ≥ mixed air dry bulb temperature.";
         internal const string Error_NoValidHeaters = "No heaters are valid for the design conditions and leaving air temperature set point, or all heaters exceed temperature rise and/or discharge limits.";
-        private double kp;
+        private double desiredLeavingAirTemperature_F;
         internal ModuleConnection Entering = new(ConnectionCharacteristicEnum.Entering, AirStreamLocation.None);
         internal ModuleConnection Leaving = new(ConnectionCharacteristicEnum.Leaving, AirStreamLocation.None);
         internal bool UseElectricPreheatInHeatSizing = false;
@@ -58,10 +58,10 @@ namespace QUANOTO.Platform.Performance
         /// </summary>
         internal double DesiredLeavingAirTemperature_F
         {
-            get => kp;
+            get => desiredLeavingAirTemperature_F;
             set
             {
-                kp = value;
+                desiredLeavingAirTemperature_F = value;
                 if (ModulateHeaterToDesiredTemperature)
                 {
                     foreach (Heater h in AvailableHeaters.Where(h => h.IsModulating))

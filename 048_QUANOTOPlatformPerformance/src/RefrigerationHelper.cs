@@ -30,21 +30,21 @@ namespace QUANOTO.Platform.Performance {
 		internal bool IsMassFlowSystemBalance = false;
 
 		private static readonly Lock LockLogger = new();
-		private static ILogger lq;
+		private static ILogger logger;
 		internal static ILogger Logger {
 			get {
 				using(LockLogger.EnterScope()) {
 					// Created lazily under the lock, and only when running from Ecat. Otherwise
 					// this stays null unless set. The return reads the field outside the lock.
-					if(lq == null && QUANOTO.Platform.Domain.Static.IsRunningFromEcat) {
+					if(logger == null && QUANOTO.Platform.Domain.Static.IsRunningFromEcat) {
 						var hvacDir = Path.Combine(Path.GetDirectoryName(QUANOTO.Platform.Domain.Static.PerformanceDbFileLocation), "Platform");
-						lq = QUANOTO.Platform.Domain.Static.CreateLogger(hvacDir, "MassFlowSystemBalance");
+						logger = QUANOTO.Platform.Domain.Static.CreateLogger(hvacDir, "MassFlowSystemBalance");
 					}
 				}
-				return lq;
+				return logger;
 			}
 			set {
-				lq = value;
+				logger = value;
 			}
 		}
 
