@@ -45,7 +45,7 @@ INSERT INTO "ElectricalDisconnectMatrix" ("Id", "Description", "DisconnectSize",
  (2, 'Non-fused disconnect switch, 150 A', 150, 2, 'F13A', 'A', '', '', 'F13A', 'A', '', '', 'RN', '', '', '', '', 'Rooftop2FS'),
  (3, 'Circuit breaker, 100 A', 100, 0, 'F13A', 'B', '', '', 'F13A', 'B', '', '', 'RN', '', '', '', '', 'Rooftop2FS');
 
--- The split pair of 02-units.sql (issue 14, job 10): the air handler (A2 = P) and the CF-002
+-- The split pair of 02-units.sql: the air handler (A2 = P) and the CF-002
 -- condensing unit are each one power point; the condensing unit's refrigerant, SCCR and its
 -- disconnect, F6A: 0 terminal block, A disconnect switch (up to 60 A).
 INSERT INTO "DualPointPowerPoints" ("Description", "Compressor", "CondenserFanMotor", "CondenserPumpMotor", "SupplyFanMotor", "ExhaustFanMotor", "ReturnFanMotor", "CombustionFanMotor", "ElectricHeat", "ElectricHeatWithCompressors", "ElectricPreheat", "Control", "SumpHeater", "VestibuleHeater", "HeatWheelMotor", "Gen", "BoxSize", "Size", "ConditionString", "FsType") VALUES

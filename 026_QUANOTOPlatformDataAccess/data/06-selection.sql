@@ -11,7 +11,7 @@ INSERT INTO "EnergyRecovery" ("Id", "Name", "HasPurge", "PurgeAngle_deg", "Quant
 INSERT INTO "Motor" ("Name", "HP", "kW", "Voltage_VAC", "Phase", "Frequency", "RPM", "RPMNominal60Hz", "AmpsFullLoad", "AmpsRunLoad", "AmpsLockedRotor", "Efficiency", "TransformerEfficiency", "RPMDesignMinimum", "RPMDesignMaximum", "Weight", "ICAP", "FrameSize", "MotorTypeId", "FEIEfficiencyC0", "FEIEfficiencyC1", "FEIEfficiencyC2", "FEIEfficiencyC3", "FEIEfficiencyC4", "Gen", "BoxSize", "Size", "Voltage", "ConditionString", "FsType") VALUES
  ('WM-025', '0.25', '0.19', '460', '3', '60', '1725', '1800', '0.5', NULL, NULL, '0.68', 1, NULL, NULL, '12', NULL, '48', 2, NULL, NULL, NULL, NULL, NULL, '', '', '', '3', '', '');
 
--- AHRI listing (issue 14, job 10): the rated figures the rating output reports, read by unit (packaged:
+-- AHRI listing: the rated figures the rating output reports, read by unit (packaged:
 -- no second type) or by condensing unit with its air handler as the second type. The capacity (MBH) and EER
 -- are the engine's own result at the AHRI 340/360 point (80/67 F indoor, 95 F outdoor) on the default
 -- 6000 scfm with the first offered supply fan saved (net capacity over power); the IEER, which the engine does

@@ -1,4 +1,4 @@
--- Pump selection (issue 14, job 6), made up for this suite (no catalogue data): the chiller
+-- Pump selection, made up for this suite (no catalogue data): the chiller
 --   LFA-015-C-A-3-DAA0E-0000:0E-0000-0000-0000-0B-000-0-0A00-00000-0C000-00000-000000-00000-000B
 -- (F2 = E: building and recirculating pumps) with its default building loop, 36 gpm (2.4 gpm a ton)
 -- at the 40 ft head the default conditions give. One close-coupled end-suction pump at 3500 rpm

@@ -1,6 +1,6 @@
--- The catalogue database (aaonecat.db) as SQL text. The part below is issue 18's (units, controls,
--- performance); issue 17's catalogue tables and rows go above it.
--- eCat data access (issue 17): the catalogue lookups for one packaged rooftop unit (RooftopFS, RN)
+-- The catalogue database (aaonecat.db) as SQL text. The units, controls and
+-- performance part is below the catalogue tables and rows.
+-- eCat data access: the catalogue lookups for one packaged rooftop unit (RooftopFS, RN)
 -- and one split system (air handler FS16 F1 with condensing unit CondensingUnitFS CF):
 -- categories and their price modifiers, fan and pump prices, accessories, national-account
 -- options and the split pairings.
@@ -38,9 +38,9 @@ INSERT INTO UnitCategoryType (Id, Description) VALUES (1, 'Air Handling'), (2, '
 INSERT INTO SplitUnitOptionStatus (Id, Gen, FSType, "Size", UnitTypeId) VALUES (1, 'F1', 'FS16', '015', 1), (2, 'CF', 'CondensingUnitFS', '002', 2), (3, 'CF', 'CondensingUnitFS', '003', 2);
 INSERT INTO SplitUnitPairing (Id, AirHandlerId, CondenserId) VALUES (1, 1, 2), (2, 1, 3);
 INSERT INTO SplitUnitPairingType (Id, SplitUnitPairingId, SplitUnitTypeId, IsInternal) VALUES (1, 1, 1, 0), (2, 2, 1, 1), (3, 1, 2, 0);
--- eCat units, controls and performance (issue 18): one rooftop's controls (VCCX, terminal block,
+-- eCat units, controls and performance: one rooftop's controls (VCCX, terminal block,
 -- Stratus), its listing, unit defaults, heat wheel, warranty and motors; the WH heat pump's
--- terminal block (issue 23).
+-- terminal block.
 CREATE TABLE IF NOT EXISTS QUANOTOControlsBoards (Id INTEGER PRIMARY KEY, FSType TEXT, Gen TEXT, QUANOTOControlsSeriesID INTEGER, Name TEXT, Code TEXT, ConditionString TEXT, Number TEXT, Description TEXT, AnalogInputCount INTEGER, AnalogOutputCount INTEGER, BinaryInputCount INTEGER, BinaryOutputCount INTEGER, DigitalInputCOunt INTEGER, RelayPriority INTEGER, BacnetRelayStartingPoint TEXT, Price NUMERIC);
 CREATE TABLE IF NOT EXISTS QUANOTOControlsConfigurations (Id INTEGER PRIMARY KEY, FSType TEXT, Gen TEXT, QUANOTOControlsSeriesID INTEGER, Condition0 TEXT, Condition1 TEXT, Channels TEXT, Byte TEXT, Parts TEXT);
 CREATE TABLE IF NOT EXISTS QUANOTOControlsParts (Id INTEGER PRIMARY KEY, QUANOTOControlsSeriesID INTEGER, Channel TEXT, Number TEXT, Description TEXT, DetailedDescription TEXT, Location TEXT, HarnessWireColor TEXT, BacnetPoint TEXT, Price NUMERIC, Condition0 TEXT);
@@ -105,7 +105,7 @@ INSERT INTO Motors_Definitions (Id, MotorID, VoltageCode, Efficiency, Amps_FullL
   (1, 'M-10-1800', '3;4', 91.7, 13.0, 81.0, 12.0, 60, 10, 7.46, 3, 1800, 460, 300, 2000, 180, 0.5, '215T'),
   (2, 'M-10-1800', '5', 91.7, 10.4, 65.0, 9.6, 60, 10, 7.46, 3, 1800, 575, 300, 2000, 180, 0.5, '215T'),
   (3, 'M-10-1800', '3', 90.2, 13.2, 82.0, 12.1, 60, 10, 7.46, 3, 1800, 460, 300, 2000, 182, 0.5, '215T');
--- Unit services (issue 18): the packaged rooftop, the DX air handler and its condensing unit that
+-- Unit services: the packaged rooftop, the DX air handler and its condensing unit that
 -- the performance database ships (Rooftop2FS RN-016, CondensingUnitFS CF-002): their feature
 -- masters (one category per feature string position), defaults, supported sizes, price adders,
 -- fan, motor and VFD prices and the split pairing (a DOAS split, type 2).
@@ -477,10 +477,10 @@ INSERT INTO RNSpec (ID, Logic, Format, C1, Text) VALUES
   (5, 1, 5, NULL, 'Electrical'),
   (6, 1, 6, 'VOLTAGE-3', 'Units shall be wired for voltage 3.'),
   (7, 1, 6, 'VOLTAGE-4', 'Units shall be wired for voltage 4.');
--- Line-item adders (issue 21, order import): the catalogue's per-unit and per-job price adders,
+-- Line-item adders (order import): the catalogue's per-unit and per-job price adders,
 -- matched to a unit by FsType and Gen; none ship.
 CREATE TABLE IF NOT EXISTS UnitLineItemAdder (Id INTEGER PRIMARY KEY, AdderTypeId INTEGER, FsType TEXT, Gen TEXT, ConditionString TEXT, PartNbr TEXT, MfgPartNbr TEXT, Description TEXT, IsPerUnit INTEGER, IsUnique INTEGER, ListPrice NUMERIC);
--- Countries and states (issue 21, order info): the picklists of the order's addresses.
+-- Countries and states (order info): the picklists of the order's addresses.
 CREATE TABLE IF NOT EXISTS Country (Id INTEGER PRIMARY KEY, ShortName TEXT, LongName TEXT);
 INSERT INTO Country (Id, ShortName, LongName) VALUES (1, 'US', 'United States'), (2, 'CA', 'Canada');
 CREATE TABLE IF NOT EXISTS State (Id INTEGER PRIMARY KEY, ShortName TEXT, Name TEXT, CountryId INTEGER);

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace QUANOTO.Ecat.Tests.BusinessService;
 
-/// <summary>Issue 23 job 6: the business service's engine run on a mapped unit and its order checks.</summary>
+/// <summary>The business service's engine run on a mapped unit and its order checks.</summary>
 public class BusinessServiceTests
 {
     // The shipped rooftop of the performance database (RN 016, DX cooling, electric heat) with

@@ -12,7 +12,7 @@ using Xunit;
 namespace QUANOTO.Ecat.Tests.BusinessService;
 
 /// <summary>
-/// Issue 23 job 6: the business service creates a water-source heat pump from its feature string,
+/// The business service creates a water-source heat pump from its feature string,
 /// prices it and its controls from the catalogues, refuses a job missing a required field, saves the
 /// unit in an order, validates it and submits the order to the stand-in order service (the
 /// synchronisation tests' server and order database).

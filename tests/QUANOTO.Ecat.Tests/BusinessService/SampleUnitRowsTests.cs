@@ -6,7 +6,7 @@ using Xunit;
 namespace QUANOTO.Ecat.Tests.BusinessService;
 
 /// <summary>
-/// Issue 39 job 3: the sample rows a WH line at efficiency level 2 and an RZ rooftop with a
+/// The sample rows a WH line at efficiency level 2 and an RZ rooftop with a
 /// water-cooled condenser are built from, through the business service.
 /// </summary>
 [Collection("OrdersData")]

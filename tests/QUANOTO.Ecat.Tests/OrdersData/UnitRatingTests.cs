@@ -11,7 +11,7 @@ using Xunit;
 
 namespace QUANOTO.Ecat.Tests.OrdersData;
 
-// Issue 23 job 3: a chiller from its feature string (the unit factory over the catalogue's feature
+// A chiller from its feature string (the unit factory over the catalogue's feature
 // master), validated and rated through the older rating model (035's QUANOTO.UnitRatings) on the
 // shipped ecat5 limits and constants, and its order line priced from the catalogue's chiller price list.
 [Collection("OrdersData")]

@@ -6,7 +6,7 @@ using Xunit;
 namespace QUANOTO.Ecat.Tests.Ralrito;
 
 /// <summary>
-/// Job 1: the client made by the factory creates and edits a unit in the selection program (the
+/// The client made by the factory creates and edits a unit in the selection program (the
 /// native stand-in), with the items eCat hands it; the saved unit's performance data is mapped
 /// into the AHU and its sections.
 /// </summary>

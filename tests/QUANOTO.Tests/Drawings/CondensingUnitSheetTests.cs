@@ -8,7 +8,7 @@ using Xunit;
 
 namespace QUANOTO.Tests.Drawings;
 
-/// <summary>Issue 39 job 3: the CF-002 unit sheet is drawn at the size of its dimension rows.</summary>
+/// <summary>The CF-002 unit sheet is drawn at the size of its dimension rows.</summary>
 public class CondensingUnitSheetTests
 {
     [Fact]

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace QUANOTO.Tests.Drawings;
 
-/// <summary>Jobs of the unit drawings (issue 12), on the shipped drawing databases and performance rows.</summary>
+/// <summary>Jobs of the unit drawings, on the shipped drawing databases and performance rows.</summary>
 public class DrawingTests
 {
     private const string Rooftop = "RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";

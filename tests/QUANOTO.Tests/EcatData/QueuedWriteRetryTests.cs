@@ -13,8 +13,8 @@ using Xunit;
 namespace QUANOTO.Tests.EcatData;
 
 /// <summary>
-/// Issue 39 item 2: cloud writes queued while the service is stopped stay queued until it has
-/// taken them, and go again at the messaging worker's next poll, in order. Issue 43 item 1: a
+/// Cloud writes queued while the service is stopped stay queued until it has
+/// taken them, and go again at the messaging worker's next poll, in order. A
 /// delete of a job the service does not hold (404) has done its work and leaves the queue.
 /// </summary>
 [Collection("EcatData")]

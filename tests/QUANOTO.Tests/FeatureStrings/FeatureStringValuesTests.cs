@@ -5,7 +5,7 @@ using Xunit;
 
 namespace QUANOTO.Tests.FeatureStrings;
 
-/// <summary>Job 5: the chosen option per category kept in step with the code, and option prices.</summary>
+/// <summary>The chosen option per category kept in step with the code, and option prices.</summary>
 public class FeatureStringValuesTests
 {
     private const string Code = "CB-A-012-3-BA:C000000";

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace QUANOTO.Tests.PerformanceDb;
 
-/// <summary>Jobs of the performance database (issue 11), on the shipped QUANOTO.PerformanceData.sqlite.</summary>
+/// <summary>Jobs of the performance database, on the shipped QUANOTO.PerformanceData.sqlite.</summary>
 public class PerformanceDbTests
 {
     internal const string Rooftop = "RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";

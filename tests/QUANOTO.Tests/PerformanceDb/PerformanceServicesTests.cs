@@ -10,7 +10,7 @@ using static QUANOTO.Tests.PerformanceDb.PerformanceDbTests;
 
 namespace QUANOTO.Tests.PerformanceDb;
 
-/// <summary>Jobs 2, 4 and 5 of the performance database (issue 11): nameplates, feature string conversion, unit builder data.</summary>
+/// <summary>Performance database jobs: nameplates, feature string conversion, unit builder data.</summary>
 public class PerformanceServicesTests
 {
     private static FeatureString Fs(string code) => FeatureString.CreateInstance(code);

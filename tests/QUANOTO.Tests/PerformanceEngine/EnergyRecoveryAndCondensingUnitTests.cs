@@ -10,7 +10,7 @@ using static QUANOTO.Tests.PerformanceDb.PerformanceDbTests;
 
 namespace QUANOTO.Tests.PerformanceEngine
 {
-    /// <summary>Issue 38 items 3 and 4: energy-recovery units' mixed air and capacities; a condensing unit run alone; issue 43 item 4: and through the example.</summary>
+    /// <summary>Energy-recovery units' mixed air and capacities; a condensing unit run alone, and through the example.</summary>
     public class EnergyRecoveryAndCondensingUnitTests
     {
         [Theory]

@@ -7,7 +7,7 @@ using static QUANOTO.Tests.PerformanceDb.PerformanceDbTests;
 
 namespace QUANOTO.Tests.PerformanceEngine
 {
-    /// <summary>Issue 14 job 10: the air-source heat-pump rooftop (A2 = J, no electric heat) heats through its refrigerant circuit.</summary>
+    /// <summary>The air-source heat-pump rooftop (A2 = J, no electric heat) heats through its refrigerant circuit.</summary>
     public class HeatPumpTests
     {
         static readonly string HeatPump = Rooftop.Replace("-FAA05-A0000:", "-FJA05-00000:");

@@ -8,7 +8,7 @@ using static QUANOTO.Tests.PerformanceDb.PerformanceDbTests;
 
 namespace QUANOTO.Tests.PerformanceEngine
 {
-    /// <summary>Issue 38 jobs 1 and 2: fan selection at low external static pressure, and the README example's input mistakes.</summary>
+    /// <summary>Fan selection at low external static pressure, and the README example's input mistakes.</summary>
     public class LowStaticFanAndExampleInputTests
     {
         [Fact]

@@ -10,7 +10,7 @@ using static QUANOTO.Tests.PerformanceDb.PerformanceDbTests;
 
 namespace QUANOTO.Tests.PerformanceEngine
 {
-    /// <summary>Issue 14 jobs 2 to 4: UnitManager's default conditions, input changes and validation on the shipped database.</summary>
+    /// <summary>UnitManager's default conditions, input changes and validation on the shipped database.</summary>
     public class UnitManagerTests
     {
         static FeatureString Fs(string code) => FeatureString.CreateInstance(code);

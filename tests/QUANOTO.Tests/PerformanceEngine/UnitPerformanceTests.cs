@@ -10,7 +10,7 @@ using static QUANOTO.Tests.PerformanceDb.PerformanceDbTests;
 
 namespace QUANOTO.Tests.PerformanceEngine
 {
-    /// <summary>Issue 13 job 1 and issue 14 job 1: UnitManager runs the shipped units and reports computed performance.</summary>
+    /// <summary>UnitManager runs the shipped units and reports computed performance.</summary>
     public class UnitPerformanceTests
     {
         static FeatureString Fs(string code) => FeatureString.CreateInstance(code);

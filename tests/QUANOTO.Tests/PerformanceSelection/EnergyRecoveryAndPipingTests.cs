@@ -10,7 +10,7 @@ using Xunit;
 
 namespace QUANOTO.Tests.PerformanceSelection;
 
-/// <summary>Issue 14, jobs 9 and 11: split-system line sizing per compressor style; wheel and plate recovery.</summary>
+/// <summary>Split-system line sizing per compressor style; wheel and plate recovery.</summary>
 public class EnergyRecoveryAndPipingTests
 {
     internal const string Rooftop = "RNA-016-C-0-3-FAA05-A0000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-00-000-A00000-C00000-000000B";

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace QUANOTO.Tests.PerformanceSelection;
 
-/// <summary>Issue 14, job 6: the chiller's building and recirculating pump lists (08-pumps.sql) and SavePump.</summary>
+/// <summary>The chiller's building and recirculating pump lists (08-pumps.sql) and SavePump.</summary>
 public class PumpSelectionTests
 {
     const string Chiller = "LFA-015-C-A-3-DAA0E-0000:0E-0000-0000-0000-0B-000-0-0A00-00000-0C000-00000-000000-00000-000B";

@@ -8,7 +8,7 @@ using static QUANOTO.Tests.PerformanceSelection.EnergyRecoveryAndPipingTests;
 
 namespace QUANOTO.Tests.PerformanceSelection;
 
-/// <summary>Issue 14, job 10: the rooftop's compressor map, condenser bank and system balance at the AHRI 95 °F point; the split pair's summary.</summary>
+/// <summary>The rooftop's compressor map, condenser bank and system balance at the AHRI 95 °F point; the split pair's summary.</summary>
 public class RefrigerationSystemTests
 {
     [Fact]

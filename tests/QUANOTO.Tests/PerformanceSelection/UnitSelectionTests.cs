@@ -8,7 +8,7 @@ using static QUANOTO.Tests.PerformanceSelection.EnergyRecoveryAndPipingTests;
 
 namespace QUANOTO.Tests.PerformanceSelection;
 
-/// <summary>Issue 14, jobs 7 and 8 on the shipped rooftop unit and split pair: heat staging and mixed air.</summary>
+/// <summary>On the shipped rooftop unit and split pair: heat staging and mixed air.</summary>
 public class UnitSelectionTests
 {
     static UnitManager Unit(string code, out FeatureString fs)

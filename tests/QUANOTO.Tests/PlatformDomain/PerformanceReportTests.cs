@@ -7,7 +7,7 @@ using Xunit;
 
 namespace QUANOTO.Tests.PlatformDomain;
 
-/// <summary>Job 1: the report dictionary of a hand-built condensing unit (legacy SB code, A2 = 0).</summary>
+/// <summary>The report dictionary of a hand-built condensing unit (legacy SB code, A2 = 0).</summary>
 public class PerformanceReportTests
 {
     private static CondensingUnitAirCooledOutput Point(double sst, double capacity) => new()

@@ -9,7 +9,7 @@ namespace QUANOTO.Tests.Ralrito;
 public class InstallationCollection { }
 
 /// <summary>
-/// Job 3: the installation check reads the file versions of the two programs under the user's
+/// The installation check reads the file versions of the two programs under the user's
 /// programs folder (pointed at a temporary folder here); the starts fail without the programs.
 /// </summary>
 [Collection(nameof(InstallationTests))]

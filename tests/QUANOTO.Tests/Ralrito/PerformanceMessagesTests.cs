@@ -7,7 +7,7 @@ using Xunit;
 namespace QUANOTO.Tests.Ralrito;
 
 /// <summary>
-/// Job 4: the performance payload round-trips, and the saved item maps the section kinds the
+/// The performance payload round-trips, and the saved item maps the section kinds the
 /// stand-in does not send.
 /// </summary>
 public class PerformanceMessagesTests

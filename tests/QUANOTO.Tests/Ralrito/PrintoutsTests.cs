@@ -6,7 +6,7 @@ using Xunit;
 namespace QUANOTO.Tests.Ralrito;
 
 /// <summary>
-/// Job 2: printouts listed, printed for one unit and for a job, units saved to a file, and Quit,
+/// Printouts listed, printed for one unit and for a job, units saved to a file, and Quit,
 /// through the factory's client and the native stand-in.
 /// </summary>
 public class PrintoutsTests

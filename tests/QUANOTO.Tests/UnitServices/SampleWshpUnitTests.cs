@@ -6,7 +6,7 @@ using Xunit;
 namespace QUANOTO.Tests.UnitServices;
 
 /// <summary>
-/// Issue 39 job 3: 041 creates the shipped WH water-source heat pump at efficiency level 2 from the
+/// 041 creates the shipped WH water-source heat pump at efficiency level 2 from the
 /// catalogue (053) and the performance database's WH defaults (026).
 /// </summary>
 [Collection("EcatUnits")]

@@ -12,7 +12,7 @@ using Xunit;
 namespace QUANOTO.Ecat.Tests.CoreLib.Orders;
 
 /// <summary>
-/// Issue 39 item 1: repricing an order prices its chiller line on the shipped catalogue.
+/// Repricing an order prices its chiller line on the shipped catalogue.
 /// </summary>
 [Collection("CoreLibProcessState")]
 public class RepriceChillerTests
