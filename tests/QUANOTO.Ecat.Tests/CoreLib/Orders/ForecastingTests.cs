@@ -74,12 +74,14 @@ public class ForecastingTests
             Assert.True(vm.CanApproveForecast);
 
             // Approve: the jobs take the forecaster's level and the update is queued for the cloud.
-            int queued = FileHelper.ReadFiles().Count;
+            // A queue file that the approval is still writing has no line yet: read the queue again.
+            var queue = () => { while (true) try { return FileHelper.ReadFiles(); } catch (ArgumentNullException) { Thread.Sleep(20); } };
+            int queued = queue().Count;
             vm.ApproveForecastCmd.Execute(null);
-            for (int i = 0; i < 200 && FileHelper.ReadFiles().Count == queued; i++)
+            for (int i = 0; i < 200 && queue().Count == queued; i++)
                 await Task.Delay(50);
             Assert.Contains("Approve this forecast?", h.Ui.Shown);
-            var update = FileHelper.ReadFiles().Where(t => t.PostTaskEnum == PostTaskEnum.SubmitUpdateSnapshotReguest)
+            var update = queue().Where(t => t.PostTaskEnum == PostTaskEnum.SubmitUpdateSnapshotReguest)
                 .Select(t => JsonConvert.SerializeObject(t.PayLoad)).Last(p => p.Contains("7~g7"));
             Assert.Contains("\"Approval1\":1", update);
             Assert.Contains("\"Approval1ClientID\":\"ann\"", update);
