@@ -43,7 +43,7 @@ namespace QUANOTO.Platform.Domain.Extension
 
 
             var item = enumerable.SingleOrDefault(predicate);
-            if (item == null) return -1;
+            if (EqualityComparer<T>.Default.Equals(item, default(T))) return -1;
 
             // Gives the first index equal to the match, which can come before the matching item
             // itself when an earlier item is equal to it.
