@@ -44,7 +44,7 @@ namespace QUANOTO.Platform.Domain
     [JsonInclude]
     internal HeatPumpTableFailureReason FailureReason;
     [JsonIgnore]
-    internal bool HasFailure => FailureReason != HeatPumpTableFailureReason.None;
+    internal bool HasFailure => FailureReason != HeatPumpTableFailureReason.NoFailure;
 
     /// <summary>
     /// Non-null overload. It returns a line only when the two values are not close within the
