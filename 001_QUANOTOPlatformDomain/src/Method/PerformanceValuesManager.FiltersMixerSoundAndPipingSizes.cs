@@ -14,7 +14,7 @@ namespace QUANOTO.Platform.Domain.Method
         /// </summary>
         private static void AddFinalFilterValues(PerformanceValues values, ModuleFilterOutput moduleFinalFilter)
         {
-            if (moduleFinalFilter == null || moduleFinalFilter.MainFilter.FilterSets.Count == 0) { return; }
+            if (moduleFinalFilter == null) { return; }
 
             if (moduleFinalFilter.MainFilter != null && moduleFinalFilter.MainFilter.FilterSets.Count > 0)
             {
