@@ -146,7 +146,7 @@ namespace QUANOTO.Platform.Domain.Method
                 }
                 if (input.GetValue(ReportDictionaryCoolingSectionAirHandler.ExhaustFanName).StartsWith("MW"))
                 {
-                    answer[offset + 1] = input.GetValue("{0} / {1}°", ReportDictionaryCoolingSectionAirHandler.ExhaustFanOperatingRPM, ReportDictionaryCoolingSectionAirHandler.ExhaustFanWheelWidth);
+                    answer[offset + 1] = input.GetValue("{0} / {1}°", ReportDictionaryCoolingSectionAirHandler.ExhaustFanOperatingRPM, ReportDictionaryCoolingSectionAirHandler.ExhaustFanBladePitch);
                 }
                 else if ("RM12X9;FC1010".Contains(input.GetValue(ReportDictionaryCoolingSectionAirHandler.ExhaustFanName)))
                 {
@@ -473,7 +473,7 @@ namespace QUANOTO.Platform.Domain.Method
                 }
                 if (input.ContainsKey(ReportDictionaryHeatingSectionElectricHeat.BypassCFM))
                 {
-                    answer[145] = input.GetValue("{0} kW", ReportDictionaryHeatingSectionElectricHeat.BypassCFM);
+                    answer[145] = input.GetValue("{0} CFM", ReportDictionaryHeatingSectionElectricHeat.BypassCFM);
                 }
                 else
                 {
