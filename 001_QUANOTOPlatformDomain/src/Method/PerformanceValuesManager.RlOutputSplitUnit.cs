@@ -110,7 +110,7 @@ namespace QUANOTO.Platform.Domain.Method
                 // Fan names starting with "MW" are shown as RPM plus a degree value. Other names
                 // get RPM plus a wheel width in inches.
                 if (input.GetValue(ReportDictionaryCoolingSectionAirHandler.ExhaustFanName).StartsWith("MW"))
-                    rlStrings[bladePitchIndex + 1] = input.GetValue("{0} / {1}°", ReportDictionaryCoolingSectionAirHandler.ExhaustFanOperatingRPM, ReportDictionaryCoolingSectionAirHandler.ExhaustFanWheelWidth);
+                    rlStrings[bladePitchIndex + 1] = input.GetValue("{0} / {1}°", ReportDictionaryCoolingSectionAirHandler.ExhaustFanOperatingRPM, ReportDictionaryCoolingSectionAirHandler.ExhaustFanBladePitch);
                 else if ("RM12X9;FC1010".Contains(input.GetValue(ReportDictionaryCoolingSectionAirHandler.ExhaustFanName)))
                     rlStrings[bladePitchIndex + 1] = input.GetValue("{0}", ReportDictionaryCoolingSectionAirHandler.ExhaustFanOperatingRPM);
                 else
@@ -132,9 +132,9 @@ namespace QUANOTO.Platform.Domain.Method
                 else
                     rlStrings[37] = input.GetValue("{0} / {1}\"", ReportDictionaryCoolingSectionAirHandler.ReturnFanOperatingRPM, ReportDictionaryCoolingSectionAirHandler.ReturnFanWheelWidth);
             }
-            else
+            else if (!fs.UnitOptions.Has_EAFan || fs.FsType == FeatureStringType.WW_Unit)
             {
-                // With no return fan, slots 36/37 are set to "N/A", even if an exhaust fan was
+                // With no return fan, slots 36/37 are set to "N/A", unless an exhaust fan was
                 // written there just above on a non-WW unit.
                 rlStrings[36] = "N/A";
                 rlStrings[37] = "N/A";
@@ -452,7 +452,7 @@ namespace QUANOTO.Platform.Domain.Method
 
                 if (input.ContainsKey(ReportDictionaryHeatingSectionElectricHeat.BypassCFM))
                 {
-                    rlStrings[145] = input.GetValue("{0} kW", ReportDictionaryHeatingSectionElectricHeat.BypassCFM);
+                    rlStrings[145] = input.GetValue("{0} CFM", ReportDictionaryHeatingSectionElectricHeat.BypassCFM);
                 }
                 else
                 {
