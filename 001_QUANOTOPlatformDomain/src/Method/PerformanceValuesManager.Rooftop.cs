@@ -470,9 +470,9 @@ namespace QUANOTO.Platform.Domain.Method
                         }
                         else
                         {
-                            // The heat pump's own auxiliary heater is passed here even in the
-                            // non-emergency case, with no second heater.
-                            AddGasHeatValues(values, fs, uo.ModeHeating, heatPumpAuxHeat, null);
+                            // There is no emergency heat section or no aux heat section, so the
+                            // space heater fills both slots.
+                            AddGasHeatValues(values, fs, uo.ModeHeating, spaceHeater, spaceHeater);
                         }
                     }
                     else
