@@ -340,7 +340,7 @@ public partial class PerformanceValuesManager
         values.Add(ReportDictionaryBlowerRatingReturn.DriveType, FanDriveTypeToString(fanAssembly.FanDrive));
         values.Add(ReportDictionaryBlowerRatingReturn.HasBackDraftDampers, fs.UnitOptions.Has_ReturnFanBackDraftDampers);
         values.Add(ReportDictionaryBlowerRatingReturn.StaticPressureTotal, operatingPoint.StaticPressure_inwg);
-        values.Add(ReportDictionaryBlowerRatingReturn.StaticPressureMaxDuctBlockedAirway, performanceDataAtStandardAirSingleFan.BlockedDuctMaxStaticPressure_inwg);
+        values.Add(ReportDictionaryBlowerRatingReturn.StaticPressureMaxDuctBlockedAirway, performanceDataSingleFan.BlockedDuctMaxStaticPressure_inwg);
         values.Add(ReportDictionaryBlowerRatingReturn.StaticPressureMinimumVav, fan.MinimumVavBoxStaticPressure_inwg);
         // A relief damper drop is reported only when it has a value and is greater than zero, so a
         // null or zero drop leaves the key absent.
