@@ -29,7 +29,7 @@ namespace QUANOTO.Platform.Domain.Objects
         {
             // TargetType needs a public parameterless constructor, or CreateInstance throws.
             var destination = Activator.CreateInstance<TargetType>();
-            Copy(source, destination, allowedVirtuals);
+            Copy(source, destination, null, allowedVirtuals);
             return destination;
         }
 
@@ -65,8 +65,12 @@ namespace QUANOTO.Platform.Domain.Objects
                 {
                     continue;
                 }
-                // Read-only properties on the target still reach SetValue below and throw, since
-                // every matching property is written.
+                // Read-only properties on the target are skipped, since SetValue would throw on
+                // them.
+                if (targetMember.MemberType == MemberTypes.Property && !((PropertyInfo)targetMember).CanWrite)
+                {
+                    continue;
+                }
                 var value = sourceMember.MemberType == MemberTypes.Field ? ((FieldInfo)sourceMember).GetValue(source) : ((PropertyInfo)sourceMember).GetValue(source);
                 if (value == null)
                 {
@@ -100,11 +104,11 @@ namespace QUANOTO.Platform.Domain.Objects
                     // virtual properties are dropped here even when allowedVirtuals was given.
                     if (targetMember.MemberType == MemberTypes.Field)
                     {
-                        ((FieldInfo)targetMember).SetValue(target, Copy(value));
+                        ((FieldInfo)targetMember).SetValue(target, JsonConvert.DeserializeObject(JsonConvert.SerializeObject(value, SerializerSettings()), valueType));
                     }
                     else
                     {
-                        ((PropertyInfo)targetMember).SetValue(target, Copy(value));
+                        ((PropertyInfo)targetMember).SetValue(target, JsonConvert.DeserializeObject(JsonConvert.SerializeObject(value, SerializerSettings()), valueType));
                     }
                 }
             }
@@ -132,7 +136,7 @@ namespace QUANOTO.Platform.Domain.Objects
         {
             var settings = new JsonSerializerSettings()
             {
-                ContractResolver = new CustomJsonResolver(),
+                ContractResolver = new CustomJsonResolver(allowedVirtuals),
                 PreserveReferencesHandling = PreserveReferencesHandling.None,
                 ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
                 Formatting = Formatting.Indented
@@ -164,8 +168,8 @@ namespace QUANOTO.Platform.Domain.Objects
                     }
                     continue;
                 }
-                // Side a is serialized without allowedVirtuals but side b with them, so a listed
-                // virtual property appears only in b's JSON and makes the member differ.
+                // Both sides are serialized with the same allowedVirtuals, so listed virtual
+                // properties appear in both JSON texts.
                 var serialized_a = JsonConvert.SerializeObject(aValue, settings);
                 var serialized_b = JsonConvert.SerializeObject(bValue, SerializerSettings(allowedVirtuals));
                 // Comparison is by exact JSON text, so member order and formatting must match on

@@ -115,7 +115,7 @@ namespace QUANOTO.Domain.Objects
         public static List<string> GetDifferencesInValues<SourceType, TargetType>(SourceType a, TargetType b, string[] allowedVirtuals = null)
         {
             JsonSerializerSettings settings = new JsonSerializerSettings();
-            settings.ContractResolver = new CustomJsonResolver();
+            settings.ContractResolver = new CustomJsonResolver(allowedVirtuals);
             settings.PreserveReferencesHandling = PreserveReferencesHandling.None;
             settings.ReferenceLoopHandling = ReferenceLoopHandling.Ignore;
             settings.Formatting = Formatting.Indented;
