@@ -27,7 +27,7 @@ namespace QUANOTO.Platform.Domain.Objects
 			{
 				// Getters that are virtual but not final are skipped; interface implementations
 				// compile as virtual final and are kept.
-				if (asProperty.GetGetMethod().IsVirtual && !asProperty.GetGetMethod().IsFinal)
+				if (asProperty.GetGetMethod()?.IsVirtual == true && !asProperty.GetGetMethod().IsFinal)
 				{
 					if (!ExArray.Contains(AllowedVirtuals, asProperty.Name))
 					{

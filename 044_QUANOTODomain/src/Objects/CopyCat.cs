@@ -170,7 +170,7 @@ namespace QUANOTO.Domain.Objects
                 PropertyInfo p = ((PropertyInfo)member);
                 // Non-virtual interface implementations are virtual and final, so the IsFinal
                 // check keeps them serialized.
-                if (p.GetGetMethod().IsVirtual && !p.GetGetMethod().IsFinal && !_allowedVirtuals.Contains(p.Name))
+                if (p.GetGetMethod()?.IsVirtual == true && !p.GetGetMethod().IsFinal && !_allowedVirtuals.Contains(p.Name))
                 {
                     prop.ShouldSerialize = obj => false;
                 }
