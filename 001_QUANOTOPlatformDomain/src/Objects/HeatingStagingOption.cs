@@ -166,6 +166,7 @@ namespace QUANOTO.Platform.Domain.Objects
                 HeaterModel = HeaterModel,
                 DisplayedHeaterModel = DisplayedHeaterModel,
                 NominalInputCapacity = NominalInputCapacity,
+                HeaterSize = HeaterSize,
                 CapacityUnits = CapacityUnits,
                 NumberOfStages = NumberOfStages,
                 IsValid = IsValid,
