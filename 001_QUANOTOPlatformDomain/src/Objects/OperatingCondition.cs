@@ -468,8 +468,8 @@ namespace QUANOTO.Platform.Domain.Objects
 
         /// <summary>
         /// Each stream point's fields are gathered in a scratch builder and appended only when
-        /// something differs. p1 and p2 must both be non-null, because their members are read
-        /// without a check.
+        /// something differs. When either point is null, only whether each point is set is
+        /// compared.
         /// </summary>
         private static void AddDifferences(
             StringBuilder sb,
@@ -477,6 +477,11 @@ namespace QUANOTO.Platform.Domain.Objects
             AirStreamPointInput p1,
             AirStreamPointInput p2)
         {
+            if (ReferenceEquals(p1, null) || ReferenceEquals(p2, null))
+            {
+                AddDifferences(sb, name + ".IsSet", !ReferenceEquals(p1, null), !ReferenceEquals(p2, null));
+                return;
+            }
             StringBuilder tempSb = new StringBuilder();
             AddDifferences(tempSb, name + ".ActualVolumetricFlowRate", p1.Airflow_acfm, p2.Airflow_acfm);
             AddDifferences(tempSb, name + ".StandardVolumetricFlowRate", p1.Airflow_scfm, p2.Airflow_scfm);
@@ -495,6 +500,11 @@ namespace QUANOTO.Platform.Domain.Objects
             FluidStreamPointInput p1,
             FluidStreamPointInput p2)
         {
+            if (ReferenceEquals(p1, null) || ReferenceEquals(p2, null))
+            {
+                AddDifferences(sb, name + ".IsSet", !ReferenceEquals(p1, null), !ReferenceEquals(p2, null));
+                return;
+            }
             StringBuilder tempSb = new StringBuilder();
             AddDifferences(tempSb, name + ".Temperature", p1.Temperature, p2.Temperature);
             AddDifferences(tempSb, name + ".Pressure", p1.Pressure, p2.Pressure);

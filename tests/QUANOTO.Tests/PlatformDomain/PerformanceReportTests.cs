@@ -81,6 +81,13 @@ public class PerformanceReportTests
     }
 
     [Fact]
+    public void OperatingConditionDifferences_NameAStreamPointSetOnOneSideOnly()
+    {
+        var (_, oc) = Build();
+        Assert.Contains("OutsideAirStreamPoint.IsSet", oc.GetDifferencesInValues(new OperatingCondition(UnitOperationMode.Cooling)));
+    }
+
+    [Fact]
     public void UnknownFeatureStringFamily_IsRejected()
     {
         var (uo, oc) = Build();
