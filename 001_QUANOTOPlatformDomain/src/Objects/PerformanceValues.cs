@@ -607,7 +607,7 @@ namespace QUANOTO.Platform.Domain.Objects
                 // enums, so two enums sharing a name resolve to whichever GetTypes listed first.
                 // An unmatched type name passes null to Enum.Parse and an unknown member throws,
                 // so one bad key fails the whole load.
-                SysEnum key = (SysEnum)SysEnum.Parse(Enums.FirstOrDefault(e => e.Name == chunks[0]), chunks[1]);
+                SysEnum key = ObsoleteLookups.TryGetValue(kvp.Key, out var legacy) ? legacy : (SysEnum)SysEnum.Parse(Enums.FirstOrDefault(e => e.Name == chunks[0]), chunks[1]);
                 Values.Add(key, kvp.Value);
             }
 
@@ -615,7 +615,7 @@ namespace QUANOTO.Platform.Domain.Objects
             foreach (var kvp in dict2)
             {
                 var chunks = kvp.Key.Split('.');
-                SysEnum key = (SysEnum)SysEnum.Parse(Enums.FirstOrDefault(e => e.Name == chunks[0]), chunks[1]);
+                SysEnum key = ObsoleteLookups.TryGetValue(kvp.Key, out var legacy) ? legacy : (SysEnum)SysEnum.Parse(Enums.FirstOrDefault(e => e.Name == chunks[0]), chunks[1]);
                 ListValues.Add(key, kvp.Value);
             }
         }

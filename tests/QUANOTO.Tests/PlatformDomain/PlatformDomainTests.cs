@@ -54,6 +54,13 @@ public class PerformanceValuesTests
     }
 
     [Fact]
+    public void Version1Json_WithTheOldMisspelledKey_Loads()
+    {
+        var back = PerformanceValues.CreateInstance("""["{\"ReportDictionaryWaterCooledCondenser.MaxOperatingPressureGuage\":\"350\"}","{}"]""");
+        Assert.True(back.ContainsKey(ReportDictionaryWaterCooledCondenser.MaxOperatingPressureGauge));
+    }
+
+    [Fact]
     public void EmptyJson_IsRejected()
     {
         Assert.Throws<PlatformException>(() => PerformanceValues.CreateInstance(" "));
