@@ -307,9 +307,8 @@ namespace QUANOTO.Platform.Domain.Objects
 			if (value.HasValue)
 			{
 				var number = value.Value;
-				// Converted to double, which runs the double overload. That overload has no null
-				// check on info, unlike the int overload.
-				Add(key, (double)number);
+				// The int overload stores plain values when the key has no registered information.
+				Add(key, number);
 			}
 		}
 
@@ -644,13 +643,13 @@ namespace QUANOTO.Platform.Domain.Objects
 		internal override string GetUnitLabel(object key, PerformanceValuesOutputUnitSystem unitSystem)
 		{
 			string unitLabel = string.Empty;
-			// Unlike GetPerformanceValue, this also needs the current OutputUnitSystem to match
-			// the requested one. Otherwise it returns an empty string.
-			if (unitSystem == PerformanceValuesOutputUnitSystem.English && TryGetEnglishValue(key, out var english))
+			// Like GetPerformanceValue, this reads the requested system regardless of the current
+			// OutputUnitSystem. A missing key returns an empty string.
+			if (unitSystem == PerformanceValuesOutputUnitSystem.English && EnglishValues.TryGetValue(key, out var english))
 			{
 				unitLabel = english.Units;
 			}
-			else if (unitSystem == PerformanceValuesOutputUnitSystem.Metric && TryGetMetricValue(key, out var metric))
+			else if (unitSystem == PerformanceValuesOutputUnitSystem.Metric && MetricValues.TryGetValue(key, out var metric))
 			{
 				unitLabel = metric.Units;
 			}
