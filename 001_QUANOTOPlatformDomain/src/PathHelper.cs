@@ -42,7 +42,7 @@ namespace QUANOTO.Platform.Domain
                 names.Add(name);
 
                 //move next dir
-                directoryName = directory;
+                directoryName = directory ?? path;
                 directory = Path.GetDirectoryName(directoryName);
                 name = GetFileName(directoryName);
             }
