@@ -38,8 +38,8 @@ internal class PerformanceValue
         string ret;
         if (includeUnits && this.IsCsv)
         {
-            // Each item gets its own units, e.g. "1.2,3.4" becomes "1.2 psi,3.4 psi". Splitting on
-            // the comma also cuts values whose culture uses a comma as the decimal mark.
+            // Each item gets its own units, e.g. "1.2,3.4" becomes "1.2 psi,3.4 psi". Number lists
+            // are formatted with the invariant culture, so a decimal mark is never a comma.
             ret = string.Join(PerformanceValue.Separator, this.Value.Split(',').Select(v => v + suffix));
         }
         else if (includeUnits)
@@ -80,14 +80,14 @@ internal class PerformanceValue
     internal PerformanceValue(IEnumerable<double> values, string format, Units units)
     {
         // NaN entries are written as "*" so a missing value keeps its place in the list.
-        this.Value = string.Join(Separator, values.Select(v => double.IsNaN(v) ? NaN : string.Format(CultureInfo.CurrentCulture, format, v)));
+        this.Value = string.Join(Separator, values.Select(v => double.IsNaN(v) ? NaN : string.Format(CultureInfo.InvariantCulture, format, v)));
         this.Units = UnitOfMeasurement.GetUnitsString(units);
         this.IsCsv = true;
     }
 
     internal PerformanceValue(IEnumerable<double> values, string format, string units)
     {
-        this.Value = string.Join(Separator, values.Select(v => double.IsNaN(v) ? NaN : string.Format(CultureInfo.CurrentCulture, format, v)));
+        this.Value = string.Join(Separator, values.Select(v => double.IsNaN(v) ? NaN : string.Format(CultureInfo.InvariantCulture, format, v)));
         this.Units = units;
         this.IsCsv = true;
     }
