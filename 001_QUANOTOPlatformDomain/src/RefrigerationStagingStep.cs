@@ -37,10 +37,10 @@ namespace QUANOTO.Platform.Domain
       }
     }
 
-    [GeneratedRegex(@"^[+-][1-6]$")]
+    [GeneratedRegex(@"^[+-][1-8]$")]
     private static partial Regex StageRegex();
 
-    [GeneratedRegex(@"^[+-][1-6][ab]$")]
+    [GeneratedRegex(@"^[+-][1-8][ab]$")]
     private static partial Regex TandemRegex();
   }
 }
