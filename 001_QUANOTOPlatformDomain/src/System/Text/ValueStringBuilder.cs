@@ -35,12 +35,14 @@ namespace System.Text
             ArrayToReturnToPool = ArrayPool<char>.Shared.Rent(chars.Length);
             Chars = ArrayToReturnToPool;
 
-            for (int i = 0; i < chars.Length; i++)
+            int i = 0;
+            for (; i < chars.Length; i++)
             {
                 // Copying stops at the first embedded null; characters after it are dropped.
                 if (chars[i] == NULL) break;
                 Chars[i] = chars[i];
             }
+            if (i < Chars.Length) Chars[i] = NULL;
 
             // Length is found by scanning for a null, which relies on the slot after the copied
             // text being zero.
