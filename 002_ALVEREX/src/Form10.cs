@@ -141,6 +141,15 @@ namespace ALVEREX
             // the stat file and the display name.
             int highlightindex = 0;
 
+            // With no city selected, the line of the current weather file is used instead.
+            for (int i = 0; i < numlocs; i++)
+            {
+                if (filenames[i] == this.theData.WeatherName)
+                {
+                    highlightindex = i;
+                }
+            }
+
             int stateindex = this.comboBox1.SelectedIndex;
             int locationindex = this.comboBox2.SelectedIndex;
 
