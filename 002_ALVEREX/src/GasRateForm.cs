@@ -335,6 +335,7 @@ namespace ALVEREX
         /// </summary>
         private void setupcomboboxes()
         {
+            cbFirstPrimary.Items.Clear();
             cbFirstPrimary.Items.Add("January");
             cbFirstPrimary.Items.Add("February");
             cbFirstPrimary.Items.Add("March");
@@ -348,6 +349,7 @@ namespace ALVEREX
             cbFirstPrimary.Items.Add("November");
             cbFirstPrimary.Items.Add("December");
 
+            cbLastPrimary.Items.Clear();
             cbLastPrimary.Items.Add("January");
             cbLastPrimary.Items.Add("February");
             cbLastPrimary.Items.Add("March");
@@ -526,52 +528,62 @@ namespace ALVEREX
 
         private void tb41_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[0] = Convert.ToDouble(tb41.Text);
+            double d;
+            if (double.TryParse(tb41.Text, out d)) theData.NonPrimary.Consumption.EnergyOrPower[0] = d;
         }
 
         private void tb42_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[1] = Convert.ToDouble(tb42.Text);
+            double d;
+            if (double.TryParse(tb42.Text, out d)) theData.NonPrimary.Consumption.EnergyOrPower[1] = d;
         }
 
         private void tb43_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[2] = Convert.ToDouble(tb43.Text);
+            double d;
+            if (double.TryParse(tb43.Text, out d)) theData.NonPrimary.Consumption.EnergyOrPower[2] = d;
         }
 
         private void tb44_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[3] = Convert.ToDouble(tb44.Text);
+            double d;
+            if (double.TryParse(tb44.Text, out d)) theData.NonPrimary.Consumption.EnergyOrPower[3] = d;
         }
 
         private void tb45_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[4] = Convert.ToDouble(tb45.Text);
+            double d;
+            if (double.TryParse(tb45.Text, out d)) theData.NonPrimary.Consumption.EnergyOrPower[4] = d;
         }
 
         private void tb46_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[5] = Convert.ToDouble(tb46.Text);
+            double d;
+            if (double.TryParse(tb46.Text, out d)) theData.NonPrimary.Consumption.EnergyOrPower[5] = d;
         }
 
         private void tb47_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[6] = Convert.ToDouble(tb47.Text);
+            double d;
+            if (double.TryParse(tb47.Text, out d)) theData.NonPrimary.Consumption.EnergyOrPower[6] = d;
         }
 
         private void tb48_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[7] = Convert.ToDouble(tb48.Text);
+            double d;
+            if (double.TryParse(tb48.Text, out d)) theData.NonPrimary.Consumption.EnergyOrPower[7] = d;
         }
 
         private void tb49_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[8] = Convert.ToDouble(tb49.Text);
+            double d;
+            if (double.TryParse(tb49.Text, out d)) theData.NonPrimary.Consumption.EnergyOrPower[8] = d;
         }
 
         private void tb50_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[9] = Convert.ToDouble(tb50.Text);
+            double d;
+            if (double.TryParse(tb50.Text, out d)) theData.NonPrimary.Consumption.EnergyOrPower[9] = d;
         }
 
         /// <summary>
@@ -580,52 +592,62 @@ namespace ALVEREX
         /// </summary>
         private void tb51_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[0] = Convert.ToDouble(tb51.Text);
+            double d;
+            if (double.TryParse(tb51.Text, out d)) theData.NonPrimary.Consumption.PricePerUnit[0] = d;
         }
 
         private void tb52_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[1] = Convert.ToDouble(tb52.Text);
+            double d;
+            if (double.TryParse(tb52.Text, out d)) theData.NonPrimary.Consumption.PricePerUnit[1] = d;
         }
 
         private void tb53_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[2] = Convert.ToDouble(tb53.Text);
+            double d;
+            if (double.TryParse(tb53.Text, out d)) theData.NonPrimary.Consumption.PricePerUnit[2] = d;
         }
 
         private void tb54_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[3] = Convert.ToDouble(tb54.Text);
+            double d;
+            if (double.TryParse(tb54.Text, out d)) theData.NonPrimary.Consumption.PricePerUnit[3] = d;
         }
 
         private void tb55_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[4] = Convert.ToDouble(tb55.Text);
+            double d;
+            if (double.TryParse(tb55.Text, out d)) theData.NonPrimary.Consumption.PricePerUnit[4] = d;
         }
 
         private void tb56_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[5] = Convert.ToDouble(tb56.Text);
+            double d;
+            if (double.TryParse(tb56.Text, out d)) theData.NonPrimary.Consumption.PricePerUnit[5] = d;
         }
 
         private void tb57_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[6] = Convert.ToDouble(tb57.Text);
+            double d;
+            if (double.TryParse(tb57.Text, out d)) theData.NonPrimary.Consumption.PricePerUnit[6] = d;
         }
 
         private void tb58_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[7] = Convert.ToDouble(tb58.Text);
+            double d;
+            if (double.TryParse(tb58.Text, out d)) theData.NonPrimary.Consumption.PricePerUnit[7] = d;
         }
 
         private void tb59_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[8] = Convert.ToDouble(tb59.Text);
+            double d;
+            if (double.TryParse(tb59.Text, out d)) theData.NonPrimary.Consumption.PricePerUnit[8] = d;
         }
 
         private void tb60_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[9] = Convert.ToDouble(tb60.Text);
+            double d;
+            if (double.TryParse(tb60.Text, out d)) theData.NonPrimary.Consumption.PricePerUnit[9] = d;
         }
 
         private void FloatValidating1(object sender, CancelEventArgs e)
