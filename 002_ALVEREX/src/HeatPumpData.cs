@@ -148,6 +148,7 @@ namespace ALVEREX
         /// </summary>
         private void setcombobox()
             {
+            comboBox1.Items.Clear();
             for (int a = 2; a < 11; a++)
                 {
                 comboBox1.Items.Add(a);
