@@ -502,52 +502,72 @@ namespace ALVEREX
         /// </summary>
         private void tb41_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[0] = Convert.ToDouble(tb41.Text);
+            double value;
+            if (Double.TryParse(tb41.Text, out value))
+                theData.NonPrimary.Consumption.EnergyOrPower[0] = value;
         }
 
         private void tb42_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[1] = Convert.ToDouble(tb42.Text);
+            double value;
+            if (Double.TryParse(tb42.Text, out value))
+                theData.NonPrimary.Consumption.EnergyOrPower[1] = value;
         }
 
         private void tb43_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[2] = Convert.ToDouble(tb43.Text);
+            double value;
+            if (Double.TryParse(tb43.Text, out value))
+                theData.NonPrimary.Consumption.EnergyOrPower[2] = value;
         }
 
         private void tb44_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[3] = Convert.ToDouble(tb44.Text);
+            double value;
+            if (Double.TryParse(tb44.Text, out value))
+                theData.NonPrimary.Consumption.EnergyOrPower[3] = value;
         }
 
         private void tb45_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[4] = Convert.ToDouble(tb45.Text);
+            double value;
+            if (Double.TryParse(tb45.Text, out value))
+                theData.NonPrimary.Consumption.EnergyOrPower[4] = value;
         }
 
         private void tb46_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[5] = Convert.ToDouble(tb46.Text);
+            double value;
+            if (Double.TryParse(tb46.Text, out value))
+                theData.NonPrimary.Consumption.EnergyOrPower[5] = value;
         }
 
         private void tb47_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[6] = Convert.ToDouble(tb47.Text);
+            double value;
+            if (Double.TryParse(tb47.Text, out value))
+                theData.NonPrimary.Consumption.EnergyOrPower[6] = value;
         }
 
         private void tb48_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[7] = Convert.ToDouble(tb48.Text);
+            double value;
+            if (Double.TryParse(tb48.Text, out value))
+                theData.NonPrimary.Consumption.EnergyOrPower[7] = value;
         }
 
         private void tb49_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[8] = Convert.ToDouble(tb49.Text);
+            double value;
+            if (Double.TryParse(tb49.Text, out value))
+                theData.NonPrimary.Consumption.EnergyOrPower[8] = value;
         }
 
         private void tb50_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.EnergyOrPower[9] = Convert.ToDouble(tb50.Text);
+            double value;
+            if (Double.TryParse(tb50.Text, out value))
+                theData.NonPrimary.Consumption.EnergyOrPower[9] = value;
         }
 
         /// <summary>
@@ -555,52 +575,72 @@ namespace ALVEREX
         /// </summary>
         private void tb51_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[0] = Convert.ToDouble(tb51.Text);
+            double value;
+            if (Double.TryParse(tb51.Text, out value))
+                theData.NonPrimary.Consumption.PricePerUnit[0] = value;
         }
 
         private void tb52_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[1] = Convert.ToDouble(tb52.Text);
+            double value;
+            if (Double.TryParse(tb52.Text, out value))
+                theData.NonPrimary.Consumption.PricePerUnit[1] = value;
         }
 
         private void tb53_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[2] = Convert.ToDouble(tb53.Text);
+            double value;
+            if (Double.TryParse(tb53.Text, out value))
+                theData.NonPrimary.Consumption.PricePerUnit[2] = value;
         }
 
         private void tb54_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[3] = Convert.ToDouble(tb54.Text);
+            double value;
+            if (Double.TryParse(tb54.Text, out value))
+                theData.NonPrimary.Consumption.PricePerUnit[3] = value;
         }
 
         private void tb55_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[4] = Convert.ToDouble(tb55.Text);
+            double value;
+            if (Double.TryParse(tb55.Text, out value))
+                theData.NonPrimary.Consumption.PricePerUnit[4] = value;
         }
 
         private void tb56_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[5] = Convert.ToDouble(tb56.Text);
+            double value;
+            if (Double.TryParse(tb56.Text, out value))
+                theData.NonPrimary.Consumption.PricePerUnit[5] = value;
         }
 
         private void tb57_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[6] = Convert.ToDouble(tb57.Text);
+            double value;
+            if (Double.TryParse(tb57.Text, out value))
+                theData.NonPrimary.Consumption.PricePerUnit[6] = value;
         }
 
         private void tb58_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[7] = Convert.ToDouble(tb58.Text);
+            double value;
+            if (Double.TryParse(tb58.Text, out value))
+                theData.NonPrimary.Consumption.PricePerUnit[7] = value;
         }
 
         private void tb59_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[8] = Convert.ToDouble(tb59.Text);
+            double value;
+            if (Double.TryParse(tb59.Text, out value))
+                theData.NonPrimary.Consumption.PricePerUnit[8] = value;
         }
 
         private void tb60_Leave(object sender, EventArgs e)
         {
-            theData.NonPrimary.Consumption.PricePerUnit[9] = Convert.ToDouble(tb60.Text);
+            double value;
+            if (Double.TryParse(tb60.Text, out value))
+                theData.NonPrimary.Consumption.PricePerUnit[9] = value;
         }
         #endregion
 
