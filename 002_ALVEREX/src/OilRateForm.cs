@@ -289,6 +289,7 @@ namespace ALVEREX
         
         private void cbFirstPrimary_SelectedIndexChanged(object sender, System.EventArgs e)
         {
+            checkmonths();
         }
 
         private void cbLastPrimary_SelectedIndexChanged(object sender, System.EventArgs e)
