@@ -665,8 +665,7 @@ namespace ALVEREX
                         if (zedGraphControl1.SaveFileDialog.FilterIndex == 1)
                         {
                             stream.Close();
-                            zedGraphControl1.MasterPane.GetMetafile().Save(
-                                zedGraphControl1.SaveFileDialog.FileName);
+                            SaveEmf(zedGraphControl1, zedGraphControl1.SaveFileDialog.FileName);
                         }
                         else
                         {
@@ -711,8 +710,7 @@ namespace ALVEREX
                         if (zedGraphControl2.SaveFileDialog.FilterIndex == 1)
                         {
                             stream.Close();
-                            zedGraphControl2.MasterPane.GetMetafile().Save(
-                                zedGraphControl2.SaveFileDialog.FileName);
+                            SaveEmf(zedGraphControl2, zedGraphControl2.SaveFileDialog.FileName);
                         }
                         else
                         {
@@ -752,8 +750,7 @@ namespace ALVEREX
                         if (zedGraphControl3.SaveFileDialog.FilterIndex == 1)
                         {
                             stream.Close();
-                            zedGraphControl3.MasterPane.GetMetafile().Save(
-                                zedGraphControl3.SaveFileDialog.FileName);
+                            SaveEmf(zedGraphControl3, zedGraphControl3.SaveFileDialog.FileName);
                         }
                         else
                         {
@@ -793,8 +790,7 @@ namespace ALVEREX
                         if (zedGraphControl4.SaveFileDialog.FilterIndex == 1)
                         {
                             stream.Close();
-                            zedGraphControl4.MasterPane.GetMetafile().Save(
-                                zedGraphControl4.SaveFileDialog.FileName);
+                            SaveEmf(zedGraphControl4, zedGraphControl4.SaveFileDialog.FileName);
                         }
                         else
                         {
@@ -834,8 +830,7 @@ namespace ALVEREX
                         if (zedGraphControl5.SaveFileDialog.FilterIndex == 1)
                         {
                             stream.Close();
-                            zedGraphControl5.MasterPane.GetMetafile().Save(
-                                zedGraphControl5.SaveFileDialog.FileName);
+                            SaveEmf(zedGraphControl5, zedGraphControl5.SaveFileDialog.FileName);
                         }
                         else
                         {
@@ -875,8 +870,7 @@ namespace ALVEREX
                         if (zedGraphControl6.SaveFileDialog.FilterIndex == 1)
                         {
                             stream.Close();
-                            zedGraphControl6.MasterPane.GetMetafile().Save(
-                                zedGraphControl6.SaveFileDialog.FileName);
+                            SaveEmf(zedGraphControl6, zedGraphControl6.SaveFileDialog.FileName);
                         }
                         else
                         {
@@ -905,6 +899,29 @@ namespace ALVEREX
                 }
             }
             #endregion
+        }
+
+        /// <summary>
+        /// Records the chart's master pane into an enhanced metafile written to fileName.
+        /// </summary>
+        private void SaveEmf(ZedGraphControl zg, string fileName)
+        {
+            using (Graphics g = zg.CreateGraphics())
+            {
+                IntPtr hdc = g.GetHdc();
+                try
+                {
+                    using (Metafile mf = new Metafile(fileName, hdc, zg.MasterPane.Rect, MetafileFrameUnit.Pixel, EmfType.EmfPlusDual))
+                    using (Graphics gMeta = Graphics.FromImage(mf))
+                    {
+                        zg.MasterPane.Draw(gMeta);
+                    }
+                }
+                finally
+                {
+                    g.ReleaseHdc(hdc);
+                }
+            }
         }
 
         /// <summary>
