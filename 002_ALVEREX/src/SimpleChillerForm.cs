@@ -606,10 +606,10 @@ namespace ALVEREX
 			}
             int temptype;
 			for (int i = 0; i < theData.nChillers; i++) {
-                // Types 0 to 2 use the compression slot and everything else the absorption slot,
-                // whereas tempdatatothedata treats only type 3 as absorption; scroll types 4 to 7
-                // therefore read from slot 1 here and write back from slot 0.
-                if (theData.IndChiller[i].compressortype < 3)
+                // Only type 3 (absorption) uses the absorption slot and every other type the
+                // compression slot, matching tempdatatothedata, so scroll types 4 to 7
+                // read from and write back to slot 0.
+                if (theData.IndChiller[i].compressortype != 3)
                 {
                     temptype = 0;
                 }

@@ -383,6 +383,12 @@ namespace Energy.Tests.Alverex
                 var back = new AAEPForm();
                 back.OpenProject(file);
                 Assert.Equal(new[] { 1, 4 }, new[] { back.bld.systems[0].dsFan.fanType, back.bld.systems[0].dsFan.controlType });
+                // A scroll chiller keeps its stored kW/ton through the dialog.
+                chillers.IndChiller[0].compressortype = 4;
+                chillers.IndChiller[0].chHeatRej.KWTonValue[0] = 0.5;
+                gui.Expect<SimpleChillerForm>(f => Gui.Click(f, "OKbutton"));
+                Gui.Menu(main, "chillerToolStripMenuItem");
+                Assert.Equal(0.5, main.bld.plants[0].dpChillers.IndChiller[0].chHeatRej.KWTonValue[0]);
             });
         }
     }
