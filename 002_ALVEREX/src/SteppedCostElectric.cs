@@ -593,7 +593,13 @@ namespace ALVEREX
 
 		private void tbratchet_Leave(object sender, EventArgs e)
 		{
-			theData.RatchetRate = Convert.ToDouble(tbratchet.Text);
+			if (IsNumber(tbratchet.Text)) theData.RatchetRate = Convert.ToDouble(tbratchet.Text);
+		}
+
+		private static bool IsNumber(string text)
+		{
+			double parsed;
+			return double.TryParse(text, out parsed);
 		}
 
 		/// <summary>
@@ -845,202 +851,202 @@ namespace ALVEREX
 
 		private void tb41_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.EnergyOrPower[0] = Convert.ToDouble(tb41.Text);
+			if (IsNumber(tb41.Text)) theData.NonPrimary.Consumption.EnergyOrPower[0] = Convert.ToDouble(tb41.Text);
 		}
 
 		private void tb42_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.EnergyOrPower[1] = Convert.ToDouble(tb42.Text);
+			if (IsNumber(tb42.Text)) theData.NonPrimary.Consumption.EnergyOrPower[1] = Convert.ToDouble(tb42.Text);
 		}
 
 		private void tb43_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.EnergyOrPower[2] = Convert.ToDouble(tb43.Text);
+			if (IsNumber(tb43.Text)) theData.NonPrimary.Consumption.EnergyOrPower[2] = Convert.ToDouble(tb43.Text);
 		}
 
 		private void tb44_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.EnergyOrPower[3] = Convert.ToDouble(tb44.Text);
+			if (IsNumber(tb44.Text)) theData.NonPrimary.Consumption.EnergyOrPower[3] = Convert.ToDouble(tb44.Text);
 		}
 
 		private void tb45_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.EnergyOrPower[4] = Convert.ToDouble(tb45.Text);
+			if (IsNumber(tb45.Text)) theData.NonPrimary.Consumption.EnergyOrPower[4] = Convert.ToDouble(tb45.Text);
 		}
 
 		private void tb46_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.EnergyOrPower[5] = Convert.ToDouble(tb46.Text);
+			if (IsNumber(tb46.Text)) theData.NonPrimary.Consumption.EnergyOrPower[5] = Convert.ToDouble(tb46.Text);
 		}
 
 		private void tb47_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.EnergyOrPower[6] = Convert.ToDouble(tb47.Text);
+			if (IsNumber(tb47.Text)) theData.NonPrimary.Consumption.EnergyOrPower[6] = Convert.ToDouble(tb47.Text);
 		}
 
 		private void tb48_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.EnergyOrPower[7] = Convert.ToDouble(tb48.Text);
+			if (IsNumber(tb48.Text)) theData.NonPrimary.Consumption.EnergyOrPower[7] = Convert.ToDouble(tb48.Text);
 		}
 
 		private void tb49_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.EnergyOrPower[8] = Convert.ToDouble(tb49.Text);
+			if (IsNumber(tb49.Text)) theData.NonPrimary.Consumption.EnergyOrPower[8] = Convert.ToDouble(tb49.Text);
 		}
 
 		private void tb50_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.EnergyOrPower[9] = Convert.ToDouble(tb50.Text);
+			if (IsNumber(tb50.Text)) theData.NonPrimary.Consumption.EnergyOrPower[9] = Convert.ToDouble(tb50.Text);
 		}
 
 		private void tb51_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.PricePerUnit[0] = Convert.ToDouble(tb51.Text);
+			if (IsNumber(tb51.Text)) theData.NonPrimary.Consumption.PricePerUnit[0] = Convert.ToDouble(tb51.Text);
 		}
 
 		private void tb52_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.PricePerUnit[1] = Convert.ToDouble(tb52.Text);
+			if (IsNumber(tb52.Text)) theData.NonPrimary.Consumption.PricePerUnit[1] = Convert.ToDouble(tb52.Text);
 		}
 
 		private void tb53_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.PricePerUnit[2] = Convert.ToDouble(tb53.Text);
+			if (IsNumber(tb53.Text)) theData.NonPrimary.Consumption.PricePerUnit[2] = Convert.ToDouble(tb53.Text);
 		}
 
 		private void tb54_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.PricePerUnit[3] = Convert.ToDouble(tb54.Text);
+			if (IsNumber(tb54.Text)) theData.NonPrimary.Consumption.PricePerUnit[3] = Convert.ToDouble(tb54.Text);
 		}
 
 		private void tb55_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.PricePerUnit[4] = Convert.ToDouble(tb55.Text);
+			if (IsNumber(tb55.Text)) theData.NonPrimary.Consumption.PricePerUnit[4] = Convert.ToDouble(tb55.Text);
 		}
 
 		private void tb56_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.PricePerUnit[5] = Convert.ToDouble(tb56.Text);
+			if (IsNumber(tb56.Text)) theData.NonPrimary.Consumption.PricePerUnit[5] = Convert.ToDouble(tb56.Text);
 		}
 
 		private void tb57_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.PricePerUnit[6] = Convert.ToDouble(tb57.Text);
+			if (IsNumber(tb57.Text)) theData.NonPrimary.Consumption.PricePerUnit[6] = Convert.ToDouble(tb57.Text);
 		}
 
 		private void tb58_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.PricePerUnit[7] = Convert.ToDouble(tb58.Text);
+			if (IsNumber(tb58.Text)) theData.NonPrimary.Consumption.PricePerUnit[7] = Convert.ToDouble(tb58.Text);
 		}
 
 		private void tb59_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.PricePerUnit[8] = Convert.ToDouble(tb59.Text);
+			if (IsNumber(tb59.Text)) theData.NonPrimary.Consumption.PricePerUnit[8] = Convert.ToDouble(tb59.Text);
 		}
 
 		private void tb60_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Consumption.PricePerUnit[9] = Convert.ToDouble(tb60.Text);
+			if (IsNumber(tb60.Text)) theData.NonPrimary.Consumption.PricePerUnit[9] = Convert.ToDouble(tb60.Text);
 		}
 
 		private void tb61_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.EnergyOrPower[0] = Convert.ToDouble(tb61.Text);
+			if (IsNumber(tb61.Text)) theData.NonPrimary.Demand.EnergyOrPower[0] = Convert.ToDouble(tb61.Text);
 		}
 
 		private void tb62_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.EnergyOrPower[1] = Convert.ToDouble(tb62.Text);
+			if (IsNumber(tb62.Text)) theData.NonPrimary.Demand.EnergyOrPower[1] = Convert.ToDouble(tb62.Text);
 		}
 
 		private void tb63_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.EnergyOrPower[2] = Convert.ToDouble(tb63.Text);
+			if (IsNumber(tb63.Text)) theData.NonPrimary.Demand.EnergyOrPower[2] = Convert.ToDouble(tb63.Text);
 		}
 
 		private void tb64_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.EnergyOrPower[3] = Convert.ToDouble(tb64.Text);
+			if (IsNumber(tb64.Text)) theData.NonPrimary.Demand.EnergyOrPower[3] = Convert.ToDouble(tb64.Text);
 		}
 
 		private void tb65_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.EnergyOrPower[4] = Convert.ToDouble(tb65.Text);
+			if (IsNumber(tb65.Text)) theData.NonPrimary.Demand.EnergyOrPower[4] = Convert.ToDouble(tb65.Text);
 		}
 
 		private void tb66_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.EnergyOrPower[5] = Convert.ToDouble(tb66.Text);
+			if (IsNumber(tb66.Text)) theData.NonPrimary.Demand.EnergyOrPower[5] = Convert.ToDouble(tb66.Text);
 		}
 
 		private void tb67_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.EnergyOrPower[6] = Convert.ToDouble(tb67.Text);
+			if (IsNumber(tb67.Text)) theData.NonPrimary.Demand.EnergyOrPower[6] = Convert.ToDouble(tb67.Text);
 		}
 
 		private void tb68_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.EnergyOrPower[7] = Convert.ToDouble(tb68.Text);
+			if (IsNumber(tb68.Text)) theData.NonPrimary.Demand.EnergyOrPower[7] = Convert.ToDouble(tb68.Text);
 		}
 
 		private void tb69_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.EnergyOrPower[8] = Convert.ToDouble(tb69.Text);
+			if (IsNumber(tb69.Text)) theData.NonPrimary.Demand.EnergyOrPower[8] = Convert.ToDouble(tb69.Text);
 		}
 
 		private void tb70_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.EnergyOrPower[9] = Convert.ToDouble(tb70.Text);
+			if (IsNumber(tb70.Text)) theData.NonPrimary.Demand.EnergyOrPower[9] = Convert.ToDouble(tb70.Text);
 		}
 
 		private void tb71_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.PricePerUnit[0] = Convert.ToDouble(tb71.Text);
+			if (IsNumber(tb71.Text)) theData.NonPrimary.Demand.PricePerUnit[0] = Convert.ToDouble(tb71.Text);
 		}
 
 		private void tb72_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.PricePerUnit[1] = Convert.ToDouble(tb72.Text);
+			if (IsNumber(tb72.Text)) theData.NonPrimary.Demand.PricePerUnit[1] = Convert.ToDouble(tb72.Text);
 		}
 
 		private void tb73_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.PricePerUnit[2] = Convert.ToDouble(tb73.Text);
+			if (IsNumber(tb73.Text)) theData.NonPrimary.Demand.PricePerUnit[2] = Convert.ToDouble(tb73.Text);
 		}
 
 		private void tb74_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.PricePerUnit[3] = Convert.ToDouble(tb74.Text);
+			if (IsNumber(tb74.Text)) theData.NonPrimary.Demand.PricePerUnit[3] = Convert.ToDouble(tb74.Text);
 		}
 
 		private void tb75_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.PricePerUnit[4] = Convert.ToDouble(tb75.Text);
+			if (IsNumber(tb75.Text)) theData.NonPrimary.Demand.PricePerUnit[4] = Convert.ToDouble(tb75.Text);
 		}
 
 		private void tb76_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.PricePerUnit[5] = Convert.ToDouble(tb76.Text);
+			if (IsNumber(tb76.Text)) theData.NonPrimary.Demand.PricePerUnit[5] = Convert.ToDouble(tb76.Text);
 		}
 
 		private void tb77_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.PricePerUnit[6] = Convert.ToDouble(tb77.Text);
+			if (IsNumber(tb77.Text)) theData.NonPrimary.Demand.PricePerUnit[6] = Convert.ToDouble(tb77.Text);
 		}
 
 		private void tb78_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.PricePerUnit[7] = Convert.ToDouble(tb78.Text);
+			if (IsNumber(tb78.Text)) theData.NonPrimary.Demand.PricePerUnit[7] = Convert.ToDouble(tb78.Text);
 		}
 
 		private void tb79_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.PricePerUnit[8] = Convert.ToDouble(tb79.Text);
+			if (IsNumber(tb79.Text)) theData.NonPrimary.Demand.PricePerUnit[8] = Convert.ToDouble(tb79.Text);
 		}
 
 		private void tb80_Leave(object sender, EventArgs e)
 		{
-			theData.NonPrimary.Demand.PricePerUnit[9] = Convert.ToDouble(tb80.Text);
+			if (IsNumber(tb80.Text)) theData.NonPrimary.Demand.PricePerUnit[9] = Convert.ToDouble(tb80.Text);
 		}
 
 		/// <summary>
