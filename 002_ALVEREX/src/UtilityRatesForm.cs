@@ -740,6 +740,11 @@ namespace ALVEREX
 
                         initelec(newname, newrate.code, 2, newrate.number);
                     }
+                    else
+                    {
+                        theData.Urate[0].nRates--;
+                        theData.nRates--;
+                    }
 
                 }
                 else
@@ -1242,6 +1247,10 @@ namespace ALVEREX
                 {
                     ratenum = elecannual[comboBox1.SelectedIndex];
                     ratename = theData.Urate[0].Rate[ratenum].RateDescription;
+                }
+                else
+                {
+                    return;
                 }
 
             }

@@ -343,6 +343,40 @@ namespace Energy.Tests.Alverex
         }
 
         [Fact]
+        public void EmptiedRateBoxAndMissingRateTypeLeaveTheRatesWhole()
+        {
+            Gui.Run(gui =>
+            {
+                var main = Main();
+                gui.Expect<UtilityRatesForm>(u =>
+                {
+                    // Leaving an emptied non-primary box, as a user tabbing away does, keeps the dialog open.
+                    Gui.Get<RadioButton>(u, "rbGas").Checked = true;
+                    gui.Expect<GasRateForm>(f =>
+                    {
+                        Gui.Get<ComboBox>(f, "cbFirstPrimary").SelectedIndex = 4;
+                        f.ActiveControl = Gui.Get<TextBox>(f, "tb41");
+                        Gui.Set(f, "tb41", "");
+                        f.ActiveControl = Gui.Get<TextBox>(f, "tb42");
+                        Gui.Click(f, "CButton");
+                    });
+                    Gui.Click(u, "button2");
+                    // Gas clears the electric rate types: a new electric rate then has no type and is not counted.
+                    Gui.Get<RadioButton>(u, "rbElectric").Checked = true;
+                    Gui.Get<RadioButton>(u, "radioButton2").Checked = true;
+                    Gui.Get<RadioButton>(u, "rbGas").Checked = true;
+                    Gui.Get<RadioButton>(u, "rbElectric").Checked = true;
+                    gui.Expect<NewUtilityRateForm>(n => { Gui.Set(n, "tbName", "Untyped"); Gui.Click(n, "button1"); });
+                    Gui.Click(u, "button1");
+                    Gui.Click(u, "OKbutton");
+                });
+                int before = main.bld.aard.Urate[0].nRates;
+                Gui.Menu(main, "ratesToolStripMenuItem");
+                Assert.Equal(before, main.bld.aard.Urate[0].nRates);
+            });
+        }
+
+        [Fact]
         public void ComponentDialogsPickTheirPartLoadTablesAndReachTheProject()
         {
             string file = Temp("Parts.bld");
