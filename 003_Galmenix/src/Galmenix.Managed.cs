@@ -73,24 +73,27 @@ namespace Galmenix
 
         public void Dispose()
         {
-            // Zeroing dfile after the free makes a second Dispose, or the finalizer after Dispose,
+            // Zeroing dfile before the free makes a second Dispose, or the finalizer after Dispose,
             // a no-op, and makes CheckDisposed throw.
             if (dfile != IntPtr.Zero)
             {
-                if (pkDataFileFree.Invoke(dfile) != 0)
-                    LibGalmenix.CheckExceptions();
+                IntPtr handle = dfile;
 
                 dfile = IntPtr.Zero;
 
                 GC.SuppressFinalize(this);
+
+                if (pkDataFileFree.Invoke(handle) != 0)
+                    LibGalmenix.CheckExceptions();
             }
         }
 
         ~DataFile()
         {
-            // This runs Dispose from the finalizer, so a failed native free can throw on the
-            // finalizer thread.
-            Dispose();
+            // The finalizer frees the handle directly, so a failed native free does not throw on
+            // the finalizer thread.
+            if (dfile != IntPtr.Zero)
+                pkDataFileFree.Invoke(dfile);
         }
 
         #region Loader
