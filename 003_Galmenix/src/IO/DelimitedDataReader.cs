@@ -274,25 +274,6 @@ namespace Galmenix.IO {
                     // Append the quoted character.                    
                     this.buffer.Append(character);
 
-                    // Move to a new line if we've reached the end and we're quoted.
-                    if (i == length - 1) {
-
-                        // Attempt to read the new line, leave loop on failure.
-                        line = this.reader.ReadLine();
-                        // An unclosed quote at end of file ends the record with whatever was
-                        // gathered, without an error.
-                        if (line == null)
-                            break;
-
-                        // Start over on the next line.
-                        length = line.Length;
-                        // Set to -1 so the loop's increment restarts at index 0 of the newly read
-                        // line. The line break itself is not appended, so a field spread over two
-                        // lines is joined with no separator.
-                        i = -1;
-
-                    }
-
                 }
 
                 // Handle unquoted input.
@@ -332,6 +313,29 @@ namespace Galmenix.IO {
                         // not.
                         this.buffer.Append(character);
                     }
+
+                }
+
+                // Move to a new line if we've reached the end and we're quoted.
+                if (quoted && i == length - 1) {
+
+                    // Attempt to read the new line; each blank line inside the field adds a line break.
+                    line = this.reader.ReadLine();
+                    while (line != null && line.Length == 0) {
+                        this.buffer.Append(Environment.NewLine);
+                        line = this.reader.ReadLine();
+                    }
+                    // An unclosed quote at end of file ends the record with whatever was
+                    // gathered, without an error.
+                    if (line == null)
+                        break;
+
+                    // Start over on the next line.
+                    length = line.Length;
+                    // Set to -1 so the loop's increment restarts at index 0 of the newly read
+                    // line. The line break between the two lines is kept in the field.
+                    this.buffer.Append(Environment.NewLine);
+                    i = -1;
 
                 }
 
