@@ -266,9 +266,8 @@ namespace Galmenix.IO {
         /// <param name="ordinal">The ordinal of the value to modify.</param>
         /// <param name="value">The value to write for the column; writes by ToString().</param>
         public void SetValue(Int32 ordinal, Object value) {
-            // A null object throws a NullReferenceException here, whereas the String overload
-            // accepts null and writes it as an empty field.
-            this.SetValue(ordinal, value.ToString());
+            // A null object is passed on as a null string, which is written as an empty field.
+            this.SetValue(ordinal, value == null ? (String)null : value.ToString());
         }
 
         /// <summary>
@@ -378,9 +377,9 @@ namespace Galmenix.IO {
 
             // Output the line.
             Int32 length = this.values.Length;
-            // Fields are quoted only when they contain the delimiter or a line break. A field with
-            // a quote but none of these is written bare.
-            Char[] chars = new Char[] { options.Delimiter, '\r', '\n' };
+            // Fields are quoted when they contain the delimiter, a line break, or the quote or
+            // comment character, which the reader acts on wherever they stand in an unquoted field.
+            Char[] chars = new Char[] { options.Delimiter, options.QuoteChar, options.CommentChar, '\r', '\n' };
             for (Int32 i = 0; i < length; ++i) {
 
                 // Get the data.
@@ -390,11 +389,10 @@ namespace Galmenix.IO {
                 if (data.IndexOfAny(chars) >= 0) {
                     // Each embedded quote gets the escape character in front, which doubles it
                     // when the escape is a quote. So a"b,c is written as "a""b,c".
-                    if (data.IndexOf('\"') >= 0)
-                        data = data.Replace("\"", options.EscapeChar.ToString() + "\"");
-                    // Always uses a double quote rather than options.QuoteChar, so with a custom
-                    // quote character a reader using the same options may not read it back.
-                    data = "\"" + data + "\"";
+                    if (data.IndexOf(options.QuoteChar) >= 0)
+                        data = data.Replace(options.QuoteChar.ToString(), options.EscapeChar.ToString() + options.QuoteChar.ToString());
+                    // Uses options.QuoteChar, so a reader using the same options can read it back.
+                    data = options.QuoteChar.ToString() + data + options.QuoteChar.ToString();
                 }
 
                 // Write the value.
