@@ -28,7 +28,7 @@ namespace Galmenix.Units
             Define(map, "qt [IP]", "qt", "quart", "quarts", 0.001136523);
             Define(map, "pt [IP]", "pt", "pint", "pints", 0.0005682615);
             Define(map, "gi [IP]", "gi", "gill", "gills", 0.000142065375);
-            Define(map, "fl oz [IP]", "fl oz", "fluid ounce", "fluid ounces", 3.551634375e-05);
+            Define(map, "fl oz [IP]", "fl oz", "fluid ounce", "fluid ounces", 2.8413075e-05);
             // US
             Define(map, "gal", "gal", "gallon", "gallons", 0.003785411784);
             Define(map, "qt", "qt", "quart", "quarts", 0.000946352946);
