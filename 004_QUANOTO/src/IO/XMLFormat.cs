@@ -74,7 +74,7 @@ namespace IO
 
       }
 
-      return retval.ToString().Replace("\n", ChrReturn);
+      return retval.ToString();
       
     }
 
