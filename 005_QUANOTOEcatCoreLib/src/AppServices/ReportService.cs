@@ -176,7 +176,7 @@ namespace QUANOTO.Ecat.CoreLib.AppServices
         /// <param name="drawingTypesFilter">Drawing types to keep; none keeps all.</param>
         public static void GetDrawingPdfFile(string pdfPath, FeatureString fs, AuxInfo auxInfo, QUANOTO.Platform.Domain.Enum.DrawingTypes drawingTypesFilter)
         {
-            var drawingPackage = GetDrawingPackage(fs, auxInfo, false);
+            var drawingPackage = GetDrawingPackage(fs, auxInfo, true);
 
             // DrawingTypes is used as a flag set here; None means no filter, so every drawing is
             // kept.
@@ -360,7 +360,7 @@ namespace QUANOTO.Ecat.CoreLib.AppServices
                         Process.Start(
                             new ProcessStartInfo
                             {
-                                FileName = Path.GetFileName(path),
+                                FileName = path,
                                 UseShellExecute = true,
                                 Verb = "open"
                             });
