@@ -91,14 +91,17 @@ public class AppSettings : ObservableObject, IAppSettings
     /// <summary>
     /// Copies values one by one into the fresh sub-settings objects made by this(). The copy
     /// therefore shares no OrderSettings, WindowSettings, PrintSettings or SortSettings instance
-    /// with the source. These keep their defaults rather than the source's values: QUANOTOFolder,
-    /// AppVersion, BypassSelectErrors, EnableSCFM_ACFM, ScheduleGen, SplitPrerelease,
-    /// UseHighDetailCoilModel, and the Certificates, WindRatingCert and LiveLoadRatingCert print
-    /// flags.
+    /// with the source. These keep their defaults rather than the source's values:
+    /// EnableSCFM_ACFM, ScheduleGen, SplitPrerelease, and the Certificates, WindRatingCert and
+    /// LiveLoadRatingCert print flags.
     /// </summary>
     public AppSettings(AppSettings appSettings) : this()
     {
         Path = appSettings.Path;
+        QUANOTOFolder = appSettings.QUANOTOFolder;
+        AppVersion = appSettings.AppVersion;
+        BypassSelectErrors = appSettings.BypassSelectErrors;
+        UseHighDetailCoilModel = appSettings.UseHighDetailCoilModel;
         AEFLocation= appSettings.AEFLocation;
         AEFName = appSettings.AEFName;
         Altitude = appSettings.Altitude;
