@@ -70,7 +70,7 @@ namespace QUANOTO.Ecat.CoreLib.Helpers {
                 else {
                     if (name.Contains('.')) {
                         var nameSplit = name;
-                        name = nameSplit[..^1];
+                        name = nameSplit[..nameSplit.LastIndexOf('.')];
                     }
                     // When ext contains a dot its first character is dropped, so ".pdf" becomes
                     // "pdf".
