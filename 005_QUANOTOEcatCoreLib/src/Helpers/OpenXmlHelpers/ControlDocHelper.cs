@@ -91,6 +91,9 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
                     // Format 11 entries are skipped outright.
                     if (currentSpec.Format == 11)
                         continue;
+                    // Format 8 entries are continuations and are handled only with the entry before them.
+                    if (currentSpec.Format == 8)
+                        continue;
                     if (currentSpec.UseSequence(subSelctionList, Spas))
                     {
                         foundSpec = true;

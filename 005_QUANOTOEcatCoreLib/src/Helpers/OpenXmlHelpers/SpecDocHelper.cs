@@ -166,8 +166,9 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
                 {
                     spec = masterSpecList[count];
                     // Format 11 entries are left out here, so OpenXmlFormatHelper never receives
-                    // them from this path.
-                    if (spec.Format != (int)ECat.SpecsFormatConstants.FORMAT_11) //skip spec format 11.
+                    // them from this path. Format 8 entries are continuations, handled only with
+                    // the entry before them.
+                    if (spec.Format != (int)ECat.SpecsFormatConstants.FORMAT_11 && spec.Format != (int)ECat.SpecsFormatConstants.FORMAT_8) //skip spec format 11.
                     {
                         if (spec.UseSpec(selectedTags))
                         {
