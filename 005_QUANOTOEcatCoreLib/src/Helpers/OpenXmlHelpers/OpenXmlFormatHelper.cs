@@ -169,14 +169,15 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
                 case (int)SpecsFormatConstants.FORMAT_9:
                     break;
                 case (int)SpecsFormatConstants.FORMAT_11:
-                    // Format 11 reuses its id after list formats 5 to 10, even though those set
-                    // other ids; the id is only created when the previous line was not a list
-                    // line.
-                    if (_lastCaseNumber != (int)SpecsFormatConstants.FORMAT_5 &&
-                        _lastCaseNumber != (int)SpecsFormatConstants.FORMAT_6 &&
+                    // Format 11 sits at level 0 like format 5 and, like it, keeps its numbering after
+                    // another format 11 line or a nested list line 6, 7, 8 or 10; it creates its
+                    // id after any other line, or when no format 11 line has created one yet.
+                    if (_format11numberId == 0 ||
+                        (_lastCaseNumber != (int)SpecsFormatConstants.FORMAT_6 &&
                         _lastCaseNumber != (int)SpecsFormatConstants.FORMAT_7 &&
                         _lastCaseNumber != (int)SpecsFormatConstants.FORMAT_8 &&
-                        _lastCaseNumber != (int)SpecsFormatConstants.FORMAT_10)
+                        _lastCaseNumber != (int)SpecsFormatConstants.FORMAT_10 &&
+                        _lastCaseNumber != (int)SpecsFormatConstants.FORMAT_11))
                     {
                         _format11numberId = writer.NumberedListHelper.CreateNumberingEntries();
                     }
