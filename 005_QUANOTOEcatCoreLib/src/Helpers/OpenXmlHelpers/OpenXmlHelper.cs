@@ -89,6 +89,7 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
             if (!formatHelper.Cancelled)
             {
                 formatHelper.CreateDocument();
+                Cancelled = formatHelper.Cancelled;
             }
             else
             {
