@@ -57,6 +57,7 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
             _selectedGEN = selectedGEN;
             _selectedTagList = selectedTagList;
             ShowTags = showTags;
+            Messenger = WeakReferenceMessenger.Default;
             FeatureStringList = [];
             // The feature list must be filled before LoadJob, which only builds specs when it
             // holds entries.
@@ -98,6 +99,7 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
                 // caught and logged, leaving an empty list.
                 List<OrderDetail> orderDetails = _selectedOrder.JobScenarios.First().OrderDetails.Where(u => u.ProductDesc.StartsWith(_selectedGEN) && u.IsRecycled == 0).ToList();
                 Dictionary<string, string> featureStringList = [];
+                HashSet<string> usedTags = [];
                 string unitTag = string.Empty;
 
                 foreach (OrderDetail dtl in orderDetails)
@@ -110,12 +112,13 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
                         // (1)", matching the keys in _selectedTagList.
                         do
                         {
-                            unitTag = count == 0 ? unitTag : string.Format("{0} ({1})", unitTag, count);
+                            unitTag = count == 0 ? unitTag : string.Format("{0} ({1})", dtl.Tag, count);
                             count++;
-                        } while (featureStringList.ContainsKey(unitTag));
+                        } while (usedTags.Contains(unitTag));
+                        usedTags.Add(unitTag);
 
                         // Units whose suffixed tag is not selected are skipped, though their tag
-                        // still counted toward suffix numbering only if added.
+                        // still counts toward suffix numbering.
                         if (_selectedTagList.Keys.Contains(unitTag))
                         {
                             featureStringList.Add(unitTag, dtl.ProductDesc);
@@ -141,8 +144,7 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
         {
             if (result != null)
             {
-                // Messenger is never assigned in the constructor, so callers rely on it being set
-                // elsewhere.
+                // Messenger is assigned in the constructor.
                 Messenger.Send(new ShowUserMessage(result, true));
             }
         }
