@@ -12,6 +12,8 @@ public class OrderDetailComparer : IEqualityComparer<OrderDetail>
 
 	public bool Equals(OrderDetail x, OrderDetail y)
 	{        
+		if (ReferenceEquals(x, y)) return true;
+		if (x is null || y is null) return false;
 		return x.Id == y.Id;
 	}
 
