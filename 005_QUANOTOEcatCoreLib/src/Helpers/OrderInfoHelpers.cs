@@ -254,7 +254,7 @@ namespace QUANOTO.Ecat.CoreLib.Helpers
             if (credInfo == null) {
                 return new CustomerNameInformation();
             }
-            CustomerNameInformation info = new CustomerNameInformation(credInfo.Id, credInfo.OwnerName, credInfo.OwnerAddress, string.Empty, credInfo.OwnerCity, credInfo.OwnerState, string.Empty, credInfo.OwnerZip, credInfo.PrimeContractorContactName, credInfo.OwnerFax, credInfo.OwnerPhone, credInfo.OwnerEmail);
+            CustomerNameInformation info = new CustomerNameInformation(credInfo.Id, credInfo.OwnerName, credInfo.OwnerAddress, string.Empty, credInfo.OwnerCity, credInfo.OwnerState, string.Empty, credInfo.OwnerZip, credInfo.PrimeContractorContactName, credInfo.OwnerPhone, credInfo.OwnerFax, credInfo.OwnerEmail);
 
             return info;
 
@@ -272,7 +272,7 @@ namespace QUANOTO.Ecat.CoreLib.Helpers
             if (credInfo == null) {
                 return new CustomerNameInformation();
             }
-            CustomerNameInformation info = new CustomerNameInformation(credInfo.Id, credInfo.OwnerName, credInfo.OwnerAddress, string.Empty, credInfo.OwnerCity, credInfo.OwnerState, credInfo.SuretyCountry, credInfo.OwnerZip, credInfo.PrimeContractorContactName, credInfo.OwnerFax, credInfo.OwnerPhone, credInfo.OwnerEmail);
+            CustomerNameInformation info = new CustomerNameInformation(credInfo.Id, credInfo.OwnerName, credInfo.OwnerAddress, string.Empty, credInfo.OwnerCity, credInfo.OwnerState, credInfo.SuretyCountry, credInfo.OwnerZip, credInfo.PrimeContractorContactName, credInfo.OwnerPhone, credInfo.OwnerFax, credInfo.OwnerEmail);
 
             return info;
 
