@@ -108,6 +108,7 @@ public class GasHeatTypeModel : ObservableObject
     {
         _ocHeating = ocHeating;
         _ocCooling = ocCooling;
+        OnPropertyChanged(nameof(HeatSizing));
         OnPropertyChanged(nameof(LADb));
         OnPropertyChanged(nameof(LADbCooling));
         OnPropertyChanged(nameof(IsHeat));
