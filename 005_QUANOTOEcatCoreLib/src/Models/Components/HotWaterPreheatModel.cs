@@ -80,7 +80,7 @@ public class HotWaterPreheatTypeModel : ObservableObject
     }
 
     /// <summary>
-    /// Swaps the heating condition and raises change events for the fluid and flow values.
+    /// Swaps the heating condition and raises change events for the fluid, flow and preheat values.
     /// </summary>
     public void RefreshData(OperatingCondition ocHeating)
     {
@@ -89,5 +89,6 @@ public class HotWaterPreheatTypeModel : ObservableObject
         OnPropertyChanged(nameof(FluidTemp));
         OnPropertyChanged(nameof(FluidType));
         OnPropertyChanged(nameof(Gpm));
+        OnPropertyChanged(nameof(PreheatOn));
     }
 }

@@ -65,5 +65,6 @@ public class SteamPreheatTypeModel : ObservableObject
     {
         _ocHeating = ocHeating;
         OnPropertyChanged(nameof(Pressure));
+        OnPropertyChanged(nameof(PreheatOn));
     }
 }
