@@ -21,9 +21,9 @@ public class RABypassPercentModel : ComponentModel
 
     public override void Refresh(List<OperatingCondition> oc)
     {
-        // Only the cooling condition is passed in; the heating reference set at construction is
-        // kept.
-        Data?.RefreshData(oc.First(c => c.OperatingMode == UnitOperationMode.Cooling));
+        // Both the cooling and heating conditions are repointed so the bypass percent stays in step.
+        Data?.RefreshData(oc.First(c => c.OperatingMode == UnitOperationMode.Cooling),
+            oc.First(c => c.OperatingMode == UnitOperationMode.Heating));
     }
 }
 
@@ -59,11 +59,12 @@ public class RABypassPercentTypeModel : ObservableObject
     }
 
     /// <summary>
-    /// Repoints reads at the new cooling condition and re-announces BypassPercent.
+    /// Repoints reads and writes at the new cooling and heating conditions and re-announces BypassPercent.
     /// </summary>
-    public void RefreshData(OperatingCondition ocCooling)
+    public void RefreshData(OperatingCondition ocCooling, OperatingCondition ocHeating)
     {
         _ocCooling = ocCooling;
+        _ocHeating = ocHeating;
         OnPropertyChanged(nameof(BypassPercent));
     }
 }
