@@ -101,15 +101,15 @@ namespace QUANOTO.Ecat.CoreLib.Models.Components
         /// </summary>
         public double ModulationValueHeating
         {
-            // Reads the raw fraction, unlike the cooling getter which scales by 100, and refreshes
+            // Scales the fraction by 100 like the cooling getter, and refreshes
             // the backing field on every read so SetProperty compares against the condition's
             // current value.
-            get => _modulationValueHeating = _ocHeating.CompressorModulationFraction;
+            get => _modulationValueHeating = _ocHeating.CompressorModulationFraction * 100;
             set
             {
                 if (SetProperty(ref _modulationValueHeating, value))
                 {
-                    _ocHeating.CompressorModulationFraction = value;
+                    _ocHeating.CompressorModulationFraction = value / 100;
                 }
             }
         }
