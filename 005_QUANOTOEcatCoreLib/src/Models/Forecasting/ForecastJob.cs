@@ -56,7 +56,7 @@ public class ForecastJob : ObservableObject
         get => _forecastedTotal ?? Model?.ForecastTotal;
         set
         {
-            Model.ForecastTotal = value;
+            Model.ForecastTotal = value ?? Model.ForecastTotal;
             // Line items are rescaled only when the value actually changes, so assigning the same
             // total twice does not redistribute again.
             if(SetProperty(ref _forecastedTotal, value))
@@ -73,6 +73,11 @@ public class ForecastJob : ObservableObject
                     if(ForecastLineItems.Count == 1)
                     {
                         ForecastLineItems[0].ForecastTotal = ForecastedTotal;
+                        return;
+                    }
+
+                    if (JobTotal == 0)
+                    {
                         return;
                     }
 
@@ -293,7 +298,7 @@ public class ForecastJob : ObservableObject
                             ForecastLineItems[0].ForecastTotal = _model.ForecastTotal;
                             unit.ForecastTotal = _model.ForecastTotal;
                         }
-                        else if (ForecastLineItems.Count > 1)
+                        else if (_model.ForecastingLineItems.Count > 1 && _model.JobTotal != 0)
                         {
 
                             // The forecasted total is greater than the job total

@@ -10,6 +10,8 @@ using QUANOTO.Ecat.CoreLib;
 using QUANOTO.Ecat.CoreLib.AppServices;
 using QUANOTO.Ecat.CoreLib.DataContexts;
 using QUANOTO.Ecat.CoreLib.Interfaces;
+using QUANOTO.Ecat.CoreLib.Models.Forecasting;
+using QUANOTO.EcatCloud.Application.Models;
 using QUANOTO.Ecat.CoreLib.ViewModels.Forecasting;
 using QUANOTO.Ecat.Interfaces;
 using Xunit;
@@ -23,6 +25,21 @@ namespace QUANOTO.Ecat.Tests.CoreLib.Orders;
 [Collection("CoreLibProcessState")]
 public class ForecastingTests
 {
+    [Fact]
+    public void A_snapshot_job_spreads_its_forecast_over_every_line_and_a_job_without_a_total_keeps_its_lines()
+    {
+        // A 1000 job forecast at 1200 in three lines: each line is 20% up.
+        var job = new ForecastJob { Model = new ForecastingSnapshotJob { JobTotal = 1000m, ForecastTotal = 1200m,
+            ForecastingLineItems = [new() { Id = 1, Total = 300m }, new() { Id = 2, Total = 500m }, new() { Id = 3, Total = 200m }] } };
+        Assert.Equal([360m, 600m, 240m], job.ForecastLineItems.Select(i => i.ForecastTotal));
+
+        // A forecast entered on a job of two lines with no total, and the job loaded again.
+        var free = new ForecastJob { Model = new ForecastingSnapshotJob { JobTotal = 0m, ForecastTotal = 0m,
+            ForecastingLineItems = [new() { Id = 1, Total = 0m }, new() { Id = 2, Total = 0m }] } };
+        free.ForecastedTotal = 500m;
+        Assert.Equal([0m, 0m], new ForecastJob { Model = free.Model }.ForecastLineItems.Select(i => i.ForecastTotal ?? 0m));
+    }
+
     [Fact]
     public async Task A_forecaster_sees_their_snapshot_jobs_and_their_approval_is_queued_for_the_cloud()
     {
