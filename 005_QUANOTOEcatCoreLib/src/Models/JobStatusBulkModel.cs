@@ -62,8 +62,8 @@ namespace QUANOTO.Ecat.CoreLib.Models
                     // matching local date and time.
                     OrderDate = OrderStatus.OrderDate == null ? null : DateTimeOffset.FromUnixTimeSeconds(OrderStatus.OrderDate.Value).LocalDateTime;
                     IsModified = true;
-                    // ShipToZipCode is assigned last, so its validity result overwrites the
-                    // IsValid value set by the OrderDate setter above.
+                    // ShipToZipCode is assigned last, so IsValid combines its validity result
+                    // with the order date result set by the OrderDate setter above.
                     ShipToZipCode = OrderStatus.ShipToZipCode;
                 }
             }
@@ -144,12 +144,12 @@ namespace QUANOTO.Ecat.CoreLib.Models
                 {
                     // A null date becomes DateTime.MinValue here and fails the check; only today
                     // or a later date passes.
-                    IsValid = OrderDate.GetValueOrDefault().Date >= DateTime.Now.Date;
-                    IsOrderDateValid = IsValid;
+                    IsOrderDateValid = OrderDate.GetValueOrDefault().Date >= DateTime.Now.Date;
+                    IsValid = IsOrderDateValid && IsZipCodeValid;
                     IsModified = true;
                     // Writes the date back to OrderStatus as Unix seconds; this needs OrderStatus
                     // to be set before OrderDate changes.
-                    OrderStatus.OrderDate = new DateTimeOffset(OrderDate.GetValueOrDefault()).ToUnixTimeSeconds();
+                    OrderStatus.OrderDate = OrderDate.HasValue ? new DateTimeOffset(OrderDate.Value).ToUnixTimeSeconds() : (long?)null;
                 }
 
                 _triggerValidation?.Invoke(); // validation triggered here
@@ -164,10 +164,9 @@ namespace QUANOTO.Ecat.CoreLib.Models
             {
                 if (SetProperty(ref _shipToZipCode, value))
                 {
-                    // IsValid holds whichever check ran last, either zip code or order date, not
-                    // both together.
-                    IsValid = Helpers.ZipCodeValidator.IsValid(ShipToZipCode);
-                    IsZipCodeValid = IsValid;
+                    // IsValid requires both the zip code and the order date to be valid.
+                    IsZipCodeValid = Helpers.ZipCodeValidator.IsValid(ShipToZipCode);
+                    IsValid = IsZipCodeValid && IsOrderDateValid;
                     IsModified = true;
                     // An empty property name tells bindings that every property of the row has
                     // changed.

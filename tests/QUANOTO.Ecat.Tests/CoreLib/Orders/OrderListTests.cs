@@ -8,6 +8,7 @@ using QUANOTO.Ecat.CoreLib;
 using QUANOTO.Ecat.CoreLib.Configuration;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.Messages;
+using QUANOTO.Ecat.CoreLib.Models;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
 using QUANOTO.Ecat.CoreLib.ViewModels.Orders;
 using QUANOTO.Ecat.Tests.CoreLib.Infrastructure;
@@ -220,5 +221,24 @@ public class OrderListTests
 
         status.ShipToZipcode = "74107";
         Assert.True(status.Validation(), status.ErrorMsg);
+    }
+
+    [Fact]
+    public void A_bulk_status_row_needs_both_a_future_order_date_and_a_valid_ship_zip()
+    {
+        // A row as the main window loads it: last week's order date and a valid zip.
+        var row = new JobStatusBulkModel { OrderStatus = new OrderStatus(Guid.NewGuid()) { OrderHeader = new OrderHeader { JobName = "Clinic" },
+            OrderDate = new DateTimeOffset(DateTime.Today.AddDays(-7)).ToUnixTimeSeconds(), ShipToZipCode = "74107" } };
+        Assert.False(row.IsValid);
+
+        row.ShipToZipCode = "7410";
+        row.OrderDate = DateTime.Today.AddDays(30);
+        Assert.False(row.IsValid);
+        row.ShipToZipCode = "74107";
+        Assert.True(row.IsValid);
+
+        // A cleared order date is stored as none.
+        row.OrderDate = null;
+        Assert.Null(row.OrderStatus.OrderDate);
     }
 }
