@@ -125,7 +125,6 @@ public class Spec
             {
                 if (Condition.ToUpper().Equals("SPA-" + Spa.ToUpper())
                     || Condition.ToUpper().Contains("SPA-" + Spa.ToUpper() + ";")
-                    || Condition.ToUpper().Contains(";" + Spa.ToUpper())
                     || Condition.ToUpper().Contains(";SPA-" + Spa.ToUpper()))
                 { return true; }
             }
