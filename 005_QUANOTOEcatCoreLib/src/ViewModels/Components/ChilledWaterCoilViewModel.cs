@@ -120,6 +120,7 @@ public class ChilledWaterCoilViewModel : PerformanceComponentViewModel, IDataErr
                 {
                     Model.Data.FluidType = FluidType.Water;
                 }
+                Messenger.Send(new ConditionChangedMessage(_model));
             }
                 
         }

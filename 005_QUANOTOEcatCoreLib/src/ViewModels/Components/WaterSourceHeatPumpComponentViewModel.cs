@@ -94,6 +94,7 @@ public class WaterSourceHeatPumpComponentViewModel : ComponentViewModelBase
                 {
                     Model.Data.FluidType = FluidType.PropyleneGlycol_Water;
                 }
+                Messenger.Send(new ConditionChangedMessage(_model));
             }
         }
     }

@@ -111,6 +111,7 @@ public class WatersideEconomizerViewModel : PerformanceComponentViewModel, IData
                     // Clearing the glycol flag selects WaterGlycol rather than a plain water type.
                     Model.Data.FluidType = FluidType.PropyleneGlycol_Water;
                 }
+                Messenger.Send(new ConditionChangedMessage(_model));
             }
         }
     }
