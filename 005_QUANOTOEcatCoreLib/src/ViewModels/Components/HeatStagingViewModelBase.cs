@@ -184,6 +184,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                                         }
                                         // When aux heaters exist, SelectedAux runs the performance
                                         // with the aux attached, so it is not run again here.
+                                        _selectedAux = null;
                                         if (AuxList.Count > 0)
                                         {
                                             SelectedAux = AuxList.First();
@@ -267,12 +268,15 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                         UnitManager.RunPerformance();
                         UnitOutput? uOut = UnitManager.GetUnitOutput();
 
-                        // uOut is used without a null check here, unlike in the main staging path.
-                        PerformanceValues pv = new PerformanceValuesManager().GetPerformanceValues(uOut,
-                            uOut.UnitFeatureString, uOut.UnitFeatureStringCondensingUnit,
-                            Unit.OperatingConditions, Unit.Tag, "", "372.1");
-                        PerformanceData.Clear();
-                        GetPerformanceData(pv).ForEach(pd => PerformanceData.Add(pd));
+                        // uOut is checked for null here, as in the main staging path.
+                        if (uOut != null)
+                        {
+                            PerformanceValues pv = new PerformanceValuesManager().GetPerformanceValues(uOut,
+                                uOut.UnitFeatureString, uOut.UnitFeatureStringCondensingUnit,
+                                Unit.OperatingConditions, Unit.Tag, "", "372.1");
+                            PerformanceData.Clear();
+                            GetPerformanceData(pv).ForEach(pd => PerformanceData.Add(pd));
+                        }
                     }
                 }
             }
@@ -521,7 +525,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                 {
                     Dictionary<string, string>.KeyCollection? keys = null;
 
-                    if (_heatData != null)
+                    if (_heatData?.MainHeaters?.Count > 0)
                         keys = _heatData.MainHeaters[0].FeatureOptionPairs.Keys;
 
                     #region Hack to make unit work with changes to Unit Control size, voltage, coil, vent, etc
