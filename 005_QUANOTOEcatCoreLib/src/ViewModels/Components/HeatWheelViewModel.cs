@@ -156,13 +156,12 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
             {
                 if (SetProperty(ref _selectedExhaust, value))
                 {
+                    ExhaustFilter = _selectedExhaust;
                     if (_updateFSV)
                     {
                         // Exhaust lives in the size category, and it is also copied to the model's
-                        // ExhaustFilter only while FS updates are enabled, so values loaded from
-                        // the string leave ExhaustFilter as it was.
+                        // ExhaustFilter, including values loaded from the string.
                         _unit.FsValues.SetCategoryValue(_recoverySize, GetFeatureCode(_recoverySize), true, true);
-                        ExhaustFilter = _selectedExhaust;
                         Messenger.Send(new ConditionChangedMessage(_model));
                     }
                 }
@@ -178,22 +177,26 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                 {
                     // On rooftop units a material change rebuilds the type list and selects its
                     // first type, which writes the size category and sets _typeUpdatedFSV.
+                    _typeUpdatedFSV = false;
                     Wheel = _selectedMaterial;
                     if (Unit.FsType == FeatureStringType.rooftop)
                     {
                         SetRecovery();
                     }
                     // When the type setter has just written the string during SetRecovery, the
-                    // type category write here is skipped once, so one change does not send two
+                    // condition message here is skipped once, so one change does not send two
                     // condition messages.
-                    if (_updateFSV && !_typeUpdatedFSV)
+                    if (_updateFSV)
                     {
                         Unit.FsValues.SetCategoryValue(_recoveryType, GetFeatureCode(_recoveryType), true, true);
-                        Messenger.Send(new ConditionChangedMessage(_model));
+                        if (!_typeUpdatedFSV)
+                        {
+                            Messenger.Send(new ConditionChangedMessage(_model));
+                        }
                     }
                 }
                 // Cleared even when the value did not change, so a stale flag from an earlier type
-                // change cannot suppress the next material write.
+                // change cannot suppress the next material message.
                 _typeUpdatedFSV = false;
             }
         }
@@ -207,10 +210,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                 {
                     if (_updateFSV)
                     {
-                        // Purge is written through the type category here, but GetFeatureCode only
-                        // adds purge to the type selections on rooftop_2; on rooftop it goes into
-                        // the size selections instead.
-                        _unit.FsValues.SetCategoryValue(_recoveryType, GetFeatureCode(_recoveryType), true, true);
+                        // Purge is written through the type category on rooftop_2 and through the
+                        // size category on rooftop, matching GetFeatureCode.
+                        var purgeCategory = Unit.FsType == FeatureStringType.rooftop ? _recoverySize : _recoveryType;
+                        _unit.FsValues.SetCategoryValue(purgeCategory, GetFeatureCode(purgeCategory), true, true);
                         Messenger.Send(new ConditionChangedMessage(_model));
                     }
                 }
@@ -247,8 +250,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                         // Type is coded in the size category, not the type category.
                         _unit.FsValues.SetCategoryValue(_recoverySize, GetFeatureCode(_recoverySize), true, true);
                         Messenger.Send(new ConditionChangedMessage(_model));
-                        // Tells the material setter that the string was already updated during
-                        // this change, so it skips its own type category write once.
+                        // Tells the material setter that a message was already sent during
+                        // this change, so it skips its own condition message once.
                         _typeUpdatedFSV = true;
                     }
                 }
