@@ -110,6 +110,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                         Model.Data.FluidType = FluidType.PropyleneGlycol_Water;
                     else
                         Model.Data.FluidType = FluidType.Water;
+                    Messenger.Send(new ConditionChangedMessage(_model));
                 }
             }
         }

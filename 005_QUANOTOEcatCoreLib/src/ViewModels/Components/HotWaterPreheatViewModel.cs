@@ -129,10 +129,12 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                     if (_isGlycol)
                     {
                         Model.Data.FluidType = FluidType.PropyleneGlycol_Water;
+                        Messenger.Send(new ConditionChangedMessage(_model));
                         return;
                     }
 
                     Model.Data.FluidType = FluidType.Water;
+                    Messenger.Send(new ConditionChangedMessage(_model));
                 }
             }
         }
