@@ -616,9 +616,6 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
 
             try
             {
-                // Filtered by the row selected before this update, so after a row change the
-                // rebuilt circuit list reflects the previous row.
-                var components = GetFilteredComponents();
                 var selected = _matrixValuesA.Where(w => w.FeatureValue == option.Option).FirstOrDefault();
                 if (selected != null)
                 {
@@ -626,9 +623,11 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                     //force refresh of Circuit combo if Row was changed
                     if (_rowIsDirty || !row.Equals(SelectedRow))
                     {
+                        // The circuit list is filtered by the new row.
+                        SelectedRow = row;
+                        var components = GetFilteredComponents();
                         CircuitItems.Clear();
                         components[_coilCircuit].ForEach(c => CircuitItems.Add(c));
-                        SelectedRow = row;
                         _rowIsDirty = false;
                     }
 
