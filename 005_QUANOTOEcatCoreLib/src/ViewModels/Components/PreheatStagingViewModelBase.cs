@@ -66,6 +66,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components {
                         // A copy is stored so later edits to the listed option do not change the
                         // selection already applied.
                         _hso = _selectedHeater.CopyOf();
+                        bool fromFeaturestring = _updatingFromFeaturestring;
                         // The work is queued on the dispatcher and runs after this setter returns;
                         // IsBusy is cleared only when the queued work ends.
                         Application.Current.Dispatcher.BeginInvoke(new Action(() => {
@@ -85,7 +86,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components {
                                 // Feature values are written back only for user selections; while
                                 // loading from the feature string this would feed the same values
                                 // back in.
-                                if (!_updatingFromFeaturestring) {
+                                if (!fromFeaturestring) {
                                     _updateFSV = true;
                                     try {
                                         // need to have last one update
@@ -125,6 +126,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components {
                                 IsBusy = false;
                             }
                         }));
+                    } else {
+                        IsBusy = false;
                     }
                 }
             }
