@@ -545,8 +545,6 @@ public class SteamPreheatViewModel : PerformanceComponentViewModel, IDataErrorIn
         _updateFSV = false;
         try
         {
-            var filterComp = GetFilteredComponents();
-
             var info = _matrixValuesA
                 .Where(w => w.FeatureValue == option.Option)
                 .FirstOrDefault();
@@ -558,9 +556,10 @@ public class SteamPreheatViewModel : PerformanceComponentViewModel, IDataErrorIn
                 // from the UI or from the incoming option.
                 if(_rowIsDirty || !value.Equals(SelectedRow))
                 {
+                    SelectedRow = value;
+                    var filterComp = GetFilteredComponents();
                     CircuitItems.Clear();
                     filterComp[_coilCircuit].ForEach(c => { CircuitItems.Add(c); });
-                    SelectedRow = value;
                     _rowIsDirty = false;
                 }
 
