@@ -132,8 +132,11 @@ public class TemperatureViewModel : ComponentViewModelBase
         {
             OnPropertyChanged(nameof(IsGPM));
             // "Cfm" is not a property of this class, so this notification updates nothing in this
-            // class. CoolingCFM and HeatingingCFM are not notified.
+            // class. CoolingCFM and HeatingingCFM are notified separately.
             OnPropertyChanged("Cfm");
+            OnPropertyChanged(nameof(CoolingCFM));
+            OnPropertyChanged(nameof(HeatingingCFM));
+            OnPropertyChanged(nameof(CfmUiEnabled));
             OnPropertyChanged(nameof(HasBypass));
             OnPropertyChanged(nameof(BypassCfmPercent));
             OnPropertyChanged(nameof(Name));
