@@ -102,6 +102,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                         // The rounded percentage is passed through the OperatingPct setter, so it
                         // is dropped if it falls outside OperatingMinPct..OperatingMaxPct.
                         OperatingPct = CalcNormalizedPct();
+                        Model.Data.ModulationValueCooling = _operatingPct;
                     }
                     finally
                     {
@@ -177,8 +178,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
             MaxModulationValue = Model.Data.MaxModulationValueCooling;
             MinModulationValue = Model.Data.MinModulationValueCooling;
             // A stored value of zero or less counts as unset and is replaced by 100%. The check
-            // runs against the OperatingMinPct and OperatingMaxPct in force at the time, because
-            // the maximum is only recomputed later in UpdateViewModelProps.
+            // runs against the OperatingMinPct and OperatingMaxPct in force at the time;
+            // UpdateViewModelProps applies the value again once it has recomputed the maximum.
             OperatingPct = Model.Data.ModulationValueCooling > 0 ? Model.Data.ModulationValueCooling : 100;
             // _defModCooling is assigned after OperatingPct. Any conversion triggered by that
             // setter therefore still uses the previous default.
@@ -303,6 +304,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                         val = (MaxModulationValue - MinModulationValue) / (_defModCooling - MinModulationValue) * 100;
                         OperatingMaxPct = Math.Round(val, 0);
                     }
+
+                    // Reapplied now that OperatingMaxPct reflects the loaded limits.
+                    OperatingPct = Model.Data.ModulationValueCooling > 0 ? Model.Data.ModulationValueCooling : 100;
+                    ModulationValue = CalcPctRatio();
                 }
                 finally
                 {
