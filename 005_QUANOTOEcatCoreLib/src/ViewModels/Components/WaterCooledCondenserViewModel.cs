@@ -76,8 +76,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
         public bool IsGlycol
         {
             // The getter overwrites _isGlycol from the model's fluid type, so SetProperty compares
-            // against the model's state rather than the last value set. Unlike the other setters,
-            // a change here sends no ConditionChangedMessage.
+            // against the model's state rather than the last value set. Like the other setters,
+            // a change here sends a ConditionChangedMessage.
             get => _isGlycol = Model.Data.FluidType == FluidType.PropyleneGlycol_Water;
             set
             {
@@ -91,6 +91,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                     {
                         Model.Data.FluidType = FluidType.Water;
                     }
+                    Messenger.Send(new ConditionChangedMessage(_model));
                 }
             }
         }
