@@ -333,7 +333,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             }
 
             /** Validate Zipcode */
-            if ((StatusType)statusId != StatusType.Backlog && !ZipCodeValidator.IsValid(ShipToZipcode.ToUpperInvariant()))
+            if ((StatusType)statusId != StatusType.Backlog && (string.IsNullOrEmpty(ShipToZipcode) || !ZipCodeValidator.IsValid(ShipToZipcode.ToUpperInvariant())))
             {
                 strReason = "Invalid Zipcode";
                 strErrorMsg += "\nInvalid Ship To Zipcode or office Zipcode";
@@ -503,9 +503,11 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                 // The async lambda passed to Dispatcher.Invoke returns at its first await. So the
                 // cloud delete and create calls finish after Save has returned and after the
                 // refresh message below is sent. Exceptions thrown after that await do not reach
-                // this method's catch block.
+                // this method's catch block, so the lambda catches them itself and warns the user.
                 Application.Current.Dispatcher.Invoke(async () =>
                 {
+                    try
+                    {
                     // The cloud record key is the job id and the order GUID joined by '~'. For
                     // example, job 42 gives "42~" followed by its GUID. The delete and the create
                     // must use this same key.
@@ -534,6 +536,12 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                             // entries are removed and the cloud copy is not recreated.
                             OrderRepo.DeleteForecastableOH(SelectedOrder.Id);
                         }
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        this._messageBoxService.ShowWarningMessage("Job Status Error", ex.Message);
+                        TelemetryService.SendWarningTelemetryAsync(ex.Message, this.User.Username, $"{nameof(ChangeOrderStatusViewModel)}.{nameof(this.Save)}", this.AppSettings, this._serviceProvider);
                     }
                 });
                 // Open views reload this job by its id.

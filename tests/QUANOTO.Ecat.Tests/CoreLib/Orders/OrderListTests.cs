@@ -221,6 +221,11 @@ public class OrderListTests
 
         status.ShipToZipcode = "74107";
         Assert.True(status.Validation(), status.ErrorMsg);
+
+        // An order with no ship zip at all is refused the same way.
+        status.ShipToZipcode = null;
+        Assert.False(status.Validation());
+        Assert.Equal("Invalid Zipcode", status.ErrorReason);
     }
 
     [Fact]
