@@ -405,7 +405,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                 for (var i = _orderDetail.SpecialInfoRecs.Count - 1; i >= 0; i--)
                 {
                     var si = _orderDetail.SpecialInfoRecs[i];
-                    if (!SelectedSpaList.Any(spa => spa.SPA == si.SBA))
+                    if (si.SpaType == "Control" && !SelectedSpaList.Any(spa => spa.SPA == si.SBA))
                         _orderDetail.SpecialInfoRecs.RemoveAt(i);
                 }
 

@@ -1,9 +1,12 @@
 using QUANOTO.DataAccess.Models.Domain;
 using QUANOTO.Ecat.CoreLib;
+using QUANOTO.Ecat.CoreLib.AppServices;
 using QUANOTO.Ecat.CoreLib.Interfaces;
 using QUANOTO.Ecat.CoreLib.ViewModels;
 using QUANOTO.Ecat.CoreLib.ViewModels.Dialogs;
 using QUANOTO.Ecat.CoreLib.ViewModels.Orders;
+using QUANOTO.Ecat.Tests.CoreLib.Units;
+using QUANOTO.Unit.Services.Factories;
 using Xunit;
 
 namespace QUANOTO.Ecat.Tests.CoreLib.Orders;
@@ -114,6 +117,18 @@ public class OrderInfoTests
         var saved = h.Reload(order.Id).JobScenarios.OrderBy(js => js.ScenarioNbr).ToList();
         Assert.Equal(new[] { (1, true), (2, false) }, saved.Select(js => (js.ScenarioNbr, js.IsPrimary)));
         Assert.Equal("Alternate", saved[1].Name);
+    }
+
+    // Control SPAs (Units menu): saving the dialog keeps the line's other SPAs.
+    [Fact]
+    public void Saving_the_control_SPAs_keeps_the_lines_custom_SPA()
+    {
+        using var h = new OrdersHarness();
+        var line = h.NewOrder("Arena").JobScenarios[0].OrderDetails.Single();
+        line.SpecialInfoRecs = [new() { SBA = "SPA-7", SpaType = "Custom", AddDeduct = 150 }];
+        var unit = RepositoryFactory.GetInstance().GetUnitRepository(AppService.GetInstance().ServiceProvider, DataService.EcatRepo).CreateUnit(UnitConfigurationTests.Rooftop, 0);
+        new EditControlSpaViewModel(line, unit).Save();
+        Assert.Equal("SPA-7", line.SpecialInfoRecs.Single().SBA);
     }
 
     // Order comments (Units menu): the selected line's order shows its notes; Add Comment appends
