@@ -219,9 +219,8 @@ public class EditJobScenarioViewModel : DialogViewModelBase
             AddSelectedUnit(unit, DMLType.Insert);
             if (unit.SplitSysId > 0)
             {
-                // The partner is looked up in the first scenario that has a selected unit, not in
-                // the scenario the dropped unit came from.
-                Unit split = Scenarios.FirstOrDefault(s => s.Units.Any(u => u.IsSelected)).Units.Where(u => u.SplitSysId == unit.SplitSysId && (u.Id != unit.Id)).FirstOrDefault();
+                // The partner is looked up in the scenario the dropped unit came from.
+                Unit split = Scenarios.FirstOrDefault(s => s.Units.Contains(unit))?.Units.Where(u => u.SplitSysId == unit.SplitSysId && (u.Id != unit.Id)).FirstOrDefault();
                 AddSelectedUnit(split, DMLType.Insert);
                 DBResult r = OrderRepo.GetSplitUnitDetail(unit.Id);
                 if (r.ResultCode > 0)
@@ -366,18 +365,9 @@ public class EditJobScenarioViewModel : DialogViewModelBase
                 }
                 if (kvp.Value == DMLType.Insert)
                 {
-                    OrderDetail dtl = null;
-
-                    // For a new scenario the source row is loaded from the repository. For an
-                    // existing scenario it is looked up in the scenario's own OrderDetails.
-                    if (_isNewScenario)
-                    {
-                        dtl = OrderRepo.GetOrderLine(kvp.Key, _jobScenario).Data<OrderDetail>();
-                    }
-                    else
-                    {
-                        dtl = _jobScenario.OrderDetails.FirstOrDefault(od => od.Id == kvp.Key);
-                    }
+                    // The source row is loaded from the repository, because its id belongs to
+                    // another scenario.
+                    OrderDetail dtl = OrderRepo.GetOrderLine(kvp.Key, _jobScenario).Data<OrderDetail>();
                     if (dtl != null)
                     {
                         // Adder lines are not copied on their own. Each unit's adders are looked

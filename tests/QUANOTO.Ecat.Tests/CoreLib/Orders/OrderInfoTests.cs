@@ -119,6 +119,23 @@ public class OrderInfoTests
         Assert.Equal("Alternate", saved[1].Name);
     }
 
+    // Edit Scenario: a unit dragged in from another scenario is copied into the edited one on save.
+    [Fact]
+    public void A_unit_added_to_an_existing_scenario_is_copied_into_it()
+    {
+        using var h = new OrdersHarness();
+        var order = h.NewOrder("Arena");
+        var add = new EditJobScenarioViewModel();
+        add.SetData(order);
+        add.Save();
+
+        var edit = new EditJobScenarioViewModel();
+        edit.SetData(h.Reload(order.Id).JobScenarios.Single(js => js.ScenarioNbr == 2));
+        edit.ApplyDroppedData(edit.Scenarios.Single().Units.Single());
+        edit.Save();
+        Assert.Single(h.Reload(order.Id).JobScenarios.Single(js => js.ScenarioNbr == 2).OrderDetails);
+    }
+
     // Control SPAs (Units menu): saving the dialog keeps the line's other SPAs.
     [Fact]
     public void Saving_the_control_SPAs_keeps_the_lines_custom_SPA()
