@@ -166,7 +166,7 @@ public class EditMultiplierViewModel : DialogViewModelBase
 					ProductDesc = dtl.ProductDesc,
 					Tag = dtl.Tag,
 					Multiplier = dtl.Multiplier,
-					ShipDate = dtl.Unit_ShipDate != null ? dtl.Unit_ShipDate.Value : _oh.ReqShipDate.Value,
+					ShipDate = dtl.Unit_ShipDate != null ? dtl.Unit_ShipDate.Value : _oh.ReqShipDate ?? ReqDate.ToUnixDate(),
 					ScenarioId = dtl.JobScenarioId,
 					ScenarioNbr = dtl.JobScenario.ScenarioNbr,
                     ScenarioName = dtl.JobScenario.Name,
