@@ -439,7 +439,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             {
                 // A new record stays unmodified. An existing one is flagged only when the value
                 // actually changes.
-                IsModified = SetProperty(ref _spaNumber, value) && !IsNew;
+                IsModified = (SetProperty(ref _spaNumber, value) && !IsNew) || IsModified;
             }
         }
 
@@ -450,7 +450,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
 
             set
             {
-                IsModified = SetProperty(ref _model, value) && !IsNew;
+                IsModified = (SetProperty(ref _model, value) && !IsNew) || IsModified;
             }
 
         }
@@ -482,7 +482,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
 
             set
             {
-                IsModified = SetProperty(ref _createdOn, value) && !IsNew;
+                IsModified = (SetProperty(ref _createdOn, value) && !IsNew) || IsModified;
             }
         }
 
@@ -493,7 +493,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
 
             set
             {
-                IsModified = SetProperty(ref _expiresOn, value) && !IsNew;
+                IsModified = (SetProperty(ref _expiresOn, value) && !IsNew) || IsModified;
             }
         }
 
@@ -504,7 +504,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
 
             set
             {
-                IsModified = SetProperty(ref _desc, value) && !IsNew;
+                IsModified = (SetProperty(ref _desc, value) && !IsNew) || IsModified;
             }
         }
 
@@ -533,7 +533,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
 
             set
             {
-                IsModified = SetProperty(ref _features, value) && !IsNew;
+                IsModified = (SetProperty(ref _features, value) && !IsNew) || IsModified;
             }
         }
 
@@ -544,7 +544,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
 
             set
             {
-                IsModified = SetProperty(ref _disclaimer, value) && !IsNew;
+                IsModified = (SetProperty(ref _disclaimer, value) && !IsNew) || IsModified;
             }
         }
 
@@ -555,7 +555,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
 
             set
             {
-                IsModified = SetProperty(ref _spaType, value) && !IsNew;
+                IsModified = (SetProperty(ref _spaType, value) && !IsNew) || IsModified;
             }
         }
 
