@@ -369,9 +369,9 @@ namespace QUANOTO.Unit.Services.Repositories
             List<string> trimmedTags = new List<string>();
             foreach(OrderDetailTag detailTag in newTags)
             {
-                // Only the part after the first dash is kept. A prefix that itself contains a dash
-                // would therefore yield its second segment rather than the number.
-                string trimmedTag = (hasPrefix && detailTag.Tag.Contains('-')) ? detailTag.Tag.Split('-')[1] : detailTag.Tag;
+                // Everything after the first dash is kept, so "AB-3-X" gives "3-X". A prefix that
+                // itself contains a dash would therefore yield the rest of the prefix as well.
+                string trimmedTag = (hasPrefix && detailTag.Tag.Contains('-')) ? detailTag.Tag.Substring(detailTag.Tag.IndexOf('-') + 1) : detailTag.Tag;
                 if (detailTag.IsDeleted == 0)
                     trimmedTags.Add(trimmedTag);
             }

@@ -181,7 +181,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             {
 
 
-                if (!string.IsNullOrEmpty(TagPrefix))
+                if (!string.IsNullOrEmpty(TagPrefix) && OrderDetailTags is not null)
                 {
                     foreach (var item in OrderDetailTags)
                     {
@@ -228,8 +228,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                             if (item.Tag.Contains('-'))
                             {
                                 // Keeps only the part after the first dash. For example, "AB-3"
-                                // becomes "3", and "AB-3-X" also becomes "3".
-                                item.Tag = item.Tag.Split('-')[1];
+                                // becomes "3", and "AB-3-X" becomes "3-X".
+                                item.Tag = item.Tag.Substring(item.Tag.IndexOf('-') + 1);
                             }
                         }
                     }
