@@ -452,8 +452,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
         /// <returns><c>true</c> a scenario, else false.</returns>
         public bool HasPrimaryScenario()
         {
-            // Primary here means a scenario numbered 1, not the IsPrimary flag that ExportOrder
-            // filters on.
+            // Primary here means a scenario numbered 1, the same test as the IsPrimary flag that
+            // ExportOrder filters on.
             return Order.JobScenarios.Any(js => js.ScenarioNbr == 1);
         }
         
@@ -461,11 +461,11 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
         {
             // The price version string needs at least three dot-separated parts; only parts 1 and
             // 2 are used, so "x.5.12" becomes 5.12 for comparison. Fewer parts throw, and
-            // decimal.Parse follows the current culture.
+            // decimal.Parse uses the invariant culture.
             string[] version = DataService.GetEcatRepository().GetDbVersionInfo().PriceVersionNbr.Split('.');
             var major = version[1];
             var minor = version[2];
-            decimal currentPricingVersion = decimal.Parse($"{major}.{minor}");
+            decimal currentPricingVersion = decimal.Parse($"{major}.{minor}", System.Globalization.CultureInfo.InvariantCulture);
             
             bool retVal = false;
             List<JobScenario> scenarios = [];
@@ -558,13 +558,13 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         if (_msgBoxSvc.ShowMessageBox(sb.ToString(), "Export Warning - Altitude Mismatch", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                         {
                             CanContinue = true;
-                            CanExport = true;
+                            Validate();
                         }
                     }
                     else
                     {
                         CanContinue = true;
-                        CanExport = true;
+                        Validate();
                     }
                 }
                 catch (Exception _er)
