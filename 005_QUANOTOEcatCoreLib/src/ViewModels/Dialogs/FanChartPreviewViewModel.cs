@@ -22,7 +22,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
         {
             CancelCmd = new RelayCommand(Cancel);
         }
-        public FanChartPreviewViewModel(List<FanModel> fanModels)
+        public FanChartPreviewViewModel(List<FanModel> fanModels) : this()
         {
             // The list constructor prefers the fan flagged as selected; when none is flagged it
             // falls back to the first fan, so an empty list throws here.
