@@ -941,32 +941,30 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                                 throw exadders;
 
                             //Save the Split Units
-                            foreach (var js in saveOrder.JobScenarios)
+                            var allDetails = saveOrder.JobScenarios.SelectMany(s => s.OrderDetails).ToList();
+                            if (splitDict.Count > 0)
                             {
-                                if (splitDict.Count > 0)
+                                foreach (var kv in splitDict)
                                 {
-                                    foreach (var kv in splitDict)
+                                    var rslt2 = OrderRepo.AddSplitUnitDetail(kv.Value, OrderRepo.GetCurrentTransaction());
+                                    if(rslt2.Result is Exception exsplt)
+                                        throw exsplt;
+                                    if (rslt2.ResultCode == 0)
                                     {
-                                        var rslt2 = OrderRepo.AddSplitUnitDetail(kv.Value, OrderRepo.GetCurrentTransaction());
-                                        if(rslt2.Result is Exception exsplt)
-                                            throw exsplt;
-                                        if (rslt2.ResultCode == 0)
+                                        // The tag comes from the condenser when there is one,
+                                        // otherwise from the air handler. It stays empty when
+                                        // neither is found in the order.
+                                        var tag = "";
+                                        if (kv.Value.CUId > 0)
                                         {
-                                            // The tag comes from the condenser when there is one,
-                                            // otherwise from the air handler. It stays empty when
-                                            // neither is found in this scenario.
-                                            var tag = "";
-                                            if (kv.Value.CUId > 0)
-                                            {
-                                                tag = js.OrderDetails.FirstOrDefault(d => d.Id == kv.Value.CUId)?.Tag;
-                                            }
-                                            else if (kv.Value.AHUId > 0)
-                                            {
-                                                tag = js.OrderDetails.FirstOrDefault(d => d.Id == kv.Value.AHUId)?.Tag;
-                                            }
-
-                                            AddProcessLogMsg($"{rslt2.Message} {tag}"); //output log
+                                            tag = allDetails.FirstOrDefault(d => d.Id == kv.Value.CUId)?.Tag;
                                         }
+                                        else if (kv.Value.AHUId > 0)
+                                        {
+                                            tag = allDetails.FirstOrDefault(d => d.Id == kv.Value.AHUId)?.Tag;
+                                        }
+
+                                        AddProcessLogMsg($"{rslt2.Message} {tag}"); //output log
                                     }
                                 }
                             }
@@ -1020,7 +1018,12 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
 
         private void ImportOrdersCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Result is Result r)
+            if (e.Error != null)
+            {
+                Log.Error(e.Error, "[Import Order]");
+                ShowErrorMessage(new Result(true, "Ecat 6 Import Order Error", e.Error.Message), true);
+            }
+            else if (e.Result is Result r)
             {
                 var orders = r.Data as List<OrderHeader>;
                 // The import is treated as failed if any file failed or no order was saved. Every
