@@ -158,10 +158,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
         public void ValidateFields()
         {
             // The result of All is discarded, and it stops at the first job that fails. A null
-            // SelectedStatus throws here.
+            // SelectedStatus counts as a failure.
             JobStatusBulkModels.All(job =>
             {
-                if (!string.IsNullOrEmpty(job.ShipToZipCode) && !string.IsNullOrEmpty(job.SelectedStatus.StatusName) && job.OrderDate > DateTime.MinValue)
+                if (!string.IsNullOrEmpty(job.ShipToZipCode) && !string.IsNullOrEmpty(job.SelectedStatus?.StatusName) && job.OrderDate > DateTime.MinValue)
                 {
                     return true;
                 }
@@ -313,6 +313,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                 if(CanSave())
                 {
                     DBResult dbFeedback = null;
+                    bool saveFailed = false;
                     foreach (JobStatusBulkModel jobStatusBulkModel in JobStatusBulkModels)
                     {
                         if (jobStatusBulkModel.IsModified)
@@ -326,10 +327,11 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                             jobStatusBulkModel.OrderStatus.OrderDate = jobStatusBulkModel.OrderDate.ToUnixDateNull();
 
                             dbFeedback = OrderRepo.UpdateOrderStatus(jobStatusBulkModel.OrderStatus);
-                            // A failed update is logged and the loop goes on. The dialog still
-                            // closes with OK even if some jobs failed to save.
+                            // A failed update is logged and the loop goes on. The dialog then
+                            // stays open and warns that some jobs failed to save.
                             if (dbFeedback.ResultCode <= 0)
                             {
+                                saveFailed = true;
                                 Exception exception = dbFeedback.Result as Exception ?? new Exception(dbFeedback.Message);
                                 Log.Error(exception, $"Error updating order status for order {jobStatusBulkModel.OrderStatus.Id}{Environment.NewLine}With error message {dbFeedback.Message}");
                                 TelemetryService.SendErrorTelemetryAsync(exception, StaticData.UserContactRecord.EmailAddress, "JobStatusBulkUpdateViewModel.Close", AppSettings, _serviceProvider);
@@ -375,6 +377,12 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         }
                     }
 
+                    if (saveFailed)
+                    {
+                        _messageBoxService.ShowWarningMessage("Job Status Error", "One or more jobs could not be saved.");
+                        return;
+                    }
+
                     // Reached only when CanSave held. Otherwise the dialog stays open and nothing
                     // is written.
                     DialogResult = DialogResult.OK;
@@ -414,7 +422,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                 item.SetValidationCallback(new Action(ValidateFields));
                 item.PropertyChanged += JobStatusBulkModel_PropertyChanged;
                 // The status is matched by name. A status name that is not found leaves
-                // SelectedStatus null, and validation then throws.
+                // SelectedStatus null, and validation then fails for that job.
                 item.SelectedStatus = Statuses.FirstOrDefault(s => s.StatusName == item.JobStatus);
             }
             JobStatusBulkModels.CollectionChanged += JobStatusBulkModels_CollectionChanged;
