@@ -143,6 +143,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
       // characters that are invalid in a path.
       string cleanedString = new string([.. ordDtl.ProductDesc.Where(c => char.IsLetterOrDigit(c))]);
 
+      char[] invalidChars = Path.GetInvalidFileNameChars();
+      jobID = new string([.. (jobID ?? string.Empty).Where(c => !invalidChars.Contains(c))]);
       string fileName = jobID + "-" + cleanedString;
       string filePath = AppSettings.ReportLocation + "\\" + fileName + ".txt";
       // An existing file with the same job and unit name is overwritten.
