@@ -440,7 +440,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                 if (selectedScenarios.Count > 0)
                 {
                     var hasE5Units = false;
-                    foreach (OrderDetail ud in selectedScenarios.SelectMany(k => k.OrderDetails).Where(od => StaticData.IsQUANOTOUnit(od.Unit_Type)))
+                    foreach (OrderDetail ud in (IsAllUnits
+                        ? selectedScenarios.SelectMany(k => k.OrderDetails).Where(od => od.IsRecycled == 0 && od.IsDeleted == 0)
+                        : _selectedUnits!).Where(od => StaticData.IsQUANOTOUnit(od.Unit_Type)))
                     {
                         // A unit with a parsable product description but no performance values has
                         // not been recalculated; one such unit blocks printing for every selected
