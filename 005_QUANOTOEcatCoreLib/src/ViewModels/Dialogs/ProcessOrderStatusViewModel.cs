@@ -406,9 +406,11 @@ public class ProcessOrderStatusViewModel : DialogViewModelBase
 
     public void SetStatus(string strStatus)
     {
-        // Only the name is set. Checks keyed on Id, such as Validation and SetProbability, see
-        // this new object's default Id.
-        var status = new Status { StatusName = strStatus };
+        // The matching status is taken from the loaded lists so that checks keyed on Id, such as
+        // Validation and SetProbability, see its real Id. If no status matches, only the name is set.
+        var status = StatusList?.Find(s => s.StatusName == strStatus)
+            ?? StaticData.Status?.Find(s => s.StatusName == strStatus)
+            ?? new Status { StatusName = strStatus };
         SelectedStatus = status;
     }
 
