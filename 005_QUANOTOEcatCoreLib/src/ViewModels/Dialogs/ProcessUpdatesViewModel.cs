@@ -115,7 +115,13 @@ public class ProcessUpdatesViewModel : DialogViewModelBase
 
     private void WorkCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-        // Closes on every completion, including when a process threw.
+        // Closes when all processes finish; if a process threw, stays open showing the error.
+        if (e.Error != null)
+        {
+            CurrentUpdate = e.Error.Message;
+            return;
+        }
+
         Close();
     }
 }
