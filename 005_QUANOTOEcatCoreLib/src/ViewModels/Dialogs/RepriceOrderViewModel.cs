@@ -266,6 +266,7 @@ public class RepriceOrderViewModel : DialogViewModelBase
                     // Reset per item so an error on one detail does not mark the next one as
                     // failed.
                     hasErrors = false;
+                    _invalidOptions = [];
 
                     // getting around an issue where the EFcore context doesn't create the child object for us, and so it becomes null and we can't access values on it
                     if (detail.UserOrdDtlConfig.Count == 0)
@@ -303,6 +304,15 @@ public class RepriceOrderViewModel : DialogViewModelBase
                                 // error recorded for the item, so no entry exists yet.
                                 detailIdsToMsgs.Add(detail.Id, new Dictionary<int, string> { { ecm.ErrorCode, ecm.Message } });
                             }
+                        }
+                        else if (!isCurbOrAccessory && !isRalrito)
+                        {
+                            hasErrors = true;
+
+                            var ecm = StaticData.ErrorCodeMsgs.First(m => m.ErrorCode == (int)ErrorCode.UNSUPPORTED_VERSION);
+
+                            SelectedItem.Errors = ecm.Message;
+                            detailIdsToMsgs.Add(detail.Id, new Dictionary<int, string> { { ecm.ErrorCode, ecm.Message } });
                         }
                     }
                     else
@@ -510,6 +520,8 @@ public class RepriceOrderViewModel : DialogViewModelBase
         catch (Exception ex)
         {
             Log.Error(ex, "[Reprice Order]");
+            HasErrors = true;
+            Result.IsError = true;
             // Any exception undoes the pending repository changes; results already logged into
             // Result are left as they are.
             OrderRepo.RollbackChanges();
