@@ -400,14 +400,16 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             SelList.Clear();
 
             // Reverses Save: each non-empty index is looked up and the name of its first row is
-            // added. An index with no matching row adds a null entry to SelList.
+            // added. An index with no matching row is skipped.
             string[] toSelectionList = AppSettings.ScheduleGen.Split(';');
             foreach (var indexStr in toSelectionList.ToList())
             {
                 if (indexStr != null && indexStr != "")
                 {
                     var selectedScheduleGenItems = AllScheduleGen.Where(o => o.Index == indexStr.To<long>());
-                    SelList.Add(selectedScheduleGenItems == null ? null : selectedScheduleGenItems.FirstOrDefault()?.FieldFullName);
+                    var selectedName = selectedScheduleGenItems == null ? null : selectedScheduleGenItems.FirstOrDefault()?.FieldFullName;
+                    if (selectedName != null)
+                        SelList.Add(selectedName);
                 }
             }
         }
