@@ -40,6 +40,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
         private SnackbarUpdate _snackbarUpdate;
         private INavigableViewModel _selectedViewModel;
         private int _altitude;
+        private bool _cancelled;
 
         private IUnitRepository _unitRepo = null;
         private readonly IServiceProvider _serviceProvider;
@@ -257,6 +258,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
         {
             // Clearing the built view model means a cancelled dialog never sends a UnitAddMessage
             // for a unit built in the background.
+            _cancelled = true;
             _selectedViewModel = null;
             base.Cancel();
         }
@@ -280,8 +282,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                 {
                     case UnitSelectionType.RN:
                         // A chosen preset configuration takes priority over the family default.
-                        // SelectedFS is not cleared between runs, so a preset picked earlier is
-                        // reused for the next RN, RNA or RZ build.
+                        // SelectedFS is cleared when another family is chosen, so a preset picked
+                        // earlier is only reused for a build of the same family.
                         if (SelectedFS != null)
                         {
                             unit = UnitRepo.CreateUnit(SelectedFS.FS, _nationalAcctId);
@@ -598,8 +600,15 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                 ShowErrorMessage(Result, true);
             }
 
-            // OK runs on every completion, even after an error. The dialog always closes and Save
-            // always runs. Save then shows either the new unit or the snackbar.
+            // Unless the dialog was cancelled, OK runs on every completion, even after an error.
+            // The dialog then closes and Save runs. Save then shows either the new unit or the snackbar.
+            if (_cancelled)
+            {
+                _selectedViewModel = null;
+                IsBusy = false;
+                return;
+            }
+
             IsModified = true;
             OK();
         }
@@ -622,6 +631,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             // is cleared when Save sets IsBusy to false.
             EnableUnitCreation = false;
             Messenger.Send(new IsBusyPropertyChangedMessage(this, nameof(IsBusy), false, true));
+            if (unitId != UnitTypeId)
+            {
+                SelectedFS = null;
+            }
             UnitTypeId = unitId;
 
             var worker = new BackgroundWorker();
@@ -638,6 +651,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
 
         public void OnFsButtonClick(UnitSelectionType unitId)
         {
+            if (unitId != UnitTypeId)
+            {
+                SelectedFS = null;
+            }
             UnitTypeId = unitId;
             // The backing field is flipped directly, and OnPropertyChanged is raised once at the
             // end, after the list is filled. Views see the list already loaded when the panel
