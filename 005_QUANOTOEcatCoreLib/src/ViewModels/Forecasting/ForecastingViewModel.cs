@@ -435,9 +435,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Forecasting
 		/// </summary>
 		private void OnReceivedSnapshotData(List<ForecastingSnapshotJob> snapshot)
 		{
-			// A null snapshot means the readiness check failed. An empty list means the load threw
-			// or returned no jobs. Only null sets HasError, so an empty result shows the "no jobs"
-			// state and not an error.
+			// A null snapshot means the readiness check failed or the load threw. An empty list
+			// means no jobs were returned. Only null sets HasError, so an empty result shows the
+			// "no jobs" state and not an error.
 			HasError = (snapshot == null);
 
 			if (!HasError && snapshot.Count > 0)
@@ -447,6 +447,15 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Forecasting
 				GenerateDisplayData();
 
 				HasJobs = true;
+			}
+			else
+			{
+				_snapshot = new List<ForecastingSnapshotJob>();
+				ForecastRegions.Clear();
+				Summary.Clear();
+				CanApproveForecast = false;
+				CanRevokeForecast = false;
+				HasJobs = false;
 			}
 
 			IsLoading = false;
@@ -545,7 +554,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Forecasting
 			if (confirmResult != MessageBoxResult.Yes)
 				return;
 
-			var ready = await EnsureReadyForCloudAsync(actionName, showUserMessage: true).ConfigureAwait(false);
+			var ready = await EnsureReadyForCloudAsync(actionName, showUserMessage: true);
 			if (!ready)
 			{
 				// If user went offline between confirm and save attempt, close forecast
@@ -773,8 +782,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Forecasting
 		/// <returns>All Ecat Cloud Jobs the user has clearance for</returns>
 		private async Task<List<ForecastingSnapshotJob>> GetLastestSnapshot(bool requireOnline = true, bool showUserMessage = true)
 		{
-			// Returns null only when the readiness check fails. A cloud error returns the empty
-			// list after telemetry. Callers tell the two apart by null.
+			// Returns null when the readiness check fails, or after telemetry when the cloud call
+			// throws. An empty list means no jobs were returned.
 			if (requireOnline && !await EnsureReadyForCloudAsync("LoadForecastSnapshot", showUserMessage).ConfigureAwait(false))
 				return null;
 
@@ -802,6 +811,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Forecasting
 			{
 				// Ensure UserKey is populated for telemetry
 				TelemetryService.SendErrorTelemetryAsync(ex, GetUserKey(StaticData.UserContactRecord?.EmailAddress), EVT_FORECAST_LOAD, AppSettings, _serviceProvider);
+				return null;
 			}
 
 			return snapshot;
@@ -1437,7 +1447,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Forecasting
 			IsBusy = true;
 			try
 			{
-				var ready = await EnsureReadyForCloudAsync("SaveForecast", showUserMessage: true).ConfigureAwait(false);
+				var ready = await EnsureReadyForCloudAsync("SaveForecast", showUserMessage: true);
 				if (!ready)
 					return false;
 
@@ -1461,7 +1471,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Forecasting
 				// the user is shown the new data and must act again.
 				if (_snapShotHash == GetSnapshotHash(GetApprovableJobs(snapshot)))
 				{
-					await SaveSnapshot(showUserMessage: true).ConfigureAwait(false);
+					await SaveSnapshot(showUserMessage: true);
 					NavigationService.NavigateBack();
 					return true;
 				}
