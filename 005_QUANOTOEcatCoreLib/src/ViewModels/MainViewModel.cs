@@ -1049,7 +1049,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels
 			bool canShowRatingPreview = false;
 			if (SelectedViewModel is OrderListViewModel olv)
 			{
-				canShowRatingPreview = StaticData.IsQUANOTOUnit(olv.SelectedDtlRow.UnitType);
+				canShowRatingPreview = olv.SelectedDtlRow != null && StaticData.IsQUANOTOUnit(olv.SelectedDtlRow.UnitType);
 			}
 			return canShowRatingPreview;
 		}
@@ -2349,7 +2349,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels
 						_ = GetMsgBoxSvc()?.ShowWarningMessage("ECat 6 Document Preview", "Previews are only available for QUANOTO units." + Environment.NewLine + "Please use the print function for RALRITO unit details.");
 					}
 
-					if (orderDetails.Count == 0)
+					if (!notComplete && orderDetails.Count == 0)
 					{
 						Log.Warning("[MainViewModel.PreviewRating] No units selected to preview.");
 						ShowWarningMessage(title: "ECat 6 Preview", message: "No units selected to preview. Please select at least one unit.");
