@@ -296,9 +296,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Misc
             {
                 // An accessory already in the list has its quantity increased rather than being
                 // added twice, so each AccessoryID appears at most once among catalog items.
-                if (AppliedAccList.Any(acc => acc.AccessoryID == SelAvailableAccessory.AccessoryID))
+                if (AppliedAccList.Any(acc => acc.Category != "Custom Line Item" && acc.AccessoryID == SelAvailableAccessory.AccessoryID))
                 {
-                    AppliedAccList.First(acc => acc.AccessoryID == SelAvailableAccessory.AccessoryID).Qty += qty;
+                    AppliedAccList.First(acc => acc.Category != "Custom Line Item" && acc.AccessoryID == SelAvailableAccessory.AccessoryID).Qty += qty;
 
                     // Changing Qty on an item does not raise a change on the collection itself, so
                     // the property is raised by hand.
@@ -495,8 +495,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Misc
                 item.Category = "Custom Line Item";
                 item.Qty = dtl.OrdQty;
                 // Custom line items get an ID local to this page, counted from those already
-                // applied, not a catalog ID; it is what later matches them against UnitID when
-                // saving.
+                // applied, not a catalog ID.
                 item.AccessoryID = GetNextCustomLineItemId();
                 item.PartNumber = dtl.PartNo;
                 item.Description = dtl.ProductDesc;
@@ -770,10 +769,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Misc
                     {
                         foreach (OrderDetail detail in _dtlList)
                         {
-                            // A stored detail is kept only while some applied item has an
-                            // AccessoryID equal to its UnitID; Convert.ToInt32 throws on a
-                            // non-numeric UnitID, and that failure rolls back the whole save.
-                            if (!AppliedAccList.Any(acc => acc.AccessoryID == Convert.ToInt32(detail.UnitID)))
+                            // A stored detail is kept only while some applied item carries its
+                            // OrderDetailGUID as DtlGuid.
+                            if (!AppliedAccList.Any(acc => acc.DtlGuid == detail.OrderDetailGUID))
                             {
                                 delDtlIds.Add(detail.Id);
                             }
