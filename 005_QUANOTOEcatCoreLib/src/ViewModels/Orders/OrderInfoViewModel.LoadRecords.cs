@@ -155,6 +155,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
             // Match by email instead of ContactId because ForecasterRecord.ClientID can be stale
             // (it reflects the previously selected contact, not the currently loaded one).
             SelectedForecasterContactName = contacts.FirstOrDefault(r =>
+                !string.IsNullOrWhiteSpace(ForecasterRecord?.ContactEmail) &&
                 string.Equals(
                     r?.EmailAddress?.Trim(),
                     ForecasterRecord?.ContactEmail?.Trim(),
