@@ -302,13 +302,14 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
                         if (User.AuthedInfo != null)
                             SelectedOrder.Owner = StaticData.UserContactRecord.ContactId;
 
-                        // A failed header insert is only logged and reported here, not rethrown,
-                        // so the save goes on to SaveChanges and navigates back.
+                        // A failed header insert is logged, reported and rethrown, so the
+                        // transaction is rolled back and the screen stays open.
                         if (OrderRepo.AddOrderHeader(SelectedOrder, true, OrderRepo.GetCurrentTransaction()).Result is Exception ex)
                         {
                             Log.Error(ex, "[OrderInfoViewModel.SaveAndNavigateBack]");
                             TelemetryService.SendErrorTelemetryAsync(ex, StaticData.UserContactRecord.EmailAddress,
                                                             "OrderInfoViewModel.SaveAndNavigateBack", AppSettings, _serviceProvider);
+                            throw ex;
                         }
                     }
                     else
@@ -367,7 +368,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
                             Log.Error(exc, "[OrderInfoViewModel.SaveAndNavigateBack]");
                             TelemetryService.SendErrorTelemetryAsync(exc, StaticData.UserContactRecord.EmailAddress,
                                                                        "OrderInfoViewModel.SaveAndNavigateBack", AppSettings, _serviceProvider);
-                            // Unlike the insert path, a failed update is rethrown so the
+                            // As on the insert path, a failed update is rethrown so the
                             // transaction is rolled back and the screen stays open.
                             throw exc;
                         }
