@@ -519,11 +519,11 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
         }
         private bool Rep2DataCompanyFilter(ContactRecord r)
         {
-            return r.ContactId == ForecasterRecord.ClientID;
+            return r.ContactId == Rep2Record.ClientID;
         }
         private bool Rep3DataCompanyFilter(ContactRecord r)
         {
-            return r.ContactId == ForecasterRecord.ClientID;
+            return r.ContactId == Rep3Record.ClientID;
         }
         /// <summary>
         /// The name match is exact and case-sensitive. A null Rep1Record compares equal only to a
