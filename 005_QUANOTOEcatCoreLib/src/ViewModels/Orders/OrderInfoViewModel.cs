@@ -453,7 +453,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 				{
 					// The text is parsed into the order's numeric surcharge, while the raw string
 					// stays in the backing field for display.
-					_selectedOrder.SurchargePct = double.Parse(value.ToString());
+					if (double.TryParse(value, out var surchargePct))
+						_selectedOrder.SurchargePct = surchargePct;
 					this.IsModified = true;
 
 					// Mark for a later unit price update instead of recalculating here.
@@ -621,7 +622,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 		private List<Country> _availablePropCountries;
 		public List<Country> AvailablePropCountries
 		{
-			get { return _availableCountries; }
+			get { return _availablePropCountries; }
 			set
 			{
 				SetProperty(ref _availablePropCountries, value);
