@@ -382,14 +382,17 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 						{
 							var splitSysId = splitDtl.SplitUnitDetail.SplitSysId;
 							// A count of exactly one means only one part of this split system was
-							// selected. The first line found with the same SplitSysId is then
+							// selected. The other line with the same SplitSysId is then
 							// added, so the rest of the split travels with it. Selecting both
 							// halves gives a count of two, and nothing is added.
 							if (splitDetailList.Count(s => s.SplitUnitDetail != null && s.SplitUnitDetail.SplitSysId == splitSysId) == 1)
 							{
 								// one hit means the whole split unit hasn't been selected
-								OrderDetail od = SelectedScenario.OrderDetails.First(s => s.SplitUnitDetail != null && s.SplitUnitDetail.SplitSysId == splitSysId);
-								ums.Add(od.ToUnitModel());
+								OrderDetail od = SelectedScenario.OrderDetails.FirstOrDefault(s => s.Id != splitDtl.Id && s.SplitUnitDetail != null && s.SplitUnitDetail.SplitSysId == splitSysId);
+								if (od != null)
+								{
+									ums.Add(od.ToUnitModel());
+								}
 							}
 						}
 						
