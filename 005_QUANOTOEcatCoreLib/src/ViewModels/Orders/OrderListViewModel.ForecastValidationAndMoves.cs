@@ -89,10 +89,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
                 }
 
 
-                // This reads SelectedOrder, not the orderHeader argument, and index 0 is taken as
+                // This reads the orderHeader argument, and index 0 is taken as
                 // the primary scenario; an order with no scenarios throws here and ends in the
                 // catch, returning false.
-                if (SelectedOrder.JobScenarios[0].OrderDetails.Count == 0)
+                if (orderHeader.JobScenarios[0].OrderDetails.Count == 0)
                 {
                     errorMessages += "Order must have units selected in Primary Scenario. " + Environment.NewLine;
 
