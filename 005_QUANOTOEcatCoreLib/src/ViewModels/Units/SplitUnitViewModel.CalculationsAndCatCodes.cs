@@ -505,7 +505,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
 
             string db, wb;
             //heat pump
-            if (Condenser.UnitHasHeat || Condenser.Unit.HasAirSourceHeatPump)
+            if (Condenser?.UnitHasHeat == true || Condenser?.Unit.HasAirSourceHeatPump == true)
             {
                 PerfHeatingData.Add(new PerformanceData() { Name = "Heat Pump", Value = "" });
                 string tot = engRes.ReportDictionary.ContainsKey(ReportDictionaryHeatPump.TotalCapacity) ? engRes.ReportDictionary.GetValue(ReportDictionaryHeatPump.TotalCapacity) + " MBH" : "Not Operational";
@@ -584,7 +584,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
         /// </summary>
         public bool GetUnitHasHeat()
         {
-            return Condenser.UnitHasHeat || Condenser.Unit.HasAirSourceHeatPump
+            return Condenser?.UnitHasHeat == true || Condenser?.Unit.HasAirSourceHeatPump == true
                 || AirHandler.Unit.HasHotWaterPreheat || AirHandler.Unit.HasElectricPreheat || AirHandler.Unit.HasSteamPreheat
                 || AirHandler.Unit.HasGasHeat || AirHandler.Unit.HasElectricHeat || AirHandler.Unit.HasSteamHeat
                 || AirHandler.Unit.HasHotWaterHeat || AirHandler.Unit.HasModulatingReheat;

@@ -112,7 +112,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                         this.SaveCmd?.NotifyCanExecuteChanged();
 
                         // the calculation left, this is just a reset, after the calculation, they're the same.
-                        this.Condenser.EngineResult = this.AirHandler.EngineResult;
+                        if (this.Condenser != null) this.Condenser.EngineResult = this.AirHandler.EngineResult;
                     }
                     else
                     {
@@ -517,7 +517,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
 
         private void SendTelemetryData(Exception ex, string methodName)
         {
-            var unitFeatureStr = $"{this.AirHandler.FeatureString.FullFeatureString},{this.Condenser.FeatureString.FullFeatureString}";
+            var unitFeatureStr = $"{this.AirHandler.FeatureString.FullFeatureString},{this.Condenser?.FeatureString.FullFeatureString}";
             var operatingConditions = string.Join(",", [.. this.AirHandler.Unit.OperatingConditions.Select(oc => oc.ToString())]);
             TelemetryService.SendErrorTelemetryAsync(ex, this.User.AuthedInfo.Email, $"{nameof(SplitUnitViewModel)}.{methodName}", this.AppSettings, this._serviceProvider, unitFeatureStr, operatingConditions);
         }
