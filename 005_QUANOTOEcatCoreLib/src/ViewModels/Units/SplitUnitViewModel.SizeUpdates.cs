@@ -124,13 +124,15 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             var catCode = GetAHCatCode(CatCodes.UnitSize);
 
             // FirstOrDefault on the category is dereferenced without a check, and a size with no
-            // matching option leaves option null, which then fails at option.Option below.
+            // matching option leaves option null, in which case nothing is changed.
             var option = AirHandler.FSInfo.Categories
                 .FirstOrDefault(cat => cat.Code == catCode)
                 .Options.Where(opt => AirHandler.FsValues.FsString.MeetsCondition(opt.ConditionString))
                 .OrderBy(opt => opt.AttributeNum).ToList()
                 .FirstOrDefault(opt => opt.Option == size);
 
+            if (option == null)
+                return;
             AirHandler.Unit.FsValues.SetCategoryValue(catCode, option, true, true);
             SelectedAirHandler.SelectedSize.Size = option.Option;
             IsModified = true;
@@ -178,7 +180,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                     if (oldSize != null)
                     {
                         SelectedCondenser.SelectedSize = SelectedCondenser.SizeList.FirstOrDefault(s => s.Size == oldSize.Size);
-                        if (SelectedCondenser.SelectedSize == null)
+                        if (SelectedCondenser.SelectedSize == null && SelectedCondenser.SizeList.Count > 0)
                         {
                             // When the old condenser size no longer fits the new air handler, the
                             // nearest end of the list is kept: a size above the largest entry
