@@ -177,8 +177,13 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                             validationMessage = result.Message;
                         break;
 
-                    // No OutsideAirHeatingSCFM case exists, so that field's validator is never
-                    // reached through the indexer and it is never entered in the error list here.
+                    // Each outside air heating field is checked through its own validator and
+                    // entered in the error list here.
+                    case "OutsideAirHeatingSCFM":
+                        result = IsOutsideAirHeatingSCFMValid();
+                        if (result.IsError)
+                            validationMessage = result.Message;
+                        break;
                     case "OutsideAirHeatingACFM":
                         result = IsOutsideAirHeatingACFMValid();
                         if (result.IsError)
