@@ -437,11 +437,11 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             }
             toRemove.ForEach(cp => ComponentList.Remove(cp));
 
-            // Falls back to the first view model in _compDict. _compDict is never pruned here, so
-            // this can select a view model whose component was just removed from ComponentList.
+            // Falls back to the first view model in _compDict whose component is still in
+            // ComponentList. _compDict is never pruned here, so entries for removed components are skipped.
             if (_compDict.Count > 0 && SelectedComponent == null)
             {
-                SelectedComponent = (ComponentViewModelBase)_compDict.First().Value;
+                SelectedComponent = (ComponentViewModelBase)_compDict.FirstOrDefault(kv => ComponentList.Any(c => c.Id == kv.Key)).Value;
             }
 
             // The busy flag is reset only on the normal path; an exception earlier in the method
