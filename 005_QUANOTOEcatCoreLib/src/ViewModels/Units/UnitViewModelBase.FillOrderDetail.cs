@@ -233,11 +233,11 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             _orderDetail.OADB = Unit.OCCooling.OutsideAirStreamPoint.DryBulb;
             _orderDetail.OaWb = Unit.OCCooling.OutsideAirStreamPoint.WetBulb;
             _orderDetail.HeatOaDB = Unit.OCHeating.OutsideAirStreamPoint.DryBulb;
-            _orderDetail.HeatOaWB = Unit.OCHeating.OutsideAirStreamPoint.DryBulb;
+            _orderDetail.HeatOaWB = Unit.OCHeating.OutsideAirStreamPoint.WetBulb;
             _orderDetail.OADB0 = Unit.OCCooling.OutsideAirStreamPoint.DryBulb;
             _orderDetail.OAWB0 = Unit.OCCooling.OutsideAirStreamPoint.WetBulb;
             _orderDetail.OADB1 = Unit.OCHeating.OutsideAirStreamPoint.DryBulb;
-            _orderDetail.OAWB1 = Unit.OCHeating.OutsideAirStreamPoint.DryBulb;
+            _orderDetail.OAWB1 = Unit.OCHeating.OutsideAirStreamPoint.WetBulb;
 
             _orderDetail.RaCFM = Unit.OCCooling.ReturnAirStreamPoint.StandardVolumetricFlowRate;
             _orderDetail.RaDB = Unit.OCCooling.ReturnAirStreamPoint.DryBulb;
