@@ -308,8 +308,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
 
                 // The unit length is recomputed for any length-affecting category except GEN, and
                 // for GEN only when its option is RN or RQ. With a null FsOption (no matching
-                // option meeting its condition) the GEN branch would throw on .Option.
-                if (this.FSCategory.FeatureAffectsUnitLength && ((this.FSCategory.Code != "GEN") || (this.FSCategory.Code == "GEN" && "RN;RQ".Contains(this.FsOption.Option))))
+                // option meeting its condition) the GEN branch is skipped.
+                if (this.FSCategory.FeatureAffectsUnitLength && ((this.FSCategory.Code != "GEN") || (this.FSCategory.Code == "GEN" && this.FsOption != null && "RN;RQ".Contains(this.FsOption.Option))))
                 {
 
                     // Special paint pricing depends on dimensions, so it is only redone when the
