@@ -41,6 +41,7 @@ namespace InitialConfiguration
         {
             _userAppDict = userAppDict;
             _tempAppDict = tempAppDict;
+            _logger = Log.Logger;
         }
 
         /// <summary>
