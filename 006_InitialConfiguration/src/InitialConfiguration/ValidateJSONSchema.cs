@@ -25,6 +25,7 @@ namespace InitialConfiguration
         public ValidateJSONSchema(string fullFilePath)
         {
             _settingsFilePath = fullFilePath;
+            _logger = Log.Logger;
         }
 
         public void ValidSchemaBySerialize(string serializedJSON)
@@ -226,8 +227,8 @@ namespace InitialConfiguration
             // yields each duplicated lowered key once.
             foreach (string dupKey in loweredKeys.Where(k => !appSet.Add(k)).Distinct().ToList())
             {
-                string dup = keysDict.Keys.Where(k => k.ToLower() == dupKey).Select(k => k).First();
-                keysDict.Remove(dupKey);
+                string dup = keysDict.Keys.Where(k => k.ToLower() == dupKey).Select(k => k).Last();
+                keysDict.Remove(dup);
             }
             _logger.Information("[ValidateJSONSchema].[RemoveDuplicates] Removing duplicates finished.");
         }
