@@ -41,7 +41,7 @@ readonly struct FluidProperties_R410A
     /// <summary>
     /// Critical point specific Enthalpy, in Joule per kilogram
     /// </summary>
-    internal const double EnthalpyCriticalPoint_jKG = 0.3686009121;
+    internal const double EnthalpyCriticalPoint_jKG = 368600.9121;
     /// <summary>
     /// Critical point specific Enthalpy, in British thermal unit (IT) per pound mass
     /// </summary>
@@ -53,7 +53,7 @@ readonly struct FluidProperties_R410A
     /// <summary>
     /// Critical point specific Entropy, in Joule per kilogram-kelvin
     /// </summary>
-    internal const double EntropyCriticalPoint_jKGK = 0.001518237715;
+    internal const double EntropyCriticalPoint_jKGK = 1518.237715;
     /// <summary>
     /// Critical point specific Entropy, in British thermal unit (IT) per pound mass-degree Rankine
     /// </summary>
