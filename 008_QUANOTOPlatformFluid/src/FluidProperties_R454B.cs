@@ -37,11 +37,11 @@ readonly struct FluidProperties_R454B
     /// <summary>
     /// Critical point specific Enthalpy, in kJoule per kilogram
     /// </summary>
-    internal const double EnthalpyCriticalPoint_kjKG = 0.392459027;
+    internal const double EnthalpyCriticalPoint_kjKG = 392.459027;
     /// <summary>
     /// Critical point specific Enthalpy, in Joule per kilogram
     /// </summary>
-    internal const double EnthalpyCriticalPoint_jKG = 0.000392459027;
+    internal const double EnthalpyCriticalPoint_jKG = 392459.027;
     /// <summary>
     /// Critical point specific Enthalpy, in British thermal unit (IT) per pound mass
     /// </summary>
@@ -53,7 +53,7 @@ readonly struct FluidProperties_R454B
     /// <summary>
     /// Critical point specific Entropy, in Joule per kilogram-kelvin
     /// </summary>
-    internal const double EntropyCriticalPoint_jKGK = 0.001584837176;
+    internal const double EntropyCriticalPoint_jKGK = 1584.837176;
     /// <summary>
     /// Critical point specific Entropy, in British thermal unit (IT) per pound mass-degree Rankine
     /// </summary>
