@@ -41,7 +41,7 @@ readonly struct FluidProperties_Water
     /// <summary>
     /// Critical point specific Enthalpy, in Joule per kilogram
     /// </summary>
-    internal const double EnthalpyCriticalPoint_jKG = 2.0842562630000003;
+    internal const double EnthalpyCriticalPoint_jKG = 2084256.263;
     /// <summary>
     /// Critical point specific Enthalpy, in British thermal unit (IT) per pound mass
     /// </summary>
@@ -53,7 +53,7 @@ readonly struct FluidProperties_Water
     /// <summary>
     /// Critical point specific Entropy, in Joule per kilogram-kelvin
     /// </summary>
-    internal const double EntropyCriticalPoint_jKGK = 0.004406961904;
+    internal const double EntropyCriticalPoint_jKGK = 4406.961904;
     /// <summary>
     /// Critical point specific Entropy, in British thermal unit (IT) per pound mass-degree Rankine
     /// </summary>
