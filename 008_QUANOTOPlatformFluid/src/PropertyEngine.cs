@@ -71,9 +71,9 @@ namespace QUANOTO.Platform.Fluid
         public abstract double MolarMass_gMOL { get; }
 
         /// <summary>
-        /// Converts the kJ/(kg·K) value to the J/(kg·K) unit and then scales by 1000.
+        /// Converts the kJ/(kg·K) value to J/(kg·K), then J/kg to Btu/lbm, then per kelvin to per Rankine.
         /// </summary>
-        public double GasConstant_btuLBMR => UnitConversions.ConvertUnits(this.GasConstant_kjKGK, Units.GasConstant_JoulePerKilogramKelvin, Units.GasConstant_KiloJoulePerKilogramKelvin, UnitType.GasConstant) * 1000d;
+        public double GasConstant_btuLBMR => UnitConversions.Convert_JKGtoBTULBM(this.GasConstant_kjKGK * 1000d) / 1.8d;
         public abstract double GasConstant_kjKGK { get; }
         #endregion
 
