@@ -25,9 +25,10 @@ namespace QUANOTO.Platform.Fluid {
             // constructions skip this block.
             if (double.IsNaN(TemperatureIncrement)) {
                 // Calculate Temperature variables.
-                TemperatureIncrement       = 1 / (VariedBubblePointTemperature_R[1] - VariedBubblePointTemperature_R[0]);
+                TemperatureIncrement       = MathF.Round(1 / (VariedBubblePointTemperature_R[1] - VariedBubblePointTemperature_R[0]));
                 // TemperatureIncrement is the reciprocal of the step (entries per degree R), taken
-                // from the first two entries, so the axis must be evenly spaced. The usable range
+                // from the first two entries and rounded to a whole number, so the axis must be
+                // evenly spaced. The usable range
                 // stays (int)TemperatureIncrement entries inside each end. With a 0.5 R step the
                 // increment is 2, giving a min index of 2 and a max index of Length - 2.
                 int minIndex               = (int)TemperatureIncrement;

@@ -23,9 +23,10 @@ namespace QUANOTO.Platform.Fluid {
             // NaN marks the derived bounds as unset, so this block runs only while they are still
             // NaN.
             if (double.IsNaN(TemperatureIncrement)) {
-                // The step is stored as a reciprocal taken from the first two entries, which
-                // requires even spacing. A 0.5 R step gives 2 entries per degree.
-                TemperatureIncrement       = 1 / (VariedDewPointTemperature_R[1] - VariedDewPointTemperature_R[0]);
+                // The step is stored as a reciprocal taken from the first two entries and rounded
+                // to a whole number, which requires even spacing. A 0.5 R step gives 2 entries per
+                // degree.
+                TemperatureIncrement       = MathF.Round(1 / (VariedDewPointTemperature_R[1] - VariedDewPointTemperature_R[0]));
                 int minIndex               = (int)TemperatureIncrement;
                 // With an increment of 2, the usable indices run from 2 to Length - 2, so 2
                 // entries are held back at each end of the table.
