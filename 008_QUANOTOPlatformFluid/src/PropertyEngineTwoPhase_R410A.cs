@@ -69,10 +69,10 @@ internal sealed class PropertyEngineTwoPhase_R410A : PropertyEngineTwoPhase
             double temperatureBoundaryLow_F = -100.0;
             double temperatureBoundaryLow_R = UnitConversions.Convert_FtoR(temperatureBoundaryLow_F);
 
-            double temperatureBoundaryHigh_F = 160.0;
+            double temperatureBoundaryHigh_F = 140.0;
             double temperatureBoundaryHigh_R = UnitConversions.Convert_FtoR(temperatureBoundaryHigh_F);
 
-            // The fraction is 0 at -100 °F, 1 at 160 °F and 0.5 at 30 °F. Temperatures outside
+            // The fraction is 0 at -100 °F, 1 at 140 °F and 0.5 at 20 °F. Temperatures outside
             // that span extrapolate.
             double boundaryPercent = (temperatureBoundaryMid_R - temperatureBoundaryLow_R) / (temperatureBoundaryHigh_R - temperatureBoundaryLow_R);
 
@@ -121,7 +121,7 @@ internal sealed class PropertyEngineTwoPhase_R410A : PropertyEngineTwoPhase
     /// the bubble and dew point</remarks>
     internal static double TransformQualityTemperature5(double quality)
     {
-        return 0.040741385 * Math.Pow(quality, 3) - 0.161710211 * Math.Pow(quality, 2) + 0.797548403 * quality;
+        return 0.040741385 * Math.Pow(quality, 3) + 0.161710211 * Math.Pow(quality, 2) + 0.797548403 * quality;
     }
     /// <summary>
     /// Transforms quality relative to temperature into compressed form bounded by temperature of 700 F
