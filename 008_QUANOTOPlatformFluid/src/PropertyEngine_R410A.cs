@@ -32,7 +32,7 @@ namespace QUANOTO.Platform.Fluid
         }
         public override double EnthalpyCritical_jKG
         {
-            get { return 0.3686009121; }
+            get { return 368600.9121; }
         }
         public override double TemperatureTriplePoint_K
         {

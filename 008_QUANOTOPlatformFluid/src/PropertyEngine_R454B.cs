@@ -35,10 +35,9 @@ namespace QUANOTO.Platform.Fluid
         public override double DensityCritical_kgM3 => 443.0328149;
 
         /// <summary>
-        /// Listed as J/kg, but the value is far smaller than the critical enthalpy in btu/lbm that
-        /// is returned by the liquid/vapor engine.
+        /// Critical enthalpy in J/kg.
         /// </summary>
-        public override double EnthalpyCritical_jKG => 0.000392459027;
+        public override double EnthalpyCritical_jKG => 392459.027;
 
         public override double TemperatureTriplePoint_K => 126.7171564;
 
