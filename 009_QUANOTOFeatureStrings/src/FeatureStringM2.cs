@@ -131,7 +131,7 @@ public class FeatureStringM2 : FeatureString
     /// Rejoins the mainframe and module codes in the same ":" and "~" form that the constructor
     /// parses.
     /// </summary>
-    public override string MainframeFeatureString => $"{this.BareFeatureString}:{this.Modules.MainframeFeatureString}";
+    public override string MainframeFeatureString => $"{this.BareFeatureString}:{this.Modules?.MainframeFeatureString}";
 
     public override string Gen { get => FeatureByName("Gen"); set => SetFeatureByName("Gen", value, 2); }
     public string UnitType { get => FeatureByName("UnitType"); set => SetFeatureByName("UnitType", value, 1); }
