@@ -147,5 +147,5 @@ public class FeatureStringM3 : FeatureString
     }
 
 
-    public FeatureStringM3ModuleList Modules { get; set; }
+    public FeatureStringM3ModuleList Modules { get; set; } = new FeatureStringM3ModuleList();
 }
