@@ -2250,12 +2250,14 @@ namespace QUANOTO.FeatureStrings {
                         }
                     case FeatureStringType.WSHPFeatureString:
                         switch (_WSHPFS.Voltage) {
-                            // WSHP phase is keyed differently: A, B and C are single phase. Codes
-                            // "1", "2" and "9" are mapped in UnitVoltage but throw here.
+                            // WSHP phase is keyed differently: 1, 9, A, B and C are single phase.
+                            case "1":
+                            case "9":
                             case "A":
                             case "B":
                             case "C":
                                 return "1";
+                            case "2":
                             case "3":
                             case "4":
                             case "6":
@@ -2670,14 +2672,14 @@ namespace QUANOTO.FeatureStrings {
         /// Returns the supply fan motor horsepower from the current feature string.
         /// </summary>
         public double SupplyMotorHorsepower {
-            // The FS45 branch reads the RooftopFS view. It works only when __RooftopFS has been
-            // assigned; otherwise it throws a NullReferenceException.
+            // The FS45 branch reads the generation's supply motor size code (F5C, or F1C on H3 and
+            // V3).
             get {
                 switch (_FS.FsType) {
                     case FeatureStringType.FS45:
                         // For FS45, letters and digits come in pairs that give the same
                         // horsepower. For example, "C" and "N" both give 1.0.
-                        switch (_RooftopFS.F3D) {
+                        switch (_FS45.FeatureByName(SupplyFanMotorSizeCode)) {
                             case "A":
                                 return 0.33;
                             case "B":
@@ -2839,12 +2841,11 @@ namespace QUANOTO.FeatureStrings {
         /// Returns the exhaust/return fan motor horsepower from the current feature string.
         /// </summary>
         public double ReturnMotorHorsepower {
-            // The FS45 branch reuses the supply table and reads the rooftop F3D, so FS45 return
-            // and supply horsepower always come out equal.
+            // The FS45 branch reuses the supply table and reads the return motor size code (F1D).
             get {
                 switch (_FS.FsType) {
                     case FeatureStringType.FS45:
-                        switch (_RooftopFS.F3D) {
+                        switch (_FS45.FeatureByName(ReturnFanMotorSizeCode)) {
                             case "C":
                             case "N":
                                 return 1.0;
@@ -3006,9 +3007,9 @@ namespace QUANOTO.FeatureStrings {
             get {
                 switch (_FS.FsType) {
                     case FeatureStringType.FS45:
-                        // Same as for return horsepower: the FS45 branch reads the rooftop F3D, so
-                        // it gives the supply value.
-                        switch (_RooftopFS.F3D) {
+                        // Same as for return horsepower: the FS45 branch reads the exhaust motor
+                        // size code (F1D, F19 on H3 and V3, F1B on SB) with the supply table.
+                        switch (_FS45.FeatureByName(ExhaustFanMotorSizeCode)) {
                             case "C":
                             case "N":
                                 return 1.0;

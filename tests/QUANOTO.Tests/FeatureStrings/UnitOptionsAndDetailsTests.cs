@@ -81,6 +81,10 @@ public class UnitOptionsAndDetailsTests
         rn.F5A = "G";
         Assert.Equal((2, 2), (rn.UnitDetails.SupplyFanQty, rn.UnitDetails.SupplyVfdQuantity));
         Assert.Equal("F5C", rn.UnitDetails.SupplyFanMotorSizeCode);
+        Assert.Equal(7.5, rn.UnitDetails.SupplyMotorHorsepower);   // F5C "G"
+
+        var wshp = new WSHPFeatureString("WHA-024-C-0-1-1-000-00:00-0A-00-00-B0000-00000");   // voltage code 1
+        Assert.Equal(("230", "1"), (wshp.UnitDetails.UnitVoltage, wshp.UnitDetails.UnitPhase));
 
         var rt = new RooftopUnitFeatureString(Rooftop) { F3A = "K" };
         Assert.Equal((4, 1), (rt.UnitDetails.SupplyFanQty, rt.UnitDetails.SupplyVfdQuantity));
