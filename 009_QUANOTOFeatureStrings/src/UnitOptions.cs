@@ -1316,7 +1316,7 @@ public class UnitOptions
         new UnitOptionCondition(FeatureStringType.RooftopFS, "", UnitOption.TerminalBlockControls, "F16B-0"),
         new UnitOptionCondition(FeatureStringType.WSHPFeatureString, "", UnitOption.TerminalBlockControls, "F6A-0A"),
         new UnitOptionCondition(FeatureStringType.FS45, "RL;H3V3", UnitOption.ThreePhaseExhaustMotor, ""),
-        new UnitOptionCondition(FeatureStringType.FS45, "RN", UnitOption.ThreePhaseExhaustMotor, "Has_RAFan AND !Has_OnePhaseExhaustMotor"),
+        new UnitOptionCondition(FeatureStringType.FS45, "RN", UnitOption.ThreePhaseExhaustMotor, "Has_EAFan AND !Has_OnePhaseExhaustMotor"),
         new UnitOptionCondition(FeatureStringType.FS45, "RQ", UnitOption.ThreePhaseExhaustMotor, "F1B-EK"),
         new UnitOptionCondition(FeatureStringType.Rooftop2FS, "", UnitOption.ThreePhaseExhaustMotor, "F6B!0AFLR"),
         new UnitOptionCondition(FeatureStringType.Rooftop2FS, "", UnitOption.ThreePhaseExhaustMotor, "Voltage-234678"),
@@ -1812,16 +1812,16 @@ public class UnitOptions
         if (_fs is FeatureStringM2 m2fs)
         {
             // For RABypass the table result is discarded and replaced. The answer is true only if
-            // some module whose F2 starts with "CL" has a mixing module positioned after it,
+            // some module whose F1 starts with "CL" has a mixing module positioned after it,
             // meaning one with a larger numeric F2.
             if (option == UnitOption.RABypass)
             {
                 bool m2result = false;
-                // Substring(0, 2) throws ArgumentOutOfRangeException when a module's F2 is shorter
+                // Substring(0, 2) throws ArgumentOutOfRangeException when a module's F1 is shorter
                 // than two characters. int.Parse below throws FormatException when F2 is not
                 // numeric. For example, modules at F2 "03" (CL) and "05" (mixing) give true,
                 // because 5 is greater than 3.
-                m2fs.Modules.FindAll(mod => mod.F2.Substring(0,2) == "CL")
+                m2fs.Modules.FindAll(mod => mod.F1.Substring(0,2) == "CL")
                     .ForEach(mod =>
                     {
                         m2result = m2result || m2fs.Modules.Exists(x => x.UnitOptions.Has(UnitOption.MixingModule) &&
