@@ -49,7 +49,7 @@ namespace QUANOTO.FeatureStrings
             this.ExcludedCodes = excludedCodes;
             this.IncludedCodes = includedCodes;
             this.ConditionString = conditionString;
-            this.PricesBySize = pricesBySize;
+            this.PricesBySize = pricesBySize ?? new Dictionary<string, OptionPrice>();
             this.DisplayOptionCombination = displayOptionCombination;
             // Note the constructor defaults this to false, while an object made with the empty
             // constructor starts at true.
@@ -85,8 +85,8 @@ namespace QUANOTO.FeatureStrings
         public List<KeyValuePair<string, string>> IncludedCodes { get; set; }
 
         /// <summary>
-        /// The constructor can overwrite this with null when no prices are passed, and
-        /// GetCurrentPrice would then throw.
+        /// The constructor sets this to an empty dictionary when no prices are passed, so
+        /// GetCurrentPrice can always look up a key.
         /// </summary>
         public Dictionary<string, OptionPrice> PricesBySize { get; set; } = new Dictionary<string, OptionPrice>();
 
