@@ -248,7 +248,7 @@ public class FeatureStringValues {
       }
 
       // Set before the write so the FsString change handler ignores the echo of this change.
-      _ignoreNextFSUpdate = true;
+      _ignoreNextFSUpdate = triggerEvents;
       FsString.SetFeatureByName(categoryCode, option.Option, triggerEvents);
 
       if (triggerEvents) InvokeOnFsUpdated();
@@ -270,7 +270,7 @@ public class FeatureStringValues {
     // is updated only when the code actually changes.
     if (!_prevCatOptions.ContainsKey(categoryCode)) _prevCatOptions.Add(categoryCode, option.Option);
     if (!CategoryValues.ContainsKey(categoryCode)) CategoryValues.Add(categoryCode, option);
-    if (CategoryValues[categoryCode].Option != option.Option) _prevCatOptions[categoryCode] = option.Option;
+    if (CategoryValues[categoryCode].Option != option.Option) _prevCatOptions[categoryCode] = CategoryValues[categoryCode].Option;
     CategoryValues[categoryCode] = option;
   }
 

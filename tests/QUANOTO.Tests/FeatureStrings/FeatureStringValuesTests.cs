@@ -45,7 +45,9 @@ public class FeatureStringValuesTests
         Assert.Equal(fsv.FsString.BareFeatureString, fsv.GetFeatureStringOnly());
         Assert.Empty(fsv.GetInvalidOptions());
 
-        // An edit made on the feature string flows back into the chosen options.
+        // An edit made on the feature string flows back into the chosen options, also after a
+        // change made without events.
+        fsv.SetCategoryValue("A1", "B", false, false);
         fsv.FsString.SetFeatureByName("SIZE", "024");
         Assert.Equal("024", fsv.CategoryValues["SIZE"].Option);
     }
