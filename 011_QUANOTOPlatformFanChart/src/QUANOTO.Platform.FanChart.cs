@@ -262,7 +262,7 @@ internal class FanChartImage
                     double minFlow = double.Parse(values.GetValueWithoutLabel(ReportDictionaryBlowerRatingSupply.MinFlow));
                     double totalFlow = double.Parse(values.GetValueWithoutLabel(ReportDictionaryBlowerRatingSupply.TotalFlow));
                     // When minFlow is zero or negative, the width percent is 100.
-                    int percent = minFlow > 0.0 ? (int)((totalFlow - minFlow) / totalFlow) : 100;
+                    int percent = minFlow > 0.0 ? (int)(100.0 * (totalFlow - minFlow) / totalFlow) : 100;
                     result.WidthPercent = percent;
                     result.MinVAVSP = double.Parse(values.GetValueWithoutLabel(ReportDictionaryBlowerRatingSupply.MinVAVSP));
                     result.MinCFMPoint_CFM = double.Parse(values.GetValueWithoutLabel(ReportDictionaryBlowerRatingSupply.MinCFMPoint_CFM));
@@ -311,7 +311,7 @@ internal class FanChartImage
                     result.FanRPM = int.Parse(values.GetValueWithoutLabel(ReportDictionaryBlowerRatingReturn.RPM));
                     double minFlow1 = double.Parse(values.GetValueWithoutLabel(ReportDictionaryBlowerRatingReturn.MinFlow));
                     double totalFlow1 = double.Parse(values.GetValueWithoutLabel(ReportDictionaryBlowerRatingReturn.TotalFlow));
-                    int percent1 = minFlow1 > 0.0 ? (int)((totalFlow1 - minFlow1) / totalFlow1) : 100;
+                    int percent1 = minFlow1 > 0.0 ? (int)(100.0 * (totalFlow1 - minFlow1) / totalFlow1) : 100;
                     result.WidthPercent = percent1;
                     result.MinVAVSP = double.Parse(values.GetValueWithoutLabel(ReportDictionaryBlowerRatingReturn.MinVAVSP));
                     result.MinCFMPoint_CFM = double.Parse(values.GetValueWithoutLabel(ReportDictionaryBlowerRatingReturn.MinCFMPoint_CFM));
@@ -356,7 +356,7 @@ internal class FanChartImage
                     result.FanRPM = int.Parse(values.GetValueWithoutLabel(ReportDictionaryBlowerRatingExhaust.RPM));
                     double minFlow1 = double.Parse(values.GetValueWithoutLabel(ReportDictionaryBlowerRatingExhaust.MinFlow));
                     double totalFlow1 = double.Parse(values.GetValueWithoutLabel(ReportDictionaryBlowerRatingExhaust.TotalFlow));
-                    int percent1 = minFlow1 > 0.0 ? (int)((totalFlow1 - minFlow1) / totalFlow1) : 100;
+                    int percent1 = minFlow1 > 0.0 ? (int)(100.0 * (totalFlow1 - minFlow1) / totalFlow1) : 100;
                     result.WidthPercent = percent1;
                     result.MinVAVSP = double.Parse(values.GetValueWithoutLabel(ReportDictionaryBlowerRatingExhaust.MinVAVSP));
                     result.MinCFMPoint_CFM = double.Parse(values.GetValueWithoutLabel(ReportDictionaryBlowerRatingExhaust.MinCFMPoint_CFM));
