@@ -825,7 +825,7 @@ namespace QUANOTO.Platform.EngineeringConstants
                     base_units = value * EERtoCOP;
                     break;
                 case Units.EfficiencyEnergy_kwTON:
-                    base_units = value * KWTONtoCOP;
+                    base_units = KWTONtoCOP / value;
                     break;
 
                 case Units.EfficiencyEnergy_COP:
@@ -840,7 +840,7 @@ namespace QUANOTO.Platform.EngineeringConstants
                 case Units.EfficiencyEnergy_EER:
                     return base_units * COPtoEER;
                 case Units.EfficiencyEnergy_kwTON:
-                    return base_units * COPtoKWTON;
+                    return KWTONtoCOP / base_units;
                 case Units.EfficiencyEnergy_COP:
                 case Units.EfficiencyEnergy_kwKW:
                     return base_units;

@@ -234,7 +234,7 @@ internal static class UnitConversions
         double COP = unitsInput switch
         {
             Units.EfficiencyEnergy_EER => value * 0.2930711,
-            Units.EfficiencyEnergy_kwTON => value * 3.5168532,
+            Units.EfficiencyEnergy_kwTON => 3.5168532 / value,
             Units.EfficiencyEnergy_COP or
             Units.EfficiencyEnergy_kwKW => value,
             _ => throw new NotImplementedException(string.Format(ErrorFmt, $"{unitsInput}")),
@@ -242,7 +242,7 @@ internal static class UnitConversions
         return unitsOutput switch
         {
             Units.EfficiencyEnergy_EER => COP * 3.412141285851795,
-            Units.EfficiencyEnergy_kwTON => COP * 0.28434510715431627,
+            Units.EfficiencyEnergy_kwTON => 3.5168532 / COP,
             Units.EfficiencyEnergy_COP or
             Units.EfficiencyEnergy_kwKW => COP,
             _ => double.NaN,
