@@ -146,9 +146,8 @@ namespace QUANOTO.Platform.ChartsDrawings
 
         public List<FanOperatingGraphData> GetFanChartForRZSave(IEnumerable<FanModel> model)
         {
-            // The argument is only checked for null; the data built always comes from the
-            // FanModels property.
-            return model is not null ? GetFanChartData() : new List<FanOperatingGraphData>();
+            // The argument is checked for null; the data built comes from the passed models.
+            return model is not null ? new FanChartData(model).GetFanChartData() : new List<FanOperatingGraphData>();
         }
 
         public List<FanOperatingGraphData> GetFanChartForRZSave(OrderDetail unit)
