@@ -375,7 +375,8 @@ namespace QUANOTO.Platform.ChartsDrawings
         {
             FanChartImagePathInfo generatedGraph = new();
             // File naming and the returned info apply only to a single fan. With several fans the
-            // chart still renders to the given path, and the returned info stays empty.
+            // chart still renders to the given path, or to the default path when none is given,
+            // and the returned info stays empty.
             if (fanGraphs.Count() == 1)
             {
                 string baseDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Temp", "Ecat");
@@ -417,7 +418,15 @@ namespace QUANOTO.Platform.ChartsDrawings
             }
             InitializeFanAxes();
             InitializeFanChart(fanGraphs);
-            CreateFanChartPng(path);
+            if (path == null)
+            {
+                Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Temp", "Ecat"));
+                CreateFanChartPng();
+            }
+            else
+            {
+                CreateFanChartPng(path);
+            }
 
             return generatedGraph;
         }
