@@ -51,7 +51,7 @@ namespace QUANOTO.Platform.ChartsDrawings
             // A minimum airflow of zero or less adds no point.
             if (selectedFan.MinCFMPoint_CFM > 0)
             {
-                fanCurvesSeries.Add(GetMinimumAirflowPointSeries(selectedFan, false));
+                fanCurvesSeries.Add(GetMinimumAirflowPointSeries(selectedFan, true));
             }
 
 
