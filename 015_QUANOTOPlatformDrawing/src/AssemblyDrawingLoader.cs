@@ -10,7 +10,7 @@ namespace QUANOTO.Platform.Drawing;
 internal class AssemblyDrawingLoader : ResourceLoader
 {
 	internal AssemblyDrawingLoader(string resourcePath) : base(resourcePath, ResourceLoaderType.Assembly) { }
-	internal AssemblyDrawingLoader(Type type) : base(type.ToString(), ResourceLoaderType.Assembly) { }
+	internal AssemblyDrawingLoader(Type type) : base(type.AssemblyQualifiedName ?? type.ToString(), ResourceLoaderType.Assembly) { }
 
 	internal override ResourceLoaderResult Load(string filename)
 	{
