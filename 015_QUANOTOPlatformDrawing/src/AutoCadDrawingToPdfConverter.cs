@@ -488,7 +488,7 @@ namespace QUANOTO.Platform.Drawing
 
         private static bool HasShapeFontFilename(DxfDimensionStyle style)
         {
-            return HasShapeFontFilename(style.TextStyle);
+            return style.TextStyle is null || HasShapeFontFilename(style.TextStyle);
         }
         #endregion
     }
