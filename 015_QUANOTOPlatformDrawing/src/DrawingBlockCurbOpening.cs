@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using QUANOTO.Platform.Domain;
 
@@ -67,8 +68,8 @@ namespace QUANOTO.Platform.Drawing {
                 // values alternate. Index 1 is the X value and index 3 the Y value.
                 String[] locationParts = Location.Replace('[', ']').Split(new Char[] { ']' }, StringSplitOptions.RemoveEmptyEntries);
 
-                Double x_in = Double.Parse(locationParts[1]);
-                Double y_in = Double.Parse(locationParts[3]);
+                Double x_in = Double.Parse(locationParts[1], CultureInfo.InvariantCulture);
+                Double y_in = Double.Parse(locationParts[3], CultureInfo.InvariantCulture);
 
                 Double z1_in = 0;
 
@@ -77,7 +78,7 @@ namespace QUANOTO.Platform.Drawing {
 
                 // The optional Z1 tag and value take slots 4 and 5 and move the cursor past them.
                 if (hasZ1 && locationParts[locationIndex] == "Z1") {
-                    z1_in = Double.Parse(locationParts[locationIndex + 1]);
+                    z1_in = Double.Parse(locationParts[locationIndex + 1], CultureInfo.InvariantCulture);
                     locationIndex += 2;
                 }
 
@@ -101,7 +102,7 @@ namespace QUANOTO.Platform.Drawing {
                 // A D tag without a following value causes an index error, and the catch marks the
                 // opening invalid.
                 if (locationParts[locationIndex] == "D") {
-                    Offset_in = Double.Parse(locationParts[locationIndex + 1]);
+                    Offset_in = Double.Parse(locationParts[locationIndex + 1], CultureInfo.InvariantCulture);
 
                     locationIndex += 2;
                 }
