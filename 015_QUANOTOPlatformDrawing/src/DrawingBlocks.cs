@@ -497,7 +497,7 @@ namespace QUANOTO.Platform.Drawing
 			Point2D p2 = new Point2D(p1.X + UnitLength_in, p1.Y + UnitHeight_in);
 			ElevBounds = new Bounds2D(p1, p2);
 			p1 = First.PlanPlacement.ToPoint2D();
-			p2 = new Point2D(p1.X + UnitLength_in, p1.Y + UnitHeight_in);
+			p2 = new Point2D(p1.X + UnitLength_in, p1.Y + UnitWidth_in);
 			PlanBounds = new Bounds2D(p1, p2);
 
 			if ("V3;SB".Contains(fs.Gen))
