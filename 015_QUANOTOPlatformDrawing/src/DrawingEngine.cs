@@ -614,9 +614,9 @@ namespace QUANOTO.Platform.Drawing
 
         internal void SetActiveLayer(DxfLayer layer)
         {
-            // Only the first non-null layer is taken as active; once a layer is set, later calls
-            // only enable that current layer and do not switch to the layer passed in.
-            if (this.ActiveModelLayer == null) this.ActiveModelLayer = layer;
+            // A non-null layer becomes the active layer; a null layer leaves the current one
+            // active. The active layer is then enabled.
+            if (layer != null) this.ActiveModelLayer = layer;
             if (this.ActiveModelLayer != null) this.ActiveModelLayer.Enabled = true;
         }
 
@@ -1568,9 +1568,9 @@ namespace QUANOTO.Platform.Drawing
 
         internal static void CloneEntitiesStylesAndColors(DxfModel src, DxfBlock srcBlock, DxfBlock dstBlock)
         {
-            // The loop runs over the model's entity count, not the blocks', so both blocks must
+            // The loop runs over the source block's entity count, so the destination block must
             // hold at least that many entities.
-            for (int i = 0; i < src.Entities.Count; i++)
+            for (int i = 0; i < srcBlock.Entities.Count; i++)
             {
                 CloneEntityStylesAndColors(srcBlock.Entities[i], dstBlock.Entities[i]);
             }
@@ -1844,7 +1844,7 @@ namespace QUANOTO.Platform.Drawing
                     sourceDimension.Visible = false;
                     transientDimension.Visible = !sourceDimension.IsAnnotative;
                     // If dimension has text then add the text. Otherwise, don't add extraneous spaces.
-                    if (!string.IsNullOrWhiteSpace(transientDimension.Text) && !transientDimension.Text.Contains(';'))
+                    if (!string.IsNullOrWhiteSpace(sourceDimension.Text) && !sourceDimension.Text.Contains(';'))
                     {
                         transientDimension.Text = sourceDimension.Text;
                     }
