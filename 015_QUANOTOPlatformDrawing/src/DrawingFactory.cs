@@ -202,8 +202,10 @@ internal static class DrawingFactory
         foreach (SplitPipingSchematic sps in dao.GetSplitPipingSchematics(fsAH, fsCU, flow))
         {
             // CreateStaticSplitPipingSchematic returns null when the schematic has no filename.
-            // That null would be added to the list and passed to ConvertToPdf.
+            // Such schematics are skipped.
             DrawingFile dfDwg = CreateStaticSplitPipingSchematic(sps);
+            if (dfDwg is null)
+                continue;
             df.Add(dfDwg);
             df.Add(PdfService.ConvertToPdf(dfDwg, false));
         }
@@ -837,7 +839,10 @@ internal static class DrawingFactory
         }
 
         // The output is always DXF, even when the input was DWG.
-        return new DrawingFile(byteArray, drawing.DrawingType, PlatformFileType.Dxf);
+        return new DrawingFile(byteArray, drawing.DrawingType, PlatformFileType.Dxf)
+        {
+            IsLandscape = drawing.IsLandscape
+        };
     }
 
     internal static DrawingFile GetStaticDrawing(int unitCatalogDrawingId, PerformanceDAO dao)

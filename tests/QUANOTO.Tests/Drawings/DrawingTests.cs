@@ -35,6 +35,7 @@ public class DrawingTests
         var weights = Text(package.Drawings[1].Contents);
         Assert.Contains("1500 lbs", weights);              // TOTALWEIGHTNUMBER: shipping weight
         Assert.DoesNotContain("FRONTRIGHT", weights);
+        Assert.True(package.Drawings[1].IsLandscape);       // kept when the weights sheet is rebuilt
 
         var pdf = DrawingService.GetDrawingsAsPdf(Fs(Rooftop), DrawingService.GetDefaultDimensionTypes(), null);
         var file = Assert.Single(pdf.Drawings);
