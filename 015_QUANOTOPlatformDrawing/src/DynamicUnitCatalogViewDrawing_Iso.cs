@@ -85,10 +85,10 @@ namespace QUANOTO.Platform.Drawing
 			Right.ElevPlacement.Y += Left.ElevBounds.Center.Y - Right.ElevBounds.Center.Y;
 
 			//round first, then set block bounds
-			double minX = System.Math.Round(Right.ElevBounds.Min.X, 3);
-			double maxX = System.Math.Round(Right.ElevBounds.Max.X, 3);
-			double minY = System.Math.Round(Right.ElevBounds.Min.Y, 3);
-			double maxY = System.Math.Round(Right.ElevBounds.Max.Y, 3);
+			double minX = System.Math.Round(System.Math.Min(Left.ElevBounds.Min.X + Left.ElevPlacement.X, Right.ElevBounds.Min.X + Right.ElevPlacement.X), 3);
+			double maxX = System.Math.Round(System.Math.Max(Left.ElevBounds.Max.X + Left.ElevPlacement.X, Right.ElevBounds.Max.X + Right.ElevPlacement.X), 3);
+			double minY = System.Math.Round(System.Math.Min(Left.ElevBounds.Min.Y + Left.ElevPlacement.Y, Right.ElevBounds.Min.Y + Right.ElevPlacement.Y), 3);
+			double maxY = System.Math.Round(System.Math.Max(Left.ElevBounds.Max.Y + Left.ElevPlacement.Y, Right.ElevBounds.Max.Y + Right.ElevPlacement.Y), 3);
 
 			BoundsBlocksElev = new(new(minX, minY), new(maxX, maxY));
 		}
