@@ -103,6 +103,10 @@ namespace QUANOTO.Platform.Drawing
             // Overrides the inferred orientation, so a location can force a vertical dimension
             // even when the X values differ. The origins are checked again because the axis may
             // have changed.
+            Start_in = start;
+            End_in = end;
+            Start_in.Round(3);
+            End_in.Round(3);
             IsVertical = isVertical;
             IsPlan = isPlan;
             CheckDimensionOrigins();
