@@ -55,7 +55,7 @@ namespace QUANOTO.Platform.Drawing
 
             Dimensions.Sort();
 
-            // Gaps run from the first dimension's end to each later one's start, so overlapping
+            // Gaps run from each dimension's end to the next one's start, so overlapping
             // input can produce gap dimensions that run backwards and are then swapped into order.
             Point3D start = First().End_in;
             Point3D end;
@@ -65,7 +65,7 @@ namespace QUANOTO.Platform.Drawing
                 var d = Dimensions[i];
                 end = d.Start_in;
                 temp_dims.Add(new LinearDimension(start, end, d));
-                start = end;
+                start = d.End_in;
             }
 
             // Gaps of zero length are dropped, so dimensions that already touch add nothing.
