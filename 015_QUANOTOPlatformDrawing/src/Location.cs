@@ -1,6 +1,7 @@
 using QUANOTO.Platform.Extension;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace QUANOTO.Platform.Drawing
@@ -60,7 +61,7 @@ namespace QUANOTO.Platform.Drawing
             // Chunks come from splitting on both brackets, so each coordinate takes four slots (an
             // empty slot, the axis letter, the value, another empty slot) or six when a Z is
             // present. Index 0 holds whatever came before the first bracket and is skipped.
-            bool hasZ = Loc.Contains('Z');
+            bool hasZ = Loc.Contains("[Z");
             int pieces = hasZ ? 6 : 4;
             // Worked example: "EH[X]1.5[Y]2" splits into "EH","X","1.5","Y","2", so from i = 1 the
             // X value is at i + 1 and the Y value is at i + 3. Any leftover chunk that is not a
@@ -68,9 +69,9 @@ namespace QUANOTO.Platform.Drawing
             // catches that and marks the location invalid.
             for (int i = 1; i < chunks.Count; i += pieces)
             {
-                double x = double.Parse(chunks[i + 1]);
-                double y = double.Parse(chunks[i + 3]);
-                double z = hasZ ? double.Parse(chunks[i + 5]) : 0;
+                double x = double.Parse(chunks[i + 1], CultureInfo.InvariantCulture);
+                double y = double.Parse(chunks[i + 3], CultureInfo.InvariantCulture);
+                double z = hasZ ? double.Parse(chunks[i + 5], CultureInfo.InvariantCulture) : 0;
                 Positions_in.Add(new Point3DC(x, y, z));
             }
         }
@@ -263,9 +264,11 @@ namespace QUANOTO.Platform.Drawing
 
                 foreach(Point3DC position in Positions_in)
                 {
-                    // Openings always use the elevation placement, and unlike the base version no
+                    // Openings always use the elevation placement, and like the base version the
                     // mirror correction is applied.
                     position.Add(Block.ElevPlacement);
+                    if (Block.IsMirrored)
+                        position.X -= Block.Length_in;
                 }
 
                 base.ConvertedToAbsolute = true;
@@ -383,7 +386,7 @@ namespace QUANOTO.Platform.Drawing
                     {
                         int i = chunks.IndexOf("D");
                         // extract out the value as well
-                        Extra = double.Parse(chunks[i + 1]);
+                        Extra = double.Parse(chunks[i + 1], CultureInfo.InvariantCulture);
                         chunks.RemoveRange(i, 2);  // remove the D and the offset
                     }
                     if (hasMirrorOffset)
@@ -656,7 +659,7 @@ namespace QUANOTO.Platform.Drawing
                     {
                         int i = chunks.IndexOf("F");
                         // extract out the value as well
-                        Extra = double.Parse(chunks[i + 1]);
+                        Extra = double.Parse(chunks[i + 1], CultureInfo.InvariantCulture);
                         chunks.RemoveRange(i, 2);  // remove the F and the text height
                     }
                     if (hasMarkers)
