@@ -29,12 +29,12 @@ namespace QUANOTO.Platform.Drawing
 
         public int CompareTo(RailGroupResult other)
         {
-            // Fewer collisions rank first. On ties, Min throws if both shift lists are empty.
+            // Fewer collisions rank first. On ties, an empty shift list counts as a minimum shift of zero.
             int result = Collisions.CompareTo(other.Collisions);
             if (result == 0)
-                result = ShiftsLeft.Min().CompareTo(other.ShiftsLeft.Min());
+                result = ShiftsLeft.DefaultIfEmpty().Min().CompareTo(other.ShiftsLeft.DefaultIfEmpty().Min());
             if (result == 0)
-                result = ShiftsRight.Min().CompareTo(other.ShiftsRight.Min());
+                result = ShiftsRight.DefaultIfEmpty().Min().CompareTo(other.ShiftsRight.DefaultIfEmpty().Min());
             return result;
         }
 
