@@ -60,9 +60,8 @@ namespace QUANOTO.Platform.Drawing
             if (drawingDirectory != null)
             {
                 string filename = Path.GetFileName(dbName);
-                // The file name is joined in twice here, so this looks for dbName inside a folder
-                // that has the same name.
-                filepath = Path.Combine(drawingDirectory, filename, dbName);
+                // Only the file name part of dbName is looked for, directly in the drawing directory.
+                filepath = Path.Combine(drawingDirectory, filename);
                 attempts.Add(filepath ?? "");
                 if (File.Exists(filepath))
                     return true;

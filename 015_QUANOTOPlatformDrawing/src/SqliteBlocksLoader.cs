@@ -69,7 +69,7 @@ internal class SqliteBlocksLoader : ResourceLoader
 		if (additionalLocation is not null)
 		{
 			string coreName = Path.GetFileName(dbName);
-			filepath = Path.Combine(additionalLocation, coreName, dbName);
+			filepath = Path.Combine(additionalLocation, coreName);
 			attempts.Add(filepath);
 			if (File.Exists(filepath))
 			{
