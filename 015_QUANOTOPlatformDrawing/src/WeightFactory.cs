@@ -485,11 +485,10 @@ namespace QUANOTO.Platform.Drawing
             foreach (var pkgBlock in Blocks)
             {
                 // Block CGs are local to each block, so plan placement is added to put X and Y in
-                // drawing coordinates. Z uses only the local CG here, and elevation placement is
-                // applied once after the sum.
+                // drawing coordinates. Z likewise adds each block's elevation placement.
                 momentCg.X += (pkgBlock.CgOperating_in.X + pkgBlock.PlanPlacement.X) * pkgBlock.WeightOperating;
                 momentCg.Y += (pkgBlock.CgOperating_in.Y + pkgBlock.PlanPlacement.Y) * pkgBlock.WeightOperating;
-                momentCg.Z += pkgBlock.CgOperating_in.Z * pkgBlock.WeightOperating;
+                momentCg.Z += (pkgBlock.CgOperating_in.Z + pkgBlock.ElevPlacement.Y) * pkgBlock.WeightOperating;
                 package.OperatingWeight += pkgBlock.WeightOperating;
                 package.ShippingWeight += pkgBlock.WeightShipping;
             }
