@@ -25,7 +25,7 @@ namespace ValbeTra.JobManagerClientWrapper
 			try
 			{
 				// Native setup runs before any handler is registered; if it throws, no handlers
-				// are set and the exception is swallowed.
+				// are set and the exception is passed to the caller.
 				NativeMethods.Factory_Init();
 				
 				// With a null callback only the native setup runs, and no events reach the host.
@@ -145,6 +145,7 @@ namespace ValbeTra.JobManagerClientWrapper
 			}
 			catch (System.Exception e)
 			{
+				throw;
 			}
 		}
 
