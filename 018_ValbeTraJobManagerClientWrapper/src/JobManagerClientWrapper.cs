@@ -54,6 +54,7 @@ namespace ValbeTra.JobManagerClientWrapper
 				}
 				catch (System.Exception e)
 				{
+					throw;
 				}
 			});
 		}
@@ -137,6 +138,7 @@ namespace ValbeTra.JobManagerClientWrapper
 				}
 				catch (System.Exception e)
 				{
+					throw;
 				}
 			});
 		}
