@@ -33,7 +33,7 @@ namespace ValbeTra.JobManagerClientWrapper
         public void SetRequiredPrintouts(IList<IAvailablePrintout>? requiredPrintouts, bool openDocumentsAfterGenerating)
         {
             // This replaces the whole encoded list rather than appending to it.
-            RequiredPrintouts = PrintoutsWriter.WriteRequiredPrintouts(requiredPrintouts, openDocumentsAfterGenerating);
+            RequiredPrintouts = PrintoutsWriter.WriteRequiredPrintouts(requiredPrintouts ?? new List<IAvailablePrintout>(), openDocumentsAfterGenerating);
 
         }
 

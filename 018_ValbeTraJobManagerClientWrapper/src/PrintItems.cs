@@ -27,7 +27,7 @@ namespace ValbeTra.JobManagerClientWrapper
         /// </summary>
         public void SetRequiredPrintouts(IList<IRequiredPrintouts>? requiredPrintouts)
         {
-            RequiredPrintouts = PrintoutsWriter.WriteRequiredPrintouts(requiredPrintouts);
+            RequiredPrintouts = PrintoutsWriter.WriteRequiredPrintouts(requiredPrintouts ?? new List<IRequiredPrintouts>());
         }
     }
 }
