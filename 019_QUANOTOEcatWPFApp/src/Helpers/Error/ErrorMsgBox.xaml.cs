@@ -27,9 +27,13 @@ public partial class ErrorMsgBox : Window
     public ErrorMsgBox()
     {
         InitializeComponent();
-        // When no application or main window exists, Owner stays null and CenterOwner has nothing
+        // When no application or other main window exists, Owner stays null and CenterOwner has nothing
         // to center on.
-        Owner = Application.Current?.MainWindow;
+        var mainWindow = Application.Current?.MainWindow;
+        if (!ReferenceEquals(mainWindow, this))
+        {
+            Owner = mainWindow;
+        }
     }
 
     private void OkBtn_Click(object sender, RoutedEventArgs e)
