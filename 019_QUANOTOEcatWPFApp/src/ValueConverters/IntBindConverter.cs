@@ -49,10 +49,10 @@ namespace QUANOTO.Ecat.WPFApp.ValueConverters
                 int result;
                 long result2;
                 object result3 = null;
-                // Blank input yields null for every target type, including non-nullable ones.
+                // Blank input yields null for nullable target types and EmptyStringValue otherwise.
                 if (string.IsNullOrEmpty(text))
                 {
-                    result3 = null;
+                    result3 = typeof(int?) == targetType || typeof(long?) == targetType ? null : (typeof(long) == targetType ? (object)(long)EmptyStringValue : EmptyStringValue);
                 }
                 else if (typeof(long?) == targetType)
                 {
