@@ -18,6 +18,7 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
         public QUANOTO.Domain.Types.Result Result { get; set; }
         public EditTagsViewModel ViewModel { get; set; }
         protected IMessenger Messenger { get; }
+        private int _validationErrorCount;
 
         public EditTagsDialog()
         {
@@ -111,14 +112,15 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
 
             if (e.Action == ValidationErrorEventAction.Added)
             {
-                // A single flag tracks errors, so removing one error clears it even if another is
-                // still present.
+                // A count tracks errors, so the flag clears only once every error is removed.
+                _validationErrorCount++;
                 ViewModel.HasValidationErrors = true;
             }
 
             if (e.Action == ValidationErrorEventAction.Removed)
             {
-                ViewModel.HasValidationErrors = false;
+                _validationErrorCount = Math.Max(0, _validationErrorCount - 1);
+                ViewModel.HasValidationErrors = _validationErrorCount > 0;
             }
 
             
