@@ -22,7 +22,8 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
         {
             InitializeComponent();
 
-            // Messenger is only assigned by the other constructor, which does not chain here.
+            // The other constructor does not chain here, so Messenger is assigned here as well.
+            Messenger = WeakReferenceMessenger.Default;
             Messenger.Register<DialogCloseMessage>(this, (r, m) =>
             {
                 this.Close();
