@@ -1021,7 +1021,7 @@ public class LoginViewModel : DialogViewModelBase
         IsBusy = true;
         try
         {
-            if (uri.StartsWith("Ecat6://Auth") || uri.StartsWith("http://localhost"))
+            if (uri.StartsWith("Ecat6://Auth", StringComparison.OrdinalIgnoreCase) || uri.StartsWith("http://localhost", StringComparison.OrdinalIgnoreCase))
             {
                 // Sends the embedded browser off the redirect page, and waits for that navigation
                 // to finish before the query string is parsed.

@@ -85,9 +85,15 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
                 Log.Debug("[Auth][LoginDialog] Getting LoginViewModel from DataContext");
                 _loginViewModel = (LoginViewModel)DataContext;
                 // The token store wraps CoreWebView2, so it must be built after initialization;
-                // after a timeout CoreWebView2 may still be null here.
+                // after a timeout CoreWebView2 may still be null here, and the store then reads the
+                // offline cache until initialization completes and the store is built again.
                 var tokenStore = new WebView2TokenStore(BrowserView.CoreWebView2);
                 _loginViewModel.SetTokenStore(tokenStore);
+                if (BrowserView.CoreWebView2 is null)
+                {
+                    BrowserView.CoreWebView2InitializationCompleted -= BrowserView_CoreWebView2InitializationCompleted;
+                    BrowserView.CoreWebView2InitializationCompleted += BrowserView_CoreWebView2InitializationCompleted;
+                }
 
                 Log.Debug("[Auth][LoginDialog] Registering event handlers");
                 // Remove handlers first to prevent duplicates
@@ -97,10 +103,13 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
                 _loginViewModel.OnNavigateToAuthUrl += ViewModel_OnNavigateToAuthUrl;
                 _loginViewModel.PropertyChanged += ViewModel_PropertyChanged;
               
-                BrowserView.CoreWebView2.NavigationStarting -= BrowserView_NavigationStarting;
-                BrowserView.CoreWebView2.NavigationCompleted -= BrowserView_NavigationCompleted;
-                BrowserView.CoreWebView2.NavigationStarting += BrowserView_NavigationStarting;
-                BrowserView.CoreWebView2.NavigationCompleted += BrowserView_NavigationCompleted;
+                if (BrowserView.CoreWebView2 is not null)
+                {
+                    BrowserView.CoreWebView2.NavigationStarting -= BrowserView_NavigationStarting;
+                    BrowserView.CoreWebView2.NavigationCompleted -= BrowserView_NavigationCompleted;
+                    BrowserView.CoreWebView2.NavigationStarting += BrowserView_NavigationStarting;
+                    BrowserView.CoreWebView2.NavigationCompleted += BrowserView_NavigationCompleted;
+                }
 
                 Log.Debug("[Auth][LoginDialog] Checking network status");
                 _networkStateService = AppService.GetInstance().ServiceProvider?.GetService(typeof(INetworkStateService)) as INetworkStateService;
@@ -124,12 +133,12 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
 
                 Log.Debug("[Auth][LoginDialog] Navigation wait complete. JustSignedOut={JustSignedOut}", _loginViewModel.JustSignedOut);
 
-                // Start clearing cached authentication state before calling Authenticate().
+                // Clear cached authentication state before calling Authenticate().
                 if (_loginViewModel.JustSignedOut)
                 {
-                    // Fire-and-forget: Authenticate runs straight away without waiting for the
-                    // clearing to finish, and errors are logged inside the method.
-                    _ = ClearAuthenticationStateAsync(tokenStore);
+                    // Awaited so Authenticate runs only after the clearing has finished; errors
+                    // are logged inside the method.
+                    await ClearAuthenticationStateAsync(tokenStore);
                 }
 
                 Log.Information("[Auth][LoginDialog] Calling Authenticate");
@@ -408,6 +417,21 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
 
         }
 
+        private void BrowserView_CoreWebView2InitializationCompleted(object? sender, CoreWebView2InitializationCompletedEventArgs e)
+        {
+            BrowserView.CoreWebView2InitializationCompleted -= BrowserView_CoreWebView2InitializationCompleted;
+            if (!e.IsSuccess || BrowserView.CoreWebView2 is null || _loginViewModel is null)
+            {
+                return;
+            }
+
+            _loginViewModel.SetTokenStore(new WebView2TokenStore(BrowserView.CoreWebView2));
+            BrowserView.CoreWebView2.NavigationStarting -= BrowserView_NavigationStarting;
+            BrowserView.CoreWebView2.NavigationCompleted -= BrowserView_NavigationCompleted;
+            BrowserView.CoreWebView2.NavigationStarting += BrowserView_NavigationStarting;
+            BrowserView.CoreWebView2.NavigationCompleted += BrowserView_NavigationCompleted;
+        }
+
         /// <summary>
         /// Redirects to the app scheme or to localhost carry the auth result. They are cancelled
         /// here, before any load, and passed to the view model.
@@ -422,7 +446,7 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
             //     Login Callback
             // -------------------------------------------------
 
-            if (url.StartsWith("Ecat6://Auth") || url.StartsWith("http://localhost"))
+            if (url.StartsWith("Ecat6://Auth", StringComparison.OrdinalIgnoreCase) || url.StartsWith("http://localhost", StringComparison.OrdinalIgnoreCase))
             {
                 args.Cancel = true;
                 if (_isHandlingAuthCallback)
