@@ -121,9 +121,9 @@ namespace QUANOTO.Ecat.WPFApp.Views.Misc
 
         private void SelAccLV_DragOver(object sender, DragEventArgs e)
         {
-            // Custom line items do not take a move effect here; this reads SelAppliedAccessory, so
-            // it must not be null while dragging.
-            if (!((CurbsAccViewModel)DataContext).SelAppliedAccessory.Category.Contains("Custom"))
+            // Custom line items do not take a move effect here; with no SelAppliedAccessory the
+            // move is allowed.
+            if (((CurbsAccViewModel)DataContext).SelAppliedAccessory?.Category.Contains("Custom") != true)
             {
                 e.Effects = DragDropEffects.Move;
                 e.Handled = true;
