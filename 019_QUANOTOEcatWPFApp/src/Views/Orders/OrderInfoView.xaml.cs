@@ -171,9 +171,9 @@ namespace QUANOTO.Ecat.WPFApp.Views.Orders
                         {
                             RepCommishError.Text = RepCommStackPanel.BindingGroup.ValidationErrors[0].ErrorContent.ToString();
                             cvm.IsValid = false;
-                            // An invalid commission clears IsModified as well as IsValid, so the
-                            // order is not marked modified while the error is shown.
-                            cvm.IsModified = false;
+                            // An invalid commission clears IsValid, and the order stays marked
+                            // modified while the error is shown.
+                            cvm.IsModified = true;
                         }
                         else
                         {
