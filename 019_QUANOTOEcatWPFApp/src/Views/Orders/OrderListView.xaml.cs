@@ -226,13 +226,13 @@ namespace QUANOTO.Ecat.WPFApp.Views.Orders
                 return;
 
             JobModel? jm = cell.DataContext as JobModel;
-            var jobStatusMatch = StaticData.ValidForcastStatuses.Any(js => jm.Status == js.StatusName);
+            var jobStatusMatch = jm != null && StaticData.ValidForcastStatuses.Any(js => jm.Status == js.StatusName);
             // RepOrderInfoTypeId 1 is treated as the forecaster and 2 as rep1; both must be
             // present for the order to be flagged.
-            bool hasForecaster = jm.RepOrderInfos.Any(rep => rep.RepOrderInfoTypeId == 1);
-            bool hasRep1 = jm.RepOrderInfos.Any(rep => rep.RepOrderInfoTypeId == 2);
-            // jm is dereferenced by the two lines above before this null test, so the test only
-            // guards the branch, not those lookups.
+            bool hasForecaster = jm?.RepOrderInfos.Any(rep => rep.RepOrderInfoTypeId == 1) == true;
+            bool hasRep1 = jm?.RepOrderInfos.Any(rep => rep.RepOrderInfoTypeId == 2) == true;
+            // The lookups above treat a missing jm as failing, and this null test guards the
+            // branch as well.
             if (jm != null && jobStatusMatch && hasForecaster && hasRep1)
             {
                 _userClickedForecastOHCheckBox = true;
@@ -436,9 +436,9 @@ namespace QUANOTO.Ecat.WPFApp.Views.Orders
             if ((e.Source is ListBox) && _draggedItem != null)
             {
                 Point dropPoint = e.GetPosition(ScenarioTabs);
-                // A drop that shares either the X or Y coordinate of the press point is taken as
+                // A drop that shares both the X and Y coordinates of the press point is taken as
                 // no move and ignored.
-                if (Math.Round(dropPoint.X) == Math.Round(_startPoint.X) ||
+                if (Math.Round(dropPoint.X) == Math.Round(_startPoint.X) &&
                     Math.Round(dropPoint.Y) == Math.Round(_startPoint.Y))
                 {
                     return;
