@@ -105,10 +105,10 @@ namespace QUANOTO.Ecat.WPFApp.Views.Units {
                     //Update the binding source if the textbox has focus
                     if (focusItem is TextBox textBox) {
                         // GetBindingExpression returns null for a TextBox whose Text is not bound,
-                        // which would make the next line throw.
+                        // so the update is skipped in that case.
                         BindingExpression be =
                                 textBox.GetBindingExpression(TextBox.TextProperty);
-                        be.UpdateSource();
+                        be?.UpdateSource();
                     }
 
                     //Report validation errors on the condition inputs

@@ -239,7 +239,7 @@ namespace QUANOTO.Ecat.WPFApp.Views.Units
                     //
                     var tb = Keyboard.FocusedElement as FrameworkElement as TextBox;
 
-                    tb?.GetBindingExpression(TextBox.TextProperty).UpdateSource();
+                    tb?.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
 
                     // Runs in the Preview phase, before the TabControl changes selection, so
                     // setting e.Handled and restoring the old tab here keeps the user on the

@@ -588,7 +588,7 @@ namespace QUANOTO.Ecat.WPFApp.Views.Units
                     if (focusedTextBox is TextBox)
                     {
                         var tbx = focusedTextBox as TextBox;
-                        tbx.GetBindingExpression(TextBox.TextProperty).UpdateSource();
+                        tbx.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
                     }
 
                     if (DataContext is SplitUnitViewModel && HasValidationErrors())
