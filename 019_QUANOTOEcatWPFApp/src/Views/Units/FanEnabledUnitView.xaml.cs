@@ -277,6 +277,8 @@ namespace QUANOTO.Ecat.WPFApp.Views.Units
                 vm.OnValidationError(null);
 
                 result.IsError = true;
+                e.Handled = true;
+                FeatureSelectTabCtl.SelectedValue = old;
             }
 
             if (result.IsError == false)
