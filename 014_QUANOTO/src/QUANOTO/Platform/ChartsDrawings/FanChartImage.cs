@@ -377,9 +377,9 @@ namespace QUANOTO.Platform.ChartsDrawings
             // File naming and the returned info apply only to a single fan. With several fans the
             // chart still renders to the given path, or to the default path when none is given,
             // and the returned info stays empty.
+            string baseDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Temp", "Ecat");
             if (fanGraphs.Count() == 1)
             {
-                string baseDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Temp", "Ecat");
                 // Creates the default Temp\Ecat folder under LocalApplicationData so the PNG can
                 // be written there.
                 Directory.CreateDirectory(baseDir);
@@ -420,7 +420,7 @@ namespace QUANOTO.Platform.ChartsDrawings
             InitializeFanChart(fanGraphs);
             if (path == null)
             {
-                Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Temp", "Ecat"));
+                Directory.CreateDirectory(baseDir);
                 CreateFanChartPng();
             }
             else
