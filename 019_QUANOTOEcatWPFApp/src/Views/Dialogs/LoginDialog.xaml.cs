@@ -105,10 +105,7 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
               
                 if (BrowserView.CoreWebView2 is not null)
                 {
-                    BrowserView.CoreWebView2.NavigationStarting -= BrowserView_NavigationStarting;
-                    BrowserView.CoreWebView2.NavigationCompleted -= BrowserView_NavigationCompleted;
-                    BrowserView.CoreWebView2.NavigationStarting += BrowserView_NavigationStarting;
-                    BrowserView.CoreWebView2.NavigationCompleted += BrowserView_NavigationCompleted;
+                    AttachNavigationHandlers();
                 }
 
                 Log.Debug("[Auth][LoginDialog] Checking network status");
@@ -426,6 +423,14 @@ namespace QUANOTO.Ecat.WPFApp.Views.Dialogs
             }
 
             _loginViewModel.SetTokenStore(new WebView2TokenStore(BrowserView.CoreWebView2));
+            AttachNavigationHandlers();
+        }
+
+        /// <summary>
+        /// Registers the navigation handlers once on the initialized browser core.
+        /// </summary>
+        private void AttachNavigationHandlers()
+        {
             BrowserView.CoreWebView2.NavigationStarting -= BrowserView_NavigationStarting;
             BrowserView.CoreWebView2.NavigationCompleted -= BrowserView_NavigationCompleted;
             BrowserView.CoreWebView2.NavigationStarting += BrowserView_NavigationStarting;
