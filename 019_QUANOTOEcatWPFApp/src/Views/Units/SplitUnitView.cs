@@ -139,7 +139,11 @@ namespace QUANOTO.Ecat.WPFApp.Views.Units
                 if (e.RemovedItems.Count == 1)
                 {
                     int removedIndex = AirHndLbx.Items.IndexOf(e.RemovedItems[0]);
-                    FindVisualChild<ListBox>(AirHndLbx.ItemContainerGenerator.ContainerFromIndex(removedIndex)).SelectedIndex = -1;
+                    var removedLbx = FindVisualChild<ListBox>(AirHndLbx.ItemContainerGenerator.ContainerFromIndex(removedIndex));
+                    if (removedLbx != null)
+                    {
+                        removedLbx.SelectedIndex = -1;
+                    }
                 }
                 var button = FindVisualChild<Button>(AirHndLbx.ItemContainerGenerator.ContainerFromIndex(AirHndLbx.SelectedIndex));
                 if (button != null && button.Tag != null && (int)button.Tag == 0)
@@ -203,7 +207,11 @@ namespace QUANOTO.Ecat.WPFApp.Views.Units
                 if (e.RemovedItems.Count == 1)
                 {
                     int removedIndex = CondLbx.Items.IndexOf(e.RemovedItems[0]);
-                    FindVisualChild<ListBox>(CondLbx.ItemContainerGenerator.ContainerFromIndex(removedIndex)).SelectedIndex = -1;
+                    var removedLbx = FindVisualChild<ListBox>(CondLbx.ItemContainerGenerator.ContainerFromIndex(removedIndex));
+                    if (removedLbx != null)
+                    {
+                        removedLbx.SelectedIndex = -1;
+                    }
                 }
                 var button = FindVisualChild<Button>(CondLbx.ItemContainerGenerator.ContainerFromIndex(CondLbx.SelectedIndex));
                 if (button != null)
