@@ -171,10 +171,10 @@ namespace QUANOTO.Platform.Calculation.Fluid
             Sup[5] = 30;
             Sup[6] = 40;
             Sup[7] = 50;
-            var MIN = 0;
+            var MIN = 1;
             var MAX = 7;
             // MIN ends as the highest grid index whose superheat is at or below SuperHeat. If
-            // SuperHeat is negative, no grid point qualifies and MIN stays 0.
+            // SuperHeat is negative, no grid point qualifies and MIN stays 1, like MAX.
             for (var i = 1; i <= 7; ++i)
             {
                 if (SuperHeat >= Sup[i])
@@ -204,15 +204,14 @@ namespace QUANOTO.Platform.Calculation.Fluid
             // division by zero is avoided by taking the else branch.
             if (MIN < MAX)
             {
-                // With a negative SuperHeat, MIN is 0 and MAX is 1, so S equals SuperHeat and the
-                // result is SuperHeat * x[1], because x[0] is 0.
                 var S = (SuperHeat - Sup[MIN]) / (Sup[MAX] - Sup[MIN]);
                 ret = x[MIN] + S * (x[MAX] - x[MIN]);
             }
             else
             {
-                // Reached on an exact grid point or above 50, where MIN = MAX = 7. Above the grid
-                // the value is therefore held flat at x[7] rather than extrapolated.
+                // Reached on an exact grid point, below 0, where MIN = MAX = 1, or above 50, where
+                // MIN = MAX = 7. Outside the grid the value is therefore held flat at x[1] or x[7]
+                // rather than extrapolated.
                 ret = x[MIN];
             }
             return ret;

@@ -43,8 +43,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
     /// </summary>
     public static double KVapor_(double pressure, double SuperHeat)
     {
-      // The arrays are used from index 1, so element 0 is never filled or read in the normal
-      // range.
+      // The arrays are used from index 1, so element 0 is never filled or read.
       var KVAPOR = new double[8];
       var TC = new int[8];
       var P = pressure;
@@ -59,8 +58,8 @@ namespace QUANOTO.Platform.Calculation.Fluid
       TC[7] = TC[2] * 50;
 
       // TCHigh starts at 7 so that superheat above 50 still finds an upper column, and both bounds
-      // then end at 7.
-      int TCLow = 0;
+      // then end at 7. TCLow starts at 1 so that superheat below 0 takes column 1 (0) alone.
+      int TCLow = 1;
       int TCHigh = 7;
       double RCP;
       // TCLow ends as the highest column at or below the superheat. The loop does not stop early,
