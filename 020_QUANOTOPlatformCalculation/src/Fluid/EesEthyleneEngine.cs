@@ -5,8 +5,8 @@ namespace QUANOTO.Platform.Calculation.Fluid;
 using Math = System.Math;
 
 /// <summary>
-/// Stateless curve fits for ethylene glycol and water mixtures. Some fits take the concentration in
-/// percent and others as a fraction, and this is noted at each use.
+/// Stateless curve fits for ethylene glycol and water mixtures. The fits take the concentration in
+/// percent, and this is noted at each use.
 /// </summary>
 internal class EesEthyleneEngine
 {
@@ -143,10 +143,10 @@ internal class EesEthyleneEngine
     public static double CalculateConductivityEthyleneGlycol(double pressure, double temperature,
         double massConcentrationPercent)
     {
-        // Unlike specific heat, enthalpy and density, this fit divides the concentration by 100
-        // before raising it to powers, so 30 percent enters as 0.3. Removing the division would
-        // change every concentration term by factors of 100.
-        var waterMassConcentrationProperties = propmat(massConcentrationPercent / 100, 4);
+        // Like specific heat, enthalpy and density, this fit raises the concentration in percent
+        // to powers, so 30 percent enters as 30. Dividing by 100 would change every concentration
+        // term by factors of 100.
+        var waterMassConcentrationProperties = propmat(massConcentrationPercent, 4);
         var temperatureProperties = propmat(temperature, 4);
 
         return 0.302000532 - 0.00156190108 * waterMassConcentrationProperties[1] -
@@ -175,8 +175,7 @@ internal class EesEthyleneEngine
     public static double CalculateDensityEthyleneGlycol(double pressure, double temperature,
         double massConcentrationPercent)
     {
-        // Concentration enters in percent here, while the conductivity and viscosity fits use a
-        // fraction.
+        // Concentration enters in percent here, as in the conductivity and viscosity fits.
         var waterMassConcentrationProperties = propmat(massConcentrationPercent, 4);
         var temperatureProperties = propmat(temperature, 4);
 
@@ -206,10 +205,10 @@ internal class EesEthyleneEngine
     public static double CalculateViscosityEthyleneGlycol(double pressure, double temperature,
         double massConcentrationPercent)
     {
-        // Concentration is passed as a fraction (percent/100). The whole polynomial is
+        // Concentration is passed in percent. The whole polynomial is
         // exponentiated, so the viscosity stays positive, and small coefficient errors become
         // relative errors in the result.
-        var waterMassConcentrationProperties = propmat(massConcentrationPercent / 100, 4);
+        var waterMassConcentrationProperties = propmat(massConcentrationPercent, 4);
         var temperatureProperties = propmat(temperature, 4);
 
         return Math.Exp(2.10045964 + 0.0315813981 * waterMassConcentrationProperties[1] +

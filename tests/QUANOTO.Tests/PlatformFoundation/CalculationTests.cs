@@ -113,6 +113,9 @@ public class CalculationTests
         Assert.Equal(0.90, glycol.SpecificHeat, 1);
         var ethylene = new FluidPoint(FluidType.EthyleneGlycol_Water, 30, FluidPointInputOption.PressureAndTemperature, 14.7, 40);
         Assert.True(ethylene.Viscosity < glycol.Viscosity);
+        // 30 % ethylene glycol at 40 °F: μ ≈ 4 cP (9.7 lb/ft·h), k ≈ 0.25 Btu/h·ft·°F.
+        Assert.Equal(9.7, ethylene.Viscosity, 1);
+        Assert.Equal(0.25, ethylene.Conductivity, 2);
         var methanol = new FluidPoint(FluidType.Methanol_Water, 30, FluidPointInputOption.PressureAndTemperature, 14.7, 40);
         Assert.True(methanol.Density < ethylene.Density);
 
