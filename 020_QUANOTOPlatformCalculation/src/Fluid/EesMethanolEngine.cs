@@ -11,26 +11,26 @@ using Math = System.Math;
 internal class EesMethanolEngine
 {
     /// <summary>
-    /// This flag is static and shared, so the last GetEngine call decides validation for every
-    /// methanol engine already handed out, including earlier ones.
+    /// Static flag set by GetEngine and again by each engine call, so every engine applies its
+    /// own Validate setting.
     /// </summary>
     private static bool validatevalues { get; set; }
 
     public static ILiquidMixtureEngine GetEngine(bool Validate = true)
     {
-        // Setting the flag here changes the behaviour of all existing engines as well, not just
-        // the one returned.
+        // Each engine restores its own Validate value on every call, so engines handed out
+        // earlier keep their setting.
         validatevalues = Validate;
         return new LiquidMixtureEngine
         {
-            CalculateSpecificHeat = CalculateSpecificHeatMethanol,
-            CalculateEnthalpy = CalculateEnthalpyMethanol,
-            CalculateConductivity = CalculateConductivityMethanol,
-            CalculateViscosity = CalculateViscosityMethanol,
+            CalculateSpecificHeat = (p, t, m) => { validatevalues = Validate; return CalculateSpecificHeatMethanol(p, t, m); },
+            CalculateEnthalpy = (p, t, m) => { validatevalues = Validate; return CalculateEnthalpyMethanol(p, t, m); },
+            CalculateConductivity = (p, t, m) => { validatevalues = Validate; return CalculateConductivityMethanol(p, t, m); },
+            CalculateViscosity = (p, t, m) => { validatevalues = Validate; return CalculateViscosityMethanol(p, t, m); },
             CalculateDensity = CalculateDensityMethanol,
-            CalculateFreezingTemperature = CalculateFreezingTemperatureMethanol,
-            CalculateMassConcentration = CalculateMassConcentrationMethanol,
-            CalculatePrandtl = CalculatePrandtlNumber,
+            CalculateFreezingTemperature = (p, t, m) => { validatevalues = Validate; return CalculateFreezingTemperatureMethanol(p, t, m); },
+            CalculateMassConcentration = (p, t, m) => { validatevalues = Validate; return CalculateMassConcentrationMethanol(p, t, m); },
+            CalculatePrandtl = (p, t, m) => { validatevalues = Validate; return CalculatePrandtlNumber(p, t, m); },
             EngineType = FluidEngineType.Ees,
             FluidType = FluidType.Methanol_Water,
             FluidState = FluidState.Liquid
