@@ -19,7 +19,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
         public FluidType FluidName { get; set; }
         /// <summary>
         /// Throws until an Initialize path has assigned the value. Every path that returns normally
-        /// sets it except water given as PressureEnthalpy.
+        /// sets it.
         /// </summary>
         public double Temperature => _temperature.HasValue ? _temperature.Value : throw new Exception("_temperature was not set during initialization.");
         public double Pressure => _pressure.HasValue ? _pressure.Value : throw new Exception("_pressure was not set during initialization.");
@@ -735,11 +735,12 @@ namespace QUANOTO.Platform.Calculation.Fluid
                         minSatPressure = LiquidEngine.CalculateSaturationTemperature(_pressure.Value);
                         minLiquidSatTemp = LiquidEngine.CalculateEntropy(_pressure.Value, minSatPressure);
 
-                        // The liquid branch stores no quality and no saturation temperature. The
+                        // The liquid branch stores quality 0 and no saturation temperature. The
                         // saturation temperature is computed on demand by its getter.
                         if (_entropy.Value <= minLiquidSatTemp)
                         {
                             _temperature = LiquidEngine.CalculateTemperatureFromPressureAndEntropy(_pressure.Value, _entropy.Value);
+                            _quality = (double)0;
                             _saturated = false;
                             _state = FluidState.Liquid;
                         }
@@ -822,15 +823,17 @@ namespace QUANOTO.Platform.Calculation.Fluid
                     var minSatPressure = LiquidEngine.CalculateSaturationTemperature(_pressure.Value);
                     var minLiquidSatTemp = LiquidEngine.CalculateEnthalpy(_pressure.Value, minSatPressure);
 
-                    // Only enthalpy below saturated liquid is resolved, as liquid. For any other
-                    // enthalpy no branch runs, so the state stays Unassigned and the
-                    // phase-dependent getters throw.
+                    // Only enthalpy below saturated liquid is resolved, as liquid. Any other
+                    // enthalpy is rejected with an exception.
                     if (input2 < minLiquidSatTemp)
                     {
                         _temperature = LiquidEngine.CalculateTemperatureFromPressureAndEnthalpy(_pressure.Value, _enthalpy.Value);
                         _state = FluidState.Liquid;
                         _saturated = false;
+                        _quality = (double)0;
                     }
+                    else
+                        throw new ArgumentException("Water defined by pressure and enthalpy is only supported in the liquid phase.");
                     break;
                 default:
                     throw new Exception($"Did not find a method for solving the selected inputs ({selectedInputs}).");
@@ -865,7 +868,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
         }
         /// <summary>
         /// Clears the phase and every lazily computed property so the next getter call recomputes
-        /// it. Temperature, pressure, quality, volumetric concentration and mass concentration are
+        /// it. Temperature, pressure, quality and volumetric concentration are
         /// left as they were. The Initialize paths assign the ones they need after this call.
         /// </summary>
         private void ResetDependentProperties()
@@ -885,6 +888,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             _pressureCritical = null;
             _surfaceTension = null;
             _freezingTemperature = null;
+            _massConcentration = null;
         }
         #endregion Private Methods
 
@@ -902,7 +906,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                 _density = _density,
                 _enthalpy = _enthalpy,
                 _entropy = _entropy,
-                _freezingTemperature = FreezingTemperature,
+                _freezingTemperature = _freezingTemperature,
                 _massConcentration = _massConcentration,
                 _prandtl = _prandtl,
                 _pressureCritical = _pressureCritical,
