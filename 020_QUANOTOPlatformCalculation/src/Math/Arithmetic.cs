@@ -22,7 +22,7 @@ namespace QUANOTO.Platform.Calculation.Math
             }
             else
             {
-                PercentError = (System.Math.Abs(actual - expected) / expected) * 100;
+                PercentError = (System.Math.Abs(actual - expected) / System.Math.Abs(expected)) * 100;
             }
 
             return PercentError;
