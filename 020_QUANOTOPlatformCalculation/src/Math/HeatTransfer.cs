@@ -108,13 +108,13 @@ namespace QUANOTO.Platform.Calculation.Math
 
         protected static double HeatTransfer_LMTD(double UA, double T_hot_in, double T_hot_out,  double T_cold_in, double T_cold_out, bool IsParallelFlow)
         {
-            return UA * LMD(T_hot_in, T_hot_out, T_cold_in, T_cold_out, IsParallelFlow);
+            return UA * LMD(T_cold_in, T_cold_out, T_hot_in, T_hot_out, IsParallelFlow);
         }
 
         protected static double HeatTransfer_Eff(double UA, double C_hot, double C_cold, double T_hot_in, double T_cold_in, bool IsParallelFlow)
         {
             // Total capacity in W/K
-            double Cf = C_hot * (T_hot_in - T_cold_in);  //C_hot * dT_hot_in = dT_cold_in * C_cold
+            double Cf = System.Math.Min(C_hot, C_cold) * (T_hot_in - T_cold_in);  //C_hot * dT_hot_in = dT_cold_in * C_cold
             
             //Calculate effectiveness
             double cMin;
