@@ -21,6 +21,7 @@ namespace QUANOTO.Platform.Calculation.Math
         public int Count { get { return DataPoints.Count; } }
 
         readonly double mIterationTolerance = 0.0000000001;
+        readonly int mMaxIterations = 1000;
         public double ConvergenceTolerance = 0.00001;
 
         public SolverManager()
@@ -85,6 +86,7 @@ namespace QUANOTO.Platform.Calculation.Math
         {
             bool finalAnswer = false;
             double answer = double.NaN;
+            int iterations = 0;
 
             // The two starting guesses must come first; the Brent and interpolation methods read
             // the first two points.
@@ -93,18 +95,21 @@ namespace QUANOTO.Platform.Calculation.Math
 
             do
             {
+                double previousGuess = DataPoints.Last().X;
                 double nextGuess = GetNextGuess(method, y);
                 double calculatedYValue = function(nextGuess);
                 AddDataPoint(nextGuess, calculatedYValue);
 
-                // Only closeness in y ends the loop; there is no iteration limit, so a function
-                // that never comes within tolerance loops forever.
-                if (System.Math.Abs(calculatedYValue - y) < ConvergenceTolerance)
+                // Closeness in y ends the loop, as do the Brent finish flag and a guess that no
+                // longer moves; after mMaxIterations guesses without them the answer stays NaN.
+                if (System.Math.Abs(calculatedYValue - y) < ConvergenceTolerance
+                    || System.Math.Abs(nextGuess - previousGuess) < mIterationTolerance
+                    || IsFinalAnswer == true)
                 {
                     finalAnswer = true;
                     answer = nextGuess;
                 }
-            } while (!finalAnswer);
+            } while (!finalAnswer && ++iterations < mMaxIterations);
             return answer;
         }
 
