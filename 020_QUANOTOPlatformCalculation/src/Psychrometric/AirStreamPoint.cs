@@ -330,9 +330,9 @@ namespace QUANOTO.Platform.Calculation.Psychrometric
             }
 
             // Check for negative flows
-            if (input1.MassFlow_lbmHOUR < 0 && input2.MassFlow_lbmHOUR < 0)
+            if (input1.MassFlow_lbmHOUR < 0 || input2.MassFlow_lbmHOUR < 0)
             {
-                // This throws only when both mass flows are negative.
+                // This throws when either mass flow is negative.
                 throw new Exception($"Cannot mix air streams with negative flow (Point1: {ExceptionHelper.FormatValue_lbmHOUR(input1.MassFlow_lbmHOUR)}, Point2: {ExceptionHelper.FormatValue_lbmHOUR(input2.MassFlow_lbmHOUR)})");
             }
 
