@@ -529,13 +529,13 @@ namespace QUANOTO.Platform.Calculation.Psychrometric.Engine
         }
 
         /// <summary>
-        /// Clears everything but dry bulb, grains and altitude. UpdateConditions assigns dry bulb
-        /// and altitude afresh in every case that returns. In the enthalpy/RH case grains is never
-        /// set, so a stale grains value from a previous call would survive; Grains is then not
-        /// recomputed from the new humidity ratio.
+        /// Clears everything but dry bulb and altitude. UpdateConditions assigns dry bulb
+        /// and altitude afresh in every case that returns. Grains is cleared so that, when a case
+        /// does not set it, Grains is recomputed from the new humidity ratio.
         /// </summary>
         private void ResetDependentProperties()
         {
+            grains = null;
             wetBulb = null;
             humidityRatio = null;
             relativeHumidity = null;
@@ -827,10 +827,10 @@ namespace QUANOTO.Platform.Calculation.Psychrometric.Engine
             double percentHumidityRatio = humidityRatio / Wsat;
 
             double dewPoint = Dewpoint_DB_w(dryBulb_F, humidityRatio, pressAtmosphere_inHg);
-            double Ps1 = VaporPressure_DB_WB(dewPoint, dewPoint, pressAtmosphere_inHg);
+            double Ps1 = VaporPressure_DB_WB(dryBulb_F, dryBulb_F, pressAtmosphere_inHg);
 
-            // Converts degree of saturation to relative humidity using the vapor pressure at the
-            // dew point; the result is a fraction, and the RelativeHumidity property multiplies it
+            // Converts degree of saturation to relative humidity using the saturation vapor
+            // pressure at the dry bulb; the result is a fraction, and the RelativeHumidity property multiplies it
             // by 100.
             return percentHumidityRatio / (1.0 - (1.0 - percentHumidityRatio) * (Ps1 / pressAtmosphere_inHg));
         }

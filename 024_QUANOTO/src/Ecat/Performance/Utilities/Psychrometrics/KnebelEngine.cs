@@ -584,8 +584,8 @@ namespace QUANOTO.Ecat.Performance.Utilities.Psychrometrics
             var VapPre = WaterVaporPartialPressure(Drybulb, HumidityRatio, AtmPress_inHg);
             //'' Calculate dew point temperature
             var DewPoi = Dewpoint_DB_w(Drybulb, HumidityRatio, AtmPress_inHg);
-            //'' Saturation pressure at dew point temperature
-            var pwss = VaporPressure_DB_WB(DewPoi, DewPoi, AtmPress_inHg);
+            //'' Saturation pressure at dry bulb temperature
+            var pwss = VaporPressure_DB_WB(Drybulb, Drybulb, AtmPress_inHg);
 
             // Converts saturation ratio to relative humidity: RH = μ / (1 − (1 − μ)·pws/pb).
             var relativeHumidity = SatRat / (1.0 - (1.0 - SatRat) * (pwss / AtmPress_inHg));
