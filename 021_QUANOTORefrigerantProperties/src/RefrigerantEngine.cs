@@ -364,8 +364,8 @@ namespace QUANOTO.RefrigerantProperties
                     // cannot be mixed in between, because the calls are synchronized.
                     if (PreviousFluids != hfld)
                     {
-                        // Exceptions from the native call are swallowed. In that case
-                        // PreviousFluids is not updated, so setup is tried again on the next call.
+                        // Exceptions from the native call are passed on. In that case
+                        // PreviousFluids is cleared, so setup is tried again on the next call.
                         try
                         {
                             int lnFld = hfld.Length;
@@ -375,10 +375,12 @@ namespace QUANOTO.RefrigerantProperties
                             // written into that copy and not back into herr. The exception below
                             // therefore carries the blank buffer.
                             Setupdll(ref NumComps, hfld, hmix, hrf, ref ierr, Microsoft.VisualBasic.CompilerServices.Conversions.ToCharArrayRankOne(herr), ref lnFld, ref lnMix, ref lnRf, ref ln1);
-                            PreviousFluids = hfld;
+                            PreviousFluids = (ierr == 0) ? hfld : string.Empty;
                         }
                         catch (Exception)
                         {
+                            PreviousFluids = string.Empty;
+                            throw;
                         }
                     }
             // This runs even when setup was skipped. ierr is still 0 then, so it passes.

@@ -39,6 +39,8 @@ public class RefrigerantPropertiesTests
         // R134a goes to the REFPROP library; its stand-in loads no fluid model, and the setup error
         // it returns is raised as the code raises it.
         Assert.Throws<ArithmeticException>(() => RefrigerantEngine.CalcFluidProp(Fluids.R134a, 60));
+        // and again: the failed setup is not taken as a loaded fluid.
+        Assert.Throws<ArithmeticException>(() => RefrigerantEngine.CalcFluidProp(Fluids.R134a, 60));
         Assert.Throws<ArgumentException>(() => RefrigerantEngine.CalcRefProp_Core(Fluids.PropyleneGlycol, 60, 14.7));
         Assert.Throws<Exception>(() => RefrigerantEngine.CalcFluidProp(Fluids.EthyleneGlycol, 60));
     }
