@@ -129,8 +129,8 @@ internal static class HeatTransfer
 
     internal static double HeatTransfer_EffectivenessNTU(double ua, double C_hot, double C_cold, double temperatureHotFluidInlet, double temperatureColdFluidInlet, bool isParallelFlow)
     {
-        // Uses the hot-side capacity rate as the multiplier, not the smaller of the two.
-        double deltaTEqn = C_hot * (temperatureHotFluidInlet - temperatureColdFluidInlet);
+        // Uses the smaller of the two capacity rates as the multiplier.
+        double deltaTEqn = Math.Min(C_hot, C_cold) * (temperatureHotFluidInlet - temperatureColdFluidInlet);
 
         double C_star, C_min;
         // Equal rates take the else branch, so the hot rate becomes cMin; the result is the same
