@@ -291,7 +291,7 @@ internal sealed class AirStreamPoint : PsychrometricPoint {
             return new AirStreamPoint(input1);
         }
 
-        if (input1.MassFlow_lbmHOUR < 0 && input2.MassFlow_lbmHOUR < 0) {
+        if (input1.MassFlow_lbmHOUR < 0 || input2.MassFlow_lbmHOUR < 0) {
             throw new InvalidInputException("Cannot mix air streams with negative flow.");
         }
 

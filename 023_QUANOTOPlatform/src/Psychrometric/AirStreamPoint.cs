@@ -291,7 +291,7 @@ namespace QUANOTO.Platform.Psychrometric
             else
             {
                 // Verify inputs are valid
-                if (input1.MassFlow_lbmHOUR < 0 && input2.MassFlow_lbmHOUR < 0)
+                if (input1.MassFlow_lbmHOUR < 0 || input2.MassFlow_lbmHOUR < 0)
                 {
                     throw new InvalidInputException("Cannot mix air streams with negative flow.");
                 }
