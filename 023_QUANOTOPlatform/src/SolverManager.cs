@@ -10,6 +10,7 @@ namespace QUANOTO.Platform
         internal readonly List<DataPoint> DataPoints;
         internal int Count => DataPoints.Count;
         private const double IterationTolerance = 1E-10;
+        private const int MaxIterations = 1000;
         internal double ConvergenceTolerance = 1E-5;
         internal bool? IsFinalAnswer;
         private BrentsMethodOutput BrentsMethodOutput;
@@ -43,6 +44,7 @@ namespace QUANOTO.Platform
         {
             bool isFinalAnswer = false;
             double answer = double.NaN;
+            int iterations = 0;
 
             // Prepopulate guesses into results
             AddDataPoint(firstGuess, function(firstGuess));
@@ -50,19 +52,22 @@ namespace QUANOTO.Platform
 
             do
             {
+                double previousGuess = DataPoints.Last().X;
                 double newGuess = GetNextGuess(method, y);
                 double newGuessY = function(newGuess);
                 AddDataPoint(newGuess, newGuessY);
 
-                // Convergence is judged only on the output distance to the target; a guess is
-                // never accepted on step size, so a function that cannot reach within tolerance
-                // loops forever.
-                if (Math.Abs(newGuessY - y) < ConvergenceTolerance)
+                // Convergence is judged on the output distance to the target, on the step size
+                // between guesses, and on the solver's own final flag; after MaxIterations guesses
+                // without it the answer stays NaN.
+                if (Math.Abs(newGuessY - y) < ConvergenceTolerance
+                    || Math.Abs(newGuess - previousGuess) < IterationTolerance
+                    || IsFinalAnswer == true)
                 {
                     isFinalAnswer = true;
                     answer = newGuess;
                 }
-            } while (!isFinalAnswer);
+            } while (!isFinalAnswer && ++iterations < MaxIterations);
 
             return answer;
         }
@@ -165,8 +170,8 @@ namespace QUANOTO.Platform
 
             BrentsMethodOutput = Solvers.BrentsMethod_InnerLoop(IterationTolerance, ConvergenceTolerance, BrentsMethodOutput.a, BrentsMethodOutput.fa, BrentsMethodOutput.b, BrentsMethodOutput.fb, BrentsMethodOutput.c, BrentsMethodOutput.fc, BrentsMethodOutput.d, BrentsMethodOutput.e);
 
-            // This flag comes from the Brent state and is not read by SolveFunction's loop, which
-            // stops on its own tolerance check.
+            // This flag comes from the Brent state and is read by SolveFunction's loop as an
+            // exit condition.
             IsFinalAnswer = BrentsMethodOutput.IsFinalAnswer;
 
             return BrentsMethodOutput.NextGuess;

@@ -33,6 +33,15 @@ public class MathTests
     }
 
     [Fact]
+    public void Solver_manager_gives_up_on_a_target_the_function_never_reaches()
+    {
+        // x² never reaches -1: the secant guesses wander without coming within tolerance.
+        var solve = Task.Run(() => new SolverManager().SolveFunction(v => v * v, SolverMethod.Secant, -1, 1, 3));
+        Assert.True(solve.Wait(TimeSpan.FromSeconds(10)));
+        Assert.True(double.IsNaN(solve.Result));
+    }
+
+    [Fact]
     public void Solver_manager_refuses_methods_it_does_not_offer_and_bad_targets()
     {
         var solver = new SolverManager();
