@@ -16,9 +16,8 @@ namespace QUANOTO.Platform
         /// <returns>The unit system.</returns>
         internal static UnitSystem GetUnitSystem(Units units)
         {
-            // Every Units member handled here returns a system; any member with no case, including
-            // several that GetUnitsString does map, reaches the default and throws instead of
-            // returning a value.
+            // Every Units member handled here returns a system; any member with no case reaches
+            // the default and throws instead of returning a value.
             switch (units)
             {
                 // Entries are grouped by quantity, with the customary-unit variant mapped to
@@ -33,6 +32,9 @@ namespace QUANOTO.Platform
                 case Units.Density_kgM3: return UnitSystem.SI;
                 case Units.DensityFin_finIN: return UnitSystem.USC;
                 case Units.DensityFin_finCM: return UnitSystem.SI;
+                case Units.DensityFin_finM: return UnitSystem.SI;
+                case Units.EffiencyMoistureRemoval_lbmKWHR: return UnitSystem.USC;
+                case Units.EffiencyMoistureRemoval_kgKWHR: return UnitSystem.SI;
                 case Units.Enthalpy_btuLBM: return UnitSystem.USC;
                 case Units.Enthalpy_jKG: return UnitSystem.SI;
                 case Units.Entropy_btuLBMR: return UnitSystem.USC;
@@ -40,9 +42,11 @@ namespace QUANOTO.Platform
                 case Units.FlowRateMass_lbmHOUR: return UnitSystem.USC;
                 case Units.FlowRateMass_lbmMIN: return UnitSystem.USC;
                 case Units.FlowRateMass_kgSEC: return UnitSystem.SI;
+                case Units.FlowRateMass_kgHOUR: return UnitSystem.SI;
                 case Units.FlowRateVolumetric_ft3MIN: return UnitSystem.USC;
                 case Units.FlowRateVolumetric_ft3HOUR: return UnitSystem.USC;
                 case Units.FlowRateVolumetric_galMIN: return UnitSystem.USC;
+                case Units.FlowRateVolumetric_lMIN: return UnitSystem.SI;
                 case Units.FlowRateVolumetric_lSEC: return UnitSystem.SI;
                 case Units.FlowRateVolumetric_m3HOUR: return UnitSystem.SI;
                 case Units.FlowRateVolumetric_m3SEC: return UnitSystem.SI;
@@ -53,9 +57,12 @@ namespace QUANOTO.Platform
                 case Units.HeatTransferCoefficient_btuHOURFT2R: return UnitSystem.USC;
                 case Units.HeatTransferCoefficient_wM2K: return UnitSystem.SI;
                 case Units.HumidityRatio_grainLBM: return UnitSystem.USC;
+                case Units.HumidityRatio_lbmLBM: return UnitSystem.USC;
+                case Units.HumidityRatio_grainKG: return UnitSystem.SI;
                 case Units.HumidityRatio_kgKG: return UnitSystem.SI;
                 case Units.Length_in: return UnitSystem.USC;
                 case Units.Length_ft: return UnitSystem.USC;
+                case Units.Length_mile: return UnitSystem.USC;
                 case Units.Length_mm: return UnitSystem.SI;
                 case Units.Length_cm: return UnitSystem.SI;
                 case Units.Length_m: return UnitSystem.SI;
@@ -64,6 +71,7 @@ namespace QUANOTO.Platform
                 case Units.Mass_ozm: return UnitSystem.USC;
                 case Units.Mass_kg: return UnitSystem.SI;
                 case Units.MomentOfInertia_lbmft2: return UnitSystem.USC;
+                case Units.MomentOfInertia_lbmin2: return UnitSystem.USC;
                 case Units.MomentOfInertia_kgm2: return UnitSystem.SI;
                 case Units.Power_btuHOUR: return UnitSystem.USC;
                 // MBH and tons are customary power units, so they belong with BTU/h rather than
@@ -78,6 +86,7 @@ namespace QUANOTO.Platform
                 case Units.Pressure_inwg: return UnitSystem.USC;
                 case Units.Pressure_inHg: return UnitSystem.USC;
                 case Units.Pressure_ft: return UnitSystem.USC;
+                case Units.Pressure_m: return UnitSystem.SI;
                 case Units.Pressure_lbfIN2: return UnitSystem.USC;
                 case Units.Pressure_Pa: return UnitSystem.SI;
                 case Units.Pressure_kPa: return UnitSystem.SI;
@@ -281,6 +290,7 @@ namespace QUANOTO.Platform
                 case Units.ViscosityDynamic_lbmFTHOUR: return "lbm/ft·h";
                 case Units.ViscosityDynamic_Pas: return "Pa·s";
                 case Units.Volume_ft3: return "ft³";
+                case Units.Volume_gal: return "gal";
                 case Units.Volume_in3: return "in³";
                 case Units.Volume_m3: return "m³";
                 case Units.Volume_mm3: return "mm³";
