@@ -60,7 +60,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
 
             vals[1] = 0; vals[2] = 1; vals[3] = 10; vals[4] = 20; vals[5] = 30; vals[6] = 40; vals[7] = 50;
 
-            int min = 0;
+            int min = 1;
             int max = 7;
 
             // Finds the highest breakpoint at or below SuperHeat. With SuperHeat 15, min ends as
@@ -101,7 +101,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
                 + (-2.13122685E-13 * Math.Pow(c, 4)) + (1.74783934E-16 * Math.Pow(c, 5)) + (-6.04128833E-20 * Math.Pow(c, 6));
 
             double n;
-            // When SuperHeat sits exactly on a breakpoint, or lies above 50, min equals max.
+            // When SuperHeat sits exactly on a breakpoint, lies above 50 or lies below 0, min equals max.
             // Taking that curve directly skips a zero-width division.
             if (min < max)
             {
