@@ -47,7 +47,9 @@ public class CalculationsTests
         var glycol = FluidPoint.CreatePropyleneGlycol(30, FluidPointInputOption.PressureAndTemperature, 14.7, 60);
         Assert.True(glycol.Density > water.Density);
         Assert.True(glycol.FreezingTemperature < 32);
-        Assert.True(FluidPoint.CreateEthyleneGlycol(30, FluidPointInputOption.PressureAndTemperature, 14.7, 60).FreezingTemperature < 32);
+        var ethylene = FluidPoint.CreateEthyleneGlycol(30, FluidPointInputOption.PressureAndTemperature, 14.7, 60);
+        Assert.True(ethylene.FreezingTemperature < 32);
+        Assert.True(ethylene.Viscosity > 2 * water.Viscosity);
         Assert.True(FluidPoint.CreateMethanolGlycol(20, FluidPointInputOption.PressureAndTemperature, 14.7, 60).FreezingTemperature < 32);
 
         Assert.Throws<Exception>(() => FluidPoint.Create(CompressibleFluidType.R22, FluidPointInputOption.PressureAndTemperature, 100, 80));

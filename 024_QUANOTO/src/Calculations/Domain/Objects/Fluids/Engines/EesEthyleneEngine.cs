@@ -28,9 +28,9 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
 
 
             ge.EngineType = FluidEngineType.Ees;
-            // The fluid type is set to PropyleneGlycol, so code that picks an engine by FluidType
+            // The fluid type is set to EthyleneGlycol, so code that picks an engine by FluidType
             // sees this one tagged that way.
-            ge.FluidType = FluidType.PropyleneGlycol;
+            ge.FluidType = FluidType.EthyleneGlycol;
             ge.FluidState = FluidState.Liquid;
             glyc = (IGlycolEngine)ge;
 
@@ -90,11 +90,11 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
         public static double CalculateConductivityEthyleneGlycol(double pressure, double temperature, double massConcentrationPercent)
         {
             double MC = massConcentrationPercent;
-            // Conductivity and viscosity take concentration as a fraction (30 percent becomes
-            // 0.3), unlike density and specific heat, which take the percent value.
+            // Conductivity and viscosity take concentration as the percent value, like density
+            // and specific heat.
             double MC_decimal = massConcentrationPercent / 100;
 
-            double[] x = propmat(MC_decimal, 4);
+            double[] x = propmat(MC, 4);
             double[] y = propmat(temperature, 4);
 
             return (0.302000532 - 0.00156190108 * x[1] - 1.45476912E-05 * x[2] + 2.22904105E-07 * x[3] - 6.22150512E-10 * x[4] + 0.000764345684 * y[1] - 1.62448754E-06 * y[2] + 1.70438961E-10 * y[3] - 3.92301833E-16 * y[4] - 2.25769939E-05 * x[1] * y[1] + 7.99140496E-08 * x[1] * y[2] - 1.01818622E-11 * x[1] * y[3] + 3.136422E-07 * x[2] * y[1] - 1.15775567E-09 * x[2] * y[2] - 3.1361248E-13 * x[2] * y[3] - 1.82338248E-09 * x[3] * y[1] + 4.93261389E-12 * x[3] * y[2] + 5.77487636E-15 * x[3] * y[3]);
@@ -111,7 +111,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             double MC = massConcentrationPercent;
             double MC_decimal = massConcentrationPercent / 100;
 
-            double[] x = propmat(MC_decimal, 4);
+            double[] x = propmat(MC, 4);
             double[] y = propmat(temperature, 4);
 
             // The fit gives the log of viscosity, so it is exponentiated and the result is always
