@@ -8,26 +8,26 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
     public class EesMethanolEngine
     {
         /// <summary>
-        /// Static flag set by GetEngine, so the most recent call decides range checking for every
-        /// engine from this class.
+        /// Static flag set by GetEngine and again by each engine call, so every engine applies
+        /// its own Validate setting.
         /// </summary>
         private static bool validatevalues { get; set; }
         public static IGlycolEngine GetEngine(bool Validate = true)
         {
-            // Each call overwrites the shared flag, and that change also affects engines handed
-            // out earlier.
+            // Each engine restores its own Validate value on every call, so engines handed out
+            // earlier keep their setting.
             validatevalues = Validate;
             IGlycolEngine glyc;
 
             GlycolEngine ge = new GlycolEngine();
-            ge.CalculateSpecificHeat = (P, T, MC) => CalculateSpecificHeatMethanol(P, T, MC);
-            ge.CalculateEnthalpy = (P, T, MC) => CalculateEnthalpyMethanol(P, T, MC);
-            ge.CalculateConductivity = (P, T, MC) => CalculateConductivityMethanol(P, T, MC);
-            ge.CalculateViscosity = (P, T, MC) => CalculateViscosityMethanol(P, T, MC);
-            ge.CalculateDensity = (P, T, MC) => CalculateDensityMethanol(P, T, MC);
-            ge.CalculateFreezingTemperature = (P, T, MC) => CalculateFreezingTemperatureMethanol(P, T, MC);
-            ge.CalculateMassConcentration = (P, T, MC) => CalculateMassConcentrationMethanol(P, T, MC);
-            ge.CalculatePrandtl = (P, T, MC) => CalculatePrandtlNumber(P, T, MC);
+            ge.CalculateSpecificHeat = (P, T, MC) => { validatevalues = Validate; return CalculateSpecificHeatMethanol(P, T, MC); };
+            ge.CalculateEnthalpy = (P, T, MC) => { validatevalues = Validate; return CalculateEnthalpyMethanol(P, T, MC); };
+            ge.CalculateConductivity = (P, T, MC) => { validatevalues = Validate; return CalculateConductivityMethanol(P, T, MC); };
+            ge.CalculateViscosity = (P, T, MC) => { validatevalues = Validate; return CalculateViscosityMethanol(P, T, MC); };
+            ge.CalculateDensity = (P, T, MC) => { validatevalues = Validate; return CalculateDensityMethanol(P, T, MC); };
+            ge.CalculateFreezingTemperature = (P, T, MC) => { validatevalues = Validate; return CalculateFreezingTemperatureMethanol(P, T, MC); };
+            ge.CalculateMassConcentration = (P, T, MC) => { validatevalues = Validate; return CalculateMassConcentrationMethanol(P, T, MC); };
+            ge.CalculatePrandtl = (P, T, MC) => { validatevalues = Validate; return CalculatePrandtlNumber(P, T, MC); };
             ge.EngineType = FluidEngineType.Ees;
             ge.FluidType = FluidType.Methanol;
             ge.FluidState = FluidState.Liquid;
