@@ -87,8 +87,11 @@ namespace QUANOTO.Platform.Calculation.Fluid
         private static double CalculateTemperatureFromPressureAndEnthalpy(double pressure, double enthalpy, double quality) =>
             QualityCalculator(liquidEngine.CalculateSaturationTemperature(pressure), vaporEngine.CalculateSaturationTemperature(pressure), quality);
 
+        /// <summary>
+        /// Entropy is ignored, as in the enthalpy variant above.
+        /// </summary>
         private static double CalculateTemperatureFromPressureAndEntropy(double pressure, double entropy, double quality) =>
-            QualityCalculator(liquidEngine.CalculateTemperatureFromPressureAndEntropy(pressure, entropy), vaporEngine.CalculateTemperatureFromPressureAndEntropy(pressure, entropy), quality);
+            QualityCalculator(liquidEngine.CalculateSaturationTemperature(pressure), vaporEngine.CalculateSaturationTemperature(pressure), quality);
 
         /// <summary>
         /// Same temperature-only polynomial as the liquid engine; quality plays no part in it.

@@ -112,9 +112,12 @@ namespace QUANOTO.Platform.Calculation.Fluid
         {
             return QualityCalculator(liquidEngine.CalculateSaturationTemperature(pressure), vaporEngine.CalculateSaturationTemperature(pressure), quality);
         }
+        /// <summary>
+        /// The entropy argument is not used, as in the enthalpy variant above.
+        /// </summary>
         private static double CalculateTemperatureFromPressureAndEntropy(double pressure, double entropy, double quality)
         {
-            return QualityCalculator(liquidEngine.CalculateTemperatureFromPressureAndEntropy(pressure, entropy), vaporEngine.CalculateTemperatureFromPressureAndEntropy(pressure, entropy), quality);
+            return QualityCalculator(liquidEngine.CalculateSaturationTemperature(pressure), vaporEngine.CalculateSaturationTemperature(pressure), quality);
         }
         /// <summary>
         /// Surface tension uses a sixth-order polynomial in temperature alone. It takes no pressure

@@ -145,13 +145,13 @@ internal class EesR454BSaturatedEngine
     }
 
     /// <summary>
-    /// Both phase fits receive the same entropy and their temperatures are blended by quality. Each
-    /// fit is evaluated at that entropy, even where it lies outside that phase's own range.
+    /// The result is taken from the saturation temperatures at this pressure. The entropy argument
+    /// does not enter the calculation.
     /// </summary>
     private static double CalculateTemperatureFromPressureAndEntropy(double pressure, double entropy, double quality)
     {
-        return QualityCalculator(LiquidEngine.CalculateTemperatureFromPressureAndEntropy(pressure, entropy),
-            VaporEngine.CalculateTemperatureFromPressureAndEntropy(pressure, entropy),
+        return QualityCalculator(LiquidEngine.CalculateSaturationTemperature(pressure),
+            VaporEngine.CalculateSaturationTemperature(pressure),
             quality);
     }
 

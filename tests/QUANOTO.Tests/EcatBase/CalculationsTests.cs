@@ -61,6 +61,11 @@ public class CalculationsTests
         Assert.InRange(r410Vapor.SaturationTemperature, 37, 41);
         Assert.InRange(r410Liquid.Density, 64, 68);
         Assert.True(r410Vapor.Enthalpy > r410Liquid.Enthalpy);
+        // Halfway in entropy between saturated liquid and vapour at 40 F: two-phase, at 40 F.
+        var r410Bubble = FluidPoint.Create(CompressibleFluidType.R410A, FluidPointInputOption.TemperatureAndQuality, 40, 0);
+        var r410Dew = FluidPoint.Create(CompressibleFluidType.R410A, FluidPointInputOption.TemperatureAndQuality, 40, 1);
+        var r410Mixed = FluidPoint.Create(CompressibleFluidType.R410A, FluidPointInputOption.PressureAndEntropy, r410Dew.Pressure, (r410Bubble.Entropy + r410Dew.Entropy) / 2);
+        Assert.Equal(40, r410Mixed.Temperature, 0);
         var r134Liquid = FluidPoint.Create(CompressibleFluidType.R134a, FluidPointInputOption.PressureAndTemperature, 150, 80);
         Assert.Equal(FluidState.Liquid, r134Liquid.State);
         Assert.InRange(r134Liquid.SaturationTemperature, 103, 107);

@@ -95,6 +95,8 @@ public class CalculationTests
         var mid = new FluidPoint(FluidType.R410A, FluidPointInputOption.PressureAndEnthalpy, dew.Pressure, (bubble.Enthalpy + dew.Enthalpy) / 2);
         Assert.Equal(FluidState.Saturated, mid.State);
         Assert.InRange(mid.Quality, 0.45, 0.55);
+        // Halfway in entropy at the same pressure: two-phase, at the saturation temperature.
+        Assert.Equal(40, new FluidPoint(FluidType.R410A, FluidPointInputOption.PressureAndEntropy, dew.Pressure, (bubble.Entropy + dew.Entropy) / 2).Temperature, 0);
 
         // R454B: the EES fits and the piecewise fits agree on the saturation pressure.
         var ees = new FluidPoint(FluidType.R454B, FluidPointInputOption.TemperatureAndQuality, 40, 0.5);

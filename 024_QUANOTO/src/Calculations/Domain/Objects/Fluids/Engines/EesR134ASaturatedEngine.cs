@@ -146,10 +146,13 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             return value;
         }
 
+        /// <summary>
+        /// The entropy argument is not read, as in the enthalpy variant above.
+        /// </summary>
         private static double CalculateTemperatureFromPressureAndEntropy(double pressure, double entropy, double quality)
         {
-            var liquidTemperature = liquidEngine.CalculateTemperatureFromPressureAndEntropy(pressure, entropy);
-            var vaporTemperature = vaporEngine.CalculateTemperatureFromPressureAndEntropy(pressure, entropy);
+            var liquidTemperature = liquidEngine.CalculateSaturationTemperature(pressure);
+            var vaporTemperature = vaporEngine.CalculateSaturationTemperature(pressure);
             var value = QualityCalculator(liquidTemperature, vaporTemperature, quality);
             return value;
         }

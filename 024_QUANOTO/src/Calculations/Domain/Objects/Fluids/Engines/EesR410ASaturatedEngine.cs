@@ -107,7 +107,8 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
         }
         static double CalculateTemperatureFromPressureAndEntropy(double pressure, double entropy, double quality)
         {
-            return QualityCalculator(liquidEngine.CalculateTemperatureFromPressureAndEntropy(pressure, entropy), vaporEngine.CalculateTemperatureFromPressureAndEntropy(pressure, entropy), quality);
+            // The entropy argument is not used; the result depends only on pressure and quality.
+            return QualityCalculator(liquidEngine.CalculateSaturationTemperature(pressure), vaporEngine.CalculateSaturationTemperature(pressure), quality);
         }
         /// <summary>
         /// A sixth-order polynomial in T. The units of T are not stated here.
