@@ -383,6 +383,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids
 					// two-phase region.
 					if (Enthalpy >= pressureEnthalpyVapor)
 					{
+						_saturated = false;
 						State = FluidState.Vapor;
 						_temperature = VaporEngine.CalculateTemperatureFromPressureAndEnthalpy(Pressure, Enthalpy);
 						_saturationTemperature = pressureSaturationTemperature;
@@ -398,6 +399,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids
 						//if current enthalpy is less than saturated liquid, then it must be liquid.
 						if (Enthalpy <= pressureEnthalpySaturatedLiquidSaturatedLiquid)
 						{
+							_saturated = false;
 							State = FluidState.Liquid;
 							_temperature = LiquidEngine.CalculateTemperatureFromPressureAndEnthalpy(Pressure, Enthalpy);
 							_quality = 0.0;
@@ -427,6 +429,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids
 					// pressures that match the given saturation temperature.
 					if (Entropy >= saturationEntropyVaporEntropy)
 					{
+						_saturated = false;
 						State = FluidState.Vapor;
 						_pressure = saturationEntropyVaporPressure;
 						_temperature = VaporEngine.CalculateTemperatureFromPressureAndEntropy(saturationEntropyVaporPressure, Entropy);
@@ -440,6 +443,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids
 							LiquidEngine.CalculateEntropy(saturationEntropyLiquidPressure, saturationEntropyLiquidSaturationTemperature);
 						if (Entropy <= saturationEntropyLiquidEntropy)
 						{
+							_saturated = false;
 							State = FluidState.Liquid;
 							_pressure = saturationEntropyLiquidPressure;
 							_temperature = LiquidEngine.CalculateTemperatureFromPressureAndEntropy(saturationEntropyLiquidPressure, Entropy);
@@ -447,6 +451,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids
 						}
 						else
 						{
+							_saturated = true;
 							State = FluidState.Saturated;
 							_quality = Solvers.LinearInterpolation(saturationEntropyLiquidEntropy, y1: 0.0, saturationEntropyVaporEntropy, y2: 1.0, Entropy);
 							// For a gliding fluid, the liquid and vapor pressures at the same
@@ -466,6 +471,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids
 					double pressureEntropyVaporEntropy = VaporEngine.CalculateEntropy(Pressure, pressureEntropyVaporSaturationTemperature);
 					if (Entropy >= pressureEntropyVaporEntropy)
 					{
+						_saturated = false;
 						State = FluidState.Vapor;
 						_temperature = VaporEngine.CalculateTemperatureFromPressureAndEntropy(Pressure, Entropy);
 						_quality = 1.0;
@@ -476,6 +482,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids
 						double pressureEntropyLiquidEntropy = LiquidEngine.CalculateEntropy(Pressure, pressureEntropyLiquidSaturationTemperature);
 						if (Entropy <= pressureEntropyLiquidEntropy)
 						{							
+							_saturated = false;
 							State = FluidState.Liquid;
 							_temperature = LiquidEngine.CalculateTemperatureFromPressureAndEntropy(Pressure, Entropy);
 							_quality = 0.0;
@@ -485,6 +492,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids
 							State = FluidState.Saturated;
 							_quality = Solvers.LinearInterpolation(pressureEntropyLiquidEntropy, y1: 0.0, pressureEntropyVaporEntropy, y2: 1.0, Entropy);							
 							_temperature = SaturatedEngine.CalculateTemperatureFromPressureAndEntropy(Pressure, Entropy, Quality);
+							_saturated = true;
 						}
 					}
 					break;
@@ -511,10 +519,10 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids
 			SetEngine();
 			_volumetricConcentration = concentration;
 			_saturated = false;
-			// Any positive concentration routes properties through GlycolEngine. Zero
-			// concentration is treated as plain liquid, so it needs LiquidEngine, which SetEngine
-			// provides only for Water.
-			State = concentration > 0 ? FluidState.Glycol : FluidState.Liquid;
+			// Glycol fluids, and any positive concentration, route properties through
+			// GlycolEngine. Water at zero concentration is treated as plain liquid, so it uses
+			// LiquidEngine, which SetEngine provides only for Water.
+			State = concentration > 0 || fluidType != FluidType.Water ? FluidState.Glycol : FluidState.Liquid;
 			switch (selectedInputs)
 			{
 				// Water-based fluids accept only pressure and temperature; Quality keeps its
@@ -534,7 +542,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids
 
 		/// <summary>
 		/// Null means no initializer has classified the point yet, and reading Saturated then
-		/// throws. Some branches never assign it, so it can also stay null after initialization.
+		/// throws.
 		/// </summary>
 		private bool? _saturated;
 		public bool Saturated
