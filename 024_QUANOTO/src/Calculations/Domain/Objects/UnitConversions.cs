@@ -208,7 +208,7 @@ namespace QUANOTO.Calculations.Domain.Objects
         public const double FTLBSECtoMBH = FTLBSECtoBTUHR * MBHtoBTUHR;
         public const double FTLBSECtoKW = FTLBSECtoW * WtoKW;
         public const double FTLBSECtoHP = 550;
-        public const double FTLBSECtoFTLBMIN = 1d / 60;
+        public const double FTLBSECtoFTLBMIN = 60;
         public const double FTLBSECtoTONS = 1 / TONStoFTLBSEC;
         public const double FTLBMINtoW = 1 / WtoFTLBMIN;
         public const double FTLBMINtoBTUHR = WtoBTUHR * FTLBMINtoW;
