@@ -517,8 +517,8 @@ namespace QUANOTO.Calculations.Domain
         {
             string rtn;
             double uf = Convert_toDesired_Round(myValue);
-            // With RoundMethod None the format becomes "N-1".
-            rtn = uf.ToString("N" + RoundDigits);
+            // With RoundMethod None the value prints in full, without rounding or group separators.
+            rtn = RoundMethod == RoundingMethod.None ? uf.ToString() : uf.ToString("N" + RoundDigits);
             return rtn;
         }
 
