@@ -103,7 +103,7 @@ namespace QUANOTO.Domain.Objects
         }
 
         /// <summary>
-        /// Not used by CompressionRatio, which always evaluates R410A.
+        /// Refrigerant evaluated by CompressionRatio; R410A while unassigned.
         /// </summary>
         public CompressibleFluidType RefrigerantType
         {
@@ -215,8 +215,9 @@ namespace QUANOTO.Domain.Objects
                 {
                     // Condensing pressure is taken as saturated vapor at quality 1 and evaporating
                     // pressure as saturated liquid at quality 0.
-                    FluidPoint condensing = FluidPoint.Create(CompressibleFluidType.R410A, FluidPointInputOption.TemperatureAndQuality, CondensingTemperature, 1.0);
-                    FluidPoint evaporating = FluidPoint.Create(CompressibleFluidType.R410A, FluidPointInputOption.TemperatureAndQuality, EvaporationTemperature, 0.0);
+                    CompressibleFluidType refrigerant = RefrigerantType == CompressibleFluidType.Unassigned ? CompressibleFluidType.R410A : RefrigerantType;
+                    FluidPoint condensing = FluidPoint.Create(refrigerant, FluidPointInputOption.TemperatureAndQuality, CondensingTemperature, 1.0);
+                    FluidPoint evaporating = FluidPoint.Create(refrigerant, FluidPointInputOption.TemperatureAndQuality, EvaporationTemperature, 0.0);
                     compressionRatio = CompressorEngine.CalculateCompressionRatio(condensing.Pressure, evaporating.Pressure);
                 }
                 return (double)compressionRatio;
