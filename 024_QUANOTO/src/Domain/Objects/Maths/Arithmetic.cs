@@ -26,7 +26,7 @@ namespace QUANOTO.Domain.Objects.Maths
             }
             else
             {
-                result = Math.Abs(actual - expected) / expected * 100;
+                result = Math.Abs(actual - expected) / Math.Abs(expected) * 100;
             }
 
             return result;
@@ -34,12 +34,12 @@ namespace QUANOTO.Domain.Objects.Maths
 
         public static long Floor(double number)
         {
-            return (int)number;
+            return (long)Math.Floor(number);
         }
 
         public static long Ceiling(double number)
         {
-            return (int)number + 1;
+            return (long)Math.Ceiling(number);
         }
 
         /// <summary>
