@@ -17,7 +17,17 @@ namespace QUANOTO.Domain.Objects.Psychrometrics
         }
 
 
-        public double AirflowRate { get; set; }
+        private double airflowRate;
+
+        public double AirflowRate
+        {
+            get { return airflowRate; }
+            set
+            {
+                airflowRate = value;
+                massFlowRate = null;
+            }
+        }
 
         public double MassflowRate
         {
