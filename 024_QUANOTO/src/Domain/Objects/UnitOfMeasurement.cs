@@ -100,7 +100,7 @@ namespace QUANOTO.Domain.Objects
                     SetUnitValues("Kilometer", "km", 0.0003048, 0);
                     break;
                 case Domain.Enums.LengthUnitType.Inches:
-                    SetUnitValues("Inches", "in", 0.08333333333333333, 0);
+                    SetUnitValues("Inches", "in", 12, 0);
                     break;
             }
         }
