@@ -250,7 +250,7 @@ namespace QUANOTO.Ecat.Performance.Utilities.Psychrometrics
             var P_SI = SaturatedVaporPressure_SI(T); // else unmet precondition error
 
             var specficVolume =
-            R_water * T / P_SI * (1 + B_prime_T * P_SI + C_prime_T * Math.Pow(P_SI, 2));
+            R_water * 1000.0 * T / P_SI * (1 + B_prime_T * P_SI + C_prime_T * Math.Pow(P_SI, 2));
 
             var density_vapor = 1 / specficVolume;
             return density_vapor;
