@@ -19,9 +19,9 @@ public sealed partial class PerformanceDAO
         bool returnFans = "MNPQ".Contains(fs2.F18B);
         bool exhaustFansRelief = "CHNT".Contains(fs2.F18B);
         bool exhaustFansReliefRec = "DJPU".Contains(fs2.F18B);
-        // Only "M" sets hasRecex, and "M" is in the return-fan set but none of the others, so of
-        // the four combined flags only has60in can be true.
-        bool hasRecex = fs2.F18B == "M";
+        // hasRecex is set by "M" and by either exhaust/relief set, so each combined flag pairs
+        // that with one fan set.
+        bool hasRecex = fs2.F18B == "M" || exhaustFansRelief || exhaustFansReliefRec;
         bool has36in = hasRecex is true && supplyFans is true;
         bool has60in = hasRecex is true && returnFans is true;
         bool hasRecex36in = hasRecex is true && exhaustFansRelief is true;
