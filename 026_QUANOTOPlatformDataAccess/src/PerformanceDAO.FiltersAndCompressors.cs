@@ -73,9 +73,9 @@ namespace QUANOTO.Platform.DataAccess
 						throw new PlatformException(fs1, $"Encountered invalid operating mode for cooling: {sb.Cooling.OperatingMode}");
 					if (sb.Heating.OperatingMode != UnitOperationMode.LiquidTemperature)
 						throw new PlatformException(fs1, $"Encountered invalid operating mode for heating: {sb.Heating.OperatingMode}");
-					if (sb.VaporInjection.OperatingMode != UnitOperationMode.LiquidTemperature)
+					if (sb.VaporInjection is not null && sb.VaporInjection.OperatingMode != UnitOperationMode.LiquidTemperature)
 						throw new PlatformException(fs1, $"Encountered invalid operating mode for heating: {sb.VaporInjection.OperatingMode}");
-					if (sb.WetInjection.OperatingMode != UnitOperationMode.LiquidTemperature)
+					if (sb.WetInjection is not null && sb.WetInjection.OperatingMode != UnitOperationMode.LiquidTemperature)
 						throw new PlatformException(fs1, $"Encountered invalid operating mode for heating: {sb.WetInjection.OperatingMode}");
 					if (fs1.UnitOptions.Has_CompressorInjection)
 					{
@@ -323,7 +323,7 @@ namespace QUANOTO.Platform.DataAccess
 			var dhon = GetCompressorPrivate(fs, set.HeatingInjectionOn);
 			ExceptionService.CheckDataIsAny(dc, GetErrorMessageModel(Model_None, "Compressor", nameof(CompressorDefinition.Model), set.Cooling), fs, PlatformExceptionCode.Warning_Data_CompCooling);
 			ExceptionService.CheckDataIsAny(dhoff, GetErrorMessageModel(Model_None, "Compressor", nameof(CompressorDefinition.Model), set.HeatingInjectionOff), fs, PlatformExceptionCode.Warning_Data_CompHeatNoInj);
-			// Heating with injection may have at most one record, and is read with First below.
+			// Heating with injection may have at most one record, and is read with FirstOrDefault below.
 			ExceptionService.CheckDataIsSingleOrNull(dhon, GetErrorMessageModel(Model_TooMany, "Compressor", nameof(CompressorDefinition.Model), set.HeatingInjectionOn), fs, PlatformExceptionCode.Warning_Data_CompHeatInjTooMany);
 			var injv = GetCompressorInjectionMode(fs, set.WetAndVaporInjectionModels, CompressorInjectionState.Vapor);
 			var injw = GetCompressorInjectionMode(fs, set.WetAndVaporInjectionModels, CompressorInjectionState.Wet);
@@ -333,7 +333,7 @@ namespace QUANOTO.Platform.DataAccess
 				VaporInjection = injv,
 				WetInjection = injw,
 				Heating = dhoff,
-				HeatingInjection = dhon.First(),
+				HeatingInjection = dhon.FirstOrDefault(),
 				Cooling = dc
 			};
 		}
