@@ -148,7 +148,7 @@ namespace QUANOTO.UnitControls {
                             if (channelParts[0].Equals(board.BoardCode)) {
                                 // Throws if board.Channels is null, because .Value is read on a
                                 // null result.
-                                if (!(board.Channels?.Contains(channelParts[1])).Value) {
+                                if (!(board.Channels?.Split(Seperator[0]).Contains(channelParts[1])).Value) {
                                     board.Channels += channelParts[1] + Seperator;
                                     break;
                                 }

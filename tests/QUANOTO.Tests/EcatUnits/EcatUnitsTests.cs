@@ -36,7 +36,7 @@ public sealed class CatalogueFixture
         File.Copy(Path, System.IO.Path.Combine(installed, "aaonecat.db"), true);
     }
 
-    private sealed class Ctx : IDataContext
+    internal sealed class Ctx : IDataContext
     {
         public DataContextTypes DataContextType { get; set; } = DataContextTypes.File;
         public string URI { get; set; }
@@ -106,6 +106,25 @@ public class ControlsTests(CatalogueFixture db)
         var xml = XDocument.Parse(withSpa.XMLString);
         Assert.Equal("VccxControls", xml.Root.Name.LocalName);
         Assert.Equal(997m, decimal.Parse(xml.Root.Element("TotalPrice").Value));
+    }
+
+    [Fact]
+    public void Vccx_PlacesAChannelWhoseNameStartsAnotherOnTheBoard()
+    {
+        // A configuration before the unit's own puts AI10 on the main board; AI1 must still go there.
+        var path = Path.Combine(Directory.CreateTempSubdirectory("ecatunits").FullName, "aaonecat.db");
+        File.Copy(db.Path, path);
+        using (var c = new SqliteConnection($"Data Source={path};Pooling=false"))
+        {
+            c.Open();
+            using var cmd = c.CreateCommand();
+            cmd.CommandText = "INSERT INTO QUANOTOControlsConfigurations (Id, FSType, Gen, QUANOTOControlsSeriesID, Condition0, Condition1, Channels, Byte, Parts) VALUES (200, 'RooftopFS', 'RN', 1, 'F16B-K', '', 'C\\AI10', '0x00', '')";
+            cmd.ExecuteNonQuery();
+        }
+        var repo = DataRepositoryFactory.GetQUANOTOEcatRepository(new CatalogueFixture.Ctx { URI = path });
+
+        var main = (ControlsBoard)ControlServiceFactory.GetInstance().GetControlService(Units.Rooftop(f16: "DK0B"), repo).GetControls().Parts[0];
+        Assert.Contains(main.AnalogInputs, p => p.PartNumber == "SAT-1");
     }
 
     [Fact]
