@@ -15,12 +15,14 @@ namespace QUANOTO.UnitControls.TerminalBlock.Configuration;
 class TerminalBlockConfigurations : List<TerminalBlockConfiguration>, ICloneable
 {
     /// <summary>
-    /// MemberwiseClone on a List subclass copies the list's internal array reference, so the clone
-    /// shares its items and storage with the source.
+    /// Creates a new list holding the same items, so the clone has its own storage separate
+    /// from the source.
     /// </summary>
     public object Clone()
     {
-        return MemberwiseClone();
+        var clone = new TerminalBlockConfigurations();
+        clone.AddRange(this);
+        return clone;
     }
     internal string ToXMLString
     {
