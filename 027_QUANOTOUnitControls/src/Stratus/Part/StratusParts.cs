@@ -15,10 +15,12 @@ public class StratusParts : List<StratusPart>, ICloneable
     /// </summary>
     public int TotalNumberofRelays;
     /// <summary>
-    /// Shallow copy: the clone shares the same part instances.
+    /// Shallow copy: the clone is a new list that shares the same part instances.
     /// </summary>
     public object Clone()
     {
-        return MemberwiseClone();
+        var copy = new StratusParts { TotalNumberofRelays = TotalNumberofRelays };
+        copy.AddRange(this);
+        return copy;
     }
 }

@@ -16,9 +16,13 @@ namespace QUANOTO.UnitControls.Vccx.Part {
     [XmlType("VccxParts")]
     public class VccxParts : List<VccxPart>, ICloneable {
         /// <summary>
-        /// MemberwiseClone copies only the list object itself and shares the items.
+        /// Clone copies the list into a new list and shares the items.
         /// </summary>
         public int TotalNumberofRelays = 0;
-        public object Clone() => MemberwiseClone();
+        public object Clone() {
+            var copy = new VccxParts { TotalNumberofRelays = TotalNumberofRelays };
+            copy.AddRange(this);
+            return copy;
+        }
     }
 }
