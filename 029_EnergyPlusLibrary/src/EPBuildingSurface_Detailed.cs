@@ -92,8 +92,7 @@ namespace EnergyPlusLibrary {
             sw.Write("     {0},", zonename);
             sw.WriteLine("          !- Zone Name");
 
-            // setinput only assigns indices 0 to 5; the ground preprocessor entries are never
-            // produced by reading and come only from code that sets the field directly.
+            // setinput assigns any of these entries by name, in any casing.
             sw.Write("     {0},", (boundaryconditionchoices)outsideboundarycondition);
             sw.WriteLine("          !- Outside Boundary Condition");
 
@@ -222,7 +221,7 @@ namespace EnergyPlusLibrary {
         /// <returns></returns>
         private readvertexclass readvertex(StreamReader sr) {
             // Splits one line into at most three coordinate strings; test is false only for an
-            // empty line.
+            // empty or missing line.
             readvertexclass outputs = new readvertexclass();
 
             string returnline;
@@ -233,9 +232,8 @@ namespace EnergyPlusLibrary {
 
             returnline = sr.ReadLine();
 
-            // A null line at end of stream passes this check and then fails at Split with a
-            // NullReferenceException.
-            if (returnline != "") {
+            // A null line at end of stream is treated like an empty line.
+            if (returnline != null && returnline != "") {
                 comment = returnline.Split(new string[] { "!" }, StringSplitOptions.RemoveEmptyEntries);
                 // Everything after the first "!" is dropped, then commas and semicolons separate
                 // the values.
@@ -244,9 +242,11 @@ namespace EnergyPlusLibrary {
                     if (nocomment[i].Contains("!")) {
                         nocomment[i] = "";
                     } else if (nocomment[i].Trim() != "") {
-                        // Indexed by position in the split line, so a fourth value on one line
-                        // throws IndexOutOfRangeException.
-                        outputsstring[i] = nocomment[i];
+                        // Indexed by position in the split line; values past the third are
+                        // counted but not stored.
+                        if (i < 3) {
+                            outputsstring[i] = nocomment[i];
+                        }
                         // Counts up to the last non-blank value, so "1,2,3" gives 3.
                         nvertexperline = i + 1;
                     }
@@ -314,6 +314,11 @@ namespace EnergyPlusLibrary {
                 this.outsideboundarycondition = 4;
             } else if (inputdata[4] == "OtherSideConditionsModel" || inputdata[4] == "OTHERSIDECONDITIONSMODEL" || inputdata[4] == "othersideconditionsmodel") {
                 this.outsideboundarycondition = 5;
+            } else {
+                boundaryconditionchoices parsedcondition;
+                if (Enum.TryParse(inputdata[4], true, out parsedcondition)) {
+                    this.outsideboundarycondition = (int)parsedcondition;
+                }
             }
 
             this.outsideboundaryconditionobject = inputdata[5];
@@ -384,14 +389,29 @@ namespace EnergyPlusLibrary {
             double firstpointx = vertex[0, 0];
             double firstpointy = vertex[0, 1];
 
+            // the horizontal direction to the vertex farthest from the first gives each distance its sign
+            double referencex = 0;
+            double referencey = 0;
+            for (int i = 0; i < nvertices; i++) {
+                double dx = vertex[i, 0] - firstpointx;
+                double dy = vertex[i, 1] - firstpointy;
+                if (dx * dx + dy * dy > referencex * referencex + referencey * referencey) {
+                    referencex = dx;
+                    referencey = dy;
+                }
+            }
+
             for (int i = 0; i < nvertices; i++) { 
                 vertexnew[i,0] = vertex[i,0] - firstpointx;
                 vertexnew[i, 1] = vertex[i, 1] - firstpointy;
                 vertexnew[i, 2] = vertex[i, 2];
 
-                // Distance is always non-negative, so this holds only when the points lie on one
-                // side of the first vertex, which is true of a flat vertical face.
+                // Distance is measured along the face from the first vertex, negative on the
+                // side opposite the reference direction.
                 distance[i] = Math.Pow(Math.Pow(vertexnew[i, 0], 2) + Math.Pow(vertexnew[i, 1], 2), 0.5);
+                if (vertexnew[i, 0] * referencex + vertexnew[i, 1] * referencey < 0) {
+                    distance[i] = -distance[i];
+                }
             }
 
             for (int i = 0; i < nvertices; i++) {

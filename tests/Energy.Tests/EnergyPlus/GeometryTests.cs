@@ -42,5 +42,36 @@ namespace Energy.Tests.EnergyPlus
             Assert.Contains("SunExposed,", idf);
             Assert.Contains("Window,          !- Surface Type", idf);
         }
+
+        [Fact]
+        public void LShapeFloorWithPlenumAndBasementGetsAllSurfacesAndClosedCores()
+        {
+            var floor = new Lshapefloorwithplenum();
+            floor.setparameters(30, 20, 3, 4, 2, 1, true, 3, 10, 12);   // 13-surface plenum, basement
+            floor.setupnomenclature("F1");
+            Assert.Equal("F1_PlenumFloor_Core2", floor.plenum13.surfaces[14].surfacename);
+            Assert.Equal("Basement levelCeiling_Core2", floor.bsmt.surfaces[13].surfacename);
+
+            floor.setupvertices(30, 20, 4, 3, 0, 10, 12);
+            EPBuildingSurface_Detailed core2wall = floor.zones[7].surfaces[1];   // faces perimeter 4
+            for (int k = 0; k < 4; k++)
+                Assert.Equal(8, core2wall.vertex[k, 0]);                      // x = E2 - c
+
+            var count = new[] { 0, 0, 0, 1, 0, 0 };
+            var size = new[] { 1.5, 1.5, 1.5, 1.5, 1.5, 1.5 };
+            floor.setupwindows(count, size, size, 0, 30, 20, 3, 10, 12);
+            Assert.Equal(12, floor.zones[3].surfaces[3].windows[0].vertex[0, 0]);   // on the wall x = E2
+        }
+
+        [Fact]
+        public void GableWallListedFromItsApexHasItsFullArea()
+        {
+            var wall = new EPBuildingSurface_Detailed { nvertices = 5 };
+            double[,] corners = { { 5, 0, 5 }, { 0, 0, 3 }, { 0, 0, 0 }, { 10, 0, 0 }, { 10, 0, 3 } };
+            for (int i = 0; i < 5; i++)
+                for (int j = 0; j < 3; j++)
+                    wall.vertex[i, j] = corners[i, j];
+            Assert.Equal(40, wall.computearea2(), 6);   // 10 x 3 plus the 10 x 2 gable
+        }
     }
 }
