@@ -1,4 +1,5 @@
 using System.IO;
+using System.Globalization;
 
 namespace EnergyPlusLibrary
 {
@@ -73,10 +74,10 @@ namespace EnergyPlusLibrary
             
             outputdata[0] = name;
             outputdata[1] = availsched;
-            // Efficiency and pressure use the plain ToString, not the double formatter, so they
-            // follow the current culture's number format.
-            outputdata[2] = totalfaneff.ToString();
-            outputdata[3] = fanpress.ToString();
+            // Efficiency and pressure use the plain ToString, not the double formatter, with the
+            // invariant culture's number format.
+            outputdata[2] = totalfaneff.ToString(CultureInfo.InvariantCulture);
+            outputdata[3] = fanpress.ToString(CultureInfo.InvariantCulture);
             doubledecision ddecision = new doubledecision();
             outputdata[4] = ddecision.stringoutput(maxflow);
             outputdata[5] = ddecision.stringoutput(minflow);
