@@ -219,8 +219,8 @@ namespace EnergyPlusLibrary
         public void readin(StreamReader sr)
         {
             basicreadin br = new basicreadin();
-            // Reads only 11 fields in both overloads, so in the 7.0 gas branch inputdata[11] lies
-            // past what was requested from basicreadin.
+            // Reads 11 fields; the versioned overload reads 12 for 7.0 gas so that inputdata[11]
+            // holds the end use.
             inputdata = br.read(sr, 11);
             setinput();
         }
@@ -228,7 +228,7 @@ namespace EnergyPlusLibrary
         public void readin(StreamReader sr, double version)
         {
             basicreadin br = new basicreadin();
-            inputdata = br.read(sr, 11);
+            inputdata = br.read(sr, (version == 7.0 && loadtype == 1) ? 12 : 11);
             setinput(version);
         }
 
@@ -298,6 +298,10 @@ namespace EnergyPlusLibrary
                 {
                     enduse = inputdata[10];
                 }
+            }
+            else
+            {
+                setinput();
             }
         }
     }
