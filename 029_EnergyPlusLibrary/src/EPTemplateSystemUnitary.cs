@@ -157,7 +157,7 @@ namespace EnergyPlusLibrary
     {
       // The version 7.0 layout has 47 fields because it adds the cooling and heating design supply
       // air temperatures and the economizer dewpoint limit. For any other version neither array is
-      // filled, so writeout sends whatever the arrays held before.
+      // filled; writeout uses setoutput() for those.
       if (version == 7.0)
       {
         this.outputdescription[0] = "Name";
@@ -589,11 +589,20 @@ namespace EnergyPlusLibrary
     }
     public void writeout(StreamWriter sw, double version)
     {
-      this.setoutput(version);
       basicwriteout bwo = new basicwriteout();
-      // The count 46 is passed while the version 7.0 layout fills slots 0 to 46, which is 47
-      // fields; what the count means is decided inside basicwriteout.
-      bwo.write(sw, this.objecttype, 46, this.outputdata, this.outputdescription);
+      if (version == 7.0)
+      {
+        this.setoutput(version);
+        // The count 46 is passed while the version 7.0 layout fills slots 0 to 46, which is 47
+        // fields; what the count means is decided inside basicwriteout.
+        bwo.write(sw, this.objecttype, 46, this.outputdata, this.outputdescription);
+      }
+      else
+      {
+        // Any other version writes the older 44-field layout, slots 0 to 43.
+        this.setoutput();
+        bwo.write(sw, this.objecttype, 43, this.outputdata, this.outputdescription);
+      }
     }
     public void readin(StreamReader sr, double version)
     {

@@ -351,14 +351,21 @@ namespace EnergyPlusLibrary
 
         public void writeout(StreamWriter sw, double version)
         {
-            // If version is not exactly 7.0, setoutput(version) leaves the arrays as they were, so
-            // this writes whatever an earlier call left, or nulls on first use.
-            setoutput(version);
-            basicwriteout x = new basicwriteout();
-            // The count passed is 14, one less than the 15 fields filled for version 7, so it
-            // appears to be the last field index rather than a field count; this holds only if
-            // basicwriteout reads it that way, which cannot be checked here.
-            x.write(sw, objecttype, 14, outputdata, outputdescription);
+            // setoutput(version) fills the arrays only for exactly 7.0, so any other version
+            // writes the older layout.
+            if (version == 7.0)
+            {
+                setoutput(version);
+                basicwriteout x = new basicwriteout();
+                // The count passed is 14, one less than the 15 fields filled for version 7, so it
+                // appears to be the last field index rather than a field count; this holds only if
+                // basicwriteout reads it that way, which cannot be checked here.
+                x.write(sw, objecttype, 14, outputdata, outputdescription);
+            }
+            else
+            {
+                writeout(sw);
+            }
         }
 
 		public void writeout(StreamWriter sw)
@@ -932,8 +939,8 @@ namespace EnergyPlusLibrary
         }
 
         /// <summary>
-        /// Writes nothing unless version is exactly 7.0, unlike the unitary class, which calls
-        /// basicwriteout for any version.
+        /// Writes nothing unless version is exactly 7.0, unlike the unitary class, which writes
+        /// its older layout for any other version.
         /// </summary>
         public void writeout(StreamWriter sw, double version)
         {
