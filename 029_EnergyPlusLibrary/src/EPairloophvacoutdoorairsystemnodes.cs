@@ -15,7 +15,7 @@ namespace EnergyPlusLibrary
         {
             outputdata[0] = name;
             // Written with plain ToString, not through doubledecision like the coil values.
-            outputdata[1] = heightaboveground.ToString();
+            outputdata[1] = heightaboveground.ToString(System.Globalization.CultureInfo.InvariantCulture);
             outputdescription[0] = "Name";
             outputdescription[1] = "Height Above Ground {m}";
         }
