@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 
 namespace EnergyPlusLibrary
@@ -61,7 +62,7 @@ namespace EnergyPlusLibrary
             if (calcmethod == 0)
             {
                 outputdata[3] = "EquipmentLevel";
-                outputdata[4] = this.designlevel.ToString();
+                outputdata[4] = this.designlevel.ToString(CultureInfo.InvariantCulture);
                 outputdata[5] = "";
                 outputdata[6] = "";
             }
@@ -70,7 +71,7 @@ namespace EnergyPlusLibrary
             {
                 outputdata[3] = "Watts/Area";
                 outputdata[4] = "";
-                outputdata[5] = this.wattsperarea.ToString();
+                outputdata[5] = this.wattsperarea.ToString(CultureInfo.InvariantCulture);
                 outputdata[6] = "";
             }
 
@@ -79,12 +80,12 @@ namespace EnergyPlusLibrary
                 outputdata[3] = "Watts/Person";
                 outputdata[4] = "";
                 outputdata[5] = "";
-                outputdata[6] = wattsperperson.ToString();
+                outputdata[6] = wattsperperson.ToString(CultureInfo.InvariantCulture);
             }
 
-            outputdata[7] = this.fractionlatent.ToString();
-            outputdata[8] = this.fractionradiant.ToString();
-            outputdata[9] = this.fractionlost.ToString();
+            outputdata[7] = this.fractionlatent.ToString(CultureInfo.InvariantCulture);
+            outputdata[8] = this.fractionradiant.ToString(CultureInfo.InvariantCulture);
+            outputdata[9] = this.fractionlost.ToString(CultureInfo.InvariantCulture);
 
             outputdescription[0] = "Name";
             outputdescription[1] = "Zone Name";

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 
 namespace EnergyPlusLibrary
@@ -38,11 +39,11 @@ namespace EnergyPlusLibrary
             outputdata[0] = this.name;
             outputdata[1] = this.Zonename;
             outputdata[2] = this.schedulename;
-            outputdata[3] = this.lowtempcap.ToString();
-            outputdata[4] = this.lowtemp.ToString();
-            outputdata[5] = this.hightempcap.ToString();
-            outputdata[6] = this.hightemp.ToString();
-            outputdata[7] = this.fractionradiant.ToString();
+            outputdata[3] = this.lowtempcap.ToString(CultureInfo.InvariantCulture);
+            outputdata[4] = this.lowtemp.ToString(CultureInfo.InvariantCulture);
+            outputdata[5] = this.hightempcap.ToString(CultureInfo.InvariantCulture);
+            outputdata[6] = this.hightemp.ToString(CultureInfo.InvariantCulture);
+            outputdata[7] = this.fractionradiant.ToString(CultureInfo.InvariantCulture);
 
             outputdescription[0] = "Name";
             outputdescription[1] = "Zone Name";
@@ -91,7 +92,7 @@ namespace EnergyPlusLibrary
             name = inputdata[0];
             Zonename = inputdata[1];
             schedulename = inputdata[2];
-            // doubledecision is used only for parsing; output uses plain ToString.
+            // doubledecision is used only for parsing; output uses invariant-culture ToString.
             doubledecision dd = new doubledecision();
             lowtempcap = dd.doubleoutput(inputdata[3]);
             lowtemp = dd.doubleoutput(inputdata[4]);
