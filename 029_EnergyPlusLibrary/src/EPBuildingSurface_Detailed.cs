@@ -1,5 +1,6 @@
 namespace EnergyPlusLibrary {
     using System;
+    using System.Globalization;
     using System.IO;
 
     /// <summary>
@@ -108,7 +109,7 @@ namespace EnergyPlusLibrary {
             // Values at or below -999 mark "autocalculate"; any real view factor lies above that
             // threshold.
             if (this.viewfactor > -999) {
-                sw.Write("     {0},", this.viewfactor);
+                sw.Write(String.Format(CultureInfo.InvariantCulture, "     {0},", this.viewfactor));
                 sw.WriteLine("          !- View Factor to Ground");
             } else {
                 sw.Write("     autocalculate,");
@@ -122,10 +123,10 @@ namespace EnergyPlusLibrary {
             // close the object, so nvertices must be at least 1.
             for (int i = 0; i < (nvertices - 1) ; i++) {
 
-                sw.Write("     {0},{1},{2},", vertex[i, 0], vertex[i, 1], vertex[i, 2]);
+                sw.Write(String.Format(CultureInfo.InvariantCulture, "     {0},{1},{2},", vertex[i, 0], vertex[i, 1], vertex[i, 2]));
                 sw.WriteLine("          !- X,Y,Z ==> Vertex {0}", i + 1);
             }
-            sw.Write("     {0},{1},{2};", vertex[nvertices-1, 0], vertex[nvertices - 1, 1], vertex[nvertices - 1, 2]);
+            sw.Write(String.Format(CultureInfo.InvariantCulture, "     {0},{1},{2};", vertex[nvertices-1, 0], vertex[nvertices - 1, 1], vertex[nvertices - 1, 2]));
             sw.WriteLine("          !- X,Y,Z ==> Vertex {0}", nvertices);
    
 

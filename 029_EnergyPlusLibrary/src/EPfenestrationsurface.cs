@@ -2,6 +2,7 @@ namespace EnergyPlusLibrary {
     using System;
     using System.Text;
     using System.IO;
+    using System.Globalization;
 
     /// <summary>
     /// A window, door or daylighting surface written as a FenestrationSurface:Detailed object with
@@ -41,8 +42,8 @@ namespace EnergyPlusLibrary {
         /// </summary>
         public EPfenestrationsurface() {
             this.name = "";
-            // 5 is Blank; it prints as the word "Blank", since only 6 is turned into an empty
-            // string in setoutputdata.
+            // 5 is Blank; setoutputdata turns it into an empty
+            // string.
             this.surfacetype = 5;
             this.constructionname = "";
             this.buildingsurfacename = "";
@@ -70,7 +71,7 @@ namespace EnergyPlusLibrary {
             doubledecision converttostring = new doubledecision();
 
             this.outputdata[0] = this.name;
-            if (surfacetype == 6) {
+            if (surfacetype == 5) {
                 this.outputdata[1] = "";
             } else {
 
@@ -89,7 +90,7 @@ namespace EnergyPlusLibrary {
             if (this.viewfactor == -999) {
                 this.outputdata[5] = this.viewfactorauto; //autocalculate
             } else if (this.viewfactor >= 0) {
-                this.outputdata[5] = this.viewfactor.ToString();
+                this.outputdata[5] = this.viewfactor.ToString(CultureInfo.InvariantCulture);
             } else {
                 this.outputdata[5] = viewfactorauto;
             }
@@ -114,11 +115,11 @@ namespace EnergyPlusLibrary {
             // 120 overruns vertexout.
             for (int i = 0; i < nvertices; i++) {
                 StringBuilder outputvertexdata = new StringBuilder();
-                outputvertexdata.Append(vertex[i, 0]);
+                outputvertexdata.Append(vertex[i, 0].ToString(CultureInfo.InvariantCulture));
                 outputvertexdata.Append(",");
-                outputvertexdata.Append(vertex[i, 1]);
+                outputvertexdata.Append(vertex[i, 1].ToString(CultureInfo.InvariantCulture));
                 outputvertexdata.Append(",");
-                outputvertexdata.Append(vertex[i, 2]);
+                outputvertexdata.Append(vertex[i, 2].ToString(CultureInfo.InvariantCulture));
                 this.vertexout[i, 0] = outputvertexdata.ToString();
 
                 StringBuilder outputvertexdescription = new StringBuilder();
