@@ -242,11 +242,11 @@ namespace EnergyPlusLibrary
             {
                 calcmethod = 0;
             }
-            else if (inputdata[3] == "Watts/Area")
+            else if (inputdata[3] == "Watts/Area" || inputdata[3] == "WATTS/AREA")
             {
                 calcmethod = 1;
             }
-            else if (inputdata[3] == "Watts/Person")
+            else if (inputdata[3] == "Watts/Person" || inputdata[3] == "WATTS/PERSON")
             {
                 calcmethod = 2;
             }
@@ -271,11 +271,11 @@ namespace EnergyPlusLibrary
                 {
                     calcmethod = 0;
                 }
-                else if (inputdata[3] == "Watts/Area")
+                else if (inputdata[3] == "Watts/Area" || inputdata[3] == "WATTS/AREA")
                 {
                     calcmethod = 1;
                 }
-                else if (inputdata[3] == "Watts/Person")
+                else if (inputdata[3] == "Watts/Person" || inputdata[3] == "WATTS/PERSON")
                 {
                     calcmethod = 2;
                 }

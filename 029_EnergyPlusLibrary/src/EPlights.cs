@@ -1,9 +1,10 @@
+using System.Globalization;
 using System.IO;
 
 namespace EnergyPlusLibrary
 {
     /// <summary>
-    /// Holds one Lights object. It reads 15 fields but writes back only the first 11.
+    /// Holds one Lights object. It reads 15 fields and writes back all 15.
     /// </summary>
     public class EPlights
     {
@@ -27,7 +28,7 @@ namespace EnergyPlusLibrary
         public int luminarytype;
 
         /// <summary>
-        /// Only indices 0 to 10 are filled, so the rest stay null.
+        /// Indices 0 to 14 are filled by setoutputdata.
         /// </summary>
         public string[] outputdata = new string[15];
         public string[] outputdescription = new string[15];
@@ -52,9 +53,9 @@ namespace EnergyPlusLibrary
             if (this.lightingcalc == 0)
             {
                 outputdata[3] = "LightingLevel";
-                // Uses ToString and not dd.stringoutput, unlike the fraction fields, so the two
-                // may format numbers differently.
-                outputdata[4] = this.lightinglevel.ToString();
+                // Uses ToString with the invariant culture and not dd.stringoutput, unlike the
+                // fraction fields, so the two may format numbers differently.
+                outputdata[4] = this.lightinglevel.ToString(CultureInfo.InvariantCulture);
                 outputdata[5] = "";
                 outputdata[6] = "";
             }
@@ -62,7 +63,7 @@ namespace EnergyPlusLibrary
             {
                 outputdata[3] = "Watts/Area";
                 outputdata[4] = "";
-                outputdata[5] = this.wattsperarea.ToString();
+                outputdata[5] = this.wattsperarea.ToString(CultureInfo.InvariantCulture);
                 outputdata[6] = "";
             }
             if (this.lightingcalc == 2)
@@ -70,12 +71,16 @@ namespace EnergyPlusLibrary
                 outputdata[3] = "Watts/Person";
                 outputdata[4] = "";
                 outputdata[5] = "";
-                outputdata[6] = this.wattsperperson.ToString();
+                outputdata[6] = this.wattsperperson.ToString(CultureInfo.InvariantCulture);
             }
             outputdata[7] = dd.stringoutput(this.returnairfraction);
             outputdata[8] = dd.stringoutput(this.fractionradiant);
             outputdata[9] = dd.stringoutput(this.fractionvisible);
             outputdata[10] = dd.stringoutput(this.fractionreplaceable);
+            outputdata[11] = this.EndUsesubcategory;
+            outputdata[12] = this.returnairfromplenumtemp == 1 ? "Yes" : "No";
+            outputdata[13] = dd.stringoutput(this.coeff1);
+            outputdata[14] = dd.stringoutput(this.coeff2);
 
             outputdescription[0] = "Name";
             outputdescription[1] = "Zone Name";
@@ -88,19 +93,22 @@ namespace EnergyPlusLibrary
             outputdescription[8] = "Fraction Radiant";
             outputdescription[9] = "Fraction Visible";
             outputdescription[10] = "Fraction Replaceable";
+            outputdescription[11] = "End-Use Subcategory";
+            outputdescription[12] = "Return Air Fraction Calculated from Plenum Temperature";
+            outputdescription[13] = "Return Air Fraction Function of Plenum Temperature Coefficient 1";
+            outputdescription[14] = "Return Air Fraction Function of Plenum Temperature Coefficient 2";
         }
 
         public void writeout(StreamWriter sw)
         {
             setoutputdata();
             sw.WriteLine("  Lights,");
-            // Ten comma-terminated fields, then index 10 closed with a semicolon. Fields 11 to 14
-            // that were read in are dropped on write.
-            for (int i = 0; i < 10; i++)
+            // Fourteen comma-terminated fields, then index 14 closed with a semicolon.
+            for (int i = 0; i < 14; i++)
             {
                 this.writestatement1(sw, i);
             }
-            this.writestatement2(sw, 10);
+            this.writestatement2(sw, 14);
         }
 
         private void writestatement1(StreamWriter sw, int output)
@@ -128,17 +136,17 @@ namespace EnergyPlusLibrary
             Zonename = inputdata[1];
             schedulename = inputdata[2];
 
-            // Accepts two casings for LightingLevel, but the Watts choices match only exactly. An
+            // Accepts two casings for each choice. An
             // unmatched value keeps the previous lightingcalc.
             if (inputdata[3] == "LightingLevel" || inputdata[3] == "LIGHTINGLEVEL")
             {
                 lightingcalc = 0;
             }
-            else if (inputdata[3] == "Watts/Area")
+            else if (inputdata[3] == "Watts/Area" || inputdata[3] == "WATTS/AREA")
             {
                 lightingcalc = 1;
             }
-            else if (inputdata[3] == "Watts/Person")
+            else if (inputdata[3] == "Watts/Person" || inputdata[3] == "WATTS/PERSON")
             {
                 lightingcalc = 2;
             }
