@@ -270,8 +270,8 @@ namespace EnergyPlusLibrary
         }
 
         /// <summary>
-        /// Only exactly 7.0 selects the 22-field layout. Any other version reads 19 fields, but
-        /// setinput(version) then assigns nothing.
+        /// Only exactly 7.0 selects the 22-field layout. Any other version reads 19 fields and
+        /// assigns them in the older layout.
         /// </summary>
         public void readin(StreamReader sr, double version)
         {
@@ -288,8 +288,8 @@ namespace EnergyPlusLibrary
         }
         private void setinput(double version)
         {
-            // For any version other than 7.0 the object keeps its previous field values, even
-            // though 19 fields were consumed from the reader.
+            // For any version other than 7.0 the 19 fields consumed from the reader are assigned
+            // by the older setinput.
             if (version == 7.0)
             {
                 name = inputdata[0]; 
@@ -454,6 +454,10 @@ namespace EnergyPlusLibrary
                 {
                     comfortmodel5type = 4;
                 }
+            }
+            else
+            {
+                setinput();
             }
 
         }
