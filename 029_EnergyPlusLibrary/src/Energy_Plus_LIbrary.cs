@@ -414,9 +414,8 @@ namespace EnergyPlusLibrary
             phcoil.coiltype = system.systemvav.preheatcoiltype;
             phcoil.coilsetpoint = system.systemvav.preheatcoildesignsetpoint;
             phcoil.coilsetpointschedule = system.systemvav.preheatcoilsetpointschedule;
-            // The preheat gas efficiency is taken from gasheatingcoileff here. sequence6data takes
-            // it from gaspreheatcoileff.
-            phcoil.gaseff = system.systemvav.gasheatingcoileff;
+            // The preheat gas efficiency is taken from gaspreheatcoileff here, as in sequence6data.
+            phcoil.gaseff = system.systemvav.gaspreheatcoileff;
             //setup economizer
             econ.econlockout = system.systemvav.economizerlockout;
             econ.econtype = system.systemvav.economizertype;
