@@ -1048,10 +1048,12 @@ namespace EnergyPlusLibrary
                     wcvf.hotwaterloop = equatehwloop(dv1.hotwaterloop);                    
                 }
                 wcvf.hotwater = dv1.hotwater;
-                // Unlike the other conversions, this copies the chilled-water loop without a null
-                // check. equatecwloop reads fields of its argument, so a null source loop throws
-                // NullReferenceException here.
-                wcvf.chilledwaterloop = equatecwloop(dv1.chilledwaterloop);
+                // A null source chilled-water loop leaves the target's loop as the constructor set
+                // it.
+                if (dv1.chilledwaterloop != null)
+                {
+                    wcvf.chilledwaterloop = equatecwloop(dv1.chilledwaterloop);
+                }
                 for (int q = 0; q < wcvf.nchillers; q++)
                     wcvf.chillers[q] = equatechiller(dv1.chillers[q]);
                 for (int q = 0; q < wcvf.ntowers; q++)

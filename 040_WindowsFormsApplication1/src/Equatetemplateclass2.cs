@@ -1993,9 +1993,11 @@ namespace WindowsFormsApplication1
             }
 
             r1.hotwater = dv1.hotwater;
-            // equatecwloop reads the source's fields, so dv1.chilledwaterloop must be non-null
-            // here. Unlike the other paths, there is no null check on this call.
-            r1.chilledwaterloop = equatecwloop(dv1.chilledwaterloop);
+            // A null source loop leaves the target's chilled-water loop at its constructor state.
+            if (dv1.chilledwaterloop != null)
+            {
+                r1.chilledwaterloop = equatecwloop(dv1.chilledwaterloop);
+            }
 
             for (int i = 0; i < r1.nchillers; i++)
             {
