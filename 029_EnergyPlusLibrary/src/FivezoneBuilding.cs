@@ -1350,7 +1350,7 @@ namespace EnergyPlusLibrary {
                         fp[1].width,
                         fp[1].ext,
                         fp[1].pheight,
-                        fp[0].height + fp[1].height + fp[1].pheight);
+                        fp[0].height + fp[1].height + fp[0].pheight);
                 } else if (basementtrue == true && returnplenum == false) {
                     floors[0].setupvertices (fp[0].length,
                         fp[0].width,
