@@ -539,11 +539,9 @@ namespace EnergyPlusLibrary
                         if (fzscin.shadingcontrols[i + 6] != null && fzscin.shadingcontrols[i + 6].shadingtype != 0)
                         {
                             floors[1].zones[i].surfaces[3].shadingcontrols[j] = new epwindowpropertyshadingcontrol();
-                            // Floors 2 and 3 store the input object itself, not a copy. Each
-                            // window's name assignment below overwrites the shared control's name,
-                            // and in the end every window on that surface points at the last
-                            // window's control name.
-                            floors[1].zones[i].surfaces[3].shadingcontrols[j] = fzscin.shadingcontrols[i + 6];
+                            // Floors 2 and 3 also store a copy, so each window's name assignment
+                            // below names its own control and does not touch the input object.
+                            floors[1].zones[i].surfaces[3].shadingcontrols[j] = eqc.equatewindowshadingcontrol(fzscin.shadingcontrols[i + 6]);
                             StringBuilder sb = new StringBuilder();
                             sb.Append(floors[1].zones[i].surfaces[3].windows[j].name); sb.Append(" "); sb.Append("Shading Control");
                             floors[1].zones[i].surfaces[3].shadingcontrols[j].name = sb.ToString();
@@ -561,7 +559,7 @@ namespace EnergyPlusLibrary
                         if (fzscin.shadingcontrols[i + 12] != null && fzscin.shadingcontrols[i + 12].shadingtype != 0)
                         {
                             floors[2].zones[i].surfaces[3].shadingcontrols[j] = new epwindowpropertyshadingcontrol();
-                            floors[2].zones[i].surfaces[3].shadingcontrols[j] = fzscin.shadingcontrols[i + 12];
+                            floors[2].zones[i].surfaces[3].shadingcontrols[j] = eqc.equatewindowshadingcontrol(fzscin.shadingcontrols[i + 12]);
                             StringBuilder sb = new StringBuilder();
                             sb.Append(floors[2].zones[i].surfaces[3].windows[j].name); sb.Append(" "); sb.Append("Shading Control");
                             floors[2].zones[i].surfaces[3].shadingcontrols[j].name = sb.ToString();
