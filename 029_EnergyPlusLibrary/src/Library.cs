@@ -620,9 +620,9 @@ namespace EnergyPlusLibrary
             airloopbranchlist.name = "Air Loop Branch List";
             branches.name = "Air Loop Branch";
             supplyfan.name = "Air Loop Fan";
-            // This sets fan type 1, not 2, so this variant and its subclass both get a type-1 fan
-            // from this method.
-            supplyfan.fantype = 1;
+            // This sets fan type 2, as in the draw-through variant. To get type 1, set the fan
+            // type after this method runs.
+            supplyfan.fantype = 2;
             airloop.connectorlist = "";
             airloop.availabilitymanagerlist = availabilitylist.name;
             airloop.branchlistname = airloopbranchlist.name;

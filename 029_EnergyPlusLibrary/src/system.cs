@@ -291,6 +291,7 @@ namespace EnergyPlusLibrary
             {
                 airsystem.cvblowthrough.setupnomenclature(oanodes.mixedairnode, oanodes.returnairnode, supplypathnode,
                     returnpathnode, oanodes.oasystemname, oanodes.oasystemtype);
+                airsystem.cvblowthrough.setupfancv();
             }
             else if (airsystem.systemtype == 7)
             {
