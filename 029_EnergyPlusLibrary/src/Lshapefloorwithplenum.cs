@@ -91,8 +91,8 @@ namespace EnergyPlusLibrary
             }
             if (plenum13flag)
             {
-                plenum13.nsurfaces = 13;
-                for (int k = 0; k < 13; k++)
+                plenum13.nsurfaces = 15;
+                for (int k = 0; k < 15; k++)
                 {
                     plenum13.surfaces[k] = new EPBuildingSurface_Detailed();
                 }
@@ -100,8 +100,8 @@ namespace EnergyPlusLibrary
             }
             if (plenum20flag)
             {
-                plenum20.nsurfaces = 20;
-                for (int k = 0; k < 20; k++)
+                plenum20.nsurfaces = 22;
+                for (int k = 0; k < 22; k++)
                 {
                     plenum20.surfaces[k] = new EPBuildingSurface_Detailed();
                 }
@@ -109,8 +109,8 @@ namespace EnergyPlusLibrary
             }
             if (basementflag)
             {
-                bsmt.nsurfaces = 13;
-                for (int k = 0; k < 13; k++)
+                bsmt.nsurfaces = 15;
+                for (int k = 0; k < 15; k++)
                 {
                     bsmt.surfaces[k] = new EPBuildingSurface_Detailed();
                 }
@@ -865,10 +865,10 @@ namespace EnergyPlusLibrary
             matrix[7, 0, 1] = 12 ;
             matrix[7, 0, 2] = 7 ;
             matrix[7, 0, 3] = 19 ;
-            matrix[7, 1, 0] = 20 ;
-            matrix[7, 1, 1] = 8 ;
-            matrix[7, 1, 2] = 9 ;
-            matrix[7, 1, 3] = 21 ;
+            matrix[7, 1, 0] = 22 ;
+            matrix[7, 1, 1] = 10 ;
+            matrix[7, 1, 2] = 11 ;
+            matrix[7, 1, 3] = 23 ;
             matrix[7, 2, 0] = 19 ;
             matrix[7, 2, 1] = 7 ;
             matrix[7, 2, 2] = 10 ;
@@ -1352,19 +1352,19 @@ namespace EnergyPlusLibrary
                 double stepsize = (b - E1 - (n[3] * wwidth[3])) / (n[3] + 1);
                 double heightspacing = (h - wheight[3]) / 2.0;
 
-                zones[3].surfaces[3].windows[i].vertex[0, 0] = a - E2;
+                zones[3].surfaces[3].windows[i].vertex[0, 0] = E2;
                 zones[3].surfaces[3].windows[i].vertex[0, 1] = E1 + (i + 1) * stepsize + (i) * wwidth[3];
                 zones[3].surfaces[3].windows[i].vertex[0, 2] = floorheight + heightspacing + wheight[3];
 
-                zones[3].surfaces[3].windows[i].vertex[1, 0] = a - E2;
+                zones[3].surfaces[3].windows[i].vertex[1, 0] = E2;
                 zones[3].surfaces[3].windows[i].vertex[1, 1] = E1 + (i + 1) * stepsize + (i) * wwidth[3];
                 zones[3].surfaces[3].windows[i].vertex[1, 2] = floorheight + heightspacing;
 
-                zones[3].surfaces[3].windows[i].vertex[2, 0] = a - E2;
+                zones[3].surfaces[3].windows[i].vertex[2, 0] = E2;
                 zones[3].surfaces[3].windows[i].vertex[2, 1] = E1 + (i + 1) * stepsize + (i + 1) * wwidth[3];
                 zones[3].surfaces[3].windows[i].vertex[2, 2] = floorheight + heightspacing;
 
-                zones[3].surfaces[3].windows[i].vertex[3, 0] = a - E2;
+                zones[3].surfaces[3].windows[i].vertex[3, 0] = E2;
                 zones[3].surfaces[3].windows[i].vertex[3, 1] = E1 + (i + 1) * stepsize + (i + 1) * wwidth[3];
                 zones[3].surfaces[3].windows[i].vertex[3, 2] = floorheight + heightspacing + wheight[3];
             }
