@@ -957,6 +957,7 @@ namespace EnergyPlusLibrary {
 									fzb.floors[2].plenum.nsurfaces = k;
 								}
 								fzb.fp[2].pheight = Math.Abs(fzb.floors[2].plenum.surfaces[0].vertex[0, 2] - fzb.floors[2].plenum.surfaces[0].vertex[1, 2]);
+								fzb.floors[2].plenumflag = true;
 							}
 							else
 							if (k == 10)
@@ -969,7 +970,10 @@ namespace EnergyPlusLibrary {
 									fzb.floors[2].plenum10.nsurfaces = k;
 								}
 								fzb.fp[2].pheight = Math.Abs(fzb.floors[2].plenum10.surfaces[0].vertex[0, 2] - fzb.floors[2].plenum10.surfaces[0].vertex[1, 2]);
+								fzb.floors[2].plenum10flag = true;
 							}
+							fzb.floors[2].plenumheight = fzb.fp[2].pheight;
+							fzb.returnplenum = true;
 						}
 					}
 					if (basement)
@@ -1138,7 +1142,7 @@ namespace EnergyPlusLibrary {
 						// The plenum's exposed area is its four outer walls at plenum height.
 						// Example: 50 by 30 with pheight 1 gives 160.
 						zoneextsurfareas[i - 1] = 2 * (fzb.fp[0].length * fzb.fp[0].pheight + fzb.fp[0].width * fzb.fp[0].pheight);
-						zonevolumes[i - 1] = fzb.fp[0].bheight * zoneareas[i - 1];
+						zonevolumes[i - 1] = fzb.fp[0].pheight * zoneareas[i - 1];
 					}
 				}
 				else
@@ -1178,7 +1182,7 @@ namespace EnergyPlusLibrary {
 						i = i + 2;
 						zoneareas[i - 2] = zoneareas[i - 1] = fzb.fp[0].length * fzb.fp[0].width;
 						zoneextsurfareas[i - 2] = zoneextsurfareas[i - 1] = 2 * (fzb.fp[0].length * fzb.fp[0].pheight + fzb.fp[0].width * fzb.fp[0].pheight);
-						zonevolumes[i - 2] = zonevolumes[i - 1] = fzb.fp[0].bheight * zoneareas[i - 1];
+						zonevolumes[i - 2] = zonevolumes[i - 1] = fzb.fp[0].pheight * zoneareas[i - 1];
 					}
 				}
 				else
@@ -1219,7 +1223,7 @@ namespace EnergyPlusLibrary {
 						i = i + 3;
 						zoneareas[i - 3] = zoneareas[i - 2] = zoneareas[i - 1] = fzb.fp[0].length * fzb.fp[0].width;
 						zoneextsurfareas[i - 3] = zoneextsurfareas[i - 2] = zoneextsurfareas[i - 1] = 2 * (fzb.fp[0].length * fzb.fp[0].pheight + fzb.fp[0].width * fzb.fp[0].pheight);
-						zonevolumes[i - 3] = zonevolumes[i - 2] = zonevolumes[i - 1] = fzb.fp[0].bheight * zoneareas[nzones - 1];
+						zonevolumes[i - 3] = zonevolumes[i - 2] = zonevolumes[i - 1] = fzb.fp[0].pheight * zoneareas[nzones - 1];
 					}
 				}
 			}
@@ -1503,6 +1507,8 @@ namespace EnergyPlusLibrary {
 								bc.lsb.fp[0].pheight = Math.Abs(bc.lsb.floors[0].plenum13.surfaces[0].vertex[0, 2] - bc.lsb.floors[0].plenum13.surfaces[0].vertex[1, 2]);
 								bc.lsb.floors[0].plenum13flag = true;
 							}
+							bc.lsb.floors[0].plenumheight = bc.lsb.fp[0].pheight;
+							bc.lsb.returnplenum = true;
 						}
 					}
 					if ((z[i].zonename.Contains("Level_2")) || (z[i].zonename.Contains("Level_Middle")))
@@ -2112,7 +2118,8 @@ namespace EnergyPlusLibrary {
 					zoneextsurfareas[2] = (bc.lsb.fp[0].length - bc.lsb.fp[0].end2) * bc.lsb.fp[0].height;
 					zoneextsurfareas[3] = (bc.lsb.fp[0].width - bc.lsb.fp[0].end1) * bc.lsb.fp[0].height;
 					zoneextsurfareas[4] = bc.lsb.fp[0].end2 * bc.lsb.fp[0].height;
-					zoneextsurfareas[6] = bc.lsb.fp[0].width * bc.lsb.fp[0].height;
+					zoneextsurfareas[5] = bc.lsb.fp[0].width * bc.lsb.fp[0].height;
+					zoneextsurfareas[6] = 0;
 					zoneextsurfareas[7] = 0;
 					zoneextsurfareas[8] = 0;
 					// Volumes use the ground-floor height for every zone of this storey.
@@ -2156,7 +2163,8 @@ namespace EnergyPlusLibrary {
 					zoneextsurfareas[2] = (bc.lsb.fp[0].length - bc.lsb.fp[0].end2) * bc.lsb.fp[0].height;
 					zoneextsurfareas[3] = (bc.lsb.fp[0].width - bc.lsb.fp[0].end1) * bc.lsb.fp[0].height;
 					zoneextsurfareas[4] = bc.lsb.fp[0].end2 * bc.lsb.fp[0].height;
-					zoneextsurfareas[6] = bc.lsb.fp[0].width * bc.lsb.fp[0].height;
+					zoneextsurfareas[5] = bc.lsb.fp[0].width * bc.lsb.fp[0].height;
+					zoneextsurfareas[6] = 0;
 					zoneextsurfareas[7] = 0;
 					zoneextsurfareas[8] = 0;
 					for (int j = 0; j < 8; ++j)
@@ -2205,7 +2213,8 @@ namespace EnergyPlusLibrary {
 					zoneextsurfareas[2] = (bc.lsb.fp[0].length - bc.lsb.fp[0].end2) * bc.lsb.fp[0].height;
 					zoneextsurfareas[3] = (bc.lsb.fp[0].width - bc.lsb.fp[0].end1) * bc.lsb.fp[0].height;
 					zoneextsurfareas[4] = bc.lsb.fp[0].end2 * bc.lsb.fp[0].height;
-					zoneextsurfareas[6] = bc.lsb.fp[0].width * bc.lsb.fp[0].height;
+					zoneextsurfareas[5] = bc.lsb.fp[0].width * bc.lsb.fp[0].height;
+					zoneextsurfareas[6] = 0;
 					zoneextsurfareas[7] = 0;
 					zoneextsurfareas[8] = 0;
 					for (int j = 0; j < 8; ++j)
@@ -2353,6 +2362,7 @@ namespace EnergyPlusLibrary {
 								bc.tsb.floors[zlevel].plenumflag1 = true;
 							if (k == 19)
 								bc.tsb.floors[zlevel].plenumflag2 = true;
+							bc.tsb.returnplenum = true;
 						}
 					}
 					else
@@ -2650,9 +2660,12 @@ namespace EnergyPlusLibrary {
 
 				for (int i = 0; i < nzones; ++i)
 				{
-					// Every zone needs a floor surface here. A zone with none leaves a null entry.
-					zoneareas[i] = idfz.Floorsurfaces[i].computearea(0, 1);
-					idfz.zones[i].floorarea = zoneareas[i];
+					// A zone with no floor surface has a null entry and keeps its previous area.
+					if (idfz.Floorsurfaces[i] != null)
+					{
+						zoneareas[i] = idfz.Floorsurfaces[i].computearea(0, 1);
+						idfz.zones[i].floorarea = zoneareas[i];
+					}
 				}
 				//process the extsurfarea at the zone
 				//include the area of the BuildingSurface:Detailed classified as wall and roof
