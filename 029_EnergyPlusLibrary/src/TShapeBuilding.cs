@@ -966,7 +966,7 @@ namespace EnergyPlusLibrary
                     // Floor 1 starts on top of floor 0 and its plenum. With the defaults, that is
                     // 4.2672 + 0.9144 = 5.1816 m.
                     floors[1].setupvertices(fp[1].length, fp[1].width, fp[1].ext, fp[1].height, fp[0].pheight + fp[0].height, fp[1].end1, fp[1].end2, fp[1].offset);
-                    floors[1].setupplenumvertices2(fp[1].length, fp[1].width, fp[1].ext, fp[1].pheight, fp[0].height + fp[1].height + fp[1].pheight, fp[1].end1, fp[1].end2, fp[1].offset);
+                    floors[1].setupplenumvertices2(fp[1].length, fp[1].width, fp[1].ext, fp[1].pheight, fp[0].height + fp[1].height + fp[0].pheight, fp[1].end1, fp[1].end2, fp[1].offset);
                 }
                 else if (basementtrue && returnplenum == false)
                 // Set up both floors!  first floor would have basement, second floor would be attached   
@@ -987,7 +987,7 @@ namespace EnergyPlusLibrary
                 // Set up both floors!  first floor would have nothing, second floor would be attached
                 {
                     floors[0].setupvertices(fp[0].length, fp[0].width, fp[0].ext, fp[0].height, 0.0, fp[0].end1, fp[0].end2, fp[0].offset);
-                    floors[1].setupvertices(fp[1].length, fp[1].width, fp[1].ext, fp[1].height, fp[1].height, fp[1].end1, fp[0].end2, fp[0].offset);
+                    floors[1].setupvertices(fp[1].length, fp[1].width, fp[1].ext, fp[1].height, fp[0].height, fp[1].end1, fp[1].end2, fp[1].offset);
                 }
                 floors[0].setupwindows(fp[0].windown, fp[0].windowheight, fp[0].windowwidth, 0.0, fp[0].length, fp[0].width, fp[0].height, fp[0].end1, fp[0].end2, fp[0].offset);
                 // The window base height must equal the floor's own base height. The plenum sets
@@ -1015,7 +1015,7 @@ namespace EnergyPlusLibrary
                     floors[1].setupplenumvertices(fp[1].length, fp[1].width, fp[1].ext, fp[1].pheight, fp[0].height + fp[1].height + fp[0].pheight, fp[1].end1, fp[1].end2, fp[1].offset);
                     // Floor 2 sits on both lower floors and their plenums. With the defaults, that
                     // is 2 × 5.1816 = 10.3632 m.
-                    floors[2].setupvertices(fp[2].length, fp[2].width, fp[2].ext, fp[2].height, fp[0].pheight + fp[1].pheight + fp[0].height + fp[1].height, fp[1].end1, fp[1].end2, fp[1].offset);
+                    floors[2].setupvertices(fp[2].length, fp[2].width, fp[2].ext, fp[2].height, fp[0].pheight + fp[1].pheight + fp[0].height + fp[1].height, fp[2].end1, fp[2].end2, fp[2].offset);
                     floors[2].setupplenumvertices2(fp[2].length, fp[2].width, fp[2].ext, fp[2].pheight, fp[0].pheight + fp[1].pheight + fp[0].height + fp[1].height + fp[2].height, fp[2].end1, fp[2].end2, fp[2].offset);
                 }
                 else if (basementtrue && returnplenum == false)
@@ -1106,7 +1106,7 @@ namespace EnergyPlusLibrary
                     count = System.Convert.ToInt32(Math.Ceiling(System.Convert.ToDouble(nstories - 2) / 2));
                     height1 = (count - 1) * (fp[1].pheight + fp[1].height) + fp[0].height + fp[0].pheight;
                     bottompheight = height1 + fp[1].height;
-                    height2 = (nstories - 2) * (fp[1].pheight + fp[1].height) + fp[0].pheight + fp[1].height;
+                    height2 = (nstories - 2) * (fp[1].pheight + fp[1].height) + fp[0].pheight + fp[0].height;
                     toppheight = height2 + fp[2].height;
                     //setup parameters
                     floors[0].setupvertices(fp[0].length, fp[0].width, fp[0].ext, fp[0].height, 0.0, fp[0].end1, fp[0].end2, fp[0].offset);
