@@ -83,12 +83,15 @@ namespace EnergyPlusLibrary
             }
             this.system1[whichsystem].nthermostats = count;
 
-            // Only the first count slots are filled, yet setupnomenclature indexes this array by
-            // the raw row number j. Zones in rows 0 and 3 need slot 3, which stays null while
-            // count is 2, so row numbers must run 0..count-1 with no gaps.
-            for (i = 0; i < this.system1[whichsystem].nthermostats; i++)
+            // setupnomenclature names slots 0..count-1 and looks thermostats up by the raw row
+            // number j, so both the first count slots and every used row's slot are filled.
+            for (i = 0; i < 50; i++)
             {
-                this.system1[whichsystem].templatethermostatarray[i] = new EPTemplateThermostat();
+                if (tarray[i] || i < this.system1[whichsystem].nthermostats)
+                {
+                    this.system1[whichsystem].templatethermostatarray[i] = new EPTemplateThermostat();
+                    this.system1[whichsystem].templatethermostatarray[i].name = inname + "Thermostat " + Convert.ToString(i);
+                }
             }
 
             for (i = 0; i < nattachedzones; i++)
@@ -169,9 +172,8 @@ namespace EnergyPlusLibrary
             this.system6[whichsystem] = new TemplateWatercooledVAV();            
             this.system6[whichsystem].systemname = inname;
             this.system6[whichsystem].setupnomenclature(nattachedzones, attachedzonenames);
-            // This sets up slot 0 again using this system's zones, as well as the slot just
-            // created. When whichsystem is not 0, slot 0 must already exist.
-            this.system6[0].setupnomenclature(nattachedzones, attachedzonenames);
+            // This sets up the slot just created a second time, using this system's zones.
+            this.system6[whichsystem].setupnomenclature(nattachedzones, attachedzonenames);
         }
 
         public void initializesystem7(int whichsystem, int nattachedzones, string[] attachedzonenames, string inname)
@@ -179,9 +181,8 @@ namespace EnergyPlusLibrary
             this.system7[whichsystem] = new TemplateWatercooledFanpoweredVAV();
             this.system7[whichsystem].systemname = inname;
             this.system7[whichsystem].setupnomenclature(nattachedzones, attachedzonenames);
-            // As in initializesystem6, slot 0 is set up again here, so it must already hold a
-            // system.
-            this.system7[0].setupnomenclature(nattachedzones, attachedzonenames);
+            // As in initializesystem6, the slot just created is set up again here.
+            this.system7[whichsystem].setupnomenclature(nattachedzones, attachedzonenames);
         }
         
         public TemplateDXpackaged[] system1 = new TemplateDXpackaged[10];               // systems based on template 1
