@@ -234,9 +234,8 @@ namespace EnergyPlusLibrary
             systemvav.latentheatrecoveryeff = s5data.heatrecov.latenthe;
             systemvav.sensibleheatrecoveryeff = s5data.heatrecov.sensiblehe;
 
-            // nboilers is set from s5data before the comparison below, so the counts always match
-            // and only the in-place update runs. A larger count then meets boilers that may still
-            // be null, which are skipped.
+            // The count before this update decides below whether the boilers are rebuilt.
+            int previousboilers = nboilers;
             nboilers = s5data.nboilers;
             hotwater = s5data.hw;
             if (hotwater==true)
@@ -252,9 +251,9 @@ namespace EnergyPlusLibrary
                 else
                     hotwaterloop = E.equatehwloop(s5data.hotwater);
 
-                if (nboilers != s5data.nboilers)
+                if (previousboilers != s5data.nboilers)
                 {
-                    if (nboilers==0)
+                    if (previousboilers==0)
                     {
                         nboilers = s5data.nboilers;
                         initializeboiler(nboilers);

@@ -381,6 +381,7 @@ namespace EnergyPlusLibrary
             this.systemvav.sensibleheatrecoveryeff = s7data.heatrecov.sensiblehe;
 
             // Counts come from the input before the plant objects below are updated.
+            Int32 previousboilers = this.nboilers;
             this.nboilers = s7data.nboilers;
             this.hotwater = s7data.hw;
             this.nchillers = s7data.nchillers;
@@ -403,10 +404,10 @@ namespace EnergyPlusLibrary
                     this.hotwaterloop = et.equatehwloop(s7data.hotwater);
                 }
 
-                if (this.nboilers != s7data.nboilers)
+                if (previousboilers != s7data.nboilers)
                 {
 
-                    if (this.nboilers == 0)
+                    if (previousboilers == 0)
                     {
 
                         this.nboilers = s7data.nboilers;
@@ -436,7 +437,7 @@ namespace EnergyPlusLibrary
 
                         }
 
-                        for (Int32 i = s7data.nboilers; i < 100; i++)
+                        for (Int32 i = s7data.nboilers; i < this.boilers.Length; i++)
                         {
                             this.boilers[i] = null;
                         }
