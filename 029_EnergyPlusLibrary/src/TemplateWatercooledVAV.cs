@@ -371,8 +371,10 @@ namespace EnergyPlusLibrary
             this.systemvav.latentheatrecoveryeff = s6data.heatrecov.latenthe;
             this.systemvav.sensibleheatrecoveryeff = s6data.heatrecov.sensiblehe;
 
-            // Counts come from the input before the plant objects below are updated.
-            this.nboilers = s6data.nboilers;
+            // Counts come from the input before the plant objects below are updated. With hot
+            // water on, the boiler count is taken from the input once the boilers are updated.
+            if (!s6data.hw)
+                this.nboilers = s6data.nboilers;
             this.hotwater = s6data.hw;
             this.nchillers = s6data.nchillers;
             this.ntowers = s6data.ntowers;
@@ -427,7 +429,7 @@ namespace EnergyPlusLibrary
 
                         }
 
-                        for (Int32 i = s6data.nboilers; i < 100; i++)
+                        for (Int32 i = s6data.nboilers; i < this.boilers.Length; i++)
                         {
                             this.boilers[i] = null;
                         }

@@ -131,6 +131,23 @@ namespace Energy.Tests.EnergyPlus
         }
 
         [Fact]
+        public void WaterCooledVavWritesTheBoilersAddedToIt()
+        {
+            var ts = new TemplateSystem();
+            ts.initializesystem6(0, 2, new[] { "Zone A", "Zone B" }, "S");
+            var data = new sequence6data();
+            data.setupsequence6data(ts.system6[0]);
+            data.hw = true;
+            data.hcoil.coiltype = 4;
+            data.nboilers = 2;
+            data.boilers[1] = new templateboiler { boilereff = 0.9, capacity = 123456 };
+            ts.system6[0].setsequence6data(data);
+            string idf = Write(ts.system6[0].writeout);
+            Assert.Contains("S Boiler 1", idf);
+            Assert.Contains("123456", idf);
+        }
+
+        [Fact]
         public void GeneratedShapesReadBackWithTheirZonesAndAreas()
         {
             // Single zone with daylighting at its centre.
