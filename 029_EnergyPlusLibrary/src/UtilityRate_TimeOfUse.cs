@@ -270,8 +270,8 @@ namespace EnergyPlusLibrary
             else if (season == 3) { outputdata[5] = "Summer"; }
             else if (season == 4) { outputdata[5] = "Fall"; }
             if (thresholdtest == 0) { outputdata[6] = "Count"; }
-            else if (thresholdtest == 1) { outputdata[7] = "Consecutive"; }
-            outputdata[8] = local.stringoutput (nmonths);
+            else if (thresholdtest == 1) { outputdata[6] = "Consecutive"; }
+            outputdata[7] = local.stringoutput (nmonths);
 
             outputdescription[0] = "Name";
             outputdescription[1] = "Tariff Name";
@@ -615,7 +615,9 @@ namespace EnergyPlusLibrary
             else if (input == "offPeakDemand" || input == "OffPeakDemand") { local = 7; }
             else if (input == "midPeakEnergy" || input == "MidPeakEnergy") { local = 8; }
             else if (input == "midPeakDemand" || input == "MidPeakDemand") { local = 9; }
-            else { local = 10; }
+            else if (input == "Basis" || input == "basis") { local = 10; }
+            else if (input == "SubTotal" || input == "subTotal" || input == "subtotal" || input == "Subtotal") { local = 11; }
+            else { local = 12; }
             return local;
         }
 

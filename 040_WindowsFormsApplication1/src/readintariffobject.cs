@@ -479,10 +479,8 @@ namespace WindowsFormsApplication1
                                             {
                                                 blocks[blockcounter].sourcevariable =
                                                     blocks[blockcounter].sourcevariablechoice(templine);
-                                                // Here the "other" source sentinel is 10, unlike 12
-                                                // for simple charges, because each class's
-                                                // sourcevariablechoice has its own numbering.
-                                                if (blocks[blockcounter].sourcevariable == 10)
+                                                // 12 is the "other" source, as for simple charges.
+                                                if (blocks[blockcounter].sourcevariable == 12)
                                                 {
                                                     blocks[blockcounter].othersourcevariable = templine;
                                                 }
