@@ -28,9 +28,9 @@ namespace EnergyPlusLibrary
            }
            else
            {
-               // Any other value is written with the current culture's default formatting, so a
-               // comma decimal separator can appear under some locales.
-               output = input.ToString();
+               // Any other value is written with invariant formatting, so the decimal separator
+               // is always a point.
+               output = input.ToString(System.Globalization.CultureInfo.InvariantCulture);
            }
 
            return output;
