@@ -177,11 +177,11 @@ namespace EnergyPlusLibrary
             // should run once per object.
             airloopbranchlist.branchnames[airloopbranchlist.nbranches - 1] = branches.name;
             branches.ncomponents = branches.ncomponents + 1;
-            // The first branch component is the outdoor air system, taking air from the outdoor
-            // inlet to the mixed air node.
+            // The first branch component is the outdoor air system, taking air from the return
+            // air node to the mixed air node.
             branches.objecttype[branches.ncomponents-1] = oasystemtype;
             branches.objectname[branches.ncomponents-1] = oasystemname;
-            branches.inletnode[branches.ncomponents-1] = oainletnode;
+            branches.inletnode[branches.ncomponents-1] = returnairnode;
             branches.outletnode[branches.ncomponents - 1] = nodenames[0];
             // The outdoor air system is passive and the heat pump that follows is active.
             branches.branchcontrol[branches.ncomponents-1] = "PASSIVE";
