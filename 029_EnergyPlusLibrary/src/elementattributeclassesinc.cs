@@ -216,8 +216,11 @@ namespace EnergyPlusLibrary
         public void writeout(StreamWriter sw)
         {
             setoutput();
+            // Slots are written up to the last one in use, and at least the first two.
+            int last = 1;
+            for (int i = 2; i < 15; i++) if (reporttype[i] >= 0) last = i;
             basicwriteout bwclass = new basicwriteout();
-            bwclass.write(sw, objecttype, 1, outputdata, outputdescription);
+            bwclass.write(sw, objecttype, last, outputdata, outputdescription);
         }
 
         public void readin(StreamReader sr)
