@@ -545,9 +545,17 @@ namespace EnergyPlusLibrary
                     type = 1;
                 }
                 
-                // This has no fallback. Convert.ToInt32 throws FormatException on blank, decimal
-                // or other non-integer text, and returns 0 for a null string.
-                multiplier = System.Convert.ToInt32(inputdata[6]);
+                // The multiplier is parsed as a double and checked with intoutput. A zero result
+                // keeps the parsed whole number. Any other result falls back to 1, the constructor default.
+                double value6 = DD.doubleoutput(inputdata[6]);
+                if (DD.intoutput(value6) == 0)
+                {
+                    multiplier = (int)value6;
+                }
+                else
+                {
+                    multiplier = 1;
+                }
                 ceilingheight = DD.doubleoutput(inputdata[7]);
                 volume = DD.doubleoutput(inputdata[8]);
 
@@ -659,9 +667,16 @@ namespace EnergyPlusLibrary
                     type = 1;
                 }
 
-                // This has no fallback. Text that is not an integer throws, and a null string
-                // gives 0.
-                multiplier = System.Convert.ToInt32(inputdata[6]);
+                // Read as in the 7.0 layout: a blank or non-number multiplier falls back to 1.
+                double value6 = DD.doubleoutput(inputdata[6]);
+                if (DD.intoutput(value6) == 0)
+                {
+                    multiplier = (int)value6;
+                }
+                else
+                {
+                    multiplier = 1;
+                }
                 ceilingheight = DD.doubleoutput(inputdata[7]);
                 volume = DD.doubleoutput(inputdata[8]);
 
@@ -685,6 +700,14 @@ namespace EnergyPlusLibrary
                 {
                     insideconvectionalgorithm = (int)insidealgorithmchoices.BLANK;
                 }
+                else if (inputdata[9] == "TARP")
+                {
+                    insideconvectionalgorithm = 5;
+                }
+                else if (inputdata[9] == "AdaptiveConvectionAlgorithm")
+                {
+                    insideconvectionalgorithm = 6;
+                }
 
                 if (inputdata[10] == "Simple")
                 {
@@ -702,7 +725,7 @@ namespace EnergyPlusLibrary
                 {
                     outsideconvectionalgorithm = (int)outsidealgorithmchoices.TARP;
                 }
-                else if (inputdata[10] == "DOE2")
+                else if (inputdata[10] == "DOE2" || inputdata[10] == "DOE-2")
                 {
                     outsideconvectionalgorithm = (int)outsidealgorithmchoices.DOE2;
                 }
@@ -713,6 +736,14 @@ namespace EnergyPlusLibrary
                 else if (inputdata[10] == "BLANK" || inputdata[10] == "")
                 {
                     outsideconvectionalgorithm = (int)outsidealgorithmchoices.BLANK;
+                }
+                else if (inputdata[10] == "SimpleCombined")
+                {
+                    outsideconvectionalgorithm = 7;
+                }
+                else if (inputdata[10] == "AdaptiveConvectionAlgorithm")
+                {
+                    outsideconvectionalgorithm = 8;
                 }
                 if (inputdata[11] == "No")
                 {
