@@ -123,7 +123,7 @@ AvailabilityManager:NightCycle,
         void readin(StreamReader sr)
         {
             basicreadin ri = new basicreadin();
-            ri.read(sr, 7);
+            inputdata = ri.read(sr, 7);
             setinput();
         }
     }
