@@ -188,6 +188,7 @@ public class EPbuildingloads
 			{
 				internalmasses[k] = null;
 			}
+			zonerefrigerationcases[k] = null;
 			npeopleloads[k] = 0;
 			nlightloads[k] = 0;
 			nelectricloads[k] = 0;
@@ -425,10 +426,10 @@ public class EPbuildingloads
 					{
 						if (intmass.ZoneName == zonenames[l])
 						{
-							// A second internal mass for the same zone replaces the first, but the
-							// count still rises.
+							// A second internal mass for the same zone replaces the first, and the
+							// count stays at 1.
 							internalmasses[l] = intmass;
-							ninternalmasses[l]++;
+							ninternalmasses[l] = 1;
 
 						}
 					}
@@ -509,7 +510,7 @@ public class EPbuildingloads
 							}
 							if (zonerefrigerationcases[l] != null)
 							{
-								if (rack.refrigerationcasename == zonerefrigerationcases[l].lowtempcaselist.caselistname || rack.refrigerationcasename == zonerefrigerationcases[l].medtempcaselist.caselistname)
+								if ((zonerefrigerationcases[l].lowtempcaselist != null && rack.refrigerationcasename == zonerefrigerationcases[l].lowtempcaselist.caselistname) || (zonerefrigerationcases[l].medtempcaselist != null && rack.refrigerationcasename == zonerefrigerationcases[l].medtempcaselist.caselistname))
 								{
 									zonerefrigerationcases[l].racks[rackindex[l]] = rack;
 									added = true;
