@@ -53,9 +53,9 @@ namespace EnergyPlusLibrary
             outputdata[4] = dd.stringoutput(maxsetpointtemp);
             if (strategy == 1)
             {
-                // Writes the literal "Strategy" as the strategy value; any other code leaves the
+                // Writes the MaximumTemperature keyword as the strategy value; any other code leaves the
                 // field null.
-                outputdata[5] = "Strategy";
+                outputdata[5] = "MaximumTemperature";
             }
             outputdata[6] = setpointnode;
         }
