@@ -515,6 +515,7 @@ namespace EnergyPlusLibrary
             s2.name = s1.name;
             if (s1.availschedname != "")
             {
+                s2.availschedname = s1.availschedname;
                 s2.supplyfanopmodeschedulename = s1.availschedname;
             }
             else { s2.availschedname = s1.availschedname; }
@@ -577,6 +578,7 @@ namespace EnergyPlusLibrary
             s2.name = s1.name;
             if (s1.availschedname != "" )
             {
+                s2.availschedname = s1.availschedname;
                 s2.supplyfanopschedule = s1.availschedname;
             }
             else { s2.availschedname = s1.availschedname; }
@@ -696,6 +698,7 @@ namespace EnergyPlusLibrary
             s2.name = s1.name;
             if (s1.availschedname != "")
             {
+                s2.availschedname = s1.availschedname;
                 s2.supplyfanopmodeschedulename = s1.availschedname;
             }
             else { s2.availschedname = s1.availschedname; }
@@ -746,6 +749,7 @@ namespace EnergyPlusLibrary
             s2.name = s1.name;
             if (s1.availschedname != "")
             {
+                s2.availschedname = s1.availschedname;
                 s2.supplyfanopschedule = s1.availschedname;
             }
             else { s2.availschedname = s1.availschedname; }
