@@ -138,16 +138,16 @@ namespace EnergyPlusLibrary
             if (pc.pumptype == 0)//formerly 1, changed to work with most recent version of EIO, constant pump
             {
                 pc.constantpump.name = "Condenser Circulating Pump";
-                // The pump sits on nodes 6 and 7, the outlet branch pair, while branch 0 names the
+                // The pump sits on nodes 0 and 1, the inlet branch pair, as branch 0 names the
                 // pump with nodes 0 and 1.
-                pc.constantpump.inletnodename = supplynodenames[6];
-                pc.constantpump.outletnodename = supplynodenames[7];
+                pc.constantpump.inletnodename = supplynodenames[0];
+                pc.constantpump.outletnodename = supplynodenames[1];
             }
             else if (pc.pumptype == 1)//formerly 2, changed to work with most recent version of EIO, variable pump
             {
                 pc.variablepump.name = "Condenser Circulating Pump";
-                pc.variablepump.inletnodename = supplynodenames[6];
-                pc.variablepump.outletnodename = supplynodenames[7];
+                pc.variablepump.inletnodename = supplynodenames[0];
+                pc.variablepump.outletnodename = supplynodenames[1];
             }
 
             //let's assume that a massflow solver is used for condenser loops...no need for plantpumppncontrol
@@ -158,8 +158,8 @@ namespace EnergyPlusLibrary
             condensersupplylooppipes[0].outletnode=supplynodenames[3];
 
             condensersupplylooppipes[1].name="Condenser Supply Inlet Branch Pipe";
-            condensersupplylooppipes[1].inletnode=supplynodenames[0];
-            condensersupplylooppipes[1].outletnode=supplynodenames[1];
+            condensersupplylooppipes[1].inletnode=supplynodenames[6];
+            condensersupplylooppipes[1].outletnode=supplynodenames[7];
 
             condenserdemandlooppipes[0].name="Condenser Demand Inlet Branch Pipe";
             condenserdemandlooppipes[0].inletnode=demandnodenames[0];
