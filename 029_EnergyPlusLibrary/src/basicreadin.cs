@@ -55,7 +55,7 @@ namespace EnergyPlusLibrary
             if (aline != "")
             {
                 string[] split = aline.Split(new Char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
-                readlineclass.line = split[0].Trim();
+                readlineclass.line = split.Length > 0 ? split[0].Trim() : "";
                 readlineclass.test = true;
             }
             else
@@ -81,7 +81,7 @@ namespace EnergyPlusLibrary
             if (aline != "")
             {
                 string[] split = aline.Split(new Char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
-                readlineclass.line = split[1].Trim();
+                readlineclass.line = split.Length > 1 ? split[1].Trim() : "";
                 readlineclass.test = true;
             }
             else

@@ -125,7 +125,7 @@ namespace EnergyPlusLibrary
             while ((tempstring = sr.ReadLine()) != null)
             {
                 // Comment lines starting with "!" and empty lines are skipped; a line holding only
-                // separators would still leave the split array empty and throw at index zero.
+                // separators gives an empty first word, which matches no object.
                 if (tempstring.StartsWith("!") != true & tempstring != "")
                 {
                     string[] splitstring;
@@ -133,7 +133,7 @@ namespace EnergyPlusLibrary
                     // Splitting on both commas and semicolons means a line like "RunPeriod," or
                     // "Timestep;" still yields the bare object name.
                     splitstring = tempstring.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                    firstword = splitstring[0].Trim();
+                    firstword = splitstring.Length > 0 ? splitstring[0].Trim() : "";
                     if (firstword == "SizingPeriod:WeatherFileDays")
                     {
                         // A fresh object is read each time so the name can decide which slot it
@@ -214,7 +214,7 @@ namespace EnergyPlusLibrary
                     string[] splitstring;
                     string firstword;
                     splitstring = tempstring.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                    firstword = splitstring[0].Trim();
+                    firstword = splitstring.Length > 0 ? splitstring[0].Trim() : "";
                     if (firstword == "SizingPeriod:WeatherFileDays")
                     {
                         EPSizingPeriodWeatherFileDays swfd = new EPSizingPeriodWeatherFileDays();

@@ -31,7 +31,7 @@ namespace EnergyPlusLibrary
                 // Empty entries are dropped, so leading separators are skipped and the first real
                 // token is taken.
                 string[] split = aline.Split(new Char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
-                readlineclass.line = split[0].Trim();
+                readlineclass.line = split.Length > 0 ? split[0].Trim() : "";
                 readlineclass.test = true;
             }
             else
