@@ -723,8 +723,8 @@ namespace EnergyPlusLibrary
             setinput(version);
         }
         /// <summary>
-        /// Applies only when version is exactly 7.0. Any other value leaves all fields unchanged
-        /// even though the data was read.
+        /// Uses the version-7 layout only when version is exactly 7.0. Any other value reads the
+        /// older layout through setinput().
         /// </summary>
         void setinput(double version)
             {
@@ -850,6 +850,10 @@ namespace EnergyPlusLibrary
             this.casecreditfractionschedulename=inputdata[32];
             this.designevaptemp=dd.doubleoutput(inputdata[33]);
             this.averagerefrigerantchargeinventory=dd.doubleoutput(inputdata[34]);
+            }
+            else
+            {
+                setinput();
             }
             }
         /// <summary>
