@@ -88,9 +88,23 @@ namespace EnergyPlusLibrary
             //only for version 7
             if (version == 7)
             {
-                // The version 7 form reuses the base writer, which ends warmup days with a
-                // semicolon, so the minimum warmup field follows a terminated object as written.
-                writeout(sw);
+                // The version 7 form writes the base fields itself, ending warmup days with a
+                // comma, so the minimum warmup field closes the object.
+                sw.WriteLine("  Building,");
+                sw.Write("     {0},", BuildingName);
+                sw.WriteLine("          !- Name");
+                sw.Write("     {0},", buildingaxis.ToString("f1"));
+                sw.WriteLine("          !- North Axis (deg}");
+                sw.Write("     {0},", (terrain)Terraintype);
+                sw.WriteLine("          !- Terrain");
+                sw.Write("     {0},", loadconvergence);
+                sw.WriteLine("          !- Loads Convergence Tolerance Value");
+                sw.Write("     {0},", tempconvergence);
+                sw.WriteLine("          !- Temperature Convergence Tolerance Value {deltaC}");
+                sw.Write("     {0},", (solar)solardistribution);
+                sw.WriteLine("          !- Solar Distribution");
+                sw.Write("     {0},", warmupdays);
+                sw.WriteLine("          !- Maximum Number of Warmpup Days");
                 sw.Write("     {0};", minwarmup);
                 sw.WriteLine("          !- Minimum Number of Warmpup Days");
                 sw.WriteLine();
@@ -356,9 +370,10 @@ namespace EnergyPlusLibrary
              else if (inputdata[0] == "ConductionFiniteDifferenceSimplified") algorithm = (int)algorithmchoices.ConductionFiniteDifferenceSimplified;
 
              doubledecision dd = new doubledecision();
-             // Convert.ToInt32 rejects a decimal limit such as "200.5" with FormatException, since
-             // it parses the string as an integer.
-             surftemplimit = Convert.ToInt32(inputdata[1]);
+             // The limit is parsed as a double, so a decimal limit such as "200.5" is accepted and
+             // rounded to the integer field; a blank limit keeps the previous value.
+             double limit = dd.doubleoutput(inputdata[1]);
+             if (dd.intoutput(limit) == 0) surftemplimit = Convert.ToInt32(limit);
 
          }//set input
 

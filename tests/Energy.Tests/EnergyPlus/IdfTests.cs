@@ -148,6 +148,19 @@ namespace Energy.Tests.EnergyPlus
         }
 
         [Fact]
+        public void Version7BuildingReadsBackWithItsMinimumWarmupDays()
+        {
+            var sim = new basictemplatesim();
+            sim.setup();
+            sim.bld.minwarmup = 9;
+            string idf = Write(sw => sim.writeout(sw, 7.0));
+            var back = new EPBuilding();
+            back.readin(After(idf, "Building"), 7.0);
+            Assert.Equal(9, back.minwarmup);
+            Assert.Equal(Write(sw => sim.bld.writeout(sw, 7.0)), Write(sw => back.writeout(sw, 7.0)));
+        }
+
+        [Fact]
         public void GeneratedShapesReadBackWithTheirZonesAndAreas()
         {
             // Single zone with daylighting at its centre.
