@@ -334,7 +334,7 @@ namespace EnergyPlusLibrary
             outdooraircontroller.mixedairnodename = mixedairnode;
             outdooraircontroller.actuatornodename = oanode;
             outdooraircontroller.Economizercontrolaction = 1;
-            outdooraircontroller.minoutdoorairschedulename = " Min OA Sched";
+            outdooraircontroller.minoutdoorairschedulename = "Min OA Sched";
 
             inletnodelist.nnodes = 1;
             inletnodelist.nodenames[0] = oanode;
