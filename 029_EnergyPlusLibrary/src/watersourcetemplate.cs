@@ -62,7 +62,7 @@ namespace EnergyPlusLibrary
         /// </summary>
         public double[] gfuncln = new double[100];
         public double[] gfuncg = new double[100];
-        string objecttype = "GroundHeatEchanger:Vertical";
+        string objecttype = "GroundHeatExchanger:Vertical";
         string[] outputdata = new string[222];
         string[] outputdescription = new string[222];
         void setoutput()
