@@ -162,13 +162,13 @@ namespace EnergyPlusLibrary
                     {
                         for (int k = 0; k < nzones; k++)
                         {
-                            // Contains is a substring test: zone "Zone1" also matches "Zone10
-                            // Inlet Node", and the last match in zone order wins.
-                            if (zoneinletnodenames[k].Contains(attachedzonenames[i, j]))
+                            // Matches the whole node name, so zone "Zone1" does not match
+                            // "Zone10 Inlet Node".
+                            if (zoneinletnodenames[k] == attachedzonenames[i, j] + " Inlet Node")
                             {
                                 splitter[splittercount].outletnodes[j] = zoneinletnodenames[k];
                             }
-                            if (zoneoutletnodenames[k].Contains(attachedzonenames[i, j]))
+                            if (zoneoutletnodenames[k] == attachedzonenames[i, j] + " Outlet Node")
                             {
                                 mixer[splittercount].inletnodes[j] = zoneoutletnodenames[k];
                             }
@@ -188,11 +188,11 @@ namespace EnergyPlusLibrary
                     // attachedzonenames[i,0].
                     for (int k = 0; k < nzones; k++)
                         {
-                            if (zoneinletnodenames[k].Contains(attachedzonenames[i,0]))
+                            if (zoneinletnodenames[k] == attachedzonenames[i,0] + " Inlet Node")
                             {
                                 demandpathinletnode[i] = zoneinletnodenames[k];
                             }
-                            if (zoneoutletnodenames[k].Contains(attachedzonenames[i, 0]))
+                            if (zoneoutletnodenames[k] == attachedzonenames[i, 0] + " Outlet Node")
                             {
                                 demandpathoutletnode[i] = zoneoutletnodenames[k];
                             }
