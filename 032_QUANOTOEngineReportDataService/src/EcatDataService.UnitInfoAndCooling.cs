@@ -29,8 +29,8 @@ public partial class EcatDataService : IEcatDataService
         else
         {
             weightCategory = "Approx. Op./Ship Weights:";
-            weightValue = values.GetValue(ReportDictionaryUnitInformation.Ship_Wgt) + " / " +
-                                                values.GetValue(ReportDictionaryUnitInformation.Oper_Wgt) + " (±5%)";
+            weightValue = values.GetValue(ReportDictionaryUnitInformation.Oper_Wgt) + " / " +
+                                                values.GetValue(ReportDictionaryUnitInformation.Ship_Wgt) + " (±5%)";
         }
 
         // These two rows always come first. The InsertRange(2, ...) calls below rely on the list
@@ -138,10 +138,10 @@ public partial class EcatDataService : IEcatDataService
 
         // The exhaust row goes to index 3, which means after the first filter row when one exists,
         // otherwise after the supply airflow row. For a condensing-unit-only unit with no filters,
-        // the list has only 2 rows, and index 3 is past the end.
+        // the list has only 2 rows, and the row is appended at the end.
         if (fs.UnitDetails.ExhaustFanQty > 0)
         {
-            unitInformation.InsertRange(3,
+            unitInformation.InsertRange(Math.Min(3, unitInformation.Count),
             [
                 new UnitRatingUnitInformation
                 {
