@@ -161,10 +161,9 @@ namespace QUANOTO.Engine.Report.DataService
                 });
 
                 // Only the first two characters of the RA fan diameter text decide the layout. An
-                // "MW" prefix shows pitch in place of width. A diameter string shorter than two
-                // characters makes Substring throw, so this check assumes the value is always at
-                // least two characters long.
-                if(values.GetValue(ReportDictionaryCoolingSectionAirHandler.RaFanDiameter).Substring(0, 2) == "MW")
+                // "MW" prefix shows pitch in place of width. A missing or shorter diameter string
+                // falls back to the width layout.
+                if(values.GetValue(ReportDictionaryCoolingSectionAirHandler.RaFanDiameter)?.StartsWith("MW", StringComparison.Ordinal) == true)
                 {
                     result.Add(new UnitRatingCoolingSectionExtended
                     {
