@@ -261,7 +261,7 @@ namespace QUANOTO.Engine.Report.DataService
 
                 var odr = new List<OrderDetailORGRBB>();
 
-                // The GUID is put into the SQL text; the row read here is not used afterwards.
+                // The GUID is put into the SQL text; the row read here supplies the last modified date.
                 var oh = GetRow($"Select * From [OrderHeader] Where [OrderGuid] = \'{request.OrderGuid}\' ");
 
                 result.UnitTag = od.Field<string>("Tag");
@@ -272,7 +272,7 @@ namespace QUANOTO.Engine.Report.DataService
 
                 var orderHeader = _orderHeaderDomain;
 
-                result.LastModifiedDate = orderHeader.To<long>().UnixTimeStampToDateTime();
+                result.LastModifiedDate = oh["LastModifiedDate"].To<long>().UnixTimeStampToDateTime();
 
                 var vccxs = EcatRepo.GetVccxSpas(fs.Gen, fs.FsType.ToString());
                 var vccxs2 = new List<VccxSpas>();
