@@ -266,10 +266,10 @@ public partial class EcatDataService : IEcatDataService
                 }
                 else if (result.OrderHeaderDomain.RepTotalOrderPrice != 0.0M)
                 {
-                    // freight is still 0 here, so the commission is the rep total less shipping
-                    // and outside items; this differs from the order form, which subtracts freight
+                    // freight is still 0 here, so the commission is the rep total less net equipment,
+                    // shipping and outside items; this differs from the order form, which subtracts freight
                     // charges instead of shipping.
-                    comissionCalc = result.OrderHeaderDomain.RepTotalOrderPrice.ToDecimal() -
+                    comissionCalc = result.OrderHeaderDomain.RepTotalOrderPrice.ToDecimal() - totalNetRepPrice -
                                                              freight -
                                                              result.OrderHeaderDomain.ShippingCharge.ToDecimal() - altItems;
                 }

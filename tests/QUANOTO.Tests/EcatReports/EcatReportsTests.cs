@@ -39,9 +39,9 @@ public class EcatReportsTests
         return path;
     }
 
-    static (EcatDataService Service, ReportRequest Request) Order(int line = 0)
+    static (EcatDataService Service, ReportRequest Request) Order(int line = 0, Action<OrderHeader> header = null)
     {
-        var (orders, catalogue, request, lines) = NewOrder();
+        var (orders, catalogue, request, lines) = NewOrder(header: header);
         request.OrderDetailGuid = Guid.Parse(lines[line].OrderDetailGUID);
         return (new EcatDataService(catalogue, orders, null, "Ann", "Ann", "2026.1", request.OrderGuid), request);
     }
@@ -51,7 +51,7 @@ public class EcatReportsTests
     /// freight) with two lines at different multipliers and one recycled line; mixed adds a
     /// split-system condensing unit and a water-source heat pump.
     /// </summary>
-    static (IDataContext Orders, IDataContext Catalogue, ReportRequest Request, List<OrderDetail> Lines) NewOrder(bool mixed = false)
+    static (IDataContext Orders, IDataContext Catalogue, ReportRequest Request, List<OrderDetail> Lines) NewOrder(bool mixed = false, Action<OrderHeader> header = null)
     {
         var dir = Directory.CreateTempSubdirectory("ecatreports").FullName;
         var orders = new Ctx { URI = Db(dir, "aaonorders.sql"), Data = "ann@rep.test" };
@@ -70,6 +70,7 @@ public class EcatReportsTests
         oh.NetItem2_Price = 50m;
         oh.ThirdParty = 1;
         oh.SpecialNotes = "Roof crane by others";
+        header?.Invoke(oh);
         Assert.True(repo.AddOrderHeader(oh).ResultCode > 0);
         var js = Assert.Single(oh.JobScenarios);
 
@@ -131,6 +132,15 @@ public class EcatReportsTests
         Assert.Equal(1100m + 110m + 75m + 150m, quote.Total);
         Assert.Equal("Roof crane by others", quote.Note);
         Assert.Equal("Curb", quote.NetItems.First().Description);
+    }
+
+    [Fact]
+    public void CustomerQuote_WithARepTotalPrice_TotalsToThatPriceLikeTheOrderForm()
+    {
+        var (service, request) = Order(header: oh => { oh.MarkUp = 0m; oh.RepTotalOrderPrice = 2000m; });
+
+        Assert.Equal(2000m, service.GetCustomerQuoteModel(request).Total);
+        Assert.Equal(2000m, service.GetOrderFormModel(request).TotalBilling);
     }
 
     [Fact]
