@@ -254,13 +254,13 @@ namespace QUANOTO.Engine.Report.DataService
 
 								// The SPA block starts after the first row whose section contains
 								// "-" and whose label contains "SPA". The summing stops at the
-								// next row whose section is exactly "-". This relies on a "-" row
-								// closing the block; otherwise the index runs past the end and
-								// throws.
+								// next row whose section is exactly "-". Without an SPA row nothing
+								// is summed, and without a closing "-" row the summing stops at the
+								// end of the list.
 								int index = subunitPriceList.FindIndex(a => a.Item1.Contains("-") && a.Item2.Contains("SPA"));
 								decimal spaTotal = 0;
 								index++;
-								while (subunitPriceList[index].Item1 != "-")
+								while (index > 0 && index < subunitPriceList.Count && subunitPriceList[index].Item1 != "-")
 								{
 									spaTotal += subunitPriceList[index].Item3;
 									index++;
@@ -418,7 +418,7 @@ namespace QUANOTO.Engine.Report.DataService
                         int index = subunitPriceList.FindIndex(a => a.Item1.Contains("-") && a.Item2.Contains("Warranty"));
                         decimal warrantyPriceTotal = 0;
 
-                        while (subunitPriceList[index].Item1 != "-")
+                        while (index >= 0 && index < subunitPriceList.Count && subunitPriceList[index].Item1 != "-")
                         {
                             warrantyPriceTotal += subunitPriceList[index].Item3;
                             index++;
