@@ -121,7 +121,7 @@ namespace QUANOTO.Engine.Report.DataService
             bool? isTerminal = null;
             decimal price = 0;
 
-            // Any failure here is swallowed, so a caller only sees whatever lists and total were
+            // Any failure here is recorded on the model, which keeps whatever lists and total were
             // filled before the error.
             try
             {
@@ -165,8 +165,11 @@ namespace QUANOTO.Engine.Report.DataService
                 });
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                model.DisplayException = true;
+                model.Exception = "Control Terminal Exception: \n" + ex.Message.ToString() + "\n\n Stack Trace: " + ex.StackTrace.ToString();
+                _logger?.LogError(ex, "[GetControlTerminalModel]");
             }
         }
 
