@@ -308,11 +308,9 @@ namespace QUANOTO.Engine.Report.DataService
                 });
                 result.JobInfo = jobInfo;
 
-                // This checks the supply fan data whatever fanType is. An Exhaust or Return report
-                // with no supply data fails here even when its own data is present, and a report
-                // with supply data but an empty exhaust or return string gets through and is
-                // returned with no sections and no error flag.
-                if (string.IsNullOrWhiteSpace(supplyFanData))
+                // This checks the fan data that matches fanType, so a missing string for the
+                // requested fan is flagged as an error.
+                if (string.IsNullOrWhiteSpace(fanType == "Exhaust" ? exhaustFanData : fanType == "Return" ? returnFanData : supplyFanData))
                 {
                     throw new Exception(fanType + " Fan Data (" + fanType + "FanData) not present");
                 }
@@ -644,27 +642,19 @@ namespace QUANOTO.Engine.Report.DataService
             {
                 var rlOutput = result.Field<string?>("RLOutputData");
                 // The split result is discarded, so a present RLOutputData only passes through
-                // this block. The rating model is filled only in the catch below. When no
-                // exception is thrown, the empty BLUnitRatingModel made above is returned as it
-                // is.
+                // this block.
                 if (!string.IsNullOrEmpty(rlOutput))
                 {
                     rlOutput.Split('~');
                 }
-
-            }
-            catch (Exception exception)
-            {
-                // The BL rating sections are built only on this exception path. The model becomes
-                // null unless the feature string is a unit model of generation "BL". If building
-                // it throws, the partly filled model is returned at once and the original
-                // exception is not logged.
-                try
+                // The BL rating sections are built here. The model becomes null unless the
+                // feature string is an FS45 string of generation "BL". If building it throws, the
+                // partly filled model is returned and the exception is logged.
                 {
                     var featureString = FeatureString.CreateInstance(result.Field<string>("ProductDesc"));
                     var performanceValues = PerformanceValues.CreateInstance(result.Field<string?>("PerformanceValues"));
 
-                    if (featureString.FsType == FeatureStringType.UnitModel)
+                    if (featureString.FsType == FeatureStringType.FS45)
                     {
                         if (featureString.Gen == "BL")
                         {
@@ -693,10 +683,9 @@ namespace QUANOTO.Engine.Report.DataService
                         blRatingData = null;
                     }
                 }
-                catch (Exception)
-                {
-                    return blRatingData;
-                }
+            }
+            catch (Exception exception)
+            {
                 _logger?.LogError(exception, "[GetBLRatingModel]");
             }
 

@@ -49,7 +49,7 @@ public class EcatReportsTests
     /// <summary>
     /// A direct-sell order (10 % markup, shipping 75, outside items 100 + 50, third-party
     /// freight) with two lines at different multipliers and one recycled line; mixed adds a
-    /// split-system condensing unit and a water-source heat pump.
+    /// split-system condensing unit, a water-source heat pump and an unpriced boiler.
     /// </summary>
     static (IDataContext Orders, IDataContext Catalogue, ReportRequest Request, List<OrderDetail> Lines) NewOrder(bool mixed = false, Action<OrderHeader> header = null)
     {
@@ -97,6 +97,7 @@ public class EcatReportsTests
         {
             Line("CU-1", 800m, 1, 0.5, fs: "CFA-002-A-A-3-HA00G:A-A0-00-00-000-0-A000-00E0000-0A0000B");
             Line("WSHP-1", 600m, 1, 0.5, fs: "WHA-024-C-0-1-1-000-00:00-0A-00-00-B0000-00000");
+            Line("BL-1", 0m, 1, 0.5, fs: "BLA-040-A-0-3-0000-00000:0000-000-000000-00000-00000000A");
         }
 
         var catalogue = new Ctx { URI = Db(dir, "aaonecat.sql") };
@@ -169,6 +170,16 @@ public class EcatReportsTests
         Assert.Equal("School", model.JobInformation[0].Field1);
         Assert.Equal(["TB1-1 Power", "TB1-2 Cooling"], model.TerminalInformation.Select(t => t.Field0 + " " + t.Field3));
         Assert.Equal(35, model.ListPriceWithoutSPA);
+    }
+
+    [Fact]
+    public void BLUnitRating_FillsTheBoilersSections()
+    {
+        var (orders, catalogue, request, lines) = NewOrder(mixed: true);
+        request.OrderDetailGuid = Guid.Parse(lines.Single(l => l.Tag == "BL-1").OrderDetailGUID);
+        var rating = new EcatDataService(catalogue, orders, null, "Ann", "Ann", "2026.1", request.OrderGuid).GetBLUnitRatingModel(request);
+
+        Assert.Equal("School", Assert.Single(rating.JobInfo).LeftValue);
     }
 
     [Fact]
