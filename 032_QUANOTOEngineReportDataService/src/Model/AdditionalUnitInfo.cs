@@ -23,11 +23,11 @@ namespace QUANOTO.Engine.Report.DataService.Model
         {
             get
             {
-                // With a nonzero Qty, a null Multiplier makes .Value throw. For example, list
+                // With a nonzero Qty, a null Multiplier gives 0. For example, list
                 // price 100 with multiplier 0.4 gives 40.
                 if (Qty != 0)
                 {
-                    return (ListPrice * Multiplier).Value;
+                    return (ListPrice * Multiplier).GetValueOrDefault();
                 }
                 else
                 {
