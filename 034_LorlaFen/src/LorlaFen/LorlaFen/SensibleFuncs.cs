@@ -99,6 +99,10 @@ namespace LorlaFen.LorlaFen
                 EFFSs = (enOj - OATdb) / (RATdb - OATdb);
                 EFFSl = (ema - OAW) / (RAW - OAW);
             }
+            else
+            {
+                EFFSl = 0.0;
+            }
         }
     }
 }
