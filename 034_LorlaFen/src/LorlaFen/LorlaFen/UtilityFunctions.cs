@@ -41,8 +41,9 @@ namespace LorlaFen.LorlaFen
             PlatesCollection plates = GetPlates(fileLocation);
             ArrayList modelsList = new ArrayList();
             
-            // GetPlates returns null when the file is absent, so this loop throws
-            // NullReferenceException in that case.
+            // GetPlates returns null when the file is absent, so the loop is skipped
+            // in that case and an empty list is returned.
+            if (plates != null)
             foreach (Plate plate in plates.PlateArrayList)
             {
                 modelsList.Add(plate.Model);
