@@ -96,16 +96,6 @@ namespace PlateCalculations
 					withBlock.SyvolioSpecial = true;
 				}
 
-				// telbeNexOutputs was just created and no solver has filled it yet, so this
-				// comparison runs on its initial values.
-				if (telbeNexOutputs.SupPressDrop > telbeNexOutputs.AllowedDP | telbeNexOutputs.ExhPressDrop > telbeNexOutputs.AllowedDP)
-				{
-					Err = new TelbeNex.CommonCode.ErrFlags();
-					Err.ErrType = 10; // sp > advp
-					ModelErrors.Add(Err);
-					return;
-				}
-
 				int iter = 0;
 				double maxFlowDelta = 999999999l;
 				double maxFlowDeltaEXH = 999999999l;
@@ -119,9 +109,9 @@ namespace PlateCalculations
 				// 0.0625 = 1.2, so 1000 SCFM starts at 1200.
 				var SCFMFRH = 0.075d / airDensity * FuncInputs.AirFlows.FreshFlow;
 				var SCFMEXH = 0.075d / airDensity * FuncInputs.AirFlows.OutFlow;
-				// The loop continues only while both deltas exceed their tolerances, so it stops
-				// once either stream converges; iter caps it at 101 passes.
-				while (maxFlowDelta > maxFlowDeltaFRSH & maxFlowDeltaEXH > maxFlowDeltaEXH_2 & iter <= 100)
+				// The loop continues while either delta exceeds its tolerance, so it stops
+				// once both streams converge; iter caps it at 101 passes.
+				while ((maxFlowDelta > maxFlowDeltaFRSH | maxFlowDeltaEXH > maxFlowDeltaEXH_2) & iter <= 100)
 				{
 					withBlock.FreshFlow = SCFMFRH;
 					withBlock.OutFlow = SCFMEXH;
@@ -179,6 +169,15 @@ namespace PlateCalculations
 					// give a next trial of 1020.
 					SCFMFRH = FuncInputs.AirFlows.FreshFlow + (withBlock.FreshFlow - telbeNexOutputs.FreshSCFM);
 					SCFMEXH = FuncInputs.AirFlows.OutFlow + (withBlock.OutFlow - telbeNexOutputs.ExhaustSCFM);
+				}
+
+				// The solved pressure drops are compared against the allowed value.
+				if (telbeNexOutputs.SupPressDrop > telbeNexOutputs.AllowedDP | telbeNexOutputs.ExhPressDrop > telbeNexOutputs.AllowedDP)
+				{
+					Err = new TelbeNex.CommonCode.ErrFlags();
+					Err.ErrType = 10; // sp > advp
+					ModelErrors.Add(Err);
+					return;
 				}
 
 				var relHumSum = psyCalculator.RelHum(withBlock.OutDBSum, withBlock.OutWBSum, withBlock.Elevation);
