@@ -73,10 +73,10 @@ namespace PlateCalculations
                 iteration = checked(iteration + 1);
             } while (iteration <= 5);
 
-            // These use the raw effectiveness values, not the supply-side ones that drove the flow
-            // loop. When fresh flow is above exhaust flow the two differ.
-            var supplyDB = outDB - sensibleEff * (outDB - inDB);
-            var supplyHR = OutHR - latentEff * (OutHR - InHR);
+            // These use the supply-side effectiveness values, as the flow loop does. When fresh
+            // flow is above exhaust flow they differ from the raw ones.
+            var supplyDB = outDB - supSensibleEff * (outDB - inDB);
+            var supplyHR = OutHR - supLatentEff * (OutHR - InHR);
             // Exhaust leaving temperature from a sensible energy balance with equal specific
             // heats: exhaust gain equals fresh gain scaled by the flow ratio. A zero
             // ExhaustSCFMWinter divides by zero.
@@ -108,8 +108,8 @@ namespace PlateCalculations
                     {
                         // For step 1..10 with lowTemp 0 and highTemp 70, this tries 7, 14, ... 70.
                         outDB = lowTemp + step * (highTemp - lowTemp) / 10.0;
-                        supplyDB = outDB - sensibleEff * (outDB - inDB);
-                        supplyHR = OutHR - latentEff * (OutHR - InHR);
+                        supplyDB = outDB - supSensibleEff * (outDB - inDB);
+                        supplyHR = OutHR - supLatentEff * (OutHR - InHR);
                         DATDP = (winterInputs.FreshSCFMWinter * outDB + winterInputs.ExhaustSCFMWinter * inDB -
                                  winterInputs.FreshSCFMWinter * supplyDB) / winterInputs.ExhaustSCFMWinter;
                         exhaustHR = (winterInputs.FreshSCFMWinter * OutHR + winterInputs.ExhaustSCFMWinter * InHR -
