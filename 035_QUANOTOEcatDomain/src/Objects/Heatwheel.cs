@@ -64,11 +64,11 @@ namespace QUANOTO.Ecat.Domain.Objects
         #region Constructor
         public Heatwheel() { }
         /// <summary>
-        /// The wheel, size, type and exhaust parameters are accepted but not stored.
+        /// The wheel, size, type and exhaust parameters are stored on the new heat wheel.
         /// </summary>
         public static Heatwheel Create(int alt, string name, int qty, string vendor, Conditions conditions, string wheel = "", string size = "", string type = "", bool exhaust = false)
         {
-            var heatwheel = new Heatwheel { Alt = alt, Name = name, Qty = qty, Vendor = vendor, conditions = conditions };
+            var heatwheel = new Heatwheel { Alt = alt, Name = name, Qty = qty, Vendor = vendor, conditions = conditions, Wheel = wheel, Size = size, Type = type, ExhaustFilter = exhaust };
             return heatwheel;
         }
         #endregion
