@@ -57,13 +57,12 @@ namespace QUANOTO.Ecat.Orders.Data
         {
             var err = nameof(SettingHelper.ClassicEcatLocation);
             var ecatPath = SettingHelper.GetEcat4Exe();
-            // The chosen file is stored in the setting, but this call still returns the path read
-            // before the prompt.
+            // The chosen file is stored in the setting and is returned by this call.
             if (!System.IO.File.Exists(ecatPath) || string.IsNullOrEmpty(ecatPath))
             {
                 ErrorHandling.ReportError($"{err} is not set correctly.  Please locate and select the file.",
                         "Classic Ecat Integration Error");
-                SettingHelper.ClassicEcatLocation = UserInteraction.SetFileLocation(".exe", "aaonecat32.exe").FileName;
+                ecatPath = SettingHelper.ClassicEcatLocation = UserInteraction.SetFileLocation(".exe", "aaonecat32.exe").FileName;
             }
             return ecatPath;
         }
