@@ -17,10 +17,13 @@ namespace QUANOTO.Ecat.Orders.Data
         /// </summary>
         private static Lazy<NotificationService> _instance = _instance ?? (_instance = new Lazy<NotificationService>(() => new NotificationService()));
 
+        private readonly string _identity;
+
         private NotificationService() : base(SettingHelper.OrderServiceHubUrl, "OrderServiceHub", 
             $"{SynchronizationServices.AuthenticationCredentials.UserGuid}:{SynchronizationServices.AuthenticationCredentials.Device}", 
             "YOUR_CLIENT_ID", "YOUR_CLIENT_SECRET")
         {
+            _identity = $"{SynchronizationServices.AuthenticationCredentials.UserGuid}:{SynchronizationServices.AuthenticationCredentials.Device}";
             OnErrorEventHandler += (Exception exception) => ErrorHandler.LogError(exception?.ToInnerException(), "SignalR Error");
             OnStatusChangedEventHandler += (Exception exception) =>
             {
@@ -42,6 +45,13 @@ namespace QUANOTO.Ecat.Orders.Data
             {
                 if (!SynchronizationServices.AuthenticationCredentials.IsUserAuthorized || SynchronizationServices.AuthenticationCredentials.UserGuid == default)
                     return default;
+
+                var identity = $"{SynchronizationServices.AuthenticationCredentials.UserGuid}:{SynchronizationServices.AuthenticationCredentials.Device}";
+                if (_instance.IsValueCreated && _instance.Value._identity != identity)
+                {
+                    _instance.Value.DropSignalRConnection();
+                    _instance = new Lazy<NotificationService>(() => new NotificationService());
+                }
 
                 return _instance.Value;
             }
