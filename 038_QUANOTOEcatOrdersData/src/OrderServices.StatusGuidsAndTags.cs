@@ -266,7 +266,7 @@ namespace QUANOTO.Ecat.Orders.Data
 
             // Rows that already hold an OrderGUID are left alone, so running this again does not
             // split a job across two GUIDs.
-            var strSqlUpdateBase = "UPDATE {0} SET OrderGUID = '{1}' WHERE JobId = {2} AND (OrderGUID IS NULL or Len(OrderGUID) < 1)";
+            var strSqlUpdateBase = "UPDATE {0} SET OrderGUID = '{1}' WHERE JobId = {2} AND (OrderGUID IS NULL or Len(OrderGUID) < 1 or OrderGUID = '" + Guid.Empty + "')";
 
             DataServices.ExecuteNonQuery(string.Format(strSqlUpdateBase,"OrderHeader", newGuid, jobId), orderConnection);
             DataServices.ExecuteNonQuery(string.Format(strSqlUpdateBase, "CEL_ModuleDetail", newGuid, jobId), orderConnection);
