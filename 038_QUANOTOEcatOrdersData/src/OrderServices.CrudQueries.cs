@@ -208,7 +208,7 @@ namespace QUANOTO.Ecat.Orders.Data
                         DataServices.CreateOleDbParameter("@OrderGUID", t.OrderGUID),
                         DataServices.CreateOleDbParameter("@CreditInfoGUID", t.CreditInfoGUID),
                     };
-                    kvQuery = GetUpdateQuery("CreditInfo", t, whereCondition, whereParas, "JobID");
+                    kvQuery = GetUpdateQuery("CreditInfo", t, whereCondition, whereParas, "JobID", "CreditInfoID");
                     execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                     if (execRslt < 0)
                     {
