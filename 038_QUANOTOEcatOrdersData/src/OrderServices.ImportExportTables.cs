@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -231,7 +232,7 @@ namespace QUANOTO.Ecat.Orders.Data
                             // "OrderDetail", so they never recurse further. They are also in the
                             // exclusion list of GetTableNamesToImport, which means they arrive
                             // only through this path.
-                            ImportOrderTable("Cel_ModuleDetail", importFileConnection, jobId, itemNumber.To<int>());
+                            ImportOrderTable("CEL_ModuleDetail", importFileConnection, jobId, itemNumber.To<int>());
                             ImportOrderTable("M3_ModuleDetail", importFileConnection, jobId, itemNumber.To<int>());
                             ImportOrderTable("SpecialInfo", importFileConnection, jobId, itemNumber.To<int>());
                         }
@@ -446,9 +447,10 @@ namespace QUANOTO.Ecat.Orders.Data
             if (DataServices.CreateDataTable($"SELECT * FROM {tableName} WHERE {colName} = {itemNo}", OrderConnection).Rows.Count > 0)
             {
                 // After the update no row has the old value unless itemNo equals newItemNo; in
-                // that case the following delete removes the rows just updated.
+                // that case the following delete is skipped.
                 int numOfRowsAffected = DataServices.ExecuteNonQuery("UPDATE " + tableName + " SET " + GetItemNoName(tableName) + " = " + newItemNo.ToString() + " WHERE " + GetItemNoName(tableName) + " = " + itemNo.ToString(), OrderConnection);
-                DataServices.ExecuteNonQuery("DELETE * FROM " + tableName + " WHERE " + colName + " = " + itemNo.ToString(), OrderConnection);
+                if (itemNo != newItemNo)
+                    DataServices.ExecuteNonQuery("DELETE * FROM " + tableName + " WHERE " + colName + " = " + itemNo.ToString(), OrderConnection);
                 if (numOfRowsAffected > 0)
                     return numOfRowsAffected;
                 else
@@ -615,9 +617,9 @@ namespace QUANOTO.Ecat.Orders.Data
             {
                 sql.AppendFormat("INNER JOIN [OrderHeader] ON [{0}].[JobID] = [OrderHeader].[JobID] ", tableName);
             }
-            // The date is formatted with the current culture inside Access # delimiters, so the
-            // result depends on a culture whose format Access can parse.
-            sql.AppendFormat("WHERE [OrderHeader].[ActivityDate] <= #{0}# ", activityDate);
+            // The date is formatted with the invariant culture in month-first order inside Access
+            // # delimiters, which Access parses regardless of the machine's culture.
+            sql.AppendFormat(CultureInfo.InvariantCulture, "WHERE [OrderHeader].[ActivityDate] <= #{0:MM/dd/yyyy HH:mm:ss}# ", activityDate);
 
             if (deleterecycled)
             {
@@ -664,7 +666,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     if (tableName != "OrderHeader")
                     {
                         sql.AppendFormat("DELETE FROM [{0}] where JobID in (Select JobID From OrderHeader", tableName);
-                        sql.AppendFormat(" WHERE [ActivityDate] <= #{0}#)", activityDate);
+                        sql.AppendFormat(CultureInfo.InvariantCulture, " WHERE [ActivityDate] <= #{0:MM/dd/yyyy HH:mm:ss}#)", activityDate);
                     }
                     DataServices.ExecuteNonQuery(sql.ToString(), ConnectionGroup.OrderConnection);
                 }
