@@ -19,18 +19,23 @@ namespace QUANOTO.Ecat.Orders.Data
     {
         private static void UpdateWithOrderGuid(int jobId, Guid? orderGuid = null)
         {
-            // The update targets rows of the job whose OrderGUID is null, plus rows holding the
+            // The update targets rows of the job whose OrderGUID is null or holds the
             // empty GUID.
-            string updateString = "UPDATE {0} SET OrderGUID = '{1}' WHERE JobId = {2} AND OrderGUID IS NULL ";
-            updateString += string.Format(" or OrderGUID ='{0}'", Guid.Empty);
+            string updateString = "UPDATE {0} SET OrderGUID = '{1}' WHERE JobId = {2} AND (OrderGUID IS NULL ";
+            updateString += string.Format(" or OrderGUID ='{0}')", Guid.Empty);
             // The header check receives the caller's GUID. The other tables are checked by job
             // only, and every update writes whatever orderGuid holds at that point.
             if (CheckOrderGuidExists("OrderHeader", jobId, orderGuid))
             {
-                // From here on the empty GUID is the value written, both to OrderHeader and to
-                // each later table in this method.
-                orderGuid = Guid.Empty;
+                // From here on the caller's GUID, or a new one when none was passed, is the value
+                // written, both to OrderHeader and to each later table in this method.
+                orderGuid = orderGuid ?? Guid.NewGuid();
                 DataServices.ExecuteNonQuery(string.Format(updateString, "OrderHeader", orderGuid, jobId), ConnectionGroup.OrderConnection);
+            }
+            else
+            {
+                // The header already holds a GUID, which the later tables take.
+                orderGuid = orderGuid ?? GetOrderGuid(jobId);
             }
             if (CheckOrderGuidExists("CEL_ModuleDetail", jobId))
             {
