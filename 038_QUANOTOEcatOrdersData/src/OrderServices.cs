@@ -294,7 +294,7 @@ namespace QUANOTO.Ecat.Orders.Data
                         query.Append("WHERE oh.IsDeleted = 0 AND s.StatusID in (5,8) ");
                         break;
                     default:
-                        query.Append($"WHERE oh.IsDeleted = 0 AND s.StatusName = '{ordersGridFilter.DefaultValue()}'");
+                        query.Append($"WHERE oh.IsDeleted = 0 AND s.StatusName = '{ordersGridFilter.DefaultValue()}' ");
                         break;
                 }
             }
