@@ -31,17 +31,20 @@ namespace QUANOTO.Ecat.Dal.Dals
         {
             Dictionary<int, Order> orders = new Dictionary<int, Order>();
 
-            // The connection comes from the shared ConnectionGroup, and the using block disposes
-            // it when the read finishes.
-            using ( var conn = GetConnection() )   
+            // The connection comes from the shared ConnectionGroup, which may hand it out open;
+            // it is opened and closed here only when it was closed.
+            var conn = GetConnection();
+            bool wasOpen = conn.State == ConnectionState.Open;
             {
-                conn.Open();
+                if ( !wasOpen )
+                    conn.Open();
                 
                 // The whole OrderHeader table is read and every row becomes an order, together
                 // with its line items.
                 orders = CreateOrdersFromDataTable(DbOperator.GetAllAtTableName("OrderHeader", conn));
 
-                conn.Close();
+                if ( !wasOpen )
+                    conn.Close();
             }
 
             return orders;
@@ -64,7 +67,7 @@ namespace QUANOTO.Ecat.Dal.Dals
 
             int orderId = dr["JobID"].Parser(0);
 
-            // Each order's detail rows are read on a separate connection opened inside
+            // Each order's detail rows are read through the shared connection inside
             // GetUnitsForOrderId, which runs once per header row.
             order.OrderItems.AddRange(GetUnitsForOrderId(orderId).Select(unit => unit as IOrderItem));
 
@@ -74,14 +77,17 @@ namespace QUANOTO.Ecat.Dal.Dals
         {
             List<Unit> units = new List<Unit>();
 
-            using ( var conn = GetConnection() )
+            var conn = GetConnection();
+            bool wasOpen = conn.State == ConnectionState.Open;
             {
-                conn.Open();
+                if ( !wasOpen )
+                    conn.Open();
 
                 // Only OrderDetail rows whose JobID equals orderId are fetched.
                 units = CreateUnitsFromDataTable(DbOperator.GetDataAtPropertyMatch("OrderDetail", DbProperty.Create("JobID", orderId), conn));
 
-                conn.Close();
+                if ( !wasOpen )
+                    conn.Close();
             }
 
             return units;
@@ -141,9 +147,9 @@ namespace QUANOTO.Ecat.Dal.Dals
 
                 ma = GetExhaustAir(dr);
 
-                unit.UnitConditions.ReturnAir.Cfm = ma.Cfm;
-                unit.UnitConditions.ReturnAir.CoolingBulbs = ma.CoolingBulbs;
-                unit.UnitConditions.ReturnAir.HeatingBulbs = ma.HeatingBulbs;
+                unit.UnitConditions.EnteringAir.Cfm = ma.Cfm;
+                unit.UnitConditions.EnteringAir.CoolingBulbs = ma.CoolingBulbs;
+                unit.UnitConditions.EnteringAir.HeatingBulbs = ma.HeatingBulbs;
 
                 // Each static pressure column falls back to 0.0 when it is null or cannot be
                 // parsed.
