@@ -7,8 +7,8 @@ namespace QUANOTO.Platform.Performance
 	internal class SoundHelper
 	{
 		/// <summary>
-		/// Offsets added to each band level before summing the overall level; only the first eight
-		/// entries are read, so the leading 0.0 lines up with the 63 Hz band.
+		/// Offsets added to each band level before summing the overall level; band i takes entry
+		/// i + 1, so the 63 Hz band gets -25.5.
 		/// </summary>
 		private static readonly double[] LWAC = [0.0, -25.5, -15.5, -8.5, -3.0, 0.0, 1.0, 1.0, 1.0];
 		private static readonly double[] Frequencies = [63.0, 125.0, 250.0, 500.0, 1000.0, 2000.0, 4000.0, 8000.0];
@@ -143,7 +143,7 @@ namespace QUANOTO.Platform.Performance
 				// Scales acoustic energy by fan count and width fraction. Two fans at 50% give a
 				// factor of 1, so there is no change, and two fans at 100% add about 3 dB.
 				lw[band] = 10 * Math.Log10(quantity * (width_percent / 100) * Math.Pow(10, soundPower[band] / 10));
-				sum += Math.Pow(10, (lw[band] + LWAC[band]) / 10);
+				sum += Math.Pow(10, (lw[band] + LWAC[band + 1]) / 10);
 			}
 
 			// Overall level goes in the slot after the last band, as 10·log10 of the summed

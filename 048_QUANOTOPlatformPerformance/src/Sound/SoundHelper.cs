@@ -17,8 +17,8 @@ namespace QUANOTO.Platform.Performance.Sound
             int nocto = 8;
             int ndata = input.Data.Count;
 
-            // The A-weighting correction is shifted by one relative to the bands: band j uses
-            // DBA_Corr[j], so 63 Hz gets 0.0 and 125 Hz gets -25.5.
+            // The A-weighting correction starts one entry after the bands: band j uses
+            // DBA_Corr[j + 1], so 63 Hz gets -25.5.
             double[] DBA_Corr = { 0.0, -25.5, -15.5, -8.5, -3.0, 0.0, 1.0, 1.0, 1.0 };
 
             // Arrays sized 10 hold at most 10 curve points. A curve with more points overflows the
@@ -138,7 +138,7 @@ namespace QUANOTO.Platform.Performance.Sound
                 // Scales by fan count and active width. For example, 2 fans at 100% add 3.01 dB,
                 // and widthpct 0 gives negative infinity.
                 sp_dba[j] = 10.0 * Math.Log10(numFan * (widthpct / 100.0) * Math.Pow(10.0, sp_tnc[j] / 10.0));
-                tempdba += Math.Pow(10.0, (sp_dba[j] + DBA_Corr[j]) / 10.0);
+                tempdba += Math.Pow(10.0, (sp_dba[j] + DBA_Corr[j + 1]) / 10.0);
             }
             // The A-weighted total is the energy sum of the corrected bands.
             sp_dba[8] = 10.0 * Math.Log10(tempdba);

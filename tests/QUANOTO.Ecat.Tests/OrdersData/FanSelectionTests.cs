@@ -25,7 +25,7 @@ public class FanSelectionTests
             Assert.Equal(("RN150", "B", 1, 1000), (fan.Model, fan.Output.FanCode, fan.Qty, fan.Rpm));
             Assert.Equal(1.58, fan.SpAtSeaLevel, 6);
             Assert.Equal(1.74, fan.BhpAtSeaLevel, 6);
-            Assert.Equal(4200 * 1.58 / (1.74 * 6346), fan.Efficiency, 6);
+            Assert.Equal(4200 * 1.58 / (1.74 * 6346) * 100, fan.Efficiency, 6);
             Assert.Equal((2000d, 6500d, 10), (fan.CfmMin, fan.CfmMax, fan.FanCurveDataPointsAtSeaLevel.Count));
         }
         finally { db.Dispose(); }

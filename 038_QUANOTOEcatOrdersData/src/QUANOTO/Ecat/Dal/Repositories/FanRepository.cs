@@ -171,7 +171,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
             int fanQty = UnitServices.GetFanQty(fanID, GetFanType(fanType, hasHW).ToString()??"", unit.FsString.Gen, unit.FsString.FeatureByName("Size", false));
             if (fanQty == 0) { return fans; }
 
-            double cfm = unit.OperatingConditions.Summer.MA.ACFM;
+            double cfm = unit.OperatingConditions.Summer.MA.ACFM / fanQty;
             DataTable fanData = UnitServices.GetFanData(unit.FsString.Gen, fanID, false);
             bool isHousedFan = false;
 
@@ -199,7 +199,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
                 sp = gLI(fanData, cfm, "CFM", "SP");
                 // Air power ratio: CFM * SP / 6346 is the air horsepower, so 6346 CFM at 1 in. SP
                 // equals 1 hp.
-                newBHP = cfm * sp / (bhp * 6346);
+                newBHP = cfm * sp / (bhp * 6346) * 100;
             }
 
             double tsp = sp;
@@ -231,7 +231,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
                 rPMBase,
                 fanDescriptor,
                 vfdQty,
-                fanData, cfm, sp, MotorCode, highestCFM, MinCFM, minSP, widthPct);
+                fanData, cfm * fanQty, sp, MotorCode, highestCFM, MinCFM, minSP, widthPct);
 
 
             fans.AddRange(retFans);
@@ -316,7 +316,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
             bool hasHW = systemProperties.FeatureString.UnitOptions.Has_HeatWheel
                 && (tmpGen == "RN" || tmpGen == "RM" || tmpGen == "RQ");
 
-            if (tmpGen == "RM" || tmpGen == "RM" || tmpGen == "RQ")
+            if (tmpGen == "RM" || tmpGen == "RN" || tmpGen == "RQ")
             {
                 if (systemProperties.FeatureString.UnitOptions.Has_HeatWheel)
                 {
@@ -484,7 +484,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
                         var housedFanData = UnitServices.SelectFans(tmpGen, currFanId, type.ToString(), false, hasHW, false);
                         iBHPBaseMax = (double)housedFanData.Rows[0]["BHPBaseMax"];
                         iSPBaseMax = (double)housedFanData.Rows[0]["SPBaseMax"];
-                        iCFMBaseMax = (long)housedFanData.Rows[0]["CFMBaseMax"];
+                        iCFMBaseMax = (int)housedFanData.Rows[0]["CFMBaseMax"];
                         iRPMMAX = Convert.ToInt32(housedFanData.Rows[0]["RPMMAX"]);
                         iRPMTest = Convert.ToInt32(housedFanData.Rows[0]["RPMTest"]);
                         previousWidth = (double)housedFanData.Rows[0]["Diameter"];
@@ -565,6 +565,10 @@ namespace QUANOTO.Ecat.Dal.Repositories
                 float[] lwci = new float[9];
                 float[] lwco = new float[9];
                 int lastIndex = 0;
+                Array.Clear(etaPerA, 0, etaPerA.Length);
+                Array.Clear(saveFanID, 0, saveFanID.Length);
+                Array.Clear(savelwci, 0, savelwci.Length);
+                Array.Clear(savelwco, 0, savelwco.Length);
 
                 //Figure first guess
                 for (int y = 0; y < numberOfSteps + 1; y++)
@@ -645,8 +649,8 @@ namespace QUANOTO.Ecat.Dal.Repositories
                             LWCC(tmpGen, fanID, "O", cfm, RPMbase[y], wsFanWidthPct[y], z, lwco);
                             saveFanID[y] = fanID;
                             saveQty[y] = fanQty;
-                            savelwci[y] = lwci;
-                            savelwco[y] = lwco;
+                            savelwci[y] = (float[])lwci.Clone();
+                            savelwco[y] = (float[])lwco.Clone();
                         }
 
                         attempts++;
@@ -1462,9 +1466,10 @@ namespace QUANOTO.Ecat.Dal.Repositories
                         AdjNC[w] = (int)spalbldifco[ii][w];
                     }
 
-                    // This line always overwrites the end-bracket value set just above it, and it
-                    // reads ii + 1, which lies past the last index when ii is 5.
-                    AdjNC[w] = (int)(spalbldifco[ii][w] + ((spalbldifco[ii][w] - spalbldifco[ii + 1][w]) * (tnewFanCfm - testrpm[ii]) / (testrpm[ii] - testrpm[ii + 1])));
+                    // This line overwrites the end-bracket value set just above it when ii is 0. It
+                    // reads ii + 1, so it is skipped when ii is 5.
+                    if (ii < 5)
+                        AdjNC[w] = (int)(spalbldifco[ii][w] + ((spalbldifco[ii][w] - spalbldifco[ii + 1][w]) * (tnewFanCfm - testrpm[ii]) / (testrpm[ii] - testrpm[ii + 1])));
                     spladjlwco[w] = AdjNC[w] + 40 * Math.Log10(newRPM / 1000) + 70 * Math.Log10(rpmtestout / 20) + 10 * Math.Log10(lpp[w]); //used for UDV summary
                 }
             }
@@ -1479,7 +1484,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
             corrsum = 0;
             for (int o = 0; o < 8; ++o)
             {
-                corrsum += Math.Pow(10, ((lwc[o] + corr[o]) / 10));
+                corrsum += Math.Pow(10, ((lwc[o] + corr[o + 1]) / 10));
             }
 
             // Energy sum of the A-weighted bands, giving the overall level.
