@@ -158,8 +158,8 @@ namespace QUANOTO.Ecat.Dal.Repositories
 
             // motors is column-major: [0] HP, [1] frame, [2] ICAP, [3] efficiency, [4] FLA, [5]
             // motor code, [6..8] nominal, min and max RPM (filled only for RQ). getMotors returns
-            // null when no row qualified, so motors[0] then throws.
-            for (int i = 0; i < motors[0].Length; i++)
+            // null when no row qualified, so the loop is then skipped.
+            for (int i = 0; motors != null && i < motors[0].Length; i++)
             {
                 if (motors[0][i] != null)
                 {
@@ -170,13 +170,13 @@ namespace QUANOTO.Ecat.Dal.Repositories
                         (fan.Model.Substring(fan.Model.Length - 5, 4) == "-ECM" ||
                          fan.Model.Substring(fan.Model.Length - 4, 3) == "-SC"))
                     {
-                        if (fan.Rpm >= (int)motors[7][i] && fan.Rpm <= (int)motors[8][i])
+                        if (fan.Rpm >= Convert.ToDouble(motors[7][i]) && fan.Rpm <= Convert.ToDouble(motors[8][i]))
                         {
                             // The ECM and -SC path scales the motor's rated HP by fan speed over
                             // the row's NominalRPM column; outside the row's MinRPM..MaxRPM window
                             // the motor gives no usable HP. Example: a 5 HP motor with NominalRPM
                             // 1800 at a fan speed of 1440 gives 5 × 1440 / 1800 = 4.0 HP.
-                            avHp = (double)motors[0][i] * (fan.Rpm/(double)motors[5][i]);
+                            avHp = (double)motors[0][i] * (fan.Rpm/(double)motors[6][i]);
                         }
                         else
                         {
@@ -248,7 +248,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
                                         isStandardEfficiency,
                                         effType,
                                         hasBypass,
-                                        Convert.ToInt32(motors[0][i]),
+                                        Convert.ToDouble(motors[0][i]),
                                         avHp,
                                         Convert.ToDouble(motors[3][i]),
                                         (string)motors[1][i],
@@ -543,7 +543,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
                     if (gen == "HB")
                     {
                         motorList[0][j] = (double) r["HP"];
-                        motorList[1][j] = (double) r["FRAMEHB"];
+                        motorList[1][j] = Convert.ToString(r["FRAMEHB"]);
                         motorList[2][j] = (double) r["ICAPHB"];
                         var voltK = volt.Substring(0, 3);
                         if (volt.Substring(5, 1) == "1")
@@ -596,7 +596,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
                 if (j == 3 && gen != "HB" && gen != "AH") break;
             }
 
-            if (motorList[0][0] == null)
+            if (j == 0)
                 return null;
             return motorList;
         }
