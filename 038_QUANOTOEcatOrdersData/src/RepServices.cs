@@ -102,11 +102,11 @@ namespace QUANOTO.Ecat.Orders.Data
             }
             catch (System.Exception)
             {
-                
+                throw;
             }
 
-            // The fallback is an empty issue list, which reads the same as a validation with no
-            // issues.
+            // Not reached: a failed call is passed on to the caller rather than read as a
+            // validation with no issues.
             return new ValidationResult() { Issues = new List<ValidationIssue>().ToArray() };
         }
     }
