@@ -76,7 +76,7 @@ namespace QUANOTO.Ecat.Orders.Data
 
         /// <summary>
         /// Writes one CSV column per selected field and one row per active unit of the job, then
-        /// opens the file. Always returns true, even when building the columns fails part way.
+        /// opens the file. Returns false, without writing the file, when building the columns fails.
         /// </summary>
         public bool ExportToExcel(int jobId, IEnumerable<string> selectedItems)
         {
@@ -100,7 +100,7 @@ namespace QUANOTO.Ecat.Orders.Data
                             .Select(sql => DataServices.CreateDataTable(sql, ConnectionGroup.EcatConnection)))
                 {
                     // Only the first matching row is used. A name with no ScheduleGEN row throws
-                    // here, and the shared catch below then stops every later column as well.
+                    // here, and the shared catch below then ends the export.
                     var scheduleGenEntity = new ScheduleGenExcelEntity {Name = dtbScheduleGen.Rows[0]["FieldShortName"].ToString(), Values = new List<string>()};
                     foreach (DataRow jobRow in jobList.Rows)
                     {
@@ -114,8 +114,8 @@ namespace QUANOTO.Ecat.Orders.Data
                         }
 
                         // The first two characters of the first '~' field pick the unit family. An
-                        // empty field gives an empty prefix, which matches no case, so that unit
-                        // adds no value to this column.
+                        // empty field gives an empty prefix, which matches no listed case, so that
+                        // unit adds an empty value to this column.
                         string subTypeCode = jobRow["RLOutputData"].ToString().Split('~')[0];
                         string subTypeCodePre = string.Empty;
                         if (subTypeCode.Length > 0)
@@ -123,9 +123,8 @@ namespace QUANOTO.Ecat.Orders.Data
                             subTypeCodePre = subTypeCode.Substring(0, 2);
                         }
 
-                        // Only the listed prefixes add a value. A unit with any other prefix adds
-                        // nothing, so its column is shorter than the others and later values shift
-                        // up into the wrong rows.
+                        // Only the listed prefixes read a value. A unit with any other prefix adds
+                        // an empty value, so every column keeps one entry per unit.
                         switch (subTypeCodePre)
                         {
                             case "RL":
@@ -156,16 +155,20 @@ namespace QUANOTO.Ecat.Orders.Data
                             case "F1":
                                 scheduleGenEntity.Values.Add(GetScheduleValue("HB", jobRow["RLOutputData"].ToString(), dtbScheduleGen));
                                 break;
+                            default:
+                                scheduleGenEntity.Values.Add(string.Empty);
+                                break;
                         }
 
                     }
-                    // Only columns that were built completely are added. An exception drops the
-                    // current column and every column after it.
+                    // Only columns that were built completely are added. An exception ends the
+                    // export before any file is written.
                     scheduleGenList.Add(scheduleGenEntity);
                 }
             }
             catch (Exception)
             {
+                return false;
             }
             CreateCsvScheduleGen(scheduleGenList);
             return true;
