@@ -531,19 +531,19 @@ namespace QUANOTO.Ecat.Orders.Data
         }
 
         /// <summary>
-        /// Rejects a transfer that has no header, or whose header or any single-valued part has an
+        /// Rejects a transfer that has no header, or whose header, any part or any child row has an
         /// empty OrderGUID.
         /// </summary>
         private static bool IsValidOrder(OrderTransfer orderTransfer)
         {
             if (orderTransfer.OrderHeader == null 
                 || orderTransfer.OrderHeader != null && orderTransfer.OrderHeader.OrderGUID == Guid.Empty
-                || orderTransfer.OrderDetails != null && orderTransfer.OrderDetails.DistinctBy(j => j.OrderGUID == Guid.Empty).ToList().Count == 0
+                || orderTransfer.OrderDetails != null && orderTransfer.OrderDetails.Any(j => j.OrderGUID == Guid.Empty)
                 || orderTransfer.OrderStatus != null && orderTransfer.OrderStatus.OrderGUID == Guid.Empty
-                || orderTransfer.OrderDetailTags != null && orderTransfer.OrderDetailTags.DistinctBy(j => j.OrderGUID == Guid.Empty).ToList().Count == 0
-                || orderTransfer.SpecialInfos != null && orderTransfer.SpecialInfos.DistinctBy(j => j.OrderGUID == Guid.Empty).ToList().Count == 0
-                || orderTransfer.CelModuleDetails != null && orderTransfer.CelModuleDetails.DistinctBy(j => j.OrderGUID == Guid.Empty).ToList().Count == 0
-                || orderTransfer.M3ModuleDetails != null && orderTransfer.M3ModuleDetails.DistinctBy(j => j.OrderGUID == Guid.Empty).ToList().Count == 0
+                || orderTransfer.OrderDetailTags != null && orderTransfer.OrderDetailTags.Any(j => j.OrderGUID == Guid.Empty)
+                || orderTransfer.SpecialInfos != null && orderTransfer.SpecialInfos.Any(j => j.OrderGUID == Guid.Empty)
+                || orderTransfer.CelModuleDetails != null && orderTransfer.CelModuleDetails.Any(j => j.OrderGUID == Guid.Empty)
+                || orderTransfer.M3ModuleDetails != null && orderTransfer.M3ModuleDetails.Any(j => j.OrderGUID == Guid.Empty)
                 || orderTransfer.CreditInfo != null && orderTransfer.CreditInfo.OrderGUID == Guid.Empty)
             {
                 return false;
