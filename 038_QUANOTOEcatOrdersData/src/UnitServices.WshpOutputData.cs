@@ -19,7 +19,7 @@ namespace QUANOTO.Ecat.Orders.Data
     {
         public static string GetRlOutputData_WSHP(UnitRating unitRatingFullLoad, OperatingConditions oc, WSHPFeatureString fs, string tag, FanSpeed selectedFanSpeedFullLoad, FanSpeed selectedFanSpeedPartLoad, UnitRating unitRatingPartLoad = null)
         {
-            UnitPerformanceForStagedFans ucommonFullLoad = unitRatingFullLoad.UnitPerformanceNumbersForStagedFansList.Where(f => f.FanSpeed == selectedFanSpeedFullLoad).FirstOrDefault();
+            UnitPerformanceForStagedFans ucommonFullLoad = unitRatingFullLoad?.UnitPerformanceNumbersForStagedFansList.Where(f => f.FanSpeed == selectedFanSpeedFullLoad).FirstOrDefault();
             UnitPerformanceForStagedFans ucommonPartLoad = null;
             // The part-load performance is looked up only when a part-load rating is passed.
             // Otherwise it stays null and the part-load slots 217–227 are left unset.
