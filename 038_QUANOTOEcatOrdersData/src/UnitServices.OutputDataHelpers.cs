@@ -62,7 +62,7 @@ namespace QUANOTO.Ecat.Orders.Data
                 // string.
                 sql = "Select Description From FeatureMaster_WSHP Where [AttribNum] like '817%' and [AttribOption] = @option";
                 kaic = ConnectionGroup.EcatConnection.ExecuteScalar(sql,
-                     DataServices.CreateOleDbParameter("@option", (object)fs.F5 ?? string.Empty)).ToString();
+                     DataServices.CreateOleDbParameter("@option", (object)fs.F5 ?? string.Empty))?.ToString() ?? string.Empty;
                 if (!kaic.Contains("KAIC"))
                     kaic = "";
             }
