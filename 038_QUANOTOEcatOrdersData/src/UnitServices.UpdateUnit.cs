@@ -361,8 +361,8 @@ Where [JobID] = @JobID AND [ItemNo] = @ItemNo;";
 						parameters.Add(DataServices.CreateOleDbParameter("@V208", V208, sINGLE));
 						parameters.Add(DataServices.CreateOleDbParameter("@OutsideSP", OutsideSP, sINGLE));
 						parameters.Add(DataServices.CreateOleDbParameter("@ExhaustSP", ExhaustSP, sINGLE));
-						parameters.Add(DataServices.CreateOleDbParameter("@OAESP", OutsideSP, sINGLE));
-						parameters.Add(DataServices.CreateOleDbParameter("@EXAESP", ExhaustSP, sINGLE));
+						parameters.Add(DataServices.CreateOleDbParameter("@OAESP", OAESP, sINGLE));
+						parameters.Add(DataServices.CreateOleDbParameter("@EXAESP", EXAESP, sINGLE));
 						// The bool DraftUnit is sent with the Single type, so the provider has to
 						// convert true/false to a number.
 						parameters.Add(DataServices.CreateOleDbParameter("@DraftUnit", DraftUnit, sINGLE));
