@@ -385,9 +385,9 @@ namespace QUANOTO.Ecat.Orders.Data
             if (!(unit.FsString is ChillerUnitFeatureString fs)) return;
             if (fs.UnitOptions.Has_SPA)
             {
-                // Unlike the WSHP path, this sum does not filter on IsDeleted, so deleted special
-                // rows still count toward the chiller special price.
-                spaPrice = QUANOTO.Connection.DataServices.ExecuteScalar($"select sum(adddeduct) from specialinfo where unitid = {unit.ItemNo}", ConnectionGroup.OrderConnection).To<decimal>();
+                // Like the WSHP path, this sum filters on IsDeleted, so deleted special rows do
+                // not count toward the chiller special price.
+                spaPrice = QUANOTO.Connection.DataServices.ExecuteScalar($"select sum(adddeduct) from specialinfo where unitid = {unit.ItemNo} And IsDeleted = 0", ConnectionGroup.OrderConnection).To<decimal>();
             }
 
             unitListPrice = GetChillerPricing(unit, spaPrice);
@@ -432,8 +432,9 @@ namespace QUANOTO.Ecat.Orders.Data
             // Reads the stored SpecialPrice before overwriting it so the old special amount can be
             // taken back out of the list price. Rows with IsDeleted set do not match, so a deleted
             // unit yields no value here.
-            decimal spaPriceOld = (decimal)QUANOTO.Connection.DataServices.ExecuteScalar($"Select SpecialPrice From OrderDetail Where IsDeleted = 0 And ItemNo = {id}",
+            object spaPriceOldValue = QUANOTO.Connection.DataServices.ExecuteScalar($"Select SpecialPrice From OrderDetail Where IsDeleted = 0 And ItemNo = {id}",
                 (ConnectionGroup.OrderConnection));
+            decimal spaPriceOld = spaPriceOldValue == null || spaPriceOldValue == DBNull.Value ? 0 : (decimal)spaPriceOldValue;
             // Swaps the old per-unit special amount for the new one across the whole quantity.
             // Example: listPrice 1000, qty 2, old special 50, new special 80 gives 1000 + 160 -
             // 100 = 1060.
