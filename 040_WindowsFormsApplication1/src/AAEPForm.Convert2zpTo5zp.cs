@@ -264,7 +264,7 @@ namespace WindowsFormsApplication1
                                     bld.systems[j].dsZoneParms[k].Multiplier = multiplier2;
                                 }
                                 // The third group of perimeter zones, 10 to 13, keeps the
-                                // perimeter rates but takes the core multiplier, unlike the
+                                // perimeter rates and the perimeter multiplier, like the
                                 // perimeter groups on the floors below.
                                 for (k = 10; k < 14; k++)
                                 {
@@ -278,7 +278,7 @@ namespace WindowsFormsApplication1
                                     bld.systems[j].dsZoneParms[k].cfmPerPerson = excfm2;
                                     bld.zones[k].PeopleSum = cfmperpersoncalc(k);
                                     bld.systems[j].dsZoneParms[k].ExhaustCFM = excfm2 * bld.zones[k].PeopleSum;
-                                    bld.systems[j].dsZoneParms[k].Multiplier = multiplier;
+                                    bld.systems[j].dsZoneParms[k].Multiplier = multiplier2;
                                 }
                                 // Core zones on each floor use the core rates and the core
                                 // multiplier.
@@ -445,7 +445,7 @@ namespace WindowsFormsApplication1
                                 }
                                 // With a basement, the zone count becomes 17 and the basement sits
                                 // at index 16.
-                                if (sbc.sbc.fzb.basementtrue)
+                                if (sbc.sbc.bc.lsb.basmenttrue)
                                 {
                                     bld.systems[j].nZones = 17;
                                     if (bld.zones[16] == null)
@@ -529,7 +529,7 @@ namespace WindowsFormsApplication1
                                 }
                                 // With a basement, the zone count becomes 25 and the basement sits
                                 // at index 24.
-                                if (sbc.sbc.fzb.basementtrue)
+                                if (sbc.sbc.bc.lsb.basmenttrue)
                                 {
                                     bld.systems[j].nZones = 25;
                                     if (bld.zones[24] == null)
