@@ -261,12 +261,13 @@ namespace WindowsFormsApplication1
 					st.systemnames[0,0] = "System 1";
 					st.systemtype[0] = 0;
 					st.zoneconnections[0,0] = new EnergyPlusLibrary.SystemtoZoneConnections1();
-					string[] string5 = new string[5];
+					string[] string5 = new string[sbc.sbc.nzones-1];
 					// Stops one short of nzones. For example, with 6 zones, indices 0 to 4 are
 					// connected and the last zone is left off the system.
 					for (int iii = 0; iii < sbc.sbc.nzones-1; iii++)
 					{
 						st.zoneconnections[0,0].ZoneConnect[iii] = true;
+						string5[iii]=sbc.sbc.zonenames[iii];
 					}
 					st.ts.initializesystem1(0,sbc.sbc.nzones-1,string5,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
 
@@ -348,10 +349,11 @@ namespace WindowsFormsApplication1
 					st.systemnames[0,0] = "System 1";
 					st.systemtype[0] = 0;
 					st.zoneconnections[0,0] = new EnergyPlusLibrary.SystemtoZoneConnections1();
-					string[] string5 = new string[5];
+					string[] string5 = new string[sbc.sbc.nzones-1];
 					for (int iii = 0; iii < sbc.sbc.nzones-1; iii++)
 					{
 						st.zoneconnections[0,0].ZoneConnect[iii] = true;
+						string5[iii]=sbc.sbc.zonenames[iii];
 					}
 					st.ts.initializesystem1(0,sbc.sbc.nzones-1,string5,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
 
