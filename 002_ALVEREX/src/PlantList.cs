@@ -372,6 +372,11 @@ namespace ALVEREX
 					// systemOffset ends up as the chiller count written back below. It keeps the
 					// existing count unless a default chiller is added.
 					int systemOffset=theData.plants[p].dpChillers.nChillers;
+					bool anycooling=false;
+					for(int s=0; s<theData.nsystems; s++)
+					{
+						if (theData.plants[p].PtoS.SystemConnect[s] && theData.systems[s].dsCCoil.coilType==0) anycooling=true;
+					}
 					for(int s=0; s<theData.nsystems; s++)
 					{
 						if (theData.plants[p].PtoS.SystemConnect[s])
@@ -398,11 +403,11 @@ namespace ALVEREX
 								theData.plants[p].dpChillers.IndChiller[0].chHeatRej.heatrejType=0;
 								theData.plants[p].dpChillers.IndChiller[0].chHeatRej.KWTonValue[0]=1.0;
 							}
-							// A connected system whose coil is not type 0 clears all chillers on
-							// the plant. The systemOffset written at the end still wins for
-							// dpChillers.nChillers.
+							// When no connected system has a type 0 coil, the chillers on the
+							// plant are cleared. The systemOffset written at the end still wins
+							// for dpChillers.nChillers.
 							if (theData.systems[s].dsCCoil.coilType!=0 &&  
-								theData.plants[p].dpChillers.nChillers>0)
+								theData.plants[p].dpChillers.nChillers>0 && !anycooling)
 							{
 								theData.plants[p].dpChillers.nChillers=0;
 								theData.plants[p].dpParms.nChillers=0;

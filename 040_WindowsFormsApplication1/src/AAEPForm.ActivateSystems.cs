@@ -539,7 +539,7 @@ namespace WindowsFormsApplication1
                             }
 
                             //If all the systems don't have cooling and a chiller is defined, reset to 0
-                            if ((bld.systems[j]).dsCCoil.coilType != 0 && (bld.plants[i]).dpChillers.nChillers > 0)
+                            if ((bld.systems[j]).dsCCoil.coilType != 0 && (bld.plants[i]).dpChillers.nChillers > 0 && !anycooling(i))
                             {
                                 bld.plants[i].dpChillers.nChillers = 0;
                                 bld.plants[i].dpParms.nChillers = 0;
@@ -678,7 +678,7 @@ namespace WindowsFormsApplication1
                             }
 
                             //If all the systems don't have heating and a boiler is defined, reset to 0
-                            if ((bld.plants[i]).dpBoilers.nBoilers != 0)
+                            if ((bld.plants[i]).dpBoilers.nBoilers != 0 && !anyheating(i))
                             {
                                 if ((bld.systems[j]).dsAirSys.systemIndex == 0)
                                 {
@@ -810,6 +810,27 @@ namespace WindowsFormsApplication1
         }
         #endregion
 
+        private bool anycooling(int p)
+        {
+            for (int s = 0; s < bld.nsystems; s++)
+            {
+                if (bld.plants[p].PtoS.SystemConnect[s] && (bld.systems[s]).dsCCoil.coilType == 0) return true;
+            }
+            return false;
+        }
+
+        private bool anyheating(int p)
+        {
+            for (int s = 0; s < bld.nsystems; s++)
+            {
+                if (!bld.plants[p].PtoS.SystemConnect[s]) continue;
+                var idx = (bld.systems[s]).dsAirSys.systemIndex;
+                if ((idx == 0 || idx == 1 || idx == 8 || idx == 9) && (bld.systems[s]).dsHCoil.coilType >= 2) return true;
+                if (idx >= 2 && idx <= 14 && idx != 8 && idx != 9 && (bld.systems[s]).dsRHCoil.coilType >= 2) return true;
+            }
+            return false;
+        }
+
         #region ACTIVATE SYSTEM BLAST
         /// <summary>
         /// Opens the full system list dialog, or takes its data directly when dfault is true.
@@ -888,7 +909,7 @@ namespace WindowsFormsApplication1
                             }
 
                             //If all the systems don't have cooling and a chiller is defined, reset to 0
-                            if ((bld.systems[j]).dsCCoil.coilType != 0 && (bld.plants[i]).dpChillers.nChillers > 0)
+                            if ((bld.systems[j]).dsCCoil.coilType != 0 && (bld.plants[i]).dpChillers.nChillers > 0 && !anycooling(i))
                             {
                                 bld.plants[i].dpParms.nChillers = 0;
                                 bld.plants[i].dpChillers.nChillers = 0;

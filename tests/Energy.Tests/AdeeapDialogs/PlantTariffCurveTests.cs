@@ -80,6 +80,30 @@ namespace Energy.Tests.AdeeapDialogs
         }
 
         [Fact]
+        public void PlantKeepsItsChillerWhileAnyOfItsSystemsHasChilledWaterCooling()
+        {
+            BuildingData bld = null;
+            Ui.Run(() =>
+            {
+                AAEPForm eplus = Ui.Main();
+                Ui.Handler(eplus, "hourlyToolStripMenuItem_Click");
+                Ui.Handler(eplus, "detailedToolStripMenuItem_Click");
+                bld = Ui.Field<BuildingData>(eplus, "bld");
+                // system 1 has a chilled-water coil, system 2 a DX coil, both on plant 1
+                bld.systems[1] = new equateclassforzll().equatesystems(bld.systems[0]);
+                bld.systems[1].SetName(bld.snames[1] = "System 2");
+                bld.nsystems = 2;
+                bld.systems[0].dsCCoil.coilType = 0;
+                bld.systems[1].dsCCoil.coilType = 1;
+                bld.plants[0].PtoS.SystemConnect[0] = bld.plants[0].PtoS.SystemConnect[1] = true;
+                bld.plants[0].dpChillers.nChillers = bld.plants[0].dpParms.nChillers = 0;
+                typeof(AAEPForm).GetMethod("activatesystemblast", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(eplus, new object[] { true });
+                bld = Ui.Field<BuildingData>(eplus, "bld");
+            });
+            Assert.Equal(new[] { 1, 1 }, new[] { bld.plants[0].dpChillers.nChillers, bld.plants[0].dpParms.nChillers });
+        }
+
+        [Fact]
         public void EconomicsAndTheTariffWizardKeepEveryStepsEdits()
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
