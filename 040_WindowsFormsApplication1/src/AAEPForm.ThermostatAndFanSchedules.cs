@@ -451,6 +451,8 @@ namespace WindowsFormsApplication1
 			for (int f=0;f<(schedlstsc.Schedules[writeschedule].ndates);f++)
 			{
 				schedlstsc.Schedules[writeschedule].datedata[f]=new EPthroughdate();
+				// First month (0-based) covered by this period, used to read the fan rows.
+				int monthindex = (f==0) ? 0 : terror[f-1];
 				if (schedlstsc.Schedules[writeschedule].ndates>1 && f<schedlstsc.Schedules[writeschedule].ndates-1)
 				{
 					schedlstsc.Schedules[writeschedule].datedata[f].month=terror[f];
@@ -494,7 +496,7 @@ namespace WindowsFormsApplication1
 				// When the two fan rows differ, the weekday hours come from the occupancy times in
 				// column 0. compfan1 or compfan2 is chosen by whether the first time is earlier or
 				// later than the second, and each is passed 1 and 0 as its two values.
-				if (bld.systems[systemnumber].dsFan.Sched.IsOn[0,f] != bld.systems[systemnumber].dsFan.Sched.IsOn[1,f])
+				if (bld.systems[systemnumber].dsFan.Sched.IsOn[0,monthindex] != bld.systems[systemnumber].dsFan.Sched.IsOn[1,monthindex])
 				{
 					if(bld.systems[systemnumber].dsAirSys.Air1.OccSched[0,0]< bld.systems[systemnumber].dsAirSys.Air1.OccSched[1,0])
 					{
@@ -532,7 +534,7 @@ namespace WindowsFormsApplication1
 						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[2].times[0]=new EPtimelimits();
 						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[2].times[0].minute=0;
 						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[2].times[0].hour=24;
-						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[2].times[0].value=bld.systems[systemnumber].dsFan.Sched.IsOn[1,f];
+						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[2].times[0].value=bld.systems[systemnumber].dsFan.Sched.IsOn[1,monthindex];
 					
 					}
 				}
@@ -544,13 +546,13 @@ namespace WindowsFormsApplication1
 					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[2].times[0]=new EPtimelimits();
 					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[2].times[0].hour=24;
 					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[2].times[0].minute=0;
-					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[2].times[0].value=bld.systems[systemnumber].dsFan.Sched.IsOn[0,f];
+					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[2].times[0].value=bld.systems[systemnumber].dsFan.Sched.IsOn[0,monthindex];
 				}
 		//for Saturday
 				schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[3]=new EPscheduledays();
 				schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[3].daytypes="Saturday";
 				// Saturday follows the same rules as weekdays but uses occupancy column 1.
-				if (bld.systems[systemnumber].dsFan.Sched.IsOn[0,f] != bld.systems[systemnumber].dsFan.Sched.IsOn[1,f])
+				if (bld.systems[systemnumber].dsFan.Sched.IsOn[0,monthindex] != bld.systems[systemnumber].dsFan.Sched.IsOn[1,monthindex])
 				{
 					if(bld.systems[systemnumber].dsAirSys.Air1.OccSched[0,1]<bld.systems[systemnumber].dsAirSys.Air1.OccSched[1,1])
 					{
@@ -585,7 +587,7 @@ namespace WindowsFormsApplication1
 						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[3].times[0]=new EPtimelimits();
 						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[3].times[0].minute=0;
 						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[3].times[0].hour=24;
-						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[3].times[0].value=bld.systems[systemnumber].dsFan.Sched.IsOn[1,f];
+						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[3].times[0].value=bld.systems[systemnumber].dsFan.Sched.IsOn[1,monthindex];
 					
 					}
 				}
@@ -596,14 +598,14 @@ namespace WindowsFormsApplication1
 					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[3].times[0]=new EPtimelimits();
 					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[3].times[0].hour=24;
 					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[3].times[0].minute=0;
-					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[3].times[0].value=bld.systems[systemnumber].dsFan.Sched.IsOn[0,f];
+					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[3].times[0].value=bld.systems[systemnumber].dsFan.Sched.IsOn[0,monthindex];
 				}
 		// Sunday and all other days
 
 				schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[4]=new EPscheduledays();
 				schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[4].daytypes="Sunday AllOtherDays";
 				// Sunday and all other days follow the same rules but use occupancy column 2.
-				if (bld.systems[systemnumber].dsFan.Sched.IsOn[0,f] != bld.systems[systemnumber].dsFan.Sched.IsOn[1,f])
+				if (bld.systems[systemnumber].dsFan.Sched.IsOn[0,monthindex] != bld.systems[systemnumber].dsFan.Sched.IsOn[1,monthindex])
 				{
 					if(bld.systems[systemnumber].dsAirSys.Air1.OccSched[0,2]<bld.systems[systemnumber].dsAirSys.Air1.OccSched[1,2])
 					{
@@ -638,7 +640,7 @@ namespace WindowsFormsApplication1
 						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[4].times[0]=new EPtimelimits();
 						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[4].times[0].minute=0;
 						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[4].times[0].hour=24;
-						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[4].times[0].value=bld.systems[systemnumber].dsFan.Sched.IsOn[1,f];
+						schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[4].times[0].value=bld.systems[systemnumber].dsFan.Sched.IsOn[1,monthindex];
 					
 					}
 				}
@@ -649,7 +651,7 @@ namespace WindowsFormsApplication1
 					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[4].times[0]=new EPtimelimits();
 					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[4].times[0].hour=24;
 					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[4].times[0].minute=0;
-					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[4].times[0].value=bld.systems[systemnumber].dsFan.Sched.IsOn[0,f];
+					schedlstsc.Schedules[writeschedule].datedata[f].dayinfo[4].times[0].value=bld.systems[systemnumber].dsFan.Sched.IsOn[0,monthindex];
 				}
 			}
 		// write out the schedule
