@@ -290,12 +290,12 @@ namespace WindowsFormsApplication1
                     {
                         s1duplicate(kl);  // this only needs to occur if the number of VAVs is greater than one
 
-                        st.ts.system1[kl].templatethermostat.name = st.ts.system1[kl].systemname + "Thermostat 1";
-                        st.ts.system1[kl].templatethermostat.coolingsetpoinschedule = "SimpleTstatCool" + kl;
-                        st.ts.system1[kl].templatethermostat.heatingsetpointschedule = "SimpleTstatHeat" + kl;
-                        st.ts.system1[kl].systemunitary.availschedname = "FanSimpleavailability" + kl;
+                        st.ts.system1[st.nsystems[0] - 1].templatethermostat.name = st.ts.system1[st.nsystems[0] - 1].systemname + "Thermostat 1";
+                        st.ts.system1[st.nsystems[0] - 1].templatethermostat.coolingsetpoinschedule = "SimpleTstatCool" + kl;
+                        st.ts.system1[st.nsystems[0] - 1].templatethermostat.heatingsetpointschedule = "SimpleTstatHeat" + kl;
+                        st.ts.system1[st.nsystems[0] - 1].systemunitary.availschedname = "FanSimpleavailability" + kl;
 
-                        systemnamequeue[kl] = st.ts.system1[kl].systemname;
+                        systemnamequeue[st.nsystems[0] - 1] = st.ts.system1[st.nsystems[0] - 1].systemname;
                     }
                 }
             }
@@ -594,12 +594,12 @@ namespace WindowsFormsApplication1
                     {
                         s1duplicate(kl); // this only needs to occur if the number of VAVs is greater than one
 
-                        st.ts.system1[kl].templatethermostat.name = st.ts.system1[kl].systemname + "Thermostat 1";
-                        st.ts.system1[kl].templatethermostat.coolingsetpoinschedule = "SimpleTstatCool" + kl;
-                        st.ts.system1[kl].templatethermostat.heatingsetpointschedule = "SimpleTstatHeat" + kl;
-                        st.ts.system1[kl].systemunitary.availschedname = "FanSimpleavailability" + kl;
+                        st.ts.system1[st.nsystems[0] - 1].templatethermostat.name = st.ts.system1[st.nsystems[0] - 1].systemname + "Thermostat 1";
+                        st.ts.system1[st.nsystems[0] - 1].templatethermostat.coolingsetpoinschedule = "SimpleTstatCool" + kl;
+                        st.ts.system1[st.nsystems[0] - 1].templatethermostat.heatingsetpointschedule = "SimpleTstatHeat" + kl;
+                        st.ts.system1[st.nsystems[0] - 1].systemunitary.availschedname = "FanSimpleavailability" + kl;
 
-                        systemnamequeue[kl] = st.ts.system1[kl].systemname;
+                        systemnamequeue[st.nsystems[0] - 1] = st.ts.system1[st.nsystems[0] - 1].systemname;
                     }
                 }
             }
