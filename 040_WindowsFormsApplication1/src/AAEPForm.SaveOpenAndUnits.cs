@@ -103,6 +103,10 @@ namespace WindowsFormsApplication1
                 if (whichprog == 1)
                 {
                     string tempstr = currentsavefile;
+                    if (Path.GetExtension(tempstr).Equals(".idf", StringComparison.OrdinalIgnoreCase))
+                    {
+                        tempstr = Path.ChangeExtension(tempstr, ".idf");
+                    }
 
                     StringBuilder sb = new StringBuilder();
                     sb.Append(readwritepath);
@@ -209,8 +213,9 @@ namespace WindowsFormsApplication1
                         }
 
                         // Air2.Value[0] and [2] and the DX coil Value[0] are zeroed here and then
-                        // rebuilt below as running sums over every connected zone of every merged
-                        // system. Example: zones at 400 and 600 supply CFM give a combined 1000.
+                        // rebuilt below as running sums: the air values over every connected zone,
+                        // the coil value over every merged system. Example: zones at 400 and 600
+                        // supply CFM give a combined 1000.
                         if (counter > 1)
                         {
                             megasys = eq.equatesystems(systemconnect[0]);
@@ -234,18 +239,25 @@ namespace WindowsFormsApplication1
                                         megasys.dsZoneParms[k].cfmPerPerson = systemconnect[j].dsZoneParms[k].cfmPerPerson;
                                         megasys.dsZoneParms[k].cfmPerSqFoot = systemconnect[j].dsZoneParms[k].cfmPerSqFoot;
 
-                                        // The coil value is added once for each connected zone,
-                                        // not once for each system.
+                                        // The air values are added once for each connected zone.
                                         megasys.dsAirSys.Air2.Value[0] = megasys.dsAirSys.Air2.Value[0] + systemconnect[j].dsZoneParms[k].SupplyCFM;
                                         megasys.dsAirSys.Air2.Value[2] = megasys.dsAirSys.Air2.Value[2] + systemconnect[j].dsZoneParms[k].ExhaustCFM;
-                                        megasys.dsCCoil.DX.DirectX.Value[0] = megasys.dsCCoil.DX.DirectX.Value[0] + systemconnect[j].dsCCoil.DX.DirectX.Value[0];
                                     }
                                 }
+                                megasys.dsCCoil.DX.DirectX.Value[0] = megasys.dsCCoil.DX.DirectX.Value[0] + systemconnect[j].dsCCoil.DX.DirectX.Value[0];
                             }
-                            // The zone count is set to the number of merged systems, not the
-                            // number of zones.
-                            megasys.nZones = counter;
-                            megasys.dsAirSys.nzones = counter;
+                            // The zone count is the number of zones connected to the combined
+                            // system.
+                            int zonecount = 0;
+                            for (int k = 0; k < 100; k++)
+                            {
+                                if (megasys.StoZ.ZoneConnect[k] == true)
+                                {
+                                    zonecount++;
+                                }
+                            }
+                            megasys.nZones = zonecount;
+                            megasys.dsAirSys.nzones = zonecount;
                             // The combined system takes the first merged system's name, cut at the
                             // first comma.
                             string thesystemname = systemconnect[0].SysName.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries)[0];
@@ -258,19 +270,23 @@ namespace WindowsFormsApplication1
                         //array where all systems are kept track of
                         if (counter > 1)
                         {
-                            // Plant i's combined system goes into slot i. The slots from 2 upward
-                            // are cleared below, so this relies on there being at most two plants.
+                            // Plant i's combined system goes into slot i. The slots from nplants
+                            // upward are cleared below.
                             // nsubsystems holds the merged count so detailmodeactivate can expand
                             // it again.
                             bld.systems[i] = eq.equatesystems(megasys);
                             bld.systems[i].nsubsystems = counter;
                         }
-                        else
+                        else if (counter == 1)
                         {
                             // A plant with a single system gets nsubsystems 0, which marks it as
-                            // not expandable. A plant with no systems copies whatever
-                            // systemconnect[0] last held.
+                            // not expandable. A plant with no systems gets an empty system.
                             bld.systems[i] = eq.equatesystems(systemconnect[0]);
+                            bld.systems[i].nsubsystems = 0;
+                        }
+                        else
+                        {
+                            bld.systems[i] = megasys;
                             bld.systems[i].nsubsystems = 0;
                         }
                     }
@@ -285,9 +301,9 @@ namespace WindowsFormsApplication1
                         }
                         bld.plants[i].PtoS.SystemConnect[i] = true;
                     }
-                    bld.nsystems = 2;
-                    // Every system slot past the two that remain is cleared.
-                    for (int j = 2; j < 50; j++)
+                    bld.nsystems = bld.nplants;
+                    // Every system slot past the ones that remain is cleared.
+                    for (int j = bld.nplants; j < 50; j++)
                     {
                         bld.systems[j] = null;
                     }
@@ -568,8 +584,9 @@ namespace WindowsFormsApplication1
                     toenablecheck.Append("\\");
                     toenablecheck.Append(currentsavefile);
 
-                    // These replacements only match if currentsavefile contains ".bld", so with a
-                    // plain .idf name the menu checks look for the IDF itself.
+                    // The .idf name is first turned into the .bld name, from which the output
+                    // names are derived.
+                    toenablecheck.Replace(".idf", ".bld");
                     toenablecheck.Replace(".bld", "M.PLT");
                     if (File.Exists(toenablecheck.ToString()))
                     {
@@ -726,11 +743,11 @@ namespace WindowsFormsApplication1
                                     for (int j = st.nsystems[i]; j < st.nsystems[i] + stin.nsystems[i]; j++)
                                     {
                                         st.systemnames[i, j] = stin.systemnames[i, j - st.nsystems[i]];
+                                        st.zoneconnections[i, j] = new SystemtoZoneConnections1();
                                         for (int k = 0; k < 100; k++)
                                         {
-                                            // A new connection object is created on every k pass,
-                                            // so only the last zone flag survives.
-                                            st.zoneconnections[i, j] = new SystemtoZoneConnections1();
+                                            // Every zone flag is copied into the one new
+                                            // connection object.
                                             st.zoneconnections[i, j].ZoneConnect[k] = stin.zoneconnections[i, j - st.nsystems[i]].ZoneConnect[k];
                                         }
                                     }

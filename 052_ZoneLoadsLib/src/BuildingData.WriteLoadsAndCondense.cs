@@ -431,9 +431,9 @@ namespace ZoneLoadsLib
 
         /// <summary>
         /// In simple mode with more than two systems, replaces the systems served by each plant
-        /// with one combined system at the same index as the plant, then leaves exactly two
-        /// systems. Plant loop index is reused as the system index, so this assumes nplants is at
-        /// most 2 and no larger than the six plant connection slots allocated below.
+        /// with one combined system at the same index as the plant, then leaves one system per
+        /// plant. Plant loop index is reused as the system index, so this assumes nplants is no
+        /// larger than the six plant connection slots allocated below.
         /// </summary>
         public void condensesimplesystems()
         {
@@ -504,20 +504,22 @@ namespace ZoneLoadsLib
                                     tempsys.dsZoneParms[loop1].cfmPerSqFoot = subsystems[loop2].dsZoneParms[loop1].cfmPerSqFoot;
                                     tempsys.dsAirSys.Air2.Value[0] += subsystems[loop2].dsZoneParms[loop1].SupplyCFM;
                                     tempsys.dsAirSys.Air2.Value[2] += subsystems[loop2].dsZoneParms[loop1].ExhaustCFM;
-                                    // The coil value is added once per connected zone, not once
-                                    // per subsystem. Example: a subsystem with 3 zones and a coil
-                                    // value of 10 adds 30 to the total.
-                                    tempsys.dsCCoil.DX.DirectX.Value[0] += subsystems[loop2].dsCCoil.DX.DirectX.Value[0];
 
                                 }
                             }
+                            // The coil value is added once per subsystem.
+                            tempsys.dsCCoil.DX.DirectX.Value[0] += subsystems[loop2].dsCCoil.DX.DirectX.Value[0];
                         }
-                        // Both zone counts are set to the number of merged subsystems, not the
-                        // number of zones flagged in ZoneConnect.
-                        tempsys.nZones = nsubcount;
+                        // Both zone counts are set to the number of zones flagged in ZoneConnect.
+                        int nzoneconnected = 0;
+                        for (int loop1 = 0; loop1 < 100; loop1++)
+                        {
+                            if (tempsys.StoZ.ZoneConnect[loop1]) nzoneconnected++;
+                        }
+                        tempsys.nZones = nzoneconnected;
 
 
-                        tempsys.dsAirSys.nzones = nsubcount;
+                        tempsys.dsAirSys.nzones = nzoneconnected;
                         {
                             // Keeps only the text before the first comma of the first subsystem's
                             // name. A name with no comma is kept whole. A name made only of commas
@@ -527,9 +529,7 @@ namespace ZoneLoadsLib
                             tempsys.SetName(sysname);
                         }
                     }
-                    // With zero connected systems, the else branch reads subsystems[0]. For the
-                    // first plant that slot is null; for later plants it still holds the previous
-                    // plant's system.
+                    // A plant with no connected system gets an empty system.
                     if (nsubcount > 1)
                     {
                         // Writes into the system slot with the plant's index. This can overwrite a
@@ -538,11 +538,16 @@ namespace ZoneLoadsLib
                         systems[loop] = insysteq.equatesystems(tempsys);
                         systems[loop].nsubsystems = nsubcount;
                     }
-                    else
+                    else if (nsubcount == 1)
                     {
                         systems[loop] = insysteq.equatesystems(subsystems[0]);
                         // nsubsystems of 0 marks a plant whose single system was copied unchanged,
                         // as opposed to a merged one.
+                        systems[loop].nsubsystems = 0;
+                    }
+                    else
+                    {
+                        systems[loop] = tempsys;
                         systems[loop].nsubsystems = 0;
                     }
 
@@ -561,11 +566,11 @@ namespace ZoneLoadsLib
 
                     plants[loop].PtoS.SystemConnect[loop] = true;
                 }
-                // Fixed at 2 regardless of nplants. Slots 2 to 49 are cleared so no stale system
+                // One system per plant remains. The slots past them are cleared so no stale system
                 // remains connected or reachable.
-                nsystems = 2;
+                nsystems = nplants;
 
-                for (int loop = 2; loop < 50; loop++)
+                for (int loop = nplants; loop < 50; loop++)
                 {
                     systems[loop] = null;
                 }

@@ -147,14 +147,14 @@ namespace Energy.Tests.ZoneLoads
 
             bld.writeSystems(systems);
             string[] sl = File.ReadAllLines(systems);
-            Assert.Equal("  4  2  2", sl[0]);
-            Assert.Equal(4, sl.Count(l => l.StartsWith("'System 1,")));
+            Assert.Equal("  3  2  2", sl[0]);
+            Assert.Equal(3, sl.Count(l => l.StartsWith("'System 1,")));
             bld.writePlants(plants);
             Assert.Contains(File.ReadAllLines(plants), l => l.Trim() == "'Plant 1'");
             bld.writeoutbld(bldout);
             var back = new BuildingData();
             back.readinbld(bldout);
-            Assert.Equal(4, back.nsystems);
+            Assert.Equal(3, back.nsystems);
             Assert.Equal("System 1,3", back.systems[2].SysName);
             Assert.Equal("E1", back.plants[0].dpCosts.UtilityCode[0]);
         }
