@@ -172,8 +172,9 @@ namespace WindowsFormsApplication1
                 rd1iclass.readingeneralconstructiondata("tmpforschedules.txt");
                 rd1iclass.readinwindowmaterial("tmpforschedules.txt");
                 rd1iclass.readinwindowgas("tmpforschedules.txt");
-                // Unlike the first branch, window constructions are not read here, so rd1iclass
-                // holds none from the reopened file.
+                // As in the first branch, window constructions are read here too, so rd1iclass
+                // holds those from the reopened file.
+                rd1iclass.readinwindowconstructions("tmpforschedules.txt");
                 rd1iclass.readinwindowblind("tmpforschedules.txt");
                 rd1iclass.readinwindowscreen("tmpforschedules.txt");
                 rd1iclass.readinwindowshade("tmpforschedules.txt");
