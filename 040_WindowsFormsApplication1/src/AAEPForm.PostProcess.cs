@@ -673,6 +673,7 @@ namespace WindowsFormsApplication1
                 // fewer tokens yields empty strings.
                 for (int j1 = 0; j1 < 11; j1++)
                 {
+                    if (units[j2, 0, j1] == null) units[j2, 0, j1] = "";
                     string[] pieces = units[j2, 0, j1].Split(new string[0], StringSplitOptions.RemoveEmptyEntries);
 
                     ArrayList temp = new ArrayList();
