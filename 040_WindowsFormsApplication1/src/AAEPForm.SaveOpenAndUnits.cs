@@ -555,7 +555,7 @@ namespace WindowsFormsApplication1
                         // °F.
                         bld.systems[i].dsCCoil.DX.Weather.OutsideDryBulbMax = weatherinput.maxdb * 1.8 + 32;
                         bld.systems[i].dsCCoil.DX.Weather.OutsideDryBulbMin = weatherinput.mindb * 1.8 + 32;
-                        bld.systems[i].dsCCoil.DX.Weather.OutsideWetBulbMax = weatherinput.maxmcwb;
+                        bld.systems[i].dsCCoil.DX.Weather.OutsideWetBulbMax = weatherinput.maxmcwb * 1.8 + 32;
                         bld.systems[i].dsCCoil.DX.SSTData.coiltype = bld.systems[i].dsCCoil.coilType;
                         bld.systems[i].dsCCoil.DX.SSTData.floorcoiltemp = bld.systems[i].dsCCoil.Ramp.FloorCoilTemp;
                         bld.systems[i].dsCCoil.DX.SSTData.supplyfanefficiency = bld.systems[i].dsFan.fanSpec.Value[2];

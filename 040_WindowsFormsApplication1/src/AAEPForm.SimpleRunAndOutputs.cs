@@ -56,10 +56,10 @@ namespace WindowsFormsApplication1
                 bld.systems[loopvar].dsCCoil.Ramp.FloorCoilTemp = bld.systems[loopvar].dsAirSys.Air2.Value[3];
                                                
                 // The weather limits are converted from Celsius to Fahrenheit, for example 35 °C ×
-                // 1.8 + 32 gives 95 °F. The wet bulb is copied without conversion.
+                // 1.8 + 32 gives 95 °F. The wet bulb is converted the same way.
                 bld.systems[loopvar].dsCCoil.DX.Weather.OutsideDryBulbMax    =  weatherinput.maxdb * 1.8 + 32.0;
                 bld.systems[loopvar].dsCCoil.DX.Weather.OutsideDryBulbMin    =  weatherinput.mindb * 1.8 + 32.0;
-                bld.systems[loopvar].dsCCoil.DX.Weather.OutsideWetBulbMax    =  weatherinput.maxmcwb;
+                bld.systems[loopvar].dsCCoil.DX.Weather.OutsideWetBulbMax    =  weatherinput.maxmcwb * 1.8 + 32.0;
 
                 bld.systems[loopvar].dsCCoil.DX.SSTData.coiltype = bld.systems[loopvar].dsCCoil.coilType;
                 bld.systems[loopvar].dsCCoil.DX.SSTData.floorcoiltemp =bld.systems[loopvar].dsCCoil.Ramp.FloorCoilTemp;

@@ -77,10 +77,9 @@ namespace WindowsFormsApplication1
                     //find control numbers and extract information
                     if (inline != "")
                     {
-                        // RemoveEmptyEntries drops empty fields, so a blank cell would shift every
-                        // later column index. The indices found in the header are only valid while
-                        // no data field is empty.
-                        string[] inlinev = inline.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                        // Empty fields are kept, so a blank cell does not shift any later column
+                        // index and the indices found in the header stay valid.
+                        string[] inlinev = inline.Split(new string[] { "," }, StringSplitOptions.None);
 
                         // Only the first non-empty line (hour 0) is treated as the header. It maps
                         // each output name to its column index, and all later lines are read as
@@ -772,8 +771,8 @@ namespace WindowsFormsApplication1
                         // The maximum dry bulb is converted from Celsius to Fahrenheit here, e.g.
                         // 35 C becomes 95 F.
                         bld.systems[i].dsCCoil.DX.Weather.OutsideDryBulbMax = weatherinput.maxdb * 1.8 + 32;
-                        bld.systems[i].dsCCoil.DX.Weather.OutsideDryBulbMin = weatherinput.mindb;
-                        bld.systems[i].dsCCoil.DX.Weather.OutsideWetBulbMax = weatherinput.maxmcwb;
+                        bld.systems[i].dsCCoil.DX.Weather.OutsideDryBulbMin = weatherinput.mindb * 1.8 + 32;
+                        bld.systems[i].dsCCoil.DX.Weather.OutsideWetBulbMax = weatherinput.maxmcwb * 1.8 + 32;
                         bld.systems[i].dsCCoil.DX.DirectX.DXAdj1 = .2984;
                         bld.systems[i].dsCCoil.DX.DirectX.DXAdj2 = .1334;
                         bld.systems[i].dsCCoil.DX.DirectX.DXAdj3 = 34.603;
