@@ -42,22 +42,22 @@ namespace WindowsFormsApplication1
 
 		private string[,] systemnames = new string[7, 10];
 
-		private string[] systemnamequeue = new string[10];
+		private string[] systemnamequeue = new string[70];
 
-		private string[] Sname = new string[10];
+		private string[] Sname = new string[70];
 
 		private string[] Pname = new string[10];
 
 		private int[] nSystems = new int[7];
 
-		private int[,] array = new int[10, 10];
+		private int[,] array = new int[10, 70];
 
 		/// <summary>
 		/// Indexed [plant, flat index]. The flat index runs through the categories in order. With
 		/// innsystems = {2, 1, …}, category 0 slots 0 and 1 become 0 and 1, and category 1 slot 0
 		/// becomes 2.
 		/// </summary>
-		private bool[,] array2 = new bool[10, 10];
+		private bool[,] array2 = new bool[10, 70];
 
 		public bool OKtoggle;
 
@@ -200,7 +200,7 @@ namespace WindowsFormsApplication1
 
 		private void setuplistbox()
 		{
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < Sname.Length; i++)
 			{
 				if (Sname[i] != null)
 				{
@@ -211,7 +211,7 @@ namespace WindowsFormsApplication1
 
 		private void setuplistbox2()
 		{
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < systemnamequeue.Length; i++)
 			{
 				if (systemnamequeue[i] != null)
 				{
@@ -251,7 +251,7 @@ namespace WindowsFormsApplication1
 			{
 				for (int j = 0; j < nSystems[i]; j++)
 				{
-					for (int k = 0; k < totalsystems; k++)
+					for (int k = 0; k < checkedListBox1.Items.Count; k++)
 					{
 						// Queue position k takes the state of every [category, slot] whose name
 						// equals it.
@@ -358,9 +358,23 @@ namespace WindowsFormsApplication1
 		{
 			// Order matters: the checks are saved under the outgoing plant before currentplant
 			// changes and the new plant is loaded.
-			InterfaceToSystem2();
+			if (ptos[currentplant] != null)
+			{
+				InterfaceToSystem2();
+			}
+			else
+			{
+				InterfaceToSystem();
+			}
 			currentplant = comboBox1.SelectedIndex;
-			SystemtoInterface2();
+			if (ptos[currentplant] != null)
+			{
+				SystemtoInterface2();
+			}
+			else
+			{
+				SystemToInterface();
+			}
 		}
 
 		private bool checkattached()
