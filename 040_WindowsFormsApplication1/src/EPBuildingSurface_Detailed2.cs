@@ -155,7 +155,7 @@ namespace WindowsFormsApplication1
                             tmprvc = readvertex(sr);
                             if (tmprvc.test == true)
                             {
-                                tmpvertexstring[i, 2] = tmprvc.outputsstring[2];
+                                tmpvertexstring[i, 2] = tmprvc.outputsstring[0];
                             }
                         }
                     }
@@ -186,8 +186,8 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// Reads exactly one line and splits it on commas and semicolons, dropping empty entries.
-        /// Any field containing "!" is treated as a comment and dropped. nvertexperline receives
-        /// the index of the last non-comment field, not a count, so one value on a line gives 0.
+        /// The first field containing "!" starts a comment, and it and the rest of the line are
+        /// dropped. nvertexperline receives the number of fields before it, so one value gives 1.
         /// </summary>
         private readvertexclass readvertex(StreamReader sr)
         {
@@ -200,8 +200,8 @@ namespace WindowsFormsApplication1
             //read in a line
             tmpline = sr.ReadLine();
 
-            //if the line read isn't blank
-            if (tmpline != "")
+            //if the line read isn't blank or missing
+            if (tmpline != null && tmpline != "")
             {
                 //split the variables in a line seperated by commas or semicolons
                 string[] idflinearray = tmpline.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
@@ -212,13 +212,18 @@ namespace WindowsFormsApplication1
                     if (idflinearray[j].Contains("!"))
                     {
                         idflinearray[j] = "";
+                        break;
                     }
                     //if there isn't a comment between the linebreak characters
                     else
                     {
-                        // tmpstringarray has three slots, so a line may hold at most three fields.
-                        tmpstringarray[j] = idflinearray[j];
-                        tmpnvertexperline = j;
+                        // tmpstringarray has three slots; fields past the third are counted but
+                        // not stored.
+                        if (j < 3)
+                        {
+                            tmpstringarray[j] = idflinearray[j];
+                        }
+                        tmpnvertexperline = j + 1;
                     }
                 }
                 testvariable = true;
@@ -226,7 +231,7 @@ namespace WindowsFormsApplication1
             //if a blank line is read, then something else is probably wrong
             else
             {
-                // Only an empty line counts as blank. It gives test false and three empty strings.
+                // An empty or missing line gives test false and three empty strings.
                 tmpstringarray[0] = "";
                 tmpstringarray[1] = "";
                 tmpstringarray[2] = "";
