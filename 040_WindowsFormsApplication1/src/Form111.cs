@@ -1162,8 +1162,8 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// Enables only the controls that have a curve for the checked fan type. A plug fan has no
-        /// damper entry in checkradio, so both damper buttons are disabled for it. When the held
-        /// control code does not fit the new fan type, the check moves to the VFD button.
+        /// damper entry in checkradio, so both damper buttons are disabled for it. When the checked
+        /// control does not fit the new fan type, the check moves to the VFD button.
         /// </summary>
         private void fanlogic()
         {
@@ -1179,8 +1179,8 @@ namespace WindowsFormsApplication1
                 this.rbEPGuideVane.Enabled = true;
                 this.rbEPvfd.Enabled = true;
 
-                // Code 1 is Variable Fan Width, which only plug fans offer.
-                if (this.currentcontrol == 1)
+                // Variable Fan Width (Varicone) is offered only for plug fans.
+                if (this.rbVaricone.Checked)
                 {
                     this.rbVFD.Checked = true;
                 }
@@ -1196,7 +1196,7 @@ namespace WindowsFormsApplication1
                 this.rbEPdamper.Enabled = true;
                 this.rbEPGuideVane.Enabled = true;
                 this.rbEPvfd.Enabled = true;
-                if (this.currentcontrol == 1)
+                if (this.rbVaricone.Checked)
                 {
                     this.rbVFD.Checked = true;
                 }
@@ -1213,8 +1213,8 @@ namespace WindowsFormsApplication1
                 this.rbEPGuideVane.Enabled = true;
                 this.rbEPvfd.Enabled = true;
 
-                // Code 3 is Damper, which is disabled for plug fans.
-                if (this.currentcontrol == 3)
+                // Both damper buttons are disabled for plug fans.
+                if (this.rbDamper.Checked || this.rbEPdamper.Checked)
                 {
                     this.rbVFD.Checked = true;
                 }
@@ -1231,7 +1231,7 @@ namespace WindowsFormsApplication1
                 this.rbEPGuideVane.Enabled = true;
                 this.rbEPvfd.Enabled = true;
 
-                if (this.currentcontrol == 1)
+                if (this.rbVaricone.Checked)
                 {
                     this.rbVFD.Checked = true;
                 }
