@@ -91,7 +91,7 @@ namespace WindowsFormsApplication1
 
         private void setupcombobox()
         {
-            for (int i = 0; i < this.nzones; i++)
+            for (int i = 0; i < Math.Min(this.nzones, 10); i++)
             {
                 this.comboBox1.Items.Add(i + 1);
             }
@@ -128,8 +128,8 @@ namespace WindowsFormsApplication1
             if (this.radioButton1.Checked)
             {
                 // One pump per zone maps pump i to zone i. For example, 3 zones give a diagonal of
-                // true in a 3x3 block, and each count is 1.
-                this.nsubsystems = this.nzones;
+                // true in a 3x3 block, and each count is 1. The arrays hold ten pumps.
+                this.nsubsystems = Math.Min(this.nzones, 10);
                 for (int i = 0; i < this.nsubsystems; i++)
                 {
                     this.nzonesattachedtosubsystems[i] = 1;
@@ -202,6 +202,10 @@ namespace WindowsFormsApplication1
                 this.button2.Enabled = true;
                 this.label2.Enabled = true;
                 this.checkedListBox1.Enabled = true;
+                if (this.comboBox1.SelectedIndex < 0 && this.comboBox1.Items.Count > 0)
+                {
+                    this.comboBox1.SelectedIndex = 0;
+                }
                 this.comboBox2.Items.Clear();
                 // The pump count is taken from comboBox1 whenever individual assignment is chosen.
                 this.nsubsystems = this.comboBox1.SelectedIndex + 1;
@@ -349,6 +353,17 @@ namespace WindowsFormsApplication1
                     }
                 }
             }
+            for (int p = 0; p < this.nsubsystems; p++)
+            {
+                this.nzonesattachedtosubsystems[p] = 0;
+                for (int q = 0; q < this.nzones; q++)
+                {
+                    if (this.subsysattachedtozones[p,q])
+                    {
+                        this.nzonesattachedtosubsystems[p]++;
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -383,6 +398,7 @@ namespace WindowsFormsApplication1
         private void button6_Click(object sender, EventArgs e)
         {
             this.forward = true;
+            this.InterfacetoData();
             base.Close();
         }
 
