@@ -279,7 +279,7 @@ namespace WindowsFormsApplication1
             {
                 // While SetData is running, textBox4 does not yet belong to this subsystem, so
                 // nothing is saved.
-                if (!this.firsttimethrough && this.textBox4.Text != "")
+                if (!this.firsttimethrough && this.comboBox5.SelectedIndex == this.oldsystem && this.textBox4.Text != "")
                 {
                     double num = this.dd.doubleoutput(this.textBox4.Text);
                     if (this.dd.intoutput(num) == 0)
@@ -312,7 +312,7 @@ namespace WindowsFormsApplication1
                     this.textBox4.Text = this.dd.stringoutput(this.data[this.comboBox5.SelectedIndex].coilsetpoint);
                 // An empty box would wipe out the stored schedule name, so only text that is not
                 // empty is kept.
-                if (this.textBox2.Text != "")
+                if (this.comboBox5.SelectedIndex == this.oldsystem && this.textBox2.Text != "")
                     this.data[this.comboBox5.SelectedIndex].coilsetpointschedule = this.textBox2.Text;
                 this.textBox2.Text = "";
                 this.textBox2.Enabled = false;
@@ -456,7 +456,7 @@ namespace WindowsFormsApplication1
             if (this.comboBox4.SelectedIndex == 1)
             {
                 this.textBox5.Enabled = true;
-                this.textBox5.Text = this.data[this.comboBox5.SelectedIndex].coil.nomcoilcap == -1000.0 ? "0" : this.dd.stringoutput(this.data[this.comboBox5.SelectedIndex].coil.nomcoilcap);
+                this.textBox5.Text = this.data[this.comboBox5.SelectedIndex].coil.nomcoilcap == -1000.0 ? "0" : (!this.si && this.dd.intoutput(this.data[this.comboBox5.SelectedIndex].coil.nomcoilcap) == 0 ? this.displayinip(this.data[this.comboBox5.SelectedIndex].coil.nomcoilcap, 1).ToString() : this.dd.stringoutput(this.data[this.comboBox5.SelectedIndex].coil.nomcoilcap));
             }
             if (this.comboBox4.SelectedIndex != 2)
                 return;
@@ -469,12 +469,16 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void button4_Click(object sender, EventArgs e)
         {
+            if (this.nsubsystems > 0)
+                this.InterfacetoData();
             this.forward = true;
             this.Close();
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
+            if (this.nsubsystems > 0)
+                this.InterfacetoData();
             this.forward = false;
             this.Close();
         }
