@@ -865,7 +865,7 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// Copies the grid of one page into tempData.dayinfo[num]. The row count is one past the
-        /// last row whose hour and minute are both non-zero. Example: if rows 0 to 2 qualify and
+        /// last row whose hour or minute is non-zero. Example: if rows 0 to 2 qualify and
         /// row 3 does not, nlimits is 3.
         /// </summary>
         private void copy1(int num, UserControl4 whichcontrol)
@@ -881,7 +881,7 @@ namespace WindowsFormsApplication1
                     // are read.
                     if (times[i] != null)
                     {
-                        if (times[i].hour != 0 && times[i].minute != 0)
+                        if (times[i].hour != 0 || times[i].minute != 0)
                         {
                             numberoftimes = i + 1;
                         }
@@ -1242,7 +1242,7 @@ namespace WindowsFormsApplication1
                 times2 = userControl42.gettimes();
                 for (int i = 0; i < 24; i++)
                 {
-                    if (times2[i].hour != 0 && times2[i].minute != 0)
+                    if (times2[i] != null && (times2[i].hour != 0 || times2[i].minute != 0))
                     {
                         total = i + 1;
                     }
@@ -1264,7 +1264,7 @@ namespace WindowsFormsApplication1
                         tempData.dayinfo[1].times[i].minute = tempData.dayinfo[0].times[i].minute;
                         tempData.dayinfo[1].times[i].value = tempData.dayinfo[0].times[i].value;
                     }
-                    userControl42.SetData(tempData.dayinfo[1].nlimits, theData.dayinfo[1].times, limit, Things, numberofthings);
+                    userControl42.SetData(tempData.dayinfo[1].nlimits, tempData.dayinfo[1].times, limit, Things, numberofthings);
                     userControl42.Enabled = true;
                 }
             }
@@ -1662,7 +1662,7 @@ namespace WindowsFormsApplication1
             // The count only grows here, so an existing larger page count is kept.
             if (sum > 0)
             {
-                if (tempData.ndays <= which)
+                if (tempData.ndays <= which + 1)
                 {
                     tempData.ndays = which + 2;
                 }
@@ -1884,7 +1884,7 @@ namespace WindowsFormsApplication1
 
                 for (int i = 0; i < 24; i++)
                 {
-                    if (times2[i].hour != 0 && times2[i].minute != 0)
+                    if (times2[i] != null && (times2[i].hour != 0 || times2[i].minute != 0))
                     {
                         total = i + 1;
                     }
@@ -1957,69 +1957,68 @@ namespace WindowsFormsApplication1
 
                     if (which == 0)
                     {
-                        // The row count comes from tempData, while the rows themselves come from
-                        // theData.
-                        userControl42.SetData(tempData.dayinfo[which + 1].nlimits, theData.dayinfo[which + 1].times,
+                        // The row count and the rows both come from the seeded copy in tempData.
+                        userControl42.SetData(tempData.dayinfo[which + 1].nlimits, tempData.dayinfo[which + 1].times,
                     limit, Things, numberofthings);
                         userControl42.Enabled = true;
                     }
                     else if (which == 1)
                     {
-                        userControl43.SetData(tempData.dayinfo[which + 1].nlimits, theData.dayinfo[which + 1].times,
+                        userControl43.SetData(tempData.dayinfo[which + 1].nlimits, tempData.dayinfo[which + 1].times,
                     limit, Things, numberofthings);
                         userControl43.Enabled = true;
                     }
                     else if (which == 2)
                     {
-                        userControl44.SetData(tempData.dayinfo[which + 1].nlimits, theData.dayinfo[which + 1].times,
+                        userControl44.SetData(tempData.dayinfo[which + 1].nlimits, tempData.dayinfo[which + 1].times,
                     limit, Things, numberofthings);
                         userControl44.Enabled = true;
                     }
                     else if (which == 3)
                     {
-                        userControl45.SetData(tempData.dayinfo[which + 1].nlimits, theData.dayinfo[which + 1].times,
+                        userControl45.SetData(tempData.dayinfo[which + 1].nlimits, tempData.dayinfo[which + 1].times,
                     limit, Things, numberofthings);
                         userControl45.Enabled = true;
                     }
                     else if (which == 4)
                     {
-                        userControl46.SetData(tempData.dayinfo[which + 1].nlimits, theData.dayinfo[which + 1].times,
+                        userControl46.SetData(tempData.dayinfo[which + 1].nlimits, tempData.dayinfo[which + 1].times,
                     limit, Things, numberofthings);
                         userControl46.Enabled = true;
                     }
                     else if (which == 5)
                     {
-                        userControl47.SetData(tempData.dayinfo[which + 1].nlimits, theData.dayinfo[which + 1].times,
+                        userControl47.SetData(tempData.dayinfo[which + 1].nlimits, tempData.dayinfo[which + 1].times,
                     limit, Things, numberofthings);
                         userControl47.Enabled = true;
                     }
                     else if (which == 6)
                     {
-                        userControl48.SetData(tempData.dayinfo[which + 1].nlimits, theData.dayinfo[which + 1].times,
+                        userControl48.SetData(tempData.dayinfo[which + 1].nlimits, tempData.dayinfo[which + 1].times,
                     limit, Things, numberofthings);
                         userControl48.Enabled = true;
                     }
                     else if (which == 7)
                     {
-                        userControl49.SetData(tempData.dayinfo[which + 1].nlimits, theData.dayinfo[which + 1].times,
+                        userControl49.SetData(tempData.dayinfo[which + 1].nlimits, tempData.dayinfo[which + 1].times,
                     limit, Things, numberofthings);
                         userControl49.Enabled = true;
                     }
                     else if (which == 8)
                     {
-                        userControl410.SetData(tempData.dayinfo[which + 1].nlimits, theData.dayinfo[which + 1].times,
+                        userControl410.SetData(tempData.dayinfo[which + 1].nlimits, tempData.dayinfo[which + 1].times,
                     limit, Things, numberofthings);
                         userControl410.Enabled = true;
                     }
                     else if (which == 9)
                     {
-                        userControl411.SetData(tempData.dayinfo[which + 1].nlimits, theData.dayinfo[which + 1].times,
+                        userControl411.SetData(tempData.dayinfo[which + 1].nlimits, tempData.dayinfo[which + 1].times,
                     limit, Things, numberofthings);
                         userControl411.Enabled = true;
                     }
                     else if (which == 10)
                     {
-                        userControl412.SetData(tempData.dayinfo[which + 1].nlimits, theData.dayinfo[which + 1].times,
+                        userControl412.SetData(tempData.dayinfo[which + 1].nlimits, tempData.dayinfo[which + 1].times,
                     limit, Things, numberofthings);
                         userControl412.Enabled = true;
                     }
@@ -2033,57 +2032,57 @@ namespace WindowsFormsApplication1
             {
                 // Each test switches off the pages after which. Example: which 2 switches off
                 // pages 4 to 12, starting with index 3.
-                if (which >= 0)
+                if (which <= 0)
                 {
                     userControl42.Disable();
                     userControl22.Disable();
                 }
-                if (which >= 1)
+                if (which <= 1)
                 {
                     userControl43.Disable();
                     userControl23.Disable();
                 }
-                if (which >= 2)
+                if (which <= 2)
                 {
                     userControl44.Disable();
                     userControl24.Disable();
                 }
-                if (which >= 3)
+                if (which <= 3)
                 {
                     userControl45.Disable();
                     userControl25.Disable();
                 }
-                if (which >= 4)
+                if (which <= 4)
                 {
                     userControl46.Disable();
                     userControl26.Disable();
                 }
-                if (which >= 5)
+                if (which <= 5)
                 {
                     userControl47.Disable();
                     userControl27.Disable();
                 }
-                if (which >= 6)
+                if (which <= 6)
                 {
                     userControl48.Disable();
                     userControl28.Disable();
                 }
-                if (which >= 7)
+                if (which <= 7)
                 {
                     userControl49.Disable();
                     userControl29.Disable();
                 }
-                if (which >= 8)
+                if (which <= 8)
                 {
                     userControl410.Disable();
                     userControl210.Disable();
                 }
-                if (which >= 9)
+                if (which <= 9)
                 {
                     userControl411.Disable();
                     userControl211.Disable();
                 }
-                if (which >= 10)
+                if (which <= 10)
                 {
                     userControl412.Disable();
                     userControl212.Disable();
