@@ -157,8 +157,8 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// This appends to the list and never clears it, so callers clear lbNames.Items first.
-        /// Setting SelectedIndex to 0 requires at least one item, and it also fires
-        /// lbNames_SelectedIndexChanged to set the button states.
+        /// Entry 0 is selected when there is one, which fires lbNames_SelectedIndexChanged to set
+        /// the button states; with an empty list the button states are set directly.
         /// </summary>
         private void CopyDatatoList()
         {
@@ -166,7 +166,14 @@ namespace WindowsFormsApplication1
             {
                 lbNames.Items.Add(theData[i].name);
             }
-            lbNames.SelectedIndex = 0;
+            if (lbNames.Items.Count > 0)
+            {
+                lbNames.SelectedIndex = 0;
+            }
+            else
+            {
+                lbNames_SelectedIndexChanged(lbNames, EventArgs.Empty);
+            }
         }
 
         private void CopyDatatoList(int startnum)
@@ -175,7 +182,14 @@ namespace WindowsFormsApplication1
             {
                 lbNames.Items.Add(theData[i].name);
             }
-            lbNames.SelectedIndex = startnum;
+            if (lbNames.Items.Count > 0)
+            {
+                lbNames.SelectedIndex = startnum;
+            }
+            else
+            {
+                lbNames_SelectedIndexChanged(lbNames, EventArgs.Empty);
+            }
         }
 
         /// <summary>
