@@ -172,16 +172,12 @@ namespace EnergyPlusLibrary
             this.system6[whichsystem] = new TemplateWatercooledVAV();            
             this.system6[whichsystem].systemname = inname;
             this.system6[whichsystem].setupnomenclature(nattachedzones, attachedzonenames);
-            // This sets up the slot just created a second time, using this system's zones.
-            this.system6[whichsystem].setupnomenclature(nattachedzones, attachedzonenames);
         }
 
         public void initializesystem7(int whichsystem, int nattachedzones, string[] attachedzonenames, string inname)
         {
             this.system7[whichsystem] = new TemplateWatercooledFanpoweredVAV();
             this.system7[whichsystem].systemname = inname;
-            this.system7[whichsystem].setupnomenclature(nattachedzones, attachedzonenames);
-            // As in initializesystem6, the slot just created is set up again here.
             this.system7[whichsystem].setupnomenclature(nattachedzones, attachedzonenames);
         }
         

@@ -371,10 +371,9 @@ namespace EnergyPlusLibrary
             this.systemvav.latentheatrecoveryeff = s6data.heatrecov.latenthe;
             this.systemvav.sensibleheatrecoveryeff = s6data.heatrecov.sensiblehe;
 
-            // Counts come from the input before the plant objects below are updated. With hot
-            // water on, the boiler count is taken from the input once the boilers are updated.
-            if (!s6data.hw)
-                this.nboilers = s6data.nboilers;
+            // Counts come from the input before the plant objects below are updated.
+            Int32 previousboilers = this.nboilers;
+            this.nboilers = s6data.nboilers;
             this.hotwater = s6data.hw;
             this.nchillers = s6data.nchillers;
             this.ntowers = s6data.ntowers;
@@ -396,10 +395,10 @@ namespace EnergyPlusLibrary
                     this.hotwaterloop = et.equatehwloop(s6data.hotwater);
                 }
 
-                if (this.nboilers != s6data.nboilers)
+                if (previousboilers != s6data.nboilers)
                 {
 
-                    if (this.nboilers == 0)
+                    if (previousboilers == 0)
                     {
 
                         this.nboilers = s6data.nboilers;

@@ -57,6 +57,15 @@ namespace EnergyPlusLibrary
 
         public void writeout(StreamWriter sw)
         {
+            writefields(sw, ";");
+        }//write
+
+        /// <summary>
+        /// Writes the base fields; warmupend closes the warmup days field, so "," lets a further
+        /// field follow.
+        /// </summary>
+        private void writefields(StreamWriter sw, string warmupend)
+        {
             sw.WriteLine("  Building,");
             sw.Write("     {0},",BuildingName);
             sw.WriteLine("          !- Name");
@@ -74,10 +83,10 @@ namespace EnergyPlusLibrary
             sw.WriteLine("          !- Temperature Convergence Tolerance Value {deltaC}");
             sw.Write("     {0},", (solar)solardistribution);
             sw.WriteLine("          !- Solar Distribution");
-            sw.Write("     {0};",warmupdays);
+            sw.Write("     {0}" + warmupend,warmupdays);
             sw.WriteLine("          !- Maximum Number of Warmpup Days");
 
-        }//write
+        }
 
         /// <summary>
         /// Writes nothing at all for any version other than 7, so callers needing output for
@@ -88,23 +97,9 @@ namespace EnergyPlusLibrary
             //only for version 7
             if (version == 7)
             {
-                // The version 7 form writes the base fields itself, ending warmup days with a
-                // comma, so the minimum warmup field closes the object.
-                sw.WriteLine("  Building,");
-                sw.Write("     {0},", BuildingName);
-                sw.WriteLine("          !- Name");
-                sw.Write("     {0},", buildingaxis.ToString("f1"));
-                sw.WriteLine("          !- North Axis (deg}");
-                sw.Write("     {0},", (terrain)Terraintype);
-                sw.WriteLine("          !- Terrain");
-                sw.Write("     {0},", loadconvergence);
-                sw.WriteLine("          !- Loads Convergence Tolerance Value");
-                sw.Write("     {0},", tempconvergence);
-                sw.WriteLine("          !- Temperature Convergence Tolerance Value {deltaC}");
-                sw.Write("     {0},", (solar)solardistribution);
-                sw.WriteLine("          !- Solar Distribution");
-                sw.Write("     {0},", warmupdays);
-                sw.WriteLine("          !- Maximum Number of Warmpup Days");
+                // The version 7 form ends warmup days with a comma, so the minimum warmup field
+                // closes the object.
+                writefields(sw, ",");
                 sw.Write("     {0};", minwarmup);
                 sw.WriteLine("          !- Minimum Number of Warmpup Days");
                 sw.WriteLine();

@@ -17,13 +17,15 @@ namespace QUANOTO.Ecat.Orders.Data
         /// </summary>
         private static Lazy<NotificationService> _instance = _instance ?? (_instance = new Lazy<NotificationService>(() => new NotificationService()));
 
-        private readonly string _identity;
+        /// <summary>
+        /// The signed-in user and device, the client id the hub knows this service by.
+        /// </summary>
+        private static string CurrentClientId => $"{SynchronizationServices.AuthenticationCredentials.UserGuid}:{SynchronizationServices.AuthenticationCredentials.Device}";
 
         private NotificationService() : base(SettingHelper.OrderServiceHubUrl, "OrderServiceHub", 
-            $"{SynchronizationServices.AuthenticationCredentials.UserGuid}:{SynchronizationServices.AuthenticationCredentials.Device}", 
+            CurrentClientId, 
             "YOUR_CLIENT_ID", "YOUR_CLIENT_SECRET")
         {
-            _identity = $"{SynchronizationServices.AuthenticationCredentials.UserGuid}:{SynchronizationServices.AuthenticationCredentials.Device}";
             OnErrorEventHandler += (Exception exception) => ErrorHandler.LogError(exception?.ToInnerException(), "SignalR Error");
             OnStatusChangedEventHandler += (Exception exception) =>
             {
@@ -46,8 +48,7 @@ namespace QUANOTO.Ecat.Orders.Data
                 if (!SynchronizationServices.AuthenticationCredentials.IsUserAuthorized || SynchronizationServices.AuthenticationCredentials.UserGuid == default)
                     return default;
 
-                var identity = $"{SynchronizationServices.AuthenticationCredentials.UserGuid}:{SynchronizationServices.AuthenticationCredentials.Device}";
-                if (_instance.IsValueCreated && _instance.Value._identity != identity)
+                if (_instance.IsValueCreated && _instance.Value._clientId != CurrentClientId)
                 {
                     _instance.Value.DropSignalRConnection();
                     _instance = new Lazy<NotificationService>(() => new NotificationService());

@@ -104,10 +104,6 @@ namespace QUANOTO.Ecat.Orders.Data
             {
                 throw;
             }
-
-            // Not reached: a failed call is passed on to the caller rather than read as a
-            // validation with no issues.
-            return new ValidationResult() { Issues = new List<ValidationIssue>().ToArray() };
         }
     }
 }

@@ -290,12 +290,14 @@ namespace WindowsFormsApplication1
                     {
                         s1duplicate(kl);  // this only needs to occur if the number of VAVs is greater than one
 
-                        st.ts.system1[st.nsystems[0] - 1].templatethermostat.name = st.ts.system1[st.nsystems[0] - 1].systemname + "Thermostat 1";
-                        st.ts.system1[st.nsystems[0] - 1].templatethermostat.coolingsetpoinschedule = "SimpleTstatCool" + kl;
-                        st.ts.system1[st.nsystems[0] - 1].templatethermostat.heatingsetpointschedule = "SimpleTstatHeat" + kl;
-                        st.ts.system1[st.nsystems[0] - 1].systemunitary.availschedname = "FanSimpleavailability" + kl;
+                        // s1duplicate adds the copy as the last system.
+                        int added = st.nsystems[0] - 1;
+                        st.ts.system1[added].templatethermostat.name = st.ts.system1[added].systemname + "Thermostat 1";
+                        st.ts.system1[added].templatethermostat.coolingsetpoinschedule = "SimpleTstatCool" + kl;
+                        st.ts.system1[added].templatethermostat.heatingsetpointschedule = "SimpleTstatHeat" + kl;
+                        st.ts.system1[added].systemunitary.availschedname = "FanSimpleavailability" + kl;
 
-                        systemnamequeue[st.nsystems[0] - 1] = st.ts.system1[st.nsystems[0] - 1].systemname;
+                        systemnamequeue[added] = st.ts.system1[added].systemname;
                     }
                 }
             }
@@ -594,12 +596,14 @@ namespace WindowsFormsApplication1
                     {
                         s1duplicate(kl); // this only needs to occur if the number of VAVs is greater than one
 
-                        st.ts.system1[st.nsystems[0] - 1].templatethermostat.name = st.ts.system1[st.nsystems[0] - 1].systemname + "Thermostat 1";
-                        st.ts.system1[st.nsystems[0] - 1].templatethermostat.coolingsetpoinschedule = "SimpleTstatCool" + kl;
-                        st.ts.system1[st.nsystems[0] - 1].templatethermostat.heatingsetpointschedule = "SimpleTstatHeat" + kl;
-                        st.ts.system1[st.nsystems[0] - 1].systemunitary.availschedname = "FanSimpleavailability" + kl;
+                        // s1duplicate adds the copy as the last system.
+                        int added = st.nsystems[0] - 1;
+                        st.ts.system1[added].templatethermostat.name = st.ts.system1[added].systemname + "Thermostat 1";
+                        st.ts.system1[added].templatethermostat.coolingsetpoinschedule = "SimpleTstatCool" + kl;
+                        st.ts.system1[added].templatethermostat.heatingsetpointschedule = "SimpleTstatHeat" + kl;
+                        st.ts.system1[added].systemunitary.availschedname = "FanSimpleavailability" + kl;
 
-                        systemnamequeue[st.nsystems[0] - 1] = st.ts.system1[st.nsystems[0] - 1].systemname;
+                        systemnamequeue[added] = st.ts.system1[added].systemname;
                     }
                 }
             }

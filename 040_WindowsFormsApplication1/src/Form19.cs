@@ -162,18 +162,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void CopyDatatoList()
         {
-            for (int i = 0; i < nschedules; i++)
-            {
-                lbNames.Items.Add(theData[i].name);
-            }
-            if (lbNames.Items.Count > 0)
-            {
-                lbNames.SelectedIndex = 0;
-            }
-            else
-            {
-                lbNames_SelectedIndexChanged(lbNames, EventArgs.Empty);
-            }
+            CopyDatatoList(0);
         }
 
         private void CopyDatatoList(int startnum)

@@ -21,16 +21,18 @@ internal class EesMethanolEngine
         // Each engine restores its own Validate value on every call, so engines handed out
         // earlier keep their setting.
         validatevalues = Validate;
+        Func<double, double, double, double> Validated(Func<double, double, double, double> calculate) =>
+            (p, t, m) => { validatevalues = Validate; return calculate(p, t, m); };
         return new LiquidMixtureEngine
         {
-            CalculateSpecificHeat = (p, t, m) => { validatevalues = Validate; return CalculateSpecificHeatMethanol(p, t, m); },
-            CalculateEnthalpy = (p, t, m) => { validatevalues = Validate; return CalculateEnthalpyMethanol(p, t, m); },
-            CalculateConductivity = (p, t, m) => { validatevalues = Validate; return CalculateConductivityMethanol(p, t, m); },
-            CalculateViscosity = (p, t, m) => { validatevalues = Validate; return CalculateViscosityMethanol(p, t, m); },
+            CalculateSpecificHeat = Validated(CalculateSpecificHeatMethanol),
+            CalculateEnthalpy = Validated(CalculateEnthalpyMethanol),
+            CalculateConductivity = Validated(CalculateConductivityMethanol),
+            CalculateViscosity = Validated(CalculateViscosityMethanol),
             CalculateDensity = CalculateDensityMethanol,
-            CalculateFreezingTemperature = (p, t, m) => { validatevalues = Validate; return CalculateFreezingTemperatureMethanol(p, t, m); },
-            CalculateMassConcentration = (p, t, m) => { validatevalues = Validate; return CalculateMassConcentrationMethanol(p, t, m); },
-            CalculatePrandtl = (p, t, m) => { validatevalues = Validate; return CalculatePrandtlNumber(p, t, m); },
+            CalculateFreezingTemperature = Validated(CalculateFreezingTemperatureMethanol),
+            CalculateMassConcentration = Validated(CalculateMassConcentrationMethanol),
+            CalculatePrandtl = Validated(CalculatePrandtlNumber),
             EngineType = FluidEngineType.Ees,
             FluidType = FluidType.Methanol_Water,
             FluidState = FluidState.Liquid

@@ -27,7 +27,7 @@ namespace QUANOTO.SignalRCore.Shared
     {
         private readonly string _hubUrl;
         private readonly string _hubName;
-        private readonly string _clientId;
+        protected readonly string _clientId;
 
         protected HubConnection MyHub { get; private set; }
 

@@ -31,20 +31,13 @@ namespace QUANOTO.Ecat.Dal.Dals
         {
             Dictionary<int, Order> orders = new Dictionary<int, Order>();
 
-            // The connection comes from the shared ConnectionGroup, which may hand it out open;
-            // it is opened and closed here only when it was closed.
+            // The connection comes from the shared ConnectionGroup, which hands it out open and
+            // keeps it open.
             var conn = GetConnection();
-            bool wasOpen = conn.State == ConnectionState.Open;
             {
-                if ( !wasOpen )
-                    conn.Open();
-                
                 // The whole OrderHeader table is read and every row becomes an order, together
                 // with its line items.
                 orders = CreateOrdersFromDataTable(DbOperator.GetAllAtTableName("OrderHeader", conn));
-
-                if ( !wasOpen )
-                    conn.Close();
             }
 
             return orders;
@@ -78,16 +71,9 @@ namespace QUANOTO.Ecat.Dal.Dals
             List<Unit> units = new List<Unit>();
 
             var conn = GetConnection();
-            bool wasOpen = conn.State == ConnectionState.Open;
             {
-                if ( !wasOpen )
-                    conn.Open();
-
                 // Only OrderDetail rows whose JobID equals orderId are fetched.
                 units = CreateUnitsFromDataTable(DbOperator.GetDataAtPropertyMatch("OrderDetail", DbProperty.Create("JobID", orderId), conn));
-
-                if ( !wasOpen )
-                    conn.Close();
             }
 
             return units;

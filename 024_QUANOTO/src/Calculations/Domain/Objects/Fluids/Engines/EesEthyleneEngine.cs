@@ -92,7 +92,6 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             double MC = massConcentrationPercent;
             // Conductivity and viscosity take concentration as the percent value, like density
             // and specific heat.
-            double MC_decimal = massConcentrationPercent / 100;
 
             double[] x = propmat(MC, 4);
             double[] y = propmat(temperature, 4);
@@ -109,7 +108,6 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
         public static double CalculateViscosityEthyleneGlycol(double pressure, double temperature, double massConcentrationPercent)
         {
             double MC = massConcentrationPercent;
-            double MC_decimal = massConcentrationPercent / 100;
 
             double[] x = propmat(MC, 4);
             double[] y = propmat(temperature, 4);

@@ -19,15 +19,18 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             validatevalues = Validate;
             IGlycolEngine glyc;
 
+            Func<double, double, double, double> Validated(Func<double, double, double, double> calculate) =>
+                (P, T, MC) => { validatevalues = Validate; return calculate(P, T, MC); };
+
             GlycolEngine ge = new GlycolEngine();
-            ge.CalculateSpecificHeat = (P, T, MC) => { validatevalues = Validate; return CalculateSpecificHeatMethanol(P, T, MC); };
-            ge.CalculateEnthalpy = (P, T, MC) => { validatevalues = Validate; return CalculateEnthalpyMethanol(P, T, MC); };
-            ge.CalculateConductivity = (P, T, MC) => { validatevalues = Validate; return CalculateConductivityMethanol(P, T, MC); };
-            ge.CalculateViscosity = (P, T, MC) => { validatevalues = Validate; return CalculateViscosityMethanol(P, T, MC); };
-            ge.CalculateDensity = (P, T, MC) => { validatevalues = Validate; return CalculateDensityMethanol(P, T, MC); };
-            ge.CalculateFreezingTemperature = (P, T, MC) => { validatevalues = Validate; return CalculateFreezingTemperatureMethanol(P, T, MC); };
-            ge.CalculateMassConcentration = (P, T, MC) => { validatevalues = Validate; return CalculateMassConcentrationMethanol(P, T, MC); };
-            ge.CalculatePrandtl = (P, T, MC) => { validatevalues = Validate; return CalculatePrandtlNumber(P, T, MC); };
+            ge.CalculateSpecificHeat = Validated(CalculateSpecificHeatMethanol);
+            ge.CalculateEnthalpy = Validated(CalculateEnthalpyMethanol);
+            ge.CalculateConductivity = Validated(CalculateConductivityMethanol);
+            ge.CalculateViscosity = Validated(CalculateViscosityMethanol);
+            ge.CalculateDensity = Validated(CalculateDensityMethanol);
+            ge.CalculateFreezingTemperature = Validated(CalculateFreezingTemperatureMethanol);
+            ge.CalculateMassConcentration = Validated(CalculateMassConcentrationMethanol);
+            ge.CalculatePrandtl = Validated(CalculatePrandtlNumber);
             ge.EngineType = FluidEngineType.Ees;
             ge.FluidType = FluidType.Methanol;
             ge.FluidState = FluidState.Liquid;
