@@ -228,7 +228,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            if (comboBox2.SelectedIndex != 0)
+            if (comboBox2.SelectedIndex > 0)
             {
                 if (comboBox2.SelectedIndex <= nbiquadratics)
                 {
@@ -247,11 +247,11 @@ namespace WindowsFormsApplication1
                         int firstindex = comboBox2.SelectedIndex;
                         int secondindex = comboBox5.SelectedIndex;
                         setupcomboboxes();
+                        // Called before the indices are restored, because it appends the
+                        // placeholder at index n+1, which a box may have shown.
+                        newcurves();
                         comboBox2.SelectedIndex = firstindex;
                         comboBox5.SelectedIndex = secondindex;
-                        // Called after the indices are restored, because it appends the next
-                        // placeholder at the new index n+1.
-                        newcurves();
                     }
                 }
                 else if (comboBox2.SelectedIndex == nbiquadratics + 1)
@@ -282,7 +282,7 @@ namespace WindowsFormsApplication1
 
         private void button3_Click(object sender, EventArgs e)
         {
-            if (comboBox4.SelectedIndex != 0)
+            if (comboBox4.SelectedIndex > 0)
             {
                 if (comboBox4.SelectedIndex <= ncubics)
                 {
@@ -301,10 +301,10 @@ namespace WindowsFormsApplication1
                         // saved, not just the one being edited.
                         int thirdindex = comboBox8.SelectedIndex;
                         setupcomboboxes();
+                        newcurves();
                         comboBox4.SelectedIndex = firstindex;
                         comboBox7.SelectedIndex = secondindex;
                         comboBox8.SelectedIndex = thirdindex;
-                        newcurves();
                     }
                 }
                 else if (comboBox4.SelectedIndex == ncubics + 1)
@@ -336,7 +336,7 @@ namespace WindowsFormsApplication1
 
         private void button4_Click(object sender, EventArgs e)
         {
-            if (comboBox5.SelectedIndex != 0)
+            if (comboBox5.SelectedIndex > 0)
             {
                 if (comboBox5.SelectedIndex <= nbiquadratics)
                 {
@@ -352,9 +352,9 @@ namespace WindowsFormsApplication1
                         int firstindex = comboBox2.SelectedIndex;
                         int secondindex = comboBox5.SelectedIndex;
                         setupcomboboxes();
+                        newcurves();
                         comboBox2.SelectedIndex = firstindex;
                         comboBox5.SelectedIndex = secondindex;
-                        newcurves();
                     }
                 }
                 else if (comboBox5.SelectedIndex == nbiquadratics + 1)
@@ -382,7 +382,7 @@ namespace WindowsFormsApplication1
 
         private void button6_Click(object sender, EventArgs e)
         {
-            if (comboBox7.SelectedIndex != 0)
+            if (comboBox7.SelectedIndex > 0)
             {
                 if (comboBox7.SelectedIndex <= ncubics)
                 {
@@ -397,10 +397,10 @@ namespace WindowsFormsApplication1
                         int secondindex = comboBox7.SelectedIndex;
                         int thirdindex = comboBox8.SelectedIndex;
                         setupcomboboxes();
+                        newcurves();
                         comboBox4.SelectedIndex = firstindex;
                         comboBox7.SelectedIndex = secondindex;
                         comboBox8.SelectedIndex = thirdindex;
-                        newcurves();
                     }
                 }
                 else if (comboBox7.SelectedIndex == ncubics + 1)
@@ -430,7 +430,7 @@ namespace WindowsFormsApplication1
 
         private void button7_Click(object sender, EventArgs e)
         {
-            if (comboBox8.SelectedIndex != 0)
+            if (comboBox8.SelectedIndex > 0)
             {
                 if (comboBox8.SelectedIndex <= ncubics)
                 {
@@ -447,10 +447,10 @@ namespace WindowsFormsApplication1
                         int secondindex = comboBox7.SelectedIndex;
                         int thirdindex = comboBox8.SelectedIndex;
                         setupcomboboxes();
+                        newcurves();
                         comboBox4.SelectedIndex = firstindex;
                         comboBox7.SelectedIndex = secondindex;
                         comboBox8.SelectedIndex = thirdindex;
-                        newcurves();
                     }
                 }
                 else if (comboBox8.SelectedIndex == ncubics + 1)
@@ -476,6 +476,23 @@ namespace WindowsFormsApplication1
                     }
                 }
             }
+        }
+
+        private void storecurve(int slot, ComboBox box)
+        {
+            if (box.SelectedIndex == 0) { coolingcurves[slot] = ""; }
+            else if (box.SelectedIndex > 0) { coolingcurves[slot] = box.Items[box.SelectedIndex].ToString(); }
+        }
+
+        private void button10_Click(object sender, EventArgs e)
+        {
+            storecurve(0, comboBox2);
+            storecurve(1, comboBox4);
+            storecurve(2, comboBox5);
+            storecurve(3, comboBox7);
+            storecurve(4, comboBox8);
+            OKtoggle = true;
+            this.DialogResult = DialogResult.OK;
         }
 
         protected override void Dispose(bool disposing)
@@ -537,6 +554,7 @@ namespace WindowsFormsApplication1
             this.button10.TabIndex = 317;
             this.button10.Text = "OK";
             this.button10.UseVisualStyleBackColor = true;
+            this.button10.Click += new EventHandler(this.button10_Click);
             //
             // button11
             //
