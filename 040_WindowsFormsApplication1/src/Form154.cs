@@ -1309,8 +1309,12 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void copydaystodata()
         {
-            // temptotal, not the last value written by a leave handler, decides how many groups
-            // are kept.
+            // temptotal, cut to the first page that completes the day types, decides how many
+            // groups are kept.
+            for (int n = 1; n < temptotal; n++)
+            {
+                if (test12(n - 1)) { temptotal = n; break; }
+            }
             tempData.ndays = temptotal;
             for (int i = tempData.ndays; i < 12; i++)
             {

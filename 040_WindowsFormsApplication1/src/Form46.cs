@@ -2106,6 +2106,12 @@ namespace WindowsFormsApplication1
         {
            // number of days that the schedule currently has in it
 
+            Func<bool>[] pagetests = { test1, test2, test3, test4, test5, test6, test7, test8, test9, test10, test11, test12 };
+            for (int n = 1; n < temptotal; n++)
+            {
+                if (pagetests[n - 1]()) { temptotal = n; break; }
+            }
+
             tempData.ndays = temptotal;
             
             for (int a = tempData.ndays; a < 12; a++) tempData.dayinfo[a] = null;
