@@ -104,6 +104,8 @@ namespace WindowsFormsApplication1
                     alltariff[thistotaltariff].blockconsumption.springblockelectric[2].chargevariablename = "BlockSpringWater3";
                     break;
             }
+            alltariff[thistotaltariff].blockconsumption.springblockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockconsumption.springblockelectric[0].remainingintovariable;
+            alltariff[thistotaltariff].blockconsumption.springblockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockconsumption.springblockelectric[1].remainingintovariable;
             // This runs last, after the charge and carry-over names have been fixed for the rate
             // type, so it sees the final names.
             setupblockconsumptionvariables4();
@@ -198,6 +200,8 @@ namespace WindowsFormsApplication1
                     alltariff[thistotaltariff].blockconsumption.autumnblockelectric[2].chargevariablename = "BlockAutumnWater3";
                     break;
             }
+            alltariff[thistotaltariff].blockconsumption.autumnblockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockconsumption.autumnblockelectric[0].remainingintovariable;
+            alltariff[thistotaltariff].blockconsumption.autumnblockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockconsumption.autumnblockelectric[1].remainingintovariable;
             // This runs last, after the charge and carry-over names have been fixed for the rate
             // type, so it sees the final names.
             setupblockconsumptionvariables5();
@@ -509,6 +513,8 @@ namespace WindowsFormsApplication1
                     alltariff[thistotaltariff].blockdemand.blockelectric[2].chargevariablename = "BlockAnnualWaterDemand3";
                     break;
             }
+            alltariff[thistotaltariff].blockdemand.blockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockdemand.blockelectric[0].remainingintovariable;
+            alltariff[thistotaltariff].blockdemand.blockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockdemand.blockelectric[1].remainingintovariable;
             // This runs after the switch, so blockvariablenames follow the same rate type as the
             // carry-over names just given to the blocks.
             setupblockdemandvariables1();

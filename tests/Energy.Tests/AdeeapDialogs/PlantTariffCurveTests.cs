@@ -156,7 +156,7 @@ namespace Energy.Tests.AdeeapDialogs
                     else if (f is Form60) { Ui.Set(f, "simpleelectric0_costperunit", "0.12"); Ui.Click(f, "button4"); }
                     else if (f is Form62) { Ui.Set(f, "monthlycharges0_values_0", "9"); Ui.Click(f, "button1"); }
                     else if (f is Form63) { Ui.Set(f, "ratchet_multipliervalue", "0.8"); Ui.Click(f, "button4"); }
-                    else if (f is Form61) { Ui.Set(f, "blockelectric0_blockcost_0", "7.25"); Ui.Click(f, "button4"); }
+                    else if (f is Form61) { Ui.Set(f, "blockelectric0_blockcost_0", "7.25"); Ui.Get<CheckBox>(f, "annual2").Checked = true; Ui.Click(f, "button4"); }
                     else if (f is Form65) { Ui.Set(f, "costperunit", "4.5"); Ui.Click(f, "button4"); }
                     else if (f is Form66) { Ui.Set(f, "values_0", "3.5"); Ui.Click(f, "button4"); }
                     else return false;
@@ -172,6 +172,8 @@ namespace Energy.Tests.AdeeapDialogs
                 Assert.DoesNotContain("Electric Rate", idf);
                 foreach (string s in new[] { "Day Rate,", "HalfHour,", "12.5,", "30,", "0.12;", "UtilityCost:Ratchet", "0.8,", "UtilityCost:Charge:Block", "7.25,", "4.5;", "3.5," })
                     Assert.Contains(s, idf);
+                // The second demand block reads what the first passes on.
+                Assert.Equal(2, idf.Split(new[] { "blockannualdemandv1," }, StringSplitOptions.None).Length - 1);
                 foreach (string s in new[] { "SteppedCost,", "Varying,", "Yes;" })
                     Assert.Contains(s, parts);
             }
