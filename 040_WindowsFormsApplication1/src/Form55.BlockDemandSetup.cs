@@ -113,6 +113,9 @@ namespace WindowsFormsApplication1
             }
 
 
+            alltariff[thistotaltariff].blockdemand.summerblockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockdemand.summerblockelectric[0].remainingintovariable;
+            alltariff[thistotaltariff].blockdemand.summerblockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockdemand.summerblockelectric[1].remainingintovariable;
+
             // Called only after the names are assigned, so it sees the final per-rate-type names.
             setupblockdemandvariables2();
 
@@ -210,6 +213,9 @@ namespace WindowsFormsApplication1
 
 
 
+            alltariff[thistotaltariff].blockdemand.winterblockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockdemand.winterblockelectric[0].remainingintovariable;
+            alltariff[thistotaltariff].blockdemand.winterblockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockdemand.winterblockelectric[1].remainingintovariable;
+
             // Called after the winter names are assigned.
             setupblockdemandvariables3();
 
@@ -306,6 +312,9 @@ namespace WindowsFormsApplication1
 
 
 
+            alltariff[thistotaltariff].blockdemand.springblockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockdemand.springblockelectric[0].remainingintovariable;
+            alltariff[thistotaltariff].blockdemand.springblockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockdemand.springblockelectric[1].remainingintovariable;
+
             // Called after the spring names are assigned.
             setupblockdemandvariables4();
 
@@ -398,6 +407,9 @@ namespace WindowsFormsApplication1
 
 
             }
+
+            alltariff[thistotaltariff].blockdemand.autumnblockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockdemand.autumnblockelectric[0].remainingintovariable;
+            alltariff[thistotaltariff].blockdemand.autumnblockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockdemand.autumnblockelectric[1].remainingintovariable;
 
             // Called after the autumn names are assigned.
             setupblockdemandvariables5();
