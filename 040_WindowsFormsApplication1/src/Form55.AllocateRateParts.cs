@@ -120,7 +120,7 @@ namespace WindowsFormsApplication1{
                                         alltariff[_loop].simpleconsumption.simpleelectric[2] = new EPutilitycostsimplecharge();
                                         alltariff[_loop].simpleconsumption.simpleelectric[2] = _equateclass.equatesimplerate(rtoc.charges[_c]);
                                     }
-                                    else if (rtoc.charges[_c].chargevariablename == "AnnualMidPeakEnergyCharges" || rtoc.charges[_c].chargevariablename == "AnnualMidPeakGasCharges" || rtoc.charges[_c].chargevariablename == "AnnualmidPeakFuelCharges" || rtoc.charges[_c].chargevariablename == "AnnualMidPeakWaterCharges")
+                                    else if (rtoc.charges[_c].chargevariablename == "AnnualMidPeakEnergyCharges" || rtoc.charges[_c].chargevariablename == "AnnualMidPeakGasCharges" || rtoc.charges[_c].chargevariablename == "AnnualMidPeakFuelCharges" || rtoc.charges[_c].chargevariablename == "AnnualMidPeakWaterCharges")
                                     {
                                         alltariff[_loop].simpleconsumption.simpleelectric[3] = new EPutilitycostsimplecharge();
                                         alltariff[_loop].simpleconsumption.simpleelectric[3] = _equateclass.equatesimplerate(rtoc.charges[_c]);
@@ -1111,7 +1111,7 @@ namespace WindowsFormsApplication1{
                                         alltariff[_loop].simpledemand.simpleelectric[24] = new EPutilitycostsimplecharge();
                                         alltariff[_loop].simpledemand.simpleelectric[24] = _equateclass.equatesimplerate(rtoc.charges[_c]);
                                     }
-                                    else if (rtoc.charges[_c].chargevariablename == "AdditionalDemandCharge" || rtoc.charges[_c].chargevariablename == "AdditionalGasDemandCharge" || rtoc.charges[_c].chargevariablename == "AdditionalFuleDemandCharge" || rtoc.charges[_c].chargevariablename == "AdditionalWaterDemandCharge")
+                                    else if (rtoc.charges[_c].chargevariablename == "AdditionalDemandCharge" || rtoc.charges[_c].chargevariablename == "AdditionalGasDemandCharge" || rtoc.charges[_c].chargevariablename == "AdditionalFuelDemandCharge" || rtoc.charges[_c].chargevariablename == "AdditionalWaterDemandCharge")
                                     {
                                         // simple2 on simpledemand takes the additional demand
                                         // charge, and the last matching one in rtoc.charges wins.
@@ -1259,6 +1259,54 @@ namespace WindowsFormsApplication1{
                                             if (rtoc.variables[_v].tariffname == alltariff[_loop].rp.tariffname && rtoc.variables[_v].name == "MonthlyOffPeakFuelDemandVariable")
                                             {
                                                 alltariff[_loop].variabledemand.monthlycharges[2] = _equateclass.equatevariable(rtoc.variables[_v]);
+                                            }
+                                        }
+                                    }
+                                    else if (rtoc.charges[_c].chargevariablename == "MonthlyOffPeakWaterDemandCharges")
+                                    {
+                                        alltariff[_loop].variabledemand.variableelectric[2] = new EPutilitycostsimplecharge();
+                                        alltariff[_loop].variabledemand.variableelectric[2] = _equateclass.equatesimplerate(rtoc.charges[_c]);
+                                        for (int _v = 0; _v < rtoc.nvariables; _v++)
+                                        {
+                                            if (rtoc.variables[_v].tariffname == alltariff[_loop].rp.tariffname && rtoc.variables[_v].name == "MonthlyOffPeakWaterDemandVariable")
+                                            {
+                                                alltariff[_loop].variabledemand.monthlycharges[2] = _equateclass.equatevariable(rtoc.variables[_v]);
+                                            }
+                                        }
+                                    }
+                                    else if (rtoc.charges[_c].chargevariablename == "MonthlyMidPeakDemandCharges")
+                                    {
+                                        alltariff[_loop].variabledemand.variableelectric[3] = new EPutilitycostsimplecharge();
+                                        alltariff[_loop].variabledemand.variableelectric[3] = _equateclass.equatesimplerate(rtoc.charges[_c]);
+                                        for (int _v = 0; _v < rtoc.nvariables; _v++)
+                                        {
+                                            if (rtoc.variables[_v].tariffname == alltariff[_loop].rp.tariffname && rtoc.variables[_v].name == "MonthlyMidPeakDemandVariable")
+                                            {
+                                                alltariff[_loop].variabledemand.monthlycharges[3] = _equateclass.equatevariable(rtoc.variables[_v]);
+                                            }
+                                        }
+                                    }
+                                    else if (rtoc.charges[_c].chargevariablename == "MonthlyMidPeakGasDemandCharges")
+                                    {
+                                        alltariff[_loop].variabledemand.variableelectric[3] = new EPutilitycostsimplecharge();
+                                        alltariff[_loop].variabledemand.variableelectric[3] = _equateclass.equatesimplerate(rtoc.charges[_c]);
+                                        for (int _v = 0; _v < rtoc.nvariables; _v++)
+                                        {
+                                            if (rtoc.variables[_v].tariffname == alltariff[_loop].rp.tariffname && rtoc.variables[_v].name == "MonthlyMidPeakGasDemandVariable")
+                                            {
+                                                alltariff[_loop].variabledemand.monthlycharges[3] = _equateclass.equatevariable(rtoc.variables[_v]);
+                                            }
+                                        }
+                                    }
+                                    else if (rtoc.charges[_c].chargevariablename == "MonthlyMidPeakFuelDemandCharges")
+                                    {
+                                        alltariff[_loop].variabledemand.variableelectric[3] = new EPutilitycostsimplecharge();
+                                        alltariff[_loop].variabledemand.variableelectric[3] = _equateclass.equatesimplerate(rtoc.charges[_c]);
+                                        for (int _v = 0; _v < rtoc.nvariables; _v++)
+                                        {
+                                            if (rtoc.variables[_v].tariffname == alltariff[_loop].rp.tariffname && rtoc.variables[_v].name == "MonthlyMidPeakFuelDemandVariable")
+                                            {
+                                                alltariff[_loop].variabledemand.monthlycharges[3] = _equateclass.equatevariable(rtoc.variables[_v]);
                                             }
                                         }
                                     }

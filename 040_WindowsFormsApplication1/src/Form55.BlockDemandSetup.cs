@@ -435,7 +435,7 @@ namespace WindowsFormsApplication1
             // As with the block charges, only rate types 0 to 3 get a charge variable name.
             if (alltariff[thistotaltariff].rp.ratetype == 0)
             {
-                alltariff[thistotaltariff].blockdemand.simple2.chargevariablename = "AdditionaDemandCharge";
+                alltariff[thistotaltariff].blockdemand.simple2.chargevariablename = "AdditionalDemandCharge";
 
             }
             else if (alltariff[thistotaltariff].rp.ratetype == 1)

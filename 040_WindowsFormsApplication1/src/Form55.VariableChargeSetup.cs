@@ -376,7 +376,7 @@ namespace WindowsFormsApplication1
             switch (alltariff[thistotaltariff].rp.ratetype)
             {
                 case 0:
-                    alltariff[thistotaltariff].variableconsumption.variableelectric[1].chargevariablename = "MonthlyPeaklEnergyCharges";
+                    alltariff[thistotaltariff].variableconsumption.variableelectric[1].chargevariablename = "MonthlyPeakEnergyCharges";
                     alltariff[thistotaltariff].variableconsumption.variableelectric[1].variablecostname = "MonthlyPeakEnergyVariable";
                     break;
                 case 1:
@@ -421,7 +421,7 @@ namespace WindowsFormsApplication1
             switch (alltariff[thistotaltariff].rp.ratetype)
             {
                 case 0:
-                    alltariff[thistotaltariff].variableconsumption.variableelectric[2].chargevariablename = "MonthlyOffPeaklEnergyCharges";
+                    alltariff[thistotaltariff].variableconsumption.variableelectric[2].chargevariablename = "MonthlyOffPeakEnergyCharges";
                     alltariff[thistotaltariff].variableconsumption.variableelectric[2].variablecostname = "MonthlyOffPeakEnergyVariable";
                     break;
                 case 1:
@@ -465,7 +465,7 @@ namespace WindowsFormsApplication1
             switch (alltariff[thistotaltariff].rp.ratetype)
             {
                 case 0:
-                    alltariff[thistotaltariff].variableconsumption.variableelectric[3].chargevariablename = "MonthlyMidPeaklEnergyCharges";
+                    alltariff[thistotaltariff].variableconsumption.variableelectric[3].chargevariablename = "MonthlyMidPeakEnergyCharges";
                     alltariff[thistotaltariff].variableconsumption.variableelectric[3].variablecostname = "MonthlyMidPeakEnergyVariable";
                     break;
                 case 1:
