@@ -786,6 +786,7 @@ namespace WindowsFormsApplication1
                         this.setupsimpleautumn4();
                     }
                 }
+                this.alltariff[this.thistotaltariff].simpleconsumption.nsimple = num2;
             }
   
             // This runs after either branch, whatever periods or seasons are checked. It writes
