@@ -294,6 +294,7 @@ namespace WindowsFormsApplication1
                         setupsimpledemandautumn4();
                     }
                 }
+                alltariff[thistotaltariff].simpledemand.nsimple = simplenumber;
             }
             // The extra demand charge is built in both branches, after all seasonal charges. It is
             // built even when no season flag is set.
