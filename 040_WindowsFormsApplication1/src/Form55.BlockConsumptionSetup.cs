@@ -54,7 +54,7 @@ namespace WindowsFormsApplication1 {
             // The loop covers the twelve months of the year, so values must have at least 12
             // entries.
             for ( int i = 0 ; i < 12 ; i++ ) {
-                this.alltariff[this.thistotaltariff].variabledemand.monthlycharges[3].values[i] = 0;
+                this.alltariff[this.thistotaltariff].variabledemand.monthlycharges[4].values[i] = 0;
             }
         }
         /// <summary>
@@ -350,6 +350,9 @@ namespace WindowsFormsApplication1 {
             }
 
 
+            this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[1].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[0].remainingintovariable;
+            this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[2].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[1].remainingintovariable;
+
             // Runs after the switch so that the stored variable names use the same fuel-type
             // choice as the charges.
             setupblockconsumptionvariables1();
@@ -437,6 +440,9 @@ namespace WindowsFormsApplication1 {
             }
 
 
+            this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[1].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[0].remainingintovariable;
+            this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[2].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[1].remainingintovariable;
+
             // Stores the summer leftover names after the switch so they agree with the charges.
             setupblockconsumptionvariables2();
         }
@@ -520,6 +526,9 @@ namespace WindowsFormsApplication1 {
                 break;
             }
 
+
+            this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[1].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[0].remainingintovariable;
+            this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[2].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[1].remainingintovariable;
 
             // Stores the winter leftover names after the switch so they agree with the charges.
             setupblockconsumptionvariables3();
