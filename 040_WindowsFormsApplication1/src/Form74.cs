@@ -119,8 +119,7 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// This overload does the same as the other one but for a heat pump fan. It never reads a
-        /// thermostat, so ccltdb keeps whatever value it already had, and the label units are not
-        /// set up again.
+        /// thermostat, so ccltdb keeps whatever value it already had.
         /// </summary>
         public void SetData(EnergyPlusLibrary.templatecoil input, bool insi, bool inautosize,
                             EnergyPlusLibrary.templatehpfan infan, EnergyPlusLibrary.EPTemplateThermostat inthermostat)
@@ -136,6 +135,7 @@ namespace WindowsFormsApplication1
             this.data.coilcapacity = input.coilcapacity;
             this.data.ratedshr = input.ratedshr;
             this.si = insi;
+            this.setuplabel();
             this.autosize = inautosize;
 
             this.thercsc.readinschedules("Schedules.idf");
