@@ -101,7 +101,7 @@ namespace WindowsFormsApplication1
 
 		private void DatatoInterface()
 		{
-			if (rhcoil[currentzone].rhtype == 0)
+			if (rhcoil[currentzone].rhtype <= 0)
 			{
 				comboBox1.SelectedIndex = -1;
 			}
@@ -110,7 +110,7 @@ namespace WindowsFormsApplication1
 				comboBox1.SelectedIndex = rhcoil[currentzone].rhtype - 1;
 			}
 			textBox18.Text = rhcoil[currentzone].rhschedule;
-			if (rhcoil[currentzone].rhdamper == 0)
+			if (rhcoil[currentzone].rhdamper <= 0)
 			{
 				comboBox2.SelectedIndex = -1;
 			}
