@@ -370,7 +370,7 @@ namespace ALVEREX
 					double tempT=0.0;
 					int chillersPlant=0;
 					// systemOffset ends up as the chiller count written back below. It keeps the
-					// existing count unless a default chiller is added.
+					// existing count unless a default chiller is added or the chillers are cleared.
 					int systemOffset=theData.plants[p].dpChillers.nChillers;
 					bool anycooling=false;
 					for(int s=0; s<theData.nsystems; s++)
@@ -404,11 +404,12 @@ namespace ALVEREX
 								theData.plants[p].dpChillers.IndChiller[0].chHeatRej.KWTonValue[0]=1.0;
 							}
 							// When no connected system has a type 0 coil, the chillers on the
-							// plant are cleared. The systemOffset written at the end still wins
-							// for dpChillers.nChillers.
+							// plant are cleared. systemOffset is cleared too, so the count written
+							// at the end stays zero.
 							if (theData.systems[s].dsCCoil.coilType!=0 &&  
 								theData.plants[p].dpChillers.nChillers>0 && !anycooling)
 							{
+								systemOffset=0;
 								theData.plants[p].dpChillers.nChillers=0;
 								theData.plants[p].dpParms.nChillers=0;
 							}

@@ -437,10 +437,11 @@ namespace WindowsFormsApplication1
                             else //if coiltype is NOT directx
                             {
                                 // A connected non-DX system clears the chiller count on both
-                                // dpChillers and dpParms. The later write of chillerNumber can
-                                // still restore dpChillers.nChillers.
+                                // dpChillers and dpParms. chillerNumber is cleared too, so the
+                                // later write keeps dpChillers.nChillers at zero.
                                 if (theData.plants[i].dpChillers.nChillers > 0)
                                 {
+                                    chillerNumber = 0;
                                     theData.plants[i].dpChillers.nChillers = 0;
                                     theData.plants[i].dpParms.nChillers = 0;
                                 } 
