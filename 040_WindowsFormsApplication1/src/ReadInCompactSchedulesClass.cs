@@ -92,7 +92,7 @@ namespace WindowsFormsApplication1
                                 }
                             }
                         }
-                        else if (firstvalue == "ScheduleTypeLimits")
+                        else if (firstvalue == "ScheduleTypeLimits" || firstvalue == "SCHEDULETYPELIMITS")
                         {
                             nt++;
                             typelimits[nt] = new EPscheduletypelimits();
