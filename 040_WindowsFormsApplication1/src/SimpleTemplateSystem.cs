@@ -169,7 +169,7 @@ namespace WindowsFormsApplication1
                             eptsunitary[systemunitary].readin(sr, version);
                             systemunitary++;
                         }
-                        else if (testLine == "HVACTemplate:System:UnitaryHeatPump:AirtoAir")
+                        else if (testLine == "HVACTemplate:System:UnitaryHeatPump:AirToAir")
                         {
                             eptshp[systemheatpump] = new EPTemplateSystemUnitaryHeatPumpAirToAir();
                             eptshp[systemheatpump].readin(sr);

@@ -137,6 +137,39 @@ namespace Energy.Tests.AdeeapDialogs
         }
 
         [Fact]
+        public void HeatPumpWizardServesAZoneTickedInItsZoneStep()
+        {
+            var ts = new TemplateSystem();
+            ts.initializesystem2(0, 1, Zones, "S");
+            var conn = new SystemtoZoneConnections1();
+            conn.ZoneConnect[0] = true;
+            var form = new Form101();
+            form.SetData(ts.system2[0], "S", conn, Zones, 2, true, true, false, 1e4, 0);
+            var ui = Energy.Tests.Adeeap.Ui.Run(() => Call(form, typeof(SystemEditorForm), "AllButton_Click"), (f, n) =>
+            {
+                if (f is AssignZonesForm) ((CheckBox)f.Controls.Find("z1", true)[0]).Checked = true;
+                Energy.Tests.Adeeap.Ui.Handler(f, "button4_Click");
+                return true;
+            });
+            Assert.Empty(ui.Warnings);
+            Assert.Equal(2, form.getdata1().nattachedzones);
+            Assert.Equal("Perimeter", form.getdata1().zoneunitary[1].zonename);
+        }
+
+        [Fact]
+        public void HeatPumpSystemIsReadBackAsAProjectOpens()
+        {
+            // A heat pump as SystemListForm makes one, from a packaged system.
+            TemplateDXheatpump system = new Equatetemplateclass().equateheatpumpwithdxpackaged(Packaged());
+            string file = Path.GetTempFileName();
+            using (var sw = new StreamWriter(file)) system.writeout(sw);
+            var st = new SimpleTemplateSystem();
+            using (var sr = new StreamReader(file)) st.readintemplatesystems(sr, 3.1);
+            Assert.Equal(1, st.nsystems[1]);
+            Assert.Equal("System 1", st.systemnames[1, 0]);
+        }
+
+        [Fact]
         public void BackFromAStepKeepsItsEdits()
         {
             var form = Editor(Packaged());
