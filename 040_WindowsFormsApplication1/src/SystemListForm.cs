@@ -524,14 +524,14 @@ namespace WindowsFormsApplication1
                                 else if ((oldsystemtype == 4)) st.ts.system5[oldsysnumber] = null;
                                 else if ((oldsystemtype == 5)) st.ts.system6[oldsysnumber] = null;
                                 else if ((oldsystemtype == 6)) st.ts.system7[oldsysnumber] = null;
-                                else if ((oldsystemtype == 7)) st.ts.system7[oldsysnumber] = null;
+                                else if ((oldsystemtype == 7)) st.ts.system8[oldsysnumber] = null;
                                 st.systemnames[oldsystemtype, oldsysnumber] = null;
                                 st.zoneconnections[oldsystemtype, oldsysnumber] = null;
                                 st.nsystems[oldsystemtype]--;
                             }
                             else
                             {
-                                for (int w = oldsysnumber; w < st.nsystems[oldsystemtype]; w++)
+                                for (int w = oldsysnumber; w < st.nsystems[oldsystemtype] - 1; w++)
                                 {
                                     if (oldsystemtype == 1)
                                     {
@@ -696,7 +696,7 @@ namespace WindowsFormsApplication1
                             }
                             else
                             {
-                                for (int yt = oldsysnumber2; yt < st.nsystems[oldsystype]; yt++)
+                                for (int yt = oldsysnumber2; yt < st.nsystems[oldsystype] - 1; yt++)
                                 {
                                     if (oldsystype == 0)
                                     {
@@ -894,7 +894,7 @@ namespace WindowsFormsApplication1
                             }
                             else
                             {
-                                for (int kh = oldsysnumber3; kh < st.nsystems[oldsystype3]; kh++)
+                                for (int kh = oldsysnumber3; kh < st.nsystems[oldsystype3] - 1; kh++)
                                 {
                                     if (oldsystype3 == 0)
                                     {
@@ -1090,7 +1090,7 @@ namespace WindowsFormsApplication1
                             }
                             else
                             {
-                                for (int mn = oldsysnumber4; mn < st.nsystems[oldsystype4]; mn++)
+                                for (int mn = oldsysnumber4; mn < st.nsystems[oldsystype4] - 1; mn++)
                                 {
                                     if (oldsystype4 == 0)
                                     {
@@ -1286,7 +1286,7 @@ namespace WindowsFormsApplication1
                             }
                             else
                             {
-                                for (int mn = oldsysnumber5; mn < st.nsystems[oldsystype5]; mn++)
+                                for (int mn = oldsysnumber5; mn < st.nsystems[oldsystype5] - 1; mn++)
                                 {
                                     if (oldsystype5 == 0)
                                     {
@@ -1478,7 +1478,7 @@ namespace WindowsFormsApplication1
                             }
                             else
                             {
-                                for (int mn = oldsysnumber6; mn < st.nsystems[oldsystype6]; mn++)
+                                for (int mn = oldsysnumber6; mn < st.nsystems[oldsystype6] - 1; mn++)
                                 {
                                     if (oldsystype6 == 0)
                                     {
@@ -1595,7 +1595,7 @@ namespace WindowsFormsApplication1
                                     oldsysnumber7 = ol;
                                 }
                             }
-                            if (oldsystype7 != 0 && oldsystype7 != 1 && oldsystype7 != 2 && oldsystype7 != 3 && oldsystype7 != 4 && oldsystype7 != 5 && oldsystype7 == 6)
+                            if (oldsystype7 != 7)
                             {
                                 st.nsystems[7]++;
                             }
@@ -1648,7 +1648,7 @@ namespace WindowsFormsApplication1
                             }
                             else
                             {
-                                for (int mn = oldsysnumber7; mn < st.nsystems[oldsystype7]; mn++)
+                                for (int mn = oldsysnumber7; mn < st.nsystems[oldsystype7] - 1; mn++)
                                 {
                                     if (oldsystype7 == 0)
                                     {
@@ -2129,7 +2129,7 @@ namespace WindowsFormsApplication1
             {
                 lbNames.Items.Add(systemnames[i]);
             }
-            if (nsystems >= 0)
+            if (nsystems > 0)
             {
                 lbNames.SelectedIndex = 0;
             }
@@ -2146,7 +2146,7 @@ namespace WindowsFormsApplication1
             {
                 lbNames.Items.Add(systemnamequeue[i]);
             }
-            if (nsystems >= 0)
+            if (nsystems > 0)
             {
                 lbNames.SelectedIndex = 0;
             }
@@ -2567,6 +2567,7 @@ namespace WindowsFormsApplication1
                         for (i = k; i < nsystems; i++)
                         {
                             systemnames[i] = systemnames[i + 1];
+                            st.systemtype[i] = st.systemtype[i + 1];
                         }
                         systemnames[nsystems] = null;
                     }

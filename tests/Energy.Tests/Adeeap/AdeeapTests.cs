@@ -131,5 +131,33 @@ namespace Energy.Tests.Adeeap
             bool[] connected = st.zoneconnections[type, 0].ZoneConnect;
             Assert.True(connected[4] && !connected[0], trace);
         }
+
+        [Fact]
+        public void ASystemWithAnotherAfterItInItsCategoryConvertsToAnotherType()
+        {
+            SimpleTemplateSystem st = null;
+            int type = -1;
+            Ui ui = Ui.Run(() =>
+            {
+                AAEPForm eplus = Ui.Main();
+                Ui.Handler(eplus, "detailedToolStripMenuItem_Click");
+                Ui.Handler(eplus, "hourlySystemsToolStripMenuItem_Click");
+                Ui.Handler(eplus, "btnSystem_Click");
+                st = Ui.Field<SimpleTemplateSystem>(eplus, "st");
+            }, (f, n) =>
+            {
+                if (f is SystemListForm && n == 0) { type = Ui.Field<SimpleTemplateSystem>(f, "st").systemtype[0]; Ui.Click(f, "AddButton"); }
+                else if (f is SystemListForm && n == 1) { Ui.Get<ListBox>(f, "lbNames").SelectedIndex = 0; Ui.Click(f, "EditButton"); }
+                else if (f is SystemListForm) Ui.Click(f, "OKbutton");
+                else if (f.Name == "NewSystemForm" || f is ALVEREX.NewSystemForm) { Ui.Set(f, "tbName", "Added"); Ui.Click(f, "OKbutton"); }
+                else if (f is SimpleSystemAirSystem) { Ui.Set(f, "systemtype", type == 1 ? "0" : "1"); Ui.Click(f, "OKbutton"); }
+                else if (f is SystemEditorForm) Ui.Click(f, "button10");
+                else return false;
+                return true;
+            });
+            Assert.Empty(ui.Warnings);
+            Assert.Equal(new[] { "Added" }, Enumerable.Range(0, st.nsystems[type]).Select(j => st.systemnames[type, j]));
+            Assert.Equal(1, st.nsystems[type == 1 ? 0 : 1]);
+        }
     }
 }
