@@ -535,9 +535,12 @@ namespace EnergyPlusLibrary
             templatethermostat = et.equatethermostat(s1data.thermostat);
             nattachedzones = s1data.nzones;
             // attachedzonenames must already hold at least s1data.nzones entries. Otherwise the
-            // control zone becomes null, or the index becomes -1 when nzones is 0.
-            systemunitary.controlzone = attachedzonenames[nattachedzones - 1];
-            systemunitary.dehumidificationcontrolzone = systemunitary.controlzone;
+            // control zone becomes null. With no zones the control zone is left as it was.
+            if (nattachedzones > 0)
+            {
+                systemunitary.controlzone = attachedzonenames[nattachedzones - 1];
+                systemunitary.dehumidificationcontrolzone = systemunitary.controlzone;
+            }
             for (int i = 0; i < nattachedzones; i++)
             {
                 // Zones that did not exist before are given default names and -1000 placeholders

@@ -77,6 +77,7 @@ namespace WindowsFormsApplication1
 				else
 				{
 					sequence1(0, s1data, fullystorable.attachedzonenames, fullystorable.nattachedzones, fullystorable.systemname);
+					fullystorable.nattachedzones = s1data.nzones;
 				}
 			}
 			else
@@ -187,9 +188,9 @@ namespace WindowsFormsApplication1
 				}
 			}
 			// When the control zone has been detached, the last attached zone takes its place and
-			// also becomes the dehumidification control zone. With zero attached zones the index
-			// is -1 and this line throws.
-			if (!notfound)
+			// also becomes the dehumidification control zone. With zero attached zones the control
+			// zone is left as it was.
+			if (!notfound && fullystorable.nattachedzones > 0)
 			{
 				fullystorable.systemunitary.controlzone = fullystorable.attachedzonenames[fullystorable.nattachedzones - 1];
 				fullystorable.systemunitary.dehumidificationcontrolzone = fullystorable.systemunitary.controlzone;
@@ -235,6 +236,7 @@ namespace WindowsFormsApplication1
 				else
 				{
 					sequence2(0, s2data, fullystorable.attachedzonenames, fullystorable.nattachedzones, fullystorable.systemname);
+					fullystorable.nattachedzones = s2data.nzones;
 				}
 			}
 			else
@@ -321,7 +323,7 @@ namespace WindowsFormsApplication1
 			}
 			// As in the packaged version, the last attached zone replaces a detached control zone.
 			// No dehumidification zone is set here.
-			if (!notfound)
+			if (!notfound && fullystorable.nattachedzones > 0)
 			{
 				fullystorable.heatpumpunitary.controlzone = fullystorable.attachedzonenames[fullystorable.nattachedzones - 1];
 			}
@@ -445,6 +447,7 @@ namespace WindowsFormsApplication1
 				else
 				{
 					sequence4(0, s4data, fullystorable.attachedzonenames, fullystorable.nattachedzones, fullystorable.systemname);
+					fullystorable.nattachedzones = s4data.nzones;
 				}
 			}
 			else
@@ -562,6 +565,7 @@ namespace WindowsFormsApplication1
 			EnergyPlusLibrary.Equatetemplateclass EQ = new EnergyPlusLibrary.Equatetemplateclass();
 			EnergyPlusLibrary.TemplateDXFanpoweredVAV fullystorable = new EnergyPlusLibrary.TemplateDXFanpoweredVAV();
 			fullystorable = new EnergyPlusLibrary.TemplateDXFanpoweredVAV();
+			fullystorable.systemname = insystems.systemname;
 			fullystorable.templatethermostat = new EnergyPlusLibrary.EPTemplateThermostat();
 			fullystorable.templatethermostat = EQ.equatethermostat(insystems.templatethermostat);
 			fullystorable.systemvav = new EnergyPlusLibrary.EPTemplateSystemPackagedVAV();
@@ -602,6 +606,7 @@ namespace WindowsFormsApplication1
 				else
 				{
 					sequence5(0, s5data, fullystorable.attachedzonenames, fullystorable.nattachedzones, fullystorable.systemname);
+					fullystorable.nattachedzones = s5data.nzones;
 				}
 			}
 			else
@@ -712,6 +717,7 @@ namespace WindowsFormsApplication1
 			EnergyPlusLibrary.Equatetemplateclass EQ = new EnergyPlusLibrary.Equatetemplateclass();
 			EnergyPlusLibrary.TemplateWatercooledVAV fullystorable = new EnergyPlusLibrary.TemplateWatercooledVAV();
 			fullystorable = new EnergyPlusLibrary.TemplateWatercooledVAV();
+			fullystorable.systemname = insystems.systemname;
 			fullystorable.templatethermostat = new EnergyPlusLibrary.EPTemplateThermostat();
 			fullystorable.templatethermostat = EQ.equatethermostat(insystems.templatethermostat);
 			fullystorable.nattachedzones = insystems.nattachedzones;
@@ -771,6 +777,7 @@ namespace WindowsFormsApplication1
 				else
 				{
 					sequence6(0, s6data, fullystorable.attachedzonenames, fullystorable.nattachedzones, fullystorable.systemname);
+					fullystorable.nattachedzones = s6data.nzones;
 				}
 			}
 			else
@@ -898,6 +905,7 @@ namespace WindowsFormsApplication1
 			EnergyPlusLibrary.Equatetemplateclass EQ = new EnergyPlusLibrary.Equatetemplateclass();
 			EnergyPlusLibrary.TemplateWatercooledFanpoweredVAV fullystorable = new EnergyPlusLibrary.TemplateWatercooledFanpoweredVAV();
 			fullystorable = new EnergyPlusLibrary.TemplateWatercooledFanpoweredVAV();
+			fullystorable.systemname = insystems.systemname;
 			fullystorable.templatethermostat = new EnergyPlusLibrary.EPTemplateThermostat();
 			fullystorable.templatethermostat = EQ.equatethermostat(insystems.templatethermostat);
 			fullystorable.nattachedzones = insystems.nattachedzones;
@@ -958,6 +966,7 @@ namespace WindowsFormsApplication1
 				else
 				{
 					sequence7(0, s7data, fullystorable.attachedzonenames, fullystorable.nattachedzones, fullystorable.systemname);
+					fullystorable.nattachedzones = s7data.nzones;
 				}
 				
 			}
@@ -1192,8 +1201,8 @@ namespace WindowsFormsApplication1
 		private void sequence1(int entry, EnergyPlusLibrary.sequence1data s1data, string[] attachedzonenames, int attachedzones, string systemname)
 		{
 			// Full unitary sequence, steps 0 to 8. attachedzones and attachedzonenames come in by
-			// value: the zone count updated in callassignzones is kept only in this call chain,
-			// but changes to the array's contents do reach the caller.
+			// value: the caller reads the zone count back from s1data.nzones, and changes to the
+			// array's contents reach it directly.
 			bool go = true;
 			if ((entry == 0) & go)
 			{
