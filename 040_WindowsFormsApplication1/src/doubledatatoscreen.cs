@@ -336,7 +336,7 @@ namespace WindowsFormsApplication1
             refrigerationcase[] cases = new refrigerationcase[300];
             refrigerationcompressorrack[] racks = new refrigerationcompressorrack[300];
             refrigerationcaselist[] caselists = new refrigerationcaselist[300];
-            int[] volume = new int[300];
+            int[] volume = Enumerable.Repeat(-1, 300).ToArray();
             int numcases = 0;
             int numracks = 0;
             int numcaselist = 0;
@@ -385,8 +385,8 @@ namespace WindowsFormsApplication1
                             outcases[j] = new refrigerationcases();
                         }
                         // Records which zone case i landed in, so case lists can be routed to that
-                        // zone below. A case whose zonename matches no entry keeps the default 0
-                        // and its case list is attributed to zone 0.
+                        // zone below. A case whose zonename matches no entry keeps -1
+                        // and its case list is attributed to no zone.
                         volume[i] = j;
                         bool stop = true;
                         // The stop flag makes this fill only the first empty slot of the ten. An
@@ -411,7 +411,7 @@ namespace WindowsFormsApplication1
                 {
                     // A case list is matched to a zone only through its first case name; later
                     // names in the list play no part in the grouping.
-                    if (caselists[i].casenames[0] == cases[j].casename)//a cooling/freezer case
+                    if (caselists[i].casenames[0] == cases[j].casename && volume[j] >= 0)//a cooling/freezer case
                     {
                         // Medium is tested before Low, so a list name containing both words
                         // becomes the medium-temperature list. A name with neither is ignored, and
