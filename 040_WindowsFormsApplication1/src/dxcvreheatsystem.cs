@@ -165,7 +165,7 @@ namespace WindowsFormsApplication1
                 dxtermreheatcvzoneloop.equipconnects[i].zonename = termreheatnomenclature.zonenames[i];
                 dxtermreheatcvzoneloop.equipconnects[i].zoneequipmentlistname = termreheatnomenclature.equipmentlistnames[i];
                 // The inlet node list name here must match zonenodelists[i].name, which lists
-                // terminal inlet 5 + i.
+                // terminal outlet 10 + i.
                 dxtermreheatcvzoneloop.equipconnects[i].inletnodelist = termreheatnomenclature.zoneloopnodelistnames[i];
                 dxtermreheatcvzoneloop.equipconnects[i].exhaustnodelist = "";
                 // Zone i uses air node 15 + i and return node 20 + i. For zone 3 these are nodes
@@ -214,8 +214,8 @@ namespace WindowsFormsApplication1
             for (int i = 0; i < 5; i++)
             {
                 dxtermreheatcvzoneloop.zonenodelists[i].name = termreheatnomenclature.zoneloopnodelistnames[i];
-                // This list holds the terminal inlet node, 5 + i.
-                dxtermreheatcvzoneloop.zonenodelists[i].nodenames[0] = termreheatnomenclature.nodenames[5 + i];
+                // This list holds the terminal outlet node, 10 + i.
+                dxtermreheatcvzoneloop.zonenodelists[i].nodenames[0] = termreheatnomenclature.nodenames[10 + i];
                 dxtermreheatcvzoneloop.zonenodelists[i].nnodes = 1;
             }
 
