@@ -47,9 +47,9 @@ namespace WindowsFormsApplication1
                                 int counter = 0;
                                 string templine;
 
-                                // A curve's fields end only at an empty line, not at a semicolon.
-                                // Two curves with no empty line between them run into each other,
-                                // and a missing empty line before end of file throws on null.
+                                // A curve's fields end only at an empty line or end of file, not at
+                                // a semicolon. Two curves with no empty line between them run into
+                                // each other.
                                 while ((templine = readaline(thefile)) != "")
                                 {
                                     if (counter == 0)
@@ -287,7 +287,7 @@ namespace WindowsFormsApplication1
         {
             string line = sr.ReadLine();
             string output;
-            if (line != "")
+            if (!string.IsNullOrEmpty(line))
             {
                 output = line.Split(new string[] { ",", ";" },
                         StringSplitOptions.RemoveEmptyEntries)[0].Trim();
