@@ -48,9 +48,9 @@ namespace WindowsFormsApplication1
 
                                 // A simple charge ends at an empty line or after six fields,
                                 // whichever comes first; a semicolon alone does not end it. The
-                                // read happens before the counter test, so the line after the
-                                // sixth field is consumed and thrown away.
-                                while ((templine = readaline(thefile)) != "" && counter < 6)
+                                // counter is tested before the read, so no line is read after
+                                // the sixth field.
+                                while (counter < 6 && (templine = readaline(thefile)) != "")
                                 {
                                     if (counter == 0)
                                     {
