@@ -362,6 +362,7 @@ namespace WindowsFormsApplication1
                                 returnend rl = new returnend();
                                 string templine;
                                 bool oplop = true;
+                                double parsed;
 
                                 while (oplop == true)
                                 {
@@ -382,6 +383,10 @@ namespace WindowsFormsApplication1
                                             {
                                                 variables[variablecounter].tariffname = templine;
                                             }
+                                        }
+                                        else if (!Double.TryParse(templine, out parsed))
+                                        {
+                                            // A blank or non-numeric value leaves that entry as it was.
                                         }
                                         else if (counter == 2)
                                         {
