@@ -18,13 +18,11 @@ public class WaterTemperatureManagement : ObservableObject {
     public double GlycolPercent {
         get => _glycolPercent;
         set {
-            // The range check runs only when the stored value actually changes; setting the same
-            // value again never throws.
-            if (SetProperty(ref _glycolPercent, value)) {
-                if (value < 0 || value > 100) {
-                    throw new ArgumentOutOfRangeException("Glycol percentage must be a value from 0 to 100");
-                }
+            // The range check runs before the value is stored, so an out-of-range value is never kept.
+            if (value < 0 || value > 100) {
+                throw new ArgumentOutOfRangeException("Glycol percentage must be a value from 0 to 100");
             }
+            SetProperty(ref _glycolPercent, value);
         }
     }
 
