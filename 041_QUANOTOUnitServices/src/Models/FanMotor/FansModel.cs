@@ -147,7 +147,9 @@ namespace QUANOTO.Unit.Services.Models.FanMotor
             // flags are copied across by hand.
             var isShaftGrounding = fanData.bShaftGrounding;
             var isUsingExhaustFanFla = fanData.bUseExhaustFanFLA;
+            var previousFanType = CurrentWorkingOnFanType;
             fanType = fanType ?? CurrentWorkingOnFanType;
+            CurrentWorkingOnFanType = fanType.Value;
 
             // Must run before the motor lookup. With a unit set, this call sets _fan, which
             // GetMotorFromLastSearchByHp reads.
@@ -186,6 +188,7 @@ namespace QUANOTO.Unit.Services.Models.FanMotor
 
                 }
             }
+            CurrentWorkingOnFanType = previousFanType;
         }
 
         /// <summary>
