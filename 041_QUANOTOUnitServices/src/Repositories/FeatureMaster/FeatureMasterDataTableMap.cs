@@ -74,7 +74,7 @@ namespace QUANOTO.Unit.Services.Repositories.FeatureMaster
                 "M3" or "RQ" or "SA" or "SB" or "CB" or "RL" or "LL" or "CL" or "BL" or "LC" or "F1" => $"{gen}FeatureMaster",
                 "CC" => "CBFeatureMaster",
                 "RQA" or "RNA" => isM2Db? "UnifiedRooftopFeatureMaster": "DisplayMaster_UnifiedRooftop",
-                "RZ" or "RZA" or "RNROOF2" => isM2Db ? "UnifiedRooftopFeatureMaster" : "DisplayMaster_UnifiedRooftop2",
+                "RZ" or "RZA" or "RNROOF2" or "RNE" => isM2Db ? "UnifiedRooftopFeatureMaster" : "DisplayMaster_UnifiedRooftop2",
                 "LN" or "LZ" or "LF" or "LNA" or "LZA" or "LFA" => "DisplayMaster_UnifiedChiller",
                 "CN" or "CZ" or "CF" or "CNA" or "CZA" or "CFA" => "DisplayMaster_UnifiedCU",
                 "WH" or "WV" or "WHA" or "WVA" => "DisplayMaster_WSHP",
@@ -399,7 +399,7 @@ namespace QUANOTO.Unit.Services.Repositories.FeatureMaster
                 tgt.Columns.Add(src.Columns[i].ColumnName);
             }
 
-            for (int i = 0; i < src.Rows.Count - 1; i++)
+            for (int i = 0; i < src.Rows.Count; i++)
             {
                 if (feature.Equals(src.Rows[i]["CatID"]) || feature.Equals(src.Rows[i]["Category"]))
                 {
@@ -423,7 +423,7 @@ namespace QUANOTO.Unit.Services.Repositories.FeatureMaster
             var src = GetFeatureMaster(gen, cn);
             var tgt = src.Clone();
 
-            for (int i = 0; i < src.Rows.Count - 1; i++)
+            for (int i = 0; i < src.Rows.Count; i++)
             {
                 if (feature.Equals(src.Rows[i]["CatID"].ToString()) || feature.Equals(src.Rows[i]["Category"].ToString()))
                 {
