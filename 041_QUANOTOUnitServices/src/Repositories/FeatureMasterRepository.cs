@@ -76,6 +76,8 @@ namespace QUANOTO.Unit.Services.Repositories
                             continue;
                         }
 
+                        extendedAdder = default;
+
                         if (dimensions != null)
                         {
                             switch (adder.PriceModType)
@@ -102,8 +104,7 @@ namespace QUANOTO.Unit.Services.Repositories
                                     ft = dimensions.Length_in / 12;
                                     // Zero multiplier means the option's own price is a per-foot
                                     // rate: 100 at 48 inches of air tunnel gives 100 * 4 = 400. A
-                                    // negative multiplier leaves extendedAdder as it was, so the
-                                    // previous adder's value is added again below.
+                                    // negative multiplier adds nothing for this adder.
                                     if (adder.Multiplier == decimal.Zero)
                                     {
                                         extendedAdder = price * (decimal)ft;
@@ -127,9 +128,8 @@ namespace QUANOTO.Unit.Services.Repositories
                             }
                         }
 
-                        // extendedAdder is never reset between adders, so a matching adder with no
-                        // dimensions or an unhandled type re-adds the value left by the previous
-                        // one.
+                        // extendedAdder is reset for each adder, so a matching adder with no
+                        // dimensions or an unhandled type adds nothing.
                         totalRowAdder += extendedAdder;
                     }
                 }
@@ -255,6 +255,10 @@ namespace QUANOTO.Unit.Services.Repositories
                         if (string.IsNullOrWhiteSpace(row["AttribNum"].ToString()))
                         {
                             priCatCode = "Index";
+                        }
+                        else
+                        {
+                            priCatCode = "AttribNum";
                         }
                     }
 
