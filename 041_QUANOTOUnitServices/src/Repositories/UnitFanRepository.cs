@@ -103,6 +103,7 @@ namespace QUANOTO.Unit.Services.Repositories
                 {
                     UnitTypeRec utr = new UnitTypeRec(fs.FsType.ToString(), fs.Gen);
                     Decimal vfdPricingConstant = Decimal.Zero;
+                    Decimal maxVfdPricing = Decimal.Zero;
                     // Horsepower is spread across the drives: 2 fans of 10 HP on 1 drive need a 20
                     // HP drive.
                     if (vfdQty > 0)
@@ -116,13 +117,13 @@ namespace QUANOTO.Unit.Services.Repositories
                             {
                                 // Among matching drive rows only the highest base price is kept,
                                 // and the total is recomputed from it each time it rises.
-                                if (vfdPricing > vfdPricingConstant)
+                                if (vfdPricing > maxVfdPricing)
                                 {
-                                    vfdPricingConstant = vfdPricing;
+                                    maxVfdPricing = vfdPricing;
                                     // Each drive costs the base price and each fan beyond the
                                     // drive count adds the extra price, e.g. 2 drives at 900 and 3
                                     // fans with extra 150 give 1950.
-                                    vfdPricingConstant = (vfdQty * vfdPricingConstant) + (fanQty - vfdQty) * extraVfdPricing;
+                                    vfdPricingConstant = (vfdQty * maxVfdPricing) + (fanQty - vfdQty) * extraVfdPricing;
                                 }
                             }
                         }
