@@ -936,8 +936,7 @@ namespace QUANOTO.Ecat.BusinessService
     }
 
     /// <summary>
-    /// motorIndex must be a valid index into assembly.MotorList. Operating RPM must not be null,
-    /// because .Value throws on null.
+    /// motorIndex must be a valid index into assembly.MotorList. A null operating RPM gives 0.
     /// </summary>
     public static void UpdateFanOutput(this Domain.Objects.Fan ecatFan, IFanAssemblyForSelection assembly, int motorIndex)
     {
@@ -952,7 +951,7 @@ namespace QUANOTO.Ecat.BusinessService
       // 0.8.
       output.NewWidthPct = (assembly.Fan.WheelWidth - assembly.Fan.BandSizeSelected) / assembly.Fan.WheelWidth;
       output.IsFullWidthFan = assembly.Fan.IsFullWidthFan;
-      output.NewRPM = assembly.Fan.OperatingPointActual.RPM.Value;
+      output.NewRPM = assembly.Fan.OperatingPointActual.RPM.GetValueOrDefault();
       output.NewBHP = assembly.Fan.OperatingPointActualSingleFan.BrakeHorsepower;
       output.NewFanEff = assembly.Fan.OperatingPointActualSingleFan.Efficiency * 100;
       output.MtrRPM = (int)assembly.MotorList[motorIndex].RPM_nominal;

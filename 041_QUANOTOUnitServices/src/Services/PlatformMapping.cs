@@ -304,7 +304,7 @@ namespace QUANOTO.Unit.Services.Services
                 FanDia = assembly.Fan.WheelDiameter,
                 NewWidthPct = ((assembly.Fan.WheelWidth - assembly.Fan.BandSizeSelected) / assembly.Fan.WheelWidth),
                 IsFullWidthFan = assembly.Fan.IsFullWidthFan,
-                NewRPM = assembly.Fan.OperatingPointActual.RPM.Value,
+                NewRPM = assembly.Fan.OperatingPointActual.RPM.GetValueOrDefault(),
                 NewBHP = assembly.Fan.OperatingPointActualSingleFan.BrakeHorsepower,
                 NewFanEff = (assembly.Fan.OperatingPointActualSingleFan.Efficiency * 100),
                 MtrRPM = (int)assembly.MotorList[motorIndex].RPM_nominal,
