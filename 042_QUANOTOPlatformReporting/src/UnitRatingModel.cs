@@ -259,7 +259,7 @@ namespace QUANOTO.Platform.Reporting
         /// <summary>
         /// If we should render the rating tables.
         /// </summary>
-        public bool HasRatings => Ratings.HasListingInformation || Ratings.HasRatingInformation;
+        public bool HasRatings => (Ratings != null) && (Ratings.HasListingInformation || Ratings.HasRatingInformation);
 
         #endregion // HasRatings
 
