@@ -570,10 +570,10 @@ internal partial class UnitRatingModelService
         // Exhaust airflow goes to index 3, right after the first inserted filter row, or after the
         // supply airflow row when no filter row was added. InsertRange at 3 needs at least three
         // rows, which needs either base dimensions, supply fan rows or a filter insert. With only
-        // the weight and ambient rows present, this would throw.
+        // the weight and ambient rows present, the row goes to the end instead.
         if (Fs1.UnitOptions.Has_EAFan)
         {
-            section.InsertRange(3, [
+            section.InsertRange(Math.Min(3, section.Count), [
             new ReportGenericDetail1
                 {
                     // The trailing space in "ESP " is part of the label text passed to JoinValues.
@@ -1474,7 +1474,7 @@ internal partial class UnitRatingModelService
             // Heating airflow is shown here only when none of the listed preheat and heat options
             // is set. Otherwise the auxiliary heat block below shows it, so it is not listed
             // twice.
-            if (!Fs1.UnitOptions.Has_DirectFirePreheat && !Fs1.UnitOptions.Has_SteamHeat && !Fs1.UnitOptions.Has_ElectricHeat && !Fs1.UnitOptions.Has_SteamHeat && !Fs1.UnitOptions.Has_SteamHeat)
+            if (!Fs1.UnitOptions.Has_DirectFirePreheat && !Fs1.UnitOptions.Has_GasHeat && !Fs1.UnitOptions.Has_ElectricHeat && !Fs1.UnitOptions.Has_SteamHeat && !Fs1.UnitOptions.Has_HotWaterHeat)
             {
                 list.Add(new ReportGenericDetail1
                 {
