@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Linq;
 
 namespace QUANOTO.Ecat.Reporting;
 
@@ -26,6 +27,6 @@ public class OrderModel : BaseReportModel
         JobScenario = scenario;
         // Copies the scenario's details into a new list, so adding or removing lines here does not
         // change the scenario's list.
-        OrderDetails = new(scenario.OrderDetails);
+        OrderDetails = new(scenario.OrderDetails.ToList());
     }
 }
