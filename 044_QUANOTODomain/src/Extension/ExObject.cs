@@ -78,7 +78,7 @@ public static class ExObject
         // default for its type, returns -1.
         var list_item = thss.SingleOrDefault(predicate);
 
-        if (list_item != null) 
+        if (!EqualityComparer<T>.Default.Equals(list_item, default(T))) 
             return thss.ToList().IndexOf(list_item);
 
         return -1;
@@ -785,7 +785,7 @@ public static class ExObject
             else
             {
                 var newValue = hasIndex ? value.GetType().GetProperty("Item").GetValue(value, new object[] { index }) : value;
-                newValue.SetPropertyByName(nextName, objValue);
+                ret = newValue.SetPropertyByName(nextName, objValue);
             }
         }
         catch (Exception)
