@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -199,7 +200,7 @@ namespace QUANOTO.Domain.Extension
             {
             }
 
-            return (T)result;
+            return result == null ? default(T) : (T)result;
         }
 
         /// <summary>Checks if string is like one of arguments</summary>
@@ -290,15 +291,15 @@ namespace QUANOTO.Domain.Extension
                 if (char.IsNumber(chr) ||
                     (chr.Equals('.') && !val.Any(x => x.Equals('.'))))
                 {
-                    // Conversion uses the current culture, so on a machine whose decimal separator
-                    // is a comma, "2.5" may not read as 2.5.
+                    // Conversion uses the invariant culture, so the dot is always read as the
+                    // decimal separator.
                     val = val + chr;
                 }
                 else if (!chr.Equals(' '))
-                    return string.IsNullOrEmpty(val) ? 0 : Convert.ToDouble(val);
+                    return string.IsNullOrEmpty(val) ? 0 : Convert.ToDouble(val, CultureInfo.InvariantCulture);
             }
 
-            return string.IsNullOrEmpty(val) ? 0 : Convert.ToDouble(val);
+            return string.IsNullOrEmpty(val) ? 0 : Convert.ToDouble(val, CultureInfo.InvariantCulture);
         }
 
         /// <summary>Replace any non-numeric value to blank</summary>
@@ -309,7 +310,7 @@ namespace QUANOTO.Domain.Extension
             value = value.Replace("-", "");
             value = string.IsNullOrWhiteSpace(value) ? "-1" : value;
             // Two dots, as in "1.2.3", reach Parse and throw.
-            return decimal.Parse(value);
+            return decimal.Parse(value, CultureInfo.InvariantCulture);
         }
 
         /// <summary>Get all numbers in the string</summary>
