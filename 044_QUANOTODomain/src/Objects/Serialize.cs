@@ -195,11 +195,16 @@ namespace QUANOTO.Domain.Objects
             string[] headers = strm.ReadLine().Split(',');
             while (!strm.EndOfStream)
             {
-                object[] vals = strm.ReadLine().Split(',');
+                string line = strm.ReadLine();
+                if (string.IsNullOrWhiteSpace(line))
+                {
+                    continue;
+                }
+                object[] vals = line.Split(',');
                 object[] columns = vals;
                 object temp = DeserializeFromFile(Item.GetType(), temppath);
 
-                for (int i = 0; i <= headers.Length - 1; i++)
+                for (int i = 0; i <= headers.Length - 1 && i < columns.Length; i++)
                 {
                     if (!string.IsNullOrEmpty(headers[i]))
                     {
