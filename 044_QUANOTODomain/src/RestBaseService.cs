@@ -24,7 +24,10 @@ namespace QUANOTO.Domain
             if (base.GetWebRequest(address) is HttpWebRequest request)
             {
                 // Timeout is in milliseconds, so a TimeoutInSecond of 30 gives 30000.
-                request.Timeout = TimeoutInSecond * 1000;
+                if (TimeoutInSecond > 0)
+                {
+                    request.Timeout = TimeoutInSecond * 1000;
+                }
                 request.KeepAlive = KeepAlive;
                 return request;
             }
@@ -245,7 +248,7 @@ namespace QUANOTO.Domain
 
             // Keeps only the text before the first HTML doctype marker. For example,
             // {"id":1}<!DOCTYPE html>... leaves {"id":1}.
-            responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries)[0];
+            responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
             return JsonConvert.DeserializeObject<T>(responseString);
         }
 
@@ -266,7 +269,7 @@ namespace QUANOTO.Domain
                 }
             }));
 
-            responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries)[0];
+            responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
             return deserializeAction.Invoke(responseString);
         }
 
@@ -292,7 +295,7 @@ namespace QUANOTO.Domain
                     }
                 }));
 
-                responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
                 return JsonConvert.DeserializeObject<T>(responseString);
             });
         }
@@ -318,7 +321,7 @@ namespace QUANOTO.Domain
                     }
                 }));
 
-                responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
                 return deserializeAction.Invoke(responseString);
             });
         }
@@ -334,7 +337,7 @@ namespace QUANOTO.Domain
             Debug.WriteLine(string.Format("Put url action: {0}", requestUri.ToString()));
             var serializedRequest = JsonConvert.SerializeObject(requestObject, new JsonSerializerSettings() { DateFormatHandling = DateFormatHandling.IsoDateFormat });
             var responseString = Client.UploadString(requestUri, "PUT", serializedRequest);
-            responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries)[0];
+            responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
             return JsonConvert.DeserializeObject<T>(responseString);
         }
 
@@ -345,7 +348,7 @@ namespace QUANOTO.Domain
             Debug.WriteLine(string.Format("Put url action: {0}", requestUri.ToString()));
             var serializedRequest = JsonConvert.SerializeObject(requestObject, new JsonSerializerSettings() { DateFormatHandling = DateFormatHandling.IsoDateFormat });
             var responseString = Client.UploadString(requestUri, "PUT", serializedRequest);
-            responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries)[0];
+            responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
             return deserializeAction.Invoke(responseString);
         }
 
@@ -364,7 +367,7 @@ namespace QUANOTO.Domain
             return Task.Factory.StartNew(() =>
             {
                 var responseString = Client.UploadString(serviceUri, "PUT", serializeRequest);
-                responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
                 return JsonConvert.DeserializeObject<T>(responseString);
             });
         }
@@ -383,7 +386,7 @@ namespace QUANOTO.Domain
             return Task.Factory.StartNew(() =>
             {
                 var responseString = Client.UploadString(serviceUri, "PUT", serializeRequest);
-                responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
                 return deserializeAction.Invoke(responseString);
             });
         }
