@@ -99,6 +99,7 @@ public class DomainTests
         public Part GetPart(string id) => Get<Part>("parts/" + id);
         public string GetText() => Get<string>("");
         public Part Save(Part p) => Post<Part>("parts", p);
+        public Part Update(Part p) => Put<Part>("parts", p);
         public void SetKey(string key) => CrudHeaders(new KeyValuePair<string, string>("X-Key", key));
     }
 
@@ -117,7 +118,7 @@ public class DomainTests
                 var ctx = await listener.GetContextAsync();
                 string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
                 seen.Add($"{ctx.Request.HttpMethod} {ctx.Request.Url.AbsolutePath} {ctx.Request.Headers["X-Key"]} {body}");
-                string reply = ctx.Request.HttpMethod == "POST" ? body + "<!DOCTYPE html><html/>"
+                string reply = ctx.Request.HttpMethod == "PUT" ? "" : ctx.Request.HttpMethod == "POST" ? body + "<!DOCTYPE html><html/>"
                     : ctx.Request.Url.AbsolutePath.EndsWith("/api") ? "plain text" : "{\"ID\":5,\"Number\":\"N5\"}";
                 byte[] bytes = Encoding.UTF8.GetBytes(reply);
                 ctx.Response.OutputStream.Write(bytes);
@@ -132,6 +133,8 @@ public class DomainTests
         Assert.Equal(9, svc.Save(new Part { ID = 9 }).ID);
         Assert.StartsWith("GET /api/parts/5 k1", seen[0]);
         Assert.StartsWith("POST /api/parts k2 {", seen[2]);
+        // An update answered with an empty body (no content) is no error.
+        Assert.Null(svc.Update(new Part { ID = 9 }));
         listener.Stop();
     }
 }
