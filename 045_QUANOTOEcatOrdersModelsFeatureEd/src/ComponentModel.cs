@@ -52,11 +52,10 @@ namespace QUANOTO.Ecat.Orders.Models.FeatureEditor.Chiller
     {
         #region Fields
         /// <summary>
-        /// Static, so one compressor type is shared by every ClCompressorTankModel instance;
-        /// setting CompressorType on one changes the name and type shown by any model built after
-        /// it.
+        /// Held per instance, so setting CompressorType on one ClCompressorTankModel does not
+        /// change any other model.
         /// </summary>
-        static TempType? _compressorType;
+        TempType? _compressorType;
         #endregion Fields
 
         #region Properties
@@ -74,7 +73,7 @@ namespace QUANOTO.Ecat.Orders.Models.FeatureEditor.Chiller
             get
             {
                 // Null until the first read or write, so the first read stores Chilled in the
-                // shared field and every later read returns that until a setter replaces it.
+                // field and every later read returns that until a setter replaces it.
                 _compressorType = _compressorType ?? TempType.Chilled;
                 return (TempType)_compressorType;
             }
@@ -86,11 +85,10 @@ namespace QUANOTO.Ecat.Orders.Models.FeatureEditor.Chiller
         #endregion Properties
 
         /// <summary>
-        /// Base arguments are evaluated before the getter has run, so on a first construction
-        /// _compressorType can still be null and both strings get an empty type; the body below
-        /// overwrites them.
+        /// Base arguments cannot read the instance field, so they use the Chilled default; the
+        /// body below overwrites them.
         /// </summary>
-        protected ClCompressorTankModel() : base(string.Format("{0} Compression Tank", _compressorType), $"{_compressorType}")
+        protected ClCompressorTankModel() : base(string.Format("{0} Compression Tank", TempType.Chilled), $"{TempType.Chilled}")
         {
             // Reading CompressorType here forces the Chilled default, so the name reads "Chilled
             // Compression Tank" when no type has been set yet.
@@ -110,8 +108,7 @@ namespace QUANOTO.Ecat.Orders.Models.FeatureEditor.Chiller
         }
 
         /// <summary>
-        /// The tank type is not read from ct, so the new model takes whatever type the shared
-        /// static field holds at this moment.
+        /// The tank type is not read from ct, so the new model starts with the Chilled default.
         /// </summary>
         public static ClCompressorTankModel Create(Ecat.Domain.Objects.ClCompressorTank ct)
         {
