@@ -1083,7 +1083,7 @@ namespace QUANOTO.Ecat.BusinessService
       var retAir = OutCooling.ReturnAir.AirStreamPoint;
       var retAirHeat = outHeating.ReturnAir.AirStreamPoint;
       uc.RaCFM = (int)retAir.StandardVolumetricFlowRate;
-      uc.ReturnAirCfm = retAir.RelativePressure;
+      uc.ReturnAirCfm = (int)retAir.StandardVolumetricFlowRate;
       uc.RADB = retAir.DryBulb;
       uc.RAWB = retAir.WetBulb;
       uc.RADB1 = retAirHeat.DryBulb;
