@@ -168,7 +168,8 @@ namespace Telerik.Reporting.Processing
             proc.DataObject = new DataObject(parentData ?? Expressions.Rows(report.DataSource).FirstOrDefault());
             report.OnNeedDataSource(proc);
             report.OnItemDataBinding(proc);
-            rows = report.DataSource == null ? [parentData] : Expressions.Rows(report.DataSource);
+            var source = proc.DataSource ?? report.DataSource;
+            rows = source == null ? [parentData] : Expressions.Rows(source);
             ctx.Data = rows.FirstOrDefault();
             ctx.Rows = rows;
             proc.DataObject = new DataObject(ctx.Data);

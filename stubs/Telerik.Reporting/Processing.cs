@@ -40,6 +40,8 @@ namespace Telerik.Reporting.Processing
         public Telerik.Reporting.Report ItemDefinition { get; }
         public ParameterDictionary Parameters { get; } = new ParameterDictionary();
         public DataObject DataObject { get; internal set; } = new DataObject(null);
+        /// <summary>Set by a data-binding handler; when set, the report's rows come from it.</summary>
+        public object DataSource { get; set; }
         public string Name => ItemDefinition.Name;
     }
 

@@ -106,10 +106,13 @@ namespace QUANOTO.Engine.Report.Ecat
                 // The cast assumes MakeReportModel returns a FanReportModel for the ExhaustFan
                 // report type; any other model type throws here.
                 InitiateReport((FanReportModel)model);
+                report.DataSource = model;
                 ProcessingGuid(orderGuid, orderDetailGuid);
             }
             catch (Exception ex)
-            { }
+            {
+                throw new InvalidOperationException("The exhaust fan report could not be built from the order parameters.", ex);
+            }
         }
 
         /// <summary>

@@ -111,7 +111,9 @@ namespace QUANOTO.Engine.Report.Ecat
 
                 // The two Guid constructors need parseable strings, and the cast requires
                 // MakeReportModel to return a FanReportModel for EcatReport.ReturnFan.
-                InitiateReport((FanReportModel)ReportEngine.Instance.MakeReportModel(new Guid(orderGuid), new EcatReportType(EcatReport.ReturnFan), new Guid(orderDetailGuid)));
+                var model = (FanReportModel)ReportEngine.Instance.MakeReportModel(new Guid(orderGuid), new EcatReportType(EcatReport.ReturnFan), new Guid(orderDetailGuid));
+                InitiateReport(model);
+                instanceReportSource.DataSource = model;
                 ProcessingGuid(orderGuid, orderDetailGuid);
             }
             catch (Exception)
