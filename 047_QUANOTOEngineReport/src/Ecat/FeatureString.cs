@@ -49,7 +49,7 @@ namespace QUANOTO.Engine.Report.Ecat
 
         public FeatureString(DataService.Model.FeatureStringModel model)
         {
-            _ = model.CallFromOrderForm;
+            this._callFromOrderForm = bool.TryParse(model.CallFromOrderForm, out var callFromOrderForm) && callFromOrderForm;
 
             this.InitializeComponent();
 
