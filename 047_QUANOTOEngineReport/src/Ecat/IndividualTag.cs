@@ -71,8 +71,10 @@ namespace QUANOTO.Engine.Report.Ecat {
         /// Parameterized Constructor.
         /// </summary>
         /// <param name="model">Model containing report data.</param>
-        public IndividualTag(DataService.Model.IndividualTagModel model) {
+        public IndividualTag(DataService.Model.IndividualTagModel model) : this() {
             this.model = model;
+            DataSource = model;
+            odsOrderDetail.DataSource = model;
         }
 
         /// <summary>
