@@ -521,7 +521,7 @@ namespace QUANOTO.Engine.Report.Ecat
             textBox71.StyleName = "";
             textBox71.Value = "= Fields.Tag";
 
-            textBox73.Format = "{0:N0}";
+            textBox73.Format = "{0:N4}";
             textBox73.Name = "textBox73";
             textBox73.Size = new SizeU(Unit.Inch(0.96), Unit.Inch(0.2));
             textBox73.Style.Font.Name = "Times New Roman";
