@@ -545,7 +545,7 @@ namespace QUANOTO.Engine.Report.Ecat
             this.textBox201.Style.Font.Italic = true;
             this.textBox201.Style.Font.Name = "Times New Roman";
             this.textBox201.Style.Font.Size = Unit.Point(8D);
-            this.textBox201.Value = "= Fields.CUElectricalData2.MaximumOvercurrent";
+            this.textBox201.Value = "= Fields.CUElectricalData2.MinimumCircuitAmp";
             // 
             // textBox202
             // 
