@@ -118,6 +118,7 @@ namespace QUANOTO.Engine.Report.Ecat
             }
             catch (Exception)
             {
+                throw;
             }
         }
         /// <summary>
@@ -951,7 +952,7 @@ namespace QUANOTO.Engine.Report.Ecat
             styleRule1.Style.Padding.Right = Unit.Point(2D);
             StyleSheet.AddRange(new StyleRule[] {
                 styleRule1});
-            Width = Unit.Inch(8.021);
+            Width = Unit.Inch(8D);
             ((System.ComponentModel.ISupportInitialize)this).EndInit();
         }
 
