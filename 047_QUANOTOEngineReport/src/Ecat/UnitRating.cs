@@ -670,12 +670,12 @@ namespace QUANOTO.Engine.Report.Ecat
 
             // The hot gas bypass and hot gas reheat boxes are each hidden when the first item
             // lacks that text, or when the list or the item is null.
-            if (string.IsNullOrWhiteSpace(_model.CURatingConnectionSizes?[0]?.HotGasBypass))
+            if (string.IsNullOrWhiteSpace(_model.CURatingConnectionSizes?.FirstOrDefault()?.HotGasBypass))
             {
                 textBox153.Visible = false;
             }
 
-            if (string.IsNullOrWhiteSpace(_model.CURatingConnectionSizes?[0]?.HotGasReheat))
+            if (string.IsNullOrWhiteSpace(_model.CURatingConnectionSizes?.FirstOrDefault()?.HotGasReheat))
             {
                 textBox155.Visible = false;
             }
