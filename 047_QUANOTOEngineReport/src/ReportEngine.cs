@@ -248,7 +248,7 @@ public sealed class ReportEngine
         {
             // One request is shared by most cases; OrderForm builds its own with the version field
             // and without the SPA number.
-            var ecatRequest = new ReportRequest() { OrderGuid = orderGuid, OrderDetailGuid = (Guid)orderDetailGuid!, VccxSpaControlNumber = _vccxSpaControlNumber };
+            var ecatRequest = new ReportRequest() { OrderGuid = orderGuid, OrderDetailGuid = orderDetailGuid ?? Guid.Empty, VccxSpaControlNumber = _vccxSpaControlNumber };
             switch (ecatReportType.ReportType)
             {
                 case EcatReport.BLUnitRating:
@@ -278,7 +278,7 @@ public sealed class ReportEngine
                 case EcatReport.CustomerQuote:
                     return DataService.GetCustomerQuoteModel(ecatRequest);
                 case EcatReport.OrderForm:
-                    return DataService.GetOrderFormModel(new ReportRequest() { OrderGuid = orderGuid, OrderDetailGuid = (Guid)orderDetailGuid!, EcatVersion = _ecatVersion });
+                    return DataService.GetOrderFormModel(new ReportRequest() { OrderGuid = orderGuid, OrderDetailGuid = orderDetailGuid ?? Guid.Empty, EcatVersion = _ecatVersion });
                 case EcatReport.OrderSummary:
                     return DataService.GetOrderSummaryModel(ecatRequest);
                 case EcatReport.UnitRating:
