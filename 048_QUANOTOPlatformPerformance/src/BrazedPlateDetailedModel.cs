@@ -147,6 +147,9 @@ namespace QUANOTO.Platform.Performance
             #region Leaving Refrigerant Conditions
 
             #region Brazed plate
+            CapacityTotal_btuHOUR = 0;
+            CapacitySensible_btuHOUR = 0;
+            CapacityLatent_btuHOUR = 0;
             foreach (var circ in RefrigerationCircuits)
             {
                 // An idle circuit leaves at its entering state and carries zero capacity.
@@ -167,10 +170,11 @@ namespace QUANOTO.Platform.Performance
         }
         /// <summary>
         /// Off-state water pressure drop from the Darcy brazed-plate correlation, returned in psi.
-        /// The water inlet point is created on the first call and updated on later calls.
+        /// The inputs are rebuilt from the geometry on every call, as on the active path.
         /// </summary>
         double CalculateBPHXPressureDrop_psi()
         {
+            BrazedPlate.Inputs = InitializeBrazedPlate();
             BrazedPlate.Inputs.PressureCorrection1 = 1;
             if (BrazedPlate.Inputs.FluidInlet == null)
             {

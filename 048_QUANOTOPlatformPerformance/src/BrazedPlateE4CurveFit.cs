@@ -200,6 +200,8 @@ namespace QUANOTO.Platform.Performance
                 refrigerationCircuit.CapacitySensible_btuHOUR = 0.0;
                 refrigerationCircuit.CapacityLatent_btuHOUR = 0.0;
             }
+            CapacityTotal_btuHOUR = 0.0;
+            CapacitySensible_btuHOUR = 0.0;
 
             WaterLeaving = WaterEntering.CopyOf();
             // Enthalpy is held at its entering value, so the water temperature changes only

@@ -138,6 +138,7 @@ namespace QUANOTO.Platform.Performance
                 circuit.CapacitySensible_btuHOUR = 0;
                 circuit.CapacityLatent_btuHOUR = 0;
             }
+            CapacityTotal_btuHOUR = 0;
             WaterLeaving = WaterEntering.CopyOf();
             // The leaving water keeps the entering temperature and loses only the pressure drop,
             // for example 50 psi in with a 3 psi drop gives 47 psi out.

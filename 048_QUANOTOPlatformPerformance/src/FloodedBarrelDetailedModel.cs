@@ -130,6 +130,7 @@ namespace QUANOTO.Platform.Performance
                 circuit.CapacitySensible_btuHOUR = 0.0;
                 circuit.CapacityLatent_btuHOUR = 0.0;
             }
+            CapacityTotal_btuHOUR = 0.0;
 
             //Update Water outlet point
             WaterLeaving = WaterEntering.CopyOf();

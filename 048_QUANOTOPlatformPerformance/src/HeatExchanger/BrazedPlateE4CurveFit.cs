@@ -296,6 +296,8 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
                 refrigerationCircuit.CapacitySensible = 0;
                 refrigerationCircuit.CapacityLatent = 0;
             }
+            CapacityTotal_btuHR = 0;
+            CapacitySensible_btuHR = 0;
             WaterLeaving = WaterEntering.CopyOf();
             // Using the entering enthalpy keeps the water energy unchanged and only lowers its
             // pressure.
