@@ -150,23 +150,25 @@ namespace QUANOTO.Platform.Performance
                 // Enthalpy change per pound is circuit capacity divided by refrigerant mass flow.
                 // A zero mass flow gives infinity or NaN here. For example, 12000 Btu/h at 400
                 // lb/h gives 30 Btu/lb.
-                double DeltaEnthalpy = refrigerationCircuit.CapacityTotal_btuHOUR / refrigerationCircuit.Entering.RefrigerationStreamPoint.MassFlowRatePoundsPerHour;
+                double DeltaEnthalpy = Math.Abs(refrigerationCircuit.CapacityTotal_btuHOUR) / refrigerationCircuit.Entering.RefrigerationStreamPoint.MassFlowRatePoundsPerHour;
+                if (WaterEntering.Temperature > refrigerationCircuit.Entering.RefrigerationStreamPoint.SaturationTemperature)
+                    DeltaEnthalpy *= -1;
 
                 refrigerationCircuit.Leaving.RefrigerationStreamPoint = refrigerationCircuit.Entering.RefrigerationStreamPoint.CopyOf();
                 // Leaving state is taken at the entering pressure, so refrigerant-side pressure
-                // drop is ignored. Capacity is always positive, so this subtraction always lowers
-                // enthalpy, even in evaporator mode.
+                // drop is ignored. This subtraction lowers enthalpy in condenser mode and raises it
+                // in evaporator mode, where DeltaEnthalpy is negative.
                 refrigerationCircuit.Leaving.RefrigerationStreamPoint.UpdateConditions(FluidPointInputOption.PressurePsiaateEnthalpyBtuPerLb, refrigerationCircuit.Entering.RefrigerationStreamPoint.Pressure, refrigerationCircuit.Entering.RefrigerationStreamPoint.Enthalpy - DeltaEnthalpy);
 
-                // If the enthalpy step leaves the two-phase dome, the state is reset to saturated
-                // liquid at 0% quality at the same pressure.
-                if (refrigerationCircuit.Leaving.RefrigerationStreamPoint.State != FluidState.TwoPhase)
+                // If the enthalpy step leaves the two-phase dome in condenser mode, the state is
+                // reset to saturated liquid at 0% quality at the same pressure.
+                if (DeltaEnthalpy >= 0 && refrigerationCircuit.Leaving.RefrigerationStreamPoint.State != FluidState.TwoPhase)
                     refrigerationCircuit.Leaving.RefrigerationStreamPoint.UpdateConditions(FluidPointInputOption.PressurePsiaateQualityPercent, refrigerationCircuit.Entering.RefrigerationStreamPoint.Pressure, 0);
             }
 
             // Computes the water temperature change as Q / (m·cp). For example, 60000 Btu/h with
             // 15000 lb/h and cp 1.0 gives a 4 °F rise.
-            double temperatureDelta = CapacityTotal_btuHOUR / (WaterEntering.MassFlowRatePoundsPerHour * WaterEntering.SpecificHeat);
+            double temperatureDelta = Math.Abs(CapacityTotal_btuHOUR) / (WaterEntering.MassFlowRatePoundsPerHour * WaterEntering.SpecificHeat);
 
             // This sign test compares against saturation temperature, while the condenser test
             // above compares against entering temperature. When water is warmer than saturation,

@@ -147,18 +147,21 @@ namespace QUANOTO.Platform.Performance
 
             foreach (RefrigerationCircuit circuit in RefrigerationCircuits)
             {
-                // Capacity is always subtracted from enthalpy, in both evaporator and condenser
-                // modes. A zero refrigerant mass flow gives an infinite change.
+                // Capacity is subtracted from enthalpy in condenser mode and added in evaporator
+                // mode (water warmer than saturation). A zero refrigerant mass flow gives an
+                // infinite change.
                 double refrigerationDeltaH = circuit.CapacityTotal_btuHOUR / circuit.Entering.RefrigerationStreamPoint.MassFlowRatePoundsPerHour;
+                if (WaterEntering.Temperature > circuit.Entering.RefrigerationStreamPoint.SaturationTemperature)
+                    refrigerationDeltaH *= -1;
                 circuit.Leaving.RefrigerationStreamPoint = circuit.Entering.RefrigerationStreamPoint.CopyOf();
                 circuit.Leaving.RefrigerationStreamPoint.UpdateConditions(
                     FluidPointInputOption.PressureAndEnthalpy,
                     circuit.Entering.RefrigerationStreamPoint.Pressure,
                     circuit.Entering.RefrigerationStreamPoint.Enthalpy - refrigerationDeltaH);
 
-                // Any leaving state that is not superheated is forced to saturated liquid at the
-                // inlet pressure.
-                if (circuit.Leaving.RefrigerationStreamPoint.State != FluidState.SuperHeated)
+                // In condenser mode, any leaving state that is not superheated is forced to
+                // saturated liquid at the inlet pressure.
+                if (refrigerationDeltaH >= 0 && circuit.Leaving.RefrigerationStreamPoint.State != FluidState.SuperHeated)
                 {
                     circuit.Leaving.RefrigerationStreamPoint.UpdateConditions(
                         FluidPointInputOption.PressureAndQuality,

@@ -249,8 +249,8 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
                 // unchanged.
                 refrigerationCircuit.RefrigerantLeavingConnection.RefrigerationStreamPoint = refrigerationCircuit.RefrigerantEnteringConnection.RefrigerationStreamPoint.CopyOf();
                 refrigerationCircuit.RefrigerantLeavingConnection.RefrigerationStreamPoint.UpdateConditions(FluidPointInputOption.PressureEnthalpy, refrigerationCircuit.RefrigerantEnteringConnection.RefrigerationStreamPoint.Pressure, refrigerationCircuit.RefrigerantEnteringConnection.RefrigerationStreamPoint.Enthalpy - deltaH);
-                //if the leaving refrigerant is not a gas, set it to saturated liquid at the entering pressure
-                if (refrigerationCircuit.RefrigerantLeavingConnection.RefrigerationStreamPoint.State != Domain.FluidState.Gas)
+                //in condenser mode, if the leaving refrigerant is not a gas, set it to saturated liquid at the entering pressure
+                if (deltaH >= 0 && refrigerationCircuit.RefrigerantLeavingConnection.RefrigerationStreamPoint.State != Domain.FluidState.Gas)
                 {
                     refrigerationCircuit.RefrigerantLeavingConnection.RefrigerationStreamPoint.UpdateConditions(FluidPointInputOption.PressureQuality, refrigerationCircuit.RefrigerantEnteringConnection.RefrigerationStreamPoint.Pressure, 0);
                 }

@@ -147,14 +147,16 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             // Initialize the leaving refrigerant stream points based on the capacity
             foreach (var circuit in RefrigerationCircuits)
             {
-                // Enthalpy drop per pound = capacity / refrigerant mass flow; zero flow divides by
-                // zero.
+                // Enthalpy drop per pound = capacity / refrigerant mass flow, a rise in evaporator
+                // mode (water warmer than saturation); zero flow divides by zero.
                 double enthalpyChange = circuit.CapacityTotal / circuit.RefrigerantEnteringConnection.RefrigerationStreamPoint.MassFlowRatePoundsPerHour;
+                if (WaterEntering.Temperature > circuit.RefrigerantEnteringConnection.RefrigerationStreamPoint.SaturationTemperature)
+                    enthalpyChange *= -1;
                 circuit.RefrigerantLeavingConnection.RefrigerationStreamPoint = circuit.RefrigerantEnteringConnection.RefrigerationStreamPoint.CopyOf();
                 circuit.RefrigerantLeavingConnection.RefrigerationStreamPoint.UpdateConditions(FluidPointInputOption.PressureAndEnthalpy, circuit.RefrigerantEnteringConnection.RefrigerationStreamPoint.Pressure, circuit.RefrigerantEnteringConnection.RefrigerationStreamPoint.Enthalpy - enthalpyChange);
-                // Any leaving state other than superheat is set to saturated liquid at the
-                // entering pressure.
-                if (circuit.RefrigerantLeavingConnection.RefrigerationStreamPoint.State != FluidState.Superheat)
+                // In condenser mode, any leaving state other than superheat is set to saturated
+                // liquid at the entering pressure.
+                if (enthalpyChange >= 0 && circuit.RefrigerantLeavingConnection.RefrigerationStreamPoint.State != FluidState.Superheat)
                 {
                     circuit.RefrigerantLeavingConnection.RefrigerationStreamPoint.UpdateConditions(FluidPointInputOption.PressureAndQuality, circuit.RefrigerantEnteringConnection.RefrigerationStreamPoint.Pressure, 0);
                 }

@@ -27,4 +27,24 @@ public class BrazedPlateTests
         Assert.Equal(50 - hx.PressureDropWaterSide_psi, hx.WaterLeaving.Pressure, 6);
         Assert.Equal(54, hx.WaterLeaving.Temperature, 6);
     }
+
+    [Fact]
+    public void E4_curve_fit_as_an_evaporator_cools_the_water_and_warms_the_refrigerant()
+    {
+        var hx = HeatExchangerManager.CreateRefrigerantToWaterHeatExchanger("E4", new HeatExchangerData("E4-1") { BrazedPlateE4CurveFit = new()
+        {
+            UADesign = 20000, C1 = 1, C2 = 0, C3 = 0, DP2 = 0.05, DP3 = 0.002, GPMDesign = 60, NumberOfCircuits = 1,
+        } });
+        hx.WaterEntering = Water();
+        // R410A at 40 °F saturation, 20% quality, 1500 lb/h: it leaves superheated.
+        var refrigerant = new FluidStreamPoint(FluidStreamFlowInputOption.MassFlow, 1500, FluidType.R410A, FluidPointInputOption.TemperatureAndQuality, 40, 0.2);
+        hx.RefrigerationCircuits[0].Entering.RefrigerationStreamPoint = refrigerant;
+        hx.ActiveModesOfOperation = UnitOperationMode.Cooling;
+        hx.CalculatePerformance(UnitOperationMode.Cooling);
+
+        // Effectiveness 1 - e^(-UA / (500 gpm)) against the 14 °F approach.
+        double q = (1 - Math.Exp(-20000 / (500 * 60.0))) * 500 * 60 * (54 - 40);
+        Assert.Equal(54 - q / (hx.WaterEntering.MassFlowRatePoundsPerHour * hx.WaterEntering.SpecificHeat), hx.WaterLeaving.Temperature, 6);
+        Assert.Equal(refrigerant.Enthalpy + q / 1500, hx.RefrigerationCircuits[0].Leaving.RefrigerationStreamPoint.Enthalpy, 6);
+    }
 }
