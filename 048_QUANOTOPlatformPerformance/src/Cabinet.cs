@@ -75,9 +75,11 @@ namespace QUANOTO.Platform.Performance
 
         private void CalculatePerformanceComponentOn()
         {
-            // Math.Max returns NaN if either argument is NaN, so while AirflowForPressureDrop_acfm
-            // stays NaN every velocity and drop here is NaN. A floor must be assigned first.
-            AirflowUsed_acfm = Math.Max(AirStreamEntering.Airflow_ACFM, AirflowForPressureDrop_acfm);
+            // Math.Max returns NaN if either argument is NaN, so when AirflowForPressureDrop_acfm
+            // is NaN (no floor) the entering airflow is used as is.
+            AirflowUsed_acfm = double.IsNaN(AirflowForPressureDrop_acfm)
+                ? AirStreamEntering.Airflow_ACFM
+                : Math.Max(AirStreamEntering.Airflow_ACFM, AirflowForPressureDrop_acfm);
             Opening.Velocity_fpm = AirflowUsed_acfm / Opening.FaceArea_ft2;
             AirTunnel.Velocity_fpm = AirflowUsed_acfm / AirTunnel.FaceArea_ft2;
             // This is the standard-air velocity pressure (V/4005)^2 in in wg, even though the
