@@ -2572,16 +2572,17 @@ namespace QUANOTO.Platform.Performance
             }
 
             double[] Q_per_pass = new double[end_index + 1];
+            double[] dp_per_pass = new double[end_index + 1];
             double[] Q_seg_sys = new double[flume];
             int count = 1;
             do
             {
                 if (end_index > 1)
                 {
-                    m_dot_tube_1 = mdot_tube[count];
-                    P_inlet = p_ref_in[count];
-                    h_inlet = h_e_in[count];
-                    h_outlet = h2in[count];
+                    m_dot_tube_1 = mdot_tube[count - 1];
+                    P_inlet = p_ref_in[count - 1];
+                    h_inlet = h_e_in[count - 1];
+                    h_outlet = h2in[count - 1];
                 }
 
                 double h_inlet2 = 0;
@@ -2883,11 +2884,12 @@ namespace QUANOTO.Platform.Performance
                         FluidPoint refP = new FluidPoint(ref_type, FluidPointInputOption.Pressure_Enthalpy, p_ref_sys[hh] * 0.00014503773773020924, UnitConversions.ConvertUnits(h_e_sys[hh], Units.SI, Units.IP, UnitType.SpecificEnthalpy));
                         double ref_quality = refP.Quality;
 
-                        fluidinlet.UpdateConditions(FluidPointInputOption.Pressure_Temperature, P_w_in * 0.00014503773773020924, UnitConversions.ConvertUnits(T_w_in, Units.SI, Units.IP, UnitType.Temperature));
-                        double cp_w = UnitConversions.ConvertUnits(fluidinlet.SpecificHeat, Units.IP, Units.SI, UnitType.SpecificHeat);
-                        double mu_w = UnitConversions.ConvertUnits(fluidinlet.Viscosity, Units.IP, Units.METRIC, UnitType.DynamicViscosity);
-                        double Pr_w = fluidinlet.Prandtl;
-                        double k_w = UnitConversions.ConvertUnits(fluidinlet.Conductivity, Units.IP, Units.SI, UnitType.ThermalConductivity);
+                        FluidPoint fluidSeg = fluidinlet.CopyOf();
+                        fluidSeg.UpdateConditions(FluidPointInputOption.Pressure_Temperature, P_w_in * 0.00014503773773020924, UnitConversions.ConvertUnits(T_w_in, Units.SI, Units.IP, UnitType.Temperature));
+                        double cp_w = UnitConversions.ConvertUnits(fluidSeg.SpecificHeat, Units.IP, Units.SI, UnitType.SpecificHeat);
+                        double mu_w = UnitConversions.ConvertUnits(fluidSeg.Viscosity, Units.IP, Units.METRIC, UnitType.DynamicViscosity);
+                        double Pr_w = fluidSeg.Prandtl;
+                        double k_w = UnitConversions.ConvertUnits(fluidSeg.Conductivity, Units.IP, Units.SI, UnitType.ThermalConductivity);
                         if (m_dot_tube_1 > 0)
                         {
                             //! calculate area of tube bundle (pi / 4)
@@ -3258,6 +3260,7 @@ namespace QUANOTO.Platform.Performance
                 } while (iter <= max_iter);
 
                 Q_per_pass[count] = Q_pass;
+                dp_per_pass[count] = P_inlet - p_ref_sys[N_segments];
                 count = count + 1;
             } while (count < end_index + 1);
             count = 1;
@@ -3286,6 +3289,15 @@ namespace QUANOTO.Platform.Performance
             double[] errorOutput = new double[3];
             for (int i = 0; i < pnt; i++)
             {
+                if (end_index > 1)
+                {
+                    // Types 3 and 4 solve each circuit in turn on shared nodes, so their results
+                    // were kept per circuit as each one finished.
+                    output.PressureLoss_ref[i] = dp_per_pass[i + 1];
+                    output.CapacityPerCircuit[i] = Q_per_pass[i + 1];
+                    output.Capacity = output.CapacityPerCircuit[i] + output.Capacity;
+                    continue;
+                }
                 // Circuit i ends at node N × (i + 1), so the loss is inlet pressure minus that
                 // node's pressure.
                 output.PressureLoss_ref[i] = p_ref_in[i] - p_ref_sys[N_segments * (i + 1)];
