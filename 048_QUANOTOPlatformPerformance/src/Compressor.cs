@@ -454,7 +454,7 @@ namespace QUANOTO.Platform.Performance
         {
             if (ModulationFractionMaximum > ModulationFractionMinimum)
             {
-                if (modulationFraction >= ModulationFractionMinimum || modulationFraction <= ModulationFractionMaximum)
+                if (modulationFraction >= ModulationFractionMinimum && modulationFraction <= ModulationFractionMaximum)
                     ModulationFractionOperating = modulationFraction;
                 else
                     throw new NotImplementedException($"Received invalid modulationFraction ({modulationFraction}).");
@@ -470,7 +470,7 @@ namespace QUANOTO.Platform.Performance
         {
             if (ModulationValueMaximum > ModulationValueMinimum)
             {
-                if (modulationValue >= ModulationValueMinimum || modulationValue <= ModulationValueMaximum)
+                if (modulationValue >= ModulationValueMinimum && modulationValue <= ModulationValueMaximum)
                     ModulationValueOperating = modulationValue;
                 else
                     throw new NotImplementedException($"Received invalid modulationValue ({modulationValue}).");
@@ -480,7 +480,7 @@ namespace QUANOTO.Platform.Performance
             double modulationValueActual = ModulationValueOperating - ModulationValueMinimum;
             // Fraction is the position of the speed between minimum and maximum. For example, a
             // minimum of 30, a maximum of 90 and a value of 60 give (60 − 30) / 60 = 0.5.
-            ModulationFractionOperating = modulationValueActual / modulationValueDelta;
+            ModulationFractionOperating = modulationValueDelta == 0 ? ModulationFractionMaximum : modulationValueActual / modulationValueDelta;
         }
 
         internal virtual void StageDownCompressor()

@@ -162,7 +162,7 @@ namespace QUANOTO.Platform.Performance
         {
             if (ModulationFractionMaximum > ModulationFractionMinimum)
             {
-                if (modulationFraction >= ModulationFractionMinimum ||
+                if (modulationFraction >= ModulationFractionMinimum &&
                     modulationFraction <= ModulationFractionMaximum)
                 {
                     ModulationFractionOperating = modulationFraction;
@@ -190,7 +190,7 @@ namespace QUANOTO.Platform.Performance
         {
             if (ModulationValueMaximum > ModulationValueMinimum)
             {
-                if (modulationValue >= ModulationValueMinimum ||
+                if (modulationValue >= ModulationValueMinimum &&
                     modulationValue <= ModulationValueMaximum)
                 {
                     ModulationValueOperating = modulationValue;
@@ -205,8 +205,8 @@ namespace QUANOTO.Platform.Performance
                 ModulationValueOperating = ModulationValueMaximum;
             }
             // This is the inverse of the mapping in SetModulationFraction. When Initial equals
-            // Minimum, the double division gives Infinity or NaN rather than throwing.
-            ModulationFractionOperating = (ModulationValueOperating - ModulationValueMinimum) / (ModulationValueInitial - ModulationValueMinimum);
+            // Minimum, every fraction maps to the same value, so the maximum fraction is taken.
+            ModulationFractionOperating = ModulationValueInitial == ModulationValueMinimum ? ModulationFractionMaximum : (ModulationValueOperating - ModulationValueMinimum) / (ModulationValueInitial - ModulationValueMinimum);
         }
 
         /// <summary>
