@@ -265,13 +265,13 @@ namespace QUANOTO.Platform.Performance
         internal QUANOTO.Platform.Calculation.Fluid.FluidStreamPoint CalculateOutletRefrigerantPoint(double dischargeTemperature_F, double massFlow_lbmHOUR)
         {
             // Builds the legacy outlet point from pressure and temperature, with the saturated
-            // discharge temperature passed as the second state input.
+            // discharge pressure and the discharge temperature as the state inputs.
             return new QUANOTO.Platform.Calculation.Fluid.FluidStreamPoint(FluidStreamFlowInputOption.MassFlowRate,
             massFlow_lbmHOUR,
             Refrigerant,
             FluidPointInputOption.PressureTemperature,
-            dischargeTemperature_F,
-            SaturatedDischargeTemp);
+            SaturatedDischargePressure_psia,
+            dischargeTemperature_F);
         }
 
         /// <summary>
