@@ -232,7 +232,7 @@ internal class CompressorThirtyTerm : Compressor
         // Shared internal sub-method for these calculations
         double CalculateInputPower_W()
         {
-            return CalculateCoefficientProperty(CoefficientsPower_W, SaturatedSuctionTemp_F, SaturatedDischargeTemp_F, ModulationValueOperating);
+            return CalculateCoefficientProperty(CoefficientsPower_W, SaturatedSuctionTemp_F, SaturatedDischargeTemp_F, ModulationValueOperatingInternalLimit);
         }
 
         // Inlet points are built before the on/off branch because the mass-flow correction needs
@@ -253,13 +253,13 @@ internal class CompressorThirtyTerm : Compressor
             // The amp check runs before capacity, power and mass flow are evaluated, and is given
             // the power function so it can re-evaluate power.
             CheckAmpLimit(CalculateInputPower_W);
-            Capacity_btuHOUR = CalculateCoefficientProperty(CoefficientsCapacity_btuHOUR, SaturatedSuctionTemp_F, SaturatedDischargeTemp_F, ModulationValueOperating);
+            Capacity_btuHOUR = CalculateCoefficientProperty(CoefficientsCapacity_btuHOUR, SaturatedSuctionTemp_F, SaturatedDischargeTemp_F, ModulationValueOperatingInternalLimit);
             // Capacity from the curve refers to the rated subcooling and is corrected to the
             // actual subcooling.
             Capacity_btuHOUR = SubcoolingAdjustment(Capacity_btuHOUR, Subcool_dF, RatedSubcool_dF);
             InputPower_W = CalculateInputPower_W();
 
-            var massFlow = CalculateCoefficientProperty(CoefficientsMassFlow_lbmHOUR, SaturatedSuctionTemp_F, SaturatedDischargeTemp_F, ModulationValueOperating);
+            var massFlow = CalculateCoefficientProperty(CoefficientsMassFlow_lbmHOUR, SaturatedSuctionTemp_F, SaturatedDischargeTemp_F, ModulationValueOperatingInternalLimit);
 
             if (UseNewFluidEngine)
             {

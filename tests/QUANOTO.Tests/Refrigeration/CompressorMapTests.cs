@@ -37,4 +37,29 @@ public class CompressorMapTests
         Assert.Equal(31000 * 1.025 + 4450 * 3.412141285851795, compressor.HeatOfRejection_btuHOUR, 6);
         Assert.True(compressor.Leaving.RefrigerationStreamPoint.Pressure > compressor.Entering.RefrigerationStreamPoint.Pressure);
     }
+
+    [Fact]
+    public void Thirty_term_compressor_over_its_run_load_amps_slows_and_rates_its_map_at_that_speed()
+    {
+        // A 20 to 100 rps compressor: capacity 500, power 100 W and mass flow 10 lbm/h per rps. At
+        // full speed it draws 10000 W, 13.2 A on 460 V three-phase, over its 10 A run load amps.
+        var definition = new CompressorDefinition
+        {
+            Model = "VS-1", EnvelopeGroupName = "E", Refrigerant = "R410A", CompressorTypeId = (int)CompressorType.ThirtyTerm,
+            SuperHeatRated = 20, SubCoolRated = 15, ModulationValueMinimum = 20, ModulationValueMaximum = 100, C16 = 500, P16 = 100, M16 = 10,
+            MotorData = new MotorDefinition { Voltage_VAC = 460, Phase = 3, AmpsRunLoad = 10 },
+        };
+        var compressor = new CompressorService(new PerformanceConfiguration()).CreateCompressor(new CompressorData("VS-1") { Compressor = definition });
+
+        compressor.SaturatedSuctionTemp_F = 45;
+        compressor.SaturatedDischargeTemp_F = 115;
+        compressor.CalculatePerformance(UnitOperationMode.Cooling);
+
+        // The speed drops until the current is the run load amps, about 76 rps, and capacity and
+        // mass flow follow the power at that speed.
+        Assert.Equal(10, compressor.Current_A, 0.05);
+        Assert.Equal(10 * 460 * Math.Sqrt(3) * 0.95, compressor.InputPower_W, 0.05 * 760);
+        Assert.Equal(5, compressor.Capacity_btuHOUR / compressor.InputPower_W, 6);
+        Assert.Equal(0.1, compressor.MassFlow_lbmHOUR / compressor.InputPower_W, 6);
+    }
 }
