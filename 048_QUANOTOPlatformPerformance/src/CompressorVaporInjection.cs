@@ -545,7 +545,7 @@ namespace QUANOTO.Platform.Performance
                 Wet.IsOn = false;
 
             // The dedicated Vapor model is preferred. Otherwise the generic injected-heating model
-            // is used.
+            // is used, or the Wet model when neither is present.
             if (HasVapor)
             {
                 Vapor.IsOn = true;
@@ -572,6 +572,10 @@ namespace QUANOTO.Platform.Performance
                 Leaving = Vapor.Leaving;
                 PressureInjection_psia = Vapor.PressureInjection_psia;
                 SaturationInjectionTemperature_F = Vapor.TemperatureSaturationInjection_F;
+            }
+            else if (!HasHeatingInjectionOn)
+            {
+                CalculateHeatingWetInjectionPerformanceOn();
             }
             else
             {
@@ -669,6 +673,10 @@ namespace QUANOTO.Platform.Performance
                 Leaving = Wet.Leaving;
                 PressureInjection_psia = Wet.PressureInjection_psia;
                 SaturationInjectionTemperature_F = Wet.TemperatureSaturationInjection_F;
+            }
+            else if (!HasHeatingInjectionOn)
+            {
+                CalculateHeatingVaporInjectionPerformanceOn();
             }
             else
             {
