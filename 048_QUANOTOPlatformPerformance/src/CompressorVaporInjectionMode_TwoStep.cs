@@ -54,9 +54,9 @@ namespace QUANOTO.Platform.Performance
 
 		internal override double CalculateMassFlowTotal_lbmHOUR()
 		{
-			// The injection pressure and flows are recomputed here from the pressures alone;
-			// corrections applied in CalculatePerformance are not included.
-			return CalculateMassFlowTotal_lbmHOUR(PressureSaturatedSuction_psia, PressureSaturatedDischarge_psia, CoefficientSets, DensitySuction_lbmFT3);
+			// The total is the stored suction flow plus the injection flow derived from the
+			// stored suction flow and injection pressure.
+			return MassFlowSuction_lbmHOUR + CalculateMassFlowInjection_lbmHOUR();
 		}
 
 		internal override double CalculateDischargeTemperature_F()
