@@ -185,7 +185,7 @@ namespace QUANOTO.Platform.Performance
             {
                 FanAssembly.Fan.SetOperatingPointAirflowAndStaticPressure(airflow_acfm, staticPressure_inwg, AirPointEntering);
                 ((Psychrometric.PsychrometricPoint)FanAssembly.AirStreamEntering).UpdateConditions(Psychrometric.PsychrometricInputs.DryBulb_Grains, AirPointEntering.DryBulb_F, AirPointEntering.Grains_grainsLBM, AirPointEntering.Altitude_ft);
-                FanAssembly.AirStreamEntering.UpdateFlowRates(Psychrometric.AirStreamPointFlowInput.Airflow_ACFM, Airflow_acfm);
+                FanAssembly.AirStreamEntering.UpdateFlowRates(Psychrometric.AirStreamPointFlowInput.Airflow_ACFM, airflow_acfm);
 
                 FanAssembly.CalculatePerformance(Domain.Enum.UnitOperationMode.Cooling | Domain.Enum.UnitOperationMode.CoolingEmergency | Domain.Enum.UnitOperationMode.Heating | Domain.Enum.UnitOperationMode.HeatingEmergency);
             }
