@@ -80,10 +80,9 @@ namespace QUANOTO.Platform.Performance
 
             foreach (var module in unit.Modules)
             {
-                // Only air-cooled modules get past this point. A water-cooled module built by
-                // BuildUnit throws here, even though PopulateConditionsCondensingUnit can handle
-                // one.
-                if(module.ModuleTypeIdentifier == ModuleTypeEnum.CondensingUnit_AirCooled)
+                // Only air-cooled and water-cooled condensing modules get past this point; both are
+                // handled by PopulateConditionsCondensingUnit.
+                if(module.ModuleTypeIdentifier == ModuleTypeEnum.CondensingUnit_AirCooled || module is ModuleCondensingUnitWaterCooled)
                 {
                     PopulateConditionsCondensingUnit(module, oc);
                 }
