@@ -60,9 +60,9 @@ namespace QUANOTO.Platform.Performance
             AirflowUsed = Math.Max(AirStreamEntering.Airflow_ACFM, AirflowForPressureDrop);
 
             double grossArea = BladeLength_in * BladeWidth_in * BladeQuantity;
-            // Blade thickness times count is subtracted in square inches, then divided by 144 to
+            // Blade thickness times length times count is subtracted in square inches, then divided by 144 to
             // get square feet.
-            FreeArea_ft2 = (grossArea - (BladeQuantity * BladeThickness_in)) * (1d / 144);
+            FreeArea_ft2 = (grossArea - (BladeQuantity * BladeThickness_in * BladeLength_in)) * (1d / 144);
             AirVelocity_fpm = AirflowUsed / FreeArea_ft2;
 
             // Pressure drop is a quadratic in velocity plus a power term of velocity over C4
