@@ -85,9 +85,9 @@ namespace QUANOTO.Platform.Performance.Damper
             AirFlowUsed = Math.Max(AirStreamEntering.ActualVolumetricFlowRate, AirFlowForPressureDrop);
 
             var area = BladeLength * BladeWidth * BladeQuantity;
-            // Subtracts blade thickness once per blade from the blade area before converting
+            // Subtracts each blade's thickness times its length from the blade area before converting
             // square inches to square feet.
-            FreeArea = (area - BladeQuantity * BladeThickness) * Geometry.SQUARE_FEET_IN_SQUARE_INCH;
+            FreeArea = (area - BladeQuantity * BladeThickness * BladeLength) * Geometry.SQUARE_FEET_IN_SQUARE_INCH;
 
             AirVelocity = AirFlowUsed / FreeArea; //ft/min
 
