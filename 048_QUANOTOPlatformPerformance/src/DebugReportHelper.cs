@@ -207,9 +207,8 @@ internal static class DebugReportHelper
 
                     // When the inputs are actual air, an AirStreamPoint is built at the
                     // condition's altitude so the space airflow can also be shown as SCFM. This
-                    // path reads DesignAirStreamPoint without the null checks used just above, so
-                    // it needs a design point to be present.
-                    if (!oc.IsStandardAirInputs)
+                    // path runs only when a design point is present.
+                    if (!oc.IsStandardAirInputs && oc.DesignAirStreamPoint is not null)
                     {
                         var standardDesignAirPoint = new AirStreamPoint(
                             AirStreamPointFlowInput.DesignAirFlow,

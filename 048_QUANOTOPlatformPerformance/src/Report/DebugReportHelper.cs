@@ -201,9 +201,8 @@ namespace QUANOTO.Platform.Performance.Report
                         report.Append($"  Air flow: {oc.DesignAirStreamPoint?.StandardVolumetricFlowRate:f0}");
                         report.AppendLine($"  DB/WB: {oc.DesignAirStreamPoint?.DryBulb}/{oc.DesignAirStreamPoint?.WetBulb}");
                         // When inputs are actual air, a standard-air point is rebuilt from the
-                        // design point at site altitude so its SCFM can be shown. This needs
-                        // DesignAirStreamPoint to be set.
-                        if (!oc.IsStandardAirInputs)
+                        // design point at site altitude so its SCFM can be shown, when one is set.
+                        if (!oc.IsStandardAirInputs && oc.DesignAirStreamPoint is not null)
                         {
                             var designStreamPoit = new AirStreamPoint(
                             AirStreamPointFlowInputOption.SCFM,
