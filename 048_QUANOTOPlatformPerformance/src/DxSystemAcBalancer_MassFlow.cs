@@ -183,22 +183,25 @@ namespace QUANOTO.Platform.Performance
             // for the first correction.
             RunSystem();
 
+            int previousCount = 0;
             while (!IsConverged && IterationCount < MaxIterations)
             {
+                bool Reached(int n) => previousCount < n && IterationCount >= n;
 
-                // At passes 20, 25, 30 and 35 the subcooling target drops by 2 F, never below 1 F.
+                // As the run count reaches 20, 25, 30 and 35 the subcooling target drops by 2 F, never below 1 F.
                 // For example, 10 becomes 8, 6, 4 and then 2.
-                if (IterationCount == 20 || IterationCount == 25 || IterationCount == 30 || IterationCount == 35)
+                foreach (int threshold in new[] { 20, 25, 30, 35 }.Where(Reached))
                 {
                     TargetCondenserSubcooling_dF = Math.Max(1.0, TargetCondenserSubcooling_dF - 2);
                 }
                 // Both tolerance bands are widened once, by 1.5 F, to accept a looser balance late
                 // in the search.
-                if (IterationCount == 25)
+                if (Reached(25))
                 {
                     ToleranceEvaporatorSH_dF += 1.5;
                     ToleranceCondenserSubcooling_dF += 1.5;
                 }
+                previousCount = IterationCount;
 
                 ConvergeCondenser();
                 ConvergeEvaporator();
@@ -207,7 +210,7 @@ namespace QUANOTO.Platform.Performance
 
             // IterationCount counts model runs, not loop passes, so the inner loops can take it
             // past MaxIterations before this check.
-            if (IterationCount >= MaxIterations)
+            if (!IsConverged && IterationCount >= MaxIterations)
             {
                 // Build an exception that captures the balancing information.
                 var exception = new ExceedsIterationLimitsException("The refrigeration system was unable to balance in the allowed number of iterations.")
@@ -253,7 +256,7 @@ namespace QUANOTO.Platform.Performance
                 ConvergeEvaporator();
             }
 
-            if (IterationCount >= MaxIterations)
+            if (!IsConverged && IterationCount >= MaxIterations)
             {
                 // Build an exception that captures the balancing information.
                 var exception = new ExceedsIterationLimitsException("The refrigeration system was unable to balance in the allowed number of iterations.")
