@@ -779,6 +779,7 @@ internal class ECatCoil {
 
 		do {
 			CapacityTotal_btuHR = n_Temp[i_Lp];
+			i_Overshoot = 0;
 			mn_Mass = CapacityTotal_btuHR / n_HpRe;
 
 			double n_Htc = TubeODEffective_in * Geometry.TubesHigh * Geometry.FinLength_in / 45.84;
@@ -794,6 +795,7 @@ internal class ECatCoil {
 
 			LeavingAirWB_F = new PsychrometricPoint(PsychrometricInputs.Enthalpy_WetBulb, n_HpCp, 100, Altitude_ft).WetBulb_F;
 			n_Tcw[0] = (n_Tcond + EnteringAirWB_F) / 2;
+			i_LoopHot = 0;
 
 			i_ConditionLoop = 0;
 
@@ -874,7 +876,7 @@ internal class ECatCoil {
 
 			// Converges when successive capacities agree within 1000 Btu/h, or stops after 50
 			// guesses. Each new guess moves halfway toward the computed capacity.
-			if (Math.Abs(n_Temp[i_Lp] - CapacityTotal_btuHR) <= 1000 | i_Lp == 50) {
+			if ((i_Overshoot == 0 & Math.Abs(n_Temp[i_Lp] - CapacityTotal_btuHR) <= 1000) | i_Lp == 50) {
 				i_OverallLoop = 1;
 				if (i_Lp == 50) {
 					CapacityTotal_btuHR = (n_Temp[i_Lp] + n_Temp[i_Lp - 1]) / 2;
@@ -1203,7 +1205,7 @@ internal class ECatCoil {
 		do {
 			n_DSBtu = n_BtuGuess[i_Lp];
 			mn_MassVel = n_RefMass / n_ai;
-			n_InsideResistance = mn_Srb / SysBal_HSubI();
+			n_InsideResistance = n_Srb / SysBal_HSubI();
 			n_LvgFluidTemp = n_DischTemp - n_DSBtu / (n_RefMass * n_Cp);
 			mn_Condensate = 0;
 			n_LvgAirDB = n_DSBtu / (60 * n_ACFM * n_AirDensity) + n_EatDB;
@@ -1238,15 +1240,15 @@ internal class ECatCoil {
 				else {
 					n_CondenseBtu = (n_ASubO - n_SuperheatArea) * n_CondenseLMTD / (n_InsideResistance + n_AirResistance + n_MetalResistance);
 					n_DSBtu = n_SuperheatBtu + n_CondenseBtu;
-					if (Refrigerant == FluidType.R22) {
+					if (Refrigerant == FluidType.R410A) {
 						// Each refrigerant uses its own latent-heat form. Refrigerants not listed
 						// take the value from the FluidPoint library at qualities 1 and 0.
 						n_Hfg = Sysbal_R410A_HG(n_CondTemp, n_CondTemp) - Sysbal_R410A_HL(n_CondTemp);
 					}
-					else if (Refrigerant == FluidType.R134a) {
+					else if (Refrigerant == FluidType.R22) {
 						n_Hfg = 94.885065 - 0.20420779 * n_CondTemp;
 					}
-					else if (Refrigerant == FluidType.Water) {
+					else if (Refrigerant == FluidType.R134a) {
 						n_Hfg = Sysbal_R134a_HG(n_CondTemp, n_CondTemp) - Sysbal_R134a_HL(n_CondTemp, n_CondTemp);
 					}
 					else {

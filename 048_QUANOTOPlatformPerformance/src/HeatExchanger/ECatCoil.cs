@@ -934,6 +934,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
                 // refrigerant mass flow, then water-film temperatures at the air inlet and outlet,
                 // then a log-mean enthalpy capacity, and compares it with the guess.
                 CapacityTotal_btuHR = capacityGuesses[capacityIndex];
+                overCapacity = 0;
                 mn_Mass = CapacityTotal_btuHR / latentHeat;
                 outerArea = TubeODEffective_in * Geometry.TubesHigh * Geometry.FinLength_in / 45.84;
                 innerArea = TubeID_in * Geometry.TubesHigh * Geometry.FinLength_in / 45.84;
@@ -1046,7 +1047,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
                 }
 
                 // Convergence needs the guess and result to agree within 1000 Btu/h.
-                if (Math.Abs(capacityGuesses[capacityIndex] - CapacityTotal_btuHR) <= 1000 || capacityIndex == 50)
+                if ((overCapacity == 0 && Math.Abs(capacityGuesses[capacityIndex] - CapacityTotal_btuHR) <= 1000) || capacityIndex == 50)
                 {
                     capacityConverged = 1;
                     if (capacityIndex == 50)
@@ -1446,7 +1447,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             {
                 capacity = capacityGuesses[iteration];
                 mn_MassVel = massFlow / crossSectionArea;
-                internalResistance = mn_Srb / SysBal_HSubI();
+                internalResistance = areaRatio / SysBal_HSubI();
                 n_LvgFluidTemp = dischargeTemp - capacity / (massFlow * refrigerantCp);
                 mn_Condensate = 0;
                 leavingDB = capacity / (60 * n_ACFM * density) + n_EatDB;
