@@ -87,6 +87,7 @@ namespace QUANOTO.Platform.Performance
         {
             // With the component off there is no heat transfer, but water still flows through the
             // plates, so only the water-side friction loss is computed.
+            BrazedPlate.Inputs = InitializeBrazedPlate();
             PressureDropWaterSide_psi = CalculateBPHXPressureDrop_psi();
             PressureDropWaterSide_ft = PressureDropWaterSide_psi * 2.3066588184540944;
             foreach (QUANOTO.Platform.Performance.HeatExchanger.RefrigerationCircuit circuit in RefrigerationCircuits)
@@ -104,9 +105,8 @@ namespace QUANOTO.Platform.Performance
         }
 
         /// <summary>
-        /// Water-side pressure drop from plate geometry alone. It fills FluidInlet if it is
-        /// missing, so it works even when CalculatePerformanceComponentOn has never set up
-        /// BrazedPlate.Inputs.
+        /// Water-side pressure drop from plate geometry alone. It reads the plate geometry from
+        /// BrazedPlate.Inputs, which the caller sets up, and fills FluidInlet if it is missing.
         /// </summary>
         private double CalculateBPHXPressureDrop_psi()
         {
