@@ -194,9 +194,9 @@ namespace QUANOTO.Platform.Performance
             bool summerMode = AirStream1Entering.DryBulb > AirStream2Entering.DryBulb;
 
             AHRIInputs inputs = CreateInputs();
-            // Zero bypass and the entering per-plate flows as targets: the loop only undoes the
-            // vendor's own adjustment of the airflow inputs.
-            AHRIDesignPointOutputs outputs = CalculatePerformance_GrossAirflowInputWorkaround(0, 0, inputs.SupplyAirFlow, inputs.ReturnAirFlow);
+            // Zero bypass and the entering per-plate flows, scaled back to totals, as targets: the
+            // loop only undoes the vendor's own adjustment of the airflow inputs.
+            AHRIDesignPointOutputs outputs = CalculatePerformance_GrossAirflowInputWorkaround(0, 0, inputs.SupplyAirFlow * Quantity, inputs.ReturnAirFlow * Quantity);
             AHRIOutputs seasonalOutputs = GetSeasonalOutputs(outputs, OperatingMode);
 
             // Store results
@@ -518,8 +518,8 @@ namespace QUANOTO.Platform.Performance
             AHRIDesignPointOutputs outputs = CalculatePerformance_GrossAirflowInputWorkaround(airflowOutsideAirBypass_scfm, airflowExhaustAirBypass_scfm, airflowStation2Target_scfm, airflowStation3Target_scfm);
             AHRIOutputs seasonalOutputs = GetSeasonalOutputs(outputs, mode);
 
-            // Returns the vendor outdoor airflow for one plate, without multiplying by Quantity.
-            return seasonalOutputs.OutdoorAirFlow;
+            // Returns the vendor outdoor airflow for all plates plus the outside air bypass.
+            return seasonalOutputs.OutdoorAirFlow * Quantity + airflowOutsideAirBypass_scfm;
         }
 
         /// <summary>

@@ -570,9 +570,9 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
                 airFlowStation2Target,
                 airFlowStation3Return);
             AHRIOutputs seasonalData = GetSeasonalOuputs(values, operatingMode);
-            // The answer is the library's outdoor air flow for the chosen season, based on the
-            // computed bypass flows.
-            return seasonalData.OutdoorAirFlow;
+            // The answer is the library's outdoor air flow for the chosen season, for all plates,
+            // plus the outside air bypass.
+            return seasonalData.OutdoorAirFlow * Quantity + airFlowOutsideAirBypass;
         }
 
         private AHRIDesignPointOutputs CalculatePerformanceGivenNetTargetAirflows(
