@@ -542,8 +542,8 @@ namespace QUANOTO.Platform.Performance
         }
 
         /// <summary>
-        /// This throws with the first flag's text when any flag is present and none has ErrType 19
-        /// or 6. When a 19 or 6 flag is present and checkRH is set, it throws only if summer or
+        /// This throws with the text of the first flag whose ErrType is neither 19 nor 6. When a 19
+        /// or 6 flag is present and checkRH is set, it throws only if summer or
         /// winter supply RH exceeds 100. Otherwise the run goes on with the engine's outputs.
         /// </summary>
         private void AirXDLLErrorCheck(CalculatedOutputs outputs, List<ErrFlags> errorFlags, bool checkRH = false)
@@ -552,19 +552,12 @@ namespace QUANOTO.Platform.Performance
             StackTrace stackTrace = new StackTrace();
             // Frame 1 is the direct caller of this method. Its name is inserted into the message.
             string callingMethod = stackTrace.GetFrame(1).GetMethod().Name;
-            if (errorFlags.Any())
+            if (errorFlags.Any(flag => flag.ErrType != 19 && flag.ErrType != 6))
             {
-
-                if (!errorFlags.Any(flag => flag.ErrType == 19))
-                {
-                    if (!errorFlags.Any(flag => flag.ErrType == 6))
-                    {
-                        string errorMessage = errorFlags.First().ErrText;
-                        InvalidInputsCalculationException ex = new InvalidInputsCalculationException("The AirX DLL raised an error while in '{0}' by '{1}': \n" + errorMessage, GetType().Assembly.GetName().Name, callingMethod);
-                        ex.FeatureString = FeatureString;
-                        throw ex;
-                    }
-                }
+                string errorMessage = errorFlags.First(flag => flag.ErrType != 19 && flag.ErrType != 6).ErrText;
+                InvalidInputsCalculationException ex = new InvalidInputsCalculationException("The AirX DLL raised an error while in '{0}' by '{1}': \n" + errorMessage, GetType().Assembly.GetName().Name, callingMethod);
+                ex.FeatureString = FeatureString;
+                throw ex;
             }
             if (
               (errorFlags.Any()

@@ -255,9 +255,9 @@ namespace QUANOTO.Platform.Performance
             airflowStream1 = Mathematics.MinMax(airflowStream1, AirflowMin_scfm, AirflowMax_scfm);
             airflowStream2 = Mathematics.MinMax(airflowStream2, AirflowMin_scfm, AirflowMax_scfm);
 
-            // Stream 2 feeds FreshFlow and stream 1 feeds OutFlow.
-            inputs.AirFlows.FreshFlow = airflowStream2 / Quantity;
-            inputs.AirFlows.OutFlow = airflowStream1 / Quantity;
+            // Stream 1 feeds FreshFlow and stream 2 feeds OutFlow.
+            inputs.AirFlows.FreshFlow = airflowStream1 / Quantity;
+            inputs.AirFlows.OutFlow = airflowStream2 / Quantity;
 
             return inputs;
         }
@@ -274,6 +274,7 @@ namespace QUANOTO.Platform.Performance
             bool hasErrors = errors.Count > 0;
             bool hasAirLoopError = false;
             bool hasStandardWarning = false;
+            bool hasOtherError = false;
 
             foreach (var error in errors)
             {
@@ -285,13 +286,17 @@ namespace QUANOTO.Platform.Performance
                 {
                     hasStandardWarning = true;
                 }
+                else
+                {
+                    hasOtherError = true;
+                }
             }
 
-            // Only the first error text is reported when an intolerable error is present.
-            if (hasErrors && !(hasAirLoopError || hasStandardWarning))
+            // Only the first intolerable error text is reported when one is present.
+            if (hasOtherError)
             {
-                var errorText = errors.First().ErrText;
-                // First error is used.
+                var errorText = errors.First(e => e.ErrType != AirLoopError && e.ErrType != StandardWarning).ErrText;
+                // First intolerable error is used.
                 throw new InvalidInputsCalculationException(FeatureString, "The AirX DLL raised an error while in '" + GetType().Assembly.GetName().Name + "' by '" + methodName + "':\n" + errorText);
             }
             // With only tolerated errors, supply relative humidity above 100 is treated as a

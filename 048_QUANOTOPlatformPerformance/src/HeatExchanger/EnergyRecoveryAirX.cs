@@ -461,11 +461,11 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             bool hasErrorType19or6 = errorFlags.Any(flag => (flag.ErrType == 19 || flag.ErrType == 6));
             if (errorFlags.Any())
             {
-                // ErrType 19 or 6 suppresses all flags, even when other flags are present
-                // alongside it.
-                if (!hasErrorType19or6) //Airflows at minimums are generating these errors even though it is irrelevant
+                // ErrType 19 and 6 are tolerated; the first flag of any other type stops the
+                // calculation.
+                if (errorFlags.Any(flag => flag.ErrType != 19 && flag.ErrType != 6))
                 {
-                    string message = errorFlags.First().ErrText;
+                    string message = errorFlags.First(flag => flag.ErrType != 19 && flag.ErrType != 6).ErrText;
                     throw new InvalidInputsCalculationException("The AirX DLL raised an error while in '{0}' by '{1}': \n" + message, new object[] { this.GetType().Assembly.GetName().Name, methodName })
                     {
                         FeatureString = FeatureString
