@@ -331,7 +331,7 @@ namespace QUANOTO.Platform.Performance
             SoundOutlet = SoundHelper.CalculateFanSound(SourceDataSoundOutlet, individualAirflow, rpm, modifiedRPM, Quantity);
 
             bhpOperating = FanManager.FindBHP(PerformanceDataAtOperatingAirSingleFan, individualAirflow) * Quantity;
-            staticPressure = fanPoint.StaticPressure_inwg;
+            staticPressure = fanPoint.StaticPressure_inwg * FanManager.DensityRatioActualOverStandard(airInlet);
 
             // Set the all fan operating point
             SetOperatingPoints(operatingAirflowOfAllFans, staticPressure, bhpOperating, rpm, airInlet);
@@ -340,6 +340,7 @@ namespace QUANOTO.Platform.Performance
         internal FanOutput ConvertToOutput()
         {
             var convertAirStreamToOutput = new Platform.Domain.Objects.AirStreamOutput(AirStreamEntering);
+            bool isValid = IsValid();
             return new FanOutput
             {
                 AirStreamEntering = convertAirStreamToOutput,
@@ -350,7 +351,7 @@ namespace QUANOTO.Platform.Performance
                 FanErrorCode = FanErrorCode,
                 FanStyle = FanStyle,
                 InletArea_ft2 = InletArea_ft2,
-                IsValid = IsValid(),
+                IsValid = isValid,
                 Name = Name,
                 OperatingPointActualAir = OperatingPointActual.ConvertToOutput(),
                 OperatingPointActualAirSingleFan = OperatingPointActualSingleFan.ConvertToOutput(),
@@ -482,6 +483,7 @@ namespace QUANOTO.Platform.Performance
             Width_in = fanDefinition.Width_in;
             BladePitch_degree = fanDefinition.Pitch_degree ?? double.NaN;
             RpmMax = fanDefinition.RPMMax;
+            MinimumOperatingEfficiency = minimumOperatingFanEfficiency;
             FanStyle = fanDefinition.FanStyle;
             BladeQuantity = fanDefinition.BladeQuantity;
             WR2 = fanDefinition.WR2 ?? double.NaN;
