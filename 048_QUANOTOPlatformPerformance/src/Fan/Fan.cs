@@ -110,7 +110,7 @@ namespace QUANOTO.Platform.Performance.Fan
             }
             // An airflow below the surge point set at load time marks the point as left of the
             // stable curve.
-            if (OperatingPointActual.Airflow < PerformanceDataAtOperatingAirSingleFan.StaticPressureBaseMaxPoint.Airflow)
+            if (OperatingPointActualSingleFan.Airflow < PerformanceDataAtOperatingAirSingleFan.StaticPressureBaseMaxPoint.Airflow)
             {
                 FanErrorCode |= FanErrorCode.OPERATING_POINT_IS_TO_THE_LEFT_OPERATING_CURVE;
             }
@@ -296,7 +296,7 @@ namespace QUANOTO.Platform.Performance.Fan
 
             // Find the static pressure required at the supplied airflow
             // Update the static pressure the calculated value.
-            var pointAtCurve = manager.GetFanPointFromAirflow(SourceDataFanSingleFan, airflowPerFan);
+            var pointAtCurve = manager.GetFanPointFromAirflow(PerformanceDataAtOperatingAirSingleFan, airflowPerFan);
             SoundInlet = SoundHelper.FanSoundCalculate(SourceDataSoundInlet, airflowPerFan, pointAtCurve.StaticPressure, pointAtCurve.RPM.GetValueOrDefault(), (WheelWidth - BandSizeSelected) / WheelWidth * 100, Quantity);
             SoundOutlet = SoundHelper.FanSoundCalculate(SourceDataSoundOutlet, airflowPerFan, pointAtCurve.StaticPressure, pointAtCurve.RPM.GetValueOrDefault(), (WheelWidth - BandSizeSelected) / WheelWidth * 100, Quantity);
 
@@ -442,6 +442,8 @@ namespace QUANOTO.Platform.Performance.Fan
         private void Load(Entity.Fan fanDefinition, List<FanData> fanCurveData, List<FanSound> fanSoundData, double minimumOperatingFanEfficiency)
         {
             Name = fanDefinition.FanName;
+            Quantity = 1;
+            MinimumOperatingEfficiency = minimumOperatingFanEfficiency;
             Description = fanDefinition.Description;
             SourceDataFanSingleFan.RPM = fanDefinition.RPMTest ?? double.NaN;
             WheelDiameter = fanDefinition.Diameter ?? double.NaN;
@@ -566,8 +568,8 @@ namespace QUANOTO.Platform.Performance.Fan
                         throw new NotImplementedException("Could not find the correct directional code for fan sound.");
                 }
 
-                SourceDataSoundInlet.Data.OrderBy(p => p.FanPoint.Airflow);
-                SourceDataSoundOutlet.Data.OrderBy(p => p.FanPoint.Airflow);
+                SourceDataSoundInlet.Data = SourceDataSoundInlet.Data.OrderBy(p => p.FanPoint.Airflow).ToList();
+                SourceDataSoundOutlet.Data = SourceDataSoundOutlet.Data.OrderBy(p => p.FanPoint.Airflow).ToList();
             }
         }
 
@@ -656,10 +658,10 @@ namespace QUANOTO.Platform.Performance.Fan
                 BladeQuantity = this.BladeQuantity,
                 BladePitch = this.BladePitch,
                 Description = this.Description,
+                IsValid = this.IsValid(),
                 FanErrorCode = this.FanErrorCode,
                 FanStyle = this.FanStyle,
                 InletArea = this.InletArea_ft2,
-                IsValid = this.IsValid(),
                 Name = this.Name,
                 OperatingPointActualAir = this.OperatingPointActual.ConvertToOutput(),
                 OperatingPointActualAirSingleFan = this.OperatingPointActualSingleFan.ConvertToOutput(),
