@@ -690,7 +690,7 @@ namespace QUANOTO.Platform.Performance.Fan
 			//(3) Calculate the fan performance power.
 			//wFP = (Qmax + QAircon)(pPFS + pSPFS) / (ChangeFactor * ηFC).
 			//Qmax is the airflow at the fan operating duty point.
-			double wFP = (totalAirflowDutyPoint_cfm*fanQuantity + dofanCorrection_CFM) * (pressureStaticFanDutyPoint_inwg + staticPressureConstant_inwg * (densityAir_lbmFT3 / airDensityStandard_lbmFT3)) / (6343.30 * fanEfficiencyConstant);
+			double wFP = (totalAirflowDutyPoint_cfm + dofanCorrection_CFM) * (pressureStaticFanDutyPoint_inwg + staticPressureConstant_inwg * (densityAir_lbmFT3 / airDensityStandard_lbmFT3)) / (6343.30 * fanEfficiencyConstant);
 
 			//(4) Calculate the fan assembly efficiency.
 			//ηFansys = 0.96 x (WFP / (WFP + 2.2))^0.05
