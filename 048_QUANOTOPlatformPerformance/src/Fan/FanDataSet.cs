@@ -129,7 +129,7 @@ namespace QUANOTO.Platform.Performance.Fan
                 StaticPressureBaseMaxPoint = (this.StaticPressureBaseMaxPoint as FanPoint).Clone(),
                 AirflowFreeDeliveryPoint = (this.AirflowFreeDeliveryPoint as FanPoint).Clone(),
                 AirInlet = (this.AirInlet as PsychrometricPoint).CopyOf(),
-                MinimumAirFlowBeforeStall = (this.MinimumAirFlowBeforeStall as FanPoint).Clone(),
+                MinimumAirFlowBeforeStall = (this.MinimumAirFlowBeforeStall as FanPoint)?.Clone(),
                 BlockedDuctStaticPressure = this.BlockedDuctStaticPressure
             };
 
@@ -140,12 +140,12 @@ namespace QUANOTO.Platform.Performance.Fan
             }
 
             // add stall line points
-            foreach (FanPoint fp in this.StallLine)
+            foreach (FanPoint fp in this.StallLine ?? new List<IFanPoint>())
             {
                 clone.StallLine.Add(fp.Clone());
             }
 
-            foreach (FanPoint fp in this.SystemCurve)
+            foreach (FanPoint fp in this.SystemCurve ?? new List<IFanPoint>())
             {
                 clone.SystemCurve.Add(fp.Clone());
             }
