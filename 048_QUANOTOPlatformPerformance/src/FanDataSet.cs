@@ -118,7 +118,7 @@ namespace QUANOTO.Platform.Performance
                 StaticPressureBaseMaxPoint = new FanPoint(this.StaticPressureBaseMaxPoint),
                 AirflowFreeDeliveryPoint = new FanPoint(this.AirflowFreeDeliveryPoint),
                 AirInlet = new PsychrometricPoint(this.AirInlet),
-                MinimumAirFlowBeforeStall = new FanPoint(this.MinimumAirFlowBeforeStall),
+                MinimumAirFlowBeforeStall = this.MinimumAirFlowBeforeStall == null ? null : new FanPoint(this.MinimumAirFlowBeforeStall),
                 BlockedDuctStaticPressure_inwg = this.BlockedDuctStaticPressure_inwg
             };
             // The curves are copied point by point into the lists the constructor has already
