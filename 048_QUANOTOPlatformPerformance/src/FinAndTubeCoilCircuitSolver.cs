@@ -85,10 +85,10 @@ namespace QUANOTO.Platform.Performance
 			Correlations = correlations;
 			CoilType = type;
 
-			// Despite its name, IsDx is true for every coil type except the three listed.
-			IsDx = CoilType != CoilType.BayDxEvaporator
-				&& CoilType != CoilType.OutdoorDxEvaporator
-				&& CoilType != CoilType.OutdoorReheat;
+			// IsDx is true only for the three coil types listed.
+			IsDx = CoilType == CoilType.BayDxEvaporator
+				|| CoilType == CoilType.OutdoorDxEvaporator
+				|| CoilType == CoilType.OutdoorReheat;
 
 			// Only the serpentine flat-bottom pattern is supported. It has one pass per fin-pack
 			// row and 18 segments across the face width.
@@ -201,6 +201,7 @@ namespace QUANOTO.Platform.Performance
 			CircuitId = circuitId;
 			SystemId = systemId;
 			OperatingMode = operatingMode;
+			IsCondensing = false;
 
 			Solver.DataPoints.Clear();
 
@@ -310,8 +311,8 @@ namespace QUANOTO.Platform.Performance
 					break;
 				case CoilApplication.Evaporator:
 					// This branch sets IsCondensing to true while using the condensing
-					// counter-flow solve. Other branches leave the value from an earlier Solve
-					// unchanged.
+					// counter-flow solve. Solve resets it to false first, so other branches keep
+					// it false unless they set it themselves.
 					IsCondensing = true;
 					HeatTransferCoefficientCorrectionFluidTwoPhase = 1.0;
 					HeatTransferCoefficientCorrectionFluidLiquid = 1.0;
