@@ -510,7 +510,7 @@ namespace QUANOTO.Platform.Performance
         {
             double RH100_HR_lbmLBM = CalculateHumidityRatioFromDryBulbRelativeHumidity_lbmLBM(Tbo_F, 1, AirEntering.AtmosphericPressure_psia);
             double enthalpySaturation_btuLBM = CalculateEnthalpyFromDryBulbHumidityRatio_btuLBM(Teftip_F, RH100_HR_lbmLBM);
-            double td4_F = CalculateDryBulbFromEnthalpyHumidityRatio_F(enthalpySaturation_btuLBM, RH100_HR_lbmLBM);
+            double td4_F = CalculateDryBulbFromEnthalpyRelativeHumidity_F(enthalpySaturation_btuLBM, 1, AirEntering.AtmosphericPressure_psia);
             TD4_F = td4_F;
         }
     }
