@@ -179,9 +179,9 @@ namespace QUANOTO.Platform.Performance
             double S_in = Properties.FinSpacing_in;
             double d = Properties.FinPackRowPitch_in;
             double P_in = Properties.FinPackFacePitch_in;
-            // The fitted row-count exponents here use TubesHigh. The pressure-drop method for the
-            // same correlation uses FinPackRowsDeep instead.
-            double Nr = Properties.TubesHigh;
+            // The fitted row-count exponents here use FinPackRowsDeep, as does the pressure-drop
+            // method for the same correlation.
+            double Nr = Properties.FinPackRowsDeep;
             double r = -0.0545 - (0.0538 * waveRatio) - (0.302 * Math.Pow(Nr, -0.24) * Math.Pow((S_in / d), -1.30) * Math.Pow((d / P_in), 0.379) * Math.Pow((d / Dh_in), -1.35) * Math.Pow(waveRatio, -0.256));
             double s = -1.29 * Math.Pow((d / P_in), (1.77 - (9.43 * waveRatio))) * Math.Pow((Dc_in / Dh_in), (0.229 - (1.43 * waveRatio))) * Math.Pow(Nr, (-0.166 - (1.08 * waveRatio))) * Math.Pow((S_in / P_in), (-0.174 * Math.Log(0.50 * Nr)));
             double j = 0.0646 * Math.Pow(Re, r) * Math.Pow((Dc_in / Dh_in), s) * Math.Pow((S_in / P_in), -1.03) * Math.Pow((d / Dc_in), 0.432) * Math.Pow(waveRatio, -0.692) * Math.Pow(Nr, -0.737);
@@ -289,7 +289,7 @@ namespace QUANOTO.Platform.Performance
             {
                 //Gnielinski, 1976 - Eq. 19 is for Nusselt number of turbulent flow for smooth tubes
 
-                double t1 = Math.Pow(1.8 * (Math.Log(Re) - 1.5), -2) / 8;
+                double t1 = Math.Pow(1.8 * Math.Log10(Re) - 1.5, -2) / 8;
 
                 // Re - 1000 turns negative below Re 1000. This branch is only reached for Re of
                 // 4000 or more, apart from its use inside the transition interpolation.
@@ -579,9 +579,8 @@ namespace QUANOTO.Platform.Performance
             double deltaH = dew.Enthalpy_btuLBM - input.Fluid.Enthalpy_btuLBM;
             double massFlux_lbmFT2HOUR = input.Fluid.CalculateMassFlux_lbmFT2HOUR(Properties.TubeInnerCrossSectionArea_ft2);
             double massFlux_lbmFT2SEC = massFlux_lbmFT2HOUR / 3600;
-            // Despite its name, this value uses the operator precedence as written: (q/G)*deltaH.
-            // It is not q/(G*deltaH).
-            double heatFlux_kWM2 = heatFlux_btuFT2HOUR / massFlux_lbmFT2HOUR * deltaH;
+            // Despite its name, this value is q/(G*deltaH).
+            double heatFlux_kWM2 = heatFlux_btuFT2HOUR / (massFlux_lbmFT2HOUR * deltaH);
             double Prf = bubble.Prandtl;
 
             //Calculate Reynold's number based on the liquid phase
@@ -657,8 +656,8 @@ namespace QUANOTO.Platform.Performance
             double Rel = (massFlux_lbmSEC * (1 - x) * D) / mul; //[-] Liquid Reynolds
             double Rev = (massFlux_lbmSEC * x * D) / muv; //[-] Vapor Reynolds
 
-            // This is the boiling number q/(G*deltaH). Here G is per second while q is per hour.
-            double W = heatFlux_btuFT2HOUR / (massFlux_lbmSEC * deltaH);
+            // This is the boiling number q/(G*deltaH). Here G and q are both per hour.
+            double W = heatFlux_btuFT2HOUR / (gt * deltaH);
 
             // At x = 0, Xtt is infinite, and at x = 1 it is 0. Both the C/n selection and the
             // powers of XH depend on this value.
@@ -996,7 +995,7 @@ namespace QUANOTO.Platform.Performance
 
             // The beta term removes the tube-blocked fraction, and a accounts for the extra
             // wavy-fin length. For a flat fin (e = 0), a is 1.
-            double Dh = 2.0 * S * specArea / ((specArea * a + 2.0 * S * beta) / D);
+            double Dh = 2.0 * S * specArea / (specArea * a + 2.0 * S * beta / D);
             return Dh;
         }
 
@@ -1017,9 +1016,10 @@ namespace QUANOTO.Platform.Performance
             double beta = this.CalculateBetaWavyFin_Webb();
             double rho = 1 - beta;
 
-            // Frontal velocity is divided by the open fractions. For example, sigma = 0.1 and beta
-            // = 0.2 give a mean velocity of 12.5 times the frontal velocity.
-            return velocityFrontal_ftSEC / (sigma * rho);
+            // Frontal velocity is divided by the open fractions, 1 - sigma and 1 - beta. For
+            // example, sigma = 0.1 and beta = 0.2 give a mean velocity of about 1.39 times the
+            // frontal velocity.
+            return velocityFrontal_ftSEC / ((1 - sigma) * rho);
         }
 
         private double CalculateBetaWavyFin_Webb()
@@ -1437,9 +1437,9 @@ namespace QUANOTO.Platform.Performance
             double f_F = FluidDynamics.CalculateDarcyFrictionFactor_Haaland(epsilon_ft, a, Re);
             //Calculate pressure drop
             double b = length_ft / a;
-            // This value is a velocity head in feet, not a pressure. Its product with f*L/D is
-            // still labelled psi and converted as psi.
-            double c = Math.Pow(velocity_ftSEC, 2) / 64.348; //Equivalent to material in Kandlikar 2017.  Hydro (p. 112) Eq. 
+            // This value is the velocity head turned into psi through the fluid density and 144.
+            // Its product with f*L/D is in psi.
+            double c = fluid.Density_lbmFT3 * Math.Pow(velocity_ftSEC, 2) / 64.348 / 144; //Equivalent to material in Kandlikar 2017.  Hydro (p. 112) Eq. 
             double approx1_psi = f_F * b * c;
             double approx1_inH2O = UnitConversions.ConvertUnits(approx1_psi, Units.psi, Units.inH2O_39F, UnitType.Pressure);
 
@@ -1461,9 +1461,9 @@ namespace QUANOTO.Platform.Performance
 
             //Calculate pressure drop
             double b = length_ft / a;
-            // Unlike the method above, this uses rho*v^2/2 with no gc or 144. It is then passed
+            // This uses rho*v^2/2 divided by gc and 144, giving psi. It is then passed
             // into a psi-to-inH2O conversion.
-            double c = fluid.Density_lbmFT3 * Math.Pow(velocity_ftSEC, 2) / 2;
+            double c = fluid.Density_lbmFT3 * Math.Pow(velocity_ftSEC, 2) / 2 / 32.174 / 144;
             double approx1_psi = f_F * b * c;
             double approx1_inH2O = UnitConversions.ConvertUnits(approx1_psi, Units.psi, Units.inH2O_39F, UnitType.Pressure);
 
@@ -1483,7 +1483,7 @@ namespace QUANOTO.Platform.Performance
             double f_F = FluidDynamics.CalculateDarcyFrictionFactor_Blasius(Re);
             //Calculate pressure drop
             double b = input.Length_ft / a;
-            double c = Math.Pow(input.Velocity_ftSEC, 2) / 64.348; //Equivalent to material in Kandlikar 2017.  Hydro (p. 112) Eq. 
+            double c = input.Fluid.Density_lbmFT3 * Math.Pow(input.Velocity_ftSEC, 2) / 64.348 / 144; //Equivalent to material in Kandlikar 2017.  Hydro (p. 112) Eq. 
             double approx1_psi = f_F * b * c;
             double approx1_inH2O = UnitConversions.ConvertUnits(approx1_psi, Units.psi, Units.inH2O_39F, UnitType.Pressure);
 
@@ -1563,10 +1563,9 @@ namespace QUANOTO.Platform.Performance
             double xd = Properties.FinPackRowPitch_ft;
             double Dc = Properties.TubeCollarOD_ft;
             double S = Properties.FinSpacing_ft;
-            // Wave height and length are taken in inches while the row pitch is in feet, so e/xd
-            // and p/xd mix units.
-            double e = Properties.FinWaveHeight_in;
-            double p = Properties.FinWaveLength_in / 2;
+            // Wave height and length are converted from inches to feet to match the row pitch.
+            double e = Properties.FinWaveHeight_in / 12.0;
+            double p = Properties.FinWaveLength_in / 2 / 12.0;
 
             double xat = xa / Dc;
             double S_Dc = S / Dc;
