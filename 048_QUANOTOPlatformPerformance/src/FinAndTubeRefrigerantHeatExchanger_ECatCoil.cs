@@ -329,21 +329,21 @@ namespace QUANOTO.Platform.Performance
 
             if (CoilGeometry.TubesHighCircuit1 > 0)
             {
-                // The index passed is the circuit position, yet RefrigerationCircuits skips
-                // zero-tube circuits. The two match only when absent circuits come last.
-                Coils.Add(InitializeCoil(tubesHighTotal, CoilGeometry.TubesHighCircuit1, CoilGeometry.FeedsCircuit1, 0));
+                // The index passed is the position in RefrigerationCircuits, which skips
+                // zero-tube circuits the same way Coils does.
+                Coils.Add(InitializeCoil(tubesHighTotal, CoilGeometry.TubesHighCircuit1, CoilGeometry.FeedsCircuit1, Coils.Count));
             }
             if (CoilGeometry.TubesHighCircuit2 > 0)
             {
-                Coils.Add(InitializeCoil(tubesHighTotal, CoilGeometry.TubesHighCircuit2, CoilGeometry.FeedsCircuit2, 1));
+                Coils.Add(InitializeCoil(tubesHighTotal, CoilGeometry.TubesHighCircuit2, CoilGeometry.FeedsCircuit2, Coils.Count));
             }
             if (CoilGeometry.TubesHighCircuit3 > 0)
             {
-                Coils.Add(InitializeCoil(tubesHighTotal, CoilGeometry.TubesHighCircuit3, CoilGeometry.FeedsCircuit3, 2));
+                Coils.Add(InitializeCoil(tubesHighTotal, CoilGeometry.TubesHighCircuit3, CoilGeometry.FeedsCircuit3, Coils.Count));
             }
             if (CoilGeometry.TubesHighCircuit4 > 0)
             {
-                Coils.Add(InitializeCoil(tubesHighTotal, CoilGeometry.TubesHighCircuit4, CoilGeometry.FeedsCircuit4, 3));
+                Coils.Add(InitializeCoil(tubesHighTotal, CoilGeometry.TubesHighCircuit4, CoilGeometry.FeedsCircuit4, Coils.Count));
             }
         }
 

@@ -2,6 +2,7 @@ using QUANOTO.Platform;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Entity;
 using QUANOTO.Platform.Performance;
+using QUANOTO.Platform.Psychrometric;
 using CoilType = QUANOTO.Platform.Performance.CoilType;
 using Xunit;
 
@@ -40,5 +41,21 @@ public class FinAndTubeCoilTests
         double f = FinAndTubeCorrelations.CalculateFrictionCoefficient_Wang(1e4);
         Assert.Equal(1, Math.Sqrt(f) * (4 * Math.Log10(1e4 * Math.Sqrt(f)) - 0.4), 3);
         Assert.InRange(f, 0.0075, 0.0081);
+    }
+
+    [Fact]
+    public void Catalogue_coil_whose_first_circuit_slot_is_empty_rates_like_the_same_circuit_in_slot_one()
+    {
+        double PressureDrop(int circuit1, int circuit2)
+        {
+            var coil = Coil("E");
+            coil.Circuit1 = circuit1;
+            coil.Circuit2 = circuit2;
+            var hx = new FinAndTubeRefrigerantHeatExchanger_ECatCoil(coil);
+            hx.AirStreamEntering = new AirStreamPoint(AirStreamPointFlowInput.SCFM, 2000, PsychrometricInputs.DryBulbAndWetBulb, 80, 67, 0);
+            hx.CalculatePerformance(UnitOperationMode.StandardCooling);   // no active mode: the idle coil's air side
+            return hx.PressureDropAirSide_inwg;
+        }
+        Assert.Equal(PressureDrop(10, 0), PressureDrop(0, 10), 9);
     }
 }
