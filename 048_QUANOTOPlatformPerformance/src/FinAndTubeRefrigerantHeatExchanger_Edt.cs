@@ -301,7 +301,7 @@ namespace QUANOTO.Platform.Performance
                     circuitLeavingAir.UpdateFlowRates(AirStreamPointFlowInput.Actual, circuitAirflow_acfm);
                     // AirStreamLeaving was set to null before the loop, so the += operator has to
                     // accept a null left side and mix the circuit streams. If no circuit is on, it
-                    // stays null, and the pressure-drop step below then dereferences it.
+                    // stays null until the pressure-drop step below gives it the entering air.
                     AirStreamLeaving += circuitLeavingAir;
                 }
                 else
@@ -377,7 +377,11 @@ namespace QUANOTO.Platform.Performance
             // The correlation result is multiplied by a fixed 1.28 whatever the isDry value.
             PressureDropAirSide_inwg *= pretestingWetCompensation_inwg;
             // The leaving relative pressure comes from the entering value less the pressure drop,
-            // so AirStreamLeaving must already exist when this runs.
+            // so AirStreamLeaving takes the entering air when no circuit produced one.
+            if (AirStreamLeaving == null)
+            {
+                AirStreamLeaving = new AirStreamPoint(AirStreamEntering);
+            }
             AirStreamLeaving.RelativePressure_inwg = AirStreamEntering.RelativePressure_inwg - PressureDropAirSide_inwg;
         }
 

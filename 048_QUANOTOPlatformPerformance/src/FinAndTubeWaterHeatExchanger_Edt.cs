@@ -186,8 +186,11 @@ namespace QUANOTO.Platform.Performance
             // 0.64 inwg.
             PressureDropAirSide_inwg = PressureDropAirSide_inwg * 1.28;
             // Applies the scaled drop to the leaving air's relative pressure. When the coil is
-            // off, nothing in this class assigns AirStreamLeaving, so it must already be set or
-            // this line throws.
+            // off and no run has set AirStreamLeaving, it takes the entering air.
+            if (AirStreamLeaving == null)
+            {
+                AirStreamLeaving = new Psychrometric.AirStreamPoint(AirStreamEntering);
+            }
             AirStreamLeaving.RelativePressure_inwg = AirStreamLeaving.RelativePressure_inwg - PressureDropAirSide_inwg;
         }
 

@@ -58,4 +58,18 @@ public class FinAndTubeCoilTests
         }
         Assert.Equal(PressureDrop(10, 0), PressureDrop(0, 10), 9);
     }
+
+    [Fact]
+    public void Indoor_coil_with_its_systems_off_passes_the_entering_air_and_rates_the_dry_air_pressure_drop()
+    {
+        var hx = FinAndTubeRefrigerantHeatExchanger_Edt.Create(Coil("ID"), UnitOperationMode.StandardCooling);
+        hx.AirStreamEntering = new AirStreamPoint(AirStreamPointFlowInput.SCFM, 2000, PsychrometricInputs.DryBulbAndWetBulb, 80, 67, 0);
+        hx.RefrigerationCircuits.ForEach(c => c.IsSystemOn = false);
+        hx.CalculatePerformance(UnitOperationMode.StandardCooling);
+
+        Assert.Equal(80, hx.AirStreamLeaving.DryBulb_F, 6);
+        var dry = hx.Correlations.CalculatePressureDropWavyFin_WangHwangLin(new PressureDropAirSideInput(hx.AirStreamEntering, null, hx.Properties.CalculateAirSideVelocity_ftMIN(hx.AirStreamEntering) / 60), false);
+        Assert.Equal(1.28 * dry.PressureDrop_inwg, hx.PressureDropAirSide_inwg, 9);
+        Assert.Equal(-hx.PressureDropAirSide_inwg, hx.AirStreamLeaving.RelativePressure_inwg, 9);
+    }
 }
