@@ -484,6 +484,18 @@ namespace QUANOTO.Platform.Performance
             // after it.
             AirPd = CC_nAirPD();
 
+            if (_coilType != CoilType.Evap)
+            {
+                CapacityTotal_btuHOUR = Qt;
+                CapacitySensible_btuHOUR = Qs;
+                CapacityLatent_btuHOUR = CapacityTotal_btuHOUR - CapacitySensible_btuHOUR;
+
+                AirStreamLeaving = new AirStreamPoint(AirStreamEntering);
+                ((PsychrometricPoint)AirStreamLeaving).UpdateConditions(PsychrometricInputs.DryBulbWetBulb, LatDB, LatWB, ((PsychrometricPoint)AirStreamLeaving).Altitude_ft);
+                PressureDropAirSide_inwg = AirPd;
+                AirStreamLeaving.RelativePressure_inwg = AirStreamEntering.RelativePressure_inwg - PressureDropAirSide_inwg;
+            }
+
             FluidPD_ft = CC_nFluidPD();
         }
 
@@ -2277,7 +2289,7 @@ namespace QUANOTO.Platform.Performance
 
             for (iter = 1; iter <= 30; iter++)
             {
-                sqrtF = -2.0d * Math.Log(0.000005d / (3.7d * ID8) + 2.51d / (ChRealTG * Math.Pow(ChRW, 2.0d))) * Math.Pow(ChRW, 0.5);
+                sqrtF = -2.0d * Log10(0.000005d / (3.7d * ID8) + 2.51d / (ChRealTG * Math.Pow(ChRW, 0.5))) * Math.Pow(ChRW, 0.5);
                 correction = 2.0d - sqrtF;
                 ChRW *= correction;
                 if (System.Math.Abs(correction - sqrtF) < 0.0000001d)
