@@ -142,7 +142,7 @@ namespace QUANOTO.Platform.Performance
 
             WaterLeaving = new Calculation.Fluid.FluidStreamPoint(
                 FluidStreamFlowInputOption.MassFlow, FluidStreamEntering.FlowRateMass_lbmHOUR, Domain.Enum.FluidType.Water, FluidPointInputOption.PressureAndTemperature,
-                FluidStreamEntering.Pressure_psia, FluidStreamEntering.Temperature_F);
+                FluidStreamLeaving.Pressure_psia, FluidStreamLeaving.Temperature_F);
             
             // Water-side drop is entering minus leaving pressure, in psi, then converted to feet
             // of head for the second property.
