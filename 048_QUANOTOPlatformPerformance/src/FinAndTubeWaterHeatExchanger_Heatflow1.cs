@@ -1125,7 +1125,7 @@ namespace QUANOTO.Platform.Performance
                         }
                         nSAF = HeatExchangerGeometry.mnAsubO / (HeatExchangerGeometry.R_AirConvectionDry * AirStreamEntering.MassFlow_lbmHOUR * nAEN);
                         less_use_now = 1.0 - Math.Exp(-nSAF);
-                        nAHT = (InletAirDryBulb_Temp + (1.0 - less_use_now) *
+                        nAHT = (InletAirDryBulb_Temp - (1.0 - less_use_now) *
                             AirStreamEntering.DryBulb_F) / less_use_now;
                     }
                 }
