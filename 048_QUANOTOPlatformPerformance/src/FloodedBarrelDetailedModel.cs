@@ -115,8 +115,8 @@ namespace QUANOTO.Platform.Performance
         private void CalculatePerformanceComponentOff()
         {
             // Outputs holds the result of the last active run. If the component has never run
-            // while active, Outputs is null and this line throws.
-            PressureDropWaterSide_psi = Outputs.PressureLoss_fluid;
+            // while active, Outputs is null and the pressure drop is taken as zero.
+            PressureDropWaterSide_psi = Outputs?.PressureLoss_fluid ?? 0.0;
             // The same psi-to-feet-of-head factor is applied in BarrelPerformance; 10 psi gives
             // about 23.07 ft.
             PressureDropWaterSide_ft = PressureDropWaterSide_psi * 2.3066588184540944;
