@@ -185,6 +185,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
         private void CalculatePerformanceComponentOff()
         {
             //Initial value Pressure Drop calculations.
+            CapacityTotal_btuHR = 0;
             PressureDropWaterSide_psi = CalculateBPHXPressureDrop_psi();
             // The same psi-to-feet factor as the active path, so both paths report
             // PressureDropWaterSide_ft the same way.
@@ -213,9 +214,9 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
         /// <returns>psi</returns>
         private double CalculateBPHXPressureDrop_psi()
         {
-            // The plate geometry is read from BrazedPlate.Inputs, so it reflects whatever
-            // InitializeBrazedPlate last set. Only the water inlet point and the correction factor
-            // are refreshed here.
+            // The plate geometry is rebuilt from HeatExchangerGeometry through InitializeBrazedPlate,
+            // then the water inlet point and the correction factor are set here.
+            BrazedPlate.Inputs = InitializeBrazedPlate();
             ModelInputs Inputs = BrazedPlate.Inputs;
             Inputs.PressureCorrection1 = 1;
             
