@@ -259,12 +259,12 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             // The water temperature change is capacity / (mass flow × specific heat); for example
             // 120000 / (30000 × 1.0) = 4 °F.
             double deltaT = CapacityTotal_btuHR / (WaterEntering.MassFlowRatePoundsPerHour * WaterEntering.SpecificHeat);
-            // Water warmer than the saturation temperature is being cooled, so the sign is flipped
-            // to lower the leaving temperature. This test uses SaturationTemperature, while the
+            // Water warmer than the saturation temperature is being cooled, so the change is kept
+            // negative to lower the leaving temperature. This test uses SaturationTemperature, while the
             // mode test above uses Temperature.
             if (WaterEntering.Temperature > RefrigerationCircuits.First().RefrigerantEnteringConnection.RefrigerationStreamPoint.SaturationTemperature)
             {
-                deltaT *= -1;
+                deltaT = -Math.Abs(deltaT);
             }
 
             WaterLeaving = WaterEntering.CopyOf();
@@ -440,9 +440,9 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             // EWT 54, Tsat 40, eff 0.5 gives 47.
             leavingWaterTemp = EnteringWaterTemperature + eff_A * (SaturationTemperature - EnteringWaterTemperature);
 
-            // The absolute value makes capacity positive in both modes; the caller applies the
-            // sign using the temperature comparison.
-            return Math.Abs(n_PGlycol * WaterFlowCircuit * HeatExchangerGeometry.NumberOfCircuits * (leavingWaterTemp - EnteringWaterTemperature)) / HeatExchangerGeometry.NumberOfCircuits;
+            // The capacity is positive when the refrigerant is hotter than the water and negative
+            // otherwise, matching the sign of the v1 fit.
+            return (n_PGlycol * WaterFlowCircuit * HeatExchangerGeometry.NumberOfCircuits * (leavingWaterTemp - EnteringWaterTemperature)) / HeatExchangerGeometry.NumberOfCircuits;
         }
 
         /// <summary>
