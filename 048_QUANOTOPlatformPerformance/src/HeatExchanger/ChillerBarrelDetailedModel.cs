@@ -123,6 +123,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
                 circuit.CapacitySensible = 0;
                 circuit.CapacityLatent = 0;
             }
+            CapacityTotal_btuHR = 0;
 
             WaterLeaving = WaterEntering.CopyOf();
             // Leaving water keeps the entering temperature and loses only the shell-side pressure
