@@ -170,7 +170,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
 
             // Initialize the leaving water stream point
             WaterLeaving = WaterEntering.CopyOf();
-            WaterLeaving.UpdateConditions(FluidPointInputOption.TemperatureAndPressure, WaterEntering.Pressure - pressureDrop, leavingfluidTemperature);
+            WaterLeaving.UpdateConditions(FluidPointInputOption.TemperatureAndPressure, WaterEntering.Pressure - pressureDrop * 0.4335274865964758, leavingfluidTemperature);
             PressureDropWaterSide_ft = pressureDrop;
             PressureDropWaterSide_psi = PressureDropWaterSide_ft * 0.4335274865964758;
         }
