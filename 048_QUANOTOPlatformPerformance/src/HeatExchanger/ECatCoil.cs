@@ -914,8 +914,8 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             double desuperheatCapacity = 0;
             double desuperheatLatDB = 0;
             double desuperheatLatWB = 0;
-            double[] capacityGuesses = new double[50];
-            double[] tempGuesses = new double[50];
+            double[] capacityGuesses = new double[51];
+            double[] tempGuesses = new double[51];
             capacityGuesses[0] = 10000;
 
             var enteringAir = new PsychrometricPoint(PsychrometricInputOption.DryBulb_WetBulb, EnteringAirDB_F, EnteringAirWB_F, Altitude_ft);
