@@ -261,10 +261,10 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
                 // 42.
                 double outsideAirTW = AirStream1Leaving.DryBulb * (1 - lostEffectiveness) + AirStream1Entering.DryBulb * (lostEffectiveness);
                 double outsideAirRatioTW = AirStream1Leaving.HumidityRatio * (1 - lostEffectiveness) + AirStream1Entering.HumidityRatio * (lostEffectiveness);
-                AirStream1LeavingDefrost.UpdateConditions(PsychrometricInputOption.WetBulbDewPointTemperatures, outsideAirTW, outsideAirRatioTW, AirStream1Leaving.Altitude);
+                AirStream1LeavingDefrost.UpdateConditions(PsychrometricInputOption.DryBulbHumidityRatio, outsideAirTW, outsideAirRatioTW, AirStream1Leaving.Altitude);
                 double exhaustTW = AirStream2Leaving.DryBulb * (1 - lostEffectiveness) + AirStream2Entering.DryBulb * (lostEffectiveness);
                 double exhaustRatioTW = AirStream2Leaving.HumidityRatio * (1 - lostEffectiveness) + AirStream2Entering.HumidityRatio * (lostEffectiveness);
-                AirStream2LeavingDefrost.UpdateConditions(PsychrometricInputOption.WetBulbDewPointTemperatures, exhaustTW, exhaustRatioTW, AirStream2Leaving.Altitude);
+                AirStream2LeavingDefrost.UpdateConditions(PsychrometricInputOption.DryBulbHumidityRatio, exhaustTW, exhaustRatioTW, AirStream2Leaving.Altitude);
             }
 
             return;
