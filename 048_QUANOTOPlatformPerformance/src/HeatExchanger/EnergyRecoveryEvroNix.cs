@@ -140,8 +140,8 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             AHRIDesignPointOutputs resultsDPT = CalculatePerformanceGivenNetTargetAirflows(
                 0,
                 0,
-                inputs.SupplyAirFlow,
-                inputs.ReturnAirFlow);
+                inputs.SupplyAirFlow * Quantity,
+                inputs.ReturnAirFlow * Quantity);
 
             // Get seasonal outputs
             AHRIOutputs seasonalData = GetSeasonalOuputs(
