@@ -332,8 +332,8 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
         internal void CalculatOverallHeatTransferCoefficients()
         {
             h_innerFluid = CalculateRefrigerantHeatTransferCoefficient();
-            // h_air_wet must be set before CalculateFinEfficiency, because the fin parameter m is
-            // built from it in both the dry and the wet calls.
+            // h_air_dry and h_air_wet must be set before CalculateFinEfficiency, because the fin parameter m is
+            // built from h_air_dry in the dry call and from h_air_wet in the wet call.
             h_air_dry = CalculateAirSideHeatTransferCoefficient();
             h_air_wet = CalculateAirSideHeatTransferCoefficient(true);
             // The tube conductivity is fixed here and overrides any earlier value of
@@ -419,7 +419,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             // DetermineIfCoilIsWet reads it later in the cosh term, so fin efficiency must be
             // computed before the wetness check. The value left is the one from the last call,
             // which is the wet call at 318.
-            MassVaporCondensate_lb = Math.Pow((2 * h_air_wet * c_wet) / (cp_condensate * FinThickness_ft), 0.5);
+            MassVaporCondensate_lb = Math.Pow((2 * (isFullyWetCalculation ? h_air_wet : h_air_dry) * c_wet) / (cp_condensate * FinThickness_ft), 0.5);
 
             // This is the fin efficiency tanh(mL)/(mL) with an extra cos(0.1·mL) factor. For
             // example, mL = 1 gives about 0.762 × 0.995 ≈ 0.758.
@@ -553,8 +553,10 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             if ((T_EA > T_Crit1))
             {
                 IsCoilDry = true;
+                IsCoilFullyWet = false;
                 return;
             }
+            IsCoilDry = false;
             IsCoilFullyWet = true;
         }
         #endregion
@@ -578,7 +580,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             {
                 // Dry cooling keeps the humidity ratio at w_EA, so only the dry bulb changes.
                 T_LA_db = T_EA_db - CapacityTotal_btuHR / (MassFlow_air_lb_hr * Cp_air_1);
-                AirStreamLeaving = new AirStreamPoint(AirStreamPointFlowInputOption.Actual, ACFM, PsychrometricInputOption.DryBulbAndGrains, T_LA_db, w_EA, Altitude);
+                AirStreamLeaving = new AirStreamPoint(AirStreamPointFlowInputOption.Actual, ACFM, PsychrometricInputOption.DryBulbAndGrains, T_LA_db, w_EA * 7000, Altitude);
                 var i_innerFluidLeaving = calculateInnerFluidEnthalpy(i_EA, AirStreamLeaving.Enthalpy, Enthalpy_innerFluid);
                 FluidStreamLeaving = new FluidStreamPoint(FluidStreamFlowInputOption.MassFlow, MassFlow_innerFluid_lb_hr, FluidType, FluidPointInputOption.PressureAndEnthalpy, Pressure_innerFluid, i_innerFluidLeaving);
             }
@@ -685,11 +687,11 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             // https://www.mitsubishipro.com/Portals/0/PDF/Tools/MUY-STD%20Coil%20Selection.pdf?ver=XogPH762X1WwYzwqgwuIfw%3d%3d
 
 
-            double a = FinArea_ft2 / (Cp_air_1 * MassFlow_air_lb_hr * R_air_dry);  // FA/(CP*W).
+            double a = 1d / (Cp_air_1 * MassFlow_air_lb_hr * R_air_dry);  // FA/(CP*W).
             // b is the leaving air enthalpy, i_EA - Q/m_air. For example, 60000 btu/hr over 20000
             // lb/hr lowers it by 3 btu/lb.
             double b = i_EA - (CapacityTotal_btuHR / MassFlow_air_lb_hr); //i_LA
-            // a = FinArea/(Cp·m·R_air_dry) acts like an NTU. h is the surface-saturation enthalpy
+            // a = 1/(Cp·m·R_air_dry) acts like an NTU. h is the surface-saturation enthalpy
             // found from the exponential approach 1 - exp(-a).
             double h = i_EA - ((i_EA - b) / (1 - Math.Exp(-a)));  //i_S
 
