@@ -313,19 +313,19 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
 
             if (this.CoilGeometry.TubesHighCircuit1 > 0)
             {
-                this.Coils.Add(this.InitializeCoil(tubesHighTotal, this.CoilGeometry.TubesHighCircuit1, this.CoilGeometry.FeedsCircuit1, 0));
+                this.Coils.Add(this.InitializeCoil(tubesHighTotal, this.CoilGeometry.TubesHighCircuit1, this.CoilGeometry.FeedsCircuit1, this.Coils.Count));
             }
             if (this.CoilGeometry.TubesHighCircuit2 > 0)
             {
-                this.Coils.Add(this.InitializeCoil(tubesHighTotal, this.CoilGeometry.TubesHighCircuit2, this.CoilGeometry.FeedsCircuit2, 1));
+                this.Coils.Add(this.InitializeCoil(tubesHighTotal, this.CoilGeometry.TubesHighCircuit2, this.CoilGeometry.FeedsCircuit2, this.Coils.Count));
             }
             if (this.CoilGeometry.TubesHighCircuit3 > 0)
             {
-                this.Coils.Add(this.InitializeCoil(tubesHighTotal, this.CoilGeometry.TubesHighCircuit3, this.CoilGeometry.FeedsCircuit3, 2));
+                this.Coils.Add(this.InitializeCoil(tubesHighTotal, this.CoilGeometry.TubesHighCircuit3, this.CoilGeometry.FeedsCircuit3, this.Coils.Count));
             }
             if (this.CoilGeometry.TubesHighCircuit4 > 0)
             {
-                this.Coils.Add(this.InitializeCoil(tubesHighTotal, this.CoilGeometry.TubesHighCircuit4, this.CoilGeometry.FeedsCircuit4, 3));
+                this.Coils.Add(this.InitializeCoil(tubesHighTotal, this.CoilGeometry.TubesHighCircuit4, this.CoilGeometry.FeedsCircuit4, this.Coils.Count));
             }
         }
         private ECatCoil InitializeCoil(int tubesHighTotal, int tubesHighCircuit, int feedsCircuit, int refrigerationCircuitIndex)
