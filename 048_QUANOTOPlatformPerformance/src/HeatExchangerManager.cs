@@ -357,7 +357,7 @@ namespace QUANOTO.Platform.Performance
 			{
 				case CoilMaterial.Copper:
 				{
-					k = 237.0;
+					k = 391.1;
 					break;
 				}
 				case CoilMaterial.Aluminum:
@@ -372,7 +372,7 @@ namespace QUANOTO.Platform.Performance
 				}
 				case CoilMaterial.AluminumAl:
 				{
-					k = 391.1;
+					k = 237.0;
 					break;
 				}
 				default:

@@ -480,10 +480,10 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
         {
             switch (material)
             {
-                case CoilMaterial.Copper: return  237.0;
-                case CoilMaterial.DeOxidizedCopper: return  222.1;
-                case CoilMaterial.Aluminum1: return  380.0;
-                case CoilMaterial.Aluminum2: return  391.1;
+                case CoilMaterial.Copper: return  391.1;
+                case CoilMaterial.DeOxidizedCopper: return  380.0;
+                case CoilMaterial.Aluminum1: return  237.0;
+                case CoilMaterial.Aluminum2: return  222.1;
                 default: throw new NotImplementedException();
             }
         }
