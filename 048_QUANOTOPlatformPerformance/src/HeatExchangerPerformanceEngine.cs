@@ -513,10 +513,10 @@ namespace QUANOTO.Platform.Performance
             double liq_density_kg_m3 = UnitConversions.ConvertUnits(liquid.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
 
             // This is the liquid Froude number G²/(rho_l²·g·D), despite the name Bo. The next line
-            // turns it into the stratification factor Fr^(0.1 - 2·Fr).
+            // turns it into the stratification factor Fr^(0.1 - 2·Fr), applied below Fr 0.05.
             double Bo = Math.Pow(G, 2) / Math.Pow(liq_density_kg_m3, 2) / D / g;
 
-            double t = Math.Pow(Bo, 0.1 - 2 * Bo);
+            double t = Bo < 0.05 ? Math.Pow(Bo, 0.1 - 2 * Bo) : 1.0;
 
             double liq_enthalpy_j_kg = UnitConversions.ConvertUnits(liquid.Enthalpy, Units.JoulePerGram, Units.JoulePerKilogram, UnitType.specificenergy);
 

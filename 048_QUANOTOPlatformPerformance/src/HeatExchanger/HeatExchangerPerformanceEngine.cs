@@ -123,13 +123,13 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
 		    // units the correlation expects.
 		    double liquidviscosity = ConvertUnits(liquid.Viscosity, Units.Pa_s, Units.lbm_hrft, UnitType.Viscosity);
 		    double gliq = (mdot * De) / Ac / liquidviscosity;
-		    double liquidenthalpy = liquid.Enthalpy;
-		    double liquidconductivity = liquid.Conductivity;
+		    double liquidenthalpy = ConvertUnits(liquid.Enthalpy, Units.J_kg, Units.btu_lb, UnitType.Energy);
+		    double liquidconductivity = ConvertUnits(liquid.Conductivity, Units.W_mK, Units.btu_hrftf, UnitType.ThermalConductivity);
 		    double PressureRatio = liquid.Pressure / liquid.PressureCritical;
 		    // Saturated vapor at the same pressure supplies the vapor enthalpy for the latent heat
 		    // hfg; the liquid point is taken as the saturated-liquid reference.
 		    var vaporfluidpoint = new FluidPoint(liquid.FluidName, Domain.FluidPointInputOption.PressureQuality, liquid.Pressure, 1.0);
-		    double hfg = vaporfluidpoint.Enthalpy - liquidenthalpy;
+		    double hfg = ConvertUnits(vaporfluidpoint.Enthalpy, Units.J_kg, Units.btu_lb, UnitType.Energy) - liquidenthalpy;
 		    // Converts meters to feet; De and L_p are expected in meters.
 		    double Dh = De * 3.280839895013123;
 		    double lp = L_p * 3.280839895013123;
@@ -321,16 +321,16 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
 		    if (xm <= 0)
 			    xm = .01;
 		    double G = mdot / A_ix;
-		    double g = 9.81;
+		    double g = 9.81 * 3.280839895013123 * 3600 * 3600;
 
 		    FluidType fluidtype_copy = fluidtype;
 		    var fpinletliq = new FluidPoint(fluidtype, FluidPointInputOption.PressureQuality,
 			    UnitConversions.ConvertUnits(P_in, Units.Pa_abs, Units.lb_in2_abs, UnitType.Pressure), 0.0);
 		    double rhol = UnitConversions.ConvertUnits(fpinletliq.Density, Units.kg_m3, Units.lbm_ft3, UnitType.Density);
-		    // Beta here is a Froude-like group G²/(rho² D g), not a chevron angle; g is in SI
-		    // units while the other terms are imperial.
+		    // Beta here is a Froude-like group G²/(rho² D g), not a chevron angle; g is in ft/hr²
+		    // to match the other imperial terms.
 		    double Beta = Math.Pow(G, 2.0) / Math.Pow(rhol, 2.0) / D / g;
-		    double fpow = Math.Pow(Beta, .1 - 2 * Beta);
+		    double fpow = Beta < .05 ? Math.Pow(Beta, .1 - 2 * Beta) : 1.0;
 		    double Hf = UnitConversions.ConvertUnits(fpinletliq.Enthalpy, Units.J_kg, Units.btu_lb, UnitType.Energy);
 		    double mufinletliq = UnitConversions.ConvertUnits(fpinletliq.Viscosity, Units.Pa_s, Units.lbm_hrft, UnitType.Viscosity);
 		    double kl = UnitConversions.ConvertUnits(fpinletliq.Conductivity, Units.W_mK, Units.btu_hrftf, UnitType.ThermalConductivity);
@@ -351,7 +351,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
 
 		    // Enhancement factor over the liquid-only coefficient; it grows with boiling number,
 		    // quality and density ratio.
-		    double E = 1 + 3000 * Math.Pow(G_g, .86) * 1.12 * Math.Pow(xm / (1 - xm), .75) * Math.Pow(rhol / rhog, .41);
+		    double E = 1 + 3000 * Math.Pow(G_g, .86) + 1.12 * Math.Pow(xm / (1 - xm), .75) * Math.Pow(rhol / rhog, .41);
 		    double m_gungorwintonRe = (G) * (1 - xm) * D / mufinletliq;
 		    var ght = .023 * Math.Pow(m_gungorwintonRe, .8) * Math.Pow(Pr_l, .4) * kl / D * E * fpow;
 		    return ght;
@@ -527,7 +527,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
 
 		    var rho = ConvertUnits(fluid.Density, Units.kg_m3, Units.lbm_ft3, UnitType.Density);
 		    var v = mdot / rho / Ac;
-		    double q = 2 * f * rho * Math.Pow(v, 2) * Length / TubeID * mult;
+		    double q = f * rho * Math.Pow(v, 2) / 2 * Length / TubeID * mult;
 		    return q;
 	    }
 
