@@ -235,13 +235,16 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
 			ResultCircuit.CapacityLatent = 0;
 			ResultCircuit.Airflow = AirStreamEntering.ActualVolumetricFlowRate;
 			// The copy keeps the fluid and mass flow of the entering stream, then the energy
-			// balance sets its pressure and enthalpy; a zero mass flow here divides by zero.
+			// balance sets its pressure and enthalpy; with zero mass flow the entering state is kept.
 			ResultCircuit.RefrigerantLeavingConnection.RefrigerationStreamPoint = ResultCircuit.RefrigerantEnteringConnection.RefrigerationStreamPoint.CopyOf();
 
-			ResultCircuit.RefrigerantLeavingConnection.RefrigerationStreamPoint.UpdateConditions(
-				FluidPointInputOption.H_p,
-				MicroChannelCoil.Inputs.RefrigerantInlet[0].Pressure - Outputs.PressureLoss_ref[0],
-				MicroChannelCoil.Inputs.RefrigerantInlet[0].Enthalpy - (Outputs.CapacityPerCircuit[0]) / MicroChannelCoil.Inputs.MassFlowRef_LBMhour[0]);
+			if (MicroChannelCoil.Inputs.MassFlowRef_LBMhour[0] > 0.0)
+			{
+				ResultCircuit.RefrigerantLeavingConnection.RefrigerationStreamPoint.UpdateConditions(
+					FluidPointInputOption.H_p,
+					MicroChannelCoil.Inputs.RefrigerantInlet[0].Pressure - Outputs.PressureLoss_ref[0],
+					MicroChannelCoil.Inputs.RefrigerantInlet[0].Enthalpy - (Outputs.CapacityPerCircuit[0]) / MicroChannelCoil.Inputs.MassFlowRef_LBMhour[0]);
+			}
 			
 			AirStreamLeaving = AirStreamEntering.CopyOf();
 			// The humidity ratio is held at the inlet value, so the air is only sensibly heated.
