@@ -204,7 +204,7 @@ namespace QUANOTO.Platform.Performance
         {
 
             double liq_viscosity_pa_s = UnitConversions.ConvertUnits(liquid.Viscosity,
-                Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
             // Despite the name G, this is a dimensionless Reynolds group (mass flux times De over
             // liquid viscosity), not a mass flux.
@@ -246,12 +246,11 @@ namespace QUANOTO.Platform.Performance
         {
             // McAdams (GEWAB-5.2) internal flow equation
             double G = mdot / Ac_Tube;
-            double tubeVisc = UnitConversions.ConvertUnits(fluidinlet.Viscosity, Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+            double tubeVisc = UnitConversions.ConvertUnits(fluidinlet.Viscosity, Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
             double Re_tube_inner = G * di / tubeVisc;
-            // The conductivity is handed to the conversion with the BTU unit as its target, so Kf
-            // carries whatever units that call returns. The 1.9 multiplier below was set with that
-            // value.
-            double Kf = UnitConversions.ConvertUnits(fluidinlet.Conductivity, Units.WattPerMeterKelvin, Units.BtuPerHourFootF, UnitType.conductivity);
+            // The conductivity comes in Btu/(h·ft·°F) and is converted to W/(m·K) to match di in
+            // metres.
+            double Kf = UnitConversions.ConvertUnits(fluidinlet.Conductivity, Units.BtuPerHourFootF, Units.WattPerMeterKelvin, UnitType.conductivity);
             double Pr_f = fluidinlet.Prandtl;
 
             // This is the Petukhov smooth-tube Darcy friction factor, (0.79 ln Re - 1.64)^-2. For
@@ -291,7 +290,7 @@ namespace QUANOTO.Platform.Performance
         {
             // Re is based on louver pitch. Every geometric ratio below is also scaled by L_p, so
             // L_p must be non-zero.
-            double Re_Lp = G_air * L_p / UnitConversions.ConvertUnits(airinlet.ViscosityDynamic_lbmFTHOUR, Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+            double Re_Lp = G_air * L_p / UnitConversions.ConvertUnits(airinlet.ViscosityDynamic_lbmFTHOUR, Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
             double[] a = { Math.Pow(Re_Lp, -0.49),
                 Math.Pow(theta / 90, 0.27),
@@ -317,7 +316,7 @@ namespace QUANOTO.Platform.Performance
 
             // This is h = j·Re·Pr^(1/3)·k / L_p, which follows from j = Nu/(Re·Pr^(1/3)) with L_p
             // as the length scale.
-            double num1 = exp1 * Re_Lp * Math.Pow(airPr, 1.0 / 3.0) * UnitConversions.ConvertUnits(airThermalConductivity_Btu, Units.WattPerMeterKelvin, Units.BtuPerHourFootF, UnitType.conductivity)
+            double num1 = exp1 * Re_Lp * Math.Pow(airPr, 1.0 / 3.0) * UnitConversions.ConvertUnits(airThermalConductivity_Btu, Units.BtuPerHourFootF, Units.WattPerMeterKelvin, UnitType.conductivity)
                         / L_p * mult;
 
             return num1;
@@ -335,9 +334,9 @@ namespace QUANOTO.Platform.Performance
         public static double FluidConvectionSinglePhaseRefrigerant(double mdot, double Ac, double TubeID, double mult, FluidPoint fluid)
         {
 
-            double Re = mdot / Ac * TubeID / UnitConversions.ConvertUnits(fluid.Viscosity, Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+            double Re = mdot / Ac * TubeID / UnitConversions.ConvertUnits(fluid.Viscosity, Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
             double Pr = fluid.Prandtl;
-            double k = UnitConversions.ConvertUnits(fluid.Conductivity, Units.WattPerMeterKelvin, Units.BtuPerHourFootF, UnitType.conductivity);
+            double k = UnitConversions.ConvertUnits(fluid.Conductivity, Units.BtuPerHourFootF, Units.WattPerMeterKelvin, UnitType.conductivity);
 
             double h_init;
             // Flow at exactly Re = 2300 is treated as turbulent.
@@ -401,9 +400,9 @@ namespace QUANOTO.Platform.Performance
 
             double Pr = liquid.Prandtl;
 
-            double liq_viscosity_pa_s = UnitConversions.ConvertUnits(liquid.Viscosity, Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+            double liq_viscosity_pa_s = UnitConversions.ConvertUnits(liquid.Viscosity, Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
-            double vap_viscosity_pa_s = UnitConversions.ConvertUnits(vapor.Viscosity, Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+            double vap_viscosity_pa_s = UnitConversions.ConvertUnits(vapor.Viscosity, Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
             double re_lo = G * TubeID / liq_viscosity_pa_s;
 
@@ -424,8 +423,8 @@ namespace QUANOTO.Platform.Performance
             // Heat Transfer Coefficient
             double h = h_lo_init * Math.Pow(liq_viscosity_pa_s / (14 * vap_viscosity_pa_s), n) * den0;
 
-            double liq_conductivity_w_m_k = UnitConversions.ConvertUnits(liquid.Conductivity, Units.WattPerMeterKelvin, Units.BtuPerHourFootF, UnitType.conductivity);
-            double v_conductivity_w_m_k = UnitConversions.ConvertUnits(vapor.Conductivity, Units.WattPerMeterKelvin, Units.BtuPerHourFootF, UnitType.conductivity);
+            double liq_conductivity_w_m_k = UnitConversions.ConvertUnits(liquid.Conductivity, Units.BtuPerHourFootF, Units.WattPerMeterKelvin, UnitType.conductivity);
+            double v_conductivity_w_m_k = UnitConversions.ConvertUnits(vapor.Conductivity, Units.BtuPerHourFootF, Units.WattPerMeterKelvin, UnitType.conductivity);
 
             // The conductivity is weighted linearly by quality between saturated liquid and vapor.
             double xavs = liq_conductivity_w_m_k * (1 - x) + v_conductivity_w_m_k * x;
@@ -520,9 +519,9 @@ namespace QUANOTO.Platform.Performance
 
             double liq_enthalpy_j_kg = UnitConversions.ConvertUnits(liquid.Enthalpy, Units.JoulePerGram, Units.JoulePerKilogram, UnitType.specificenergy);
 
-            double liquid_viscosity_pa_s = UnitConversions.ConvertUnits(liquid.Viscosity, Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+            double liquid_viscosity_pa_s = UnitConversions.ConvertUnits(liquid.Viscosity, Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
-            double liq_conductivity_w_m_k = UnitConversions.ConvertUnits(liquid.Conductivity, Units.WattPerMeterKelvin, Units.BtuPerHourFootF, UnitType.conductivity);
+            double liq_conductivity_w_m_k = UnitConversions.ConvertUnits(liquid.Conductivity, Units.BtuPerHourFootF, Units.WattPerMeterKelvin, UnitType.conductivity);
 
             double liq_Prandtl = liquid.Prandtl;
 
@@ -535,7 +534,7 @@ namespace QUANOTO.Platform.Performance
             // Boiling number: heat flux per unit inner area divided by mass flux times latent
             // heat. A negative enthalpy change is clamped to zero, so only the liquid-convection
             // part remains.
-            double Co = mdot * (ha - hb) / A_i / (mdot / A_ix) / hl;
+            double Co = mdot * (hb - ha) / A_i / (mdot / A_ix) / hl;
             if (Co < 0)
                 Co = 0;
             // Quality at or above 1 is held at 0.98. This keeps 1 - xm positive in the
@@ -544,7 +543,7 @@ namespace QUANOTO.Platform.Performance
                 xm = 0.98;
             double consts = Math.Pow((liq_density_kg_m3 / v_density_kg_m3), 0.41) * 1.12 * Math.Pow(xm / (1 - xm), 0.75);
 
-            double num1 = 1 + 3000 * Math.Pow(Co, 0.86) * consts;
+            double num1 = 1 + 3000 * Math.Pow(Co, 0.86) + consts;
 
             // The Reynolds number counts only the liquid fraction of the flow, G·(1 - xm).
             double Re_lo = (G * D * (1 - xm) / liquid_viscosity_pa_s);
@@ -578,7 +577,7 @@ namespace QUANOTO.Platform.Performance
                 return f;
 
             double plate_viscosity_pa_s = UnitConversions.ConvertUnits(fp.Viscosity,
-                Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
             double plate_density_kg_per_m3 = UnitConversions.ConvertUnits(fp.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
 
@@ -617,7 +616,7 @@ namespace QUANOTO.Platform.Performance
             if (mdot == 0) return f;
 
             double plate_viscosity_pa_s = UnitConversions.ConvertUnits(fp.Viscosity,
-                Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
             double plate_density_kg_per_m3 = UnitConversions.ConvertUnits(fp.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
 
@@ -724,7 +723,7 @@ namespace QUANOTO.Platform.Performance
             // fluid property.
             double viscosity = 1e-3;
             double tubevisc = UnitConversions.ConvertUnits(fluidinlet.Viscosity,
-                Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
             double tuberho = UnitConversions.ConvertUnits(fluidinlet.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
 
             double velocity = mdot / tuberho / Ac;
@@ -775,7 +774,7 @@ namespace QUANOTO.Platform.Performance
 
             double load = mdot / Ac;
             double refobv = UnitConversions.ConvertUnits(fluid.Viscosity,
-                Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
             // Despite its name, v_init is the Reynolds number G·D/mu.
             double v_init = load * TubeID / refobv;
@@ -796,7 +795,7 @@ namespace QUANOTO.Platform.Performance
 
             double vformula = mdot / watrho / Ac;
 
-            return 2 * fric * watrho * Math.Pow(vformula, 2) * Length / TubeID * mult;
+            return fric * watrho * Math.Pow(vformula, 2) / 2 * Length / TubeID * mult;
 
         }
 
@@ -823,10 +822,10 @@ namespace QUANOTO.Platform.Performance
             double G = mdot / A_ix;
 
             double lwatvisc = UnitConversions.ConvertUnits(fpl.Viscosity,
-                Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
             double vwatvisc = UnitConversions.ConvertUnits(fpv.Viscosity,
-                Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
             // Both Reynolds numbers use the full mass flux, each with its own saturated-phase
             // viscosity (all-liquid and all-vapor flow).
@@ -958,7 +957,7 @@ namespace QUANOTO.Platform.Performance
         {
             //  The core friction factor was evaluated with equation (5) by Kim and Bullard (2001).
             double viscosity_pa_s = UnitConversions.ConvertUnits(airinlet.ViscosityDynamic_lbmFTHOUR,
-                Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
             // This is the core friction factor. The first factor is the louver-pitch Reynolds
             // number raised to -0.798.
@@ -1114,14 +1113,14 @@ namespace QUANOTO.Platform.Performance
             {
                 // use vapor properties
                 plate_viscosity_pa_s = UnitConversions.ConvertUnits(fpref.Viscosity,
-                    Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+                    Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
                 plate_density_kg_per_m3 = UnitConversions.ConvertUnits(fpref.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
             }
             else
             {
                 plate_viscosity_pa_s = UnitConversions.ConvertUnits(refinlet.Viscosity,
-                    Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+                    Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
                 plate_density_kg_per_m3 = UnitConversions.ConvertUnits(refinlet.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
             }
@@ -1163,12 +1162,12 @@ namespace QUANOTO.Platform.Performance
             FluidPoint fp_l = new FluidPoint(fluidtype, FluidPointInputOption.PT, Pin * 0.00014503773773020924, 0);
             double liqrho = UnitConversions.ConvertUnits(fp_l.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
             double liqvisc = UnitConversions.ConvertUnits(fp_l.Viscosity,
-                Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
             FluidPoint fpv = new FluidPoint(f, FluidPointInputOption.PT, Pin * 0.00014503773773020924, 1);
             double visrho = UnitConversions.ConvertUnits(fpv.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
             double viscvisc = UnitConversions.ConvertUnits(fpv.Viscosity,
-                Units.CentiPoise, Units.PascalSecond, UnitType.viscosity);
+                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
 
             // Each phase is treated as if it carried the whole mass flow, with its own density.
             double v2 = mdot / visrho / A_ix;

@@ -341,8 +341,8 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
 
 		    double lv = Hg - Hf;
 		    // Boiling number: heat flux over mass flux times latent heat; negative flux
-		    // (condensing) is floored at 0, so E becomes 1.
-		    var G_g = mdot * (ha - hb) / A_i / (mdot / A_ix) / lv;
+		    // (condensing) is floored at 0, so only the convective term adds to E.
+		    var G_g = mdot * (hb - ha) / A_i / (mdot / A_ix) / lv;
 
 		    if (G_g < 0)
 			    G_g = 0;
