@@ -136,6 +136,8 @@ internal sealed class HeatPumpTableRun {
             HeatPumpTotalNoDefrost_btuHOUR = dxPackage.IndoorCapacityTotalNoDefrost_btuHOUR,
             TotalEnergyRecovery_btuHOUR = erv_btuHOUR,
             CoefficientOfPerformance = Ratings.COP,
+            Failed = FailureReason == HeatPumpTableFailureReason.FailsValidations,
+            FailureReason = FailureReason,
         };
     }
 
