@@ -177,7 +177,7 @@ namespace QUANOTO.Platform.Performance.Heater
                     enteringAir.Altitude);
                 // The enthalpy solve uses the entering moisture. The dry bulb is then held while
                 // the combustion moisture is added, and the rise is re-read from that dry bulb.
-                leavingAir.UpdateConditions(PsychrometricInputOption.Dewpoint_fDB, leavingAir.DryBulb, leavingHumidityRatio, leavingAir.Altitude);
+                leavingAir.UpdateConditions(PsychrometricInputOption.DryBulb_Grains, leavingAir.DryBulb, leavingHumidityRatio * 7000d, leavingAir.Altitude);
                 this.TemperatureRise = leavingAir.DryBulb - enteringAir.DryBulb;
             }
 
