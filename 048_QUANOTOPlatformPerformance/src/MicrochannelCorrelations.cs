@@ -17,9 +17,8 @@ namespace QUANOTO.Platform.Performance
             double VelFaceAirSideMinimumFreeFlow_ftSEC = input.VelocityMinimumFreeFlow_ftSEC;
             double FaceAreaPerCoil_in2 = this.Properties.FaceArea_in2;
             double MinimumFreeFlowArea_in2 = this.Properties.MinimumFreeFlowArea_in2;
-            // Scales the free-flow velocity by the face-to-free-flow area ratio and multiplies by
-            // 3600; 10 ft/s with a ratio of 1.5 gives 54000.
-            double VelFaceAirSideMinimumFreeFlow_FPM = VelFaceAirSideMinimumFreeFlow_ftSEC * (FaceAreaPerCoil_in2 / MinimumFreeFlowArea_in2) / (1 / 3600.0);
+            // Multiplies the free-flow velocity by 3600 (ft/s to ft/h); 10 ft/s gives 36000.
+            double VelFaceAirSideMinimumFreeFlow_FPM = VelFaceAirSideMinimumFreeFlow_ftSEC / (1 / 3600.0);
             double DynVisc_lbmFTHOUR = input.Air.ViscosityDynamic_lbmFTHOUR;
             double Dens_lbmFT3 = input.Air.Density_lbmFT3;
             double Viscosity_KinematicAir = DynVisc_lbmFTHOUR / Dens_lbmFT3;
