@@ -197,8 +197,9 @@ namespace QUANOTO.Platform.Performance
             circuit.Airflow_acfm = AirStreamEntering.Airflow_ACFM;
             circuit.Leaving.RefrigerationStreamPoint = circuit.Entering.RefrigerationStreamPoint.CopyOf();
             // Leaving state is entering pressure minus refrigerant loss, and entering enthalpy
-            // minus capacity per lbm. Zero mass flow divides by zero here.
-            circuit.Leaving.RefrigerationStreamPoint.UpdateConditions(FluidPointInputOption.PressureAndEnthalpy, MicroChannelCoil.Inputs.RefrigerantInlet[0].Pressure - Outputs.PressureLoss_ref[0], MicroChannelCoil.Inputs.RefrigerantInlet[0].Enthalpy - Outputs.CapacityPerCircuit[0] / MicroChannelCoil.Inputs.MassFlowRef_LBMhour[0]);
+            // minus capacity per lbm. With zero mass flow it stays equal to entering.
+            if (MicroChannelCoil.Inputs.MassFlowRef_LBMhour[0] > 0)
+                circuit.Leaving.RefrigerationStreamPoint.UpdateConditions(FluidPointInputOption.PressureAndEnthalpy, MicroChannelCoil.Inputs.RefrigerantInlet[0].Pressure - Outputs.PressureLoss_ref[0], MicroChannelCoil.Inputs.RefrigerantInlet[0].Enthalpy - Outputs.CapacityPerCircuit[0] / MicroChannelCoil.Inputs.MassFlowRef_LBMhour[0]);
             AirStreamLeaving = new AirStreamPoint(AirStreamEntering);
             // Leaving dry bulb comes from the solver's leaving fluid temperature. The humidity
             // ratio is carried over unchanged, so no moisture is removed.
