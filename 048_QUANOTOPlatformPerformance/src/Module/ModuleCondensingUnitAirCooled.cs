@@ -79,7 +79,7 @@ namespace QUANOTO.Platform.Performance.Module
         {
             var moduleOutput = ModuleUtility.ConvertToOutput<ModuleCondensingUnitAirCooledOutput>(this);
             moduleOutput.CondensingUnit = ModuleUtility.ConvertToOutput<CondensingUnitAirCooledOutput>(Package, true);
-            moduleOutput.CondensingUnitOffDesign = packageOutputOffDesign;
+            moduleOutput.CondensingUnitOffDesign = new List<CondensingUnitAirCooledOutput>(packageOutputOffDesign);
             return moduleOutput;
         }
     }
