@@ -84,7 +84,7 @@ namespace QUANOTO.Platform.Performance.Module
         {
             var moduleOutput = ModuleUtility.ConvertToOutput<ModuleCondensingUnitWaterCooledOutput>(this);
             moduleOutput.CondensingUnit = ModuleUtility.ConvertToOutput<CondensingUnitWaterCooledOutput>(Package, true);
-            moduleOutput.CondensingUnitOffDesign = packageOutputOffDesign;
+            moduleOutput.CondensingUnitOffDesign = new List<CondensingUnitWaterCooledOutput>(packageOutputOffDesign);
             // PipingPackage may be null here; the converter receives it as is.
             moduleOutput.PipingPackage = ModuleUtility.ConvertToOutput(PipingPackage);
             return moduleOutput;
