@@ -141,20 +141,19 @@ namespace QUANOTO.Platform.Performance.Module
                 ModuleConnectionEnteringOutsideAir.AirStreamPoint.StandardVolumetricFlowRate + ModuleConnectionEnteringRecirculatedAir.AirStreamPoint.StandardVolumetricFlowRate);
 
             // The outside path is chosen when its pressure is lower, or when it is the only path
-            // with flow. Damper and cabinet on the chosen path are read without a null check, so
-            // both must exist on that side.
+            // with flow. A missing damper or cabinet on the chosen path counts as no pressure drop.
             if (airStreamAfterEnteringOutsideAir.RelativePressure < airStreamAfterEnteringRecirculatedAir.RelativePressure || 
                 (airStreamAfterEnteringOutsideAir.StandardVolumetricFlowRate > 0 && airStreamAfterEnteringRecirculatedAir.StandardVolumetricFlowRate <= 0))
             {
                 _isReturnAirGreaterPressureDrop = false;
-                _pressureDropEconomizer = DamperOutsideAir.PressureDropAirSide_inwg;
-                _pressureDropCabinet = CabinetOutsideAir.PressureDropAirSide_inwg;
+                _pressureDropEconomizer = DamperOutsideAir?.PressureDropAirSide_inwg ?? 0;
+                _pressureDropCabinet = CabinetOutsideAir?.PressureDropAirSide_inwg ?? 0;
             }
             else
             {
                 _isReturnAirGreaterPressureDrop = true;
-                _pressureDropEconomizer = DamperRecirculatedAir.PressureDropAirSide_inwg;
-                _pressureDropCabinet = CabinetRecirculatedAir.PressureDropAirSide_inwg;
+                _pressureDropEconomizer = DamperRecirculatedAir?.PressureDropAirSide_inwg ?? 0;
+                _pressureDropCabinet = CabinetRecirculatedAir?.PressureDropAirSide_inwg ?? 0;
             }
 
             // Leaving pressure is lowered to the lowest pressure among inlets that carry flow; a
@@ -172,9 +171,8 @@ namespace QUANOTO.Platform.Performance.Module
 
         public override List<ValidationResult> RunPrePerformanceValidation(FeatureString fs, PerformanceDAO dao)
         {
-            // Both dampers must be set, as they are used without a null check.
-            var resultOutdoorAir = DamperOutsideAir.RunPrePerformanceValidation(fs, dao);
-            var resultRecirculatedAir = DamperRecirculatedAir.RunPrePerformanceValidation(fs, dao);
+            var resultOutdoorAir = DamperOutsideAir?.RunPrePerformanceValidation(fs, dao) ?? new List<ValidationResult>();
+            var resultRecirculatedAir = DamperRecirculatedAir?.RunPrePerformanceValidation(fs, dao) ?? new List<ValidationResult>();
 
             var result = new List<ValidationResult>(resultOutdoorAir.Count + resultRecirculatedAir.Count);
             result.AddRange(resultOutdoorAir);
@@ -229,8 +227,8 @@ namespace QUANOTO.Platform.Performance.Module
                     $"The {outsideAirDesignConditionName.ToLower()} mode mixed air dry bulb of {leavingDryBulb:f1} °F is above the maximum value of {limitMax:f1} °F.", operatingCondition));
             }
 
-            groupValidation.AddValidationResults(DamperOutsideAir.RunPostComponentPerformanceValidation(fs, dao));
-            groupValidation.AddValidationResults(DamperRecirculatedAir.RunPostComponentPerformanceValidation(fs, dao));
+            groupValidation.AddValidationResults(DamperOutsideAir?.RunPostComponentPerformanceValidation(fs, dao) ?? new List<ValidationResult>());
+            groupValidation.AddValidationResults(DamperRecirculatedAir?.RunPostComponentPerformanceValidation(fs, dao) ?? new List<ValidationResult>());
 
             return groupValidation.ValidationResults;
         }
@@ -238,10 +236,10 @@ namespace QUANOTO.Platform.Performance.Module
         public override ModuleOutput GetModuleOutput()
         {
             var moduleOutput = ModuleUtility.ConvertToOutput<ModuleDamperMixingOutput>(this);
-            moduleOutput.DamperOutsideAir = ModuleUtility.ConvertToOutput(DamperOutsideAir);
-            moduleOutput.DamperRecirculatedAir = ModuleUtility.ConvertToOutput(DamperRecirculatedAir);
-            moduleOutput.CabinetOutsideAir = ModuleUtility.ConvertToOutput(CabinetOutsideAir);
-            moduleOutput.CabinetRecirculatedAir = ModuleUtility.ConvertToOutput(CabinetRecirculatedAir);
+            moduleOutput.DamperOutsideAir = DamperOutsideAir == null ? null : ModuleUtility.ConvertToOutput(DamperOutsideAir);
+            moduleOutput.DamperRecirculatedAir = DamperRecirculatedAir == null ? null : ModuleUtility.ConvertToOutput(DamperRecirculatedAir);
+            moduleOutput.CabinetOutsideAir = CabinetOutsideAir == null ? null : ModuleUtility.ConvertToOutput(CabinetOutsideAir);
+            moduleOutput.CabinetRecirculatedAir = CabinetRecirculatedAir == null ? null : ModuleUtility.ConvertToOutput(CabinetRecirculatedAir);
             moduleOutput.AirStream1Entering = ModuleConnectionEnteringOutsideAir.AirStreamPoint.ConvertToOutput();
             moduleOutput.AirStream2Entering = ModuleConnectionEnteringRecirculatedAir.AirStreamPoint.ConvertToOutput();
             moduleOutput.AirStreamLeaving = ModuleConnectionLeavingMixedAir.AirStreamPoint.ConvertToOutput();
