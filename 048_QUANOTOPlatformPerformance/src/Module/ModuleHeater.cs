@@ -491,7 +491,7 @@ namespace QUANOTO.Platform.Performance.Module
                         // Its a modulatable heater with enough capacity for the reduced size. No auxHeats are needed. This is a valid workable heater
                         var auxilicaryHeaterWithCorrectCapacity = HeaterAvailableList.FirstOrDefault(h =>
                                                                             Math.Round(h.CapacityInput, 1) == Math.Round(reducedSizeHeater.CapacityInput, 1) &&
-                                                                            h.NumberOfStages.Value == 0 &&
+                                                                            h.NumberOfStages == 0 &&
                                                                             (h.HasFeatureAuxiliaryHeat1 
                                                                             || h.HasFeatureAuxiliaryHeat2));
 
@@ -599,7 +599,7 @@ namespace QUANOTO.Platform.Performance.Module
             // First find combinations where the aux heat capacity matches the required capacity
             var auxillicaryHeaters = HeaterAvailableList.Where(h =>
                                         Math.Round(h.CapacityInput, 1) == Math.Round(partialLoadHeaterCapacityInput, 1) &&
-                                        h.NumberOfStages != 0 && (h.HasFeatureAuxiliaryHeat1 || h.HasFeatureAuxiliaryHeat2));
+                                        h.NumberOfStages > 0 && (h.HasFeatureAuxiliaryHeat1 || h.HasFeatureAuxiliaryHeat2));
 
             foreach (var auxHeater in auxillicaryHeaters)
             {
@@ -1209,7 +1209,7 @@ namespace QUANOTO.Platform.Performance.Module
                 // fewest stages.
                 foreach (var Heater in validHeatStagingOptions)
                 {
-                    this.DefaultFullLoadHeater = this.HeaterAvailableList.FirstOrDefault(h => h.Model == Heater.HeaterModel);
+                    this.DefaultFullLoadHeater = this.HeaterAvailableList.FirstOrDefault(h => h.Model == Heater.HeaterModel && (!Heater.FeatureOptionPairs.TryGetValue(h.FeatureCodeHeatStage ?? string.Empty, out string stage) || stage == h.FeatureValueHeatStage));
 
                     if (!usesAuxHeater)
                     {
@@ -1225,7 +1225,7 @@ namespace QUANOTO.Platform.Performance.Module
 
                 // Copied before the auxiliary list is narrowed, so the shared main option keeps
                 // its full auxiliary list.
-                this.AllHeatStagingAvailability.DefaultHeater = options.MainHeaters.FirstOrDefault(m => m.HeaterModel == this.DefaultFullLoadHeater.Model);
+                this.AllHeatStagingAvailability.DefaultHeater = validHeatStagingOptions.FirstOrDefault();
 
                 if(this.AllHeatStagingAvailability.DefaultHeater != null)
                 {
