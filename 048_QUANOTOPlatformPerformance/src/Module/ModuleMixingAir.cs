@@ -55,15 +55,18 @@ namespace QUANOTO.Platform.Performance.Module
                 AirStreamPoint mixedAirStreamPoint = AirStreamPoint.MixTwoAirStreamPoints(ModuleConnectionEntering1.AirStreamPoint, ModuleConnectionEntering2.AirStreamPoint);
                 // We're getting both wet bulb and db in here because it's coming from the TECode Designated conditions in the module output map parser logic, which will work for fan case
                 ModuleConnectionLeaving.AirStreamPoint.UpdateConditions(PsychrometricInputOption.DryBulbAndWetBulb, mixedAirStreamPoint.DryBulb, mixedAirStreamPoint.WetBulb, mixedAirStreamPoint.Altitude);
-                // The flow set inside this block is overwritten by the next statement, so the
-                // leaving flow always ends up as the sum of the two entering standard flows.
+                // With the E4 method the user-defined flow is used; otherwise the leaving flow is
+                // the sum of the two entering standard flows.
                 if (PConfig.UseE4AirFlowMethodology)
                 {
                     ModuleConnectionLeaving.AirStreamPoint.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, ModuleConnectionUserDefinedEnteringMixedAir.AirStreamPoint.StandardVolumetricFlowRate);
                 }
-                // Leaving flow is the sum of both entering standard flows, for example 3000 + 1000
-                // = 4000.
-                ModuleConnectionLeaving.AirStreamPoint.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, ModuleConnectionEntering1.AirStreamPoint.StandardVolumetricFlowRate + ModuleConnectionEntering2.AirStreamPoint.StandardVolumetricFlowRate);
+                else
+                {
+                    // Leaving flow is the sum of both entering standard flows, for example 3000 + 1000
+                    // = 4000.
+                    ModuleConnectionLeaving.AirStreamPoint.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, ModuleConnectionEntering1.AirStreamPoint.StandardVolumetricFlowRate + ModuleConnectionEntering2.AirStreamPoint.StandardVolumetricFlowRate);
+                }
             }
             else
             {
