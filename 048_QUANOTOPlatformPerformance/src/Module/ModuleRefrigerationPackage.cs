@@ -143,12 +143,12 @@ namespace QUANOTO.Platform.Performance.Module
                         {
                             ua = GetUaValue(CoolingUaAfterCoilSolver);
                         }
-                        // A zero or negative UA, or a missing curve, clears both pre- and
-                        // post-coil gains, not only the side being computed.
+                        // A zero or negative UA, or a missing curve, clears only the gain for the
+                        // side being computed.
                         if (ua <= 0)
                         {
-                            CabinetHeatGainPreCoil_btuHOUR = 0;
-                            CabinetHeatGainPostCoil_btuHOUR = 0;
+                            if (isBeforeCoil) { CabinetHeatGainPreCoil_btuHOUR = 0; }
+                            else { CabinetHeatGainPostCoil_btuHOUR = 0; }
                             return;
                         }
                         CalculateCabinetHeatLoss(ua, enteringAir, outsideAir, out double cap_btu, out double delta_btu);
@@ -178,11 +178,12 @@ namespace QUANOTO.Platform.Performance.Module
                         {
                             ua = GetUaValue(HeatingUaAfterCoilSolver);
                         }
-                        // Clears both heating loss totals, as in the cooling branch.
+                        // Clears only the heating loss total for the side being computed, as in
+                        // the cooling branch.
                         if (ua <= 0)
                         {
-                            CabinetHeatLossPreCoil_btuHOUR = 0;
-                            CabinetHeatLossPostCoil_btuHOUR = 0;
+                            if (isBeforeCoil) { CabinetHeatLossPreCoil_btuHOUR = 0; }
+                            else { CabinetHeatLossPostCoil_btuHOUR = 0; }
                             return;
                         }
                         CalculateCabinetHeatLoss(ua, enteringAir, outsideAir, out double cap_btu, out double delta_btu);
