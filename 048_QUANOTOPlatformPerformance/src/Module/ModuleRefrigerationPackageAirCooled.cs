@@ -137,7 +137,7 @@ namespace QUANOTO.Platform.Performance.Module
             // temperature.
             if (OperatingMode == UnitOperationMode.HeatMain)
             {
-                ValidationService.ValidateMaximumEnteringAirTemperatureIndoorCoil(this, fs, dao);
+                results.Add(ValidationService.ValidateMaximumEnteringAirTemperatureIndoorCoil(this, fs, dao));
             }
             results.AddRange(RefrigerationPackage.RunPrePerformanceValidation(fs, dao));
             return results;
