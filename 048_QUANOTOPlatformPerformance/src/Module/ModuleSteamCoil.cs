@@ -55,9 +55,9 @@ namespace QUANOTO.Platform.Performance.Module
             }
 
             // The total flow is split across identical coils, so the coil sees one coil's share;
-            // for example 12000 standard flow with 3 coils gives 4000 actual flow per coil. A
+            // for example 12000 standard flow with 3 coils gives 4000 standard flow per coil. A
             // quantity of zero gives an infinite flow.
-            SteamCoil.AirStreamEntering.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate__ACTUALFTmin, SteamCoil.AirStreamEntering.StandardVolumetricFlowRate / QuantityWaterCoil);
+            SteamCoil.AirStreamEntering.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate_FTmin, SteamCoil.AirStreamEntering.StandardVolumetricFlowRate / QuantityWaterCoil);
 
             SteamCoil.WaterEntering = FluidStreamEntering.CopyOf();
             // The steam mass flow is split the same way; 900 lb/h across 3 coils is 300 lb/h per
@@ -71,13 +71,13 @@ namespace QUANOTO.Platform.Performance.Module
             if (PConfig.UseE4AirFlowMethodology)
             {
                 // The leaving air takes the per-coil entering actual flow, which the next step
-                // then overwrites.
+                // then scales to the full section.
                 airStreamEntering.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate__ACTUALFTmin, SteamCoil.AirStreamEntering.ActualVolumetricFlowRate);
             }
 
-            // This scales the per-coil result back to the full section; 4000 standard flow times 3
+            // This scales the per-coil result back to the full section; 4000 actual flow times 3
             // coils gives 12000 actual flow.
-            airStreamEntering.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate__ACTUALFTmin, airStreamEntering.StandardVolumetricFlowRate * QuantityWaterCoil);
+            airStreamEntering.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate__ACTUALFTmin, airStreamEntering.ActualVolumetricFlowRate * QuantityWaterCoil);
 
             FluidStreamLeaving = SteamCoil.WaterLeaving.CopyOf();
             // The condensate leaving flow is scaled back to the total for all coils.
