@@ -388,7 +388,7 @@ namespace QUANOTO.Platform.Performance.Module
                 CompressorModulationFraction = modulationFractionOperating,
                 CompressorModulationValue = modulationValueOperating,
                 PressureDropWaterSide_ft = package.PressureDropWaterSide_ft,
-                PressureDropWaterSide_psi = package.PressureDropWaterSide_ft,
+                PressureDropWaterSide_psi = package.PressureDropWaterSide_psi,
                 ChillerFlowRateMinimumPartLoad = package.ChillerFlowRateMinimumPartLoad
             };
 
