@@ -71,7 +71,7 @@ namespace QUANOTO.Platform.Performance
             // The design point is always reported as valid here; its validation happens separately
             // in RunPostPerformanceValidation.
             output.CondensingUnit = ModuleUtility.ConvertToOutput(Package, true);
-            output.CondensingUnitOffDesign = PackageOutputOffDesign;
+            output.CondensingUnitOffDesign = new List<CondensingUnitAirCooledOutput>(PackageOutputOffDesign);
 
             return output;
         }

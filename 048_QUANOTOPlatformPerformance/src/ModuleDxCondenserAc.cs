@@ -103,7 +103,7 @@ namespace QUANOTO.Platform.Performance
         {
             var outputModule = ConvertToOutput<ModuleCondensingUnitAirCooledOutput>();
             outputModule.CondensingUnit = ModuleUtility.ConvertToOutput(Package, true);
-            outputModule.CondensingUnitOffDesign = this.PackageOutputOffDesign;
+            outputModule.CondensingUnitOffDesign = new List<CondensingUnitAirCooledOutput>(this.PackageOutputOffDesign);
             return outputModule;
         }
 
