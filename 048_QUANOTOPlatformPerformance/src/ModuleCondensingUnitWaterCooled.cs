@@ -79,7 +79,7 @@ namespace QUANOTO.Platform.Performance
             ModuleCondensingUnitWaterCooledOutput output = ModuleUtility.ConvertToOutput<ModuleCondensingUnitWaterCooledOutput>(this);
 
             output.CondensingUnit = ModuleUtility.ConvertToOutput(Package, true);
-            output.CondensingUnitOffDesign = PackageOutputOffDesign;
+            output.CondensingUnitOffDesign = new List<CondensingUnitWaterCooledOutput>(PackageOutputOffDesign);
             // PipingPackage may be null here when no piping is configured.
             output.PipingPackage = ModuleUtility.ConvertToOutput(PipingPackage);
 

@@ -117,7 +117,7 @@ namespace QUANOTO.Platform.Performance
         {
             var outputModule = ConvertToOutput<ModuleCondensingUnitWaterCooledOutput>();
             outputModule.CondensingUnit = ModuleUtility.ConvertToOutput(Package, true);
-            outputModule.CondensingUnitOffDesign = this.PackageOutputOffDesign;
+            outputModule.CondensingUnitOffDesign = new List<CondensingUnitWaterCooledOutput>(this.PackageOutputOffDesign);
             outputModule.PipingPackage = PipingPackage?.ConvertToOutput();
             return outputModule;
         }
