@@ -167,14 +167,14 @@ internal class ModuleDamperMixing : Module
             || (outsideAirPoint.Airflow_SCFM > 0 && returnAirPoint.Airflow_SCFM <= 0))
         {
             IsReturnAirGreaterPressureDrop = false;
-            PressureDropEconomizer_inwg = DamperOutsideAir.PressureDropAirSide_inwg;
-            PressureDropCabinet_inwg = CabinetOutsideAir.PressureDropAirSide_inwg;
+            PressureDropEconomizer_inwg = DamperOutsideAir?.PressureDropAirSide_inwg ?? 0.0;
+            PressureDropCabinet_inwg = CabinetOutsideAir?.PressureDropAirSide_inwg ?? 0.0;
         }
         else
         {
             IsReturnAirGreaterPressureDrop = true;
-            PressureDropEconomizer_inwg = DamperRecirculatedAir.PressureDropAirSide_inwg;
-            PressureDropCabinet_inwg = CabinetRecirculatedAir.PressureDropAirSide_inwg;
+            PressureDropEconomizer_inwg = DamperRecirculatedAir?.PressureDropAirSide_inwg ?? 0.0;
+            PressureDropCabinet_inwg = CabinetRecirculatedAir?.PressureDropAirSide_inwg ?? 0.0;
         }
 
         if (outsideAirPoint.Airflow_SCFM > 0)
@@ -195,8 +195,8 @@ internal class ModuleDamperMixing : Module
 
     internal override List<ValidationResult> RunPrePerformanceValidation(FeatureString fs, PerformanceDAO dao)
     {
-        var resultsOutsideAir = DamperOutsideAir.RunPrePerformanceValidation(fs, dao);
-        var resultsReturnAir = DamperRecirculatedAir.RunPrePerformanceValidation(fs, dao);
+        var resultsOutsideAir = DamperOutsideAir?.RunPrePerformanceValidation(fs, dao) ?? new List<ValidationResult>();
+        var resultsReturnAir = DamperRecirculatedAir?.RunPrePerformanceValidation(fs, dao) ?? new List<ValidationResult>();
 
         return resultsOutsideAir.Concat(resultsReturnAir).ToList();
     }
@@ -247,8 +247,8 @@ internal class ModuleDamperMixing : Module
             results.Add(ValidationResult.Maximum($"ValidateSpecificInput.{lookupName}", maximum, value, $"The {modeText.ToLower()} mode mixed air dry bulb of {value:f1} °F is above the maximum value of {maximum:f1} °F.", lookupName));
         }
 
-        results.AddRange(DamperOutsideAir.RunPostComponentPerformanceValidation(fs, dao));
-        results.AddRange(DamperRecirculatedAir.RunPostComponentPerformanceValidation(fs, dao));
+        results.AddRange(DamperOutsideAir?.RunPostComponentPerformanceValidation(fs, dao) ?? new List<ValidationResult>());
+        results.AddRange(DamperRecirculatedAir?.RunPostComponentPerformanceValidation(fs, dao) ?? new List<ValidationResult>());
 
         return results;
     }
@@ -268,10 +268,10 @@ internal class ModuleDamperMixing : Module
     {
         var output = ConvertToOutput<ModuleDamperMixingOutput>();
 
-        output.DamperOutsideAir = DamperOutsideAir.ConvertToOutput();
-        output.DamperRecirculatedAir = DamperRecirculatedAir.ConvertToOutput();
-        output.CabinetOutsideAir = CabinetOutsideAir.ConvertToOutput();
-        output.CabinetRecirculatedAir = CabinetRecirculatedAir.ConvertToOutput();
+        output.DamperOutsideAir = DamperOutsideAir?.ConvertToOutput();
+        output.DamperRecirculatedAir = DamperRecirculatedAir?.ConvertToOutput();
+        output.CabinetOutsideAir = CabinetOutsideAir?.ConvertToOutput();
+        output.CabinetRecirculatedAir = CabinetRecirculatedAir?.ConvertToOutput();
         output.AirStream1Entering = new AirStreamOutput(EnteringOutsideAir.AirStreamPoint);
         output.AirStream2Entering = new AirStreamOutput(EnteringRecirculatedAir.AirStreamPoint);
         output.AirStreamLeaving = new AirStreamOutput(LeavingMixedAir.AirStreamPoint);
