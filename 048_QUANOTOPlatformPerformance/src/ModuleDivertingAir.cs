@@ -25,9 +25,8 @@ namespace QUANOTO.Platform.Performance
         internal ModuleConnection LeavingPrimary = new ModuleConnection(ConnectionCharacteristicEnum.Leaving, AirStreamLocation.None);
         internal ModuleConnection LeavingSecondary = new ModuleConnection(ConnectionCharacteristicEnum.Leaving, AirStreamLocation.None);
         /// <summary>
-        /// Fractions are applied to entering mass flow. UpdateOperatingConditions keeps them
-        /// summing to 1, but LoadOperatingConditions sets only the primary one, so the two can
-        /// disagree.
+        /// Fractions are applied to entering mass flow. UpdateOperatingConditions and
+        /// LoadOperatingConditions both keep them summing to 1.
         /// </summary>
         internal double DesiredLeavingPrimaryMassFlow_fraction;
         internal double DesiredLeavingSecondaryMassFlow_fraction;
@@ -136,9 +135,10 @@ namespace QUANOTO.Platform.Performance
         {
             if (oc != null)
             {
-                // Overrides only the primary fraction, and only when conditions are supplied. A
-                // null argument leaves both fractions as they were.
+                // Overrides the primary fraction and sets the secondary to the remainder, only when
+                // conditions are supplied. A null argument leaves both fractions as they were.
                 this.DesiredLeavingPrimaryMassFlow_fraction = oc.GetDouble(ModuleInputs.DivertingAirAttemptedLeavingPrimaryMassFlow);
+                this.DesiredLeavingSecondaryMassFlow_fraction = 1 - this.DesiredLeavingPrimaryMassFlow_fraction;
             }
         }
 

@@ -105,11 +105,12 @@ namespace QUANOTO.Platform.Performance.Module
 
         public override void LoadModuleOperatingConditions(ModuleOperatingConditions moduleOperatingConditions)
         {
-            // A null input leaves the current fractions as they are; only the primary fraction is
-            // loaded here.
+            // A null input leaves the current fractions as they are; the primary fraction is
+            // loaded here and the secondary set to the remainder.
             if (moduleOperatingConditions != null)
             {
                 DesiredLeavingPrimaryMassFlowFraction = moduleOperatingConditions.GetDouble(ModuleInputs.SuppFanPressure);
+                DesiredLeavingSecondaryMassFlowFraction = 1 - DesiredLeavingPrimaryMassFlowFraction;
             }
         }
     }
