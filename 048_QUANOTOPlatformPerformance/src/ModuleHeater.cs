@@ -227,7 +227,7 @@ namespace QUANOTO.Platform.Performance
             {
                 Heater.AirStreamEntering.UpdateFlowRates(AirStreamPointFlowInput.E4, original.Airflow_SCFM);
             }
-            else if(Config.UseE4AirFlowMethodology)
+            else
             {
                  Heater.AirStreamEntering.UpdateFlowRates(AirStreamPointFlowInput.E3, original.Airflow_SCFM);
             }
@@ -723,9 +723,10 @@ namespace QUANOTO.Platform.Performance
                     throw AllHeatStagingAvailability.HeatSelectionException;
                 }
 
+                HeatingStagingOption? chosenOption = null;
                 foreach (HeatingStagingOption heater in heatingStagingOptions)
                 {
-                    DefaultFullLoadHeater = AvailableHeaters.FirstOrDefault(h => h.Model == heater.HeaterModel);
+                    DefaultFullLoadHeater = AvailableHeaters.FirstOrDefault(h => h.Model == heater.HeaterModel && (!h.HasFeatureHeatStage || (heater.FeatureOptionPairs.TryGetValue(h.FeatureCodeHeatStage, out string stage) && stage == h.FeatureValueHeatStage)));
                     if (isReheat)
                     {
                         // The last option has the most stages, because the part-load lists are
@@ -736,6 +737,7 @@ namespace QUANOTO.Platform.Performance
                     }
                     if (DefaultFullLoadHeater != null)
                     {
+                        chosenOption = heater;
                         break;
                     }
                 }
@@ -752,7 +754,7 @@ namespace QUANOTO.Platform.Performance
 
                 // A copy is taken so that narrowing its part-load list does not change the shared
                 // MainHeaters entry.
-                AllHeatStagingAvailability.DefaultHeater = options.MainHeaters.FirstOrDefault(h => h.HeaterModel == DefaultFullLoadHeater.Model);
+                AllHeatStagingAvailability.DefaultHeater = chosenOption;
                 if(AllHeatStagingAvailability.DefaultHeater != null)
                 {
                     AllHeatStagingAvailability.DefaultHeater = AllHeatStagingAvailability.DefaultHeater.CopyOf();
