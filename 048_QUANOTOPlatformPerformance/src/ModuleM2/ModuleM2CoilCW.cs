@@ -100,9 +100,9 @@ namespace QUANOTO.Platform.Performance.ModuleM2
             if (CoilHotWater != null)
             {
                 CoilHotWater.AirStreamEntering = asp.CopyOf();
-                // Per-coil standard flow is loaded as actual flow here. On the way out, line 258
-                // converts the actual flow back to standard, times the quantity.
-                CoilHotWater.AirStreamEntering.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, asp.StandardVolumetricFlowRate / QuantityHotWaterCoil);
+                // Per-coil standard flow is loaded here. On the way out, the per-coil standard
+                // flow is restored, times the quantity.
+                CoilHotWater.AirStreamEntering.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, asp.StandardVolumetricFlowRate / QuantityHotWaterCoil);
 
                 // Load the hot water coil's water entering flow rate
                 CoilHotWater.WaterEntering = this.HotFluidStreamEntering.CopyOf();
@@ -110,7 +110,7 @@ namespace QUANOTO.Platform.Performance.ModuleM2
 
                 CoilHotWater.CalculatePerformance(operatingMode);
                 asp = CoilHotWater.AirStreamLeaving.CopyOf();
-                asp.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, CoilHotWater.AirStreamEntering.ActualVolumetricFlowRate * QuantityHotWaterCoil);
+                asp.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, CoilHotWater.AirStreamEntering.StandardVolumetricFlowRate * QuantityHotWaterCoil);
                 this.HotFluidStreamLeaving = CoilHotWater.WaterLeaving.CopyOf();
                 this.HotFluidStreamLeaving.UpdateFlowRates(FluidStreamFlowInputOption.MassFlowRatePoundsPerHour, CoilHotWater.WaterLeaving.MassFlowRatePoundsPerHour * QuantityHotWaterCoil);
             }
