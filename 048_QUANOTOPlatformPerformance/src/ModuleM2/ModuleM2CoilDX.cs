@@ -92,10 +92,10 @@ namespace QUANOTO.Platform.Performance.ModuleM2
                 // There is bypass, so need to recalculate flow rates for mixing
                 CoilBypass = tmp.CopyOf();
                 // The bypass share is split off before any coil, so every coil below sees only the
-                // remaining flow. For example, 10000 standard cfm with 2000 bypass gives the coils
+                // remaining flow. For example, 10000 actual cfm with 2000 bypass gives the coils
                 // 8000.
                 CoilBypass.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, DesiredCoilBypassAirFlow.Value);
-                tmp.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, tmp.StandardVolumetricFlowRate - DesiredCoilBypassAirFlow.Value);
+                tmp.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, tmp.ActualVolumetricFlowRate - DesiredCoilBypassAirFlow.Value);
             }
 
             if (CoilHotWater != null)
