@@ -77,9 +77,9 @@ namespace QUANOTO.Platform.Performance.ModuleM2
                 double std_cfm = tmp.StandardVolumetricFlowRate;
                 tmp.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, std_cfm);
                 SelectHeaterBasedOnDesiredTemperature(tmp, operatingMode, fs as FeatureStringM2);
-                // The selected heater's result is not applied to tmp; the air leaves with its
-                // standard flow re-entered as actual flow.
-                tmp.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, std_cfm);
+                // The selected heater's result is applied to tmp, with its entering actual flow.
+                tmp = Heater.AirStreamLeaving.CopyOf();
+                tmp.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, Heater.AirStreamEntering.ActualVolumetricFlowRate);
             }
             else if (Heater != null)
             {
