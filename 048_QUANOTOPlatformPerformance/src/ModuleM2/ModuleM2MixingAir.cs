@@ -195,10 +195,10 @@ namespace QUANOTO.Platform.Performance.ModuleM2
         public override List<ValidationResult> RunPostPerformanceValidation(FeatureString fs, PerformanceDAO dao)
         {
             // combine damper results
-            var damperOutsideAirResults = this.DamperOutsideAir.RunPostComponentPerformanceValidation(fs, dao);
-            // Unlike CalculatePerformance, this does not check the dampers for null, so both must
-            // be set before validation runs.
-            var damperRecirculatedAirResults = this.DamperRecirculatedAir.RunPostComponentPerformanceValidation(fs, dao);
+            var damperOutsideAirResults = this.DamperOutsideAir?.RunPostComponentPerformanceValidation(fs, dao) ?? new List<ValidationResult>();
+            // As in CalculatePerformance, dampers are optional; a missing damper contributes no
+            // results.
+            var damperRecirculatedAirResults = this.DamperRecirculatedAir?.RunPostComponentPerformanceValidation(fs, dao) ?? new List<ValidationResult>();
 
             // Results are listed with outside-air damper results first, then recirculated, and are
             // not de-duplicated.
@@ -217,11 +217,10 @@ namespace QUANOTO.Platform.Performance.ModuleM2
         /// <returns></returns>
         public override ModuleOutput GetModuleOutput()
         {
-            // Both dampers are read without null checks, so output requires both to be set, as
-            // validation does.
+            // Dampers are optional; a missing damper yields no damper output and no pressure drop.
             var moduleDamperMixingOutput = new ModuleDamperMixingOutput()
             {
-                DamperOutsideAir = new DamperOutput()
+                DamperOutsideAir = this.DamperOutsideAir == null ? null : new DamperOutput()
                 {
                     AirVelocity = this.DamperOutsideAir.AirVelocity,
                     BladeLength = this.DamperOutsideAir.BladeLength,
@@ -231,7 +230,7 @@ namespace QUANOTO.Platform.Performance.ModuleM2
                     FreeArea = this.DamperOutsideAir.FreeArea,
                     PressureDropAirSide = this.DamperOutsideAir.PressureDropAirSide_inwg,
                 },
-                DamperRecirculatedAir = new DamperOutput()
+                DamperRecirculatedAir = this.DamperRecirculatedAir == null ? null : new DamperOutput()
                 {
                     AirVelocity = this.DamperRecirculatedAir.AirVelocity,
                     BladeLength = this.DamperRecirculatedAir.BladeLength,
@@ -244,7 +243,7 @@ namespace QUANOTO.Platform.Performance.ModuleM2
                 ModuleTypeIdentifier = this.ModuleTypeIdentifier,
                 ModuleName = this.Name,
                 ModuleConnections = this.ConnectionList.Select(c => c.ConvertToOutput()).ToList(),
-                PressureDropEconomizer = System.Math.Max(this.DamperOutsideAir.PressureDropAirSide_inwg, this.DamperRecirculatedAir.PressureDropAirSide_inwg),
+                PressureDropEconomizer = System.Math.Max(this.DamperOutsideAir?.PressureDropAirSide_inwg ?? 0, this.DamperRecirculatedAir?.PressureDropAirSide_inwg ?? 0),
                 FeatureString = this.ModuleFeatureString
             };
             return moduleDamperMixingOutput;
