@@ -47,12 +47,12 @@ internal class ModuleMixingAir : Module
             Leaving.AirStreamPoint.UpdateConditions(PsychrometricInputs.DryAndWetBulb, off_mixed_section.DryBulb_F, off_mixed_section.WetBulb_F, off_mixed_section.Altitude_ft);
             if (Config.UseE4AirFlowMethodology)
             {
-                // The later flow update always overwrites this value, so the leaving flow ends up
-                // as the sum of both entering flows either way.
+                // The E4 methodology takes the leaving flow from the user-defined point; otherwise
+                // the leaving flow is the sum of both entering flows.
                 Leaving.AirStreamPoint.UpdateFlowRates(AirStreamPointFlowInput.StandardVolumetricFlowRate, EnteringMixedAir_UserDefined.AirStreamPoint.Airflow_SCFM);
             }
-
-            Leaving.AirStreamPoint.UpdateFlowRates(AirStreamPointFlowInput.StandardVolumetricFlowRate, Entering1.AirStreamPoint.Airflow_SCFM + Entering2.AirStreamPoint.Airflow_SCFM);
+            else
+                Leaving.AirStreamPoint.UpdateFlowRates(AirStreamPointFlowInput.StandardVolumetricFlowRate, Entering1.AirStreamPoint.Airflow_SCFM + Entering2.AirStreamPoint.Airflow_SCFM);
         }
         else // used defined
         {
