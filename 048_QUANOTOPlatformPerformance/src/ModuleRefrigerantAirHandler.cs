@@ -62,12 +62,23 @@ namespace QUANOTO.Platform.Performance
 
         internal override List<ValidationResult> RunPostPerformanceValidation(FeatureString fs, PerformanceDAO dao)
         {
+            if (HeatExchangerBundle is null)
+            {
+                return new List<ValidationResult>();
+            }
+
             return HeatExchangerBundle.RunPostComponentPerformanceValidation(fs, dao);
         }
 
         internal override ModuleOutput GetOutput()
         {
             var output = ModuleUtility.ConvertToOutput<ModuleRefrigerantCoilOutput>(this);
+
+            // With no bundle there are no coils to report.
+            if (HeatExchangerBundle is null)
+            {
+                return output;
+            }
 
             // Do outputs
             output.IndoorCoil = ModuleUtility.ConvertToOutput(HeatExchangerBundle.IndoorCoils);

@@ -70,14 +70,22 @@ namespace QUANOTO.Platform.Performance.Module
 
         public override List<ValidationResult> RunPostPerformanceValidation(FeatureString fs, PerformanceDAO dao)
         {
+            if (HeatExchangerBundle == null)
+            {
+                return new List<ValidationResult>();
+            }
 
-            // Unlike CalculatePerformance, this does not guard against a null bundle.
             return HeatExchangerBundle.RunPostComponentPerformanceValidation(fs, dao); 
         }
 
         public override ModuleOutput GetModuleOutput()
         {
             var output = ModuleUtility.ConvertToOutput<ModuleRefrigerantCoilOutput>(this);
+            // With no bundle there are no coils to report.
+            if (HeatExchangerBundle == null)
+            {
+                return output;
+            }
             output.IndoorCoil = ModuleUtility.ConvertToOutput(HeatExchangerBundle.IndoorCoils);
             // Reheat output is null when there are no reheat coils.
             output.ReheatCoil = HeatExchangerBundle.ReheatCoils.Count > 0 ? ModuleUtility.ConvertToOutput(HeatExchangerBundle.ReheatCoils) : null;
