@@ -137,12 +137,12 @@ internal abstract class ModuleDxPackage : Module
                     else if (!isBeforeCoil && CoolingUaAfterCoilSolver is not null)
                         ua = GetUaValue(CoolingUaAfterCoilSolver);
 
-                    // A zero or negative UA, or no curve for this side, zeroes both the pre-coil
-                    // and post-coil figures for the mode, including one set by an earlier call.
+                    // A zero or negative UA, or no curve for this side, zeroes only this side's
+                    // figure for the mode.
                     if (ua <= 0)
                     {
-                        CabinetHeatGainPreCoil_btuHOUR = 0;
-                        CabinetHeatGainPostCoil_btuHOUR = 0;
+                        if (isBeforeCoil) CabinetHeatGainPreCoil_btuHOUR = 0;
+                        else CabinetHeatGainPostCoil_btuHOUR = 0;
                         break;
                     }
                     CalculateCabinetHeatLoss(ua, enteringAir, outsideAir, out var capacity, out var delta);
@@ -165,8 +165,8 @@ internal abstract class ModuleDxPackage : Module
 
                     if (ua <= 0)
                     {
-                        CabinetHeatLossPreCoil_btuHOUR = 0;
-                        CabinetHeatLossPostCoil_btuHOUR = 0;
+                        if (isBeforeCoil) CabinetHeatLossPreCoil_btuHOUR = 0;
+                        else CabinetHeatLossPostCoil_btuHOUR = 0;
                         break;
                     }
                     CalculateCabinetHeatLoss(ua, enteringAir, outsideAir, out var capacity, out var delta);

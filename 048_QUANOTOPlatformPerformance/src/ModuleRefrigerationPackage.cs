@@ -115,8 +115,10 @@ namespace QUANOTO.Platform.Performance
 					else if (!isBeforeCoil && CoolingUaAfterCoilSolver is not null)
 						coolingUa = GetUaValue(CoolingUaAfterCoilSolver);
 					if (coolingUa <= 0) {
-						CabinetHeatGainPreCoil_btuHOUR = 0;
-						CabinetHeatGainPostCoil_btuHOUR = 0;
+						if (isBeforeCoil)
+							CabinetHeatGainPreCoil_btuHOUR = 0;
+						else
+							CabinetHeatGainPostCoil_btuHOUR = 0;
 					} else {
 						CalculateCabinetHeatLoss(coolingUa, enteringAir, outsideAir, out double capacity, out double delta);
 						// Delta is negated so the cabinet gain raises the enthalpy of the air.
@@ -138,8 +140,10 @@ namespace QUANOTO.Platform.Performance
 					// A UA of zero or less counts as no loss, and the air is left unchanged.
 					if (heatingUa <= 0)
 					{
-						CabinetHeatLossPreCoil_btuHOUR = 0;
-						CabinetHeatLossPostCoil_btuHOUR = 0;
+						if (isBeforeCoil)
+							CabinetHeatLossPreCoil_btuHOUR = 0;
+						else
+							CabinetHeatLossPostCoil_btuHOUR = 0;
 					}
 					else
 					{
