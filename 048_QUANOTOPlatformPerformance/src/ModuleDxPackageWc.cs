@@ -54,10 +54,12 @@ namespace QUANOTO.Platform.Performance
             // The pre-performance validation below branches on OperatingMode, so it is stored
             // before anything else runs.
             OperatingMode = operatingMode;
-            // Both heat-loss totals are zeroed on every call, so a value left over from another
-            // mode cannot carry into this result.
+            // The heat-loss and heat-gain totals are zeroed on every call, so a value left over
+            // from another mode cannot carry into this result.
             CabinetHeatLossPostCoil_btuHOUR = 0.0;
             CabinetHeatLossPreCoil_btuHOUR = 0.0;
+            CabinetHeatGainPostCoil_btuHOUR = 0.0;
+            CabinetHeatGainPreCoil_btuHOUR = 0.0;
             //Withing a HPM, the OutsideAir should always be used for the CabinetHeatLoss
             if (CabinetTemperatureLoss != null)
             {

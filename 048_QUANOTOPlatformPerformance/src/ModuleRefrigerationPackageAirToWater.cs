@@ -32,10 +32,12 @@ namespace QUANOTO.Platform.Performance
         {
             OperatingMode = operatingMode;
 
-            // Losses are reset on every call so values from a previous operating mode never carry
-            // into this one.
+            // Losses and gains are reset on every call so values from a previous operating mode
+            // never carry into this one.
             CabinetHeatLossPostCoil_btuHOUR   = 0.0;
             CabinetHeatLossPreCoil_btuHOUR    = 0.0;
+            CabinetHeatGainPostCoil_btuHOUR   = 0.0;
+            CabinetHeatGainPreCoil_btuHOUR    = 0.0;
 
             if (CabinetTemperatureLoss != null)
             {
