@@ -91,7 +91,7 @@ namespace QUANOTO.Platform.Performance.Piping
                 var gConstant = 32.174;
 
                 //pressure drop in foot
-                PressureDropFluidSide_ft = frictionFactor * (Le_in * 0.08333333333333333) * (Math.Pow(volumeFlowRate, 2) / (2 * gConstant));
+                PressureDropFluidSide_ft = frictionFactor * (Le_in * 0.08333333333333333 / diameter_ft) * (Math.Pow(volumeFlowRate / crossSectionalArea_ft, 2) / (2 * gConstant));
 
                 //pressure in psi
                 PressureDropFluidSide_psi = PressureDropFluidSide_ft * 0.4335274865964758;
