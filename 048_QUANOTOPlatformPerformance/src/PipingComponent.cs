@@ -74,19 +74,21 @@ internal class PipingComponent : ComponentOneFluidStream
             // s.
             var dia = DiameterActual_in * 0.08333333333333333333333333333333;
             var vol = FluidStreamEntering.VolumetricFlowRateGallonsPerMinute * 0.13368055555555555 / 60;
+            // Velocity is the volumetric flow over the flow area.
+            var vel = vol / (Math.PI * dia * dia / 4);
 
+            // The viscosity is in lbm/ft·h, so it is divided by 3600 to match the velocity in ft/s.
             var dPressure = FluidDynamics.CalculateDarcyFrictionFactor_ColebrookWhite(
                 MATERIAL_ROUGHNESS_COEFFICIENT,
                 dia,
                 FluidDynamics.CalculateReynoldsNumberSinglePhase(
                     FluidStreamEntering.Density_lbmFT3,
-                    vol,
+                    vel,
                     dia,
-                    FluidStreamEntering.Viscosity));
+                    FluidStreamEntering.Viscosity / 3600));
 
-            // Darcy head is f·L·v²/2g with 2g = 64.348; the volumetric flow takes the place of the
-            // velocity here.
-            var hLE_pipe = dPressure * Le_ft * (Math.Pow(vol, 2) / 64.348);
+            // Darcy head is f·(L/D)·v²/2g with 2g = 64.348.
+            var hLE_pipe = dPressure * (Le_ft / dia) * (Math.Pow(vel, 2) / 64.348);
             
             PressureDrop_ft = hLE_pipe;
             PressureDrop_psi = hLE_pipe * 0.4335274865964758;
