@@ -78,9 +78,13 @@ namespace QUANOTO.Platform.Performance.Pump
                                                         , double designHead)
         {
             // Distinct diameters sorted ascending, so impellerSizes[0] is the smallest curve even
-            // though it feeds the "upper" data; at least three diameters are required or the
-            // indexing below throws.
+            // though it feeds the "upper" data; at least three diameters are required.
             List<double> impellerSizes = SourceDataFanSinglePump.DataPoints.Select(p => p.ImpellerDiameter_in).Distinct().OrderBy(p => p).ToList();
+            if (impellerSizes.Count < 3)
+            {
+                ErrorCode |= PumpErrorCode.TargetForcesOutOfRetrieverBoundary;
+                return;
+            }
 
             List<IPumpPoint> upperImpellerData = SourceDataFanSinglePump.DataPoints.Where(p => p.ImpellerDiameter_in == impellerSizes[0]).OrderBy(p => p.FlowRate_gpm).ToList();
             List<IPumpPoint> lowerImpellerData_1 = SourceDataFanSinglePump.DataPoints.Where(p => p.ImpellerDiameter_in == impellerSizes[1]).OrderBy(p => p.FlowRate_gpm).ToList();
