@@ -31,7 +31,7 @@ namespace QUANOTO.Platform.Performance.Pump
                 double ImpellerDiameterMaxPercentAllowed =  101;
                 double ImpellerMaxPercentDia = ImpellerDiameterMaxPercentAllowed;
                 if(TrimmedImpellerDataPoints.Any())
-                    ImpellerMaxPercentDia = DataPoints.Max(p => p.ImpellerDiameter_in) / TrimmedImpellerDataPoints.First().ImpellerDiameter_in*100.0;
+                    ImpellerMaxPercentDia = TrimmedImpellerDataPoints.First().ImpellerDiameter_in / DataPoints.Max(p => p.ImpellerDiameter_in)*100.0;
                 return ImpellerMaxPercentDia;
             }
         }
