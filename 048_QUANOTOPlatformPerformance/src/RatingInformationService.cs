@@ -858,8 +858,7 @@ namespace QUANOTO.Platform.Performance
                 var heatingResult = CalculateEnergyEfficiency(heatingMode, Fs1, Dao, supplyFanHeat_btuHOUR);
 
                 ratings.OperatingHeatingCOP = heatingResult.COP;
-                // This field is filled from the gross no-defrost unit capacity, not a net one.
-                ratings.OperatingHeatingNetCapacityNoDefrost_MBH = heatingResult.CapacityUnitTotalGrossNoDefrost_btuHR * 0.001;
+                ratings.OperatingHeatingNetCapacityNoDefrost_MBH = heatingResult.CapacityUnitTotalNetNoDefrost_btuHR * 0.001;
                 ratings.OperatingHeatingNetCapacity_MBH = heatingResult.CapacityUnitTotalNet_btuHR * 0.001;
                 ratings.OperatingHeatingPower_kW = heatingResult.PowerInput_W * 0.001;
             }

@@ -140,9 +140,8 @@ namespace QUANOTO.Platform.Performance.RatingInformation
             {
                 double nonInputFanHeat = 0;
                 double powerFanInput = 0;
-                // Supply and indoor fan heat is summed here and passed in as the starting fan
-                // heat. CalculatePerformanceModeEEROutput then adds the same fans' heat again on
-                // its own.
+                // Supply and indoor fan modules are checked here. CalculatePerformanceModeEEROutput
+                // adds the same fans' heat on its own, so no starting fan heat is passed in.
                 foreach (var fanModule in heatMode.ModuleList.Where(m => m.ModuleTypeIdentifier == ModuleTypeEnum.SupplyFan || m.ModuleTypeIdentifier == ModuleTypeEnum.IndoorFan))
                 {
                     var fm = fanModule as ModuleFan;
@@ -158,12 +157,12 @@ namespace QUANOTO.Platform.Performance.RatingInformation
                         throw new PlatformException(fs, string.Format("Module is not handled for {0}/{1} module types", ModuleTypeEnum.SupplyFan, ModuleTypeEnum.IndoorFan));
                     }
                 }
-                var heatModeCalcResults = CalculatePerformanceModeEEROutput(heatMode, fs, dao, nonInputFanHeat);
+                var heatModeCalcResults = CalculatePerformanceModeEEROutput(heatMode, fs, dao, 0);
 
                 ratings.OperatingHeatingCOP = heatModeCalcResults.COP;
-                // The no-defrost figure is the gross unit capacity without defrost derate, as the
+                // The no-defrost figure is the net unit capacity without defrost derate, as the
                 // property name shows, while the figure below is net with defrost applied.
-                ratings.OperatingHeatingNetCapacityNoDefrost_MBH = heatModeCalcResults.CapacityUnitTotalGrossNoDefrost_btuHR * 0.001;
+                ratings.OperatingHeatingNetCapacityNoDefrost_MBH = heatModeCalcResults.CapacityUnitTotalNetNoDefrost_btuHR * 0.001;
                 ratings.OperatingHeatingNetCapacity_MBH = heatModeCalcResults.CapacityUnitTotalNet_btuHR * 0.001;
                 ratings.OperatingHeatingPower_kW = heatModeCalcResults.PowerInput_W * 0.001;
             }
@@ -212,7 +211,7 @@ namespace QUANOTO.Platform.Performance.RatingInformation
                         throw new PlatformException(fsAH, fsCU, string.Format("Module is not handled for {0}/{1} module types", ModuleTypeEnum.SupplyFan, ModuleTypeEnum.IndoorFan));
                     }
                 }
-                var heatModeCalcResults = CalculatePerformanceModeEEROutput(heatMode, fsAH, dao, nonInputFanHeat);
+                var heatModeCalcResults = CalculatePerformanceModeEEROutput(heatMode, fsAH, dao, 0);
 
                 ratings.OperatingHeatingCOP = heatModeCalcResults.COP;
                 ratings.OperatingHeatingNetCapacity_MBH = heatModeCalcResults.CapacityUnitTotalNet_btuHR * 0.001;

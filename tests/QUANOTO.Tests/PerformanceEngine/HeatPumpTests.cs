@@ -75,9 +75,13 @@ namespace QUANOTO.Tests.PerformanceEngine
             var pick = um.SupplyFanAssembliesForSelection.First();
             um.SaveFan(fs, pick, 0, pick.ModuleID);
             um.RunPerformance();
-            var table = um.GetUnitOutputWithSummaryValues().HeatPumpTable;
+            var output = um.GetUnitOutputWithSummaryValues();
+            var table = output.HeatPumpTable;
             Assert.Equal(15, table.Count);
             Assert.All(table, r => Assert.False(r.Failed));
+            // The rating's net heating capacity before defrost holds the fan's heat too: no less than the net after defrost.
+            var rating = output.RatingInformation;
+            Assert.True(rating.OperatingHeatingNetCapacityNoDefrost_MBH >= rating.OperatingHeatingNetCapacity_MBH, $"{rating.OperatingHeatingNetCapacityNoDefrost_MBH} vs {rating.OperatingHeatingNetCapacity_MBH}");
             // The same coil capacity as without a fan, and a COP that now pays for the fan's motor.
             var row = table.Single(r => r.OutsideAirDryBulb_F == 47);
             var (capacity, cop, _, _) = Heating(47, 42.6);
