@@ -826,7 +826,7 @@ namespace QUANOTO.Platform.Performance
             UnitPerformanceMode.GetModes(Modes, out UnitPerformanceMode coolingMode, out UnitPerformanceMode heatingMode, out _, out _);
 
             var supplyFanHeat_btuHOUR = 0.0;
-            if (Fs1.UnitOptions.Has_SAFan)
+            if (Fs1.UnitOptions.Has_SAFan && coolingMode != null)
             {
                 // Fan heat is read from the cooling mode's supply fan and is used for both the
                 // cooling and heating calculations.
@@ -869,7 +869,7 @@ namespace QUANOTO.Platform.Performance
 
             // The split path applies supply fan heat without checking the SA fan option. It also
             // skips the MRC and no-defrost figures that the packaged path sets.
-            var supplyFanHeat_btuHOUR = coolingMode.SupplyAirFan.FanAssembly.FanHeat_btuHOUR;
+            var supplyFanHeat_btuHOUR = coolingMode?.SupplyAirFan?.FanAssembly.FanHeat_btuHOUR ?? 0.0;
             if (coolingMode != null)
             {
                 var coolingResult = CalculateEnergyEfficiency(coolingMode, Fs1, Dao, supplyFanHeat_btuHOUR);
