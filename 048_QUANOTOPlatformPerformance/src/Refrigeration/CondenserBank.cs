@@ -146,7 +146,8 @@ namespace QUANOTO.Platform.Performance.Refrigeration
             {
                 // Unlike the full-RPM version, the fan picks its own speed to hit the static
                 // pressure, and AirFlowActual keeps the requested flow.
-                FanAssembly.Fan.SetOperatingPointAirflowAndStaticPressure(airFlowActual, staticPressure, AirPointEntering);
+                AirFlowActual = airFlowActual;
+                FanAssembly.Fan.SetOperatingPointAirflowAndStaticPressure(AirFlowActual, staticPressure, AirPointEntering);
                 FanAssembly.AirStreamEntering.UpdateConditions(PsychrometricInputOption.DbGr, AirPointEntering.DryBulb, AirPointEntering.Grains, AirPointEntering.Altitude);
                 FanAssembly.AirStreamEntering.UpdateFlowRates(AirStreamPointFlowInputOption.SCfm, AirFlowActual);
                 FanAssembly.CalculatePerformance(UnitOperationMode.All);
