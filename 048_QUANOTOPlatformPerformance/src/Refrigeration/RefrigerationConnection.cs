@@ -14,7 +14,7 @@ namespace QUANOTO.Platform.Performance.Refrigeration
     {
         public ConnectionCharacteristicEnum ConnectionCharacteristics { get; set; }
 
-        public Guid ConnectionID { get; private set; }
+        public Guid ConnectionID { get; private set; } = Guid.NewGuid();
 
         public QUANOTO.Platform.Calculation.Fluid.FluidStreamPoint RefrigerationStreamPoint { get; set; }
 
