@@ -3,6 +3,7 @@ using QUANOTO.Platform.Calculation.Math;
 using QUANOTO.Platform.Calculation.Psychrometric;
 using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
+using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Extension;
 using QUANOTO.Platform.Domain.Objects;
 using QUANOTO.Platform.Performance.HeatExchanger;
@@ -31,6 +32,15 @@ namespace QUANOTO.Platform.Performance.Refrigeration
             var iterate = true;
             do
             {
+                // Passes 0 to 30 run; the 32nd attempt throws, as in the air-to-air balance.
+                if (packageIteration.Count > 30)
+                {
+                    ExceedsIterationLimitsException ex = new ExceedsIterationLimitsException($"The refrigeration package was unable to balance with the head pressure control set at {saturatedCondensingTemperatureSetpoint} °F.");
+                    ex.Data.Add("IterationLimitType", "HeadPressureControl");
+                    ex.Data.Add("TargetValue", saturatedCondensingTemperatureSetpoint);
+                    throw ex;
+                }
+
                 var iteration = new RefrigerationPackageAirToAirIterationOutput();
                 // Reset each pass, so the loop stops at the first pass where no bank airflow
                 // changed.
@@ -53,7 +63,7 @@ namespace QUANOTO.Platform.Performance.Refrigeration
                 }
 
                 // then check head pressure.
-                if (CheckHeadPressure(condenserBanks, outdoorHeatExchangers, outdoorHeatExhangerEnteringAir, iteration, saturatedCondensingTemperatureSetpoint))
+                if (CheckHeadPressure(condenserBanks, outdoorHeatExchangers, outdoorHeatExhangerEnteringAir, iteration, saturatedCondensingTemperatureSetpoint, packageIteration.Count))
                 {
                     iterate = false;
                 }
