@@ -40,7 +40,7 @@ namespace QUANOTO.Platform.Performance.Refrigeration
                     point.EvaporatorConvergenceFraction = 0;
                     point.CondenserConvergenceFraction = 0;
                     point.IsConverged = true;
-                    return;
+                    continue;
                 }
                 double compressorCapacity = 0;
                 double compressorHeatOfRejection = 0;
