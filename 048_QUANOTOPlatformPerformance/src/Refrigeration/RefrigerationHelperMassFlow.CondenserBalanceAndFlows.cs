@@ -122,10 +122,21 @@ namespace QUANOTO.Platform.Performance.Refrigeration
       List<RefrigerationPackageAirToAirIterationOutput> results = new List<RefrigerationPackageAirToAirIterationOutput>();
 
       bool done = true;
+      int balanceLoopIteration = 0;
       do
       {
         RefrigerationPackageAirToAirIterationOutput balanceData = new RefrigerationPackageAirToAirIterationOutput();
         done = true;
+        if (balanceLoopIteration > 40)
+        {
+          throw new ExceedsIterationLimitsException($"The refrigeration package was unable to balance with the head pressure control set at {saturatedCondensingTemperatureSetpoint} °F.")
+          {
+            Data = {
+                      {"IterationLimitType", "HeadPressureControl" },
+                      {"TargetValue", saturatedCondensingTemperatureSetpoint }
+                    }
+          };
+        }
 
         switch (operatingMode)
         {
@@ -161,6 +172,7 @@ namespace QUANOTO.Platform.Performance.Refrigeration
         GetComponentSummary(Array.Empty<IHeatExchangerAirToRefrigerant>(), outdoorHeatExchangers, compressors, balanceData);
         results.Add(balanceData);
 
+        balanceLoopIteration++;
       } while (!done);
 
       return results;
