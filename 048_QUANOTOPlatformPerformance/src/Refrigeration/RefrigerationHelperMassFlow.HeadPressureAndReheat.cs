@@ -468,7 +468,7 @@ namespace QUANOTO.Platform.Performance.Refrigeration
                             package.TargetReheatLeavingDryBulb, GetReheatMaxCapacity(package.Compressors, package.ReheatHeatExchangerList), operatingMode);
                         package.AirStreamLeavingReheatHeatExchanger = new Calculation.Psychrometric.AirStreamPoint();
                         package.AirStreamLeavingReheatHeatExchanger.UpdateConditions(PsychrometricInputOption.PressureDryBulbWetBulb,
-                            package.AirStreamLeavingIndoorHeatExchanger.DryBulb, package.AirStreamLeavingIndoorHeatExchanger.Grains, package.AirStreamLeavingIndoorHeatExchanger.Altitude);
+                            package.AirStreamLeavingIndoorHeatExchanger.DryBulb, package.AirStreamLeavingIndoorHeatExchanger.WetBulb, package.AirStreamLeavingIndoorHeatExchanger.Altitude);
                         package.AirStreamLeavingReheatHeatExchanger.RelativePressure = package.AirStreamLeavingIndoorHeatExchanger.RelativePressure - package.ReheatHeatExchangerList.FirstOrDefault().PressureDropAirSide_inwg;
                         package.AirStreamLeavingIndoorHeatExchanger.RelativePressure -= package.ReheatHeatExchangerList.FirstOrDefault().PressureDropAirSide_inwg;
                         break;
@@ -505,7 +505,7 @@ namespace QUANOTO.Platform.Performance.Refrigeration
             // sensible heating.
             if (targetDryBulb > enteringAirReheatHeatExchanger.DryBulb)
             {
-                targetAir.UpdateConditions(PsychrometricInputOption.PressureDryBulbWetBulb, targetDryBulb, enteringAirReheatHeatExchanger.Grains,
+                targetAir.UpdateConditions(PsychrometricInputOption.PressureDryBulbHumidityRatioElevationPressureDrop, targetDryBulb, enteringAirReheatHeatExchanger.HumidityRatio,
                     enteringAirReheatHeatExchanger.Altitude);
             }
 
