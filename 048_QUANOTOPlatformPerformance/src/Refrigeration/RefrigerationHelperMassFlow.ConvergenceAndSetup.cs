@@ -114,9 +114,9 @@ namespace QUANOTO.Platform.Performance.Refrigeration {
 
 				if (economizerHeatExchangers != null) {
 					// The economizer refrigerant flow is the difference between the compressor
-					// leaving flow and its entering flow. These flows are summed only when a
-					// tertiary evaporator is present, and otherwise stay 0.
-					var flDif = flowNewComp - flowNew;
+					// leaving flow and its entering flow. The new-style flows are summed only when a
+					// tertiary evaporator is present; otherwise the old-style flows are used.
+					var flDif = hasTertiary ? flowNewComp - flowNew : flowComp - flow;
 					foreach (IHeatExchangerWaterToRefrigerant whx in economizerHeatExchangers) {
 						foreach (HeatExchanger.RefrigerationCircuit refr in whx.RefrigerationCircuits) {
 							if (refr.RefrigerantLeavingConnection.SystemID == system.SystemID) {
