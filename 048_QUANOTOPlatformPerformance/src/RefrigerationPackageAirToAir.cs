@@ -169,8 +169,7 @@ namespace QUANOTO.Platform.Performance
             }
 
             // Turning this on points the shared static Logger at the helper logger, and turning it
-            // off nulls it. The static is shared by every instance, so the last instance to set
-            // this decides the logger for all of them.
+            // off keeps it set, so another instance turning it off cannot null it for the rest.
             internal set
             {
                 mIsMassFlowSystemBalance = value;
@@ -181,7 +180,7 @@ namespace QUANOTO.Platform.Performance
                 }
                 else
                 {
-                    Logger = null;
+                    Logger ??= RefrigerationHelper.Logger;
                 }
             }
         }
@@ -304,7 +303,6 @@ namespace QUANOTO.Platform.Performance
                     }
                 }
 
-                // Logger is set only while mass-flow balancing is on.
                 Logger.Error(ex, error.ToString());
             }
         }
@@ -718,9 +716,7 @@ namespace QUANOTO.Platform.Performance
             var isHeatingMode = (OperatingMode == UnitOperationMode.heating || OperatingMode == UnitOperationMode.baseload);
             var isEvaporativeCondenser = OutdoorHeatExchangers.First().IsEvaporativeCondenser;
             // Mass-flow balancing is turned off for an evaporative condenser even when the unit
-            // has compressor injection. Setting this property also sets or clears the shared
-            // static Logger, so after this line Logger is null unless mass-flow balancing stays
-            // on.
+            // has compressor injection.
             IsMassFlowSystemBalance = !isEvaporativeCondenser && IsMassFlowSystemBalance;
 
             foreach (var cb in CondenserBanks)

@@ -198,7 +198,7 @@ namespace QUANOTO.Platform.Performance.Refrigeration
                 mIsMassFlowSystemBalance = value;
                 // Logger is static, so this setter changes the logger for every instance.
                 if (value) Logger = RefrigerationHelper.Logger;
-                else Logger = null;
+                else Logger ??= RefrigerationHelper.Logger;
             }
         }
 
@@ -705,7 +705,7 @@ namespace QUANOTO.Platform.Performance.Refrigeration
             var isCondenserAdiabatic = this.OutdoorHeatExchangers.First().IsEvaporativeCondenser;
             // The mass-flow balance is used only when the outdoor coil is not evaporative. Because
             // the flag is ANDed with itself, a run with an evaporative condenser turns it off for
-            // every later run on this instance. The setter also clears the shared Logger when the
+            // every later run on this instance. The setter keeps the shared Logger set when the
             // flag goes false.
             IsMassFlowSystemBalance = isCondenserAdiabatic == false && IsMassFlowSystemBalance;
 
@@ -867,12 +867,12 @@ namespace QUANOTO.Platform.Performance.Refrigeration
                     AirStreamLeavingIndoorHeatExchanger.DryBulb,
                     AirStreamLeavingIndoorHeatExchanger.WetBulb,
                     AirStreamLeavingIndoorHeatExchanger.Altitude,
-                    out double integratedSensibleCapacity_BtuHours,
-                    out double integratedLeavingAir_F);
+                    out double integratedLeavingAir_F,
+                    out _);
 
                 AirStreamLeavingIndoorHeatExchanger.UpdateConditions(PsychrometricInputOption.HumidityRatio,
-                        integratedSensibleCapacity_BtuHours, 
                         integratedLeavingAir_F, 
+                        AirStreamLeavingIndoorHeatExchanger.HumidityRatio, 
                         AirStreamLeavingIndoorHeatExchanger.Altitude);
 
                 IndoorCapacityTotal_btuHOUR = tempIntegratedCapacity_BtuHours;
