@@ -346,10 +346,15 @@ namespace QUANOTO.Platform.Performance {
 
 			var refrigerationAirToAirIterationOutput = new List<RefrigerationPackageAirToAirIterationOutput>();
 			bool isAllBalanced;
+			var loopCounter = 0;
 
-			// Repeats until CheckHeadPressure stops requesting changes. This loop has no iteration
-			// cap.
+			// Repeats until CheckHeadPressure stops requesting changes, for at most 31 passes.
 			do {
+				if(loopCounter > 30) {
+					throw new ExceedsIterationLimitsException("The refrigeration package was unable to balance with the head pressure control set at " + ExceptionHelper.FormatValue_F(saturatedCondensingTemperatureSetpoint) + " SCT.") {
+						Data = { { "IterationLimitType", nameof(IterationLimitType.HeadPressureControl) }, { "TargetValue", saturatedCondensingTemperatureSetpoint } }
+					};
+				}
 				var iterationOutput = new RefrigerationPackageAirToAirIterationOutput();
 				isAllBalanced = true;
 				var currentIterationOutput = iterationOutput;
@@ -371,15 +376,15 @@ namespace QUANOTO.Platform.Performance {
 
 				currentIterationOutput.RefrigerationBalancingOutput = balanceIterationOutput;
 
-				// The iterations argument is left at its default, so the tolerance multiplier here
-				// always stays 1.
-				var isHeadPressureStillOn = CheckHeadPressure(condenserBanks, outdoorHeatExchangers, outdoorHeatExhangerEnteringAir, iterationOutput, saturatedCondensingTemperatureSetpoint);
+				// The pass count is passed on, so the tolerance widens after 20 passes.
+				var isHeadPressureStillOn = CheckHeadPressure(condenserBanks, outdoorHeatExchangers, outdoorHeatExhangerEnteringAir, iterationOutput, saturatedCondensingTemperatureSetpoint, loopCounter);
 				if(isHeadPressureStillOn){
 					isAllBalanced = false;
 				}
 
 				GetComponentSummary(Array.Empty<IHeatExchangerAirToRefrigerant>(), outdoorHeatExchangers, compressors, iterationOutput);
 				refrigerationAirToAirIterationOutput.Add(iterationOutput);
+				loopCounter++;
 			} while(!isAllBalanced);
 
 			return refrigerationAirToAirIterationOutput;
@@ -828,7 +833,7 @@ namespace QUANOTO.Platform.Performance {
 			} else if(oaDB_F >= 30.0 && oaDB_F < 40.0) {
 				// The factor is interpolated linearly between 0.88 at 30 °F and 0.91 at 40 °F, so
 				// 35 °F gives 0.895.
-				integratedHeatCapacityFactor = 0.88 - (30.0 - oaDB_F) / -10.0 * (0.91 - 0.88);
+				integratedHeatCapacityFactor = 0.88 + (30.0 - oaDB_F) / -10.0 * (0.91 - 0.88);
 			} else if(oaDB_F >= 17.0 && oaDB_F < 30.0) {
 				// Between 17 °F and 30 °F the factor runs from 0.91 down to 0.88, so 23.5 °F gives
 				// 0.895.

@@ -63,6 +63,9 @@ namespace QUANOTO.Tests.PerformanceEngine
             }
             // Rows run from 62 F down to 0 F outdoors; capacity falls at every step.
             Assert.All(table.Zip(table.Skip(1)), p => Assert.True(p.Second.OutsideAirDryBulb_F < p.First.OutsideAirDryBulb_F && p.Second.HeatPumpTotal_btuHOUR < p.First.HeatPumpTotal_btuHOUR));
+            // The defrost derate runs from 0.88 at 30 F to 0.91 at 40 F outdoors: 0.901 at 37 F.
+            var row37 = table.Single(r => r.OutsideAirDryBulb_F == 37);
+            Assert.Equal(0.901, row37.HeatPumpTotal_btuHOUR!.Value / row37.HeatPumpTotalNoDefrost_btuHOUR!.Value, 3);
         }
 
         [Fact]
