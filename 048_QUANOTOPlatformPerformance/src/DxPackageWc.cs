@@ -242,6 +242,7 @@ namespace QUANOTO.Platform.Performance
         /// </summary>
         public void StageUpRefrigerationPackage()
         {
+            if (this.StageNumberOperating >= this.StagingManual.StageNumberMaximum) throw new NotImplementedException("Cannot stage up DX package (package is already at maximum stage).");
             this.StageNumberOperating++;
 
             // Single throws unless exactly one step exists for the raised stage number.

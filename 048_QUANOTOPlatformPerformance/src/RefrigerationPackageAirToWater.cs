@@ -709,6 +709,10 @@ namespace QUANOTO.Platform.Performance
 		/// </summary>
 		public void StageUpRefrigerationPackage()
 		{
+			if (this.StageNumberOperating >= this.StagingManual.Max(s => s.StageNumberOperating))
+			{
+				throw new InvalidOperationException("The refrigeration package is already at the maximum stage of the staging manual.");
+			}
 			// The stage number is raised first because the increments of stage n are the ones that
 			// move the package from stage n-1 to stage n; stepping down reads the same step before
 			// lowering the number, so the two methods mirror each other.
