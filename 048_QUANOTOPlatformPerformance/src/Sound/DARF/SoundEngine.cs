@@ -197,6 +197,7 @@ internal class SoundEngine : Performance.Sound.SoundEngine
             // Handling the entries by X position keeps the left-to-right order of walls within one
             // drawing block, such as an opening that comes before a fan.
             airSealDetails.Sort(); // sorts low to high
+            int entriesLeft = airSealDetails.Count;
 
             foreach (var airSeal in airSealDetails)
             {
@@ -206,8 +207,14 @@ internal class SoundEngine : Performance.Sound.SoundEngine
                         // GetOpenings sets the carried length to the whole block length. When more
                         // entries from the same block follow, the old value is put back so those
                         // entries measure from where the block starts.
+                        // The block's openings and liner area are added on its first opening entry
+                        // only.
                         var tempPreviousDrawingBlockLengths = previousDrawingBlockLengths;
-                        GetOpenings(soundBlock, drawingBlock, ref previousDrawingBlockLengths);
+                        if (airSealDetails.FindIndex(a => a.Type == SoundBlockAirSealType.Opening) == airSealDetails.IndexOf(airSeal))
+                        {
+                            GetOpenings(soundBlock, drawingBlock, ref previousDrawingBlockLengths);
+                        }
+                        else { previousDrawingBlockLengths = drawingBlock.BlockLength; }
                         if (airSealDetails.Count - 1 > airSealDetails.IndexOf(airSeal)) // do not reset length if the last item in the list
                         {
                             previousDrawingBlockLengths = tempPreviousDrawingBlockLengths;
@@ -229,20 +236,22 @@ internal class SoundEngine : Performance.Sound.SoundEngine
                     default:
                         throw new NotImplementedException();
                 }
-                // A sound block is closed when a fan or component ends it and on every entry of
-                // the last tunnel block.
-                if (completeSoundBlock || currentDrawingBlockIndex == lastAirTunnelBlockIndex)
+                // A sound block is closed when a fan or component ends it and after the last
+                // entry of the last tunnel block.
+                entriesLeft--;
+                bool closesFinalBlock = currentDrawingBlockIndex == lastAirTunnelBlockIndex && entriesLeft == 0;
+                if (completeSoundBlock || closesFinalBlock)
                 {
                     completeSoundBlock = false;
                     soundBlocks.Add(soundBlock);
-                    if (currentDrawingBlockIndex != lastAirTunnelBlockIndex)
+                    if (!closesFinalBlock)
                     {
                         GetNewSoundBlock(out soundBlock, drawingBlock, newCabinetHeight, soundBlocks.LastOrDefault());
                     }
                     else
                     {
                         // After the last tunnel block a fresh block without an air seal is
-                        // started, and it has no openings unless a later entry adds some.
+                        // started; it is never added to the list.
                         soundBlock = new SoundBlock();
                         // The length still carried forward becomes the length of the final block,
                         // measured from the last wall to the end of the tunnel.
@@ -323,10 +332,13 @@ internal class SoundEngine : Performance.Sound.SoundEngine
             for (int i = sourceIndex; i >= 0; i--)
             {
                 var currentBlock = soundBlocks[i];
-                // This reads the block at i + 1, so when the source is the last block in the list
-                // this index runs past the end.
-                var previousBlock = soundBlocks[i + 1];
-                currentBlock.SoundInputsFromHigherLocation = PassSoundData(previousBlock.SoundOutputsToLowerLocation, currentBlock.SoundInputsFromHigherLocation, sourceIndex);
+                // The source block already holds its own sound, so only blocks below it read from
+                // the block at i + 1.
+                if (i < sourceIndex)
+                {
+                    var previousBlock = soundBlocks[i + 1];
+                    currentBlock.SoundInputsFromHigherLocation = PassSoundData(previousBlock.SoundOutputsToLowerLocation, currentBlock.SoundInputsFromHigherLocation, sourceIndex);
+                }
 
                 // The first block has no left-side air seal to pass through, so sound that reaches
                 // it stays there for its openings.
@@ -633,17 +645,16 @@ internal class SoundEngine : Performance.Sound.SoundEngine
         }
 
         bool completeSoundBlock = false;
-        // The parts from the split are not used; the switch checks the whole ComponentTypes text,
-        // so a value holding several types matches no case.
+        // Each part of the split ComponentTypes text is checked on its own.
         foreach (var type in drawingBlock.ComponentTypes.ToString().Split(';'))
         {
-            switch (drawingBlock.ComponentTypes?.ToLower())
+            switch (type.ToLower())
             {
                 case "coil":
                 case "coolingcoil":
                 case "heatingcoil":
                     IEnumerable<ModuleBase> coilModules;
-                    if (drawingBlock.ComponentTypes?.ToLower() == "heatingcoil")
+                    if (type.ToLower() == "heatingcoil")
                     {
                         if (drawingBlock.IsPreheat) { coilModules = Unit.Modules.Where(m => m.ModuleTypeIdentifier == Domain.Enum.ModuleTypeEnum.PreheatWaterCoil || m.ModuleTypeIdentifier == Domain.Enum.ModuleTypeEnum.PreheatSteamCoil); }
                         else { coilModules = Unit.Modules.Where(m => m.ModuleTypeIdentifier == Domain.Enum.ModuleTypeEnum.HeatingCoil); }
