@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 using QUANOTO.Platform.Domain.Interface;
@@ -124,9 +125,9 @@ namespace QUANOTO.Platform.Domain
 
             for (int i = 0; i < 8; i++)
             {
-                // Double.Parse uses the current culture, so a comma-decimal culture can misread
-                // values.
-                this[i] =  Double.Parse(parts[i]);
+                // Double.Parse uses the invariant culture, so a decimal point is expected
+                // whatever the machine's settings.
+                this[i] =  Double.Parse(parts[i], CultureInfo.InvariantCulture);
             }
         }
         internal SoundPoint(SoundPointOutput point) : this()
@@ -282,7 +283,7 @@ namespace QUANOTO.Platform.Domain
             string[] strs = new string[8];
             for (int i = 0; i < 8; i++)
             {
-                strs[i] = String.Format(format, this[i]);
+                strs[i] = String.Format(CultureInfo.InvariantCulture, format, this[i]);
             }
 
             return string.Join(", ", strs);

@@ -5,6 +5,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace QUANOTO.Platform.Performance.Sound
@@ -68,9 +69,9 @@ namespace QUANOTO.Platform.Performance.Sound
 
             for (int i = 0; i < 8; i++)
             {
-                // double.Parse uses the current culture, so a decimal comma or point depends on
-                // the machine's settings.
-                this[i] = double.Parse(levels[i]);
+                // double.Parse uses the invariant culture, so a decimal point is expected
+                // regardless of the machine's settings.
+                this[i] = double.Parse(levels[i], CultureInfo.InvariantCulture);
             }
         }
 
@@ -233,7 +234,7 @@ namespace QUANOTO.Platform.Performance.Sound
 
             for (int i = 0; i < 8; i++)
             {
-                points[i] = string.Format(format, this[i]);
+                points[i] = string.Format(CultureInfo.InvariantCulture, format, this[i]);
             }
 
             return string.Join(", ", points);
