@@ -245,6 +245,8 @@ internal class SoundEngine_DARF : SoundEngine
 
             //Sorts by block type so the elements aren't calculated out fo order
             blockTypes.Sort();
+            bool openingsAdded = false;
+            int entriesLeft = blockTypes.Count;
 
             foreach (SoundBlockAirSeal blockTypeAndLocation in blockTypes)
             {
@@ -255,7 +257,17 @@ internal class SoundEngine_DARF : SoundEngine
                         // GetOpenings sets the carried length to this block's full length. That is
                         // only correct for the last entry in the list, so it is restored for
                         // earlier ones.
-                        GetOpenings(soundBlock, drawingBlock, ref previousDrawingBlockLengths);
+                        // All openings of the block are added by its first opening entry. Later
+                        // entries only set the carried length.
+                        if (!openingsAdded)
+                        {
+                            GetOpenings(soundBlock, drawingBlock, ref previousDrawingBlockLengths);
+                            openingsAdded = true;
+                        }
+                        else
+                        {
+                            previousDrawingBlockLengths = drawingBlock.Length_in;
+                        }
                         /*if more than one opening is present on a block, reset
                          * the length so the block does not get too long and push openings off*/
                         if (blockTypes.Count - 1 > blockTypes.IndexOf(blockTypeAndLocation))
@@ -281,14 +293,16 @@ internal class SoundEngine_DARF : SoundEngine
                 }
 
                 // A section is closed either because a fan or component asked for it or because
-                // the supply block has been reached. The check runs after every entry, so a block
+                // the last entry of the supply block has been reached. The check runs after every entry, so a block
                 // with several components can close several sections.
-                if (creatingNewCabinet || currentIndex == supplyAirIndex)
+                entriesLeft--;
+                bool closesFinalSection = currentIndex == supplyAirIndex && entriesLeft == 0;
+                if (creatingNewCabinet || closesFinalSection)
                 {
                     creatingNewCabinet = false;
                     soundBlocks.Add(soundBlock);
 
-                    if (currentIndex != supplyAirIndex)
+                    if (!closesFinalSection)
                     {
                         GetNewSoundBlock(out soundBlock, drawingBlock, newCabinetHeight, soundBlocks.LastOrDefault());
                     }
@@ -372,7 +386,9 @@ internal class SoundEngine_DARF : SoundEngine
             {
 
                 SoundBlock soundBlock = soundBlocks[currentCabinet];
-                SoundBlock previousSoundBlock = soundBlocks[currentCabinet + 1];
+                // A source in the last section has no higher section, so it reads from itself,
+                // where nothing for this source is stored yet.
+                SoundBlock previousSoundBlock = soundBlocks[Math.Min(currentCabinet + 1, soundBlocks.Count - 1)];
 
                 soundBlock.SoundInputsFromHigherLocation = PassSoundData(previousSoundBlock.SoundOutputsToLowerLocation,
                     soundBlock.SoundInputsFromHigherLocation,
@@ -646,7 +662,7 @@ internal class SoundEngine_DARF : SoundEngine
         bool hasCreatedCabinet = false;
         foreach (string currentComponentType in drawingBlock.ComponentType.ToString().Split(';'))
         {
-            switch (drawingBlock.ComponentType?.ToLower())
+            switch (currentComponentType?.ToLower())
             {
                 case "coolingcoil":
                 case "heatingcoil":
@@ -655,7 +671,7 @@ internal class SoundEngine_DARF : SoundEngine
 
                     List<Module> coilModule;
 
-                    if (drawingBlock.ComponentType?.ToLower() == "heatingcoil")
+                    if (currentComponentType?.ToLower() == "heatingcoil")
                     {
                         if (drawingBlock.IsPreheat)
                         {
