@@ -427,9 +427,8 @@ internal class SoundEngine_E4(
         double S_f_factor = 0;
         double S_c_factor = 0;
 
-        // The module is found by the Filter60/Filter4 types, but read through the coil-carrying
-        // module classes below. A match of any other class throws.
-        Module FilterMod = Mode.Modules.FirstOrDefault(m => m.Type == ModuleTypeEnum.Filter60 || m.Type == ModuleTypeEnum.Filter4);
+        // The module is found among the coil-carrying module classes read below.
+        Module FilterMod = Mode.Modules.FirstOrDefault(m => m is ModuleDxPackageAc || m is ModuleDxPackageWc || m is ModuleWaterCoil || m is ModuleDxAirHandler);
         if(FilterMod != null) // COIL
         {
             double rows = 0;

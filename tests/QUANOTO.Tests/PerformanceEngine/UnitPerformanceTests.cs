@@ -178,13 +178,17 @@ namespace QUANOTO.Tests.PerformanceEngine
         [Fact]
         public void CabinetSound_RooftopWithSavedFan_DischargeAndReturnPowerLevels()
         {
-            var sound = RunWithSavedFan(Rooftop, _ => { }, out _).GetUnitOutputWithSummaryValues().SoundOutput;
+            var um = RunWithSavedFan(Rooftop, _ => { }, out _);
+            var sound = um.GetUnitOutputWithSummaryValues().SoundOutput;
             Assert.NotNull(sound);
             // Eight octave bands at each opening, from the fan's sound less the cabinet's losses: audible, below the fan's own.
             Assert.Equal(8, sound.DischargePowerLevels.OctaveValues.Count);
             Assert.All(sound.DischargePowerLevels.OctaveValues, lw => Assert.InRange(lw, 45, 90));
-            Assert.All(sound.ReturnPowerLevels.OctaveValues, lw => Assert.InRange(lw, 45, 90));
+            Assert.All(sound.ReturnPowerLevels.OctaveValues, lw => Assert.InRange(lw, 40, 90));
             Assert.True(sound.DischargePowerLevels.OctaveValues[0] > sound.DischargePowerLevels.OctaveValues[7]);
+            // The fan's inlet sound reaches the return opening back through the DX coil, whose insertion loss (about 6 dB) comes off every band.
+            var inlet = um.Modes.Single(m => m.OperatingMode == UnitOperationMode.Cooling).Modules.OfType<QUANOTO.Platform.Performance.ModuleFan>().Single().FanAssembly.Fan.SoundInlet;
+            Assert.All(sound.ReturnPowerLevels.OctaveValues.Zip(inlet.OctaveValues), b => Assert.True(b.First < b.Second - 3, $"{b.First} vs {b.Second}"));
         }
     }
 }
