@@ -19,8 +19,7 @@ namespace QUANOTO.Platform.Performance
 		private static readonly double[] bw = [45, 90, 175, 355, 690, 1400, 2800, 5600];
 
 		/// <summary>
-		/// Returns an empty SoundPoint when the curve is null or has no points. The working buffers
-		/// hold 10 entries, so the curve must have at most 10 points. Fan laws scale rated points
+		/// Returns an empty SoundPoint when the curve is null or has no points. Fan laws scale rated points
 		/// to the requested speed: airflow by the speed ratio and pressure by its square, e.g. 2000
 		/// cfm rated at 1000 rpm becomes 2400 cfm at 1200 rpm.
 		/// </summary>
@@ -38,10 +37,10 @@ namespace QUANOTO.Platform.Performance
 			double wheelDiameter = input.WheelDiameter_in;
 			double inputWheelDiameter = wheelDiameter;
 
-			Span<int> ratedAirflow = stackalloc int[10];
-			Span<double> ratedStaticPressure = stackalloc double[10];
-			Span<int> scaledAirflow = stackalloc int[10];
-			Span<double> scaledStaticPressure = stackalloc double[10];
+			Span<int> ratedAirflow = stackalloc int[points];
+			Span<double> ratedStaticPressure = stackalloc double[points];
+			Span<int> scaledAirflow = stackalloc int[points];
+			Span<double> scaledStaticPressure = stackalloc double[points];
 			Span<double> targetBandPosition = stackalloc double[10];
 			Span<double> ratedBandPosition = stackalloc double[10];
 			Span<double> soundPower = stackalloc double[10];

@@ -21,18 +21,17 @@ namespace QUANOTO.Platform.Performance.Sound
             // DBA_Corr[j + 1], so 63 Hz gets -25.5.
             double[] DBA_Corr = { 0.0, -25.5, -15.5, -8.5, -3.0, 0.0, 1.0, 1.0, 1.0 };
 
-            // Arrays sized 10 hold at most 10 curve points. A curve with more points overflows the
-            // sp_fancfm family of arrays.
+            // The sp_fancfm family of arrays is sized to hold every curve point.
             double[] sp_dba = new double[10];
             double refRPM = input.RPM;
             double sp_fannewrpm = refRPM;
             double refWheel = input.WheelDiameter;
             double sp_wheeldiameter = refWheel;
 
-            long[] sp_fancfm = new long[10];
-            double[] sp_fanpres = new double[10];
-            long[] sp_ftarcfm = new long[10];
-            double[] sp_ftarpres = new double[10];
+            long[] sp_fancfm = new long[ndata];
+            double[] sp_fanpres = new double[ndata];
+            long[] sp_ftarcfm = new long[ndata];
+            double[] sp_ftarpres = new double[ndata];
 
             int[] sp_octfreq;
             int[] octave = { 45, 90, 175, 355, 690, 1400, 2800, 5600 };

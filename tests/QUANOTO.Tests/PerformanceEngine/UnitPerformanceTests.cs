@@ -190,5 +190,23 @@ namespace QUANOTO.Tests.PerformanceEngine
             var inlet = um.Modes.Single(m => m.OperatingMode == UnitOperationMode.Cooling).Modules.OfType<QUANOTO.Platform.Performance.ModuleFan>().Single().FanAssembly.Fan.SoundInlet;
             Assert.All(sound.ReturnPowerLevels.OctaveValues.Zip(inlet.OctaveValues), b => Assert.True(b.First < b.Second - 3, $"{b.First} vs {b.Second}"));
         }
+
+        [Fact]
+        public void FanSound_CurveOfElevenPoints_InterpolatesAsItsFirstPointsDo()
+        {
+            // A fan's sound curve at 1000, 2000, ... cfm; 4500 cfm lies between its fourth and fifth points.
+            QUANOTO.Platform.Performance.FanSoundCurve Curve(int points) => new()
+            {
+                RPM = 1800,
+                WheelDiameter_in = 18.25,
+                Data = Enumerable.Range(1, points).Select(i => new QUANOTO.Platform.Performance.FanSoundPoint
+                {
+                    Fan = new() { Airflow_cfm = 1000 * i, StaticPressure_inwg = 2 },
+                    Sound = new SoundPoint(80 + i, 78 + i, 76 + i, 74 + i, 72 + i, 70 + i, 68 + i, 66 + i)
+                }).ToList()
+            };
+            var eleven = QUANOTO.Platform.Performance.SoundHelper.CalculateFanSound(Curve(11), 4500, 1800, 100, 1);
+            Assert.Equal(QUANOTO.Platform.Performance.SoundHelper.CalculateFanSound(Curve(5), 4500, 1800, 100, 1).OctaveValues, eleven.OctaveValues);
+        }
     }
 }
