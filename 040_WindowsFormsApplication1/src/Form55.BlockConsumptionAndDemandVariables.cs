@@ -44,8 +44,6 @@ namespace WindowsFormsApplication1
             alltariff[thistotaltariff].blockconsumption.springblockelectric[1].chargevariablename = "BlockSpringElectric2";
             alltariff[thistotaltariff].blockconsumption.springblockelectric[1].tariffname = alltariff[thistotaltariff].rp.tariffname;
             alltariff[thistotaltariff].blockconsumption.springblockelectric[1].sourcevariable = 12;
-			// Links this block to the name the previous block passes its remainder into.
-			alltariff[thistotaltariff].blockconsumption.springblockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockconsumption.springblockelectric[0].remainingintovariable;
             alltariff[thistotaltariff].blockconsumption.springblockelectric[1].season = 2;
             alltariff[thistotaltariff].blockconsumption.springblockelectric[1].categoryvariablename = 0;
             alltariff[thistotaltariff].blockconsumption.springblockelectric[1].remainingintovariable = "blockspringv2";
@@ -61,7 +59,6 @@ namespace WindowsFormsApplication1
             alltariff[thistotaltariff].blockconsumption.springblockelectric[2].chargevariablename = "BlockSpringElectric3";
             alltariff[thistotaltariff].blockconsumption.springblockelectric[2].tariffname = alltariff[thistotaltariff].rp.tariffname;
             alltariff[thistotaltariff].blockconsumption.springblockelectric[2].sourcevariable = 12;
-			alltariff[thistotaltariff].blockconsumption.springblockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockconsumption.springblockelectric[1].remainingintovariable;
             alltariff[thistotaltariff].blockconsumption.springblockelectric[2].season = 2;
             alltariff[thistotaltariff].blockconsumption.springblockelectric[2].categoryvariablename = 0;
             alltariff[thistotaltariff].blockconsumption.springblockelectric[2].nblocks = 3;
@@ -104,6 +101,7 @@ namespace WindowsFormsApplication1
                     alltariff[thistotaltariff].blockconsumption.springblockelectric[2].chargevariablename = "BlockSpringWater3";
                     break;
             }
+            // Links this block to the name the previous block passes its remainder into.
             alltariff[thistotaltariff].blockconsumption.springblockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockconsumption.springblockelectric[0].remainingintovariable;
             alltariff[thistotaltariff].blockconsumption.springblockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockconsumption.springblockelectric[1].remainingintovariable;
             // This runs last, after the charge and carry-over names have been fixed for the rate
@@ -140,8 +138,6 @@ namespace WindowsFormsApplication1
             alltariff[thistotaltariff].blockconsumption.autumnblockelectric[1].chargevariablename = "BlockAutumnElectric2";
             alltariff[thistotaltariff].blockconsumption.autumnblockelectric[1].tariffname = alltariff[thistotaltariff].rp.tariffname;
             alltariff[thistotaltariff].blockconsumption.autumnblockelectric[1].sourcevariable = 12;
-			// Links this block to the name the previous block passes its remainder into.
-			alltariff[thistotaltariff].blockconsumption.autumnblockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockconsumption.autumnblockelectric[0].remainingintovariable;
             alltariff[thistotaltariff].blockconsumption.autumnblockelectric[1].season = 4;
             alltariff[thistotaltariff].blockconsumption.autumnblockelectric[1].categoryvariablename = 0;
             alltariff[thistotaltariff].blockconsumption.autumnblockelectric[1].remainingintovariable = "blockautumnv2";
@@ -157,7 +153,6 @@ namespace WindowsFormsApplication1
             alltariff[thistotaltariff].blockconsumption.autumnblockelectric[2].chargevariablename = "BlockAutumnElectric3";
             alltariff[thistotaltariff].blockconsumption.autumnblockelectric[2].tariffname = alltariff[thistotaltariff].rp.tariffname;
             alltariff[thistotaltariff].blockconsumption.autumnblockelectric[2].sourcevariable = 12;
-			alltariff[thistotaltariff].blockconsumption.autumnblockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockconsumption.autumnblockelectric[1].remainingintovariable;
             alltariff[thistotaltariff].blockconsumption.autumnblockelectric[2].season = 4;
             alltariff[thistotaltariff].blockconsumption.autumnblockelectric[2].categoryvariablename = 0;
             alltariff[thistotaltariff].blockconsumption.autumnblockelectric[2].nblocks = 3;
@@ -200,6 +195,7 @@ namespace WindowsFormsApplication1
                     alltariff[thistotaltariff].blockconsumption.autumnblockelectric[2].chargevariablename = "BlockAutumnWater3";
                     break;
             }
+            // Links this block to the name the previous block passes its remainder into.
             alltariff[thistotaltariff].blockconsumption.autumnblockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockconsumption.autumnblockelectric[0].remainingintovariable;
             alltariff[thistotaltariff].blockconsumption.autumnblockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockconsumption.autumnblockelectric[1].remainingintovariable;
             // This runs last, after the charge and carry-over names have been fixed for the rate
@@ -457,7 +453,6 @@ namespace WindowsFormsApplication1
             alltariff[thistotaltariff].blockdemand.blockelectric[1] = new EPutilitycostblockcharge();
             alltariff[thistotaltariff].blockdemand.blockelectric[1].tariffname = alltariff[thistotaltariff].rp.tariffname;
             alltariff[thistotaltariff].blockdemand.blockelectric[1].sourcevariable = 12;
-            alltariff[thistotaltariff].blockdemand.blockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockdemand.blockelectric[0].remainingintovariable;
             alltariff[thistotaltariff].blockdemand.blockelectric[1].season = 0;
             alltariff[thistotaltariff].blockdemand.blockelectric[1].categoryvariablename = 1;
             alltariff[thistotaltariff].blockdemand.blockelectric[1].nblocks = 3;
@@ -469,7 +464,6 @@ namespace WindowsFormsApplication1
             alltariff[thistotaltariff].blockdemand.blockelectric[2] = new EPutilitycostblockcharge();
             alltariff[thistotaltariff].blockdemand.blockelectric[2].tariffname = alltariff[thistotaltariff].rp.tariffname;
             alltariff[thistotaltariff].blockdemand.blockelectric[2].sourcevariable = 12;
-            alltariff[thistotaltariff].blockdemand.blockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockdemand.blockelectric[1].remainingintovariable;
             alltariff[thistotaltariff].blockdemand.blockelectric[2].season = 0;
             alltariff[thistotaltariff].blockdemand.blockelectric[2].categoryvariablename = 1;
             alltariff[thistotaltariff].blockdemand.blockelectric[2].nblocks = 3;

@@ -284,9 +284,6 @@ namespace WindowsFormsApplication1 {
             this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[1].chargevariablename = "BlockAnnualElectric2";
             this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[1].tariffname = this.alltariff[this.thistotaltariff].rp.tariffname;
             this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[1].sourcevariable = 12;
-            // This is a string copy of tier 1's name as it is at this point. Reassigning tier 1's
-            // remainingintovariable later in the switch does not change this value.
-            this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[1].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[0].remainingintovariable;
             this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[1].season = 0;
             this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[1].categoryvariablename = 0;
             // Tier 2's excess is stored under this name for tier 3.
@@ -301,10 +298,6 @@ namespace WindowsFormsApplication1 {
             this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[2].chargevariablename = "BlockAnnualElectric3";
             this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[2].tariffname = this.alltariff[this.thistotaltariff].rp.tariffname;
             this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[2].sourcevariable = 12;
-            // Tier 3 reads tier 2's leftover. With the default sizes, the three tiers together
-            // span 9000 units. For example, 9500 units leave 6500 after tier 1 and 3500 after tier
-            // 2, and tier 3 bills 3000 of them.
-            this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[2].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[1].remainingintovariable;
             this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[2].season = 0;
             this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[2].categoryvariablename = 0;
             // Tier 3 sets no remainingintovariable; it is the last tier in the chain.
@@ -351,6 +344,9 @@ namespace WindowsFormsApplication1 {
 
 
             this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[1].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[0].remainingintovariable;
+            // Tier 3 reads tier 2's leftover. With the default sizes, the three tiers together
+            // span 9000 units. For example, 9500 units leave 6500 after tier 1 and 3500 after tier
+            // 2, and tier 3 bills 3000 of them.
             this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[2].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.blockelectric[1].remainingintovariable;
 
             // Runs after the switch so that the stored variable names use the same fuel-type
@@ -381,9 +377,6 @@ namespace WindowsFormsApplication1 {
             this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[1].chargevariablename = "BlockSummerElectric2";
             this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[1].tariffname = this.alltariff[this.thistotaltariff].rp.tariffname;
             this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[1].sourcevariable = 12;
-            // Copies the summer tier 1 name as it stands now; later reassignment in the switch
-            // does not update it.
-            this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[1].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[0].remainingintovariable;
             this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[1].season = 3;
             this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[1].categoryvariablename = 0;
             this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[1].remainingintovariable = "blocksummerv2";
@@ -397,8 +390,6 @@ namespace WindowsFormsApplication1 {
             this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[2].chargevariablename = "BlockSummerElectric3";
             this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[2].tariffname = this.alltariff[this.thistotaltariff].rp.tariffname;
             this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[2].sourcevariable = 12;
-            // Summer tier 3 reads tier 2's leftover and sets none of its own.
-            this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[2].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[1].remainingintovariable;
             this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[2].season = 3;
             this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[2].categoryvariablename = 0;
             this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[2].nblocks = 3;
@@ -441,6 +432,7 @@ namespace WindowsFormsApplication1 {
 
 
             this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[1].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[0].remainingintovariable;
+            // Summer tier 3 reads tier 2's leftover and sets none of its own.
             this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[2].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.summerblockelectric[1].remainingintovariable;
 
             // Stores the summer leftover names after the switch so they agree with the charges.
@@ -468,9 +460,6 @@ namespace WindowsFormsApplication1 {
             this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[1].chargevariablename = "BlockWinterElectric2";
             this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[1].tariffname = this.alltariff[this.thistotaltariff].rp.tariffname;
             this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[1].sourcevariable = 12;
-            // Copies the winter tier 1 name as it stands now; later reassignment in the switch
-            // does not update it.
-            this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[1].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[0].remainingintovariable;
             this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[1].season = 1;
             this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[1].categoryvariablename = 0;
             this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[1].remainingintovariable = "blockwinterv2";
@@ -484,8 +473,6 @@ namespace WindowsFormsApplication1 {
             this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[2].chargevariablename = "BlockWinterElectric3";
             this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[2].tariffname = this.alltariff[this.thistotaltariff].rp.tariffname;
             this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[2].sourcevariable = 12;
-            // Winter tier 3 reads tier 2's leftover and sets none of its own.
-            this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[2].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[1].remainingintovariable;
             this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[2].season = 1;
             this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[2].categoryvariablename = 0;
             this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[2].nblocks = 3;
@@ -528,6 +515,7 @@ namespace WindowsFormsApplication1 {
 
 
             this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[1].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[0].remainingintovariable;
+            // Winter tier 3 reads tier 2's leftover and sets none of its own.
             this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[2].othersourcevariable = this.alltariff[this.thistotaltariff].blockconsumption.winterblockelectric[1].remainingintovariable;
 
             // Stores the winter leftover names after the switch so they agree with the charges.

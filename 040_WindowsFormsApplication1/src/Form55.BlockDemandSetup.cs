@@ -45,7 +45,6 @@ namespace WindowsFormsApplication1
 
             alltariff[thistotaltariff].blockdemand.summerblockelectric[1].tariffname = alltariff[thistotaltariff].rp.tariffname;
             alltariff[thistotaltariff].blockdemand.summerblockelectric[1].sourcevariable = 12;
-            alltariff[thistotaltariff].blockdemand.summerblockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockdemand.summerblockelectric[0].remainingintovariable;
             alltariff[thistotaltariff].blockdemand.summerblockelectric[1].season = 3;
             alltariff[thistotaltariff].blockdemand.summerblockelectric[1].categoryvariablename = 1;
             alltariff[thistotaltariff].blockdemand.summerblockelectric[1].nblocks = 3;
@@ -59,7 +58,6 @@ namespace WindowsFormsApplication1
 
             alltariff[thistotaltariff].blockdemand.summerblockelectric[2].tariffname = alltariff[thistotaltariff].rp.tariffname;
             alltariff[thistotaltariff].blockdemand.summerblockelectric[2].sourcevariable = 12;
-            alltariff[thistotaltariff].blockdemand.summerblockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockdemand.summerblockelectric[1].remainingintovariable;
             alltariff[thistotaltariff].blockdemand.summerblockelectric[2].season = 3;
             alltariff[thistotaltariff].blockdemand.summerblockelectric[2].categoryvariablename = 1;
             alltariff[thistotaltariff].blockdemand.summerblockelectric[2].nblocks = 3;
@@ -145,7 +143,6 @@ namespace WindowsFormsApplication1
 
             alltariff[thistotaltariff].blockdemand.winterblockelectric[1].tariffname = alltariff[thistotaltariff].rp.tariffname;
             alltariff[thistotaltariff].blockdemand.winterblockelectric[1].sourcevariable = 12;
-            alltariff[thistotaltariff].blockdemand.winterblockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockdemand.winterblockelectric[0].remainingintovariable;
             alltariff[thistotaltariff].blockdemand.winterblockelectric[1].season = 1;
             alltariff[thistotaltariff].blockdemand.winterblockelectric[1].categoryvariablename = 1;
             alltariff[thistotaltariff].blockdemand.winterblockelectric[1].nblocks = 3;
@@ -159,7 +156,6 @@ namespace WindowsFormsApplication1
 
             alltariff[thistotaltariff].blockdemand.winterblockelectric[2].tariffname = alltariff[thistotaltariff].rp.tariffname;
             alltariff[thistotaltariff].blockdemand.winterblockelectric[2].sourcevariable = 12;
-            alltariff[thistotaltariff].blockdemand.winterblockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockdemand.winterblockelectric[1].remainingintovariable;
             alltariff[thistotaltariff].blockdemand.winterblockelectric[2].season = 1;
             alltariff[thistotaltariff].blockdemand.winterblockelectric[2].categoryvariablename = 1;
             alltariff[thistotaltariff].blockdemand.winterblockelectric[2].nblocks = 3;
@@ -245,7 +241,6 @@ namespace WindowsFormsApplication1
 
             alltariff[thistotaltariff].blockdemand.springblockelectric[1].tariffname = alltariff[thistotaltariff].rp.tariffname;
             alltariff[thistotaltariff].blockdemand.springblockelectric[1].sourcevariable = 12;
-            alltariff[thistotaltariff].blockdemand.springblockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockdemand.springblockelectric[0].remainingintovariable;
             alltariff[thistotaltariff].blockdemand.springblockelectric[1].season = 2;
             alltariff[thistotaltariff].blockdemand.springblockelectric[1].categoryvariablename = 1;
             alltariff[thistotaltariff].blockdemand.springblockelectric[1].nblocks = 3;
@@ -259,7 +254,6 @@ namespace WindowsFormsApplication1
 
             alltariff[thistotaltariff].blockdemand.springblockelectric[2].tariffname = alltariff[thistotaltariff].rp.tariffname;
             alltariff[thistotaltariff].blockdemand.springblockelectric[2].sourcevariable = 12;
-            alltariff[thistotaltariff].blockdemand.springblockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockdemand.springblockelectric[1].remainingintovariable;
             alltariff[thistotaltariff].blockdemand.springblockelectric[2].season = 2;
             alltariff[thistotaltariff].blockdemand.springblockelectric[2].categoryvariablename = 1;
             alltariff[thistotaltariff].blockdemand.springblockelectric[2].nblocks = 3;
@@ -344,7 +338,6 @@ namespace WindowsFormsApplication1
 
             alltariff[thistotaltariff].blockdemand.autumnblockelectric[1].tariffname = alltariff[thistotaltariff].rp.tariffname;
             alltariff[thistotaltariff].blockdemand.autumnblockelectric[1].sourcevariable = 12;
-            alltariff[thistotaltariff].blockdemand.autumnblockelectric[1].othersourcevariable = alltariff[thistotaltariff].blockdemand.autumnblockelectric[0].remainingintovariable;
             alltariff[thistotaltariff].blockdemand.autumnblockelectric[1].season = 4;
             alltariff[thistotaltariff].blockdemand.autumnblockelectric[1].categoryvariablename = 1;
             alltariff[thistotaltariff].blockdemand.autumnblockelectric[1].nblocks = 3;
@@ -358,7 +351,6 @@ namespace WindowsFormsApplication1
 
             alltariff[thistotaltariff].blockdemand.autumnblockelectric[2].tariffname = alltariff[thistotaltariff].rp.tariffname;
             alltariff[thistotaltariff].blockdemand.autumnblockelectric[2].sourcevariable = 12;
-            alltariff[thistotaltariff].blockdemand.autumnblockelectric[2].othersourcevariable = alltariff[thistotaltariff].blockdemand.autumnblockelectric[1].remainingintovariable;
             alltariff[thistotaltariff].blockdemand.autumnblockelectric[2].season = 4;
             alltariff[thistotaltariff].blockdemand.autumnblockelectric[2].categoryvariablename = 1;
             alltariff[thistotaltariff].blockdemand.autumnblockelectric[2].nblocks = 3;

@@ -170,9 +170,7 @@ namespace QUANOTO.Platform.Performance
             // 15000 lb/h and cp 1.0 gives a 4 °F rise.
             double temperatureDelta = Math.Abs(CapacityTotal_btuHOUR) / (WaterEntering.MassFlowRatePoundsPerHour * WaterEntering.SpecificHeat);
 
-            // This sign test compares against saturation temperature, while the condenser test
-            // above compares against entering temperature. When water is warmer than saturation,
-            // the water is cooled.
+            // As for each circuit above, water warmer than saturation is cooled.
             if (WaterEntering.Temperature > RefrigerationCircuits.First().Entering.RefrigerationStreamPoint.SaturationTemperature)
                 temperatureDelta *= -1;
 

@@ -104,22 +104,15 @@ namespace QUANOTO.Engine.Report.Ecat
             // The sender is the processing instance, so the parameter values come from the run
             // rather than the report definition.
             Telerik.Reporting.Processing.Report instanceReportSource = (Telerik.Reporting.Processing.Report)sender;
-            try
-            {
-                string? orderGuid = instanceReportSource.Parameters["paraOrderGuid"].Value.ToString();
-                string? orderDetailGuid = instanceReportSource.Parameters["paraOrderDetailGuid"].Value.ToString();
+            string? orderGuid = instanceReportSource.Parameters["paraOrderGuid"].Value.ToString();
+            string? orderDetailGuid = instanceReportSource.Parameters["paraOrderDetailGuid"].Value.ToString();
 
-                // The two Guid constructors need parseable strings, and the cast requires
-                // MakeReportModel to return a FanReportModel for EcatReport.ReturnFan.
-                var model = (FanReportModel)ReportEngine.Instance.MakeReportModel(new Guid(orderGuid), new EcatReportType(EcatReport.ReturnFan), new Guid(orderDetailGuid));
-                InitiateReport(model);
-                instanceReportSource.DataSource = model;
-                ProcessingGuid(orderGuid, orderDetailGuid);
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            // The two Guid constructors need parseable strings, and the cast requires
+            // MakeReportModel to return a FanReportModel for EcatReport.ReturnFan.
+            var model = (FanReportModel)ReportEngine.Instance.MakeReportModel(new Guid(orderGuid), new EcatReportType(EcatReport.ReturnFan), new Guid(orderDetailGuid));
+            InitiateReport(model);
+            instanceReportSource.DataSource = model;
+            ProcessingGuid(orderGuid, orderDetailGuid);
         }
         /// <summary>
         /// Throws only when both values are null; a single null passes.

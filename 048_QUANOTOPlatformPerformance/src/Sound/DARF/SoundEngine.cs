@@ -197,6 +197,7 @@ internal class SoundEngine : Performance.Sound.SoundEngine
             // Handling the entries by X position keeps the left-to-right order of walls within one
             // drawing block, such as an opening that comes before a fan.
             airSealDetails.Sort(); // sorts low to high
+            bool openingsAdded = false;
             int entriesLeft = airSealDetails.Count;
 
             foreach (var airSeal in airSealDetails)
@@ -210,9 +211,10 @@ internal class SoundEngine : Performance.Sound.SoundEngine
                         // The block's openings and liner area are added on its first opening entry
                         // only.
                         var tempPreviousDrawingBlockLengths = previousDrawingBlockLengths;
-                        if (airSealDetails.FindIndex(a => a.Type == SoundBlockAirSealType.Opening) == airSealDetails.IndexOf(airSeal))
+                        if (!openingsAdded)
                         {
                             GetOpenings(soundBlock, drawingBlock, ref previousDrawingBlockLengths);
+                            openingsAdded = true;
                         }
                         else { previousDrawingBlockLengths = drawingBlock.BlockLength; }
                         if (airSealDetails.Count - 1 > airSealDetails.IndexOf(airSeal)) // do not reset length if the last item in the list
