@@ -315,12 +315,12 @@ namespace QUANOTO.Platform.Performance
         }
 
         /// <summary>
-        /// Liquid line sizing uses the Discharge state and the straight line length, with no elbow
+        /// Liquid line sizing uses the Liquid state and the straight line length, with no elbow
         /// allowance.
         /// </summary>
         private SplitSystemRefrigerantLine CalculateLiquidLine(RefrigerationPipeSize size)
         {
-            FluidStreamPoint point = Discharge;
+            FluidStreamPoint point = Liquid;
 
             CalculatePressureDropAndTemperatureLoss(size, point, LineLength_ft,
                 out double velocity_fpm, out double pressureDrop_psi, out double dT_dF);
@@ -350,7 +350,7 @@ namespace QUANOTO.Platform.Performance
         private SplitSystemRefrigerantLine CalculateHotGasBypassLine(RefrigerationPipeSize size)
         {
             double equivalentLength_ft = CalculateTotalEquivalentLength_ft(size, Input.ElbowQuantity);
-            FluidStreamPoint point     = Discharge;
+            FluidStreamPoint point     = new(FluidStreamFlowInput.MassFlow_lbmHOUR, MassFlowHotGasBypass_lbmHOUR, Discharge);
 
             CalculatePressureDropAndTemperatureLoss(size, point, equivalentLength_ft,
                 out double velocity_fpm, out double pressureDrop_psi, out double dT_dF);
