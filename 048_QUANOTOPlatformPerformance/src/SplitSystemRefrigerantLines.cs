@@ -54,7 +54,7 @@ namespace QUANOTO.Platform.Performance
 
         internal bool HasLinesToSelect()
         {
-            var all = !IsSuctionLineSelected;
+            var all = IsSuctionLineSelected;
             if (!IsLiquidLineSelected)
                 all = false;
             if (!IsReheatLineSelected && ReheatLineRequired)
@@ -62,7 +62,7 @@ namespace QUANOTO.Platform.Performance
             if (!IsHotGasBypassLineSelected && HotGasBypassLineRequired)
                 all = false;
 
-            return all;
+            return !all;
         }
 
         internal void SaveLine(SplitSystemRefrigerantLine line)
