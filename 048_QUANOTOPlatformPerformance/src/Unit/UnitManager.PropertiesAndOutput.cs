@@ -233,7 +233,7 @@ public sealed partial class UnitManager
 		AllHeatStagingAvailability.SelectedHeater = selectedOption;
 		string heaterModel = selectedOption.HeaterModel;
 		string auxHeaterModel = null;
-		if (selectedOption.AuxiliaryHeaters != null)
+		if (selectedOption.AuxiliaryHeaters != null && selectedOption.AuxiliaryHeaters.Count > 0)
 		{
 			// Several auxiliary heaters are rejected only when the first has positive nominal
 			// input capacity; otherwise the first one's model is used and the rest are ignored.

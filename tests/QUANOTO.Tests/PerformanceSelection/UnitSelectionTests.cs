@@ -32,6 +32,11 @@ public class UnitSelectionTests
         Assert.Null(um.HeatStagingAvailability);         // no heater offers auxiliary heat
         um.SetSelectedHeatOption(eh);
         Assert.Same(eh, um.AllHeatStagingAvailability.SelectedHeater);
+        // An auxiliary list that is there but empty (as the eCat feature-string match can leave it) means no auxiliary heater.
+        var noAux = eh.CopyOf();
+        noAux.AuxiliaryHeaters = [];
+        um.SetSelectedHeatOption(noAux);
+        Assert.All(um.Modes, m => Assert.Equal("EH-20", m.ModuleHeat.Heater.Model));
         // No preheater on this unit: the selection is traced and left unset.
         um.SetSelectedPreHeatOption(eh);
         Assert.Null(um.AllHeatStagingAvailability.SelectedPreHeater);
