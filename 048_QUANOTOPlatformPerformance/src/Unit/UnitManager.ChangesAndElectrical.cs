@@ -89,7 +89,7 @@ public sealed partial class UnitManager
 			{
 				OperatingCondition heating = Oc.First(c => c.IsHeating);
 				// When preheat also sizes the main heat, no separate Preheat mode is added.
-				// ResetExistingModules then runs the coil in Cooling instead.
+				// ResetExistingModules then runs the coil in Heating instead.
 				if(!heating.UsePreheatForMainHeatSizing)
 				{
 					RemoveMode(Oc, UnitOperationMode.Preheat);
@@ -197,7 +197,7 @@ public sealed partial class UnitManager
 					// This must agree with UpdateFsAndOcPrebuild, which adds a Preheat condition
 					// only when UsePreheatForMainHeatSizing is false.
 					UnitOperationMode preHeatMode = Oc.Single(c => c.IsHeating).UsePreheatForMainHeatSizing
-						? UnitOperationMode.Cooling
+						? UnitOperationMode.Heating
 						: UnitOperationMode.Preheat;
 					switch (module)
 					{
