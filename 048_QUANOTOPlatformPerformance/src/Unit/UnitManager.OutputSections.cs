@@ -498,7 +498,7 @@ namespace QUANOTO.Platform.Performance.Unit
       if (mode.OperatingMode == UnitOperationMode.HeatPumpHeating)
         return null;
 
-      ModuleWaterCoil module = mode.Modules.First((m) => m.Type == ModuleTypeEnum.SteamCoil) as ModuleWaterCoil;
+      ModuleWaterCoil module = mode.Modules.First((m) => m is ModuleWaterCoil) as ModuleWaterCoil;
 
       ModuleMixedAirPreheatHotWaterCoilOutput output = module.GetOutput<ModuleMixedAirPreheatHotWaterCoilOutput>();
 
