@@ -111,7 +111,7 @@ namespace QUANOTO.Platform.Performance
                 exhaustFanPost_chapter.FanModuleType = mode.ExhaustAirFan.Type;
                 exhaustFanPost_chapter.FanScope = FanScopeEnum.Exhaust;
 
-                exhaustFanPost_chapter.Steps.AddRange(CreateStepsForLeavingConnections(mode.ExhaustAirFan.Id, mode, returnFan_chapter, null, true, true, AirStreamLocation.None));
+                exhaustFanPost_chapter.Steps.AddRange(CreateStepsForLeavingConnections(mode.ExhaustAirFan.Id, mode, returnFan_chapter, null, true, false, AirStreamLocation.None));
             }
             #endregion
 
@@ -1119,7 +1119,7 @@ namespace QUANOTO.Platform.Performance
             ModuleFan module = mode.CreateModule<ModuleFan>(id, Fs1.UnitOptions.Has_DrawThruSupplyFan ? ModuleTypeEnum.FanSupplyDrawThru : ModuleTypeEnum.FanSupplyBlowThru, "Supply Fan");
             module.Entering = ModuleUtility.ConnectTwoModules(upstream, module.Entering);
             module.Leaving.AirConnectionLocation = AirStreamLocation.Supply;
-            module.FanAssembly.ActiveModesOfOperation = UnitOperationMode.SummerDehumidification | UnitOperationMode.Winter;
+            module.FanAssembly.ActiveModesOfOperation = UnitOperationMode.Cooling | UnitOperationMode.SummerDehumidification | UnitOperationMode.CoolingEconomizer | UnitOperationMode.Winter | UnitOperationMode.Economizer | UnitOperationMode.WinterDehumidification;
             module.FanAssembly.Config = Config;
             module.FanAssembly.FanEnergyIndexCalculationStandard = Fei.CalculationStandard;
             module.FanAssembly.FanEnergyIndexMotorEfficiencyCalculation = Fei.MotorEfficiency;

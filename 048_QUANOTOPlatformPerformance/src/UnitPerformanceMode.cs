@@ -216,7 +216,7 @@ internal sealed class UnitPerformanceMode
             chapterExhaustFan_Selection.Steps.AddRange(CreateStepsForLeavingConnections(
                 ExhaustAirFan.Id, chapterReturnFan_Selection, null, false, false, AirStreamLocation.Unknown));
             chapterExhaustFan_ExternalStatic.Steps.AddRange(CreateStepsForLeavingConnections(
-                ExhaustAirFan.Id, chapterReturnFan_Selection, null, true, true, AirStreamLocation.Unknown));
+                ExhaustAirFan.Id, chapterReturnFan_Selection, null, true, false, AirStreamLocation.Unknown));
         }
 
         // Supply air fan
