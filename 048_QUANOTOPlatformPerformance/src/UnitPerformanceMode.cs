@@ -972,10 +972,11 @@ internal sealed class UnitPerformanceMode
                 case ModuleTypeEnum.Heater:
                     output.ModuleHeat = module as ModuleHeaterOutput;
                     break;
-                // Filters are mapped to the preheat slot, and the cast gives null unless the
-                // output is a ModuleHeaterOutput. When more than one module matches, the last one
+                // Filters have no output slot of their own. For preheat, the cast gives null unless
+                // the output is a ModuleHeaterOutput. When more than one module matches, the last one
                 // wins.
                 case ModuleTypeEnum.Filters:
+                    break;
                 case ModuleTypeEnum.Preheat:
                     output.ModulePreheat = module as ModuleHeaterOutput;
                     break;
