@@ -125,8 +125,8 @@ namespace QUANOTO.Platform.Performance
 					return operatingCondition.WaterCondenserFluidStreamPoint?.FluidPoint.Temperature;
 				case OperatingConditionName.CoolingCWEWT:
 					return operatingCondition.WaterCondenserFluidStreamPoint?.FluidPoint.Temperature;
-				// This case, and the ACFM cases further down, dereference the stream point without
-				// a null check, so a missing point throws rather than returning null.
+				// This case dereferences the stream point without a null check, so a missing point
+				// throws rather than returning null.
 				case OperatingConditionName.HeatingWSHPOADB:
 					return operatingCondition.MixedAirStreamPoint.DryBulb;
 				case OperatingConditionName.CoolingSpPressGage:
@@ -160,16 +160,16 @@ namespace QUANOTO.Platform.Performance
 					return operatingCondition.ChillerFluidStreamPoint?.FluidPoint.Temperature;
 				case OperatingConditionName.CoolingOAACFM:
 				case OperatingConditionName.HeatingOAACFM:
-					return operatingCondition.OutsideAirStreamPoint.ActualVolumetricFlowRate;
+					return operatingCondition.OutsideAirStreamPoint?.ActualVolumetricFlowRate;
 				case OperatingConditionName.CoolingRAACFM:
 				case OperatingConditionName.HeatingRAACFM:
-					return operatingCondition.ReturnAirStreamPoint.ActualVolumetricFlowRate;
+					return operatingCondition.ReturnAirStreamPoint?.ActualVolumetricFlowRate;
 				case OperatingConditionName.CoolingMATACFM:
 				case OperatingConditionName.HeatingMATACFM:
-					return operatingCondition.MixedAirStreamPoint.ActualVolumetricFlowRate;
+					return operatingCondition.MixedAirStreamPoint?.ActualVolumetricFlowRate;
 				case OperatingConditionName.CoolingDesignAcfm:
 				case OperatingConditionName.HeatingDesignAcfm:
-					return operatingCondition.DesignAirStreamPoint.ActualVolumetricFlowRate;
+					return operatingCondition.DesignAirStreamPoint?.ActualVolumetricFlowRate;
 
 				// Every member reaching here needs a case, or the whole input pass throws.
 				default:
@@ -338,10 +338,10 @@ namespace QUANOTO.Platform.Performance
 
 					// With outside air preheat, the minimum is raised to at least 1 CFM, so zero
 					// outside air fails even when the model minimum is zero. A model minimum that
-					// is null throws here on .Value.
+					// is null is treated as zero here.
 					if (fs.UnitOptions.Has_OAPreHeat)
 					{
-						min = Math.Max(min.Value, 1);
+						min = Math.Max(min.GetValueOrDefault(), 1);
 
 						results.Add(ValidationResult.Minimum($"{b}.{name}", min, value, $"The current outside air airflow value of {value.FormatValue_CFM()} in {modeName} mode does not meet the minimum of {min.FormatValue_CFM()} for preheat.", name));
 					}

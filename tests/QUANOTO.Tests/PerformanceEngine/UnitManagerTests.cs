@@ -3,6 +3,8 @@ using QUANOTO.Platform.Domain;
 using QUANOTO.Platform.Domain.Enum;
 using QUANOTO.Platform.Domain.Exceptions;
 using QUANOTO.Platform.Domain.Objects;
+using QUANOTO.Platform.DataAccess;
+using QUANOTO.Platform.Performance;
 using QUANOTO.Platform.Performance.Unit;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -107,6 +109,16 @@ namespace QUANOTO.Tests.PerformanceEngine
             var again = um.RunPreBuildValidation().ValidationResults;
             Assert.DoesNotContain(again, r => r.Status == ValidationEnum.Fail && r.OperatingConditionName == OperatingConditionName.CoolingOADB);
             Assert.DoesNotContain(again, r => r.Status == ValidationEnum.Fail && r.Message.StartsWith("The maximum airflow"));
+        }
+
+        [Fact]
+        public void PreBuildInputs_UnitWithoutOutsideOrReturnAirPoint_SkipsThoseNames()
+        {
+            var oc = UnitManager.GetDefaultOperatingConditions(Fs(Rooftop), new PerformanceConfiguration());
+            oc.ForEach(c => (c.OutsideAirStreamPoint, c.ReturnAirStreamPoint) = (null, null));
+            var results = ValidationService.ValidateOcInputs(oc, Fs(Rooftop), new PerformanceDAO(), new PerformanceConfiguration());
+            Assert.DoesNotContain(results, r => r.OperatingConditionName is OperatingConditionName.CoolingOASCFM or OperatingConditionName.CoolingRADB);
+            Assert.Contains(results, r => r.OperatingConditionName == OperatingConditionName.CoolingSP);
         }
 
         [Theory]
