@@ -2019,8 +2019,8 @@ namespace QUANOTO.Platform.Performance
 		{
 			var maxValue = GetConstant(validations, ValidationCode.CondenserTemperature_Maximum);
 
-			// Returns on the first circuit of the first active condenser, so only that circuit is
-			// ever checked.
+			// Every circuit of every active condenser is checked.
+			var anyChecked = false;
 			foreach (var component in heatExchangers.Where(hx => hx.IsComponentActive && hx.IsCondenser))
 			{
 				foreach (var refrigerationCircuit in component.RefrigerationCircuits)
@@ -2029,10 +2029,12 @@ namespace QUANOTO.Platform.Performance
 
 					if (lat > maxValue)
 						return ValidationResult.Fail($"The condenser temperature of {lat.FormatValue_F()} exceeds the maximum value of {maxValue.FormatValue_F()}.");
-					else
-						return ValidationResult.Pass(nameof(ValidateMaximumCondenserTemperature) + " validation has passed");
+					anyChecked = true;
 				}
 			}
+
+			if (anyChecked)
+				return ValidationResult.Pass(nameof(ValidateMaximumCondenserTemperature) + " validation has passed");
 
 			return ValidationResult.Skipped(nameof(ValidateMaximumCondenserTemperature) + " validation was skipped");
 		}
@@ -2067,8 +2069,9 @@ namespace QUANOTO.Platform.Performance
 		{
 			var cec = ValidationCode.Cooling_Default_SST_Minimum_WaterCooled_dF;
 			// The offset defaults to 5 °F above the leaving fluid freezing point when the constant
-			// is missing; only the first circuit is checked.
+			// is missing; every circuit is checked.
 			var sstOffset = GetConstant(validations, cec).GetValueOrDefault(5);
+			var anyChecked = false;
 
 			foreach (var component in heatExchangers.Where(hx => hx.IsComponentActive))
 			{
@@ -2080,10 +2083,12 @@ namespace QUANOTO.Platform.Performance
 
 					if (sat < minValue)
 						return ValidationResult.Fail($"The saturated suction temperature of {sat.FormatValue_F()} is below the minimum of {minValue.FormatValue_F()}.");
-					else
-						return ValidationResult.Pass(nameof(ValidateMinimumSaturatedSuctionTemperatureWaterCooled) + " validation has passed");
+					anyChecked = true;
 				}
 			}
+
+			if (anyChecked)
+				return ValidationResult.Pass(nameof(ValidateMinimumSaturatedSuctionTemperatureWaterCooled) + " validation has passed");
 
 			return ValidationResult.Skipped(nameof(ValidateMinimumSaturatedSuctionTemperatureWaterCooled) + " validation was skipped");
 		}

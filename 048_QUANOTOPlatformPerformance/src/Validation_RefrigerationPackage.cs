@@ -133,8 +133,9 @@ namespace QUANOTO.Platform.Performance
         internal static ValidationResult ValidateMaximumCondenserTemperature(List<IHeatExchangerRefrigerant> heatExchangers, List<QUANOTO.Platform.Entity.Validation> validations)
         {
             double? temp = ValidationUtility.GetConstant(validations, "MaximumCondenserTemperature");
-            // The returned result reflects only the first circuit of the first active condenser. A
+            // Every circuit of every active condenser is checked. A
             // missing constant yields Pass.
+            bool anyChecked = false;
             foreach (var heatExchanger in heatExchangers.Where(h => h.IsComponentActive && h.IsCondenser))
             {
                 foreach (var circuit in heatExchanger.RefrigerationCircuits)
@@ -144,8 +145,12 @@ namespace QUANOTO.Platform.Performance
                     {
                         return ValidationResult.Fail(string.Format("The condenser temperature of {0:f1} °F exceeds the maximum value of {1:f1} °F.", sct, temp));
                     }
-                    return ValidationResult.Pass(MethodBase.GetCurrentMethod().Name);
+                    anyChecked = true;
                 }
+            }
+            if (anyChecked)
+            {
+                return ValidationResult.Pass(MethodBase.GetCurrentMethod().Name);
             }
             return ValidationResult.Skipped(MethodBase.GetCurrentMethod().Name);
         }
@@ -200,6 +205,7 @@ namespace QUANOTO.Platform.Performance
             // The buffer defaults to 5 °F when unset. For example, a freeze point of 32 °F gives a
             // minimum SST of 37 °F.
             double freezeBuffer = ValidationUtility.GetConstant(validations, "SaturatedEvapFreezeBuffer") ?? 5;
+            bool anyChecked = false;
 
             foreach (var heatExchanger in heatExchangers.Where(h => h.IsComponentActive))
             {
@@ -213,8 +219,12 @@ namespace QUANOTO.Platform.Performance
                     {
                         return ValidationResult.Fail(string.Format("The saturated suction temperature of {0:f1} °F is below the minimum of {1:f1} °F.", sst, minimum));
                     }
-                    return ValidationResult.Pass(MethodBase.GetCurrentMethod().Name);
+                    anyChecked = true;
                 }
+            }
+            if (anyChecked)
+            {
+                return ValidationResult.Pass(MethodBase.GetCurrentMethod().Name);
             }
             return ValidationResult.Skipped(MethodBase.GetCurrentMethod().Name);
         }

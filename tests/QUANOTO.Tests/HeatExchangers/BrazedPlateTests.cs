@@ -47,4 +47,22 @@ public class BrazedPlateTests
         Assert.Equal(54 - q / (hx.WaterEntering.MassFlowRatePoundsPerHour * hx.WaterEntering.SpecificHeat), hx.WaterLeaving.Temperature, 6);
         Assert.Equal(refrigerant.Enthalpy + q / 1500, hx.RefrigerationCircuits[0].Leaving.RefrigerationStreamPoint.Enthalpy, 6);
     }
+
+    [Fact]
+    public void Condenser_check_covers_every_circuit_a_hot_second_circuit_fails()
+    {
+        var hx = HeatExchangerManager.CreateRefrigerantToWaterHeatExchanger("E4", new HeatExchangerData("E4-2") { BrazedPlateE4CurveFit = new()
+        {
+            UADesign = 20000, C1 = 1, C2 = 0, C3 = 0, DP2 = 0.05, DP3 = 0.002, GPMDesign = 60, NumberOfCircuits = 2,
+        } });
+        hx.WaterEntering = Water();
+        // Superheated R410A at 105 and 160 °F saturation: only the second circuit is above a 150 °F maximum.
+        hx.RefrigerationCircuits[0].Entering.RefrigerationStreamPoint = new(FluidStreamFlowInputOption.MassFlow, 1500, FluidType.R410A, FluidPointInputOption.TemperatureAndSaturationTemperature, 150, 105);
+        hx.RefrigerationCircuits[1].Entering.RefrigerationStreamPoint = new(FluidStreamFlowInputOption.MassFlow, 1500, FluidType.R410A, FluidPointInputOption.TemperatureAndSaturationTemperature, 190, 160);
+        hx.ActiveModesOfOperation = UnitOperationMode.Cooling;
+        hx.CalculatePerformance(UnitOperationMode.Cooling);
+
+        var limit = new ValidationDefinition { Code = ValidationCode.CondenserTemperature_Maximum, Value = 150 };
+        Assert.Equal(ValidationEnum.Fail, ValidationService.ValidateMaximumCondenserTemperature([hx], [limit]).Status);
+    }
 }
