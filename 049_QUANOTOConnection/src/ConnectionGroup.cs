@@ -388,31 +388,37 @@ namespace QUANOTO.Connection
             switch (connType)
             {
                 case ConnectionType.Order:
-                    // A non-blank path only triggers a rebuild; the path itself is not passed on,
-                    // so the default location is always used.
+                    // A non-blank path disposes the stored connection and rebuilds it against
+                    // that path.
                     if (!string.IsNullOrWhiteSpace(databasePath))
                     {
-                        _orderConnection = CreateConnection(ConnectionType.Order);
+                        DisposeConnection(_orderConnection);
+                        _orderConnection = CreateConnection(ConnectionType.Order, databasePath);
                     }
 
                     return TestConnection(_orderConnection);
                 case ConnectionType.Ecat:
                     if (!string.IsNullOrWhiteSpace(databasePath))
                     {
-                        _ecatConnection = CreateConnection(ConnectionType.Ecat);
+                        DisposeConnection(_ecatConnection);
+                        _ecatConnection = CreateConnection(ConnectionType.Ecat, databasePath);
                     }
 
                     return TestConnection(_ecatConnection);
                 case ConnectionType.NewFan:
                     if (!string.IsNullOrWhiteSpace(databasePath))
                     {
-                        _newfansConnection = CreateConnection(ConnectionType.NewFan);
+                        DisposeConnection(_newfansConnection);
+                        _newfansConnection = CreateConnection(ConnectionType.NewFan, databasePath);
                     }
 
                     return TestConnection(_newfansConnection);
                 case ConnectionType.Chiller:
                     if (!string.IsNullOrWhiteSpace(databasePath))
-                        _chillerConnection = CreateConnection(ConnectionType.Chiller);
+                    {
+                        DisposeConnection(_chillerConnection);
+                        _chillerConnection = CreateConnection(ConnectionType.Chiller, databasePath);
+                    }
                     return TestConnection(_chillerConnection);
                 default:
                     return false;
