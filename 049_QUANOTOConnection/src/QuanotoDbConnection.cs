@@ -118,6 +118,7 @@ namespace QUANOTO.Connection
             _idbConnection = cnType == ConnectionType.SqlDb
                 ? CreateSqlConnection(sqlConnectionString)
                 : CreateAccessConnection(sqlConnectionString);
+            AaaonConnectionType = cnType;
         }
 
         public QuanotoDbConnection(IDbConnection idbConnection, ConnectionType cnType)
@@ -369,6 +370,9 @@ namespace QUANOTO.Connection
                         {
                             // Rolls back and restores the queue before rethrowing.
                             ResetTransactionQueue(backupQueue);
+                            var sqlInner = ex.InnerException as SqlException;
+                            if (sqlInner != null && sqlInner.Message.Contains("was deadlocked on lock resources") && deadlockTry < 5)
+                                throw sqlInner;
                             StringBuilder sb = new StringBuilder();
                             sb.AppendLine("ExecuteTransactionQueue - Error");
                             sb.AppendLine();
@@ -411,7 +415,10 @@ namespace QUANOTO.Connection
         /// </summary>
         private Queue ResetTransactionQueue(Queue backupQueue)
         {
-            RollbackTransaction();
+            if (_transaction?.Connection != null)
+                RollbackTransaction();
+            else
+                _transaction = null;
 
             // Appends the untouched remainder after the processed items so the original order is
             // kept.
