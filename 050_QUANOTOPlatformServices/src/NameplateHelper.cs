@@ -440,9 +440,9 @@ namespace QUANOTO.Platform.Services
 		/// </returns>
 		private static bool CheckMOP_Exception2(NameplateCalculationDetails details, out double mop)
 		{
-			// Unlike the overload without the out parameter, this compares the unrounded MOP with
+			// Like the overload without the out parameter, this compares the rounded MOP with
 			// the unrounded MCA.
-			if (details.MOP_computed < details.MCA_computed)
+			if (details.MOP < details.MCA_computed)
 			{
 				mop = NextHigherOvercurrentProtectionDeviceRating(details.MCA_computed);
 				return true;

@@ -41,6 +41,21 @@ public class PerformanceServicesTests
     }
 
     [Fact]
+    public void Nameplate_AlternateMop_RoundedDownBelowMca_RaisedAboveIt()
+    {
+        // Fan 20 A, compressor 44.4 A: MCA 80.5 (81), MOP 89.4 rounds down to 80, below the MCA.
+        List<NameplateLineItem> items =
+        [
+            new() { Type = NameplateLineItemType.SupplyFanMotor, Quantity = 1, FullLoadAmperage = 20 },
+            new() { Type = NameplateLineItemType.CompressorRLA, Quantity = 1, RunLoadAmperage = 44.4, Power_kW = 10 },
+        ];
+        var np = NameplateService.GetNameplateFromNameplateLineItems(Fs(Rooftop), items, NameplatePowerPoint.Point1, MopCalculationMethod.Alternate).Nameplate;
+
+        Assert.Equal(81, np.MinimumCircuitAmpacity);
+        Assert.Equal(90, np.MaximumOvercurrentProtection);
+    }
+
+    [Fact]
     public void Conversion_RooftopToFs45_ConvertedCodeAndWorkbook()
     {
         var fs = Fs(Rooftop.Replace(":01-", ":0A-"));   // vertical discharge (F2 = A)
