@@ -243,12 +243,14 @@ internal class NameplateService
 
     internal static List<NameplateCalculation> GetNameplates(FeatureString fs, PerformanceDAO dao)
     {
-        return GetNameplates(fs, GetNameplateData(fs, dao));
+        NameplateDataResult? data = GetNameplateData(fs, dao);
+        return data is null ? [] : GetNameplates(fs, data);
     }
 
     internal static List<NameplateCalculation> GetNameplates(FeatureString fs, NameplateUnitInformationInput info, PerformanceDAO dao)
     {
-        return GetNameplates(fs, GetNameplateData(fs, info, dao));
+        NameplateDataResult? data = GetNameplateData(fs, info, dao);
+        return data is null ? [] : GetNameplates(fs, data);
     }
 
     internal static NameplateDataResult? GetNameplateData(FeatureString fs, PerformanceDAO dao)
