@@ -86,12 +86,15 @@ internal class NameplateValuesService
         if (Input.Refrigerant.ChargeC7_oz is double c7) { charge_oz = Math.Max(charge_oz, c7); }
         if (Input.Refrigerant.ChargeC8_oz is double c8) { charge_oz = Math.Max(charge_oz, c8); }
 
-        // If no charge is positive, MaxCharge_oz keeps its field default of 0.0, not NaN. The
-        // IsNaN check in AddSafetyInformationFromInput therefore does not skip the A2L block on
-        // that path.
+        // If no charge is positive, MaxCharge_oz is set to NaN. The IsNaN check in
+        // AddSafetyInformationFromInput therefore skips the A2L block on that path.
         if (charge_oz > 0.0)
         {
             MaxCharge_oz = charge_oz;
+        }
+        else
+        {
+            MaxCharge_oz = double.NaN;
         }
     }
 
