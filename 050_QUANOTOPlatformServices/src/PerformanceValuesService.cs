@@ -166,17 +166,18 @@ namespace QUANOTO.Platform.Services
             minair_notes.Add(QminNote);
             minair_resistance_heating_notes.Add(QminNote);
             // Columns_MinAir_cfm is added only briefly so the value can be formatted in both unit
-            // systems. It is removed straight afterwards because the same key is later added for
-            // the airflow column.
+            // systems. It is held in a separate instance so it never meets the airflow column that
+            // uses the same key in the report values.
             if (data.MinimumAirflow_cfm.HasValue)
             {
                 minair_marker_Qmin.Add(MarkBelowMinimum);
-                values.Add(ReportDictionaryA2LRequirements.Columns_MinAir_cfm, data.MinimumAirflow_cfm.Value);
-                string minHeatingAirflow = values.GetPerformanceValue(ReportDictionaryA2LRequirements.Columns_MinAir_cfm, PerformanceValuesOutputUnitSystem.English).GetFormattedValue(true);
+                PerformanceValues minAirflowValues = PerformanceValues.CreateInstance();
+                minAirflowValues.Add(ReportDictionaryA2LRequirements.Columns_MinAir_cfm, data.MinimumAirflow_cfm.Value);
+                string minHeatingAirflow = minAirflowValues.GetPerformanceValue(ReportDictionaryA2LRequirements.Columns_MinAir_cfm, PerformanceValuesOutputUnitSystem.English).GetFormattedValue(true);
                 minair_notes.Add($"Minimum heating airflow is {minHeatingAirflow} to maintain the required air velocity of 1 m/s across heating element(s)");
-                minHeatingAirflow = values.GetPerformanceValue(ReportDictionaryA2LRequirements.Columns_MinAir_cfm, PerformanceValuesOutputUnitSystem.Metric).GetFormattedValue(true);
+                minHeatingAirflow = minAirflowValues.GetPerformanceValue(ReportDictionaryA2LRequirements.Columns_MinAir_cfm, PerformanceValuesOutputUnitSystem.Metric).GetFormattedValue(true);
                 minair_resistance_heating_notes.Add($"Minimum heating airflow is {minHeatingAirflow} to maintain the required air velocity of 1 m/s across heating element(s)");
-                values.Remove(ReportDictionaryA2LRequirements.Columns_MinAir_cfm);
+                minAirflowValues.Remove(ReportDictionaryA2LRequirements.Columns_MinAir_cfm);
             }
 
             // Add General Information
