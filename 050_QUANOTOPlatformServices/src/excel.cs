@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
@@ -30,10 +31,11 @@ namespace QUANOTO.Platform.Services {
     }
 
     internal byte[] Save() {
-      // Saves the workbook part, then the package, so the stream holds the edits before it is
-      // copied out.
+      // Saves the workbook part, then the package, and closes the package so the stream holds the
+      // edits before it is copied out.
       Workbook.Save();
       Doc.Save();
+      Doc.Dispose();
       return Stream.ToArray();
     }
 
@@ -61,16 +63,27 @@ namespace QUANOTO.Platform.Services {
     internal ExcelRow this[int index] {
       get {
         var data = Worksheet.GetFirstChild<SheetData>();
-        // Takes the last row with a matching index; a missing row is appended at the end of the
-        // sheet data, whatever index it has.
+        // Takes the last row with a matching index; a missing row is inserted before the first row
+        // with a higher index, or appended at the end of the sheet data.
         var row = data.Elements<Row>().ToList().LastOrDefault(r => r.RowIndex == index);
         if (row == null) {
           row = new Row() { RowIndex = (uint)index };
-          data.AppendChild(row);
+          var nextRow = data.Elements<Row>().FirstOrDefault(r => r.RowIndex > index);
+          if (nextRow != null) {
+            data.InsertBefore(row, nextRow);
+          } else {
+            data.AppendChild(row);
+          }
         }
 
         return new ExcelRow(row, this);
       }
+    }
+
+    private static int CompareColumns(string a, string b) {
+      a = a.ToUpperInvariant();
+      b = b.ToUpperInvariant();
+      return a.Length != b.Length ? a.Length.CompareTo(b.Length) : string.CompareOrdinal(a, b);
     }
 
     internal ExcelCell this[string cell] {
@@ -90,9 +103,16 @@ namespace QUANOTO.Platform.Services {
             DataType = CellValues.String,
             StyleIndex = 1U
           };
-          // The cell is appended after any existing cells in the row, so cells requested out of
-          // column order end up out of order in the row.
-          row.Row.AppendChild(c);
+          // The cell is inserted before the first existing cell with a later column, so the row
+          // stays in column order.
+          string column = ExcelCell.ParseCellName(cell).Item1;
+          var nextCell = row.Row.Elements<Cell>().FirstOrDefault(x => x.CellReference != null
+            && CompareColumns(ExcelCell.ParseCellName(x.CellReference.Value).Item1, column) > 0);
+          if (nextCell != null) {
+            row.Row.InsertBefore(c, nextCell);
+          } else {
+            row.Row.AppendChild(c);
+          }
 
           excelCell = new ExcelCell(c, this);
         }
@@ -146,13 +166,17 @@ namespace QUANOTO.Platform.Services {
         Cell.CellValue.Text = value;
 
         // The order of the checks decides the type: "1" becomes a number, "true" becomes a
-        // boolean, and only text that fails both is tried as a date. Parsing uses the current
-        // culture.
-        if (long.TryParse(value, out _) || decimal.TryParse(value, out _)) {
+        // boolean, and only text that fails both is tried as a date. Numbers parse with the
+        // invariant culture; dates parse with the current culture and are stored as ISO 8601 text,
+        // booleans as 1 or 0.
+        if (long.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out _)
+            || decimal.TryParse(value, NumberStyles.Number & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _)) {
           Cell.DataType = CellValues.Number;
-        } else if (bool.TryParse(value, out _)) {
+        } else if (bool.TryParse(value, out var flag)) {
+          Cell.CellValue.Text = flag ? "1" : "0";
           Cell.DataType = CellValues.Boolean;
-        } else if (DateTime.TryParse(value, out _)) {
+        } else if (DateTime.TryParse(value, out var date)) {
+          Cell.CellValue.Text = date.ToString("s", CultureInfo.InvariantCulture);
           Cell.DataType = CellValues.Date;
         } else {
           Cell.DataType = CellValues.String;
@@ -167,7 +191,7 @@ namespace QUANOTO.Platform.Services {
 
     internal CellFormat Format {
       get {
-        var styleIndex = (uint)Cell.StyleIndex;
+        var styleIndex = Cell.StyleIndex?.Value ?? 0U;
         // Looks up the style index as a position among the cell formats, so an index past the end
         // throws.
         return Parent.Parent.CellFormats.ElementAt((int)styleIndex) as CellFormat;
@@ -175,7 +199,7 @@ namespace QUANOTO.Platform.Services {
     }
 
     internal uint StyleIndex {
-      get { return (uint)Cell.StyleIndex; }
+      get { return Cell.StyleIndex?.Value ?? 0U; }
       set { Cell.StyleIndex = value; }
     }
 

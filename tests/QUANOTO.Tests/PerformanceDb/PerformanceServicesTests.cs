@@ -80,6 +80,9 @@ public class PerformanceServicesTests
         Assert.Equal(result.ConvertedFeatureString, Cell("Conversion", "A7"));
         Assert.Equal("BASE BILL", Cell("Conversion", "E12"));
         Assert.Equal("Electric heat, nearest size", Cell("Data", "I4"));
+        // Rows A3..A9 go before the template's row 11: sheet rows must stay in index order, or the file is corrupt.
+        var rows = ((WorksheetPart)doc.WorkbookPart!.GetPartById(doc.WorkbookPart.Workbook.Descendants<Sheet>().Single(s => s.Name == "Conversion").Id!)).Worksheet.Descendants<Row>().Select(r => r.RowIndex!.Value).ToList();
+        Assert.Equal(rows.Order(), rows);
 
         // Horizontal discharge (F2 = 1) is not converted: the input comes back as is.
         var horizontal = FeatureStringConversionService.ConvertFeatureString(Fs(Rooftop), data, FeatureStringType.Rooftop2Unit)!;
