@@ -87,9 +87,9 @@ namespace QUANOTO.DataVerseApiService.Services
 
         public async Task<List<ContactRecord>> GetContactByEmailaddressAsync(string emailaddress)
         {
-            // The email goes into the query string without URL encoding, so a '+' in the address
-            // is read as a space by the server.
-            string searchCriteria = _basePart + _urlHelper.ForcastingPart + @"GetContactByEmailaddressAsync?emailAddress=" + emailaddress;
+            // The email is URL-encoded in the query string, so a '+' in the address
+            // reaches the server as a '+'.
+            string searchCriteria = _basePart + _urlHelper.ForcastingPart + @"GetContactByEmailaddressAsync?emailAddress=" + WebUtility.UrlEncode(emailaddress);
             HttpResponseMessage response = new();
             try
             {
