@@ -101,7 +101,7 @@ namespace ZoneLoadsLib
                 }
             }
 
-            // Only the first 5 buffered names are matched against rate codes.
+            // Every buffered name is matched against rate codes.
             for (int i = 0; i < aard.Urate[0].nRates; i++)
             {
                 // Rate type 3 gets the schedule of each buffered block whose name equals its
@@ -109,7 +109,7 @@ namespace ZoneLoadsLib
                 // its previous DemandSched.
                 if (aard.Urate[0].Rate[i].RateType == 3)
                 {
-                    for (int j = 0; j < 5; j++)
+                    for (int j = 0; j < rname.Length; j++)
                     {
                         if ((rname[j] != null) && (rname[j] == aard.Urate[0].Rate[i].RateCode))
                         {
