@@ -434,9 +434,13 @@ namespace ZoneLoadsLib
 								if( !newconnSYStoPL[y].SystemConnect[x - nzones + 1] ) 
 								{
 									// Clears the old slot only when its link was not set at the
-									// new position. This keeps a link at a slot that another
-									// shifted system now uses.
-									plants[y].PtoS.SystemConnect[x - nzones + 1] = false;
+									// new position and no zone system there keeps the parent's
+									// link. This keeps a link at a slot that another shifted
+									// system or a zone system now uses.
+									if( !( x - nzones + 1 < whichSystem + nzones && match[y] ) )
+									{
+										plants[y].PtoS.SystemConnect[x - nzones + 1] = false;
+									}
 								}
 								plants[y].PtoS.SystemConnect[x] = true;
 							}

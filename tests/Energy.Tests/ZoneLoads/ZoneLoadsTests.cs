@@ -111,6 +111,22 @@ namespace Energy.Tests.ZoneLoads
         }
 
         [Fact]
+        public void ExpandingAMiddleSystemKeepsEveryZoneOnItsPlant()
+        {
+            var bld = LoadProject();
+            var sys = bld.systems[0];
+            sys.StoZ.ZoneConnect[1] = true;
+            sys.dsZoneParms[1] = new DataSysZoneParms();
+            sys.nZones = 2;
+            bld.systems[1] = new equateclassforzll().equatesystems(sys);
+            bld.nsystems = 2;
+            bld.plants[0].PtoS.SystemConnect[1] = true;
+            bld.expandsystem(0, false);
+            Assert.Equal(3, bld.nsystems);
+            Assert.Equal(new[] { true, true, true }, bld.plants[0].PtoS.SystemConnect.Take(3));
+        }
+
+        [Fact]
         public void WritesEngineInputsAfterExpandingAndCondensingSystems()
         {
             var bld = LoadProject();
