@@ -109,11 +109,10 @@ public partial class BuildingData
                         {
                             if (systems[j].nsubsystems > 0) // this is not a individual system
                             {
-                                // The loop bound is taken from systems[i], the system indexed by
-                                // plant number, while the connection test and multiplier use
+                                // The loop bound, the connection test and the multiplier all use
                                 // systems[j] and Multiplier[j]; every subsystem row of one
                                 // connected system gets the same multiplier.
-                                for (int k = 0; k < systems[i].nsubsystems; k++)  // note plant data does not use subsystems
+                                for (int k = 0; k < systems[j].nsubsystems; k++)  // note plant data does not use subsystems
                                 {
                                     // In simple mode the row id is systeminc[i] plus a 1-based
                                     // offset, so plant 0 starts at 1 and plant 1 starts after the
