@@ -1009,10 +1009,9 @@ namespace ZoneLoadsLib
             {
                 if (aard.Urate[0].Rate[g].RateType == 3)
                 {
-                    // Only the first five buffered schedules are compared with the rate code, even
-                    // though up to 30 can be read. If several match, the last match wins. If none
-                    // match, DemandSched is left as it was.
-                    for (i = 0; i < 5; i++)
+                    // Every buffered schedule is compared with the rate code. If several match,
+                    // the last match wins. If none match, DemandSched is left as it was.
+                    for (i = 0; i < tempcode.Length; i++)
                     {
                         if (tempcode[i] != null && tempcode[i] == aard.Urate[0].Rate[g].RateCode)
                         {
