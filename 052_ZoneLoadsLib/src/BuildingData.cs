@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.IO;
+using System.Globalization;
 using System.Xml.Linq;
 
 namespace ZoneLoadsLib
@@ -64,7 +65,7 @@ namespace ZoneLoadsLib
         /// <summary>
         /// Reads one zone-defaults text file into zones[0..nzones-1], consuming a fixed line layout
         /// per zone. Any short line, missing line or non-numeric token throws. No value after the
-        /// failing point is read. Numbers are parsed with the current culture.
+        /// failing point is read. Decimal values are parsed with the invariant culture.
         /// </summary>
         public void readindefaults_load(string defaultfilename, int generatecode)
         {
@@ -175,15 +176,15 @@ namespace ZoneLoadsLib
                             {
                                 // Only the first three tokens are kept. Any extras on the line are
                                 // ignored.
-                                this.zones[i].Value[0] = Convert.ToDouble(str3);
+                                this.zones[i].Value[0] = Convert.ToDouble(str3, CultureInfo.InvariantCulture);
                             }
                             if (num == 1)
                             {
-                                this.zones[i].Value[1] = Convert.ToDouble(str3);
+                                this.zones[i].Value[1] = Convert.ToDouble(str3, CultureInfo.InvariantCulture);
                             }
                             if (num == 2)
                             {
-                                this.zones[i].Value[2] = Convert.ToDouble(str3);
+                                this.zones[i].Value[2] = Convert.ToDouble(str3, CultureInfo.InvariantCulture);
                             }
                         }
                         num++;
@@ -203,7 +204,7 @@ namespace ZoneLoadsLib
                         {
                             // The token position becomes the column index, so a row with more
                             // entries than the data array's second dimension throws.
-                            this.zones[i].dzConditions.ZSLData.data[0, num] = Convert.ToDouble(str4);
+                            this.zones[i].dzConditions.ZSLData.data[0, num] = Convert.ToDouble(str4, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -217,7 +218,7 @@ namespace ZoneLoadsLib
                         string str5 = strArrays9[k];
                         if (str5.Trim() != "" && str5.Trim() != " ")
                         {
-                            this.zones[i].dzConditions.ZSLData.data[1, num] = Convert.ToDouble(str5);
+                            this.zones[i].dzConditions.ZSLData.data[1, num] = Convert.ToDouble(str5, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -451,7 +452,7 @@ namespace ZoneLoadsLib
                                     {
                                         // Positions 2 to 10 on a surface line are fixed, and a
                                         // missing token leaves the matching field at its default.
-                                        this.zones[i].dzSurfaces.ZEData[j].GrossArea = Convert.ToDouble(str6);
+                                        this.zones[i].dzSurfaces.ZEData[j].GrossArea = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
                                     }
                                     if (num == 3)
                                     {
@@ -464,23 +465,23 @@ namespace ZoneLoadsLib
                                     }
                                     if (num == 4)
                                     {
-                                        this.zones[i].dzSurfaces.ZEData[j].WeightPerArea = Convert.ToDouble(str6);
+                                        this.zones[i].dzSurfaces.ZEData[j].WeightPerArea = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
                                     }
                                     if (num == 5)
                                     {
-                                        this.zones[i].dzSurfaces.ZEData[j].UValue = Convert.ToDouble(str6);
+                                        this.zones[i].dzSurfaces.ZEData[j].UValue = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
                                     }
                                     if (num == 6)
                                     {
-                                        this.zones[i].dzSurfaces.ZEData[j].AreaOfGlass = Convert.ToDouble(str6);
+                                        this.zones[i].dzSurfaces.ZEData[j].AreaOfGlass = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
                                     }
                                     if (num == 7)
                                     {
-                                        this.zones[i].dzSurfaces.ZEData[j].UValueOfGlass = Convert.ToDouble(str6);
+                                        this.zones[i].dzSurfaces.ZEData[j].UValueOfGlass = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
                                     }
                                     if (num == 8)
                                     {
-                                        this.zones[i].dzSurfaces.ZEData[j].ShadingCoeff = Convert.ToDouble(str6);
+                                        this.zones[i].dzSurfaces.ZEData[j].ShadingCoeff = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
                                     }
                                     if (num == 9)
                                     {
@@ -526,15 +527,15 @@ namespace ZoneLoadsLib
                                         // On a partition line, positions 0, 1, 2, 4 and 6 are
                                         // numeric values stored in Value[0] to Value[4]. Positions
                                         // 3 and 5 are flags.
-                                        this.zones[i].dzPartns.ZPnData[j].Value[0] = Convert.ToDouble(str7);
+                                        this.zones[i].dzPartns.ZPnData[j].Value[0] = Convert.ToDouble(str7, CultureInfo.InvariantCulture);
                                     }
                                     if (num == 1)
                                     {
-                                        this.zones[i].dzPartns.ZPnData[j].Value[1] = Convert.ToDouble(str7);
+                                        this.zones[i].dzPartns.ZPnData[j].Value[1] = Convert.ToDouble(str7, CultureInfo.InvariantCulture);
                                     }
                                     if (num == 2)
                                     {
-                                        this.zones[i].dzPartns.ZPnData[j].Value[2] = Convert.ToDouble(str7);
+                                        this.zones[i].dzPartns.ZPnData[j].Value[2] = Convert.ToDouble(str7, CultureInfo.InvariantCulture);
                                     }
                                     if (num == 3)
                                     {
@@ -546,7 +547,7 @@ namespace ZoneLoadsLib
                                     }
                                     if (num == 4)
                                     {
-                                        this.zones[i].dzPartns.ZPnData[j].Value[3] = Convert.ToDouble(str7);
+                                        this.zones[i].dzPartns.ZPnData[j].Value[3] = Convert.ToDouble(str7, CultureInfo.InvariantCulture);
                                     }
                                     if (num == 5)
                                     {
@@ -557,7 +558,7 @@ namespace ZoneLoadsLib
                                     }
                                     if (num == 6)
                                     {
-                                        this.zones[i].dzPartns.ZPnData[j].Value[4] = Convert.ToDouble(str7);
+                                        this.zones[i].dzPartns.ZPnData[j].Value[4] = Convert.ToDouble(str7, CultureInfo.InvariantCulture);
                                     }
                                 }
                                 num++;
@@ -584,11 +585,11 @@ namespace ZoneLoadsLib
                                 {
                                     if (num == 0)
                                     {
-                                        this.zones[i].dzSlabs.ZSData[j].Perimeter = Convert.ToDouble(str8);
+                                        this.zones[i].dzSlabs.ZSData[j].Perimeter = Convert.ToDouble(str8, CultureInfo.InvariantCulture);
                                     }
                                     if (num == 1)
                                     {
-                                        this.zones[i].dzSlabs.ZSData[j].RValueAtEdge = Convert.ToDouble(str8);
+                                        this.zones[i].dzSlabs.ZSData[j].RValueAtEdge = Convert.ToDouble(str8, CultureInfo.InvariantCulture);
                                     }
                                 }
                                 num++;
@@ -623,7 +624,7 @@ namespace ZoneLoadsLib
                                     {
                                         // The number of people may be fractional, since it is
                                         // parsed as a double.
-                                        this.zones[i].dzOcc.ZOData[j].NPeopleAtLevel = Convert.ToDouble(str9);
+                                        this.zones[i].dzOcc.ZOData[j].NPeopleAtLevel = Convert.ToDouble(str9, CultureInfo.InvariantCulture);
                                     }
                                 }
                                 num++;
@@ -658,11 +659,11 @@ namespace ZoneLoadsLib
                             {
                                 // The two lighting values fill Value[0] and Value[1]. The next
                                 // line continues at Value[2].
-                                this.zones[i].dzLoads.Value[0] = Convert.ToDouble(str10);
+                                this.zones[i].dzLoads.Value[0] = Convert.ToDouble(str10, CultureInfo.InvariantCulture);
                             }
                             if (num == 2)
                             {
-                                this.zones[i].dzLoads.Value[1] = Convert.ToDouble(str10);
+                                this.zones[i].dzLoads.Value[1] = Convert.ToDouble(str10, CultureInfo.InvariantCulture);
                             }
                         }
                         num++;
@@ -680,30 +681,30 @@ namespace ZoneLoadsLib
                             {
                                 // The first token is parsed and discarded. It must still be
                                 // numeric, because a non-number throws a FormatException here.
-                                Convert.ToDouble(str11);
+                                Convert.ToDouble(str11, CultureInfo.InvariantCulture);
                             }
                             if (num == 1)
                             {
                                 // Positions 1 to 5 fill Value[2] to Value[6], so that loads
                                 // continue where the lighting values ended.
-                                this.zones[i].dzLoads.Value[2] = Convert.ToDouble(str11);
+                                this.zones[i].dzLoads.Value[2] = Convert.ToDouble(str11, CultureInfo.InvariantCulture);
                             }
                             if (num == 2)
                             {
-                                this.zones[i].dzLoads.Value[3] = Convert.ToDouble(str11);
+                                this.zones[i].dzLoads.Value[3] = Convert.ToDouble(str11, CultureInfo.InvariantCulture);
 
                             }
                             if (num == 3)
                             {
-                                this.zones[i].dzLoads.Value[4] = Convert.ToDouble(str11);
+                                this.zones[i].dzLoads.Value[4] = Convert.ToDouble(str11, CultureInfo.InvariantCulture);
                             }
                             if (num == 4)
                             {
-                                this.zones[i].dzLoads.Value[5] = Convert.ToDouble(str11);
+                                this.zones[i].dzLoads.Value[5] = Convert.ToDouble(str11, CultureInfo.InvariantCulture);
                             }
                             if (num == 5)
                             {
-                                this.zones[i].dzLoads.Value[6] = Convert.ToDouble(str11);
+                                this.zones[i].dzLoads.Value[6] = Convert.ToDouble(str11, CultureInfo.InvariantCulture);
                             }
                         }
                         num++;
@@ -728,7 +729,7 @@ namespace ZoneLoadsLib
                         {
                             // Row 0 of each slot comes from the first line of its pair and row 1
                             // from the second. The token position becomes the column.
-                            this.zones[i].dzMonthFracs.ZSLData[4].data[0, num] = Convert.ToDouble(str12);
+                            this.zones[i].dzMonthFracs.ZSLData[4].data[0, num] = Convert.ToDouble(str12, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -741,7 +742,7 @@ namespace ZoneLoadsLib
                         string str13 = strArrays17[k];
                         if (str13.Trim() != "" && str13.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[4].data[1, num] = Convert.ToDouble(str13);
+                            this.zones[i].dzMonthFracs.ZSLData[4].data[1, num] = Convert.ToDouble(str13, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -754,7 +755,7 @@ namespace ZoneLoadsLib
                         string str14 = strArrays18[k];
                         if (str14.Trim() != "" && str14.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[0].data[0, num] = Convert.ToDouble(str14);
+                            this.zones[i].dzMonthFracs.ZSLData[0].data[0, num] = Convert.ToDouble(str14, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -767,7 +768,7 @@ namespace ZoneLoadsLib
                         string str15 = strArrays19[k];
                         if (str15.Trim() != "" && str15.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[0].data[1, num] = Convert.ToDouble(str15);
+                            this.zones[i].dzMonthFracs.ZSLData[0].data[1, num] = Convert.ToDouble(str15, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -780,7 +781,7 @@ namespace ZoneLoadsLib
                         string str16 = strArrays20[k];
                         if (str16.Trim() != "" && str16.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[1].data[0, num] = Convert.ToDouble(str16);
+                            this.zones[i].dzMonthFracs.ZSLData[1].data[0, num] = Convert.ToDouble(str16, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -793,7 +794,7 @@ namespace ZoneLoadsLib
                         string str17 = strArrays21[k];
                         if (str17.Trim() != "" && str17.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[1].data[1, num] = Convert.ToDouble(str17);
+                            this.zones[i].dzMonthFracs.ZSLData[1].data[1, num] = Convert.ToDouble(str17, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -806,7 +807,7 @@ namespace ZoneLoadsLib
                         string str18 = strArrays22[k];
                         if (str18.Trim() != "" && str18.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[2].data[0, num] = Convert.ToDouble(str18);
+                            this.zones[i].dzMonthFracs.ZSLData[2].data[0, num] = Convert.ToDouble(str18, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -819,7 +820,7 @@ namespace ZoneLoadsLib
                         string str19 = strArrays23[k];
                         if (str19.Trim() != "" && str19.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[2].data[1, num] = Convert.ToDouble(str19);
+                            this.zones[i].dzMonthFracs.ZSLData[2].data[1, num] = Convert.ToDouble(str19, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -832,7 +833,7 @@ namespace ZoneLoadsLib
                         string str20 = strArrays24[k];
                         if (str20.Trim() != "" && str20.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[3].data[0, num] = Convert.ToDouble(str20);
+                            this.zones[i].dzMonthFracs.ZSLData[3].data[0, num] = Convert.ToDouble(str20, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -845,7 +846,7 @@ namespace ZoneLoadsLib
                         string str21 = strArrays25[k];
                         if (str21.Trim() != "" && str21.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[3].data[1, num] = Convert.ToDouble(str21);
+                            this.zones[i].dzMonthFracs.ZSLData[3].data[1, num] = Convert.ToDouble(str21, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -867,7 +868,7 @@ namespace ZoneLoadsLib
                         {
                             // The token position is the index into data, so a row should hold no
                             // more values than data can take, typically one per hour.
-                            this.zones[i].dzHourFracs.ZSL24Data[4].data[num] = Convert.ToDouble(str22);
+                            this.zones[i].dzHourFracs.ZSL24Data[4].data[num] = Convert.ToDouble(str22, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -880,7 +881,7 @@ namespace ZoneLoadsLib
                         string str23 = strArrays27[k];
                         if (str23.Trim() != "" && str23.Trim() != " ")
                         {
-                            this.zones[i].dzHourFracs.ZSL24Data[0].data[num] = Convert.ToDouble(str23);
+                            this.zones[i].dzHourFracs.ZSL24Data[0].data[num] = Convert.ToDouble(str23, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -893,7 +894,7 @@ namespace ZoneLoadsLib
                         string str24 = strArrays28[k];
                         if (str24.Trim() != "" && str24.Trim() != " ")
                         {
-                            this.zones[i].dzHourFracs.ZSL24Data[1].data[num] = Convert.ToDouble(str24);
+                            this.zones[i].dzHourFracs.ZSL24Data[1].data[num] = Convert.ToDouble(str24, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -906,7 +907,7 @@ namespace ZoneLoadsLib
                         string str25 = strArrays29[k];
                         if (str25.Trim() != "" && str25.Trim() != " ")
                         {
-                            this.zones[i].dzHourFracs.ZSL24Data[2].data[num] = Convert.ToDouble(str25);
+                            this.zones[i].dzHourFracs.ZSL24Data[2].data[num] = Convert.ToDouble(str25, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
@@ -919,7 +920,7 @@ namespace ZoneLoadsLib
                         string str26 = strArrays30[k];
                         if (str26.Trim() != "" && str26.Trim() != " ")
                         {
-                            this.zones[i].dzHourFracs.ZSL24Data[3].data[num] = Convert.ToDouble(str26);
+                            this.zones[i].dzHourFracs.ZSL24Data[3].data[num] = Convert.ToDouble(str26, CultureInfo.InvariantCulture);
                         }
                         num++;
                     }
