@@ -212,8 +212,7 @@ namespace ZoneLoadsLib
             }
             sizefactor = 1.0 / 300.0;
             // For example, 36000 gives 36000/12000*240/300 = 2.4, which rounds to 2. A value near
-            // zero rounds to 0, and then the division by row on the next lines gives NaN or
-            // infinity, which Convert.ToInt32 rejects.
+            // zero rounds to 0, and then the grid below gets no rows and no columns.
             size1 = Math.Round(size1 / 12000 * 240 * sizefactor);
             // Lays out a near-square grid. For example, size 10 gives 3 rows and round(10/3) = 3
             // columns.
@@ -221,7 +220,7 @@ namespace ZoneLoadsLib
             double row;
             row = rowsize;
             double col;
-            col = Convert.ToInt32(Math.Round(size1 / row, 0));
+            col = row > 0 ? Convert.ToInt32(Math.Round(size1 / row, 0)) : 0;
             size = Convert.ToInt32(size1);
             nrows = Convert.ToInt32(row);
             mcols = Convert.ToInt32(col);
