@@ -145,8 +145,8 @@ namespace QUANOTO.DataAccess.Repository.MapHelpers
 			jobOut.ForecastedRequestedShipDate = order.ReqShipDate != null ? DateTime.FromFileTime((long)order.ReqShipDate).ToShortDateString() : string.Empty;
 			// A positive percentage on the order wins. Otherwise the probability attached to the
 			// order status is used.
-			jobOut.Probability = order.OrderProbabilityPercentages.FirstOrDefault().Percentage > 0 ? order.OrderProbabilityPercentages.FirstOrDefault().Percentage : orderstatus.ProbabilityPercentage.Probability;
-			jobOut.ShipToZipCode = orderstatus.ShipToZipCode;
+			jobOut.Probability = order.OrderProbabilityPercentages.FirstOrDefault()?.Percentage > 0 ? order.OrderProbabilityPercentages.FirstOrDefault().Percentage : orderstatus != null ? orderstatus.ProbabilityPercentage.Probability : 0;
+			jobOut.ShipToZipCode = orderstatus?.ShipToZipCode;
 			jobOut.ForecastingLineItems = new List<ForecastingSnapshotLineItem>();
 
 			//NOTE:  jobOut and snapshotJob are the same object ((This)refrence).
