@@ -88,7 +88,7 @@ namespace QUANOTO.DataAccess.Repository.MapHelpers
                 RequestedShipDate = order.ReqShipDate is null ? string.Empty : DateTimeOffset.FromUnixTimeSeconds((long)order.ReqShipDate).ToUniversalTime().ToString(),
                 ForecastedRequestedShipDate = order.ReqShipDate is null ? string.Empty : DateTimeOffset.FromUnixTimeSeconds((long)order.ReqShipDate).ToUniversalTime().ToString(),
                 Probability = orderProbabilityPercentage?.Percentage > 0 ? orderProbabilityPercentage.Percentage : isNewWork ? 0 : probability,
-                ShipToZipCode = orderstatus.ShipToZipCode,
+                ShipToZipCode = orderstatus?.ShipToZipCode,
                 ForecastingLineItems = new List<ForecastingWorkingLineItem>()
             };
 
