@@ -18,9 +18,9 @@ namespace QUANOTO.DataAccess.Repository.MapHelpers
         public static JobShare MapToJobShare(this JobShare jobShare, OrderHeader order, string uploaderClientID, string repFirmId, JobShareOrderMapping mapping = null)
         {
             var status = order.OrderStatus.FirstOrDefault();
-            // Reference loops are serialized rather than skipped or rejected, so cyclic navigation
-            // properties on the order are written out again instead of failing.
-            var orderEncoded = JsonConvert.SerializeObject(order, Formatting.Indented, new JsonSerializerSettings() { ReferenceLoopHandling = ReferenceLoopHandling.Serialize });
+            // Reference loops are skipped rather than serialized or rejected, so cyclic navigation
+            // properties on the order are left out instead of failing.
+            var orderEncoded = JsonConvert.SerializeObject(order, Formatting.Indented, new JsonSerializerSettings() { ReferenceLoopHandling = ReferenceLoopHandling.Ignore });
             var orderEncrypted = Crypto.Encrypt(orderEncoded);
             // Without a mapping the job gets an empty GUID and version 1; with a mapping it keeps
             // the mapped GUID and current version. Unparseable ids for the rep firm and uploader
