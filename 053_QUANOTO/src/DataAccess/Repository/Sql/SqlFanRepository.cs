@@ -190,7 +190,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
             sql.Append("select Min(MaxHorsePower) ")
                .Append("from Pricing_VFD ")
                .Append($"where FsType = '{EscapeSql(unitType.FsType)}' and Gen like '%{EscapeSql(unitType.Gen)}%' and ")
-               .Append($"MaxHorsePower >= {vfdReqHP}");
+               .Append($"MaxHorsePower >= {vfdReqHP.ToString(System.Globalization.CultureInfo.InvariantCulture)}");
 
             try
             {
@@ -223,7 +223,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
             sql.Append("select Condition, Price, AdditionalQtyPrice ")
                .Append("from Pricing_VFD ")
                .Append($"where FsType = '{EscapeSql(unitType.FsType)}' and Gen like '%{EscapeSql(unitType.Gen)}%' and ")
-               .Append($"MaxHorsePower = {vfdMaxHP}");
+               .Append($"MaxHorsePower = {vfdMaxHP.ToString(System.Globalization.CultureInfo.InvariantCulture)}");
 
             try
             {
