@@ -120,8 +120,6 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     }
                     finally
                     {
-                        // Called from inside UpdateNationalAccountData, this also closes the
-                        // connection in the middle of that transaction.
                         CloseDbConnection();
                     }
 
