@@ -37,6 +37,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     // One command is prepared once and reused for every row, only its parameter
                     // values change per scenario.
                     var cmd = _dbConn.CreateCommand ();
+                    cmd.Transaction = transaction;
                     cmd.CommandText = "update JobScenario set ScenarioNbr = :newNbr where Id = :id";
 
                     var paramNewNbr = cmd.CreateParameter ();
