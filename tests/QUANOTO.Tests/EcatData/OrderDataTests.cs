@@ -85,6 +85,21 @@ public class OrderDataTests
     }
 
     [Fact]
+    public void A_per_unit_adder_line_is_priced_for_the_units_quantity()
+    {
+        var repo = Upgraded();
+        var oh = NewOrder(repo);
+        var od = Line(Assert.Single(oh.JobScenarios), "RTU-1", 1000m);
+        od.OrdQty = 3;
+        Assert.True(repo.AddOrderDetail(new OrderDetailAdderPair(od)).ResultCode > 0);
+        od.JobScenario.OrderHeader = (OrderHeader)repo.GetOrderHeader(oh.Id, null).Result;
+        var adder = new UnitLineItemAdder { Id = 9, IsPerUnit = 1, IsUnique = 1, ListPrice = 150m, Description = "Curb", PartNbr = "CB-1" };
+        Assert.True(repo.AddOrderDetailAdders([new(od, [adder])]).ResultCode > 0);
+        var line = (OrderDetail)repo.GetOrderLine(Assert.Single(repo.GetOrderDetailAddersForUnit(od.Id)).AdderDetailId).Result;
+        Assert.Equal((3, 450m), (line.OrdQty, line.ListTotal));
+    }
+
+    [Fact]
     public void Scenarios_and_split_units_are_kept_per_job()
     {
         var repo = Upgraded();

@@ -93,12 +93,12 @@ namespace QUANOTO.DataAccess.Repository.Sql
             {
                 using (var cmd = _dbConn.CreateCommand())
                 {
-                    // Job numbers are expected to look like "Job 12": characters from position 6
+                    // Job numbers are expected to look like "Job 12": characters from position 5
                     // onward are cast to an integer, and the maximum plus one is returned. For
                     // example, "Job 41" gives 42. When no row matches, max() yields NULL and
                     // GetFieldValue<int> throws, so the catch logs the error and the default of 1
                     // is returned.
-                    cmd.CommandText = "select max(CAST(substr(JobNumber,6,length(JobNumber)) as INTEGER)) +1 as NextNbr from OrderHeader where JobNumber like \"Job %\"";
+                    cmd.CommandText = "select max(CAST(substr(JobNumber,5,length(JobNumber)) as INTEGER)) +1 as NextNbr from OrderHeader where JobNumber like \"Job %\"";
                     using (var reader = cmd.ExecuteReader())
                     {
                         if (reader.Read())
@@ -480,7 +480,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     sb.AppendLine(")");
                     sb.AppendLine("values (");
                     sb.AppendLine($"    {ordDtl.JobScenarioId},'{ordDtl.OrderGUID}', '{orderGuid}', {reqShipDate}, ");
-                    sb.AppendLine($"    {adder.ListPrice}, {adder.ListPrice}, '{description?.Replace("'", "''")}', '{adder.PartNbr?.Replace("'", "''")}', ");
+                    sb.AppendLine($"    {adder.ListPrice}, {adder.ListPrice * ordDtl.OrdQty}, '{description?.Replace("'", "''")}', '{adder.PartNbr?.Replace("'", "''")}', ");
                     // A new line copies the unit's OrdQty and Multiplier. The shared-line path
                     // above instead adds one for each unit.
                     sb.AppendLine($"    '{adder.MfgPartNbr?.Replace("'", "''")}', '{"Adder"}', {ordDtl.OrdQty}, {ordDtl.Multiplier}, {priorityIndex}");
@@ -760,8 +760,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
         }
 
         /// <summary>
-        /// Removes adder lines still linked to this unit whose adder id is not in the list. An
-        /// empty or null list removes every adder line linked to the unit.
+        /// Removes this unit's links to adders whose id is not in the list, and those adder lines
+        /// that no other unit links to. An empty or null list does so for every adder of the unit.
         /// </summary>
         public DBResult DeleteStrandedAdders(OrderDetail ordDtl, List<UnitLineItemAdder> adderList, DbTransaction? transaction = null)
         {
@@ -778,10 +778,17 @@ namespace QUANOTO.DataAccess.Repository.Sql
             {
                 try
                 {
-                    // This command gets no transaction from the parameter, so a caller's
-                    // transaction does not cover it.
+                    // This command takes the transaction from the parameter, so a caller's
+                    // transaction covers it.
                     var cmd = _dbConn.CreateCommand();
-                    cmd.CommandText = $"delete from OrderDetail where Id in (" + string.Join(',', ordDtlAdder.Select(a => a.AdderDetailId)) + ")";
+                    cmd.Transaction = transaction;
+                    cmd.CommandText = $"delete from OrderDetail where Id in (" + string.Join(',', ordDtlAdder.Select(a => a.AdderDetailId)) + ")"
+                        + " and Id not in (select AdderDetailId from OrderDetailAdder where UnitDetailId <> :unitId);"
+                        + $"delete from OrderDetailAdder where UnitDetailId = :unitId{filter};";
+                    var pUnitId = cmd.CreateParameter();
+                    pUnitId.ParameterName = "unitId";
+                    pUnitId.Value = ordDtl.Id;
+                    cmd.Parameters.Add(pUnitId);
                     result.ResultCode = cmd.ExecuteNonQuery();
                     if (localTrans) { SaveChanges(); }
                 }
