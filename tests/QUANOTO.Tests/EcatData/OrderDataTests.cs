@@ -100,6 +100,17 @@ public class OrderDataTests
     }
 
     [Fact]
+    public void A_document_saved_again_under_its_name_replaces_the_stored_one()
+    {
+        var repo = Upgraded();
+        var od = Line(Assert.Single(NewOrder(repo).JobScenarios), "RTU-1", 1000m);
+        Assert.True(repo.AddOrderDetail(new OrderDetailAdderPair(od)).ResultCode > 0);
+        repo.SaveUnitDocument("quote.pdf", [1], od.Id);
+        repo.SaveUnitDocument("quote.pdf", [2], od.Id);
+        Assert.Equal([2], Assert.Single(repo.GetUnitDocuments(od.Id).Data<List<UnitDocument>>()).Document);
+    }
+
+    [Fact]
     public void Scenarios_and_split_units_are_kept_per_job()
     {
         var repo = Upgraded();

@@ -146,9 +146,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         result = AddOrderDetail(new OrderDetailAdderPair(splitUnit.Condenser), false, transaction);
                     }
 
-                    // If either AddOrderDetail returned a negative code, the link row is skipped.
-                    // The method still commits and reports SUCCESS, because nothing throws on that
-                    // path.
+                    // If either AddOrderDetail returned a negative code, the link row is skipped
+                    // and the failure is thrown into the catch below.
                     if (result.ResultCode >= 0)
                     {
                         resultCode += result.ResultCode;
@@ -167,6 +166,10 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         {
                             throw ex;
                         }
+                    }
+                    else
+                    {
+                        throw result.Result as Exception ?? new Exception(result.Message);
                     }
 
                     if (addTransaction)
@@ -847,9 +850,11 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     // not see rows written earlier in that transaction.
                     if (HasUnitDocument(unitDoc).ResultCode > 0)
                     {
-                        // The new UnitDocument has Id 0 at this point, so the update's "where Id =
-                        // :Id" filter matches the row whose Id is 0.
-                        dBResult = UpdateUnitDocument(unitDoc, transaction);
+                        // The stored row is loaded so the update's "where Id = :Id" filter
+                        // targets its Id.
+                        var existing = GetUnitDocuments(orderDetailId).Data<List<UnitDocument>>().First(d => d.Name == fileName);
+                        existing.Document = document;
+                        dBResult = UpdateUnitDocument(existing, transaction);
                     }
                     else
                     {
