@@ -29,9 +29,9 @@ namespace QUANOTO.DataAccess.Repository.Sql
             bool newTrans = transaction == null;
             try
             {
-                if (newTrans) { transaction = BeginTransaction(); }
                 if (updList != null && updList.Count > 0)
                 {
+                    if (newTrans) { transaction = BeginTransaction(); }
                     using (DbCommand cmd = _dbConn.CreateCommand())
                     {
                         cmd.Transaction = transaction;
@@ -589,16 +589,18 @@ namespace QUANOTO.DataAccess.Repository.Sql
         /// <returns>A <see cref="DBResult"/> containing the result of the operation.</returns>
         public DBResult DeleteRepOrderInfo(long repOrderInfoId, DbTransaction transaction = null)
         {
-            // No transaction is begun here even when none is passed, yet SaveChanges and
-            // RollbackChanges are still called in that case.
+            // A transaction is begun here when none is passed, and is then committed or rolled
+            // back by this method.
             DBResult result = new DBResult(0, SUCCESS);
             bool newTrans = transaction == null;
             try
             {
+                if (newTrans) { transaction = BeginTransaction(); }
                 using (var cmd = _dbConn.CreateCommand())
                 {
                     // The id is a long and is formatted straight into the statement.
                     cmd.CommandText = $"delete from RepOrderInfo where Id = {repOrderInfoId}";
+                    cmd.Transaction = transaction;
                     result.ResultCode = cmd.ExecuteNonQuery();
                     if (newTrans) { SaveChanges(); }
                 }
