@@ -183,7 +183,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
             {
                 // No history yields a stub with Id 0, so ResultCode 0 means none found and -1
                 // means an error.
-                var hist = GetEntity<OrderChangeHistory>($"where OrderId = {orderId}", null!);
+                var hist = GetEntities<OrderChangeHistory>($"where OrderId = {orderId}", null!).OrderByDescending(h => h.Id).FirstOrDefault();
                 if (hist == null)
                     hist = new OrderChangeHistory() { Id = 0 };
                 ret.Result = hist;
@@ -541,7 +541,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
             {
                 var owns = (transaction == null);
                 if (owns)
-                    BeginTransaction();
+                    transaction = BeginTransaction();
 
                 try
                 {
@@ -551,6 +551,12 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     {
                         SaveChanges();
                     }
+                }
+                catch
+                {
+                    if (owns)
+                        RollbackChanges();
+                    throw;
                 }
                 finally
                 {
@@ -570,7 +576,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
             var owns = (transaction == null);
 
             if (owns)
-                BeginTransaction();
+                transaction = BeginTransaction();
 
             try
             {
@@ -609,10 +615,10 @@ namespace QUANOTO.DataAccess.Repository.Sql
                             InsertEntity(sumData, transaction, false);
                         }
                     }
-
-                    if (owns)
-                        SaveChanges();
                 }
+
+                if (owns)
+                    SaveChanges();
             }
             catch (Exception ex)
             {
@@ -663,7 +669,9 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
                             // The scenario rollup runs in the same transaction so unit and
                             // scenario lead times commit together.
-                            UpdateLeadTimeForScenario(jsId, transaction);
+                            var scRes = UpdateLeadTimeForScenario(jsId, transaction);
+                            if (scRes.ResultCode < 0 && scRes.Result is Exception scEx)
+                                throw scEx;
 
                             if (owns)
                                 SaveChanges();
@@ -684,7 +692,9 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         InsertEntity(unitLT, transaction, false);
 
                         // Rolls the new unit's value up to its scenario in the same transaction.
-                        UpdateLeadTimeForScenario(jsId, transaction);
+                        var scInsRes = UpdateLeadTimeForScenario(jsId, transaction);
+                        if (scInsRes.ResultCode < 0 && scInsRes.Result is Exception scInsEx)
+                            throw scInsEx;
 
                         if (owns)
                             SaveChanges();
