@@ -44,6 +44,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 					using (DbCommand cmd = _dbConn.CreateCommand())
 					{
 						cmd.CommandText = sbCmd.ToString();
+						cmd.Transaction = transaction;
 
 						DbParameter pMlt = cmd.CreateParameter();
 						pMlt.ParameterName = "Multiplier";
@@ -426,6 +427,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 				{
 					if (newTrans) { transaction = BeginTransaction(); }
 					DbCommand cmd = CreateInsertCommand(this._dbConn, odt);
+					cmd.Transaction = transaction;
 					// The value returned by the insert command is taken as the new row id and
 					// written back to the tag.
 					odt.Id = cmd.ExecuteScalar().ToLong();
@@ -552,19 +554,25 @@ namespace QUANOTO.DataAccess.Repository.Sql
 						rdr = cmd.ExecuteReader();
 						while (rdr.Read())
 						{
-							if (tags.Count == 1)
+							long splitDtlId = rdr.GetFieldValue<long>(0);
+							int idx = tags.FindIndex(t => t.Key == splitDtlId);
+							if (idx < 0)
 							{
 								tagList = new();
-								tags.Add(new(rdr.GetFieldValue<long>(0), tagList));
+								tags.Add(new(splitDtlId, tagList));
 								tagList.Add(rdr.GetFieldValue<string>(1));
+							}
+							else
+							{
+								tagList = tags[idx].Value;
 							}
 							tagList.Add(rdr.GetFieldValue<string>(2));
 						}
 						rdr.Close();
 					}
 					res.Result = tags;
-					// This is 0 when the detail id was not found. Otherwise it is 1, or 2 when
-					// split rows were returned.
+					// This is 0 when the detail id was not found. Otherwise it is 1, plus one for
+					// each split line returned.
 					res.ResultCode = tags.Count;
 				}
 			}
