@@ -313,8 +313,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
         /// <summary>
         /// Creates JobScenario, then builds scenarios for existing jobs and moves line items onto
-        /// them through 354B. The 354B result is discarded, so its errors do not show in this
-        /// result.
+        /// them through 354B. An error from 354B is carried into this result.
         /// </summary>
         private Result ApplyUpdate354A(object data, ProcessNotificationDelegate? progUpdate)
         {
@@ -353,7 +352,12 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     // number 1 for every job.
                     BuildJobScenarios(progUpdate);
 
-                    ApplyUpdate354B(data, progUpdate);
+                    Result result354B = ApplyUpdate354B(data, progUpdate);
+                    if (result354B.IsError)
+                    {
+                        result.IsError = true;
+                        result.Error = result354B.Error;
+                    }
 
                 }
                 catch (Exception ex)
@@ -457,6 +461,11 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     {
                         result.IsError = true;
                         result.Error = ex;
+                    }
+                    finally
+                    {
+                        cmd.CommandText = "pragma foreign_keys=on;";
+                        cmd.ExecuteNonQuery();
                     }
 
                     sb.Clear();
@@ -894,10 +903,13 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     pui.Total++;
                 }
 
-                // If every index already exists the command text is empty; a failure partway
+                // If every index already exists nothing is executed; a failure partway
                 // through the batch leaves earlier indexes created and disposal is skipped.
-                cmd.CommandText = sb.ToString();
-                cmd.ExecuteNonQuery();
+                if (sb.Length > 0)
+                {
+                    cmd.CommandText = sb.ToString();
+                    cmd.ExecuteNonQuery();
+                }
                 cmd.Dispose();
             }
             catch (Exception ex)
