@@ -50,8 +50,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     AddParameter(dbCmd, "@vfdReqHP", vfdReqHP);
                     using (var reader = dbCmd.ExecuteReader())
                     {
-                        // When there is no row, the method returns the initial 0.
-                        if (reader.Read())
+                        // When there is no row or no matching rating, the method returns the initial 0.
+                        if (reader.Read() && !reader.IsDBNull(0))
                         {
                             result = reader.GetDouble(0);
                         }
