@@ -543,6 +543,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         RollbackChanges();
                     }
                     _logger?.LogError(ex, "[UpdateEntity]");
+                    return null;
                 }
                 finally
                 {
