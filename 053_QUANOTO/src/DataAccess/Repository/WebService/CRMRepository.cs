@@ -71,9 +71,9 @@ namespace QUANOTO.DataAccess.Repository.WebService
 
         public async Task<HttpResponseMessage> GetContactByEmailaddressAsync(string emailaddress)
         {
-            // The address goes into the query string as given, with no escaping, so a '+' or '&'
-            // in it changes the query.
-            var searchCriteria = $"{_urlHelper.ApiPartV2}{_urlHelper.ForcastingPart}?emailAddress={emailaddress}";
+            // The address is escaped before it goes into the query string, so a '+' or '&'
+            // in it stays part of the value.
+            var searchCriteria = $"{_urlHelper.ApiPartV2}{_urlHelper.ForcastingPart}?emailAddress={Uri.EscapeDataString(emailaddress ?? string.Empty)}";
 
             var response = await _crmHttpService.Get(searchCriteria, CancellationToken.None);
             if (response.IsSuccessStatusCode)
