@@ -6,6 +6,7 @@ using QUANOTO.DataAccess.Repository.Models.MessagingService.Contracts;
 using QUANOTO.EcatCloud.Application.Models;
 using QUANOTO.EcatCloud.Contracts.Request;
 using QUANOTO.EcatCloud.Sdk;
+using System.Globalization;
 using System.Net.Http;
 using System.Net.Http.Json;
 
@@ -369,10 +370,9 @@ public class EcatCloudRepository : IEcatCloudApi
     /// <inheritdoc />
     public async Task<List<TelemetryRecords>> GetTelemetryRecordsByEventDateTimeAsync(DateTime eventDateTime, CancellationToken token = default)
     {
-        // The DateTime is formatted with the current culture when it is interpolated. The
-        // resulting path segment therefore depends on the machine's culture settings, and any
-        // separators in the formatted value become part of the path.
-        var response = await _ecatHttpService.Get($"{"api/telemetryrecords/GetTelemetryRecordsByEventDateTime/"}{eventDateTime}", token);
+        // The DateTime is formatted as a sortable invariant-culture value when it is interpolated,
+        // so the path segment does not depend on the machine's culture settings.
+        var response = await _ecatHttpService.Get($"{"api/telemetryrecords/GetTelemetryRecordsByEventDateTime/"}{eventDateTime.ToString("s", CultureInfo.InvariantCulture)}", token);
         if (response.IsSuccessStatusCode)
         {
             return await response.Content.ReadFromJsonAsync<List<TelemetryRecords>>();
@@ -386,9 +386,9 @@ public class EcatCloudRepository : IEcatCloudApi
     /// <inheritdoc />
     public async Task<List<TelemetryRecords>> GetTelemetryByDateRangeAndEventType(string eventType, DateTime startDate, DateTime endDate, CancellationToken token = default)
     {
-        // Both dates use the same culture-dependent formatting as above, placed after the event
+        // Both dates use the same invariant formatting as above, placed after the event
         // type in the path.
-        var response = await _ecatHttpService.Get($"{"api/telemetryrecords/GetByDateRangeAndEventType/"}{eventType}/{startDate}/{endDate}", token);
+        var response = await _ecatHttpService.Get($"{"api/telemetryrecords/GetByDateRangeAndEventType/"}{eventType}/{startDate.ToString("s", CultureInfo.InvariantCulture)}/{endDate.ToString("s", CultureInfo.InvariantCulture)}", token);
         if (response.IsSuccessStatusCode)
         {
             return await response.Content.ReadFromJsonAsync<List<TelemetryRecords>>();
@@ -418,7 +418,7 @@ public class EcatCloudRepository : IEcatCloudApi
     {
         // The archive action is issued as a GET. The raw response is returned so the caller
         // decides what a failure means.
-        var response = await _ecatHttpService.Get($"{"api/telemetryrecords/ArchiveTelemetryRecords/"}{startDate}/{endDate}", token);
+        var response = await _ecatHttpService.Get($"{"api/telemetryrecords/ArchiveTelemetryRecords/"}{startDate.ToString("s", CultureInfo.InvariantCulture)}/{endDate.ToString("s", CultureInfo.InvariantCulture)}", token);
         return response;
     }
 
@@ -448,7 +448,7 @@ public class EcatCloudRepository : IEcatCloudApi
     {
         // No body is sent. All three numbers travel in the path, in the order release, patch,
         // minOrderPatch.
-        var response = await _ecatHttpService.Post($"{"api/ecatversion/"}/{release}/{patch}/{minOrderPatch}", null, token);
+        var response = await _ecatHttpService.Post($"{"api/ecatversion/"}{release}/{patch}/{minOrderPatch}", null, token);
         if (response.IsSuccessStatusCode)
         {
             return true;
@@ -459,7 +459,7 @@ public class EcatCloudRepository : IEcatCloudApi
     /// <inheritdoc />
     public async Task<bool> UpdateEcatVersion(int release, int patch, int minOrderPatch, CancellationToken token = default)
     {
-        var response = await _ecatHttpService.Post($"{"api/ecatversion/update/"}/{release}/{patch}/{minOrderPatch}", null, token);
+        var response = await _ecatHttpService.Post($"{"api/ecatversion/update/"}{release}/{patch}/{minOrderPatch}", null, token);
         if (response.IsSuccessStatusCode)
         {
             return true;
