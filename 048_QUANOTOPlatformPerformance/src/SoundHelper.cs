@@ -91,7 +91,7 @@ namespace QUANOTO.Platform.Performance
 						int lower = 0;
 						for (int candidate = 0; candidate < bandCount - 1; candidate++)
 						{
-							if (targetBandPosition[band] > ratedBandPosition[candidate] && targetBandPosition[band] < ratedBandPosition[candidate + 1])
+							if (targetBandPosition[band] >= ratedBandPosition[candidate] && targetBandPosition[band] <= ratedBandPosition[candidate + 1])
 							{
 								lower = candidate;
 							}

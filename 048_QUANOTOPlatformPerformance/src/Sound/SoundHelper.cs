@@ -89,7 +89,7 @@ namespace QUANOTO.Platform.Performance.Sound
                         int x = 0;
                         for (int k = 0; k < nocto - 1; k++)
                         {
-                            if (sp_arefrpm[j] > sp_arpmnewrpm[k] && sp_arefrpm[j] < sp_arpmnewrpm[k + 1])
+                            if (sp_arefrpm[j] >= sp_arpmnewrpm[k] && sp_arefrpm[j] <= sp_arpmnewrpm[k + 1])
                             {
                                 x = k;
                             }

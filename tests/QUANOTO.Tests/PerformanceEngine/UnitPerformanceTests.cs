@@ -208,5 +208,19 @@ namespace QUANOTO.Tests.PerformanceEngine
             var eleven = QUANOTO.Platform.Performance.SoundHelper.CalculateFanSound(Curve(11), 4500, 1800, 100, 1);
             Assert.Equal(QUANOTO.Platform.Performance.SoundHelper.CalculateFanSound(Curve(5), 4500, 1800, 100, 1).OctaveValues, eleven.OctaveValues);
         }
+
+        [Fact]
+        public void FanSound_AtDoubleTheRatedSpeed_ShiftsTheSpectrumUpAnOctave()
+        {
+            // Rated at 1000 rpm with its peak at 250 Hz; at 2000 rpm the peak is heard at 500 Hz.
+            var curve = new QUANOTO.Platform.Performance.FanSoundCurve
+            {
+                RPM = 1000,
+                WheelDiameter_in = 20,
+                Data = [new() { Fan = new() { Airflow_cfm = 1000, StaticPressure_inwg = 1 }, Sound = new SoundPoint(70, 70, 90, 70, 70, 70, 70, 70) }]
+            };
+            var doubled = QUANOTO.Platform.Performance.SoundHelper.CalculateFanSound(curve, 1000, 2000, 100, 1).OctaveValues;
+            Assert.Equal(3, doubled.IndexOf(doubled.Max()));
+        }
     }
 }
