@@ -191,6 +191,9 @@ namespace WindowsFormsApplication1
                     // Only six plant slots exist, so more than six plants would index past this
                     // array.
                     PlanttoSystemConnections[] plantconnect = new PlanttoSystemConnections[6];
+                    // Read from this copy, so a slot that an earlier plant replaced with its
+                    // combined system is still read as it was.
+                    SystemDatas[] originals = (SystemDatas[])bld.systems.Clone();
 
                     for (int i = 0; i < bld.nplants; i++)
                     {
@@ -207,7 +210,7 @@ namespace WindowsFormsApplication1
                             {
                                 systemconnect[counter] = new SystemDatas();
                                 plantconnect[i].SystemConnect[j] = true;
-                                systemconnect[counter] = eq.equatesystems(bld.systems[j]);
+                                systemconnect[counter] = eq.equatesystems(originals[j]);
                                 counter++;
                             }
                         }

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 
 namespace ZoneLoadsLib
 {
@@ -16,6 +18,10 @@ namespace ZoneLoadsLib
 
             using (StreamWriter outputfile = File.CreateText(loadsfile))
             {
+                CultureInfo savedculture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+                try
+                {
 
                 // Header line: zone count followed by the two constants 1 and 2.
                 outputfile.WriteLine("  {0}  {1}  {2}", nzones, 1, 2);
@@ -32,8 +38,8 @@ namespace ZoneLoadsLib
                 {
                     outputfile.WriteLine("'{0}'", zones[loop].ZoneName);
                     outputfile.WriteLine("  {0}  {1}  {2}  {3}", zones[loop].nSurfaces, zones[loop].nPartitions, zones[loop].nSlabs, zones[loop].nPeopleTypes);
-                    // Formats use the current culture, so a culture that writes a decimal comma
-                    // changes every numeric field in the file.
+                    // Formats use the invariant culture set above, so every numeric field is
+                    // written with a decimal point.
                     outputfile.WriteLine("  {0}  {1}  {2}", zones[loop].Value[0].ToString("f2"),
                         zones[loop].Value[1].ToString("f2"), zones[loop].Value[2].ToString("f2"));
 
@@ -425,6 +431,11 @@ namespace ZoneLoadsLib
                     }
                     outputfile.WriteLine();
                 }
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = savedculture;
+                }
             }
         }
 
@@ -446,6 +457,7 @@ namespace ZoneLoadsLib
                 // Sized for six plants; nplants above 6 would throw IndexOutOfRangeException when
                 // the slot is assigned.
                 PlanttoSystemConnections[] planttosubsys = new PlanttoSystemConnections[6];
+                SystemDatas[] originals = (SystemDatas[])systems.Clone();
                 for (int loop = 0; loop < nplants; loop++)
                 {
                     // nsubcount restarts for every plant, so subsystems entries from an earlier
@@ -464,10 +476,9 @@ namespace ZoneLoadsLib
                         {
                             subsystems[nsubcount] = new SystemDatas();
                             planttosubsys[loop].SystemConnect[loop1] = true;
-                            // Copies are taken before any system slot is overwritten. The copy
-                            // matters because systems[loop] is replaced later in this same loop,
-                            // and a later plant may still read the original from systems.
-                            subsystems[nsubcount] = insysteq.equatesystems(systems[loop1]);
+                            // Copies are taken from originals, so a slot that an earlier plant
+                            // replaced with its combined system is still read as it was.
+                            subsystems[nsubcount] = insysteq.equatesystems(originals[loop1]);
                             nsubcount++;
                         }
                     }
@@ -532,9 +543,8 @@ namespace ZoneLoadsLib
                     // A plant with no connected system gets an empty system.
                     if (nsubcount > 1)
                     {
-                        // Writes into the system slot with the plant's index. This can overwrite a
-                        // system that a later plant connects to, but that plant reads from the
-                        // copies already taken, not from systems.
+                        // Writes into the system slot with the plant's index. A later plant that
+                        // connects to this slot reads the original system from originals.
                         systems[loop] = insysteq.equatesystems(tempsys);
                         systems[loop].nsubsystems = nsubcount;
                     }

@@ -127,6 +127,27 @@ namespace Energy.Tests.ZoneLoads
         }
 
         [Fact]
+        public void CondensingReadsEachPlantsOwnSystems()
+        {
+            var bld = LoadProject();
+            for (int i = 1; i < 3; i++)
+            {
+                bld.systems[i] = new equateclassforzll().equatesystems(bld.systems[0]);
+                bld.systems[i].SetName("System " + (i + 1));
+            }
+            bld.nsystems = 3;
+            bld.plants[1] = new PlantDatas();
+            bld.nplants = 2;
+            bld.plants[0].PtoS.SystemConnect[0] = false;
+            bld.plants[0].PtoS.SystemConnect[1] = bld.plants[0].PtoS.SystemConnect[2] = true;
+            bld.plants[1].PtoS.SystemConnect[0] = true;
+            bld.simplemode = true;
+            bld.condensesimplesystems();
+            Assert.Equal("System 2", bld.systems[0].SysName);
+            Assert.Equal("System 1", bld.systems[1].SysName);
+        }
+
+        [Fact]
         public void WritesEngineInputsAfterExpandingAndCondensingSystems()
         {
             var bld = LoadProject();
