@@ -2043,6 +2043,7 @@ namespace QUANOTO.Platform.Performance
 		{
 			var cec = ValidationCode.CondenserTemperature_Minimum;
 			var minValue = GetConstant(validations, cec);
+			var anyChecked = false;
 
 			foreach (var component in heatExchangers.Where(hx => hx.IsComponentActive && hx.IsCondenser))
 			{
@@ -2057,10 +2058,12 @@ namespace QUANOTO.Platform.Performance
 						else
 							return ValidationResult.Fail($"The condenser temperature of {sat.FormatValue_F()} is below the minimum value of {minValue.FormatValue_F()}.", cec.ToString());
 					}
-					else
-						return ValidationResult.Pass(nameof(ValidateMinimumCondenserTemperature) + " validation has passed", cec.ToString());
+					anyChecked = true;
 				}
 			}
+
+			if (anyChecked)
+				return ValidationResult.Pass(nameof(ValidateMinimumCondenserTemperature) + " validation has passed", cec.ToString());
 
 			return ValidationResult.Skipped(nameof(ValidateMinimumCondenserTemperature) + " validation was skipped", cec.ToString());
 		}
@@ -2098,7 +2101,8 @@ namespace QUANOTO.Platform.Performance
 			var cec = ValidationCode.Cooling_LAT_Minimum_WaterCooled_dF;
 			var sstOffset = GetConstant(validations, cec).GetValueOrDefault(5);
 
-			// Only the first active exchanger is checked.
+			// Every active exchanger is checked.
+			var anyChecked = false;
 			foreach (var component in heatExchangers.Where(hx => hx.IsComponentActive))
 			{
 				var temp = component.WaterLeaving.Temperature;
@@ -2107,9 +2111,11 @@ namespace QUANOTO.Platform.Performance
 
 				if (temp < minValue)
 					return ValidationResult.Fail($"The leaving fluid temperature of {temp.FormatValue_F()} is below the minimum of {minValue.FormatValue_F()}.");
-				else
-					return ValidationResult.Pass(nameof(ValidateMinimumLeavingFluidTemperatureWaterCooled) + " validation has passed");
+				anyChecked = true;
 			}
+
+			if (anyChecked)
+				return ValidationResult.Pass(nameof(ValidateMinimumLeavingFluidTemperatureWaterCooled) + " validation has passed");
 
 			return ValidationResult.Skipped(nameof(ValidateMinimumLeavingFluidTemperatureWaterCooled) + " validation was skipped");
 		}

@@ -163,6 +163,7 @@ namespace QUANOTO.Platform.Performance
         {
             string title = "MinimumCondenserTemperature";
             double? temp = ValidationUtility.GetConstant(validations, "MinimumCondenserTemperature");
+            bool anyChecked = false;
             foreach (var heatExchanger in heatExchangers.Where(h => h.IsComponentActive && h.IsCondenser))
             {
                 foreach (var circuit in heatExchanger.RefrigerationCircuits)
@@ -187,14 +188,17 @@ namespace QUANOTO.Platform.Performance
                             Message = string.Format("The condenser temperature of {0:f1} °F is below the minimum value of {1:f1} °F.", sct, temp)
                         };
                     }
-
-                    return new ValidationResult
-                    {
-                        Title = title,
-                        Status = ValidationEnum.Pass,
-                        Message = MethodBase.GetCurrentMethod().Name,
-                    };
+                    anyChecked = true;
                 }
+            }
+            if (anyChecked)
+            {
+                return new ValidationResult
+                {
+                    Title = title,
+                    Status = ValidationEnum.Pass,
+                    Message = MethodBase.GetCurrentMethod().Name,
+                };
             }
             return ValidationResult.Skipped(MethodBase.GetCurrentMethod().Name);
         }
@@ -235,7 +239,8 @@ namespace QUANOTO.Platform.Performance
             // The buffer defaults to 5 °F when unset.
             double freezeBuffer = ValidationUtility.GetConstant(validations, "LeavingFluidFreezeBuffer") ?? 5;
 
-            // Only the first active exchanger is evaluated, because both branches return.
+            // Every active exchanger is evaluated.
+            bool anyChecked = false;
             foreach (var heatExchanger in heatExchangers.Where(h => h.IsComponentActive))
             {
                 double temp = heatExchanger.WaterLeaving.Temperature;
@@ -245,6 +250,10 @@ namespace QUANOTO.Platform.Performance
                 {
                     return ValidationResult.Fail(string.Format("The leaving fluid temperature of {0:f1} °F is below the minimum of {1:f1} °F.", temp, minimum));
                 }
+                anyChecked = true;
+            }
+            if (anyChecked)
+            {
                 return ValidationResult.Pass(MethodBase.GetCurrentMethod().Name);
             }
             return ValidationResult.Skipped(MethodBase.GetCurrentMethod().Name);
