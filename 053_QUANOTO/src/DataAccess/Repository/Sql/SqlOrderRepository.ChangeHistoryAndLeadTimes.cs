@@ -183,7 +183,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
             {
                 // No history yields a stub with Id 0, so ResultCode 0 means none found and -1
                 // means an error.
-                var hist = GetEntities<OrderChangeHistory>($"where OrderId = {orderId}", null!).OrderByDescending(h => h.Id).FirstOrDefault();
+                var hist = GetEntity<OrderChangeHistory>($"where OrderId = {orderId} order by Id desc", null!);
                 if (hist == null)
                     hist = new OrderChangeHistory() { Id = 0 };
                 ret.Result = hist;
