@@ -203,8 +203,7 @@ namespace QUANOTO.Platform.Performance
         public static double FluidConvectionAyubTwoPhaseRefrigerant(double mdot, double De, double Beta, FluidPoint liquid, double L_p, double Ac, double mult)
         {
 
-            double liq_viscosity_pa_s = UnitConversions.ConvertUnits(liquid.Viscosity,
-                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double liq_viscosity_pa_s = liquid.ViscosityDynamic_Pas;
 
             // Despite the name G, this is a dimensionless Reynolds group (mass flux times De over
             // liquid viscosity), not a mass flux.
@@ -246,11 +245,11 @@ namespace QUANOTO.Platform.Performance
         {
             // McAdams (GEWAB-5.2) internal flow equation
             double G = mdot / Ac_Tube;
-            double tubeVisc = UnitConversions.ConvertUnits(fluidinlet.Viscosity, Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double tubeVisc = fluidinlet.ViscosityDynamic_Pas;
             double Re_tube_inner = G * di / tubeVisc;
             // The conductivity comes in Btu/(h·ft·°F) and is converted to W/(m·K) to match di in
             // metres.
-            double Kf = UnitConversions.ConvertUnits(fluidinlet.Conductivity, Units.BtuPerHourFootF, Units.WattPerMeterKelvin, UnitType.conductivity);
+            double Kf = fluidinlet.ConductivityThermal_wMK;
             double Pr_f = fluidinlet.Prandtl;
 
             // This is the Petukhov smooth-tube Darcy friction factor, (0.79 ln Re - 1.64)^-2. For
@@ -290,7 +289,7 @@ namespace QUANOTO.Platform.Performance
         {
             // Re is based on louver pitch. Every geometric ratio below is also scaled by L_p, so
             // L_p must be non-zero.
-            double Re_Lp = G_air * L_p / UnitConversions.ConvertUnits(airinlet.ViscosityDynamic_lbmFTHOUR, Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double Re_Lp = G_air * L_p / airinlet.ViscosityDynamic_Pas;
 
             double[] a = { Math.Pow(Re_Lp, -0.49),
                 Math.Pow(theta / 90, 0.27),
@@ -334,9 +333,9 @@ namespace QUANOTO.Platform.Performance
         public static double FluidConvectionSinglePhaseRefrigerant(double mdot, double Ac, double TubeID, double mult, FluidPoint fluid)
         {
 
-            double Re = mdot / Ac * TubeID / UnitConversions.ConvertUnits(fluid.Viscosity, Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double Re = mdot / Ac * TubeID / fluid.ViscosityDynamic_Pas;
             double Pr = fluid.Prandtl;
-            double k = UnitConversions.ConvertUnits(fluid.Conductivity, Units.BtuPerHourFootF, Units.WattPerMeterKelvin, UnitType.conductivity);
+            double k = fluid.ConductivityThermal_wMK;
 
             double h_init;
             // Flow at exactly Re = 2300 is treated as turbulent.
@@ -400,9 +399,9 @@ namespace QUANOTO.Platform.Performance
 
             double Pr = liquid.Prandtl;
 
-            double liq_viscosity_pa_s = UnitConversions.ConvertUnits(liquid.Viscosity, Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double liq_viscosity_pa_s = liquid.ViscosityDynamic_Pas;
 
-            double vap_viscosity_pa_s = UnitConversions.ConvertUnits(vapor.Viscosity, Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double vap_viscosity_pa_s = vapor.ViscosityDynamic_Pas;
 
             double re_lo = G * TubeID / liq_viscosity_pa_s;
 
@@ -423,8 +422,8 @@ namespace QUANOTO.Platform.Performance
             // Heat Transfer Coefficient
             double h = h_lo_init * Math.Pow(liq_viscosity_pa_s / (14 * vap_viscosity_pa_s), n) * den0;
 
-            double liq_conductivity_w_m_k = UnitConversions.ConvertUnits(liquid.Conductivity, Units.BtuPerHourFootF, Units.WattPerMeterKelvin, UnitType.conductivity);
-            double v_conductivity_w_m_k = UnitConversions.ConvertUnits(vapor.Conductivity, Units.BtuPerHourFootF, Units.WattPerMeterKelvin, UnitType.conductivity);
+            double liq_conductivity_w_m_k = liquid.ConductivityThermal_wMK;
+            double v_conductivity_w_m_k = vapor.ConductivityThermal_wMK;
 
             // The conductivity is weighted linearly by quality between saturated liquid and vapor.
             double xavs = liq_conductivity_w_m_k * (1 - x) + v_conductivity_w_m_k * x;
@@ -519,9 +518,9 @@ namespace QUANOTO.Platform.Performance
 
             double liq_enthalpy_j_kg = UnitConversions.ConvertUnits(liquid.Enthalpy, Units.JoulePerGram, Units.JoulePerKilogram, UnitType.specificenergy);
 
-            double liquid_viscosity_pa_s = UnitConversions.ConvertUnits(liquid.Viscosity, Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double liquid_viscosity_pa_s = liquid.ViscosityDynamic_Pas;
 
-            double liq_conductivity_w_m_k = UnitConversions.ConvertUnits(liquid.Conductivity, Units.BtuPerHourFootF, Units.WattPerMeterKelvin, UnitType.conductivity);
+            double liq_conductivity_w_m_k = liquid.ConductivityThermal_wMK;
 
             double liq_Prandtl = liquid.Prandtl;
 
@@ -576,8 +575,7 @@ namespace QUANOTO.Platform.Performance
             if (mdot == 0)
                 return f;
 
-            double plate_viscosity_pa_s = UnitConversions.ConvertUnits(fp.Viscosity,
-                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double plate_viscosity_pa_s = fp.ViscosityDynamic_Pas;
 
             double plate_density_kg_per_m3 = UnitConversions.ConvertUnits(fp.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
 
@@ -615,8 +613,7 @@ namespace QUANOTO.Platform.Performance
             double f = 0.0;
             if (mdot == 0) return f;
 
-            double plate_viscosity_pa_s = UnitConversions.ConvertUnits(fp.Viscosity,
-                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double plate_viscosity_pa_s = fp.ViscosityDynamic_Pas;
 
             double plate_density_kg_per_m3 = UnitConversions.ConvertUnits(fp.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
 
@@ -722,8 +719,7 @@ namespace QUANOTO.Platform.Performance
             // This value is the convergence tolerance for the Colebrook iteration; it is not a
             // fluid property.
             double viscosity = 1e-3;
-            double tubevisc = UnitConversions.ConvertUnits(fluidinlet.Viscosity,
-                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double tubevisc = fluidinlet.ViscosityDynamic_Pas;
             double tuberho = UnitConversions.ConvertUnits(fluidinlet.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
 
             double velocity = mdot / tuberho / Ac;
@@ -773,8 +769,7 @@ namespace QUANOTO.Platform.Performance
             }
 
             double load = mdot / Ac;
-            double refobv = UnitConversions.ConvertUnits(fluid.Viscosity,
-                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double refobv = fluid.ViscosityDynamic_Pas;
 
             // Despite its name, v_init is the Reynolds number G·D/mu.
             double v_init = load * TubeID / refobv;
@@ -821,11 +816,9 @@ namespace QUANOTO.Platform.Performance
 
             double G = mdot / A_ix;
 
-            double lwatvisc = UnitConversions.ConvertUnits(fpl.Viscosity,
-                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double lwatvisc = fpl.ViscosityDynamic_Pas;
 
-            double vwatvisc = UnitConversions.ConvertUnits(fpv.Viscosity,
-                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double vwatvisc = fpv.ViscosityDynamic_Pas;
 
             // Both Reynolds numbers use the full mass flux, each with its own saturated-phase
             // viscosity (all-liquid and all-vapor flow).
@@ -956,8 +949,7 @@ namespace QUANOTO.Platform.Performance
             double pconst, double facevelocity, double Ac, double Ao, double facearea, double Kc, double Ke, PsychrometricPoint airinlet, PsychrometricPoint airoutlet)
         {
             //  The core friction factor was evaluated with equation (5) by Kim and Bullard (2001).
-            double viscosity_pa_s = UnitConversions.ConvertUnits(airinlet.ViscosityDynamic_lbmFTHOUR,
-                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double viscosity_pa_s = airinlet.ViscosityDynamic_Pas;
 
             // This is the core friction factor. The first factor is the louver-pitch Reynolds
             // number raised to -0.798.
@@ -1112,15 +1104,13 @@ namespace QUANOTO.Platform.Performance
             if (refinlet.Enthalpy < result1)
             {
                 // use vapor properties
-                plate_viscosity_pa_s = UnitConversions.ConvertUnits(fpref.Viscosity,
-                    Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+                plate_viscosity_pa_s = fpref.ViscosityDynamic_Pas;
 
                 plate_density_kg_per_m3 = UnitConversions.ConvertUnits(fpref.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
             }
             else
             {
-                plate_viscosity_pa_s = UnitConversions.ConvertUnits(refinlet.Viscosity,
-                    Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+                plate_viscosity_pa_s = refinlet.ViscosityDynamic_Pas;
 
                 plate_density_kg_per_m3 = UnitConversions.ConvertUnits(refinlet.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
             }
@@ -1161,13 +1151,11 @@ namespace QUANOTO.Platform.Performance
             // Pa is converted to psi (1 Pa = 0.000145038 psi) for both saturated lookups.
             FluidPoint fp_l = new FluidPoint(fluidtype, FluidPointInputOption.PT, Pin * 0.00014503773773020924, 0);
             double liqrho = UnitConversions.ConvertUnits(fp_l.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
-            double liqvisc = UnitConversions.ConvertUnits(fp_l.Viscosity,
-                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double liqvisc = fp_l.ViscosityDynamic_Pas;
 
             FluidPoint fpv = new FluidPoint(f, FluidPointInputOption.PT, Pin * 0.00014503773773020924, 1);
             double visrho = UnitConversions.ConvertUnits(fpv.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
-            double viscvisc = UnitConversions.ConvertUnits(fpv.Viscosity,
-                Units.PoundMassPerFootTimesHour, Units.PascalSecond, UnitType.viscosity);
+            double viscvisc = fpv.ViscosityDynamic_Pas;
 
             // Each phase is treated as if it carried the whole mass flow, with its own density.
             double v2 = mdot / visrho / A_ix;

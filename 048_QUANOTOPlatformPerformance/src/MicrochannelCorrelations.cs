@@ -15,8 +15,6 @@ namespace QUANOTO.Platform.Performance
         internal PressureDropAirSideOutput CalculatePressureDropLouveredFin_KimBullard(PressureDropAirSideInput input)
         {
             double VelFaceAirSideMinimumFreeFlow_ftSEC = input.VelocityMinimumFreeFlow_ftSEC;
-            double FaceAreaPerCoil_in2 = this.Properties.FaceArea_in2;
-            double MinimumFreeFlowArea_in2 = this.Properties.MinimumFreeFlowArea_in2;
             // Multiplies the free-flow velocity by 3600 (ft/s to ft/h); 10 ft/s gives 36000.
             double VelFaceAirSideMinimumFreeFlow_FPM = VelFaceAirSideMinimumFreeFlow_ftSEC / (1 / 3600.0);
             double DynVisc_lbmFTHOUR = input.Air.ViscosityDynamic_lbmFTHOUR;

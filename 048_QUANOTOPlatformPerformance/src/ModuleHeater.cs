@@ -755,10 +755,7 @@ namespace QUANOTO.Platform.Performance
                 // A copy is taken so that narrowing its part-load list does not change the shared
                 // MainHeaters entry.
                 AllHeatStagingAvailability.DefaultHeater = chosenOption;
-                if(AllHeatStagingAvailability.DefaultHeater != null)
-                {
-                    AllHeatStagingAvailability.DefaultHeater = AllHeatStagingAvailability.DefaultHeater.CopyOf();
-                }
+                AllHeatStagingAvailability.DefaultHeater = AllHeatStagingAvailability.DefaultHeater.CopyOf();
 
                 if(DefaultAuxiliaryHeater != null)
                 {

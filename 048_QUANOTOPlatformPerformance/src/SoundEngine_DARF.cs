@@ -306,14 +306,6 @@ internal class SoundEngine_DARF : SoundEngine
                     {
                         GetNewSoundBlock(out soundBlock, drawingBlock, newCabinetHeight, soundBlocks.LastOrDefault());
                     }
-                    else
-                    {
-                        // After the supply block a bare section is started. It holds the leftover
-                        // length, and the last section's length is set from that same running
-                        // total below.
-                        soundBlock = new SoundBlock();
-                        soundBlock.AirTunnelDimensions.Length = previousDrawingBlockLengths;
-                    }
                 }
             }
         }

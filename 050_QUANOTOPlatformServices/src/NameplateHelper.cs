@@ -421,12 +421,8 @@ namespace QUANOTO.Platform.Services
 		/// <param name="details">Details about the unit</param>
 		private static double CheckMOP_Exception2(NameplateCalculationDetails details)
 		{
-			// This compares the rounded MOP with the unrounded MCA and raises to the rating
-			// strictly above MCA_computed.
-			if (details.MOP < details.MCA_computed)
-				return NextHigherOvercurrentProtectionDeviceRating(details.MCA_computed);
-			else
-				return details.MOP;
+			CheckMOP_Exception2(details, out double mop);
+			return mop;
 		}
 
 		/// <summary>
@@ -440,8 +436,8 @@ namespace QUANOTO.Platform.Services
 		/// </returns>
 		private static bool CheckMOP_Exception2(NameplateCalculationDetails details, out double mop)
 		{
-			// Like the overload without the out parameter, this compares the rounded MOP with
-			// the unrounded MCA.
+			// This compares the rounded MOP with the unrounded MCA and raises to the rating
+			// strictly above MCA_computed.
 			if (details.MOP < details.MCA_computed)
 			{
 				mop = NextHigherOvercurrentProtectionDeviceRating(details.MCA_computed);

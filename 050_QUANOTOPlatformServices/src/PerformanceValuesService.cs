@@ -177,7 +177,6 @@ namespace QUANOTO.Platform.Services
                 minair_notes.Add($"Minimum heating airflow is {minHeatingAirflow} to maintain the required air velocity of 1 m/s across heating element(s)");
                 minHeatingAirflow = minAirflowValues.GetPerformanceValue(ReportDictionaryA2LRequirements.Columns_MinAir_cfm, PerformanceValuesOutputUnitSystem.Metric).GetFormattedValue(true);
                 minair_resistance_heating_notes.Add($"Minimum heating airflow is {minHeatingAirflow} to maintain the required air velocity of 1 m/s across heating element(s)");
-                minAirflowValues.Remove(ReportDictionaryA2LRequirements.Columns_MinAir_cfm);
             }
 
             // Add General Information

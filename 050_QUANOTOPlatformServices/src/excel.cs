@@ -88,7 +88,7 @@ namespace QUANOTO.Platform.Services {
 
     internal ExcelCell this[string cell] {
       get {
-        int rowIndex = ExcelCell.ParseCellName(cell).Item2;
+        var (column, rowIndex) = ExcelCell.ParseCellName(cell);
 
         var row = this[rowIndex];
         // Compares the full reference such as "B7", case-insensitively, so "b7" finds an existing
@@ -105,7 +105,6 @@ namespace QUANOTO.Platform.Services {
           };
           // The cell is inserted before the first existing cell with a later column, so the row
           // stays in column order.
-          string column = ExcelCell.ParseCellName(cell).Item1;
           var nextCell = row.Row.Elements<Cell>().FirstOrDefault(x => x.CellReference != null
             && CompareColumns(ExcelCell.ParseCellName(x.CellReference.Value).Item1, column) > 0);
           if (nextCell != null) {

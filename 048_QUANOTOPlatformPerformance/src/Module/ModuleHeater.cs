@@ -1226,16 +1226,10 @@ namespace QUANOTO.Platform.Performance.Module
                 // Copied before the auxiliary list is narrowed, so the shared main option keeps
                 // its full auxiliary list.
                 this.AllHeatStagingAvailability.DefaultHeater = validHeatStagingOptions.FirstOrDefault();
-
-                if(this.AllHeatStagingAvailability.DefaultHeater != null)
-                {
-                    this.AllHeatStagingAvailability.DefaultHeater = this.AllHeatStagingAvailability.DefaultHeater.CopyOf();
-                }
+                this.AllHeatStagingAvailability.DefaultHeater = this.AllHeatStagingAvailability.DefaultHeater.CopyOf();
                 
                 if (this.DefaultPartialLoadHeater != null)
                 {
-                    // If DefaultHeater is null here, this line throws NullReferenceException
-                    // before the explicit checks below are reached.
                     this.AllHeatStagingAvailability.DefaultHeater.AuxiliaryHeaters = this.AllHeatStagingAvailability.DefaultHeater.AuxiliaryHeaters.Where(m => m.HeaterModel == this.DefaultPartialLoadHeater.Model).ToList();
                 }
 

@@ -77,23 +77,21 @@ namespace QUANOTO.Platform.Performance.ModuleM2
                 double std_cfm = tmp.StandardVolumetricFlowRate;
                 tmp.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, std_cfm);
                 SelectHeaterBasedOnDesiredTemperature(tmp, operatingMode, fs as FeatureStringM2);
-                // The selected heater's result is applied to tmp, with its entering actual flow.
-                tmp = Heater.AirStreamLeaving.CopyOf();
-                tmp.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, Heater.AirStreamEntering.ActualVolumetricFlowRate);
             }
             else if (Heater != null)
             {
                 Heater.AirStreamEntering = tmp.CopyOf();
                 Heater.AirStreamEntering.UpdateFlowRates(AirStreamPointFlowInputOption.StandardVolumetricFlowRate, tmp.StandardVolumetricFlowRate);
                 Heater.CalculatePerformance(operatingMode);
-                tmp = Heater.AirStreamLeaving.CopyOf();
-                tmp.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, Heater.AirStreamEntering.ActualVolumetricFlowRate);
             }
             else
             {
                 // With no heater and no selectable heat type, the section cannot be calculated.
                 throw new NotImplementedException();
             }
+            // The heater's result is applied to tmp, with its entering actual flow.
+            tmp = Heater.AirStreamLeaving.CopyOf();
+            tmp.UpdateFlowRates(AirStreamPointFlowInputOption.ActualVolumetricFlowRate, Heater.AirStreamEntering.ActualVolumetricFlowRate);
 
             ModuleConnectionLeaving.AirStreamPoint = tmp.CopyOf();
         }

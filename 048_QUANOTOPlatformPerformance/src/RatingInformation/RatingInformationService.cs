@@ -138,7 +138,6 @@ namespace QUANOTO.Platform.Performance.RatingInformation
             // other heat sources here.
             if (heatMode != null && fs.UnitOptions.Has_HeatPump)
             {
-                double nonInputFanHeat = 0;
                 double powerFanInput = 0;
                 // Supply and indoor fan modules are checked here. CalculatePerformanceModeEEROutput
                 // adds the same fans' heat on its own, so no starting fan heat is passed in.
@@ -147,7 +146,6 @@ namespace QUANOTO.Platform.Performance.RatingInformation
                     var fm = fanModule as ModuleFan;
                     if (fm != null)
                     {
-                        nonInputFanHeat += fm.FanAssembly.FanHeat;
                         powerFanInput += fm.FanAssembly.FanPowerInput;
                     }
                     else
@@ -194,14 +192,12 @@ namespace QUANOTO.Platform.Performance.RatingInformation
             // condensing unit.
             if (heatMode != null && fsAH.UnitOptions.Has_HeatPump)
             {
-                double nonInputFanHeat = 0;
                 double powerFanInput = 0;
                 foreach (var fanModule in heatMode.ModuleList.Where(m => m.ModuleTypeIdentifier == ModuleTypeEnum.SupplyFan || m.ModuleTypeIdentifier == ModuleTypeEnum.IndoorFan))
                 {
                     var fm = fanModule as ModuleFan;
                     if (fm != null)
                     {
-                        nonInputFanHeat += fm.FanAssembly.FanHeat;
                         powerFanInput += fm.FanAssembly.FanPowerInput;
                     }
                     else

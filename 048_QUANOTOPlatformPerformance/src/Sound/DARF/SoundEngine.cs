@@ -250,15 +250,6 @@ internal class SoundEngine : Performance.Sound.SoundEngine
                     {
                         GetNewSoundBlock(out soundBlock, drawingBlock, newCabinetHeight, soundBlocks.LastOrDefault());
                     }
-                    else
-                    {
-                        // After the last tunnel block a fresh block without an air seal is
-                        // started; it is never added to the list.
-                        soundBlock = new SoundBlock();
-                        // The length still carried forward becomes the length of the final block,
-                        // measured from the last wall to the end of the tunnel.
-                        soundBlock.AirTunnelDimensions.Length = previousDrawingBlockLengths;
-                    }
                 }
             }
         }
@@ -266,8 +257,8 @@ internal class SoundEngine : Performance.Sound.SoundEngine
         // The first and last flags stop the passes in CalculateSoundForSources from reaching past
         // either end of the list.
         soundBlocks.First().IsFirstBlock = true;
-        // The final block's length is set again here, so it holds the total even when the last
-        // entry left a new block in place.
+        // The length still carried forward becomes the length of the final block, measured from
+        // the last wall to the end of the tunnel.
         soundBlocks.Last().AirTunnelDimensions.Length = previousDrawingBlockLengths;
         soundBlocks.Last().IsLastBlock = true;
 
