@@ -317,7 +317,7 @@ namespace QUANOTO.Engine.Report.DataService
 
                 result.Header.Title = reportName;
 
-                if (fanType == "Supply" && !string.IsNullOrEmpty(supplyFanData))
+                if (fanType == "Supply")
                 {
                     var data = DeserializeSpFanData(supplyFanData);
                     if (data != null)
@@ -330,7 +330,7 @@ namespace QUANOTO.Engine.Report.DataService
                         result.WheelSpecification = GetFanWheelSpecifications(data);
                     }
                 }
-                else if (fanType == "Exhaust" && !string.IsNullOrEmpty(exhaustFanData))
+                else if (fanType == "Exhaust")
                 {
                     var data = DeserializeSpFanData(exhaustFanData);
                     if (data != null)
@@ -344,7 +344,7 @@ namespace QUANOTO.Engine.Report.DataService
                     }
 
                 }
-                else if (fanType == "Return" && !string.IsNullOrEmpty(returnFanData))
+                else if (fanType == "Return")
                 {
                     var data = DeserializeSpFanData(returnFanData);
                     if (data != null)

@@ -88,22 +88,15 @@ namespace QUANOTO.Ecat.Orders.Data
         /// <returns></returns>
         public static ValidationResult ValidateOrder(Job job)
         {
-            try
-            {
-                ECATRepService client = new ECATRepService();
+            ECATRepService client = new ECATRepService();
 
-                SoapAuthCredentials soapCredentials = new SoapAuthCredentials();
-                soapCredentials.ApplicationID = "{APPLICATION-ID}";
-                soapCredentials.SharedKey = "{SPA-SHARED-KEY}";
-                soapCredentials.IVP = "";
-                client.SoapAuthCredentialsValue = soapCredentials;
+            SoapAuthCredentials soapCredentials = new SoapAuthCredentials();
+            soapCredentials.ApplicationID = "{APPLICATION-ID}";
+            soapCredentials.SharedKey = "{SPA-SHARED-KEY}";
+            soapCredentials.IVP = "";
+            client.SoapAuthCredentialsValue = soapCredentials;
 
-                return client.ValidateJob(job);
-            }
-            catch (System.Exception)
-            {
-                throw;
-            }
+            return client.ValidateJob(job);
         }
     }
 }

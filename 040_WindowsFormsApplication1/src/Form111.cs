@@ -43,7 +43,6 @@ namespace WindowsFormsApplication1
         public bool forward;
         private double faneff;
         private int currentfan;
-        private int currentcontrol;
         
 
         /// <summary> 
@@ -170,16 +169,15 @@ namespace WindowsFormsApplication1
         /// <summary>
         /// Decodes tf.fullfancurve into one fan-type button and one control button. Indices 0-14
         /// pair a fan type with an EPDefault or Appendix G control, and 15-27 pair it with a
-        /// specific control. An index outside 0-27 checks nothing, so currentfan and currentcontrol
-        /// keep their earlier values.
+        /// specific control. An index outside 0-27 checks nothing, so currentfan keeps its earlier
+        /// value.
         /// </summary>
         private void setradio()
         {
             if (this.fandatavav.tf.fullfancurve == 0)
             {
                 // Setting Checked raises CheckedChanged and so runs fanlogic while the buttons are
-                // still being set. At that point currentcontrol still holds its value from before
-                // this call.
+                // still being set.
                 this.rbEPGuideVane.Checked = true;
                 this.rbAirfoilFan.Checked = true;
             }
@@ -337,42 +335,6 @@ namespace WindowsFormsApplication1
             if (rbForwardCurved.Checked)
             {
                 this.currentfan = 4;
-            }
-
-
-            // currentcontrol codes as set below. The checks run in order, so the last checked
-            // button wins.
-            if (rbVaricone.Checked)
-            {
-                this.currentcontrol = 1;
-            }
-            if (rbVFD.Checked)
-            {
-                this.currentcontrol = 2;
-            }
-            if (rbDamper.Checked)
-            {
-                this.currentcontrol = 3;
-            }
-            if (rbVFD.Checked)
-            {
-                this.currentcontrol = 4;
-            }
-            if (rbEPGuideVane.Checked)
-            {
-                this.currentcontrol = 5;
-            }
-            if (rbEPdamper.Checked)
-            {
-                this.currentcontrol = 6;
-            }
-            if (rbEPvfd.Checked)
-            {
-                this.currentcontrol = 7;
-            }
-            if (rbapdxG.Checked)
-            {
-                this.currentcontrol = 8;
             }
         }
 
