@@ -390,55 +390,55 @@ namespace WindowsFormsApplication1
                                         }
                                         else if (counter == 2)
                                         {
-                                            variables[variablecounter].values[0] = Convert.ToDouble(templine);
+                                            variables[variablecounter].values[0] = parsed;
                                         }
                                         else if (counter == 3)
                                         {
-                                            variables[variablecounter].values[1] = Convert.ToDouble(templine);
+                                            variables[variablecounter].values[1] = parsed;
                                         }
                                         else if (counter == 4)
                                         {
-                                            variables[variablecounter].values[2] = Convert.ToDouble(templine);
+                                            variables[variablecounter].values[2] = parsed;
                                         }
                                         else if (counter == 5)
                                         {
-                                            variables[variablecounter].values[3] = Convert.ToDouble(templine);
+                                            variables[variablecounter].values[3] = parsed;
                                         }
                                         else if (counter == 6)
                                         {
-                                            variables[variablecounter].values[4] = Convert.ToDouble(templine);
+                                            variables[variablecounter].values[4] = parsed;
                                         }
                                         else if (counter == 7)
                                         {
-                                            variables[variablecounter].values[5] = Convert.ToDouble(templine);
+                                            variables[variablecounter].values[5] = parsed;
                                         }
                                         else if (counter == 8)
                                         {
-                                            variables[variablecounter].values[6] = Convert.ToDouble(templine);
+                                            variables[variablecounter].values[6] = parsed;
                                         }
                                         else if (counter == 9)
                                         {
-                                            variables[variablecounter].values[7] = Convert.ToDouble(templine);
+                                            variables[variablecounter].values[7] = parsed;
                                         }
                                         else if (counter == 10)
                                         {
-                                            variables[variablecounter].values[8] = Convert.ToDouble(templine);
+                                            variables[variablecounter].values[8] = parsed;
                                         }
                                         else if (counter == 11)
                                         {
-                                            variables[variablecounter].values[9] = Convert.ToDouble(templine);
+                                            variables[variablecounter].values[9] = parsed;
                                         }
                                         else if (counter == 12)
                                         {
-                                            variables[variablecounter].values[10] = Convert.ToDouble(templine);
+                                            variables[variablecounter].values[10] = parsed;
                                         }
                                         else if (counter == 13)
                                         {
-                                            variables[variablecounter].values[11] = Convert.ToDouble(templine);
+                                            variables[variablecounter].values[11] = parsed;
                                         }
                                         else if (counter == 14)
                                         {
-                                            variables[variablecounter].values[12] = Convert.ToDouble(templine);
+                                            variables[variablecounter].values[12] = parsed;
                                         }
                                         counter++;
                                     

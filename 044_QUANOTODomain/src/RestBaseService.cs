@@ -109,6 +109,15 @@ namespace QUANOTO.Domain
             return _headerInfo.ToList();
         }
 
+        /// <summary>
+        /// Text before the first "&lt;!DOCTYPE html&gt;", empty pieces dropped; an empty string when
+        /// no piece is left.
+        /// </summary>
+        internal static string TextBeforeDoctype(string response)
+        {
+            return response.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
+        }
+
         protected QuanotoWebClient Client
         {
             get
@@ -248,7 +257,7 @@ namespace QUANOTO.Domain
 
             // Keeps only the text before the first HTML doctype marker. For example,
             // {"id":1}<!DOCTYPE html>... leaves {"id":1}.
-            responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
+            responseString = TextBeforeDoctype(responseString);
             return JsonConvert.DeserializeObject<T>(responseString);
         }
 
@@ -269,7 +278,7 @@ namespace QUANOTO.Domain
                 }
             }));
 
-            responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
+            responseString = TextBeforeDoctype(responseString);
             return deserializeAction.Invoke(responseString);
         }
 
@@ -295,7 +304,7 @@ namespace QUANOTO.Domain
                     }
                 }));
 
-                responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
+                responseString = TextBeforeDoctype(responseString);
                 return JsonConvert.DeserializeObject<T>(responseString);
             });
         }
@@ -321,7 +330,7 @@ namespace QUANOTO.Domain
                     }
                 }));
 
-                responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
+                responseString = TextBeforeDoctype(responseString);
                 return deserializeAction.Invoke(responseString);
             });
         }
@@ -337,7 +346,7 @@ namespace QUANOTO.Domain
             Debug.WriteLine(string.Format("Put url action: {0}", requestUri.ToString()));
             var serializedRequest = JsonConvert.SerializeObject(requestObject, new JsonSerializerSettings() { DateFormatHandling = DateFormatHandling.IsoDateFormat });
             var responseString = Client.UploadString(requestUri, "PUT", serializedRequest);
-            responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
+            responseString = TextBeforeDoctype(responseString);
             return JsonConvert.DeserializeObject<T>(responseString);
         }
 
@@ -348,7 +357,7 @@ namespace QUANOTO.Domain
             Debug.WriteLine(string.Format("Put url action: {0}", requestUri.ToString()));
             var serializedRequest = JsonConvert.SerializeObject(requestObject, new JsonSerializerSettings() { DateFormatHandling = DateFormatHandling.IsoDateFormat });
             var responseString = Client.UploadString(requestUri, "PUT", serializedRequest);
-            responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
+            responseString = TextBeforeDoctype(responseString);
             return deserializeAction.Invoke(responseString);
         }
 
@@ -367,7 +376,7 @@ namespace QUANOTO.Domain
             return Task.Factory.StartNew(() =>
             {
                 var responseString = Client.UploadString(serviceUri, "PUT", serializeRequest);
-                responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
+                responseString = TextBeforeDoctype(responseString);
                 return JsonConvert.DeserializeObject<T>(responseString);
             });
         }
@@ -386,7 +395,7 @@ namespace QUANOTO.Domain
             return Task.Factory.StartNew(() =>
             {
                 var responseString = Client.UploadString(serviceUri, "PUT", serializeRequest);
-                responseString = responseString.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty;
+                responseString = TextBeforeDoctype(responseString);
                 return deserializeAction.Invoke(responseString);
             });
         }

@@ -204,7 +204,7 @@ namespace QUANOTO.Domain
             // html>... becomes {"id":1}. Empty pieces are dropped: a body starting with the
             // doctype yields the HTML after it, and an empty body yields no piece, so an empty
             // string is parsed instead.
-            string strResult = result.Content.ReadAsStringAsync().Result.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? "";
+            string strResult = RestBaseService.TextBeforeDoctype(result.Content.ReadAsStringAsync().Result);
             return JsonConvert.DeserializeObject<T>(strResult);
         }
 
@@ -237,7 +237,7 @@ namespace QUANOTO.Domain
                     }
                 }), Encoding.UTF8, "application/json")).Result;
             }
-            string strResult = result.Content.ReadAsStringAsync().Result.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? "";
+            string strResult = RestBaseService.TextBeforeDoctype(result.Content.ReadAsStringAsync().Result);
             return deserializeAction(strResult);
         }
 
@@ -270,7 +270,7 @@ namespace QUANOTO.Domain
                     }
                 }), Encoding.UTF8, "application/json"));
             }
-            string strResult = result.Content.ReadAsStringAsync().Result.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? "";
+            string strResult = RestBaseService.TextBeforeDoctype(result.Content.ReadAsStringAsync().Result);
             return JsonConvert.DeserializeObject<T>(strResult);
         }
 
@@ -303,7 +303,7 @@ namespace QUANOTO.Domain
                     }
                 }), Encoding.UTF8, "application/json"));
             }
-            string strResult = result.Content.ReadAsStringAsync().Result.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? "";
+            string strResult = RestBaseService.TextBeforeDoctype(result.Content.ReadAsStringAsync().Result);
             return deserializeAction(strResult);
         }
 
@@ -336,7 +336,7 @@ namespace QUANOTO.Domain
                     }
                 }), Encoding.UTF8, "application/json")).Result;
             }
-            string strResult = result.Content.ReadAsStringAsync().Result.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? "";
+            string strResult = RestBaseService.TextBeforeDoctype(result.Content.ReadAsStringAsync().Result);
             return JsonConvert.DeserializeObject<T>(strResult);
         }
 
@@ -369,7 +369,7 @@ namespace QUANOTO.Domain
                     }
                 }), Encoding.UTF8, "application/json")).Result;
             }
-            string strResult = result.Content.ReadAsStringAsync().Result.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? "";
+            string strResult = RestBaseService.TextBeforeDoctype(result.Content.ReadAsStringAsync().Result);
             return deserializeAction(strResult);
         }
 
@@ -402,7 +402,7 @@ namespace QUANOTO.Domain
                     }
                 }), Encoding.UTF8, "application/json"));
             }
-            string strResult = result.Content.ReadAsStringAsync().Result.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? "";
+            string strResult = RestBaseService.TextBeforeDoctype(result.Content.ReadAsStringAsync().Result);
             return JsonConvert.DeserializeObject<T>(strResult);
         }
 
@@ -435,7 +435,7 @@ namespace QUANOTO.Domain
                     }
                 }), Encoding.UTF8, "application/json"));
             }
-            string strResult = result.Content.ReadAsStringAsync().Result.Split(new string[] { "<!DOCTYPE html>" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? "";
+            string strResult = RestBaseService.TextBeforeDoctype(result.Content.ReadAsStringAsync().Result);
             return deserializeAction(strResult);
         }
 

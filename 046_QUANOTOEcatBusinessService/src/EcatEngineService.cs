@@ -282,8 +282,9 @@ namespace QUANOTO.Ecat.BusinessService
             var motorIndex = motor == null ? 0 : fanAssemblyForSelection.MotorList.IndexOf(motor);
             // Output comes from the matched assembly, or from the first assembly when none was
             // matched above. The motor index is taken from the matched assembly.
-            PlatformMapping.UpdateFanOutput(supplyFan, fanAssemblyForSelection ?? engineResult.FansSupplyAir.First(), motorIndex);
-            isSupplyBeltDriven = (fanAssemblyForSelection ?? engineResult.FansSupplyAir.First()).FanDrive == FanDriveType.Beltdrive;
+            var outputAssembly = fanAssemblyForSelection ?? engineResult.FansSupplyAir.First();
+            PlatformMapping.UpdateFanOutput(supplyFan, outputAssembly, motorIndex);
+            isSupplyBeltDriven = outputAssembly.FanDrive == FanDriveType.Beltdrive;
             // Every candidate is listed with its motor from the feature string, or the first motor
             // when none matches. IndexOf is never below 0 here, because a non-null motor came from
             // the same list.
@@ -327,8 +328,9 @@ namespace QUANOTO.Ecat.BusinessService
                     ? PlatformMapping.ToMotor(engineResult.FansExhaustAir.First().MotorList.First())
                     : PlatformMapping.ToMotor(motor);
                 var motorIndex = motor == null ? 0 : fanAssemblyForSelection.MotorList.IndexOf(motor);
-                PlatformMapping.UpdateFanOutput(ExhaustFan, fanAssemblyForSelection ?? engineResult.FansExhaustAir.First(), motorIndex);
-                isExhaustBeltDriven = (fanAssemblyForSelection ?? engineResult.FansExhaustAir.First()).FanDrive == FanDriveType.Beltdrive;
+                var outputAssembly = fanAssemblyForSelection ?? engineResult.FansExhaustAir.First();
+                PlatformMapping.UpdateFanOutput(ExhaustFan, outputAssembly, motorIndex);
+                isExhaustBeltDriven = outputAssembly.FanDrive == FanDriveType.Beltdrive;
 
                 ExhaustFanList = new List<Fan>();
                 foreach (var fanAssemblyForSelectionItem in fanAssemblyForSelectionList)
@@ -374,8 +376,9 @@ namespace QUANOTO.Ecat.BusinessService
                 var motorIndex = motor == null
                     ? 0
                     : fanAssemblyForSelection.MotorList.IndexOf(motor);
-                PlatformMapping.UpdateFanOutput(ReturnFan, fanAssemblyForSelection ?? engineResult.FansReturnAir.First(), motorIndex);
-                isReturnBeltDriven = (fanAssemblyForSelection ?? engineResult.FansReturnAir.First()).FanDrive == FanDriveType.Beltdrive;
+                var outputAssembly = fanAssemblyForSelection ?? engineResult.FansReturnAir.First();
+                PlatformMapping.UpdateFanOutput(ReturnFan, outputAssembly, motorIndex);
+                isReturnBeltDriven = outputAssembly.FanDrive == FanDriveType.Beltdrive;
 
                 ReturnFanList = new List<Fan>();
                 foreach (var fanAssemblyForSelectionItem in fanAssemblyForSelectionList)

@@ -176,15 +176,8 @@ namespace QUANOTO.Platform.Performance
         {
             BrazedPlate.Inputs = InitializeBrazedPlate();
             BrazedPlate.Inputs.PressureCorrection1 = 1;
-            if (BrazedPlate.Inputs.FluidInlet == null)
-            {
-                BrazedPlate.Inputs.FluidInlet = new FluidPoint(WaterEntering.FluidName, WaterEntering.VolumetricConcentration, FluidPointInputOption.PressureTemperature, WaterEntering.Pressure, WaterEntering.Temperature);
-                BrazedPlate.Inputs.FluidFlowVolumetric = WaterEntering.VolumetricFlowRateGallonsPerMinute;
-            }
-            else
-            {
-                BrazedPlate.Inputs.FluidInlet.UpdateConditions(FluidPointInputOption.PressureTemperature, WaterEntering.Pressure, WaterEntering.Temperature);
-            }
+            BrazedPlate.Inputs.FluidInlet = new FluidPoint(WaterEntering.FluidName, WaterEntering.VolumetricConcentration, FluidPointInputOption.PressureTemperature, WaterEntering.Pressure, WaterEntering.Temperature);
+            BrazedPlate.Inputs.FluidFlowVolumetric = WaterEntering.VolumetricFlowRateGallonsPerMinute;
             double plateLength_meter = BrazedPlate.Inputs.plate_length_inch * 0.0254;
             double plateWdith_meter = BrazedPlate.Inputs.plate_width_inch * 0.0254;
             double platePitch_meter = BrazedPlate.Inputs.plate_pitch_inch * 0.0254;

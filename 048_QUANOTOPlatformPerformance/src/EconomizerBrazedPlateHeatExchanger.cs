@@ -106,22 +106,14 @@ namespace QUANOTO.Platform.Performance
 
         /// <summary>
         /// Water-side pressure drop from plate geometry alone. It reads the plate geometry from
-        /// BrazedPlate.Inputs, which the caller sets up, and fills FluidInlet if it is missing.
+        /// BrazedPlate.Inputs, which the caller sets up, and fills FluidInlet and the flow rate.
         /// </summary>
         private double CalculateBPHXPressureDrop_psi()
         {
             // No empirical scaling is applied to the friction result.
             BrazedPlate.Inputs.PressureCorrection1 = 1.0;
-            if (BrazedPlate.Inputs.FluidInlet == null)
-            {
-                BrazedPlate.Inputs.FluidInlet = new FluidPoint(FluidEntering.Type, FluidStateInputs.PressureTemp_psiaF, FluidEntering.Pressure_psia, FluidEntering.Temperature_F);
-                BrazedPlate.Inputs.FluidFlowVolumetric_gpm = FluidEntering.FlowRateVolumetric_gpm;
-            }
-            else
-            {
-                // make sure it is updated with FluidEntering values 
-                BrazedPlate.Inputs.FluidInlet = new FluidPoint(FluidEntering.Type, FluidStateInputs.PressureTemp_psiaF, FluidEntering.Pressure_psia, FluidEntering.Temperature_F);
-            }
+            BrazedPlate.Inputs.FluidInlet = new FluidPoint(FluidEntering.Type, FluidStateInputs.PressureTemp_psiaF, FluidEntering.Pressure_psia, FluidEntering.Temperature_F);
+            BrazedPlate.Inputs.FluidFlowVolumetric_gpm = FluidEntering.FlowRateVolumetric_gpm;
 
             double Length = BrazedPlate.Inputs.PlateLength_in * 0.0254; // m. Convert in to m
             double Width = BrazedPlate.Inputs.PlateWidth_in * 0.0254; // m. Convert in to m

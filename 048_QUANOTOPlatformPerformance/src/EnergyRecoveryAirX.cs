@@ -552,9 +552,10 @@ namespace QUANOTO.Platform.Performance
             StackTrace stackTrace = new StackTrace();
             // Frame 1 is the direct caller of this method. Its name is inserted into the message.
             string callingMethod = stackTrace.GetFrame(1).GetMethod().Name;
-            if (errorFlags.Any(flag => flag.ErrType != 19 && flag.ErrType != 6))
+            ErrFlags intolerableFlag = errorFlags.FirstOrDefault(flag => flag.ErrType != 19 && flag.ErrType != 6);
+            if (intolerableFlag != null)
             {
-                string errorMessage = errorFlags.First(flag => flag.ErrType != 19 && flag.ErrType != 6).ErrText;
+                string errorMessage = intolerableFlag.ErrText;
                 InvalidInputsCalculationException ex = new InvalidInputsCalculationException("The AirX DLL raised an error while in '{0}' by '{1}': \n" + errorMessage, GetType().Assembly.GetName().Name, callingMethod);
                 ex.FeatureString = FeatureString;
                 throw ex;

@@ -271,10 +271,9 @@ namespace QUANOTO.Platform.Performance
             // The caller's name is read from the stack only to label the error message.
             var methodName = new StackTrace().GetFrame(1).GetMethod().Name;
 
-            bool hasErrors = errors.Count > 0;
             bool hasAirLoopError = false;
             bool hasStandardWarning = false;
-            bool hasOtherError = false;
+            ErrFlags firstOtherError = null;
 
             foreach (var error in errors)
             {
@@ -286,22 +285,22 @@ namespace QUANOTO.Platform.Performance
                 {
                     hasStandardWarning = true;
                 }
-                else
+                else if (firstOtherError == null)
                 {
-                    hasOtherError = true;
+                    firstOtherError = error;
                 }
             }
 
             // Only the first intolerable error text is reported when one is present.
-            if (hasOtherError)
+            if (firstOtherError != null)
             {
-                var errorText = errors.First(e => e.ErrType != AirLoopError && e.ErrType != StandardWarning).ErrText;
+                var errorText = firstOtherError.ErrText;
                 // First intolerable error is used.
                 throw new InvalidInputsCalculationException(FeatureString, "The AirX DLL raised an error while in '" + GetType().Assembly.GetName().Name + "' by '" + methodName + "':\n" + errorText);
             }
             // With only tolerated errors, supply relative humidity above 100 is treated as a
             // failure, and only when checkRH is set.
-            if (hasErrors && (hasAirLoopError || hasStandardWarning) && checkRH)
+            if ((hasAirLoopError || hasStandardWarning) && checkRH)
             {
                 if (outputs.RHSupSNet > 100 || outputs.RHsupwNet > 100)
                 {

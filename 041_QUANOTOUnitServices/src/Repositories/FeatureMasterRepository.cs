@@ -59,8 +59,7 @@ namespace QUANOTO.Unit.Services.Repositories
             if (adders.Count > 0)
             {
                 // Sum all adders and use the multiplier to tack on an additional charge based on an adders. 
-                decimal extendedAdder = default, 
-                        totalRowAdder = default,
+                decimal totalRowAdder = default,
                         specialPrice = default;
 
                 foreach (var adder in adders)
@@ -76,7 +75,7 @@ namespace QUANOTO.Unit.Services.Repositories
                             continue;
                         }
 
-                        extendedAdder = default;
+                        decimal extendedAdder = default;
 
                         if (dimensions != null)
                         {

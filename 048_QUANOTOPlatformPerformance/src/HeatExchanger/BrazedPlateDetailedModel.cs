@@ -220,20 +220,10 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             ModelInputs Inputs = BrazedPlate.Inputs;
             Inputs.PressureCorrection1 = 1;
             
-            //create fluid inlet if not created
-            if (Inputs.FluidInlet == null)
-            {
-                //fluid
-                Inputs.FluidInlet = new FluidPoint(WaterEntering.FluidName, WaterEntering.VolumetricConcentration, FluidPointInputOption.P_T, WaterEntering.Pressure, WaterEntering.Temperature);
-                //flow
-                Inputs.FluidFlowVolumetric = WaterEntering.VolumetricFlowRateGallonsPerMinute;
-            }
-            else
-            {
-                // The existing inlet point is updated in place rather than rebuilt. Its flow rate
-                // then keeps the value set on the earlier call.
-                Inputs.FluidInlet.UpdateConditions(FluidPointInputOption.P_T, WaterEntering.Pressure, WaterEntering.Temperature);
-            }
+            //fluid
+            Inputs.FluidInlet = new FluidPoint(WaterEntering.FluidName, WaterEntering.VolumetricConcentration, FluidPointInputOption.P_T, WaterEntering.Pressure, WaterEntering.Temperature);
+            //flow
+            Inputs.FluidFlowVolumetric = WaterEntering.VolumetricFlowRateGallonsPerMinute;
 
             double plate_length_m = Inputs.plate_length_inch * 0.0254;
             double plate_width_m = Inputs.plate_width_inch * 0.0254;

@@ -168,11 +168,12 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             pressureDrop= pressureDrop * 2.3066588184540944;
             pressureDrop= pressureDrop * n_PDGlycolDerate;
 
+            double pressureDrop_psi = pressureDrop * 0.4335274865964758;
             // Initialize the leaving water stream point
             WaterLeaving = WaterEntering.CopyOf();
-            WaterLeaving.UpdateConditions(FluidPointInputOption.TemperatureAndPressure, WaterEntering.Pressure - pressureDrop * 0.4335274865964758, leavingfluidTemperature);
+            WaterLeaving.UpdateConditions(FluidPointInputOption.TemperatureAndPressure, WaterEntering.Pressure - pressureDrop_psi, leavingfluidTemperature);
             PressureDropWaterSide_ft = pressureDrop;
-            PressureDropWaterSide_psi = PressureDropWaterSide_ft * 0.4335274865964758;
+            PressureDropWaterSide_psi = pressureDrop_psi;
         }
 
         /// <summary>

@@ -459,18 +459,16 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             // Frame 1 is the caller's method name, used only in the error text.
             string methodName = new StackTrace().GetFrame(1).GetMethod().Name;
             bool hasErrorType19or6 = errorFlags.Any(flag => (flag.ErrType == 19 || flag.ErrType == 6));
-            if (errorFlags.Any())
+            // ErrType 19 and 6 are tolerated; the first flag of any other type stops the
+            // calculation.
+            ErrFlags intolerableFlag = errorFlags.FirstOrDefault(flag => flag.ErrType != 19 && flag.ErrType != 6);
+            if (intolerableFlag != null)
             {
-                // ErrType 19 and 6 are tolerated; the first flag of any other type stops the
-                // calculation.
-                if (errorFlags.Any(flag => flag.ErrType != 19 && flag.ErrType != 6))
+                string message = intolerableFlag.ErrText;
+                throw new InvalidInputsCalculationException("The AirX DLL raised an error while in '{0}' by '{1}': \n" + message, new object[] { this.GetType().Assembly.GetName().Name, methodName })
                 {
-                    string message = errorFlags.First(flag => flag.ErrType != 19 && flag.ErrType != 6).ErrText;
-                    throw new InvalidInputsCalculationException("The AirX DLL raised an error while in '{0}' by '{1}': \n" + message, new object[] { this.GetType().Assembly.GetName().Name, methodName })
-                    {
-                        FeatureString = FeatureString
-                    };
-                }
+                    FeatureString = FeatureString
+                };
             }
             if (errorFlags.Any() && (hasErrorType19or6) && checkRH)
             {
