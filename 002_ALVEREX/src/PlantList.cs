@@ -375,12 +375,9 @@ namespace ALVEREX
 					bool anycooling=false;
 					for(int s=0; s<theData.nsystems; s++)
 					{
-						if (theData.plants[p].PtoS.SystemConnect[s] && theData.systems[s].dsCCoil.coilType==0) anycooling=true;
-					}
-					for(int s=0; s<theData.nsystems; s++)
-					{
 						if (theData.plants[p].PtoS.SystemConnect[s])
 						{
+							if (theData.systems[s].dsCCoil.coilType==0) anycooling=true;
 							// A cooling coil of type 0 on a connected system needs a chiller. If
 							// the plant has none, chiller 0 is set up with default values.
 							if (theData.systems[s].dsCCoil.coilType==0 &&  
@@ -403,19 +400,16 @@ namespace ALVEREX
 								theData.plants[p].dpChillers.IndChiller[0].chHeatRej.heatrejType=0;
 								theData.plants[p].dpChillers.IndChiller[0].chHeatRej.KWTonValue[0]=1.0;
 							}
-							// When no connected system has a type 0 coil, the chillers on the
-							// plant are cleared. systemOffset is cleared too, so the count written
-							// at the end stays zero.
-							if (theData.systems[s].dsCCoil.coilType!=0 &&  
-								theData.plants[p].dpChillers.nChillers>0 && !anycooling)
-							{
-								systemOffset=0;
-								theData.plants[p].dpChillers.nChillers=0;
-								theData.plants[p].dpParms.nChillers=0;
-							}
 							// This counts every connected system, whatever its coil type.
 							chillersPlant++;
 						}
+					}
+					// When systems are connected but none has a type 0 coil, the chillers on the
+					// plant are cleared: systemOffset is the count written back below.
+					if (!anycooling && chillersPlant>0 && theData.plants[p].dpChillers.nChillers>0)
+					{
+						systemOffset=0;
+						theData.plants[p].dpParms.nChillers=0;
 					}
 					theData.plants[p].nSystems=chillersPlant;
 					theData.plants[p].dpParms.nSystems=chillersPlant;

@@ -364,24 +364,17 @@ namespace QUANOTO.RefrigerantProperties
                     // cannot be mixed in between, because the calls are synchronized.
                     if (PreviousFluids != hfld)
                     {
-                        // Exceptions from the native call are passed on. In that case
-                        // PreviousFluids is cleared, so setup is tried again on the next call.
-                        try
-                        {
-                            int lnFld = hfld.Length;
-                            int lnMix = hmix.Length;
-                            int lnRf = hrf.Length;
-                            // herr is converted to a new char array, so the native error text is
-                            // written into that copy and not back into herr. The exception below
-                            // therefore carries the blank buffer.
-                            Setupdll(ref NumComps, hfld, hmix, hrf, ref ierr, Microsoft.VisualBasic.CompilerServices.Conversions.ToCharArrayRankOne(herr), ref lnFld, ref lnMix, ref lnRf, ref ln1);
-                            PreviousFluids = (ierr == 0) ? hfld : string.Empty;
-                        }
-                        catch (Exception)
-                        {
-                            PreviousFluids = string.Empty;
-                            throw;
-                        }
+                        // PreviousFluids is cleared first and set only when setup succeeds, so after
+                        // an exception or an error code setup is tried again on the next call.
+                        PreviousFluids = string.Empty;
+                        int lnFld = hfld.Length;
+                        int lnMix = hmix.Length;
+                        int lnRf = hrf.Length;
+                        // herr is converted to a new char array, so the native error text is
+                        // written into that copy and not back into herr. The exception below
+                        // therefore carries the blank buffer.
+                        Setupdll(ref NumComps, hfld, hmix, hrf, ref ierr, Microsoft.VisualBasic.CompilerServices.Conversions.ToCharArrayRankOne(herr), ref lnFld, ref lnMix, ref lnRf, ref ln1);
+                        if (ierr == 0) PreviousFluids = hfld;
                     }
             // This runs even when setup was skipped. ierr is still 0 then, so it passes.
             if(ierr != 0) throw new ArithmeticException(herr);

@@ -129,9 +129,6 @@ internal static class HeatTransfer
 
     internal static double HeatTransfer_EffectivenessNTU(double ua, double C_hot, double C_cold, double temperatureHotFluidInlet, double temperatureColdFluidInlet, bool isParallelFlow)
     {
-        // Uses the smaller of the two capacity rates as the multiplier.
-        double deltaTEqn = Math.Min(C_hot, C_cold) * (temperatureHotFluidInlet - temperatureColdFluidInlet);
-
         double C_star, C_min;
         // Equal rates take the else branch, so the hot rate becomes cMin; the result is the same
         // either way.
@@ -145,6 +142,9 @@ internal static class HeatTransfer
             C_star = C_cold;
             C_min = C_hot;
         }
+
+        // Uses the smaller of the two capacity rates as the multiplier.
+        double deltaTEqn = C_min * (temperatureHotFluidInlet - temperatureColdFluidInlet);
 
         // calcuate heat exchanger effectiveness
         double calculatedEffectiveness = HeatTransfer.EffectivenessNTU(ua: ua, cMin: C_min, cMax: C_star, isParallelFlow: isParallelFlow);

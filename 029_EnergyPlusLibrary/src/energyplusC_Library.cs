@@ -667,7 +667,8 @@ namespace EnergyPlusLibrary
                     type = 1;
                 }
 
-                // Read as in the 7.0 layout: a blank or non-number multiplier falls back to 1.
+                // Read as in the 7.0 layout: a blank, autosize or autocalculate multiplier falls back
+                // to 1; other non-number text throws in Convert.ToDouble.
                 double value6 = DD.doubleoutput(inputdata[6]);
                 if (DD.intoutput(value6) == 0)
                 {
@@ -762,7 +763,8 @@ namespace EnergyPlusLibrary
 
                 /// <summary>
                 /// This overload reads the same 12-field layout as the non-7.0 branch of
-                /// setinput(double), with the same fallbacks. It uses a local DD, which hides the
+                /// setinput(double), but without its multiplier fallback (Convert.ToInt32 is used) and
+                /// with fewer convection algorithm names. It uses a local DD, which hides the
                 /// field of the same name.
                 /// </summary>
                 void setinput()

@@ -513,12 +513,11 @@ namespace EnergyPlusLibrary
         {
             EPTemplateSystemUnitary s2 = new EPTemplateSystemUnitary();
             s2.name = s1.name;
+            s2.availschedname = s1.availschedname;
             if (s1.availschedname != "")
             {
-                s2.availschedname = s1.availschedname;
                 s2.supplyfanopmodeschedulename = s1.availschedname;
             }
-            else { s2.availschedname = s1.availschedname; }
             // The maximum fan flow carries across. The packaged VAV minimum flow, setpoint and
             // reset fields have no counterpart here and are dropped.
             s2.supplyfanmaxflowrate = s1.supplyfanmaxflow;
@@ -576,12 +575,11 @@ namespace EnergyPlusLibrary
         {
             EPTemplateSystemUnitaryHeatPumpAirToAir s2 = new EPTemplateSystemUnitaryHeatPumpAirToAir();
             s2.name = s1.name;
+            s2.availschedname = s1.availschedname;
             if (s1.availschedname != "" )
             {
-                s2.availschedname = s1.availschedname;
                 s2.supplyfanopschedule = s1.availschedname;
             }
-            else { s2.availschedname = s1.availschedname; }
             // Packaged VAV minimum fan flow is not carried, because the heat pump side takes a
             // single cooling flow.
             s2.coolingsupplyairflowrate = s1.supplyfanmaxflow;
@@ -696,12 +694,11 @@ namespace EnergyPlusLibrary
         {
             EPTemplateSystemUnitary s2 = new EPTemplateSystemUnitary();
             s2.name = s1.name;
+            s2.availschedname = s1.availschedname;
             if (s1.availschedname != "")
             {
-                s2.availschedname = s1.availschedname;
                 s2.supplyfanopmodeschedulename = s1.availschedname;
             }
-            else { s2.availschedname = s1.availschedname; }
             s2.supplyfanmaxflowrate = s1.supplyfanmaxflow;
             s2.supplyfanplacement = s1.supplyfanplacement;
             s2.supplyfantotalefficiency = s1.supplyfantotaleff;
@@ -747,12 +744,11 @@ namespace EnergyPlusLibrary
         {
             EPTemplateSystemUnitaryHeatPumpAirToAir s2 = new EPTemplateSystemUnitaryHeatPumpAirToAir();
             s2.name = s1.name;
+            s2.availschedname = s1.availschedname;
             if (s1.availschedname != "")
             {
-                s2.availschedname = s1.availschedname;
                 s2.supplyfanopschedule = s1.availschedname;
             }
-            else { s2.availschedname = s1.availschedname; }
             // The VAV maximum fan flow becomes the cooling supply air flow. The VAV minimum flow
             // is not carried.
             s2.coolingsupplyairflowrate = s1.supplyfanmaxflow;

@@ -35,7 +35,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                 FluidState = FluidState.Saturated,
                 CalculateSurfaceTension = CalculateSurfaceTension,
                 CalculateTemperatureFromPressureAndEnthalpy = CalculateTemperatureFromPressureAndEnthalpy,
-                CalculateTemperatureFromPressureAndEntropy = CalculateTemperatureFromPressureAndEntropy,
+                CalculateTemperatureFromPressureAndEntropy = CalculateTemperatureFromPressureAndEnthalpy, // entropy is ignored as enthalpy is
                 CalculateSaturationTemperature = CalculateSaturationTemperature
             };
         }
@@ -85,12 +85,6 @@ namespace QUANOTO.Platform.Calculation.Fluid
         /// given pressure.
         /// </summary>
         private static double CalculateTemperatureFromPressureAndEnthalpy(double pressure, double enthalpy, double quality) =>
-            QualityCalculator(liquidEngine.CalculateSaturationTemperature(pressure), vaporEngine.CalculateSaturationTemperature(pressure), quality);
-
-        /// <summary>
-        /// Entropy is ignored, as in the enthalpy variant above.
-        /// </summary>
-        private static double CalculateTemperatureFromPressureAndEntropy(double pressure, double entropy, double quality) =>
             QualityCalculator(liquidEngine.CalculateSaturationTemperature(pressure), vaporEngine.CalculateSaturationTemperature(pressure), quality);
 
         /// <summary>

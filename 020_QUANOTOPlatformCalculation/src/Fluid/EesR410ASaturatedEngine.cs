@@ -39,7 +39,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                 FluidState = FluidState.Saturated,
                 CalculateSurfaceTension = CalculateSurfaceTension,
                 CalculateTemperatureFromPressureAndEnthalpy = CalculateTemperatureFromPressureAndEnthalpy,
-                CalculateTemperatureFromPressureAndEntropy = CalculateTemperatureFromPressureAndEntropy,
+                CalculateTemperatureFromPressureAndEntropy = CalculateTemperatureFromPressureAndEnthalpy, // entropy is ignored as enthalpy is
                 CalculateSaturationTemperature = CalculateSaturationTemperature,
             };
         }
@@ -109,13 +109,6 @@ namespace QUANOTO.Platform.Calculation.Fluid
         /// temperature at this pressure, which is the same as CalculateSaturationTemperature.
         /// </summary>
         private static double CalculateTemperatureFromPressureAndEnthalpy(double pressure, double enthalpy, double quality)
-        {
-            return QualityCalculator(liquidEngine.CalculateSaturationTemperature(pressure), vaporEngine.CalculateSaturationTemperature(pressure), quality);
-        }
-        /// <summary>
-        /// The entropy argument is not used, as in the enthalpy variant above.
-        /// </summary>
-        private static double CalculateTemperatureFromPressureAndEntropy(double pressure, double entropy, double quality)
         {
             return QualityCalculator(liquidEngine.CalculateSaturationTemperature(pressure), vaporEngine.CalculateSaturationTemperature(pressure), quality);
         }

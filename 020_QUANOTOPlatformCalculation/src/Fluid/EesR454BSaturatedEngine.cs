@@ -35,7 +35,7 @@ internal class EesR454BSaturatedEngine
             CalculateSurfaceTension = CalculateSurfaceTension,
 
             CalculateTemperatureFromPressureAndEnthalpy = CalculateTemperatureFromPressureAndEnthalpy,
-            CalculateTemperatureFromPressureAndEntropy = CalculateTemperatureFromPressureAndEntropy,
+            CalculateTemperatureFromPressureAndEntropy = CalculateTemperatureFromPressureAndEnthalpy, // entropy is ignored as enthalpy is
             CalculateSaturationTemperature = CalculateSaturationTemperature
         };
     }
@@ -138,17 +138,6 @@ internal class EesR454BSaturatedEngine
     /// does not enter the calculation.
     /// </summary>
     private static double CalculateTemperatureFromPressureAndEnthalpy(double pressure, double enthalpy, double quality)
-    {
-        return QualityCalculator(LiquidEngine.CalculateSaturationTemperature(pressure),
-            VaporEngine.CalculateSaturationTemperature(pressure),
-            quality);
-    }
-
-    /// <summary>
-    /// The result is taken from the saturation temperatures at this pressure. The entropy argument
-    /// does not enter the calculation.
-    /// </summary>
-    private static double CalculateTemperatureFromPressureAndEntropy(double pressure, double entropy, double quality)
     {
         return QualityCalculator(LiquidEngine.CalculateSaturationTemperature(pressure),
             VaporEngine.CalculateSaturationTemperature(pressure),

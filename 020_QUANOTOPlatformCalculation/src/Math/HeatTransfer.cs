@@ -113,9 +113,6 @@ namespace QUANOTO.Platform.Calculation.Math
 
         protected static double HeatTransfer_Eff(double UA, double C_hot, double C_cold, double T_hot_in, double T_cold_in, bool IsParallelFlow)
         {
-            // Total capacity in W/K
-            double Cf = System.Math.Min(C_hot, C_cold) * (T_hot_in - T_cold_in);  //C_hot * dT_hot_in = dT_cold_in * C_cold
-            
             //Calculate effectiveness
             double cMin;
             double cMax;   
@@ -131,6 +128,8 @@ namespace QUANOTO.Platform.Calculation.Math
                 cMin = C_hot;
             }
 
+            // Total capacity in W/K
+            double Cf = cMin * (T_hot_in - T_cold_in);  //C_hot * dT_hot_in = dT_cold_in * C_cold
             return Eff_NTU(UA, cMin, cMax, IsParallelFlow) * Cf;
         }
     }

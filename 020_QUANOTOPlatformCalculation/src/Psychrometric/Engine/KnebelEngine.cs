@@ -826,7 +826,6 @@ namespace QUANOTO.Platform.Calculation.Psychrometric.Engine
             double Wsat = HumidityRatio_DB_WB(dryBulb_F, dryBulb_F, pressAtmosphere_inHg);
             double percentHumidityRatio = humidityRatio / Wsat;
 
-            double dewPoint = Dewpoint_DB_w(dryBulb_F, humidityRatio, pressAtmosphere_inHg);
             double Ps1 = VaporPressure_DB_WB(dryBulb_F, dryBulb_F, pressAtmosphere_inHg);
 
             // Converts degree of saturation to relative humidity using the saturation vapor

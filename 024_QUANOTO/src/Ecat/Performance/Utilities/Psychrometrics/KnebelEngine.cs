@@ -582,8 +582,6 @@ namespace QUANOTO.Ecat.Performance.Utilities.Psychrometrics
             var SatRat = HumidityRatio / WatSat;
             //'' Partial pressure of water vapor
             var VapPre = WaterVaporPartialPressure(Drybulb, HumidityRatio, AtmPress_inHg);
-            //'' Calculate dew point temperature
-            var DewPoi = Dewpoint_DB_w(Drybulb, HumidityRatio, AtmPress_inHg);
             //'' Saturation pressure at dry bulb temperature
             var pwss = VaporPressure_DB_WB(Drybulb, Drybulb, AtmPress_inHg);
 

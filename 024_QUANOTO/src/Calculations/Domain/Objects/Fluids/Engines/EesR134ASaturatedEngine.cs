@@ -40,7 +40,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             engine.FluidState = FluidState.Saturated;
             engine.CalculateSurfaceTension = CalculateSurfaceTension;
             engine.CalculateTemperatureFromPressureAndEnthalpy = CalculateTemperatureFromPressureAndEnthalpy;
-            engine.CalculateTemperatureFromPressureAndEntropy = CalculateTemperatureFromPressureAndEntropy;
+            engine.CalculateTemperatureFromPressureAndEntropy = CalculateTemperatureFromPressureAndEnthalpy; // entropy is ignored as enthalpy is
             engine.CalculateSaturationTemperature = CalculateSaturationTemperature;
             return engine;
         }
@@ -143,17 +143,6 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             var value = liquidEngine.CalculateSaturationTemperature(pressure);
             var vaporTemperature = vaporEngine.CalculateSaturationTemperature(pressure);
             value = QualityCalculator(value, vaporTemperature, quality);
-            return value;
-        }
-
-        /// <summary>
-        /// The entropy argument is not read, as in the enthalpy variant above.
-        /// </summary>
-        private static double CalculateTemperatureFromPressureAndEntropy(double pressure, double entropy, double quality)
-        {
-            var liquidTemperature = liquidEngine.CalculateSaturationTemperature(pressure);
-            var vaporTemperature = vaporEngine.CalculateSaturationTemperature(pressure);
-            var value = QualityCalculator(liquidTemperature, vaporTemperature, quality);
             return value;
         }
 

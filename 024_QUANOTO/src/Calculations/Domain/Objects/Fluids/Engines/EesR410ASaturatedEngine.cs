@@ -42,7 +42,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             engine.FluidState = FluidState.Saturated;
             engine.CalculateSurfaceTension = CalculateSurfaceTension;
             engine.CalculateTemperatureFromPressureAndEnthalpy = CalculateTemperatureFromPressureAndEnthalpy;
-            engine.CalculateTemperatureFromPressureAndEntropy = CalculateTemperatureFromPressureAndEntropy;
+            engine.CalculateTemperatureFromPressureAndEntropy = CalculateTemperatureFromPressureAndEnthalpy; // entropy is ignored as enthalpy is
             engine.CalculateSaturationTemperature = CalculateSaturationTemperature;
             return engine;
         }
@@ -103,11 +103,6 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
         static double CalculateTemperatureFromPressureAndEnthalpy(double pressure, double enthalpy, double quality)
         {
             // The enthalpy argument is not used; the result depends only on pressure and quality.
-            return QualityCalculator(liquidEngine.CalculateSaturationTemperature(pressure), vaporEngine.CalculateSaturationTemperature(pressure), quality);
-        }
-        static double CalculateTemperatureFromPressureAndEntropy(double pressure, double entropy, double quality)
-        {
-            // The entropy argument is not used; the result depends only on pressure and quality.
             return QualityCalculator(liquidEngine.CalculateSaturationTemperature(pressure), vaporEngine.CalculateSaturationTemperature(pressure), quality);
         }
         /// <summary>
