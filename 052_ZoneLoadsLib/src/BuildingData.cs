@@ -69,7 +69,7 @@ namespace ZoneLoadsLib
         /// </summary>
         public void readindefaults_load(string defaultfilename, int generatecode)
         {
-            int num;
+            int tokenIndex;
             using (StreamReader streamReader = new StreamReader(defaultfilename))
             {
                 string str = streamReader.ReadLine();
@@ -77,24 +77,24 @@ namespace ZoneLoadsLib
                 // RemoveEmptyEntries. Longer runs still split, because the leftover empty pieces
                 // are dropped. Only the first token of this line is used, as the zone count.
                 string[] strArrays = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                num = 0;
+                tokenIndex = 0;
                 string[] strArrays1 = strArrays;
-                // num advances for every token, so each value is identified purely by its position
+                // tokenIndex advances for every token, so each value is identified purely by its position
                 // on the line.
                 for (int i = 0; i < (int)strArrays1.Length; i++)
                 {
-                    string str1 = strArrays1[i];
-                    if (str1.Trim() != "" && str1.Trim() != " ")
+                    string token = strArrays1[i];
+                    if (token.Trim() != "" && token.Trim() != " ")
                     {
-                        if (num == 0)
+                        if (tokenIndex == 0)
                         {
                             // nzones also bounds the zones and znames arrays, which hold 100
                             // entries. A count above 100 fails with an index error once the loop
                             // reaches zones[100].
-                            this.nzones = Convert.ToInt32(str1);
+                            this.nzones = Convert.ToInt32(token);
                         }
                     }
-                    num++;
+                    tokenIndex++;
                 }
 
                 // Zones are only created when generatecode is positive. With zero or a negative
@@ -134,60 +134,60 @@ namespace ZoneLoadsLib
                     // The four counts on this line drive how many surface, partition, slab and
                     // occupant lines are read next. A wrong count misaligns the rest of the file.
                     string[] strArrays2 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays3 = strArrays2;
                     for (int k = 0; k < (int)strArrays3.Length; k++)
                     {
-                        string str2 = strArrays3[k];
-                        if (str2.Trim() != "" && str2.Trim() != " ")
+                        string token = strArrays3[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            if (num == 0)
+                            if (tokenIndex == 0)
                             {
                                 // Counts of zero are allowed and simply skip the matching block of
                                 // lines below.
-                                this.zones[i].nSurfaces = Convert.ToInt32(str2);
+                                this.zones[i].nSurfaces = Convert.ToInt32(token);
                             }
-                            if (num == 1)
+                            if (tokenIndex == 1)
                             {
-                                this.zones[i].nPartitions = Convert.ToInt32(str2);
+                                this.zones[i].nPartitions = Convert.ToInt32(token);
                             }
-                            if (num == 2)
+                            if (tokenIndex == 2)
                             {
-                                this.zones[i].nSlabs = Convert.ToInt32(str2);
+                                this.zones[i].nSlabs = Convert.ToInt32(token);
                             }
-                            if (num == 3)
+                            if (tokenIndex == 3)
                             {
-                                this.zones[i].nPeopleTypes = Convert.ToInt32(str2);
+                                this.zones[i].nPeopleTypes = Convert.ToInt32(token);
                             }
                         }
-                        num++;
+                        tokenIndex++;
                     }
 
                     str = streamReader.ReadLine();
                     string[] strArrays4 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays5 = strArrays4;
                     for (int k = 0; k < (int)strArrays5.Length; k++)
                     {
-                        string str3 = strArrays5[k];
-                        if (str3.Trim() != "" && str3.Trim() != " ")
+                        string token = strArrays5[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            if (num == 0)
+                            if (tokenIndex == 0)
                             {
                                 // Only the first three tokens are kept. Any extras on the line are
                                 // ignored.
-                                this.zones[i].Value[0] = Convert.ToDouble(str3, CultureInfo.InvariantCulture);
+                                this.zones[i].Value[0] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                             }
-                            if (num == 1)
+                            if (tokenIndex == 1)
                             {
-                                this.zones[i].Value[1] = Convert.ToDouble(str3, CultureInfo.InvariantCulture);
+                                this.zones[i].Value[1] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                             }
-                            if (num == 2)
+                            if (tokenIndex == 2)
                             {
-                                this.zones[i].Value[2] = Convert.ToDouble(str3, CultureInfo.InvariantCulture);
+                                this.zones[i].Value[2] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                             }
                         }
-                        num++;
+                        tokenIndex++;
                     }
 
                     str = streamReader.ReadLine();
@@ -195,32 +195,32 @@ namespace ZoneLoadsLib
                     // row. Values must be separated by a tab or at least two spaces, or adjacent
                     // numbers merge into one token and fail to parse.
                     string[] strArrays6 = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays7 = strArrays6;
                     for (int k = 0; k < (int)strArrays7.Length; k++)
                     {
-                        string str4 = strArrays7[k];
-                        if (str4.Trim() != "" && str4.Trim() != " ")
+                        string token = strArrays7[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
                             // The token position becomes the column index, so a row with more
                             // entries than the data array's second dimension throws.
-                            this.zones[i].dzConditions.ZSLData.data[0, num] = Convert.ToDouble(str4, CultureInfo.InvariantCulture);
+                            this.zones[i].dzConditions.ZSLData.data[0, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
 
                     string[] strArrays8 = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays9 = strArrays8;
                     for (int k = 0; k < (int)strArrays9.Length; k++)
                     {
-                        string str5 = strArrays9[k];
-                        if (str5.Trim() != "" && str5.Trim() != " ")
+                        string token = strArrays9[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            this.zones[i].dzConditions.ZSLData.data[1, num] = Convert.ToDouble(str5, CultureInfo.InvariantCulture);
+                            this.zones[i].dzConditions.ZSLData.data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     //读入Exterior Surface数据
                     if (this.zones[i].nSurfaces > 0)
@@ -236,17 +236,17 @@ namespace ZoneLoadsLib
                             // one token. After the quotes are stripped, the code is compared with
                             // its padding, as in "N " or "NE".
                             strArrays8 = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
-                            num = 0;
+                            tokenIndex = 0;
                             string[] strArrays10 = strArrays8;
                             for (int k = 0; k < (int)strArrays10.Length; k++)
                             {
-                                string str6 = strArrays10[k];
-                                if (str6.Trim() != "" && str6.Trim() != " ")
+                                string token = strArrays10[k];
+                                if (token.Trim() != "" && token.Trim() != " ")
                                 {
-                                    if (num == 0)
+                                    if (tokenIndex == 0)
                                     {
                                         stringBuilder = new StringBuilder();
-                                        stringBuilder.Append(str6);
+                                        stringBuilder.Append(token);
                                         //remove the " " signs before and after from the string
                                         stringBuilder.Remove(0, 1);
                                         stringBuilder.Remove(stringBuilder.Length - 1, 1);
@@ -300,10 +300,10 @@ namespace ZoneLoadsLib
                                     // The construction code is interpreted according to the
                                     // SurfaceKind set from token 0. That makes the token order
                                     // significant.
-                                    if (num == 1)
+                                    if (tokenIndex == 1)
                                     {
                                         stringBuilder = new StringBuilder();
-                                        stringBuilder.Append(str6);
+                                        stringBuilder.Append(token);
                                         //remove the " " signs before and after from the string
                                         stringBuilder.Remove(0, 1);
                                         stringBuilder.Remove(stringBuilder.Length - 1, 1);
@@ -448,58 +448,58 @@ namespace ZoneLoadsLib
                                             this.zones[i].dzSurfaces.ZEData[j].ConstructionCode = 25;
                                         }
                                     }
-                                    if (num == 2)
+                                    if (tokenIndex == 2)
                                     {
                                         // Positions 2 to 10 on a surface line are fixed, and a
                                         // missing token leaves the matching field at its default.
-                                        this.zones[i].dzSurfaces.ZEData[j].GrossArea = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
+                                        this.zones[i].dzSurfaces.ZEData[j].GrossArea = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                                     }
-                                    if (num == 3)
+                                    if (tokenIndex == 3)
                                     {
                                         // The file stores this index 1-based, and the decrement
                                         // below makes it 0-based. For example, a colour of 2 in
                                         // the file is stored as 1.
-                                        this.zones[i].dzSurfaces.ZEData[j].Color = Convert.ToInt32(str6);
+                                        this.zones[i].dzSurfaces.ZEData[j].Color = Convert.ToInt32(token);
                                         ZEDatas zEData = this.zones[i].dzSurfaces.ZEData[j];
                                         zEData.Color--;
                                     }
-                                    if (num == 4)
+                                    if (tokenIndex == 4)
                                     {
-                                        this.zones[i].dzSurfaces.ZEData[j].WeightPerArea = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
+                                        this.zones[i].dzSurfaces.ZEData[j].WeightPerArea = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                                     }
-                                    if (num == 5)
+                                    if (tokenIndex == 5)
                                     {
-                                        this.zones[i].dzSurfaces.ZEData[j].UValue = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
+                                        this.zones[i].dzSurfaces.ZEData[j].UValue = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                                     }
-                                    if (num == 6)
+                                    if (tokenIndex == 6)
                                     {
-                                        this.zones[i].dzSurfaces.ZEData[j].AreaOfGlass = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
+                                        this.zones[i].dzSurfaces.ZEData[j].AreaOfGlass = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                                     }
-                                    if (num == 7)
+                                    if (tokenIndex == 7)
                                     {
-                                        this.zones[i].dzSurfaces.ZEData[j].UValueOfGlass = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
+                                        this.zones[i].dzSurfaces.ZEData[j].UValueOfGlass = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                                     }
-                                    if (num == 8)
+                                    if (tokenIndex == 8)
                                     {
-                                        this.zones[i].dzSurfaces.ZEData[j].ShadingCoeff = Convert.ToDouble(str6, CultureInfo.InvariantCulture);
+                                        this.zones[i].dzSurfaces.ZEData[j].ShadingCoeff = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                                     }
-                                    if (num == 9)
+                                    if (tokenIndex == 9)
                                     {
                                         // Stored 0-based, like the colour: the file value minus
                                         // one.
-                                        this.zones[i].dzSurfaces.ZEData[j].SashType = Convert.ToInt32(str6);
+                                        this.zones[i].dzSurfaces.ZEData[j].SashType = Convert.ToInt32(token);
                                         ZEDatas zEData1 = this.zones[i].dzSurfaces.ZEData[j];
                                         zEData1.SashType--;
                                     }
-                                    if (num == 10)
+                                    if (tokenIndex == 10)
                                     {
                                         // Stored 0-based as well, so a file value of 1 becomes 0.
-                                        this.zones[i].dzSurfaces.ZEData[j].ShadingDevice = Convert.ToInt32(str6);
+                                        this.zones[i].dzSurfaces.ZEData[j].ShadingDevice = Convert.ToInt32(token);
                                         ZEDatas zEData2 = this.zones[i].dzSurfaces.ZEData[j];
                                         zEData2.ShadingDevice--;
                                     }
                                 }
-                                num++;
+                                tokenIndex++;
                             }
                         }
                     }
@@ -514,54 +514,54 @@ namespace ZoneLoadsLib
                             //read in the pertition data
                             str = streamReader.ReadLine();
                             strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                            num = 0;
+                            tokenIndex = 0;
 
                             string[] strArrays11 = strArrays8;
                             for (int k = 0; k < (int)strArrays11.Length; k++)
                             {
-                                string str7 = strArrays11[k];
-                                if (str7.Trim() != "" && str7.Trim() != " ")
+                                string token = strArrays11[k];
+                                if (token.Trim() != "" && token.Trim() != " ")
                                 {
-                                    if (num == 0)
+                                    if (tokenIndex == 0)
                                     {
                                         // On a partition line, positions 0, 1, 2, 4 and 6 are
                                         // numeric values stored in Value[0] to Value[4]. Positions
                                         // 3 and 5 are flags.
-                                        this.zones[i].dzPartns.ZPnData[j].Value[0] = Convert.ToDouble(str7, CultureInfo.InvariantCulture);
+                                        this.zones[i].dzPartns.ZPnData[j].Value[0] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                                     }
-                                    if (num == 1)
+                                    if (tokenIndex == 1)
                                     {
-                                        this.zones[i].dzPartns.ZPnData[j].Value[1] = Convert.ToDouble(str7, CultureInfo.InvariantCulture);
+                                        this.zones[i].dzPartns.ZPnData[j].Value[1] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                                     }
-                                    if (num == 2)
+                                    if (tokenIndex == 2)
                                     {
-                                        this.zones[i].dzPartns.ZPnData[j].Value[2] = Convert.ToDouble(str7, CultureInfo.InvariantCulture);
+                                        this.zones[i].dzPartns.ZPnData[j].Value[2] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                                     }
-                                    if (num == 3)
+                                    if (tokenIndex == 3)
                                     {
                                         // The flag is 1-based in the file and stored 0-based, so a
                                         // file value of 1 becomes 0.
-                                        this.zones[i].dzPartns.ZPnData[j].HeatGainFlag = Convert.ToInt32(str7);
+                                        this.zones[i].dzPartns.ZPnData[j].HeatGainFlag = Convert.ToInt32(token);
                                         ZPnDatas zPnData = this.zones[i].dzPartns.ZPnData[j];
                                         zPnData.HeatGainFlag--;
                                     }
-                                    if (num == 4)
+                                    if (tokenIndex == 4)
                                     {
-                                        this.zones[i].dzPartns.ZPnData[j].Value[3] = Convert.ToDouble(str7, CultureInfo.InvariantCulture);
+                                        this.zones[i].dzPartns.ZPnData[j].Value[3] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                                     }
-                                    if (num == 5)
+                                    if (tokenIndex == 5)
                                     {
                                         // Stored 0-based, like the heat-gain flag.
-                                        this.zones[i].dzPartns.ZPnData[j].HeatLossFlag = Convert.ToInt32(str7);
+                                        this.zones[i].dzPartns.ZPnData[j].HeatLossFlag = Convert.ToInt32(token);
                                         ZPnDatas zPnData1 = this.zones[i].dzPartns.ZPnData[j];
                                         zPnData1.HeatLossFlag--;
                                     }
-                                    if (num == 6)
+                                    if (tokenIndex == 6)
                                     {
-                                        this.zones[i].dzPartns.ZPnData[j].Value[4] = Convert.ToDouble(str7, CultureInfo.InvariantCulture);
+                                        this.zones[i].dzPartns.ZPnData[j].Value[4] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                                     }
                                 }
-                                num++;
+                                tokenIndex++;
                             }
                         }
                     }
@@ -576,23 +576,23 @@ namespace ZoneLoadsLib
 
                             str = streamReader.ReadLine();
                             strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                            num = 0;
+                            tokenIndex = 0;
                             string[] strArrays12 = strArrays8;
                             for (int k = 0; k < (int)strArrays12.Length; k++)
                             {
-                                string str8 = strArrays12[k];
-                                if (str8.Trim() != "" && str8.Trim() != " ")
+                                string token = strArrays12[k];
+                                if (token.Trim() != "" && token.Trim() != " ")
                                 {
-                                    if (num == 0)
+                                    if (tokenIndex == 0)
                                     {
-                                        this.zones[i].dzSlabs.ZSData[j].Perimeter = Convert.ToDouble(str8, CultureInfo.InvariantCulture);
+                                        this.zones[i].dzSlabs.ZSData[j].Perimeter = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                                     }
-                                    if (num == 1)
+                                    if (tokenIndex == 1)
                                     {
-                                        this.zones[i].dzSlabs.ZSData[j].RValueAtEdge = Convert.ToDouble(str8, CultureInfo.InvariantCulture);
+                                        this.zones[i].dzSlabs.ZSData[j].RValueAtEdge = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                                     }
                                 }
-                                num++;
+                                tokenIndex++;
                             }
                         }
                     }
@@ -604,110 +604,110 @@ namespace ZoneLoadsLib
                             this.zones[i].dzOcc.ZOData[j] = new ZODatas();
                             str = streamReader.ReadLine();
                             strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                            num = 0;
+                            tokenIndex = 0;
                             string[] strArrays13 = strArrays8;
                             for (int k = 0; k < (int)strArrays13.Length; k++)
                             {
-                                string str9 = strArrays13[k];
-                                if (str9.Trim() != "" && str9.Trim() != " ")
+                                string token = strArrays13[k];
+                                if (token.Trim() != "" && token.Trim() != " ")
                                 {
-                                    if (num == 0)
+                                    if (tokenIndex == 0)
                                     {
 
                                         // The activity level is 1-based in the file and stored
                                         // 0-based.
-                                        this.zones[i].dzOcc.ZOData[j].ActivityLevel = Convert.ToInt32(str9);
+                                        this.zones[i].dzOcc.ZOData[j].ActivityLevel = Convert.ToInt32(token);
                                         ZODatas zOData = this.zones[i].dzOcc.ZOData[j];
                                         zOData.ActivityLevel--;
                                     }
-                                    if (num == 1)
+                                    if (tokenIndex == 1)
                                     {
                                         // The number of people may be fractional, since it is
                                         // parsed as a double.
-                                        this.zones[i].dzOcc.ZOData[j].NPeopleAtLevel = Convert.ToDouble(str9, CultureInfo.InvariantCulture);
+                                        this.zones[i].dzOcc.ZOData[j].NPeopleAtLevel = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                                     }
                                 }
-                                num++;
+                                tokenIndex++;
                             }
                         }
                     }
                     //read in the lighting data
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays14 = strArrays8;
                     for (int k = 0; k < (int)strArrays14.Length; k++)
                     {
-                        string str10 = strArrays14[k];
-                        if (str10.Trim() != "" && str10.Trim() != " ")
+                        string token = strArrays14[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            if (num == 0)
+                            if (tokenIndex == 0)
                             {
                                 // A mode of 1 selects an absolute load and 2 a per-square-foot
                                 // load. Any other number leaves PerFootSq unchanged.
-                                int num1 = Convert.ToInt32(str10);
-                                if (num1 == 1)
+                                int lightingMode = Convert.ToInt32(token);
+                                if (lightingMode == 1)
                                 {
                                     this.zones[i].dzLoads.PerFootSq = false;
                                 }
-                                if (num1 == 2)
+                                if (lightingMode == 2)
                                 {
                                     this.zones[i].dzLoads.PerFootSq = true;
                                 }
                             }
-                            if (num == 1)
+                            if (tokenIndex == 1)
                             {
                                 // The two lighting values fill Value[0] and Value[1]. The next
                                 // line continues at Value[2].
-                                this.zones[i].dzLoads.Value[0] = Convert.ToDouble(str10, CultureInfo.InvariantCulture);
+                                this.zones[i].dzLoads.Value[0] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                             }
-                            if (num == 2)
+                            if (tokenIndex == 2)
                             {
-                                this.zones[i].dzLoads.Value[1] = Convert.ToDouble(str10, CultureInfo.InvariantCulture);
+                                this.zones[i].dzLoads.Value[1] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                             }
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays15 = strArrays8;
                     for (int k = 0; k < (int)strArrays15.Length; k++)
                     {
-                        string str11 = strArrays15[k];
-                        if (str11.Trim() != "" && str11.Trim() != " ")
+                        string token = strArrays15[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            if (num == 0)
+                            if (tokenIndex == 0)
                             {
                                 // The first token is parsed and discarded. It must still be
                                 // numeric, because a non-number throws a FormatException here.
-                                Convert.ToDouble(str11, CultureInfo.InvariantCulture);
+                                Convert.ToDouble(token, CultureInfo.InvariantCulture);
                             }
-                            if (num == 1)
+                            if (tokenIndex == 1)
                             {
                                 // Positions 1 to 5 fill Value[2] to Value[6], so that loads
                                 // continue where the lighting values ended.
-                                this.zones[i].dzLoads.Value[2] = Convert.ToDouble(str11, CultureInfo.InvariantCulture);
+                                this.zones[i].dzLoads.Value[2] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                             }
-                            if (num == 2)
+                            if (tokenIndex == 2)
                             {
-                                this.zones[i].dzLoads.Value[3] = Convert.ToDouble(str11, CultureInfo.InvariantCulture);
+                                this.zones[i].dzLoads.Value[3] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
 
                             }
-                            if (num == 3)
+                            if (tokenIndex == 3)
                             {
-                                this.zones[i].dzLoads.Value[4] = Convert.ToDouble(str11, CultureInfo.InvariantCulture);
+                                this.zones[i].dzLoads.Value[4] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                             }
-                            if (num == 4)
+                            if (tokenIndex == 4)
                             {
-                                this.zones[i].dzLoads.Value[5] = Convert.ToDouble(str11, CultureInfo.InvariantCulture);
+                                this.zones[i].dzLoads.Value[5] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                             }
-                            if (num == 5)
+                            if (tokenIndex == 5)
                             {
-                                this.zones[i].dzLoads.Value[6] = Convert.ToDouble(str11, CultureInfo.InvariantCulture);
+                                this.zones[i].dzLoads.Value[6] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                             }
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     // Fresh schedule objects replace any existing ones, so monthly fractions from
                     // a previous read are not kept.
@@ -720,135 +720,135 @@ namespace ZoneLoadsLib
                     // therefore differ.
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays16 = strArrays8;
                     for (int k = 0; k < (int)strArrays16.Length; k++)
                     {
-                        string str12 = strArrays16[k];
-                        if (str12.Trim() != "" && str12.Trim() != " ")
+                        string token = strArrays16[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
                             // Row 0 of each slot comes from the first line of its pair and row 1
                             // from the second. The token position becomes the column.
-                            this.zones[i].dzMonthFracs.ZSLData[4].data[0, num] = Convert.ToDouble(str12, CultureInfo.InvariantCulture);
+                            this.zones[i].dzMonthFracs.ZSLData[4].data[0, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays17 = strArrays8;
                     for (int k = 0; k < (int)strArrays17.Length; k++)
                     {
-                        string str13 = strArrays17[k];
-                        if (str13.Trim() != "" && str13.Trim() != " ")
+                        string token = strArrays17[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[4].data[1, num] = Convert.ToDouble(str13, CultureInfo.InvariantCulture);
+                            this.zones[i].dzMonthFracs.ZSLData[4].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays18 = strArrays8;
                     for (int k = 0; k < (int)strArrays18.Length; k++)
                     {
-                        string str14 = strArrays18[k];
-                        if (str14.Trim() != "" && str14.Trim() != " ")
+                        string token = strArrays18[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[0].data[0, num] = Convert.ToDouble(str14, CultureInfo.InvariantCulture);
+                            this.zones[i].dzMonthFracs.ZSLData[0].data[0, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays19 = strArrays8;
                     for (int k = 0; k < (int)strArrays19.Length; k++)
                     {
-                        string str15 = strArrays19[k];
-                        if (str15.Trim() != "" && str15.Trim() != " ")
+                        string token = strArrays19[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[0].data[1, num] = Convert.ToDouble(str15, CultureInfo.InvariantCulture);
+                            this.zones[i].dzMonthFracs.ZSLData[0].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays20 = strArrays8;
                     for (int k = 0; k < (int)strArrays20.Length; k++)
                     {
-                        string str16 = strArrays20[k];
-                        if (str16.Trim() != "" && str16.Trim() != " ")
+                        string token = strArrays20[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[1].data[0, num] = Convert.ToDouble(str16, CultureInfo.InvariantCulture);
+                            this.zones[i].dzMonthFracs.ZSLData[1].data[0, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays21 = strArrays8;
                     for (int k = 0; k < (int)strArrays21.Length; k++)
                     {
-                        string str17 = strArrays21[k];
-                        if (str17.Trim() != "" && str17.Trim() != " ")
+                        string token = strArrays21[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[1].data[1, num] = Convert.ToDouble(str17, CultureInfo.InvariantCulture);
+                            this.zones[i].dzMonthFracs.ZSLData[1].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays22 = strArrays8;
                     for (int k = 0; k < (int)strArrays22.Length; k++)
                     {
-                        string str18 = strArrays22[k];
-                        if (str18.Trim() != "" && str18.Trim() != " ")
+                        string token = strArrays22[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[2].data[0, num] = Convert.ToDouble(str18, CultureInfo.InvariantCulture);
+                            this.zones[i].dzMonthFracs.ZSLData[2].data[0, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays23 = strArrays8;
                     for (int k = 0; k < (int)strArrays23.Length; k++)
                     {
-                        string str19 = strArrays23[k];
-                        if (str19.Trim() != "" && str19.Trim() != " ")
+                        string token = strArrays23[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[2].data[1, num] = Convert.ToDouble(str19, CultureInfo.InvariantCulture);
+                            this.zones[i].dzMonthFracs.ZSLData[2].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays24 = strArrays8;
                     for (int k = 0; k < (int)strArrays24.Length; k++)
                     {
-                        string str20 = strArrays24[k];
-                        if (str20.Trim() != "" && str20.Trim() != " ")
+                        string token = strArrays24[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[3].data[0, num] = Convert.ToDouble(str20, CultureInfo.InvariantCulture);
+                            this.zones[i].dzMonthFracs.ZSLData[3].data[0, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays25 = strArrays8;
                     for (int k = 0; k < (int)strArrays25.Length; k++)
                     {
-                        string str21 = strArrays25[k];
-                        if (str21.Trim() != "" && str21.Trim() != " ")
+                        string token = strArrays25[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            this.zones[i].dzMonthFracs.ZSLData[3].data[1, num] = Convert.ToDouble(str21, CultureInfo.InvariantCulture);
+                            this.zones[i].dzMonthFracs.ZSLData[3].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     // Hourly schedules are recreated for each zone, like the monthly ones.
                     for (int j = 0; j < 5; j++)
@@ -859,70 +859,70 @@ namespace ZoneLoadsLib
                     // four fill slots 0 to 3.
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays26 = strArrays8;
                     for (int k = 0; k < (int)strArrays26.Length; k++)
                     {
-                        string str22 = strArrays26[k];
-                        if (str22.Trim() != "" && str22.Trim() != " ")
+                        string token = strArrays26[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
                             // The token position is the index into data, so a row should hold no
                             // more values than data can take, typically one per hour.
-                            this.zones[i].dzHourFracs.ZSL24Data[4].data[num] = Convert.ToDouble(str22, CultureInfo.InvariantCulture);
+                            this.zones[i].dzHourFracs.ZSL24Data[4].data[tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays27 = strArrays8;
                     for (int k = 0; k < (int)strArrays27.Length; k++)
                     {
-                        string str23 = strArrays27[k];
-                        if (str23.Trim() != "" && str23.Trim() != " ")
+                        string token = strArrays27[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            this.zones[i].dzHourFracs.ZSL24Data[0].data[num] = Convert.ToDouble(str23, CultureInfo.InvariantCulture);
+                            this.zones[i].dzHourFracs.ZSL24Data[0].data[tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays28 = strArrays8;
                     for (int k = 0; k < (int)strArrays28.Length; k++)
                     {
-                        string str24 = strArrays28[k];
-                        if (str24.Trim() != "" && str24.Trim() != " ")
+                        string token = strArrays28[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            this.zones[i].dzHourFracs.ZSL24Data[1].data[num] = Convert.ToDouble(str24, CultureInfo.InvariantCulture);
+                            this.zones[i].dzHourFracs.ZSL24Data[1].data[tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays29 = strArrays8;
                     for (int k = 0; k < (int)strArrays29.Length; k++)
                     {
-                        string str25 = strArrays29[k];
-                        if (str25.Trim() != "" && str25.Trim() != " ")
+                        string token = strArrays29[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            this.zones[i].dzHourFracs.ZSL24Data[2].data[num] = Convert.ToDouble(str25, CultureInfo.InvariantCulture);
+                            this.zones[i].dzHourFracs.ZSL24Data[2].data[tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
-                    num = 0;
+                    tokenIndex = 0;
                     string[] strArrays30 = strArrays8;
                     for (int k = 0; k < (int)strArrays30.Length; k++)
                     {
-                        string str26 = strArrays30[k];
-                        if (str26.Trim() != "" && str26.Trim() != " ")
+                        string token = strArrays30[k];
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
-                            this.zones[i].dzHourFracs.ZSL24Data[3].data[num] = Convert.ToDouble(str26, CultureInfo.InvariantCulture);
+                            this.zones[i].dzHourFracs.ZSL24Data[3].data[tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
                         }
-                        num++;
+                        tokenIndex++;
                     }
 
                 }
