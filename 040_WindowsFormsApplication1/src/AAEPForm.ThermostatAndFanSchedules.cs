@@ -37,7 +37,7 @@ namespace WindowsFormsApplication1
 					kthcount=2;
 					// Convert.ToInt32 on a double rounds to the nearest whole hour, with halves
 					// going to the even hour, so 8.5 becomes 8 and 9.5 becomes 10.
-					vec0=(int) Convert.ToInt32(timestop);
+					vec0=Convert.ToInt32(timestop);
 					vec1=24;
 					val0=valocc;
 					val1=valunocc;
@@ -45,8 +45,8 @@ namespace WindowsFormsApplication1
 				else   // (1,8) + (8,10) + (10,24)
 				{
 					kthcount=3;
-					vec0=(int) Convert.ToInt32(timestart);
-					vec1=(int) Convert.ToInt32(timestop);
+					vec0=Convert.ToInt32(timestart);
+					vec1=Convert.ToInt32(timestop);
 					vec2=24;
 					val0=valunocc;
 					val1=valocc;
@@ -64,7 +64,7 @@ namespace WindowsFormsApplication1
 				else //(1,8) + (8,24)
 				{
 					kthcount=2;
-					vec0=(int) Convert.ToInt32(timestart);
+					vec0=Convert.ToInt32(timestart);
 					vec1=24;
 					val0=valunocc;
 					val1=valocc;
@@ -100,8 +100,8 @@ namespace WindowsFormsApplication1
 
 			// The stop hour comes first here because the day opens inside the occupied period
 			// carried over from the night before.
-			vec0=(int) Convert.ToInt32(timestop);
-			vec1=(int) Convert.ToInt32(timestart);
+			vec0=Convert.ToInt32(timestop);
+			vec1=Convert.ToInt32(timestart);
 			vec2=24;
 			val0=valocc;
 			val1=valunocc;

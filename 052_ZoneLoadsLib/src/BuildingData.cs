@@ -81,7 +81,7 @@ namespace ZoneLoadsLib
                 string[] strArrays1 = strArrays;
                 // tokenIndex advances for every token, so each value is identified purely by its position
                 // on the line.
-                for (int i = 0; i < (int)strArrays1.Length; i++)
+                for (int i = 0; i < strArrays1.Length; i++)
                 {
                     string token = strArrays1[i];
                     if (token.Trim() != "" && token.Trim() != " ")
@@ -136,7 +136,7 @@ namespace ZoneLoadsLib
                     string[] strArrays2 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays3 = strArrays2;
-                    for (int k = 0; k < (int)strArrays3.Length; k++)
+                    for (int k = 0; k < strArrays3.Length; k++)
                     {
                         string token = strArrays3[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -167,7 +167,7 @@ namespace ZoneLoadsLib
                     string[] strArrays4 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays5 = strArrays4;
-                    for (int k = 0; k < (int)strArrays5.Length; k++)
+                    for (int k = 0; k < strArrays5.Length; k++)
                     {
                         string token = strArrays5[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -197,7 +197,7 @@ namespace ZoneLoadsLib
                     string[] strArrays6 = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays7 = strArrays6;
-                    for (int k = 0; k < (int)strArrays7.Length; k++)
+                    for (int k = 0; k < strArrays7.Length; k++)
                     {
                         string token = strArrays7[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -213,7 +213,7 @@ namespace ZoneLoadsLib
                     string[] strArrays8 = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays9 = strArrays8;
-                    for (int k = 0; k < (int)strArrays9.Length; k++)
+                    for (int k = 0; k < strArrays9.Length; k++)
                     {
                         string token = strArrays9[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -238,7 +238,7 @@ namespace ZoneLoadsLib
                             strArrays8 = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
                             string[] strArrays10 = strArrays8;
-                            for (int k = 0; k < (int)strArrays10.Length; k++)
+                            for (int k = 0; k < strArrays10.Length; k++)
                             {
                                 string token = strArrays10[k];
                                 if (token.Trim() != "" && token.Trim() != " ")
@@ -517,7 +517,7 @@ namespace ZoneLoadsLib
                             tokenIndex = 0;
 
                             string[] strArrays11 = strArrays8;
-                            for (int k = 0; k < (int)strArrays11.Length; k++)
+                            for (int k = 0; k < strArrays11.Length; k++)
                             {
                                 string token = strArrays11[k];
                                 if (token.Trim() != "" && token.Trim() != " ")
@@ -578,7 +578,7 @@ namespace ZoneLoadsLib
                             strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
                             string[] strArrays12 = strArrays8;
-                            for (int k = 0; k < (int)strArrays12.Length; k++)
+                            for (int k = 0; k < strArrays12.Length; k++)
                             {
                                 string token = strArrays12[k];
                                 if (token.Trim() != "" && token.Trim() != " ")
@@ -606,7 +606,7 @@ namespace ZoneLoadsLib
                             strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
                             string[] strArrays13 = strArrays8;
-                            for (int k = 0; k < (int)strArrays13.Length; k++)
+                            for (int k = 0; k < strArrays13.Length; k++)
                             {
                                 string token = strArrays13[k];
                                 if (token.Trim() != "" && token.Trim() != " ")
@@ -636,7 +636,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays14 = strArrays8;
-                    for (int k = 0; k < (int)strArrays14.Length; k++)
+                    for (int k = 0; k < strArrays14.Length; k++)
                     {
                         string token = strArrays14[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -672,7 +672,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays15 = strArrays8;
-                    for (int k = 0; k < (int)strArrays15.Length; k++)
+                    for (int k = 0; k < strArrays15.Length; k++)
                     {
                         string token = strArrays15[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -722,7 +722,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays16 = strArrays8;
-                    for (int k = 0; k < (int)strArrays16.Length; k++)
+                    for (int k = 0; k < strArrays16.Length; k++)
                     {
                         string token = strArrays16[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -737,7 +737,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays17 = strArrays8;
-                    for (int k = 0; k < (int)strArrays17.Length; k++)
+                    for (int k = 0; k < strArrays17.Length; k++)
                     {
                         string token = strArrays17[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -750,7 +750,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays18 = strArrays8;
-                    for (int k = 0; k < (int)strArrays18.Length; k++)
+                    for (int k = 0; k < strArrays18.Length; k++)
                     {
                         string token = strArrays18[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -763,7 +763,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays19 = strArrays8;
-                    for (int k = 0; k < (int)strArrays19.Length; k++)
+                    for (int k = 0; k < strArrays19.Length; k++)
                     {
                         string token = strArrays19[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -776,7 +776,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays20 = strArrays8;
-                    for (int k = 0; k < (int)strArrays20.Length; k++)
+                    for (int k = 0; k < strArrays20.Length; k++)
                     {
                         string token = strArrays20[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -789,7 +789,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays21 = strArrays8;
-                    for (int k = 0; k < (int)strArrays21.Length; k++)
+                    for (int k = 0; k < strArrays21.Length; k++)
                     {
                         string token = strArrays21[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -802,7 +802,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays22 = strArrays8;
-                    for (int k = 0; k < (int)strArrays22.Length; k++)
+                    for (int k = 0; k < strArrays22.Length; k++)
                     {
                         string token = strArrays22[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -815,7 +815,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays23 = strArrays8;
-                    for (int k = 0; k < (int)strArrays23.Length; k++)
+                    for (int k = 0; k < strArrays23.Length; k++)
                     {
                         string token = strArrays23[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -828,7 +828,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays24 = strArrays8;
-                    for (int k = 0; k < (int)strArrays24.Length; k++)
+                    for (int k = 0; k < strArrays24.Length; k++)
                     {
                         string token = strArrays24[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -841,7 +841,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays25 = strArrays8;
-                    for (int k = 0; k < (int)strArrays25.Length; k++)
+                    for (int k = 0; k < strArrays25.Length; k++)
                     {
                         string token = strArrays25[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -861,7 +861,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays26 = strArrays8;
-                    for (int k = 0; k < (int)strArrays26.Length; k++)
+                    for (int k = 0; k < strArrays26.Length; k++)
                     {
                         string token = strArrays26[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -876,7 +876,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays27 = strArrays8;
-                    for (int k = 0; k < (int)strArrays27.Length; k++)
+                    for (int k = 0; k < strArrays27.Length; k++)
                     {
                         string token = strArrays27[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -889,7 +889,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays28 = strArrays8;
-                    for (int k = 0; k < (int)strArrays28.Length; k++)
+                    for (int k = 0; k < strArrays28.Length; k++)
                     {
                         string token = strArrays28[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -902,7 +902,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays29 = strArrays8;
-                    for (int k = 0; k < (int)strArrays29.Length; k++)
+                    for (int k = 0; k < strArrays29.Length; k++)
                     {
                         string token = strArrays29[k];
                         if (token.Trim() != "" && token.Trim() != " ")
@@ -915,7 +915,7 @@ namespace ZoneLoadsLib
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     string[] strArrays30 = strArrays8;
-                    for (int k = 0; k < (int)strArrays30.Length; k++)
+                    for (int k = 0; k < strArrays30.Length; k++)
                     {
                         string token = strArrays30[k];
                         if (token.Trim() != "" && token.Trim() != " ")
