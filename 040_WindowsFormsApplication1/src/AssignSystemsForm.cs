@@ -50,14 +50,14 @@ namespace WindowsFormsApplication1
 
 		private int[] nSystems = new int[7];
 
-		private int[,] array = new int[10, 70];
+		private int[,] checkedIndices = new int[10, 70];
 
 		/// <summary>
 		/// Indexed [plant, flat index]. The flat index runs through the categories in order. With
 		/// innsystems = {2, 1, …}, category 0 slots 0 and 1 become 0 and 1, and category 1 slot 0
 		/// becomes 2.
 		/// </summary>
-		private bool[,] array2 = new bool[10, 70];
+		private bool[,] systemConnected = new bool[10, 70];
 
 		public bool OKtoggle;
 
@@ -78,8 +78,8 @@ namespace WindowsFormsApplication1
 			{
 				for (int j = 0; j < 10; j++)
 				{
-					array2[i, j] = false;
-					array[i, j] = -1;
+					systemConnected[i, j] = false;
+					checkedIndices[i, j] = -1;
 				}
 			}
 			for (int k = 0; k < nplants; k++)
@@ -88,30 +88,30 @@ namespace WindowsFormsApplication1
 			}
 			for (int l = 0; l < nplants; l++)
 			{
-				int num = 0;
+				int flatIndex = 0;
 				for (int m = 0; m < 7; m++)
 				{
 					for (int n = 0; n < innsystems[m]; n++)
 					{
-						array2[l, num] = inap.plants[l].ptos.SystemConnect[m, n];
-						num++;
+						systemConnected[l, flatIndex] = inap.plants[l].ptos.SystemConnect[m, n];
+						flatIndex++;
 					}
 				}
 			}
-			for (int num2 = 0; num2 < 7; num2++)
+			for (int category = 0; category < 7; category++)
 			{
-				nSystems[num2] = innsystems[num2];
-				totalsystems += innsystems[num2];
+				nSystems[category] = innsystems[category];
+				totalsystems += innsystems[category];
 			}
-			int num3 = 0;
-			for (int num4 = 0; num4 < 7; num4++)
+			int nameCount = 0;
+			for (int category = 0; category < 7; category++)
 			{
-				for (int num5 = 0; num5 < innsystems[num4]; num5++)
+				for (int slot = 0; slot < innsystems[category]; slot++)
 				{
-					if (insystemnames[num4, num5] != null && insystemnames[num4, num5] != "")
+					if (insystemnames[category, slot] != null && insystemnames[category, slot] != "")
 					{
-						Sname[num3] = insystemnames[num4, num5];
-						num3++;
+						Sname[nameCount] = insystemnames[category, slot];
+						nameCount++;
 					}
 				}
 			}
@@ -132,8 +132,8 @@ namespace WindowsFormsApplication1
 			{
 				for (int j = 0; j < 10; j++)
 				{
-					array2[i, j] = false;
-					array[i, j] = -1;
+					systemConnected[i, j] = false;
+					checkedIndices[i, j] = -1;
 				}
 			}
 			for (int k = 0; k < nplants; k++)
@@ -143,39 +143,39 @@ namespace WindowsFormsApplication1
 			for (int l = 0; l < nplants; l++)
 			{
 				ptos[l] = new PlanttoSystemConnections();
-				int num = 0;
+				int flatIndex = 0;
 				for (int m = 0; m < 7; m++)
 				{
 					for (int n = 0; n < innsystems[m]; n++)
 					{
-						array2[l, num] = inap.plants[l].ptos.SystemConnect[m, n];
+						systemConnected[l, flatIndex] = inap.plants[l].ptos.SystemConnect[m, n];
 						ptos[l].SystemConnect[m, n] = inap.plants[l].ptos.SystemConnect[m, n];
-						num++;
+						flatIndex++;
 					}
 				}
 			}
-			for (int num2 = 0; num2 < 7; num2++)
+			for (int category = 0; category < 7; category++)
 			{
-				nSystems[num2] = innsystems[num2];
-				totalsystems += innsystems[num2];
+				nSystems[category] = innsystems[category];
+				totalsystems += innsystems[category];
 			}
-			int num3 = 0;
-			for (int num4 = 0; num4 < 7; num4++)
+			int nameCount = 0;
+			for (int category = 0; category < 7; category++)
 			{
-				for (int num5 = 0; num5 < innsystems[num4]; num5++)
+				for (int slot = 0; slot < innsystems[category]; slot++)
 				{
-					if (insystemnames[num4, num5] != null && insystemnames[num4, num5] != "")
+					if (insystemnames[category, slot] != null && insystemnames[category, slot] != "")
 					{
-						Sname[num3] = insystemnames[num4, num5];
-						systemnames[num4, num5] = insystemnames[num4, num5];
-						num3++;
+						Sname[nameCount] = insystemnames[category, slot];
+						systemnames[category, slot] = insystemnames[category, slot];
+						nameCount++;
 					}
 				}
 			}
 			// Only as many queue entries are copied as there were non-empty names.
-			for (int num6 = 0; num6 < num3; num6++)
+			for (int queueIndex = 0; queueIndex < nameCount; queueIndex++)
 			{
-				systemnamequeue[num6] = insnamequeue[num6];
+				systemnamequeue[queueIndex] = insnamequeue[queueIndex];
 			}
 			nPlants = nplants;
 			setuplistbox2();
@@ -190,7 +190,7 @@ namespace WindowsFormsApplication1
 		public bool[,] GetData()
 		{
 			// Returns the form's own array, not a copy.
-			return array2;
+			return systemConnected;
 		}
 
 		public PlanttoSystemConnections[] GetData2()
@@ -234,13 +234,13 @@ namespace WindowsFormsApplication1
 
 		private void SystemToInterface()
 		{
-			int num = 0;
+			int flatIndex = 0;
 			for (int i = 0; i < 7; i++)
 			{
 				for (int j = 0; j < nSystems[i]; j++)
 				{
-					checkedListBox1.SetItemChecked(num, array2[currentplant, num]);
-					num++;
+					checkedListBox1.SetItemChecked(flatIndex, systemConnected[currentplant, flatIndex]);
+					flatIndex++;
 				}
 			}
 		}
@@ -266,47 +266,46 @@ namespace WindowsFormsApplication1
 
 		private void InterfaceToSystem()
 		{
-			int num = 0;
-			bool[] array = new bool[totalsystems];
+			int checkedCount = 0;
+			bool[] isChecked = new bool[totalsystems];
 			for (int i = 0; i < totalsystems; i++)
 			{
-				array[i] = false;
+				isChecked[i] = false;
 			}
 			IEnumerator enumerator = checkedListBox1.CheckedIndices.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				object current = enumerator.Current;
-				this.array[currentplant, num] = Convert.ToInt32(current);
-				array[this.array[currentplant, num]] = true;
-				num++;
+				this.checkedIndices[currentplant, checkedCount] = Convert.ToInt32(current);
+				isChecked[this.checkedIndices[currentplant, checkedCount]] = true;
+				checkedCount++;
 			}
-			for (int j = num; j < totalsystems; j++)
+			for (int j = checkedCount; j < totalsystems; j++)
 			{
-				this.array[currentplant, j] = -1;
+				this.checkedIndices[currentplant, j] = -1;
 			}
 			for (int k = 0; k < totalsystems; k++)
 			{
-				array2[currentplant, k] = array[k];
+				systemConnected[currentplant, k] = isChecked[k];
 			}
 		}
 
 		private void InterfaceToSystem2()
 		{
-			int num = 0;
-			// This local array hides the field of the same name. It marks which list positions are
-			// checked.
-			bool[] array = new bool[totalsystems];
+			int checkedCount = 0;
+			// Marks which list positions are checked.
+			bool[] isChecked = new bool[totalsystems];
 			for (int i = 0; i < totalsystems; i++)
 			{
-				array[i] = false;
+				isChecked[i] = false;
 			}
 			IEnumerator enumerator = checkedListBox1.CheckedIndices.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				object current = enumerator.Current;
-				this.array[currentplant, num] = Convert.ToInt32(current);
-				array[this.array[currentplant, num]] = true;
-				num++;
+				this.checkedIndices[currentplant, checkedCount] = Convert.ToInt32(current);
+				isChecked[this.checkedIndices[currentplant, checkedCount]] = true;
+				checkedCount++;
 			}
 			// All 7×10 entries of the current plant are cleared first, so unchecked systems end up
 			// false.
@@ -319,7 +318,7 @@ namespace WindowsFormsApplication1
 			}
 			for (int l = 0; l < totalsystems; l++)
 			{
-				if (!array[l])
+				if (!isChecked[l])
 				{
 					continue;
 				}
@@ -379,22 +378,22 @@ namespace WindowsFormsApplication1
 
 		private bool checkattached()
 		{
-			int num = 0;
+			int connectedCount = 0;
 			bool result = true;
 			for (int i = 0; i < nPlants; i++)
 			{
 				for (int j = 0; j < totalsystems; j++)
 				{
-					if (array2[i, j])
+					if (systemConnected[i, j])
 					{
-						num++;
+						connectedCount++;
 					}
 				}
-				if (num == 0)
+				if (connectedCount == 0)
 				{
 					result = false;
 				}
-				num = 0;
+				connectedCount = 0;
 			}
 			if (!result)
 			{
@@ -410,7 +409,7 @@ namespace WindowsFormsApplication1
 
 		private bool checkattached2()
 		{
-			int num = 0;
+			int connectedCount = 0;
 			bool result = true;
 			for (int i = 0; i < nPlants; i++)
 			{
@@ -420,17 +419,17 @@ namespace WindowsFormsApplication1
 					{
 						if (ptos[i].SystemConnect[j, k])
 						{
-							num++;
+							connectedCount++;
 						}
 					}
 				}
 				// A plant with no connected system fails the check. The warning is modal, and the
 				// form stays open.
-				if (num == 0)
+				if (connectedCount == 0)
 				{
 					result = false;
 				}
-				num = 0;
+				connectedCount = 0;
 			}
 			if (!result)
 			{
