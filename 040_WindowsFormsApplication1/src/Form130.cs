@@ -19,8 +19,8 @@ namespace WindowsFormsApplication1
         private string systemname;
         private int nsubsystems;
         private int nzones;
-        private int[] array = new int[100];
-        private bool[] array2 = new bool[100];
+        private int[] checkedIndices = new int[100];
+        private bool[] zoneChecked = new bool[100];
         private IContainer components;
         private Button button5;
         private Button button6;
@@ -52,8 +52,8 @@ namespace WindowsFormsApplication1
             this.nzones = innzones;
             for (int i = 0; i < this.nzones; i++)
             {
-                this.array2[i] = false;
-                this.array[i] = -1;
+                this.zoneChecked[i] = false;
+                this.checkedIndices[i] = -1;
             }
             for (int j = 0; j < this.nzones; j++)
             {
@@ -228,7 +228,7 @@ namespace WindowsFormsApplication1
 
         private string retrieveletter(int input)
         {
-            string[] array = new string[]
+            string[] letters = new string[]
 							{
 								"a",
 								"b",
@@ -257,7 +257,7 @@ namespace WindowsFormsApplication1
 								"y",
 								"z"
 							};
-            return array[input];
+            return letters[input];
         }
 
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
@@ -306,35 +306,35 @@ namespace WindowsFormsApplication1
 
         private void updateconnections()
         {
-            int num = 0;
-            bool[] array = new bool[this.nzones];
+            int checkedCount = 0;
+            bool[] isChecked = new bool[this.nzones];
             for (int i = 0; i < this.nzones; i++)
             {
-                array[i] = false;
+                isChecked[i] = false;
             }
-            // CheckedIndices are collected in ascending order into the first num slots of
-            // this.array. The remaining slots are set to -1.
+            // CheckedIndices are collected in ascending order into the first checkedCount slots of
+            // this.checkedIndices. The remaining slots are set to -1.
             System.Collections.IEnumerator enumerator = this.checkedListBox1.CheckedIndices.GetEnumerator();
             while (enumerator.MoveNext())
             {
-                this.array[num] = (int)enumerator.Current;
-                array[this.array[num]] = true;
-                num++;
+                this.checkedIndices[checkedCount] = (int)enumerator.Current;
+                isChecked[this.checkedIndices[checkedCount]] = true;
+                checkedCount++;
             }
-            for (int j = num; j < this.nzones; j++)
+            for (int j = checkedCount; j < this.nzones; j++)
             {
-                this.array[j] = -1;
+                this.checkedIndices[j] = -1;
             }
             for (int k = 0; k < this.nzones; k++)
             {
-                this.array2[k] = array[k];
+                this.zoneChecked[k] = isChecked[k];
                 // Writes the whole row for the selected pump, so unchecked zones are detached from
                 // it.
-                this.subsysattachedtozones[this.comboBox2.SelectedIndex,k] = this.array2[k];
+                this.subsysattachedtozones[this.comboBox2.SelectedIndex,k] = this.zoneChecked[k];
             }
-            for (int l = num; l < this.nzones; l++)
+            for (int l = checkedCount; l < this.nzones; l++)
             {
-                this.array2[l] = false;
+                this.zoneChecked[l] = false;
             }
             int selectedIndex = this.comboBox2.SelectedIndex;
             // Keeps each zone on at most one pump. Any zone now checked for the selected pump is
@@ -347,9 +347,9 @@ namespace WindowsFormsApplication1
                     {
                         this.subsysattachedtozones[n,m] = false;
                     }
-                    for (int num2 = selectedIndex + 1; num2 < this.nsubsystems; num2++)
+                    for (int n = selectedIndex + 1; n < this.nsubsystems; n++)
                     {
-                        this.subsysattachedtozones[num2,m] = false;
+                        this.subsysattachedtozones[n,m] = false;
                     }
                 }
             }
