@@ -163,16 +163,16 @@ namespace WindowsFormsApplication1
             if (this.radioButton2.Checked)
             {
                 this.data[this.oldsystem].setpointtype = false;
-                double num1 = this.dd.doubleoutput(this.textBox4.Text);
-                if (this.dd.intoutput(num1) == 0)
+                double setpoint = this.dd.doubleoutput(this.textBox4.Text);
+                if (this.dd.intoutput(setpoint) == 0)
                 {
                     if (!this.si)
-                        this.data[this.oldsystem].coilsetpoint = this.convertsi(num1, 0);
+                        this.data[this.oldsystem].coilsetpoint = this.convertsi(setpoint, 0);
                     else
-                        this.data[this.oldsystem].coilsetpoint = num1;
+                        this.data[this.oldsystem].coilsetpoint = setpoint;
                 }
                 else
-                    this.data[this.oldsystem].coilsetpoint = num1;
+                    this.data[this.oldsystem].coilsetpoint = setpoint;
             }
             else if (this.radioButton1.Checked)
             {
@@ -188,27 +188,27 @@ namespace WindowsFormsApplication1
                 this.data[this.oldsystem].coil.nomcoilcap = -1000.0;
             if (this.comboBox4.SelectedIndex == 1 && this.textBox5.Text != "autosize")
             {
-                double num1 = this.dd.doubleoutput(this.textBox5.Text);
-                if (this.dd.intoutput(num1) == 0)
+                double capacity = this.dd.doubleoutput(this.textBox5.Text);
+                if (this.dd.intoutput(capacity) == 0)
                 {
                     if (!this.si)
-                        this.data[this.oldsystem].coil.nomcoilcap = this.convertsi(num1, 1);
+                        this.data[this.oldsystem].coil.nomcoilcap = this.convertsi(capacity, 1);
                     else
-                        this.data[this.oldsystem].coil.nomcoilcap = num1;
+                        this.data[this.oldsystem].coil.nomcoilcap = capacity;
                 }
                 else
-                    this.data[this.oldsystem].coil.nomcoilcap = num1;
+                    this.data[this.oldsystem].coil.nomcoilcap = capacity;
             }
-            double num2 = this.dd.doubleoutput(this.textBox6.Text);
-            if (this.dd.intoutput(num2) == 0)
+            double flowrate = this.dd.doubleoutput(this.textBox6.Text);
+            if (this.dd.intoutput(flowrate) == 0)
             {
                 if (!this.si)
-                    this.data[this.oldsystem].coil.designsourcesideflowrate = this.convertsi(num2, 2);
+                    this.data[this.oldsystem].coil.designsourcesideflowrate = this.convertsi(flowrate, 2);
                 else
-                    this.data[this.oldsystem].coil.designsourcesideflowrate = num2;
+                    this.data[this.oldsystem].coil.designsourcesideflowrate = flowrate;
             }
             else
-                this.data[this.oldsystem].coil.designsourcesideflowrate = num2;
+                this.data[this.oldsystem].coil.designsourcesideflowrate = flowrate;
         }
 
         /// <summary>
@@ -241,13 +241,13 @@ namespace WindowsFormsApplication1
         /// </summary>
         private double displayinip(double input, int type)
         {
-            double[] numArray1 = new double[3]
+            double[] factors = new double[3]
             {
         1.8,
         3.412,
         2118.6438
             };
-            double num2 = type != 0 ? input * numArray1[type] : Math.Round(input * numArray1[type] + 32.0, 1);
+            double num2 = type != 0 ? input * factors[type] : Math.Round(input * factors[type] + 32.0, 1);
             return num2;
         }
 
@@ -258,13 +258,13 @@ namespace WindowsFormsApplication1
         /// </summary>
         private double convertsi(double input, int type)
         {
-            double[] numArray1 = new double[3]
+            double[] factors = new double[3]
             {
         0.5555555555555556,
         0.29308323563892147,
         0.0004720000596608076
             };
-            double num = type != 0 ? input * numArray1[type] : numArray1[type] * (input - 32.0);
+            double num = type != 0 ? input * factors[type] : factors[type] * (input - 32.0);
             return num;
         }
 
@@ -281,16 +281,16 @@ namespace WindowsFormsApplication1
                 // nothing is saved.
                 if (!this.firsttimethrough && this.comboBox5.SelectedIndex == this.oldsystem && this.textBox4.Text != "")
                 {
-                    double num = this.dd.doubleoutput(this.textBox4.Text);
-                    if (this.dd.intoutput(num) == 0)
+                    double setpoint = this.dd.doubleoutput(this.textBox4.Text);
+                    if (this.dd.intoutput(setpoint) == 0)
                     {
                         if (!this.si)
-                            this.data[this.comboBox5.SelectedIndex].coilsetpoint = this.convertsi(num, 0);
+                            this.data[this.comboBox5.SelectedIndex].coilsetpoint = this.convertsi(setpoint, 0);
                         else
-                            this.data[this.comboBox5.SelectedIndex].coilsetpoint = num;
+                            this.data[this.comboBox5.SelectedIndex].coilsetpoint = setpoint;
                     }
                     else
-                        this.data[this.comboBox5.SelectedIndex].coilsetpoint = num;
+                        this.data[this.comboBox5.SelectedIndex].coilsetpoint = setpoint;
                 }
                 this.textBox2.Enabled = true;
                 this.textBox2.Text = this.data[this.comboBox5.SelectedIndex].coilsetpointschedule;
