@@ -144,8 +144,7 @@ namespace WindowsFormsApplication1
 		/// </summary>
 		public templatevavfan GetData()
 		{
-			templatevavfan output = this.fandatavav;
-			return output;
+			return this.fandatavav;
 		}
 
 		/// <summary>

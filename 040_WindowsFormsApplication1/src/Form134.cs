@@ -247,8 +247,7 @@ namespace WindowsFormsApplication1
         3.412,
         2118.6438
             };
-            double num2 = type != 0 ? input * factors[type] : Math.Round(input * factors[type] + 32.0, 1);
-            return num2;
+            return type != 0 ? input * factors[type] : Math.Round(input * factors[type] + 32.0, 1);
         }
 
         /// <summary>
@@ -264,8 +263,7 @@ namespace WindowsFormsApplication1
         0.29308323563892147,
         0.0004720000596608076
             };
-            double num = type != 0 ? input * factors[type] : factors[type] * (input - 32.0);
-            return num;
+            return type != 0 ? input * factors[type] : factors[type] * (input - 32.0);
         }
 
         /// <summary>

@@ -145,8 +145,7 @@ namespace WindowsFormsApplication1
             { return ""; }
             else
             {
-                string returnvalue = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries)[0].Trim();
-                return returnvalue;
+                return line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries)[0].Trim();
             }
         }
         /// <summary>

@@ -441,8 +441,7 @@ namespace WindowsFormsApplication1
             String mpath = System.IO.Path.GetDirectoryName(tpath);
             // This strips the 6-character "file:\" prefix that Path.GetDirectoryName leaves on a
             // CodeBase URI. For example, "file:\C:\app" becomes "C:\app".
-            String dpath = mpath.Remove(0, 6);
-            return dpath;
+            return mpath.Remove(0, 6);
         }
         void setupenpcpath()
         {

@@ -116,15 +116,13 @@ namespace WindowsFormsApplication1
         public double displayinip(double input, int counter)
         {
             setconversions();
-            double output = input * this.conversions[counter] + this.bias[counter];
-            return output;
+            return input * this.conversions[counter] + this.bias[counter];
         }
         public double convertsi(double input, int counter)
         {
             setconversions();
             // Exact inverse of displayinip: (68 - 32) / 1.8 = 20.
-            double outp = (input - bias[counter]) * (1 / conversions[counter]);
-            return outp;
+            return (input - bias[counter]) * (1 / conversions[counter]);
         }
     }
     public class equatecases
