@@ -638,7 +638,7 @@ namespace WindowsFormsApplication1
                 // Starts at 1 because the base entry, total or peak, is always written. For
                 // example, with off-peak and shoulder checked, the count is 1 + 1 + 1 = 3 and
                 // three entries are set up: peak, off-peak and shoulder.
-                int num = 1;
+                int simplenumber = 1;
                 // With no sub-period checked, the base entry covers every hour and is written as
                 // the Total entry. Once any of off-peak, mid-peak or shoulder is split out, the
                 // Peak entry is written in its place. Only one of the two is written per call, so
@@ -653,31 +653,31 @@ namespace WindowsFormsApplication1
                 }
                 if (actives[1])
                 {
-                    num++;
+                    simplenumber++;
                     this.setupsimple2();
                 }
                 if (actives[2])
                 {
-                    num++;
+                    simplenumber++;
                     this.setupsimple3();
                 }
                 if (actives[3])
                 {
-                    num++;
+                    simplenumber++;
                     this.setupsimple4();
                 }
                 // nsimple counts only the entries built in this branch. The additional charge in
                 // simple2 lives outside the array and is not included.
-                this.alltariff[this.thistotaltariff].simpleconsumption.nsimple = num;
+                this.alltariff[this.thistotaltariff].simpleconsumption.nsimple = simplenumber;
             }
             else
             {
-                int num2 = 0;
+                int simplenumber = 0;
                 // Each season writes only its own fixed slots. The slots of a season that is not
                 // checked are left as they were, because nothing here clears them.
                 if (activess[1])
                 {
-                    num2++;
+                    simplenumber++;
                     if (((!actives[1] && !actives[2]) && !actives[3]))
                     {
                         this.setupsimplesummer1();
@@ -691,23 +691,23 @@ namespace WindowsFormsApplication1
                     // touched.
                     if (actives[1])
                     {
-                        num2++;
+                        simplenumber++;
                         this.setupsimplesummer2();
                     }
                     if (actives[2])
                     {
-                        num2++;
+                        simplenumber++;
                         this.setupsimplesummer3();
                     }
                     if (actives[3])
                     {
-                        num2++;
+                        simplenumber++;
                         this.setupsimplesummer4();
                     }
                 }
                 if (activess[2])
                 {
-                    num2++;
+                    simplenumber++;
                     if (((!actives[1] && !actives[2]) && !actives[3]))
                     {
                         this.setupsimplewinter1();
@@ -718,23 +718,23 @@ namespace WindowsFormsApplication1
                     }
                     if (actives[1])
                     {
-                        num2++;
+                        simplenumber++;
                         this.setupsimplewinter2();
                     }
                     if (actives[2])
                     {
-                        num2++;
+                        simplenumber++;
                         this.setupsimplewinter3();
                     }
                     if (actives[3])
                     {
-                        num2++;
+                        simplenumber++;
                         this.setupsimplewinter4();
                     }
                 }
                 if (activess[3])
                 {
-                    num2++;
+                    simplenumber++;
                     if (((!actives[1] && !actives[2]) && !actives[3]))
                     {
                         this.setupsimplespring1();
@@ -745,23 +745,23 @@ namespace WindowsFormsApplication1
                     }
                     if (actives[1])
                     {
-                        num2++;
+                        simplenumber++;
                         this.setupsimplespring2();
                     }
                     if (actives[2])
                     {
-                        num2++;
+                        simplenumber++;
                         this.setupsimplespring3();
                     }
                     if (actives[3])
                     {
-                        num2++;
+                        simplenumber++;
                         this.setupsimplespring4();
                     }
                 }
                 if (activess[4])
                 {
-                    num2++;
+                    simplenumber++;
                     if (((!actives[1] && !actives[2]) && !actives[3]))
                     {
                         this.setupsimpleautumn1();
@@ -772,21 +772,21 @@ namespace WindowsFormsApplication1
                     }
                     if (actives[1])
                     {
-                        num2++;
+                        simplenumber++;
                         this.setupsimpleautumn2();
                     }
                     if (actives[2])
                     {
-                        num2++;
+                        simplenumber++;
                         this.setupsimpleautumn3();
                     }
                     if (actives[3])
                     {
-                        num2++;
+                        simplenumber++;
                         this.setupsimpleautumn4();
                     }
                 }
-                this.alltariff[this.thistotaltariff].simpleconsumption.nsimple = num2;
+                this.alltariff[this.thistotaltariff].simpleconsumption.nsimple = simplenumber;
             }
   
             // This runs after either branch, whatever periods or seasons are checked. It writes

@@ -1053,29 +1053,29 @@ namespace WindowsFormsApplication1
                             {
                                 setupratchet();
                             }
-                            bool temp9 = true;
+                            bool showratchetpage = true;
                             // The ratchet page (step12) is shown first, and then the demand detail
                             // page. Going back from the detail page reopens the ratchet page.
                             // Going back from the ratchet page leaves the loop with tempswitch set
                             // to false.
-                            while (temp9 == true)
+                            while (showratchetpage == true)
                             {
                                 if (step12() == true)
                                 {
                                     tempswitch = step7();
                                     if (tempswitch == true)
                                     {
-                                        temp9 = false;
+                                        showratchetpage = false;
                                     }
                                     else
                                     {
-                                        temp9 = true;
+                                        showratchetpage = true;
                                     }
                                 }
                                 else
                                 {
                                     tempswitch = false;
-                                    temp9 = false;
+                                    showratchetpage = false;
                                 }
                             }
                         }
@@ -1097,25 +1097,25 @@ namespace WindowsFormsApplication1
                             {
                                 setupratchet();
                             }
-                            bool temp9 = true;
-                            while (temp9 == true)
+                            bool showratchetpage = true;
+                            while (showratchetpage == true)
                             {
                                 if (step12() == true)
                                 {
                                     tempswitch = step9();
                                     if (tempswitch == true)
                                     {
-                                        temp9 = false;
+                                        showratchetpage = false;
                                     }
                                     else
                                     {
-                                        temp9 = true;
+                                        showratchetpage = true;
                                     }
                                 }
                                 else
                                 {
                                     tempswitch = false;
-                                    temp9 = false;
+                                    showratchetpage = false;
                                 }
                             }
                         }
@@ -1152,8 +1152,8 @@ namespace WindowsFormsApplication1
                             {
                                 setupratchet();
                             }
-                            bool temp9 = true;
-                            while (temp9 == true)
+                            bool showratchetpage = true;
+                            while (showratchetpage == true)
                             {
                                 if (step12() == true)
                                 {
@@ -1176,17 +1176,17 @@ namespace WindowsFormsApplication1
                                     }
                                     if (tempswitch == true)
                                     {
-                                        temp9 = false;
+                                        showratchetpage = false;
                                     }
                                     else
                                     {
-                                        temp9 = true;
+                                        showratchetpage = true;
                                     }
                                 }
                                 else
                                 {
                                     tempswitch = false;
-                                    temp9 = false;
+                                    showratchetpage = false;
                                 }
                             }
 
