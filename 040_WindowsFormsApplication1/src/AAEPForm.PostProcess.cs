@@ -677,8 +677,8 @@ namespace WindowsFormsApplication1
                     string[] pieces = units[j2, 0, j1].Split(new string[0], StringSplitOptions.RemoveEmptyEntries);
 
                     ArrayList temp = new ArrayList();
-                    StringBuilder str0 = new StringBuilder();
-                    StringBuilder str1 = new StringBuilder();
+                    StringBuilder columnName = new StringBuilder();
+                    StringBuilder unit = new StringBuilder();
 
                     for (int i = 0; i < pieces.Length; i++)
                     {
@@ -690,20 +690,20 @@ namespace WindowsFormsApplication1
                         {
                             if (i != (temp.Count - 1))
                             {
-                                str0.Append(temp[i]);
-                                str0.Append(" ");
+                                columnName.Append(temp[i]);
+                                columnName.Append(" ");
 
                             }
                             else
                             {
-                                str1.Append(temp[i]);
+                                unit.Append(temp[i]);
                             }
 
                         }
                         // These assignments run inside the token loop, but only the values from
                         // the final pass are kept.
-                        units[j2, 0, j1] = str0.ToString();
-                        peaku[j2, 0, j1] = str1.ToString();
+                        units[j2, 0, j1] = columnName.ToString();
+                        peaku[j2, 0, j1] = unit.ToString();
                     }
                 }
 

@@ -1566,11 +1566,11 @@ namespace WindowsFormsApplication1
                 for (int po = 0; po < ap.nplants; po++)
                 {
                     string batloc = "RUNEP.BAT";
-                    string[] value13 = File.ReadAllLines(batloc);
+                    string[] batlines = File.ReadAllLines(batloc);
                     ArrayList rrr = new ArrayList();
-                    for (int m = 0; m < value13.Length; m++)
+                    for (int m = 0; m < batlines.Length; m++)
                     {
-                        rrr.Insert(m, value13[m]);
+                        rrr.Insert(m, batlines[m]);
                     }
                     // With version 7, the batch takes separate file names and directories.
                     // Otherwise it takes full paths without extensions.
