@@ -4613,9 +4613,9 @@ namespace WindowsFormsApplication1
 					{
 						s1d.oams[count2] = new EnergyPlusLibrary.templateoam();
 						s1d.baseboards[count2] = new EnergyPlusLibrary.templatebaseboard();
-						EnergyPlusLibrary.EPTemplateZoneUnitary temp5 = new EnergyPlusLibrary.EPTemplateZoneUnitary();
-						s1d.oams[count2] = EQ.equateoamwithzoneunitary(temp5);
-						s1d.baseboards[count2] = EQ.equatebaseboaredwithzoneunitary(temp5);
+						EnergyPlusLibrary.EPTemplateZoneUnitary zonedefaults = new EnergyPlusLibrary.EPTemplateZoneUnitary();
+						s1d.oams[count2] = EQ.equateoamwithzoneunitary(zonedefaults);
+						s1d.baseboards[count2] = EQ.equatebaseboaredwithzoneunitary(zonedefaults);
 						// -1000 is a value set here for a zone that has just been added, in place
 						// of a flow rate entered by the user.
 						s1d.zonesupplyflowrate[count2] = -1000;
@@ -4718,9 +4718,9 @@ namespace WindowsFormsApplication1
 					{
 						s2d.oams[count2] = new EnergyPlusLibrary.templateoam();
 						s2d.baseboards[count2] = new EnergyPlusLibrary.templatebaseboard();
-						EnergyPlusLibrary.EPTemplateZoneUnitary temp5 = new EnergyPlusLibrary.EPTemplateZoneUnitary();
-						s2d.oams[count2] = EQ.equateoamwithzoneunitary(temp5);
-						s2d.baseboards[count2] = EQ.equatebaseboaredwithzoneunitary(temp5);
+						EnergyPlusLibrary.EPTemplateZoneUnitary zonedefaults = new EnergyPlusLibrary.EPTemplateZoneUnitary();
+						s2d.oams[count2] = EQ.equateoamwithzoneunitary(zonedefaults);
+						s2d.baseboards[count2] = EQ.equatebaseboaredwithzoneunitary(zonedefaults);
 						s2d.zonesupplyflowrate[count2] = -1000;
 						s2d.oams[count2].zonename = zonenames[i];
 						s2d.baseboards[count2].zonename = zonenames[i];
@@ -4827,15 +4827,15 @@ namespace WindowsFormsApplication1
 						s1d.baseboards[count2] = new EnergyPlusLibrary.templatebaseboard();
 						s1d.zonesupplyair[count2] = new EnergyPlusLibrary.vavsupplyairdata();
 						s1d.rhcoils[count2] = new EnergyPlusLibrary.templaterhcoil();
-						EnergyPlusLibrary.EPTemplateZoneVAV temp5 = new EnergyPlusLibrary.EPTemplateZoneVAV();
-						s1d.oams[count2] = EQ.equateoamwithzonevav(temp5);
-						s1d.baseboards[count2] = EQ.equatebaseboardwithzonevav(temp5);
-						s1d.zonesupplyair[count2].zoneminflowfraction = temp5.supplyairminflowfraction;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = temp5.supplyairmaxflowrate;
+						EnergyPlusLibrary.EPTemplateZoneVAV zonedefaults = new EnergyPlusLibrary.EPTemplateZoneVAV();
+						s1d.oams[count2] = EQ.equateoamwithzonevav(zonedefaults);
+						s1d.baseboards[count2] = EQ.equatebaseboardwithzonevav(zonedefaults);
+						s1d.zonesupplyair[count2].zoneminflowfraction = zonedefaults.supplyairminflowfraction;
+						s1d.zonesupplyair[count2].zonesupplyflowrate = zonedefaults.supplyairmaxflowrate;
 						// This overwrites the max flow rate set on the line above, so a new zone
 						// always starts at -1000.
 						s1d.zonesupplyair[count2].zonesupplyflowrate = -1000;
-						s1d.rhcoils[count2] = EQ.equaterhwithzonevav(temp5);
+						s1d.rhcoils[count2] = EQ.equaterhwithzonevav(zonedefaults);
 						s1d.oams[count2].zonename = zonenames[i];
 						s1d.baseboards[count2].zonename = zonenames[i];
 						s1d.rhcoils[count2].zonename = zonenames[i];
@@ -4948,16 +4948,16 @@ namespace WindowsFormsApplication1
 						s1d.zonesupplyair[count2] = new EnergyPlusLibrary.vavsupplyairdata();
 						s1d.rhcoils[count2] = new EnergyPlusLibrary.templaterhcoil();
 						s1d.fanboxes[count2] = new EnergyPlusLibrary.templatefpb();
-						EnergyPlusLibrary.EPTemplateZoneVAVFanPowered temp5 = new EnergyPlusLibrary.EPTemplateZoneVAVFanPowered();
-						s1d.oams[count2] = EQ.equateoamswithzonevavfpb(temp5);
-						s1d.baseboards[count2] = EQ.equatebaseboardwithzonevavfpb(temp5);
+						EnergyPlusLibrary.EPTemplateZoneVAVFanPowered zonedefaults = new EnergyPlusLibrary.EPTemplateZoneVAVFanPowered();
+						s1d.oams[count2] = EQ.equateoamswithzonevavfpb(zonedefaults);
+						s1d.baseboards[count2] = EQ.equatebaseboardwithzonevavfpb(zonedefaults);
 						// The max flow rate is stored in the min flow fraction field, and the next
 						// line overwrites the flow rate. Both stay as written.
-						s1d.zonesupplyair[count2].zoneminflowfraction = temp5.primarysupplymaxflowrate;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = temp5.primarysupplyminflowfraction;
+						s1d.zonesupplyair[count2].zoneminflowfraction = zonedefaults.primarysupplymaxflowrate;
+						s1d.zonesupplyair[count2].zonesupplyflowrate = zonedefaults.primarysupplyminflowfraction;
 						s1d.zonesupplyair[count2].zonesupplyflowrate = -1000;
-						s1d.rhcoils[count2] = EQ.equaterhcoilwithzonevavfpb(temp5);
-						s1d.fanboxes[count2] = EQ.equatefpbwithzonevavfpb(temp5);
+						s1d.rhcoils[count2] = EQ.equaterhcoilwithzonevavfpb(zonedefaults);
+						s1d.fanboxes[count2] = EQ.equatefpbwithzonevavfpb(zonedefaults);
 						s1d.oams[count2].zonename = zonenames[i];
 						s1d.baseboards[count2].zonename = zonenames[i];
 						s1d.rhcoils[count2].zonename = zonenames[i];
@@ -5064,13 +5064,13 @@ namespace WindowsFormsApplication1
 						s1d.baseboards[count2] = new EnergyPlusLibrary.templatebaseboard();
 						s1d.zonesupplyair[count2] = new EnergyPlusLibrary.vavsupplyairdata();
 						s1d.rhcoils[count2] = new EnergyPlusLibrary.templaterhcoil();
-						EnergyPlusLibrary.EPTemplateZoneVAV temp5 = new EnergyPlusLibrary.EPTemplateZoneVAV();
-						s1d.oams[count2] = EQ.equateoamwithzonevav(temp5);
-						s1d.baseboards[count2] = EQ.equatebaseboardwithzonevav(temp5);
-						s1d.zonesupplyair[count2].zoneminflowfraction = temp5.supplyairminflowfraction;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = temp5.supplyairmaxflowrate;
+						EnergyPlusLibrary.EPTemplateZoneVAV zonedefaults = new EnergyPlusLibrary.EPTemplateZoneVAV();
+						s1d.oams[count2] = EQ.equateoamwithzonevav(zonedefaults);
+						s1d.baseboards[count2] = EQ.equatebaseboardwithzonevav(zonedefaults);
+						s1d.zonesupplyair[count2].zoneminflowfraction = zonedefaults.supplyairminflowfraction;
+						s1d.zonesupplyair[count2].zonesupplyflowrate = zonedefaults.supplyairmaxflowrate;
 						s1d.zonesupplyair[count2].zonesupplyflowrate = -1000;
-						s1d.rhcoils[count2] = EQ.equaterhwithzonevav(temp5);
+						s1d.rhcoils[count2] = EQ.equaterhwithzonevav(zonedefaults);
 						s1d.oams[count2].zonename = zonenames[i];
 						s1d.baseboards[count2].zonename = zonenames[i];
 						s1d.rhcoils[count2].zonename = zonenames[i];
@@ -5183,14 +5183,14 @@ namespace WindowsFormsApplication1
 						s1d.zonesupplyair[count2] = new EnergyPlusLibrary.vavsupplyairdata();
 						s1d.rhcoils[count2] = new EnergyPlusLibrary.templaterhcoil();
 						s1d.fanboxes[count2] = new EnergyPlusLibrary.templatefpb();
-						EnergyPlusLibrary.EPTemplateZoneVAVFanPowered temp5 = new EnergyPlusLibrary.EPTemplateZoneVAVFanPowered();
-						s1d.oams[count2] = EQ.equateoamswithzonevavfpb(temp5);
-						s1d.baseboards[count2] = EQ.equatebaseboardwithzonevavfpb(temp5);
-						s1d.zonesupplyair[count2].zoneminflowfraction = temp5.primarysupplymaxflowrate;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = temp5.primarysupplyminflowfraction;
+						EnergyPlusLibrary.EPTemplateZoneVAVFanPowered zonedefaults = new EnergyPlusLibrary.EPTemplateZoneVAVFanPowered();
+						s1d.oams[count2] = EQ.equateoamswithzonevavfpb(zonedefaults);
+						s1d.baseboards[count2] = EQ.equatebaseboardwithzonevavfpb(zonedefaults);
+						s1d.zonesupplyair[count2].zoneminflowfraction = zonedefaults.primarysupplymaxflowrate;
+						s1d.zonesupplyair[count2].zonesupplyflowrate = zonedefaults.primarysupplyminflowfraction;
 						s1d.zonesupplyair[count2].zonesupplyflowrate = -1000;
-						s1d.rhcoils[count2] = EQ.equaterhcoilwithzonevavfpb(temp5);
-						s1d.fanboxes[count2] = EQ.equatefpbwithzonevavfpb(temp5);
+						s1d.rhcoils[count2] = EQ.equaterhcoilwithzonevavfpb(zonedefaults);
+						s1d.fanboxes[count2] = EQ.equatefpbwithzonevavfpb(zonedefaults);
 						s1d.oams[count2].zonename = zonenames[i];
 						s1d.baseboards[count2].zonename = zonenames[i];
 						s1d.rhcoils[count2].zonename = zonenames[i];
