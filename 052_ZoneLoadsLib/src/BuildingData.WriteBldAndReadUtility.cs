@@ -111,8 +111,8 @@ namespace ZoneLoadsLib
                 {
                     int nsysouput = allsystemcompute();
                     SystemDatas[] temp = new SystemDatas[50];
-                    Boolean temp2 = subsystemcompute();
-                    temp = tempsystemcompute(temp2);
+                    Boolean subsystemspresent = subsystemcompute();
+                    temp = tempsystemcompute(subsystemspresent);
                     sw.Write("{0}  ", nsysouput);
                     sw.Write("# of Systems");
                     sw.WriteLine();
@@ -325,12 +325,12 @@ namespace ZoneLoadsLib
             // 4 is capacity and transformation charges, 5 is rate type, primary start and end and
             // ratchet, 6 to 15 are ten primary steps, 16 to 25 are ten non-primary steps, and the
             // next line is a separator.
-            int elec, gas, oil, num2, u, j, z, nratesread, linenum, i;
+            int elec, gas, oil, rateslot, u, j, z, nratesread, linenum, i;
 
             elec = 0;
             gas = 0;
             oil = 0;
-            num2 = 0;
+            rateslot = 0;
             u = 0;
             linenum = 0;
             j = 0;
@@ -550,43 +550,43 @@ namespace ZoneLoadsLib
                 if (type[r] == 1)
                 {
 
-                    num2 = elec;
+                    rateslot = elec;
                 }
                 else if (type[r] == 2)
                 {
 
-                    num2 = gas;
+                    rateslot = gas;
                 }
                 else if (type[r] == 3)
                 {
 
-                    num2 = oil;
+                    rateslot = oil;
                 }
                 // type[r] must be 1, 2 or 3: it picks Urate[type-1] directly, so 0 gives index -1
                 // and 4 or more runs past the three utility tables. An unknown type also leaves
-                // num2 at the slot of the previous rate, which is then overwritten.
-                aard.Urate[type[r] - 1].Rate[num2].RateCode = tempcode[r];
-                aard.Urate[type[r] - 1].Rate[num2].RateDescription = tempdescript[r];
-                aard.Urate[type[r] - 1].Rate[num2].MinimumBill = mincharge[r];
-                aard.Urate[type[r] - 1].Rate[num2].FuelAdjustment = fuelcharge[r];
-                aard.Urate[type[r] - 1].Rate[num2].Surcharge = surcharge[r];
-                aard.Urate[type[r] - 1].Rate[num2].CustomerCharge = custcharge[r];
-                aard.Urate[type[r] - 1].Rate[num2].CapacityCharge = capcharge[r];
-                aard.Urate[type[r] - 1].Rate[num2].TransformationCharge = transcharge[r];
-                aard.Urate[type[r] - 1].Rate[num2].RateType = ratetype[r];
-                aard.Urate[type[r] - 1].Rate[num2].StartPrimary = startpr[r];
-                aard.Urate[type[r] - 1].Rate[num2].EndPrimary = endpr[r];
-                aard.Urate[type[r] - 1].Rate[num2].RatchetRate = ratchet[r];
+                // rateslot at the slot of the previous rate, which is then overwritten.
+                aard.Urate[type[r] - 1].Rate[rateslot].RateCode = tempcode[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].RateDescription = tempdescript[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].MinimumBill = mincharge[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].FuelAdjustment = fuelcharge[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].Surcharge = surcharge[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].CustomerCharge = custcharge[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].CapacityCharge = capcharge[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].TransformationCharge = transcharge[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].RateType = ratetype[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].StartPrimary = startpr[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].EndPrimary = endpr[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].RatchetRate = ratchet[r];
                 // These assign the step arrays by reference, so the rate shares them with
                 // tempprimary and tempnonprime rather than holding its own copy.
-                aard.Urate[type[r] - 1].Rate[num2].Primary.Consumption.EnergyOrPower = tempprimary[r].Consumption.EnergyOrPower;
-                aard.Urate[type[r] - 1].Rate[num2].Primary.Consumption.PricePerUnit = tempprimary[r].Consumption.PricePerUnit;
-                aard.Urate[type[r] - 1].Rate[num2].Primary.Demand.EnergyOrPower = tempprimary[r].Demand.EnergyOrPower;
-                aard.Urate[type[r] - 1].Rate[num2].Primary.Demand.PricePerUnit = tempprimary[r].Demand.PricePerUnit;
-                aard.Urate[type[r] - 1].Rate[num2].NonPrimary.Consumption.EnergyOrPower = tempnonprime[r].Consumption.EnergyOrPower;
-                aard.Urate[type[r] - 1].Rate[num2].NonPrimary.Consumption.PricePerUnit = tempnonprime[r].Consumption.PricePerUnit;
-                aard.Urate[type[r] - 1].Rate[num2].NonPrimary.Demand.EnergyOrPower = tempnonprime[r].Demand.EnergyOrPower;
-                aard.Urate[type[r] - 1].Rate[num2].NonPrimary.Demand.PricePerUnit = tempnonprime[r].Demand.PricePerUnit;
+                aard.Urate[type[r] - 1].Rate[rateslot].Primary.Consumption.EnergyOrPower = tempprimary[r].Consumption.EnergyOrPower;
+                aard.Urate[type[r] - 1].Rate[rateslot].Primary.Consumption.PricePerUnit = tempprimary[r].Consumption.PricePerUnit;
+                aard.Urate[type[r] - 1].Rate[rateslot].Primary.Demand.EnergyOrPower = tempprimary[r].Demand.EnergyOrPower;
+                aard.Urate[type[r] - 1].Rate[rateslot].Primary.Demand.PricePerUnit = tempprimary[r].Demand.PricePerUnit;
+                aard.Urate[type[r] - 1].Rate[rateslot].NonPrimary.Consumption.EnergyOrPower = tempnonprime[r].Consumption.EnergyOrPower;
+                aard.Urate[type[r] - 1].Rate[rateslot].NonPrimary.Consumption.PricePerUnit = tempnonprime[r].Consumption.PricePerUnit;
+                aard.Urate[type[r] - 1].Rate[rateslot].NonPrimary.Demand.EnergyOrPower = tempnonprime[r].Demand.EnergyOrPower;
+                aard.Urate[type[r] - 1].Rate[rateslot].NonPrimary.Demand.PricePerUnit = tempnonprime[r].Demand.PricePerUnit;
                 if (type[r] == 1)
                 {
 
@@ -640,12 +640,12 @@ namespace ZoneLoadsLib
                 tempprimary[k] = new RateStepSets();
                 tempnonprime[k] = new RateStepSets();
             }
-            int elec, gas, oil, num2, u, j, z, nratesread, linenum, i;
+            int elec, gas, oil, rateslot, u, j, z, nratesread, linenum, i;
 
             elec = 0;
             gas = 0;
             oil = 0;
-            num2 = 0;
+            rateslot = 0;
             u = 0;
             linenum = 0;
             j = 0;
@@ -879,36 +879,36 @@ namespace ZoneLoadsLib
             {
                 if (type[r] == 1)
                 {
-                    num2 = elec;
+                    rateslot = elec;
                 }
                 else if (type[r] == 2)
                 {
-                    num2 = gas;
+                    rateslot = gas;
                 }
                 else if (type[r] == 3)
                 {
-                    num2 = oil;
+                    rateslot = oil;
                 }
-                aard.Urate[type[r] - 1].Rate[num2].RateCode = tempcode[r];
-                aard.Urate[type[r] - 1].Rate[num2].RateDescription = tempdescript[r];
-                aard.Urate[type[r] - 1].Rate[num2].MinimumBill = mincharge[r];
-                aard.Urate[type[r] - 1].Rate[num2].FuelAdjustment = fuelcharge[r];
-                aard.Urate[type[r] - 1].Rate[num2].Surcharge = surcharge[r];
-                aard.Urate[type[r] - 1].Rate[num2].CustomerCharge = custcharge[r];
-                aard.Urate[type[r] - 1].Rate[num2].CapacityCharge = capcharge[r];
-                aard.Urate[type[r] - 1].Rate[num2].TransformationCharge = transcharge[r];
-                aard.Urate[type[r] - 1].Rate[num2].RateType = ratetype[r];
-                aard.Urate[type[r] - 1].Rate[num2].StartPrimary = startpr[r];
-                aard.Urate[type[r] - 1].Rate[num2].EndPrimary = endpr[r];
-                aard.Urate[type[r] - 1].Rate[num2].RatchetRate = ratchet[r];
-                aard.Urate[type[r] - 1].Rate[num2].Primary.Consumption.EnergyOrPower = tempprimary[r].Consumption.EnergyOrPower;
-                aard.Urate[type[r] - 1].Rate[num2].Primary.Consumption.PricePerUnit = tempprimary[r].Consumption.PricePerUnit;
-                aard.Urate[type[r] - 1].Rate[num2].Primary.Demand.EnergyOrPower = tempprimary[r].Demand.EnergyOrPower;
-                aard.Urate[type[r] - 1].Rate[num2].Primary.Demand.PricePerUnit = tempprimary[r].Demand.PricePerUnit;
-                aard.Urate[type[r] - 1].Rate[num2].NonPrimary.Consumption.EnergyOrPower = tempnonprime[r].Consumption.EnergyOrPower;
-                aard.Urate[type[r] - 1].Rate[num2].NonPrimary.Consumption.PricePerUnit = tempnonprime[r].Consumption.PricePerUnit;
-                aard.Urate[type[r] - 1].Rate[num2].NonPrimary.Demand.EnergyOrPower = tempnonprime[r].Demand.EnergyOrPower;
-                aard.Urate[type[r] - 1].Rate[num2].NonPrimary.Demand.PricePerUnit = tempnonprime[r].Demand.PricePerUnit;
+                aard.Urate[type[r] - 1].Rate[rateslot].RateCode = tempcode[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].RateDescription = tempdescript[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].MinimumBill = mincharge[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].FuelAdjustment = fuelcharge[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].Surcharge = surcharge[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].CustomerCharge = custcharge[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].CapacityCharge = capcharge[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].TransformationCharge = transcharge[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].RateType = ratetype[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].StartPrimary = startpr[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].EndPrimary = endpr[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].RatchetRate = ratchet[r];
+                aard.Urate[type[r] - 1].Rate[rateslot].Primary.Consumption.EnergyOrPower = tempprimary[r].Consumption.EnergyOrPower;
+                aard.Urate[type[r] - 1].Rate[rateslot].Primary.Consumption.PricePerUnit = tempprimary[r].Consumption.PricePerUnit;
+                aard.Urate[type[r] - 1].Rate[rateslot].Primary.Demand.EnergyOrPower = tempprimary[r].Demand.EnergyOrPower;
+                aard.Urate[type[r] - 1].Rate[rateslot].Primary.Demand.PricePerUnit = tempprimary[r].Demand.PricePerUnit;
+                aard.Urate[type[r] - 1].Rate[rateslot].NonPrimary.Consumption.EnergyOrPower = tempnonprime[r].Consumption.EnergyOrPower;
+                aard.Urate[type[r] - 1].Rate[rateslot].NonPrimary.Consumption.PricePerUnit = tempnonprime[r].Consumption.PricePerUnit;
+                aard.Urate[type[r] - 1].Rate[rateslot].NonPrimary.Demand.EnergyOrPower = tempnonprime[r].Demand.EnergyOrPower;
+                aard.Urate[type[r] - 1].Rate[rateslot].NonPrimary.Demand.PricePerUnit = tempnonprime[r].Demand.PricePerUnit;
                 if (type[r] == 1)
                 {
                     elec++;

@@ -37,21 +37,21 @@ namespace ZoneLoadsLib
         {
             // Fills all 100 booster rows. Column 1 is always 0.35. Column 0 is 0.5 for a
             // fan-powered box and 0.0 otherwise.
-            double value2;
+            double column0Value;
 
             if (isFanpoweredBox == true)
             {
-                value2 = 0.5;
+                column0Value = 0.5;
             }
             else
             {
-                value2 = 0.0;
+                column0Value = 0.0;
             }
 
             for (int i = 0; i < 100; ++i)
             {
                 BoosterFan[i, 1] = 0.35;
-                BoosterFan[i, 0] = value2;
+                BoosterFan[i, 0] = column0Value;
             }
         }// end setDefault 
 
