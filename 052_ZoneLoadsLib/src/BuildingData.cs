@@ -78,12 +78,11 @@ namespace ZoneLoadsLib
                 // are dropped. Only the first token of this line is used, as the zone count.
                 string[] strArrays = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 tokenIndex = 0;
-                string[] strArrays1 = strArrays;
                 // tokenIndex advances for every token, so each value is identified purely by its position
                 // on the line.
-                for (int i = 0; i < strArrays1.Length; i++)
+                for (int i = 0; i < strArrays.Length; i++)
                 {
-                    string token = strArrays1[i];
+                    string token = strArrays[i];
                     if (token.Trim() != "" && token.Trim() != " ")
                     {
                         if (tokenIndex == 0)
@@ -135,10 +134,9 @@ namespace ZoneLoadsLib
                     // occupant lines are read next. A wrong count misaligns the rest of the file.
                     string[] strArrays2 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays3 = strArrays2;
-                    for (int k = 0; k < strArrays3.Length; k++)
+                    for (int k = 0; k < strArrays2.Length; k++)
                     {
-                        string token = strArrays3[k];
+                        string token = strArrays2[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             if (tokenIndex == 0)
@@ -166,10 +164,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     string[] strArrays4 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays5 = strArrays4;
-                    for (int k = 0; k < strArrays5.Length; k++)
+                    for (int k = 0; k < strArrays4.Length; k++)
                     {
-                        string token = strArrays5[k];
+                        string token = strArrays4[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             if (tokenIndex == 0)
@@ -196,10 +193,9 @@ namespace ZoneLoadsLib
                     // numbers merge into one token and fail to parse.
                     string[] strArrays6 = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays7 = strArrays6;
-                    for (int k = 0; k < strArrays7.Length; k++)
+                    for (int k = 0; k < strArrays6.Length; k++)
                     {
-                        string token = strArrays7[k];
+                        string token = strArrays6[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             // The token position becomes the column index, so a row with more
@@ -212,10 +208,9 @@ namespace ZoneLoadsLib
 
                     string[] strArrays8 = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays9 = strArrays8;
-                    for (int k = 0; k < strArrays9.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays9[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzConditions.ZSLData.data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -237,10 +232,9 @@ namespace ZoneLoadsLib
                             // its padding, as in "N " or "NE".
                             strArrays8 = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
-                            string[] strArrays10 = strArrays8;
-                            for (int k = 0; k < strArrays10.Length; k++)
+                            for (int k = 0; k < strArrays8.Length; k++)
                             {
-                                string token = strArrays10[k];
+                                string token = strArrays8[k];
                                 if (token.Trim() != "" && token.Trim() != " ")
                                 {
                                     if (tokenIndex == 0)
@@ -516,10 +510,9 @@ namespace ZoneLoadsLib
                             strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
 
-                            string[] strArrays11 = strArrays8;
-                            for (int k = 0; k < strArrays11.Length; k++)
+                            for (int k = 0; k < strArrays8.Length; k++)
                             {
-                                string token = strArrays11[k];
+                                string token = strArrays8[k];
                                 if (token.Trim() != "" && token.Trim() != " ")
                                 {
                                     if (tokenIndex == 0)
@@ -577,10 +570,9 @@ namespace ZoneLoadsLib
                             str = streamReader.ReadLine();
                             strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
-                            string[] strArrays12 = strArrays8;
-                            for (int k = 0; k < strArrays12.Length; k++)
+                            for (int k = 0; k < strArrays8.Length; k++)
                             {
-                                string token = strArrays12[k];
+                                string token = strArrays8[k];
                                 if (token.Trim() != "" && token.Trim() != " ")
                                 {
                                     if (tokenIndex == 0)
@@ -605,10 +597,9 @@ namespace ZoneLoadsLib
                             str = streamReader.ReadLine();
                             strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
-                            string[] strArrays13 = strArrays8;
-                            for (int k = 0; k < strArrays13.Length; k++)
+                            for (int k = 0; k < strArrays8.Length; k++)
                             {
-                                string token = strArrays13[k];
+                                string token = strArrays8[k];
                                 if (token.Trim() != "" && token.Trim() != " ")
                                 {
                                     if (tokenIndex == 0)
@@ -635,10 +626,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays14 = strArrays8;
-                    for (int k = 0; k < strArrays14.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays14[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             if (tokenIndex == 0)
@@ -671,10 +661,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays15 = strArrays8;
-                    for (int k = 0; k < strArrays15.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays15[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             if (tokenIndex == 0)
@@ -721,10 +710,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays16 = strArrays8;
-                    for (int k = 0; k < strArrays16.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays16[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             // Row 0 of each slot comes from the first line of its pair and row 1
@@ -736,10 +724,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays17 = strArrays8;
-                    for (int k = 0; k < strArrays17.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays17[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[4].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -749,10 +736,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays18 = strArrays8;
-                    for (int k = 0; k < strArrays18.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays18[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[0].data[0, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -762,10 +748,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays19 = strArrays8;
-                    for (int k = 0; k < strArrays19.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays19[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[0].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -775,10 +760,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays20 = strArrays8;
-                    for (int k = 0; k < strArrays20.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays20[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[1].data[0, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -788,10 +772,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays21 = strArrays8;
-                    for (int k = 0; k < strArrays21.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays21[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[1].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -801,10 +784,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays22 = strArrays8;
-                    for (int k = 0; k < strArrays22.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays22[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[2].data[0, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -814,10 +796,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays23 = strArrays8;
-                    for (int k = 0; k < strArrays23.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays23[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[2].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -827,10 +808,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays24 = strArrays8;
-                    for (int k = 0; k < strArrays24.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays24[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[3].data[0, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -840,10 +820,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays25 = strArrays8;
-                    for (int k = 0; k < strArrays25.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays25[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[3].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -860,10 +839,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays26 = strArrays8;
-                    for (int k = 0; k < strArrays26.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays26[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             // The token position is the index into data, so a row should hold no
@@ -875,10 +853,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays27 = strArrays8;
-                    for (int k = 0; k < strArrays27.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays27[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzHourFracs.ZSL24Data[0].data[tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -888,10 +865,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays28 = strArrays8;
-                    for (int k = 0; k < strArrays28.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays28[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzHourFracs.ZSL24Data[1].data[tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -901,10 +877,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays29 = strArrays8;
-                    for (int k = 0; k < strArrays29.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays29[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzHourFracs.ZSL24Data[2].data[tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -914,10 +889,9 @@ namespace ZoneLoadsLib
                     str = streamReader.ReadLine();
                     strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    string[] strArrays30 = strArrays8;
-                    for (int k = 0; k < strArrays30.Length; k++)
+                    for (int k = 0; k < strArrays8.Length; k++)
                     {
-                        string token = strArrays30[k];
+                        string token = strArrays8[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzHourFracs.ZSL24Data[3].data[tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
