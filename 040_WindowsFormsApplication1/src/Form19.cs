@@ -281,7 +281,7 @@ namespace WindowsFormsApplication1
 
         private void RenameButton_Click(object sender, EventArgs e)
         {
-            int num = lbNames.SelectedIndex;
+            int selected = lbNames.SelectedIndex;
             String tstring;
             if (nschedules <= 0)
             {
@@ -293,7 +293,7 @@ namespace WindowsFormsApplication1
                 rw.ShowDialog();
                 return;
             }
-            if (num < 0)
+            if (selected < 0)
             {
                 tstring = "You must select a schedule first!";
                 RenameWarning rw = new RenameWarning();
@@ -312,13 +312,13 @@ namespace WindowsFormsApplication1
 
             }
 
-            f16.SetData(tablenames, num, nschedules);
+            f16.SetData(tablenames, selected, nschedules);
             f16.ShowDialog();
             if (f16.OKtoggle == true)
             {
                 String newname = f16.GetData();
                 // Only the name changes. Rebuilding the list resets the selection to entry 0.
-                theData[num].name = newname;
+                theData[selected].name = newname;
                 lbNames.Items.Clear();
                 CopyDatatoList();
             }
@@ -326,7 +326,7 @@ namespace WindowsFormsApplication1
 
         private void DuplicateButton_Click(object sender, EventArgs e)
         {
-            int num = lbNames.SelectedIndex;
+            int selected = lbNames.SelectedIndex;
             String warnstring;
             if (nschedules >= 100)
             {
@@ -338,7 +338,7 @@ namespace WindowsFormsApplication1
                 rw.ShowDialog();
                 return;
             }
-            if (num < 0)
+            if (selected < 0)
             {
                 warnstring = "You must select a Schedule first!";
                 RenameWarning rw = new RenameWarning();
@@ -364,7 +364,7 @@ namespace WindowsFormsApplication1
                 theData[nschedules] = new EPcompactschedule();
                 // The copy is taken from the selected entry, not from the template. Because it is
                 // a deep copy, editing the duplicate leaves the original untouched.
-                equateschedules(theData[num],theData[nschedules]);
+                equateschedules(theData[selected],theData[nschedules]);
                 theData[nschedules].name = newname;
                 nschedules++;
                 lbNames.Items.Clear();
@@ -374,7 +374,7 @@ namespace WindowsFormsApplication1
 
         private void DeleteButton_Click(object sender, EventArgs e)
         {
-            int num = lbNames.SelectedIndex;
+            int selected = lbNames.SelectedIndex;
             String tstring;
             if (nschedules <= 0)
             {
@@ -386,7 +386,7 @@ namespace WindowsFormsApplication1
                 rw.ShowDialog();
                 return;
             }
-            if (num < 0)
+            if (selected < 0)
             {
                 tstring = "You must select a Zone first!";
                 RenameWarning rw = new RenameWarning();
@@ -399,7 +399,7 @@ namespace WindowsFormsApplication1
             DeleteConfirm dc = new DeleteConfirm();
             StringBuilder sb = new StringBuilder();
             sb.Append("Delete schedule '");
-            sb.Append(theData[num].name);
+            sb.Append(theData[selected].name);
             sb.Append("'?");
             String sb1 = sb.ToString();
             dc.SetData(sb1);
@@ -411,13 +411,13 @@ namespace WindowsFormsApplication1
                 // no entry appears twice.
                 nschedules--;
                 // Deleting the final entry needs no shift, so only that slot is cleared.
-                if (num == nschedules)
+                if (selected == nschedules)
                 {
-                    theData[num] = null;
+                    theData[selected] = null;
                 }
                 else
                 {
-                    for (int i = num; i < nschedules; i++)
+                    for (int i = selected; i < nschedules; i++)
                     {
                         theData[i] = theData[i + 1];
                     }
