@@ -76,13 +76,13 @@ namespace ZoneLoadsLib
                 // The separators are tabs and runs of one to three spaces, with
                 // RemoveEmptyEntries. Longer runs still split, because the leftover empty pieces
                 // are dropped. Only the first token of this line is used, as the zone count.
-                string[] strArrays = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] zoneCountTokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 tokenIndex = 0;
                 // tokenIndex advances for every token, so each value is identified purely by its position
                 // on the line.
-                for (int i = 0; i < strArrays.Length; i++)
+                for (int i = 0; i < zoneCountTokens.Length; i++)
                 {
-                    string token = strArrays[i];
+                    string token = zoneCountTokens[i];
                     if (token.Trim() != "" && token.Trim() != " ")
                     {
                         if (tokenIndex == 0)
@@ -132,11 +132,11 @@ namespace ZoneLoadsLib
 
                     // The four counts on this line drive how many surface, partition, slab and
                     // occupant lines are read next. A wrong count misaligns the rest of the file.
-                    string[] strArrays2 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] countTokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays2.Length; k++)
+                    for (int k = 0; k < countTokens.Length; k++)
                     {
-                        string token = strArrays2[k];
+                        string token = countTokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             if (tokenIndex == 0)
@@ -162,11 +162,11 @@ namespace ZoneLoadsLib
                     }
 
                     str = streamReader.ReadLine();
-                    string[] strArrays4 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] valueTokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays4.Length; k++)
+                    for (int k = 0; k < valueTokens.Length; k++)
                     {
-                        string token = strArrays4[k];
+                        string token = valueTokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             if (tokenIndex == 0)
@@ -191,11 +191,11 @@ namespace ZoneLoadsLib
                     // A single space is deliberately not a separator here or on the next schedule
                     // row. Values must be separated by a tab or at least two spaces, or adjacent
                     // numbers merge into one token and fail to parse.
-                    string[] strArrays6 = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] scheduleTokens = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays6.Length; k++)
+                    for (int k = 0; k < scheduleTokens.Length; k++)
                     {
-                        string token = strArrays6[k];
+                        string token = scheduleTokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             // The token position becomes the column index, so a row with more
@@ -206,11 +206,11 @@ namespace ZoneLoadsLib
                     }
                     str = streamReader.ReadLine();
 
-                    string[] strArrays8 = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] tokens = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzConditions.ZSLData.data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -230,11 +230,11 @@ namespace ZoneLoadsLib
                             // codes such as a one-letter exposure followed by a space survive as
                             // one token. After the quotes are stripped, the code is compared with
                             // its padding, as in "N " or "NE".
-                            strArrays8 = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
+                            tokens = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
-                            for (int k = 0; k < strArrays8.Length; k++)
+                            for (int k = 0; k < tokens.Length; k++)
                             {
-                                string token = strArrays8[k];
+                                string token = tokens[k];
                                 if (token.Trim() != "" && token.Trim() != " ")
                                 {
                                     if (tokenIndex == 0)
@@ -507,12 +507,12 @@ namespace ZoneLoadsLib
                             this.zones[i].dzPartns.ZPnData[j] = new ZPnDatas();
                             //read in the pertition data
                             str = streamReader.ReadLine();
-                            strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                            tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
 
-                            for (int k = 0; k < strArrays8.Length; k++)
+                            for (int k = 0; k < tokens.Length; k++)
                             {
-                                string token = strArrays8[k];
+                                string token = tokens[k];
                                 if (token.Trim() != "" && token.Trim() != " ")
                                 {
                                     if (tokenIndex == 0)
@@ -568,11 +568,11 @@ namespace ZoneLoadsLib
                             this.zones[i].dzSlabs.ZSData[j] = new ZSDatas();
 
                             str = streamReader.ReadLine();
-                            strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                            tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
-                            for (int k = 0; k < strArrays8.Length; k++)
+                            for (int k = 0; k < tokens.Length; k++)
                             {
-                                string token = strArrays8[k];
+                                string token = tokens[k];
                                 if (token.Trim() != "" && token.Trim() != " ")
                                 {
                                     if (tokenIndex == 0)
@@ -595,11 +595,11 @@ namespace ZoneLoadsLib
                         {
                             this.zones[i].dzOcc.ZOData[j] = new ZODatas();
                             str = streamReader.ReadLine();
-                            strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                            tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
-                            for (int k = 0; k < strArrays8.Length; k++)
+                            for (int k = 0; k < tokens.Length; k++)
                             {
-                                string token = strArrays8[k];
+                                string token = tokens[k];
                                 if (token.Trim() != "" && token.Trim() != " ")
                                 {
                                     if (tokenIndex == 0)
@@ -624,11 +624,11 @@ namespace ZoneLoadsLib
                     }
                     //read in the lighting data
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             if (tokenIndex == 0)
@@ -659,11 +659,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             if (tokenIndex == 0)
@@ -708,11 +708,11 @@ namespace ZoneLoadsLib
                     // slots 0, 1, 2 and 3 in that order. The file order and the slot order
                     // therefore differ.
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             // Row 0 of each slot comes from the first line of its pair and row 1
@@ -722,11 +722,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[4].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -734,11 +734,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[0].data[0, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -746,11 +746,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[0].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -758,11 +758,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[1].data[0, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -770,11 +770,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[1].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -782,11 +782,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[2].data[0, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -794,11 +794,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[2].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -806,11 +806,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[3].data[0, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -818,11 +818,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzMonthFracs.ZSLData[3].data[1, tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -837,11 +837,11 @@ namespace ZoneLoadsLib
                     // As with the monthly rows, the first hourly row fills slot 4 and the next
                     // four fill slots 0 to 3.
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             // The token position is the index into data, so a row should hold no
@@ -851,11 +851,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzHourFracs.ZSL24Data[0].data[tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -863,11 +863,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzHourFracs.ZSL24Data[1].data[tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -875,11 +875,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzHourFracs.ZSL24Data[2].data[tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
@@ -887,11 +887,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
                     str = streamReader.ReadLine();
-                    strArrays8 = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
-                    for (int k = 0; k < strArrays8.Length; k++)
+                    for (int k = 0; k < tokens.Length; k++)
                     {
-                        string token = strArrays8[k];
+                        string token = tokens[k];
                         if (token.Trim() != "" && token.Trim() != " ")
                         {
                             this.zones[i].dzHourFracs.ZSL24Data[3].data[tokenIndex] = Convert.ToDouble(token, CultureInfo.InvariantCulture);
