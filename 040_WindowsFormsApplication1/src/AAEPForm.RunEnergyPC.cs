@@ -1369,10 +1369,10 @@ namespace WindowsFormsApplication1
                                 // Collects up to 10 economizer enthalpy limit curve names, one for
                                 // each occurrence. The system index pair (i, j) for each name is
                                 // recorded so the curve can be refilled from that system's data.
-                                int zqzq = 0;
-                                int[] xxx = new int[10];
-                                int[] yyy = new int[10];
-                                string[] sss = new string[10];
+                                int curvecount = 0;
+                                int[] curvecategory = new int[10];
+                                int[] curveslot = new int[10];
+                                string[] curvenames = new string[10];
                                 for (int s = 0; s < arr1.Count; s++)
                                 {
                                     string dummy = arr1[s].ToString();
@@ -1380,14 +1380,14 @@ namespace WindowsFormsApplication1
                                     {
                                         string[] dumname = dummy.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                                         string dumnamea = dumname[0].Trim();
-                                        sss[zqzq] = dumnamea;
-                                        // An empty curve name is stored in sss but does not
-                                        // advance zqzq, so the next name overwrites it.
+                                        curvenames[curvecount] = dumnamea;
+                                        // An empty curve name is stored in curvenames but does not
+                                        // advance curvecount, so the next name overwrites it.
                                         if (dumnamea != "")
                                         {
                                             string dumname1 = "";
                                             // The object name is taken as 12 lines above the curve
-                                            // field. If no connected system matches, xxx and yyy
+                                            // field. If no connected system matches, curvecategory and curveslot
                                             // stay 0, and system (0, 0) data is used.
                                             if (s >= 12)
                                                 dumname1 = arr1[s - 12].ToString();
@@ -1399,20 +1399,20 @@ namespace WindowsFormsApplication1
                                                 {
                                                     if (dumname1a.Contains(st.systemnames[i, j]) && ap.plants[p].ptos.SystemConnect[i, j])
                                                     {
-                                                        xxx[zqzq] = i;
-                                                        yyy[zqzq] = j;
+                                                        curvecategory[curvecount] = i;
+                                                        curveslot[curvecount] = j;
                                                     }
                                                 }
                                             }
-                                            zqzq++;
+                                            curvecount++;
                                         }
                                     }
                                 }
-                                if (zqzq > 0)
+                                if (curvecount > 0)
                                 {
-                                    for (int f = 0; f < zqzq; f++)
+                                    for (int f = 0; f < curvecount; f++)
                                     {
-                                        if (sss[f] != "")
+                                        if (curvenames[f] != "")
                                         {
                                             for (int i = 0; i < arr1.Count; i++)
                                             {
@@ -1422,7 +1422,7 @@ namespace WindowsFormsApplication1
                                                 // reference field itself, is checked. The line above
                                                 // decides whether the curve is cubic or quadratic,
                                                 // and that sets which fields follow.
-                                                if (dummy.Contains(sss[f]) && !dummy.Contains("Electronic Enthalpy Limit Curve Name"))
+                                                if (dummy.Contains(curvenames[f]) && !dummy.Contains("Electronic Enthalpy Limit Curve Name"))
                                                 {
                                                     string dum1 = "";
                                                     if (i >= 1)
@@ -1434,7 +1434,7 @@ namespace WindowsFormsApplication1
                                                         // quadratic curve uses indexes 0 to 2, 4 and 5, and
                                                         // skips 3.
                                                         double[] dum2 = new double[6];
-                                                        dum2 = elecenthalpyout(xxx[f], yyy[f]);
+                                                        dum2 = elecenthalpyout(curvecategory[f], curveslot[f]);
                                                         string fyind1 = "";
                                                         string fyind2 = "";
                                                         string fyind3 = "";
@@ -1488,7 +1488,7 @@ namespace WindowsFormsApplication1
                                                     else if (dum1.Contains("Quadratic") || dum1.Contains("quadratic"))
                                                     {
                                                         double[] dum2 = new double[6];
-                                                        dum2 = elecenthalpyout(xxx[f], yyy[f]);
+                                                        dum2 = elecenthalpyout(curvecategory[f], curveslot[f]);
                                                         string fyind1 = "";
                                                         string fyind2 = "";
                                                         string fyind3 = "";
@@ -1648,12 +1648,12 @@ namespace WindowsFormsApplication1
                         {
                             // The weather name without ".epw" is split into a directory and a base
                             // name for the separate SET lines.
-                            string sadter = weatherinput.WeatherName.Replace(".epw", "");
-                            sadter = sadter.Trim();
-                            string[] sddd = sadter.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
-                            weatherpath = sadter.Replace(sddd[sddd.Length - 1], "");
+                            string weatherbase = weatherinput.WeatherName.Replace(".epw", "");
+                            weatherbase = weatherbase.Trim();
+                            string[] weatherparts = weatherbase.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
+                            weatherpath = weatherbase.Replace(weatherparts[weatherparts.Length - 1], "");
                             weatherpath = weatherpath.Trim();
-                            weathername = sddd[sddd.Length - 1];
+                            weathername = weatherparts[weatherparts.Length - 1];
                         }
 
                         for (int s = 0; s < rrr.Count; s++)
