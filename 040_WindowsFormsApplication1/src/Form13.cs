@@ -65,11 +65,11 @@ namespace WindowsFormsApplication1
         public bool CanChangeTheName()
         {
             string mess;
-            string ihopeigetajob;
-            ihopeigetajob = tbName.Text;
-            if (NameIsNotAlreadyUsed(ihopeigetajob))
+            string enteredname;
+            enteredname = tbName.Text;
+            if (NameIsNotAlreadyUsed(enteredname))
             {
-                if (ihopeigetajob.Length <= 0)
+                if (enteredname.Length <= 0)
                 {
                     mess = "You must enter a name (or choose Cancel).";
 
@@ -82,7 +82,7 @@ namespace WindowsFormsApplication1
                 }
                 else
                 {
-                    thename[nNames] = ihopeigetajob;
+                    thename[nNames] = enteredname;
                     return true;
                 }
             }

@@ -1500,15 +1500,15 @@ namespace WindowsFormsApplication1
             }
             else
             {
-                System.Text.StringBuilder asdf = new System.Text.StringBuilder();
+                System.Text.StringBuilder pagetext = new System.Text.StringBuilder();
 
                 // If innumber names a season that is not selected, its slot is still 0, so the
                 // label reads "0 of n". An innumber outside 0 to 4 makes the array lookup throw.
-                asdf.Append(tempint2[innumber]);
-                asdf.Append(" of ");
-                asdf.Append(tempint);
+                pagetext.Append(tempint2[innumber]);
+                pagetext.Append(" of ");
+                pagetext.Append(tempint);
 
-                tempstring = asdf.ToString();
+                tempstring = pagetext.ToString();
             }
             return tempstring;
         }
