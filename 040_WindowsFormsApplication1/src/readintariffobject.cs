@@ -82,19 +82,19 @@ namespace WindowsFormsApplication1
                                 int counter = 0;
                                 returnend rl = new returnend();
                                 string templine;
-                                bool stopper = true;
+                                bool keepreading = true;
 
                                 // The loop reads until the line holding the terminating semicolon.
                                 // That final field is still stored, because rl.end is checked only
                                 // on the next pass.
-                                while (stopper == true)
+                                while (keepreading == true)
                                 {
                                     // Reading advances the shared reader. If the file ends before
                                     // a semicolon, readaline gets null from ReadLine and throws
                                     // NullReferenceException.
                                     rl = readaline(thefile);
                                     templine = rl.information;
-                                    stopper = rl.end;
+                                    keepreading = rl.end;
 
                                         if (counter == 0)
                                         {
@@ -271,13 +271,13 @@ namespace WindowsFormsApplication1
                                 int counter = 0;
                                 returnend rl = new returnend();
                                 string templine;
-                                bool thestopper = true;
+                                bool keepreading = true;
 
-                                while (thestopper == true)
+                                while (keepreading == true)
                                 {
                                         rl = readaline(thefile);
                                         templine = rl.information;
-                                        thestopper = rl.end;
+                                        keepreading = rl.end;
 
                                         if (counter == 0)
                                         {
@@ -361,14 +361,14 @@ namespace WindowsFormsApplication1
                                 int counter = 0;
                                 returnend rl = new returnend();
                                 string templine;
-                                bool oplop = true;
+                                bool keepreading = true;
                                 double parsed;
 
-                                while (oplop == true)
+                                while (keepreading == true)
                                 {
                                         rl = readaline(thefile);
                                         templine = rl.information;
-                                        oplop = rl.end;
+                                        keepreading = rl.end;
 
                                         if (counter == 0)
                                         {
@@ -456,13 +456,13 @@ namespace WindowsFormsApplication1
                                 int counter = 0;
                                 returnend rl = new returnend();
                                 string templine;
-                                bool che = true;
+                                bool keepreading = true;
 
-                                while (che == true)
+                                while (keepreading == true)
                                 {
                                         rl = readaline(thefile);
                                         templine = rl.information;
-                                        che = rl.end;
+                                        keepreading = rl.end;
 
                                         if (counter == 0)
                                         {
@@ -720,13 +720,13 @@ namespace WindowsFormsApplication1
                                 int counter = 0;
                                 returnend rl = new returnend();
                                 string templine;
-                                bool appel = true;
+                                bool keepreading = true;
 
-                                while (appel == true)
+                                while (keepreading == true)
                                 {
                                         rl = readaline(thefile);
                                         templine = rl.information;
-                                        appel = rl.end;
+                                        keepreading = rl.end;
 
                                         if (counter == 0)
                                         {
@@ -864,13 +864,13 @@ namespace WindowsFormsApplication1
                                 int counter = 0;
                                 returnend rl = new returnend();
                                 string templine;
-                                bool nyak = true;
+                                bool keepreading = true;
 
-                                while (nyak == true)
+                                while (keepreading == true)
                                 {
                                     rl = readaline(thefile);
                                     templine = rl.information;
-                                    nyak = rl.end;
+                                    keepreading = rl.end;
 
                                     if (counter == 0)
                                     {
