@@ -379,10 +379,10 @@ namespace WindowsFormsApplication1
             inlay.ShowDialog();
             if (inlay.OKtoggle)
             {
-                var donat = new EnergyPlusLibrary.EPcompactschedule();
-                donat = inlay.get1schedule();
-                this.data.coilschedule = donat.name;
-                this.textBox18.Text = donat.name;
+                var chosenschedule = new EnergyPlusLibrary.EPcompactschedule();
+                chosenschedule = inlay.get1schedule();
+                this.data.coilschedule = chosenschedule.name;
+                this.textBox18.Text = chosenschedule.name;
                 // The counts and arrays are replaced together, so that the loops below stay within
                 // the array lengths.
                 this.thercsc.nschedules = inlay.getdata3();
@@ -456,17 +456,17 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void setupcombo()
         {
-            var donat = new readinperfcurves();
-            donat.readinperf("CompressorPLF.idf");
+            var perfcurves = new readinperfcurves();
+            perfcurves.readinperf("CompressorPLF.idf");
             int counter = 0;
-            for (int i = 0; i < donat.ncubic; i++)
+            for (int i = 0; i < perfcurves.ncubic; i++)
             {
                 // The second-stage curve is left out, so comboBox1 indexes and compressors indexes
                 // stay aligned only through counter and not through i.
-                if (donat.cubics[i].name != "Scrolls_1_HGB_1_STD2")
+                if (perfcurves.cubics[i].name != "Scrolls_1_HGB_1_STD2")
                 {
-                    this.comboBox1.Items.Add(donat.cubics[i].name);
-                    this.compressors[counter] = donat.cubics[i].name;
+                    this.comboBox1.Items.Add(perfcurves.cubics[i].name);
+                    this.compressors[counter] = perfcurves.cubics[i].name;
                     counter++;
                 }
             }
