@@ -506,17 +506,17 @@ namespace WindowsFormsApplication1
 
                         using (StreamReader sr = File.OpenText(opl))
                         {
-                            string strigh;
-                            while ((strigh = sr.ReadLine()) != null)
+                            string line;
+                            while ((line = sr.ReadLine()) != null)
                             {
                                 // if it contains this, yank it out
-                                if (strigh.Contains("\0\0\0"))
+                                if (line.Contains("\0\0\0"))
                                 {
-                                    strigh = "";
+                                    line = "";
                                 }
 
 
-                                reportst.Append(strigh);
+                                reportst.Append(line);
                                 reportst.Append("\n");
                             }
                             sr.Close();
@@ -579,17 +579,17 @@ namespace WindowsFormsApplication1
 
                         using (StreamReader sr = File.OpenText(ops))
                         {
-                            string strigh;
-                            while ((strigh = sr.ReadLine()) != null)
+                            string line;
+                            while ((line = sr.ReadLine()) != null)
                             {
                                 // if it contains this, yank it out
-                                if (strigh.Contains("\0\0\0"))
+                                if (line.Contains("\0\0\0"))
                                 {
-                                    strigh = "";
+                                    line = "";
                                 }
 
 
-                                reportst.Append(strigh);
+                                reportst.Append(line);
                                 reportst.Append("\n");
                             }
                             sr.Close();
@@ -647,17 +647,17 @@ namespace WindowsFormsApplication1
 
                         using (StreamReader sr = File.OpenText(opp))
                         {
-                            string strigh;
-                            while ((strigh = sr.ReadLine()) != null)
+                            string line;
+                            while ((line = sr.ReadLine()) != null)
                             {
                                 // if it contains this, yank it out
-                                if (strigh.Contains("\0\0\0"))
+                                if (line.Contains("\0\0\0"))
                                 {
-                                    strigh = "";
+                                    line = "";
                                 }
 
 
-                                reportst.Append(strigh);
+                                reportst.Append(line);
                                 reportst.Append("\n");
                             }
                             sr.Close();
@@ -714,17 +714,17 @@ namespace WindowsFormsApplication1
 
                         using (StreamReader sr = File.OpenText(opt))
                         {
-                            string strigh;
-                            while ((strigh = sr.ReadLine()) != null)
+                            string line;
+                            while ((line = sr.ReadLine()) != null)
                             {
                                 // if it contains this, yank it out
-                                if (strigh.Contains("\0\0\0"))
+                                if (line.Contains("\0\0\0"))
                                 {
-                                    strigh = "";
+                                    line = "";
                                 }
 
 
-                                reportst.Append(strigh);
+                                reportst.Append(line);
                                 reportst.Append("\n");
                             }
                             sr.Close();
