@@ -486,7 +486,7 @@ namespace WindowsFormsApplication1
                     }
                     // Coil type 6 takes the soil diffusivity from the weather data as its first
                     // alpha coefficient. This keeps it in step with the current weather file.
-                    if (bld.systems[i].dsCCoil.coilType == 6)
+                    if (bld.systems[i].dsCCoil.coilType == (int)ConstantsWindow.iCoolingCoils.GroundSource)
                     {
                         if (bld.systems[i].dsCCoil.vgshpcoeff.alphas[0] != soilpropsfromweather.diffusivity)
                             bld.systems[i].dsCCoil.vgshpcoeff.alphas[0] = soilpropsfromweather.diffusivity;
@@ -515,7 +515,7 @@ namespace WindowsFormsApplication1
                         {
 
                             //If any systems have cooling and there's no chiller defined, add one by default
-                            if ((bld.systems[j]).dsCCoil.coilType == 0 && (bld.plants[i]).dpChillers.nChillers == 0)
+                            if ((bld.systems[j]).dsCCoil.coilType == (int)ConstantsWindow.iCoolingCoils.ChilledWater && (bld.plants[i]).dpChillers.nChillers == 0)
                             {
                                 // dpChillers and dpParms each hold a chiller count. Both are set
                                 // together so they stay equal.
@@ -539,7 +539,7 @@ namespace WindowsFormsApplication1
                             }
 
                             //If all the systems don't have cooling and a chiller is defined, reset to 0
-                            if ((bld.systems[j]).dsCCoil.coilType != 0 && (bld.plants[i]).dpChillers.nChillers > 0 && !anycooling(i))
+                            if ((bld.systems[j]).dsCCoil.coilType != (int)ConstantsWindow.iCoolingCoils.ChilledWater && (bld.plants[i]).dpChillers.nChillers > 0 && !anycooling(i))
                             {
                                 bld.plants[i].dpChillers.nChillers = 0;
                                 bld.plants[i].dpParms.nChillers = 0;
@@ -814,7 +814,7 @@ namespace WindowsFormsApplication1
         {
             for (int s = 0; s < bld.nsystems; s++)
             {
-                if (bld.plants[p].PtoS.SystemConnect[s] && (bld.systems[s]).dsCCoil.coilType == 0) return true;
+                if (bld.plants[p].PtoS.SystemConnect[s] && (bld.systems[s]).dsCCoil.coilType == (int)ConstantsWindow.iCoolingCoils.ChilledWater) return true;
             }
             return false;
         }
@@ -890,7 +890,7 @@ namespace WindowsFormsApplication1
                         {
 
                             //If any systems have cooling and there's no chiller defined, add one by default
-                            if ((bld.systems[j]).dsCCoil.coilType == 0 && (bld.plants[i]).dpChillers.nChillers == 0)
+                            if ((bld.systems[j]).dsCCoil.coilType == (int)ConstantsWindow.iCoolingCoils.ChilledWater && (bld.plants[i]).dpChillers.nChillers == 0)
                             {
                                 bld.plants[i].dpParms.nChillers = 1;
                                 bld.plants[i].dpChillers.nChillers = 1;
@@ -909,7 +909,7 @@ namespace WindowsFormsApplication1
                             }
 
                             //If all the systems don't have cooling and a chiller is defined, reset to 0
-                            if ((bld.systems[j]).dsCCoil.coilType != 0 && (bld.plants[i]).dpChillers.nChillers > 0 && !anycooling(i))
+                            if ((bld.systems[j]).dsCCoil.coilType != (int)ConstantsWindow.iCoolingCoils.ChilledWater && (bld.plants[i]).dpChillers.nChillers > 0 && !anycooling(i))
                             {
                                 bld.plants[i].dpParms.nChillers = 0;
                                 bld.plants[i].dpChillers.nChillers = 0;

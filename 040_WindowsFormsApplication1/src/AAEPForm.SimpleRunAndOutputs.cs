@@ -113,9 +113,9 @@ namespace WindowsFormsApplication1
                     if (bld.plants[loopvar].PtoS.SystemConnect[sysindex] == true)
                     {
                         // we have a connection, get it from systems
-                        if (bld.systems[sysindex].dsCCoil.coilType != 0)
+                        if (bld.systems[sysindex].dsCCoil.coilType != (int)ConstantsWindow.iCoolingCoils.ChilledWater)
                         {
-                            // we have chilled water so no chillers
+                            // not a chilled-water coil, so no chillers
                             bld.plants[loopvar].dpChillers.nChillers = 0;
                             bld.plants[loopvar].dpParms.nChillers = 0;
                         }
