@@ -23,7 +23,7 @@ namespace ZoneLoadsLib
                 for (int j = 0; j < 3; ++j)
                 {
                     // Row i is filled with i + 1, so row 0 holds 1.0 and row 1 holds 2.0.
-                    OccSched[i, j] = (double)(i + 1);
+                    OccSched[i, j] = i + 1;
                 }
             }
         }
