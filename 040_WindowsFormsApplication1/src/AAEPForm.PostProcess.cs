@@ -106,7 +106,7 @@ namespace WindowsFormsApplication1
             double[] peghusage = new double[10];
             double[] peudhusage = new double[10];
             double[] pcudhusage = new double[10];
-            string[] strArray = new string[17];
+            string[] columnunits = new string[17];
             double[] floorarea = new double[10];
             double[] watercost = new double[10];
             double[] gascost = new double[10];
@@ -412,7 +412,7 @@ namespace WindowsFormsApplication1
             double[] peghusage = new double[10];
             double[] peudhusage = new double[10];
             double[] pcudhusage = new double[10];
-            string[] strArray = new string[17];
+            string[] columnunits = new string[17];
             double[] floorarea = new double[10];
             double[] watercost = new double[10];
             double[] gascost = new double[10];
@@ -769,21 +769,21 @@ namespace WindowsFormsApplication1
                 reductionvacuum[j2] = reductionvacuum[j2] / 1000.0;
 
             }
-            strArray[0] = "(kWh)";
-            strArray[1] = "(kWh)";
-            strArray[2] = "(kWh)";
-            strArray[3] = "(kWh)";
-            strArray[4] = "(kWh)";
-            strArray[5] = "(kWh)";
-            strArray[7] = "(kW)";
-            strArray[9] = "(cubic feet)";
-            strArray[10] = "($)";
-            strArray[11] = "($)";
-            strArray[12] = "($)";
-            strArray[13] = "($)";
-            strArray[14] = "($)";
-            strArray[15] = "($)";
-            strArray[16] = "($)";
+            columnunits[0] = "(kWh)";
+            columnunits[1] = "(kWh)";
+            columnunits[2] = "(kWh)";
+            columnunits[3] = "(kWh)";
+            columnunits[4] = "(kWh)";
+            columnunits[5] = "(kWh)";
+            columnunits[7] = "(kW)";
+            columnunits[9] = "(cubic feet)";
+            columnunits[10] = "($)";
+            columnunits[11] = "($)";
+            columnunits[12] = "($)";
+            columnunits[13] = "($)";
+            columnunits[14] = "($)";
+            columnunits[15] = "($)";
+            columnunits[16] = "($)";
         }
 
 
