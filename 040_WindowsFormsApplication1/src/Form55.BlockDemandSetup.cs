@@ -664,12 +664,12 @@ namespace WindowsFormsApplication1
                 {
                     // Shown modally before the new rate is added, so the user sees why a rate
                     // reappears.
-                    string str = "You must have at least one rate!";
+                    string warning = "You must have at least one rate!";
 
 
                     RenameWarning rw = new RenameWarning();
 
-                    rw.SetData(str);
+                    rw.SetData(warning);
 
                     rw.ShowDialog();
 

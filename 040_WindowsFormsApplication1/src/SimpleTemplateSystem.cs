@@ -420,11 +420,11 @@ namespace WindowsFormsApplication1
 
             }
 
-            string str;
+            string vavsystemname;
 
             for (unitarysystemcount = 0; unitarysystemcount < systemvav; unitarysystemcount++)
             {
-                str = eptsvav[unitarysystemcount].name;
+                vavsystemname = eptsvav[unitarysystemcount].name;
                 // A VAV system becomes fan-powered (6) if any VAV:FanPowered zone template names
                 // it, otherwise plain (5). The else branch inside the loop only writes 5 until a
                 // match sets 6 and breaks, so the result is 6 whenever any match exists.
@@ -432,7 +432,7 @@ namespace WindowsFormsApplication1
                 {
                     for (i1 = 0; i1 < zonewithvavfanpowered; i1++)
                     {
-                        if (eptzvavfp[i1].templatevavsystemname == str)
+                        if (eptzvavfp[i1].templatevavsystemname == vavsystemname)
                         {
                             systemtype[systemnum] = 6;
                             break;
@@ -452,7 +452,7 @@ namespace WindowsFormsApplication1
                 // 5 or 6 just above.
                 if (systemtype[systemnum] == 5)
                 {
-                    systemnames[5, nsystems[5]] = str;
+                    systemnames[5, nsystems[5]] = vavsystemname;
                     ts.system6[nsystems[5]] = new TemplateWatercooledVAV();
                     ts.system6[nsystems[5]].systemvav = new EPTemplateSystemVAV();
                     ts.system6[nsystems[5]].systemvav = eot.equatesystemvav(eptsvav[unitarysystemcount]);
@@ -501,7 +501,7 @@ namespace WindowsFormsApplication1
                     {
                         // Plain VAV systems take zones from VAV zone templates, while fan-powered
                         // ones below take them from VAV:FanPowered templates.
-                        if (eptzvav[zonecount].templatezonevavsystemname == str)
+                        if (eptzvav[zonecount].templatezonevavsystemname == vavsystemname)
                         {
                             ts.system6[nsystems[5]].zonevav[zv] = new EPTemplateZoneVAV();
                             ts.system6[nsystems[5]].zonevav[zv] = eot.equatezonevav(eptzvav[zonecount]);
@@ -603,7 +603,7 @@ namespace WindowsFormsApplication1
                 }
                 else if (systemtype[systemnum] == 6)
                 {
-                    systemnames[6, nsystems[6]] = str;
+                    systemnames[6, nsystems[6]] = vavsystemname;
                     ts.system7[nsystems[6]] = new TemplateWatercooledFanpoweredVAV();
                     ts.system7[nsystems[6]].systemvav = new EPTemplateSystemVAV();
                     ts.system7[nsystems[6]].systemvav = eot.equatesystemvav(eptsvav[unitarysystemcount]);
@@ -632,7 +632,7 @@ namespace WindowsFormsApplication1
                     zv = 0;
                     for (int zonecount = 0; zonecount < zonewithvavfanpowered; zonecount++)
                     {
-                        if (eptzvavfp[zonecount].templatevavsystemname == str)
+                        if (eptzvavfp[zonecount].templatevavsystemname == vavsystemname)
                         {
                             ts.system7[nsystems[6]].zonevavfanpowered[zv] = new EPTemplateZoneVAVFanPowered();
                             ts.system7[nsystems[6]].zonevavfanpowered[zv] = eot.equatevavfanpowered(eptzvavfp[zonecount]);
@@ -737,14 +737,14 @@ namespace WindowsFormsApplication1
 
             for (unitarysystemcount = 0; unitarysystemcount < systemvavfp; unitarysystemcount++)
             {
-                str = eptspvav[unitarysystemcount].name;
+                vavsystemname = eptspvav[unitarysystemcount].name;
                 // Packaged VAV systems follow the same rule as above: fan-powered (4) if any
                 // VAV:FanPowered zone template names the system, otherwise packaged DX VAV (3).
                 if (zonewithvavfanpowered > 0)
                 {
                     for (i1 = 0; i1 < zonewithvavfanpowered; i1++)
                     {
-                        if (eptzvavfp[i1].templatevavsystemname == str)
+                        if (eptzvavfp[i1].templatevavsystemname == vavsystemname)
                         {
                             systemtype[systemnum] = 4;
                             break;
@@ -764,7 +764,7 @@ namespace WindowsFormsApplication1
                 // hot water, boilers and pump powers are linked.
                 if (systemtype[systemnum] == 3)
                 {
-                    systemnames[3, nsystems[3]] = str;
+                    systemnames[3, nsystems[3]] = vavsystemname;
                     ts.system4[nsystems[3]] = new TemplateDXVAV();
                     ts.system4[nsystems[3]].systemvav = new EPTemplateSystemPackagedVAV();
                     ts.system4[nsystems[3]].systemvav = eot.equatesystempackagedvav(eptspvav[unitarysystemcount]);
@@ -808,7 +808,7 @@ namespace WindowsFormsApplication1
                     zv = 0;
                     for (int zonecount = 0; zonecount < zonewithvav; zonecount++)
                     {
-                        if (eptzvav[zonecount].templatezonevavsystemname == str)
+                        if (eptzvav[zonecount].templatezonevavsystemname == vavsystemname)
                         {
                             ts.system4[nsystems[3]].zonevav[zv] = new EPTemplateZoneVAV();
                             ts.system4[nsystems[3]].zonevav[zv] = eot.equatezonevav(eptzvav[zonecount]);
@@ -866,7 +866,7 @@ namespace WindowsFormsApplication1
 
                 else if (systemtype[systemnum] == 4)
                 {
-                    systemnames[4, nsystems[4]] = str;
+                    systemnames[4, nsystems[4]] = vavsystemname;
                     ts.system5[nsystems[4]] = new TemplateDXFanpoweredVAV();
                     ts.system5[nsystems[4]].systemvav = new EPTemplateSystemPackagedVAV();
                     ts.system5[nsystems[4]].systemvav = eot.equatesystempackagedvav(eptspvav[unitarysystemcount]);
@@ -913,7 +913,7 @@ namespace WindowsFormsApplication1
                     // one zone attaches.
                     for (int zonecount = 0; zonecount < zonewithvavfanpowered; zonecount++)
                     {
-                        if (eptzvavfp[zonecount].templatevavsystemname == str)
+                        if (eptzvavfp[zonecount].templatevavsystemname == vavsystemname)
                         {
                             ts.system5[nsystems[4]].zonevavfanpowered[zv] = new EPTemplateZoneVAVFanPowered();
                             ts.system5[nsystems[4]].zonevavfanpowered[zv] = eot.equatevavfanpowered(eptzvavfp[zonecount]);
