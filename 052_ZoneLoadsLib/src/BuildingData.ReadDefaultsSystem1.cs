@@ -18,12 +18,12 @@ namespace ZoneLoadsLib {
 		StreamReader sr;
 		sr = new StreamReader(defaultfilename);
         try {
-            string str;
-            str = sr.ReadLine();
+            string line;
+            line = sr.ReadLine();
             // This separator set includes a single space. Several lines below omit it, and on
             // those lines fields must be separated by tabs or by two or more spaces; a value
             // containing a single space stays one token.
-            string[] words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+            string[] words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
             i = 0;
             foreach(string word in words)
             {
@@ -60,8 +60,8 @@ namespace ZoneLoadsLib {
             
             for(int  j = 0;  j < nsystems; ++j) //for each system
             {
-                str = sr.ReadLine();
-                StringBuilder word = new StringBuilder(); word.Append(str);
+                line = sr.ReadLine();
+                StringBuilder word = new StringBuilder(); word.Append(line);
                 // The first and last characters of the name line are dropped. For example, a
                 // seven-character line around AHU1 becomes AHU1. A line shorter than two
                 // characters makes Remove throw.
@@ -69,8 +69,8 @@ namespace ZoneLoadsLib {
                 word.Remove(word.Length - 1, 1);
                 systems[j].SysName = word.ToString();
                 
-                str = sr.ReadLine(); //IOIndex, nZones
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //IOIndex, nZones
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 // Token position decides the field: position 0 is IOindex and position 1 is
                 // nZones. nZones sets how many zone lines follow the setpoint line.
@@ -86,11 +86,11 @@ namespace ZoneLoadsLib {
                     ++i;
                 }
                 
-                str = sr.ReadLine(); //OccSched
+                line = sr.ReadLine(); //OccSched
                 // No single space is used as a separator here, so these six values must be tab or
                 // multi-space separated. They fill OccSched column by column, with rows 0 and 1
                 // for each of columns 0 to 2.
-                words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -106,8 +106,8 @@ namespace ZoneLoadsLib {
                     ++i;
                 }
                 
-                str = sr.ReadLine(); //setpoints
-                words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //setpoints
+                words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -125,9 +125,9 @@ namespace ZoneLoadsLib {
                 // is connected by this block.
                 for(int k = 0; k < systems[j].nZones; ++k) //zone list under system
                 {
-                    str = sr.ReadLine();//(zone index, supply air flow, exhaust air flow, multiplier)
+                    line = sr.ReadLine();//(zone index, supply air flow, exhaust air flow, multiplier)
                     int zoneindex = 0;
-                    words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                    words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                     i = 0;
                     foreach(string word1 in words)
                     {
@@ -152,8 +152,8 @@ namespace ZoneLoadsLib {
                     }
                 }
                 
-                str = sr.ReadLine(); //(set back temp, econo cutin, and fan heat, DEHum or accurate cutout, fractional recovery effectiveness, sensible recovery effect,current temp)
-                words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //(set back temp, econo cutin, and fan heat, DEHum or accurate cutout, fractional recovery effectiveness, sensible recovery effect,current temp)
+                words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -174,8 +174,8 @@ namespace ZoneLoadsLib {
                     ++i;
                 }
 
-                str = sr.ReadLine(); //outside air schedule on
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //outside air schedule on
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -184,8 +184,8 @@ namespace ZoneLoadsLib {
                         ++i;
                 }
 
-                str = sr.ReadLine(); //outside air schedule off
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //outside air schedule off
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -194,8 +194,8 @@ namespace ZoneLoadsLib {
                         ++i;
                 }
 
-                str = sr.ReadLine(); //Sat values, outside air fraction
-                words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //Sat values, outside air fraction
+                words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -208,8 +208,8 @@ namespace ZoneLoadsLib {
                     ++i;
                 }
                 
-                str = sr.ReadLine(); //fan schedule on
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //fan schedule on
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -218,8 +218,8 @@ namespace ZoneLoadsLib {
                         ++i;
                 }
 
-                str = sr.ReadLine(); //fan schedule off
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //fan schedule off
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -228,8 +228,8 @@ namespace ZoneLoadsLib {
                         ++i;
                 }
                 
-                str = sr.ReadLine(); //fan specification values and combined efficiency products
-                words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //fan specification values and combined efficiency products
+                words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -251,8 +251,8 @@ namespace ZoneLoadsLib {
                     ++i;
                 }
                 
-                str = sr.ReadLine(); //PLR power coefficients
-                var plrdata = str;
+                line = sr.ReadLine(); //PLR power coefficients
+                var plrdata = line;
                 // The returned array must hold at least two entries. Entry 0 becomes fanType and
                 // entry 1 becomes controlType, and both replace any earlier values.
                 int[] test = loadplrtables(plrdata, j, enpcpath);
@@ -271,8 +271,8 @@ namespace ZoneLoadsLib {
                 {
                    if(systems[j].StoZ.ZoneConnect[i])
                     {
-                        str = sr.ReadLine(); //zone number, booster static in Pa
-                        words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                        line = sr.ReadLine(); //zone number, booster static in Pa
+                        words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                         int m = 0;
                         foreach(string word1 in words)
                         {
@@ -286,8 +286,8 @@ namespace ZoneLoadsLib {
                     }
                 }      
                 
-                str = sr.ReadLine(); //(cooling cutin OAT, hysteresis (delta OAT)
-                words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //(cooling cutin OAT, hysteresis (delta OAT)
+                words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -301,8 +301,8 @@ namespace ZoneLoadsLib {
                     ++i;
                 }
                 
-                str = sr.ReadLine(); //heating coil type index, heating coil type
-                words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //heating coil type index, heating coil type
+                words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach (string word1 in words)
                 {
@@ -380,8 +380,8 @@ namespace ZoneLoadsLib {
                     ++i;
                 }
                 
-                str = sr.ReadLine(); //four ramp heating values (2 setback, 2 normal)
-                words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //four ramp heating values (2 setback, 2 normal)
+                words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -397,8 +397,8 @@ namespace ZoneLoadsLib {
                     ++i;
                 }
                 
-                str = sr.ReadLine(); //preheat coil schedule on
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //preheat coil schedule on
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -407,8 +407,8 @@ namespace ZoneLoadsLib {
                         ++i;
                 }
 
-                str = sr.ReadLine(); //preheat coil schedule off
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //preheat coil schedule off
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -417,8 +417,8 @@ namespace ZoneLoadsLib {
                         ++i;
                 }
                 
-                str = sr.ReadLine(); //heating coil schedule on
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //heating coil schedule on
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -434,8 +434,8 @@ namespace ZoneLoadsLib {
                     ++i;
                 }
 
-                str = sr.ReadLine(); //heating coil schedule off
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //heating coil schedule off
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -449,8 +449,8 @@ namespace ZoneLoadsLib {
                     ++i;
                 }
                 
-                str = sr.ReadLine(); //cooling coil type index, cooling coil type
-                words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //cooling coil type index, cooling coil type
+                words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -464,8 +464,8 @@ namespace ZoneLoadsLib {
                     ++i;
                 }
                 
-                str = sr.ReadLine(); //four ramp cooling values (2 setback, 2 normal)
-                words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //four ramp cooling values (2 setback, 2 normal)
+                words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -481,8 +481,8 @@ namespace ZoneLoadsLib {
                     ++i;
                 }
                 
-                str = sr.ReadLine(); //direct expansion cooling values
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //direct expansion cooling values
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -515,8 +515,8 @@ namespace ZoneLoadsLib {
                 }
                 // The next three unlabelled lines fill DirectX.Value 6 to 8, 11 to 13 and 14 to
                 // 16. Slots 9 and 10 come from the cutin line after the water-to-water schedule.
-                str = sr.ReadLine();
-                words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine();
+                words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -528,8 +528,8 @@ namespace ZoneLoadsLib {
                     }
                     ++i;
                 }
-                str = sr.ReadLine();
-                words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine();
+                words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach (string word1 in words)
                 {
@@ -542,8 +542,8 @@ namespace ZoneLoadsLib {
                     ++i;
                 }
                 
-                str = sr.ReadLine();
-                words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine();
+                words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -556,8 +556,8 @@ namespace ZoneLoadsLib {
                     ++i;
                 }
                 
-                str = sr.ReadLine(); //water-to-water schedule
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //water-to-water schedule
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -566,8 +566,8 @@ namespace ZoneLoadsLib {
                         ++i;
                 }
 
-                str = sr.ReadLine(); //cutin and cutoff values
-                words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //cutin and cutoff values
+                words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -578,17 +578,17 @@ namespace ZoneLoadsLib {
                     }
                     ++i;
                 }
-                str = sr.ReadLine();
+                line = sr.ReadLine();
                 // The raw line is kept as a name and passed on unchanged, including any
                 // surrounding blanks.
-                systems[j].dsCCoil.DX.DXPLRatios.dxplrname = str;
+                systems[j].dsCCoil.DX.DXPLRatios.dxplrname = line;
                 loaddxplrtables(systems[j].dsCCoil.DX.DXPLRatios.dxplrname, j, enpcpath);
 
                 // Another fixed run of sixteen lines is skipped before the cooling schedules.
                 for (i = 0; i < 16; ++i)
                     sr.ReadLine(); //a bunch of other lines 
-                str = sr.ReadLine(); //cooling coil schedule on
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //cooling coil schedule on
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -597,8 +597,8 @@ namespace ZoneLoadsLib {
                         ++i;
                 }
 
-                str = sr.ReadLine(); //cooling coil schedule off
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); //cooling coil schedule off
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach(string word1 in words)
                 {
@@ -607,8 +607,8 @@ namespace ZoneLoadsLib {
                         ++i;
                 }
                         
-                str = sr.ReadLine(); 
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine(); 
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 // Every token is written to the same field, so the last token on the line wins.
                 foreach (string word1 in words)
                 {
@@ -616,8 +616,8 @@ namespace ZoneLoadsLib {
                         systems[j].dsCCoil.HeatPump.HeatPumpFlag = Convert.ToInt32(word1);
                 }
 
-                str = sr.ReadLine();
-                words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                line = sr.ReadLine();
+                words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                 i = 0;
                 foreach (string word1 in words)
                 {
@@ -633,8 +633,8 @@ namespace ZoneLoadsLib {
 
                 for (int k = 0; k < systems[j].dsCCoil.HeatPump.HPDataSets; ++k)
                 {
-                    str = sr.ReadLine();
-                    words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                    line = sr.ReadLine();
+                    words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                     i = 0;
                     foreach (string word1 in words)
                     {
@@ -654,8 +654,8 @@ namespace ZoneLoadsLib {
                 // reads the ground-loop block below.
                 if (systems[j].dsCCoil.coilType == 5 || systems[j].dsCCoil.coilType == 6)
                 {
-                    str = sr.ReadLine();
-                    words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                    line = sr.ReadLine();
+                    words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                     i = 0;
                     foreach (string word1 in words)
                     {
@@ -680,8 +680,8 @@ namespace ZoneLoadsLib {
                         ++i;
                     }
 
-                    str = sr.ReadLine();
-                    words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                    line = sr.ReadLine();
+                    words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                     i = 0;
                     foreach (string word1 in words)
                     {
@@ -696,8 +696,8 @@ namespace ZoneLoadsLib {
                         ++i;
                     }
 
-                    str = sr.ReadLine();
-                    words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                    line = sr.ReadLine();
+                    words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                     i = 0;
                     foreach (string word1 in words)
                     {
@@ -715,8 +715,8 @@ namespace ZoneLoadsLib {
                         ++i;
                     }
 
-                    str = sr.ReadLine();
-                    words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                    line = sr.ReadLine();
+                    words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                     i = 0;
                     foreach (string word1 in words)
                     {
@@ -731,8 +731,8 @@ namespace ZoneLoadsLib {
                         ++i;
                     }
 
-                    str = sr.ReadLine();
-                    words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                    line = sr.ReadLine();
+                    words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                     i = 0;
                     foreach (string word1 in words)
                     {
@@ -747,8 +747,8 @@ namespace ZoneLoadsLib {
                         ++i;
                     }
 
-                    str = sr.ReadLine();
-                    words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                    line = sr.ReadLine();
+                    words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                     i = 0;
                     foreach (string word1 in words)
                     {
@@ -766,8 +766,8 @@ namespace ZoneLoadsLib {
 
                 if (systems[j].dsCCoil.coilType == 6)
                 {
-                    str = sr.ReadLine();
-                    words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                    line = sr.ReadLine();
+                    words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                     i = 0;
                     foreach (string word1 in words)
                     {
@@ -781,8 +781,8 @@ namespace ZoneLoadsLib {
 
                     for (int k = 0; k < systems[j].dsCCoil.vgshpcoeff.nlayers; ++k)
                     {
-                        str = sr.ReadLine();
-                        words = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                        line = sr.ReadLine();
+                        words = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                         i = 0;
                         foreach (string word1 in words)
                         {
@@ -813,8 +813,8 @@ namespace ZoneLoadsLib {
                             ++i;
                         }
                     }
-                    str = sr.ReadLine();
-                    words = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
+                    line = sr.ReadLine();
+                    words = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries); //ignore extra blanks
                     i = 0;
                     foreach (string word1 in words)
                     {

@@ -72,11 +72,11 @@ namespace ZoneLoadsLib
             int tokenIndex;
             using (StreamReader streamReader = new StreamReader(defaultfilename))
             {
-                string str = streamReader.ReadLine();
+                string line = streamReader.ReadLine();
                 // The separators are tabs and runs of one to three spaces, with
                 // RemoveEmptyEntries. Longer runs still split, because the leftover empty pieces
                 // are dropped. Only the first token of this line is used, as the zone count.
-                string[] zoneCountTokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] zoneCountTokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 tokenIndex = 0;
                 // tokenIndex advances for every token, so each value is identified purely by its position
                 // on the line.
@@ -111,7 +111,7 @@ namespace ZoneLoadsLib
                 // but they must be present for the per-zone blocks to line up.
                 for (int i = 0; i < 5; i++)
                 {
-                    str = streamReader.ReadLine();
+                    line = streamReader.ReadLine();
                 }
                 // Each zone block must appear in the file in exactly this order: name, counts,
                 // three values, two schedule rows, surfaces, partitions, slabs, occupants, two
@@ -119,20 +119,20 @@ namespace ZoneLoadsLib
                 // shifts every later zone.
                 for (int i = 0; i < this.nzones; i++)
                 {
-                    str = streamReader.ReadLine();
+                    line = streamReader.ReadLine();
                     StringBuilder stringBuilder = new StringBuilder();
-                    stringBuilder.Append(str);
+                    stringBuilder.Append(line);
                     //remove the " " signs before and after from the string
                     stringBuilder.Remove(0, 1);
                     stringBuilder.Remove(stringBuilder.Length - 1, 1);
 
                     // The zone name keeps any spaces that were inside the quotes.
                     this.zones[i].ZoneName = stringBuilder.ToString();
-                    str = streamReader.ReadLine();
+                    line = streamReader.ReadLine();
 
                     // The four counts on this line drive how many surface, partition, slab and
                     // occupant lines are read next. A wrong count misaligns the rest of the file.
-                    string[] countTokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] countTokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < countTokens.Length; k++)
                     {
@@ -161,8 +161,8 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
 
-                    str = streamReader.ReadLine();
-                    string[] valueTokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    string[] valueTokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < valueTokens.Length; k++)
                     {
@@ -187,11 +187,11 @@ namespace ZoneLoadsLib
                         tokenIndex++;
                     }
 
-                    str = streamReader.ReadLine();
+                    line = streamReader.ReadLine();
                     // A single space is deliberately not a separator here or on the next schedule
                     // row. Values must be separated by a tab or at least two spaces, or adjacent
                     // numbers merge into one token and fail to parse.
-                    string[] scheduleTokens = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] scheduleTokens = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < scheduleTokens.Length; k++)
                     {
@@ -204,9 +204,9 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
+                    line = streamReader.ReadLine();
 
-                    string[] tokens = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] tokens = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -225,12 +225,12 @@ namespace ZoneLoadsLib
                         for (int j = 0; j < this.zones[i].nSurfaces; j++)
                         {
                             this.zones[i].dzSurfaces.ZEData[j] = new ZEDatas();
-                            str = streamReader.ReadLine();
+                            line = streamReader.ReadLine();
                             // Single spaces are kept inside tokens on surface lines so that quoted
                             // codes such as a one-letter exposure followed by a space survive as
                             // one token. After the quotes are stripped, the code is compared with
                             // its padding, as in "N " or "NE".
-                            tokens = str.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
+                            tokens = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
                             for (int k = 0; k < tokens.Length; k++)
                             {
@@ -506,8 +506,8 @@ namespace ZoneLoadsLib
                             // they contain only numbers.
                             this.zones[i].dzPartns.ZPnData[j] = new ZPnDatas();
                             //read in the pertition data
-                            str = streamReader.ReadLine();
-                            tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                            line = streamReader.ReadLine();
+                            tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
 
                             for (int k = 0; k < tokens.Length; k++)
@@ -567,8 +567,8 @@ namespace ZoneLoadsLib
                             // R-value. Other tokens are ignored.
                             this.zones[i].dzSlabs.ZSData[j] = new ZSDatas();
 
-                            str = streamReader.ReadLine();
-                            tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                            line = streamReader.ReadLine();
+                            tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
                             for (int k = 0; k < tokens.Length; k++)
                             {
@@ -594,8 +594,8 @@ namespace ZoneLoadsLib
                         for (int j = 0; j < this.zones[i].nPeopleTypes; j++)
                         {
                             this.zones[i].dzOcc.ZOData[j] = new ZODatas();
-                            str = streamReader.ReadLine();
-                            tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                            line = streamReader.ReadLine();
+                            tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                             tokenIndex = 0;
                             for (int k = 0; k < tokens.Length; k++)
                             {
@@ -623,8 +623,8 @@ namespace ZoneLoadsLib
                         }
                     }
                     //read in the lighting data
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -658,8 +658,8 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -707,8 +707,8 @@ namespace ZoneLoadsLib
                     // The first pair of monthly rows goes to slot 4. The following pairs go to
                     // slots 0, 1, 2 and 3 in that order. The file order and the slot order
                     // therefore differ.
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -721,8 +721,8 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -733,8 +733,8 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -745,8 +745,8 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -757,8 +757,8 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -769,8 +769,8 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -781,8 +781,8 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -793,8 +793,8 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -805,8 +805,8 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -817,8 +817,8 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -836,8 +836,8 @@ namespace ZoneLoadsLib
                     }
                     // As with the monthly rows, the first hourly row fills slot 4 and the next
                     // four fill slots 0 to 3.
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -850,8 +850,8 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -862,8 +862,8 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -874,8 +874,8 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
@@ -886,8 +886,8 @@ namespace ZoneLoadsLib
                         }
                         tokenIndex++;
                     }
-                    str = streamReader.ReadLine();
-                    tokens = str.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    line = streamReader.ReadLine();
+                    tokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     tokenIndex = 0;
                     for (int k = 0; k < tokens.Length; k++)
                     {
