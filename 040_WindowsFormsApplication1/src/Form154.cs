@@ -864,11 +864,11 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
-        /// Copies the grid of one page into tempData.dayinfo[num]. The row count is one past the
+        /// Copies the grid of one page into tempData.dayinfo[page]. The row count is one past the
         /// last row whose hour or minute is non-zero. Example: if rows 0 to 2 qualify and
         /// row 3 does not, nlimits is 3.
         /// </summary>
-        private void copy1(int num, UserControl4 whichcontrol)
+        private void copy1(int page, UserControl4 whichcontrol)
         {
             int numberoftimes = 0;
             EnergyPlusLibrary.EPtimelimits[] times;
@@ -890,18 +890,18 @@ namespace WindowsFormsApplication1
             }
 
             // Pages trimmed away by copydaystodata hold null here, so nothing is written for them.
-            if (tempData.dayinfo[num] != null)
+            if (tempData.dayinfo[page] != null)
             {
-                tempData.dayinfo[num].nlimits = numberoftimes;
+                tempData.dayinfo[page].nlimits = numberoftimes;
                 for (int i = 0; i < numberoftimes; i++)
                 {
-                    if (tempData.dayinfo[num].times[i] == null)
+                    if (tempData.dayinfo[page].times[i] == null)
                     {
-                        tempData.dayinfo[num].times[i] = new EnergyPlusLibrary.EPtimelimits();
+                        tempData.dayinfo[page].times[i] = new EnergyPlusLibrary.EPtimelimits();
                     }
                     // Stores the control's own row object rather than a copy, so later changes in
                     // the grid show up in tempData.
-                    tempData.dayinfo[num].times[i] = times[i];
+                    tempData.dayinfo[page].times[i] = times[i];
                 }
             }
         }
