@@ -655,9 +655,9 @@ namespace WindowsFormsApplication1
                 {
                     // Ten slots are tried. Slot 0 is the chosen file, and slots 1 to 9 are sibling
                     // files named "_2" to "_10", each read as another plant if it exists.
-                    for (int j0004 = 0; j0004 < 10; j0004++)
+                    for (int fileslot = 0; fileslot < 10; fileslot++)
                     {
-                        if (j0004 == 0)
+                        if (fileslot == 0)
                         {
                             currentfilesforreadin[0] = filepath;
                             using (StreamReader sr = new StreamReader(filepath))
@@ -711,7 +711,7 @@ namespace WindowsFormsApplication1
                                 sb.Append("\\");
                                 sb.Append(firstpart);
                                 sb.Append("_");
-                                sb.Append((j0004 + 1));
+                                sb.Append((fileslot + 1));
                                 sb.Append(".");
                                 sb.Append(secondpart);
                                 currentpathforread = sb.ToString();
@@ -723,7 +723,7 @@ namespace WindowsFormsApplication1
                                 sb.Append("\\");
                                 sb.Append(currentsavefile);
                                 sb.Append("_");
-                                sb.Append((j0004 + 1));
+                                sb.Append((fileslot + 1));
                                 sb.Append(".");
                                 sb.Append("idf");
                                 currentpathforread = sb.ToString();
@@ -732,9 +732,9 @@ namespace WindowsFormsApplication1
                             // sibling number found, not at the number of files.
                             if (File.Exists(currentpathforread))
                             {
-                                currentfilesforreadin[j0004] = currentpathforread;
+                                currentfilesforreadin[fileslot] = currentpathforread;
                                 SimpleTemplateSystem stin = new SimpleTemplateSystem();
-                                using (StreamReader sr = new StreamReader(currentfilesforreadin[j0004]))
+                                using (StreamReader sr = new StreamReader(currentfilesforreadin[fileslot]))
                                 {
                                     stin.readintemplatesystems(sr, this.version);
                                 }
@@ -807,17 +807,17 @@ namespace WindowsFormsApplication1
                                     st.ts.system7[i] = new TemplateWatercooledFanpoweredVAV();
                                     st.ts.system7[i] = eq.equatewatercooledvavfanpowered(stin.ts.system7[i - st.nsystems[6]]);
                                 }
-                                // Plant j0004 is connected only to the systems this file appended.
-                                ap.nplants = j0004 + 1;
-                                using (StreamReader sr = new StreamReader(currentfilesforreadin[j0004]))
+                                // Plant fileslot is connected only to the systems this file appended.
+                                ap.nplants = fileslot + 1;
+                                using (StreamReader sr = new StreamReader(currentfilesforreadin[fileslot]))
                                 {
-                                    ap.readinap(sr, j0004);
+                                    ap.readinap(sr, fileslot);
                                 }
                                 for (int i = 0; i < 7; i++)
                                 {
                                     for (int j = st.nsystems[i]; j < st.nsystems[i] + stin.nsystems[i]; j++)
                                     {
-                                        ap.plants[j0004].ptos.SystemConnect[i, j] = true;
+                                        ap.plants[fileslot].ptos.SystemConnect[i, j] = true;
                                     }
                                 }
                                 // The counts are raised last, because every loop above uses the
