@@ -1551,9 +1551,9 @@ namespace WindowsFormsApplication1
                         }
                     // The chosen weather file is staged as in.epw next to the executable,
                     // replacing any earlier copy.
-                    string joc = Path.Combine(executablename, "in.epw");
-                    if (File.Exists(joc)) File.Delete(joc);
-                    File.Copy(weatherinput.WeatherName, joc);
+                    string stagedweather = Path.Combine(executablename, "in.epw");
+                    if (File.Exists(stagedweather)) File.Delete(stagedweather);
+                    File.Copy(weatherinput.WeatherName, stagedweather);
 
                     ProcessStartInfo startinfo2 = new ProcessStartInfo();
                     // errindic keeps only the exit code of the last plant run. -2 means nothing

@@ -194,12 +194,12 @@ namespace WindowsFormsApplication1
             }
 
             // Counts the slots requested in whichsystems. Only the first 10 entries are read.
-            int kmnum = 0;
+            int requestedcount = 0;
             for (int i = 0; i < 10; i++)
             {
                 if (whichsystems[i] >= 0)
                 {
-                    kmnum++;
+                    requestedcount++;
                 }
             }
 
@@ -214,7 +214,7 @@ namespace WindowsFormsApplication1
 
                 // Extra copies are made only when more than one slot is requested. Slot 0 is the
                 // base system and is never duplicated.
-                if (kmnum > 1)
+                if (requestedcount > 1)
                 {
                     for (int kl = 1; kl < 10; kl++)
                     {
@@ -499,12 +499,12 @@ namespace WindowsFormsApplication1
                 }
             }
 
-            int kmnum = 0;
+            int requestedcount = 0;
             for (int i = 0; i < 10; i++)
             {
                 if (whichsystems[i] >= 0)
                 {
-                    kmnum++;
+                    requestedcount++;
                 }
             }
 
@@ -525,7 +525,7 @@ namespace WindowsFormsApplication1
                 st.ts.system1[0].templatethermostat.heatingsetpointschedule = "SimpleTstatHeat" + 0;
                 st.ts.system1[0].systemunitary.availschedname = "FanSimpleavailability" + 0;
 
-                if (kmnum > 1)
+                if (requestedcount > 1)
                 {
                     for (int kl = 1; kl < 10; kl++)
                     {
@@ -723,13 +723,13 @@ namespace WindowsFormsApplication1
 
                 callthermostatcreation(triclass);
 
-                int hhk = 0;
+                int classifiedcount = 0;
 
                 for (int i = 0; i < 50; i++)
                 {
                     if (triclass[i] > 0)
                     {
-                        hhk++;
+                        classifiedcount++;
                     }
                 }
 
