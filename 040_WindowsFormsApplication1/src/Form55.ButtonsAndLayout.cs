@@ -16,7 +16,7 @@ namespace WindowsFormsApplication1
         private void DuplicateButton_Click(object sender, System.EventArgs e)
         {
             // Read before the limit check; a negative index means nothing is selected in the list.
-            int jy = lbNames.SelectedIndex;
+            int selected = lbNames.SelectedIndex;
             // The rate array and the name array passed to Form13 both hold 200 entries, so the
             // count must stay below 200 before a new slot is filled.
             if (ntotaltariffs >= 200)
@@ -29,7 +29,7 @@ namespace WindowsFormsApplication1
                 ff1.ShowDialog();
                 return;
             }
-            if (jy < 0)
+            if (selected < 0)
             {
                 String ss = "You must select a Rate first!";
                 RenameWarning ff1 = new RenameWarning();
@@ -58,7 +58,7 @@ namespace WindowsFormsApplication1
                 alltariff[ntotaltariffs] = new EnergyPlusLibrary.EPTotalTariff();
                 // The copy from equatetotaltariff replaces the object created on the line above;
                 // only the copy stays in the slot.
-                alltariff[ntotaltariffs] = kk.equatetotaltariff(alltariff[jy]);
+                alltariff[ntotaltariffs] = kk.equatetotaltariff(alltariff[selected]);
                 // The new name is set after the copy and before settariffnames, so names derived
                 // inside the rate follow the new name rather than the source's.
                 alltariff[ntotaltariffs].rp.tariffname = fname;
