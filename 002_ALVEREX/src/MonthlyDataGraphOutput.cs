@@ -166,12 +166,12 @@ namespace ALVEREX
             // Populate point
             ReadInData(filenmame);
 	        string[] Months = {"Jan","Feb","Mar","Apr","May","Jun","Jul","Aug","Sep","Oct","Nov","Dec"};
-            double[] value11 = new double[12]; //plant 1
-	        double[] value12 = new double[12]; //plant 2
-	        double[] value13 = new double[12]; //plant 3
-            double[] value14 = new double[12]; //plant 4
-            double[] value15 = new double[12]; //plant 5
-            double[] value16 = new double[12]; //plant 6
+            double[] plant1Values = new double[12]; //plant 1
+	        double[] plant2Values = new double[12]; //plant 2
+	        double[] plant3Values = new double[12]; //plant 3
+            double[] plant4Values = new double[12]; //plant 4
+            double[] plant5Values = new double[12]; //plant 5
+            double[] plant6Values = new double[12]; //plant 6
 	
 	        // Charts 1..11 are read straight from the file. Plant p's row for chart t is (t - 1) +
 	        // 11*p. That gives the offsets -1, +10, +21, +32, +43 and +54 for plants 1 to 6.
@@ -182,46 +182,46 @@ namespace ALVEREX
 	        if (nplants==1)
 	        {
 	        // With one plant, only row toggle-1 is read.
-	        value11[k]=Convert.ToDouble(data[toggle-1,k]);
+	        plant1Values[k]=Convert.ToDouble(data[toggle-1,k]);
 	        }
 
 	          else if (nplants==2)
 	        {
-	        value11[k]=Convert.ToDouble(data[toggle-1,k]);
-                value12[k]=Convert.ToDouble(data[toggle+10,k]);
+	        plant1Values[k]=Convert.ToDouble(data[toggle-1,k]);
+                plant2Values[k]=Convert.ToDouble(data[toggle+10,k]);
 	        }
 
 	       else if (nplants==3)
 	        {
-	        value11[k]=Convert.ToDouble(data[toggle-1,k]);
-                value12[k]=Convert.ToDouble(data[toggle+10,k]);
-                value13[k]=Convert.ToDouble(data[toggle+21,k]);
+	        plant1Values[k]=Convert.ToDouble(data[toggle-1,k]);
+                plant2Values[k]=Convert.ToDouble(data[toggle+10,k]);
+                plant3Values[k]=Convert.ToDouble(data[toggle+21,k]);
 	        }
 
         	else if (nplants==4)
 	        {
-	        value11[k]=Convert.ToDouble(data[toggle-1,k]);
-                value12[k]=Convert.ToDouble(data[toggle+10,k]);
-                value13[k]=Convert.ToDouble(data[toggle+21,k]);
-                value14[k]=Convert.ToDouble(data[toggle+32,k]);    
+	        plant1Values[k]=Convert.ToDouble(data[toggle-1,k]);
+                plant2Values[k]=Convert.ToDouble(data[toggle+10,k]);
+                plant3Values[k]=Convert.ToDouble(data[toggle+21,k]);
+                plant4Values[k]=Convert.ToDouble(data[toggle+32,k]);    
 	        }
 
 	         else if (nplants==5)
 	        {
-	        value11[k]=Convert.ToDouble(data[toggle-1,k]);
-                value12[k]=Convert.ToDouble(data[toggle+10,k]);
-                value13[k]=Convert.ToDouble(data[toggle+21,k]);
-                value14[k]=Convert.ToDouble(data[toggle+32,k]);
-                value15[k]=Convert.ToDouble(data[toggle+43,k]); }
+	        plant1Values[k]=Convert.ToDouble(data[toggle-1,k]);
+                plant2Values[k]=Convert.ToDouble(data[toggle+10,k]);
+                plant3Values[k]=Convert.ToDouble(data[toggle+21,k]);
+                plant4Values[k]=Convert.ToDouble(data[toggle+32,k]);
+                plant5Values[k]=Convert.ToDouble(data[toggle+43,k]); }
 
                 else if (nplants==6)
 	        {
-	        value11[k]=Convert.ToDouble(data[toggle-1,k]);
-                value12[k]=Convert.ToDouble(data[toggle+10,k]);
-                value13[k]=Convert.ToDouble(data[toggle+21,k]);
-                value14[k]=Convert.ToDouble(data[toggle+32,k]);
-                value15[k]=Convert.ToDouble(data[toggle+43,k]);
-                value16[k]=Convert.ToDouble(data[toggle+54,k]); 
+	        plant1Values[k]=Convert.ToDouble(data[toggle-1,k]);
+                plant2Values[k]=Convert.ToDouble(data[toggle+10,k]);
+                plant3Values[k]=Convert.ToDouble(data[toggle+21,k]);
+                plant4Values[k]=Convert.ToDouble(data[toggle+32,k]);
+                plant5Values[k]=Convert.ToDouble(data[toggle+43,k]);
+                plant6Values[k]=Convert.ToDouble(data[toggle+54,k]); 
             }
 
 
@@ -235,47 +235,47 @@ namespace ALVEREX
                 {
                     if (nplants == 1)
                     {
-                        value11[k] = totalcoolingdata[0, k];
+                        plant1Values[k] = totalcoolingdata[0, k];
                     }
 
                     else if (nplants == 2)
                     {
-                        value11[k] = totalcoolingdata[0, k];
-                        value12[k] = totalcoolingdata[1, k];
+                        plant1Values[k] = totalcoolingdata[0, k];
+                        plant2Values[k] = totalcoolingdata[1, k];
                     }
 
                     else if (nplants == 3)
                     {
-                        value11[k] = totalcoolingdata[0, k];
-                        value12[k] = totalcoolingdata[1, k];
-                        value13[k] = totalcoolingdata[2, k];
+                        plant1Values[k] = totalcoolingdata[0, k];
+                        plant2Values[k] = totalcoolingdata[1, k];
+                        plant3Values[k] = totalcoolingdata[2, k];
                     }
 
                     else if (nplants == 4)
                     {
-                        value11[k] = totalcoolingdata[0, k];
-                        value12[k] = totalcoolingdata[1, k];
-                        value13[k] = totalcoolingdata[2, k];
-                        value14[k] = totalcoolingdata[3, k];
+                        plant1Values[k] = totalcoolingdata[0, k];
+                        plant2Values[k] = totalcoolingdata[1, k];
+                        plant3Values[k] = totalcoolingdata[2, k];
+                        plant4Values[k] = totalcoolingdata[3, k];
                     }
 
                     else if (nplants == 5)
                     {
-                        value11[k] = totalcoolingdata[0, k];
-                        value12[k] = totalcoolingdata[1, k];
-                        value13[k] = totalcoolingdata[2, k];
-                        value14[k] = totalcoolingdata[3, k];
-                        value15[k] = totalcoolingdata[4, k];
+                        plant1Values[k] = totalcoolingdata[0, k];
+                        plant2Values[k] = totalcoolingdata[1, k];
+                        plant3Values[k] = totalcoolingdata[2, k];
+                        plant4Values[k] = totalcoolingdata[3, k];
+                        plant5Values[k] = totalcoolingdata[4, k];
                     }
 
                     else if (nplants == 6)
                     {
-                        value11[k] = totalcoolingdata[0, k];
-                        value12[k] = totalcoolingdata[1, k];
-                        value13[k] = totalcoolingdata[2, k];
-                        value14[k] = totalcoolingdata[3, k];
-                        value15[k] = totalcoolingdata[4, k];
-                        value16[k] = totalcoolingdata[5, k];
+                        plant1Values[k] = totalcoolingdata[0, k];
+                        plant2Values[k] = totalcoolingdata[1, k];
+                        plant3Values[k] = totalcoolingdata[2, k];
+                        plant4Values[k] = totalcoolingdata[3, k];
+                        plant5Values[k] = totalcoolingdata[4, k];
+                        plant6Values[k] = totalcoolingdata[5, k];
                     }
                 }
             }
@@ -286,14 +286,14 @@ namespace ALVEREX
             if (nplants >=1)    //Add bars to the graph
             {
                 //Red
-                myBar = myPane.AddBar(pnames[0], null, value11, Color.Red);
+                myBar = myPane.AddBar(pnames[0], null, plant1Values, Color.Red);
                 myBar.Bar.Fill = new Fill(System.Drawing.Color.Red, Color.White, Color.Red);    //Fill bars with white and red color
 
             }
             if (nplants >= 2)
             {
                 //Blue
-                myBar = myPane.AddBar(pnames[1], null, value12, Color.Blue);
+                myBar = myPane.AddBar(pnames[1], null, plant2Values, Color.Blue);
                 myBar.Bar.Fill = new Fill(Color.Blue, Color.White, Color.Blue);    //Fill bars with white and blue color
 
 
@@ -301,7 +301,7 @@ namespace ALVEREX
             if (nplants >=3)
             {
                 //Green
-                myBar = myPane.AddBar(pnames[2], null, value13, Color.Green);
+                myBar = myPane.AddBar(pnames[2], null, plant3Values, Color.Green);
                 myBar.Bar.Fill = new Fill(Color.Green, Color.White, Color.Green);    //Fill bars with white and green color
 
             }
@@ -309,21 +309,21 @@ namespace ALVEREX
         if (nplants >=4)
             {
                 //Purple
-                myBar = myPane.AddBar(pnames[3], null, value14, Color.Purple);
+                myBar = myPane.AddBar(pnames[3], null, plant4Values, Color.Purple);
                 myBar.Bar.Fill = new Fill(Color.Purple, Color.White, Color.Purple);    //Fill bars with white and purple color
 
             }
             if (nplants >= 5)
             {
                 //Aqua
-                myBar = myPane.AddBar(pnames[4], null, value15, Color.Cyan);
+                myBar = myPane.AddBar(pnames[4], null, plant5Values, Color.Cyan);
                 myBar.Bar.Fill = new Fill(Color.Cyan, Color.White, Color.Cyan);    //Fill bars with white and cyan color
 
             }
             if (nplants >= 6)
             {
                 //Lime
-                myBar = myPane.AddBar(pnames[5], null, value16, Color.Lime);
+                myBar = myPane.AddBar(pnames[5], null, plant6Values, Color.Lime);
                 myBar.Bar.Fill = new Fill(Color.Lime, Color.White, Color.Lime);    //Fill bars with white and lime color
 
             }
@@ -352,10 +352,10 @@ namespace ALVEREX
         private void ReadInData(string path)
         {
 
-            int count1 = 0; //lines
+            int lineIndex = 0; //lines
             int j = 0; //columns
-            int count2 = 0;
-            string[] text12 = new string[12];
+            int plantBlock = 0;
+            string[] headerTokens = new string[12];
             int k = 0;
             int v = 11;
 
@@ -363,7 +363,7 @@ namespace ALVEREX
             string[] extraindex = new string[v];
             string[] extracogen1 = new string[6];
             string[] extracogen2 = new string[6];
-            StringBuilder sb2 = new StringBuilder();
+            StringBuilder cogenText = new StringBuilder();
 
                using (StreamReader sr = new StreamReader(path))
                {
@@ -377,42 +377,42 @@ namespace ALVEREX
                             if (str.Trim() != "" && str.Trim()!=" ")
                             {
 
-                                if (count1 == 0)
+                                if (lineIndex == 0)
                                 {
-                                    text12[k] = str;
+                                    headerTokens[k] = str;
                                 }
                                 else
                                 {
-                                    // Finds which plant block the line is in. count2 ends up as
-                                    // the smallest m with count1 < m*15 + 1. For example, count1 =
-                                    // 16 gives count2 = 2. Lines past the sixth block still get
-                                    // count2 = 6.
+                                    // Finds which plant block the line is in. plantBlock ends up as
+                                    // the smallest m with lineIndex < m*15 + 1. For example, lineIndex =
+                                    // 16 gives plantBlock = 2. Lines past the sixth block still get
+                                    // plantBlock = 6.
                                     for (int m = 6; m>=1; m--)
                                     {
-                                        if (count1 < ((m) * ((v) + 4) + 1))
+                                        if (lineIndex < ((m) * ((v) + 4) + 1))
                                         {
-                                            count2 = m;
+                                            plantBlock = m;
                                         }
                                     }
 
                                     // The first line of each block (1, 16, 31, ...) is not chart
                                     // data. Its first token goes to extracogen1 and the rest go to
                                     // extracogen2.
-                                    if (count1 == ((count2-1) * ((v) + 4) + 1))
+                                    if (lineIndex == ((plantBlock-1) * ((v) + 4) + 1))
                                     {
-                                        if (k == 0) extracogen1[count2-1] = str;
+                                        if (k == 0) extracogen1[plantBlock-1] = str;
 
                                         else if (k == 1)
                                         {
-                                            extracogen2[count2-1] = str;
+                                            extracogen2[plantBlock-1] = str;
                                         }
                                         else
                                         {
-                                            sb2.Append(extracogen2[count2-1]);
+                                            cogenText.Append(extracogen2[plantBlock-1]);
                                             string text = str;
-                                            sb2.Append(" ");
-                                            sb2.Append(text);
-                                            extracogen2[count2-1] = Convert.ToString(sb2);
+                                            cogenText.Append(" ");
+                                            cogenText.Append(text);
+                                            extracogen2[plantBlock-1] = Convert.ToString(cogenText);
                                         }
                                     }
                                     else
@@ -422,7 +422,7 @@ namespace ALVEREX
                                             // Token 0 of every other line is a row label. It is
                                             // stored by its position inside the block, starting at
                                             // 0 for the block's second line.
-                                            extraindex[count1 - 2 - ((v + 4) * (count2-1))] = str;
+                                            extraindex[lineIndex - 2 - ((v + 4) * (plantBlock-1))] = str;
                                         }
 
                                         // Tokens 1..12 are the twelve months and are stored in
@@ -432,8 +432,8 @@ namespace ALVEREX
                                             // Dropping the 4 non-data lines per block packs each
                                             // plant into 11 consecutive rows, with plant p
                                             // starting at row 11*p. For example, plant 3's second
-                                            // line, count1 = 32, goes to 32 - 2 - 8 = 22.
-                                            data[count1 - 2 - (4 * (count2-1)), k - 1] = str;
+                                            // line, lineIndex = 32, goes to 32 - 2 - 8 = 22.
+                                            data[lineIndex - 2 - (4 * (plantBlock-1)), k - 1] = str;
                                         }
                                     }
                                 }
@@ -442,11 +442,11 @@ namespace ALVEREX
                        }
                         // Runs once per line, including blank lines, so blank lines still count
                         // toward the 15-line block layout.
-                        count1++;
+                        lineIndex++;
                         k = 0;
-                        // sb2 is cleared per line so that joined tokens don't carry over into the
+                        // cogenText is cleared per line so that joined tokens don't carry over into the
                         // next block's extracogen2.
-                        sb2.Remove(0, sb2.Length);
+                        cogenText.Remove(0, cogenText.Length);
                    }
 
                 } 
