@@ -134,34 +134,34 @@ namespace ALVEREX
         ///
         private void CopyDataBack()
         {
-            string s = tbRateName.Text;
-            string s1;
+            string rateName = tbRateName.Text;
+            string withOpeningQuote;
             // RateDescription is always stored wrapped in single quotes, and a quote is added only
             // at an end that lacks one. For example, abc becomes 'abc', 'abc becomes 'abc', and
             // 'abc' is kept as it is. Empty text becomes a single quote character. After the first
             // step it ends in a quote, so nothing more is added.
-            if (s.Length == 0 || s.Substring(0, 1) != "'")
+            if (rateName.Length == 0 || rateName.Substring(0, 1) != "'")
             {
                 StringBuilder sb = new StringBuilder();
                 sb.Append("'");
-                sb.Append(s);
-                s1 = sb.ToString();
+                sb.Append(rateName);
+                withOpeningQuote = sb.ToString();
             }
             else
-                s1 = s;
-            string s2;
-            // s1 is never empty here, because the branch above adds a quote to empty input. Taking
+                withOpeningQuote = rateName;
+            string quotedName;
+            // withOpeningQuote is never empty here, because the branch above adds a quote to empty input. Taking
             // the last character is therefore always in range.
-            if (s1.Substring(s1.Length - 1, 1) != "'")
+            if (withOpeningQuote.Substring(withOpeningQuote.Length - 1, 1) != "'")
             {
                 StringBuilder sb = new StringBuilder();
-                sb.Append(s1);
+                sb.Append(withOpeningQuote);
                 sb.Append("'");
-                s2 = sb.ToString();
+                quotedName = sb.ToString();
             }
             else
-                s2 = s1;
-            theData.RateDescription = s2;
+                quotedName = withOpeningQuote;
+            theData.RateDescription = quotedName;
             theData.MinimumBill = Convert.ToDouble(tbMinimumBill.Text);
             theData.FuelAdjustment = Convert.ToDouble(tbFuelAdjustment.Text);
             theData.Surcharge = Convert.ToDouble(tbSurcharge.Text);

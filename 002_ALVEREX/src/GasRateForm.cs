@@ -220,32 +220,32 @@ namespace ALVEREX
         /// </summary>
         private void CopyDataBack()
         {
-            string s1 = tbRateName.Text;
-            string s2;
+            string rateName = tbRateName.Text;
+            string withOpeningQuote;
             // The rate name is stored wrapped in single quotes. A missing leading quote is added
             // here and a missing trailing one below. So "Rate A" and "'Rate A" both become "'Rate
             // A'", and an empty box becomes "''". A name that is a single quote character counts
             // as both opened and closed and stays "'".
-            if (s1.Length == 0 || s1.Substring(0, 1) != @"'")
+            if (rateName.Length == 0 || rateName.Substring(0, 1) != @"'")
             {
                 StringBuilder sb = new StringBuilder();
                 sb.Append(@"'");
-                sb.Append(s1);
-                s2 = sb.ToString();
+                sb.Append(rateName);
+                withOpeningQuote = sb.ToString();
             }
-            else s2 = s1;
-            string s3;
-            // s2 is never empty here, because an empty name has just become "'". Taking its last
+            else withOpeningQuote = rateName;
+            string quotedName;
+            // withOpeningQuote is never empty here, because an empty name has just become "'". Taking its last
             // character therefore cannot go out of range.
-            if (s2.Substring(s2.Length - 1, 1) != @"'")
+            if (withOpeningQuote.Substring(withOpeningQuote.Length - 1, 1) != @"'")
             {
                 StringBuilder sb = new StringBuilder();
-                sb.Append(s2);
+                sb.Append(withOpeningQuote);
                 sb.Append(@"'");
-                s3 = sb.ToString();
+                quotedName = sb.ToString();
             }
-            else s3 = s2;
-            theData.RateDescription = s3;
+            else quotedName = withOpeningQuote;
+            theData.RateDescription = quotedName;
             theData.MinimumBill = Convert.ToDouble(tbMinimumBill.Text);
             theData.FuelAdjustment = Convert.ToDouble(tbFuelAdjustment.Text);
             theData.Surcharge = Convert.ToDouble(tbSurcharge.Text);

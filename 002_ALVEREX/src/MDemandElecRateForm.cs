@@ -138,37 +138,37 @@ namespace ALVEREX
             #region add quotes
             // Only the rate name is rewritten from its box here; the other text fields are
             // converted to numbers below.
-            string temp1 = tbRateName.Text;
-            string temp2;
+            string rateName = tbRateName.Text;
+            string withOpeningQuote;
             // Wraps the rate name in single quotes and adds only the missing end. "Rate A" and
             // "'Rate A" both become "'Rate A'", and "'Rate A'" stays as it is. The Length test
             // keeps Substring off an empty name. An empty name ends as a lone "'", because the
             // added opening quote also satisfies the closing test below. A name that is just "'"
             // stays "'".
-            if (temp1.Length == 0 || temp1.Substring(0, 1) != "'")
+            if (rateName.Length == 0 || rateName.Substring(0, 1) != "'")
             {
-                System.Text.StringBuilder newString10 = new System.Text.StringBuilder();
-                newString10.Append("'");
-                newString10.Append(temp1);
-                temp2 = newString10.ToString();
+                System.Text.StringBuilder sb = new System.Text.StringBuilder();
+                sb.Append("'");
+                sb.Append(rateName);
+                withOpeningQuote = sb.ToString();
             }
             else
-                temp2 = temp1;
-            string temp3;
-            // temp2 always has at least one character here, so Substring(Length - 1, 1) stays in
+                withOpeningQuote = rateName;
+            string quotedName;
+            // withOpeningQuote always has at least one character here, so Substring(Length - 1, 1) stays in
             // range.
-            if (temp2.Substring(temp2.Length - 1, 1) != "'")
+            if (withOpeningQuote.Substring(withOpeningQuote.Length - 1, 1) != "'")
             {
-                System.Text.StringBuilder newString11 = new System.Text.StringBuilder();
-                newString11.Append(temp2);
-                newString11.Append("'");
-                temp3 = newString11.ToString();
+                System.Text.StringBuilder sb = new System.Text.StringBuilder();
+                sb.Append(withOpeningQuote);
+                sb.Append("'");
+                quotedName = sb.ToString();
             }
             else
-                temp3 = temp2;
+                quotedName = withOpeningQuote;
             // The quoted form replaces RateDescription. A description that already had quotes when
             // loaded comes back unchanged.
-            theData.RateDescription = temp3;
+            theData.RateDescription = quotedName;
             #endregion
             // These six charges have no Leave handlers, so the values typed in them reach theData
             // only at this point.
@@ -1462,17 +1462,17 @@ namespace ALVEREX
             // One message serves empty, unparsable and out-of-range input alike. Append(double)
             // formats with the current culture and drops trailing zeros, giving for example "Value
             // is not in the range 0 to 9999.99" or "Value is not in the range -99.9 to 999.9".
-            System.Text.StringBuilder newString7 = new System.Text.StringBuilder();
-            newString7.Append("Value is not in the range ");
-            newString7.Append(min);
-            newString7.Append(" to ");
-            newString7.Append(max);
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            sb.Append("Value is not in the range ");
+            sb.Append(min);
+            sb.Append(" to ");
+            sb.Append(max);
             #endregion
             // Empty text is rejected, so a box cannot be left blank once it has had focus and is
             // validated.
             if (val.Length == 0)
             {
-                errorMessage = newString7.ToString();
+                errorMessage = sb.ToString();
                 return false;
             }
 
@@ -1483,7 +1483,7 @@ namespace ALVEREX
             if (!Double.TryParse(val, System.Globalization.NumberStyles.Float,
                 System.Globalization.CultureInfo.CurrentCulture, out temp))
             {
-                errorMessage = newString7.ToString();
+                errorMessage = sb.ToString();
                 return false;
             }
 
@@ -1491,7 +1491,7 @@ namespace ALVEREX
             // Both bounds are inclusive. With 0.0..9999.99, "9999.99" passes and "9999.991" fails.
             if (tempValue < min || tempValue > max)
             {
-                errorMessage = newString7.ToString();
+                errorMessage = sb.ToString();
                 return false;
             }
 
