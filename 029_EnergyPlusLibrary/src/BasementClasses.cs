@@ -49,20 +49,20 @@ namespace EnergyPlusLibrary
         /// </summary>
         public void readin(StreamReader sr)
         {
-            string temp1;
+            string line;
             char[] delims = { ',', ';' };
-            while ((temp1 = sr.ReadLine()) != null)
+            while ((line = sr.ReadLine()) != null)
             {
-                // Lines starting with "!" are comments; empty lines are skipped so temp2 has at
+                // Lines starting with "!" are comments; empty lines are skipped so fields has at
                 // least one entry.
-                if (!temp1.StartsWith("!") && temp1 != "")
+                if (!line.StartsWith("!") && line != "")
                 {
                     // Splitting on commas and semicolons keeps only the name before the first
-                    // separator; a header made only of separators would leave temp2 empty.
-                    string[] temp2 = temp1.Split(delims, StringSplitOptions.RemoveEmptyEntries);
+                    // separator; a header made only of separators would leave fields empty.
+                    string[] fields = line.Split(delims, StringSplitOptions.RemoveEmptyEntries);
                     // Names are compared exactly after trimming, so case must match; unknown
                     // headers are ignored and scanning goes on.
-                    string objectlist = temp2[0].Trim();
+                    string objectlist = fields[0].Trim();
                     if (objectlist == "SimParameters")
                     { simparameters.readin(sr); }
                     if (objectlist == "MatlProps")
