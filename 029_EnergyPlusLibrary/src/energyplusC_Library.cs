@@ -534,9 +534,9 @@ namespace EnergyPlusLibrary
                 // The type field is parsed as a double first and checked with intoutput. Only a
                 // zero result lets the raw text go through Convert.ToInt32. Any other result falls
                 // back to type 1, the constructor default.
-                double value5 = DD.doubleoutput(inputdata[5]);
-                int flag5 = DD.intoutput(value5);
-                if (flag5 == 0)
+                double typeValue = DD.doubleoutput(inputdata[5]);
+                int typeKind = DD.intoutput(typeValue);
+                if (typeKind == 0)
                 {
                     type = System.Convert.ToInt32(inputdata[5]);
                 }
@@ -547,10 +547,10 @@ namespace EnergyPlusLibrary
                 
                 // The multiplier is parsed as a double and checked with intoutput. A zero result
                 // keeps the parsed whole number. Any other result falls back to 1, the constructor default.
-                double value6 = DD.doubleoutput(inputdata[6]);
-                if (DD.intoutput(value6) == 0)
+                double multiplierValue = DD.doubleoutput(inputdata[6]);
+                if (DD.intoutput(multiplierValue) == 0)
                 {
-                    multiplier = (int)value6;
+                    multiplier = (int)multiplierValue;
                 }
                 else
                 {
@@ -656,9 +656,9 @@ namespace EnergyPlusLibrary
                 xorigin = DD.doubleoutput(inputdata[2]);
                 yorigin = DD.doubleoutput(inputdata[3]);
                 zorigin = DD.doubleoutput(inputdata[4]);
-                double value5 = DD.doubleoutput(inputdata[5]);
-                int flag5 = DD.intoutput(value5);
-                if (flag5 == 0)
+                double typeValue = DD.doubleoutput(inputdata[5]);
+                int typeKind = DD.intoutput(typeValue);
+                if (typeKind == 0)
                 {
                     type = System.Convert.ToInt32(inputdata[5]);
                 }
@@ -669,10 +669,10 @@ namespace EnergyPlusLibrary
 
                 // Read as in the 7.0 layout: a blank, autosize or autocalculate multiplier falls back
                 // to 1; other non-number text throws in Convert.ToDouble.
-                double value6 = DD.doubleoutput(inputdata[6]);
-                if (DD.intoutput(value6) == 0)
+                double multiplierValue = DD.doubleoutput(inputdata[6]);
+                if (DD.intoutput(multiplierValue) == 0)
                 {
-                    multiplier = (int)value6;
+                    multiplier = (int)multiplierValue;
                 }
                 else
                 {
@@ -775,9 +775,9 @@ namespace EnergyPlusLibrary
                     xorigin = DD.doubleoutput(inputdata[2]);
                     yorigin = DD.doubleoutput(inputdata[3]);
                     zorigin = DD.doubleoutput(inputdata[4]);
-                    double value5 = DD.doubleoutput(inputdata[5]);
-                    int flag5 = DD.intoutput(value5);
-                    if (flag5 == 0)
+                    double typeValue = DD.doubleoutput(inputdata[5]);
+                    int typeKind = DD.intoutput(typeValue);
+                    if (typeKind == 0)
                     {
                         type = System.Convert.ToInt32(inputdata[5]);
                     }
