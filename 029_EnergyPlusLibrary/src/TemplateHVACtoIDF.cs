@@ -158,15 +158,15 @@ namespace EnergyPlusLibrary
             for (int i = 0; i < nchillers; i++)
             {
                 // The chiller entries reuse the boiler-style fields. boilereff becomes the nominal
-                // COP, and boilertype, cast to int, becomes the condenser type that writeout tests
+                // COP, and boilertype becomes the condenser type that writeout tests
                 // against 1.
                 chillers[i].nominalcop = s3data.chillers[i].boilereff;
-                chillers[i].condensertype = (int)s3data.chillers[i].boilertype;
+                chillers[i].condensertype = s3data.chillers[i].boilertype;
             }
             for (int i = 0; i < ntowers; i++)
             {
-                // Each tower entry is cast straight to int to give the tower type.
-                towers[i].towertype = (int)s3data.towers[i];
+                // Each tower entry is taken as it is to give the tower type.
+                towers[i].towertype = s3data.towers[i];
             }
         }
     }

@@ -137,13 +137,13 @@ namespace EnergyPlusLibrary
                     // The cast is redundant because the table is already int; values up to 5 name
                     // an interior wall after both zones, e.g. zone 0 slot 2 gives
                     // "<level>_Perimeter 1_Interior_Perimeter 1_Core".
-                    if ((int)validitycheck[n, n1] <= 5)
+                    if (validitycheck[n, n1] <= 5)
                     {
                         //for interior surfaces
                         zones[n].surfaces[n1].surfacename = zones[n].zonename + "_Interior_"
                             + zonenames[n] + "_" + zonenames[validitycheck[n, n1] - 1];
                     }
-                    else if ((int)validitycheck[n, n1] == 6)
+                    else if (validitycheck[n, n1] == 6)
                     {
                         //for exterior surfaces
                         zones[n].surfaces[n1].surfacename = zones[n].zonename + "_Exterior";
@@ -225,7 +225,7 @@ namespace EnergyPlusLibrary
             {
                 for (n1 = 0; n1 < 4; n1++)
                 {
-                    if ((int)validitycheck[n, n1] <= 5)
+                    if (validitycheck[n, n1] <= 5)
                     {
                         //for interior surfaces
                         zones[n].surfaces[n1].outsideboundarycondition = 0;
@@ -238,7 +238,7 @@ namespace EnergyPlusLibrary
                         // with "autocalculate".
                         zones[n].surfaces[n1].viewfactor = -1001;
                     }
-                    else if ((int)validitycheck[n, n1] == 6)
+                    else if (validitycheck[n, n1] == 6)
                     {
                         //for exterior surfaces
                         zones[n].surfaces[n1].outsideboundarycondition = 2;
@@ -915,7 +915,7 @@ namespace EnergyPlusLibrary
         {
             int m1 = 0;
             for (int n1 = 0; n1 < n[0]; n1++)
-                for (int k = 0; k < (int)m[0]; k++)
+                for (int k = 0; k < m[0]; k++)
                 {
                     zones[0].surfaces[4].windows[m1] = new EPfenestrationsurface();
                     zones[0].surfaces[4].nwindows++;
@@ -948,7 +948,7 @@ namespace EnergyPlusLibrary
                 }
             m1 = 0;
             for (int n1 = 0; n1 < n[1]; n1++)
-                for (int k = 0; k < (int)m[1]; k++)
+                for (int k = 0; k < m[1]; k++)
                 {
                     zones[1].surfaces[4].windows[m1] = new EPfenestrationsurface();
                     zones[1].surfaces[4].nwindows++;
@@ -978,7 +978,7 @@ namespace EnergyPlusLibrary
                     m1++;
                 }
             m1 = 0;
-            for (int n1 = 0; n1 < (int)n[2]; n1++)
+            for (int n1 = 0; n1 < n[2]; n1++)
                 for (int k = 0; k < m[2]; k++)
                 {
                     zones[2].surfaces[4].windows[m1] = new EPfenestrationsurface();
