@@ -101,8 +101,8 @@ public class EPscheduletypelimits
          }
          else if(numerictype == "DISCRETE" || numerictype == "discrete" || numerictype == "Discrete")
          {
-            outputdata[1] = dd.stringoutput((double)(disclimits[0]));
-            outputdata[2] = dd.stringoutput((double)(disclimits[1]));
+            outputdata[1] = dd.stringoutput(disclimits[0]);
+            outputdata[2] = dd.stringoutput(disclimits[1]);
          }
          outputdata[3] = numerictype;
          outputdescription[0] = "Name";

@@ -322,7 +322,7 @@ namespace EnergyPlusLibrary
                 outputdata[5] = type.ToString();
                 // The multiplier is written through the double formatter, the same way as the
                 // numeric fields, while Type is written with the integer ToString.
-                outputdata[6] = DD.stringoutput((double)multiplier);
+                outputdata[6] = DD.stringoutput(multiplier);
                 outputdata[7] = DD.stringoutput(ceilingheight);
                 outputdata[8] = DD.stringoutput(volume);
                 outputdata[9] = DD.stringoutput(floorarea);
@@ -429,7 +429,7 @@ namespace EnergyPlusLibrary
                 outputdata[3] = DD.stringoutput(yorigin);
                 outputdata[4] = DD.stringoutput(zorigin);
                 outputdata[5] = type.ToString();
-                outputdata[6] = DD.stringoutput((double)multiplier);
+                outputdata[6] = DD.stringoutput(multiplier);
                 outputdata[7] = DD.stringoutput(ceilingheight);
                 outputdata[8] = DD.stringoutput(volume);
 
