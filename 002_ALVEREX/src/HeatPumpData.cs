@@ -484,7 +484,7 @@ namespace ALVEREX
         private void FloatValidating12(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbCap1.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbCap1.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbCap1.Select(0, tbCap1.Text.Length);
@@ -498,7 +498,7 @@ namespace ALVEREX
         private void FloatValidating13(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbCap2.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbCap2.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbCap2.Select(0, tbCap2.Text.Length);
@@ -512,7 +512,7 @@ namespace ALVEREX
         private void FloatValidating14(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbCap3.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbCap3.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbCap3.Select(0, tbCap3.Text.Length);
@@ -526,7 +526,7 @@ namespace ALVEREX
         private void FloatValidating15(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbCap4.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbCap4.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbCap4.Select(0, tbCap4.Text.Length);
@@ -540,7 +540,7 @@ namespace ALVEREX
         private void FloatValidating16(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbCap5.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbCap5.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbCap5.Select(0, tbCap5.Text.Length);
@@ -554,7 +554,7 @@ namespace ALVEREX
         private void FloatValidating17(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbCap6.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbCap6.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbCap6.Select(0, tbCap6.Text.Length);
@@ -568,7 +568,7 @@ namespace ALVEREX
         private void FloatValidating18(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbCap7.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbCap7.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbCap7.Select(0, tbCap7.Text.Length);
@@ -582,7 +582,7 @@ namespace ALVEREX
         private void FloatValidating19(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbCap8.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbCap8.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbCap8.Select(0, tbCap8.Text.Length);
@@ -596,7 +596,7 @@ namespace ALVEREX
         private void FloatValidating20(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbCap9.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbCap9.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbCap9.Select(0, tbCap9.Text.Length);
@@ -610,7 +610,7 @@ namespace ALVEREX
         private void FloatValidating21(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbCap10.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbCap10.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbCap10.Select(0, tbCap10.Text.Length);
@@ -628,7 +628,7 @@ namespace ALVEREX
         private void FloatValidating22(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbPower1.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbPower1.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbPower1.Select(0, tbPower1.Text.Length);
@@ -642,7 +642,7 @@ namespace ALVEREX
         private void FloatValidating23(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbPower2.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbPower2.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbPower2.Select(0, tbPower2.Text.Length);
@@ -656,7 +656,7 @@ namespace ALVEREX
         private void FloatValidating24(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbPower3.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbPower3.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbPower3.Select(0, tbPower3.Text.Length);
@@ -670,7 +670,7 @@ namespace ALVEREX
         private void FloatValidating25(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbPower4.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbPower4.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbPower4.Select(0, tbPower4.Text.Length);
@@ -684,7 +684,7 @@ namespace ALVEREX
         private void FloatValidating26(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbPower5.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbPower5.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbPower5.Select(0, tbPower5.Text.Length);
@@ -698,7 +698,7 @@ namespace ALVEREX
         private void FloatValidating27(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbPower6.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbPower6.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbPower6.Select(0, tbPower6.Text.Length);
@@ -712,7 +712,7 @@ namespace ALVEREX
         private void FloatValidating28(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbPower7.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbPower7.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbPower7.Select(0, tbPower7.Text.Length);
@@ -726,7 +726,7 @@ namespace ALVEREX
         private void FloatValidating29(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbPower8.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbPower8.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbPower8.Select(0, tbPower8.Text.Length);
@@ -740,7 +740,7 @@ namespace ALVEREX
         private void FloatValidating30(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbPower9.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbPower9.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbPower9.Select(0, tbPower9.Text.Length);
@@ -754,7 +754,7 @@ namespace ALVEREX
         private void FloatValidating31(object sender, CancelEventArgs e)
             {
             string errorMsg;
-            if (!ValidFloatValue(tbPower10.Text, 1.0, (double)100000000, out errorMsg))
+            if (!ValidFloatValue(tbPower10.Text, 1.0, 100000000, out errorMsg))
                 {
                 e.Cancel = true;
                 tbPower10.Select(0, tbPower10.Text.Length);
