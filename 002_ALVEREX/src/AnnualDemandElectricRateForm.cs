@@ -171,8 +171,8 @@ namespace ALVEREX
             // SelectedIndex counts from zero and the stored months count from one. For example,
             // "March" has index 2 and is stored as 3, and "December" has index 11 and is stored as
             // 12.
-            theData.StartPrimary = Convert.ToInt32(cbFirstPrimary.SelectedIndex + 1);
-            theData.EndPrimary = Convert.ToInt32(cbLastPrimary.SelectedIndex + 1);
+            theData.StartPrimary = cbFirstPrimary.SelectedIndex + 1;
+            theData.EndPrimary = cbLastPrimary.SelectedIndex + 1;
             theData.Primary.Consumption.EnergyOrPower[0] = Convert.ToDouble(tb1.Text);
             theData.Primary.Consumption.EnergyOrPower[1] = Convert.ToDouble(tb2.Text);
             theData.Primary.Consumption.EnergyOrPower[2] = Convert.ToDouble(tb3.Text);

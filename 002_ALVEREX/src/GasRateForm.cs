@@ -254,8 +254,8 @@ namespace ALVEREX
             // SelectedIndex runs from 0 to 11 for January to December, so the stored month is 1 to
             // 12. September, at index 8, is stored as 9. With no selection the index is -1 and 0
             // is stored.
-            theData.StartPrimary = Convert.ToInt32(cbFirstPrimary.SelectedIndex + 1);
-            theData.EndPrimary = Convert.ToInt32(cbLastPrimary.SelectedIndex + 1);
+            theData.StartPrimary = cbFirstPrimary.SelectedIndex + 1;
+            theData.EndPrimary = cbLastPrimary.SelectedIndex + 1;
             theData.Primary.Consumption.EnergyOrPower[0] = Convert.ToDouble(tb1.Text); ;
             theData.Primary.Consumption.EnergyOrPower[1] = Convert.ToDouble(tb2.Text); ;
             theData.Primary.Consumption.EnergyOrPower[2] = Convert.ToDouble(tb3.Text); ;

@@ -180,8 +180,8 @@ namespace ALVEREX
             theData.TransformationCharge = Convert.ToDouble(tbTransformationCharge.Text);
             // SelectedIndex is 0-based, and adding 1 restores the month number: index 11 becomes
             // 12, December. With no selection (-1), this stores 0.
-            theData.StartPrimary = Convert.ToInt32(cbFirstPrimary.SelectedIndex + 1);
-            theData.EndPrimary = Convert.ToInt32(cbLastPrimary.SelectedIndex + 1);
+            theData.StartPrimary = cbFirstPrimary.SelectedIndex + 1;
+            theData.EndPrimary = cbLastPrimary.SelectedIndex + 1;
 
             #region Primary
             // Boxes map in order, so tb1 is step 0 and tb10 is step 9.

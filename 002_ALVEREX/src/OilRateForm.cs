@@ -164,8 +164,8 @@ namespace ALVEREX
 
             // Combo index 0 is January, so the stored month numbers run from 1 to 12. With no
             // selection, SelectedIndex is -1 and 0 is stored.
-            theData.StartPrimary = Convert.ToInt32(cbFirstPrimary.SelectedIndex + 1);
-            theData.EndPrimary = Convert.ToInt32(cbLastPrimary.SelectedIndex + 1);
+            theData.StartPrimary = cbFirstPrimary.SelectedIndex + 1;
+            theData.EndPrimary = cbLastPrimary.SelectedIndex + 1;
 
             theData.Primary.Consumption.EnergyOrPower[0] = Convert.ToDouble(tb1.Text);
             theData.Primary.Consumption.EnergyOrPower[1] = Convert.ToDouble(tb2.Text);

@@ -373,8 +373,8 @@ namespace ALVEREX
 			}
 			// The combo boxes list January to December at indexes 0 to 11, so the stored month is
 			// 1-based. For example, index 5 is stored as month 6, which is June.
-			theData.StartPrimary = Convert.ToInt32(cbFirstPrimary.SelectedIndex + 1);
-			theData.EndPrimary = Convert.ToInt32(cbLastPrimary.SelectedIndex + 1);
+			theData.StartPrimary = cbFirstPrimary.SelectedIndex + 1;
+			theData.EndPrimary = cbLastPrimary.SelectedIndex + 1;
 
 			theData.Primary.Consumption.EnergyOrPower[0] = Convert.ToDouble(tb1.Text);
 			theData.Primary.Consumption.EnergyOrPower[1] = Convert.ToDouble(tb2.Text);
