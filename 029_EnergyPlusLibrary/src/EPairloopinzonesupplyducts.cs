@@ -42,8 +42,7 @@ namespace EnergyPlusLibrary
         /// </summary>
         public string getsupplypathinletnode()
         {
-            string s = nodenames[0];
-            return s;
+            return nodenames[0];
         }
     }
     public class inzonesupplysinglezone

@@ -384,8 +384,7 @@ namespace EnergyPlusLibrary
         }
         public string getreturnpathnode()
         {
-            string tempstring = nodenames[nzones];
-            return tempstring;
+            return nodenames[nzones];
         }
     }
     /// <summary>
@@ -429,8 +428,7 @@ namespace EnergyPlusLibrary
         /// </summary>
         public string getreturnpathnode()
         {
-            string tempstring = nodenames[nzones + 1];
-            return tempstring;
+            return nodenames[nzones + 1];
         }
     }
     /// <summary>
