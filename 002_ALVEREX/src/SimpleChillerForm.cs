@@ -398,8 +398,7 @@ namespace ALVEREX
         private string setpath1()
         {
             // CodeBase is a file URI; its local path gives the assembly's directory.
-            string path1 = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
-            return path1;
+            return Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
         }
         private void loaddxplrtables()
         {
