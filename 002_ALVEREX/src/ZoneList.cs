@@ -47,21 +47,21 @@ namespace ALVEREX
             if (nZones <= 0)
             {
                 string warn = "There are no zones to edit!";
-                RenameWarning cb = new RenameWarning();
-                cb.SetData(warn);
-                cb.Activate();
-                cb.Focus();
-                cb.ShowDialog();
+                RenameWarning rw = new RenameWarning();
+                rw.SetData(warn);
+                rw.Activate();
+                rw.Focus();
+                rw.ShowDialog();
                 return;
             }
             if (sel < 0)
             {
                 string warn = "You must select a Zone first!";
-                RenameWarning cb = new RenameWarning();
-                cb.SetData(warn);
-                cb.Activate();
-                cb.Focus();
-                cb.ShowDialog();
+                RenameWarning rw = new RenameWarning();
+                rw.SetData(warn);
+                rw.Activate();
+                rw.Focus();
+                rw.ShowDialog();
                 return;
             }
 
@@ -82,10 +82,10 @@ namespace ALVEREX
                 for (q = 0; q < nZones; q++)
                 {
                     double sum = 0.0;
-                    int nnn;
-                    for (nnn = 0; nnn < Zones[q].nPeopleTypes; nnn++)
+                    int peopleType;
+                    for (peopleType = 0; peopleType < Zones[q].nPeopleTypes; peopleType++)
                     {
-                        sum += Zones[q].dzOcc.ZOData[nnn].NPeopleAtLevel;
+                        sum += Zones[q].dzOcc.ZOData[peopleType].NPeopleAtLevel;
                     }
                     Zones[q].PeopleSum = sum;
                 }
@@ -157,21 +157,21 @@ namespace ALVEREX
             if (nZones <= 0)
             {
                 string warn = "There are no zones to rename!";
-                RenameWarning cb = new RenameWarning();
-                cb.SetData(warn);
-                cb.Activate();
-                cb.Focus();
-                cb.ShowDialog();
+                RenameWarning rw = new RenameWarning();
+                rw.SetData(warn);
+                rw.Activate();
+                rw.Focus();
+                rw.ShowDialog();
                 return;
             }
             if (sel < 0)
             {
                 string warn = "You must select a Zone first!";
-                RenameWarning cb = new RenameWarning();
-                cb.SetData(warn);
-                cb.Activate();
-                cb.Focus();
-                cb.ShowDialog();
+                RenameWarning rw = new RenameWarning();
+                rw.SetData(warn);
+                rw.Activate();
+                rw.Focus();
+                rw.ShowDialog();
                 return;
             }
             RenameZone aZone = new RenameZone();
@@ -199,21 +199,21 @@ namespace ALVEREX
             if (nZones <= 0)
             {
                 string warn = "There are no zones to delete!";
-                RenameWarning cb = new RenameWarning();
-                cb.SetData(warn);
-                cb.Activate();
-                cb.Focus();
-                cb.ShowDialog();
+                RenameWarning rw = new RenameWarning();
+                rw.SetData(warn);
+                rw.Activate();
+                rw.Focus();
+                rw.ShowDialog();
                 return;
             }
             if (sel < 0)
             {
                 string warn = "You must select a Zone first!";
-                RenameWarning cb = new RenameWarning();
-                cb.SetData(warn);
-                cb.Activate();
-                cb.Focus();
-                cb.ShowDialog();
+                RenameWarning rw = new RenameWarning();
+                rw.SetData(warn);
+                rw.Activate();
+                rw.Focus();
+                rw.ShowDialog();
                 return;
             }
             DeleteConfirm dlt = new DeleteConfirm();
@@ -221,8 +221,8 @@ namespace ALVEREX
             warnText.Append("Delete zone '");
             warnText.Append(Zname[sel]);
             warnText.Append("'?");
-            string warn2 = warnText.ToString();
-            dlt.SetData(warn2);
+            string question = warnText.ToString();
+            dlt.SetData(question);
             dlt.Activate();
             dlt.Focus();
             dlt.ShowDialog();
@@ -241,11 +241,11 @@ namespace ALVEREX
                 }
                 else
                 {
-                    int nnn;
-                    for (nnn = sel; nnn < nZones; nnn++)
+                    int slot;
+                    for (slot = sel; slot < nZones; slot++)
                     {
-                        Zname[nnn] = Zname[nnn + 1];
-                        Zones[nnn] = Zones[nnn + 1];
+                        Zname[slot] = Zname[slot + 1];
+                        Zones[slot] = Zones[slot + 1];
                     }
                     Zname[nZones] = null;
                     Zones[nZones] = null;
@@ -260,12 +260,12 @@ namespace ALVEREX
                 }
                 else
                 {
-                    string warn3 = "The building must have at least one Zone!";
-                    RenameWarning dlt2 = new RenameWarning();
-                    dlt2.SetData(warn3);
-                    dlt2.Activate();
-                    dlt2.Focus();
-                    dlt2.ShowDialog();
+                    string warn = "The building must have at least one Zone!";
+                    RenameWarning rw = new RenameWarning();
+                    rw.SetData(warn);
+                    rw.Activate();
+                    rw.Focus();
+                    rw.ShowDialog();
                     clickadd();
                 }
             }
@@ -289,11 +289,11 @@ namespace ALVEREX
             if (nZones >= 100)
             {
                 string warn = "Sorry! You already have the maximum number of zones!";
-                RenameWarning cb = new RenameWarning();
-                cb.SetData(warn);
-                cb.Activate();
-                cb.Focus();
-                cb.ShowDialog();
+                RenameWarning rw = new RenameWarning();
+                rw.SetData(warn);
+                rw.Activate();
+                rw.Focus();
+                rw.ShowDialog();
                 return;
             }
             if (nZones > 0)
@@ -349,21 +349,21 @@ namespace ALVEREX
             if (nZones >= 100)
             {
                 string warn = "Sorry! You already have the maximum number of zones!";
-                RenameWarning cb = new RenameWarning();
-                cb.SetData(warn);
-                cb.Activate();
-                cb.Focus();
-                cb.ShowDialog();
+                RenameWarning rw = new RenameWarning();
+                rw.SetData(warn);
+                rw.Activate();
+                rw.Focus();
+                rw.ShowDialog();
                 return;
             }
             if (sel < 0)
             {
                 string warn = "You must select a Zone first!";
-                RenameWarning cb = new RenameWarning();
-                cb.SetData(warn);
-                cb.Activate();
-                cb.Focus();
-                cb.ShowDialog();
+                RenameWarning rw = new RenameWarning();
+                rw.SetData(warn);
+                rw.Activate();
+                rw.Focus();
+                rw.ShowDialog();
                 return;
             }
 
