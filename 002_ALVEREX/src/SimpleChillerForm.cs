@@ -74,7 +74,7 @@ namespace ALVEREX
 		{
 			this.theData.PlantName = inData.PlantName;
 			this.theData.nChillers = inData.nChillers;
-            enpcpath = setpath1();
+            enpcpath = setpath();
 
 			// All 10 chiller slots are copied regardless of nChillers.
 			for (int i = 0; i < 10; i++) {
@@ -395,7 +395,7 @@ namespace ALVEREX
             theData.DXPLRatios.dxplrinfo = dxplrinfo[chillertableindex];
             theData.DXPLRatios.dxplrname = dxplrname[chillertableindex];
 		}
-        private string setpath1()
+        private string setpath()
         {
             // CodeBase is a file URI; its local path gives the assembly's directory.
             return Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
