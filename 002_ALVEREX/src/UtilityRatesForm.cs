@@ -237,33 +237,33 @@ namespace ALVEREX
                 elecmonthly[i] = 0;
                 elecannual[i] = 0;
             }
-            int elecindex1 = 0;
-            int elecindex2 = 0;
-            int elecindex3 = 0;
-            int elecindex4 = 0;
+            int ntimeofday = 0;
+            int nsteppedcost = 0;
+            int nmonthly = 0;
+            int nannual = 0;
             for (int i = 0; i < theData.Urate[0].nRates; i++)
             {
                 // Order of the tests follows the type codes: 3 time of day, 0 stepped, 1 monthly,
                 // 2 annual. Any other RateType value is left out of every list.
                 if(theData.Urate[0].Rate[i].RateType==3)
                 {
-                    electimeofday[elecindex1] = i;
-                    elecindex1++;
+                    electimeofday[ntimeofday] = i;
+                    ntimeofday++;
                 }
                 else if (theData.Urate[0].Rate[i].RateType == 0)
                 {
-                    elecsteppedcost[elecindex2] = i;
-                    elecindex2++;
+                    elecsteppedcost[nsteppedcost] = i;
+                    nsteppedcost++;
                 }
                 else if (theData.Urate[0].Rate[i].RateType == 1)
                 {
-                    elecmonthly[elecindex3] = i;
-                    elecindex3++;
+                    elecmonthly[nmonthly] = i;
+                    nmonthly++;
                 }
                 else if (theData.Urate[0].Rate[i].RateType == 2)
                 {
-                    elecannual[elecindex4] = i;
-                    elecindex4++;
+                    elecannual[nannual] = i;
+                    nannual++;
                 }
             }
         }
@@ -603,13 +603,13 @@ namespace ALVEREX
             myrform.ShowDialog();
             if (myrform.OKtoggle)
             {
-                StringBuilder word1 = new StringBuilder();
-                word1.Append("'");
-                word1.Append(myrform.GetData());
-                word1.Append("'");
-                if (checknames(word1.ToString()))
+                StringBuilder quotedName = new StringBuilder();
+                quotedName.Append("'");
+                quotedName.Append(myrform.GetData());
+                quotedName.Append("'");
+                if (checknames(quotedName.ToString()))
                 {
-                    initializeanewrate(word1.ToString());
+                    initializeanewrate(quotedName.ToString());
                     // The maps must be rebuilt before setcombobox, since the insert moved electric
                     // slots.
                     Uratemap();
@@ -617,13 +617,13 @@ namespace ALVEREX
                 }
                 else
                 {
-                    StringBuilder txt4 = new StringBuilder();
-                    txt4.Append("The name ");
-                    txt4.Append(word1.ToString());
-                    txt4.Append(" is already in use by another rate.");
-                    string txt5 = txt4.ToString();
+                    StringBuilder warnText = new StringBuilder();
+                    warnText.Append("The name ");
+                    warnText.Append(quotedName.ToString());
+                    warnText.Append(" is already in use by another rate.");
+                    string warn = warnText.ToString();
                     RenameWarning rnw = new RenameWarning();
-                    rnw.SetData(txt5);
+                    rnw.SetData(warn);
                     rnw.Activate();
                     rnw.Focus();
                     rnw.ShowDialog();
@@ -749,9 +749,9 @@ namespace ALVEREX
                 }
                 else
                 {
-                    string txt2 = "You have reached the maximum number of electric rates!";
+                    string warn = "You have reached the maximum number of electric rates!";
                     RenameWarning rnw = new RenameWarning();
-                    rnw.SetData(txt2);
+                    rnw.SetData(warn);
                     rnw.Activate();
                     rnw.Focus();
                     rnw.ShowDialog();
@@ -783,9 +783,9 @@ namespace ALVEREX
                 }
                 else
                 {
-                    string txt2 = "You have reached the maximum number of gas rates!";
+                    string warn = "You have reached the maximum number of gas rates!";
                     RenameWarning rnw = new RenameWarning();
-                    rnw.SetData(txt2);
+                    rnw.SetData(warn);
                     rnw.Activate();
                     rnw.Focus();
                     rnw.ShowDialog();
@@ -810,9 +810,9 @@ namespace ALVEREX
                 }
                 else
                 {
-                    string txt2 = "You have reached the maximum number of oil rates!";
+                    string warn = "You have reached the maximum number of oil rates!";
                     RenameWarning rnw = new RenameWarning();
-                    rnw.SetData(txt2);
+                    rnw.SetData(warn);
                     rnw.Activate();
                     rnw.Focus();
                     rnw.ShowDialog();
