@@ -347,14 +347,14 @@ namespace ALVEREX
 			}
 					
 			// all's fine
-			AssignSystemsForm geo4=new AssignSystemsForm();
-			geo4.SetData(theData.pnames, theData.snames, theData.plants, theData.nsystems, theData.nplants, whichplant);
-			geo4.Activate();
-			geo4.Focus();
-			geo4.ShowDialog();
-			if (geo4.OKtoggle)
+			AssignSystemsForm assignForm=new AssignSystemsForm();
+			assignForm.SetData(theData.pnames, theData.snames, theData.plants, theData.nsystems, theData.nplants, whichplant);
+			assignForm.Activate();
+			assignForm.Focus();
+			assignForm.ShowDialog();
+			if (assignForm.OKtoggle)
 			{
-				inData=geo4.GetData();
+				inData=assignForm.GetData();
 				// replace data in plants
 				for(int p=0; p<theData.nplants; p++)
 				{
@@ -368,10 +368,10 @@ namespace ALVEREX
 				for(int p=0; p<theData.nplants; p++)
 				{
 					double tempT=0.0;
-					int chillersPlant=0;
-					// systemOffset ends up as the chiller count written back below. It keeps the
+					int connectedSystems=0;
+					// chillerCount ends up as the count written back to nChillers below. It keeps the
 					// existing count unless a default chiller is added or the chillers are cleared.
-					int systemOffset=theData.plants[p].dpChillers.nChillers;
+					int chillerCount=theData.plants[p].dpChillers.nChillers;
 					bool anycooling=false;
 					for(int s=0; s<theData.nsystems; s++)
 					{
@@ -384,7 +384,7 @@ namespace ALVEREX
 								theData.plants[p].dpChillers.nChillers==0)
 							{
 								// add a chiller
-								systemOffset=1;
+								chillerCount=1;
 								theData.plants[p].dpParms.nChillers=1;
 								theData.plants[p].dpChillers.IndChiller[0].chillerType=1;
 								theData.plants[p].dpChillers.IndChiller[0].compressortype=4;
@@ -401,39 +401,39 @@ namespace ALVEREX
 								theData.plants[p].dpChillers.IndChiller[0].chHeatRej.KWTonValue[0]=1.0;
 							}
 							// This counts every connected system, whatever its coil type.
-							chillersPlant++;
+							connectedSystems++;
 						}
 					}
 					// When systems are connected but none has a type 0 coil, the chillers on the
-					// plant are cleared: systemOffset is the count written back below.
-					if (!anycooling && chillersPlant>0 && theData.plants[p].dpChillers.nChillers>0)
+					// plant are cleared: chillerCount is the count written back below.
+					if (!anycooling && connectedSystems>0 && theData.plants[p].dpChillers.nChillers>0)
 					{
-						systemOffset=0;
+						chillerCount=0;
 						theData.plants[p].dpParms.nChillers=0;
 					}
-					theData.plants[p].nSystems=chillersPlant;
-					theData.plants[p].dpParms.nSystems=chillersPlant;
-					theData.plants[p].dpChillers.nChillers=systemOffset;
+					theData.plants[p].nSystems=connectedSystems;
+					theData.plants[p].dpParms.nSystems=connectedSystems;
+					theData.plants[p].dpChillers.nChillers=chillerCount;
 				}				
 					
 				// Chiller and boiler counts are saved before the parameters dialog so that growth
 				// in either count can be measured afterwards.
-				int[] nedittype0=new int[theData.nplants];
-				int[] nedittype1=new int[theData.nplants];
+				int[] chillersBefore=new int[theData.nplants];
+				int[] boilersBefore=new int[theData.nplants];
 				for (int p=0; p<theData.nplants; p++)
 				{
-					nedittype0[p]=theData.plants[p].dpParms.nChillers;
-					nedittype1[p]=theData.plants[p].dpParms.nBoilers;
+					chillersBefore[p]=theData.plants[p].dpParms.nChillers;
+					boilersBefore[p]=theData.plants[p].dpParms.nBoilers;
 				}
 					
-				PlantSystemsParametersForm geo5=new PlantSystemsParametersForm();
-				geo5.SetData(theData.pnames, theData.snames, theData.plants, theData.nsystems, theData.nplants, whichplant);
-				geo5.Activate();
-				geo5.Focus();
-				geo5.ShowDialog();
-				if (geo5.OKtoggle)
+				PlantSystemsParametersForm parmsForm=new PlantSystemsParametersForm();
+				parmsForm.SetData(theData.pnames, theData.snames, theData.plants, theData.nsystems, theData.nplants, whichplant);
+				parmsForm.Activate();
+				parmsForm.Focus();
+				parmsForm.ShowDialog();
+				if (parmsForm.OKtoggle)
 				{
-					pspr_inParm=geo5.GetData();
+					pspr_inParm=parmsForm.GetData();
 						
 					for(int p =0; p < theData.nplants; p++)
 					{
@@ -453,23 +453,23 @@ namespace ALVEREX
 						}
 						
 						// if num chillers > previous # > 0
-						if(theData.plants[p].dpParms.nChillers > nedittype0[p] && nedittype0[p] > 0)
+						if(theData.plants[p].dpParms.nChillers > chillersBefore[p] && chillersBefore[p] > 0)
 						{
-							generatechillers(theData.plants[p].dpParms.nChillers-nedittype0[p], nedittype0[p]-1, p);
+							generatechillers(theData.plants[p].dpParms.nChillers-chillersBefore[p], chillersBefore[p]-1, p);
 						}
 						// if num boilers > previous # > 0
-						if(theData.plants[p].dpParms.nBoilers > nedittype1[p] && nedittype1[p] > 0)
+						if(theData.plants[p].dpParms.nBoilers > boilersBefore[p] && boilersBefore[p] > 0)
 						{
-							generateboilers(theData.plants[p].dpParms.nBoilers-nedittype1[p], nedittype1[p]-1, p);
+							generateboilers(theData.plants[p].dpParms.nBoilers-boilersBefore[p], boilersBefore[p]-1, p);
 						}
 						// if num chillers > previous # = 0
-						if(theData.plants[p].dpParms.nChillers > nedittype0[p] && nedittype0[p] == 0)
+						if(theData.plants[p].dpParms.nChillers > chillersBefore[p] && chillersBefore[p] == 0)
 						{
 							theData.plants[p].dpChillers.IndChiller[0] = new DataPlantIndChlPar();
 							generatechillers(theData.plants[p].dpParms.nChillers, 0, p );
 						}
 						// if num boilers > previous # = 0
-						if(theData.plants[p].dpParms.nBoilers > nedittype1[p] && nedittype1[p] == 0)
+						if(theData.plants[p].dpParms.nBoilers > boilersBefore[p] && boilersBefore[p] == 0)
 						{
 							theData.plants[p].dpBoilers.IndBoiler[0] = new DataPlantIndBlrPar();
 							generateboilers(theData.plants[p].dpParms.nBoilers, 0 , p);
@@ -486,8 +486,8 @@ namespace ALVEREX
 						theData.plants=psp.GetData();
 					}
 						
-				}// if geo5
-			}// if geo4
+				}// if parmsForm
+			}// if assignForm
 		}
 
 		// general boiler/chiller stuff			
