@@ -333,28 +333,28 @@ namespace ALVEREX
 			// The rate name is stored wrapped in single quotes, and a quote is added only where
 			// one is missing. Examples: Rate A becomes 'Rate A'; 'Rate A stays 'Rate A' with one
 			// quote added; an empty name becomes ''.
-			string buf = tbRateName.Text;
-			string buf2;
-			if (buf.Length == 0 || buf.Substring(0,1) != "'") 
+			string rateName = tbRateName.Text;
+			string withOpeningQuote;
+			if (rateName.Length == 0 || rateName.Substring(0,1) != "'") 
 			{
-				StringBuilder temp = new StringBuilder();
-				temp.Append("'");
-				temp.Append(buf);
-				buf2 = temp.ToString();
+				StringBuilder sb = new StringBuilder();
+				sb.Append("'");
+				sb.Append(rateName);
+				withOpeningQuote = sb.ToString();
 			}
-			else buf2 = buf;
-			string buf3;
+			else withOpeningQuote = rateName;
+			string quotedName;
 			// The length test stops a lone opening quote from counting as its own closing quote. A
 			// lone ' becomes '' rather than being left as one character.
-			if (buf2.Length < 2 || buf2.Substring(buf2.Length-1,1) != "'") 
+			if (withOpeningQuote.Length < 2 || withOpeningQuote.Substring(withOpeningQuote.Length-1,1) != "'") 
 			{
-				StringBuilder temp = new StringBuilder();
-				temp.Append(buf2);
-				temp.Append("'");
-				buf3 = temp.ToString();
+				StringBuilder sb = new StringBuilder();
+				sb.Append(withOpeningQuote);
+				sb.Append("'");
+				quotedName = sb.ToString();
 			}
-			else buf3 = buf2;
-			theData.RateDescription = buf3;
+			else quotedName = withOpeningQuote;
+			theData.RateDescription = quotedName;
 			theData.MinimumBill = Convert.ToDouble(tbMinimumBill.Text);
 			theData.FuelAdjustment = Convert.ToDouble(tbFuelAdjustment.Text);
 			theData.Surcharge = Convert.ToDouble(tbSurcharge.Text);
