@@ -697,21 +697,21 @@ namespace ALVEREX
 						
 						dxcount = 0;
 						
-						foreach (string s1 in line.Split(new string[] { "\t", "   ", " ", "  " }, StringSplitOptions.RemoveEmptyEntries))
+						foreach (string token in line.Split(new string[] { "\t", "   ", " ", "  " }, StringSplitOptions.RemoveEmptyEntries))
 						{
-							if (s1.Trim() != "" && s1.Trim() != " ")
+							if (token.Trim() != "" && token.Trim() != " ")
 							{
 								if (dxcount == 0)
 								{
 									// The first header token is the row count that limits which
 									// data lines are stored. The second goes to dxplrlinenum2, and
 									// both must parse as integers or Convert.ToInt32 throws.
-									dxplrlinenum[dxplrindex] = Convert.ToInt32(s1);
+									dxplrlinenum[dxplrindex] = Convert.ToInt32(token);
 								}
 								
 								if (dxcount == 1)
 								{
-									dxplrlinenum2[dxplrindex] = Convert.ToInt32(s1);
+									dxplrlinenum2[dxplrindex] = Convert.ToInt32(token);
 								}
 							}
 							
@@ -724,14 +724,14 @@ namespace ALVEREX
 						
 						dxcount = 0;
 						
-						foreach (string s2 in line.Split(new string[] { "\t", "   " }, StringSplitOptions.RemoveEmptyEntries))
+						foreach (string token in line.Split(new string[] { "\t", "   " }, StringSplitOptions.RemoveEmptyEntries))
 						{
 							// Only rows up to the header's first count plus one are stored. For
 							// example, a count of 5 keeps file rows 2 through 6 of the block as
 							// table rows 0 through 4.
-							if (s2.Trim() != "" && s2.Trim() != " " && linenumdx <= dxplrlinenum[dxplrindex] + 1)
+							if (token.Trim() != "" && token.Trim() != " " && linenumdx <= dxplrlinenum[dxplrindex] + 1)
 							{
-								dxplrtabledata[dxplrindex, dxcount, linenumdx - 2] = Convert.ToDouble(s2);
+								dxplrtabledata[dxplrindex, dxcount, linenumdx - 2] = Convert.ToDouble(token);
 							}
 							
 							dxcount += 1;
