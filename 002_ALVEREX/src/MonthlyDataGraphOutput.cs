@@ -409,9 +409,8 @@ namespace ALVEREX
                                         else
                                         {
                                             cogenText.Append(extracogen2[plantBlock-1]);
-                                            string text = str;
                                             cogenText.Append(" ");
-                                            cogenText.Append(text);
+                                            cogenText.Append(str);
                                             extracogen2[plantBlock-1] = Convert.ToString(cogenText);
                                         }
                                     }
