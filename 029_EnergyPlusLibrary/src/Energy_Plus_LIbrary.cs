@@ -530,12 +530,12 @@ namespace EnergyPlusLibrary
         /// </summary>
         public void readinap(StreamReader sr, int which)
         {
-            string temp;
-            while ((temp = sr.ReadLine()) != null)
+            string line;
+            while ((line = sr.ReadLine()) != null)
             {
                 // A header line must both start with "!" and contain "Allplant". Other "!" lines,
                 // and data lines that mention the name, are skipped.
-                if (temp.StartsWith("!") && temp.Contains("Allplant"))
+                if (line.StartsWith("!") && line.Contains("Allplant"))
                 {
                     readin(sr, which);
                 }

@@ -121,18 +121,18 @@ namespace EnergyPlusLibrary
         /// </summary>
         public void readin(StreamReader sr)
         {
-            string tempstring;
-            while ((tempstring = sr.ReadLine()) != null)
+            string line;
+            while ((line = sr.ReadLine()) != null)
             {
                 // Comment lines starting with "!" and empty lines are skipped; a line holding only
                 // separators gives an empty first word, which matches no object.
-                if (tempstring.StartsWith("!") != true & tempstring != "")
+                if (line.StartsWith("!") != true & line != "")
                 {
                     string[] splitstring;
                     string firstword;
                     // Splitting on both commas and semicolons means a line like "RunPeriod," or
                     // "Timestep;" still yields the bare object name.
-                    splitstring = tempstring.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                    splitstring = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                     firstword = splitstring.Length > 0 ? splitstring[0].Trim() : "";
                     if (firstword == "SizingPeriod:WeatherFileDays")
                     {
@@ -206,14 +206,14 @@ namespace EnergyPlusLibrary
         /// </summary>
         public void readin(StreamReader sr, double version)
         {
-            string tempstring;
-            while ((tempstring = sr.ReadLine()) != null)
+            string line;
+            while ((line = sr.ReadLine()) != null)
             {
-                if (tempstring.StartsWith("!") != true & tempstring != "")
+                if (line.StartsWith("!") != true & line != "")
                 {
                     string[] splitstring;
                     string firstword;
-                    splitstring = tempstring.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                    splitstring = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                     firstword = splitstring.Length > 0 ? splitstring[0].Trim() : "";
                     if (firstword == "SizingPeriod:WeatherFileDays")
                     {

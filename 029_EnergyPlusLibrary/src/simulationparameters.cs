@@ -156,10 +156,10 @@ namespace EnergyPlusLibrary
         {
             // Version 7 objects carry an eighth field, minimum warmup days, so one more field is
             // read before setinput(version) indexes inputdata[7].
-            int num = 7;
-            if (version == 7) num = 8;
+            int nfields = 7;
+            if (version == 7) nfields = 8;
             basicreadin br = new basicreadin();
-            inputdata = br.read(sr, num);
+            inputdata = br.read(sr, nfields);
             if (version == 7) setinput(version);
             else setinput();
 
