@@ -216,8 +216,8 @@ namespace ALVEREX
             zedGraphControl2.Size = new Size(this.ClientRectangle.Width / 3 - 10, this.ClientRectangle.Height - 40);
             // Computed in floating point so the third column starts at two thirds of the width
             // even when the width is not a multiple of 3.
-            int space = Convert.ToInt32(Math.Floor(this.ClientRectangle.Width * 2.0/3.0 + 10.0));
-            zedGraphControl3.Location = new Point(space, 30);
+            int thirdColumnX = Convert.ToInt32(Math.Floor(this.ClientRectangle.Width * 2.0/3.0 + 10.0));
+            zedGraphControl3.Location = new Point(thirdColumnX, 30);
             zedGraphControl3.Size = new Size(this.ClientRectangle.Width / 3 - 10, this.ClientRectangle.Height - 40);
         }
 
@@ -251,8 +251,8 @@ namespace ALVEREX
             zedGraphControl3.Size = new Size(this.ClientRectangle.Width / 3 - 10, this.ClientRectangle.Height / 2 - 25);
             zedGraphControl4.Location = new Point(this.ClientRectangle.Width / 3 + 10, this.ClientRectangle.Height / 2 + 15);
             zedGraphControl4.Size = new Size(this.ClientRectangle.Width / 3 - 10, this.ClientRectangle.Height / 2 - 25);
-            int width = Convert.ToInt32(Math.Floor(this.ClientRectangle.Width * 2.0 / 3.0 + 10.0));
-            zedGraphControl5.Location = new Point(width, this.ClientRectangle.Height / 2 + 15);
+            int thirdColumnX = Convert.ToInt32(Math.Floor(this.ClientRectangle.Width * 2.0 / 3.0 + 10.0));
+            zedGraphControl5.Location = new Point(thirdColumnX, this.ClientRectangle.Height / 2 + 15);
             this.zedGraphControl5.Size = new Size(this.ClientRectangle.Width / 3 - 10, this.ClientRectangle.Height / 2 - 25);
         }
 
@@ -266,15 +266,15 @@ namespace ALVEREX
             zedGraphControl1.Size = new Size(this.ClientRectangle.Width / 3 - 10, this.ClientRectangle.Height / 2 - 25);
             zedGraphControl2.Location = new Point(this.ClientRectangle.Width / 3 + 10, 30);
             zedGraphControl2.Size = new Size(this.ClientRectangle.Width / 3 - 10, this.ClientRectangle.Height / 2 - 25);
-            int width = Convert.ToInt32(Math.Floor(this.ClientRectangle.Width * 2.0 / 3.0 + 10.0));
-            zedGraphControl3.Location = new Point(width, 30);
+            int thirdColumnX = Convert.ToInt32(Math.Floor(this.ClientRectangle.Width * 2.0 / 3.0 + 10.0));
+            zedGraphControl3.Location = new Point(thirdColumnX, 30);
             zedGraphControl3.Size = new Size(this.ClientRectangle.Width / 3 - 10, this.ClientRectangle.Height / 2 - 25);
             zedGraphControl4.Location = new Point(10, this.ClientRectangle.Height / 2 + 15);
             zedGraphControl4.Size = new Size(this.ClientRectangle.Width / 3 - 10, this.ClientRectangle.Height / 2 - 25);
             zedGraphControl5.Location = new Point(this.ClientRectangle.Width / 3 + 10, this.ClientRectangle.Height / 2 + 15);
             zedGraphControl5.Size = new Size(this.ClientRectangle.Width / 3 - 10, this.ClientRectangle.Height / 2 - 25);
-            int width2 = Convert.ToInt32(Math.Floor(this.ClientRectangle.Width * 2.0 / 3.0 + 10.0));
-            zedGraphControl6.Location = new Point(width2, this.ClientRectangle.Height / 2 + 15);
+            int lowerThirdColumnX = Convert.ToInt32(Math.Floor(this.ClientRectangle.Width * 2.0 / 3.0 + 10.0));
+            zedGraphControl6.Location = new Point(lowerThirdColumnX, this.ClientRectangle.Height / 2 + 15);
             zedGraphControl6.Size = new Size(this.ClientRectangle.Width / 3 - 10, this.ClientRectangle.Height / 2 - 25);
         }
 
