@@ -29,18 +29,18 @@ public class EPAirLoopHVACControllerList
       // All eight slots are filled whatever ncontrols is, with labels numbered from 0.
       for(int n = 0; n < 8; n++)
       {
-         StringBuilder builder = new StringBuilder();
-         builder.Append("Controller ");
-         builder.Append(n);
-         builder.Append(" Object Type");
-         StringBuilder builder2 = new StringBuilder();
-         builder2.Append("Controller ");
-         builder2.Append(n);
-         builder2.Append(" Name");
+         StringBuilder typeTitle = new StringBuilder();
+         typeTitle.Append("Controller ");
+         typeTitle.Append(n);
+         typeTitle.Append(" Object Type");
+         StringBuilder nameTitle = new StringBuilder();
+         nameTitle.Append("Controller ");
+         nameTitle.Append(n);
+         nameTitle.Append(" Name");
          outputdata[(2*n)+1] = controltypes[n];
          outputdata[(2*n)+2] = controlnames[n];
-         outputdescription[(2*n)+1] = builder.ToString();
-         outputdescription[(2*n)+2] = builder2.ToString();
+         outputdescription[(2*n)+1] = typeTitle.ToString();
+         outputdescription[(2*n)+2] = nameTitle.ToString();
       }
    }
 

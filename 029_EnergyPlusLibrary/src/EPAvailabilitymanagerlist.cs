@@ -38,16 +38,16 @@ public class EPAvailabilitymanagerlist
       {
          outputdata[2*n+1] = availmantype[n]; // E.g. Availability Manager:Operational Fault
          outputdata[2*n+2] = availmanname[n]; // Availability Manager Operational Fault 1 etc.
-         StringBuilder builder = new StringBuilder();
-         builder.Append("Availability Manager ");
-         builder.Append(n + 1);
-         builder.Append(" Object Type");
-         StringBuilder builder2 = new StringBuilder();
-         builder2.Append("Availability Manager ");
-         builder2.Append(n + 1);
-         builder2.Append(" Name");
-         outputdescription[(2*n)+1] = builder.ToString();
-         outputdescription[(2*n)+2] = builder2.ToString();
+         StringBuilder typeTitle = new StringBuilder();
+         typeTitle.Append("Availability Manager ");
+         typeTitle.Append(n + 1);
+         typeTitle.Append(" Object Type");
+         StringBuilder nameTitle = new StringBuilder();
+         nameTitle.Append("Availability Manager ");
+         nameTitle.Append(n + 1);
+         nameTitle.Append(" Name");
+         outputdescription[(2*n)+1] = typeTitle.ToString();
+         outputdescription[(2*n)+2] = nameTitle.ToString();
       }
    }
 

@@ -38,26 +38,26 @@ public class EPBranch
       // arrays allow at most 11 components.
       for(int n = 0; n < ncomponents; n++)
       { 
-         StringBuilder builder = new StringBuilder();
-         builder.Append("Component ");
-         builder.Append(n + 1);
-         builder.Append(" Object Type");
-         StringBuilder builder2 = new StringBuilder();
-         builder2.Append("Component ");
-         builder2.Append(n + 1);
-         builder2.Append(" Name");
-         StringBuilder builder3 = new StringBuilder();
-         builder3.Append("Component ");
-         builder3.Append(n + 1);
-         builder3.Append(" Inlet Node Name");
-         StringBuilder builder4 = new StringBuilder();
-         builder4.Append("Component ");
-         builder4.Append(n + 1);
-         builder4.Append(" Outlet Node Name");
-         StringBuilder builder5 = new StringBuilder();
-         builder5.Append("Component ");
-         builder5.Append(n + 1);
-         builder5.Append(" Branch Control Type");
+         StringBuilder typeTitle = new StringBuilder();
+         typeTitle.Append("Component ");
+         typeTitle.Append(n + 1);
+         typeTitle.Append(" Object Type");
+         StringBuilder nameTitle = new StringBuilder();
+         nameTitle.Append("Component ");
+         nameTitle.Append(n + 1);
+         nameTitle.Append(" Name");
+         StringBuilder inletTitle = new StringBuilder();
+         inletTitle.Append("Component ");
+         inletTitle.Append(n + 1);
+         inletTitle.Append(" Inlet Node Name");
+         StringBuilder outletTitle = new StringBuilder();
+         outletTitle.Append("Component ");
+         outletTitle.Append(n + 1);
+         outletTitle.Append(" Outlet Node Name");
+         StringBuilder controlTitle = new StringBuilder();
+         controlTitle.Append("Component ");
+         controlTitle.Append(n + 1);
+         controlTitle.Append(" Branch Control Type");
          
          outputdata[(5*n)+2] = objecttype[n]; //component 1 object type
          outputdata[(5*n)+3] = objectname[n]; //component 1 name
@@ -65,11 +65,11 @@ public class EPBranch
          outputdata[(5*n)+5] = outletnode[n]; //component 1 outlet node name
          outputdata[(5*n)+6] = branchcontrol[n]; // component 1 branch control type
       
-         outputdescription[(5*n)+2] = builder.ToString();
-         outputdescription[(5*n)+3] = builder2.ToString();
-         outputdescription[(5*n)+4] = builder3.ToString();
-         outputdescription[(5*n)+5] = builder4.ToString();
-         outputdescription[(5*n)+6] = builder5.ToString();
+         outputdescription[(5*n)+2] = typeTitle.ToString();
+         outputdescription[(5*n)+3] = nameTitle.ToString();
+         outputdescription[(5*n)+4] = inletTitle.ToString();
+         outputdescription[(5*n)+5] = outletTitle.ToString();
+         outputdescription[(5*n)+6] = controlTitle.ToString();
          
       }
 

@@ -76,33 +76,33 @@ namespace EnergyPlusLibrary
                 outputdata[(6 * i) + 8] = output.stringoutput(heatingeffectiveness[i]);
                 outputdata[(6 * i) + 9] = effectivenessschedule[i];
 
-                StringBuilder sb1 = new StringBuilder();
-                sb1.Append("Zone ");
+                StringBuilder nameTitle = new StringBuilder();
+                nameTitle.Append("Zone ");
                 // Description numbers are 1-based, so zone index 0 is labelled "Zone 1 Name".
-                sb1.Append(i + 1);
-                sb1.Append(" Name");
-                StringBuilder sb2 = new StringBuilder();
-                sb2.Append("Ventilation Rate per Unit Floor Area ");
-                sb2.Append(i + 1);
-                StringBuilder sb3 = new StringBuilder();
-                sb3.Append("Ventilation Rate per Occupant ");
-                sb3.Append(i + 1);
-                StringBuilder sb4 = new StringBuilder();
-                sb4.Append("Zone Air Distribution Effectiveness in Cooling Mode ");
-                sb4.Append(i + 1);
-                StringBuilder sb5 = new StringBuilder();
-                sb5.Append("Zone Air Distribution Effectiveness in Heating Mode ");
-                sb5.Append(i + 1);
-                StringBuilder sb6 = new StringBuilder();
-                sb6.Append("Zone Air Distribution Effectiveness Schedule Name ");
-                sb6.Append(i + 1);
+                nameTitle.Append(i + 1);
+                nameTitle.Append(" Name");
+                StringBuilder areaRateTitle = new StringBuilder();
+                areaRateTitle.Append("Ventilation Rate per Unit Floor Area ");
+                areaRateTitle.Append(i + 1);
+                StringBuilder occupantRateTitle = new StringBuilder();
+                occupantRateTitle.Append("Ventilation Rate per Occupant ");
+                occupantRateTitle.Append(i + 1);
+                StringBuilder coolingTitle = new StringBuilder();
+                coolingTitle.Append("Zone Air Distribution Effectiveness in Cooling Mode ");
+                coolingTitle.Append(i + 1);
+                StringBuilder heatingTitle = new StringBuilder();
+                heatingTitle.Append("Zone Air Distribution Effectiveness in Heating Mode ");
+                heatingTitle.Append(i + 1);
+                StringBuilder scheduleTitle = new StringBuilder();
+                scheduleTitle.Append("Zone Air Distribution Effectiveness Schedule Name ");
+                scheduleTitle.Append(i + 1);
 
-                outputdescription[(6 * i) + 4] = sb1.ToString();
-                outputdescription[(6 * i) + 5] = sb2.ToString();
-                outputdescription[(6 * i) + 6] = sb3.ToString();
-                outputdescription[(6 * i) + 7] = sb4.ToString();
-                outputdescription[(6 * i) + 8] = sb5.ToString();
-                outputdescription[(6 * i) + 9] = sb6.ToString();
+                outputdescription[(6 * i) + 4] = nameTitle.ToString();
+                outputdescription[(6 * i) + 5] = areaRateTitle.ToString();
+                outputdescription[(6 * i) + 6] = occupantRateTitle.ToString();
+                outputdescription[(6 * i) + 7] = coolingTitle.ToString();
+                outputdescription[(6 * i) + 8] = heatingTitle.ToString();
+                outputdescription[(6 * i) + 9] = scheduleTitle.ToString();
 
 
             }

@@ -23,12 +23,12 @@ namespace EnergyPlusLibrary
 			outputdescription[1]="Outlet Node Name";
 			for (int step = 0; step<ninletnodes; step++)
 			{
-				System.Text.StringBuilder title1 = new System.Text.StringBuilder();
-				title1.Append("Inlet ");
-				title1.Append(step+1);
-				title1.Append(" Node Name");
+				System.Text.StringBuilder title = new System.Text.StringBuilder();
+				title.Append("Inlet ");
+				title.Append(step+1);
+				title.Append(" Node Name");
 				outputdata[step+2] = inletnodes[step];
-				outputdescription[step+2] = title1.ToString();
+				outputdescription[step+2] = title.ToString();
 			}
 		}
 		public void writeout(StreamWriter Direct)

@@ -26,12 +26,12 @@ namespace EnergyPlusLibrary
 			outputdescription[1]="Inlet Node Name";
 			for (int step = 0; step<noutletnodes; step++)
 			{
-				System.Text.StringBuilder title1 = new System.Text.StringBuilder();
-				title1.Append("Outlet ");
-				title1.Append(step+1);
-				title1.Append(" Node Name");
+				System.Text.StringBuilder title = new System.Text.StringBuilder();
+				title.Append("Outlet ");
+				title.Append(step+1);
+				title.Append(" Node Name");
 				outputdata[step+2] = outletnodes[step];
-				outputdescription[step+2] = title1.ToString();
+				outputdescription[step+2] = title.ToString();
 			}
 		}
 		public void writeout(StreamWriter Direct)

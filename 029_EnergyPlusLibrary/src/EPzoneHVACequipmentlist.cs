@@ -26,25 +26,25 @@ namespace EnergyPlusLibrary
 
 			for (int step=0;step<numobjects;step++)
 			{
-				System.Text.StringBuilder title1 = new System.Text.StringBuilder();
-				title1.Append("Zone Equipment ");
-				title1.Append(step+1);
-				title1.Append(" Object Type");
+				System.Text.StringBuilder typeTitle = new System.Text.StringBuilder();
+				typeTitle.Append("Zone Equipment ");
+				typeTitle.Append(step+1);
+				typeTitle.Append(" Object Type");
 				
-				System.Text.StringBuilder title2 = new System.Text.StringBuilder();
-				title2.Append("Zone Equipment ");
-				title2.Append(step+1);
-				title2.Append(" Name");
+				System.Text.StringBuilder nameTitle = new System.Text.StringBuilder();
+				nameTitle.Append("Zone Equipment ");
+				nameTitle.Append(step+1);
+				nameTitle.Append(" Name");
 
-				System.Text.StringBuilder title3 = new System.Text.StringBuilder();
-				title3.Append("Zone Equipment ");
-				title3.Append(step+1);
-				title3.Append(" Cooling Priority");
+				System.Text.StringBuilder coolingTitle = new System.Text.StringBuilder();
+				coolingTitle.Append("Zone Equipment ");
+				coolingTitle.Append(step+1);
+				coolingTitle.Append(" Cooling Priority");
 
-				System.Text.StringBuilder title4 = new System.Text.StringBuilder();
-				title4.Append("Zone Equipment ");
-				title4.Append(step+1);
-				title4.Append(" Heating Priority");
+				System.Text.StringBuilder heatingTitle = new System.Text.StringBuilder();
+				heatingTitle.Append("Zone Equipment ");
+				heatingTitle.Append(step+1);
+				heatingTitle.Append(" Heating Priority");
 
 				outputdata[(4*step)+1]=objecttype[step];
 				outputdata[(4*step)+2]=objectname[step];
@@ -52,10 +52,10 @@ namespace EnergyPlusLibrary
 				outputdata[(4*step)+3]=coolingpriority[step].ToString();
 				outputdata[(4*step)+4]=heatingpriority[step].ToString();
 
-				outputdescription[(4*step)+1]=title1.ToString();
-				outputdescription[(4*step)+2]=title2.ToString();
-				outputdescription[(4*step)+3]=title3.ToString();
-				outputdescription[(4*step)+4]=title4.ToString();
+				outputdescription[(4*step)+1]=typeTitle.ToString();
+				outputdescription[(4*step)+2]=nameTitle.ToString();
+				outputdescription[(4*step)+3]=coolingTitle.ToString();
+				outputdescription[(4*step)+4]=heatingTitle.ToString();
 			}
 		}
 		public void writeout(StreamWriter Direct)

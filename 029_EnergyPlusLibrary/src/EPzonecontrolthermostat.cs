@@ -46,15 +46,15 @@ namespace EnergyPlusLibrary
 			// Control pairs start at index 3, after name, zone and schedule.
 			for (int step=0; step<nobjects; step++)
 			{
-				System.Text.StringBuilder title1 = new System.Text.StringBuilder();
-				title1.Append("Control ");
-				title1.Append(step+1);
-				title1.Append(" Object Type");
+				System.Text.StringBuilder typeTitle = new System.Text.StringBuilder();
+				typeTitle.Append("Control ");
+				typeTitle.Append(step+1);
+				typeTitle.Append(" Object Type");
 			
-				System.Text.StringBuilder title2 = new System.Text.StringBuilder();
-				title2.Append("Control ");
-				title2.Append(step+1);
-				title2.Append(" Name");
+				System.Text.StringBuilder nameTitle = new System.Text.StringBuilder();
+				nameTitle.Append("Control ");
+				nameTitle.Append(step+1);
+				nameTitle.Append(" Name");
 				if (controlobjecttype[step]==0)
 				{
 					outputdata[(2*step)+3]="ThermostatSetpoint:SingleHeating";
@@ -72,8 +72,8 @@ namespace EnergyPlusLibrary
 					outputdata[(2*step)+3]="ThermostatSetpoint:DualSetpoint";
 				}
 				outputdata[(2*step)+4]=controlobjectname[step];
-				outputdescription[(2*step)+3]=title1.ToString();
-				outputdescription[(2*step)+4]=title2.ToString();
+				outputdescription[(2*step)+3]=typeTitle.ToString();
+				outputdescription[(2*step)+4]=nameTitle.ToString();
 			}
 		}
 		public void writeout(StreamWriter Direct)

@@ -28,20 +28,20 @@ namespace EnergyPlusLibrary
 
 			for (int step=0; step<nobjects; step++)
 			{
-				System.Text.StringBuilder title1 = new System.Text.StringBuilder();
-				title1.Append("Component ");
-				title1.Append(step+1);
-				title1.Append(" Object Type");
+				System.Text.StringBuilder typeTitle = new System.Text.StringBuilder();
+				typeTitle.Append("Component ");
+				typeTitle.Append(step+1);
+				typeTitle.Append(" Object Type");
 			
-				System.Text.StringBuilder title2 = new System.Text.StringBuilder();
-				title2.Append("Component ");
-				title2.Append(step+1);
-				title2.Append(" Name");
+				System.Text.StringBuilder nameTitle = new System.Text.StringBuilder();
+				nameTitle.Append("Component ");
+				nameTitle.Append(step+1);
+				nameTitle.Append(" Name");
 
 				outputdata[(2*step)+2]=objecttype[step];
 				outputdata[(2*step)+3]=objectname[step];
-				outputdescription[(2*step)+2]=title1.ToString();
-				outputdescription[(2*step)+3]=title2.ToString();
+				outputdescription[(2*step)+2]=typeTitle.ToString();
+				outputdescription[(2*step)+3]=nameTitle.ToString();
 			}
 		}
 		public void writeout(StreamWriter Direct)

@@ -20,13 +20,13 @@ namespace EnergyPlusLibrary
 			outputdescription[0]="Name";
 			for (int step=0; step<nnodes; step++)
 			{
-				System.Text.StringBuilder title1 = new System.Text.StringBuilder();
-				title1.Append("Node ");
-				title1.Append(step+1);
-				title1.Append(" Name");
+				System.Text.StringBuilder title = new System.Text.StringBuilder();
+				title.Append("Node ");
+				title.Append(step+1);
+				title.Append(" Name");
 
 				outputdata[step+1]=nodenames[step];
-				outputdescription[step+1]=title1.ToString();
+				outputdescription[step+1]=title.ToString();
 			}
 		}
 		public void writeout(StreamWriter Direct)
