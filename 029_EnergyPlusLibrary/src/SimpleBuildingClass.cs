@@ -233,7 +233,7 @@ namespace EnergyPlusLibrary {
 
 		public void readinzones(StreamReader sr, double version)
 		{
-			int i1 = 0;
+			int multizonemarker = 0;
 			bool basement = false;
 			// -1 selects the generic N-zone handling unless a template marker comment overrides
 			// it.
@@ -306,24 +306,24 @@ namespace EnergyPlusLibrary {
 					// generic N-zone branch, because zonetype stays -1.
 					if (line.Contains("#") && line.Contains("RectangularSingleZone"))
 					{
-						i1 = 0;
+						multizonemarker = 0;
 						zbg.zonetype = 1;
 					}
 					if (line.Contains("#") && line.Contains("FiveZoneRectangular"))
 					{
-						i1 = 1;
+						multizonemarker = 1;
 						zbg.zonetype = 0;
 					}
 					// This test requires the literal "#SixZoneLShape", and the next one requires
 					// "#TShapeBld". The earlier two need only a "#" somewhere in the line.
 					if (line.Contains("#") && line.Contains("#SixZoneLShape"))
 					{
-						i1 = 1;
+						multizonemarker = 1;
 						zbg.zonetype = 2;
 					}
 					if (line.Contains("#") && line.Contains("#TShapeBld"))
 					{
-						i1 = 1;
+						multizonemarker = 1;
 						zbg.zonetype = 3;
 					}
 					// These comment markers hand the same reader to sub-parsers, which consume the
@@ -338,34 +338,34 @@ namespace EnergyPlusLibrary {
 			nzones = zcounter;
 			for (int i = 0; i < nzones; ++i)
 				zonenames[i] = z[i].zonename;
-			// i1 is 0 only when the rectangular-single-zone marker was seen or no marker appeared.
+			// multizonemarker is 0 only when the rectangular-single-zone marker was seen or no marker appeared.
 			// The single-zone branch therefore also needs exactly one Zone object.
-			if (nzones == 1 && i1 == 0)
+			if (nzones == 1 && multizonemarker == 0)
 			{//make a rectangleZonebuilding model
 				rsz.zone = z[0];
-				int inscounter1 = 0;
+				int zonesurfaces = 0;
 				for (int i = 0; i < scounter; ++i)
 				{
 					if (s[i].zonename == rsz.zone.zonename)
 					{
-						rsz.zone.surfaces[inscounter1] = s[i];
-						++inscounter1;
-						rsz.zone.nsurfaces = inscounter1;
+						rsz.zone.surfaces[zonesurfaces] = s[i];
+						++zonesurfaces;
+						rsz.zone.nsurfaces = zonesurfaces;
 					}
 				}
 				for (int i = 0; i < rsz.zone.nsurfaces; ++i)
 				{
-					int inwcounter1 = 0;
+					int surfacewindows = 0;
 					for (int j = 0; j < wcounter; ++j)
 					{
 						if (w[j].buildingsurfacename == rsz.zone.surfaces[i].surfacename)
 						{
 							// The new object is replaced at once by the parsed window, so the
 							// stored window is the shared instance from w.
-							rsz.zone.surfaces[i].windows[inwcounter1] = new EPfenestrationsurface();
-							rsz.zone.surfaces[i].windows[inwcounter1] = w[j];
-							++inwcounter1;
-							rsz.zone.surfaces[i].nwindows = inwcounter1;
+							rsz.zone.surfaces[i].windows[surfacewindows] = new EPfenestrationsurface();
+							rsz.zone.surfaces[i].windows[surfacewindows] = w[j];
+							++surfacewindows;
+							rsz.zone.surfaces[i].nwindows = surfacewindows;
 						}
 					}
 					// A window's shading control is matched by name. With duplicate names the last
@@ -415,7 +415,7 @@ namespace EnergyPlusLibrary {
 				zonevolumes[0] = rsz.length * rsz.width * rsz.height;
 			}
 			else
-			if (nzones > 1 && i1 == 1 && zbg.zonetype == 0)
+			if (nzones > 1 && multizonemarker == 1 && zbg.zonetype == 0)
 			{//insert all basic elements data to fivezonefloor class
 				// The storey count comes from SimpleBuildingData, so that comment block must
 				// appear before the end of the file. Only storeys 1–3 get floor objects.
@@ -454,13 +454,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[0].zones[0].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[0].zones[0].surfaces[j].surfacename)
 									{
-										fzb.floors[0].zones[0].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[0].zones[0].surfaces[j].nwindows = scounter1;
+										fzb.floors[0].zones[0].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[0].zones[0].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[0].zones[0].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -481,13 +481,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[0].zones[1].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[0].zones[1].surfaces[j].surfacename)
 									{
-										fzb.floors[0].zones[1].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[0].zones[1].surfaces[j].nwindows = scounter1;
+										fzb.floors[0].zones[1].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[0].zones[1].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[0].zones[1].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -508,13 +508,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[0].zones[2].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[0].zones[2].surfaces[j].surfacename)
 									{
-										fzb.floors[0].zones[2].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[0].zones[2].surfaces[j].nwindows = scounter1;
+										fzb.floors[0].zones[2].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[0].zones[2].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[0].zones[2].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -535,13 +535,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[0].zones[3].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[0].zones[3].surfaces[j].surfacename)
 									{
-										fzb.floors[0].zones[3].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[0].zones[3].surfaces[j].nwindows = scounter1;
+										fzb.floors[0].zones[3].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[0].zones[3].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[0].zones[3].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -564,13 +564,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[0].zones[4].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[0].zones[4].surfaces[j].surfacename)
 									{
-										fzb.floors[0].zones[4].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[0].zones[4].surfaces[j].nwindows = scounter1;
+										fzb.floors[0].zones[4].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[0].zones[4].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[0].zones[4].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -639,13 +639,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[1].zones[0].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[1].zones[0].surfaces[j].surfacename)
 									{
-										fzb.floors[1].zones[0].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[1].zones[0].surfaces[j].nwindows = scounter1;
+										fzb.floors[1].zones[0].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[1].zones[0].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[1].zones[0].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -666,13 +666,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[1].zones[1].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[1].zones[1].surfaces[j].surfacename)
 									{
-										fzb.floors[1].zones[1].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[1].zones[1].surfaces[j].nwindows = scounter1;
+										fzb.floors[1].zones[1].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[1].zones[1].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[1].zones[1].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -693,13 +693,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[1].zones[2].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[1].zones[2].surfaces[j].surfacename)
 									{
-										fzb.floors[1].zones[2].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[1].zones[2].surfaces[j].nwindows = scounter1;
+										fzb.floors[1].zones[2].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[1].zones[2].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[1].zones[2].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -720,13 +720,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[1].zones[3].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[1].zones[3].surfaces[j].surfacename)
 									{
-										fzb.floors[1].zones[3].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[1].zones[3].surfaces[j].nwindows = scounter1;
+										fzb.floors[1].zones[3].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[1].zones[3].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[1].zones[3].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -747,13 +747,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[1].zones[4].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[1].zones[4].surfaces[j].surfacename)
 									{
-										fzb.floors[1].zones[4].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[1].zones[4].surfaces[j].nwindows = scounter1;
+										fzb.floors[1].zones[4].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[1].zones[4].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[1].zones[4].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -815,13 +815,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[2].zones[0].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[2].zones[0].surfaces[j].surfacename)
 									{
-										fzb.floors[2].zones[0].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[2].zones[0].surfaces[j].nwindows = scounter1;
+										fzb.floors[2].zones[0].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[2].zones[0].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[2].zones[0].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -842,13 +842,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[2].zones[1].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[2].zones[1].surfaces[j].surfacename)
 									{
-										fzb.floors[2].zones[1].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[2].zones[1].surfaces[j].nwindows = scounter1;
+										fzb.floors[2].zones[1].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[2].zones[1].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[2].zones[1].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -869,13 +869,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[2].zones[2].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[2].zones[2].surfaces[j].surfacename)
 									{
-										fzb.floors[2].zones[2].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[2].zones[2].surfaces[j].nwindows = scounter1;
+										fzb.floors[2].zones[2].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[2].zones[2].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[2].zones[2].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -896,13 +896,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[2].zones[3].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[2].zones[3].surfaces[j].surfacename)
 									{
-										fzb.floors[2].zones[3].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[2].zones[3].surfaces[j].nwindows = scounter1;
+										fzb.floors[2].zones[3].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[2].zones[3].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[2].zones[3].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -923,13 +923,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < fzb.floors[2].zones[4].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == fzb.floors[2].zones[4].surfaces[j].surfacename)
 									{
-										fzb.floors[2].zones[4].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										fzb.floors[2].zones[4].surfaces[j].nwindows = scounter1;
+										fzb.floors[2].zones[4].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										fzb.floors[2].zones[4].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < fzb.floors[2].zones[4].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1228,7 +1228,7 @@ namespace EnergyPlusLibrary {
 				}
 			}
 			else
-			if (nzones > 1 && i1 == 1 && zbg.zonetype == 2)
+			if (nzones > 1 && multizonemarker == 1 && zbg.zonetype == 2)
 			{
 				bc.lsb.nstories = Convert.ToInt32(basicbuildingdata.nstoreys);
 				if (bc.lsb.nstories >= 1)
@@ -1263,13 +1263,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[0].zones[0].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[0].zones[0].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[0].zones[0].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[0].zones[0].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[0].zones[0].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[0].zones[0].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[0].zones[0].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1290,13 +1290,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[0].zones[1].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[0].zones[1].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[0].zones[1].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[0].zones[1].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[0].zones[1].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[0].zones[1].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[0].zones[1].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1317,13 +1317,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[0].zones[2].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[0].zones[2].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[0].zones[2].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[0].zones[2].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[0].zones[2].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[0].zones[2].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[0].zones[2].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1344,13 +1344,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[0].zones[3].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[0].zones[3].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[0].zones[3].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[0].zones[3].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[0].zones[3].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[0].zones[3].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[0].zones[3].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1371,13 +1371,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[0].zones[4].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[0].zones[4].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[0].zones[4].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[0].zones[4].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[0].zones[4].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[0].zones[4].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[0].zones[4].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1398,13 +1398,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[0].zones[5].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[0].zones[5].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[0].zones[5].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[0].zones[5].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[0].zones[5].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[0].zones[5].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[0].zones[5].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1427,13 +1427,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[0].zones[6].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[0].zones[6].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[0].zones[6].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[0].zones[6].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[0].zones[6].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[0].zones[6].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[0].zones[6].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1454,13 +1454,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[0].zones[7].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[0].zones[7].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[0].zones[7].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[0].zones[7].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[0].zones[7].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[0].zones[7].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[0].zones[7].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1526,13 +1526,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[1].zones[0].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[1].zones[0].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[1].zones[0].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[1].zones[0].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[1].zones[0].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[1].zones[0].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[1].zones[0].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1553,13 +1553,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[1].zones[1].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[1].zones[1].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[1].zones[1].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[1].zones[1].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[1].zones[1].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[1].zones[1].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[1].zones[1].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1580,13 +1580,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[1].zones[2].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[1].zones[2].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[1].zones[2].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[1].zones[2].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[1].zones[2].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[1].zones[2].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[1].zones[2].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1607,13 +1607,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[1].zones[3].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[1].zones[3].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[1].zones[3].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[1].zones[3].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[1].zones[3].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[1].zones[3].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[1].zones[3].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1634,13 +1634,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[1].zones[4].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[1].zones[4].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[1].zones[4].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[1].zones[4].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[1].zones[4].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[1].zones[4].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[1].zones[4].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1661,13 +1661,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[1].zones[5].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[1].zones[5].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[1].zones[5].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[1].zones[5].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[1].zones[5].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[1].zones[5].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[1].zones[5].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1688,13 +1688,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[1].zones[6].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[1].zones[6].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[1].zones[6].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[1].zones[6].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[1].zones[6].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[1].zones[6].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[1].zones[6].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1715,13 +1715,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[1].zones[7].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[1].zones[7].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[1].zones[7].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[1].zones[7].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[1].zones[7].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[1].zones[7].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[1].zones[7].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1784,13 +1784,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[2].zones[0].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[2].zones[0].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[2].zones[0].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[2].zones[0].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[2].zones[0].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[2].zones[0].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[2].zones[0].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1811,13 +1811,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[2].zones[1].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[2].zones[1].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[2].zones[1].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[2].zones[1].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[2].zones[1].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[2].zones[1].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[2].zones[1].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1838,13 +1838,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[2].zones[2].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[2].zones[2].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[2].zones[2].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[2].zones[2].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[2].zones[2].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[2].zones[2].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[2].zones[2].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1865,13 +1865,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[2].zones[3].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[2].zones[3].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[2].zones[3].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[2].zones[3].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[2].zones[3].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[2].zones[3].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[2].zones[3].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1892,13 +1892,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[2].zones[4].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[2].zones[4].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[2].zones[4].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[2].zones[4].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[2].zones[4].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[2].zones[4].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[2].zones[4].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1919,13 +1919,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[2].zones[5].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[2].zones[5].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[2].zones[5].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[2].zones[5].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[2].zones[5].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[2].zones[5].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[2].zones[5].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1946,13 +1946,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[2].zones[6].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[2].zones[6].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[2].zones[6].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[2].zones[6].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[2].zones[6].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[2].zones[6].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[2].zones[6].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -1973,13 +1973,13 @@ namespace EnergyPlusLibrary {
 								}
 							for (int j = 0; j < bc.lsb.floors[2].zones[7].nsurfaces; ++j)
 							{
-								int scounter1 = 0;
+								int surfacewindows = 0;
 								for (int j1 = 0; j1 < wcounter; ++j1)
 									if (w[j1].buildingsurfacename == bc.lsb.floors[2].zones[7].surfaces[j].surfacename)
 									{
-										bc.lsb.floors[2].zones[7].surfaces[j].windows[scounter1] = w[j1];
-										++scounter1;
-										bc.lsb.floors[2].zones[7].surfaces[j].nwindows = scounter1;
+										bc.lsb.floors[2].zones[7].surfaces[j].windows[surfacewindows] = w[j1];
+										++surfacewindows;
+										bc.lsb.floors[2].zones[7].surfaces[j].nwindows = surfacewindows;
 									}
 								for (int k1 = 0; k1 < bc.lsb.floors[2].zones[7].surfaces[j].nwindows; ++k1)
 									for (int k2 = 0; k2 < shadingcounter; ++k2)
@@ -2253,7 +2253,7 @@ namespace EnergyPlusLibrary {
 				}
 			}
 			else
-			if (nzones > 1 && i1 == 1 && zbg.zonetype == 3)
+			if (nzones > 1 && multizonemarker == 1 && zbg.zonetype == 3)
 			{
 				bc.tsb.nstories = Convert.ToInt32(basicbuildingdata.nstoreys);
 				if (bc.tsb.nstories >= 1)
@@ -2319,13 +2319,13 @@ namespace EnergyPlusLibrary {
 									}
 								for (int j1 = 0; j1 < bc.tsb.floors[zlevel].zones[j].nsurfaces; ++j1)
 								{
-									int scounter1 = 0;
+									int surfacewindows = 0;
 									for (int j2 = 0; j2 < wcounter; ++j2)
 										if (w[j2].buildingsurfacename == bc.tsb.floors[zlevel].zones[j].surfaces[j1].surfacename)
 										{
-											bc.tsb.floors[zlevel].zones[j].surfaces[j1].windows[scounter1] = w[j2];
-											++scounter1;
-											bc.tsb.floors[zlevel].zones[j].surfaces[j1].nwindows = scounter1;
+											bc.tsb.floors[zlevel].zones[j].surfaces[j1].windows[surfacewindows] = w[j2];
+											++surfacewindows;
+											bc.tsb.floors[zlevel].zones[j].surfaces[j1].nwindows = surfacewindows;
 										}
 									for (int k1 = 0; k1 < bc.tsb.floors[zlevel].zones[j].surfaces[j1].nwindows; ++k1)
 										for (int k2 = 0; k2 < shadingcounter; ++k2)
