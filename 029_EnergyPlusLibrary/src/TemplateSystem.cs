@@ -219,41 +219,41 @@ namespace EnergyPlusLibrary
         public bool testequivalence(EPcompactschedule s1, EPcompactschedule s2)
         {
             bool ans = false;
-            bool same1;
-            int same4;
-            int same2;
-            int same3;
+            bool headersmatch;
+            int daysmatchingtimes;
+            int matchingdates;
+            int datesmatchingtimes;
             int i;
             int j;
             int k;
             int l;
             int m;
-            int same21;
-            int same22;
+            int datesmatchingdays;
+            int matchcount;
 
-            same1 = false;
+            headersmatch = false;
             if ((s1.ndates == s2.ndates) && (s1.limitstypename == s2.limitstypename))
             {
-                same1 = true;
+                headersmatch = true;
             }
-            if (same1)
+            if (headersmatch)
             {  /* same limits and same number of dates in schedule */
-                same2 = 0;
+                matchingdates = 0;
                 for (i = 0; i < s1.ndates; i++)
                 {
                     // Date counts were already checked equal, so indexing s2 by the same i stays
                     // in range.
                     if ((s1.datedata[i].day == s2.datedata[i].day) && (s1.datedata[i].month == s2.datedata[i].month) && (s1.datedata[i].ndays == s2.datedata[i].ndays))
                     {
-                        same2 = same2 + 1;
+                        matchingdates = matchingdates + 1;
                     }
                 }
-                same21 = 0;
-                if (same2 == s2.ndates)
+                datesmatchingdays = 0;
+                if (matchingdates == s2.ndates)
                 {   /* dates all match */
                     for (i = 0; i < s1.ndates; i++)
                     {
-                        same22 = 0;
+                        matchcount = 0;
                         // This loop is bounded only by s1's ndays. That is enough because the date
                         // check above already required equal ndays.
                         for (j = 0; j < s1.datedata[i].ndays; j++)
@@ -261,26 +261,26 @@ namespace EnergyPlusLibrary
                             if ((s1.datedata[i].dayinfo[j].interpolate == s2.datedata[i].dayinfo[j].interpolate) && (s1.datedata[i].dayinfo[j].daytypes == s2.datedata[i].dayinfo[j].daytypes)
                                 && (s1.datedata[i].dayinfo[j].nlimits == s2.datedata[i].dayinfo[j].nlimits))
                             {
-                                same22 = same22 + 1;
+                                matchcount = matchcount + 1;
                             }
                         }
-                        if (same22 == s1.datedata[i].ndays)
+                        if (matchcount == s1.datedata[i].ndays)
                         {
-                            same21 = same21 + 1;
+                            datesmatchingdays = datesmatchingdays + 1;
                         }
                     }
-                    same3 = 0;
+                    datesmatchingtimes = 0;
                     // The time values are compared only after every date and every dayinfo header
                     // matches. This ordering keeps the indices into s2 within the sizes that have
                     // already been checked equal.
-                    if (same21 == s1.ndates)
+                    if (datesmatchingdays == s1.ndates)
                     {     /* finished comparing dayinfo items */
                         for (l = 0; l < s1.ndates; l++)
                         {
-                            same4 = 0;
+                            daysmatchingtimes = 0;
                             for (m = 0; m < s1.datedata[l].ndays; m++)
                             {
-                                same22 = 0;
+                                matchcount = 0;
                                 // The loop is bounded by s1's nlimits, which the dayinfo pass
                                 // already required to equal s2's. So times[k] exists in both
                                 // schedules.
@@ -289,20 +289,20 @@ namespace EnergyPlusLibrary
                                     if ((s1.datedata[l].dayinfo[m].times[k].hour == s2.datedata[l].dayinfo[m].times[k].hour) && (s1.datedata[l].dayinfo[m].times[k].minute == s2.datedata[l].dayinfo[m].times[k].minute)
                                         && (s1.datedata[l].dayinfo[m].times[k].value == s2.datedata[l].dayinfo[m].times[k].value))
                                     {
-                                        same22 = same22 + 1;
+                                        matchcount = matchcount + 1;
                                     }
                                 }
-                                if (same22 == s1.datedata[l].dayinfo[m].nlimits)
+                                if (matchcount == s1.datedata[l].dayinfo[m].nlimits)
                                 {
-                                    same4 = same4 + 1;
+                                    daysmatchingtimes = daysmatchingtimes + 1;
                                 }
                             }
-                            if (same4 == s1.datedata[l].ndays)
+                            if (daysmatchingtimes == s1.datedata[l].ndays)
                             {
-                                same3 = same3 + 1;
+                                datesmatchingtimes = datesmatchingtimes + 1;
                             }
                         }
-                        if (same3 == s1.ndates)
+                        if (datesmatchingtimes == s1.ndates)
                            {
                             ans = true;
                            }
