@@ -451,18 +451,18 @@ namespace ALVEREX
 
                         }
 // read in default soil diffusivity for site
-                        string line1 = "Calculations use a standard soil diffusivity of";
-                        string line2 = "{m**2/day}";
-                        string line3 = "- ";
+                        string diffusivitytext = "Calculations use a standard soil diffusivity of";
+                        string unitstext = "{m**2/day}";
+                        string dashtext = "- ";
                         // Checked on every line, independent of the table, so the diffusivity line
                         // may come before or after it.
-                        if (line.Contains(line1))
+                        if (line.Contains(diffusivitytext))
                         {
-                           double alpha1 = Convert.ToDouble(line.Replace(line1, " ").Replace(line2, " ").Replace(line3, " ").Trim() );
+                           double alphametric = Convert.ToDouble(line.Replace(diffusivitytext, " ").Replace(unitstext, " ").Replace(dashtext, " ").Trim() );
 
                            // 10.7639104167 ft² per m², e.g. 0.0464 m²/day gives about 0.4994
                            // ft²/day.
-                           this.groundalpha = alpha1 * 10.7639104167; // changed to units of ft^2/d 
+                           this.groundalpha = alphametric * 10.7639104167; // changed to units of ft^2/d 
                         }                
                         
                     }
