@@ -298,24 +298,24 @@ namespace EnergyPlusLibrary
                 {
                     if (matrix[i, j] <= 8)
                     {
-                        zones[i].surfaces[j].outsideboundarycondition = 0;
+                        zones[i].surfaces[j].outsideboundarycondition = Outside.Surface;
                         // The matching wall is found through matrixinverse. For example, zone 7's
                         // wall 3 holds 2, so the code looks in row 1. Row 1 has 7 in column 2, so
                         // the boundary object is perimeter 2's surfaces[2]. That wall in turn
                         // points back to zone 7's wall 3, so each pair refers to each other.
                         zones[i].surfaces[j].outsideboundaryconditionobject = zones[matrix[i, j] - 1].surfaces[matrixinverse(i, j, matrix)].surfacename;
-                        zones[i].surfaces[j].windexposure = 0;
-                        zones[i].surfaces[j].sunexposure = 0;
-                        zones[i].surfaces[j].surfacetype = 1;
+                        zones[i].surfaces[j].windexposure = WindExposure.NoWind;
+                        zones[i].surfaces[j].sunexposure = SunExposure.NoSun;
+                        zones[i].surfaces[j].surfacetype = SurfaceType.Wall;
                         zones[i].surfaces[j].viewfactor = -1001.0;
                     }
                     else if (matrix[i, j] == 9)
                     {
-                        zones[i].surfaces[j].outsideboundarycondition = 2;
+                        zones[i].surfaces[j].outsideboundarycondition = Outside.Outdoors;
                         zones[i].surfaces[j].outsideboundaryconditionobject = "";
-                        zones[i].surfaces[j].windexposure = 1;
-                        zones[i].surfaces[j].sunexposure = 1;
-                        zones[i].surfaces[j].surfacetype = 1;
+                        zones[i].surfaces[j].windexposure = WindExposure.Windexposed;
+                        zones[i].surfaces[j].sunexposure = SunExposure.Sunexposed;
+                        zones[i].surfaces[j].surfacetype = SurfaceType.Wall;
                         zones[i].surfaces[j].viewfactor = -1001.0;
                     }
                 }
@@ -324,10 +324,10 @@ namespace EnergyPlusLibrary
                 {
                     if (j == 4)
                     {
-                        zones[i].surfaces[j].windexposure = 0;
-                        zones[i].surfaces[j].sunexposure = 0;
-                        zones[i].surfaces[j].surfacetype = 2;
-                        zones[i].surfaces[j].outsideboundarycondition = 0;
+                        zones[i].surfaces[j].windexposure = WindExposure.NoWind;
+                        zones[i].surfaces[j].sunexposure = SunExposure.NoSun;
+                        zones[i].surfaces[j].surfacetype = SurfaceType.Ceiling;
+                        zones[i].surfaces[j].outsideboundarycondition = Outside.Surface;
                         // Zone i's ceiling pairs with the plenum floor of the same zone. The
                         // 13-surface plenum's floors start at index 7 and the 20-surface plenum's
                         // floors start at index 14, hence the offsets i+7 and i+14.
@@ -341,7 +341,7 @@ namespace EnergyPlusLibrary
                         }
                         else
                         {
-                            // With no plenum, the ceiling keeps boundary condition 0 but has no
+                            // With no plenum, the ceiling keeps boundary condition Surface but has no
                             // object. It is filled in later by defineabove, aboveroof or
                             // aboveabstractnoplenum.
                             zones[i].surfaces[j].outsideboundaryconditionobject = "";
@@ -350,12 +350,12 @@ namespace EnergyPlusLibrary
                     }
                     if (j == 5)
                     {
-                        zones[i].surfaces[j].windexposure = 0;
-                        zones[i].surfaces[j].sunexposure = 0;
-                        zones[i].surfaces[j].surfacetype = 0;
-                        // Floors start with boundary condition 3 and no object. definebelow or
+                        zones[i].surfaces[j].windexposure = WindExposure.NoWind;
+                        zones[i].surfaces[j].sunexposure = SunExposure.NoSun;
+                        zones[i].surfaces[j].surfacetype = SurfaceType.Floor;
+                        // Floors start with boundary condition Ground and no object. definebelow or
                         // belowabstract replace this for floors that sit above another zone.
-                        zones[i].surfaces[j].outsideboundarycondition = 3;
+                        zones[i].surfaces[j].outsideboundarycondition = Outside.Ground;
                         zones[i].surfaces[j].outsideboundaryconditionobject = "";
                         zones[i].surfaces[j].viewfactor = -1001.0;
                     }
@@ -370,37 +370,37 @@ namespace EnergyPlusLibrary
                 for (int i = 0; i < 6; i++)
                 {
                     plenum20.surfaces[i].zonename = plenum20.zonename;
-                    plenum20.surfaces[i].outsideboundarycondition = 2;
+                    plenum20.surfaces[i].outsideboundarycondition = Outside.Outdoors;
                     plenum20.surfaces[i].outsideboundaryconditionobject = "";
-                    plenum20.surfaces[i].windexposure = 1;
-                    plenum20.surfaces[i].sunexposure = 1;
+                    plenum20.surfaces[i].windexposure = WindExposure.Windexposed;
+                    plenum20.surfaces[i].sunexposure = SunExposure.Sunexposed;
                     plenum20.surfaces[i].viewfactor = -1001.0;
-                    plenum20.surfaces[i].surfacetype = 1;
+                    plenum20.surfaces[i].surfacetype = SurfaceType.Wall;
 
                 }
                 // ceiling
                 for (int i = 6; i < 14; i++)
                 {
                     plenum20.surfaces[i].zonename = plenum20.zonename;
-                    plenum20.surfaces[i].outsideboundarycondition = 0;
+                    plenum20.surfaces[i].outsideboundarycondition = Outside.Surface;
                     plenum20.surfaces[i].outsideboundaryconditionobject = "";
-                    plenum20.surfaces[i].windexposure = 0;
-                    plenum20.surfaces[i].sunexposure = 0;
+                    plenum20.surfaces[i].windexposure = WindExposure.NoWind;
+                    plenum20.surfaces[i].sunexposure = SunExposure.NoSun;
                     plenum20.surfaces[i].viewfactor = -1001.0;
-                    plenum20.surfaces[i].surfacetype = 2;
+                    plenum20.surfaces[i].surfacetype = SurfaceType.Ceiling;
                 }
                 // floor
                 for (int i = 14; i < 22; i++)
                 {
                     plenum20.surfaces[i].zonename = plenum20.zonename;
-                    plenum20.surfaces[i].outsideboundarycondition = 0;
+                    plenum20.surfaces[i].outsideboundarycondition = Outside.Surface;
                     // Plenum floor i-14 pairs with the ceiling (surfaces[4]) of zone i-14.
                     // Together with the ceiling link above, the two surfaces name each other.
                     plenum20.surfaces[i].outsideboundaryconditionobject = zones[i - 14].surfaces[4].surfacename;
-                    plenum20.surfaces[i].windexposure = 0;
-                    plenum20.surfaces[i].sunexposure = 0;
+                    plenum20.surfaces[i].windexposure = WindExposure.NoWind;
+                    plenum20.surfaces[i].sunexposure = SunExposure.NoSun;
                     plenum20.surfaces[i].viewfactor = -1001.0;
-                    plenum20.surfaces[i].surfacetype = 0;
+                    plenum20.surfaces[i].surfacetype = SurfaceType.Floor;
                 }
             }
 
@@ -410,34 +410,34 @@ namespace EnergyPlusLibrary
                 for (int i = 0; i < 6; i++)
                 {
                     plenum13.surfaces[i].zonename = plenum13.zonename;
-                    plenum13.surfaces[i].outsideboundarycondition = 2;
+                    plenum13.surfaces[i].outsideboundarycondition = Outside.Outdoors;
                     plenum13.surfaces[i].outsideboundaryconditionobject = "";
-                    plenum13.surfaces[i].windexposure = 1;
-                    plenum13.surfaces[i].sunexposure = 1;
+                    plenum13.surfaces[i].windexposure = WindExposure.Windexposed;
+                    plenum13.surfaces[i].sunexposure = SunExposure.Sunexposed;
                     plenum13.surfaces[i].viewfactor = -1001.0;
-                    plenum13.surfaces[i].surfacetype = 1;
+                    plenum13.surfaces[i].surfacetype = SurfaceType.Wall;
                 }
 
                 // the roof
                 plenum13.surfaces[6].zonename = plenum13.zonename;
-                plenum13.surfaces[6].outsideboundarycondition = 2;
+                plenum13.surfaces[6].outsideboundarycondition = Outside.Outdoors;
                 plenum13.surfaces[6].outsideboundaryconditionobject = "";
-                plenum13.surfaces[6].windexposure = 1;
-                plenum13.surfaces[6].sunexposure = 1;
+                plenum13.surfaces[6].windexposure = WindExposure.Windexposed;
+                plenum13.surfaces[6].sunexposure = SunExposure.Sunexposed;
                 plenum13.surfaces[6].viewfactor = -1001.0;
-                plenum13.surfaces[6].surfacetype = 3;
+                plenum13.surfaces[6].surfacetype = SurfaceType.Roof;
 
                 // the floors
                 for (int i = 7; i < 15; i++)
                 {
                     plenum13.surfaces[i].zonename = plenum13.zonename;
-                    plenum13.surfaces[i].outsideboundarycondition = 0;
+                    plenum13.surfaces[i].outsideboundarycondition = Outside.Surface;
                     // Same pairing as the plenum20 floors, offset by 7 instead of 14.
                     plenum13.surfaces[i].outsideboundaryconditionobject = zones[i - 7].surfaces[4].surfacename;
-                    plenum13.surfaces[i].windexposure = 0;
-                    plenum13.surfaces[i].sunexposure = 0;
+                    plenum13.surfaces[i].windexposure = WindExposure.NoWind;
+                    plenum13.surfaces[i].sunexposure = SunExposure.NoSun;
                     plenum13.surfaces[i].viewfactor = -1001.0;
-                    plenum13.surfaces[i].surfacetype = 0;
+                    plenum13.surfaces[i].surfacetype = SurfaceType.Floor;
                 }
             }
 
@@ -448,12 +448,12 @@ namespace EnergyPlusLibrary
                 for (int i = 0; i < 6; i++)
                 {
                     bsmt.surfaces[i].zonename = bsmt.zonename;
-                    // Basement walls use the same boundary condition 3 as the zone floors.
-                    bsmt.surfaces[i].outsideboundarycondition = 3;
+                    // Basement walls use the same boundary condition Ground as the zone floors.
+                    bsmt.surfaces[i].outsideboundarycondition = Outside.Ground;
                     bsmt.surfaces[i].outsideboundaryconditionobject = "";
-                    bsmt.surfaces[i].surfacetype = 1;
-                    bsmt.surfaces[i].windexposure = 0;
-                    bsmt.surfaces[i].sunexposure = 0;
+                    bsmt.surfaces[i].surfacetype = SurfaceType.Wall;
+                    bsmt.surfaces[i].windexposure = WindExposure.NoWind;
+                    bsmt.surfaces[i].sunexposure = SunExposure.NoSun;
                     bsmt.surfaces[i].viewfactor = -1001.0;
                 }
                 // ceiling
@@ -462,21 +462,21 @@ namespace EnergyPlusLibrary
                     bsmt.surfaces[i].zonename = bsmt.zonename;
                     // Basement ceilings 6 to 13 start with no object. defineabovebasement fills
                     // them, in the same zone order as the floor above.
-                    bsmt.surfaces[i].outsideboundarycondition = 0;
+                    bsmt.surfaces[i].outsideboundarycondition = Outside.Surface;
                     bsmt.surfaces[i].outsideboundaryconditionobject = "";
-                    bsmt.surfaces[i].windexposure = 0;
-                    bsmt.surfaces[i].sunexposure = 0;
+                    bsmt.surfaces[i].windexposure = WindExposure.NoWind;
+                    bsmt.surfaces[i].sunexposure = SunExposure.NoSun;
                     bsmt.surfaces[i].viewfactor = -1001.0;
-                    bsmt.surfaces[i].surfacetype = 2;
+                    bsmt.surfaces[i].surfacetype = SurfaceType.Ceiling;
                 }
                 // floor
                 bsmt.surfaces[14].zonename = bsmt.zonename;
-                bsmt.surfaces[14].outsideboundarycondition = 3;
+                bsmt.surfaces[14].outsideboundarycondition = Outside.Ground;
                 bsmt.surfaces[14].outsideboundaryconditionobject = "";
-                bsmt.surfaces[14].windexposure = 0;
-                bsmt.surfaces[14].sunexposure = 0;
+                bsmt.surfaces[14].windexposure = WindExposure.NoWind;
+                bsmt.surfaces[14].sunexposure = SunExposure.NoSun;
                 bsmt.surfaces[14].viewfactor = -1001.0;
-                bsmt.surfaces[14].surfacetype = 0;
+                bsmt.surfaces[14].surfacetype = SurfaceType.Floor;
             }
         }
         /// <summary>
@@ -488,10 +488,10 @@ namespace EnergyPlusLibrary
             // This changes the exposure of all the roofs to outdoor air sun/wind
             for (int i = 0; i < 8; i++)
             {
-                zones[i].surfaces[4].outsideboundarycondition = 2;
-                zones[i].surfaces[4].windexposure = 1;
-                zones[i].surfaces[4].sunexposure = 1;
-                zones[i].surfaces[4].surfacetype = 3;
+                zones[i].surfaces[4].outsideboundarycondition = Outside.Outdoors;
+                zones[i].surfaces[4].windexposure = WindExposure.Windexposed;
+                zones[i].surfaces[4].sunexposure = SunExposure.Sunexposed;
+                zones[i].surfaces[4].surfacetype = SurfaceType.Roof;
             }
         }
         /// <summary>
@@ -518,14 +518,14 @@ namespace EnergyPlusLibrary
             }
         }
         /// <summary>
-        /// Sets each zone floor to an interior boundary (condition 0), pointing at the given
+        /// Sets each zone floor to an interior boundary (Surface), pointing at the given
         /// surface below, in zone order.
         /// </summary>
         public void definebelow(string[] belowsurfacenames)
         {
             for (int i = 0; i < 8; i++)
             {
-                zones[i].surfaces[5].outsideboundarycondition = 0;
+                zones[i].surfaces[5].outsideboundarycondition = Outside.Surface;
                 zones[i].surfaces[5].outsideboundaryconditionobject = belowsurfacenames[i];
             }
         }
@@ -542,8 +542,8 @@ namespace EnergyPlusLibrary
         /// </summary>
         public void aboveabstractplenum()
         {
-            plenum13.surfaces[6].outsideboundarycondition = 0;
-            plenum13.surfaces[6].surfacetype = 2;
+            plenum13.surfaces[6].outsideboundarycondition = Outside.Surface;
+            plenum13.surfaces[6].surfacetype = SurfaceType.Ceiling;
             plenum13.surfaces[6].outsideboundaryconditionobject = plenum13.surfaces[6].surfacename;
         }
         /// <summary>
@@ -554,8 +554,8 @@ namespace EnergyPlusLibrary
         {
             for (int i = 0; i < 8; i++)
             {
-                zones[i].surfaces[4].surfacetype = 2;
-                zones[i].surfaces[4].outsideboundarycondition = 0;
+                zones[i].surfaces[4].surfacetype = SurfaceType.Ceiling;
+                zones[i].surfaces[4].outsideboundarycondition = Outside.Surface;
                 zones[i].surfaces[4].outsideboundaryconditionobject = zones[i].surfaces[4].surfacename;
             }
         }
@@ -567,7 +567,7 @@ namespace EnergyPlusLibrary
         {
             for (int i = 0; i < 8; i++)
             {
-                zones[i].surfaces[5].outsideboundarycondition = 0;
+                zones[i].surfaces[5].outsideboundarycondition = Outside.Surface;
                 zones[i].surfaces[5].outsideboundaryconditionobject = zones[i].surfaces[5].surfacename;
             }
         }
@@ -1214,7 +1214,7 @@ namespace EnergyPlusLibrary
                 // once per surface.
                 zones[0].surfaces[3].nwindows++;
                 zones[0].surfaces[3].windows[i].name = windowname.ToString();
-                zones[0].surfaces[3].windows[i].surfacetype = 0;
+                zones[0].surfaces[3].windows[i].surfacetype = SurfaceType.Window;
                 zones[0].surfaces[3].windows[i].buildingsurfacename = zones[0].surfaces[3].surfacename;
                 zones[0].surfaces[3].windows[i].viewfactor = -999.0;
                 zones[0].surfaces[3].windows[i].viewfactorauto = "autocalculate";
@@ -1259,7 +1259,7 @@ namespace EnergyPlusLibrary
                 windowname.Append(i);
                 zones[1].surfaces[3].nwindows++;
                 zones[1].surfaces[3].windows[i].name = windowname.ToString();
-                zones[1].surfaces[3].windows[i].surfacetype = 0;
+                zones[1].surfaces[3].windows[i].surfacetype = SurfaceType.Window;
                 zones[1].surfaces[3].windows[i].buildingsurfacename = zones[1].surfaces[3].surfacename;
                 zones[1].surfaces[3].windows[i].viewfactor = -999.0;
                 zones[1].surfaces[3].windows[i].viewfactorauto = "autocalculate";
@@ -1299,7 +1299,7 @@ namespace EnergyPlusLibrary
                 windowname.Append(i);
                 zones[2].surfaces[3].nwindows++;
                 zones[2].surfaces[3].windows[i].name = windowname.ToString();
-                zones[2].surfaces[3].windows[i].surfacetype = 0;
+                zones[2].surfaces[3].windows[i].surfacetype = SurfaceType.Window;
                 zones[2].surfaces[3].windows[i].buildingsurfacename = zones[2].surfaces[3].surfacename;
                 zones[2].surfaces[3].windows[i].viewfactor = -999.0;
                 zones[2].surfaces[3].windows[i].viewfactorauto = "autocalculate";
@@ -1341,7 +1341,7 @@ namespace EnergyPlusLibrary
                 windowname.Append(i);
                 zones[3].surfaces[3].nwindows++;
                 zones[3].surfaces[3].windows[i].name = windowname.ToString();
-                zones[3].surfaces[3].windows[i].surfacetype = 0;
+                zones[3].surfaces[3].windows[i].surfacetype = SurfaceType.Window;
                 zones[3].surfaces[3].windows[i].buildingsurfacename = zones[3].surfaces[3].surfacename;
                 zones[3].surfaces[3].windows[i].viewfactor = -999.0;
                 zones[3].surfaces[3].windows[i].viewfactorauto = "autocalculate";
@@ -1377,7 +1377,7 @@ namespace EnergyPlusLibrary
                 windowname.Append(i);
                 zones[4].surfaces[3].nwindows++;
                 zones[4].surfaces[3].windows[i].name = windowname.ToString();
-                zones[4].surfaces[3].windows[i].surfacetype = 0;
+                zones[4].surfaces[3].windows[i].surfacetype = SurfaceType.Window;
                 zones[4].surfaces[3].windows[i].buildingsurfacename = zones[4].surfaces[3].surfacename;
                 zones[4].surfaces[3].windows[i].viewfactor = -999.0;
                 zones[4].surfaces[3].windows[i].viewfactorauto = "autocalculate";
@@ -1414,7 +1414,7 @@ namespace EnergyPlusLibrary
                 windowname.Append(i);
                 zones[5].surfaces[3].nwindows++;
                 zones[5].surfaces[3].windows[i].name = windowname.ToString();
-                zones[5].surfaces[3].windows[i].surfacetype = 0;
+                zones[5].surfaces[3].windows[i].surfacetype = SurfaceType.Window;
                 zones[5].surfaces[3].windows[i].buildingsurfacename = zones[5].surfaces[3].surfacename;
                 zones[5].surfaces[3].windows[i].viewfactor = -999.0;
                 zones[5].surfaces[3].windows[i].viewfactorauto = "autocalculate";

@@ -280,28 +280,28 @@ namespace EnergyPlusLibrary
                 zone.surfaces[i].zonename = zone.zonename;
 				if (i < 4)
 				{
-					zone.surfaces[i].windexposure = 1;
-					zone.surfaces[i].sunexposure = 1;
-					zone.surfaces[i].surfacetype = 1;
-					zone.surfaces[i].outsideboundarycondition = 2;
+					zone.surfaces[i].windexposure = WindExposure.Windexposed;
+					zone.surfaces[i].sunexposure = SunExposure.Sunexposed;
+					zone.surfaces[i].surfacetype = SurfaceType.Wall;
+					zone.surfaces[i].outsideboundarycondition = Outside.Outdoors;
 					zone.surfaces[i].outsideboundaryconditionobject = "";
 					zone.surfaces[i].viewfactor = -999;
 				}
 				else if (i == 4)
 				{
-					zone.surfaces[i].windexposure = 1;
-					zone.surfaces[i].sunexposure = 1;
-					zone.surfaces[i].surfacetype = 3;
-					zone.surfaces[i].outsideboundarycondition = 2;
+					zone.surfaces[i].windexposure = WindExposure.Windexposed;
+					zone.surfaces[i].sunexposure = SunExposure.Sunexposed;
+					zone.surfaces[i].surfacetype = SurfaceType.Roof;
+					zone.surfaces[i].outsideboundarycondition = Outside.Outdoors;
 					zone.surfaces[i].outsideboundaryconditionobject = "";
 					zone.surfaces[i].viewfactor = -999;
 				}
 				else if (i == 5)
 				{
-					zone.surfaces[i].windexposure = 0;
-					zone.surfaces[i].sunexposure = 0;
-					zone.surfaces[i].surfacetype = 0;
-					zone.surfaces[i].outsideboundarycondition = 3;
+					zone.surfaces[i].windexposure = WindExposure.NoWind;
+					zone.surfaces[i].sunexposure = SunExposure.NoSun;
+					zone.surfaces[i].surfacetype = SurfaceType.Floor;
+					zone.surfaces[i].outsideboundarycondition = Outside.Ground;
 					zone.surfaces[i].outsideboundaryconditionobject = "";
 					zone.surfaces[i].viewfactor = 0;
 				}
@@ -332,10 +332,10 @@ namespace EnergyPlusLibrary
 				// With forced convection the floor is set up with the same exposure, type and
 				// boundary codes as the roof instead of its own codes, so every surface gets an
 				// outside face for its coefficient.
-				zone.surfaces[5].windexposure = 1;
-				zone.surfaces[5].sunexposure = 1;
-				zone.surfaces[5].surfacetype = 3;
-				zone.surfaces[5].outsideboundarycondition = 2;
+				zone.surfaces[5].windexposure = WindExposure.Windexposed;
+				zone.surfaces[5].sunexposure = SunExposure.Sunexposed;
+				zone.surfaces[5].surfacetype = SurfaceType.Roof;
+				zone.surfaces[5].outsideboundarycondition = Outside.Outdoors;
 				zone.surfaces[5].outsideboundaryconditionobject = "";
 				zone.surfaces[5].viewfactor = 0;
 			}
@@ -416,7 +416,7 @@ namespace EnergyPlusLibrary
 					zone.surfaces[4].windows[k] = new EPfenestrationsurface();
 					zone.surfaces[4].nwindows++;
 					zone.surfaces[4].windows[k].name = zone.surfaces[4].surfacename + "_Window " + k;
-					zone.surfaces[4].windows[k].surfacetype = 0;
+					zone.surfaces[4].windows[k].surfacetype = SurfaceType.Window;
 					zone.surfaces[4].windows[k].buildingsurfacename = zone.surfaces[4].surfacename;
 					zone.surfaces[4].windows[k].viewfactor = -999;
 					zone.surfaces[4].windows[k].viewfactorauto = "autocalculate";
@@ -460,7 +460,7 @@ namespace EnergyPlusLibrary
 					sb.Append(j);
 					zone.surfaces[i].nwindows++;
 					zone.surfaces[i].windows[j].name = sb.ToString();
-					zone.surfaces[i].windows[j].surfacetype = 0;
+					zone.surfaces[i].windows[j].surfacetype = SurfaceType.Window;
 					zone.surfaces[i].windows[j].buildingsurfacename = zone.surfaces[i].surfacename;
 					zone.surfaces[i].windows[j].viewfactor = -999;
 					zone.surfaces[i].windows[j].viewfactorauto = "autocalculate";

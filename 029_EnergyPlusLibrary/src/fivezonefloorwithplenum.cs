@@ -228,12 +228,12 @@ namespace EnergyPlusLibrary
                     if (validitycheck[n, n1] <= 5)
                     {
                         //for interior surfaces
-                        zones[n].surfaces[n1].outsideboundarycondition = 0;
+                        zones[n].surfaces[n1].outsideboundarycondition = Outside.Surface;
                         zones[n].surfaces[n1].outsideboundaryconditionobject =
                             zones[validitycheck[n, n1] - 1].surfaces[matrixinverse(n, n1)].surfacename;
-                        zones[n].surfaces[n1].windexposure = 0;
-                        zones[n].surfaces[n1].sunexposure = 0;
-                        zones[n].surfaces[n1].surfacetype = 1;
+                        zones[n].surfaces[n1].windexposure = WindExposure.NoWind;
+                        zones[n].surfaces[n1].sunexposure = SunExposure.NoSun;
+                        zones[n].surfaces[n1].surfacetype = SurfaceType.Wall;
                         // -1001 is the value every non-window surface gets here; windows use -999
                         // with "autocalculate".
                         zones[n].surfaces[n1].viewfactor = -1001;
@@ -241,11 +241,11 @@ namespace EnergyPlusLibrary
                     else if (validitycheck[n, n1] == 6)
                     {
                         //for exterior surfaces
-                        zones[n].surfaces[n1].outsideboundarycondition = 2;
+                        zones[n].surfaces[n1].outsideboundarycondition = Outside.Outdoors;
                         zones[n].surfaces[n1].outsideboundaryconditionobject = "";
-                        zones[n].surfaces[n1].windexposure = 1;
-                        zones[n].surfaces[n1].sunexposure = 1;
-                        zones[n].surfaces[n1].surfacetype = 1;
+                        zones[n].surfaces[n1].windexposure = WindExposure.Windexposed;
+                        zones[n].surfaces[n1].sunexposure = SunExposure.Sunexposed;
+                        zones[n].surfaces[n1].surfacetype = SurfaceType.Wall;
                         zones[n].surfaces[n1].viewfactor = -1001;
                     }
                 }
@@ -254,12 +254,12 @@ namespace EnergyPlusLibrary
                     if (n1 == 4)
                     {
                         //for top surfaces
-                        zones[n].surfaces[n1].windexposure = 0;
-                        zones[n].surfaces[n1].sunexposure = 0;
-                        zones[n].surfaces[n1].surfacetype = 2;
-                        zones[n].surfaces[n1].outsideboundarycondition = 0;
+                        zones[n].surfaces[n1].windexposure = WindExposure.NoWind;
+                        zones[n].surfaces[n1].sunexposure = SunExposure.NoSun;
+                        zones[n].surfaces[n1].surfacetype = SurfaceType.Ceiling;
+                        zones[n].surfaces[n1].outsideboundarycondition = Outside.Surface;
                         // With a plenum the zone ceiling pairs with the plenum floor for the same
-                        // zone, slot n + 9 or n + 5. Without one it is left with code 0 and an
+                        // zone, slot n + 9 or n + 5. Without one it is left with Surface and an
                         // empty object until aboveroof, defineabove or aboveabstractnoplenum sets
                         // it.
                         if (plenumflag)
@@ -275,12 +275,12 @@ namespace EnergyPlusLibrary
                     if (n1 == 5)
                     {
                         //for floor surfaces
-                        zones[n].surfaces[n1].windexposure = 0;
-                        zones[n].surfaces[n1].sunexposure = 0;
-                        zones[n].surfaces[n1].surfacetype = 0;
-                        // Floors start with code 3; definebelow or belowabstract turn them into
+                        zones[n].surfaces[n1].windexposure = WindExposure.NoWind;
+                        zones[n].surfaces[n1].sunexposure = SunExposure.NoSun;
+                        zones[n].surfaces[n1].surfacetype = SurfaceType.Floor;
+                        // Floors start with Ground; definebelow or belowabstract turn them into
                         // interzone floors for upper levels.
-                        zones[n].surfaces[n1].outsideboundarycondition = 3;
+                        zones[n].surfaces[n1].outsideboundarycondition = Outside.Ground;
                         zones[n].surfaces[n1].outsideboundaryconditionobject = "";
                         zones[n].surfaces[n1].viewfactor = -1001;
                     }
@@ -295,36 +295,36 @@ namespace EnergyPlusLibrary
                 for (n = 0; n < 4; n++)
                 {
                     plenum.surfaces[n].zonename = plenum.zonename;
-                    plenum.surfaces[n].outsideboundarycondition = 2;
+                    plenum.surfaces[n].outsideboundarycondition = Outside.Outdoors;
                     plenum.surfaces[n].outsideboundaryconditionobject = "";
-                    plenum.surfaces[n].windexposure = 1;
-                    plenum.surfaces[n].sunexposure = 1;
+                    plenum.surfaces[n].windexposure = WindExposure.Windexposed;
+                    plenum.surfaces[n].sunexposure = SunExposure.Sunexposed;
                     plenum.surfaces[n].viewfactor = -1001;
-                    plenum.surfaces[n].surfacetype = 1;
+                    plenum.surfaces[n].surfacetype = SurfaceType.Wall;
                 }
                 for (n = 4; n < 9; n++)
                 {
                     plenum.surfaces[n].zonename = plenum.zonename;
-                    // Plenum ceilings get code 0 with an empty object; defineaboveplenum must fill
+                    // Plenum ceilings get Surface with an empty object; defineaboveplenum must fill
                     // it with the names of the floor surfaces above.
-                    plenum.surfaces[n].outsideboundarycondition = 0;
+                    plenum.surfaces[n].outsideboundarycondition = Outside.Surface;
                     plenum.surfaces[n].outsideboundaryconditionobject = "";
-                    plenum.surfaces[n].windexposure = 0;
-                    plenum.surfaces[n].sunexposure = 0;
+                    plenum.surfaces[n].windexposure = WindExposure.NoWind;
+                    plenum.surfaces[n].sunexposure = SunExposure.NoSun;
                     plenum.surfaces[n].viewfactor = -1001;
-                    plenum.surfaces[n].surfacetype = 2;
+                    plenum.surfaces[n].surfacetype = SurfaceType.Ceiling;
                 }
                 for (n = 9; n < 14; n++)
                 {
                     plenum.surfaces[n].zonename = plenum.zonename;
-                    plenum.surfaces[n].outsideboundarycondition = 0;
+                    plenum.surfaces[n].outsideboundarycondition = Outside.Surface;
                     // This is the reverse of the zone-ceiling pairing above, so the zone and
                     // plenum surfaces name each other.
                     plenum.surfaces[n].outsideboundaryconditionobject = zones[n - 9].surfaces[4].surfacename;
-                    plenum.surfaces[n].windexposure = 0;
-                    plenum.surfaces[n].sunexposure = 0;
+                    plenum.surfaces[n].windexposure = WindExposure.NoWind;
+                    plenum.surfaces[n].sunexposure = SunExposure.NoSun;
                     plenum.surfaces[n].viewfactor = -1001;
-                    plenum.surfaces[n].surfacetype = 0;
+                    plenum.surfaces[n].surfacetype = SurfaceType.Floor;
                 }
             }
 
@@ -333,31 +333,31 @@ namespace EnergyPlusLibrary
                 for (n = 0; n < 4; n++)
                 {
                     plenum10.surfaces[n].zonename = plenum10.zonename;
-                    plenum10.surfaces[n].outsideboundarycondition = 2;
+                    plenum10.surfaces[n].outsideboundarycondition = Outside.Outdoors;
                     plenum10.surfaces[n].outsideboundaryconditionobject = "";
-                    plenum10.surfaces[n].windexposure = 1;
-                    plenum10.surfaces[n].sunexposure = 1;
+                    plenum10.surfaces[n].windexposure = WindExposure.Windexposed;
+                    plenum10.surfaces[n].sunexposure = SunExposure.Sunexposed;
                     plenum10.surfaces[n].viewfactor = -1001;
-                    plenum10.surfaces[n].surfacetype = 1;
+                    plenum10.surfaces[n].surfacetype = SurfaceType.Wall;
                 }
                 plenum10.surfaces[4].zonename = plenum10.zonename;
                 // The single ceiling starts as an outdoor roof with surfacetype 3;
                 // aboveabstractplenum turns it back into an interior ceiling.
-                plenum10.surfaces[4].outsideboundarycondition = 2;
+                plenum10.surfaces[4].outsideboundarycondition = Outside.Outdoors;
                 plenum10.surfaces[4].outsideboundaryconditionobject = "";
-                plenum10.surfaces[4].windexposure = 1;
-                plenum10.surfaces[4].sunexposure = 1;
+                plenum10.surfaces[4].windexposure = WindExposure.Windexposed;
+                plenum10.surfaces[4].sunexposure = SunExposure.Sunexposed;
                 plenum10.surfaces[4].viewfactor = -1001;
-                plenum10.surfaces[4].surfacetype = 3;
+                plenum10.surfaces[4].surfacetype = SurfaceType.Roof;
                 for (n = 5; n < 10; n++)
                 {
                     plenum10.surfaces[n].zonename = plenum10.zonename;
-                    plenum10.surfaces[n].outsideboundarycondition = 0;
+                    plenum10.surfaces[n].outsideboundarycondition = Outside.Surface;
                     plenum10.surfaces[n].outsideboundaryconditionobject = zones[n - 5].surfaces[4].surfacename;
-                    plenum10.surfaces[n].windexposure = 0;
-                    plenum10.surfaces[n].sunexposure = 0;
+                    plenum10.surfaces[n].windexposure = WindExposure.NoWind;
+                    plenum10.surfaces[n].sunexposure = SunExposure.NoSun;
                     plenum10.surfaces[n].viewfactor = -1001;
-                    plenum10.surfaces[n].surfacetype = 0;
+                    plenum10.surfaces[n].surfacetype = SurfaceType.Floor;
                 }
             }
 
@@ -366,34 +366,34 @@ namespace EnergyPlusLibrary
                 for (n = 0; n < 4; n++)
                 {
                     bsmt.surfaces[n].zonename = bsmt.zonename;
-                    // Basement walls and the basement floor use code 3, the same code given to
+                    // Basement walls and the basement floor use Ground, the same condition given to
                     // zone floors, and have no wind or sun exposure.
-                    bsmt.surfaces[n].outsideboundarycondition = 3;
+                    bsmt.surfaces[n].outsideboundarycondition = Outside.Ground;
                     bsmt.surfaces[n].outsideboundaryconditionobject = "";
-                    bsmt.surfaces[n].surfacetype = 1;
-                    bsmt.surfaces[n].windexposure = 0;
-                    bsmt.surfaces[n].sunexposure = 0;
+                    bsmt.surfaces[n].surfacetype = SurfaceType.Wall;
+                    bsmt.surfaces[n].windexposure = WindExposure.NoWind;
+                    bsmt.surfaces[n].sunexposure = SunExposure.NoSun;
                     bsmt.surfaces[n].viewfactor = -1001;
                 }
                 for (n = 4; n < 9; n++)
                 {
                     bsmt.surfaces[n].zonename = bsmt.zonename;
-                    bsmt.surfaces[n].outsideboundarycondition = 0;
+                    bsmt.surfaces[n].outsideboundarycondition = Outside.Surface;
                     // Basement ceilings are left with an empty object; defineabovebasement must
                     // fill them with the ground-floor floor names in zone order.
                     bsmt.surfaces[n].outsideboundaryconditionobject = "";
-                    bsmt.surfaces[n].windexposure = 0;
-                    bsmt.surfaces[n].sunexposure = 0;
+                    bsmt.surfaces[n].windexposure = WindExposure.NoWind;
+                    bsmt.surfaces[n].sunexposure = SunExposure.NoSun;
                     bsmt.surfaces[n].viewfactor = -1001;
-                    bsmt.surfaces[n].surfacetype = 2;
+                    bsmt.surfaces[n].surfacetype = SurfaceType.Ceiling;
                 }
                 bsmt.surfaces[9].zonename = bsmt.zonename;
-                bsmt.surfaces[9].outsideboundarycondition = 3;
+                bsmt.surfaces[9].outsideboundarycondition = Outside.Ground;
                 bsmt.surfaces[9].outsideboundaryconditionobject = "";
-                bsmt.surfaces[9].windexposure = 0;
-                bsmt.surfaces[9].sunexposure = 0;
+                bsmt.surfaces[9].windexposure = WindExposure.NoWind;
+                bsmt.surfaces[9].sunexposure = SunExposure.NoSun;
                 bsmt.surfaces[9].viewfactor = -1001;
-                bsmt.surfaces[9].surfacetype = 0;
+                bsmt.surfaces[9].surfacetype = SurfaceType.Floor;
             }
         }
 
@@ -402,10 +402,10 @@ namespace EnergyPlusLibrary
         {
             for (int n = 0; n < 5; n++)
             {
-                zones[n].surfaces[4].outsideboundarycondition = 2;
-                zones[n].surfaces[4].windexposure = 1;
-                zones[n].surfaces[4].sunexposure = 1;
-                zones[n].surfaces[4].surfacetype = 3;
+                zones[n].surfaces[4].outsideboundarycondition = Outside.Outdoors;
+                zones[n].surfaces[4].windexposure = WindExposure.Windexposed;
+                zones[n].surfaces[4].sunexposure = SunExposure.Sunexposed;
+                zones[n].surfaces[4].surfacetype = SurfaceType.Roof;
             }
         }
 
@@ -432,7 +432,7 @@ namespace EnergyPlusLibrary
         {
             for (int n = 0; n < 5; n++)
             {
-                zones[n].surfaces[5].outsideboundarycondition = 0;
+                zones[n].surfaces[5].outsideboundarycondition = Outside.Surface;
                 zones[n].surfaces[5].outsideboundaryconditionobject = belowsurfacenames[n];
             }
         }
@@ -448,8 +448,8 @@ namespace EnergyPlusLibrary
         //set exposure
         public void aboveabstractplenum()
         {
-            plenum10.surfaces[4].outsideboundarycondition = 0;
-            plenum10.surfaces[4].surfacetype = 2;
+            plenum10.surfaces[4].outsideboundarycondition = Outside.Surface;
+            plenum10.surfaces[4].surfacetype = SurfaceType.Ceiling;
             plenum10.surfaces[4].outsideboundaryconditionobject = plenum10.surfaces[4].surfacename;
         }
 
@@ -459,8 +459,8 @@ namespace EnergyPlusLibrary
             // Same self-adjacent scheme for zone ceilings, used when the floor has no plenum.
             for (int n = 0; n < 5; n++)
             {
-                zones[n].surfaces[4].surfacetype = 2;
-                zones[n].surfaces[4].outsideboundarycondition = 0;
+                zones[n].surfaces[4].surfacetype = SurfaceType.Ceiling;
+                zones[n].surfaces[4].outsideboundarycondition = Outside.Surface;
                 zones[n].surfaces[4].outsideboundaryconditionobject = zones[n].surfaces[4].surfacename;
             }
         }
@@ -470,7 +470,7 @@ namespace EnergyPlusLibrary
         {
             for (int n = 0; n < 5; n++)
             {
-                zones[n].surfaces[5].outsideboundarycondition = 0;
+                zones[n].surfaces[5].outsideboundarycondition = Outside.Surface;
                 zones[n].surfaces[5].outsideboundaryconditionobject = zones[n].surfaces[5].surfacename;
             }
         }
@@ -777,7 +777,7 @@ namespace EnergyPlusLibrary
                 winname.Append(m);
                 zones[0].surfaces[3].nwindows++;
                 zones[0].surfaces[3].windows[m].name = winname.ToString();
-                zones[0].surfaces[3].windows[m].surfacetype = 0; //window type
+                zones[0].surfaces[3].windows[m].surfacetype = SurfaceType.Window; //window type
                 zones[0].surfaces[3].windows[m].buildingsurfacename = zones[0].surfaces[3].surfacename;
                 zones[0].surfaces[3].windows[m].viewfactor = -999; //always calculate view factor during simulation
                 zones[0].surfaces[3].windows[m].viewfactorauto = "autocalculate";
@@ -814,7 +814,7 @@ namespace EnergyPlusLibrary
                 winname.Append(m);
                 zones[1].surfaces[3].nwindows++;
                 zones[1].surfaces[3].windows[m].name = winname.ToString();
-                zones[1].surfaces[3].windows[m].surfacetype = 0; //window type
+                zones[1].surfaces[3].windows[m].surfacetype = SurfaceType.Window; //window type
                 zones[1].surfaces[3].windows[m].buildingsurfacename = zones[1].surfaces[3].surfacename;
                 zones[1].surfaces[3].windows[m].viewfactor = -999; //always calculate view factor during simulation
                 zones[1].surfaces[3].windows[m].viewfactorauto = "autocalculate";
@@ -847,7 +847,7 @@ namespace EnergyPlusLibrary
                 winname.Append(m);
                 zones[2].surfaces[3].nwindows++;
                 zones[2].surfaces[3].windows[m].name = winname.ToString();
-                zones[2].surfaces[3].windows[m].surfacetype = 0; //window type
+                zones[2].surfaces[3].windows[m].surfacetype = SurfaceType.Window; //window type
                 zones[2].surfaces[3].windows[m].buildingsurfacename = zones[2].surfaces[3].surfacename;
                 zones[2].surfaces[3].windows[m].viewfactor = -999; //always calculate view factor during simulation
                 zones[2].surfaces[3].windows[m].viewfactorauto = "autocalculate";
@@ -880,7 +880,7 @@ namespace EnergyPlusLibrary
                 winname.Append(m);
                 zones[3].surfaces[3].nwindows++;
                 zones[3].surfaces[3].windows[m].name = winname.ToString();
-                zones[3].surfaces[3].windows[m].surfacetype = 0; //window type
+                zones[3].surfaces[3].windows[m].surfacetype = SurfaceType.Window; //window type
                 zones[3].surfaces[3].windows[m].buildingsurfacename = zones[3].surfaces[3].surfacename;
                 zones[3].surfaces[3].windows[m].viewfactor = -999; //always calculate view factor during simulation
                 zones[3].surfaces[3].windows[m].viewfactorauto = "autocalculate";
@@ -920,7 +920,7 @@ namespace EnergyPlusLibrary
                     zones[0].surfaces[4].windows[m1] = new EPfenestrationsurface();
                     zones[0].surfaces[4].nwindows++;
                     zones[0].surfaces[4].windows[m1].name = zones[0].surfaces[4].surfacename + "_Window " + m1;
-                    zones[0].surfaces[4].windows[m1].surfacetype = 0; //window type
+                    zones[0].surfaces[4].windows[m1].surfacetype = SurfaceType.Window; //window type
                     zones[0].surfaces[4].windows[m1].buildingsurfacename = zones[0].surfaces[4].surfacename;
                     zones[0].surfaces[4].windows[m1].viewfactor = -999; //always calculate view factor during simulation
                     zones[0].surfaces[4].windows[m1].viewfactorauto = "autocalculate";
@@ -953,7 +953,7 @@ namespace EnergyPlusLibrary
                     zones[1].surfaces[4].windows[m1] = new EPfenestrationsurface();
                     zones[1].surfaces[4].nwindows++;
                     zones[1].surfaces[4].windows[m1].name = zones[1].surfaces[4].surfacename + "_Window " + m1;
-                    zones[1].surfaces[4].windows[m1].surfacetype = 0; //window type
+                    zones[1].surfaces[4].windows[m1].surfacetype = SurfaceType.Window; //window type
                     zones[1].surfaces[4].windows[m1].buildingsurfacename = zones[1].surfaces[4].surfacename;
                     zones[1].surfaces[4].windows[m1].viewfactor = -999; //always calculate view factor during simulation
                     zones[1].surfaces[4].windows[m1].viewfactorauto = "autocalculate";
@@ -984,7 +984,7 @@ namespace EnergyPlusLibrary
                     zones[2].surfaces[4].windows[m1] = new EPfenestrationsurface();
                     zones[2].surfaces[4].nwindows++;
                     zones[2].surfaces[4].windows[m1].name = zones[2].surfaces[4].surfacename + "_Window " + m1;
-                    zones[2].surfaces[4].windows[m1].surfacetype = 0; //window type
+                    zones[2].surfaces[4].windows[m1].surfacetype = SurfaceType.Window; //window type
                     zones[2].surfaces[4].windows[m1].buildingsurfacename = zones[2].surfaces[4].surfacename;
                     zones[2].surfaces[4].windows[m1].viewfactor = -999; //always calculate view factor during simulation
                     zones[2].surfaces[4].windows[m1].viewfactorauto = "autocalculate";
@@ -1015,7 +1015,7 @@ namespace EnergyPlusLibrary
                     zones[3].surfaces[4].windows[m1] = new EPfenestrationsurface();
                     zones[3].surfaces[4].nwindows++;
                     zones[3].surfaces[4].windows[m1].name = zones[3].surfaces[4].surfacename + "_Window " + m1;
-                    zones[3].surfaces[4].windows[m1].surfacetype = 0; //window type
+                    zones[3].surfaces[4].windows[m1].surfacetype = SurfaceType.Window; //window type
                     zones[3].surfaces[4].windows[m1].buildingsurfacename = zones[3].surfaces[4].surfacename;
                     zones[3].surfaces[4].windows[m1].viewfactor = -999; //always calculate view factor during simulation
                     zones[3].surfaces[4].windows[m1].viewfactorauto = "autocalculate";
@@ -1045,7 +1045,7 @@ namespace EnergyPlusLibrary
                     zones[4].surfaces[4].windows[m1] = new EPfenestrationsurface();
                     zones[4].surfaces[4].nwindows++;
                     zones[4].surfaces[4].windows[m1].name = zones[4].surfaces[4].surfacename + "_Window " + m1;
-                    zones[4].surfaces[4].windows[m1].surfacetype = 0; //window type
+                    zones[4].surfaces[4].windows[m1].surfacetype = SurfaceType.Window; //window type
                     zones[4].surfaces[4].windows[m1].buildingsurfacename = zones[4].surfaces[4].surfacename;
                     zones[4].surfaces[4].windows[m1].viewfactor = -999; //always calculate view factor during simulation
                     zones[4].surfaces[4].windows[m1].viewfactorauto = "autocalculate";
