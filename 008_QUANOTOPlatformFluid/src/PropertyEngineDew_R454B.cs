@@ -57,7 +57,7 @@ namespace QUANOTO.Platform.Fluid
                 int step = (int)TemperatureIncrement;
                 // The last usable index is one increment of points before the end, keeping
                 // interpolation inside the array.
-                TemperatureMaxIndex = VariedDewPointTemperature_R.Length - (int)step;
+                TemperatureMaxIndex = VariedDewPointTemperature_R.Length - step;
                 TemperatureMinBounds_R = VariedDewPointTemperature_R[step];
                 TemperatureMaxBounds_R = VariedDewPointTemperature_R[TemperatureMaxIndex];
                 TemperatureMin_R = VariedDewPointTemperature_R[0];

@@ -107,8 +107,8 @@ namespace QUANOTO.RefrigerantProperties
                         // alone.
                         if (nPercentGly >= i * 10 & nPercentGly <= (i + 1) * 10)
                         {
-                            LowLowLimit = (float)(i * 10);
-                            HighLowLimit = (float)((i + 1) * 10);
+                            LowLowLimit = i * 10;
+                            HighLowLimit = (i + 1) * 10;
                         }
                     }
 
@@ -223,8 +223,8 @@ namespace QUANOTO.RefrigerantProperties
                     {
                         if (nPercentGly >= i * 10 & nPercentGly <= (i + 1) * 10)
                         {
-                            LowLowLimit = (float)(i * 10);
-                            HighLowLimit = (float)((i + 1) * 10);
+                            LowLowLimit = i * 10;
+                            HighLowLimit = (i + 1) * 10;
                         }
                     }
 
@@ -334,8 +334,8 @@ namespace QUANOTO.RefrigerantProperties
                     {
                         if (nPercentGly >= i * 10 & nPercentGly <= (i + 1) * 10)
                         {
-                            LowLowLimit = (float)(i * 10);
-                            HighLowLimit = (float)((i + 1) * 10);
+                            LowLowLimit = i * 10;
+                            HighLowLimit = (i + 1) * 10;
                         }
                     }
 
@@ -447,8 +447,8 @@ namespace QUANOTO.RefrigerantProperties
                     {
                         if (nPercentGly >= i * 10 & nPercentGly <= (i + 1) * 10)
                         {
-                            LowLowLimit = (float)(i * 10);
-                            HighLowLimit = (float)((i + 1) * 10);
+                            LowLowLimit = i * 10;
+                            HighLowLimit = (i + 1) * 10;
                         }
                     }
 

@@ -135,7 +135,7 @@ namespace QUANOTO.RefrigerantProperties
             // Quality 0 asks for saturated liquid (bubble point) and 1 for saturated vapor (dew
             // point). If both RefTemp and Pressure are given, the T+P pair takes precedence and
             // the quality is ignored.
-            return CalcRefProp_Core(Refrigerant, RefTemp, Pressure, double.NaN, ((float)(IsLiquid == true ? 0 : 1)), double.NaN, bSIUnits);
+            return CalcRefProp_Core(Refrigerant, RefTemp, Pressure, double.NaN, IsLiquid == true ? 0 : 1, double.NaN, bSIUnits);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
