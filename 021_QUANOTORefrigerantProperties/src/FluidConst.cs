@@ -21,7 +21,7 @@ namespace QUANOTO.RefrigerantProperties
 			bool Result = false;
 			// Water and PropyleneGlycol are excluded here even if their values fall in 0..499, so
 			// they count only as other fluids.
-			bool flag = (int)Fluid >= 0 && (int)Fluid <= 499 && Fluid != Fluids.Water && Fluid != Fluids.PropyleneGlycol;
+			bool flag = (int)Fluid >= FluidStart && (int)Fluid <= FluidEnd && Fluid != Fluids.Water && Fluid != Fluids.PropyleneGlycol;
 			Result = flag;
 			return Result;
 		}
@@ -29,7 +29,7 @@ namespace QUANOTO.RefrigerantProperties
 		internal static bool IsMixtureFluid(Fluids Fluid)
 		{
 			bool Result = false;
-			bool flag = (int)Fluid >= 500 && (int)Fluid <= 999;
+			bool flag = (int)Fluid >= MixtureStart && (int)Fluid <= MixtureEnd;
 			Result = flag;
 			return Result;
 		}
@@ -38,7 +38,7 @@ namespace QUANOTO.RefrigerantProperties
 		{
 			bool Result = false;
 			// Mirrors IsPureFluid so each fluid in 0..1499 belongs to exactly one group.
-			bool flag = ((int)Fluid >= 1000 && (int)Fluid <= 1499) || Fluid == Fluids.Water || Fluid == Fluids.PropyleneGlycol;
+			bool flag = ((int)Fluid >= OthersStart && (int)Fluid <= OthersEnd) || Fluid == Fluids.Water || Fluid == Fluids.PropyleneGlycol;
 			Result = flag;
 			return Result;
 		}
