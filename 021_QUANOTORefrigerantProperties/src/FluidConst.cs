@@ -21,16 +21,14 @@ namespace QUANOTO.RefrigerantProperties
 			bool Result = false;
 			// Water and PropyleneGlycol are excluded here even if their values fall in 0..499, so
 			// they count only as other fluids.
-			bool flag = (int)Fluid >= FluidStart && (int)Fluid <= FluidEnd && Fluid != Fluids.Water && Fluid != Fluids.PropyleneGlycol;
-			Result = flag;
+			Result = (int)Fluid >= FluidStart && (int)Fluid <= FluidEnd && Fluid != Fluids.Water && Fluid != Fluids.PropyleneGlycol;
 			return Result;
 		}
 
 		internal static bool IsMixtureFluid(Fluids Fluid)
 		{
 			bool Result = false;
-			bool flag = (int)Fluid >= MixtureStart && (int)Fluid <= MixtureEnd;
-			Result = flag;
+			Result = (int)Fluid >= MixtureStart && (int)Fluid <= MixtureEnd;
 			return Result;
 		}
 
@@ -38,8 +36,7 @@ namespace QUANOTO.RefrigerantProperties
 		{
 			bool Result = false;
 			// Mirrors IsPureFluid so each fluid in 0..1499 belongs to exactly one group.
-			bool flag = ((int)Fluid >= OthersStart && (int)Fluid <= OthersEnd) || Fluid == Fluids.Water || Fluid == Fluids.PropyleneGlycol;
-			Result = flag;
+			Result = ((int)Fluid >= OthersStart && (int)Fluid <= OthersEnd) || Fluid == Fluids.Water || Fluid == Fluids.PropyleneGlycol;
 			return Result;
 		}
 
