@@ -39,10 +39,10 @@ namespace QUANOTO.RefrigerantProperties
 			Fluid = Fluids.NOT_SET;
 			// TryParse matches member names case-sensitively and also accepts numeric strings,
 			// even ones outside the enum.
-			bool flag = Enum.TryParse<Fluids>(myFluid, out Fluids result);
+			bool parsed = Enum.TryParse<Fluids>(myFluid, out Fluids result);
 			Fluid = result;
 			// A name that fails to parse leaves the fluid as NOT_SET.
-			if (!flag)
+			if (!parsed)
 			{
 				Fluid = Fluids.NOT_SET;
 			}
