@@ -34,7 +34,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                 if (!_quality.HasValue)
                 {
                     if (_state.Value == FluidState.Liquid || _state.Value == FluidState.LiquidMixture)
-                        return (double)0;
+                        return 0;
                     else if (_state == FluidState.Vapor)
                         return 1;
                     else
@@ -557,7 +557,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                         _saturated = false;
                         _state = FluidState.Liquid;
                         _pressure = LiquidEngine.CalculatePressure(_saturationTemperature.Value);
-                        _quality = (double)0;
+                        _quality = 0;
                     }
                     else if (_temperature > _saturationTemperature)
                     {
@@ -658,7 +658,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                         {
                             _state = FluidState.Liquid;
                             _temperature = LiquidEngine.CalculateTemperatureFromPressureAndEnthalpy(_pressure.Value, _enthalpy.Value);
-                            _quality = (double)0;
+                            _quality = 0;
                             _saturated = false;
                         }
                         else
@@ -702,7 +702,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                             _state = FluidState.Liquid;
                             _pressure = liquidPressure2;
                             _temperature = LiquidEngine.CalculateTemperatureFromPressureAndEntropy(liquidPressure2, _entropy.Value);
-                            _quality = (double)0;
+                            _quality = 0;
                             _saturated = false;
                         }
                         else
@@ -727,7 +727,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                     {
                         _state = FluidState.Vapor;
                         _temperature = VaporEngine.CalculateTemperatureFromPressureAndEntropy(_pressure.Value, _entropy.Value);
-                        _quality = (double)1;
+                        _quality = 1;
                         _saturated = false;
                     }
                     else
@@ -740,7 +740,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                         if (_entropy.Value <= minLiquidSatTemp)
                         {
                             _temperature = LiquidEngine.CalculateTemperatureFromPressureAndEntropy(_pressure.Value, _entropy.Value);
-                            _quality = (double)0;
+                            _quality = 0;
                             _saturated = false;
                             _state = FluidState.Liquid;
                         }
@@ -830,7 +830,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                         _temperature = LiquidEngine.CalculateTemperatureFromPressureAndEnthalpy(_pressure.Value, _enthalpy.Value);
                         _state = FluidState.Liquid;
                         _saturated = false;
-                        _quality = (double)0;
+                        _quality = 0;
                     }
                     else
                         throw new ArgumentException("Water defined by pressure and enthalpy is only supported in the liquid phase.");
