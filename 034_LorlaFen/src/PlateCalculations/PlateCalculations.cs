@@ -452,19 +452,19 @@ namespace PlateCalculations
             int model;
             // The supply type is paired with the exhaust type to give cases 1 to 4. Both must
             // match for a case to be chosen.
-            if (inputs.SSPresT == (Strings.StringResources.GetString4() as string) & inputs.ESPresT == (Strings.StringResources.GetString3() as string))
+            if (inputs.SSPresT == Strings.StringResources.GetString4() & inputs.ESPresT == Strings.StringResources.GetString3())
             {
                 model = 1;
             }
-            else if (inputs.SSPresT == (Strings.StringResources.GetString4() as string) & inputs.ESPresT == (Strings.StringResources.GetString2() as string))
+            else if (inputs.SSPresT == Strings.StringResources.GetString4() & inputs.ESPresT == Strings.StringResources.GetString2())
             {
                 model = 2;
             }
-            else if (inputs.SSPresT == (Strings.StringResources.GetString5() as string) & inputs.ESPresT == (Strings.StringResources.GetString3() as string))
+            else if (inputs.SSPresT == Strings.StringResources.GetString5() & inputs.ESPresT == Strings.StringResources.GetString3())
             {
                 model = 3;
             }
-            else if (inputs.SSPresT == (Strings.StringResources.GetString5() as string) & inputs.ESPresT == (Strings.StringResources.GetString2() as string))
+            else if (inputs.SSPresT == Strings.StringResources.GetString5() & inputs.ESPresT == Strings.StringResources.GetString2())
             {
                 model = 4;
             }
