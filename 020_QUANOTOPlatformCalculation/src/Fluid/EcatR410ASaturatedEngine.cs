@@ -117,8 +117,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
         /// </summary>
         public static double CalculateSurfaceTension(double T)
         {
-            var ret = 0.00083946947 - (0.00000652693396 * T) + (0.00000000454433187 * Math.Pow(T, 2.0)) + (0.00000000000732252320 * Math.Pow(T, 3.0)) + (0.000000000000309924088 * Math.Pow(T, 4.0)) - (3.65145488E-15 * Math.Pow(T, 5.0)) + (0.0000000000000000141437875 * Math.Pow(T, 6.0));
-            return ret;
+            return 0.00083946947 - (0.00000652693396 * T) + (0.00000000454433187 * Math.Pow(T, 2.0)) + (0.00000000000732252320 * Math.Pow(T, 3.0)) + (0.000000000000309924088 * Math.Pow(T, 4.0)) - (3.65145488E-15 * Math.Pow(T, 5.0)) + (0.0000000000000000141437875 * Math.Pow(T, 6.0));
         }
 
         #endregion CalculateSurfaceTension
@@ -132,8 +131,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
         /// </summary>
         private static double kVapor(double TSAT, double Tactual)
         {
-            var ret = -0.0399193681 + 0.00438161457 * TSAT + -0.00015032682 * TSAT * TSAT + 1.72923799E-06 * TSAT * TSAT * TSAT + 6.85752764E-09 * Math.Pow(TSAT, 4.0) + -7.77511798E-12 * Math.Pow(TSAT, 5.0) + 2.32925315E-12 * Math.Pow(TSAT, 6.0) + 0.0011106688 * Tactual + 5.4652276E-06 * Math.Pow(Tactual, 2.0) + -5.43590731E-08 * Math.Pow(Tactual, 3.0) + 3.91183717E-10 * Math.Pow(Tactual, 4.0) + -4.18263905E-11 * Math.Pow(Tactual, 5.0) + 4.90215237E-13 * Math.Pow(Tactual, 6.0) + -0.00013233486 * TSAT * Tactual + -3.43493279E-07 * TSAT * Math.Pow(Tactual, 2.0) + 8.93980836E-09 * TSAT * Math.Pow(Tactual, 3.0) + 2.42433558E-10 * TSAT * Math.Pow(Tactual, 4.0) + -3.81789437E-12 * TSAT * Math.Pow(Tactual, 5.0) + 6.5545828E-06 * Math.Pow(TSAT, 2.0) * Tactual + -1.93665125E-08 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0) + -1.01132967E-09 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 3.0) + 1.41389563E-11 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 4.0) + -2.17781421E-15 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 5.0) + -1.35675546E-07 * Math.Pow(TSAT, 3.0) * Tactual + 2.10497414E-09 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 2.0) + -2.22900319E-11 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 3.0) + -1.63161761E-14 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 4.0) + 3.49145335E-17 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 5.0) + 2.88293798E-10 * Math.Pow(TSAT, 4.0) * Tactual + 7.94159145E-12 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 2.0) + 5.34342212E-14 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 3.0) + -4.55600899E-17 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 4.0) + -7.84752202E-20 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 5.0) + -1.03497269E-11 * Math.Pow(TSAT, 5.0) * Tactual + 1.85381078E-14 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 2.0) + -1.34911986E-16 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 3.0) + 2.77580922E-19 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 4.0) + -8.68435882E-23 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 5.0);
-            return ret;
+            return -0.0399193681 + 0.00438161457 * TSAT + -0.00015032682 * TSAT * TSAT + 1.72923799E-06 * TSAT * TSAT * TSAT + 6.85752764E-09 * Math.Pow(TSAT, 4.0) + -7.77511798E-12 * Math.Pow(TSAT, 5.0) + 2.32925315E-12 * Math.Pow(TSAT, 6.0) + 0.0011106688 * Tactual + 5.4652276E-06 * Math.Pow(Tactual, 2.0) + -5.43590731E-08 * Math.Pow(Tactual, 3.0) + 3.91183717E-10 * Math.Pow(Tactual, 4.0) + -4.18263905E-11 * Math.Pow(Tactual, 5.0) + 4.90215237E-13 * Math.Pow(Tactual, 6.0) + -0.00013233486 * TSAT * Tactual + -3.43493279E-07 * TSAT * Math.Pow(Tactual, 2.0) + 8.93980836E-09 * TSAT * Math.Pow(Tactual, 3.0) + 2.42433558E-10 * TSAT * Math.Pow(Tactual, 4.0) + -3.81789437E-12 * TSAT * Math.Pow(Tactual, 5.0) + 6.5545828E-06 * Math.Pow(TSAT, 2.0) * Tactual + -1.93665125E-08 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0) + -1.01132967E-09 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 3.0) + 1.41389563E-11 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 4.0) + -2.17781421E-15 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 5.0) + -1.35675546E-07 * Math.Pow(TSAT, 3.0) * Tactual + 2.10497414E-09 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 2.0) + -2.22900319E-11 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 3.0) + -1.63161761E-14 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 4.0) + 3.49145335E-17 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 5.0) + 2.88293798E-10 * Math.Pow(TSAT, 4.0) * Tactual + 7.94159145E-12 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 2.0) + 5.34342212E-14 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 3.0) + -4.55600899E-17 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 4.0) + -7.84752202E-20 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 5.0) + -1.03497269E-11 * Math.Pow(TSAT, 5.0) * Tactual + 1.85381078E-14 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 2.0) + -1.34911986E-16 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 3.0) + 2.77580922E-19 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 4.0) + -8.68435882E-23 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 5.0);
         }
 
         #endregion kVapor
@@ -146,8 +144,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
         /// </summary>
         private static double SAT_Pressure(double TSAT)
         {
-            var ret = 63.0069275 + 1.27643891 * TSAT + 0.0103824114 * Math.Pow(TSAT, 2.0) + 0.0000284465444 * Math.Pow(TSAT, 3.0) + 0.0000000816380727 * Math.Pow(TSAT, 4.0);
-            return ret;
+            return 63.0069275 + 1.27643891 * TSAT + 0.0103824114 * Math.Pow(TSAT, 2.0) + 0.0000284465444 * Math.Pow(TSAT, 3.0) + 0.0000000816380727 * Math.Pow(TSAT, 4.0);
         }
 
         #endregion SAT_Pressure
@@ -233,8 +230,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155.0;
             }
-            var ret = 63.1899348 + 1.26478595 * TSAT + 0.0106204228 * Math.Pow(TSAT, 2.0) + 0.0000265149938 * Math.Pow(TSAT, 3.0) + 0.0000000870452333 * Math.Pow(TSAT, 4.0);
-            return ret;
+            return 63.1899348 + 1.26478595 * TSAT + 0.0106204228 * Math.Pow(TSAT, 2.0) + 0.0000265149938 * Math.Pow(TSAT, 3.0) + 0.0000000870452333 * Math.Pow(TSAT, 4.0);
         }
 
         #endregion PSAT_Vapor
@@ -246,8 +242,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
         /// </summary>
         private static double Tsat_Vapor(double PSat)
         {
-            var ret = -39.0988648 + 0.783914047 * PSat + -0.00170666862 * Math.Pow(PSat, 2.0) + 0.00000221918079 * Math.Pow(PSat, 3.0) + -0.00000000115291843 * Math.Pow(PSat, 4.0);
-            return ret;
+            return -39.0988648 + 0.783914047 * PSat + -0.00170666862 * Math.Pow(PSat, 2.0) + 0.00000221918079 * Math.Pow(PSat, 3.0) + -0.00000000115291843 * Math.Pow(PSat, 4.0);
         }
 
         #endregion Tsat_Vapor
@@ -260,8 +255,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155.0;
             }
-            var ret = 63.3201576 + 1.27209704 * TSAT + 0.010589017 * Math.Pow(TSAT, 2.0) + 0.0000270322377 * Math.Pow(TSAT, 3.0) + 0.0000000888785567 * Math.Pow(TSAT, 4.0) + -0.0000000000300589888 * Math.Pow(TSAT, 5.0);
-            return ret;
+            return 63.3201576 + 1.27209704 * TSAT + 0.010589017 * Math.Pow(TSAT, 2.0) + 0.0000270322377 * Math.Pow(TSAT, 3.0) + 0.0000000888785567 * Math.Pow(TSAT, 4.0) + -0.0000000000300589888 * Math.Pow(TSAT, 5.0);
         }
 
         #endregion PSAT_Liquid
@@ -273,8 +267,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
         /// </summary>
         private static double Tsat_Liquid(double PSat)
         {
-            var ret = -53.4822342 + 1.09117728 * PSat + -0.00416659725 * Math.Pow(PSat, 2.0) + 0.0000116734332 * Math.Pow(PSat, 3.0) + -0.0000000198420674 * Math.Pow(PSat, 4.0) + 0.0000000000182579022 * Math.Pow(PSat, 5.0) + -0.00000000000000695539645 * Math.Pow(PSat, 6.0);
-            return ret;
+            return -53.4822342 + 1.09117728 * PSat + -0.00416659725 * Math.Pow(PSat, 2.0) + 0.0000116734332 * Math.Pow(PSat, 3.0) + -0.0000000198420674 * Math.Pow(PSat, 4.0) + 0.0000000000182579022 * Math.Pow(PSat, 5.0) + -0.00000000000000695539645 * Math.Pow(PSat, 6.0);
         }
 
         #endregion Tsat_Liquid
@@ -292,8 +285,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155.0;
             }
-            var ret = 0.0323292279 + -0.000588799961 * TSAT + 0.0000288081476 * Math.Pow(TSAT, 2.0) + -0.0000006022070500 * Math.Pow(TSAT, 3.0) + 0.00000000655386142 * Math.Pow(TSAT, 4.0) + -0.0000000000354688533 * Math.Pow(TSAT, 5.0) + 0.0000000000000761766922 * Math.Pow(TSAT, 6.0);
-            return ret;
+            return 0.0323292279 + -0.000588799961 * TSAT + 0.0000288081476 * Math.Pow(TSAT, 2.0) + -0.0000006022070500 * Math.Pow(TSAT, 3.0) + 0.00000000655386142 * Math.Pow(TSAT, 4.0) + -0.0000000000354688533 * Math.Pow(TSAT, 5.0) + 0.0000000000000761766922 * Math.Pow(TSAT, 6.0);
         }
 
         #endregion MuVaporSat
@@ -306,8 +298,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155.0;
             }
-            var ret = 0.0278453048 + -0.000148133414 * TSAT + 5.74903647E-06 * Math.Pow(TSAT, 2.0) + -2.27402982E-08 * Math.Pow(TSAT, 3.0) + 8.78410981E-10 * Math.Pow(TSAT, 4.0) + 9.75758542E-05 * Tactual + -3.08166385E-07 * Math.Pow(Tactual, 2.0) + -1.32661735E-08 * Math.Pow(Tactual, 3.0) + 1.75063131E-10 * Math.Pow(Tactual, 4.0) + -1.12800203E-06 * TSAT * Tactual + 7.9096546E-08 * TSAT * Math.Pow(Tactual, 2.0) + -1.07585905E-09 * TSAT * Math.Pow(Tactual, 3.0) + -1.03182944E-07 * Math.Pow(TSAT, 2.0) * Tactual + 2.06931416E-09 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0) + 7.70159886E-13 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 3.0) + -1.67511458E-09 * Math.Pow(TSAT, 3.0) * Tactual + -1.460089E-12 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 2.0) + 1.04501031E-16 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 3.0);
-            return ret;
+            return 0.0278453048 + -0.000148133414 * TSAT + 5.74903647E-06 * Math.Pow(TSAT, 2.0) + -2.27402982E-08 * Math.Pow(TSAT, 3.0) + 8.78410981E-10 * Math.Pow(TSAT, 4.0) + 9.75758542E-05 * Tactual + -3.08166385E-07 * Math.Pow(Tactual, 2.0) + -1.32661735E-08 * Math.Pow(Tactual, 3.0) + 1.75063131E-10 * Math.Pow(Tactual, 4.0) + -1.12800203E-06 * TSAT * Tactual + 7.9096546E-08 * TSAT * Math.Pow(Tactual, 2.0) + -1.07585905E-09 * TSAT * Math.Pow(Tactual, 3.0) + -1.03182944E-07 * Math.Pow(TSAT, 2.0) * Tactual + 2.06931416E-09 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0) + 7.70159886E-13 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 3.0) + -1.67511458E-09 * Math.Pow(TSAT, 3.0) * Tactual + -1.460089E-12 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 2.0) + 1.04501031E-16 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 3.0);
         }
 
         #endregion MuVapor
@@ -324,8 +315,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155.0;
             }
-            var ret = 0.507183917 + -0.00320015759 * TSAT + -0.000000422943227 * Math.Pow(TSAT, 2.0) + 0.000000102942289 * Math.Pow(TSAT, 3.0) + -0.000000000422899925 * Math.Pow(TSAT, 4.0);
-            return ret;
+            return 0.507183917 + -0.00320015759 * TSAT + -0.000000422943227 * Math.Pow(TSAT, 2.0) + 0.000000102942289 * Math.Pow(TSAT, 3.0) + -0.000000000422899925 * Math.Pow(TSAT, 4.0);
         }
 
         #endregion MuLiquidSat
@@ -449,8 +439,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155.0;
             }
-            var ret = 0.510440233 + 0.000103891765 * TSAT + -0.0000016953243 * Math.Pow(TSAT, 2.0) + 0.0000000183608868 * Math.Pow(TSAT, 3.0) + -0.00355646463 * Tactual + 0.00000970549817 * Math.Pow(Tactual, 2.0) + -0.0000000630937458 * Math.Pow(Tactual, 3.0) + -0.00000199117413 * TSAT * Tactual + 0.000000126422012 * TSAT * Math.Pow(Tactual, 2.0) + -0.0000000435059854 * Math.Pow(TSAT, 2.0) * Tactual + -0.000000000206416329 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0);
-            return ret;
+            return 0.510440233 + 0.000103891765 * TSAT + -0.0000016953243 * Math.Pow(TSAT, 2.0) + 0.0000000183608868 * Math.Pow(TSAT, 3.0) + -0.00355646463 * Tactual + 0.00000970549817 * Math.Pow(Tactual, 2.0) + -0.0000000630937458 * Math.Pow(Tactual, 3.0) + -0.00000199117413 * TSAT * Tactual + 0.000000126422012 * TSAT * Math.Pow(Tactual, 2.0) + -0.0000000435059854 * Math.Pow(TSAT, 2.0) * Tactual + -0.000000000206416329 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0);
         }
 
         #endregion MuLiquid
@@ -467,8 +456,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155;
             }
-            var ret = -0.691814215 + 0.195436676 * TSAT + -0.00595756539 * Math.Pow(TSAT, 2.0) + 0.0000967539308 * Math.Pow(TSAT, 3.0) + -0.000000685486676 * Math.Pow(TSAT, 4.0) + 0.00000000185888616 * Math.Pow(TSAT, 5.0);
-            return ret;
+            return -0.691814215 + 0.195436676 * TSAT + -0.00595756539 * Math.Pow(TSAT, 2.0) + 0.0000967539308 * Math.Pow(TSAT, 3.0) + -0.000000685486676 * Math.Pow(TSAT, 4.0) + 0.00000000185888616 * Math.Pow(TSAT, 5.0);
         }
 
         #endregion SATVapor_Density
@@ -485,8 +473,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155.0;
             }
-            var ret = -3.02632656 + 0.571265749 * TSAT + -0.0268508984 * Math.Pow(TSAT, 2.0) + 0.000532086591 * Math.Pow(TSAT, 3.0) + -2.74002784E-06 * Math.Pow(TSAT, 4.0) + 5.64488444E-09 * Math.Pow(TSAT, 5.0) + 1.79822141E-10 * Math.Pow(TSAT, 6.0) + 0.0874877493 * Tactual + 1.55647427E-05 * Math.Pow(Tactual, 2.0) + 3.13017016E-06 * Math.Pow(Tactual, 3.0) + -4.43202138E-08 * Math.Pow(Tactual, 4.0) + -1.79274452E-09 * Math.Pow(Tactual, 5.0) + 1.80593886E-11 * Math.Pow(Tactual, 6.0) + -0.0137592985 * TSAT * Tactual + -3.06190232E-05 * TSAT * Math.Pow(Tactual, 2.0) + 9.7237738E-07 * TSAT * Math.Pow(Tactual, 3.0) + 1.29533889E-08 * TSAT * Math.Pow(Tactual, 4.0) + -1.67515645E-10 * TSAT * Math.Pow(Tactual, 5.0) + 0.000899587238 * Math.Pow(TSAT, 2.0) * Tactual + -3.2098555E-06 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0) + -8.42462477E-08 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 3.0) + 8.41187204E-10 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 4.0) + -2.8984202E-13 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 5.0) + -2.39014378E-05 * Math.Pow(TSAT, 3.0) * Tactual + 2.79940968E-07 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 2.0) + -1.50546089E-09 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 3.0) + -1.95311189E-12 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 4.0) + 4.72924683E-15 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 5.0) + 1.61201198E-07 * Math.Pow(TSAT, 4.0) * Tactual + -1.35290492E-09 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 2.0) + 1.1191125E-11 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 3.0) + -1.34323397E-14 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 4.0) + -6.55207774E-18 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 5.0) + -1.07780045E-09 * Math.Pow(TSAT, 5.0) * Tactual + 6.75971736E-12 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 2.0) + -3.91046122E-14 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 3.0) + 8.34944018E-17 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 4.0) + -4.81532687E-20 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 5.0);
-            return ret;
+            return -3.02632656 + 0.571265749 * TSAT + -0.0268508984 * Math.Pow(TSAT, 2.0) + 0.000532086591 * Math.Pow(TSAT, 3.0) + -2.74002784E-06 * Math.Pow(TSAT, 4.0) + 5.64488444E-09 * Math.Pow(TSAT, 5.0) + 1.79822141E-10 * Math.Pow(TSAT, 6.0) + 0.0874877493 * Tactual + 1.55647427E-05 * Math.Pow(Tactual, 2.0) + 3.13017016E-06 * Math.Pow(Tactual, 3.0) + -4.43202138E-08 * Math.Pow(Tactual, 4.0) + -1.79274452E-09 * Math.Pow(Tactual, 5.0) + 1.80593886E-11 * Math.Pow(Tactual, 6.0) + -0.0137592985 * TSAT * Tactual + -3.06190232E-05 * TSAT * Math.Pow(Tactual, 2.0) + 9.7237738E-07 * TSAT * Math.Pow(Tactual, 3.0) + 1.29533889E-08 * TSAT * Math.Pow(Tactual, 4.0) + -1.67515645E-10 * TSAT * Math.Pow(Tactual, 5.0) + 0.000899587238 * Math.Pow(TSAT, 2.0) * Tactual + -3.2098555E-06 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0) + -8.42462477E-08 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 3.0) + 8.41187204E-10 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 4.0) + -2.8984202E-13 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 5.0) + -2.39014378E-05 * Math.Pow(TSAT, 3.0) * Tactual + 2.79940968E-07 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 2.0) + -1.50546089E-09 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 3.0) + -1.95311189E-12 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 4.0) + 4.72924683E-15 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 5.0) + 1.61201198E-07 * Math.Pow(TSAT, 4.0) * Tactual + -1.35290492E-09 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 2.0) + 1.1191125E-11 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 3.0) + -1.34323397E-14 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 4.0) + -6.55207774E-18 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 5.0) + -1.07780045E-09 * Math.Pow(TSAT, 5.0) * Tactual + 6.75971736E-12 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 2.0) + -3.91046122E-14 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 3.0) + 8.34944018E-17 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 4.0) + -4.81532687E-20 * Math.Pow(TSAT, 5.0) * Math.Pow(Tactual, 5.0);
         }
 
         #endregion Vapor_Density
@@ -503,8 +490,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155;
             }
-            var ret = 76.5089593 + 0.166979561 * TSAT + -0.00756952732 * Math.Pow(TSAT, 2.0) + 0.000147098095 * Math.Pow(TSAT, 3.0) + -0.00000147291783 * Math.Pow(TSAT, 4.0) + 0.0000000150797587 * Math.Pow(TSAT, 5.0) + -0.116087933 * Tactual + -0.000467315851 * Math.Pow(Tactual, 2.0) + 0.00000916843585 * Math.Pow(Tactual, 3.0) + -0.00000112454920 * Math.Pow(Tactual, 4.0) + -0.0000000329797378 * Math.Pow(Tactual, 5.0) + -0.00242285027 * TSAT * Tactual + 0.0000216805049 * TSAT * Math.Pow(Tactual, 2.0) + 0.00000297629172 * TSAT * Math.Pow(Tactual, 3.0) + 0.000000147478712 * TSAT * Math.Pow(Tactual, 4.0) + 0.000138483784 * Math.Pow(TSAT, 2.0) * Tactual + -0.00000507093146 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0) + -0.000000242028270 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 3.0) + -0.0000000000500611525 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 4.0) + -0.00000117030153 * Math.Pow(TSAT, 3.0) * Tactual + 0.000000240060824 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 2.0) + -0.000000000103098046 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 3.0) + 0.000000000000315337625 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 4.0) + -0.0000000608730024 * Math.Pow(TSAT, 4.0) * Tactual + -0.000000000305825671 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 2.0) + 0.00000000000143147483 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 3.0) + -0.00000000000000283323348 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 4.0);
-            return ret;
+            return 76.5089593 + 0.166979561 * TSAT + -0.00756952732 * Math.Pow(TSAT, 2.0) + 0.000147098095 * Math.Pow(TSAT, 3.0) + -0.00000147291783 * Math.Pow(TSAT, 4.0) + 0.0000000150797587 * Math.Pow(TSAT, 5.0) + -0.116087933 * Tactual + -0.000467315851 * Math.Pow(Tactual, 2.0) + 0.00000916843585 * Math.Pow(Tactual, 3.0) + -0.00000112454920 * Math.Pow(Tactual, 4.0) + -0.0000000329797378 * Math.Pow(Tactual, 5.0) + -0.00242285027 * TSAT * Tactual + 0.0000216805049 * TSAT * Math.Pow(Tactual, 2.0) + 0.00000297629172 * TSAT * Math.Pow(Tactual, 3.0) + 0.000000147478712 * TSAT * Math.Pow(Tactual, 4.0) + 0.000138483784 * Math.Pow(TSAT, 2.0) * Tactual + -0.00000507093146 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0) + -0.000000242028270 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 3.0) + -0.0000000000500611525 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 4.0) + -0.00000117030153 * Math.Pow(TSAT, 3.0) * Tactual + 0.000000240060824 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 2.0) + -0.000000000103098046 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 3.0) + 0.000000000000315337625 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 4.0) + -0.0000000608730024 * Math.Pow(TSAT, 4.0) * Tactual + -0.000000000305825671 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 2.0) + 0.00000000000143147483 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 3.0) + -0.00000000000000283323348 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 4.0);
         }
 
         #endregion Liquid_Density
@@ -521,8 +507,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155.0;
             }
-            var ret = 117.495309 + -0.0510369579 * TSAT + -0.00300513351 * Math.Pow(TSAT, 2.0) + -0.0000295196048 * Math.Pow(TSAT, 3.0) + -0.000000216959721 * Math.Pow(TSAT, 4.0) + -0.00000000786266918 * Math.Pow(TSAT, 5.0) + 0.263243654 * Tactual + -0.000114895297 * Math.Pow(Tactual, 2.0) + -0.00000163539482 * Math.Pow(Tactual, 3.0) + -0.0000000788373321 * Math.Pow(Tactual, 4.0) + 0.000000000943698201 * Math.Pow(Tactual, 5.0) + -0.00340001845 * TSAT * Tactual + 0.0000230278215 * TSAT * Math.Pow(Tactual, 2.0) + 0.000000612655355 * TSAT * Math.Pow(Tactual, 3.0) + -0.00000000780721499 * TSAT * Math.Pow(Tactual, 4.0) + 0.000172007639 * Math.Pow(TSAT, 2.0) * Tactual + -0.00000308287707 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0) + 0.0000000279197132 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 3.0) + -0.00000000000219354661 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 4.0) + 0.000000272413082 * Math.Pow(TSAT, 3.0) * Tactual + -0.0000000164639133 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 2.0) + -0.0000000000761706144 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 3.0) + 0.0000000000000891485800 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 4.0) + 0.0000000253547313 * Math.Pow(TSAT, 4.0) * Tactual + -0.0000000000342773149 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 2.0) + 0.000000000000210443714 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 3.0) + -0.000000000000000319795030 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 4.0);
-            return ret;
+            return 117.495309 + -0.0510369579 * TSAT + -0.00300513351 * Math.Pow(TSAT, 2.0) + -0.0000295196048 * Math.Pow(TSAT, 3.0) + -0.000000216959721 * Math.Pow(TSAT, 4.0) + -0.00000000786266918 * Math.Pow(TSAT, 5.0) + 0.263243654 * Tactual + -0.000114895297 * Math.Pow(Tactual, 2.0) + -0.00000163539482 * Math.Pow(Tactual, 3.0) + -0.0000000788373321 * Math.Pow(Tactual, 4.0) + 0.000000000943698201 * Math.Pow(Tactual, 5.0) + -0.00340001845 * TSAT * Tactual + 0.0000230278215 * TSAT * Math.Pow(Tactual, 2.0) + 0.000000612655355 * TSAT * Math.Pow(Tactual, 3.0) + -0.00000000780721499 * TSAT * Math.Pow(Tactual, 4.0) + 0.000172007639 * Math.Pow(TSAT, 2.0) * Tactual + -0.00000308287707 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0) + 0.0000000279197132 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 3.0) + -0.00000000000219354661 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 4.0) + 0.000000272413082 * Math.Pow(TSAT, 3.0) * Tactual + -0.0000000164639133 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 2.0) + -0.0000000000761706144 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 3.0) + 0.0000000000000891485800 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 4.0) + 0.0000000253547313 * Math.Pow(TSAT, 4.0) * Tactual + -0.0000000000342773149 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 2.0) + 0.000000000000210443714 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 3.0) + -0.000000000000000319795030 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 4.0);
         }
 
         #endregion VAPOR_Enthalpy
@@ -539,8 +524,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155.0;
             }
-            var ret = 14.6990478 + -0.0991655535 * TSAT + 0.00296788534 * Math.Pow(TSAT, 2.0) + -0.0000360899675 * Math.Pow(TSAT, 3.0) + 0.000000474301407 * Math.Pow(TSAT, 4.0) + 0.335036007 * Tactual + -0.00000794343594 * Math.Pow(Tactual, 2.0) + 0.0000199087857 * Math.Pow(Tactual, 3.0) + 0.00000102083375 * Math.Pow(Tactual, 4.0) + 0.00191089796 * TSAT * Tactual + -0.0000465056594 * TSAT * Math.Pow(Tactual, 2.0) + -0.00000344951537 * TSAT * Math.Pow(Tactual, 3.0) + -0.0000301863003 * Math.Pow(TSAT, 2.0) * Tactual + 0.00000462629373 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0) + -0.00000000031784635 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 3.0) + -0.00000164465586 * Math.Pow(TSAT, 3.0) * Tactual + -0.00000000547985791 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 2.0) + 0.0000000000135036853 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 3.0);
-            return ret;
+            return 14.6990478 + -0.0991655535 * TSAT + 0.00296788534 * Math.Pow(TSAT, 2.0) + -0.0000360899675 * Math.Pow(TSAT, 3.0) + 0.000000474301407 * Math.Pow(TSAT, 4.0) + 0.335036007 * Tactual + -0.00000794343594 * Math.Pow(Tactual, 2.0) + 0.0000199087857 * Math.Pow(Tactual, 3.0) + 0.00000102083375 * Math.Pow(Tactual, 4.0) + 0.00191089796 * TSAT * Tactual + -0.0000465056594 * TSAT * Math.Pow(Tactual, 2.0) + -0.00000344951537 * TSAT * Math.Pow(Tactual, 3.0) + -0.0000301863003 * Math.Pow(TSAT, 2.0) * Tactual + 0.00000462629373 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0) + -0.00000000031784635 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 3.0) + -0.00000164465586 * Math.Pow(TSAT, 3.0) * Tactual + -0.00000000547985791 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 2.0) + 0.0000000000135036853 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 3.0);
         }
 
         #endregion Liquid_Enthalpy
@@ -553,8 +537,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155.0;
             }
-            var ret = 0.257876806 + -0.000660696807 * TSAT + -0.00000383107759 * Math.Pow(TSAT, 2.0) + -0.0000000526236709 * Math.Pow(TSAT, 3.0) + -0.000000000493701616 * Math.Pow(TSAT, 4.0) + -0.0000000000126335282 * Math.Pow(TSAT, 5.0) + 0.000549490941 * Tactual + -0.000000876766078 * Math.Pow(Tactual, 2.0) + 0.00000000207920535 * Math.Pow(Tactual, 3.0) + -0.000000000170765996 * Math.Pow(Tactual, 4.0) + 0.00000000000169039960 * Math.Pow(Tactual, 5.0) + -0.00000400632233 * TSAT * Tactual + 0.00000001480434300 * TSAT * Math.Pow(Tactual, 2.0) + 0.000000001208132060 * TSAT * Math.Pow(Tactual, 3.0) + -0.0000000000135086868 * TSAT * Math.Pow(Tactual, 4.0) + 0.000000281411087 * Math.Pow(TSAT, 2.0) * Tactual + -0.00000000514542427 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0) + 0.0000000000462386559 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 3.0) + -0.00000000000000292423337 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 4.0) + 0.000000000835610462 * Math.Pow(TSAT, 3.0) * Tactual + -0.0000000000304265664 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 2.0) + -0.000000000000113061600 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 3.0) + 0.000000000000000130797376 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 4.0) + 0.0000000000419451193 * Math.Pow(TSAT, 4.0) * Tactual + -0.0000000000000533170429 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 2.0) + 0.000000000000000317953673 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 3.0) + -0.000000000000000000477314709 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 4.0);
-            return ret;
+            return 0.257876806 + -0.000660696807 * TSAT + -0.00000383107759 * Math.Pow(TSAT, 2.0) + -0.0000000526236709 * Math.Pow(TSAT, 3.0) + -0.000000000493701616 * Math.Pow(TSAT, 4.0) + -0.0000000000126335282 * Math.Pow(TSAT, 5.0) + 0.000549490941 * Tactual + -0.000000876766078 * Math.Pow(Tactual, 2.0) + 0.00000000207920535 * Math.Pow(Tactual, 3.0) + -0.000000000170765996 * Math.Pow(Tactual, 4.0) + 0.00000000000169039960 * Math.Pow(Tactual, 5.0) + -0.00000400632233 * TSAT * Tactual + 0.00000001480434300 * TSAT * Math.Pow(Tactual, 2.0) + 0.000000001208132060 * TSAT * Math.Pow(Tactual, 3.0) + -0.0000000000135086868 * TSAT * Math.Pow(Tactual, 4.0) + 0.000000281411087 * Math.Pow(TSAT, 2.0) * Tactual + -0.00000000514542427 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 2.0) + 0.0000000000462386559 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 3.0) + -0.00000000000000292423337 * Math.Pow(TSAT, 2.0) * Math.Pow(Tactual, 4.0) + 0.000000000835610462 * Math.Pow(TSAT, 3.0) * Tactual + -0.0000000000304265664 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 2.0) + -0.000000000000113061600 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 3.0) + 0.000000000000000130797376 * Math.Pow(TSAT, 3.0) * Math.Pow(Tactual, 4.0) + 0.0000000000419451193 * Math.Pow(TSAT, 4.0) * Tactual + -0.0000000000000533170429 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 2.0) + 0.000000000000000317953673 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 3.0) + -0.000000000000000000477314709 * Math.Pow(TSAT, 4.0) * Math.Pow(Tactual, 4.0);
         }
 
         #endregion VAPOR_Entropy
@@ -571,8 +554,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155.0;
             }
-            var ret = -10.1268837 + 0.0210218779 * TSAT + -0.001161129 * Math.Pow(TSAT, 2.0) + 0.0000002663351 * Math.Pow(TSAT, 3.0) + 792.011406 * Entropy_Vapor + -2158.23478 * Math.Pow(Entropy_Vapor, 2.0) + 3915.79536 * Math.Pow(Entropy_Vapor, 3.0) + 0.133276221 * TSAT * Entropy_Vapor + 2.57601681 * TSAT * Math.Pow(Entropy_Vapor, 2.0) + 0.0071518839 * Math.Pow(TSAT, 2.0) * Entropy_Vapor + -0.0147729672 * Math.Pow(TSAT, 2.0) * Math.Pow(Entropy_Vapor, 2.0);
-            return ret;
+            return -10.1268837 + 0.0210218779 * TSAT + -0.001161129 * Math.Pow(TSAT, 2.0) + 0.0000002663351 * Math.Pow(TSAT, 3.0) + 792.011406 * Entropy_Vapor + -2158.23478 * Math.Pow(Entropy_Vapor, 2.0) + 3915.79536 * Math.Pow(Entropy_Vapor, 3.0) + 0.133276221 * TSAT * Entropy_Vapor + 2.57601681 * TSAT * Math.Pow(Entropy_Vapor, 2.0) + 0.0071518839 * Math.Pow(TSAT, 2.0) * Entropy_Vapor + -0.0147729672 * Math.Pow(TSAT, 2.0) * Math.Pow(Entropy_Vapor, 2.0);
         }
 
         #endregion VaporEnthalpyFromEntropy
@@ -590,8 +572,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155.0;
             }
-            var ret = -892.304572 + 8.79197623 * TSAT + -0.0252094948 * Math.Pow(TSAT, 2.0) + -0.000107016761 * Math.Pow(TSAT, 3.0) + 0.00000000023833801 * Math.Pow(TSAT, 4.0) + 21.5382837 * Enthalpy_Vapor + -0.26184272800 * Math.Pow(Enthalpy_Vapor, 2.0) + 0.00165290249 * Math.Pow(Enthalpy_Vapor, 3.0) + -0.00000371744375 * Math.Pow(Enthalpy_Vapor, 4.0) + -0.128769545 * TSAT * Enthalpy_Vapor + 0.000597740048 * TSAT * Math.Pow(Enthalpy_Vapor, 2.0) + -0.000000804551682 * TSAT * Math.Pow(Enthalpy_Vapor, 3.0) + 0.000726537181 * Math.Pow(TSAT, 2.0) * Enthalpy_Vapor + -0.00000577512553 * Math.Pow(TSAT, 2.0) * Math.Pow(Enthalpy_Vapor, 2.0) + 0.0000000142356110 * Math.Pow(TSAT, 2.0) * Math.Pow(Enthalpy_Vapor, 3.0) + 0.00000147160387 * Math.Pow(TSAT, 3.0) * Enthalpy_Vapor + -0.00000000556564270 * Math.Pow(TSAT, 3.0) * Math.Pow(Enthalpy_Vapor, 2.0) + 3.74045389E-12 * Math.Pow(TSAT, 3.0) * Math.Pow(Enthalpy_Vapor, 3.0);
-            return ret;
+            return -892.304572 + 8.79197623 * TSAT + -0.0252094948 * Math.Pow(TSAT, 2.0) + -0.000107016761 * Math.Pow(TSAT, 3.0) + 0.00000000023833801 * Math.Pow(TSAT, 4.0) + 21.5382837 * Enthalpy_Vapor + -0.26184272800 * Math.Pow(Enthalpy_Vapor, 2.0) + 0.00165290249 * Math.Pow(Enthalpy_Vapor, 3.0) + -0.00000371744375 * Math.Pow(Enthalpy_Vapor, 4.0) + -0.128769545 * TSAT * Enthalpy_Vapor + 0.000597740048 * TSAT * Math.Pow(Enthalpy_Vapor, 2.0) + -0.000000804551682 * TSAT * Math.Pow(Enthalpy_Vapor, 3.0) + 0.000726537181 * Math.Pow(TSAT, 2.0) * Enthalpy_Vapor + -0.00000577512553 * Math.Pow(TSAT, 2.0) * Math.Pow(Enthalpy_Vapor, 2.0) + 0.0000000142356110 * Math.Pow(TSAT, 2.0) * Math.Pow(Enthalpy_Vapor, 3.0) + 0.00000147160387 * Math.Pow(TSAT, 3.0) * Enthalpy_Vapor + -0.00000000556564270 * Math.Pow(TSAT, 3.0) * Math.Pow(Enthalpy_Vapor, 2.0) + 3.74045389E-12 * Math.Pow(TSAT, 3.0) * Math.Pow(Enthalpy_Vapor, 3.0);
         }
 
         #endregion Vapor_TempFromTSATandH
@@ -608,8 +589,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155.0;
             }
-            var ret = 1.27228354 + 0.0209016221 * TSAT + 0.0000843808475 * Math.Pow(TSAT, 2.0) + 0.000000322888864 * Math.Pow(TSAT, 3.0) + 0.0000000000367747113 * Math.Pow(TSAT, 4.0);
-            return ret;
+            return 1.27228354 + 0.0209016221 * TSAT + 0.0000843808475 * Math.Pow(TSAT, 2.0) + 0.000000322888864 * Math.Pow(TSAT, 3.0) + 0.0000000000367747113 * Math.Pow(TSAT, 4.0);
         }
 
         #endregion Vapor_dpdt
@@ -625,8 +605,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
             {
                 TSAT = 155.0;
             }
-            var ret = 1.27107886 + 0.0213805821 * TSAT + 0.0000744161724 * Math.Pow(TSAT, 2.0) + 0.000000429127929 * Math.Pow(TSAT, 3.0) + -0.000000000408237667 * Math.Pow(TSAT, 4.0);
-            return ret;
+            return 1.27107886 + 0.0213805821 * TSAT + 0.0000744161724 * Math.Pow(TSAT, 2.0) + 0.000000429127929 * Math.Pow(TSAT, 3.0) + -0.000000000408237667 * Math.Pow(TSAT, 4.0);
         }
 
         #endregion Liquid_dpdt
