@@ -38,10 +38,10 @@ namespace QUANOTO.Platform.Calculation.Math
                 Iterations = Iterations + 1;
                 fSquareRoot = (1.74 - 2 * System.Math.Log10(2 * k / hydraulicDiameter + 18.7 / (reynoldsNumber * System.Math.Sqrt(f)))) * System.Math.Sqrt(f);
 
-                double temp1 = System.Math.Pow(2 - fSquareRoot, 2);
+                double correction = System.Math.Pow(2 - fSquareRoot, 2);
                 // Multiplying by (2 − ratio)² raises f when the ratio is below 1 and lowers it
                 // when above.
-                f = f * temp1;
+                f = f * correction;
 
             } while (Iterations < 30 && System.Math.Abs(1 - fSquareRoot) > 0.0000001);
 
