@@ -70,7 +70,7 @@ namespace LorlaFen.AHRI
                 ReturnCode = -1;
                 return ReturnCode;
             }
-            ModelDBFunctions1 newmodeldb = new ModelDBFunctions1();
+            ModelDBFunctions newmodeldb = new ModelDBFunctions();
             global::LorlaFen.LorlaFen.Plate mdata = new global::LorlaFen.LorlaFen.Plate();
             mdata = newmodeldb.GetPlateModel(Plate.ConfigFileLocation, Inputs.ModelSize, ref ExceptionID, ref ExceptionFlag);
 

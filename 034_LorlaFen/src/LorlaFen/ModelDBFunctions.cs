@@ -14,7 +14,7 @@ namespace LorlaFen
         /// Looks up plate model data from the configuration file. The file is reloaded on every
         /// call.
         /// </summary>
-        public class ModelDBFunctions1
+        public class ModelDBFunctions
         {
             /// <summary>
             /// Returns -1 and sets errs when the file cannot be loaded. An unknown model name is
