@@ -28,29 +28,28 @@ namespace PlateCalculations
 			}
 
 			{
-				var withBlock = telbeNexInputs;
-				withBlock.ConfigFileLocation = FuncInputs.ConfigFileLocation;
-				withBlock.FanEff = FuncInputs.FanEff;
-				withBlock.Metric = false; // for now there is no Metric units yet.
-				withBlock.PercentRatedRPM = 100;
-				withBlock.SSPress = FuncInputs.UnitPressures.SSPress;
-				withBlock.ESPress = FuncInputs.UnitPressures.ESPress;
-				withBlock.SSPresT = FuncInputs.UnitPressures.SSPresT;
-				withBlock.ESPresT = FuncInputs.UnitPressures.ESPresT;
-				withBlock.FreshFlow = FuncInputs.AirFlows.FreshFlow;
-				withBlock.OutFlow = FuncInputs.AirFlows.OutFlow;
-				withBlock.Elevation = FuncInputs.Location.Elevation;
-				withBlock.Model = FuncInputs.ModelParam.Model;
-				withBlock.OutDBSum = FuncInputs.AirInlet.OutDBSum;
-				withBlock.OutWBSum = FuncInputs.AirInlet.OutWBSum;
-				withBlock.OutDBWin = FuncInputs.AirInlet.OutDBWin;
-				withBlock.OutWBWin = FuncInputs.AirInlet.OutWBWin;
-				withBlock.InDBSum = FuncInputs.AirInlet.InDBSum;
-				withBlock.InWBSum = FuncInputs.AirInlet.InWBSum;
-				withBlock.InDBWin = FuncInputs.AirInlet.InDBWin;
-				withBlock.InWBWin = FuncInputs.AirInlet.InWBWin;
+				telbeNexInputs.ConfigFileLocation = FuncInputs.ConfigFileLocation;
+				telbeNexInputs.FanEff = FuncInputs.FanEff;
+				telbeNexInputs.Metric = false; // for now there is no Metric units yet.
+				telbeNexInputs.PercentRatedRPM = 100;
+				telbeNexInputs.SSPress = FuncInputs.UnitPressures.SSPress;
+				telbeNexInputs.ESPress = FuncInputs.UnitPressures.ESPress;
+				telbeNexInputs.SSPresT = FuncInputs.UnitPressures.SSPresT;
+				telbeNexInputs.ESPresT = FuncInputs.UnitPressures.ESPresT;
+				telbeNexInputs.FreshFlow = FuncInputs.AirFlows.FreshFlow;
+				telbeNexInputs.OutFlow = FuncInputs.AirFlows.OutFlow;
+				telbeNexInputs.Elevation = FuncInputs.Location.Elevation;
+				telbeNexInputs.Model = FuncInputs.ModelParam.Model;
+				telbeNexInputs.OutDBSum = FuncInputs.AirInlet.OutDBSum;
+				telbeNexInputs.OutWBSum = FuncInputs.AirInlet.OutWBSum;
+				telbeNexInputs.OutDBWin = FuncInputs.AirInlet.OutDBWin;
+				telbeNexInputs.OutWBWin = FuncInputs.AirInlet.OutWBWin;
+				telbeNexInputs.InDBSum = FuncInputs.AirInlet.InDBSum;
+				telbeNexInputs.InWBSum = FuncInputs.AirInlet.InWBSum;
+				telbeNexInputs.InDBWin = FuncInputs.AirInlet.InDBWin;
+				telbeNexInputs.InWBWin = FuncInputs.AirInlet.InWBWin;
 				var psyCalculator = new TelbeNex.CommonCode.Psychrometrics();
-				psyCalculator.SetAirProperties(withBlock.Elevation);
+				psyCalculator.SetAirProperties(telbeNexInputs.Elevation);
 				var airBP = psyCalculator.AirPressure;
 				var airDensity = psyCalculator.AirDensity;
 				TelbeNex.CommonCode.ErrFlags Err;              // error handling
@@ -64,7 +63,7 @@ namespace PlateCalculations
 					return;
 				}
 
-				withBlock.ModelID = Plate.ID;
+				telbeNexInputs.ModelID = Plate.ID;
 
 				var MinFlow = Plate.MinFlow; // SCFM
 				var MaxFlow = Plate.MaxFlow;
@@ -88,12 +87,12 @@ namespace PlateCalculations
 					return;
 				}
 
-				withBlock.EATR = FuncInputs.ModelParam.EATR;
-				withBlock.OACF = FuncInputs.ModelParam.OACF;
-				withBlock.Sensible = FuncInputs.ModelParam.Sensible;
-				if (withBlock.Sensible)
+				telbeNexInputs.EATR = FuncInputs.ModelParam.EATR;
+				telbeNexInputs.OACF = FuncInputs.ModelParam.OACF;
+				telbeNexInputs.Sensible = FuncInputs.ModelParam.Sensible;
+				if (telbeNexInputs.Sensible)
 				{
-					withBlock.SyvolioSpecial = true;
+					telbeNexInputs.SyvolioSpecial = true;
 				}
 
 				int iter = 0;
@@ -113,19 +112,19 @@ namespace PlateCalculations
 				// once both streams converge; iter caps it at 101 passes.
 				while ((maxFlowDelta > maxFlowDeltaFRSH | maxFlowDeltaEXH > maxFlowDeltaEXH_2) & iter <= 100)
 				{
-					withBlock.FreshFlow = SCFMFRH;
-					withBlock.OutFlow = SCFMEXH;
-					PressureTypeResolver.ResolvePressureCase(Plate, withBlock, ref telbeNexOutputs, ref ModelErrors);
-					withBlock.EATR = telbeNexOutputs.EATR;
-					withBlock.OACF = telbeNexOutputs.OACF;
-					withBlock.OutdoorFlow = telbeNexOutputs.OutdoorFlow;
-					withBlock.FanPower = telbeNexOutputs.FanPower;
+					telbeNexInputs.FreshFlow = SCFMFRH;
+					telbeNexInputs.OutFlow = SCFMEXH;
+					PressureTypeResolver.ResolvePressureCase(Plate, telbeNexInputs, ref telbeNexOutputs, ref ModelErrors);
+					telbeNexInputs.EATR = telbeNexOutputs.EATR;
+					telbeNexInputs.OACF = telbeNexOutputs.OACF;
+					telbeNexInputs.OutdoorFlow = telbeNexOutputs.OutdoorFlow;
+					telbeNexInputs.FanPower = telbeNexOutputs.FanPower;
 					// This multiplies back by local density over standard, undoing the scaling
 					// applied to the trial flows.
-					withBlock.FreshSCFM = airDensity / 0.075d * withBlock.FreshFlow;
-					withBlock.ExhaustSCFM = airDensity / 0.075d * withBlock.OutFlow;
-					PlateSolver.SolveWinterFrostProtection(Plate, withBlock, ref telbeNexOutputs, ModelErrors);
-					withBlock.ControlTemp = telbeNexOutputs.TFrost;
+					telbeNexInputs.FreshSCFM = airDensity / 0.075d * telbeNexInputs.FreshFlow;
+					telbeNexInputs.ExhaustSCFM = airDensity / 0.075d * telbeNexInputs.OutFlow;
+					PlateSolver.SolveWinterFrostProtection(Plate, telbeNexInputs, ref telbeNexOutputs, ModelErrors);
+					telbeNexInputs.ControlTemp = telbeNexOutputs.TFrost;
 
 					// A positive Capacity means frost protection needs preheat. With frost control
 					// off, error 19 is raised and preheat and capacity are zeroed; otherwise the
@@ -141,23 +140,23 @@ namespace PlateCalculations
 
 							// Set the output element values here.
 							telbeNexOutputs.PreHeatTemp = 0d;
-							withBlock.OptFrost = 0;
+							telbeNexInputs.OptFrost = 0;
 							telbeNexOutputs.Capacity = 0d;
 						}
 						else
 						{
 							telbeNexOutputs.PreHeatTemp = telbeNexOutputs.TFrost;
-							withBlock.OptFrost = 1;
-							withBlock.Capacity = telbeNexOutputs.Capacity;
+							telbeNexInputs.OptFrost = 1;
+							telbeNexInputs.Capacity = telbeNexOutputs.Capacity;
 						}
 					}
 					else
 					{
 						telbeNexOutputs.PreHeatTemp = 0d;
-						withBlock.OptFrost = 0;
+						telbeNexInputs.OptFrost = 0;
 					}
 
-					PlateSolver.CalculateRecoveryPerformance(Plate, withBlock, ref telbeNexOutputs, ref ModelErrors, true);
+					PlateSolver.CalculateRecoveryPerformance(Plate, telbeNexInputs, ref telbeNexOutputs, ref ModelErrors, true);
 
 					iter += 1;
 
@@ -167,8 +166,8 @@ namespace PlateCalculations
 					// Each next trial flow is the requested flow plus the current trial's offset
 					// from the result. For example, requested 1000, trial 1200 and result 1180
 					// give a next trial of 1020.
-					SCFMFRH = FuncInputs.AirFlows.FreshFlow + (withBlock.FreshFlow - telbeNexOutputs.FreshSCFM);
-					SCFMEXH = FuncInputs.AirFlows.OutFlow + (withBlock.OutFlow - telbeNexOutputs.ExhaustSCFM);
+					SCFMFRH = FuncInputs.AirFlows.FreshFlow + (telbeNexInputs.FreshFlow - telbeNexOutputs.FreshSCFM);
+					SCFMEXH = FuncInputs.AirFlows.OutFlow + (telbeNexInputs.OutFlow - telbeNexOutputs.ExhaustSCFM);
 				}
 
 				// The solved pressure drops are compared against the allowed value.
@@ -180,27 +179,27 @@ namespace PlateCalculations
 					return;
 				}
 
-				var relHumSum = psyCalculator.RelHum(withBlock.OutDBSum, withBlock.OutWBSum, withBlock.Elevation);
-				var relHumWin = psyCalculator.RelHum(withBlock.OutDBWin, withBlock.OutWBWin, withBlock.Elevation);
+				var relHumSum = psyCalculator.RelHum(telbeNexInputs.OutDBSum, telbeNexInputs.OutWBSum, telbeNexInputs.Elevation);
+				var relHumWin = psyCalculator.RelHum(telbeNexInputs.OutDBWin, telbeNexInputs.OutWBWin, telbeNexInputs.Elevation);
 				var showLogoSumm = false;
 				var showLogoWin = false;
 				// Certification is evaluated separately for the summer and winter outdoor
 				// conditions, using the converged trial flows.
-				funcOutputs.SumAHRICert = TelbeNex.CommonCode.Validation.AHRITest_Plate(withBlock.OutDBSum, withBlock.OutWBSum, relHumSum, Plate.AHRI, withBlock.FreshFlow, withBlock.OutFlow, Plate.FaceArea, ref showLogoSumm);
-				funcOutputs.WinAHRICert = TelbeNex.CommonCode.Validation.AHRITest_Plate(withBlock.OutDBWin, withBlock.OutWBWin, relHumWin, Plate.AHRI, withBlock.FreshFlow, withBlock.OutFlow, Plate.FaceArea, ref showLogoWin);
+				funcOutputs.SumAHRICert = TelbeNex.CommonCode.Validation.AHRITest_Plate(telbeNexInputs.OutDBSum, telbeNexInputs.OutWBSum, relHumSum, Plate.AHRI, telbeNexInputs.FreshFlow, telbeNexInputs.OutFlow, Plate.FaceArea, ref showLogoSumm);
+				funcOutputs.WinAHRICert = TelbeNex.CommonCode.Validation.AHRITest_Plate(telbeNexInputs.OutDBWin, telbeNexInputs.OutWBWin, relHumWin, Plate.AHRI, telbeNexInputs.FreshFlow, telbeNexInputs.OutFlow, Plate.FaceArea, ref showLogoWin);
 				funcOutputs.ShowAHRILogoSummer = showLogoSumm;
 				funcOutputs.ShowAHRILogoWinter = showLogoWin;
 
 				// The design note reports the outdoor winter dry bulb raised by the preheat
 				// Capacity. Its wording depends on whether frost control handles the preheat.
-				if (telbeNexOutputs.Capacity > 0d & withBlock.OptFrost == 1)
+				if (telbeNexOutputs.Capacity > 0d & telbeNexInputs.OptFrost == 1)
 				{
-					funcOutputs.DesignConsiderationText = StringResources.GetString6() + (withBlock.OutDBWin + telbeNexOutputs.Capacity).ToString(StringResources.GetString7()) + StringResources.GetString8();
+					funcOutputs.DesignConsiderationText = StringResources.GetString6() + (telbeNexInputs.OutDBWin + telbeNexOutputs.Capacity).ToString(StringResources.GetString7()) + StringResources.GetString8();
 				}
 
-				if (telbeNexOutputs.Capacity > 0d & withBlock.OptFrost == 0)
+				if (telbeNexOutputs.Capacity > 0d & telbeNexInputs.OptFrost == 0)
 				{
-					funcOutputs.DesignConsiderationText = StringResources.GetString9() + (withBlock.OutDBWin + telbeNexOutputs.Capacity).ToString(StringResources.GetString7()) + StringResources.GetString10();
+					funcOutputs.DesignConsiderationText = StringResources.GetString9() + (telbeNexInputs.OutDBWin + telbeNexOutputs.Capacity).ToString(StringResources.GetString7()) + StringResources.GetString10();
 				}
 
 				funcOutputs.EATR = telbeNexOutputs.EATR;
