@@ -55,9 +55,9 @@ namespace LorlaFen
             }
             else
             {
-                ErrFlags err1 = new ErrFlags();
-                err1.ErrType = 25;
-                errsList.Add(err1);
+                ErrFlags err = new ErrFlags();
+                err.ErrType = 25;
+                errsList.Add(err);
                 return;
                 
             }

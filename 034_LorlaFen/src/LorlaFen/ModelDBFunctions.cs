@@ -69,7 +69,7 @@ namespace LorlaFen
             {
                 Plate plateData;
                 var versionInfo = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
-                var array = Microsoft.VisualBasic.Strings.Split(versionInfo.ProductVersion, StringResources.GetString13());
+                var versionParts = Microsoft.VisualBasic.Strings.Split(versionInfo.ProductVersion, StringResources.GetString13());
                 var utilityFunctions = new UtilityFunctions();
                 var plate = new Plate();
                 var plateModels = utilityFunctions.GetPlates(configFile);
@@ -78,7 +78,7 @@ namespace LorlaFen
                     errs = new ErrFlags {ErrType = ErrorTypes.EquipDBLoadFailure};
                     plateData = plate;
                 }
-                else if (plateModels.MajorVer != Conversions.ToInteger(array.GetValue(0)))
+                else if (plateModels.MajorVer != Conversions.ToInteger(versionParts.GetValue(0)))
                 {
                     errs = new ErrFlags {ErrType = ErrorTypes.EquipDBDownlevel};
                     plateData = plate;

@@ -26,8 +26,8 @@ namespace PlateCalculations
             // These hold the requested standard flows unchanged. The balancing loops reset
             // inputs.FreshFlow and inputs.OutFlow, so they must convert from these and not from
             // the working values.
-            double freshFlow2 = dllInputs.AirFlows.FreshFlow;
-            double outFlow2 = dllInputs.AirFlows.OutFlow;
+            double requestedFreshFlow = dllInputs.AirFlows.FreshFlow;
+            double requestedOutFlow = dllInputs.AirFlows.OutFlow;
             try
             {
                 inputs.ConfigFileLocation = dllInputs.ConfigFileLocation;
@@ -173,11 +173,11 @@ namespace PlateCalculations
                             (Math.Abs(freshFlow - supplyFlow) < freshFlow * 0.01) & (Math.Abs(outFlow - returnFlow) < outFlow * 0.01)
                         ))
                         {
-                            freshAcfm = psychrometrics.ScfmToAcfm(freshFlow2, outputs.SupDBSum, supplyHumRatio, inputs.Elevation);
+                            freshAcfm = psychrometrics.ScfmToAcfm(requestedFreshFlow, outputs.SupDBSum, supplyHumRatio, inputs.Elevation);
                             // Transferred exhaust is taken off the actual flow. For example, 1000
                             // with EATR 5 gives 1000 − 50 = 950.
                             inputs.FreshFlow = freshAcfm - freshAcfm * outputs.EATR / 100.0;
-                            outAcfm = psychrometrics.ScfmToAcfm(outFlow2, inputs.InDBSum, returnHumRatio, inputs.Elevation);
+                            outAcfm = psychrometrics.ScfmToAcfm(requestedOutFlow, inputs.InDBSum, returnHumRatio, inputs.Elevation);
                             inputs.OutFlow = outAcfm - outAcfm * outputs.EATR / 100.0;
                             // Each correction repeats the whole chain in the same order:
                             // pressures, then EATR/OACF, then standard flows, frost, and recovery.
@@ -313,9 +313,9 @@ namespace PlateCalculations
                             (Math.Abs(freshFlow - supplyFlow) < freshFlow * 0.01) & (Math.Abs(outFlow - returnFlow) < outFlow * 0.01)
                         ))
                         {
-                            freshAcfm = psychrometrics.ScfmToAcfm(freshFlow2, outputs.SupDBWin, supplyHumRatio, inputs.Elevation);
+                            freshAcfm = psychrometrics.ScfmToAcfm(requestedFreshFlow, outputs.SupDBWin, supplyHumRatio, inputs.Elevation);
                             inputs.FreshFlow = freshAcfm - freshAcfm * outputs.EATR / 100.0;
-                            outAcfm = psychrometrics.ScfmToAcfm(outFlow2, inputs.InDBWin, returnHumRatio, inputs.Elevation);
+                            outAcfm = psychrometrics.ScfmToAcfm(requestedOutFlow, inputs.InDBWin, returnHumRatio, inputs.Elevation);
                             inputs.OutFlow = outAcfm - outAcfm * outputs.EATR / 100.0;
                             PressureTypeResolver.ResolvePressureCase(plate, inputs, ref outputs, ref errors);
                             inputs.EATR = outputs.EATR;
