@@ -8,14 +8,13 @@ namespace QUANOTO.Platform.Calculation.Fluid;
 internal abstract class PropertyEngine
 {
     /// <summary>
-    /// Adds the 459.67 offset, so for example 32 F becomes 491.67 R. The constant's name does not
-    /// describe what it holds.
+    /// Adds the 459.67 offset, so for example 32 F becomes 491.67 R.
     /// </summary>
     internal static double Convert_FtoR(double temperature_F)
     {
-        const double Pressure_psia = 459.67;
+        const double RankineOffset = 459.67;
 
-        return temperature_F + Pressure_psia;
+        return temperature_F + RankineOffset;
     }
 
     internal static double Convert_RtoF(double temperature_R)
