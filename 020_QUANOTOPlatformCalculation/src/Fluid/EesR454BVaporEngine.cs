@@ -89,9 +89,8 @@ internal class EesR454BVaporEngine
     /// </summary>
     internal static double CalculateSaturationTemperatureFromPressure(double pressure)
     {
-        // Despite its name, this variable holds 1/pressure, not a logarithm. For pressure 100 it
-        // is 0.01, so the 4557.9568 term contributes -45.58.
-        var logVaporPressure = 1 / pressure;
+        // For pressure 100 the reciprocal is 0.01, so the 4557.9568 term contributes -45.58.
+        var reciprocalPressure = 1 / pressure;
 
         return 23.763406 +
                0.44160069 * pressure -
@@ -100,12 +99,12 @@ internal class EesR454BVaporEngine
                0.0000000014596584 * pressure * pressure * pressure * pressure +
                0.0000000000010372063 * pressure * pressure * pressure * pressure * pressure -
                3.3192932E-16 * pressure * pressure * pressure * pressure * pressure * pressure -
-               4557.9568 * logVaporPressure +
-               172661 * logVaporPressure * logVaporPressure -
-               5272315.7 * logVaporPressure * logVaporPressure * logVaporPressure +
-               108836550 * logVaporPressure * logVaporPressure * logVaporPressure * logVaporPressure -
-               1314937400 * logVaporPressure * logVaporPressure * logVaporPressure * logVaporPressure * logVaporPressure +
-               6947107000 * logVaporPressure * logVaporPressure * logVaporPressure * logVaporPressure * logVaporPressure * logVaporPressure;
+               4557.9568 * reciprocalPressure +
+               172661 * reciprocalPressure * reciprocalPressure -
+               5272315.7 * reciprocalPressure * reciprocalPressure * reciprocalPressure +
+               108836550 * reciprocalPressure * reciprocalPressure * reciprocalPressure * reciprocalPressure -
+               1314937400 * reciprocalPressure * reciprocalPressure * reciprocalPressure * reciprocalPressure * reciprocalPressure +
+               6947107000 * reciprocalPressure * reciprocalPressure * reciprocalPressure * reciprocalPressure * reciprocalPressure * reciprocalPressure;
     }
 
     /// <summary>
