@@ -23,16 +23,15 @@ namespace LorlaFen.LorlaFen
 			double EATOutdoorAirDBWin = 0;
 
 			var myPsychrometrics = new TelbeNex.CommonCode.Psychrometrics();
-			double SumEnthInlet = myPsychrometrics.WetBulbHR(inputObj.InDBSum, inputObj.InWBSum, inputObj.Elevation);
-			double SumEnthOutlet = myPsychrometrics.WetBulbHR(inputObj.OutDBSum, inputObj.OutWBSum, inputObj.Elevation);
+			double SumHRInlet = myPsychrometrics.WetBulbHR(inputObj.InDBSum, inputObj.InWBSum, inputObj.Elevation);
+			double SumHROutlet = myPsychrometrics.WetBulbHR(inputObj.OutDBSum, inputObj.OutWBSum, inputObj.Elevation);
 			// Leaving Air Temperature
 			EATOutdoorAirDBSum = inputObj.OutDBSum - (inputObj.OutDBSum - inputObj.InDBSum) * inputObj.EffValues.SupSensibleEffectiveness;
-			// Despite its name, this value blends humidity ratios from WetBulbHR rather than wet
-			// bulbs, and it is passed to Enthalpy as the second argument.
-			double EATOutdoorAirWBSum = SumEnthOutlet - (SumEnthOutlet - SumEnthInlet) * inputObj.EffValues.SupLatentEffectiveness;
+			// Leaving air humidity ratio
+			double EATOutdoorAirHRSum = SumHROutlet - (SumHROutlet - SumHRInlet) * inputObj.EffValues.SupLatentEffectiveness;
 
 			// The 4.5 factor turns SCFM times an enthalpy difference into an hourly load.
-			outputObj.OARecoveredSum = 4.5 * inputObj.FreshSCFM * (inputObj.NeededValues.EnthSumO - myPsychrometrics.Enthalpy(EATOutdoorAirDBSum, EATOutdoorAirWBSum));
+			outputObj.OARecoveredSum = 4.5 * inputObj.FreshSCFM * (inputObj.NeededValues.EnthSumO - myPsychrometrics.Enthalpy(EATOutdoorAirDBSum, EATOutdoorAirHRSum));
 
 			// The zero check guards only this ratio. The lines below still divide by RTUeer and by
 			// the load sum, either of which can be zero.
