@@ -693,15 +693,15 @@ namespace QUANOTO.Platform.Calculation.Fluid
                     }
                     else
                     {
-                        var liquidPressure2 = LiquidEngine.CalculatePressure(_saturationTemperature.Value);
-                        liquidSatTemp = LiquidEngine.CalculateSaturationTemperature(liquidPressure2);
-                        liquidSatEntropy = LiquidEngine.CalculateEntropy(liquidPressure2, liquidSatTemp);
+                        var liquidSatPressure = LiquidEngine.CalculatePressure(_saturationTemperature.Value);
+                        liquidSatTemp = LiquidEngine.CalculateSaturationTemperature(liquidSatPressure);
+                        liquidSatEntropy = LiquidEngine.CalculateEntropy(liquidSatPressure, liquidSatTemp);
 
                         if (_entropy.Value <= liquidSatEntropy)
                         {
                             _state = FluidState.Liquid;
-                            _pressure = liquidPressure2;
-                            _temperature = LiquidEngine.CalculateTemperatureFromPressureAndEntropy(liquidPressure2, _entropy.Value);
+                            _pressure = liquidSatPressure;
+                            _temperature = LiquidEngine.CalculateTemperatureFromPressureAndEntropy(liquidSatPressure, _entropy.Value);
                             _quality = 0;
                             _saturated = false;
                         }
@@ -710,7 +710,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                             _saturated = true;
                             _state = FluidState.Saturated;
                             _quality = Solvers.LinearInterpolation(liquidSatEntropy, 0, vaporEntropy, 1, _entropy.Value);
-                            _pressure = Solvers.LinearInterpolation(0, liquidPressure2, 1, vaporSatPressure, _quality.Value);
+                            _pressure = Solvers.LinearInterpolation(0, liquidSatPressure, 1, vaporSatPressure, _quality.Value);
                             _temperature = SaturatedEngine.CalculateTemperatureFromPressureAndEntropy(_pressure.Value, _entropy.Value, _quality.Value);
                         }
                     }
