@@ -94,8 +94,8 @@ namespace QUANOTO.Platform.Fluid
         /// </summary>
         internal static void LoadVariedTemperature(ReadOnlySpan<float> values, FluidTableProperties properties)
         {
-            using Lock.Scope lock1 = PropertyEngineBubble_R454B.Lock.EnterScope();
-            using Lock.Scope lock2 = PropertyEngineDew_R454B.Lock.EnterScope();
+            using Lock.Scope bubbleLock = PropertyEngineBubble_R454B.Lock.EnterScope();
+            using Lock.Scope dewLock = PropertyEngineDew_R454B.Lock.EnterScope();
             // The bubble lock and the dew lock are always taken in this same order, bubble first,
             // which avoids deadlock between the two saturation loaders. The dew temperature array
             // is copied last, so it being non-null means the whole block was loaded.
@@ -139,8 +139,8 @@ namespace QUANOTO.Platform.Fluid
         /// </summary>
         internal static void LoadVariedPressure(ReadOnlySpan<float> values, FluidTableProperties properties)
         {
-            using Lock.Scope lock1 = PropertyEngineBubble_R454B.Lock.EnterScope();
-            using Lock.Scope lock2 = PropertyEngineDew_R454B.Lock.EnterScope();
+            using Lock.Scope bubbleLock = PropertyEngineBubble_R454B.Lock.EnterScope();
+            using Lock.Scope dewLock = PropertyEngineDew_R454B.Lock.EnterScope();
             // The dew point block is copied before some bubble-free blocks, but all copies happen
             // under both locks, so there is no partial state visible outside them.
             if (PropertyEngineDew_R454B.VariedPressureDewPoint_R is not null)
