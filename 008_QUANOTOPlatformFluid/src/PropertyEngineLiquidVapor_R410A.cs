@@ -46,13 +46,13 @@ internal sealed class PropertyEngineLiquidVapor_R410A : PropertyEngineLiquidVapo
     internal static float[,] VariedPressureTemperatureEnthalpy_btuLBMR = null!;
 
     /// <inheritdoc/>
-    internal override double EnthalpyCriticalPoint_btuLBM => 158.5759182;
+    internal override double EnthalpyCriticalPoint_btuLBM => FluidProperties_R410A.EnthalpyCriticalPoint_btuLBM;
 
     /// <inheritdoc/>
-    internal override double EntropyCriticalPoint_btuLBMR => 0.362867523;
+    internal override double EntropyCriticalPoint_btuLBMR => FluidProperties_R410A.EntropyCriticalPoint_btuLBMR;
 
     /// <inheritdoc/>
-    internal override double TemperatureCriticalPoint_R => 620.08632828;
+    internal override double TemperatureCriticalPoint_R => FluidProperties_R410A.TemperatureCriticalPoint_R;
 
     /// <summary>
     /// The one-time initialization check.

@@ -120,7 +120,7 @@ namespace QUANOTO.Platform.Fluid
         {
             get
             {
-                return 168.8399256;
+                return FluidProperties_R454B.EnthalpyCriticalPoint_btuLBM;
             }
         }
 
@@ -131,7 +131,7 @@ namespace QUANOTO.Platform.Fluid
         {
             get
             {
-                return 0.378785176;
+                return FluidProperties_R454B.EntropyCriticalPoint_btuLBMR;
             }
         }
 
@@ -142,7 +142,7 @@ namespace QUANOTO.Platform.Fluid
         {
             get
             {
-                return 632.2567332;
+                return FluidProperties_R454B.TemperatureCriticalPoint_R;
             }
         }
 

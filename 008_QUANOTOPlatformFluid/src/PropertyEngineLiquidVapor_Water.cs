@@ -12,9 +12,9 @@ namespace QUANOTO.Platform.Fluid {
 
         #region Critical Points
 
-        internal override double EnthalpyCriticalPoint_btuLBM { get { return 896.6685645; } }
-        internal override double EntropyCriticalPoint_btuLBMR { get { return 1.053289174; } }
-        internal override double TemperatureCriticalPoint_R   { get { return 1164.7728;   } }
+        internal override double EnthalpyCriticalPoint_btuLBM { get { return FluidProperties_Water.EnthalpyCriticalPoint_btuLBM; } }
+        internal override double EntropyCriticalPoint_btuLBMR { get { return FluidProperties_Water.EntropyCriticalPoint_btuLBMR; } }
+        internal override double TemperatureCriticalPoint_R   { get { return FluidProperties_Water.TemperatureCriticalPoint_R;   } }
 
         #endregion
 

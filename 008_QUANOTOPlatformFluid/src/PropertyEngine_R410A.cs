@@ -20,39 +20,39 @@ namespace QUANOTO.Platform.Fluid
         }
         public override double TemperatureCritical_K
         {
-            get { return 344.4924046; }
+            get { return FluidProperties_R410A.TemperatureCriticalPoint_K; }
         }
         public override double PressureCritical_MPa
         {
-            get { return 4.901055719; }
+            get { return FluidProperties_R410A.PressureCriticalPoint_MPa; }
         }
         public override double DensityCritical_kgM3
         {
-            get { return 459.0771448; }
+            get { return FluidProperties_R410A.DensityCriticalPoint_kgM3; }
         }
         public override double EnthalpyCritical_jKG
         {
-            get { return 368600.9121; }
+            get { return FluidProperties_R410A.EnthalpyCriticalPoint_jKG; }
         }
         public override double TemperatureTriplePoint_K
         {
-            get { return 142.8860857; }
+            get { return FluidProperties_R410A.TemperatureTriplePoint_K; }
         }
         public override double PressureTriplePoint_MPa
         {
-            get { return 0.000117903; }
+            get { return FluidProperties_R410A.PressureTriplePoint_MPa; }
         }
         public override double DensityTriplePoint_kgM3
         {
-            get { return 1580.489817; }
+            get { return FluidProperties_R410A.DensityTriplePoint_kgM3; }
         }
         public override double MolarMass_gMOL
         {
-            get { return 72.58541424; }
+            get { return FluidProperties_R410A.MolarMass_gMOL; }
         }
         public override double GasConstant_kjKGK
         {
-            get { return 0.114547253; }
+            get { return FluidProperties_R410A.GasConstant_kjKGK; }
         }
 
         /// <summary>

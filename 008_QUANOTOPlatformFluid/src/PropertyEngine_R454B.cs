@@ -28,26 +28,26 @@ namespace QUANOTO.Platform.Fluid
 
         public override bool IsPureFluid => false;
 
-        public override double TemperatureCritical_K => 351.2537407;
+        public override double TemperatureCritical_K => FluidProperties_R454B.TemperatureCriticalPoint_K;
 
-        public override double PressureCritical_MPa => 5.266946576;
+        public override double PressureCritical_MPa => FluidProperties_R454B.PressureCriticalPoint_MPa;
 
-        public override double DensityCritical_kgM3 => 443.0328149;
+        public override double DensityCritical_kgM3 => FluidProperties_R454B.DensityCriticalPoint_kgM3;
 
         /// <summary>
         /// Critical enthalpy in J/kg.
         /// </summary>
-        public override double EnthalpyCritical_jKG => 392459.027;
+        public override double EnthalpyCritical_jKG => FluidProperties_R454B.EnthalpyCriticalPoint_jKG;
 
-        public override double TemperatureTriplePoint_K => 126.7171564;
+        public override double TemperatureTriplePoint_K => FluidProperties_R454B.TemperatureTriplePoint_K;
 
-        public override double PressureTriplePoint_MPa => 8.43607E-06;
+        public override double PressureTriplePoint_MPa => FluidProperties_R454B.PressureTriplePoint_MPa;
 
-        public override double DensityTriplePoint_kgM3 => 1459.580372;
+        public override double DensityTriplePoint_kgM3 => FluidProperties_R454B.DensityTriplePoint_kgM3;
 
-        public override double MolarMass_gMOL => 62.61363341;
+        public override double MolarMass_gMOL => FluidProperties_R454B.MolarMass_gMOL;
 
-        public override double GasConstant_kjKGK => 0.132789927;
+        public override double GasConstant_kjKGK => FluidProperties_R454B.GasConstant_kjKGK;
 
         #endregion // Properties
 
