@@ -275,9 +275,9 @@ namespace QUANOTO.Platform.Calculation.Fluid
 
                 _pressureCritical = FluidName switch
                 {
-                    FluidType.R410A => 710.838034,
-                    FluidType.Water or FluidType.PropyleneGlycol_Water or FluidType.EthyleneGlycol_Water or FluidType.Methanol_Water => 3208.2348,
-                    FluidType.R454B => 763.9060161,
+                    FluidType.R410A => EesR410AVaporEngine.PressureCritical_psia,
+                    FluidType.Water or FluidType.PropyleneGlycol_Water or FluidType.EthyleneGlycol_Water or FluidType.Methanol_Water => EesWaterLiquidEngine.PressureCritical_psia,
+                    FluidType.R454B => EesR454BVaporEngine.PressureCritical_psia,
                     _ => throw new NullReferenceException($"Received unknown fluid type ({FluidName}).")
                 };
 
