@@ -207,7 +207,7 @@ public static class OrderServices
             return Results.Json(new JsonObject
             {
                 ["IsValid"] = true, ["IsUserAuthorized"] = true,
-                ["OrderTransfers"] = new JsonArray(queued.Select(o => (JsonNode)o.Value.Order.DeepClone()).ToArray())
+                ["OrderTransfers"] = new JsonArray(queued.Select(o => o.Value.Order.DeepClone()).ToArray())
             });
         });
 
@@ -239,7 +239,7 @@ public static class OrderServices
             var list = comments.Where(c => Id(c["OrderGUID"]) == guid && (ids.Count == 0 || ids.Contains(c["CommentID"]!.GetValue<int>())));
             return Results.Json(new JsonObject
             {
-                ["IsValid"] = true, ["IsUserAuthorized"] = true, ["Comments"] = new JsonArray(list.Select(c => (JsonNode)c.DeepClone()).ToArray())
+                ["IsValid"] = true, ["IsUserAuthorized"] = true, ["Comments"] = new JsonArray(list.Select(c => c.DeepClone()).ToArray())
             });
         });
 
