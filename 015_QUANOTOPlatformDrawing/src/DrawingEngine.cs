@@ -1965,10 +1965,10 @@ namespace QUANOTO.Platform.Drawing
             var extensionLine1StartPoint = new Point3D(dimension.ExtensionLine1StartPoint.X, dimension.ExtensionLine1StartPoint.Y, dimension.ExtensionLine1StartPoint.Z);
             // True when a horizontal dimension's first extension line starts above the dimension
             // line, so the text is shifted down instead of up.
-            bool xxxx = !vertical && extensionLine1StartPoint.Y > dimensionLineLocationPoint.Y;
+            bool shiftTextDown = !vertical && extensionLine1StartPoint.Y > dimensionLineLocationPoint.Y;
             // True when a vertical dimension's first extension line starts right of the dimension
             // line, so the text is shifted left instead of right.
-            bool yyyy = vertical && extensionLine1StartPoint.X > dimensionLineLocationPoint.X;
+            bool shiftTextLeft = vertical && extensionLine1StartPoint.X > dimensionLineLocationPoint.X;
 
             // Skip workaround if there is sufficient space to fit the text. A dimension will slide text if it doesn't fit.
             double textWiggle = 0.85; // tweak
@@ -2000,11 +2000,11 @@ namespace QUANOTO.Platform.Drawing
                 if (isFormalMeasurement)
                 {
                     // Shift left / right
-                    dimensionLineLocationPoint.X += yyyy ? -shiftDist : shiftDist;
-                    this.DrawMultilineText(text, dimensionLineLocationPoint, yyyy ? AttachmentPoint.MiddleLeft : AttachmentPoint.MiddleRight, dimensionTextHeight);
+                    dimensionLineLocationPoint.X += shiftTextLeft ? -shiftDist : shiftDist;
+                    this.DrawMultilineText(text, dimensionLineLocationPoint, shiftTextLeft ? AttachmentPoint.MiddleLeft : AttachmentPoint.MiddleRight, dimensionTextHeight);
 
                     // Add line from dimension line to new text... because we'll lose the original location by adding the (initial) shift above
-                    dimensionLineLocationPoint.X += yyyy ? gapTweak : -gapTweak;
+                    dimensionLineLocationPoint.X += shiftTextLeft ? gapTweak : -gapTweak;
                     this.DrawLine(new Point3D(dimension.DimensionLineLocation.X, dimension.DimensionLineLocation.Y, dimension.DimensionLineLocation.Z), dimensionLineLocationPoint); // Draw line from dimension line to text
                 }
                 else
@@ -2017,11 +2017,11 @@ namespace QUANOTO.Platform.Drawing
                 if (isFormalMeasurement)
                 {
                     // Shift down / up
-                    dimensionLineLocationPoint.Y += xxxx ? -shiftDist : shiftDist;
-                    this.DrawMultilineText(text, dimensionLineLocationPoint, xxxx ? AttachmentPoint.TopCenter : AttachmentPoint.BottomCenter, dimensionTextHeight);
+                    dimensionLineLocationPoint.Y += shiftTextDown ? -shiftDist : shiftDist;
+                    this.DrawMultilineText(text, dimensionLineLocationPoint, shiftTextDown ? AttachmentPoint.TopCenter : AttachmentPoint.BottomCenter, dimensionTextHeight);
 
                     // Add line from dimension line to new text... because we'll lose the original location by adding the (initial) shift above
-                    dimensionLineLocationPoint.Y += xxxx ? gapTweak : -gapTweak;
+                    dimensionLineLocationPoint.Y += shiftTextDown ? gapTweak : -gapTweak;
                     this.DrawLine(new Point3D(dimension.DimensionLineLocation.X, dimension.DimensionLineLocation.Y, dimension.DimensionLineLocation.Z), dimensionLineLocationPoint); // Draw line from dimension line to text
                 }
                 else
