@@ -298,13 +298,13 @@ namespace QUANOTO.Platform.Drawing {
         /// such as Parent, Openings and the location objects, stay shared.
         /// </summary>
         public Object Clone() {
-            DrawingBlock voltron = (DrawingBlock)MemberwiseClone();
-            voltron.CgOperating_in = new(CgOperating_in);
-            voltron.CgShipping_in = new(CgShipping_in);
-            voltron.ElevPlacement = new(ElevPlacement);
-            voltron.PlanPlacement = new(PlanPlacement);
+            DrawingBlock clone = (DrawingBlock)MemberwiseClone();
+            clone.CgOperating_in = new(CgOperating_in);
+            clone.CgShipping_in = new(CgShipping_in);
+            clone.ElevPlacement = new(ElevPlacement);
+            clone.PlanPlacement = new(PlanPlacement);
 
-            return voltron;
+            return clone;
         }
 
         private static OpeningType ConvertOpeningType(String type) {
