@@ -124,14 +124,14 @@ namespace QUANOTO.Platform.Drawing
 			Engine.SetActiveLayer(Engine.ModelLayerZero);
 
 			double xOffset = 6;
-			double tal = 5.0;
+			double weightTextHeight = 5.0;
 			if (RQ || RNA)
 			{
-				tal = 3.5;
+				weightTextHeight = 3.5;
 			}
 			else if (RNB || RNC)
 			{
-				tal = 4.0;
+				weightTextHeight = 4.0;
 			}
 
 			//Adjust for preheat
@@ -152,17 +152,17 @@ namespace QUANOTO.Platform.Drawing
 			TextHorizontalAlignment horizAlignment = TextHorizontalAlignment.Right;
 			TextVerticalAlignment vertAlignment = TextVerticalAlignment.Top;
 
-			Engine.DrawText($"{Weights.Corner1Weight:f0} lbs", p1, tal, horizAlignment, vertAlignment);
+			Engine.DrawText($"{Weights.Corner1Weight:f0} lbs", p1, weightTextHeight, horizAlignment, vertAlignment);
 
 			vertAlignment = TextVerticalAlignment.Baseline;
-			Engine.DrawText($"{Weights.Corner2Weight:f0} lbs", p2, tal, horizAlignment, vertAlignment);
+			Engine.DrawText($"{Weights.Corner2Weight:f0} lbs", p2, weightTextHeight, horizAlignment, vertAlignment);
 
 			horizAlignment = TextHorizontalAlignment.Left;
 			vertAlignment = TextVerticalAlignment.Top;
-			Engine.DrawText($"{Weights.Corner3Weight:f0} lbs", p3, tal, horizAlignment, vertAlignment);
+			Engine.DrawText($"{Weights.Corner3Weight:f0} lbs", p3, weightTextHeight, horizAlignment, vertAlignment);
 
 			vertAlignment = TextVerticalAlignment.Baseline;
-			Engine.DrawText($"{Weights.Corner4Weight:f0} lbs", p4, tal, horizAlignment, vertAlignment);
+			Engine.DrawText($"{Weights.Corner4Weight:f0} lbs", p4, weightTextHeight, horizAlignment, vertAlignment);
 		}
 
 		/// <summary>
