@@ -144,12 +144,12 @@ namespace QUANOTO.RefrigerantProperties
         {
             // Liquid at the given saturation temperature, in caller units. Its Pressure_a comes
             // back converted to caller units, so it can be passed straight into the second call.
-            var Properties_1 = CalcRefProp_Saturated(Refrigerant, RefSatTemp, double.NaN, true, bSIUnits);
+            var liquidProperties = CalcRefProp_Saturated(Refrigerant, RefSatTemp, double.NaN, true, bSIUnits);
             // Vapor at the same pressure, not the same temperature. For a mixture with glide, the
             // dew temperature at that pressure differs from RefSatTemp.
-            var Properties_2 = CalcRefProp_Saturated(Refrigerant, double.NaN, Properties_1.Pressure_a, false, bSIUnits);
+            var vaporProperties = CalcRefProp_Saturated(Refrigerant, double.NaN, liquidProperties.Pressure_a, false, bSIUnits);
             // The result is in kJ/kg or BTU/lbm, following bSIUnits.
-            return Properties_2.Enthalpy - Properties_1.Enthalpy;
+            return vaporProperties.Enthalpy - liquidProperties.Enthalpy;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
