@@ -785,8 +785,8 @@ namespace QUANOTO.Platform.Calculation.Psychrometric.Engine
         //Stull
         private double AtmosphericPressure_inHg(double altitude)
         {
-            double gResult = AtmosphericPressure_psi(altitude);
-            return gResult * 2.036020461077673;
+            double pressure_psi = AtmosphericPressure_psi(altitude);
+            return pressure_psi * 2.036020461077673;
         }
 
         //[Stull]
