@@ -14,13 +14,9 @@ namespace QUANOTO.Platform.Fluid
         internal abstract double CalculateEntropyFromBubblePoint_btuLBMR(double bubblePoint_F);
         internal abstract double CalculateEntropyFromPressure_btuLBMR(double pressure_psia);
         internal abstract double CalculatePrandtlNumberFromBubblePoint(double bubblePoint_F);
-        /// <summary>
-        /// The parameter is named as a pressure, but the method maps a bubble-point temperature to
-        /// a pressure.
-        /// </summary>
-        internal abstract double CalculatePressureFromBubblePoint_psia(double pressure_psia);
+        internal abstract double CalculatePressureFromBubblePoint_psia(double bubblePoint_F);
         internal abstract double CalculateSpecificHeatCapacityFromBubblePoint_btuLBMR(double bubblePoint_F);
         internal abstract double CalculateSurfaceTensionFromBubblePoint_lbfFT(double bubblePoint_F);
-        internal abstract double CalculateThermalConductivityFromBubblePoint_btuHOURFTR(double pressure_psia);
+        internal abstract double CalculateThermalConductivityFromBubblePoint_btuHOURFTR(double bubblePoint_F);
     }
 }

@@ -139,13 +139,11 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <summary>
     /// Calculates density from temperature in lbm/ft³.
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Density (lbm/ft³).</returns>
-    internal override double CalculateDensityFromBubblePoint_lbmFT3(double dewPoint_F)
+    internal override double CalculateDensityFromBubblePoint_lbmFT3(double bubblePoint_F)
     {
-        // Despite the parameter name, the input is read as a bubble-point temperature on this
-        // engine's tables.
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointDensity_lbmFT3);
+        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointDensity_lbmFT3);
 
         return retn;
     }
@@ -153,11 +151,11 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <summary>
     /// Calculates dynamic viscosity from temperature in lbm/(ft·s).
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Dynamic viscosity (lbm/(ft·s)).</returns>
-    internal override double CalculateDynamicViscosityFromBubblePoint_lbmFTSEC(double dewPoint_F)
+    internal override double CalculateDynamicViscosityFromBubblePoint_lbmFTSEC(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointDynamicViscosity_lbmFTSEC);
+        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointDynamicViscosity_lbmFTSEC);
 
         return retn;
     }
@@ -177,11 +175,11 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <summary>
     /// Calculates enthalpy from temperature in Btu/lbm.
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Enthalpy (Btu/lbm).</returns>
-    internal override double CalculateEnthalpyFromBubblePoint_btuLBM(double dewPoint_F)
+    internal override double CalculateEnthalpyFromBubblePoint_btuLBM(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointEnthalpy_btuLBM);
+        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointEnthalpy_btuLBM);
 
         return retn;
     }
@@ -189,11 +187,11 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <summary>
     /// Calculates entropy from temperature in Btu/(lbm·°R).
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Entropy (Btu/(lbm·°R)).</returns>
-    internal override double CalculateEntropyFromBubblePoint_btuLBMR(double dewPoint_F)
+    internal override double CalculateEntropyFromBubblePoint_btuLBMR(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointEntropy_btuLBMR);
+        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointEntropy_btuLBMR);
 
         return retn;
     }
@@ -213,11 +211,11 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <summary>
     /// Calculates the Prandtl number from temperature as a dimensionless value.
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Prandtl number (dimensionless).</returns>
-    internal override double CalculatePrandtlNumberFromBubblePoint(double dewPoint_F)
+    internal override double CalculatePrandtlNumberFromBubblePoint(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointPrandtlNumber);
+        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointPrandtlNumber);
 
         return retn;
     }
@@ -225,13 +223,13 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <summary>
     /// Calculates pressure from temperature in psia.
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Pressure (psia).</returns>
-    internal override double CalculatePressureFromBubblePoint_psia(double dewPoint_F)
+    internal override double CalculatePressureFromBubblePoint_psia(double bubblePoint_F)
     {
         // This is the inverse of CalculateBubblePointFromPressure_F, but it comes from a separate
         // table, so a round trip is only as close as the two tables agree.
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointPressure_psia);
+        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointPressure_psia);
 
         return retn;
     }
@@ -239,11 +237,11 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <summary>
     /// Calculates specific heat capacity from temperature in Btu/(lbm·°R).
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Specific heat capacity (Btu/(lbm·°R)).</returns>
-    internal override double CalculateSpecificHeatCapacityFromBubblePoint_btuLBMR(double dewPoint_F)
+    internal override double CalculateSpecificHeatCapacityFromBubblePoint_btuLBMR(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointSpecificHeat_btuLBMR);
+        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointSpecificHeat_btuLBMR);
 
         return retn;
     }
@@ -251,11 +249,11 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <summary>
     /// Calculates surface tension from temperature in lbf/ft.
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Surface tension (lbf/ft).</returns>
-    internal override double CalculateSurfaceTensionFromBubblePoint_lbfFT(double dewPoint_F)
+    internal override double CalculateSurfaceTensionFromBubblePoint_lbfFT(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointSurfaceTension_lbfFT);
+        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointSurfaceTension_lbfFT);
 
         return retn;
     }
@@ -263,11 +261,11 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <summary>
     /// Calculates thermal conductivity from temperature in Btu/(hr·ft·°R).
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Thermal conductivity (Btu/(hr·ft·°R)).</returns>
-    internal override double CalculateThermalConductivityFromBubblePoint_btuHOURFTR(double dewPoint_F)
+    internal override double CalculateThermalConductivityFromBubblePoint_btuHOURFTR(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointThermalConductivity_btuHRFTR);
+        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointThermalConductivity_btuHRFTR);
 
         return retn;
     }

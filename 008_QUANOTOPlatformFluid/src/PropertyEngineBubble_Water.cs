@@ -79,38 +79,38 @@ namespace QUANOTO.Platform.Fluid {
         internal override double CalculateBubblePointFromPressure_F(double pressure_psia)
             => UnitConversions.Convert_RtoF(GetValueFromPressures(pressure_psia, VariedPressureBubblePoint_R));
 
-        internal override double CalculateDensityFromBubblePoint_lbmFT3(double dewPoint_F)
-            => GetValueFromTemperatures(dewPoint_F, VariedBubblePointDensity_lbmFT3);
+        internal override double CalculateDensityFromBubblePoint_lbmFT3(double bubblePoint_F)
+            => GetValueFromTemperatures(bubblePoint_F, VariedBubblePointDensity_lbmFT3);
 
-        internal override double CalculateDynamicViscosityFromBubblePoint_lbmFTSEC(double dewPoint_F)
-            => GetValueFromTemperatures(dewPoint_F, VariedBubblePointDynamicViscosity_lbmFTSEC);
+        internal override double CalculateDynamicViscosityFromBubblePoint_lbmFTSEC(double bubblePoint_F)
+            => GetValueFromTemperatures(bubblePoint_F, VariedBubblePointDynamicViscosity_lbmFTSEC);
 
         internal override double CalculateEnthalpyFromPressure_btuLBM(double pressure_psia)
             => GetValueFromPressures(pressure_psia, VariedPressureEnthalpy_btuLBM);
 
-        internal override double CalculateEnthalpyFromBubblePoint_btuLBM(double dewPoint_F)
-            => GetValueFromTemperatures(dewPoint_F, VariedBubblePointEnthalpy_btuLBM);
+        internal override double CalculateEnthalpyFromBubblePoint_btuLBM(double bubblePoint_F)
+            => GetValueFromTemperatures(bubblePoint_F, VariedBubblePointEnthalpy_btuLBM);
 
-        internal override double CalculateEntropyFromBubblePoint_btuLBMR(double dewPoint_F)
-            => GetValueFromTemperatures(dewPoint_F, VariedBubblePointEntropy_btuLBMR);
+        internal override double CalculateEntropyFromBubblePoint_btuLBMR(double bubblePoint_F)
+            => GetValueFromTemperatures(bubblePoint_F, VariedBubblePointEntropy_btuLBMR);
 
         internal override double CalculateEntropyFromPressure_btuLBMR(double pressure_psia)
             => GetValueFromPressures(pressure_psia, VariedPressureEntropy_btuLBMR);
 
-        internal override double CalculatePrandtlNumberFromBubblePoint(double dewPoint_F)
-            => GetValueFromTemperatures(dewPoint_F, VariedBubblePointPrandtlNumber);
+        internal override double CalculatePrandtlNumberFromBubblePoint(double bubblePoint_F)
+            => GetValueFromTemperatures(bubblePoint_F, VariedBubblePointPrandtlNumber);
 
-        internal override double CalculatePressureFromBubblePoint_psia(double dewPoint_F)
-            => GetValueFromTemperatures(dewPoint_F, VariedBubblePointPressure_psia);
+        internal override double CalculatePressureFromBubblePoint_psia(double bubblePoint_F)
+            => GetValueFromTemperatures(bubblePoint_F, VariedBubblePointPressure_psia);
 
-        internal override double CalculateSpecificHeatCapacityFromBubblePoint_btuLBMR(double dewPoint_F)
-            => GetValueFromTemperatures(dewPoint_F, VariedBubblePointSpecificHeat_btuLBMR);
+        internal override double CalculateSpecificHeatCapacityFromBubblePoint_btuLBMR(double bubblePoint_F)
+            => GetValueFromTemperatures(bubblePoint_F, VariedBubblePointSpecificHeat_btuLBMR);
 
-        internal override double CalculateSurfaceTensionFromBubblePoint_lbfFT(double dewPoint_F)
-            => GetValueFromTemperatures(dewPoint_F, VariedBubblePointSurfaceTension_lbfFT);
+        internal override double CalculateSurfaceTensionFromBubblePoint_lbfFT(double bubblePoint_F)
+            => GetValueFromTemperatures(bubblePoint_F, VariedBubblePointSurfaceTension_lbfFT);
 
-        internal override double CalculateThermalConductivityFromBubblePoint_btuHOURFTR(double dewPoint_F)
-            => GetValueFromTemperatures(dewPoint_F, VariedBubblePointThermalConductivity_btuHRFTR);
+        internal override double CalculateThermalConductivityFromBubblePoint_btuHOURFTR(double bubblePoint_F)
+            => GetValueFromTemperatures(bubblePoint_F, VariedBubblePointThermalConductivity_btuHRFTR);
 
         #region Varied Point Data and Properties
 

@@ -14,10 +14,7 @@ namespace QUANOTO.Platform.Fluid
         internal abstract double CalculateEntropyFromDewPoint_btuLBMR(double dewPoint_F);
         internal abstract double CalculateEntropyFromPressure_btuLBMR(double pressure_psia);
         internal abstract double CalculatePrandtlNumberFromDewPoint(double dewPoint_F);
-        /// <summary>
-        /// Despite the parameter name, the argument is a dew-point temperature.
-        /// </summary>
-        internal abstract double CalculatePressureFromDewPoint_psia(double pressure_psia);
+        internal abstract double CalculatePressureFromDewPoint_psia(double dewPoint_F);
         internal abstract double CalculateSpecificHeatCapacityFromDewPoint_btuLBMR(double dewPoint_F);
         internal abstract double CalculateSurfaceTensionFromDewPoint_lbfFT(double dewPoint_F);
         internal abstract double CalculateThermalConductivityFromDewPoint_btuHOURFTR(double dewPoint_F);
