@@ -101,9 +101,7 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
         int index = GetTemperatureIndex(temperature_R);
         // This interpolates the chosen property column against the bubble-point temperature axis.
         // The values span must be a column from the temperature-indexed group.
-        double retn = PropertyEngineBubbleDew.GetInterpolatedValues(VariedBubblePointTemperature_R!, values, temperature_R, index);
-
-        return retn;
+        return PropertyEngineBubbleDew.GetInterpolatedValues(VariedBubblePointTemperature_R!, values, temperature_R, index);
     }
 
     /// <summary>
@@ -118,9 +116,7 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
         int index = GetPressureIndex(pressure_psi);
         // The values span must be a column from the pressure-indexed group so that its indices
         // match the pressure axis.
-        double retn = PropertyEngineBubbleDew.GetInterpolatedValues(VariedPressurePressure_psia!, values, pressure_psi, index);
-
-        return retn;
+        return PropertyEngineBubbleDew.GetInterpolatedValues(VariedPressurePressure_psia!, values, pressure_psi, index);
     }
 
     /// <summary>
@@ -143,9 +139,7 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <returns>Density (lbm/ft³).</returns>
     internal override double CalculateDensityFromBubblePoint_lbmFT3(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointDensity_lbmFT3);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointDensity_lbmFT3);
     }
 
     /// <summary>
@@ -155,9 +149,7 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <returns>Dynamic viscosity (lbm/(ft·s)).</returns>
     internal override double CalculateDynamicViscosityFromBubblePoint_lbmFTSEC(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointDynamicViscosity_lbmFTSEC);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointDynamicViscosity_lbmFTSEC);
     }
 
     /// <summary>
@@ -167,9 +159,7 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <returns>Enthalpy (Btu/lbm).</returns>
     internal override double CalculateEnthalpyFromPressure_btuLBM(double pressure_psia)
     {
-        double retn = GetValueFromPressures(pressure_psia, VariedPressureEnthalpy_btuLBM);
-
-        return retn;
+        return GetValueFromPressures(pressure_psia, VariedPressureEnthalpy_btuLBM);
     }
 
     /// <summary>
@@ -179,9 +169,7 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <returns>Enthalpy (Btu/lbm).</returns>
     internal override double CalculateEnthalpyFromBubblePoint_btuLBM(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointEnthalpy_btuLBM);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointEnthalpy_btuLBM);
     }
 
     /// <summary>
@@ -191,9 +179,7 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <returns>Entropy (Btu/(lbm·°R)).</returns>
     internal override double CalculateEntropyFromBubblePoint_btuLBMR(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointEntropy_btuLBMR);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointEntropy_btuLBMR);
     }
 
     /// <summary>
@@ -203,9 +189,7 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <returns>Entropy (Btu/(lbm·°R)).</returns>
     internal override double CalculateEntropyFromPressure_btuLBMR(double pressure_psia)
     {
-        double retn = GetValueFromPressures(pressure_psia, VariedPressureEntropy_btuLBMR);
-
-        return retn;
+        return GetValueFromPressures(pressure_psia, VariedPressureEntropy_btuLBMR);
     }
 
     /// <summary>
@@ -215,9 +199,7 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <returns>Prandtl number (dimensionless).</returns>
     internal override double CalculatePrandtlNumberFromBubblePoint(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointPrandtlNumber);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointPrandtlNumber);
     }
 
     /// <summary>
@@ -229,9 +211,7 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     {
         // This is the inverse of CalculateBubblePointFromPressure_F, but it comes from a separate
         // table, so a round trip is only as close as the two tables agree.
-        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointPressure_psia);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointPressure_psia);
     }
 
     /// <summary>
@@ -241,9 +221,7 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <returns>Specific heat capacity (Btu/(lbm·°R)).</returns>
     internal override double CalculateSpecificHeatCapacityFromBubblePoint_btuLBMR(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointSpecificHeat_btuLBMR);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointSpecificHeat_btuLBMR);
     }
 
     /// <summary>
@@ -253,9 +231,7 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <returns>Surface tension (lbf/ft).</returns>
     internal override double CalculateSurfaceTensionFromBubblePoint_lbfFT(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointSurfaceTension_lbfFT);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointSurfaceTension_lbfFT);
     }
 
     /// <summary>
@@ -265,8 +241,6 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <returns>Thermal conductivity (Btu/(hr·ft·°R)).</returns>
     internal override double CalculateThermalConductivityFromBubblePoint_btuHOURFTR(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(bubblePoint_F, VariedBubblePointThermalConductivity_btuHRFTR);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointThermalConductivity_btuHRFTR);
     }
 }

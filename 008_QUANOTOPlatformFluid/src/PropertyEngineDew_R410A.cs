@@ -97,9 +97,7 @@ internal sealed class PropertyEngineDew_R410A : PropertyEngineDew
         int index = GetTemperatureIndex(temperature_R);
         // The values span must be a column from the dew-temperature group so that its indices
         // match this axis.
-        double retn = PropertyEngineBubbleDew.GetInterpolatedValues(VariedDewPointTemperature_R!, values, temperature_R, index);
-
-        return retn;
+        return PropertyEngineBubbleDew.GetInterpolatedValues(VariedDewPointTemperature_R!, values, temperature_R, index);
     }
 
     /// <summary>
@@ -112,9 +110,7 @@ internal sealed class PropertyEngineDew_R410A : PropertyEngineDew
     {
         int index = GetPressureIndex(pressure_psi);
         // The values span must be a column from the pressure-indexed group.
-        double retn = PropertyEngineBubbleDew.GetInterpolatedValues(VariedPressurePressure_psia!, values, pressure_psi, index);
-
-        return retn;
+        return PropertyEngineBubbleDew.GetInterpolatedValues(VariedPressurePressure_psia!, values, pressure_psi, index);
     }
 
     /// <summary>
@@ -124,9 +120,7 @@ internal sealed class PropertyEngineDew_R410A : PropertyEngineDew
     /// <returns>Density (lbm/ft³).</returns>
     internal override double CalculateDensityFromDewPoint_lbmFT3(double dewPoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedDewPointDensity_lbmFT3);
-
-        return retn;
+        return GetValueFromTemperatures(dewPoint_F, VariedDewPointDensity_lbmFT3);
     }
 
     /// <summary>
@@ -149,9 +143,7 @@ internal sealed class PropertyEngineDew_R410A : PropertyEngineDew
     /// <returns>Dynamic viscosity (lbm/(ft·s)).</returns>
     internal override double CalculateDynamicViscosityFromDewPoint_lbmFTSEC(double dewPoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedDewPointDynamicViscosity_lbmFTSEC);
-
-        return retn;
+        return GetValueFromTemperatures(dewPoint_F, VariedDewPointDynamicViscosity_lbmFTSEC);
     }
 
     /// <summary>
@@ -161,9 +153,7 @@ internal sealed class PropertyEngineDew_R410A : PropertyEngineDew
     /// <returns>Enthalpy (Btu/lbm).</returns>
     internal override double CalculateEnthalpyFromPressure_btuLBM(double pressure_psia)
     {
-        double retn = GetValueFromPressures(pressure_psia, VariedPressureEnthalpy_btuLBM);
-
-        return retn;
+        return GetValueFromPressures(pressure_psia, VariedPressureEnthalpy_btuLBM);
     }
 
     /// <summary>
@@ -173,9 +163,7 @@ internal sealed class PropertyEngineDew_R410A : PropertyEngineDew
     /// <returns>Enthalpy (Btu/lbm).</returns>
     internal override double CalculateEnthalpyFromDewPoint_btuLBM(double dewPoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedDewPointEnthalpy_btuLBM);
-
-        return retn;
+        return GetValueFromTemperatures(dewPoint_F, VariedDewPointEnthalpy_btuLBM);
     }
 
     /// <summary>
@@ -185,9 +173,7 @@ internal sealed class PropertyEngineDew_R410A : PropertyEngineDew
     /// <returns>Entropy (Btu/(lbm·°R)).</returns>
     internal override double CalculateEntropyFromPressure_btuLBMR(double pressure_psia)
     {
-        double retn = GetValueFromPressures(pressure_psia, VariedPressureEntropy_btuLBMR);
-
-        return retn;
+        return GetValueFromPressures(pressure_psia, VariedPressureEntropy_btuLBMR);
     }
 
     /// <summary>
@@ -197,9 +183,7 @@ internal sealed class PropertyEngineDew_R410A : PropertyEngineDew
     /// <returns>Entropy (Btu/(lbm·°R)).</returns>
     internal override double CalculateEntropyFromDewPoint_btuLBMR(double dewPoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedDewPointEntropy_btuLBMR);
-
-        return retn;
+        return GetValueFromTemperatures(dewPoint_F, VariedDewPointEntropy_btuLBMR);
     }
 
     /// <summary>
@@ -209,9 +193,7 @@ internal sealed class PropertyEngineDew_R410A : PropertyEngineDew
     /// <returns>Prandtl number (dimensionless).</returns>
     internal override double CalculatePrandtlNumberFromDewPoint(double dewPoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedDewPointPrandtlNumber);
-
-        return retn;
+        return GetValueFromTemperatures(dewPoint_F, VariedDewPointPrandtlNumber);
     }
 
     /// <summary>
@@ -223,9 +205,7 @@ internal sealed class PropertyEngineDew_R410A : PropertyEngineDew
     {
         // This comes from the temperature-indexed table, separate from the one used by
         // CalculateDewPointFromPressure_F, so a round trip depends on the two tables agreeing.
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedDewPointPressure_psia);
-
-        return retn;
+        return GetValueFromTemperatures(dewPoint_F, VariedDewPointPressure_psia);
     }
 
     /// <summary>
@@ -235,9 +215,7 @@ internal sealed class PropertyEngineDew_R410A : PropertyEngineDew
     /// <returns>Specific heat capacity (Btu/(lbm·°R)).</returns>
     internal override double CalculateSpecificHeatCapacityFromDewPoint_btuLBMR(double dewPoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedDewPointSpecificHeat_btuLBMR);
-
-        return retn;
+        return GetValueFromTemperatures(dewPoint_F, VariedDewPointSpecificHeat_btuLBMR);
     }
 
     /// <summary>
@@ -247,9 +225,7 @@ internal sealed class PropertyEngineDew_R410A : PropertyEngineDew
     /// <returns>Surface tension (lbf/ft).</returns>
     internal override double CalculateSurfaceTensionFromDewPoint_lbfFT(double dewPoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedDewPointSurfaceTension_lbfFT);
-
-        return retn;
+        return GetValueFromTemperatures(dewPoint_F, VariedDewPointSurfaceTension_lbfFT);
     }
 
     /// <summary>
@@ -259,8 +235,6 @@ internal sealed class PropertyEngineDew_R410A : PropertyEngineDew
     /// <returns>Thermal conductivity (Btu/(hr·ft·°R)).</returns>
     internal override double CalculateThermalConductivityFromDewPoint_btuHOURFTR(double dewPoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedDewPointThermalConductivity_btuHRFTR);
-
-        return retn;
+        return GetValueFromTemperatures(dewPoint_F, VariedDewPointThermalConductivity_btuHRFTR);
     }
 }
