@@ -123,13 +123,11 @@ namespace QUANOTO.Platform.Fluid
             if (property is FluidProperty.Pressure or FluidProperty.VolumeSpecific)
             {
                 double temperatureSaturation_R = UnitConversions.Convert_FtoR(temperatureSaturation_F);
-                // Both bounds are in Rankine despite the _F names, so the subtraction below is
-                // done consistently on absolute temperatures.
-                double temperatureGivenQuality_F0 = UnitConversions.Convert_FtoR(-100.0);
-                double temperatureGivenQuality_F1 = UnitConversions.Convert_FtoR(160.0);
+                double spanStart_R = UnitConversions.Convert_FtoR(-100.0);
+                double spanEnd_R = UnitConversions.Convert_FtoR(160.0);
                 // This is the fraction of the -100 F to 160 F span. For example, 30 F gives 130 /
                 // 260 = 0.5.
-                double resultant = (temperatureSaturation_R - temperatureGivenQuality_F0) / (temperatureGivenQuality_F1 - temperatureGivenQuality_F0);
+                double resultant = (temperatureSaturation_R - spanStart_R) / (spanEnd_R - spanStart_R);
 
                 if (property == FluidProperty.Pressure)
                 {
