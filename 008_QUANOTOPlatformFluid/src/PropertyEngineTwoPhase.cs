@@ -90,16 +90,16 @@ namespace QUANOTO.Platform.Fluid
         internal double CalculateDensityFromSaturationTemperature_lbmFT3(double temperature_F, double quality)
         {
             // Incompressible dew/bubble points (inverted because that's how it's stored)
-            double bubble_lbmFT3 = 1.0 / Bubble.CalculateDensityFromBubblePoint_lbmFT3(temperature_F);
+            double bubble_ft3LBM = 1.0 / Bubble.CalculateDensityFromBubblePoint_lbmFT3(temperature_F);
             // These hold specific volume (1/density). Specific volumes mix linearly by mass, but
             // densities do not.
-            double dew_lbmFT3 = 1.0 / Dew.CalculateDensityFromDewPoint_lbmFT3(temperature_F);
+            double dew_ft3LBM = 1.0 / Dew.CalculateDensityFromDewPoint_lbmFT3(temperature_F);
 
             // Interpolate values
-            double specificVolume_lbmFT3_lbm = CalculateSaturatedValueFromSaturationTemperature(FluidProperty.VolumeSpecific, temperature_F, bubble_lbmFT3, dew_lbmFT3, quality);
+            double specificVolume_ft3LBM = CalculateSaturatedValueFromSaturationTemperature(FluidProperty.VolumeSpecific, temperature_F, bubble_ft3LBM, dew_ft3LBM, quality);
 
             // Invert for density
-            return 1.0 / specificVolume_lbmFT3_lbm;
+            return 1.0 / specificVolume_ft3LBM;
         }
         /// <summary>
         /// Calculates enthalpy from quality [BTU/LBM].
