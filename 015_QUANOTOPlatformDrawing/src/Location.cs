@@ -543,18 +543,17 @@ namespace QUANOTO.Platform.Drawing
                 {
                     return IsVertical ? p.X : p.Y;
                 });
-                // The "min" here is really the first value, not the smallest. If the average
-                // strays more than 0.01 from it, every point is forced onto the first point's
-                // coordinate.
-                double min = values.First();
-                if(Math.Abs(values.Average() - min) > 0.01)
+                // If the average strays more than 0.01 from the first value, every point is forced
+                // onto the first point's coordinate.
+                double first = values.First();
+                if(Math.Abs(values.Average() - first) > 0.01)
                 {
                     foreach (var position in Positions_in)
                     {
                         if (IsVertical)
-                            position.X = min;
+                            position.X = first;
                         else
-                            position.Y = min;
+                            position.Y = first;
                     }
                 }
             }
