@@ -101,9 +101,7 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
         int index = GetTemperatureIndex(temperature_R);
         // This interpolates the chosen property column against the bubble-point temperature axis.
         // The values span must be a column from the temperature-indexed group.
-        double retn = PropertyEngineBubbleDew.GetInterpolatedValues(VariedBubblePointTemperature_R!, values, temperature_R, index);
-
-        return retn;
+        return PropertyEngineBubbleDew.GetInterpolatedValues(VariedBubblePointTemperature_R!, values, temperature_R, index);
     }
 
     /// <summary>
@@ -118,9 +116,7 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
         int index = GetPressureIndex(pressure_psi);
         // The values span must be a column from the pressure-indexed group so that its indices
         // match the pressure axis.
-        double retn = PropertyEngineBubbleDew.GetInterpolatedValues(VariedPressurePressure_psia!, values, pressure_psi, index);
-
-        return retn;
+        return PropertyEngineBubbleDew.GetInterpolatedValues(VariedPressurePressure_psia!, values, pressure_psi, index);
     }
 
     /// <summary>
@@ -139,27 +135,21 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <summary>
     /// Calculates density from temperature in lbm/ft³.
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Density (lbm/ft³).</returns>
-    internal override double CalculateDensityFromBubblePoint_lbmFT3(double dewPoint_F)
+    internal override double CalculateDensityFromBubblePoint_lbmFT3(double bubblePoint_F)
     {
-        // Despite the parameter name, the input is read as a bubble-point temperature on this
-        // engine's tables.
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointDensity_lbmFT3);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointDensity_lbmFT3);
     }
 
     /// <summary>
     /// Calculates dynamic viscosity from temperature in lbm/(ft·s).
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Dynamic viscosity (lbm/(ft·s)).</returns>
-    internal override double CalculateDynamicViscosityFromBubblePoint_lbmFTSEC(double dewPoint_F)
+    internal override double CalculateDynamicViscosityFromBubblePoint_lbmFTSEC(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointDynamicViscosity_lbmFTSEC);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointDynamicViscosity_lbmFTSEC);
     }
 
     /// <summary>
@@ -169,33 +159,27 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <returns>Enthalpy (Btu/lbm).</returns>
     internal override double CalculateEnthalpyFromPressure_btuLBM(double pressure_psia)
     {
-        double retn = GetValueFromPressures(pressure_psia, VariedPressureEnthalpy_btuLBM);
-
-        return retn;
+        return GetValueFromPressures(pressure_psia, VariedPressureEnthalpy_btuLBM);
     }
 
     /// <summary>
     /// Calculates enthalpy from temperature in Btu/lbm.
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Enthalpy (Btu/lbm).</returns>
-    internal override double CalculateEnthalpyFromBubblePoint_btuLBM(double dewPoint_F)
+    internal override double CalculateEnthalpyFromBubblePoint_btuLBM(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointEnthalpy_btuLBM);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointEnthalpy_btuLBM);
     }
 
     /// <summary>
     /// Calculates entropy from temperature in Btu/(lbm·°R).
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Entropy (Btu/(lbm·°R)).</returns>
-    internal override double CalculateEntropyFromBubblePoint_btuLBMR(double dewPoint_F)
+    internal override double CalculateEntropyFromBubblePoint_btuLBMR(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointEntropy_btuLBMR);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointEntropy_btuLBMR);
     }
 
     /// <summary>
@@ -205,70 +189,58 @@ internal sealed class PropertyEngineBubble_R410A : PropertyEngineBubble
     /// <returns>Entropy (Btu/(lbm·°R)).</returns>
     internal override double CalculateEntropyFromPressure_btuLBMR(double pressure_psia)
     {
-        double retn = GetValueFromPressures(pressure_psia, VariedPressureEntropy_btuLBMR);
-
-        return retn;
+        return GetValueFromPressures(pressure_psia, VariedPressureEntropy_btuLBMR);
     }
 
     /// <summary>
     /// Calculates the Prandtl number from temperature as a dimensionless value.
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Prandtl number (dimensionless).</returns>
-    internal override double CalculatePrandtlNumberFromBubblePoint(double dewPoint_F)
+    internal override double CalculatePrandtlNumberFromBubblePoint(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointPrandtlNumber);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointPrandtlNumber);
     }
 
     /// <summary>
     /// Calculates pressure from temperature in psia.
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Pressure (psia).</returns>
-    internal override double CalculatePressureFromBubblePoint_psia(double dewPoint_F)
+    internal override double CalculatePressureFromBubblePoint_psia(double bubblePoint_F)
     {
         // This is the inverse of CalculateBubblePointFromPressure_F, but it comes from a separate
         // table, so a round trip is only as close as the two tables agree.
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointPressure_psia);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointPressure_psia);
     }
 
     /// <summary>
     /// Calculates specific heat capacity from temperature in Btu/(lbm·°R).
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Specific heat capacity (Btu/(lbm·°R)).</returns>
-    internal override double CalculateSpecificHeatCapacityFromBubblePoint_btuLBMR(double dewPoint_F)
+    internal override double CalculateSpecificHeatCapacityFromBubblePoint_btuLBMR(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointSpecificHeat_btuLBMR);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointSpecificHeat_btuLBMR);
     }
 
     /// <summary>
     /// Calculates surface tension from temperature in lbf/ft.
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Surface tension (lbf/ft).</returns>
-    internal override double CalculateSurfaceTensionFromBubblePoint_lbfFT(double dewPoint_F)
+    internal override double CalculateSurfaceTensionFromBubblePoint_lbfFT(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointSurfaceTension_lbfFT);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointSurfaceTension_lbfFT);
     }
 
     /// <summary>
     /// Calculates thermal conductivity from temperature in Btu/(hr·ft·°R).
     /// </summary>
-    /// <param name="dewPoint_F">Saturation temperature (°F).</param>
+    /// <param name="bubblePoint_F">Saturation temperature (°F).</param>
     /// <returns>Thermal conductivity (Btu/(hr·ft·°R)).</returns>
-    internal override double CalculateThermalConductivityFromBubblePoint_btuHOURFTR(double dewPoint_F)
+    internal override double CalculateThermalConductivityFromBubblePoint_btuHOURFTR(double bubblePoint_F)
     {
-        double retn = GetValueFromTemperatures(dewPoint_F, VariedBubblePointThermalConductivity_btuHRFTR);
-
-        return retn;
+        return GetValueFromTemperatures(bubblePoint_F, VariedBubblePointThermalConductivity_btuHRFTR);
     }
 }

@@ -34,7 +34,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                 if (!_quality.HasValue)
                 {
                     if (_state.Value == FluidState.Liquid || _state.Value == FluidState.LiquidMixture)
-                        return (double)0;
+                        return 0;
                     else if (_state == FluidState.Vapor)
                         return 1;
                     else
@@ -275,9 +275,9 @@ namespace QUANOTO.Platform.Calculation.Fluid
 
                 _pressureCritical = FluidName switch
                 {
-                    FluidType.R410A => 710.838034,
-                    FluidType.Water or FluidType.PropyleneGlycol_Water or FluidType.EthyleneGlycol_Water or FluidType.Methanol_Water => 3208.2348,
-                    FluidType.R454B => 763.9060161,
+                    FluidType.R410A => EesR410AVaporEngine.PressureCritical_psia,
+                    FluidType.Water or FluidType.PropyleneGlycol_Water or FluidType.EthyleneGlycol_Water or FluidType.Methanol_Water => EesWaterLiquidEngine.PressureCritical_psia,
+                    FluidType.R454B => EesR454BVaporEngine.PressureCritical_psia,
                     _ => throw new NullReferenceException($"Received unknown fluid type ({FluidName}).")
                 };
 
@@ -557,7 +557,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                         _saturated = false;
                         _state = FluidState.Liquid;
                         _pressure = LiquidEngine.CalculatePressure(_saturationTemperature.Value);
-                        _quality = (double)0;
+                        _quality = 0;
                     }
                     else if (_temperature > _saturationTemperature)
                     {
@@ -658,7 +658,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                         {
                             _state = FluidState.Liquid;
                             _temperature = LiquidEngine.CalculateTemperatureFromPressureAndEnthalpy(_pressure.Value, _enthalpy.Value);
-                            _quality = (double)0;
+                            _quality = 0;
                             _saturated = false;
                         }
                         else
@@ -693,16 +693,16 @@ namespace QUANOTO.Platform.Calculation.Fluid
                     }
                     else
                     {
-                        var liquidPressure2 = LiquidEngine.CalculatePressure(_saturationTemperature.Value);
-                        liquidSatTemp = LiquidEngine.CalculateSaturationTemperature(liquidPressure2);
-                        liquidSatEntropy = LiquidEngine.CalculateEntropy(liquidPressure2, liquidSatTemp);
+                        var liquidSatPressure = LiquidEngine.CalculatePressure(_saturationTemperature.Value);
+                        liquidSatTemp = LiquidEngine.CalculateSaturationTemperature(liquidSatPressure);
+                        liquidSatEntropy = LiquidEngine.CalculateEntropy(liquidSatPressure, liquidSatTemp);
 
                         if (_entropy.Value <= liquidSatEntropy)
                         {
                             _state = FluidState.Liquid;
-                            _pressure = liquidPressure2;
-                            _temperature = LiquidEngine.CalculateTemperatureFromPressureAndEntropy(liquidPressure2, _entropy.Value);
-                            _quality = (double)0;
+                            _pressure = liquidSatPressure;
+                            _temperature = LiquidEngine.CalculateTemperatureFromPressureAndEntropy(liquidSatPressure, _entropy.Value);
+                            _quality = 0;
                             _saturated = false;
                         }
                         else
@@ -710,7 +710,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                             _saturated = true;
                             _state = FluidState.Saturated;
                             _quality = Solvers.LinearInterpolation(liquidSatEntropy, 0, vaporEntropy, 1, _entropy.Value);
-                            _pressure = Solvers.LinearInterpolation(0, liquidPressure2, 1, vaporSatPressure, _quality.Value);
+                            _pressure = Solvers.LinearInterpolation(0, liquidSatPressure, 1, vaporSatPressure, _quality.Value);
                             _temperature = SaturatedEngine.CalculateTemperatureFromPressureAndEntropy(_pressure.Value, _entropy.Value, _quality.Value);
                         }
                     }
@@ -727,7 +727,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                     {
                         _state = FluidState.Vapor;
                         _temperature = VaporEngine.CalculateTemperatureFromPressureAndEntropy(_pressure.Value, _entropy.Value);
-                        _quality = (double)1;
+                        _quality = 1;
                         _saturated = false;
                     }
                     else
@@ -740,7 +740,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                         if (_entropy.Value <= minLiquidSatTemp)
                         {
                             _temperature = LiquidEngine.CalculateTemperatureFromPressureAndEntropy(_pressure.Value, _entropy.Value);
-                            _quality = (double)0;
+                            _quality = 0;
                             _saturated = false;
                             _state = FluidState.Liquid;
                         }
@@ -830,7 +830,7 @@ namespace QUANOTO.Platform.Calculation.Fluid
                         _temperature = LiquidEngine.CalculateTemperatureFromPressureAndEnthalpy(_pressure.Value, _enthalpy.Value);
                         _state = FluidState.Liquid;
                         _saturated = false;
-                        _quality = (double)0;
+                        _quality = 0;
                     }
                     else
                         throw new ArgumentException("Water defined by pressure and enthalpy is only supported in the liquid phase.");
