@@ -579,12 +579,12 @@ namespace QUANOTO.Platform.Domain.Method
 
                         // The equivalent-capacity list may be shorter than the others. Missing
                         // entries are written as "0" so every row keeps ten fields.
-                        string temp2 = "0";
+                        string equivalentCapacity = "0";
                         if (i < value9List.Count)
                         {
-                            temp2 = value9List[i];
+                            equivalentCapacity = value9List[i];
                         }
-                        rowBuilder.Append($"{temp2}|");
+                        rowBuilder.Append($"{equivalentCapacity}|");
                         rowBuilder.Append(value10List[i] + "Ñ");
                     }
 

@@ -45,22 +45,22 @@ namespace QUANOTO.Platform.Domain.Method
             rlStrings[14] = input.GetValue(ReportDictionaryUnitInformation.OutsideAirWetBulb);
             // When no cooling coil pressure drop is present, "0.00" is shown so the slot always
             // reads as a number with units.
-            string val = input.GetValue(ReportDictionaryStaticPressure.CoolingCoilPressureDrop);
-            if (string.IsNullOrEmpty(val))
-                val = "0.00";
-            rlStrings[15] = val + " in wg";
+            string coolingCoilDrop = input.GetValue(ReportDictionaryStaticPressure.CoolingCoilPressureDrop);
+            if (string.IsNullOrEmpty(coolingCoilDrop))
+                coolingCoilDrop = "0.00";
+            rlStrings[15] = coolingCoilDrop + " in wg";
             rlStrings[16] = input.GetValue("{0} in wg", ReportDictionaryStaticPressure.UnitFilterPressureDrop);
             rlStrings[17] = input.GetValue("{0} in. wg.", ReportDictionaryStaticPressure.PressureDropDirtAllowance);
             // Same default as the cooling coil: a missing economizer drop is shown as 0.00 in wg.
-            string val2 = input.GetValue(ReportDictionaryStaticPressure.EconomizerPressureDrop);
-            if (string.IsNullOrEmpty(val2))
-                val2 = "0.00";
-            rlStrings[18] = val2 + " in wg";
+            string economizerDrop = input.GetValue(ReportDictionaryStaticPressure.EconomizerPressureDrop);
+            if (string.IsNullOrEmpty(economizerDrop))
+                economizerDrop = "0.00";
+            rlStrings[18] = economizerDrop + " in wg";
             // Same default for the heater drop.
-            string val3 = input.GetValue(ReportDictionaryStaticPressure.HeaterPressureDrop);
-            if (string.IsNullOrEmpty(val3))
-                val3 = "0.00";
-            rlStrings[19] = val3 + " in wg";
+            string heaterDrop = input.GetValue(ReportDictionaryStaticPressure.HeaterPressureDrop);
+            if (string.IsNullOrEmpty(heaterDrop))
+                heaterDrop = "0.00";
+            rlStrings[19] = heaterDrop + " in wg";
             rlStrings[20] = input.GetValue("{0} in. wg.", ReportDictionaryStaticPressure.CabinetPressureDrop);
             rlStrings[21] = input.GetValue("{0} in wg", ReportDictionaryStaticPressure.SupplyFanTotalStaticPressure);
             // Capacities are read as doubles, multiplied by 1000 and shown with no decimals. For
@@ -392,10 +392,10 @@ namespace QUANOTO.Platform.Domain.Method
             // Builds a pipe-delimited AHRI record. Capacity is scaled by 1000 and rounded, the
             // unused fields are literal 0, and the doubled braces stay as {0}/{1}/{2} placeholders
             // for GetValue. For example, rated 12.5 gives "12500|0|{0}|{1}|0|0|0|0|0|{2}".
-            string str = $"{TotalCapacity:f0}|0|{{0}}|{{1}}|0|0|0|0|0|{{2}}";
+            string ratingFormat = $"{TotalCapacity:f0}|0|{{0}}|{{1}}|0|0|0|0|0|{{2}}";
             // The slot starts as null, and += on a null string concatenates as empty, so the
             // result is just the formatted record.
-            rlStrings[119] += input.GetValue(str,
+            rlStrings[119] += input.GetValue(ratingFormat,
                 ReportDictionaryEnergyEfficiency.EER_UnitCoolingModeRatedAHRI,
                 ReportDictionaryEnergyEfficiency.IEER_UnitCoolingModeRatedAHRI,
                 ReportDictionaryEnergyEfficiency.Text_AHRI);
