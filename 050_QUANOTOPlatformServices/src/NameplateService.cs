@@ -711,8 +711,8 @@ internal class NameplateService
 
         if (elh != null)
         {
-            nameplate.ElectricHeat_MaximumHeatOutput_kW = elh.Power_kW is double val1 ? FmtValue(val1, 0) : null;
-            nameplate.ElectricHeat_MaximumLineAmperage_A = elh.FullLoadAmperage is double val2 ? FmtValue(val2, 1) : null;
+            nameplate.ElectricHeat_MaximumHeatOutput_kW = elh.Power_kW is double power_kW ? FmtValue(power_kW, 0) : null;
+            nameplate.ElectricHeat_MaximumLineAmperage_A = elh.FullLoadAmperage is double amperage_A ? FmtValue(amperage_A, 1) : null;
         }
     }
 
@@ -725,8 +725,8 @@ internal class NameplateService
 
         if (elh != null)
         {
-            nameplate.ElectricPreheat_MaximumHeatOutput_kW = elh.Power_kW is double val1 ? FmtValue(val1, 0) : null;
-            nameplate.ElectricPreheat_MaximumLineAmperage_A = elh.FullLoadAmperage is double val2 ? FmtValue(val2, 1) : null;
+            nameplate.ElectricPreheat_MaximumHeatOutput_kW = elh.Power_kW is double power_kW ? FmtValue(power_kW, 0) : null;
+            nameplate.ElectricPreheat_MaximumLineAmperage_A = elh.FullLoadAmperage is double amperage_A ? FmtValue(amperage_A, 1) : null;
         }
     }
 

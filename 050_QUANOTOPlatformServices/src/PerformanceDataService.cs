@@ -599,11 +599,11 @@ internal class PerformanceDataService
 
                     // A fan line is added only for a positive quantity, but the motor above is
                     // looked up regardless.
-                    if (fanFs1.OutdoorFanQty is int v && v > 0)
+                    if (fanFs1.OutdoorFanQty is int outdoorFanQty && outdoorFanQty > 0)
                     {
                         fans.Add(NameplateHelper.CreateNameplateLineItem(
                             NameplateLineItemType.CondenserFan,
-                            v,
+                            outdoorFanQty,
                             motor,
                             fanName,
                             fanName_French,
@@ -614,11 +614,11 @@ internal class PerformanceDataService
                     if (hasEvapCondenser)
                     {
                         MotorDefinition pump1 = Dao.GetMotorDefinitionByMotorNameAndFs(fanFs1.Pump1FanMotorModel!, Fs1);
-                        if (fanFs1.Pump1Qty is int v2 && v2 > 0)
+                        if (fanFs1.Pump1Qty is int pump1Qty && pump1Qty > 0)
                         {
                             pumps.Add(NameplateHelper.CreateNameplateLineItem(
                                 NameplateLineItemType.EvapPump,
-                                v2,
+                                pump1Qty,
                                 pump1
                                 ));
                         }
@@ -626,11 +626,11 @@ internal class PerformanceDataService
                         if (!string.IsNullOrWhiteSpace(fanFs1.Pump2FanMotorModel))
                         {
                             MotorDefinition pump2 = Dao.GetMotorDefinitionByMotorNameAndFs(fanFs1.Pump2FanMotorModel, Fs1);
-                            if (fanFs1.Pump2Qty is int v3 && v3 > 0)
+                            if (fanFs1.Pump2Qty is int pump2Qty && pump2Qty > 0)
                             {
                                 pumps.Add(NameplateHelper.CreateNameplateLineItem(
                                     NameplateLineItemType.EvapPump,
-                                    v3,
+                                    pump2Qty,
                                     pump2
                                     ));
                             }
