@@ -602,17 +602,17 @@ namespace QUANOTO.Platform.Services
 		internal static int GetMatchingIndex(List<NameplateLineItem> items, NameplateLineItem item)
 		{
 			// This returns the first item that agrees on type, phase, rpm and voltage, with amps
-			// and power equal within the tolerance of ae. It returns -1 when nothing matches.
+			// and power equal within the tolerance of AreClose. It returns -1 when nothing matches.
 			var iFound = items.FindIndex(i =>
 				i.Type == item.Type
-				&& ae(i.FullLoadAmperage, item.FullLoadAmperage)
-				&& ae(i.Power_hp, item.Power_hp)
-				&& ae(i.Power_kW, item.Power_kW)
-				&& ae(i.LineSideAmps, item.LineSideAmps)
+				&& AreClose(i.FullLoadAmperage, item.FullLoadAmperage)
+				&& AreClose(i.Power_hp, item.Power_hp)
+				&& AreClose(i.Power_kW, item.Power_kW)
+				&& AreClose(i.LineSideAmps, item.LineSideAmps)
 				&& i.Phase == item.Phase
 				&& i.RPM == item.RPM
-				&& ae(i.RunLoadAmperage, item.RunLoadAmperage)
-				&& ae(i.LockedRotorAmperage, item.LockedRotorAmperage)
+				&& AreClose(i.RunLoadAmperage, item.RunLoadAmperage)
+				&& AreClose(i.LockedRotorAmperage, item.LockedRotorAmperage)
 				&& i.Voltage == item.Voltage
 				);
 
@@ -1032,7 +1032,7 @@ namespace QUANOTO.Platform.Services
 		/// Two nulls are equal and one null is never equal to a value. Two values are compared with
 		/// the tolerances passed to IsClose.
 		/// </summary>
-		internal static bool ae(double? a0, double? b0)
+		internal static bool AreClose(double? a0, double? b0)
 		{
 			if (a0 is double a)
 			{
