@@ -265,7 +265,7 @@ namespace QUANOTO.Platform.Domain.Method
         // return or discharge opening cabinets. Only the economizer and fan drops are counted.
         if (!fs.UnitOptions.Has_RAFan)
         {
-          cabinetsCooling.AddRange(cooling.Modules.OfType<ModuleOpeningOutput>().Where(m => m.Type == ModuleTypeEnum.ReturnAirOpening || m.Type == ModuleTypeEnum.SupplyAirDischargeOpening).Select(m => (ModuleOpeningOutput)m));
+          cabinetsCooling.AddRange(cooling.Modules.OfType<ModuleOpeningOutput>().Where(m => m.Type == ModuleTypeEnum.ReturnAirOpening || m.Type == ModuleTypeEnum.SupplyAirDischargeOpening));
           espCooling += Math.Abs(cooling.ReturnAir.AirStreamPoint.RelativePressure);
         }
       }
@@ -273,7 +273,7 @@ namespace QUANOTO.Platform.Domain.Method
       {
         // On the outside-air path, the outside-air and discharge openings are counted whether or
         // not a return fan is fitted.
-        cabinetsCooling.AddRange(cooling.Modules.OfType<ModuleOpeningOutput>().Where(m => m.Type == ModuleTypeEnum.OutsideAirOpening || m.Type == ModuleTypeEnum.SupplyAirDischargeOpening).Select(m => (ModuleOpeningOutput)m));
+        cabinetsCooling.AddRange(cooling.Modules.OfType<ModuleOpeningOutput>().Where(m => m.Type == ModuleTypeEnum.OutsideAirOpening || m.Type == ModuleTypeEnum.SupplyAirDischargeOpening));
         espCooling += Math.Abs(cooling.OutsideAir.AirStreamPoint.RelativePressure);
       }
 

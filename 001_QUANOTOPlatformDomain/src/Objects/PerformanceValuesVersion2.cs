@@ -284,11 +284,11 @@ namespace QUANOTO.Platform.Domain.Objects
 
 				if (info.HasEnglishDisplayUnits)
 				{
-					EnglishValues.Add(key, new PerformanceValue((double)value, info.EnglishFormat, info.EnglishDisplayUnits));
+					EnglishValues.Add(key, new PerformanceValue(value, info.EnglishFormat, info.EnglishDisplayUnits));
 				}
 				else
 				{
-					EnglishValues.Add(key, new PerformanceValue((double)value, info.EnglishFormat, info.EnglishUnits));
+					EnglishValues.Add(key, new PerformanceValue(value, info.EnglishFormat, info.EnglishUnits));
 				}
 
 				if (info.HasMetricDisplayUnits)

@@ -231,7 +231,7 @@ namespace QUANOTO.Platform.Psychrometric
           mDryBulb_F = input1;
           mRelativeHumidity_fraction = input2 / 100;
           mRelativeHumidity_percent = input2;
-          mHumidityRatio_lbmLBM = Properties.GetHumRatioFromRelHum((double)DryBulb_F, (double)mRelativeHumidity_fraction, AtmosphericPressure_psia);
+          mHumidityRatio_lbmLBM = Properties.GetHumRatioFromRelHum(DryBulb_F, (double)mRelativeHumidity_fraction, AtmosphericPressure_psia);
 
           break;
         case PsychrometricInputs.DryBulbAndWetBulb:
@@ -253,7 +253,7 @@ namespace QUANOTO.Platform.Psychrometric
           // Dry bulb has to be solved first because the humidity ratio for a given relative
           // humidity depends on it.
           mDryBulb_F = CalculateDryBulbFromEnthalpyAndRelativeHumidity(Enthalpy_btuLBM, (double)mRelativeHumidity_fraction, AtmosphericPressure_psia);
-          mHumidityRatio_lbmLBM = Properties.GetHumRatioFromRelHum((double)DryBulb_F, (double)mRelativeHumidity_fraction, AtmosphericPressure_psia);
+          mHumidityRatio_lbmLBM = Properties.GetHumRatioFromRelHum(DryBulb_F, (double)mRelativeHumidity_fraction, AtmosphericPressure_psia);
 
           break;
         case PsychrometricInputs.GrainsAndDensity:
