@@ -87,7 +87,7 @@ namespace QUANOTO.Unit.Services.Models.FanMotor
                 FanDescription = Fan.Description,
                 FanName = Fan.Model,
                 FanQTY = Fan.Qty,
-                FanRPM = (double)Fan.Rpm,
+                FanRPM = Fan.Rpm,
                 FreeDeliveryCFM = Fan.CfmMax,
                 MinVAVSP = Fan.MinVavSp,
                 WidthPercent = Fan.WidthPercent,
@@ -129,8 +129,8 @@ namespace QUANOTO.Unit.Services.Models.FanMotor
                 // OperatingPoint must be non-null for them. Other feature strings use the fan's
                 // free-delivery CFM.
                 var cfm = rfs is Rooftop2UnitFeatureString ? gfd.OperatingPoint.CFM : Fan.CfmMax;
-                gfd.RPM_Max = (double)Fan.Output.RPMMAX;
-                gfd.RPM_Test = (double)Fan.Output.RPMTest;
+                gfd.RPM_Max = Fan.Output.RPMMAX;
+                gfd.RPM_Test = Fan.Output.RPMTest;
                 gfd.CFM_Max = cfm;
                 gfd.SP_Max = Fan.Output.SPBaseMax;
                 // The per-unit scaling factors are fixed at 1 here.

@@ -122,19 +122,19 @@ namespace QUANOTO.Domain.Objects.Maths
         public static string formatCurrency(decimal value)
         {
 
-            return value.ToString("c", (IFormatProvider)CultureInfo.CreateSpecificCulture("en-US"));
+            return value.ToString("c", CultureInfo.CreateSpecificCulture("en-US"));
         }
 
         public static string formatCurrency(double value)
         {
 
-            return value.ToString("c", (IFormatProvider)CultureInfo.CreateSpecificCulture("en-US"));
+            return value.ToString("c", CultureInfo.CreateSpecificCulture("en-US"));
         }
 
         public static string formatCurrency(float value)
         {
 
-            return value.ToString("c", (IFormatProvider)CultureInfo.CreateSpecificCulture("en-US"));
+            return value.ToString("c", CultureInfo.CreateSpecificCulture("en-US"));
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             // sees this one tagged that way.
             ge.FluidType = FluidType.EthyleneGlycol;
             ge.FluidState = FluidState.Liquid;
-            glyc = (IGlycolEngine)ge;
+            glyc = ge;
 
             return glyc;
         }

@@ -34,7 +34,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             ge.EngineType = FluidEngineType.Ees;
             ge.FluidType = FluidType.Methanol;
             ge.FluidState = FluidState.Liquid;
-            glyc = (IGlycolEngine)ge;
+            glyc = ge;
 
             return glyc;
         }

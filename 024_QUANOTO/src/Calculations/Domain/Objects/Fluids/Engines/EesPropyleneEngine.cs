@@ -24,7 +24,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             ge.EngineType = FluidEngineType.Ees;
             ge.FluidType = FluidType.PropyleneGlycol;
             ge.FluidState = FluidState.Liquid;
-            glyc = (IGlycolEngine)ge;
+            glyc = ge;
 
             return glyc;
         }
