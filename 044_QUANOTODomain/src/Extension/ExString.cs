@@ -232,8 +232,7 @@ namespace QUANOTO.Domain.Extension
             // The pattern is not anchored, so "a*b" matches anywhere inside arg, not only the
             // whole string.
             var regex = new Regex(value, regexOption);
-            var returnVal = regex.IsMatch(arg);
-            return returnVal;
+            return regex.IsMatch(arg);
         }
 
         /// <summary>Check Wheter string is numeric</summary>

@@ -558,8 +558,7 @@ namespace QUANOTO.Calculations.Domain
             }
             else
             {
-                string rtn = "";
-                return rtn;
+                return "";
             }
         }
 

@@ -144,8 +144,7 @@ namespace QUANOTO.Ecat.Performance.Utilities.Psychrometrics
                 logp_sum = logp_sum + (g[i] * Math.Pow(T, (i - 1)));
             }
             logp_sum = logp_sum + (g[5] * Math.Log(T));
-            var result = Math.Exp(logp_sum);
-            return result;
+            return Math.Exp(logp_sum);
         }
 
         /// <summary>
@@ -167,8 +166,7 @@ namespace QUANOTO.Ecat.Performance.Utilities.Psychrometrics
                 demanitor = demanitor + (F[i] * Math.Pow(T, (i - 6)));
             }
 
-            var result = numerator / demanitor;
-            return result;
+            return numerator / demanitor;
         }
 
         /// <summary>
@@ -217,8 +215,7 @@ namespace QUANOTO.Ecat.Performance.Utilities.Psychrometrics
             var h = 0.01d;
             var delta_T_P = (SaturatedVaporPressure_liquid(T + h / 2) - SaturatedVaporPressure_liquid(T - h / 2)) / h;
 
-            var result = numerator + (-0.01214) + ((T / Density_liquid(T)) * delta_T_P * 0.001);
-            return result;
+            return numerator + (-0.01214) + ((T / Density_liquid(T)) * delta_T_P * 0.001);
         }
 
         /// <summary>

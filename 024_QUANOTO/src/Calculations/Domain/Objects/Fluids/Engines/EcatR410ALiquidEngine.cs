@@ -43,14 +43,12 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             {
                 TSAT = 155;
             }
-            double result = 63.3201576 + 1.27209704 * TSAT + 0.010589017 * Math.Pow(TSAT, 2) + 2.70322377E-05 * Math.Pow(TSAT, 3) + 8.88785567E-08 * Math.Pow(TSAT, 4) + -3.00589888E-11 * Math.Pow(TSAT, 5);
-            return result;
+            return 63.3201576 + 1.27209704 * TSAT + 0.010589017 * Math.Pow(TSAT, 2) + 2.70322377E-05 * Math.Pow(TSAT, 3) + 8.88785567E-08 * Math.Pow(TSAT, 4) + -3.00589888E-11 * Math.Pow(TSAT, 5);
         }
 
         private static double Tsat_Liquid(double PSat)
         {
-            double result = -53.4822342 + 1.09117728 * PSat + -0.00416659725 * Math.Pow(PSat, 2) + 1.16734332E-05 * Math.Pow(PSat, 3) + -1.98420674E-08 * Math.Pow(PSat, 4) + 1.82579022E-11 * Math.Pow(PSat, 5) + -6.95539645E-15 * Math.Pow(PSat, 6);
-            return result;
+            return -53.4822342 + 1.09117728 * PSat + -0.00416659725 * Math.Pow(PSat, 2) + 1.16734332E-05 * Math.Pow(PSat, 3) + -1.98420674E-08 * Math.Pow(PSat, 4) + 1.82579022E-11 * Math.Pow(PSat, 5) + -6.95539645E-15 * Math.Pow(PSat, 6);
         }
         private static double kL(double TSAT, double tactual)
         {
@@ -63,8 +61,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             double n = 273 + (TSAT - 32) / 1.8;
             // The cubic is in n, not in TSAT, and the sum is divided by 1.730735 before returning;
             // tactual is never read, so conductivity follows saturation temperature alone.
-            double result = (a + b * n + c * Math.Pow(n, 2) + d * Math.Pow(n, 3)) / 1.730735;
-            return result;
+            return (a + b * n + c * Math.Pow(n, 2) + d * Math.Pow(n, 3)) / 1.730735;
         }
 
         /// <summary>
@@ -78,8 +75,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             double deltaT = - 0.01;
             double h0 = Liquid_Enthalpy(TSAT, Tactual);
             double h1 = Liquid_Enthalpy(TSAT, Tactual + deltaT);
-            double result = (h1-h0) / deltaT;
-            return result;
+            return (h1-h0) / deltaT;
 
         }
 
@@ -91,8 +87,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             double d = 1.855E-06;
             // n here is plain °C, with no Kelvin offset, unlike the conductivity fit.
             double n = ((TSAT)-32) / 1.8;
-            double result = (a + b * n + c * Math.Pow(n, 2) + d * Math.Pow(n, 3)) / 4.184;
-            return result;
+            return (a + b * n + c * Math.Pow(n, 2) + d * Math.Pow(n, 3)) / 4.184;
         }
 
         private static double PrandtlLiquid(double TSAT, double Tactual)
@@ -103,8 +98,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             // same inputs as the other properties; MuLiquid, which also reads Tactual, is not used
             // here.
             double mu = MuLiquidSat(TSAT);
-            double result = cp * mu / k;
-            return result;
+            return cp * mu / k;
         }
         private static double MuLiquid(double TSAT, double Tactual)
         {
@@ -114,8 +108,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             }
             // This fit has cross terms in TSAT and Tactual, so it gives different values from
             // MuLiquidSat whenever Tactual differs.
-            double result = 0.510440233 + 0.000103891765 * TSAT + -1.6953243E-06 * Math.Pow(TSAT, 2) + 1.83608868E-08 * Math.Pow(TSAT, 3) + -0.00355646463 * Tactual + 9.70549817E-06 * Math.Pow(Tactual, 2) + -6.30937458E-08 * Math.Pow(Tactual, 3) + -1.99117413E-06 * TSAT * Tactual + 1.26422012E-07 * TSAT * Math.Pow(Tactual, 2) + -4.35059854E-08 * Math.Pow(TSAT, 2) * Tactual + -2.06416329E-10 * Math.Pow(TSAT, 2) * Math.Pow(Tactual, 2);
-            return result;
+            return 0.510440233 + 0.000103891765 * TSAT + -1.6953243E-06 * Math.Pow(TSAT, 2) + 1.83608868E-08 * Math.Pow(TSAT, 3) + -0.00355646463 * Tactual + 9.70549817E-06 * Math.Pow(Tactual, 2) + -6.30937458E-08 * Math.Pow(Tactual, 3) + -1.99117413E-06 * TSAT * Tactual + 1.26422012E-07 * TSAT * Math.Pow(Tactual, 2) + -4.35059854E-08 * Math.Pow(TSAT, 2) * Tactual + -2.06416329E-10 * Math.Pow(TSAT, 2) * Math.Pow(Tactual, 2);
         }
         private static double MuLiquidSat(double TSAT)
         {
@@ -123,8 +116,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             {
                 TSAT = 155;
             }
-            double result = 0.507183917 + -0.00320015759 * TSAT + -4.22943227E-07 * Math.Pow(TSAT, 2) + 1.02942289E-07 * Math.Pow(TSAT, 3) + -4.22899925E-10 * Math.Pow(TSAT, 4);
-            return result;
+            return 0.507183917 + -0.00320015759 * TSAT + -4.22943227E-07 * Math.Pow(TSAT, 2) + 1.02942289E-07 * Math.Pow(TSAT, 3) + -4.22899925E-10 * Math.Pow(TSAT, 4);
         }
         private static double Liquid_Density(double TSAT, double Tactual)
         {
@@ -133,8 +125,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
                 TSAT = 155;
             }
             // The 155 cap applies only to TSAT; Tactual enters every term uncapped.
-            double result = 76.5089593 + 0.166979561 * TSAT + -0.00756952732 * Math.Pow(TSAT, 2) + 0.000147098095 * Math.Pow(TSAT, 3) + -1.47291783E-06 * Math.Pow(TSAT, 4) + 1.50797587E-08 * Math.Pow(TSAT, 5) + -0.116087933 * Tactual + -0.000467315851 * Math.Pow(Tactual, 2) + 9.16843585E-06 * Math.Pow(Tactual, 3) + -1.1245492E-06 * Math.Pow(Tactual, 4) + -3.29797378E-08 * Math.Pow(Tactual, 5) + -0.00242285027 * TSAT * Tactual + 2.16805049E-05 * TSAT * Math.Pow(Tactual, 2) + 2.97629172E-06 * TSAT * Math.Pow(Tactual, 3) + 1.47478712E-07 * TSAT * Math.Pow(Tactual, 4) + 0.000138483784 * Math.Pow(TSAT, 2) * Tactual + -5.07093146E-06 * Math.Pow(TSAT, 2) * Math.Pow(Tactual, 2) + -2.4202827E-07 * Math.Pow(TSAT, 2) * Math.Pow(Tactual, 3) + -5.00611525E-11 * Math.Pow(TSAT, 2) * Math.Pow(Tactual, 4) + -1.17030153E-06 * Math.Pow(TSAT, 3) * Tactual + 2.40060824E-07 * Math.Pow(TSAT, 3) * Math.Pow(Tactual, 2) + -1.03098046E-10 * Math.Pow(TSAT, 3) * Math.Pow(Tactual, 3) + 3.15337625E-13 * Math.Pow(TSAT, 3) * Math.Pow(Tactual, 4) + -6.08730024E-08 * Math.Pow(TSAT, 4) * Tactual + -3.05825671E-10 * Math.Pow(TSAT, 4) * Math.Pow(Tactual, 2) + 1.43147483E-12 * Math.Pow(TSAT, 4) * Math.Pow(Tactual, 3) + -2.83323348E-15 * Math.Pow(TSAT, 4) * Math.Pow(Tactual, 4);
-            return result;
+            return 76.5089593 + 0.166979561 * TSAT + -0.00756952732 * Math.Pow(TSAT, 2) + 0.000147098095 * Math.Pow(TSAT, 3) + -1.47291783E-06 * Math.Pow(TSAT, 4) + 1.50797587E-08 * Math.Pow(TSAT, 5) + -0.116087933 * Tactual + -0.000467315851 * Math.Pow(Tactual, 2) + 9.16843585E-06 * Math.Pow(Tactual, 3) + -1.1245492E-06 * Math.Pow(Tactual, 4) + -3.29797378E-08 * Math.Pow(Tactual, 5) + -0.00242285027 * TSAT * Tactual + 2.16805049E-05 * TSAT * Math.Pow(Tactual, 2) + 2.97629172E-06 * TSAT * Math.Pow(Tactual, 3) + 1.47478712E-07 * TSAT * Math.Pow(Tactual, 4) + 0.000138483784 * Math.Pow(TSAT, 2) * Tactual + -5.07093146E-06 * Math.Pow(TSAT, 2) * Math.Pow(Tactual, 2) + -2.4202827E-07 * Math.Pow(TSAT, 2) * Math.Pow(Tactual, 3) + -5.00611525E-11 * Math.Pow(TSAT, 2) * Math.Pow(Tactual, 4) + -1.17030153E-06 * Math.Pow(TSAT, 3) * Tactual + 2.40060824E-07 * Math.Pow(TSAT, 3) * Math.Pow(Tactual, 2) + -1.03098046E-10 * Math.Pow(TSAT, 3) * Math.Pow(Tactual, 3) + 3.15337625E-13 * Math.Pow(TSAT, 3) * Math.Pow(Tactual, 4) + -6.08730024E-08 * Math.Pow(TSAT, 4) * Tactual + -3.05825671E-10 * Math.Pow(TSAT, 4) * Math.Pow(Tactual, 2) + 1.43147483E-12 * Math.Pow(TSAT, 4) * Math.Pow(Tactual, 3) + -2.83323348E-15 * Math.Pow(TSAT, 4) * Math.Pow(Tactual, 4);
         }
         private static double Liquid_Enthalpy(double TSAT, double Tactual)
         {
@@ -142,8 +133,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             {
                 TSAT = 155;
             }
-            double result = 14.6990478 + -0.0991655535 * TSAT + 0.00296788534 * Math.Pow(TSAT, 2) + -3.60899675E-05 * Math.Pow(TSAT, 3) + 4.74301407E-07 * Math.Pow(TSAT, 4) + 0.335036007 * Tactual + -7.94343594E-06 * Math.Pow(Tactual, 2) + 1.99087857E-05 * Math.Pow(Tactual, 3) + 1.02083375E-06 * Math.Pow(Tactual, 4) + 0.00191089796 * TSAT * Tactual + -4.65056594E-05 * TSAT * Math.Pow(Tactual, 2) + -3.44951537E-06 * TSAT * Math.Pow(Tactual, 3) + -3.01863003E-05 * Math.Pow(TSAT, 2) * Tactual + 4.62629373E-06 * Math.Pow(TSAT, 2) * Math.Pow(Tactual, 2) + -3.1784635E-10 * Math.Pow(TSAT, 2) * Math.Pow(Tactual, 3) + -1.64465586E-06 * Math.Pow(TSAT, 3) * Tactual + -5.47985791E-09 * Math.Pow(TSAT, 3) * Math.Pow(Tactual, 2) + 1.35036853E-11 * Math.Pow(TSAT, 3) * Math.Pow(Tactual, 3);
-            return result;
+            return 14.6990478 + -0.0991655535 * TSAT + 0.00296788534 * Math.Pow(TSAT, 2) + -3.60899675E-05 * Math.Pow(TSAT, 3) + 4.74301407E-07 * Math.Pow(TSAT, 4) + 0.335036007 * Tactual + -7.94343594E-06 * Math.Pow(Tactual, 2) + 1.99087857E-05 * Math.Pow(Tactual, 3) + 1.02083375E-06 * Math.Pow(Tactual, 4) + 0.00191089796 * TSAT * Tactual + -4.65056594E-05 * TSAT * Math.Pow(Tactual, 2) + -3.44951537E-06 * TSAT * Math.Pow(Tactual, 3) + -3.01863003E-05 * Math.Pow(TSAT, 2) * Tactual + 4.62629373E-06 * Math.Pow(TSAT, 2) * Math.Pow(Tactual, 2) + -3.1784635E-10 * Math.Pow(TSAT, 2) * Math.Pow(Tactual, 3) + -1.64465586E-06 * Math.Pow(TSAT, 3) * Tactual + -5.47985791E-09 * Math.Pow(TSAT, 3) * Math.Pow(Tactual, 2) + 1.35036853E-11 * Math.Pow(TSAT, 3) * Math.Pow(Tactual, 3);
         }
         /// <summary>
         /// Liquid entropy in Btu/lbm-R, on the vapour fits' reference: at saturation the vapour
@@ -177,8 +167,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             {
                 TSAT = 155;
             }
-            double result = 1.27107886 + 0.0213805821 * TSAT + 7.44161724E-05 * Math.Pow(TSAT, 2) + 4.29127929E-07 * Math.Pow(TSAT, 3) + -4.08237667E-10 * Math.Pow(TSAT, 4);
-            return result;
+            return 1.27107886 + 0.0213805821 * TSAT + 7.44161724E-05 * Math.Pow(TSAT, 2) + 4.29127929E-07 * Math.Pow(TSAT, 3) + -4.08237667E-10 * Math.Pow(TSAT, 4);
         }
         /// <summary>
         /// Unlike the other property fits, T is not capped at 155, so the sixth-degree polynomial

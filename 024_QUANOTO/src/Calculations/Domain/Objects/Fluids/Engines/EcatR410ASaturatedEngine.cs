@@ -346,8 +346,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             double C = 0.000017297;
             double D = -0.000000018260600;
             var TSATK = 273 + ((TSAT - 32) / 1.8);
-            var retVal = (A + (B * TSATK) + (C * Math.Pow(TSATK, 2)) + (D * (Math.Pow(TSATK, 3)))) / 1.730735;
-            return retVal;
+            return (A + (B * TSATK) + (C * Math.Pow(TSATK, 2)) + (D * (Math.Pow(TSATK, 3)))) / 1.730735;
         }
 
         /// <summary>
@@ -364,8 +363,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             var h2 = Liquid_Enthalpy(TSAT, Tactual + deltaT);
             // Dividing by the negative step keeps the sign right. Example: enthalpies of 30.000
             // and 29.997 give (29.997 - 30.000)/(-0.01) = 0.3.
-            var retVal = (h2 - h1) / deltaT;
-            return retVal;
+            return (h2 - h1) / deltaT;
         }
 
         /// <summary>
@@ -382,8 +380,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             var D = 0.000001855;
 
             var TSATC = (TSAT - 32) / 1.8;
-            var retVal = (A + (B * TSATC) + (C * Math.Pow(TSATC, 2)) + (D * Math.Pow(TSATC, 3))) / 4.184;
-            return retVal;
+            return (A + (B * TSATC) + (C * Math.Pow(TSATC, 2)) + (D * Math.Pow(TSATC, 3))) / 4.184;
         }
 
         /// <summary>
@@ -396,8 +393,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
 
             var h1 = VAPOR_Enthalpy(TSAT, Tactual);
             var h2 = VAPOR_Enthalpy(TSAT, Tactual + deltaT);
-            var retVal = (h2 - h1) / deltaT;
-            return retVal;
+            return (h2 - h1) / deltaT;
         }
 
         /// <summary>
@@ -411,8 +407,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             var cp = CpL(TSAT, Tactual);
             var k = kL(TSAT);
             var mu = MuLiquidSat(TSAT);
-            var retVal = cp * mu / k;
-            return retVal;
+            return cp * mu / k;
         }
 
         private static double PrandtlVapor(double TSAT, double Tactual)
@@ -427,8 +422,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             var k = kVapor(TSAT, Tactual);
             // Viscosity uses the saturated fit, so superheat affects only cp and k here.
             var mu = MuVaporSat(TSAT);
-            var retVal = cp * mu / k;
-            return retVal;
+            return cp * mu / k;
         }
 
         /// <summary>

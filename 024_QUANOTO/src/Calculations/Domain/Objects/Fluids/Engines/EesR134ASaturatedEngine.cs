@@ -52,15 +52,13 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
         /// </summary>
         private static double QualityCalculator(double liquidValue, double vaporValue, double quality)
         {
-            var value = liquidValue * (1 - quality) + vaporValue * quality;
-            return value;
+            return liquidValue * (1 - quality) + vaporValue * quality;
         }
         private static double CalculateConductivity(double pressure, double temperature, double quality)
         {
             var liquidConductivity = liquidEngine.CalculateConductivity(pressure, temperature);
             var vaporConductivity = vaporEngine.CalculateConductivity(pressure, temperature);
-            var value = QualityCalculator(liquidConductivity, vaporConductivity, quality);
-            return value;
+            return QualityCalculator(liquidConductivity, vaporConductivity, quality);
         }
 
         private static double CalculateDensity(double pressure, double temperature, double quality)
@@ -70,24 +68,21 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             // Density is blended through specific volume, not directly. For example, liquid 1200,
             // vapour 20 and quality 0.5 give 1/(0.5/1200 + 0.5/20), about 39.3, not 610. A density
             // of zero from either fit makes the result zero or NaN.
-            var value = 1 / QualityCalculator(1 / liquidDensity, 1 / vaporDensity, quality);
-            return value;
+            return 1 / QualityCalculator(1 / liquidDensity, 1 / vaporDensity, quality);
         }
 
         private static double CalculateEnthalpy(double pressure, double temperature, double quality)
         {
             var liquidEnthalpy = liquidEngine.CalculateEnthalpy(pressure, temperature);
             var vaporEnthalpy = vaporEngine.CalculateEnthalpy(pressure, temperature);
-            var value = QualityCalculator(liquidEnthalpy, vaporEnthalpy, quality);
-            return value;
+            return QualityCalculator(liquidEnthalpy, vaporEnthalpy, quality);
         }
 
         private static double CalculateEntropy(double pressure, double temperature, double quality)
         {
             var liquidEntropy = liquidEngine.CalculateEntropy(pressure, temperature);
             var vaporEntropy = vaporEngine.CalculateEntropy(pressure, temperature);
-            var value = QualityCalculator(liquidEntropy, vaporEntropy, quality);
-            return value;
+            return QualityCalculator(liquidEntropy, vaporEntropy, quality);
         }
 
         /// <summary>
@@ -98,40 +93,35 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
         {
             var liquidPrandtl = liquidEngine.CalculatePrandtl(pressure, temperature);
             var vaporPrandtl = vaporEngine.CalculatePrandtl(pressure, temperature);
-            var value = QualityCalculator(liquidPrandtl, vaporPrandtl, quality);
-            return value;
+            return QualityCalculator(liquidPrandtl, vaporPrandtl, quality);
         }
 
         private static double CalculatePressure(double saturationTemperature, double quality)
         {
             var liquidPressure = liquidEngine.CalculatePressure(saturationTemperature);
             var vaporPressure = vaporEngine.CalculatePressure(saturationTemperature);
-            var value = QualityCalculator(liquidPressure, vaporPressure, quality);
-            return value;
+            return QualityCalculator(liquidPressure, vaporPressure, quality);
         }
 
         private static double CalculateSaturationTemperature(double pressure, double quality)
         {
             var liquidTemperature = liquidEngine.CalculateSaturationTemperature(pressure);
             var vaporTemperature = vaporEngine.CalculateSaturationTemperature(pressure);
-            var value = QualityCalculator(liquidTemperature, vaporTemperature, quality);
-            return value;
+            return QualityCalculator(liquidTemperature, vaporTemperature, quality);
         }
 
         private static double CalculateSpecificHeat(double pressure, double temperature, double quality)
         {
             var liquidSpecificHeat = liquidEngine.CalculateSpecificHeat(pressure, temperature);
             var vaporSpecificHeat = vaporEngine.CalculateSpecificHeat(pressure, temperature);
-            var value = QualityCalculator(liquidSpecificHeat, vaporSpecificHeat, quality);
-            return value;
+            return QualityCalculator(liquidSpecificHeat, vaporSpecificHeat, quality);
         }
 
         private static double CalculateViscosity(double pressure, double temperature, double quality)
         {
             var liquidViscosity = liquidEngine.CalculateViscosity(pressure, temperature);
             var vaporViscosity = vaporEngine.CalculateViscosity(pressure, temperature);
-            var value = QualityCalculator(liquidViscosity, vaporViscosity, quality);
-            return value;
+            return QualityCalculator(liquidViscosity, vaporViscosity, quality);
         }
 
         /// <summary>

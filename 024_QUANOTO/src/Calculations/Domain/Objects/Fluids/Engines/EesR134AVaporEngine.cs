@@ -165,8 +165,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             double m = EesR134AVaporEngine.CalculateDynamicVisocity(pressure, temperature);
             // Units must be consistent across the three fits for this ratio to be dimensionless.
             // No conversion is applied here.
-            double ret = c * m / k;
-            return ret;
+            return c * m / k;
         }
 
         /// <summary>
@@ -192,8 +191,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             double[] mT = propmat(temperature, 3);
             double[] mP = propmat(pressure, 3);
 
-            double val = 105.051177 - 8.83622376E-2 * mP[1] - 1.89029375E-4 * mP[2] - 1.02975042E-7 * mP[3] + 0.181489328 * mT[1] + 8.31538796E-5 * mT[2] + 1.46113401E-7 * mT[3] + 6.26227295E-4 * mP[1] * mT[1] - 1.72508469E-6 * mP[1] * mT[2] + 9.9649144E-7 * mP[2] * mT[1] + 7.46422688E-11 * mP[2] * mT[2];
-            return val;
+            return 105.051177 - 8.83622376E-2 * mP[1] - 1.89029375E-4 * mP[2] - 1.02975042E-7 * mP[3] + 0.181489328 * mT[1] + 8.31538796E-5 * mT[2] + 1.46113401E-7 * mT[3] + 6.26227295E-4 * mP[1] * mT[1] - 1.72508469E-6 * mP[1] * mT[2] + 9.9649144E-7 * mP[2] * mT[1] + 7.46422688E-11 * mP[2] * mT[2];
         }
 
         /// <summary>

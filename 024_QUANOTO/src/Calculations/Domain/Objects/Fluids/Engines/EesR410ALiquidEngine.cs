@@ -129,8 +129,7 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
             double c = EesR410ALiquidEngine.CalculateSpecificHeat(pressure, temperature);
             double k = EesR410ALiquidEngine.CalculateConductivity(pressure, temperature);
             double m = EesR410ALiquidEngine.CalculateDynamicViscosity(pressure, temperature);
-            double ret = c * m / k;
-            return ret;
+            return c * m / k;
         }
 
         /// <summary>
