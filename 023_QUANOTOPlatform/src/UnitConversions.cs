@@ -702,17 +702,17 @@ internal static class UnitConversions
         double F = unitsInput switch
         {
             Units.Temperature_F => value,
-            Units.Temperature_R => value - 459.67,
+            Units.Temperature_R => value - UnitConversionConstants.FtoR,
             Units.Temperature_C => value * (9.0 / 5.0) + 32.0,
-            Units.Temperature_K => (value - 273.15) * (9.0 / 5.0) + 32.0,
+            Units.Temperature_K => (value - UnitConversionConstants.CtoK) * (9.0 / 5.0) + 32.0,
             _ => throw new NotImplementedException(string.Format(ErrorFmt, $"{unitsInput}")),
         };
         return unitsOutput switch
         {
             Units.Temperature_F => F,
-            Units.Temperature_R => F + 459.67,
+            Units.Temperature_R => F + UnitConversionConstants.FtoR,
             Units.Temperature_C => (F - 32.0) * (5.0 / 9.0),
-            Units.Temperature_K => (F - 32.0) * (5.0 / 9.0) + 273.15,
+            Units.Temperature_K => (F - 32.0) * (5.0 / 9.0) + UnitConversionConstants.CtoK,
             _ => double.NaN,
         };
     }
@@ -925,24 +925,24 @@ internal static class UnitConversions
     internal static double Convert_FtoK(double temperature_F)
     {
         // Shifts to rankine first, then scales, so 32 F gives 273.15 K.
-        return (temperature_F + 459.67) * (5.0 / 9.0);
+        return (temperature_F + UnitConversionConstants.FtoR) * (5.0 / 9.0);
     }
 
     internal static double Convert_KtoF(double temperature_K)
     {
         // Inverse of Convert_FtoK: 273.15 K gives 32 F.
-        return temperature_K / (5.0 / 9.0) - 459.67;
+        return temperature_K / (5.0 / 9.0) - UnitConversionConstants.FtoR;
     }
 
     internal static double Convert_FtoR(double temperature_F)
     {
         // Rankine is °F offset by 459.67, so 0 F gives 459.67 R.
-        return temperature_F + 459.67;
+        return temperature_F + UnitConversionConstants.FtoR;
     }
 
     internal static double Convert_RtoF(double temperature_R)
     {
-        return temperature_R - 459.67;
+        return temperature_R - UnitConversionConstants.FtoR;
     }
 
     #endregion Temperature
