@@ -146,15 +146,15 @@ namespace QUANOTO.Calculations.Domain.Objects.Fluids.Engines
         static private double[] propmat(double property, int nterms)
         {
             //This function outputs the powers of the first input parameter, up to n
-            var temp = new double[nterms + 1];
-            temp[0] = 1;
+            var powers = new double[nterms + 1];
+            powers[0] = 1;
             // Each power is built from the previous one, so there is no Math.Pow call, and the
             // values stay exact for small integer inputs.
             for (int i = 1; i < nterms + 1; i++)
             {
-                temp[i] = temp[i - 1] * property;
+                powers[i] = powers[i - 1] * property;
             }
-            return temp;
+            return powers;
         }
 
         /// <summary>
