@@ -26,8 +26,8 @@ namespace QUANOTO.Motors
         public static Motor getMotorInfo(string MotorID, SqlQUANOTOEcatRepository myConn, String MotorVoltageCode)
         {
             Boolean FoundRecord = false;
-            DataTable myRdr = getReader(MotorID, myConn, MotorVoltageCode);
-            Motor MyMotor = ReadMotor(myRdr, ref FoundRecord);
+            DataTable motorTable = getMotorTable(MotorID, myConn, MotorVoltageCode);
+            Motor MyMotor = ReadMotor(motorTable, ref FoundRecord);
 
             // Absence of a row is signalled through the flag, since ReadMotor still returns a
             // default motor when nothing matches.
@@ -40,8 +40,8 @@ namespace QUANOTO.Motors
         public static Motor getMotorInfo(ref Motor MyMotor, string MotorID, SqlQUANOTOEcatRepository myConn, String MotorVoltageCode)
         {
             Boolean FoundRecord = false;
-            DataTable myRdr = getReader(MotorID, myConn, MotorVoltageCode);
-            MyMotor = ReadMotor(myRdr, ref FoundRecord, MyMotor);
+            DataTable motorTable = getMotorTable(MotorID, myConn, MotorVoltageCode);
+            MyMotor = ReadMotor(motorTable, ref FoundRecord, MyMotor);
 
             if (!FoundRecord)
                 throw new ArgumentException("No motors found in " + System.Reflection.MethodInfo.GetCurrentMethod().Name);
@@ -49,7 +49,7 @@ namespace QUANOTO.Motors
             return MyMotor;
         }
 
-        private static DataTable getReader(string MotorID, SqlQUANOTOEcatRepository myConn, string MotorVoltageCode)
+        private static DataTable getMotorTable(string MotorID, SqlQUANOTOEcatRepository myConn, string MotorVoltageCode)
         {
             // Motor ID must match exactly, but the voltage code is a substring match, so a short
             // code can hit several rows.
@@ -69,16 +69,16 @@ namespace QUANOTO.Motors
             return value == null ? null : value.Replace("'", "''");
         }
 
-        private static Motor ReadMotor(DataTable myRdr, ref Boolean FoundRecord, Motor motor = null)
+        private static Motor ReadMotor(DataTable motorTable, ref Boolean FoundRecord, Motor motor = null)
         {
             FoundRecord = false;
             // Duplicates are an error rather than taking the first row, since a loose voltage
             // match may return several records.
-            if (myRdr.Rows.Count > 1)
+            if (motorTable.Rows.Count > 1)
                 throw new Exception("More than one motor record was found");
 
             motor ??= new Motor();
-            foreach (DataRow dr in myRdr.Rows)
+            foreach (DataRow dr in motorTable.Rows)
             {
                 FoundRecord = true;
                 // Conversion.Val reads the leading number of the text and gives 0 for empty or
