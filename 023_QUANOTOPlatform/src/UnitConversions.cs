@@ -459,7 +459,7 @@ internal static class UnitConversions
         {
             Units.HumidityRatio_grainLBM => value,
             Units.HumidityRatio_grainKG => value / 2.2046226218487757,
-            Units.HumidityRatio_lbmLBM => value * 7000.0,
+            Units.HumidityRatio_lbmLBM => value * UnitConversionConstants.LBMtoGRAINS,
             Units.HumidityRatio_kgKG => value / 6.479891e-5 / 2.2046226218487757,
             _ => throw new NotImplementedException(string.Format(ErrorFmt, $"{unitsInput}")),
         };
@@ -467,7 +467,7 @@ internal static class UnitConversions
         {
             Units.HumidityRatio_grainLBM => grainLBM,
             Units.HumidityRatio_grainKG => grainLBM * 2.2046226218487757,
-            Units.HumidityRatio_lbmLBM => grainLBM / 7000.0,
+            Units.HumidityRatio_lbmLBM => grainLBM / UnitConversionConstants.LBMtoGRAINS,
             Units.HumidityRatio_kgKG => grainLBM * 6.479891e-5 * 2.2046226218487757,
             _ => double.NaN,
         };

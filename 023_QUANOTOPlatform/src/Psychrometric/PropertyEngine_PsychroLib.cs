@@ -92,7 +92,7 @@ namespace QUANOTO.Platform.Psychrometric
       get
       {
         // 7000 grains per pound, so a ratio of 0.01 lbm/lbm is 70 grains/lbm.
-        mGrains_grainsLBM ??= HumidityRatio_lbmLBM * 7000.0;
+        mGrains_grainsLBM ??= HumidityRatio_lbmLBM * UnitConversionConstants.LBMtoGRAINS;
         return (double)mGrains_grainsLBM;
       }
     }
@@ -219,7 +219,7 @@ namespace QUANOTO.Platform.Psychrometric
         case PsychrometricInputs.DryBulbAndGrains:
           mDryBulb_F = input1;
           mGrains_grainsLBM = input2;
-          mHumidityRatio_lbmLBM = Grains_grainsLBM * (1 / 7000.0);
+          mHumidityRatio_lbmLBM = Grains_grainsLBM * UnitConversionConstants.GRAINStoLBM;
 
           break;
         case PsychrometricInputs.DryBulbAndHumidityRatio:
@@ -259,14 +259,14 @@ namespace QUANOTO.Platform.Psychrometric
         case PsychrometricInputs.GrainsAndDensity:
           mGrains_grainsLBM = input1;
           mDensity_lbmFT3 = input2;
-          mHumidityRatio_lbmLBM = Grains_grainsLBM * (1 / 7000.0);
+          mHumidityRatio_lbmLBM = Grains_grainsLBM * UnitConversionConstants.GRAINStoLBM;
           mDryBulb_F = CalculateDryBulbFromGrainsAndDensity(HumidityRatio_lbmLBM, Density_lbmFT3, AtmosphericPressure_psia);
 
           break;
         case PsychrometricInputs.GrainsAndEnthalpy:
           mGrains_grainsLBM = input1;
           mEnthalpy_btuLBM = input2;
-          mHumidityRatio_lbmLBM = Grains_grainsLBM * (1 / 7000.0);
+          mHumidityRatio_lbmLBM = Grains_grainsLBM * UnitConversionConstants.GRAINStoLBM;
           mDryBulb_F = Properties.GetTDryBulbFromEnthalpyAndHumRatio(Enthalpy_btuLBM, HumidityRatio_lbmLBM);
 
           break;
