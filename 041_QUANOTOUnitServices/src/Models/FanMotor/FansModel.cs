@@ -411,8 +411,7 @@ namespace QUANOTO.Unit.Services.Models.FanMotor
             // of zero.
             fan.MotorPrice = workingFan.EcatMotor?.Price ?? 888888.00M;
 
-            var fanTypeFromSelection = workingFan.FanType;
-            fan.FanType = fanTypeFromSelection.ToString();
+            fan.FanType = workingFan.FanType.ToString();
             fan.FanCode = workingFan.Fan.FanFeatureValue1;
             fan.FanQty = workingFan.Fan.Qty;
             fan.FanPrice = workingFan.Fan.Price;
@@ -420,8 +419,7 @@ namespace QUANOTO.Unit.Services.Models.FanMotor
             // WidthPercent is stored as a whole percent and sent as a fraction, e.g. 85 gives
             // 0.85.
             fan.NewWidthPct = workingFan.Fan.WidthPercent / 100d;
-            var damperStr = workingFan.Fan.HasDamper ? "Yes" : "No";
-            fan.FanDamper = damperStr;
+            fan.FanDamper = workingFan.Fan.HasDamper ? "Yes" : "No";
             fan.bShaftGrounding = workingFan.EcatMotor?.IsShaftGrounding ?? false;
             fan.MtrCasing = workingFan.EcatMotor?.MtrCasing;
             // FirstOrDefault on an empty double list gives 0, not null. So -1 is reached only when
