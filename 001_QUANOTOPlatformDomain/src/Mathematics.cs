@@ -62,11 +62,11 @@ namespace QUANOTO.Platform.Domain
             double RoundToUnit(double m, double fraction)
             {
                 int p = (int)(m / fraction);
-                double n = p * fraction;
-                double o = (p + 1) * fraction;
-                return Math.Abs(n - m) > Math.Abs(o - m) 
-                    ? o 
-                    : n;
+                double lower = p * fraction;
+                double upper = (p + 1) * fraction;
+                return Math.Abs(lower - m) > Math.Abs(upper - m) 
+                    ? upper 
+                    : lower;
             }
             // Rounds first to six places so that float noise does not tip a value across a
             // rounding midpoint.
