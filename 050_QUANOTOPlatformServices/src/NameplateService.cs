@@ -721,12 +721,12 @@ internal class NameplateService
         string FmtValue(double val, int digits) => NameplateValue.Format(val, digits);
 
         // Same rule as electric heat, applied to the first PRE item.
-        NameplateLineItem? elh = nameplate.LineItems.FirstOrDefault(i => i.Type == NameplateLineItemType.PRE);
+        NameplateLineItem? preheat = nameplate.LineItems.FirstOrDefault(i => i.Type == NameplateLineItemType.PRE);
 
-        if (elh != null)
+        if (preheat != null)
         {
-            nameplate.ElectricPreheat_MaximumHeatOutput_kW = elh.Power_kW is double power_kW ? FmtValue(power_kW, 0) : null;
-            nameplate.ElectricPreheat_MaximumLineAmperage_A = elh.FullLoadAmperage is double amperage_A ? FmtValue(amperage_A, 1) : null;
+            nameplate.ElectricPreheat_MaximumHeatOutput_kW = preheat.Power_kW is double power_kW ? FmtValue(power_kW, 0) : null;
+            nameplate.ElectricPreheat_MaximumLineAmperage_A = preheat.FullLoadAmperage is double amperage_A ? FmtValue(amperage_A, 1) : null;
         }
     }
 
