@@ -92,7 +92,7 @@ namespace QUANOTO.Platform.Psychrometric
       get
       {
         // 7000 grains per pound, so a ratio of 0.01 lbm/lbm is 70 grains/lbm.
-        mGrains_grainsLBM ??= HumidityRatio_lbmLBM * 7000.0;
+        mGrains_grainsLBM ??= HumidityRatio_lbmLBM * UnitConversionConstants.LBMtoGRAINS;
         return (double)mGrains_grainsLBM;
       }
     }
@@ -219,7 +219,7 @@ namespace QUANOTO.Platform.Psychrometric
         case PsychrometricInputs.DryBulbAndGrains:
           mDryBulb_F = input1;
           mGrains_grainsLBM = input2;
-          mHumidityRatio_lbmLBM = Grains_grainsLBM * (1 / 7000.0);
+          mHumidityRatio_lbmLBM = Grains_grainsLBM * UnitConversionConstants.GRAINStoLBM;
 
           break;
         case PsychrometricInputs.DryBulbAndHumidityRatio:
@@ -231,7 +231,7 @@ namespace QUANOTO.Platform.Psychrometric
           mDryBulb_F = input1;
           mRelativeHumidity_fraction = input2 / 100;
           mRelativeHumidity_percent = input2;
-          mHumidityRatio_lbmLBM = Properties.GetHumRatioFromRelHum((double)DryBulb_F, (double)mRelativeHumidity_fraction, AtmosphericPressure_psia);
+          mHumidityRatio_lbmLBM = Properties.GetHumRatioFromRelHum(DryBulb_F, (double)mRelativeHumidity_fraction, AtmosphericPressure_psia);
 
           break;
         case PsychrometricInputs.DryBulbAndWetBulb:
@@ -253,20 +253,20 @@ namespace QUANOTO.Platform.Psychrometric
           // Dry bulb has to be solved first because the humidity ratio for a given relative
           // humidity depends on it.
           mDryBulb_F = CalculateDryBulbFromEnthalpyAndRelativeHumidity(Enthalpy_btuLBM, (double)mRelativeHumidity_fraction, AtmosphericPressure_psia);
-          mHumidityRatio_lbmLBM = Properties.GetHumRatioFromRelHum((double)DryBulb_F, (double)mRelativeHumidity_fraction, AtmosphericPressure_psia);
+          mHumidityRatio_lbmLBM = Properties.GetHumRatioFromRelHum(DryBulb_F, (double)mRelativeHumidity_fraction, AtmosphericPressure_psia);
 
           break;
         case PsychrometricInputs.GrainsAndDensity:
           mGrains_grainsLBM = input1;
           mDensity_lbmFT3 = input2;
-          mHumidityRatio_lbmLBM = Grains_grainsLBM * (1 / 7000.0);
+          mHumidityRatio_lbmLBM = Grains_grainsLBM * UnitConversionConstants.GRAINStoLBM;
           mDryBulb_F = CalculateDryBulbFromGrainsAndDensity(HumidityRatio_lbmLBM, Density_lbmFT3, AtmosphericPressure_psia);
 
           break;
         case PsychrometricInputs.GrainsAndEnthalpy:
           mGrains_grainsLBM = input1;
           mEnthalpy_btuLBM = input2;
-          mHumidityRatio_lbmLBM = Grains_grainsLBM * (1 / 7000.0);
+          mHumidityRatio_lbmLBM = Grains_grainsLBM * UnitConversionConstants.GRAINStoLBM;
           mDryBulb_F = Properties.GetTDryBulbFromEnthalpyAndHumRatio(Enthalpy_btuLBM, HumidityRatio_lbmLBM);
 
           break;
