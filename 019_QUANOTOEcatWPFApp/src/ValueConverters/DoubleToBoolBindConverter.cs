@@ -22,27 +22,27 @@ namespace QUANOTO.Ecat.WPFApp.ValueConverters
             {
                 return value;
             }
-            if (value is double relation)
+            if (value is double doubleValue)
             {
                 // Any double other than FalseValue is true, so with FalseValue 0, both 0.5 and -1
                 // give true.
-                return relation != FalseValue;
+                return doubleValue != FalseValue;
             }
             // Non-double, non-bool inputs show as false.
             return false;
         }
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (value is bool flag)
+            if (value is bool boolValue)
             {
                 // Nullable and plain double targets both get 1.0 or 0.0, whatever FalseValue is.
                 if (typeof(double?) == targetType)
                 {
-                    return flag ? 1.0 : 0.0;
+                    return boolValue ? 1.0 : 0.0;
                 }
                 if (typeof(double) == targetType)
                 {
-                    return flag ? 1.0 : 0.0;
+                    return boolValue ? 1.0 : 0.0;
                 }
                 // Other target types get FalseValue whatever the bool says.
                 return FalseValue;

@@ -13,34 +13,34 @@ namespace QUANOTO.Ecat.WPFApp.ValueConverters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            double num;
-            if (value is double num2)
+            double fraction;
+            if (value is double doubleValue)
             {
-                num = num2;
+                fraction = doubleValue;
             }
             else
             {
                 // Only double and decimal are read, so anything else, null included, shows as 0.
-                num = value is decimal num3 ? (double)num3 : 0.0;
+                fraction = value is decimal decimalValue ? (double)decimalValue : 0.0;
             }
 
-            return num * 100.0;
+            return fraction * 100.0;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            double num;
-            if (value is double num2)
+            double percentage;
+            if (value is double doubleValue)
             {
-                num = num2;
+                percentage = doubleValue;
             }
             else
             {
                 // A typed string or other non-numeric value comes back as 0.0, not as an error.
-                num = value is decimal num3 ? (double)num3 : 0.0;
+                percentage = value is decimal decimalValue ? (double)decimalValue : 0.0;
             }
 
-            return num / 100.0;
+            return percentage / 100.0;
         }
 
         public override object ProvideValue(IServiceProvider serviceProvider)

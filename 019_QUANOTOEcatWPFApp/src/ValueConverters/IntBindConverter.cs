@@ -22,22 +22,22 @@ namespace QUANOTO.Ecat.WPFApp.ValueConverters
             {
                 return value;
             }
-            if (value is int relation)
+            if (value is int intValue)
             {
                 // With EmptyStringValue 0, a value of 0 shows as an empty box instead of "0".
-                if (relation == EmptyStringValue)
+                if (intValue == EmptyStringValue)
                 {
                     return string.Empty;
                 }
-                return relation.ToString();
+                return intValue.ToString();
             }
-            if (value is long relation2)
+            if (value is long longValue)
             {
-                if (relation2 == EmptyStringValue)
+                if (longValue == EmptyStringValue)
                 {
                     return string.Empty;
                 }
-                return relation2.ToString();
+                return longValue.ToString();
             }
             // Other types fall back to their own ToString.
             return value.ToString();
@@ -46,44 +46,44 @@ namespace QUANOTO.Ecat.WPFApp.ValueConverters
         {
             if (value is string text)
             {
-                int result;
-                long result2;
-                object result3 = null;
+                int intResult;
+                long longResult;
+                object converted = null;
                 // Blank input yields null for nullable target types and EmptyStringValue otherwise.
                 if (string.IsNullOrEmpty(text))
                 {
-                    result3 = typeof(int?) == targetType || typeof(long?) == targetType ? null : (typeof(long) == targetType ? (object)(long)EmptyStringValue : EmptyStringValue);
+                    converted = typeof(int?) == targetType || typeof(long?) == targetType ? null : (typeof(long) == targetType ? (object)(long)EmptyStringValue : EmptyStringValue);
                 }
                 else if (typeof(long?) == targetType)
                 {
-                    if (long.TryParse(text, out result2))
+                    if (long.TryParse(text, out longResult))
                     {
-                        result3 = result2;
+                        converted = longResult;
                     }
                 }
                 else if (typeof(int?) == targetType)
                 {
-                    if (int.TryParse(text, out result))
+                    if (int.TryParse(text, out intResult))
                     {
-                        result3 = result;
+                        converted = intResult;
                     }
                 }
                 else if (typeof(long) == targetType)
                 {
-                    if (long.TryParse(text, out result2))
+                    if (long.TryParse(text, out longResult))
                     {
-                        result3 = result2;
+                        converted = longResult;
                     }
                 }
-                else if (int.TryParse(text, out result))
+                else if (int.TryParse(text, out intResult))
                 {
-                    result3 = result;
+                    converted = intResult;
                 }
                 else
                 {
-                    result3 = EmptyStringValue;
+                    converted = EmptyStringValue;
                 }
-                return result3;
+                return converted;
             }
             return value;
         }

@@ -18,14 +18,14 @@ namespace QUANOTO.Ecat.WPFApp.ValueConverters
             {
                 // Ordinal search, so the culture does not change which match is found; for
                 // example, with "|", "A|B|C" shows as "A".
-                int num = text.IndexOf(Delimeter, StringComparison.Ordinal);
-                if (num > 0)
+                int delimiterIndex = text.IndexOf(Delimeter, StringComparison.Ordinal);
+                if (delimiterIndex > 0)
                 {
-                    return text.Substring(0, num);
+                    return text.Substring(0, delimiterIndex);
                 }
                 // A leading delimiter leaves nothing to show; text without the delimiter is shown
                 // whole.
-                if (num == 0)
+                if (delimiterIndex == 0)
                 {
                     return string.Empty;
                 }

@@ -16,7 +16,7 @@ namespace QUANOTO.Ecat.WPFApp.ValueConverters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // A ConverterParameter is required; with none, ToString throws here.
-            string text = parameter.ToString();
+            string kind = parameter.ToString();
             if (value != null)
             {
                 // The value must be a long; any other boxed type throws on this cast.
@@ -25,11 +25,11 @@ namespace QUANOTO.Ecat.WPFApp.ValueConverters
                 {
                     // Only "datetime" and "offset" are recognized; any other parameter leaves the
                     // long unchanged.
-                    if (text == "datetime")
+                    if (kind == "datetime")
                     {
                         value = Auxiliary.ConvertLongToDateTime(time);
                     }
-                    else if (text == "offset")
+                    else if (kind == "offset")
                     {
                         value = new DateTimeOffset(Auxiliary.ConvertLongToDateTime(time));
                     }

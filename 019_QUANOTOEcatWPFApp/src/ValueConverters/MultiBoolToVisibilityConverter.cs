@@ -21,19 +21,19 @@ namespace QUANOTO.Ecat.WPFApp.ValueConverters
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
             // With no inputs, or none that are true bools, the result is FalseValue.
-            bool flag = false;
+            bool anyTrue = false;
             object[] array = values;
             for (int i = 0; i < array.Length; i++)
             {
                 // Non-bool and unset values count as false instead of throwing.
                 if (array[i] is bool value && value)
                 {
-                    flag = true;
+                    anyTrue = true;
                     // One true value settles the result, so the rest are skipped.
                     break;
                 }
             }
-            return flag ? TrueValue : FalseValue;
+            return anyTrue ? TrueValue : FalseValue;
         }
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
         {
