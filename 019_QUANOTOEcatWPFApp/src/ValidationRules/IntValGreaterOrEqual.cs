@@ -16,13 +16,13 @@ namespace QUANOTO.Ecat.WPFApp.ValidationRules
 
         public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {
-            int num = 0;
+            int entered = 0;
             try
             {
                 // A non-string value throws on this cast and is reported as invalid.
                 if (!string.IsNullOrEmpty((string)value))
                 {
-                    num = int.Parse((string)value);
+                    entered = int.Parse((string)value);
                 }
             }
             catch (Exception e)
@@ -30,7 +30,7 @@ namespace QUANOTO.Ecat.WPFApp.ValidationRules
                 return new ValidationResult(false, "Illegal characters or " + e.Message);
             }
             // With Min above 0, a blank box fails because it is read as 0.
-            if (num < Min.Value)
+            if (entered < Min.Value)
             {
                 return new ValidationResult(false, $"Please enter a value >= to {Min.Value}");
             }

@@ -16,26 +16,26 @@ namespace QUANOTO.Ecat.WPFApp.ValidationRules
             BindingGroup bindingGroup = (BindingGroup)value;
             if (bindingGroup != null)
             {
-                int num = 0;
+                int total = 0;
                 // Every item must be an OrderInfoViewModel or the loop throws.
                 foreach (OrderInfoViewModel item in bindingGroup.Items)
                 {
                     // Blank or non-integer shares count as 0, so "60", "40" and "" pass.
-                    if (int.TryParse(item.SelectedRepComPer1, out var result))
+                    if (int.TryParse(item.SelectedRepComPer1, out var share1))
                     {
-                        num += result;
+                        total += share1;
                     }
-                    if (int.TryParse(item.SelectedRepComPer2, out var result2))
+                    if (int.TryParse(item.SelectedRepComPer2, out var share2))
                     {
-                        num += result2;
+                        total += share2;
                     }
-                    if (int.TryParse(item.SelectedRepComPer3, out var result3))
+                    if (int.TryParse(item.SelectedRepComPer3, out var share3))
                     {
-                        num += result3;
+                        total += share3;
                     }
                 }
                 // Only the total is checked, so negative shares such as 120 and -20 also pass.
-                if (num != 100)
+                if (total != 100)
                 {
                     return new ValidationResult(false, "Total Commission must add up to 100.");
                 }
