@@ -106,13 +106,13 @@ namespace QUANOTO.Ecat.CoreLib.AppServices
             // e.g. "TAG-Unit_View-1.dwg" and "TAG-Unit_View-2.dwg".
             if (drawings?.Count > 1)
             {
-                int num = 1;
+                int drawingNumber = 1;
                 foreach (var drawing in drawings)
                 {
-                    var path = Path.Combine(dirPath, $"{tag}-{drawing.DrawingType}-{num}.{drawing.FileExtension}");
+                    var path = Path.Combine(dirPath, $"{tag}-{drawing.DrawingType}-{drawingNumber}.{drawing.FileExtension}");
                     // WriteAllBytes overwrites any existing file with the same name.
                     System.IO.File.WriteAllBytes(path, drawing.ByteArray);
-                    num++;
+                    drawingNumber++;
                 }
             }
             else if (drawings?.Count == 1)

@@ -422,18 +422,18 @@ public class EditJobScenarioViewModel : DialogViewModelBase
             string defaultName = $"Scenario [{maxNo}]";
             Title = "Add New Job Scenario";
             // If the default name is already taken, a " - n" suffix is added. Because inc is
-            // incremented after tmp is built, the first suffix tried is " - 1" twice before moving
+            // incremented after candidateName is built, the first suffix tried is " - 1" twice before moving
             // on to " - 2".
             if (oh.JobScenarios.Any(js => js.Name.Equals(defaultName)))
             {
                 int inc = 1;
-                string tmp = $"{defaultName} - {inc}";
-                while (oh.JobScenarios.Any(js => js.Name == tmp))
+                string candidateName = $"{defaultName} - {inc}";
+                while (oh.JobScenarios.Any(js => js.Name == candidateName))
                 {
-                    tmp = $"{defaultName} - {inc}";
+                    candidateName = $"{defaultName} - {inc}";
                     inc++;
                 }
-                defaultName = tmp;
+                defaultName = candidateName;
             }
             _jobScenario = new(oh.Id, defaultName, maxNo) { OrderHeader = oh };
         }

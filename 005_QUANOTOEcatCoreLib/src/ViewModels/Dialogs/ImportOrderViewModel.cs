@@ -788,10 +788,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                     FileName = data.FileName;
                     SelectedItem = data;
 
-                    var result1 = ImportOrder(FileName);
+                    var importResult = ImportOrder(FileName);
                     CurrentProgress += (int)(numOfFiles * 0.5);
 
-                    if (!result1.IsError && result1.Data is OrderHeader saveOrder)
+                    if (!importResult.IsError && importResult.Data is OrderHeader saveOrder)
                     {
                         try
                         {
@@ -1001,7 +1001,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                     {
                         SelectedItem.Status = "Error";
                         SelectedItem.StatusColor = "#a83232";
-                        SelectedItem.Errors = result1.Message;
+                        SelectedItem.Errors = importResult.Message;
                     }
                 }
             }

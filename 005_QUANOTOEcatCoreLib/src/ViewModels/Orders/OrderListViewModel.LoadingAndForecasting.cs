@@ -196,11 +196,11 @@ public partial class OrderListViewModel : ViewModelBase, INavigableViewModel
                 {
                     var orderModel = new JobModel(oh, 0);
 
-                    DBResult result2 = OrderRepo.GetJobScenarioLeadTimeForJob(orderModel.Id, true);
-                    if (result2.ResultCode > 0)
+                    DBResult leadTimeResult = OrderRepo.GetJobScenarioLeadTimeForJob(orderModel.Id, true);
+                    if (leadTimeResult.ResultCode > 0)
                     {
                         // Only the first lead-time record for each order is used.
-                        JobScenarioLeadTime leadtimes = result2.Data<List<JobScenarioLeadTime>>()[0];
+                        JobScenarioLeadTime leadtimes = leadTimeResult.Data<List<JobScenarioLeadTime>>()[0];
                         orderModel.LeadTime = leadtimes.LeadTime.ToString();
                     }
 

@@ -276,12 +276,12 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             // 7.1 give "3.46/7.1".
             val = QUANOTO.Extensions.Extensions.ToDouble(engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.TotalFluidPressureDrop_psi));
             val = Math.Round(val, 2);
-            double val2 = QUANOTO.Extensions.Extensions.ToDouble(engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.EvaporatorFluidPressureDrop_ft));
-            val2 = Math.Round(val2, 2);
+            double evaporatorDrop = QUANOTO.Extensions.Extensions.ToDouble(engRes.ReportDictionary.GetValue(ReportDictionaryChillerRating.EvaporatorFluidPressureDrop_ft));
+            evaporatorDrop = Math.Round(evaporatorDrop, 2);
             PerfRatingData.Add(new PerformanceData
             {
                 Name = "Pressure Drop (psi/ft w.g)",
-                Value = $"{val}/{val2}"
+                Value = $"{val}/{evaporatorDrop}"
             });
         }
 
