@@ -228,21 +228,21 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
         {
             // The checks run in order and stop at the first failure. Each failing check shows its
             // own message box, so at most one message appears per evaluation.
-            var flag = SelectedAvailSpa is not null;
+            var canSelect = SelectedAvailSpa is not null;
 
             // Is duplicated option?
-            if (flag)
-                flag = !IsDuplicateSpa();
+            if (canSelect)
+                canSelect = !IsDuplicateSpa();
 
             // Spa is being removed by another in the list using InstanceOverride.
-            if (flag)
-                flag = !IsSpaExcluded();
+            if (canSelect)
+                canSelect = !IsSpaExcluded();
 
             // Those condition do not meet the required conditions.
-            if (flag)
-                flag = ValidConditions();
+            if (canSelect)
+                canSelect = ValidConditions();
 
-            return flag;
+            return canSelect;
         }
 
         /// <summary>
@@ -305,10 +305,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
         private bool IsDuplicateSpa()
         {
             // Duplicates are detected by Id, while Save matches records by SPA code.
-            var flag = SelectedSpaList.Any(spa => spa.Id == SelectedAvailSpa.Id);
-            if (flag)
+            var isDuplicate = SelectedSpaList.Any(spa => spa.Id == SelectedAvailSpa.Id);
+            if (isDuplicate)
                 _msgBoxSvc.ShowMessageBox("This SPA has already been added to the selected SPAs list", "Edit Control SPAs");
-            return flag;
+            return isDuplicate;
         }
 
         private bool IsSpaExcluded()
@@ -321,15 +321,15 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                 if (spa.ExcludedSPAs is not null && spa.ExcludedSPAs.Contains(SelectedAvailSpa.SPA))
                     spas.Add(spa.SPA);
             }
-            var flag = spas.Count != 0;
-            if (flag)
+            var isExcluded = spas.Count != 0;
+            if (isExcluded)
             {
                 // The message lists every selected SPA that excludes the candidate, not only the
                 // first one found.
                 var join = string.Join(",", spas);
                 _msgBoxSvc.ShowMessageBox($"SPA {SelectedAvailSpa.SPA} can't be combined with the following SPAs:\r\n{join}", "Edit Control SPAs");
             }
-            return flag;
+            return isExcluded;
         }
 
         /// <summary>
@@ -495,8 +495,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             if (!_unit.FeatureString.MeetsCondition(SelectedAvailSpa.Condition5))
                 conditions.Add(SelectedAvailSpa.Condition5);
 
-            var flag = conditions.Count == 0;
-            if (!flag)
+            var conditionsMet = conditions.Count == 0;
+            if (!conditionsMet)
             {
                 // The separator repeats the "Feature - " prefix, so each condition appears on its
                 // own prefixed line. For two conditions A and B the text reads "Feature - A", then
@@ -504,7 +504,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                 var join = string.Join("\r\nFeature - ", conditions);
                 _msgBoxSvc.ShowMessageBox($"Required conditions for this selection:\r\nFeature - {join}", "Edit Control SPAs");
             }
-            return flag;
+            return conditionsMet;
         }
 
         #endregion
