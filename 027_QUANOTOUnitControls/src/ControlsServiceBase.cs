@@ -36,21 +36,21 @@ namespace QUANOTO.UnitControls {
         /// </summary>
         protected static string ReplaceText(string oldText, string leftStr, string rightStr, string newText) {
 
-            int mInstance1;
-            int mInstance2;
+            int removeStart;
+            int removeCount;
 
-            int mLength1 = oldText.IndexOf(leftStr);
-            int mLength2 = oldText.LastIndexOf(rightStr);
+            int leftIndex = oldText.IndexOf(leftStr);
+            int rightIndex = oldText.LastIndexOf(rightStr);
 
             if (newText == null) newText = string.Empty;
 
-            if ((mLength1 < 0) || (mLength2 <= mLength1)) {
+            if ((leftIndex < 0) || (rightIndex <= leftIndex)) {
                 return oldText;
             }
             else {
-                mInstance1 = mLength1;
-                mInstance2 = mLength2 - mInstance1 + 1;
-                return oldText.Remove(mInstance1, mInstance2).Insert(mInstance1, newText);
+                removeStart = leftIndex;
+                removeCount = rightIndex - removeStart + 1;
+                return oldText.Remove(removeStart, removeCount).Insert(removeStart, newText);
             }
         }
 
@@ -90,7 +90,7 @@ namespace QUANOTO.UnitControls {
         /// given Channels, so later entries win.
         /// </summary>
         protected static ControlsParts FilterParts(ControlsParts parts) {
-            ControlsParts temp = new ControlsParts();
+            ControlsParts filtered = new ControlsParts();
 
             for (int i = 0; i <= parts.Count - 1; i++) {
                 bool isAdd = true;
@@ -102,11 +102,11 @@ namespace QUANOTO.UnitControls {
                     }
                 }
                 if (isAdd) {
-                    temp.Add(parts[i]);
+                    filtered.Add(parts[i]);
                 }
             }
 
-            return temp;
+            return filtered;
         }
 
         /// <summary>
@@ -183,14 +183,14 @@ namespace QUANOTO.UnitControls {
         /// Keeps the text before the first '-' of each channel; e.g. "AI1-x;BO2" gives "AI1;BO2".
         /// </summary>
         protected static string RemoveChannels(string channels) {
-            string str = string.Empty;
+            string kept = string.Empty;
             foreach (string s in channels.Split(Seperator[0])) {
                 if (s != string.Empty) {
-                    if (s.Contains('-')) { str += s.Substring(0, s.IndexOf('-')) + Seperator; }
-                    else { str += s + Seperator; }
+                    if (s.Contains('-')) { kept += s.Substring(0, s.IndexOf('-')) + Seperator; }
+                    else { kept += s + Seperator; }
                 }
             }
-            return TrimEnds(str, Seperator);
+            return TrimEnds(kept, Seperator);
         }
 
         /// <summary>
@@ -198,27 +198,27 @@ namespace QUANOTO.UnitControls {
         /// is by substring, so "X" can match inside a longer entry.
         /// </summary>
         protected static string RemoveNegativeChannels(string channels, char Delimiter) {
-            var xtemp = channels;
+            var remaining = channels;
             foreach (var entry in channels.Split(Delimiter)) {
                 if (entry.StartsWith('-')) {
                     var posEntry = entry.TrimStart('-').TrimEnd(';');
-                    if (xtemp.Contains(entry)) {
-                        xtemp = xtemp.Remove(xtemp.IndexOf(entry), entry.Length);
+                    if (remaining.Contains(entry)) {
+                        remaining = remaining.Remove(remaining.IndexOf(entry), entry.Length);
                     }
 
-                    if (xtemp.Contains(posEntry)) {
+                    if (remaining.Contains(posEntry)) {
                         // Removes one extra character to take the following separator with it.
-                        xtemp = xtemp.Remove(xtemp.IndexOf(posEntry), posEntry.Length + 1);
+                        remaining = remaining.Remove(remaining.IndexOf(posEntry), posEntry.Length + 1);
                     }
                 }
             }
-            xtemp = TrimEnds(xtemp, Seperator);
-            var yarray = xtemp.Split(Delimiter);
-            string str = string.Empty;
-            foreach (var strar in yarray) {
-                str += strar + Seperator;
+            remaining = TrimEnds(remaining, Seperator);
+            var entries = remaining.Split(Delimiter);
+            string joined = string.Empty;
+            foreach (var part in entries) {
+                joined += part + Seperator;
             }
-            return str.Trim(Seperator[0]);
+            return joined.Trim(Seperator[0]);
         }
 
         protected static void RemoveNegativeChannels(IEnumerable<ControlsBoard> boards) {
@@ -287,9 +287,9 @@ namespace QUANOTO.UnitControls {
                 boardCost += board.Price;
                 boardCost += board.AnalogInputs.Sum(analogInput => analogInput.Price);
                 boardCost += board.AnalogOutputs.Sum(analogOutput => analogOutput.Price);
-                boardCost += board.BinaryInputs.Sum(analogInput => analogInput.Price);
-                boardCost += board.BinaryOutputs.Sum(analogOutput => analogOutput.Price);
-                boardCost += board.DigitalInputs.Sum(analogInput => analogInput.Price);
+                boardCost += board.BinaryInputs.Sum(binaryInput => binaryInput.Price);
+                boardCost += board.BinaryOutputs.Sum(binaryOutput => binaryOutput.Price);
+                boardCost += board.DigitalInputs.Sum(digitalInput => digitalInput.Price);
             }
 
             return boardCost;
