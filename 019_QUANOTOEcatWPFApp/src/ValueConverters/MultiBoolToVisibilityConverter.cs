@@ -22,11 +22,10 @@ namespace QUANOTO.Ecat.WPFApp.ValueConverters
         {
             // With no inputs, or none that are true bools, the result is FalseValue.
             bool anyTrue = false;
-            object[] array = values;
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < values.Length; i++)
             {
                 // Non-bool and unset values count as false instead of throwing.
-                if (array[i] is bool value && value)
+                if (values[i] is bool value && value)
                 {
                     anyTrue = true;
                     // One true value settles the result, so the rest are skipped.

@@ -41,8 +41,7 @@ namespace QUANOTO.Ecat.WPFApp.Views.Orders
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
-            var obj = DataContext;
-            var vm = obj as OrderListViewModel;
+            var vm = DataContext as OrderListViewModel;
             if (vm != null)
             {
                 // The selected order is looked up again by Id in Orders, because the list may hold
