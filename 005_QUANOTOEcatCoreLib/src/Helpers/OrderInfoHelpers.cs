@@ -465,8 +465,8 @@ namespace QUANOTO.Ecat.CoreLib.Helpers
             // If either bound is 0, both bounds are replaced by the defaults from Auxiliary. A
             // single non-zero bound is therefore discarded.
             if (startDate == 0 || endDate == 0) {
-                var sed = Auxiliary.ReturnStartEndDates();
-                startDate = sed.Item1; endDate = sed.Item2;
+                var defaultDates = Auxiliary.ReturnStartEndDates();
+                startDate = defaultDates.Item1; endDate = defaultDates.Item2;
             }
 
             output = null;

@@ -117,8 +117,8 @@ public class DirectFiredPreheatViewModel : PreheatStagingViewModelBase, IDataErr
             if (rv != null)
             {
                 rv.Data = propName;
-                var message1 = new OCValidationMessage(rv);
-                Messenger.Send(message1);
+                var validationMessage = new OCValidationMessage(rv);
+                Messenger.Send(validationMessage);
             }
 
             return message;

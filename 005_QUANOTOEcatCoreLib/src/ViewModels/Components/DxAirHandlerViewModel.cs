@@ -79,8 +79,8 @@ public class DxAirHandlerViewModel : ComponentViewModelBase, IDataErrorInfo
             if (rv != null)
             {
                 rv.Data = propName;
-                var message1 = new OCValidationMessage(rv);
-                Messenger.Send(message1);
+                var validationMessage = new OCValidationMessage(rv);
+                Messenger.Send(validationMessage);
             }
 
             return message;

@@ -183,8 +183,8 @@ public class ElectricPreheatViewModel : PreheatStagingViewModelBase, IDataErrorI
             if (rv != null)
             {
                 rv.Data = propName;
-                var message1 = new OCValidationMessage(rv);
-                Messenger.Send(message1);
+                var validationMessage = new OCValidationMessage(rv);
+                Messenger.Send(validationMessage);
             }
 
             return message;

@@ -946,10 +946,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                             {
                                 foreach (var kv in splitDict)
                                 {
-                                    var rslt2 = OrderRepo.AddSplitUnitDetail(kv.Value, OrderRepo.GetCurrentTransaction());
-                                    if(rslt2.Result is Exception exsplt)
+                                    var splitResult = OrderRepo.AddSplitUnitDetail(kv.Value, OrderRepo.GetCurrentTransaction());
+                                    if(splitResult.Result is Exception exsplt)
                                         throw exsplt;
-                                    if (rslt2.ResultCode == 0)
+                                    if (splitResult.ResultCode == 0)
                                     {
                                         // The tag comes from the condenser when there is one,
                                         // otherwise from the air handler. It stays empty when
@@ -964,7 +964,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                                             tag = allDetails.FirstOrDefault(d => d.Id == kv.Value.AHUId)?.Tag;
                                         }
 
-                                        AddProcessLogMsg($"{rslt2.Message} {tag}"); //output log
+                                        AddProcessLogMsg($"{splitResult.Message} {tag}"); //output log
                                     }
                                 }
                             }

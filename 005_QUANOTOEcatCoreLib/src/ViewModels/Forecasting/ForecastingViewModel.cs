@@ -1333,10 +1333,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Forecasting
 
 						break;
 					case ForecastUserType.Forecaster:
-						var thisAndPreviousMonthJobsf = GetApprovableDisplayJobs(ForecastRegions).ToList();
+						var approvableJobs = GetApprovableDisplayJobs(ForecastRegions).ToList();
 
 						List<UpdateSnapshotReguest_V2> originalSnapShotList = new List<UpdateSnapshotReguest_V2>();
-						foreach (ForecastJob job in thisAndPreviousMonthJobsf)
+						foreach (ForecastJob job in approvableJobs)
 						{
 							var updatedJob = new UpdateSnapshotReguest_V2()
 							{

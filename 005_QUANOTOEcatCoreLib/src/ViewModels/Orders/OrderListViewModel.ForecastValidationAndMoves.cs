@@ -69,10 +69,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
                 }
                 else
                 {
-                    var dateforest = orderHeader?.OrderStatus?.FirstOrDefault()?.OrderDate;
+                    var orderDate = orderHeader?.OrderStatus?.FirstOrDefault()?.OrderDate;
                     // OrderDate is held as a Unix timestamp and converted before the month
                     // comparison.
-                    DateTime orderForecasted = dateforest.Value.UnixTimeStampToDateTime();
+                    DateTime orderForecasted = orderDate.Value.UnixTimeStampToDateTime();
                     // Any date in the current month or earlier fails. Example: today in March
                     // 2025, an order date of 31 March 2025 fails and 1 April 2025 passes; a date
                     // in January of a later year passes through the year comparison.

@@ -294,10 +294,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
         /// </summary>
         protected static int CompareLines(UnitModel dtl1, UnitModel dtl2)
         {
-            int int1 = dtl1.PriorityIndex;
-            int int2 = dtl2.PriorityIndex;
+            int priority1 = dtl1.PriorityIndex;
+            int priority2 = dtl2.PriorityIndex;
 
-            return int1.CompareTo(int2);
+            return priority1.CompareTo(priority2);
         }
 
         public void SortUnitsSelected()

@@ -354,11 +354,11 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             #region AHCoilSize
             AirHandler.FSCategory = AirHandler.FSInfo.Categories.FirstOrDefault(cat => cat.Code == GetAHCatCode(CatCodes.CoilSize));
 
-            var options2 = AirHandler.FSCategory.Options.Where(opt =>
+            var coilSizeOptions = AirHandler.FSCategory.Options.Where(opt =>
                 AirHandler.FsValues.FsString.MeetsCondition(opt.ConditionString) && opt.IsFeatureSelectableForSplits).OrderBy(opt => opt.AttributeNum).ToList();
 
             AHCoilSizeOptions = new ObservableCollection<FeatureOption>();
-            foreach (var option in options2)
+            foreach (var option in coilSizeOptions)
             {
                 AHCoilSizeOptions.Add(option);
             }
