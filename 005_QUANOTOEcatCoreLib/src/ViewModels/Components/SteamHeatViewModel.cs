@@ -299,16 +299,16 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                 // First throws when the unit's current option is not in the matrix. The catch logs
                 // it, and the remaining selections keep their previous values.
                 var matrixObj = _matrixValuesA.Where(w => w.FeatureValue == option).First();
-                SelectedFpi = matrixObj.Components[(string)_coilFPI];
-                SelectedCircuit = matrixObj.Components[(string)_coilCircuit];
+                SelectedFpi = matrixObj.Components[_coilFPI];
+                SelectedCircuit = matrixObj.Components[_coilCircuit];
 
                 option = _unit.FsValues.GetCategoryValue(_featureCodeB)?.Option;
                 _matrixValuesB = MatrixItems.First(f => f.FeatureCode == _featureCodeB)!.FeatureValues;
                 matrixObj = _matrixValuesB.Where(w => w.FeatureValue == option).First();
-                SelectedRow = matrixObj.Components[(string)_coilRows];
+                SelectedRow = matrixObj.Components[_coilRows];
                 // Indexing throws for units without a size component. Rows has already been set by
                 // then, so only size stays unset.
-                SelectedSize = matrixObj.Components[(string)_coilSize];
+                SelectedSize = matrixObj.Components[_coilSize];
             }
             catch (Exception ex)
             {
@@ -336,8 +336,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                     matrixObj = _matrixValuesA.Where(w => w.FeatureValue == option.Option).FirstOrDefault();
                     if (matrixObj != null)
                     {
-                        SelectedFpi = matrixObj.Components[(string)_coilFPI];
-                        SelectedCircuit = matrixObj.Components[(string)_coilCircuit];
+                        SelectedFpi = matrixObj.Components[_coilFPI];
+                        SelectedCircuit = matrixObj.Components[_coilCircuit];
                     }
                 }
 
@@ -346,8 +346,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                     matrixObj = _matrixValuesB.Where(w => w.FeatureValue == option.Option).FirstOrDefault();
                     if (matrixObj != null)
                     {
-                        SelectedRow = matrixObj.Components[(string)_coilRows];
-                        SelectedSize = matrixObj.Components[(string)_coilSize];
+                        SelectedRow = matrixObj.Components[_coilRows];
+                        SelectedSize = matrixObj.Components[_coilSize];
                     }
                 }
             }

@@ -348,7 +348,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
                    {
                        //88888 marks a no charge option, which is left as it is
                        if (op.PricesBySize[size].CalculatedPrice != 88888)
-                           op.PricesBySize[size].CalculatedPrice = op.PricesBySize[size].CalculatedPrice - (decimal)spaTotal; 
+                           op.PricesBySize[size].CalculatedPrice = op.PricesBySize[size].CalculatedPrice - spaTotal; 
                    }
                }
 		}
