@@ -46,9 +46,7 @@ namespace QUANOTO.Ecat.CoreLib.Helpers {
             var monthsToAdjust = -6;
             var itemStart = (DateTime.Today).AddMonths(monthsToAdjust).DateTimeToUnixTimeStamp();
             var itemEnd = (DateTime.Today).AddDays(1).DateTimeToUnixTimeStamp();
-            var startDate = (long)itemStart;
-            var endDate = (long)itemEnd;
-            return new Tuple<long, long>(startDate, endDate);
+            return new Tuple<long, long>(itemStart, itemEnd);
         }
 
         public static DateTime ConvertLongToDateTime(long? unixEpochDate) {
