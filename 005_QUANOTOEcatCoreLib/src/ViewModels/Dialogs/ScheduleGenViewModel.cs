@@ -128,7 +128,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                     // Only units whose input source id is 1 produce a row; any other unit is
                     // skipped silently, which is why an order with none of them ends in the "no
                     // data" warning.
-                    if (orderDetail.UnitInputSourceId == 1)
+                    if (orderDetail.UnitInputSourceId == (int)Types.UnitInputSource.QUANOTO)
                     {
                         if (orderDetail.UnitPerformanceValues.Count == 0)
                             throw new Exception("Performance for unit '" + orderDetail.Tag + "' is unavailable, please re-run performance.");

@@ -519,7 +519,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
 
                 // Landing in position 1 affects the order header's forecasting data, so the cloud
                 // header is updated.
-                if (SelectedScenario?.ScenarioNbr == 1)
+                if (SelectedScenario?.ScenarioNbr == (int)ScenarioNumberTypes.Scenario_One)
                 {
                     UpdateForecastingCloudOrderHeader(SelectedOrder);
                 }

@@ -317,7 +317,7 @@ public partial class OrderListViewModel : ViewModelBase, INavigableViewModel
                     IsAccessory = SelectedDtlRow.UnitType != null && (SelectedDtlRow.UnitType.Contains("Accessory") || SelectedDtlRow.UnitType.Contains("Curb") || SelectedDtlRow.UnitType.Contains("Custom"));
                     // Price detail needs an internal user with the unit feature enabled and a unit
                     // whose input source id is 1.
-                    CanShowPriceDetail = User.IsInternal && User.IsQuanotoUnitEnabled && SelectedDtlRow.UnitInputSourceId == 1;
+                    CanShowPriceDetail = User.IsInternal && User.IsQuanotoUnitEnabled && SelectedDtlRow.UnitInputSourceId == (int)Types.UnitInputSource.QUANOTO;
                     // CanEditTags is computed from SelectedDtlRow, so it must be re-raised by hand
                     // whenever the row changes.
                     OnPropertyChanged(nameof(CanEditTags));
