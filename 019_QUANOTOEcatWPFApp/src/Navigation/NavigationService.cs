@@ -44,22 +44,22 @@ namespace QUANOTO.Ecat.WPFApp.Navigation
             // Closing is allowed only if the current view model and every one in history agree.
             // The scan stops at the first refusal, and history entries that are not ViewModelBase
             // are skipped.
-            bool bRet = _currentViewModel == null ? true : ((ViewModelBase)_currentViewModel).CanClose();
+            bool canClose = _currentViewModel == null ? true : ((ViewModelBase)_currentViewModel).CanClose();
 
-            if (bRet && _history.Count > 0)
+            if (canClose && _history.Count > 0)
             {
                 foreach(INavigableViewModel viewModel in _history)
                 {
                     ViewModelBase ? viewModelBase = viewModel as ViewModelBase ?? null;
                     if (viewModelBase != null && !viewModelBase.CanClose())
                     {
-                        bRet = false ;
+                        canClose = false ;
                         break;
                     }
                 }
             }
 
-            return bRet;
+            return canClose;
         }
 
         public bool CanGoBack()

@@ -480,9 +480,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
                 if (valEval != null)
                 {
                     valEval.Data = propName;
-                    var cVal = new OCValidationMessage(valEval);
+                    var validationMessage = new OCValidationMessage(valEval);
 
-                    Messenger.Send(cVal);
+                    Messenger.Send(validationMessage);
                 }
                 return retValue;
             }

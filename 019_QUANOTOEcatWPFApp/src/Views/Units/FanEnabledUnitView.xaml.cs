@@ -226,7 +226,7 @@ namespace QUANOTO.Ecat.WPFApp.Views.Units
                 // padding reports the TabItem itself.
                 if (e.Source is TextBlock || e.Source is PackIcon)
                 {
-                    item = this.FindVisualParent<TabItem>(e.Source as DependencyObject) as TabItem;
+                    item = this.FindVisualParent<TabItem>(e.Source as DependencyObject);
                 }
                 else
                 {
@@ -412,20 +412,20 @@ namespace QUANOTO.Ecat.WPFApp.Views.Units
         {
             if (obj != null)
             {
-                var childItem = VisualTreeHelper.GetParent(obj);
+                var parent = VisualTreeHelper.GetParent(obj);
 
-                var item = childItem as parentItem;
-                if (item != null)
+                var match = parent as parentItem;
+                if (match != null)
                 {
-                    return item;
+                    return match;
                 }
                 else
                 {
-                    var pitem = FindVisualParent<parentItem>(childItem);
+                    var ancestor = FindVisualParent<parentItem>(parent);
 
-                    if (pitem != null)
+                    if (ancestor != null)
                     {
-                        return pitem;
+                        return ancestor;
                     }
                 }
             }
