@@ -303,14 +303,14 @@ namespace QUANOTO.Ecat.WPFApp.Views.Orders
                         return;
                     if (isChecked)
                     {
-                        await ((OrderListViewModel)((FrameworkElement)this).DataContext).AddForecastingOrderHeader(vdata.Id);
+                        await ((OrderListViewModel)DataContext).AddForecastingOrderHeader(vdata.Id);
                         // IsForecastable is set only after the service call returns; if the call
                         // throws, the row keeps its old value.
                         vdata.IsForecastable = 1;
                     }
                     else
                     {
-                        await ((OrderListViewModel)((FrameworkElement)this).DataContext).DeleteForecastingOrderHeader(vdata.Id);
+                        await ((OrderListViewModel)DataContext).DeleteForecastingOrderHeader(vdata.Id);
                         vdata.IsForecastable = 0;
                     }
                 });
