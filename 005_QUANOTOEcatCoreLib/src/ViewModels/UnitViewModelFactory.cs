@@ -18,16 +18,16 @@ public class UnitViewModelFactory
 	{
 		return unit switch
 		{
-			CBUnit unit2 => new CBUnitViewModel(unit, isRepricing: true),
-			CFUnit unit3 => new CFUnitViewModel(unit, isRepricing: true),
-			H3V3Unit unit4 => new H3V3UnitViewModel(unit, isRepricing: true),
-			RNUnit unit5 => new RNUnitViewModel(unit, isRepricing: true),
-			RNEUnit unit6 => new RNEUnitViewModel(unit, isRepricing: true),
-			RNAUnit unit7 => new RNAUnitViewModel(unit, isRepricing: true),
-			RZAUnit unit8 => new RZAUnitViewModel(unit, isRepricing: true),
-			SAUnit unit9 => new SASBUnitViewModel(unit, isRepricing: true),
-			SBUnit unit10 => new SASBUnitViewModel(unit, isRepricing: true),
-			LFLNLZUnit unit11 => new LFUnitViewModel(unit, isRepricing: true),
+			CBUnit => new CBUnitViewModel(unit, isRepricing: true),
+			CFUnit => new CFUnitViewModel(unit, isRepricing: true),
+			H3V3Unit => new H3V3UnitViewModel(unit, isRepricing: true),
+			RNUnit => new RNUnitViewModel(unit, isRepricing: true),
+			RNEUnit => new RNEUnitViewModel(unit, isRepricing: true),
+			RNAUnit => new RNAUnitViewModel(unit, isRepricing: true),
+			RZAUnit => new RZAUnitViewModel(unit, isRepricing: true),
+			SAUnit => new SASBUnitViewModel(unit, isRepricing: true),
+			SBUnit => new SASBUnitViewModel(unit, isRepricing: true),
+			LFLNLZUnit => new LFUnitViewModel(unit, isRepricing: true),
 			_ => null, 
 		};
 	}
@@ -39,17 +39,17 @@ public class UnitViewModelFactory
 		string gen = unit?.GetGen();
 		UnitViewModelBase unitViewModelBase = unit switch
 		{
-			CBUnit unit2 => new CBUnitViewModel("Edit " + gen + " Unit", unit), 
-			CFUnit unit3 => new CFUnitViewModel("Edit " + gen + " Unit", unit), 
-			H3V3Unit unit4 => new H3V3UnitViewModel("Edit " + gen + " Unit", unit), 
-			RNUnit unit5 => new RNUnitViewModel("Edit " + gen + " Unit", unit), 
-			RNEUnit unit6 => new RNEUnitViewModel("Edit " + gen + " Unit", unit), 
-			RNAUnit unit7 => new RNAUnitViewModel("Edit " + gen + " Unit", unit), 
-			RZAUnit unit8 => new RZAUnitViewModel("Edit " + gen + " Unit", unit), 
-			SAUnit unit9 => new SASBUnitViewModel("Edit " + gen + " Unit", unit), 
-			SBUnit unit10 => new SASBUnitViewModel("Edit " + gen + " Unit", unit), 
-			LFLNLZUnit unit11 => new LFUnitViewModel("Edit " + gen + " Unit", unit), 
-			WSHPUnit unit13 => new WaterSourceHeatPumpUnitViewModel("Edit " + gen + " Unit", unit), 
+			CBUnit => new CBUnitViewModel("Edit " + gen + " Unit", unit), 
+			CFUnit => new CFUnitViewModel("Edit " + gen + " Unit", unit), 
+			H3V3Unit => new H3V3UnitViewModel("Edit " + gen + " Unit", unit), 
+			RNUnit => new RNUnitViewModel("Edit " + gen + " Unit", unit), 
+			RNEUnit => new RNEUnitViewModel("Edit " + gen + " Unit", unit), 
+			RNAUnit => new RNAUnitViewModel("Edit " + gen + " Unit", unit), 
+			RZAUnit => new RZAUnitViewModel("Edit " + gen + " Unit", unit), 
+			SAUnit => new SASBUnitViewModel("Edit " + gen + " Unit", unit), 
+			SBUnit => new SASBUnitViewModel("Edit " + gen + " Unit", unit), 
+			LFLNLZUnit => new LFUnitViewModel("Edit " + gen + " Unit", unit), 
+			WSHPUnit => new WaterSourceHeatPumpUnitViewModel("Edit " + gen + " Unit", unit), 
 			_ => null, 
 		};
 		// User is only resolved for a matched unit, so a null result never touches the service
