@@ -297,21 +297,20 @@ namespace QUANOTO.Ecat.WPFApp.Views.Orders
                     var cell = sender as DataGridCell;
                     if (cell == null)
                         return;
-                    var data = cell.DataContext;
-                    var vdata = data as JobModel;
-                    if (vdata == null)
+                    var job = cell.DataContext as JobModel;
+                    if (job == null)
                         return;
                     if (isChecked)
                     {
-                        await ((OrderListViewModel)DataContext).AddForecastingOrderHeader(vdata.Id);
+                        await ((OrderListViewModel)DataContext).AddForecastingOrderHeader(job.Id);
                         // IsForecastable is set only after the service call returns; if the call
                         // throws, the row keeps its old value.
-                        vdata.IsForecastable = 1;
+                        job.IsForecastable = 1;
                     }
                     else
                     {
-                        await ((OrderListViewModel)DataContext).DeleteForecastingOrderHeader(vdata.Id);
-                        vdata.IsForecastable = 0;
+                        await ((OrderListViewModel)DataContext).DeleteForecastingOrderHeader(job.Id);
+                        job.IsForecastable = 0;
                     }
                 });
             }
