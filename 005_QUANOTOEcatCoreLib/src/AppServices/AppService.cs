@@ -59,8 +59,8 @@ namespace QUANOTO.Ecat.CoreLib.AppServices
             }
             else
             {
-                AppSettings temp = _serviceProvider.GetService(typeof(IAppSettings)) as AppSettings;
-                ret = temp != null ? temp : AppSettings.GetInstance();
+                AppSettings registered = _serviceProvider.GetService(typeof(IAppSettings)) as AppSettings;
+                ret = registered != null ? registered : AppSettings.GetInstance();
             }
             return ret;
         }

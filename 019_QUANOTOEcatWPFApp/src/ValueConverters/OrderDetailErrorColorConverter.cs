@@ -16,9 +16,9 @@ namespace QUANOTO.Ecat.WPFApp.ValueConverters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // All three brushes must exist as SolidColorBrush resources, or this cast throws.
-            SolidColorBrush solidColorBrush = (SolidColorBrush)Application.Current.Resources["ErrorColor"];
-            SolidColorBrush solidColorBrush2 = (SolidColorBrush)Application.Current.Resources["PriceErrorColor"];
-            SolidColorBrush solidColorBrush3 = (SolidColorBrush)Application.Current.Resources["TextForeground"];
+            SolidColorBrush errorBrush = (SolidColorBrush)Application.Current.Resources["ErrorColor"];
+            SolidColorBrush priceErrorBrush = (SolidColorBrush)Application.Current.Resources["PriceErrorColor"];
+            SolidColorBrush textBrush = (SolidColorBrush)Application.Current.Resources["TextForeground"];
             // The value must be an OrderDetailErrorType; null or other types throw here.
             OrderDetailErrorType orderDetailErrorType = (OrderDetailErrorType)value;
             SolidColorBrush result;
@@ -26,14 +26,14 @@ namespace QUANOTO.Ecat.WPFApp.ValueConverters
             {
                 case OrderDetailErrorType.Quantity:
                     // A Quantity error uses the normal text color.
-                    result = solidColorBrush3;
+                    result = textBrush;
                     break;
                 case OrderDetailErrorType.Price:
-                    result = solidColorBrush2;
+                    result = priceErrorBrush;
                     break;
                 // Any other value, including ones added later, uses ErrorColor.
                 default:
-                    result = solidColorBrush;
+                    result = errorBrush;
                     break;
             }
             return result;

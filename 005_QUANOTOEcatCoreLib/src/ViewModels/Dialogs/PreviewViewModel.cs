@@ -339,7 +339,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
           _selectedScenario = _selectedOrder.JobScenarios.First(js => js.Id == printInfo.SelectedScenarioId);
 
           DBResult resLastOrdChgId = OrderRepo.GetLastOrderChangeId(_selectedOrder.Id);
-          DBResult resLastChgId1 = OrderRepo.GetLastOrderHistoryChange(_selectedOrder.Id);
+          DBResult resLastHistoryChange = OrderRepo.GetLastOrderHistoryChange(_selectedOrder.Id);
 
           // A result code above zero means the lookup succeeded; otherwise Result may hold the
           // exception, which is only logged and leaves the rep name empty.
@@ -364,9 +364,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             }
           }
 
-          if (resLastChgId1.ResultCode > 0)
+          if (resLastHistoryChange.ResultCode > 0)
           {
-            OrderChangeHistory och = resLastChgId1.Result as OrderChangeHistory;
+            OrderChangeHistory och = resLastHistoryChange.Result as OrderChangeHistory;
             // The result is cast without a null check, so a positive result code must carry an
             // OrderChangeHistory.
             ContactRecord rep = StaticData.RepContactRecords.FirstOrDefault(r => r.ContactId == och.UserId);
@@ -377,7 +377,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
           }
           else
           {
-            Exception ex = resLastChgId1.Result as Exception;
+            Exception ex = resLastHistoryChange.Result as Exception;
             if (ex != null)
             {
               Log.Error(ex, "[PreviewViewModel]");

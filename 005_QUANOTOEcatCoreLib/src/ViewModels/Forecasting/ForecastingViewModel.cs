@@ -1291,7 +1291,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Forecasting
 
 						var jobs = GetApprovableDisplayJobs(ForecastRegions).ToList();
 
-						List<UpdateSnapshotReguest_V2> originalSnapShotList1 = new List<UpdateSnapshotReguest_V2>();
+						List<UpdateSnapshotReguest_V2> officeManagerSnapShotList = new List<UpdateSnapshotReguest_V2>();
 						foreach (ForecastJob job in jobs)
 						{
 							var updatedJob = new UpdateSnapshotReguest_V2()
@@ -1326,10 +1326,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Forecasting
 								});
 							}
 
-							originalSnapShotList1.Add(updatedJob);
+							officeManagerSnapShotList.Add(updatedJob);
 						}
 
-						await CloudRepo.UpdateSnapshotJob(originalSnapShotList1);
+						await CloudRepo.UpdateSnapshotJob(officeManagerSnapShotList);
 
 						break;
 					case ForecastUserType.Forecaster:

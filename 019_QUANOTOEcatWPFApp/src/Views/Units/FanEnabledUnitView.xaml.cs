@@ -87,13 +87,13 @@ namespace QUANOTO.Ecat.WPFApp.Views.Units
             //
             if (DataContext != null && !((UnitViewModelBase)(DataContext as FanEnabledUnitViewModel)).IsQuantityGreaterThanOne)
             {
-                TextBox t1 = (TextBox)e.Source;
+                TextBox textBox = (TextBox)e.Source;
 
-                var textPosition = t1.SelectionStart;
+                var textPosition = textBox.SelectionStart;
 
-                t1.Text = Regex.Replace(t1.Text, "[^0-9a-zA-Z #_]", "");
+                textBox.Text = Regex.Replace(textBox.Text, "[^0-9a-zA-Z #_]", "");
 
-                t1.SelectionStart = textPosition;
+                textBox.SelectionStart = textPosition;
             }
         }
 
