@@ -15,17 +15,17 @@ namespace QUANOTO.Ecat.WPFApp.ValidationRules
 
         public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {
-            int? num = null;
+            int? entered = null;
             var result = ValidationResult.ValidResult;
             try
             {
                 // A non-string value throws on this cast, and the catch reports it as invalid.
                 if (!string.IsNullOrEmpty((string)value))
                 {
-                    num = int.Parse((string)value);
+                    entered = int.Parse((string)value);
                 }
                 // With Min 1 and Max 10, both 1 and 10 pass and 11 fails.
-                if (num.HasValue && (num < Min.Value || num > Max.Value))
+                if (entered.HasValue && (entered < Min.Value || entered > Max.Value))
                 {
                     result = new ValidationResult(false, $"Please enter a value in the range: {Min.Value}-{Max.Value}.");
                 }

@@ -15,11 +15,11 @@ namespace QUANOTO.Ecat.WPFApp.ValidationRules
             {
                 return new ValidationResult(false, "Value cannot be empty");
             }
-            if (!int.TryParse(text, out int result))
+            if (!int.TryParse(text, out int number))
             {
                 return new ValidationResult(false, "Value must be an integer");
             }
-            if (result <= 0)
+            if (number <= 0)
             {
                 return new ValidationResult(false, "Value must be a positive integer");
             }
