@@ -293,27 +293,27 @@ namespace QUANOTO.UnitControls.Vccx {
         /// </summary>
         /// <param name="boards"></param>
         private static void RenumberConfiguredRelays(VccxBoards boards) {
-            string bacnetPoint = "BI:";
+            string bacnetPrefix = "BI:";
             int cRelayBacnetStart = 47;
             int eRelayBacnetStart = 55;
             int rRelayBacnetStart = 60;
-            int getBacnetStart = 0;
+            int nextBacnetNumber = 0;
 
             // A board with any other code keeps the start value left over from the previous board,
             // or 0 if it comes first.
             foreach (VccxBoard board in boards) {
                 if (board.BoardCode == "C" || board.BoardCode == "CA")
-                    getBacnetStart = cRelayBacnetStart;
+                    nextBacnetNumber = cRelayBacnetStart;
                 else if (board.BoardCode == "E")
-                    getBacnetStart = eRelayBacnetStart;
+                    nextBacnetNumber = eRelayBacnetStart;
                 else if (board.BoardCode == "R")
-                    getBacnetStart = rRelayBacnetStart;
+                    nextBacnetNumber = rRelayBacnetStart;
 
                 foreach (VccxPart part in board.BinaryOutputs.Cast<VccxPart>()) {
                     if (part.AssignedChannel.Contains("Configured Relay")) {
-                        part.BacnetPoint = bacnetPoint + getBacnetStart;
+                        part.BacnetPoint = bacnetPrefix + nextBacnetNumber;
                         // Example: three configured relays on board C get BI:47, BI:48 and BI:49.
-                        getBacnetStart++;
+                        nextBacnetNumber++;
                     }
                 }
             }
