@@ -462,11 +462,11 @@ class StratusControlService : ControlsServiceBase
 
         foreach (var spa in spas.Where(spa => spa.Parts.Length > 0))
         {
-            var partSpiltter = spa.Parts.Trim(';').Split(';');
+            var partNumbers = spa.Parts.Trim(';').Split(';');
 
-            for (var i = 0; i < partSpiltter.Length; i++)
+            for (var i = 0; i < partNumbers.Length; i++)
             {
-                var partNumber = partSpiltter[i];
+                var partNumber = partNumbers[i];
 
                 // Only the first part with a matching number is added; Description holds the SPA
                 // number so pricing can total that SPA's parts.
