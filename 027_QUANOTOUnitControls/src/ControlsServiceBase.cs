@@ -59,8 +59,8 @@ namespace QUANOTO.UnitControls {
         /// trailing digits counts as 0.
         /// </summary>
         protected static int CompareParts(ControlsPart r1, ControlsPart r2) {
-            int index1 = 0;
-            int index2 = 0;
+            int suffix1 = 0;
+            int suffix2 = 0;
 
             for (int i = 0; i < r1.Channels.Length; i++) {
                 // Grows the suffix one character at a time from the end and stops at the first
@@ -69,7 +69,7 @@ namespace QUANOTO.UnitControls {
                     break;
                 }
                 else {
-                    index1 = result;
+                    suffix1 = result;
                 }
             }
 
@@ -78,11 +78,11 @@ namespace QUANOTO.UnitControls {
                     break;
                 }
                 else {
-                    index2 = result;
+                    suffix2 = result;
                 }
             }
 
-            return index1.CompareTo(index2);
+            return suffix1.CompareTo(suffix2);
         }
 
         /// <summary>
