@@ -788,10 +788,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                     FileName = data.FileName;
                     SelectedItem = data;
 
-                    var result1 = ImportOrder(FileName);
+                    var importResult = ImportOrder(FileName);
                     CurrentProgress += (int)(numOfFiles * 0.5);
 
-                    if (!result1.IsError && result1.Data is OrderHeader saveOrder)
+                    if (!importResult.IsError && importResult.Data is OrderHeader saveOrder)
                     {
                         try
                         {
@@ -946,10 +946,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                             {
                                 foreach (var kv in splitDict)
                                 {
-                                    var rslt2 = OrderRepo.AddSplitUnitDetail(kv.Value, OrderRepo.GetCurrentTransaction());
-                                    if(rslt2.Result is Exception exsplt)
+                                    var splitResult = OrderRepo.AddSplitUnitDetail(kv.Value, OrderRepo.GetCurrentTransaction());
+                                    if(splitResult.Result is Exception exsplt)
                                         throw exsplt;
-                                    if (rslt2.ResultCode == 0)
+                                    if (splitResult.ResultCode == 0)
                                     {
                                         // The tag comes from the condenser when there is one,
                                         // otherwise from the air handler. It stays empty when
@@ -964,7 +964,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                                             tag = allDetails.FirstOrDefault(d => d.Id == kv.Value.AHUId)?.Tag;
                                         }
 
-                                        AddProcessLogMsg($"{rslt2.Message} {tag}"); //output log
+                                        AddProcessLogMsg($"{splitResult.Message} {tag}"); //output log
                                     }
                                 }
                             }
@@ -1001,7 +1001,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                     {
                         SelectedItem.Status = "Error";
                         SelectedItem.StatusColor = "#a83232";
-                        SelectedItem.Errors = result1.Message;
+                        SelectedItem.Errors = importResult.Message;
                     }
                 }
             }

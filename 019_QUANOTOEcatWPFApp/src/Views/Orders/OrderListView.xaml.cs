@@ -41,8 +41,7 @@ namespace QUANOTO.Ecat.WPFApp.Views.Orders
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
-            var obj = DataContext;
-            var vm = obj as OrderListViewModel;
+            var vm = DataContext as OrderListViewModel;
             if (vm != null)
             {
                 // The selected order is looked up again by Id in Orders, because the list may hold
@@ -298,21 +297,20 @@ namespace QUANOTO.Ecat.WPFApp.Views.Orders
                     var cell = sender as DataGridCell;
                     if (cell == null)
                         return;
-                    var data = cell.DataContext;
-                    var vdata = data as JobModel;
-                    if (vdata == null)
+                    var job = cell.DataContext as JobModel;
+                    if (job == null)
                         return;
                     if (isChecked)
                     {
-                        await ((OrderListViewModel)((FrameworkElement)this).DataContext).AddForecastingOrderHeader(vdata.Id);
+                        await ((OrderListViewModel)DataContext).AddForecastingOrderHeader(job.Id);
                         // IsForecastable is set only after the service call returns; if the call
                         // throws, the row keeps its old value.
-                        vdata.IsForecastable = 1;
+                        job.IsForecastable = 1;
                     }
                     else
                     {
-                        await ((OrderListViewModel)((FrameworkElement)this).DataContext).DeleteForecastingOrderHeader(vdata.Id);
-                        vdata.IsForecastable = 0;
+                        await ((OrderListViewModel)DataContext).DeleteForecastingOrderHeader(job.Id);
+                        job.IsForecastable = 0;
                     }
                 });
             }
