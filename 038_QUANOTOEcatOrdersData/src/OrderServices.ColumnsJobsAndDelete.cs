@@ -70,7 +70,7 @@ namespace QUANOTO.Ecat.Orders.Data
 			UpdateToDefaultColumnsList();
 			foreach (string str in colname)
 			{
-				var parameters = new List<OleDbParameter>() { DataServices.CreateOleDbParameter("@ColumnName", (object)str) };
+				var parameters = new List<OleDbParameter>() { DataServices.CreateOleDbParameter("@ColumnName", str) };
 				// A name that matches no row updates nothing and raises no error.
 				DataServices.ExecuteNonQuery("Update [OrderGridSetting] SET IsSelected = true where ColumnName = @ColumnName", parameters, OrderConnection);
 			}
@@ -135,7 +135,7 @@ namespace QUANOTO.Ecat.Orders.Data
 			OrderConnection.Close();
 			// Status is joined only to require a matching Status row; a job whose StatusID has
 			// none is not returned.
-			return DataServices.CreateDataTable(OrderConnection, sb.ToString(), DataServices.CreateOleDbParameter("@JobID", (object)jobID));
+			return DataServices.CreateDataTable(OrderConnection, sb.ToString(), DataServices.CreateOleDbParameter("@JobID", jobID));
 		}
 
 		public static DataTable GetJobByOrderGuid(Guid orderGuid)
@@ -144,7 +144,7 @@ namespace QUANOTO.Ecat.Orders.Data
 			sb.Append("SELECT OrderHeader.*, OrderStatus.StatusID, OrderStatus.BidDate, OrderStatus.OrderDate, OrderStatus.DeliveryDate, OrderStatus.IsLocked ");
 			sb.Append("FROM (OrderHeader INNER JOIN OrderStatus ON OrderHeader.JobID = OrderStatus.JobID) INNER JOIN Status ON OrderStatus.StatusID = Status.StatusID ");
 			sb.Append("WHERE OrderHeader.[OrderGuid] = @orderGuid");
-			var p = DataServices.CreateDataTable(OrderConnection, sb.ToString(), DataServices.CreateOleDbParameter("@orderGuid", (object)orderGuid));
+			var p = DataServices.CreateDataTable(OrderConnection, sb.ToString(), DataServices.CreateOleDbParameter("@orderGuid", orderGuid));
 			return p;
 		}
 
@@ -154,7 +154,7 @@ namespace QUANOTO.Ecat.Orders.Data
 			// If JobName or JobNumber is null the + concatenation in Access yields null, and
 			// Convert.ToString turns that into an empty string.
 			sb.Append("SELECT JobName + ': JobNumber: ' + JobNumber FROM OrderHeader WHERE [OrderGuid] = @orderGuid");
-			var parameter = new List<OleDbParameter>() { DataServices.CreateOleDbParameter("@orderGuid", (object)orderGuid) };
+			var parameter = new List<OleDbParameter>() { DataServices.CreateOleDbParameter("@orderGuid", orderGuid) };
 			return Convert.ToString(DataServices.ExecuteScalar(sb.ToString(), parameter, OrderConnection));
 		}
 
@@ -343,7 +343,7 @@ namespace QUANOTO.Ecat.Orders.Data
                 Where [OrderDetail].JobID = @JobID And IsDeleted = 0 
                 ORDER BY PriorityIndex, ItemNo";
 
-			var dataTable = DataServices.CreateDataTable(OrderConnection, sql, DataServices.CreateOleDbParameter("@JobID", (object)jobID));
+			var dataTable = DataServices.CreateDataTable(OrderConnection, sql, DataServices.CreateOleDbParameter("@JobID", jobID));
 			// The table name is set so callers that look the table up by name in a DataSet can
 			// find it.
 			dataTable.TableName = "OrderDetail";
@@ -685,7 +685,7 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 
 			var orderPermission = new List<int>();
-			var parameters = orderGuids.Select((guid, index) => DataServices.CreateOleDbParameter("@OrderGuid" + index, (object)guid)).ToArray();
+			var parameters = orderGuids.Select((guid, index) => DataServices.CreateOleDbParameter("@OrderGuid" + index, guid)).ToArray();
 			// An empty list produces IN (''), which matches no row, rather than invalid SQL from
 			// IN ().
 			var orderGuid = parameters.Length > 0 ? string.Join(",", parameters.Select(p => p.ParameterName)) : "''";

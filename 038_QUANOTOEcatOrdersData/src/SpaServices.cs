@@ -109,37 +109,37 @@ namespace QUANOTO.Ecat.Orders.Data
                 // -9999 means "no unit given". The spa then goes to the highest ItemNo among the
                 // job's non-deleted order details. If the job has no such rows, Max throws
                 // InvalidOperationException.
-                unitId = DataServices.CreateDataTable(string.Format(@"Select ItemNo, ListPrice, SpecialPrice from {0} Where IsDeleted = 0 And JobId = {1}", (object)"OrderDetail", jobId), ConnectionGroup.OrderConnection).Rows.Cast<DataRow>().Max<DataRow>((Func<DataRow, int>)(r => (int)r["ItemNo"]));
+                unitId = DataServices.CreateDataTable(string.Format(@"Select ItemNo, ListPrice, SpecialPrice from {0} Where IsDeleted = 0 And JobId = {1}", "OrderDetail", jobId), ConnectionGroup.OrderConnection).Rows.Cast<DataRow>().Max<DataRow>(r => (int)r["ItemNo"]);
             }
             // AddDeduct is sent as text even though the price is a decimal. A null orderDetailGuid
             // becomes an empty string through ToString.
             List<OleDbParameter> parameters = new List<OleDbParameter>
             {
-                DataServices.CreateOleDbParameter("@JobID", (object)jobId, OleDbType.Integer),
-                DataServices.CreateOleDbParameter("@Desc", (object)desc, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@AddDeduct", (object)price, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@ModuleID", (object)string.Empty, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@ModuleTP", (object)string.Empty, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@Saved", (object)string.Empty, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@UnitID", (object)unitId, OleDbType.Integer),
-                DataServices.CreateOleDbParameter("@SBA", (object)number, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@TitleType", (object)titleType, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@Model", (object)model, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@Status", (object)status, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@Site", (object)site, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@Disclaimer", (object)disclaimer, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@UnitType", (object)unitType, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@ControlString", (object)controlString, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@CreatedOn", (object)createdOn, OleDbType.Date),
-                DataServices.CreateOleDbParameter("@ExpiresOn", (object)expiresOn, OleDbType.Date),
-                DataServices.CreateOleDbParameter("@CreatedBy", (object)createdBy, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@WebEcatCode", (object)webEcatCode, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@Features", (object)features, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@Keywords", (object)keywords, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@KeywordCodes", (object)keywordCodes, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@Notes", (object)notes, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@SoiText", (object)soiText, OleDbType.VarChar),
-                DataServices.CreateOleDbParameter("@SpaType", (object)spaType, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@JobID", jobId, OleDbType.Integer),
+                DataServices.CreateOleDbParameter("@Desc", desc, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@AddDeduct", price, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@ModuleID", string.Empty, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@ModuleTP", string.Empty, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@Saved", string.Empty, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@UnitID", unitId, OleDbType.Integer),
+                DataServices.CreateOleDbParameter("@SBA", number, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@TitleType", titleType, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@Model", model, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@Status", status, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@Site", site, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@Disclaimer", disclaimer, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@UnitType", unitType, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@ControlString", controlString, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@CreatedOn", createdOn, OleDbType.Date),
+                DataServices.CreateOleDbParameter("@ExpiresOn", expiresOn, OleDbType.Date),
+                DataServices.CreateOleDbParameter("@CreatedBy", createdBy, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@WebEcatCode", webEcatCode, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@Features", features, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@Keywords", keywords, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@KeywordCodes", keywordCodes, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@Notes", notes, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@SoiText", soiText, OleDbType.VarChar),
+                DataServices.CreateOleDbParameter("@SpaType", spaType, OleDbType.VarChar),
                 DataServices.CreateOleDbParameter("@OrderDetailGUID", orderDetailGuid.ToString(), OleDbType.VarWChar),
                 DataServices.CreateOleDbParameter("@OrderGUID", orderGuid.ToString(), OleDbType.VarWChar),
                 DataServices.CreateOleDbParameter("@LastModifiedDate", DateTime.Now, OleDbType.Date)
