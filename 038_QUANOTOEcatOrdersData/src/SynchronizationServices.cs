@@ -195,7 +195,7 @@ namespace QUANOTO.Ecat.Orders.Data
                             MaxOrdersToDownload = SettingHelper.MaxOrdersToDownload
                         });
 
-                        return (OrderDownloadResponse)response;
+                        return response;
                     }
                     catch (Exception) // error connecting to quanoto servers
                     {

@@ -599,7 +599,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
                         WFts[y] = Math.Max(0.001, (gLIsp(fanData, WFcfm[y])));
                         // Fan law: speed = test rpm * sqrt(design SP / base curve SP). For example
                         // 2 in. against 0.5 in. on the curve at 1000 rpm gives 2000 rpm.
-                        RPMbase[y] = (double)((Math.Pow((totalSP / WFts[y]), 0.5)) * iRPMTest);
+                        RPMbase[y] = Math.Pow((totalSP / WFts[y]), 0.5) * iRPMTest;
 
                         Eta2 = (WFss[y] - RPMbase[y]) / WFss[y];
                         teffwidthForAdj[y] = WFss[y];
@@ -742,7 +742,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
             nfan.RPMMAX = rPMMax;
             nfan.RPMTest = rPMBase;
             nfan.FanType = fanType;
-            nfan.ReliefDSP = Math.Round((double)sp.LV.u_ReturnFan.nReliefDSp, 2);
+            nfan.ReliefDSP = Math.Round(sp.LV.u_ReturnFan.nReliefDSp, 2);
             string tmpCode = GetFanCode(tmpGen, nfan.FanID, sp.FeatureString.GetFSType, type.ToString());
             nfan.FanCode = tmpCode;
             int[] sndLwci = new int[nfan.LWCI.Length];
@@ -800,7 +800,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
             nfan.RPMMAX = rPMMax;
             nfan.RPMTest = rPMBase;
             nfan.FanType = fanType;
-            nfan.ReliefDSP = Math.Round((double)sp.LV.u_ReturnFan.nReliefDSp, 2);
+            nfan.ReliefDSP = Math.Round(sp.LV.u_ReturnFan.nReliefDSp, 2);
             string tmpCode = GetFanCode(tmpGen, nfan.FanID, sp.FeatureString.GetFSType, type.ToString());
             nfan.FanCode = tmpCode;
             int[] sndLwci = new int[nfan.LWCI.Length];
