@@ -456,7 +456,7 @@ namespace QUANOTO.Connection
         }
         public IDataReader CreateReader(string query, List<SqlParameter> pc)
         {
-            return CreateReader(query, pc, (IDbConnection)this);
+            return CreateReader(query, pc, this);
         }
 
         public IDataReader CreateReader(string query, params OleDbParameter[] paras)
@@ -489,7 +489,7 @@ namespace QUANOTO.Connection
 
         public int ExecuteNonQuery(string query, List<SqlParameter> pc)
         {
-            return ExecuteNonQuery(query, pc, (IDbConnection)this);
+            return ExecuteNonQuery(query, pc, this);
         }
 
         public int ExecuteNonQuery(string query, params OleDbParameter[] paras)
@@ -513,7 +513,7 @@ namespace QUANOTO.Connection
 
         public object ExecuteScalar(string query, List<SqlParameter> pc)
         {
-            return ExecuteScalar(query, pc, (IDbConnection)this);
+            return ExecuteScalar(query, pc, this);
         }
 
 
@@ -546,7 +546,7 @@ namespace QUANOTO.Connection
         }
         public DataTable CreateDataTable(string query, List<SqlParameter> pc)
         {
-            return CreateDataTable(query, pc, (IDbConnection)this);
+            return CreateDataTable(query, pc, this);
         }
 
         public DataTable CreateDataTable(string query, params OleDbParameter[] paras)
@@ -583,7 +583,7 @@ namespace QUANOTO.Connection
         }
         public T ExeccuteProcedure<T>(string storeproName, List<SqlParameter> pc)
         {
-            return ExeccuteProcedure<T>(storeproName, pc, (IDbConnection)this);
+            return ExeccuteProcedure<T>(storeproName, pc, this);
         }
 
         public T ExeccuteProcedure<T>(string storeproName, params OleDbParameter[] paras)
@@ -613,7 +613,7 @@ namespace QUANOTO.Connection
 
         public DataTable ExeccuteProcedure(string storeproName, List<SqlParameter> pc)
         {
-            return ExeccuteProcedure(storeproName, pc, (IDbConnection)this);
+            return ExeccuteProcedure(storeproName, pc, this);
         }
         public DataTable ExeccuteProcedure(string storeproName, params OleDbParameter[] paras)
         {
