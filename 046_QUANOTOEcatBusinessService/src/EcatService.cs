@@ -134,7 +134,7 @@ namespace QUANOTO.Ecat.BusinessService
             if (_optionGroupData == null)
                 _optionGroupData = UnitServices.GetOptionGroupData();
 
-            return _optionGroupData.Where(og => !string.IsNullOrWhiteSpace((string)og.Description)).ToList();
+            return _optionGroupData.Where(og => !string.IsNullOrWhiteSpace(og.Description)).ToList();
         }
 
         public decimal GetControlPrice(FeatureString fsString)

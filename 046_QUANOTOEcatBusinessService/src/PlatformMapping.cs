@@ -229,7 +229,7 @@ namespace QUANOTO.Ecat.BusinessService
       {
         // Each module is matched to the unit's module by its full feature string. If none matches,
         // module is null, and any block below that reads module.ModuleConditions fails.
-        var module = unit.Modules.FirstOrDefault(x => ((FeatureString)x.FsObject).FullFeatureString == fsModule.FullFeatureString);
+        var module = unit.Modules.FirstOrDefault(x => x.FsObject.FullFeatureString == fsModule.FullFeatureString);
 
         var ocModuleCooling = new ModuleOperatingConditions()
         {
