@@ -118,7 +118,7 @@ namespace QUANOTO.DataAccess.Repository.MapHelpers
 			// OrderDate is read as Unix seconds and written as a UTC string. An order without a
 			// date gets an empty string.
 			jobOut.JobOrderDate = orderstatus?.OrderDate != null ? DateTimeOffset.FromUnixTimeSeconds((long)orderstatus?.OrderDate).ToUniversalTime().ToString() : string.Empty;
-			jobOut.JobTotal = (decimal?)lineItemTotal; //listed on the contract page.
+			jobOut.JobTotal = lineItemTotal; //listed on the contract page.
 			// The id joins the order Id and the order GUID with "~", so both parts are needed to
 			// identify the job.
 			jobOut.JobUniqueId = $"{order.Id}~{order.OrderGUID}";

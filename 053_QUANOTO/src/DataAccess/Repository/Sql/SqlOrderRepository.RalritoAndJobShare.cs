@@ -625,8 +625,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
             try
             {
                 // Created and modified times are stored as Unix timestamps taken from UTC.
-                mapping.CreatedDate = (long)DateTime.UtcNow.DateTimeToUnixTimeStamp();
-                mapping.ModifiedDate = (long)DateTime.UtcNow.DateTimeToUnixTimeStamp();
+                mapping.CreatedDate = DateTime.UtcNow.DateTimeToUnixTimeStamp();
+                mapping.ModifiedDate = DateTime.UtcNow.DateTimeToUnixTimeStamp();
                 DbCommand cmd = CreateInsertCommand(_dbConn, mapping);
                 cmd.Transaction = transaction;
                 mapping.Id = cmd.ExecuteScalar().ToLong();
@@ -664,7 +664,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
             try
             {
-                mapping.ModifiedDate = (long)DateTime.UtcNow.DateTimeToUnixTimeStamp();
+                mapping.ModifiedDate = DateTime.UtcNow.DateTimeToUnixTimeStamp();
                 DbCommand command = CreateUpdateCommand(mapping);
                 command.Transaction = transaction;
 

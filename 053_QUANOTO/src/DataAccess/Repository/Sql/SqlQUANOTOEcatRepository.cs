@@ -587,7 +587,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     {
                         result.Add(new VFDType
                         {
-                            ID = (int)sqlReader.GetInt32(0),
+                            ID = sqlReader.GetInt32(0),
                             FSType = sqlReader.GetString(1),
                             TypeDescription = sqlReader.GetString(2),
                             Code = sqlReader.GetString(3),
