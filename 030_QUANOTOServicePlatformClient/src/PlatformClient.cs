@@ -56,8 +56,8 @@ namespace QUANOTO.Service.PlatformClient {
         }
 
         public string BaseUrl {
-            get => ((WebClient)Client).BaseAddress;
-            set => ((WebClient)Client).BaseAddress = value;
+            get => Client.BaseAddress;
+            set => Client.BaseAddress = value;
         }
 
         public int TimeOut {
