@@ -15,6 +15,6 @@ public class NullableIntConverter : ValueConverter<int?, string>
     /// Empty text, a fractional part or a value outside the int range reads as null instead of
     /// throwing.
     /// </summary>
-    private static int? FromString(string value) => int.TryParse(value, out var result) ? (int?)result : null;
+    private static int? FromString(string value) => int.TryParse(value, out var result) ? result : null;
     private static string ToString(int? value) => value?.ToString();
 }
