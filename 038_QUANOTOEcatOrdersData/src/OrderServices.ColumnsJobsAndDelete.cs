@@ -68,9 +68,9 @@ namespace QUANOTO.Ecat.Orders.Data
 			// an empty list leaves all columns unselected, which GetSelectedColumns then treats as
 			// "use defaults".
 			UpdateToDefaultColumnsList();
-			foreach (string str in colname)
+			foreach (string columnName in colname)
 			{
-				var parameters = new List<OleDbParameter>() { DataServices.CreateOleDbParameter("@ColumnName", str) };
+				var parameters = new List<OleDbParameter>() { DataServices.CreateOleDbParameter("@ColumnName", columnName) };
 				// A name that matches no row updates nothing and raises no error.
 				DataServices.ExecuteNonQuery("Update [OrderGridSetting] SET IsSelected = true where ColumnName = @ColumnName", parameters, OrderConnection);
 			}

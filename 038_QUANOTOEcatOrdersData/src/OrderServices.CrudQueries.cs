@@ -432,10 +432,10 @@ namespace QUANOTO.Ecat.Orders.Data
                                 PropertyInfo pInfo = properties.FirstOrDefault(p => p.Name == c);
                                 if (pInfo != null)
                                 {
-                                    object obj = pInfo.GetValue(myObject);
+                                    object propertyValue = pInfo.GetValue(myObject);
                                     paras.Append("[" + c + "],");
                                     values.Append("@" + c + ",");
-                                    oledbParas.Add(DataServices.CreateOleDbParameter("@" + c, obj));
+                                    oledbParas.Add(DataServices.CreateOleDbParameter("@" + c, propertyValue));
                                 }
                             });
 
@@ -468,9 +468,9 @@ namespace QUANOTO.Ecat.Orders.Data
                                 PropertyInfo pInfo = properties.FirstOrDefault(p => p.Name == c);
                                 if (pInfo != null)
                                 {
-                                    object obj = pInfo.GetValue(myObject);
+                                    object propertyValue = pInfo.GetValue(myObject);
                                     values.Append("[" + c + "]=@" + c + ",");
-                                    oledbParas.Add(DataServices.CreateOleDbParameter("@" + c, obj));
+                                    oledbParas.Add(DataServices.CreateOleDbParameter("@" + c, propertyValue));
                                 }
                             });
             // Removes the comma after the last assignment before the WHERE clause is appended.

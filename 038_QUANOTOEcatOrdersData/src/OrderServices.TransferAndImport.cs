@@ -83,15 +83,15 @@ namespace QUANOTO.Ecat.Orders.Data
             // Only the first row of a descending sort is read, so this is the highest JobID. An
             // empty table gives 0.
             var row = DataServices.CreateDataRow("SELECT * FROM OrderHeader Order By JobID DESC;", orderConn ?? OrderConnection);
-            var val = 0;
+            var jobId = 0;
             if (row != null)
             {
                 // A value that does not parse as int also gives 0, so 0 means both "no orders" and
                 // "unreadable id".
-                val = int.TryParse(row["JobId"].ToString(), out val) ? val : 0;
+                jobId = int.TryParse(row["JobId"].ToString(), out jobId) ? jobId : 0;
             }
 
-            return val;
+            return jobId;
         }
 
         public static int GetLastAddedCreditInfoId()
@@ -99,13 +99,13 @@ namespace QUANOTO.Ecat.Orders.Data
             // Same pattern as the job id: the highest CreditInfoID, or 0 when the table is empty
             // or the value does not parse.
             var row = DataServices.CreateDataRow("SELECT * FROM CreditInfo Order By CreditInfoID DESC;", OrderConnection);
-            var val = 0;
+            var creditInfoId = 0;
             if (row != null)
             {
-                val = int.TryParse(row["CreditInfoID"].ToString(), out val) ? val : 0;
+                creditInfoId = int.TryParse(row["CreditInfoID"].ToString(), out creditInfoId) ? creditInfoId : 0;
             }
 
-            return val;
+            return creditInfoId;
         }
 
         public static string GetNextSplitNumber()

@@ -1548,8 +1548,8 @@ namespace QUANOTO.Ecat.Dal.Repositories
                 MySqlQuery = "Select [UR_FanCode] from [FanModel] Where " + "[FanID] = '" + EscapeSql(fanID) + "' and " + "[Generation] = '" + EscapeSql(gen) + "'";
             else
                 MySqlQuery = "Select [FanCode] from [FanModel] Where " + "[FanID] = '" + EscapeSql(fanID) + "' and " + "[Generation] = '" + EscapeSql(gen) + "'";
-            object tmp = UnitServices.GetScalarFromFans(MySqlQuery);
-            return Parsers.Parser(tmp, "");
+            object fanCode = UnitServices.GetScalarFromFans(MySqlQuery);
+            return Parsers.Parser(fanCode, "");
         }
         /// <summary>
         /// Reverse lookup that returns every fan ID matching a code and generation. Only the
