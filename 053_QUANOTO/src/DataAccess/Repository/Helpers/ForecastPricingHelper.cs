@@ -41,9 +41,9 @@ namespace QUANOTO.DataAccess.Repository.Helpers
 
             // Work on a copy so removing priced lines never alters the caller's list and never
             // modifies a collection being enumerated.
-            List<OrderDetail> dtt = new List<OrderDetail>(lineItems);
+            List<OrderDetail> unpricedItems = new List<OrderDetail>(lineItems);
 
-            foreach (OrderDetail lineItem in dtt)
+            foreach (OrderDetail lineItem in unpricedItems)
             {
 
                 FeatureString fs = FeatureString.CreateInstance(lineItem.ProductDesc);
@@ -80,7 +80,7 @@ namespace QUANOTO.DataAccess.Repository.Helpers
 
                 forecastingTotal = forecastingTotal + tmpTotal;
 
-                dtt.Remove(item);
+                unpricedItems.Remove(item);
             }
 
             discountableList.Clear();
@@ -89,7 +89,7 @@ namespace QUANOTO.DataAccess.Repository.Helpers
 
             // Quantities are summed per box-size key before any RN line is priced, so the tier
             // reflects the whole group rather than the running count.
-            foreach (OrderDetail lineItem in dtt)
+            foreach (OrderDetail lineItem in unpricedItems)
             {
                 FeatureString fs = FeatureString.CreateInstance(lineItem.ProductDesc);
                 if (fs.Gen.Equals("RN"))
@@ -139,7 +139,7 @@ namespace QUANOTO.DataAccess.Repository.Helpers
 
                     forecastingTotal = forecastingTotal + tmpTotal;
 
-                    dtt.Remove(lineItem);
+                    unpricedItems.Remove(lineItem);
                 }
             }
 
@@ -148,7 +148,7 @@ namespace QUANOTO.DataAccess.Repository.Helpers
 
             multiplier1 = _multBase;
 
-            foreach (OrderDetail lineItem in dtt)
+            foreach (OrderDetail lineItem in unpricedItems)
             {
                 decimal tmpTotal = 0.00M;
 

@@ -169,8 +169,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         var existing = js.OrderDetails.Where (od => od.Id != 0).ToList ();
                         if (existing.Count > 0)
                         {
-                            DBResult result1 = UpdateOrderDetails (existing, false, transaction);
-                            if (result1.Result is System.Exception exc) { throw exc; }
+                            DBResult detailsResult = UpdateOrderDetails (existing, false, transaction);
+                            if (detailsResult.Result is System.Exception exc) { throw exc; }
                         }
                     }
 
