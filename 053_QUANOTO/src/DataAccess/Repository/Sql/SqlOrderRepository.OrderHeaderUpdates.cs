@@ -499,7 +499,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         // Keep the Id the detail had before the insert, because the insert
                         // replaces od.Id. The split-unit step below needs the old value to find
                         // which side of the pair this row was.
-                        long tmpId = od.Id;
+                        long idBeforeInsert = od.Id;
 
                         dbCmd.Transaction = transaction;
                         // The insert command returns the new row's Id as a scalar. It becomes
@@ -581,14 +581,14 @@ namespace QUANOTO.DataAccess.Repository.Sql
                                 throw e6;
                         }
 
-						// When the detail was new (tmpId 0), the split record already points at it
+						// When the detail was new (idBeforeInsert 0), the split record already points at it
 						// through AirHandler or Condenser, whose Id was just set by the insert.
 						// Otherwise the split record still holds the old Id, so each matching side
 						// is repointed to the new Id. If the other side's object is absent, that
 						// side's Id is cleared.
 						if (od.SplitUnitDetail != null)
 						{
-                            if (tmpId == 0)
+                            if (idBeforeInsert == 0)
                             {
                                 if (od.SplitUnitDetail.AirHandler?.Id == od.Id)
                                 {
@@ -601,7 +601,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                             }
                             else
                             {
-                                if (od.SplitUnitDetail.AHUId == tmpId)
+                                if (od.SplitUnitDetail.AHUId == idBeforeInsert)
                                 {
                                     od.SplitUnitDetail.AHUId = od.Id;
                                     if (od.SplitUnitDetail.AirHandler == null)
@@ -610,7 +610,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                                     }
                                 }
 
-                                if (od.SplitUnitDetail.CUId == tmpId)
+                                if (od.SplitUnitDetail.CUId == idBeforeInsert)
                                 {
                                     od.SplitUnitDetail.CUId = od.Id;
                                     if (od.SplitUnitDetail.Condenser == null)

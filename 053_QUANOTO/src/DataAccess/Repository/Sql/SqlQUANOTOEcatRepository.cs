@@ -1056,13 +1056,13 @@ namespace QUANOTO.DataAccess.Repository.Sql
                 // The same choice as in GetFeaturesRequirePerformance is made here: rows for the
                 // specific generation are preferred, with empty-Gen rows as the fallback. All
                 // matching rows are used, not just the first.
-                var tmptst = allFSPrevent.Any(r => r["Gen"].ToString().Contains(gen)) ?
+                var preventionRows = allFSPrevent.Any(r => r["Gen"].ToString().Contains(gen)) ?
                              allFSPrevent.Where(r => r["Gen"].ToString().Contains(gen)) :
                              allFSPrevent.Where(r => r["Gen"].ToString() == "");
 
-                if (tmptst.Any())
+                if (preventionRows.Any())
                 {
-                    foreach (var dr in tmptst)
+                    foreach (var dr in preventionRows)
                     {
                         // FeatureCode holds codes separated by semicolons. Each code maps to the
                         // row's Notes. A code that repeats within the chosen rows makes Add throw,
