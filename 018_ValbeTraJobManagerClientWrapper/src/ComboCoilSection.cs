@@ -61,11 +61,11 @@ public record ComboCoilSection: ComponentSection, IComboCoilSection
         if (base.PrintMembers(builder))
             builder.Append(", ");
         builder.Append("DxCoilSection = ");
-        builder.Append((object?)DxCoilSection);
+        builder.Append(DxCoilSection);
         builder.Append(", ColdWaterCoilSection = ");
-        builder.Append((object?)this.ColdWaterCoilSection);
+        builder.Append(this.ColdWaterCoilSection);
         builder.Append(", HotWaterCoilSection = ");
-        builder.Append((object?)this.HotWaterCoilSection);
+        builder.Append(this.HotWaterCoilSection);
         builder.Append(", UseChilled = ");
         // bool.ToString prints "True" or "False", so the output changes if these flags are
         // formatted differently.

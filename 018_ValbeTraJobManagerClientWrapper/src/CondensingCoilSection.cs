@@ -45,9 +45,9 @@ public record CondensingCoilSection: CoilSection, ICondensingCoilSection
         if (base.PrintMembers(builder))
             builder.Append(", ");
         builder.Append("Heater = ");
-        builder.Append((object?)this.Heater);
+        builder.Append(this.Heater);
         builder.Append(", CondensingInfo = ");
-        builder.Append((object?)this.CondensingInfo);
+        builder.Append(this.CondensingInfo);
         return true;
     }
 

@@ -49,9 +49,9 @@ public record DXCoilSection: CoilSection, IDXCoilSection
         if (base.PrintMembers(builder))
             builder.Append(", ");
         builder.Append("Cooler = ");
-        builder.Append((object?)this.Cooler);
+        builder.Append(this.Cooler);
         builder.Append(", DxInfo = ");
-        builder.Append((object?)this.DxInfo);
+        builder.Append(this.DxInfo);
         return true;
     }
 

@@ -49,9 +49,9 @@ public record HotWaterCoilSection: CoilSection, IHotWaterCoilSection
         if (base.PrintMembers(builder))
             builder.Append(", ");
         builder.Append("Heater = ");
-        builder.Append((object?)this.Heater);
+        builder.Append(this.Heater);
         builder.Append(", FluidInfo = ");
-        builder.Append((object?)this.FluidInfo);
+        builder.Append(this.FluidInfo);
         return true;
     }
 

@@ -44,9 +44,9 @@ public record HotWaterIFBCoilSection: CoilSection, IHotWaterIFBCoilSection
         if (base.PrintMembers(builder))
             builder.Append(", ");
         builder.Append("Heater = ");
-        builder.Append((object?)this.Heater);
+        builder.Append(this.Heater);
         builder.Append(", FluidInfo = ");
-        builder.Append((object?)this.FluidInfo);
+        builder.Append(this.FluidInfo);
         return true;
     }
 

@@ -49,9 +49,9 @@ public record RunaroundCoilSection: ComponentSection, IRunaroundCoilSection
         if (base.PrintMembers(builder))
             builder.Append(", ");
         builder.Append("ColdWaterCoilSection = ");
-        builder.Append((object?)this.ColdWaterCoilSection);
+        builder.Append(this.ColdWaterCoilSection);
         builder.Append(", HotWaterCoilSection = ");
-        builder.Append((object?)this.HotWaterCoilSection);
+        builder.Append(this.HotWaterCoilSection);
         return true;
     }
 

@@ -45,9 +45,9 @@ public record SteamIFBCoilSection: CoilSection, ISteamIFBCoilSection
         if (base.PrintMembers(builder))
             builder.Append(", ");
         builder.Append("Heater = ");
-        builder.Append((object?)this.Heater);
+        builder.Append(this.Heater);
         builder.Append(", SteamInfo = ");
-        builder.Append((object?)this.SteamInfo);
+        builder.Append(this.SteamInfo);
         return true;
     }
 
