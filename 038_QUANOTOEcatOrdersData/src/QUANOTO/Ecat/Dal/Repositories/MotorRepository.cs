@@ -240,9 +240,9 @@ namespace QUANOTO.Ecat.Dal.Repositories
                         {
                             string eff = Mtreff;
                             string frame = GetMotorCode(gen, Convert.ToDouble(motors[0][i]), rpm, (string) motors[1][i], sp.FeatureString.GetFSType).ToString();
-                            string rpm1 = rpm.ToString();
-                            motorPrice = sp.EcatRepo.EngineeringDataRepository.GetMotorPrice(ref frame, ref rpm1, ref eff, ref mrsid, ref mrsSpecID);
-                            var temp = Motor.Create(
+                            string rpmText = rpm.ToString();
+                            motorPrice = sp.EcatRepo.EngineeringDataRepository.GetMotorPrice(ref frame, ref rpmText, ref eff, ref mrsid, ref mrsSpecID);
+                            var motor = Motor.Create(
                                         rpm,
                                         isOdpCasing,
                                         isStandardEfficiency,
@@ -257,30 +257,30 @@ namespace QUANOTO.Ecat.Dal.Repositories
                                         motorPrice
                                     );
                             var mf = fan.Output;
-                            mf.MtrHP = temp.Hp;
+                            mf.MtrHP = motor.Hp;
                             mf.MtrRPM = rpm;
-                            mf.MtrFLA = Math.Round(temp.Fla, 1) + "";
+                            mf.MtrFLA = Math.Round(motor.Fla, 1) + "";
                             mf.MtrBypass = (hasBypass ? "Yes" : "No");
                             mf.BeltLoss = beltLoss;
                             mf.MotorCode = GetMotorCode(gen, Convert.ToDouble(motors[0][i]), rpm, (string) motors[1][i], sp.FeatureString.GetFSType);
-                            mf.MtrFrame = temp.Frm;
-                            mf.MtrWR2 = temp.Wr + "";
-                            mf.nMtrEff = temp.Efficiency;
-                            mf.sMtrEff = temp.EfficiencyType;
+                            mf.MtrFrame = motor.Frm;
+                            mf.MtrWR2 = motor.Wr + "";
+                            mf.nMtrEff = motor.Efficiency;
+                            mf.sMtrEff = motor.EfficiencyType;
                             mf.MotorPrice = motorPrice;
                             mf.AvHP = avHp;
 
                             FanRepository.SetAllData(mf, sp.FanSelectionProperties.Altitude, fan.Type, sp, avHp);
-                            temp.Data = mf;
-                            mList.Add(temp);
+                            motor.Data = mf;
+                            mList.Add(motor);
                         }
                         else
                         {
                             string eff = Mtreff;
                             string frame = GetMotorCode(gen, Convert.ToDouble(motors[0][i]), rpm, (string) motors[1][i], sp.FeatureString.GetFSType).ToString();
-                            string rpm1 = rpm.ToString();
-                            motorPrice = sp.EcatRepo.EngineeringDataRepository.GetMotorPrice(ref frame, ref rpm1, ref eff, ref mrsid, ref mrsSpecID);
-                            var temp = Motor.Create(
+                            string rpmText = rpm.ToString();
+                            motorPrice = sp.EcatRepo.EngineeringDataRepository.GetMotorPrice(ref frame, ref rpmText, ref eff, ref mrsid, ref mrsSpecID);
+                            var motor = Motor.Create(
                                 rpm,
                                 isOdpCasing,
                                 isStandardEfficiency,
@@ -303,7 +303,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
                             {
                                 TotalSP = sp.FanSelectionProperties.TotalStaticPressure;
                             }
-                            var f2 = new FanOutputData()
+                            var motorOutput = new FanOutputData()
                             {
                                 AllData = fan.Output.AllData,
                                 BlowerWeight = fan.Output.BlowerWeight,
@@ -324,12 +324,12 @@ namespace QUANOTO.Ecat.Dal.Repositories
                                 MotorWeight = fan.Output.MotorWeight,
                                 MtrBypass = (hasBypass ? "Yes" : "No"),
                                 MtrCasing = (isOdpCasing ? "ODP" : "TEFC"),
-                                MtrFLA = Math.Round(temp.Fla, 1) + "",
-                                MtrFrame = temp.Frm,
-                                MtrHP = temp.Hp,
+                                MtrFLA = Math.Round(motor.Fla, 1) + "",
+                                MtrFrame = motor.Frm,
+                                MtrHP = motor.Hp,
                                 MtrRPM = rpm,
                                 MtrVolt = fan.Output.MtrVolt,
-                                MtrWR2 = temp.Wr + "",
+                                MtrWR2 = motor.Wr + "",
                                 NewBHP = fan.Output.NewBHP,
                                 NewFanEff = fan.Output.NewFanEff,
                                 NewRPM = fan.Output.NewRPM,
@@ -344,8 +344,8 @@ namespace QUANOTO.Ecat.Dal.Repositories
                                 VFD = fan.Output.VFD,
                                 VFDQty = fan.Output.VFDQty,
                                 VFDinstall = fan.Output.VFDinstall,
-                                nMtrEff = temp.Efficiency,
-                                sMtrEff = temp.EfficiencyType,
+                                nMtrEff = motor.Efficiency,
+                                sMtrEff = motor.EfficiencyType,
                                 RPMTest = fan.Output.RPMTest,
                                 RPMMAX = fan.Output.RPMMAX,
                                 SPBaseMax = fan.Output.SPBaseMax,
@@ -355,10 +355,10 @@ namespace QUANOTO.Ecat.Dal.Repositories
                             };
                             // fan.Output is replaced on every accepted motor, so when the method
                             // returns it holds the data of the last motor accepted.
-                            fan.Output = f2;
+                            fan.Output = motorOutput;
                             FanRepository.SetAllData(fan.Output, (int)sp.RLCond.iAltitude, fan.Type, sp, avHp);
-                            temp.Data = f2;
-                            mList.Add(temp);
+                            motor.Data = motorOutput;
+                            mList.Add(motor);
                         }
                     }
                 }
@@ -569,11 +569,11 @@ namespace QUANOTO.Ecat.Dal.Repositories
                         // class, upper-cased, plus the motor speed; the voltage key gets "SP"
                         // appended when the sixth character of the voltage string is 1.
                         motorList[3][j] = Convert.ToDouble(r[eff.Substring(0, 2).ToUpper() + "EFF" + mtrRpm]);
-                        var f2 = volt.Substring(0, 3);
+                        var voltageKey = volt.Substring(0, 3);
                         if (volt.Substring(5, 1) == "1")
-                            f2 = f2 + "SP";
+                            voltageKey = voltageKey + "SP";
                         motorList[4][j] =
-                            Convert.ToDouble(r["FLA" + mtrRpm + eff.Substring(0, 2).ToUpper() + f2]);
+                            Convert.ToDouble(r["FLA" + mtrRpm + eff.Substring(0, 2).ToUpper() + voltageKey]);
 
                         if (gen == "RL" || gen == "AH")
                             motorList[5][j] = r["MotorCode" + mtrRpm];
