@@ -530,14 +530,14 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 			var text = isActualDeleted ? @"Delete From [SpecialInfo] Where [JobID] = @JobID" :
 				string.Format("Update [SpecialInfo] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
-			var param1 = new OleDbParameter()
+			var jobIdParameter = new OleDbParameter()
 			{
 				ParameterName = "@JobID",
 				OleDbType = OleDbType.Numeric,
 				Value = jobId
 			};
 
-			var parameters = new List<OleDbParameter>() { param1 };
+			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
 			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
 		}
@@ -568,14 +568,14 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 			var text = isActualDeleted ? @"Delete From [CEL_ModuleDetail] Where [JobID] = @JobID" : 
 				string.Format("Update [CEL_ModuleDetail] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
-			var param1 = new OleDbParameter()
+			var jobIdParameter = new OleDbParameter()
 			{
 				ParameterName = "@JobID",
 				OleDbType = OleDbType.Numeric,
 				Value = jobId
 			};
 
-			var parameters = new List<OleDbParameter>() { param1 };
+			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
 			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
 		}
@@ -587,14 +587,14 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 			var text = isActualDeleted ? @"Delete From [OrderDetail] Where [JobID] = @JobID" :
 				string.Format("Update [OrderDetail] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
-			var param1 = new OleDbParameter()
+			var jobIdParameter = new OleDbParameter()
 			{
 				ParameterName = "@JobID",
 				OleDbType = OleDbType.Numeric,
 				Value = jobId
 			};
 
-			var parameters = new List<OleDbParameter>() { param1 };
+			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
 			// The OrderDetailTag rows are keyed by the order GUID, so the GUID is looked up from
 			// OrderHeader before the header row is removed; the tag count is added to the detail
@@ -612,14 +612,14 @@ namespace QUANOTO.Ecat.Orders.Data
 			var text = isActualDeleted ? @"Delete From [OrderDetailTag] Where [OrderGUID] = @OrderGUID" :
 				"Update [OrderDetailTag] Set IsDeleted = 1 Where [OrderGUID] = @OrderGUID";
 
-			var param1 = new OleDbParameter
+			var orderGuidParameter = new OleDbParameter
 			{
 				OleDbType = OleDbType.VarChar,
 				ParameterName = "@OrderGUID",
 				Value = orderGuid.ToString()
 			};
 
-			var parameters = new List<OleDbParameter>() { param1 };
+			var parameters = new List<OleDbParameter>() { orderGuidParameter };
 
 			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
 		}
@@ -631,14 +631,14 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 			var text = isActualDeleted ? @"Delete From [OrderHeader] Where [JobID] = @JobID" : 
 				string.Format("Update [OrderHeader] Set IsDeleted = 1, IsDirty = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
-			var param1 = new OleDbParameter()
+			var jobIdParameter = new OleDbParameter()
 			{
 				ParameterName = "@JobID",
 				OleDbType = OleDbType.Numeric,
 				Value = jobId
 			};
 
-			var parameters = new List<OleDbParameter>() { param1 };
+			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
 			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
 		}
@@ -650,14 +650,14 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 			var text = isActualDeleted ? @"Delete From [OrderStatus] Where [JobID] = @JobID" :
 				string.Format("Update [OrderStatus] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
-			var param1 = new OleDbParameter()
+			var jobIdParameter = new OleDbParameter()
 			{
 				ParameterName = "@JobID",
 				OleDbType = OleDbType.Numeric,
 				Value = jobId
 			};
 
-			var parameters = new List<OleDbParameter>() { param1 };
+			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
 			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
 		}
@@ -669,14 +669,14 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 			var text = isActualDeleted ? @"Delete From [CreditInfo] Where [JobID] = @JobID" :
 				string.Format("Update [CreditInfo] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
-			var param1 = new OleDbParameter()
+			var jobIdParameter = new OleDbParameter()
 			{
 				ParameterName = "@JobID",
 				OleDbType = OleDbType.Numeric,
 				Value = jobId
 			};
 
-			var parameters = new List<OleDbParameter>() { param1 };
+			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
 			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
 		}
