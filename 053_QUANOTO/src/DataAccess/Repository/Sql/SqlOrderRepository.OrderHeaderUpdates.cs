@@ -528,8 +528,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         {
                             upv.OrderDetailID = od.Id;
                             result = AddUnitPerformanceValues(upv, transaction);
-                            if (result.Result is Exception e2)
-                                throw e2;
+                            if (result.Result is Exception e)
+                                throw e;
                         }
 
                         var up = od.UnitNameplate?.FirstOrDefault();
@@ -537,8 +537,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         {
                             up.OrderDetailId = od.Id;
                             result = AddUnitNameplate(up, transaction);
-                            if (result.Result is Exception e3)
-                                throw e3;
+                            if (result.Result is Exception e)
+                                throw e;
                         }
 
                         var uo = od.UnitOption?.FirstOrDefault();
@@ -546,8 +546,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         {
                             uo.OrderDetailId = od.Id;
                             result = AddUnitOption(uo, transaction);
-                            if (result.Result is Exception e4)
-                                throw e4;
+                            if (result.Result is Exception e)
+                                throw e;
                         }
 
                         if (od.OrderDetailTags?.Count > 0)
@@ -556,8 +556,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                             {
                                 odt.ItemNo = od.Id;
                                 result = AddOrderDetailTag(odt, transaction);
-                                if (result.Result is Exception e5)
-                                    throw e5;
+                                if (result.Result is Exception e)
+                                    throw e;
                             }
                         }
 
@@ -577,8 +577,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                                 }
                             }
 
-                            if (AddSpecialInfo(od.SpecialInfoRecs, transaction).Result is Exception e6)
-                                throw e6;
+                            if (AddSpecialInfo(od.SpecialInfoRecs, transaction).Result is Exception e)
+                                throw e;
                         }
 
 						// When the detail was new (idBeforeInsert 0), the split record already points at it
@@ -626,8 +626,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
 							od.RalritoUnitDetail.OrderDetailId = od.Id;
 							od.RalritoUnitDetail.OrderDetailGUID = od.OrderDetailGUID;
                             od.RalritoUnitDetail.OrderDetail = od;
-							if (AddRalritoUnit(od.RalritoUnitDetail, transaction).Result is Exception e7)
-								throw e7;
+							if (AddRalritoUnit(od.RalritoUnitDetail, transaction).Result is Exception e)
+								throw e;
 						}
 
                         if (od.UnitDocument != null && od.UnitDocument.Count > 0)
@@ -635,8 +635,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                             foreach (var ud in od.UnitDocument)
                             {
                                 ud.OrderDetailId = od.Id;
-                                if (AddUnitDocument(ud, transaction).Result is Exception e8)
-                                    throw e8;
+                                if (AddUnitDocument(ud, transaction).Result is Exception e)
+                                    throw e;
                             }
                         }
 
@@ -645,17 +645,17 @@ namespace QUANOTO.DataAccess.Repository.Sql
                             foreach (var upd in od.UnitPriceDetail)
                             {
                                 upd.OrderDetailId = od.Id;
-                                if (AddUnitPriceDetail(upd, transaction).Result is Exception e9)
-                                    throw e9;
+                                if (AddUnitPriceDetail(upd, transaction).Result is Exception e)
+                                    throw e;
                             }
                         }
 
                         // Recomputing the header total only touches the order when the detail's
                         // scenario is primary. That is checked inside
                         // UpdateOrderHeaderListTotal(JobScenario, ...).
-                        if (calcOrderTotal && UpdateOrderHeaderListTotal(od.JobScenario, transaction).Result is Exception e10)
+                        if (calcOrderTotal && UpdateOrderHeaderListTotal(od.JobScenario, transaction).Result is Exception listTotalError)
                         {
-                            throw e10;
+                            throw listTotalError;
                         }
 
                         if (t)
