@@ -356,7 +356,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
                             // fan.Output is replaced on every accepted motor, so when the method
                             // returns it holds the data of the last motor accepted.
                             fan.Output = motorOutput;
-                            FanRepository.SetAllData(fan.Output, (int)sp.RLCond.iAltitude, fan.Type, sp, avHp);
+                            FanRepository.SetAllData(fan.Output, sp.RLCond.iAltitude, fan.Type, sp, avHp);
                             motor.Data = motorOutput;
                             mList.Add(motor);
                         }
