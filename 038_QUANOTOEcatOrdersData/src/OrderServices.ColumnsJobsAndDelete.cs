@@ -144,8 +144,7 @@ namespace QUANOTO.Ecat.Orders.Data
 			sb.Append("SELECT OrderHeader.*, OrderStatus.StatusID, OrderStatus.BidDate, OrderStatus.OrderDate, OrderStatus.DeliveryDate, OrderStatus.IsLocked ");
 			sb.Append("FROM (OrderHeader INNER JOIN OrderStatus ON OrderHeader.JobID = OrderStatus.JobID) INNER JOIN Status ON OrderStatus.StatusID = Status.StatusID ");
 			sb.Append("WHERE OrderHeader.[OrderGuid] = @orderGuid");
-			var p = DataServices.CreateDataTable(OrderConnection, sb.ToString(), DataServices.CreateOleDbParameter("@orderGuid", orderGuid));
-			return p;
+			return DataServices.CreateDataTable(OrderConnection, sb.ToString(), DataServices.CreateOleDbParameter("@orderGuid", orderGuid));
 		}
 
 		public static string GetJobNameByOrderGuid(Guid orderGuid)

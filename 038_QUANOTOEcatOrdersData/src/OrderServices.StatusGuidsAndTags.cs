@@ -103,8 +103,7 @@ namespace QUANOTO.Ecat.Orders.Data
                 DataServices.CreateOleDbParameter("@CreatedDate", DateTime.Now),
             };
 
-            var result =  DataServices.ExecuteNonQuery(sql, parmList, OrderConnection);
-            return result;
+            return DataServices.ExecuteNonQuery(sql, parmList, OrderConnection);
         }
 
 

@@ -1739,8 +1739,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     try
                     {
                         var request = new UserGetBySharedOrderRequest { OrderGuid = orderGuids.ToArray() };
-                        var res = PlatformService.Instance.GetUsersBySharedOrder(request);
-                        return res;
+                        return PlatformService.Instance.GetUsersBySharedOrder(request);
                     }
                     catch (Exception ex)
                     {

@@ -195,8 +195,7 @@ using QUANOTO.UnitRatings;
             query.Append("INNER JOIN OrderHeader ON OrderDetail.JobID = OrderHeader.JobID ");
             query.AppendFormat("WHERE OrderHeader.JobID = {0}", jobID);
 
-            DataTable dt = DataServices.CreateDataTable(query.ToString(), ConnectionGroup.OrderConnection);
-            return dt;
+            return DataServices.CreateDataTable(query.ToString(), ConnectionGroup.OrderConnection);
         }
 
         /// <summary>
