@@ -344,8 +344,7 @@ namespace QUANOTO.Connection
             {
                 throw new NullReferenceException("STL, 866: Connection object is null");
             }
-            var dr = HandleExcuteReader(cmd);
-            return dr;
+            return HandleExcuteReader(cmd);
         }
         /// Create the reader, configurated with given parameters
         public static IDataReader CreateReader(String cmt, List<OleDbParameter> pc, IDbConnection cn)
@@ -383,9 +382,7 @@ namespace QUANOTO.Connection
 
         public static IDataReader CreateReader(IDbCommand cm)
         {
-            IDataReader dr = HandleExcuteReader(cm);
-
-            return dr;
+            return HandleExcuteReader(cm);
         }
 
         #endregion CreateReader
