@@ -180,9 +180,7 @@ namespace InitialConfiguration
                 {
                     DuplicatePropertyNameHandling = duplicateHandling
                 };
-                T t = JToken.ReadFrom(reader, loadSettings).ToObject<T>(serializer);
-
-                return t;
+                return JToken.ReadFrom(reader, loadSettings).ToObject<T>(serializer);
             }
         }
 
