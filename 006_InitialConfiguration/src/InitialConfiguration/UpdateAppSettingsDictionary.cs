@@ -104,9 +104,9 @@ namespace InitialConfiguration
                     if (srcKeys[normKey] != updKeys[normKey])
                     {
                         string origKey = srcKeys[normKey];
-                        var temp = srcDict[origKey];
+                        var entryValue = srcDict[origKey];
                         srcDict.Remove(origKey);
-                        srcDict[updKeys[normKey]] = temp;
+                        srcDict[updKeys[normKey]] = entryValue;
                     }
                 }
                 else if (inSource && !inUpdate) // remove  
