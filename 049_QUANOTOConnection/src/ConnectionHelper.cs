@@ -7,26 +7,22 @@ namespace QUANOTO.Connection
     {
         public static string GetEcat4DataLocation()
         {
-            string ecatExe = Path.Combine(GetEcat4Location(), "aaonecat32.mdb");
-            return ecatExe;
+            return Path.Combine(GetEcat4Location(), "aaonecat32.mdb");
         }
 
         public static string GetNewfansDataLocation()
         {
-            string ecatExe = Path.Combine(GetEcat4Location(), "newfans.mdb");
-            return ecatExe;
+            return Path.Combine(GetEcat4Location(), "newfans.mdb");
         }
 
         public static string GetChillerDataLocation()
         {
-            string ecatExe = Path.Combine(GetEcat4Location(), "ecat5.mdb");
-            return ecatExe;
+            return Path.Combine(GetEcat4Location(), "ecat5.mdb");
         }
         
         public static string GetExportDataLocation()
         {
-            string ecatExe = Path.Combine(GetEcat4Location(), "aaonexp.aon");
-            return ecatExe;
+            return Path.Combine(GetEcat4Location(), "aaonexp.aon");
         }
 
         /// <summary>
@@ -68,8 +64,7 @@ namespace QUANOTO.Connection
         /// </summary>
         public static string GetEcat4Exe()
         {
-            string ecatExe = Path.Combine(Settings.Default.Ecat4Location, "aaonecat32.exe");
-            return ecatExe;
+            return Path.Combine(Settings.Default.Ecat4Location, "aaonecat32.exe");
         }
 
         /// <summary>
