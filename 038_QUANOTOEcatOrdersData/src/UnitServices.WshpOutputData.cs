@@ -198,30 +198,29 @@ namespace QUANOTO.Ecat.Orders.Data
                 {
                     // Compressors and fan motors fill consecutive columns 0, 1, 2 … of the blocks
                     // starting at 50, 70, 80, 90 and 100, in the order the nameplate lists them.
-                    // The cast to ElectricalComponent assumes every nameplate component is one.
-                    foreach (Component component in unitRatingFullLoad.Nameplate.Components.Where(component => ((ElectricalComponent)component).ComponentType.Equals(ElectricalComponentType.Compressor) || ((ElectricalComponent)component).ComponentType.Equals(ElectricalComponentType.FanMotor)))
+                    foreach (Component component in unitRatingFullLoad.Nameplate.Components.Where(component => component.ComponentType.Equals(ElectricalComponentType.Compressor) || component.ComponentType.Equals(ElectricalComponentType.FanMotor)))
                     {
                         arData[50 + cntr] = String.Format("{0:0}", component.Quantity);
-                        arData[70 + cntr] = String.Format("{0:0}", ((ElectricalComponent)component).Voltage);
-                        arData[80 + cntr] = String.Format("{0:0}", ((ElectricalComponent)component).Phase);
-                        arData[90 + cntr] = String.Format("{0:0}", ((ElectricalComponent)component).RPM_nominal);
+                        arData[70 + cntr] = String.Format("{0:0}", component.Voltage);
+                        arData[80 + cntr] = String.Format("{0:0}", component.Phase);
+                        arData[90 + cntr] = String.Format("{0:0}", component.RPM_nominal);
                         // Compressors and fan motors report running-load amps. The supply fan in
                         // the next loop reports full-load amps instead.
-                        arData[100 + cntr] = String.Format("{0}", ((ElectricalComponent)component).Amps_RunLoad);
+                        arData[100 + cntr] = String.Format("{0}", component.Amps_RunLoad);
                         cntr++;
                     }
                     // The supply fan always writes column 4 of the same blocks (54, 64, 74, 84,
                     // 94, 104). Because this loop runs after the compressor and fan-motor loop, it
                     // has the last word on column 4. If several supply fans are listed, only the
                     // last one remains.
-                    foreach (Component component in unitRatingFullLoad.Nameplate.Components.Where(component => ((ElectricalComponent)component).ComponentType.Equals(ElectricalComponentType.SupplyFan)))
+                    foreach (Component component in unitRatingFullLoad.Nameplate.Components.Where(component => component.ComponentType.Equals(ElectricalComponentType.SupplyFan)))
                     {
                         arData[54] = String.Format("{0:0}", component.Quantity);
-                        arData[64] = String.Format("{0}", ((ElectricalComponent)component).HP_nominal);
-                        arData[74] = String.Format("{0:0}", ((ElectricalComponent)component).Voltage);
-                        arData[84] = String.Format("{0:0}", ((ElectricalComponent)component).Phase);
-                        arData[94] = String.Format("{0:0}", ((ElectricalComponent)component).RPM_nominal);
-                        arData[104] = String.Format("{0}", ((ElectricalComponent)component).Amps_FullLoad);
+                        arData[64] = String.Format("{0}", component.HP_nominal);
+                        arData[74] = String.Format("{0:0}", component.Voltage);
+                        arData[84] = String.Format("{0:0}", component.Phase);
+                        arData[94] = String.Format("{0:0}", component.RPM_nominal);
+                        arData[104] = String.Format("{0}", component.Amps_FullLoad);
                     }
                 }
             }
