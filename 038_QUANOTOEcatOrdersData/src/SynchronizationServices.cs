@@ -235,7 +235,7 @@ namespace QUANOTO.Ecat.Orders.Data
                 return null;
 
             var date = Convert.ToDateTime(value);
-            return date < _minDateValue ? (DateTime?)null : date;
+            return date < _minDateValue ? null : date;
         }
 
         [Obsolete("Dev, 03/15/2019: Use generic To<T> instead")]
