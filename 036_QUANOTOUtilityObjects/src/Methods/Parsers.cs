@@ -190,8 +190,8 @@ namespace QUANOTO.Utility.Objects.Methods {
         }
 
         public static ListingModelFeatureString ToListingModelFeatureString(FeatureString fs, DataTable rawData) {
-            var o = FilterOldFeatureConditions(fs, rawData);
-            return ToListingModelFeatureString(o);
+            var filteredRows = FilterOldFeatureConditions(fs, rawData);
+            return ToListingModelFeatureString(filteredRows);
         }
 
         public static ListingModelFeatureString ToListingModelFeatureString(System.Collections.Generic.List<DataRow> filteredRows) {
