@@ -68,9 +68,9 @@ namespace QUANOTO.Ecat.Orders.Data
 			// an empty list leaves all columns unselected, which GetSelectedColumns then treats as
 			// "use defaults".
 			UpdateToDefaultColumnsList();
-			foreach (string str in colname)
+			foreach (string columnName in colname)
 			{
-				var parameters = new List<OleDbParameter>() { DataServices.CreateOleDbParameter("@ColumnName", (object)str) };
+				var parameters = new List<OleDbParameter>() { DataServices.CreateOleDbParameter("@ColumnName", columnName) };
 				// A name that matches no row updates nothing and raises no error.
 				DataServices.ExecuteNonQuery("Update [OrderGridSetting] SET IsSelected = true where ColumnName = @ColumnName", parameters, OrderConnection);
 			}
@@ -135,7 +135,7 @@ namespace QUANOTO.Ecat.Orders.Data
 			OrderConnection.Close();
 			// Status is joined only to require a matching Status row; a job whose StatusID has
 			// none is not returned.
-			return DataServices.CreateDataTable(OrderConnection, sb.ToString(), DataServices.CreateOleDbParameter("@JobID", (object)jobID));
+			return DataServices.CreateDataTable(OrderConnection, sb.ToString(), DataServices.CreateOleDbParameter("@JobID", jobID));
 		}
 
 		public static DataTable GetJobByOrderGuid(Guid orderGuid)
@@ -144,8 +144,7 @@ namespace QUANOTO.Ecat.Orders.Data
 			sb.Append("SELECT OrderHeader.*, OrderStatus.StatusID, OrderStatus.BidDate, OrderStatus.OrderDate, OrderStatus.DeliveryDate, OrderStatus.IsLocked ");
 			sb.Append("FROM (OrderHeader INNER JOIN OrderStatus ON OrderHeader.JobID = OrderStatus.JobID) INNER JOIN Status ON OrderStatus.StatusID = Status.StatusID ");
 			sb.Append("WHERE OrderHeader.[OrderGuid] = @orderGuid");
-			var p = DataServices.CreateDataTable(OrderConnection, sb.ToString(), DataServices.CreateOleDbParameter("@orderGuid", (object)orderGuid));
-			return p;
+			return DataServices.CreateDataTable(OrderConnection, sb.ToString(), DataServices.CreateOleDbParameter("@orderGuid", orderGuid));
 		}
 
 		public static string GetJobNameByOrderGuid(Guid orderGuid)
@@ -154,7 +153,7 @@ namespace QUANOTO.Ecat.Orders.Data
 			// If JobName or JobNumber is null the + concatenation in Access yields null, and
 			// Convert.ToString turns that into an empty string.
 			sb.Append("SELECT JobName + ': JobNumber: ' + JobNumber FROM OrderHeader WHERE [OrderGuid] = @orderGuid");
-			var parameter = new List<OleDbParameter>() { DataServices.CreateOleDbParameter("@orderGuid", (object)orderGuid) };
+			var parameter = new List<OleDbParameter>() { DataServices.CreateOleDbParameter("@orderGuid", orderGuid) };
 			return Convert.ToString(DataServices.ExecuteScalar(sb.ToString(), parameter, OrderConnection));
 		}
 
@@ -343,7 +342,7 @@ namespace QUANOTO.Ecat.Orders.Data
                 Where [OrderDetail].JobID = @JobID And IsDeleted = 0 
                 ORDER BY PriorityIndex, ItemNo";
 
-			var dataTable = DataServices.CreateDataTable(OrderConnection, sql, DataServices.CreateOleDbParameter("@JobID", (object)jobID));
+			var dataTable = DataServices.CreateDataTable(OrderConnection, sql, DataServices.CreateOleDbParameter("@JobID", jobID));
 			// The table name is set so callers that look the table up by name in a DataSet can
 			// find it.
 			dataTable.TableName = "OrderDetail";
@@ -530,14 +529,14 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 			var text = isActualDeleted ? @"Delete From [SpecialInfo] Where [JobID] = @JobID" :
 				string.Format("Update [SpecialInfo] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
-			var param1 = new OleDbParameter()
+			var jobIdParameter = new OleDbParameter()
 			{
 				ParameterName = "@JobID",
 				OleDbType = OleDbType.Numeric,
 				Value = jobId
 			};
 
-			var parameters = new List<OleDbParameter>() { param1 };
+			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
 			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
 		}
@@ -568,14 +567,14 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 			var text = isActualDeleted ? @"Delete From [CEL_ModuleDetail] Where [JobID] = @JobID" : 
 				string.Format("Update [CEL_ModuleDetail] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
-			var param1 = new OleDbParameter()
+			var jobIdParameter = new OleDbParameter()
 			{
 				ParameterName = "@JobID",
 				OleDbType = OleDbType.Numeric,
 				Value = jobId
 			};
 
-			var parameters = new List<OleDbParameter>() { param1 };
+			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
 			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
 		}
@@ -587,14 +586,14 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 			var text = isActualDeleted ? @"Delete From [OrderDetail] Where [JobID] = @JobID" :
 				string.Format("Update [OrderDetail] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
-			var param1 = new OleDbParameter()
+			var jobIdParameter = new OleDbParameter()
 			{
 				ParameterName = "@JobID",
 				OleDbType = OleDbType.Numeric,
 				Value = jobId
 			};
 
-			var parameters = new List<OleDbParameter>() { param1 };
+			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
 			// The OrderDetailTag rows are keyed by the order GUID, so the GUID is looked up from
 			// OrderHeader before the header row is removed; the tag count is added to the detail
@@ -612,14 +611,14 @@ namespace QUANOTO.Ecat.Orders.Data
 			var text = isActualDeleted ? @"Delete From [OrderDetailTag] Where [OrderGUID] = @OrderGUID" :
 				"Update [OrderDetailTag] Set IsDeleted = 1 Where [OrderGUID] = @OrderGUID";
 
-			var param1 = new OleDbParameter
+			var orderGuidParameter = new OleDbParameter
 			{
 				OleDbType = OleDbType.VarChar,
 				ParameterName = "@OrderGUID",
 				Value = orderGuid.ToString()
 			};
 
-			var parameters = new List<OleDbParameter>() { param1 };
+			var parameters = new List<OleDbParameter>() { orderGuidParameter };
 
 			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
 		}
@@ -631,14 +630,14 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 			var text = isActualDeleted ? @"Delete From [OrderHeader] Where [JobID] = @JobID" : 
 				string.Format("Update [OrderHeader] Set IsDeleted = 1, IsDirty = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
-			var param1 = new OleDbParameter()
+			var jobIdParameter = new OleDbParameter()
 			{
 				ParameterName = "@JobID",
 				OleDbType = OleDbType.Numeric,
 				Value = jobId
 			};
 
-			var parameters = new List<OleDbParameter>() { param1 };
+			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
 			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
 		}
@@ -650,14 +649,14 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 			var text = isActualDeleted ? @"Delete From [OrderStatus] Where [JobID] = @JobID" :
 				string.Format("Update [OrderStatus] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
-			var param1 = new OleDbParameter()
+			var jobIdParameter = new OleDbParameter()
 			{
 				ParameterName = "@JobID",
 				OleDbType = OleDbType.Numeric,
 				Value = jobId
 			};
 
-			var parameters = new List<OleDbParameter>() { param1 };
+			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
 			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
 		}
@@ -669,14 +668,14 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 			var text = isActualDeleted ? @"Delete From [CreditInfo] Where [JobID] = @JobID" :
 				string.Format("Update [CreditInfo] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
-			var param1 = new OleDbParameter()
+			var jobIdParameter = new OleDbParameter()
 			{
 				ParameterName = "@JobID",
 				OleDbType = OleDbType.Numeric,
 				Value = jobId
 			};
 
-			var parameters = new List<OleDbParameter>() { param1 };
+			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
 			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
 		}
@@ -685,7 +684,7 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 
 			var orderPermission = new List<int>();
-			var parameters = orderGuids.Select((guid, index) => DataServices.CreateOleDbParameter("@OrderGuid" + index, (object)guid)).ToArray();
+			var parameters = orderGuids.Select((guid, index) => DataServices.CreateOleDbParameter("@OrderGuid" + index, guid)).ToArray();
 			// An empty list produces IN (''), which matches no row, rather than invalid SQL from
 			// IN ().
 			var orderGuid = parameters.Length > 0 ? string.Join(",", parameters.Select(p => p.ParameterName)) : "''";

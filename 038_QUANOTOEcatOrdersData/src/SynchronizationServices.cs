@@ -195,7 +195,7 @@ namespace QUANOTO.Ecat.Orders.Data
                             MaxOrdersToDownload = SettingHelper.MaxOrdersToDownload
                         });
 
-                        return (OrderDownloadResponse)response;
+                        return response;
                     }
                     catch (Exception) // error connecting to quanoto servers
                     {
@@ -235,7 +235,7 @@ namespace QUANOTO.Ecat.Orders.Data
                 return null;
 
             var date = Convert.ToDateTime(value);
-            return date < _minDateValue ? (DateTime?)null : date;
+            return date < _minDateValue ? null : date;
         }
 
         [Obsolete("Dev, 03/15/2019: Use generic To<T> instead")]
@@ -1739,8 +1739,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     try
                     {
                         var request = new UserGetBySharedOrderRequest { OrderGuid = orderGuids.ToArray() };
-                        var res = PlatformService.Instance.GetUsersBySharedOrder(request);
-                        return res;
+                        return PlatformService.Instance.GetUsersBySharedOrder(request);
                     }
                     catch (Exception ex)
                     {

@@ -499,7 +499,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         // Keep the Id the detail had before the insert, because the insert
                         // replaces od.Id. The split-unit step below needs the old value to find
                         // which side of the pair this row was.
-                        long tmpId = od.Id;
+                        long idBeforeInsert = od.Id;
 
                         dbCmd.Transaction = transaction;
                         // The insert command returns the new row's Id as a scalar. It becomes
@@ -528,8 +528,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         {
                             upv.OrderDetailID = od.Id;
                             result = AddUnitPerformanceValues(upv, transaction);
-                            if (result.Result is Exception e2)
-                                throw e2;
+                            if (result.Result is Exception e)
+                                throw e;
                         }
 
                         var up = od.UnitNameplate?.FirstOrDefault();
@@ -537,8 +537,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         {
                             up.OrderDetailId = od.Id;
                             result = AddUnitNameplate(up, transaction);
-                            if (result.Result is Exception e3)
-                                throw e3;
+                            if (result.Result is Exception e)
+                                throw e;
                         }
 
                         var uo = od.UnitOption?.FirstOrDefault();
@@ -546,8 +546,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         {
                             uo.OrderDetailId = od.Id;
                             result = AddUnitOption(uo, transaction);
-                            if (result.Result is Exception e4)
-                                throw e4;
+                            if (result.Result is Exception e)
+                                throw e;
                         }
 
                         if (od.OrderDetailTags?.Count > 0)
@@ -556,8 +556,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                             {
                                 odt.ItemNo = od.Id;
                                 result = AddOrderDetailTag(odt, transaction);
-                                if (result.Result is Exception e5)
-                                    throw e5;
+                                if (result.Result is Exception e)
+                                    throw e;
                             }
                         }
 
@@ -577,18 +577,18 @@ namespace QUANOTO.DataAccess.Repository.Sql
                                 }
                             }
 
-                            if (AddSpecialInfo(od.SpecialInfoRecs, transaction).Result is Exception e6)
-                                throw e6;
+                            if (AddSpecialInfo(od.SpecialInfoRecs, transaction).Result is Exception e)
+                                throw e;
                         }
 
-						// When the detail was new (tmpId 0), the split record already points at it
+						// When the detail was new (idBeforeInsert 0), the split record already points at it
 						// through AirHandler or Condenser, whose Id was just set by the insert.
 						// Otherwise the split record still holds the old Id, so each matching side
 						// is repointed to the new Id. If the other side's object is absent, that
 						// side's Id is cleared.
 						if (od.SplitUnitDetail != null)
 						{
-                            if (tmpId == 0)
+                            if (idBeforeInsert == 0)
                             {
                                 if (od.SplitUnitDetail.AirHandler?.Id == od.Id)
                                 {
@@ -601,7 +601,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                             }
                             else
                             {
-                                if (od.SplitUnitDetail.AHUId == tmpId)
+                                if (od.SplitUnitDetail.AHUId == idBeforeInsert)
                                 {
                                     od.SplitUnitDetail.AHUId = od.Id;
                                     if (od.SplitUnitDetail.AirHandler == null)
@@ -610,7 +610,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                                     }
                                 }
 
-                                if (od.SplitUnitDetail.CUId == tmpId)
+                                if (od.SplitUnitDetail.CUId == idBeforeInsert)
                                 {
                                     od.SplitUnitDetail.CUId = od.Id;
                                     if (od.SplitUnitDetail.Condenser == null)
@@ -626,8 +626,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
 							od.RalritoUnitDetail.OrderDetailId = od.Id;
 							od.RalritoUnitDetail.OrderDetailGUID = od.OrderDetailGUID;
                             od.RalritoUnitDetail.OrderDetail = od;
-							if (AddRalritoUnit(od.RalritoUnitDetail, transaction).Result is Exception e7)
-								throw e7;
+							if (AddRalritoUnit(od.RalritoUnitDetail, transaction).Result is Exception e)
+								throw e;
 						}
 
                         if (od.UnitDocument != null && od.UnitDocument.Count > 0)
@@ -635,8 +635,8 @@ namespace QUANOTO.DataAccess.Repository.Sql
                             foreach (var ud in od.UnitDocument)
                             {
                                 ud.OrderDetailId = od.Id;
-                                if (AddUnitDocument(ud, transaction).Result is Exception e8)
-                                    throw e8;
+                                if (AddUnitDocument(ud, transaction).Result is Exception e)
+                                    throw e;
                             }
                         }
 
@@ -645,17 +645,17 @@ namespace QUANOTO.DataAccess.Repository.Sql
                             foreach (var upd in od.UnitPriceDetail)
                             {
                                 upd.OrderDetailId = od.Id;
-                                if (AddUnitPriceDetail(upd, transaction).Result is Exception e9)
-                                    throw e9;
+                                if (AddUnitPriceDetail(upd, transaction).Result is Exception e)
+                                    throw e;
                             }
                         }
 
                         // Recomputing the header total only touches the order when the detail's
                         // scenario is primary. That is checked inside
                         // UpdateOrderHeaderListTotal(JobScenario, ...).
-                        if (calcOrderTotal && UpdateOrderHeaderListTotal(od.JobScenario, transaction).Result is Exception e10)
+                        if (calcOrderTotal && UpdateOrderHeaderListTotal(od.JobScenario, transaction).Result is Exception listTotalError)
                         {
-                            throw e10;
+                            throw listTotalError;
                         }
 
                         if (t)
