@@ -183,8 +183,8 @@ namespace QUANOTO.Platform.Performance
             // b1 and b2 are blended as the cube root of the sum of their cubes, so whichever term
             // is larger dominates. The result is then scaled by Pr^(1/3)·k/De to give a film
             // coefficient.
-            double num1 = (Math.Pow(Math.Pow(b1, 3) + Math.Pow(b2, 3), 1.0 / 3.0) * Math.Pow(Pr, 1.0 / 3.0) * kf) / De;
-            double h2_init = num1 * mult;
+            double h_unscaled = (Math.Pow(Math.Pow(b1, 3) + Math.Pow(b2, 3), 1.0 / 3.0) * Math.Pow(Pr, 1.0 / 3.0) * kf) / De;
+            double h2_init = h_unscaled * mult;
 
             return h2_init;
         } // end FluidConvectionWannirachchisMethod
@@ -227,8 +227,8 @@ namespace QUANOTO.Platform.Performance
 
             // The chevron term is normalised to 65°, so Beta = 65 contributes a factor of 1. Beta
             // = 0 divides by zero.
-            double num1 = a * (liq_thermcon_w_m_k / De_ft) * Math.Pow(Math.Pow(G, 2) * liq_hl_j_kg / L_ft, 0.4124) * Math.Pow(P2, 0.12) * Math.Pow(65 / Beta, 0.35);
-            double h2_init = num1 * thermcon_mult * mult;
+            double h_ip = a * (liq_thermcon_w_m_k / De_ft) * Math.Pow(Math.Pow(G, 2) * liq_hl_j_kg / L_ft, 0.4124) * Math.Pow(P2, 0.12) * Math.Pow(65 / Beta, 0.35);
+            double h2_init = h_ip * thermcon_mult * mult;
 
             return h2_init;
         } // end FluidConvectionAyubTwoPhaseRefrigerant
@@ -542,14 +542,14 @@ namespace QUANOTO.Platform.Performance
                 xm = 0.98;
             double consts = Math.Pow((liq_density_kg_m3 / v_density_kg_m3), 0.41) * 1.12 * Math.Pow(xm / (1 - xm), 0.75);
 
-            double num1 = 1 + 3000 * Math.Pow(Co, 0.86) + consts;
+            double enhancementFactor = 1 + 3000 * Math.Pow(Co, 0.86) + consts;
 
             // The Reynolds number counts only the liquid fraction of the flow, G·(1 - xm).
             double Re_lo = (G * D * (1 - xm) / liquid_viscosity_pa_s);
 
             double h_lo = 0.023 * Math.Pow(Re_lo, 0.8) * Math.Pow(liq_Prandtl, 0.4);
 
-            double h_dry = (h_lo * liq_conductivity_w_m_k / D) * num1 * t;
+            double h_dry = (h_lo * liq_conductivity_w_m_k / D) * enhancementFactor * t;
 
             return h_dry;
         } // end FluidConvectionGungorWinterton2phase
@@ -728,17 +728,17 @@ namespace QUANOTO.Platform.Performance
             double factor = 1.0; //initial guess;
             int i = 1;
             double max = 100.0;
-            double num2;
+            double change;
             do
             {
                 // This is Colebrook in the 1.74 - 2·log10(2ε/D + 18.7/(Re·√f)) form, solved for
                 // 1/√f.
                 double part1 = 1.74 - 2.0 * Math.Log10(2.0 * epsilon / di + 18.7 / reDarcy / Math.Sqrt(factor));
                 double inv = Math.Pow(1.0 / part1, 2);
-                num2 = Math.Abs(inv - factor);
+                change = Math.Abs(inv - factor);
                 factor = inv;
                 i++;
-            } while (num2 >= viscosity || i <= max);
+            } while (change >= viscosity || i <= max);
             //change in pressure
             return factor * (Length / di) * (tuberho * Math.Pow(velocity, 2) / 2);
         }
@@ -1012,14 +1012,14 @@ namespace QUANOTO.Platform.Performance
 
                 double v_init = facevelocity;
                 double rho_media = (rho_inlet_kg_m3 + rho_out_kg_m3) / 2;
-                double num1 = Ao / Ac * (rho_inlet_kg_m3 / rho_media) * f_a__2;
-                double car = Kc + 1 - Math.Pow(sigma, 2);
-                double dens1 = 2 * (rho_inlet_kg_m3 / rho_out_kg_m3 - 1);
-                double num4 = (1 - Math.Pow(sigma, 2) - Ke) * (rho_inlet_kg_m3 / rho_out_kg_m3);
+                double frictionTerm = Ao / Ac * (rho_inlet_kg_m3 / rho_media) * f_a__2;
+                double entranceTerm = Kc + 1 - Math.Pow(sigma, 2);
+                double accelerationTerm = 2 * (rho_inlet_kg_m3 / rho_out_kg_m3 - 1);
+                double exitTerm = (1 - Math.Pow(sigma, 2) - Ke) * (rho_inlet_kg_m3 / rho_out_kg_m3);
                 // This is the dynamic-pressure base. All four loss terms are multiples of it: core
                 // friction, entrance, flow acceleration and exit.
                 double bm = Math.Pow(rho_media * v_init, 2) / 2 / rho_inlet_kg_m3;
-                p_air_a = (num1 + car + dens1 + num4) * bm;
+                p_air_a = (frictionTerm + entranceTerm + accelerationTerm + exitTerm) * bm;
                 // On the first pass previous_pressure is 0, so diff is 1 whenever p_air_a is
                 // non-zero and a second pass follows.
                 diff = Math.Abs((p_air_a - previous_pressure) / p_air_a);
@@ -1096,12 +1096,12 @@ namespace QUANOTO.Platform.Performance
         {
             // Some refined is two-phase. Need to handle the vapor portion here
             FluidPoint fpref = new FluidPoint(refinlet.FluidName, FluidPointInputOption.PT, refinlet.Pressure, 1);
-            double result1 = fpref.Enthalpy;
+            double satVaporEnthalpy = fpref.Enthalpy;
             double plate_viscosity_pa_s;
             double plate_density_kg_per_m3;
             // Below saturated-vapor enthalpy, saturated-vapor properties at that pressure are
             // used. At or above it, the inlet's own superheated properties are used.
-            if (refinlet.Enthalpy < result1)
+            if (refinlet.Enthalpy < satVaporEnthalpy)
             {
                 // use vapor properties
                 plate_viscosity_pa_s = fpref.ViscosityDynamic_Pas;
