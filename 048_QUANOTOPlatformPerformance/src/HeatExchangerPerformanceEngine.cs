@@ -315,10 +315,8 @@ namespace QUANOTO.Platform.Performance
 
             // This is h = j·Re·Pr^(1/3)·k / L_p, which follows from j = Nu/(Re·Pr^(1/3)) with L_p
             // as the length scale.
-            double num1 = exp1 * Re_Lp * Math.Pow(airPr, 1.0 / 3.0) * UnitConversions.ConvertUnits(airThermalConductivity_Btu, Units.BtuPerHourFootF, Units.WattPerMeterKelvin, UnitType.conductivity)
+            return exp1 * Re_Lp * Math.Pow(airPr, 1.0 / 3.0) * UnitConversions.ConvertUnits(airThermalConductivity_Btu, Units.BtuPerHourFootF, Units.WattPerMeterKelvin, UnitType.conductivity)
                         / L_p * mult;
-
-            return num1;
         } // end FluidConvectionChangAndWangMicrochannelAirSide
 
         /// <summary>
@@ -473,9 +471,7 @@ namespace QUANOTO.Platform.Performance
             double G_water = mdot * De / Ac / mu;
 
             // I have no reference for this equation
-            double num1 = 0.36 * Math.Pow(G_water, 0.55) * Math.Pow(Pr, 0.33333) * 0.13 / 0.36 * kf / De * mult;
-
-            return num1;
+            return 0.36 * Math.Pow(G_water, 0.55) * Math.Pow(Pr, 0.33333) * 0.13 / 0.36 * kf / De * mult;
         } // end FluidConvectionShellSideSinglePhase
 
         /// <summary>
@@ -1127,9 +1123,7 @@ namespace QUANOTO.Platform.Performance
             double B = ComputeB(Re3);
             double F = ComputeF(A, B, Re3);
 
-            double final2 = F * L_seg / D * plate_density_kg_per_m3 / 2 * Math.Pow(v3, 2);
-
-            return final2;
+            return F * L_seg / D * plate_density_kg_per_m3 / 2 * Math.Pow(v3, 2);
         }
 
         /// <summary>
