@@ -205,9 +205,8 @@ namespace QUANOTO.Platform.Performance
 
             double liq_viscosity_pa_s = liquid.ViscosityDynamic_Pas;
 
-            // Despite the name G, this is a dimensionless Reynolds group (mass flux times De over
-            // liquid viscosity), not a mass flux.
-            double G = mdot * De / Ac / liq_viscosity_pa_s;
+            // A dimensionless Reynolds group: mass flux times De over liquid viscosity.
+            double Re = mdot * De / Ac / liq_viscosity_pa_s;
 
             double liq_enthalpy_j_kg = liquid.Enthalpy;
             double liq_thermcon_w_m_k = liquid.Conductivity;
@@ -227,7 +226,7 @@ namespace QUANOTO.Platform.Performance
 
             // The chevron term is normalised to 65°, so Beta = 65 contributes a factor of 1. Beta
             // = 0 divides by zero.
-            double h_ip = a * (liq_thermcon_w_m_k / De_ft) * Math.Pow(Math.Pow(G, 2) * liq_hl_j_kg / L_ft, 0.4124) * Math.Pow(P2, 0.12) * Math.Pow(65 / Beta, 0.35);
+            double h_ip = a * (liq_thermcon_w_m_k / De_ft) * Math.Pow(Math.Pow(Re, 2) * liq_hl_j_kg / L_ft, 0.4124) * Math.Pow(P2, 0.12) * Math.Pow(65 / Beta, 0.35);
             double h2_init = h_ip * thermcon_mult * mult;
 
             return h2_init;
@@ -413,12 +412,12 @@ namespace QUANOTO.Platform.Performance
 
             // Shah's two-phase multiplier. At x = 0 it equals 1, giving the liquid-only result. At
             // x = 1 both terms vanish, so the coefficient drops to zero.
-            double den0 = Math.Pow(1 - x, 0.8) + 3.8 * Math.Pow(x, 0.76) * Math.Pow(1 - x, 0.04) / Math.Pow(P_red, 0.38);
+            double twoPhaseMultiplier = Math.Pow(1 - x, 0.8) + 3.8 * Math.Pow(x, 0.76) * Math.Pow(1 - x, 0.04) / Math.Pow(P_red, 0.38);
             // The exponent grows with reduced pressure. For example, P_red = 0.2 gives n ≈ 0.117.
             double n = 0.0058 + 0.557 * P_red;
 
             // Heat Transfer Coefficient
-            double h = h_lo_init * Math.Pow(liq_viscosity_pa_s / (14 * vap_viscosity_pa_s), n) * den0;
+            double h = h_lo_init * Math.Pow(liq_viscosity_pa_s / (14 * vap_viscosity_pa_s), n) * twoPhaseMultiplier;
 
             double liq_conductivity_w_m_k = liquid.ConductivityThermal_wMK;
             double v_conductivity_w_m_k = vapor.ConductivityThermal_wMK;
@@ -466,12 +465,11 @@ namespace QUANOTO.Platform.Performance
         /// <returns>Shell-side convection coefficient [W/m^2*K].</returns>
         public static double FluidConvectionShellSideSinglePhase(double De, double Ac, double mdot, double mu, double Pr, double kf, double mult)
         {
-            // Despite its name, G_water is a Reynolds number (mass flux times De over mu), not a
-            // mass flux.
-            double G_water = mdot * De / Ac / mu;
+            // A Reynolds number: mass flux times De over mu.
+            double Re = mdot * De / Ac / mu;
 
             // I have no reference for this equation
-            return 0.36 * Math.Pow(G_water, 0.55) * Math.Pow(Pr, 0.33333) * 0.13 / 0.36 * kf / De * mult;
+            return 0.36 * Math.Pow(Re, 0.55) * Math.Pow(Pr, 0.33333) * 0.13 / 0.36 * kf / De * mult;
         } // end FluidConvectionShellSideSinglePhase
 
         /// <summary>
@@ -506,11 +504,11 @@ namespace QUANOTO.Platform.Performance
             FluidPoint liquid = new FluidPoint(fluidtype, FluidPointInputOption.PT, UnitConversions.ConvertUnits(P_in, Units.Pascal, Units.SaturationPressure, UnitType.pressure), 0);
             double liq_density_kg_m3 = UnitConversions.ConvertUnits(liquid.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
 
-            // This is the liquid Froude number G²/(rho_l²·g·D), despite the name Bo. The next line
+            // This is the liquid Froude number G²/(rho_l²·g·D). The next line
             // turns it into the stratification factor Fr^(0.1 - 2·Fr), applied below Fr 0.05.
-            double Bo = Math.Pow(G, 2) / Math.Pow(liq_density_kg_m3, 2) / D / g;
+            double Fr = Math.Pow(G, 2) / Math.Pow(liq_density_kg_m3, 2) / D / g;
 
-            double t = Bo < 0.05 ? Math.Pow(Bo, 0.1 - 2 * Bo) : 1.0;
+            double t = Fr < 0.05 ? Math.Pow(Fr, 0.1 - 2 * Fr) : 1.0;
 
             double liq_enthalpy_j_kg = UnitConversions.ConvertUnits(liquid.Enthalpy, Units.JoulePerGram, Units.JoulePerKilogram, UnitType.specificenergy);
 
@@ -529,16 +527,16 @@ namespace QUANOTO.Platform.Performance
             // Boiling number: heat flux per unit inner area divided by mass flux times latent
             // heat. A negative enthalpy change is clamped to zero, so only the liquid-convection
             // part remains.
-            double Co = mdot * (hb - ha) / A_i / (mdot / A_ix) / hl;
-            if (Co < 0)
-                Co = 0;
+            double Bo = mdot * (hb - ha) / A_i / (mdot / A_ix) / hl;
+            if (Bo < 0)
+                Bo = 0;
             // Quality at or above 1 is held at 0.98. This keeps 1 - xm positive in the
             // Martinelli-type term and in the liquid Reynolds number.
             if (xm >= 1)
                 xm = 0.98;
             double consts = Math.Pow((liq_density_kg_m3 / v_density_kg_m3), 0.41) * 1.12 * Math.Pow(xm / (1 - xm), 0.75);
 
-            double enhancementFactor = 1 + 3000 * Math.Pow(Co, 0.86) + consts;
+            double enhancementFactor = 1 + 3000 * Math.Pow(Bo, 0.86) + consts;
 
             // The Reynolds number counts only the liquid fraction of the flow, G·(1 - xm).
             double Re_lo = (G * D * (1 - xm) / liquid_viscosity_pa_s);
@@ -577,7 +575,7 @@ namespace QUANOTO.Platform.Performance
 
             double v1 = mdot / plate_density_kg_per_m3 / A_ix;
             double G = mdot / A_ix;
-            double yeah = 0.0;
+            double frictionFactor = 0.0;
 
             double Re1 = G * D / plate_viscosity_pa_s;
 
@@ -585,16 +583,16 @@ namespace QUANOTO.Platform.Performance
             // returns a zero pressure drop.
             if (n_phases == 1)
             {
-                yeah = FrictionFactorBrazedPlateSinglePhase(Re1, Beta, phi);
+                frictionFactor = FrictionFactorBrazedPlateSinglePhase(Re1, Beta, phi);
             }
             else if (n_phases == 2)
             {
-                yeah = FrictionFactorBrazedPlateTwoPhase(Re1, Beta);
+                frictionFactor = FrictionFactorBrazedPlateTwoPhase(Re1, Beta);
             }
 
             // Darcy–Weisbach: Δp = f·(L/D)·rho·v²/2. The friction helpers already return Darcy
             // values.
-            f = yeah * length / D * plate_density_kg_per_m3 * Math.Pow(v1, 2) / 2;
+            f = frictionFactor * length / D * plate_density_kg_per_m3 * Math.Pow(v1, 2) / 2;
 
             return f;
         } // end PressureDropDarcyBrazedPlate
@@ -615,20 +613,20 @@ namespace QUANOTO.Platform.Performance
 
             double v1 = mdot / plate_density_kg_per_m3 / A_ix;
             double G = mdot / A_ix;
-            double yeah = 0.0;
+            double frictionFactor = 0.0;
 
             double Re1 = G * D / plate_viscosity_pa_s;
 
             if (n_phases == 1)
             {
-                yeah = FrictionFactorBrazedPlateSinglePhase(Re1, Beta, phi);
+                frictionFactor = FrictionFactorBrazedPlateSinglePhase(Re1, Beta, phi);
             }
             else if (n_phases == 2)
             {
-                yeah = FrictionFactorBrazedPlateTwoPhase(Re1, Beta);
+                frictionFactor = FrictionFactorBrazedPlateTwoPhase(Re1, Beta);
             }
 
-            f = yeah * length / D * plate_density_kg_per_m3 * Math.Pow(v1, 2) / 2;
+            f = frictionFactor * length / D * plate_density_kg_per_m3 * Math.Pow(v1, 2) / 2;
 
             return f;
         }
@@ -644,9 +642,9 @@ namespace QUANOTO.Platform.Performance
         {
             // Beta and phi are accepted but do not enter the single-phase factor. For example, Re
             // = 1000 gives 2.99/3.54 ≈ 0.845 (Fanning).
-            double den6 = 2.99 / Math.Pow(Re, .183);
+            double fanningFactor = 2.99 / Math.Pow(Re, .183);
 
-            double f = den6 * 4; // this multiplier is because Muley & Manglik reported friction factor in fanning [not Darcy]
+            double f = fanningFactor * 4; // this multiplier is because Muley & Manglik reported friction factor in fanning [not Darcy]
 
             return f;
         } // end FrictionFactorBrazedPlateSinglePhase
@@ -693,9 +691,9 @@ namespace QUANOTO.Platform.Performance
             double reDenom = Math.Pow(Re, b);
             double beSq = Math.Pow(bp, 2);
 
-            double wtf = c / reDenom * (constE + constF * bp + constG * beSq);
+            double fanningFactor = c / reDenom * (constE + constF * bp + constG * beSq);
 
-            double f = wtf * 4; // this multiplier is because Muley & Manglik reported friction factor in fanning [not darcy]
+            double f = fanningFactor * 4; // this multiplier is because Muley & Manglik reported friction factor in fanning [not darcy]
 
             return f;
         } // end FrictionFactorBrazedPlateTwoPhase
@@ -712,9 +710,8 @@ namespace QUANOTO.Platform.Performance
         /// <returns>Pressure loss [Pa].</returns>
         public static double PressureDropDarcyWithColebrookFriction(double epsilon, double mdot, double Ac, FluidPoint fluidinlet, double di, double Length)
         {
-            // This value is the convergence tolerance for the Colebrook iteration; it is not a
-            // fluid property.
-            double viscosity = 1e-3;
+            // The convergence tolerance for the Colebrook iteration.
+            double tolerance = 1e-3;
             double tubevisc = fluidinlet.ViscosityDynamic_Pas;
             double tuberho = UnitConversions.ConvertUnits(fluidinlet.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
 
@@ -734,7 +731,7 @@ namespace QUANOTO.Platform.Performance
                 change = Math.Abs(inv - factor);
                 factor = inv;
                 i++;
-            } while (change >= viscosity || i <= max);
+            } while (change >= tolerance || i <= max);
             //change in pressure
             return factor * (Length / di) * (tuberho * Math.Pow(velocity, 2) / 2);
         }
@@ -764,22 +761,22 @@ namespace QUANOTO.Platform.Performance
                 C = -51.483 * Math.Pow(ratio, 3) + 136.69 * Math.Pow(ratio, 2) + -125.2 * ratio + 96.887;
             }
 
-            double load = mdot / Ac;
-            double refobv = fluid.ViscosityDynamic_Pas;
+            double G = mdot / Ac;
+            double viscosity = fluid.ViscosityDynamic_Pas;
 
-            // Despite its name, v_init is the Reynolds number G·D/mu.
-            double v_init = load * TubeID / refobv;
+            // The Reynolds number G·D/mu.
+            double Re = G * TubeID / viscosity;
 
             double fric;
-            if (v_init <= 2300) // unlikely, keep laminar, only case I can imagine is for the last boundary where evaporation and superheating are combined
+            if (Re <= 2300) // unlikely, keep laminar, only case I can imagine is for the last boundary where evaporation and superheating are combined
             {
-                fric = C / v_init;
+                fric = C / Re;
             }
             else // turbulent	// Blasuis
             {
                 // The Blasius smooth-pipe Darcy factor. For example, Re = 10000 gives 0.316/10 =
                 // 0.0316.
-                fric = 0.316 * Math.Pow(v_init, -0.25);
+                fric = 0.316 * Math.Pow(Re, -0.25);
             }
 
             double watrho = UnitConversions.ConvertUnits(fluid.Density, Units.PoundPerCubicFoot, Units.KilogramPerCubicMeter, UnitType.density);
@@ -839,26 +836,26 @@ namespace QUANOTO.Platform.Performance
             // quality 1 makes it zero; the branch below then divides by its square.
             double gplg = Math.Pow((1 - inputfp.Quality) / inputfp.Quality, 0.9) * Math.Sqrt(vwatrho / lwatrho) * Math.Pow(lwatvisc / vwatvisc, 0.1);
 
-            bool reynum_l_in_laminar = true;
-            bool reynum_v_in_laminar = true;
+            bool vaporTurbulent = true;
+            bool liquidTurbulent = true;
 
             if (re_v < 2300) // laminar
-                reynum_l_in_laminar = false;
+                vaporTurbulent = false;
 
             if (re_l < 2300)
-                reynum_v_in_laminar = false;
+                liquidTurbulent = false;
 
             // The index runs from 1 to 4 and picks a column of a, b, c and d. The arrays are read
             // at index - 1.
             int index = 4; // turb/turb
 
-            if (!reynum_v_in_laminar && !reynum_l_in_laminar)
+            if (!liquidTurbulent && !vaporTurbulent)
                 index = 1; // laminar/laminar
-            if (!reynum_v_in_laminar && reynum_l_in_laminar)
+            if (!liquidTurbulent && vaporTurbulent)
                 index = 2; // turb/laminar
-            if (reynum_v_in_laminar && !reynum_l_in_laminar)
+            if (liquidTurbulent && !vaporTurbulent)
                 index = 3; // laminar/turb
-            if (reynum_v_in_laminar && reynum_l_in_laminar)
+            if (liquidTurbulent && vaporTurbulent)
                 index = 4;// turb/turb
 
             double[] a = new double[4];
@@ -899,8 +896,8 @@ namespace QUANOTO.Platform.Performance
             // The velocity uses the inlet mixture density, not a saturated-phase density.
             double s = mdot / tuberho / A_ix;
 
-            double wtf_num = (Math.Pow(lwatvisc, 2) / lwatrho / D / sigma_liq);
-            double wtf = B1 * Math.Pow(wtf_num, B2) * Math.Pow(lwatvisc * s / sigma_liq, B3) * Math.Pow(re_l, B4);
+            double liquidPropertyGroup = (Math.Pow(lwatvisc, 2) / lwatrho / D / sigma_liq);
+            double chisholmC = B1 * Math.Pow(liquidPropertyGroup, B2) * Math.Pow(lwatvisc * s / sigma_liq, B3) * Math.Pow(re_l, B4);
 
             double final_num;
             // Above Re_l = 4000 the liquid gradient is multiplied by a factor in 1/X. Otherwise
@@ -908,12 +905,12 @@ namespace QUANOTO.Platform.Performance
             if (re_l > 4000)
             {
                 // other ( > 4000)
-                final_num = (1 + wtf / gplg + 1 / Math.Pow(gplg, 2)) * dppsc_glg / 2;
+                final_num = (1 + chisholmC / gplg + 1 / Math.Pow(gplg, 2)) * dppsc_glg / 2;
             }
             else
             {
                 // rough (2300 < Re < 4000)
-                final_num = (1 + wtf * gplg + Math.Pow(gplg, 2)) * dppsc_glv / 2;
+                final_num = (1 + chisholmC * gplg + Math.Pow(gplg, 2)) * dppsc_glv / 2;
             }
 
             double dppsc_tp_gl = final_num * Length_segment;
