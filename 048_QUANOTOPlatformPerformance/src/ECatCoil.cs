@@ -1805,8 +1805,8 @@ internal class ECatCoil {
 			if (n_WetDelta >= 3) {
 				// FinsPerInch must be positive here, since zero makes the power with a negative
 				// exponent infinite.
-				double n_WetCoef = 1.206838 * Math.Pow((double)FinsPerInch, -0.2479246);
-				double n_WetExponent = 0.03835885 * Math.Pow((double)FinsPerInch, 0.8502904);
+				double n_WetCoef = 1.206838 * Math.Pow(FinsPerInch, -0.2479246);
+				double n_WetExponent = 0.03835885 * Math.Pow(FinsPerInch, 0.8502904);
 				double n_WetFactor = n_WetCoef * Math.Pow(n_WetDelta, n_WetExponent);
 				AirPressureDrop_inwg *= n_WetFactor;
 			}

@@ -281,7 +281,7 @@ namespace QUANOTO.Platform.Performance
             // Velocity uses the whole row's airflow over the whole coil's free-flow area. That
             // equals the segment ratio, because both are scaled by the same factor.
             AirEnteringVelocity_ftMIN = AirRowEntering.Airflow_ACFM / Properties.MinimumFreeFlowArea_ft2;
-            AirEnteringVelocity_ftSEC = AirEnteringVelocity_ftMIN / (double)(60);
+            AirEnteringVelocity_ftSEC = AirEnteringVelocity_ftMIN / 60;
             AirEnteringCapacity_btuHOUR = AirEntering.SpecificHeat_btuLBMR * AirEntering.MassFlow_lbmHOUR;
 
             FluidEnteringVelocity_ftSEC = FluidEntering.CalculateVelocity_ftSEC(Properties.TubeInnerCrossSectionArea_ft2);

@@ -2518,8 +2518,8 @@ namespace QUANOTO.Platform.Performance
 
                 if (delta >= 3.0d)
                 {
-                    double tempDelta1 = (1.206838 * System.Math.Pow((double)CoilGeometry.FinsPerInch, -0.2479246));
-                    double tempDelta2 = (0.03835885 * System.Math.Pow((double)CoilGeometry.FinsPerInch, 0.8502904));
+                    double tempDelta1 = (1.206838 * System.Math.Pow(CoilGeometry.FinsPerInch, -0.2479246));
+                    double tempDelta2 = (0.03835885 * System.Math.Pow(CoilGeometry.FinsPerInch, 0.8502904));
                     double YFactor = tempDelta1 * System.Math.Pow(delta, tempDelta2);
                     resultP = resultP * YFactor;
                 }
@@ -2952,7 +2952,7 @@ namespace QUANOTO.Platform.Performance
                     break;
 
                 default:
-                    resultB = (100.0d - (double)EvapSuperHeat) / 100.0d;
+                    resultB = (100.0d - EvapSuperHeat) / 100.0d;
                     break;
             }
 

@@ -358,7 +358,7 @@ namespace QUANOTO.Platform.Performance
             double wbh_lbmlbm = p1.HumidityRatio_lbmLBM - p0.HumidityRatio_lbmLBM;
             for (int i = 0; i < max_i; ++i)
             {
-                double inc = ((double)i) / max_i;
+                double inc = i / max_i;
                 double db = p0.DryBulb_F + db_f * inc;
                 double wbh = p0.HumidityRatio_lbmLBM + wbh_lbmlbm * inc;
                 PsychrometricPoint pp = new PsychrometricPoint(PsychrometricInputs.DryBulb_HumidityRatio, db, wbh, p0.Altitude_ft);

@@ -262,10 +262,10 @@ internal sealed class Motor : IMotor
 
         // Missing numeric data becomes NaN, so calculations on it spread NaN instead of passing
         // silently as zero; only ICAP defaults to 0.
-        PowerNominal_hp = (double)(data.HP ?? double.NaN);
-        PowerNominal_kW = (double)(data.kW ?? double.NaN);
-        Voltage = (int?)data.Voltage_VAC ?? double.NaN;
-        Phase = (int?)data.Phase ?? double.NaN;
+        PowerNominal_hp = data.HP ?? double.NaN;
+        PowerNominal_kW = data.kW ?? double.NaN;
+        Voltage = data.Voltage_VAC ?? double.NaN;
+        Phase = data.Phase ?? double.NaN;
         RpmNominal = (int?)data.RPMNominal60Hz ?? double.NaN;
         RpmNameplate = (int?)data.RPM ?? double.NaN;
         Amperage = data.AmpsFullLoad ?? double.NaN;
