@@ -475,7 +475,7 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
                 }
                 else if (BypassSelectErrors)
                 {
-                    ValidationResult item2 = new ValidationResult
+                    ValidationResult item = new ValidationResult
                     {
                         Message = "Reheat validation failed, split is not on allowed list of unit pairings; Internal user bypass enabled.",
                         OperatingMode = OperatingMode,
@@ -483,11 +483,11 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
                         Title = "Reheat Validation",
                         ValidationType = QUANOTO.Platform.Domain.ValidationType.Internal
                     };
-                    MidPerformanceValidation.AddValidationResults(item2);
+                    MidPerformanceValidation.AddValidationResults(item);
                 }
                 else
                 {
-                    ValidationResult item3 = new ValidationResult
+                    ValidationResult item = new ValidationResult
                     {
                         Message = "Reheat failed validation check. Please contact applications for support.",
                         OperatingMode = OperatingMode,
@@ -495,7 +495,7 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
                         Title = "Reheat Validation",
                         ValidationType = QUANOTO.Platform.Domain.ValidationType.Internal
                     };
-                    MidPerformanceValidation.AddValidationResults(item3);
+                    MidPerformanceValidation.AddValidationResults(item);
                     MidPerformanceValidation.AddValidationResults(list);
                 }
             }
@@ -674,9 +674,9 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
         // iteration tables would not be logged.
         string message = ex switch
         {
-            InvalidInputsCalculationException ex4 => GetInvalidInputsMessage(ex4, balancer),
-            ExceedsIterationLimitsException ex3 => GetExceedsIterationLimitsMessage(ex3, balancer),
-            PlatformException ex2 => GetPlatformMessage(ex2, balancer),
+            InvalidInputsCalculationException invalidInputsException => GetInvalidInputsMessage(invalidInputsException, balancer),
+            ExceedsIterationLimitsException iterationLimitsException => GetExceedsIterationLimitsMessage(iterationLimitsException, balancer),
+            PlatformException platformException => GetPlatformMessage(platformException, balancer),
             Exception => GetExceptionMessage(ex),
         };
         Logger?.Error(ex, message);
@@ -742,19 +742,19 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
                     RefrigerationPackageIterations.Add(item);
                     return;
                 }
-                bool flag = false;
+                bool replaced = false;
                 // The list is searched from the end, and a system already in it has its result
                 // replaced, so each system id appears once even when it is balanced again.
-                for (int num = RefrigerationPackageIterations.Count - 1; num > -1; num--)
+                for (int i = RefrigerationPackageIterations.Count - 1; i > -1; i--)
                 {
-                    if (RefrigerationPackageIterations[num].SystemId == balancer.SystemId)
+                    if (RefrigerationPackageIterations[i].SystemId == balancer.SystemId)
                     {
-                        RefrigerationPackageIterations[num] = item;
-                        flag = true;
+                        RefrigerationPackageIterations[i] = item;
+                        replaced = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!replaced)
                 {
                     RefrigerationPackageIterations.Add(item);
                 }
@@ -770,9 +770,9 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
             });
             throw;
         }
-        catch (Exception ex3)
+        catch (Exception ex)
         {
-            LogException(ex3, balancer);
+            LogException(ex, balancer);
             throw;
         }
     }
@@ -882,9 +882,9 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
                     }
                     if (item.TargetCompressor == TargetCompressor.Compressor2)
                     {
-                        Compressor compressor2 = Compressors.Single((Compressor c) => c.Entering.SystemId == item.SystemId);
-                        compressor2.StageDownCompressor();
-                        ((CompressorTandem)compressor2).Compressor2.StageDownCompressor();
+                        Compressor compressor = Compressors.Single((Compressor c) => c.Entering.SystemId == item.SystemId);
+                        compressor.StageDownCompressor();
+                        ((CompressorTandem)compressor).Compressor2.StageDownCompressor();
                         continue;
                     }
                 }
@@ -897,16 +897,16 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
                     }
                     if (item.TargetCompressor == TargetCompressor.Compressor1)
                     {
-                        Compressor compressor3 = Compressors.Single((Compressor c) => c.Entering.SystemId == item.SystemId);
-                        compressor3.StageUpCompressor();
-                        ((CompressorTandem)compressor3).Compressor1.StageUpCompressor();
+                        Compressor compressor = Compressors.Single((Compressor c) => c.Entering.SystemId == item.SystemId);
+                        compressor.StageUpCompressor();
+                        ((CompressorTandem)compressor).Compressor1.StageUpCompressor();
                         continue;
                     }
                     if (item.TargetCompressor == TargetCompressor.Compressor2)
                     {
-                        Compressor compressor4 = Compressors.Single((Compressor c) => c.Entering.SystemId == item.SystemId);
-                        compressor4.StageUpCompressor();
-                        ((CompressorTandem)compressor4).Compressor2.StageUpCompressor();
+                        Compressor compressor = Compressors.Single((Compressor c) => c.Entering.SystemId == item.SystemId);
+                        compressor.StageUpCompressor();
+                        ((CompressorTandem)compressor).Compressor2.StageUpCompressor();
                         continue;
                     }
                 }
@@ -950,9 +950,9 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
                     }
                     if (item.TargetCompressor == TargetCompressor.Compressor2)
                     {
-                        Compressor compressor2 = Compressors.Single((Compressor c) => c.Entering.SystemId == item.SystemId);
-                        compressor2.StageUpCompressor();
-                        ((CompressorTandem)compressor2).Compressor2.StageUpCompressor();
+                        Compressor compressor = Compressors.Single((Compressor c) => c.Entering.SystemId == item.SystemId);
+                        compressor.StageUpCompressor();
+                        ((CompressorTandem)compressor).Compressor2.StageUpCompressor();
                         continue;
                     }
                 }
@@ -965,16 +965,16 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
                     }
                     if (item.TargetCompressor == TargetCompressor.Compressor1)
                     {
-                        Compressor compressor3 = Compressors.Single((Compressor c) => c.Entering.SystemId == item.SystemId);
-                        compressor3.StageDownCompressor();
-                        ((CompressorTandem)compressor3).Compressor1.StageDownCompressor();
+                        Compressor compressor = Compressors.Single((Compressor c) => c.Entering.SystemId == item.SystemId);
+                        compressor.StageDownCompressor();
+                        ((CompressorTandem)compressor).Compressor1.StageDownCompressor();
                         continue;
                     }
                     if (item.TargetCompressor == TargetCompressor.Compressor2)
                     {
-                        Compressor compressor4 = Compressors.Single((Compressor c) => c.Entering.SystemId == item.SystemId);
-                        compressor4.StageDownCompressor();
-                        ((CompressorTandem)compressor4).Compressor2.StageDownCompressor();
+                        Compressor compressor = Compressors.Single((Compressor c) => c.Entering.SystemId == item.SystemId);
+                        compressor.StageDownCompressor();
+                        ((CompressorTandem)compressor).Compressor2.StageDownCompressor();
                         continue;
                     }
                 }
