@@ -1299,8 +1299,8 @@ namespace QUANOTO.Platform.Performance
                             HeatExchanger.RefrigerantCircuits.Circuit(circ).Segment(int_circuits[circ, i]-1).UpdateOutlet();
                         }
 
-                        double temp2 = UnitConversions.ConvertUnits(HeatExchanger.WaterCircuits.Circuit(0).Segment(i).Inlet.SpecificHeat, Units.IP_C, Units.SI_C, UnitType.SpecificHeat);
-                        thiswaterSeg.OutletTemperature_SI = thiswaterSeg.InletTemperature_SI - q_segmentwater / thiswaterSeg.MassFlow_SI / temp2;
+                        double specificHeat_SI = UnitConversions.ConvertUnits(HeatExchanger.WaterCircuits.Circuit(0).Segment(i).Inlet.SpecificHeat, Units.IP_C, Units.SI_C, UnitType.SpecificHeat);
+                        thiswaterSeg.OutletTemperature_SI = thiswaterSeg.InletTemperature_SI - q_segmentwater / thiswaterSeg.MassFlow_SI / specificHeat_SI;
                         q_total = q_total + q_segmentwater;
                         double drop2 = 0;
                         HeatExchanger.WaterCircuits.Circuit(0).Segment(i).OutletPressure_SI = HeatExchanger.WaterCircuits.Circuit(0).Segment(i).InletPressure_SI - drop2;

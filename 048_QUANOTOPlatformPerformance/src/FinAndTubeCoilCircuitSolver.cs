@@ -547,17 +547,17 @@ namespace QUANOTO.Platform.Performance
 					return CurrentBestResult;
 				}
 			}
-			var result2 = CurrentBestResult;
-			result2.AirEntering = AirEntering;
+			var bestResult = CurrentBestResult;
+			bestResult.AirEntering = AirEntering;
 			// The leaving air is rebuilt at the humidity ratio from the parallel-flow pass. The
 			// sensible share is then taken from the parallel run, so the latent capacity is the
 			// total minus that share.
-			result2.AirLeaving = new AirStreamPoint(AirStreamPointFlowInput.VolumetricFlow, AirEntering.Airflow_ACFM, PsychrometricInputs.DryBulbHumidityRatio, result2.AirLeaving.DryBulb_F, humidityRatio, AirEntering.Altitude_ft);
+			bestResult.AirLeaving = new AirStreamPoint(AirStreamPointFlowInput.VolumetricFlow, AirEntering.Airflow_ACFM, PsychrometricInputs.DryBulbHumidityRatio, bestResult.AirLeaving.DryBulb_F, humidityRatio, AirEntering.Altitude_ft);
 			// If the parallel-flow total capacity is zero, this ratio is NaN or infinite.
 			var sensibleCapacityFactor = parallelFlowResult.CapacitySensible_btuHOUR / parallelFlowResult.CapacityTotal_btuHOUR;
-			result2.CapacitySensible_btuHOUR = result2.CapacityTotal_btuHOUR * sensibleCapacityFactor;
-			result2.CapacityLatent_btuHOUR = result2.CapacityTotal_btuHOUR - result2.CapacitySensible_btuHOUR;
-			return result2;
+			bestResult.CapacitySensible_btuHOUR = bestResult.CapacityTotal_btuHOUR * sensibleCapacityFactor;
+			bestResult.CapacityLatent_btuHOUR = bestResult.CapacityTotal_btuHOUR - bestResult.CapacitySensible_btuHOUR;
+			return bestResult;
 		}
 
 		private FinAndTubeCoilCircuitSolverResult SolveCounterFlow_ChilledWater()

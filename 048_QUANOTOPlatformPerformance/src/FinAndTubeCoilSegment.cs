@@ -833,9 +833,9 @@ namespace QUANOTO.Platform.Performance
                 // This is the counterflow effectiveness. When Cratio equals 1 it becomes 0/0 and
                 // gives NaN.
                 double exponent = -NTU * (1 - Cratio);
-                double value1 = 1 - Math.Exp(exponent);
-                double value2 = 1 - (Cratio * Math.Exp(exponent));
-                Effectiveness = value1 / value2;
+                double numerator = 1 - Math.Exp(exponent);
+                double denominator = 1 - (Cratio * Math.Exp(exponent));
+                Effectiveness = numerator / denominator;
             }
             else
             {

@@ -526,11 +526,11 @@ namespace QUANOTO.Platform.Performance.Unit
 
             try
             {
-                ModuleHeater module1 = mode.ModuleHeat;
-                ModuleHeater module2 = mode.ModulePreheat;
+                ModuleHeater heatModule = mode.ModuleHeat;
+                ModuleHeater preheatModule = mode.ModulePreheat;
 
-                bool hasData = module1?.AllHeatStagingAvailability?.MainHeaters?.LastOrDefault() != null;
-                bool hasPreData = module2?.AllHeatStagingAvailability?.MainHeaters?.LastOrDefault() != null;
+                bool hasData = heatModule?.AllHeatStagingAvailability?.MainHeaters?.LastOrDefault() != null;
+                bool hasPreData = preheatModule?.AllHeatStagingAvailability?.MainHeaters?.LastOrDefault() != null;
 
                 if (hasData || hasPreData)
                 {
@@ -558,16 +558,16 @@ namespace QUANOTO.Platform.Performance.Unit
                     // when it exists.
                     if ((heatStagingAvailability?.MainHeaters?.Count == 0))
                     {
-                        heatStagingAvailability = module1?.AllHeatStagingAvailability ?? heatStagingAvailability;
+                        heatStagingAvailability = heatModule?.AllHeatStagingAvailability ?? heatStagingAvailability;
                     }
 
-                    if (heatStagingAvailability != null && module2 != null)
+                    if (heatStagingAvailability != null && preheatModule != null)
                     {
                         // Preheat options are copied from the preheater; this assumes it has
                         // availability data even when only the main heater had data.
-                        heatStagingAvailability.PreHeaters = module2.AllHeatStagingAvailability.MainHeaters;
-                        heatStagingAvailability.DefaultPreHeater = module2.AllHeatStagingAvailability.DefaultHeater;
-                        heatStagingAvailability.SelectedPreHeater = module2.AllHeatStagingAvailability.SelectedHeater;
+                        heatStagingAvailability.PreHeaters = preheatModule.AllHeatStagingAvailability.MainHeaters;
+                        heatStagingAvailability.DefaultPreHeater = preheatModule.AllHeatStagingAvailability.DefaultHeater;
+                        heatStagingAvailability.SelectedPreHeater = preheatModule.AllHeatStagingAvailability.SelectedHeater;
                     }
 
                     return heatStagingAvailability;
