@@ -338,9 +338,9 @@ namespace QUANOTO.Platform.Performance
                 // Writes 1 back into Inputs so that the divisions below, and the later
                 // circuit-count scaling, never divide by zero.
                 if (Inputs.NCircuits == 0) { Inputs.NCircuits = 1; }
-                // Liquid-side mass flow per refrigerant circuit, despite the name. The flooded
-                // solvers use this as the tube-side fluid flow.
-                double mdot_ref = m_fluid / Inputs.NCircuits_double();
+                // Liquid-side mass flow per refrigerant circuit. The flooded solvers use this as
+                // the tube-side fluid flow.
+                double mdot_fluid_circuit = m_fluid / Inputs.NCircuits_double();
                 double Di_shell = Inputs.InsideShellDiameter_inch * 0.0254;
                 double Lt = Inputs.TubeLength_inch * 0.0254;
 
@@ -395,7 +395,7 @@ namespace QUANOTO.Platform.Performance
                     // and leaving fluid temperature.
                     if (Inputs.InputScheme == 1)
                     {
-                        results = SolveFlooded(mdot_ref, Inputs.FluidInlet, A_i_tubes[0], A_c_tube[0], Ao_tubes[0], do_m, do_m_extended, k_tube, R_fi_si, R_fo_si, m_earef, Inputs.RefrigerantInlet, Inputs.NCircuits, Inputs.ConvectionCorrection1, Inputs.ConvectionCorrection2);
+                        results = SolveFlooded(mdot_fluid_circuit, Inputs.FluidInlet, A_i_tubes[0], A_c_tube[0], Ao_tubes[0], do_m, do_m_extended, k_tube, R_fi_si, R_fo_si, m_earef, Inputs.RefrigerantInlet, Inputs.NCircuits, Inputs.ConvectionCorrection1, Inputs.ConvectionCorrection2);
                         Outputs.Capacity = results.Capacity * 3.412141285851795 * Inputs.NCircuits_double();
                         Outputs.LeavingFluidTemp = UnitConversions.ConvertUnits(results.LeavingFluidTemp, Units.SI, Units.IP, UnitType.Temperature);
                     }
@@ -404,7 +404,7 @@ namespace QUANOTO.Platform.Performance
                     if (Inputs.InputScheme == 3)
                     {
                         double h_r_out = h_eout[0] - h_eain[0];
-                        results = SolveFlooded(mdot_ref, Inputs.FluidInlet, A_i_tubes[0], A_c_tube[0], Ao_tubes[0], do_m, do_m_extended, k_tube, R_fi_si, R_fo_si, Inputs.RefrigerantInlet, Inputs.NCircuits, h_r_out, Inputs.ConvectionCorrection1, Inputs.ConvectionCorrection2);
+                        results = SolveFlooded(mdot_fluid_circuit, Inputs.FluidInlet, A_i_tubes[0], A_c_tube[0], Ao_tubes[0], do_m, do_m_extended, k_tube, R_fi_si, R_fo_si, Inputs.RefrigerantInlet, Inputs.NCircuits, h_r_out, Inputs.ConvectionCorrection1, Inputs.ConvectionCorrection2);
 
                         Outputs.mdot_ref[0] = results.mdot_ref[0] * 2.2046226218487757 * 3600;  //converted unit to IP
                         Outputs.Capacity = results.Capacity * 3.412141285851795 * Inputs.NCircuits_double();    //converted unit to IP
@@ -417,9 +417,9 @@ namespace QUANOTO.Platform.Performance
                     {
                         // Sensible duty per circuit, m·cp·ΔT. For example, 3 kg/s × 4180 J/kg·K ×
                         // 5 K = 62.7 kW.
-                        double Q = mdot_ref * (fluid_tg - fluid_tg2) * UnitConversions.ConvertUnits(Inputs.FluidInlet.SpecificHeat, Units.IP, Units.SI, UnitType.SpecificHeat);
+                        double Q = mdot_fluid_circuit * (fluid_tg - fluid_tg2) * UnitConversions.ConvertUnits(Inputs.FluidInlet.SpecificHeat, Units.IP, Units.SI, UnitType.SpecificHeat);
                         double h_r_out = h_eout[0] - h_eain[0];
-                        results = SolveFlooded(mdot_ref, Inputs.FluidInlet, A_i_tubes[0], A_c_tube[0], Ao_tubes[0], do_m, do_m_extended, k_tube, R_fi_si, R_fo_si, Inputs.RefrigerantInlet, Inputs.NCircuits, h_r_out, fluid_tg2, Q, Inputs.ConvectionCorrection1, Inputs.ConvectionCorrection2);
+                        results = SolveFlooded(mdot_fluid_circuit, Inputs.FluidInlet, A_i_tubes[0], A_c_tube[0], Ao_tubes[0], do_m, do_m_extended, k_tube, R_fi_si, R_fo_si, Inputs.RefrigerantInlet, Inputs.NCircuits, h_r_out, fluid_tg2, Q, Inputs.ConvectionCorrection1, Inputs.ConvectionCorrection2);
 
                         Outputs.mdot_ref[0] = results.mdot_ref[0] * 2.2046226218487757 * 3600;  //converted unit
                         Outputs.Capacity = results.Capacity * 3.412141285851795 * Inputs.NCircuits_double();   //converted unit
@@ -431,9 +431,9 @@ namespace QUANOTO.Platform.Performance
                     // InputScheme 2 means the duty is fixed and the solver sizes the tube count.
                     if (Inputs.InputScheme == 2)
                     {
-                        double Q = mdot_ref * (fluid_tg - fluid_tg2) * UnitConversions.ConvertUnits(Inputs.FluidInlet.SpecificHeat, Units.IP, Units.SI, UnitType.SpecificHeat);
+                        double Q = mdot_fluid_circuit * (fluid_tg - fluid_tg2) * UnitConversions.ConvertUnits(Inputs.FluidInlet.SpecificHeat, Units.IP, Units.SI, UnitType.SpecificHeat);
                         double h_r_out = h_eout[0] - h_eain[0];   //both from SI
-                        results = SolveFlooded(mdot_ref, Inputs.FluidInlet, do_m, do_m_extended, k_tube, R_fi_si, R_fo_si, Inputs.RefrigerantInlet, Inputs.NCircuits, Lt, Inputs.NPasses, Q, h_r_out, Inputs.ConvectionCorrection1, Inputs.ConvectionCorrection2);
+                        results = SolveFlooded(mdot_fluid_circuit, Inputs.FluidInlet, do_m, do_m_extended, k_tube, R_fi_si, R_fo_si, Inputs.RefrigerantInlet, Inputs.NCircuits, Lt, Inputs.NPasses, Q, h_r_out, Inputs.ConvectionCorrection1, Inputs.ConvectionCorrection2);
                         Outputs.Capacity = Q * 3.412141285851795 * Inputs.NCircuits_double();
                         Outputs.mdot_ref[0] = results.mdot_ref[0] * 2.2046226218487757 * 3600;
                         Outputs.N_tubes = results.N_tubes;
@@ -457,7 +457,7 @@ namespace QUANOTO.Platform.Performance
                     // Total tube-side flow length. For example, 2 passes of 3 m tubes give 6 +
                     // 0.975 = 6.975 m.
                     double L_strip = Inputs.NPasses * Lt + L_u_ret * (Inputs.NPasses - 1);
-                    double c_diff_press = HeatExchangerPerformanceEngine.PressureDropDarcyWithColebrookFriction(k_strip, mdot_ref, A_i_tubes[0], Inputs.FluidInlet, do_m_extended, L_strip);
+                    double c_diff_press = HeatExchangerPerformanceEngine.PressureDropDarcyWithColebrookFriction(k_strip, mdot_fluid_circuit, A_i_tubes[0], Inputs.FluidInlet, do_m_extended, L_strip);
                     Outputs.PressureLoss_fluid = c_diff_press * 0.00014503773773020924;
 
                 }//Flooded Barrel

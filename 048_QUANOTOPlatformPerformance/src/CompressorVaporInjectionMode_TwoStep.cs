@@ -89,9 +89,8 @@ namespace QUANOTO.Platform.Performance
 		internal static double CalculatePressureInjection_psia(double pressureSaturatedSuction_psia, double pressureSaturatedDischarge_psia, CoefficientGroupInjection group)
 		{
 			List<double> pressureInjectionCoeffs = group.PressureInjection_psia;
-			// Although named as atmospheric, this is the arithmetic mean of the suction and
-			// discharge saturation pressures.
-			double pressureAtm_psia = (pressureSaturatedSuction_psia + pressureSaturatedDischarge_psia) / 2;
+			// The arithmetic mean of the suction and discharge saturation pressures.
+			double pressureAverage_psia = (pressureSaturatedSuction_psia + pressureSaturatedDischarge_psia) / 2;
 			double coefficient1 = pressureInjectionCoeffs[0];
 			double coefficient2 = pressureInjectionCoeffs[1];
 			double constant = pressureInjectionCoeffs[2];
@@ -100,7 +99,7 @@ namespace QUANOTO.Platform.Performance
 
 			double PINJ_psia = coefficient1
 				+ coefficient2 * Math.Pow(pressureSaturatedDischarge_psia / pressureSaturatedSuction_psia, constant)
-				+ coefficient3 * Math.Pow(pressureAtm_psia, coefficient4);
+				+ coefficient3 * Math.Pow(pressureAverage_psia, coefficient4);
 
 			return PINJ_psia;
 		}
@@ -182,7 +181,7 @@ namespace QUANOTO.Platform.Performance
 				pressureInjection_psia = CalculatePressureInjection_psia(pressureSaturatedSuction_psia, pressureSaturatedDischarge_psia, group);
 			}
 
-			double pressureAtm_psia = (pressureSaturatedSuction_psia + pressureSaturatedDischarge_psia) / 2;
+			double pressureAverage_psia = (pressureSaturatedSuction_psia + pressureSaturatedDischarge_psia) / 2;
 
 			double coefficient1 = powerCoeffs[0];
 			double coefficient2 = powerCoeffs[1];
@@ -194,7 +193,7 @@ namespace QUANOTO.Platform.Performance
 			double term2 = coefficient2 * Math.Pow(pressureSaturatedDischarge_psia / pressureSaturatedSuction_psia, constant);
 			double term3 = coefficient4 * Math.Pow((double)pressureInjection_psia / pressureSaturatedSuction_psia, constant);
 			// All three power terms share one exponent, coefficient index 2.
-			double term4 = coefficient5 * Math.Pow(pressureAtm_psia, constant);
+			double term4 = coefficient5 * Math.Pow(pressureAverage_psia, constant);
 
 			double power_W = term1 + term2 + term3 + term4;
 

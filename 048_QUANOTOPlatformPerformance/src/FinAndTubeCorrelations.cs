@@ -579,8 +579,8 @@ namespace QUANOTO.Platform.Performance
             double deltaH = dew.Enthalpy_btuLBM - input.Fluid.Enthalpy_btuLBM;
             double massFlux_lbmFT2HOUR = input.Fluid.CalculateMassFlux_lbmFT2HOUR(Properties.TubeInnerCrossSectionArea_ft2);
             double massFlux_lbmFT2SEC = massFlux_lbmFT2HOUR / 3600;
-            // Despite its name, this value is q/(G*deltaH).
-            double heatFlux_kWM2 = heatFlux_btuFT2HOUR / (massFlux_lbmFT2HOUR * deltaH);
+            // This value is q/(G*deltaH).
+            double heatFluxRatio = heatFlux_btuFT2HOUR / (massFlux_lbmFT2HOUR * deltaH);
             double Prf = bubble.Prandtl;
 
             //Calculate Reynold's number based on the liquid phase
@@ -593,7 +593,7 @@ namespace QUANOTO.Platform.Performance
             double approx1 = Math.Pow(Gz, 2.0 / 3);
 
             //Reference: Equation 8
-            double approx2 = Math.Log(heatFlux_kWM2) + C;
+            double approx2 = Math.Log(heatFluxRatio) + C;
 
             //Reference: Equation 10
             double xToThePowerOfE = Math.Pow(input.Fluid.Quality_fraction, Ei);

@@ -800,7 +800,7 @@ namespace QUANOTO.Platform.Performance
             nDAT = AirStreamEntering.Grains_grainsLBM;
             double nQ;
             double nSensible = 0d;
-            double WaterTemperatureRise;
+            double WaterTemperatureLeaving;
 
             // Iterate on the total capacity until the assumed and computed loads agree
             do
@@ -830,10 +830,10 @@ namespace QUANOTO.Platform.Performance
                     AirStreamEntering.Altitude_ft)
                         .WetBulb_F;
 
-                // This assumes all of the guessed load goes into the water. The value is the
-                // leaving water temperature, despite the name.
-                WaterTemperatureRise = WaterEntering.Temperature + nQ / (WaterEntering.MassFlowRatePoundsPerHour * WaterEntering.SpecificHeat);
-                double nAVF = 0.5 * (WaterEntering.Temperature + WaterTemperatureRise); // average water temperature
+                // This assumes all of the guessed load goes into the water, giving the leaving
+                // water temperature.
+                WaterTemperatureLeaving = WaterEntering.Temperature + nQ / (WaterEntering.MassFlowRatePoundsPerHour * WaterEntering.SpecificHeat);
+                double nAVF = 0.5 * (WaterEntering.Temperature + WaterTemperatureLeaving); // average water temperature
 
                 // For the L application, the fluid temperature used for the tube-side coefficient
                 // is not allowed to fall below the last computed saturated-air temperature.
@@ -849,10 +849,10 @@ namespace QUANOTO.Platform.Performance
                 // state. Compared below as an enthalpy, it sorts the coil into fully wet (at or
                 // above the entering enthalpy), partly wet, or dry (at or below the leaving
                 // enthalpy).
-                surfaceTemp = (AirStreamEntering.DewPoint_F - WaterTemperatureRise + nAB * AirStreamEntering.Enthalpy_btuLBM + nAXC * InitialEnthalpy) / (nAXC + nAB);
+                surfaceTemp = (AirStreamEntering.DewPoint_F - WaterTemperatureLeaving + nAB * AirStreamEntering.Enthalpy_btuLBM + nAXC * InitialEnthalpy) / (nAXC + nAB);
                 if (surfaceTemp < AirStreamEntering.Enthalpy_btuLBM && surfaceTemp > nRNW)
                 {
-                    nSwitchWaterTemp = WaterTemperatureRise - nAB * (AirStreamEntering.Enthalpy_btuLBM - surfaceTemp);
+                    nSwitchWaterTemp = WaterTemperatureLeaving - nAB * (AirStreamEntering.Enthalpy_btuLBM - surfaceTemp);
                     double nGT = AirStreamEntering.DewPoint_F;
                     nT2P = CC_GetSurfTemp(nAXC, WaterEntering.Temperature, nRNW, AirStreamEntering.Altitude_ft);
                     MPC = (nGT + nT2P) / 2.0;
@@ -860,7 +860,7 @@ namespace QUANOTO.Platform.Performance
                 else if (surfaceTemp >= AirStreamEntering.Enthalpy_btuLBM)
                 {
                     nT2P = CC_GetSurfTemp(nAXC, WaterEntering.Temperature, nRNW, AirStreamEntering.Altitude_ft);
-                    nVTH = CC_GetSurfTemp(nAXC, WaterTemperatureRise, AirStreamEntering.Enthalpy_btuLBM, AirStreamEntering.Altitude_ft);
+                    nVTH = CC_GetSurfTemp(nAXC, WaterTemperatureLeaving, AirStreamEntering.Enthalpy_btuLBM, AirStreamEntering.Altitude_ft);
                     MPC = (nVTH + nT2P) / 2.0;
                 }
                 else
@@ -875,13 +875,13 @@ namespace QUANOTO.Platform.Performance
                     // above. It must be set before nAXC_wet is formed.
                     CC_SetRSubM_wet(MPC, nAEN);
                     nAXC_wet = (HeatExchangerGeometry.R_InsideTubeConvection + HeatExchangerGeometry.R_TubeFinWet + UARatioTimesFoulingFactor) / (nAEN * HeatExchangerGeometry.R_AirConvectionWet);
-                    surfaceTemp = (AirStreamEntering.DewPoint_F - WaterTemperatureRise + nAB * AirStreamEntering.Enthalpy_btuLBM + nAXC_wet * InitialEnthalpy) / (nAXC_wet + nAB);
+                    surfaceTemp = (AirStreamEntering.DewPoint_F - WaterTemperatureLeaving + nAB * AirStreamEntering.Enthalpy_btuLBM + nAXC_wet * InitialEnthalpy) / (nAXC_wet + nAB);
 
                     // fully wet coil
                     if (surfaceTemp >= AirStreamEntering.Enthalpy_btuLBM)
                     {
                         HeatExchangerGeometry.IsDryCoil = false;
-                        nVTH = CC_GetSurfTemp(nAXC_wet, WaterTemperatureRise, AirStreamEntering.Enthalpy_btuLBM, AirStreamEntering.Altitude_ft);
+                        nVTH = CC_GetSurfTemp(nAXC_wet, WaterTemperatureLeaving, AirStreamEntering.Enthalpy_btuLBM, AirStreamEntering.Altitude_ft);
                         MPD = new PsychrometricPoint(
                             PsychrometricInputs.Temperatures,
                             nVTH,
@@ -900,7 +900,7 @@ namespace QUANOTO.Platform.Performance
                         // undefined. Such cases are flagged as a limit, and this load becomes the
                         // upper cap for later wet passes.
                         if (AirStreamEntering.Enthalpy_btuLBM <= MPD || nRNW <= nT2P1 ||
-                            AirStreamEntering.DewPoint_F <= WaterTemperatureRise ||
+                            AirStreamEntering.DewPoint_F <= WaterTemperatureLeaving ||
                             nT2P <= WaterEntering.Temperature)
                         {
                             nEndReason = 2;
@@ -963,7 +963,7 @@ namespace QUANOTO.Platform.Performance
                     {
                         HeatExchangerGeometry.IsDryCoil = false;
                         nDryBulbAtWetPoint = AirStreamEntering.DryBulb_F - (AirStreamEntering.Enthalpy_btuLBM - surfaceTemp) / nAEN;
-                        nSwitchWaterTemp = WaterTemperatureRise - nAB * (AirStreamEntering.Enthalpy_btuLBM - surfaceTemp);
+                        nSwitchWaterTemp = WaterTemperatureLeaving - nAB * (AirStreamEntering.Enthalpy_btuLBM - surfaceTemp);
                         nT2P = CC_GetSurfTemp(nAXC_wet, WaterEntering.Temperature, nRNW, AirStreamEntering.Altitude_ft);
                         nT2P1 = new PsychrometricPoint(
                             PsychrometricInputs.Temperatures,
@@ -977,7 +977,7 @@ namespace QUANOTO.Platform.Performance
                         if (surfaceTemp <= InitialEnthalpy || nRNW < nT2P1 ||
                             AirStreamEntering.DewPoint_F <= nSwitchWaterTemp ||
                             nT2P <= WaterEntering.Temperature ||
-                            AirStreamEntering.DryBulb_F <= WaterTemperatureRise ||
+                            AirStreamEntering.DryBulb_F <= WaterTemperatureLeaving ||
                             nDryBulbAtWetPoint <= nSwitchWaterTemp)
                         {
                             nEndReason = 2;
@@ -987,9 +987,9 @@ namespace QUANOTO.Platform.Performance
                         {
                             nresistance_air_dry = (surfaceTemp - InitialEnthalpy - (nRNW - nT2P1)) /
                                 Math.Log((surfaceTemp - InitialEnthalpy) / (nRNW - nT2P1));
-                            nres_t_db = (AirStreamEntering.DryBulb_F - WaterTemperatureRise - (nDryBulbAtWetPoint - nSwitchWaterTemp))
-                                / Math.Log((AirStreamEntering.DryBulb_F - WaterTemperatureRise) / (nDryBulbAtWetPoint - nSwitchWaterTemp));
-                            nHAE = WaterEntering.MassFlowRatePoundsPerHour * WaterEntering.SpecificHeat * (WaterTemperatureRise - nSwitchWaterTemp);
+                            nres_t_db = (AirStreamEntering.DryBulb_F - WaterTemperatureLeaving - (nDryBulbAtWetPoint - nSwitchWaterTemp))
+                                / Math.Log((AirStreamEntering.DryBulb_F - WaterTemperatureLeaving) / (nDryBulbAtWetPoint - nSwitchWaterTemp));
+                            nHAE = WaterEntering.MassFlowRatePoundsPerHour * WaterEntering.SpecificHeat * (WaterTemperatureLeaving - nSwitchWaterTemp);
                             // The dry-section area needed equals its duty times its total
                             // resistance over the log-mean temperature difference. The wet-section
                             // area, nRNG, is found the same way from enthalpies.
@@ -1088,15 +1088,15 @@ namespace QUANOTO.Platform.Performance
                     InletAirDryBulb_Temp = AirStreamEntering.DryBulb_F - nQ / (AirStreamEntering.MassFlow_lbmHOUR * nAEN);
                     // A crossed temperature difference means the guessed load is too large. Later
                     // dry loads are capped at this guess.
-                    if (AirStreamEntering.DryBulb_F <= WaterTemperatureRise || InletAirDryBulb_Temp <= WaterEntering.Temperature)
+                    if (AirStreamEntering.DryBulb_F <= WaterTemperatureLeaving || InletAirDryBulb_Temp <= WaterEntering.Temperature)
                     {
                         nEndReason = 2;
                         nLimitDry = nQ;
                     }
                     else
                     {
-                        nres_t_db = (AirStreamEntering.DryBulb_F - WaterTemperatureRise - (InletAirDryBulb_Temp - WaterEntering.Temperature)) /
-                            Math.Log((AirStreamEntering.DryBulb_F - WaterTemperatureRise) / (InletAirDryBulb_Temp - WaterEntering.Temperature));
+                        nres_t_db = (AirStreamEntering.DryBulb_F - WaterTemperatureLeaving - (InletAirDryBulb_Temp - WaterEntering.Temperature)) /
+                            Math.Log((AirStreamEntering.DryBulb_F - WaterTemperatureLeaving) / (InletAirDryBulb_Temp - WaterEntering.Temperature));
 
                         nQ = HeatExchangerGeometry.mnAsubO * nres_t_db /
                               (HeatExchangerGeometry.R_InsideTubeConvection + HeatExchangerGeometry.R_AirConvectionDry +
@@ -1264,7 +1264,7 @@ namespace QUANOTO.Platform.Performance
             // example, 10 ft × 62.4 / 144 = 4.33 psi.
             PressureDropWaterSide_psi = PressureDropWaterSide_ft * WaterEntering.Density / 144.0;
             WaterLeaving.UpdateConditions(FluidPointInputOption.PressureTemperature,
-                WaterEntering.Pressure - PressureDropWaterSide_psi, WaterTemperatureRise);
+                WaterEntering.Pressure - PressureDropWaterSide_psi, WaterTemperatureLeaving);
         }
         /// <summary>
         /// Solves for the coil surface temperature at which the air side and

@@ -482,12 +482,12 @@ namespace QUANOTO.Platform.Performance
             // Calcs S5-S6 pg. 78
             R410A_Psat_Vapor(sst_F);
             double rhg1_SST = sst_F + superheat;
-            // This is specific volume (1/density) at the design suction state, despite the name.
-            double refDensitySST = 1.0 / R410A_Vapor_Density(sst_F, rhg1_SST);          // 1 / r1_RefLine
+            // This is specific volume (1/density) at the design suction state.
+            double refSpecificVolumeSST = 1.0 / R410A_Vapor_Density(sst_F, rhg1_SST);          // 1 / r1_RefLine
 
             R410A_Psat_Vapor(sstHgb_F);
             double rhg2 = sstHgb_F + superheat; // Equivalent Superheated Temperature during HGB
-            double refDensityHGB = 1.0 / R410A_Vapor_Density(sstHgb_F, rhg2); // Equivalent Volume during HGB (1 /r2_RefLine)
+            double refSpecificVolumeHGB = 1.0 / R410A_Vapor_Density(sstHgb_F, rhg2); // Equivalent Volume during HGB (1 /r2_RefLine)
 
             double typeCompressorMult = 1.0;
 
@@ -507,7 +507,7 @@ namespace QUANOTO.Platform.Performance
             double hgbCapacityFactor = 1.0 / (1 + 1 / eerCOP);
             // The tonnage is scaled by the ratio of design to bypass specific volume, so a
             // compressor moving a fixed volume delivers the mass flow that fits bypass conditions.
-            Tons_HGB = (refDensitySST / refDensityHGB) * capacity_tons * typeCompressorMult * hgbCapacityFactor;
+            Tons_HGB = (refSpecificVolumeSST / refSpecificVolumeHGB) * capacity_tons * typeCompressorMult * hgbCapacityFactor;
         }
 
         /// <summary>

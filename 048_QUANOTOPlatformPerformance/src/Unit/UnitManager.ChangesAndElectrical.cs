@@ -72,12 +72,12 @@ public sealed partial class UnitManager
 
 		if(Fs1.UnitOptions.Has_WatersideEconomizer)
 		{
-			// The economizer entry is cloned from the cooling condition, despite the local name.
-			OperatingCondition heating = Oc.First(c => c.IsCooling);
-			if (heating.WatersideEconomizerOperatingMode == WatersideEconomizerOperationMode.FullEconomizer)
+			// The economizer entry is cloned from the cooling condition.
+			OperatingCondition cooling = Oc.First(c => c.IsCooling);
+			if (cooling.WatersideEconomizerOperatingMode == WatersideEconomizerOperationMode.FullEconomizer)
 			{
 				RemoveMode(Oc, UnitOperationMode.Economizer);
-				OperatingCondition oc = heating.Clone();
+				OperatingCondition oc = cooling.Clone();
 				oc.OperatingMode = UnitOperationMode.Economizer;
 				Oc.Add(oc);
 			}
