@@ -55,7 +55,7 @@ namespace QUANOTO.Platform.Performance
 		internal int TubeType;
 		internal double Area_heatTransfer_in2;
 		internal int[] NTubes = new int[3];
-		internal int[] Tubesperpass = new int[20];
+		internal int[] Tubesperpass = new int[MaxPasses];
 		internal int NChannelsPerTube;
 		internal const int MaxPasses = 20;
 		internal double PitchRatio;
