@@ -62,7 +62,7 @@ namespace QUANOTO.Platform.Performance
             double grossArea = BladeLength_in * BladeWidth_in * BladeQuantity;
             // Blade thickness times length times count is subtracted in square inches, then divided by 144 to
             // get square feet.
-            FreeArea_ft2 = (grossArea - (BladeQuantity * BladeThickness_in * BladeLength_in)) * (1d / 144);
+            FreeArea_ft2 = (grossArea - (BladeQuantity * BladeThickness_in * BladeLength_in)) * PerformanceHelper.Ft2_per_In2;
             AirVelocity_fpm = AirflowUsed / FreeArea_ft2;
 
             // Pressure drop is a quadratic in velocity plus a power term of velocity over C4

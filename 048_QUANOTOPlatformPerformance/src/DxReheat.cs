@@ -112,7 +112,7 @@ namespace QUANOTO.Platform.Performance
             ActiveModesOfOperation = UnitOperationMode.DehumidifyWithReheat;
             double airflowArea_in2 = data.AirTunnelWidth_in * data.AirTunnelHeight_in;
             // Converts in² to ft² (144 in² per ft²).
-            FaceAreaAirTunnel_ft2 = airflowArea_in2 * (1.0 / 144.0);
+            FaceAreaAirTunnel_ft2 = airflowArea_in2 * PerformanceHelper.Ft2_per_In2;
             FaceArea_ft2 = 0.0;
         }
 

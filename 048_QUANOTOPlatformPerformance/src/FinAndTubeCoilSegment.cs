@@ -258,13 +258,13 @@ namespace QUANOTO.Platform.Performance
             SegmentNumber = iSegment;
 
             TubeInnerSurfaceAreaTotal_in2 = Length_in * Properties.TubeID_in * Math.PI;
-            TubeInnerSurfaceAreaTotal_ft2 = TubeInnerSurfaceAreaTotal_in2 * ((double)(1) / (double)(144));
+            TubeInnerSurfaceAreaTotal_ft2 = TubeInnerSurfaceAreaTotal_in2 * PerformanceHelper.Ft2_per_In2;
 
             // The fin count is length times fins per inch, and the total air-side area is the
             // per-fin interface area times that count.
             FinQuantity = Length_in * Properties.FinDensity_fpi;
             SurfaceAreaHeatTransferTotal_in2 = FinQuantity * Properties.FinTubeInterface.SurfaceAreaTotal_in2;
-            SurfaceAreaHeatTransferTotal_ft2 = SurfaceAreaHeatTransferTotal_in2 * ((double)(1) / (double)(144));
+            SurfaceAreaHeatTransferTotal_ft2 = SurfaceAreaHeatTransferTotal_in2 * PerformanceHelper.Ft2_per_In2;
 
             // The coil-level free-flow area is scaled to this slice by 1/TubesHigh and by the
             // length fraction of the face width. For example, with 4 tubes high and 12 in of a 48

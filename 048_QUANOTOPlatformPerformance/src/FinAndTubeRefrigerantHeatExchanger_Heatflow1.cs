@@ -1468,7 +1468,7 @@ namespace QUANOTO.Platform.Performance
                 // Refrigerant flow area: π/4 × ID², converted to ft² and multiplied by the circuit
                 // count. Example: a 0.495 in ID with 8 circuits gives 0.7854 × 0.245 / 144 × 8 ≈
                 // 0.0107 ft².
-                TubesCrossSectionalArea = 0.7853981633974483d * (Math.Pow(TubeID_in, 2.0d)) * (1.0d / 144.0d) * CoilGeometry.CircuitQuantity;
+                TubesCrossSectionalArea = 0.7853981633974483d * (Math.Pow(TubeID_in, 2.0d)) * PerformanceHelper.Ft2_per_In2 * CoilGeometry.CircuitQuantity;
             }
 
             // Application "J" takes a tube-bank correlation with a row-count correction. It

@@ -242,7 +242,7 @@ namespace QUANOTO.Platform.Performance
             // term in the fluid pressure drop.
             HeatExchangerGeometry.CG_nHeadL = HeatExchangerGeometry.FinHeight_in - 1.0;
             // Dividing by 144 turns in2 into ft2. For example, a 48 × 30 in fin gives 10 ft2.
-            HeatExchangerGeometry.FaceArea_ft2 = HeatExchangerGeometry.FinLength_in * HeatExchangerGeometry.FinHeight_in * (1.0 / 144.0);
+            HeatExchangerGeometry.FaceArea_ft2 = HeatExchangerGeometry.FinLength_in * HeatExchangerGeometry.FinHeight_in * PerformanceHelper.Ft2_per_In2;
             HeatExchangerGeometry.AirVelocity_ftMIN = 
                 AirStreamEntering.Airflow_ACFM/
                 HeatExchangerGeometry.FaceArea_ft2;
@@ -324,7 +324,7 @@ namespace QUANOTO.Platform.Performance
                 HeatExchangerGeometry.HXAreaRatio_OuterToInner = HeatExchangerGeometry.mnAsubO / nMTW;
                 // This is the flow area of all circuits together, in ft2. The mass flux and tube
                 // velocity depend on it.
-                HeatExchangerGeometry.TubesCrossSectionalArea_ft2 = Math.PI / 4.0 * Math.Pow(HeatExchangerGeometry.TubeID, 2) * (1.0 / 144.0) *
+                HeatExchangerGeometry.TubesCrossSectionalArea_ft2 = Math.PI / 4.0 * Math.Pow(HeatExchangerGeometry.TubeID, 2) * PerformanceHelper.Ft2_per_In2 *
 				  HeatExchangerGeometry.CircuitQuantity;
                 HeatExchangerGeometry.mnso = Math.PI * HeatExchangerGeometry.TubeOD / HeatExchangerGeometry.FinHeight_in / HeatExchangerGeometry.FinHeight_in / nCLFactor + 2.0 * HeatExchangerGeometry.FinsPerInch *
                                 (HeatExchangerGeometry.FinDepth / HeatExchangerGeometry.RowsDeep - Math.PI * Math.Pow(HeatExchangerGeometry.TubeOD, 2) / (4.0 * nCLFactor));

@@ -90,7 +90,7 @@ namespace QUANOTO.Platform.Performance
             FaceArea_in2 = FaceHeight_in * FaceWidth_in;
             // 1 ft² is 144 in², and 1 in² is exactly 0.00064516 m² (0.0254²). This pair of factors
             // is repeated for every area below.
-            FaceArea_ft2 = FaceArea_in2 * (1d / 144); // in^2 to ft^2
+            FaceArea_ft2 = FaceArea_in2 * PerformanceHelper.Ft2_per_In2; // in^2 to ft^2
             FaceArea_m2 = FaceArea_in2 * 0.00064516;
 
             #endregion FaceArea
@@ -103,7 +103,7 @@ namespace QUANOTO.Platform.Performance
             // CalculateAirSideVelocity_ftMIN divides by the ft² form of this value.
             MinimumFreeFlowArea_in2 -= FinQuantity * FinThickness_in * finTopsHeight; // Minus fin area
             MinimumFreeFlowArea_in2 -= TubesHigh * TubeHeight_in * TubeLength_in; // Minus tube area
-            MinimumFreeFlowArea_ft2 = MinimumFreeFlowArea_in2 * (1d / 144); // in^2 to ft^2
+            MinimumFreeFlowArea_ft2 = MinimumFreeFlowArea_in2 * PerformanceHelper.Ft2_per_In2; // in^2 to ft^2
             MinimumFreeFlowArea_m2 = MinimumFreeFlowArea_in2 * 0.00064516;
 
             #endregion MinimumFreeFlowArea
@@ -119,7 +119,7 @@ namespace QUANOTO.Platform.Performance
             double C = 2 * (A + B);
             double D = FinQuantity * C;
             SurfaceAreaFins_in2 = D * (TubesHigh - 1);
-            SurfaceAreaFins_ft2 = SurfaceAreaFins_in2 * (1d / 144); // in^2 to ft^2
+            SurfaceAreaFins_ft2 = SurfaceAreaFins_in2 * PerformanceHelper.Ft2_per_In2; // in^2 to ft^2
             SurfaceAreaFins_m2 = SurfaceAreaFins_in2 * 0.00064516;
 
             #endregion SurfaceAreaFins
@@ -137,7 +137,7 @@ namespace QUANOTO.Platform.Performance
             // wide sides and both narrow sides counted.
             double sumEdges = 2 * (TubeWidthLength + TubeHeightLength);
             SurfaceAreaOuterTubes_in2 = sumEdges * TubesHigh;
-            SurfaceAreaOuterTubes_ft2 = SurfaceAreaOuterTubes_in2 * (1d / 144); // in^2 to ft^2
+            SurfaceAreaOuterTubes_ft2 = SurfaceAreaOuterTubes_in2 * PerformanceHelper.Ft2_per_In2; // in^2 to ft^2
             SurfaceAreaOuterTubes_m2 = SurfaceAreaOuterTubes_in2 * 0.00064516;
 
             #endregion SurfaceAreaOuterTubes
@@ -145,7 +145,7 @@ namespace QUANOTO.Platform.Performance
             #region SurfaceAreaFinsTubes
 
             SurfaceAreaFinsTubes_in2 = SurfaceAreaFins_in2 + SurfaceAreaOuterTubes_in2;
-            SurfaceAreaFinsTubes_ft2 = SurfaceAreaFinsTubes_in2 * (1d / 144); // in^2 to ft^2
+            SurfaceAreaFinsTubes_ft2 = SurfaceAreaFinsTubes_in2 * PerformanceHelper.Ft2_per_In2; // in^2 to ft^2
             SurfaceAreaFinsTubes_m2 = SurfaceAreaFinsTubes_in2 * 0.00064516;
 
             #endregion SurfaceAreaFinsTubes

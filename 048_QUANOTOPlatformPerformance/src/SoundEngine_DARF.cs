@@ -997,7 +997,7 @@ internal class SoundEngine_DARF : SoundEngine
     {
         double openingAreaDuct = widthInletOpening_in * heightInletOpening_in;
         double outletOpeningAreaCabinet = widthOutletOpening_in * heightOutletOpening_in;
-        double outletSoundOpeningArea = outletOpeningAreaCabinet * (1d / 144);//convert to ft^2
+        double outletSoundOpeningArea = outletOpeningAreaCabinet * PerformanceHelper.Ft2_per_In2;//convert to ft^2
         double distBetween = Distance(xPositionCenterInletOpening, yPositionCenterInletOpening, zPositionCenterInletOpening,
                                       xPositionCenterOutletOpening, yPositionCenterOutletOpening, zPositionCenterOutletOpening) * (1d / 12);//convert to ft
         double theta = AngleFromNormal(xPositionCenterInletOpening, yPositionCenterInletOpening, zPositionCenterInletOpening,
@@ -1006,7 +1006,7 @@ internal class SoundEngine_DARF : SoundEngine
         // Interior area of all six faces minus both openings. Example: a 24×24×36 in box has 4608
         // in², which is 32 ft² before the openings are removed.
         double panelSurfaceArea = (2 * widthCabinet_in * heightCabinet_in + 2 * widthCabinet_in * lengthCabinet_in +
-                                   2 * heightCabinet_in * lengthCabinet_in - openingAreaDuct - outletOpeningAreaCabinet) * (1d / 144);//convert to ft^2
+                                   2 * heightCabinet_in * lengthCabinet_in - openingAreaDuct - outletOpeningAreaCabinet) * PerformanceHelper.Ft2_per_In2;//convert to ft^2
 
         // Fixed per-octave absorption coefficients for plain panel and for perforated liner. They
         // are weighted by area in AverageAlpha.
