@@ -846,8 +846,7 @@ namespace QUANOTO.Platform.Performance
                 Tsat = 155;
             }
 
-            double temp = 148.562612 - 0.390506294 * Tsat - 0.000258758154 * Math.Pow(Tsat, 2) - 332.690424 * Entropy_Vapor + 907.426703 * Math.Pow(Entropy_Vapor, 2) + 1.40603796 * Tsat * Entropy_Vapor;
-            return temp;
+            return 148.562612 - 0.390506294 * Tsat - 0.000258758154 * Math.Pow(Tsat, 2) - 332.690424 * Entropy_Vapor + 907.426703 * Math.Pow(Entropy_Vapor, 2) + 1.40603796 * Tsat * Entropy_Vapor;
         }
 
         private double R410A_Vapor_TempFromTsatandH(double Tsat, double Enthalpy_Vapor)
@@ -866,7 +865,7 @@ namespace QUANOTO.Platform.Performance
             double h3 = Math.Pow(Enthalpy_Vapor, 3);
             double h4 = Math.Pow(Enthalpy_Vapor, 4);
 
-            double temp = 5166.89064
+            return 5166.89064
                           + 7.02084955 * Tsat
 	                      + 0.160462417 * t2
                           - 0.00141652967 * t3
@@ -888,7 +887,6 @@ namespace QUANOTO.Platform.Performance
 	                      + 2.0806546E-05 * t3 * Enthalpy_Vapor
 	                      - 1.02347133E-07 * t3 * h2
 	                      + 1.69614208E-10 * t3 * h3;
-            return temp;
         }
 
         private double R410A_Liquid_Enthalpy(double Tsat, double Tactual)
@@ -906,7 +904,7 @@ namespace QUANOTO.Platform.Performance
             double Ta3 = Math.Pow(Tactual, 3);
             double Ta4 = Math.Pow(Tactual, 4);
 
-            double temp = 74.771644
+            return 74.771644
                           -0.0062116273 * Tsat
 	                      -0.000181988285 * Ts2
 	                      + 5.61257551E-06 * Ts3
@@ -916,8 +914,6 @@ namespace QUANOTO.Platform.Performance
                           + 0.000215172953 * Ta2
                           -4.71184088E-06 * Ta3
                           + 4.6357422E-08 * Ta4;
-
-            return temp;
         }
 
         /// <summary>
@@ -926,15 +922,13 @@ namespace QUANOTO.Platform.Performance
         private double R410A_Psat_Liquid(double Tsat)
         {
             // This fit has no 155 °F cap, unlike most of the property fits.
-            double temp = 63.1284235
+            return 63.1284235
                         + 1.29514905 * Tsat
 	                    + 1.01607415E-02 * Math.Pow(Tsat, 2)
 	                    + 3.26482181E-05 * Math.Pow(Tsat, 3)
 	                    + 9.93654348E-08 * Math.Pow(Tsat, 4)
 	                    - 6.08404595E-10 * Math.Pow(Tsat, 5)
 	                    + 2.48355351E-12 * Math.Pow(Tsat, 6);
-
-            return temp;
         }
 
         /// <summary>
@@ -957,7 +951,7 @@ namespace QUANOTO.Platform.Performance
 	        double Ta4 = Math.Pow(Tactual, 4);
 	        double Ta5 = Math.Pow(Tactual, 5);
 
-            double temp = 178.465722
+            return 178.465722
 	                      - 0.143145363 * Tsat
 	                      - 0.00320015842 * Ts2
 
@@ -994,7 +988,6 @@ namespace QUANOTO.Platform.Performance
 	                      + 1.1123227E-11 * Ts4 * Ta2
 	                      + 3.95557171E-14 * Ts4 * Ta3
 	                      - 9.24819048E-17 * Ts4 * Ta4;
-            return temp;
         }
 
         /// <summary>
@@ -1016,7 +1009,7 @@ namespace QUANOTO.Platform.Performance
 	        double Ta3 = Math.Pow(Tactual, 3);
 	        double Ta4 = Math.Pow(Tactual, 4);
 	        double Ta5 = Math.Pow(Tactual, 5);
-            double temp = 0.441126575
+            return 0.441126575
                           - 0.000808907826 * Tsat
 	                      - 4.25213593E-06 * Ts2
 	                      - 1.6075184E-07 * Ts3
@@ -1048,8 +1041,6 @@ namespace QUANOTO.Platform.Performance
                           + 1.77281618E-14 * Ts4 * Ta2
                           + 5.91042862E-17 * Ts4 * Ta3
                           - 1.39940974E-19 * Ts4 * Ta4;
-
-            return temp;
         }
 
         /// <summary>
@@ -1074,7 +1065,7 @@ namespace QUANOTO.Platform.Performance
 	        double Ta5 = Math.Pow(Tactual, 5);
 	        double Ta6 = Math.Pow(Tactual, 6);
 
-            double temp = 0.0251621141
+            return 0.0251621141
 	                      + 3.58590997E-06 * Tsat
 	                      + 1.07606296E-06 * Ts2
 	                      + 8.27313404E-08 * Ts3
@@ -1125,8 +1116,6 @@ namespace QUANOTO.Platform.Performance
 	                      + 1.24002294E-20 * Ts5 * Ta4
 
 	                      - 2.57628599E-24 * Ts5 * Ta5;
-
-            return temp;
         }
 
         /// <summary>
@@ -1144,13 +1133,11 @@ namespace QUANOTO.Platform.Performance
             double Ts3 = Math.Pow(Tsat, 3);
             double Ts4 = Math.Pow(Tsat, 4);
 
-            double temp = 1.28453169
+            return 1.28453169
                           + 0.0201190507 * Tsat
                           + 0.000131211857 * Ts2
                           - 3.89211499E-07 * Ts3
                           + 3.12881753E-09 * Ts4;
-
-            return temp;
         }
 
         /// <summary>
@@ -1172,7 +1159,7 @@ namespace QUANOTO.Platform.Performance
             double Ta3 = Math.Pow(Tactual, 3);
             double Ta4 = Math.Pow(Tactual, 4);
 
-            double temp = 77.3336489
+            return 77.3336489
 	                    - 0.00285617669 * Tsat
 	                    - 0.00202722672 * Ts2
 	                    + 0.000157627334 * Ts3
@@ -1190,8 +1177,6 @@ namespace QUANOTO.Platform.Performance
 	                    - 0.00000000160948776 * Ts2 * Ta3
 	                    + 0.0000130358296 * Ts3 * Tactual + 0.00000000272014852 * Ts3 * Ta2
 	                    - 3.36164758E-12 * Ts3 * Ta3;
-
-            return temp;
         }
 
         /// <summary>
@@ -1205,7 +1190,7 @@ namespace QUANOTO.Platform.Performance
                 Tsat = 155;
             }
 
-            double temp = 0.500717924
+            return 0.500717924
                           + 0.000100657057 * Tsat
                           - 0.00000802190485 * Math.Pow(Tsat, 2)
                           + 0.000000223469449 * Math.Pow(Tsat, 3)
@@ -1216,8 +1201,6 @@ namespace QUANOTO.Platform.Performance
                           + 9.1331542E-07 * Tsat * Math.Pow(Tactual, 2)
                           - 0.000000751917121 * Math.Pow(Tsat, 2) * Tactual
                           - 7.83908638E-11 * Math.Pow(Tsat, 2) * Math.Pow(Tactual, 2);
-
-            return temp;
         }
 
         /// <summary>
@@ -1232,12 +1215,11 @@ namespace QUANOTO.Platform.Performance
             }
 
             // Equation from 4th-order Polynomial Curve Fit
-            double value = 1.2906682
+            return 1.2906682
                 + (0.02023137 * Tsat)
                 + (0.000122146441 * Math.Pow(Tsat, 2))
                 - (2.11714687E-07 * Math.Pow(Tsat, 3))
                 + (2.21798542E-09 * Math.Pow(Tsat, 4));
-            return value;
         }
 
         /// <summary>
@@ -1439,7 +1421,7 @@ namespace QUANOTO.Platform.Performance
 	        double Ta6 = Math.Pow(Tactual, 6); 
 
             // This density fit has no 155 °F cap on Tsat.
-            double temp = 1.03138091
+            return 1.03138091
                         + 0.0233204799 * Tsat
 	                    + 0.000756715872 * Ts2
 	                    + 4.54161088E-05 * Ts3
@@ -1479,8 +1461,6 @@ namespace QUANOTO.Platform.Performance
 	                    - 3.16432842E-15 * Ts5 * Ta3
 	                    + 6.47115113E-18 * Ts5 * Ta4
 	                    - 1.68081033E-21 * Ts5 * Ta5;
-
-            return temp;
         }
 
         /// <summary>
