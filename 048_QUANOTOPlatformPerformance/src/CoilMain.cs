@@ -747,14 +747,14 @@ namespace QUANOTO.Platform.Performance
                                 double ref_Cp = UnitConversions.ConvertUnits(refSeg.SpecificHeat, Units.IP, Units.SI, UnitType.SpecificHeat);
                                 h_r = HeatExchangerPerformanceEngine.FluidConvectionWannirachchisMethod(mdot_r[j], De, A_c_ref, ref_viscosity, ref_pr, ref_k, Beta, phi, convection_correction2);
                                 U = 1 / (1 / h_r + 1 / h_w + delta_x / k_plate + R_fi + R_fo / As_water);
-                                EffectivenessOutputs results2 = new EffectivenessOutputs();
-                                results2 = HeatExchangerPerformanceEngine.EffectivenessCounterFlow(mdot_w, mdot_r[j], Cp_f, ref_Cp, U, A_s);
-                                double Q_ref_singlephase = results2.Cmin * (T_w[i - 1] - T_ref_in);
+                                EffectivenessOutputs singlePhaseResults = new EffectivenessOutputs();
+                                singlePhaseResults = HeatExchangerPerformanceEngine.EffectivenessCounterFlow(mdot_w, mdot_r[j], Cp_f, ref_Cp, U, A_s);
+                                double Q_ref_singlephase = singlePhaseResults.Cmin * (T_w[i - 1] - T_ref_in);
                                 if (Q_ref_singlephase < 0)
                                 {
                                     Q_ref_singlephase = 0;
                                 }
-                                double Q_singlephase = results2.effectiveness * Q_ref_singlephase;
+                                double Q_singlephase = singlePhaseResults.effectiveness * Q_ref_singlephase;
                                 // Blends two-phase and single-phase duty by that fraction.
                                 Q[j, i] = Q_trial * del_h + (1 - del_h) * Q_singlephase;
                             }

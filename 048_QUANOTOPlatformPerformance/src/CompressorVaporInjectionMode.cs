@@ -193,8 +193,8 @@ namespace QUANOTO.Platform.Performance
 
 			// Discharge saturation pressure is read from saturated vapor (quality 1.0) at the
 			// saturated discharge temperature.
-			var tempFluidPoint = new FluidPoint(RefrigerantNew, FluidStateInputs.SVAP, SaturatedDischargeTemp_F, 1.0);
-			PressureSaturatedDischarge_psia = tempFluidPoint.Pressure_psia;
+			var dischargeSaturationPoint = new FluidPoint(RefrigerantNew, FluidStateInputs.SVAP, SaturatedDischargeTemp_F, 1.0);
+			PressureSaturatedDischarge_psia = dischargeSaturationPoint.Pressure_psia;
 
 			if (IsVariableSpeed)
 			{
@@ -264,8 +264,8 @@ namespace QUANOTO.Platform.Performance
 				Leaving.RefrigerationStreamPointNew = CalculateOutletRefrigerantPointNew(TemperatureDischarge_F, MassFlow_lbmHOUR);
 				Entering.RefrigerationStreamPointNew.UpdateFlowRates(FluidStreamFlowInput.MassFlow_lbmHour, MassFlowSuction_lbmHOUR);
 				// Quality 0.0 at the injection pressure gives the saturation temperature there.
-				FluidPoint tempFluidPoint2 = new FluidPoint(((FluidPoint)Leaving.RefrigerationStreamPointNew).Type, FluidStateInputs.TX, PressureInjection_psia, 0.0);
-				TemperatureSaturationInjection_F = tempFluidPoint2.TemperatureSaturation_F;
+				FluidPoint injectionSaturationPoint = new FluidPoint(((FluidPoint)Leaving.RefrigerationStreamPointNew).Type, FluidStateInputs.TX, PressureInjection_psia, 0.0);
+				TemperatureSaturationInjection_F = injectionSaturationPoint.TemperatureSaturation_F;
 			}
 			else
 			{

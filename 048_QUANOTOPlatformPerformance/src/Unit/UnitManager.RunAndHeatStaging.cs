@@ -611,13 +611,13 @@ namespace QUANOTO.Platform.Performance.Unit
                     // The size-grouped list holds separate entries, so the validity is set there
                     // too; a heater absent from its size group is skipped, while a missing size
                     // throws.
-                    var heater2 = heatStagingAvailability.MainHeatersBySize.First(s => s.Key == heater.HeaterSize).Value.FirstOrDefault(m => m.DisplayedHeaterModel == heater.DisplayedHeaterModel);
-                    if (heater2 == null)
+                    var sizeGroupHeater = heatStagingAvailability.MainHeatersBySize.First(s => s.Key == heater.HeaterSize).Value.FirstOrDefault(m => m.DisplayedHeaterModel == heater.DisplayedHeaterModel);
+                    if (sizeGroupHeater == null)
                     {
                         continue;
                     }
 
-                    heater2.IsValid = heater.IsValid;
+                    sizeGroupHeater.IsValid = heater.IsValid;
                 }
             }
 
