@@ -344,12 +344,12 @@ internal class SoundEngine_E4(
         {
             double inHeightReturn = UnitMinimumOutletAreaHeight / 2;
 
-            double tmp1 = (Length_lined + Length_unlined) / 12;
+            double length_ft = (Length_lined + Length_unlined) / 12;
 
-            double tmp2 = (Math.Max(AirHeight, tmp1) - AirHeight / 2);
+            double directPathLeg_ft = (Math.Max(AirHeight, length_ft) - AirHeight / 2);
 
-            Lambda_return = Math.Sqrt(Math.Pow(inHeightReturn, 2) + Math.Pow(tmp2, 2));
-            R1 = tmp2 / Lambda_return;
+            Lambda_return = Math.Sqrt(Math.Pow(inHeightReturn, 2) + Math.Pow(directPathLeg_ft, 2));
+            R1 = directPathLeg_ft / Lambda_return;
 
             f_cutoff = 1125 / (2 * Math.Max(UnitMinimumOutletAreaHeight, UnitMinimumOutletAreaWidth)); // Result [Hz]
             R2 = Fan_TotalArea / (UnitMinimumOutletAreaHeight * UnitMinimumOutletAreaWidth);
@@ -616,10 +616,10 @@ internal class SoundEngine_E4(
         // this gives the direct path Lambda_return.
         double inWidthReturn = AirHeight / 2 - inWidth / 2;
 
-        double tmp1 = (Length_lined + Length_unlined) / 12;
+        double length_ft = (Length_lined + Length_unlined) / 12;
 
-        double Lambda_return = Math.Sqrt(Math.Pow(inWidthReturn, 2) + Math.Pow(tmp1, 2));
-        double R1 = tmp1 / Lambda_return;
+        double Lambda_return = Math.Sqrt(Math.Pow(inWidthReturn, 2) + Math.Pow(length_ft, 2));
+        double R1 = length_ft / Lambda_return;
 
         double f_cutoff = 1125 / (2 * Math.Max(AirWidth, AirHeight)); // Result [Hz]
         // The area ratio uses the inlet over the box section, rather than the fan area used on the
