@@ -306,7 +306,7 @@ namespace QUANOTO.Platform.Performance
 				// A list whose only entry is code 19 is ignored entirely; any other mix walks
 				// every code, and the first code other than 19 throws, so later messages are never
 				// reported.
-				if (!errorCodes.Any(flag => flag == 19) || errorCodes.Count > 1)
+				if (!errorCodes.Any(code => code == 19) || errorCodes.Count > 1)
 				{
 					for (int i = 0; i < errorCodes.Count; i++)
 					{
