@@ -544,7 +544,7 @@ namespace QUANOTO.Platform.Performance
 
             BrazedPlateSIUnits.b_m = BrazedPlateSIUnits.p_m - BrazedPlateSIUnits.delta_x_m;              // Thickness of the flow channel in m
             BrazedPlateSIUnits.n_channels = (BrazedPlateSIUnits.NumberOfPlates - 1);                          // Number of flow Channels
-            double number_waterchannels = Convert.ToDouble(BrazedPlateSIUnits.n_channels / 2.0);
+            double number_waterchannels = BrazedPlateSIUnits.n_channels / 2.0;
             BrazedPlateSIUnits.n_waterchannels = Convert.ToInt32(Math.Ceiling(number_waterchannels));
             // The refrigerant gets the channels left after the water. Example: 29 channels give 14
             // refrigerant channels.

@@ -14,7 +14,7 @@ namespace QUANOTO.Platform.Performance
 		/// </summary>
 		internal double NCircuits_double() {
 			if (NCircuits != -1)
-				return Convert.ToDouble( NCircuits);
+				return NCircuits;
 			return 2.5;
 		}
 		internal int NCircuits_int() {
