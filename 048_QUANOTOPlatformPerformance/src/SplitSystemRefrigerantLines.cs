@@ -54,15 +54,15 @@ namespace QUANOTO.Platform.Performance
 
         internal bool HasLinesToSelect()
         {
-            var all = IsSuctionLineSelected;
+            var allSelected = IsSuctionLineSelected;
             if (!IsLiquidLineSelected)
-                all = false;
+                allSelected = false;
             if (!IsReheatLineSelected && ReheatLineRequired)
-                all = false;
+                allSelected = false;
             if (!IsHotGasBypassLineSelected && HotGasBypassLineRequired)
-                all = false;
+                allSelected = false;
 
-            return !all;
+            return !allSelected;
         }
 
         internal void SaveLine(SplitSystemRefrigerantLine line)
