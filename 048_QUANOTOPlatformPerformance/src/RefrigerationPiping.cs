@@ -1469,12 +1469,11 @@ namespace QUANOTO.Platform.Performance
         private double R410A_Psat_Vapor(double Tsat)
         {
             // From Polynomial Curvefit Coeff, Psat_Temp Data
-            double temp = 62.7989952
+            return 62.7989952
 	                      + 1.28792558 * Tsat
 	                      + 0.010664462 * Math.Pow(Tsat, 2)
 	                      + 0.0000236028054 * Math.Pow(Tsat, 3)
 	                      + 0.000000102800647 * Math.Pow(Tsat, 4);
-	        return temp;
         }
     }
 }
