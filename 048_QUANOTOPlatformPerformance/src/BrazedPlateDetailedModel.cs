@@ -1209,7 +1209,7 @@ namespace QUANOTO.Platform.Performance
             FluidPoint temppoint = new FluidPoint(refinlet[0].Entering.RefrigerationStreamPoint.FluidName, FluidPointInputOption.PressureEnthalpy, HeatExchanger.RefrigerantCircuits.Circuit(0).Segment(0).Inlet.Pressure, HeatExchanger.RefrigerantCircuits.Circuit(0).Segment(0).Inlet.Enthalpy);
             double outerIterations = 0;
             bool okay = false;
-            double temp = 0.5;
+            double waterApproach_F = 0.5;
             do
             {
                 // Each outer pass restarts the inner sweep count and history, so convergence is
@@ -1229,7 +1229,7 @@ namespace QUANOTO.Platform.Performance
                         // below the entering water temperature. The smaller of this limit and the
                         // requested superheat is used. Example: 50 °F water and 40 °F saturation
                         // give sh = 9.5, so a requested 10 becomes 9.5.
-                        double sh = HeatExchanger.WaterCircuits.Circuit(0).Segment(1).Inlet.Temperature - refSeg.Outlet.SaturationTemperature - temp;
+                        double sh = HeatExchanger.WaterCircuits.Circuit(0).Segment(1).Inlet.Temperature - refSeg.Outlet.SaturationTemperature - waterApproach_F;
                         refSeg.Outlet.UpdateConditions(FluidPointInputOption.PressureTemperature, refSeg.Outlet.Pressure, refSeg.Outlet.SaturationTemperature + Math.Min(sh, superheat[0]) );
                         temppoint.UpdateConditions(FluidPointInputOption.PressureQuality, refSeg.Outlet.Pressure, 1);
                         // The outlet enthalpy is rebuilt as the saturated-vapor enthalpy plus cp
@@ -1245,7 +1245,7 @@ namespace QUANOTO.Platform.Performance
                     {
                         HeatExchanger.RefrigerantCircuits.Circuit(1).QPerCircuit = 0;
                         HeatExchangerRefrigerantSegment refSeg = HeatExchanger.RefrigerantCircuits.Circuit(1).Segment(N_segments);
-                        double sh = HeatExchanger.WaterCircuits.Circuit(0).Segment(1).Inlet.Temperature - refSeg.Outlet.SaturationTemperature - temp;
+                        double sh = HeatExchanger.WaterCircuits.Circuit(0).Segment(1).Inlet.Temperature - refSeg.Outlet.SaturationTemperature - waterApproach_F;
                         refSeg.Outlet.UpdateConditions(FluidPointInputOption.PressureTemperature, refSeg.Outlet.Pressure, refSeg.Outlet.SaturationTemperature + Math.Min(sh, superheat[1]));
                         temppoint.UpdateConditions(FluidPointInputOption.PressureQuality, refSeg.Outlet.Pressure, 1);
                         double enth = temppoint.Enthalpy + refSeg.Outlet.SpecificHeat * Math.Min(sh, superheat[1]);
