@@ -699,9 +699,9 @@ namespace QUANOTO.Platform.Performance
                 count += 1;
 
                 x = (1.74 - 2 * Math.Log10(((2 * delta) / (d_i)) + (18.7 / (N_Re * Math.Sqrt(F))))) * Math.Sqrt(F); // Calc x
-                double temp = ((2 - x) * (2 - x));
+                double correction = ((2 - x) * (2 - x));
 
-                F = F * temp; // Recalc New F x^2
+                F = F * correction; // Recalc New F x^2
             } while (count < 30 && Math.Abs(1 - x) > 0.0000001);
         }
 
@@ -1390,17 +1390,17 @@ namespace QUANOTO.Platform.Performance
             F = 0.02;
 
             int count = 0;
-            double temp;
+            double correction;
             do
             {
                 count += 1;
                 // Same fixed-point Colebrook form as the liquid solver, started from F = 0.02.
                 x = (1.74 - 2 * Math.Log10(((2 * delta) / d_i) + (18.7 / (N_Re * Math.Sqrt(F))))) * Math.Sqrt(F);
 
-                temp = ((2 - x) * (2 - x));
+                correction = ((2 - x) * (2 - x));
 
-                F *= temp; // Recalc New F x^2
-            } while (count < 100 && Math.Abs(temp - x) > 0.0000001);
+                F *= correction; // Recalc New F x^2
+            } while (count < 100 && Math.Abs(correction - x) > 0.0000001);
         }
 
         /// <summary>
