@@ -341,17 +341,17 @@ namespace QUANOTO.Platform.Performance
             // ERV gives a unit total of 120,000.
             var coolingCapacityTotal_btuHOUR = coolingCoilCapacityTotal_btuHOUR + ervCapacityTotal_btuHOUR;
             var coolingCapacityTotalNoDefrost_btuHOUR = coolingCoilCapacityTotalNoDefrost_btuHOUR + ervCapacityTotal_btuHOUR;
-            var coolingCapacitySensible_btuHOUR2 = coolingCapacitySensible_btuHOUR + ervCapacitySensible_btuHOUR;
-            var coolingCapacityLatent_btuHOUR2 = coolingCapacityLatent_btuHOUR + ervCapacityLatent_btuHOUR;
+            var unitCapacitySensible_btuHOUR = coolingCapacitySensible_btuHOUR + ervCapacitySensible_btuHOUR;
+            var unitCapacityLatent_btuHOUR = coolingCapacityLatent_btuHOUR + ervCapacityLatent_btuHOUR;
             // The pump penalty may be negative here, which reduces the power input.
             var coolingPowerInput_W = compressorPower_W + condenserPower_W + supplyFanPower_W + inputPowerControlCircuit_W + pumpPenalty_W;
 
-            var supplyFanHeat_btuHOUR2 = supplyFanHeat_btuHOUR + isEvaporatorFanHeat_btuHr;
+            var fanHeatDeduction_btuHOUR = supplyFanHeat_btuHOUR + isEvaporatorFanHeat_btuHr;
             if (isReversingValveForDefrost)
             {
                 // In heating, net = gross - (-fanHeat) = gross + fanHeat. For example, 60,000
                 // gross with 5,000 fan heat gives 65,000 net.
-                supplyFanHeat_btuHOUR2 *= -1;
+                fanHeatDeduction_btuHOUR *= -1;
             }
 
             // With no capacity or no compressorized module, only capacities are filled. EER and
@@ -365,14 +365,14 @@ namespace QUANOTO.Platform.Performance
                 results.CapacityCoilTotalGross_btuHR = coolingCoilCapacityTotal_btuHOUR;
                 results.CapacityCoilSensibleGross_btuHR = coolingCapacitySensible_btuHOUR;
                 results.CapacityCoilLatent_btuHR = coolingCapacityLatent_btuHOUR;
-                results.CapacityCoilTotalNet_btuHR = coolingCoilCapacityTotal_btuHOUR - supplyFanHeat_btuHOUR2;
-                results.CapacityCoilSensibleNet_btuHR = coolingCapacitySensible_btuHOUR - supplyFanHeat_btuHOUR2;
+                results.CapacityCoilTotalNet_btuHR = coolingCoilCapacityTotal_btuHOUR - fanHeatDeduction_btuHOUR;
+                results.CapacityCoilSensibleNet_btuHR = coolingCapacitySensible_btuHOUR - fanHeatDeduction_btuHOUR;
 
                 results.CapacityUnitTotalGross_btuHR = coolingCapacityTotal_btuHOUR;
-                results.CapacityUnitSensibleGross_btuHR = coolingCapacitySensible_btuHOUR2;
-                results.CapacityUnitLatent_btuHR = coolingCapacityLatent_btuHOUR2;
-                results.CapacityUnitTotalNet_btuHR = coolingCapacityTotal_btuHOUR - supplyFanHeat_btuHOUR2;
-                results.CapacityUnitSensibleNet_btuHR = coolingCapacitySensible_btuHOUR2 - supplyFanHeat_btuHOUR2;
+                results.CapacityUnitSensibleGross_btuHR = unitCapacitySensible_btuHOUR;
+                results.CapacityUnitLatent_btuHR = unitCapacityLatent_btuHOUR;
+                results.CapacityUnitTotalNet_btuHR = coolingCapacityTotal_btuHOUR - fanHeatDeduction_btuHOUR;
+                results.CapacityUnitSensibleNet_btuHR = unitCapacitySensible_btuHOUR - fanHeatDeduction_btuHOUR;
             }
             else
             {
@@ -380,10 +380,10 @@ namespace QUANOTO.Platform.Performance
                 if (isReversingValveForDefrost)
                 {
                     results.CapacityCoilTotalGrossNoDefrost_btuHR = coolingCoilCapacityTotalNoDefrost_btuHOUR;
-                    results.CapacityCoilTotalNetNoDefrost_btuHR = coolingCoilCapacityTotalNoDefrost_btuHOUR - supplyFanHeat_btuHOUR2;
+                    results.CapacityCoilTotalNetNoDefrost_btuHR = coolingCoilCapacityTotalNoDefrost_btuHOUR - fanHeatDeduction_btuHOUR;
 
                     results.CapacityUnitTotalGrossNoDefrost_btuHR = coolingCapacityTotalNoDefrost_btuHOUR;
-                    results.CapacityUnitTotalNetNoDefrost_btuHR = coolingCapacityTotalNoDefrost_btuHOUR - supplyFanHeat_btuHOUR2;
+                    results.CapacityUnitTotalNetNoDefrost_btuHR = coolingCapacityTotalNoDefrost_btuHOUR - fanHeatDeduction_btuHOUR;
                 }
                 else
                 {
@@ -397,14 +397,14 @@ namespace QUANOTO.Platform.Performance
                 results.CapacityCoilTotalGross_btuHR = coolingCoilCapacityTotal_btuHOUR;
                 results.CapacityCoilSensibleGross_btuHR = coolingCapacitySensible_btuHOUR;
                 results.CapacityCoilLatent_btuHR = coolingCapacityLatent_btuHOUR;
-                results.CapacityCoilTotalNet_btuHR = coolingCoilCapacityTotal_btuHOUR - supplyFanHeat_btuHOUR2;
-                results.CapacityCoilSensibleNet_btuHR = coolingCapacitySensible_btuHOUR - supplyFanHeat_btuHOUR2;
+                results.CapacityCoilTotalNet_btuHR = coolingCoilCapacityTotal_btuHOUR - fanHeatDeduction_btuHOUR;
+                results.CapacityCoilSensibleNet_btuHR = coolingCapacitySensible_btuHOUR - fanHeatDeduction_btuHOUR;
 
                 results.CapacityUnitTotalGross_btuHR = coolingCapacityTotal_btuHOUR;
-                results.CapacityUnitSensibleGross_btuHR = coolingCapacitySensible_btuHOUR2;
-                results.CapacityUnitLatent_btuHR = coolingCapacityLatent_btuHOUR2;
-                results.CapacityUnitTotalNet_btuHR = coolingCapacityTotal_btuHOUR - supplyFanHeat_btuHOUR2;
-                results.CapacityUnitSensibleNet_btuHR = coolingCapacitySensible_btuHOUR2 - supplyFanHeat_btuHOUR2;
+                results.CapacityUnitSensibleGross_btuHR = unitCapacitySensible_btuHOUR;
+                results.CapacityUnitLatent_btuHR = unitCapacityLatent_btuHOUR;
+                results.CapacityUnitTotalNet_btuHR = coolingCapacityTotal_btuHOUR - fanHeatDeduction_btuHOUR;
+                results.CapacityUnitSensibleNet_btuHR = unitCapacitySensible_btuHOUR - fanHeatDeduction_btuHOUR;
 
                 results.SupplyFanHeat_btuHOUR = supplyFanHeat_btuHOUR;
                 results.PowerInput_W = coolingPowerInput_W;
