@@ -258,13 +258,13 @@ namespace QUANOTO.Platform.Performance
             SegmentNumber = iSegment;
 
             TubeInnerSurfaceAreaTotal_in2 = Length_in * Properties.TubeID_in * Math.PI;
-            TubeInnerSurfaceAreaTotal_ft2 = TubeInnerSurfaceAreaTotal_in2 * ((double)(1) / (double)(144));
+            TubeInnerSurfaceAreaTotal_ft2 = TubeInnerSurfaceAreaTotal_in2 * PerformanceHelper.Ft2_per_In2;
 
             // The fin count is length times fins per inch, and the total air-side area is the
             // per-fin interface area times that count.
             FinQuantity = Length_in * Properties.FinDensity_fpi;
             SurfaceAreaHeatTransferTotal_in2 = FinQuantity * Properties.FinTubeInterface.SurfaceAreaTotal_in2;
-            SurfaceAreaHeatTransferTotal_ft2 = SurfaceAreaHeatTransferTotal_in2 * ((double)(1) / (double)(144));
+            SurfaceAreaHeatTransferTotal_ft2 = SurfaceAreaHeatTransferTotal_in2 * PerformanceHelper.Ft2_per_In2;
 
             // The coil-level free-flow area is scaled to this slice by 1/TubesHigh and by the
             // length fraction of the face width. For example, with 4 tubes high and 12 in of a 48
@@ -281,7 +281,7 @@ namespace QUANOTO.Platform.Performance
             // Velocity uses the whole row's airflow over the whole coil's free-flow area. That
             // equals the segment ratio, because both are scaled by the same factor.
             AirEnteringVelocity_ftMIN = AirRowEntering.Airflow_ACFM / Properties.MinimumFreeFlowArea_ft2;
-            AirEnteringVelocity_ftSEC = AirEnteringVelocity_ftMIN / (double)(60);
+            AirEnteringVelocity_ftSEC = AirEnteringVelocity_ftMIN / 60;
             AirEnteringCapacity_btuHOUR = AirEntering.SpecificHeat_btuLBMR * AirEntering.MassFlow_lbmHOUR;
 
             FluidEnteringVelocity_ftSEC = FluidEntering.CalculateVelocity_ftSEC(Properties.TubeInnerCrossSectionArea_ft2);
@@ -833,9 +833,9 @@ namespace QUANOTO.Platform.Performance
                 // This is the counterflow effectiveness. When Cratio equals 1 it becomes 0/0 and
                 // gives NaN.
                 double exponent = -NTU * (1 - Cratio);
-                double value1 = 1 - Math.Exp(exponent);
-                double value2 = 1 - (Cratio * Math.Exp(exponent));
-                Effectiveness = value1 / value2;
+                double numerator = 1 - Math.Exp(exponent);
+                double denominator = 1 - (Cratio * Math.Exp(exponent));
+                Effectiveness = numerator / denominator;
             }
             else
             {

@@ -1468,7 +1468,7 @@ namespace QUANOTO.Platform.Performance
                 // Refrigerant flow area: π/4 × ID², converted to ft² and multiplied by the circuit
                 // count. Example: a 0.495 in ID with 8 circuits gives 0.7854 × 0.245 / 144 × 8 ≈
                 // 0.0107 ft².
-                TubesCrossSectionalArea = 0.7853981633974483d * (Math.Pow(TubeID_in, 2.0d)) * (1.0d / 144.0d) * CoilGeometry.CircuitQuantity;
+                TubesCrossSectionalArea = 0.7853981633974483d * (Math.Pow(TubeID_in, 2.0d)) * PerformanceHelper.Ft2_per_In2 * CoilGeometry.CircuitQuantity;
             }
 
             // Application "J" takes a tube-bank correlation with a row-count correction. It
@@ -2518,8 +2518,8 @@ namespace QUANOTO.Platform.Performance
 
                 if (delta >= 3.0d)
                 {
-                    double tempDelta1 = (1.206838 * System.Math.Pow((double)CoilGeometry.FinsPerInch, -0.2479246));
-                    double tempDelta2 = (0.03835885 * System.Math.Pow((double)CoilGeometry.FinsPerInch, 0.8502904));
+                    double tempDelta1 = (1.206838 * System.Math.Pow(CoilGeometry.FinsPerInch, -0.2479246));
+                    double tempDelta2 = (0.03835885 * System.Math.Pow(CoilGeometry.FinsPerInch, 0.8502904));
                     double YFactor = tempDelta1 * System.Math.Pow(delta, tempDelta2);
                     resultP = resultP * YFactor;
                 }
@@ -2952,7 +2952,7 @@ namespace QUANOTO.Platform.Performance
                     break;
 
                 default:
-                    resultB = (100.0d - (double)EvapSuperHeat) / 100.0d;
+                    resultB = (100.0d - EvapSuperHeat) / 100.0d;
                     break;
             }
 

@@ -14,7 +14,7 @@ namespace QUANOTO.Platform.Performance
 		/// </summary>
 		internal double NCircuits_double() {
 			if (NCircuits != -1)
-				return Convert.ToDouble( NCircuits);
+				return NCircuits;
 			return 2.5;
 		}
 		internal int NCircuits_int() {
@@ -55,7 +55,7 @@ namespace QUANOTO.Platform.Performance
 		internal int TubeType;
 		internal double Area_heatTransfer_in2;
 		internal int[] NTubes = new int[3];
-		internal int[] Tubesperpass = new int[20];
+		internal int[] Tubesperpass = new int[MaxPasses];
 		internal int NChannelsPerTube;
 		internal const int MaxPasses = 20;
 		internal double PitchRatio;
