@@ -147,7 +147,7 @@ namespace QUANOTO.Engine.Report.DataService
                             Name = p.PartNumber,
                             Description = p.PartDescription,
                             Price = p.Price.ToString("C"),
-                            Note = ((ControlsConditions)p).Channels
+                            Note = p.Channels
                         });
                     else
                         model.VFDTerminal.Add(new ControlTerminalDetail
@@ -155,7 +155,7 @@ namespace QUANOTO.Engine.Report.DataService
                             Name = p.PartNumber,
                             Description = p.PartDescription,
                             Price = p.Price.ToString("C"),
-                            Note = ((ControlsConditions)p).Channels
+                            Note = p.Channels
                         });
 
                     price += p.Price;

@@ -311,7 +311,7 @@ namespace QUANOTO.Engine.Report.DataService
                 SplitUnitDetail splitUnitDetail = splitSystemStuff.Result as SplitUnitDetail;
                 // ResultCode 1 marks the detail as one half of a split system. Anything else is
                 // treated as a packaged unit.
-                if (splitSystemStuff.ResultCode == (long)1)
+                if (splitSystemStuff.ResultCode == 1)
                 {
                     result.IsSplitSystem = true;
                     // When the requested detail is the condensing unit, the report switches to its

@@ -12,16 +12,12 @@ namespace QUANOTO.Ecat.Reporting
         public ControlTerminalType Type { get; set; } = ControlTerminalType.Unit;
 
         public ControlTerminalDetail() { }
-        /// <summary>
-        /// The channel note is read through a cast to ControlsConditions, which throws if the part
-        /// is not one.
-        /// </summary>
         public ControlTerminalDetail(ControlsPart part, ControlTerminalType type)
         {
             Terminals = part.PartNumber;
             Description = part.PartDescription;
             Price = part.Price;
-            Note = ((ControlsConditions)part).Channels;
+            Note = part.Channels;
             Type = type;
         }
 

@@ -959,7 +959,7 @@ public class ReportingService
                 var files = new List<ReportFile>(reports.Count);
                 foreach(var report in reports)
                 {
-                    var file = ((UnitReport)report).ToFile();
+                    var file = report.ToFile();
                     files.Add(file);
                 }
 

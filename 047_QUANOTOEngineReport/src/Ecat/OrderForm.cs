@@ -244,7 +244,7 @@ namespace QUANOTO.Engine.Report.Ecat
                 // forced to 0 instead. This also covers an order with no priced lines.
                 if ((model.TotalListPrice) == 0)
                 {
-                    model.Multiplier = (double)0;
+                    model.Multiplier = 0;
                 }
                 else
                 {
