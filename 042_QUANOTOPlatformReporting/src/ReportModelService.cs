@@ -182,24 +182,24 @@ namespace QUANOTO.Platform.Reporting
 
             // double.Parse throws if the operating point is missing or not numeric. Parsing uses
             // the current culture, so the values must be formatted in that same culture.
-            double value1 = double.Parse(ratings.GetValue(ReportDictionaryBlowerRating.OperatingPointStaticPressure));
-            double value2 = double.Parse(ratings.GetValue(ReportDictionaryBlowerRating.OperatingPointAirflow));
+            double staticPressure = double.Parse(ratings.GetValue(ReportDictionaryBlowerRating.OperatingPointStaticPressure));
+            double airflow = double.Parse(ratings.GetValue(ReportDictionaryBlowerRating.OperatingPointAirflow));
             // X is airflow in thousands and Y is static pressure. For example, 12,500 airflow at
             // 1.5 becomes the point (12.5, 1.5).
-            ChartPoint2D designPoint = new ChartPoint2D(value2 / 1000d, value1);
+            ChartPoint2D designPoint = new ChartPoint2D(airflow / 1000d, staticPressure);
 
             // Each guide line runs from an axis to the design point, so the reader can read off
             // its pressure and its airflow.
             List<ChartPoint2D> designPointHorizontalLine = [new ChartPoint2D(0, designPoint.Y), designPoint]; // point at origin, point along horizontal line
             List<ChartPoint2D> designPointVerticalLine = [new ChartPoint2D(designPoint.X, 0), designPoint]; // point along vertical line at origin, point along vertical line
 
-            value1 = double.Parse(ratings.GetValue(ReportDictionaryBlowerRating.MinimumAirflowStaticPressure));
-            value2 = double.Parse(ratings.GetValue(ReportDictionaryBlowerRating.MinimumAirflow));
+            staticPressure = double.Parse(ratings.GetValue(ReportDictionaryBlowerRating.MinimumAirflowStaticPressure));
+            airflow = double.Parse(ratings.GetValue(ReportDictionaryBlowerRating.MinimumAirflow));
             ChartPoint2D? minimumAirflowPoint = null;
             // The minimum airflow point is drawn only when both its pressure and its airflow are
             // away from zero. A zero in either value means the point is left off the chart.
-            if (!Mathematics.IsClose(0, value1, 1e-9, 0.001) && !Mathematics.IsClose(0, value2, 1e-9, 0.001))
-                minimumAirflowPoint = new ChartPoint2D(value2 / 1000d, value1);
+            if (!Mathematics.IsClose(0, staticPressure, 1e-9, 0.001) && !Mathematics.IsClose(0, airflow, 1e-9, 0.001))
+                minimumAirflowPoint = new ChartPoint2D(airflow / 1000d, staticPressure);
 
             List<double> blowerCurveRating = GetDoubles(ratings, ReportDictionaryBlowerRating.BlowerCurveAirflowRating);
             List<double> blowerCurveStaticPressure = GetDoubles(ratings, ReportDictionaryBlowerRating.BlowerCurveStaticPressure);

@@ -753,8 +753,8 @@ internal partial class UnitRatingModelService
         int halfPoint = count / 2;
         // Capacity halfPoint + 2 leaves room for the extra odd row on the left and the total row
         // on the right.
-        var list1 = new List<ReportGenericDetail1>(halfPoint + 2);
-        var list2 = new List<ReportGenericDetail1>(halfPoint + 2);
+        var leftHalf = new List<ReportGenericDetail1>(halfPoint + 2);
+        var rightHalf = new List<ReportGenericDetail1>(halfPoint + 2);
 
         // Determine the split point:
         // - For even counts, it's a simple division.
@@ -762,7 +762,7 @@ internal partial class UnitRatingModelService
         int splitPoint = count % 2 == 0 ? halfPoint : halfPoint + 1;
 
         // Reuse a reference to the current destination list.
-        var currentList = list1;
+        var currentList = leftHalf;
         // Rows keep their original order across the two halves. The left column reads top to
         // bottom, then the right column continues.
         for (int i = 0; i < count; i++)
@@ -770,7 +770,7 @@ internal partial class UnitRatingModelService
             // Switch to the second list when reaching the split point.
             if (i == splitPoint)
             {
-                currentList = list2;
+                currentList = rightHalf;
             }
 
             currentList.Add(list[i]);
@@ -779,13 +779,13 @@ internal partial class UnitRatingModelService
         // The total is always the last row of the right half, even when the right half is
         // otherwise empty. For example, with one row it goes left and the total stands alone on
         // the right.
-        list2.Add(new ReportGenericDetail1
+        rightHalf.Add(new ReportGenericDetail1
         {
             Category = "Total",
             Value = GetValue(ReportDictionaryStaticPressure.Total)
         });
 
-        return (list1, list2);
+        return (leftHalf, rightHalf);
     }
     #endregion
 
@@ -2028,12 +2028,12 @@ internal partial class UnitRatingModelService
         if (TryGetValue(ReportDictionaryReheatCoil.Capacity, out string capacity))
         {
             // The setpoint row, when present, comes before capacity.
-            if (TryGetValue(ReportDictionaryReheatCoil.ReheatSetpointDB, out string value2))
+            if (TryGetValue(ReportDictionaryReheatCoil.ReheatSetpointDB, out string setpoint))
             {
                 section.Add(new ReportGenericDetail1
                 {
                     Category = "Leaving Air Setpoint",
-                    Value = value2
+                    Value = setpoint
                 });
             }
             section.Add(new ReportGenericDetail1
