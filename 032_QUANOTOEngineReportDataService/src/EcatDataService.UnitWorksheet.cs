@@ -390,7 +390,7 @@ namespace QUANOTO.Engine.Report.DataService
 
                         decimal warrantyTotal;
 
-                        //r3-463 terminal controls also adds Basic controls fix for bug r3-300
+                        //terminal controls also adds Basic controls
                         if (subunitPriceList.Count > 0)
                         {
 
@@ -508,7 +508,6 @@ namespace QUANOTO.Engine.Report.DataService
                         model.FeatureOption.First(p => p.Code == "F3A. ").CustPrice = 0;
                         model.FeatureOption.First(p => p.Code == "F5A. ").CustPrice = 0;
                         model.FeatureOption.First(p => p.Code == "F6A. ").CustPrice = 0;
-                        //fix for  bug r3-299 4/28/21
                         if (subunitPriceList.Count > 0)
                         {
                             //just controls now
