@@ -511,11 +511,11 @@ namespace QUANOTO.Engine.Report.DataService
                         if (subunitPriceList.Count > 0)
                         {
                             //just controls now
-                            decimal warrantyTotal = subunitPriceList.Where(p => p.Item1 == "Controls" && p.Item2 == "Base").ToList()[0].Item3;
+                            decimal controlTotal = subunitPriceList.Where(p => p.Item1 == "Controls" && p.Item2 == "Base").ToList()[0].Item3;
 
-                            model.FeatureOption.First(p => p.Code == "F16B. ").ListPrice = warrantyTotal;
-                            model.FeatureOption.First(p => p.Code == "F16B. ").RepPrice = warrantyTotal * multiplier.ToDecimal();
-                            model.FeatureOption.First(p => p.Code == "F16B. ").CustPrice = (warrantyTotal * multiplier.ToDecimal()) + (warrantyTotal * multiplier.ToDecimal() * markup);
+                            model.FeatureOption.First(p => p.Code == "F16B. ").ListPrice = controlTotal;
+                            model.FeatureOption.First(p => p.Code == "F16B. ").RepPrice = controlTotal * multiplier.ToDecimal();
+                            model.FeatureOption.First(p => p.Code == "F16B. ").CustPrice = (controlTotal * multiplier.ToDecimal()) + (controlTotal * multiplier.ToDecimal() * markup);
 
                             // The limited-warranty line takes the subunit row labelled F37. If
                             // there is none, it becomes 0.
