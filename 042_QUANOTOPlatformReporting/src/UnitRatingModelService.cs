@@ -2297,14 +2297,14 @@ internal partial class UnitRatingModelService
     /// </summary>
     private RatingInformationDetails GetRatingInformation()
     {
-        var ratingsAPP1 = new List<ReportGenericDetail1>(8);
-        var ratingsAPP2 = new List<ReportGenericDetail1>(8);
+        var coolingListing = new List<ReportGenericDetail1>(8);
+        var heatingListing = new List<ReportGenericDetail1>(8);
 
-        var ratingsAPP3 = new List<ReportGenericDetail1>(8);
+        var applicationRatings = new List<ReportGenericDetail1>(8);
 
         if (TryGetListValue(ReportDictionaryEnergyEfficiency.ListedFor, out var listingInformationParameters))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1
+            coolingListing.Add(new ReportGenericDetail1
             {
                 Category = "Listed For",
                 Value = ReportModelService.JoinValues(listingInformationParameters)
@@ -2313,7 +2313,7 @@ internal partial class UnitRatingModelService
 
         if (TryGetValue(ReportDictionaryEnergyEfficiency.ListedModel, out var listingModelParameter))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1
+            coolingListing.Add(new ReportGenericDetail1
             {
                 Category = "Listing Model",
                 Value = listingModelParameter
@@ -2322,7 +2322,7 @@ internal partial class UnitRatingModelService
 
         if (TryGetValue(ReportDictionaryEnergyEfficiency.ListingModel2, out var listingModel2Parameter))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1
+            coolingListing.Add(new ReportGenericDetail1
             {
                 Category = "Listing Model 2",
                 Value = listingModel2Parameter
@@ -2331,300 +2331,300 @@ internal partial class UnitRatingModelService
 
         // A spacer goes after the listing rows only when more than one exists. A single "Listed
         // For" row gets no spacer.
-        if (ratingsAPP1.Count > 1)
+        if (coolingListing.Count > 1)
         {
-            ratingsAPP1.Add(new ReportGenericDetail1());
+            coolingListing.Add(new ReportGenericDetail1());
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.CoolingCapacity, out var lstValue1))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.CoolingCapacity, out var coolingCapacity))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Cooling Capacity",
-                Value = lstValue1
+                Value = coolingCapacity
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.CoolingEer, out var lstValue2))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.CoolingEer, out var coolingEer))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Cooling EER",
-                Value = lstValue2
+                Value = coolingEer
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.CoolingEer2, out var lstValue3))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.CoolingEer2, out var coolingEer2))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Cooling EER2",
-                Value = lstValue3
+                Value = coolingEer2
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.CoolingSeer, out var lstValue5))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.CoolingSeer, out var coolingSeer))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Cooling SEER",
-                Value = lstValue5
+                Value = coolingSeer
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.CoolingSeer2, out var lstValue6))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.CoolingSeer2, out var coolingSeer2))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Cooling SEER2",
-                Value = lstValue6
+                Value = coolingSeer2
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.CoolingIeer, out var lstValue10))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.CoolingIeer, out var coolingIeer))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Cooling IEER",
-                Value = lstValue10
+                Value = coolingIeer
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.PartLoad_CoolingCapacity, out var lstValue23))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.PartLoad_CoolingCapacity, out var partLoadCoolingCapacity))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Part Load Cooling Capacity",
-                Value = lstValue23
+                Value = partLoadCoolingCapacity
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.PartLoad_CoolingEer, out var lstValue24))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.PartLoad_CoolingEer, out var partLoadCoolingEer))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Part Load Cooling EER",
-                Value = lstValue24
+                Value = partLoadCoolingEer
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.LowerHalfBoundaryISPLsup, out var lstValue31))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.LowerHalfBoundaryISPLsup, out var ratedSupplyAirflow))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Rated Supply Airflow",
-                Value = lstValue31
+                Value = ratedSupplyAirflow
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.CopDoasConditionE, out var lstValue32))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.CopDoasConditionE, out var copDoasConditionE))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "COP DOAS Condition E",
-                Value = lstValue32
+                Value = copDoasConditionE
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.CopDoasConditionF, out var lstValue33))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.CopDoasConditionF, out var copDoasConditionF))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "COP DOAS Condition F",
-                Value = lstValue33
+                Value = copDoasConditionF
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.Eatr, out var lstValue34))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.Eatr, out var eatr))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "EATR",
-                Value = lstValue34
+                Value = eatr
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.HighTempCap, out var lstValue4))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.HighTempCap, out var heatingHighTempCapacity))
         {
-            ratingsAPP2.Add(new ReportGenericDetail1()
+            heatingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Heating High Temp Capacity",
-                Value = lstValue4
+                Value = heatingHighTempCapacity
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.Hspf, out var lstValue11))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.Hspf, out var heatingHspf))
         {
-            ratingsAPP2.Add(new ReportGenericDetail1()
+            heatingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Heating HSPF",
-                Value = lstValue11
+                Value = heatingHspf
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.Hspf2, out var lstValue12))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.Hspf2, out var heatingHspf2))
         {
-            ratingsAPP2.Add(new ReportGenericDetail1()
+            heatingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Heating HSPF2",
-                Value = lstValue12
+                Value = heatingHspf2
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.HighTempCop, out var lstValue27))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.HighTempCop, out var heatingHighTempCop))
         {
-            ratingsAPP2.Add(new ReportGenericDetail1()
+            heatingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Heating High Temp COP",
-                Value = lstValue27
+                Value = heatingHighTempCop
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.HighTempCop2, out var lstValue28))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.HighTempCop2, out var heatingHighTempCop2))
         {
-            ratingsAPP2.Add(new ReportGenericDetail1()
+            heatingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Heating High Temp COP2",
-                Value = lstValue28
+                Value = heatingHighTempCop2
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.PartLoad_HighTempCapacity, out var lstValue25))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.PartLoad_HighTempCapacity, out var partLoadHeatingCapacity))
         {
-            ratingsAPP2.Add(new ReportGenericDetail1()
+            heatingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Part Load Heating Capacity",
-                Value = lstValue25
+                Value = partLoadHeatingCapacity
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.PartLoad_HighTempCop, out var lstValue30))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.PartLoad_HighTempCop, out var partLoadHeatingCop))
         {
-            ratingsAPP2.Add(new ReportGenericDetail1()
+            heatingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Part Load Heating COP",
-                Value = lstValue30
+                Value = partLoadHeatingCop
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.LowTempCap, out var lstValue26))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.LowTempCap, out var heatingLowTempCapacity))
         {
-            ratingsAPP2.Add(new ReportGenericDetail1()
+            heatingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Heating Low Temp Capacity",
-                Value = lstValue26
+                Value = heatingLowTempCapacity
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.LowTempCop, out var lstValue29))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.LowTempCop, out var heatingLowTempCop))
         {
-            ratingsAPP2.Add(new ReportGenericDetail1()
+            heatingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Heating Low Temp COP",
-                Value = lstValue29
+                Value = heatingLowTempCop
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.Iscop2, out var lstValue35))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.Iscop2, out var iscop2))
         {
-            ratingsAPP2.Add(new ReportGenericDetail1()
+            heatingListing.Add(new ReportGenericDetail1()
             {
                 Category = "ISCOP2",
-                Value = lstValue35
+                Value = iscop2
             });
         }
 
         // The ISMRE2, ISMRE2-70, MRC and MRE values go into the cooling listing list, not the
         // heating list that surrounds them in this method.
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.Ismre2, out var lstValue36))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.Ismre2, out var ismre2))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "ISMRE2",
-                Value = lstValue36
+                Value = ismre2
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.Ismre270, out var lstValue40))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.Ismre270, out var ismre270))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "ISMRE2-70",
-                Value = lstValue40
+                Value = ismre270
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.Mrc, out var lstValue37))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.Mrc, out var mrc))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "MRC",
-                Value = lstValue37
+                Value = mrc
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.Mre, out var lstValue38))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.Mre, out var mre))
         {
-            ratingsAPP1.Add(new ReportGenericDetail1()
+            coolingListing.Add(new ReportGenericDetail1()
             {
                 Category = "MRE",
-                Value = lstValue38
+                Value = mre
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.Id57, out var lstValue39))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.Id57, out var heatingCapacity))
         {
-            ratingsAPP2.Add(new ReportGenericDetail1()
+            heatingListing.Add(new ReportGenericDetail1()
             {
                 Category = "Heating Capacity",
-                Value = lstValue39
+                Value = heatingCapacity
             });
         }
 
         // This key is shown under the application MRC label; the label and key name do not match.
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.ISCOP2_2, out var lstValue41))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.ISCOP2_2, out var applicationMrc))
         {
-            ratingsAPP3.Add(new ReportGenericDetail1()
+            applicationRatings.Add(new ReportGenericDetail1()
             {
                 Category = "Application MRC @ Op. Conditions",
-                Value = lstValue41
+                Value = applicationMrc
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.ApplicationEervalue, out var r2))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.ApplicationEervalue, out var applicationEer))
         {
-            ratingsAPP3.Add(new ReportGenericDetail1()
+            applicationRatings.Add(new ReportGenericDetail1()
             {
                 Category = "Application EER @ Op. Conditions",
-                Value = r2
+                Value = applicationEer
             });
         }
 
-        if (TryGetValue(ReportDictionaryEnergyEfficiency.ApplicationCopvalue, out var r3))
+        if (TryGetValue(ReportDictionaryEnergyEfficiency.ApplicationCopvalue, out var applicationCop))
         {
-            ratingsAPP3.Add(new ReportGenericDetail1()
+            applicationRatings.Add(new ReportGenericDetail1()
             {
                 Category = "Application COP @ Op. Conditions",
-                Value = r3
+                Value = applicationCop
             });
         }
 
         // The condensing unit EER is shown only when the first feature string is of the condensing
         // unit type, even if the value exists for other types.
-        if (Fs1.FsType == FeatureStringType.CondensingUnit && TryGetValue(ReportDictionaryEnergyEfficiency.CondensingUnitEervalue, out var r4))
+        if (Fs1.FsType == FeatureStringType.CondensingUnit && TryGetValue(ReportDictionaryEnergyEfficiency.CondensingUnitEervalue, out var condensingUnitEer))
         {
-            ratingsAPP3.Add(new ReportGenericDetail1()
+            applicationRatings.Add(new ReportGenericDetail1()
             {
                 Category = "Condensing Unit EER @ Op. Conditions",
-                Value = r4
+                Value = condensingUnitEer
             });
         }
 
         return new RatingInformationDetails
         {
-            ListingInformation_Cooling = ratingsAPP1,
-            ListingInformation_Heating = ratingsAPP2,
-            RatingInformation = ratingsAPP3,
+            ListingInformation_Cooling = coolingListing,
+            ListingInformation_Heating = heatingListing,
+            RatingInformation = applicationRatings,
             ListingInformationNote = GetValue(ReportDictionaryEnergyEfficiency.ListingInformationNote),
             RatingInformationNote = GetRatingInformationNote()
         };
