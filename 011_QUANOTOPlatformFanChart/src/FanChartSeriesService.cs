@@ -318,16 +318,16 @@ namespace QUANOTO.Platform.FanChart
 
         internal void ConfigureOperatingPointVerticalLine(LineSeries series)
         {
-            double operatingPointCFM1 = this.Data.OperatingPoint.CFM / 1000;
+            double lineStartCfm = this.Data.OperatingPoint.CFM / 1000;
             // The guide line drops from the operating point straight down to zero pressure at the
             // same airflow.
-            double operatingPointStaticPressure1 = 0;
+            double lineStartStaticPressure = 0;
             (double cfm, double staticPressure) = CreateOperatingPoint();
 
             // The start point and the end point are converted separately, so both ends use the
             // same unit system.
-            double x = operatingPointCFM1;
-            double y = operatingPointStaticPressure1;
+            double x = lineStartCfm;
+            double y = lineStartStaticPressure;
             double x1 = cfm;
             double y1 = staticPressure;
             if(this.IsMetric)
@@ -354,12 +354,12 @@ namespace QUANOTO.Platform.FanChart
         {
             // The guide line runs from zero airflow across to the operating point at the same
             // pressure.
-            double operatingPointCFM1 = 0;
-            double operatingPointStaticPressure1 = this.Data.OperatingPoint.SP;
+            double lineStartCfm = 0;
+            double lineStartStaticPressure = this.Data.OperatingPoint.SP;
             (double cfm, double staticPressure) = CreateOperatingPoint();
 
-            double x = operatingPointCFM1;
-            double y = operatingPointStaticPressure1;
+            double x = lineStartCfm;
+            double y = lineStartStaticPressure;
             double x1 = cfm;
             double y1 = staticPressure;
             if (this.IsMetric)
