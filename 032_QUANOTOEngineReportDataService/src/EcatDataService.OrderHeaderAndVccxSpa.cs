@@ -275,7 +275,7 @@ namespace QUANOTO.Engine.Report.DataService
                 result.LastModifiedDate = oh["LastModifiedDate"].To<long>().UnixTimeStampToDateTime();
 
                 var vccxs = EcatRepo.GetVccxSpas(fs.Gen, fs.FsType.ToString());
-                var vccxs2 = new List<VccxSpas>();
+                var matchedVccxs = new List<VccxSpas>();
                 // Uses the first job scenario whose Id equals the header Id, and its first order
                 // detail. When none exists, indexing throws and the catch returns the partial
                 // model.
@@ -296,7 +296,7 @@ namespace QUANOTO.Engine.Report.DataService
 
                     if (sp != null)
                     {
-                        vccxs2.Add(sp);
+                        matchedVccxs.Add(sp);
                     }
                 }
 
@@ -304,7 +304,7 @@ namespace QUANOTO.Engine.Report.DataService
 
                 // When the requested number is not among the matched items, vccx is null and
                 // building the item throws into the catch, so SpaItem stays unset.
-                var vccx = vccxs2.FirstOrDefault(sp => sp.SPA == request.VccxSpaControlNumber);
+                var vccx = matchedVccxs.FirstOrDefault(sp => sp.SPA == request.VccxSpaControlNumber);
                 var electronicSpa = new ElectronicSpaItem()
                 {
                     Description = vccx.Desc_Detailed,

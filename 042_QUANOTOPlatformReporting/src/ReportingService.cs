@@ -494,23 +494,23 @@ namespace QUANOTO.Platform.Reporting
                 if( Request.NeedsA2LRequirements )
                 {
                     var prA2LReports = GetA2LRequirements();
-                    var pr2 = prA2LReports.Select( r => r.ToFile() );
-                    files.AddRange( pr2 );
+                    var a2lFiles = prA2LReports.Select( r => r.ToFile() );
+                    files.AddRange( a2lFiles );
                 }
                 if( Request.NeedsWindRating )
                 {
-                    var f1 = GetWindRatingCertificates();
-                    if( f1 != null )
+                    var windCertificate = GetWindRatingCertificates();
+                    if( windCertificate != null )
                     {
-                        files.Add( f1 );
+                        files.Add( windCertificate );
                     }
                 }
                 if( Request.NeedsLiveLoadRating )
                 {
-                    var f2 = GetLiveLoadRatingCertificates();
-                    if( f2 != null )
+                    var liveLoadCertificate = GetLiveLoadRatingCertificates();
+                    if( liveLoadCertificate != null )
                     {
-                        files.Add( f2 );
+                        files.Add( liveLoadCertificate );
                     }
                 }
             }

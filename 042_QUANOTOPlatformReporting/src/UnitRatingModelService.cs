@@ -189,9 +189,9 @@ internal partial class UnitRatingModelService
 
         var coolingSectionTable = GetCoolingSection1();
 
-        var coolingSectionDetails1 = GetCoolingSection2();
+        var cooling2Details = GetCoolingSection2();
 
-        var coolingSectionDetails2 = GetCoolingSection3();
+        var cooling3Details = GetCoolingSection3();
 
         var heatingSectionDetails = GetHeating();
 
@@ -284,8 +284,8 @@ internal partial class UnitRatingModelService
             CondensingUnit = condensingUnitCoolingSectionTable,
             CondensingUnitCooling = condensingUnitCoolingSectionTable2,
             Cooling1 = coolingSectionTable,
-            Cooling2 = coolingSectionDetails1,
-            Cooling3 = coolingSectionDetails2,
+            Cooling2 = cooling2Details,
+            Cooling3 = cooling3Details,
             Cooling4 = [],
             Heating = heatingSectionDetails,
             WaterCooledCondensingMaxPressure = maxWaterCooledCondensingPressure,
@@ -880,7 +880,7 @@ internal partial class UnitRatingModelService
 
         // Five rows: the design point, whose label carries the evaporator suction temperature,
         // followed by four fixed suction temperature points.
-        var table2 = new List<UnitRatingCondensingUnit>(5)
+        var suctionTempRows = new List<UnitRatingCondensingUnit>(5)
         {
             new  ()
             {
@@ -929,7 +929,7 @@ internal partial class UnitRatingModelService
             },
         };
 
-        return (table, table2);
+        return (table, suctionTempRows);
     }
 
     #endregion
