@@ -21,7 +21,6 @@ public class HeaderSubReport
         var odss = report.GetObjectDataSources();
         var odsModel = odss["odsModel"];
         odsModel.DataSource = model;
-        var rs = new InstanceReportSource { ReportDocument = report };
-        return rs;
+        return new InstanceReportSource { ReportDocument = report };
     }
 }

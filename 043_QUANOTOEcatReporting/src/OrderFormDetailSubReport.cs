@@ -36,7 +36,6 @@ public class OrderFormDetailSubReport : Report
         var odss = report.GetObjectDataSources();
         var odsModel = odss["odsModel"];
         odsModel.DataSource = model;
-        var rs = new InstanceReportSource { ReportDocument = report };
-        return rs;
+        return new InstanceReportSource { ReportDocument = report };
     }
 }

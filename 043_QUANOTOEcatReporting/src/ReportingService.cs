@@ -352,8 +352,7 @@ public class ReportingService
             Static.Logger.Error("Error generating performance reports [{Method}] ({ProductDescription}):\n{Exception}", nameof(GetPlatformReports), finalProdDesc, results.Exception);
             UserLogger?.LogError("Error generating performance reports [{Method}] ({ProductDescription}):\n{Exception}", nameof(GetPlatformReports), finalProdDesc, results.Exception);
         }
-        var reportFile = new ReportFile(results.Contents, ReportFileType.Pdf);
-        return reportFile;
+        return new ReportFile(results.Contents, ReportFileType.Pdf);
     }
 
     private void UpdateProgress(int current, int total, string status)
@@ -566,8 +565,7 @@ public class ReportingService
         // Drawing output that is missing or has no contents becomes null, so the caller skips it.
         if(pdf != null && pdf.HasContents)
         {
-            var file = new ReportFile("Drawings.pdf", pdf.Contents, ReportFileType.Pdf);
-            return file;
+            return new ReportFile("Drawings.pdf", pdf.Contents, ReportFileType.Pdf);
         }
         return null;
     }
@@ -657,8 +655,7 @@ public class ReportingService
 
         if(pdf != null && pdf.HasContents)
         {
-            var file = new ReportFile("Accessory.pdf", pdf.Contents, ReportFileType.Pdf);
-            return file;
+            return new ReportFile("Accessory.pdf", pdf.Contents, ReportFileType.Pdf);
         }
         return null;
     }
