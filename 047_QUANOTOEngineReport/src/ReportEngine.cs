@@ -370,9 +370,9 @@ public sealed class ReportEngine
                 case EcatReport.M2_Worksheet:
                     return DataService.GetM2WorksheetModel(ecatRequest);
                 case EcatReport.ExhaustFan:
-                    FanReportModel model1 = DataService.GetFanReportModel(ecatRequest, "Exhaust");
-                    model1.FanImgPath = !string.IsNullOrEmpty(fanInfo.ExhaustPath) ? fanInfo.ExhaustPath : null;
-                    return model1;
+                    FanReportModel exhaustModel = DataService.GetFanReportModel(ecatRequest, "Exhaust");
+                    exhaustModel.FanImgPath = !string.IsNullOrEmpty(fanInfo.ExhaustPath) ? fanInfo.ExhaustPath : null;
+                    return exhaustModel;
                 case EcatReport.ThermostatTerminal:
                     return DataService.GetThermostatTerminalModel(ecatRequest);
                 case EcatReport.VCCXSpa:
