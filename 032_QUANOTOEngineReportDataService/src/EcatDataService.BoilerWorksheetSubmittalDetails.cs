@@ -530,7 +530,7 @@ namespace QUANOTO.Engine.Report.DataService
                 {
                     chargeValues.Add(values.GetValueWithoutLabel(ReportDictionaryNameplate.SystemOperatingCharge2ActualMetric));
                 }
-                string abn;
+                string label;
                 bool isCU = values.ContainsKey(ReportDictionaryJobInformation.CondensingUnit);
                 bool isAH = values.ContainsKey(ReportDictionaryGeneralInformation.AirHandler);
                 // The label depends on which unit kinds are present. Both condensing unit and air
@@ -538,19 +538,19 @@ namespace QUANOTO.Engine.Report.DataService
                 // the mark without the prefix. Otherwise the label has no mark.
                 if (isCU && isAH)
                 {
-                    abn = "C/U Design System Charge*** (" + prefix + "): ";
+                    label = "C/U Design System Charge*** (" + prefix + "): ";
                 }
                 else if (isCU)
                 {
-                    abn = "Design System Charge*** (" + prefix + "): ";
+                    label = "Design System Charge*** (" + prefix + "): ";
                 }
                 else
                 {
-                    abn = "Design System Charge (" + prefix + "): ";
+                    label = "Design System Charge (" + prefix + "): ";
                 }
                 jobInformation.Add(new UnitRatingJobInformation()
                 {
-                    JobInformationCategories = abn,
+                    JobInformationCategories = label,
                     JobInformationValues = string.Join(" / ", chargeValues)
                 });
             }
@@ -587,26 +587,26 @@ namespace QUANOTO.Engine.Report.DataService
                 }
                 string prefix = values.GetUnitLabel(ReportDictionaryJobInformation.SystemVolume);
                 List<string> value = values.GetListValueWithoutLabel(ReportDictionaryJobInformation.SystemVolume);
-                string abn;
+                string label;
                 bool isCU = values.ContainsKey(ReportDictionaryJobInformation.CondensingUnit);
                 bool isAH = values.ContainsKey(ReportDictionaryGeneralInformation.AirHandler);
                 // The same unit-kind rules as the charge label decide the label here, but with the
                 // "A/H" prefix when both unit kinds are present.
                 if (isCU && isAH)
                 {
-                    abn = "A/H System Volumes*** (" + prefix + "): ";
+                    label = "A/H System Volumes*** (" + prefix + "): ";
                 }
                 else if (isCU)
                 {
-                    abn = "System Volumes*** (" + prefix + "): ";
+                    label = "System Volumes*** (" + prefix + "): ";
                 }
                 else
                 {
-                    abn = "System Volumes (" + prefix + "): ";
+                    label = "System Volumes (" + prefix + "): ";
                 }
                 jobInformation.Add(new UnitRatingJobInformation()
                 {
-                    JobInformationCategories = abn,
+                    JobInformationCategories = label,
                     JobInformationValues = string.Join(" / ", value)
                 });
             }
