@@ -179,8 +179,8 @@ internal static class Static
             return false;
         }
 
-        string temp = new([.. fstr.Where(AllowedFsChars.Contains)]);
-        if (temp.Length < MinimumFsLength)
+        string filtered = new([.. fstr.Where(AllowedFsChars.Contains)]);
+        if (filtered.Length < MinimumFsLength)
         {
             fs = null;
             return false;
@@ -188,7 +188,7 @@ internal static class Static
 
         try
         {
-            fs = FeatureString.CreateInstance(temp);
+            fs = FeatureString.CreateInstance(filtered);
         }
         catch
         {
