@@ -307,11 +307,11 @@ namespace QUANOTO.Engine.Report.DataService
 
                 OrderRepo.GetChangeHistory(_orderHeaderDomain.Id);
 
-                var splitSystemStuff = OrderRepo.GetSplitUnitDetail(orderDetail.Id, false);
-                SplitUnitDetail splitUnitDetail = splitSystemStuff.Result as SplitUnitDetail;
+                var splitUnitDetailResult = OrderRepo.GetSplitUnitDetail(orderDetail.Id, false);
+                SplitUnitDetail splitUnitDetail = splitUnitDetailResult.Result as SplitUnitDetail;
                 // ResultCode 1 marks the detail as one half of a split system. Anything else is
                 // treated as a packaged unit.
-                if (splitSystemStuff.ResultCode == 1)
+                if (splitUnitDetailResult.ResultCode == 1)
                 {
                     result.IsSplitSystem = true;
                     // When the requested detail is the condensing unit, the report switches to its
@@ -410,7 +410,7 @@ namespace QUANOTO.Engine.Report.DataService
 
 
                 // Condensing-unit electrical data is collected only for split systems.
-                if (splitSystemStuff.ResultCode == 1)
+                if (splitUnitDetailResult.ResultCode == 1)
                 {
                     listingNote = pv.GetValue(ReportDictionaryGeneralInformation.Name);
                     result.SplitCondensingFS = listingNote;
