@@ -156,7 +156,7 @@ namespace QUANOTO.Platform.ChartsDrawings
             // The system curve is SP = k·CFM² + MinVAVSP, with k chosen so the curve passes
             // through the operating point. Example: SP 2.0, MinVAVSP 0.5 and CFM 10000 give k =
             // 1.5e-8. An operating CFM of zero makes k infinite or NaN.
-            double SP_Point = (fan.OperatingPoint.SP - fan.MinVAVSP) / (Math.Pow(fan.OperatingPoint.CFM, 2)); //MinVAVSP should already be subtracted from fan.OperatingPoint.SP, but JIC
+            double systemCurveK = (fan.OperatingPoint.SP - fan.MinVAVSP) / (Math.Pow(fan.OperatingPoint.CFM, 2)); //MinVAVSP should already be subtracted from fan.OperatingPoint.SP, but JIC
 
             int numStepsInSystemCurve    = 10; // this number can be whatever you want. 10 is just very smooth and uses reasonabe resolution
             // Inclusive bound: 11 points from CFM 0, where SP equals MinVAVSP, up to the operating
@@ -165,7 +165,7 @@ namespace QUANOTO.Platform.ChartsDrawings
             {
                 double CFM_Point = (fan.OperatingPoint.CFM / Point * i);
                 // Continuing the example, CFM 5000 gives 1.5e-8 · 25,000,000 + 0.5 = 0.875.
-                double SP_Op_Point = SP_Point * Math.Pow(CFM_Point, 2) + fan.MinVAVSP;
+                double SP_Op_Point = systemCurveK * Math.Pow(CFM_Point, 2) + fan.MinVAVSP;
                 _chartPoints.Add(new DataPoint(Math.Round(CFM_Point / 1000, 3), Math.Round(SP_Op_Point, 3)));
             }
 
