@@ -32,17 +32,17 @@ namespace QUANOTO.Engine.Report.Ecat
                 this._callFromOrderForm = true;
             }
 
-            var additionalUnitInfoModel = currentReport.Parameters["fsString"].Value.ToString();
+            var featureStringText = currentReport.Parameters["fsString"].Value.ToString();
 
             try
             {
                 // Any failure while parsing or laying out the code lands here, and the raw
                 // parameter text is shown instead of the column layout.
-                this.InitiateReport((DataService.Model.FeatureStringModel)ReportEngine.Instance.MakeReportModel(additionalUnitInfoModel));
+                this.InitiateReport((DataService.Model.FeatureStringModel)ReportEngine.Instance.MakeReportModel(featureStringText));
             }
             catch (Exception)
             {
-                this.txtFsString.Value = additionalUnitInfoModel;
+                this.txtFsString.Value = featureStringText;
                 this.txtFsString.Visible = true;
             }
         }
