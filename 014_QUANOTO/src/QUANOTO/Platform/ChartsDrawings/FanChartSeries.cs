@@ -196,9 +196,9 @@ namespace QUANOTO.Platform.ChartsDrawings
             _chartPoints.Add(new DataPoint(0, 0));
             for (int i = 1; i <= fan.FanChartPoints.Count; i++)
             {
-                double CFM = Math.Pow(((i + 2) / 10.0), 2);
+                double CFM_PER_Squared = Math.Pow(((i + 2) / 10.0), 2);
                 double CFM_PER = (i + 2) / 10.0;
-                _chartPoints.Add(new DataPoint((BC2K * (CFM_PER) * fan.CFM_Per / 1000), (BC2A * CFM)));
+                _chartPoints.Add(new DataPoint((BC2K * (CFM_PER) * fan.CFM_Per / 1000), (BC2A * CFM_PER_Squared)));
             }
 
             var lineSeries = new LineSeries
