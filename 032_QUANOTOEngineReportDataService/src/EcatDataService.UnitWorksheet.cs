@@ -390,7 +390,7 @@ namespace QUANOTO.Engine.Report.DataService
 
                         decimal warrantyTotal;
 
-                        //r3-463 terminal controls also adds Basic controls fix for bug r3-300
+                        //terminal controls also adds Basic controls
                         if (subunitPriceList.Count > 0)
                         {
 
@@ -508,15 +508,14 @@ namespace QUANOTO.Engine.Report.DataService
                         model.FeatureOption.First(p => p.Code == "F3A. ").CustPrice = 0;
                         model.FeatureOption.First(p => p.Code == "F5A. ").CustPrice = 0;
                         model.FeatureOption.First(p => p.Code == "F6A. ").CustPrice = 0;
-                        //fix for  bug r3-299 4/28/21
                         if (subunitPriceList.Count > 0)
                         {
                             //just controls now
-                            decimal warrantyTotal = subunitPriceList.Where(p => p.Item1 == "Controls" && p.Item2 == "Base").ToList()[0].Item3;
+                            decimal controlTotal = subunitPriceList.Where(p => p.Item1 == "Controls" && p.Item2 == "Base").ToList()[0].Item3;
 
-                            model.FeatureOption.First(p => p.Code == "F16B. ").ListPrice = warrantyTotal;
-                            model.FeatureOption.First(p => p.Code == "F16B. ").RepPrice = warrantyTotal * multiplier.ToDecimal();
-                            model.FeatureOption.First(p => p.Code == "F16B. ").CustPrice = (warrantyTotal * multiplier.ToDecimal()) + (warrantyTotal * multiplier.ToDecimal() * markup);
+                            model.FeatureOption.First(p => p.Code == "F16B. ").ListPrice = controlTotal;
+                            model.FeatureOption.First(p => p.Code == "F16B. ").RepPrice = controlTotal * multiplier.ToDecimal();
+                            model.FeatureOption.First(p => p.Code == "F16B. ").CustPrice = (controlTotal * multiplier.ToDecimal()) + (controlTotal * multiplier.ToDecimal() * markup);
 
                             // The limited-warranty line takes the subunit row labelled F37. If
                             // there is none, it becomes 0.
