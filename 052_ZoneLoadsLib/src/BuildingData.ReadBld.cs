@@ -27,9 +27,9 @@ namespace ZoneLoadsLib
                 // means any run of blanks or tabs acts as a single separator. No token is empty,
                 // so the Trim checks in these loops never reject anything. The counter i still
                 // counts every token, so field position is what picks the target.
-                string[] newstr = inline1.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] titleTokens = inline1.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
-                foreach (string snew in newstr)
+                foreach (string snew in titleTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " ")
                     {
@@ -137,9 +137,9 @@ namespace ZoneLoadsLib
 
                 // Both month tokens are parsed only to check their format; nothing is stored from
                 // them. A non-numeric month still throws FormatException here.
-                string[] newstr1 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] monthTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
-                foreach (string snew in newstr1)
+                foreach (string snew in monthTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " ")
                     {
@@ -160,9 +160,9 @@ namespace ZoneLoadsLib
  
 
                 inline1 = inbld.ReadLine();
-                string[] newstr2 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] tonsAndAreaTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
-                foreach (string snew in newstr2)
+                foreach (string snew in tonsAndAreaTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " ")
                     {
@@ -187,10 +187,10 @@ namespace ZoneLoadsLib
                 inline1 = inbld.ReadLine();
                 // On this and the following single-value lines, only the first token is used.
                 // Anything after it on the same line is ignored.
-                string[] newstr3 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] buildingTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
  
-                foreach (string snew in newstr3)
+                foreach (string snew in buildingTypeTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                     {
@@ -201,10 +201,10 @@ namespace ZoneLoadsLib
                     i++;
                 }
                 inline1 = inbld.ReadLine();
-                string[] newstr4 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] storeyTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in newstr4)
+                foreach (string snew in storeyTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                     {
@@ -217,10 +217,10 @@ namespace ZoneLoadsLib
                 // The six economic lines below must appear in this exact order: life span,
                 // discounted cash flow, discount rate, gas, oil, electric and maintenance
                 // inflation.
-                string[] newstr5 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] lifeSpanTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
   
-                foreach (string snew in newstr5)
+                foreach (string snew in lifeSpanTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                     {
@@ -231,10 +231,10 @@ namespace ZoneLoadsLib
                 //Discounted cash flow
                 inline1 = inbld.ReadLine();
       
-                string[] newstr6 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] discountCashFlowTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in newstr6)
+                foreach (string snew in discountCashFlowTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                     {
@@ -245,10 +245,10 @@ namespace ZoneLoadsLib
                 //DiscountRate
                 inline1 = inbld.ReadLine();
         
-                string[] newstr7 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] discountRateTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in newstr7)
+                foreach (string snew in discountRateTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                     {
@@ -259,10 +259,10 @@ namespace ZoneLoadsLib
                 //GasInflation
                 inline1 = inbld.ReadLine();
       
-                string[] newstr8 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] gasInflationTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in newstr8)
+                foreach (string snew in gasInflationTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                     {
@@ -273,10 +273,10 @@ namespace ZoneLoadsLib
                 //OInflation
                 inline1 = inbld.ReadLine();
        
-                string[] newstr9 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] oilInflationTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in newstr9)
+                foreach (string snew in oilInflationTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                     {
@@ -287,10 +287,10 @@ namespace ZoneLoadsLib
                 //ElectricInflation
                 inline1 = inbld.ReadLine();
               
-                string[] newstr10 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] electricInflationTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in newstr10)
+                foreach (string snew in electricInflationTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                     {
@@ -301,10 +301,10 @@ namespace ZoneLoadsLib
                 //MInflation
                 inline1 = inbld.ReadLine();
   
-                string[] newstr11 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] maintenanceInflationTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in newstr11)
+                foreach (string snew in maintenanceInflationTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                     {
@@ -317,10 +317,10 @@ namespace ZoneLoadsLib
                 // read the number of zones
                 inline1 = inbld.ReadLine();
     
-                string[] newstr12 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] zoneCountTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in newstr12)
+                foreach (string snew in zoneCountTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                     {
@@ -346,10 +346,10 @@ namespace ZoneLoadsLib
                   
                     inline1 = inbld.ReadLine();
     
-                    string[] newstr13 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] peopleTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr13)
+                    foreach (string snew in peopleTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {  //This is the number of people
@@ -360,11 +360,11 @@ namespace ZoneLoadsLib
                     }
                     inline1 = inbld.ReadLine();
      
-                    string[] newstr14 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] loadTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
 
-                    foreach (string snew in newstr14)
+                    foreach (string snew in loadTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         { //This is the Cooling load
@@ -387,10 +387,10 @@ namespace ZoneLoadsLib
                 // read the number of systems
                 inline1 = inbld.ReadLine();
   
-                string[] newstr15 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] systemCountTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in newstr15)
+                foreach (string snew in systemCountTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " " && i == 0) // first entry always number of systems
                     {
@@ -413,9 +413,9 @@ namespace ZoneLoadsLib
 
                     inline1 = inbld.ReadLine();
      
-                    string[] newstr16 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] flowTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
-                    foreach (string snew in newstr16)
+                    foreach (string snew in flowTypeTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -429,9 +429,9 @@ namespace ZoneLoadsLib
 
                     inline1 = inbld.ReadLine();
       
-                    string[] newstr17 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] systemIndexTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
-                    foreach (string snew in newstr17)
+                    foreach (string snew in systemIndexTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -444,9 +444,9 @@ namespace ZoneLoadsLib
 
                     inline1 = inbld.ReadLine();
       
-                    string[] newstr18 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] fanTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
-                    foreach (string snew in newstr18)
+                    foreach (string snew in fanTypeTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -457,10 +457,10 @@ namespace ZoneLoadsLib
 
                     inline1 = inbld.ReadLine();
       
-                    string[] newstr19 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] fanControlTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr19)
+                    foreach (string snew in fanControlTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -471,10 +471,10 @@ namespace ZoneLoadsLib
 
                     inline1 = inbld.ReadLine();
       
-                    string[] newstr20 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] fanSpecTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr20)
+                    foreach (string snew in fanSpecTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " ")
                         {
@@ -516,10 +516,10 @@ namespace ZoneLoadsLib
 
                     inline1 = inbld.ReadLine();
      
-                    string[] newstr21 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] outsideAirControlTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr21)
+                    foreach (string snew in outsideAirControlTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -531,10 +531,10 @@ namespace ZoneLoadsLib
                     // heat recovery data
                     inline1 = inbld.ReadLine();
      
-                    string[] newstr22 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] recoveryTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr22)
+                    foreach (string snew in recoveryTypeTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -548,10 +548,10 @@ namespace ZoneLoadsLib
                     // reheat coil data
                     inline1 = inbld.ReadLine();
       
-                    string[] newstr23 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] reheatCoilTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr23)
+                    foreach (string snew in reheatCoilTypeTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -563,10 +563,10 @@ namespace ZoneLoadsLib
                     // cooling coil data
                     inline1 = inbld.ReadLine();
     
-                    string[] newstr24 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] coolingCoilDataTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr24)
+                    foreach (string snew in coolingCoilDataTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -580,10 +580,10 @@ namespace ZoneLoadsLib
 
                     inline1 = inbld.ReadLine();
     
-                    string[] newstr25 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] supplyTempDiffTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr25)
+                    foreach (string snew in supplyTempDiffTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -594,10 +594,10 @@ namespace ZoneLoadsLib
                     // supply air set point
                     inline1 = inbld.ReadLine();
   
-                    string[] newstr26 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] supplySetPointTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr26)
+                    foreach (string snew in supplySetPointTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -611,10 +611,10 @@ namespace ZoneLoadsLib
                     // cooling coil type and control
                     inline1 = inbld.ReadLine();
     
-                    string[] newstr27 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] coolingCoilTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr27)
+                    foreach (string snew in coolingCoilTypeTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -624,10 +624,10 @@ namespace ZoneLoadsLib
                     }
                     inline1 = inbld.ReadLine();
       
-                    string[] newstr28 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] coolingCoilControlTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr28)
+                    foreach (string snew in coolingCoilControlTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -643,10 +643,10 @@ namespace ZoneLoadsLib
                     // heating coil type and control
                     inline1 = inbld.ReadLine();
        
-                    string[] newstr29 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] heatingCoilTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr29)
+                    foreach (string snew in heatingCoilTypeTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -656,10 +656,10 @@ namespace ZoneLoadsLib
                     }
                     inline1 = inbld.ReadLine();
  
-                    string[] newstr30 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] heatingCoilControlTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr30)
+                    foreach (string snew in heatingCoilControlTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -677,10 +677,10 @@ namespace ZoneLoadsLib
                 // read the number of plants
                 inline1 = inbld.ReadLine();
      
-                string[] newstr31 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] plantCountTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in newstr31)
+                foreach (string snew in plantCountTokens)
                 {
                     if (snew.Trim() != "" && snew.Trim() != " " && i == 0) // first entry always number of plants
                     {
@@ -704,9 +704,9 @@ namespace ZoneLoadsLib
 
 	                inline1 = inbld.ReadLine();
       
-                    string[] newstr32 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] chillerCountTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
-                    foreach (string snew in newstr32)
+                    foreach (string snew in chillerCountTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0) // first entry always number of chillers
                         {
@@ -723,10 +723,10 @@ namespace ZoneLoadsLib
                         //Determine compressor type
 	                    inline1 = inbld.ReadLine();
       
-                        string[] newstr33 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] compressorTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                         i = 0;
 
-                        foreach (string snew in newstr33)
+                        foreach (string snew in compressorTypeTokens)
                         {
                             // Compressor types are read one token per chiller. Tokens beyond
                             // nChillers are ignored, and IndChiller must already hold nChillers
@@ -741,10 +741,10 @@ namespace ZoneLoadsLib
                         {
 	                        inline1 = inbld.ReadLine();
       
-                            string[] newstr34 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] heatRejectionTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                             i = 0;
 
-                            foreach (string snew in newstr34)
+                            foreach (string snew in heatRejectionTokens)
                             {
                                 if (snew.Trim() != "" && snew.Trim() != " ")
                                 {
@@ -795,10 +795,10 @@ namespace ZoneLoadsLib
                     //BOILERS
                     inline1 = inbld.ReadLine();
     
-                    string[] newstr35 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] boilerCountTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr35)
+                    foreach (string snew in boilerCountTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0) // first entry always number of boilers
                         {
@@ -814,10 +814,10 @@ namespace ZoneLoadsLib
                         //Determine boiler type
 	                    inline1 = inbld.ReadLine();
       
-                        string[] newstr36 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] fuelTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                         i = 0;
 
-                        foreach (string snew in newstr36)
+                        foreach (string snew in fuelTypeTokens)
                         {
                             if (snew.Trim() != "" && snew.Trim() != " " && i < this.plants[iplt].dpBoilers.nBoilers) // one entry per boiler
                             {
@@ -834,10 +834,10 @@ namespace ZoneLoadsLib
 
                     inline1 = inbld.ReadLine();
  
-                    string[] newstr37 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] equipmentCostTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr37)
+                    foreach (string snew in equipmentCostTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
@@ -849,10 +849,10 @@ namespace ZoneLoadsLib
                     }
                     inline1 = inbld.ReadLine();
        
-                    string[] newstr38 = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] maintenanceCostTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in newstr38)
+                    foreach (string snew in maintenanceCostTokens)
                     {
                         if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
                         {
