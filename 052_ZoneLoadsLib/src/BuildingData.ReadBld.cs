@@ -22,12 +22,12 @@ namespace ZoneLoadsLib
             {
 
                 // read in the first line (build title line)
-                string inline1 = inbld.ReadLine();
+                string line = inbld.ReadLine();
                 // Splitting on tab, three spaces, two spaces and one space with RemoveEmptyEntries
                 // means any run of blanks or tabs acts as a single separator. No token is empty,
                 // so the Trim checks in these loops never reject anything. The counter i still
                 // counts every token, so field position is what picks the target.
-                string[] titleTokens = inline1.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] titleTokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
                 foreach (string snew in titleTokens)
                 {
@@ -58,11 +58,11 @@ namespace ZoneLoadsLib
                     // leaves the remaining titles unchanged.
                     i++;
                 }
-                inline1 = inbld.ReadLine();
+                line = inbld.ReadLine();
 
                 // A leading "%" on the owner line switches on simple mode. An empty line makes
                 // Substring(0, 1) throw ArgumentOutOfRangeException.
-                if (inline1.Substring(0, 1) == "%")
+                if (line.Substring(0, 1) == "%")
                 {
                     simplemode = true;
                 }
@@ -74,7 +74,7 @@ namespace ZoneLoadsLib
 
                 // The first character is always stripped, whether or not it was the "%" marker, so
                 // the marker never reaches the stored owner name.
-                this.userinfo.owner = inline1.Remove(0, 1);
+                this.userinfo.owner = line.Remove(0, 1);
  
                 
                 // The date is kept as raw text and is not parsed.
@@ -133,11 +133,11 @@ namespace ZoneLoadsLib
                 this.Wth.WeatherName = inbld.ReadLine();
 
                 // read the line with startmonth and endmonth data
-                inline1 = inbld.ReadLine();
+                line = inbld.ReadLine();
 
                 // Both month tokens are parsed only to check their format; nothing is stored from
                 // them. A non-numeric month still throws FormatException here.
-                string[] monthTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] monthTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
                 foreach (string snew in monthTokens)
                 {
@@ -159,8 +159,8 @@ namespace ZoneLoadsLib
                 this.Wth.FullName = inbld.ReadLine();
  
 
-                inline1 = inbld.ReadLine();
-                string[] tonsAndAreaTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                line = inbld.ReadLine();
+                string[] tonsAndAreaTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
                 foreach (string snew in tonsAndAreaTokens)
                 {
@@ -184,10 +184,10 @@ namespace ZoneLoadsLib
                 }
 
                 //additional input 
-                inline1 = inbld.ReadLine();
+                line = inbld.ReadLine();
                 // On this and the following single-value lines, only the first token is used.
                 // Anything after it on the same line is ignored.
-                string[] buildingTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] buildingTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
  
                 foreach (string snew in buildingTypeTokens)
@@ -200,8 +200,8 @@ namespace ZoneLoadsLib
                     }
                     i++;
                 }
-                inline1 = inbld.ReadLine();
-                string[] storeyTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                line = inbld.ReadLine();
+                string[] storeyTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
                 foreach (string snew in storeyTokens)
@@ -213,11 +213,11 @@ namespace ZoneLoadsLib
                     i++;
                 }
                 //LifeSpan
-                inline1 = inbld.ReadLine();
+                line = inbld.ReadLine();
                 // The six economic lines below must appear in this exact order: life span,
                 // discounted cash flow, discount rate, gas, oil, electric and maintenance
                 // inflation.
-                string[] lifeSpanTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] lifeSpanTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
   
                 foreach (string snew in lifeSpanTokens)
@@ -229,9 +229,9 @@ namespace ZoneLoadsLib
                     i++;
                 }
                 //Discounted cash flow
-                inline1 = inbld.ReadLine();
+                line = inbld.ReadLine();
       
-                string[] discountCashFlowTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] discountCashFlowTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
                 foreach (string snew in discountCashFlowTokens)
@@ -243,9 +243,9 @@ namespace ZoneLoadsLib
                     i++;
                 }
                 //DiscountRate
-                inline1 = inbld.ReadLine();
+                line = inbld.ReadLine();
         
-                string[] discountRateTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] discountRateTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
                 foreach (string snew in discountRateTokens)
@@ -257,9 +257,9 @@ namespace ZoneLoadsLib
                     i++;
                 }
                 //GasInflation
-                inline1 = inbld.ReadLine();
+                line = inbld.ReadLine();
       
-                string[] gasInflationTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] gasInflationTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
                 foreach (string snew in gasInflationTokens)
@@ -271,9 +271,9 @@ namespace ZoneLoadsLib
                     i++;
                 }
                 //OInflation
-                inline1 = inbld.ReadLine();
+                line = inbld.ReadLine();
        
-                string[] oilInflationTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] oilInflationTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
                 foreach (string snew in oilInflationTokens)
@@ -285,9 +285,9 @@ namespace ZoneLoadsLib
                     i++;
                 }
                 //ElectricInflation
-                inline1 = inbld.ReadLine();
+                line = inbld.ReadLine();
               
-                string[] electricInflationTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] electricInflationTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
                 foreach (string snew in electricInflationTokens)
@@ -299,9 +299,9 @@ namespace ZoneLoadsLib
                     i++;
                 }
                 //MInflation
-                inline1 = inbld.ReadLine();
+                line = inbld.ReadLine();
   
-                string[] maintenanceInflationTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] maintenanceInflationTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
                 foreach (string snew in maintenanceInflationTokens)
@@ -315,9 +315,9 @@ namespace ZoneLoadsLib
 
                 //ZONE Reading STARTS
                 // read the number of zones
-                inline1 = inbld.ReadLine();
+                line = inbld.ReadLine();
     
-                string[] zoneCountTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] zoneCountTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
                 foreach (string snew in zoneCountTokens)
@@ -344,9 +344,9 @@ namespace ZoneLoadsLib
                     this.zones[izone] = new ZoneDatas();
                     this.zones[izone].ZoneName = inbld.ReadLine();
                   
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
     
-                    string[] peopleTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] peopleTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in peopleTokens)
@@ -358,9 +358,9 @@ namespace ZoneLoadsLib
                         }
                         i++;
                     }
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
      
-                    string[] loadTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] loadTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
 
@@ -385,9 +385,9 @@ namespace ZoneLoadsLib
 
                 //SYSTEM Reading START
                 // read the number of systems
-                inline1 = inbld.ReadLine();
+                line = inbld.ReadLine();
   
-                string[] systemCountTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] systemCountTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
                 foreach (string snew in systemCountTokens)
@@ -411,9 +411,9 @@ namespace ZoneLoadsLib
 
                     // air system configuration and control inputs
 
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
      
-                    string[] flowTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] flowTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
                     foreach (string snew in flowTypeTokens)
                     {
@@ -427,9 +427,9 @@ namespace ZoneLoadsLib
                         i++;
                     }
 
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
       
-                    string[] systemIndexTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] systemIndexTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
                     foreach (string snew in systemIndexTokens)
                     {
@@ -442,9 +442,9 @@ namespace ZoneLoadsLib
 
                     // fan data
 
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
       
-                    string[] fanTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] fanTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
                     foreach (string snew in fanTypeTokens)
                     {
@@ -455,9 +455,9 @@ namespace ZoneLoadsLib
                         i++;
                     }
 
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
       
-                    string[] fanControlTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] fanControlTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in fanControlTokens)
@@ -469,9 +469,9 @@ namespace ZoneLoadsLib
                         i++;
                     }
 
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
       
-                    string[] fanSpecTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] fanSpecTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in fanSpecTokens)
@@ -514,9 +514,9 @@ namespace ZoneLoadsLib
 
                     // outside air data
 
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
      
-                    string[] outsideAirControlTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] outsideAirControlTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in outsideAirControlTokens)
@@ -529,9 +529,9 @@ namespace ZoneLoadsLib
                     }
 
                     // heat recovery data
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
      
-                    string[] recoveryTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] recoveryTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in recoveryTypeTokens)
@@ -546,9 +546,9 @@ namespace ZoneLoadsLib
 
 
                     // reheat coil data
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
       
-                    string[] reheatCoilTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] reheatCoilTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in reheatCoilTypeTokens)
@@ -561,9 +561,9 @@ namespace ZoneLoadsLib
                     }
 
                     // cooling coil data
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
     
-                    string[] coolingCoilDataTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] coolingCoilDataTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in coolingCoilDataTokens)
@@ -578,9 +578,9 @@ namespace ZoneLoadsLib
                     // supply temperature difference
 
 
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
     
-                    string[] supplyTempDiffTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] supplyTempDiffTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in supplyTempDiffTokens)
@@ -592,9 +592,9 @@ namespace ZoneLoadsLib
                         i++;
                     }
                     // supply air set point
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
   
-                    string[] supplySetPointTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] supplySetPointTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in supplySetPointTokens)
@@ -609,9 +609,9 @@ namespace ZoneLoadsLib
 
 
                     // cooling coil type and control
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
     
-                    string[] coolingCoilTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] coolingCoilTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in coolingCoilTypeTokens)
@@ -622,9 +622,9 @@ namespace ZoneLoadsLib
                         }
                         i++;
                     }
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
       
-                    string[] coolingCoilControlTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] coolingCoilControlTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in coolingCoilControlTokens)
@@ -641,9 +641,9 @@ namespace ZoneLoadsLib
 
 
                     // heating coil type and control
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
        
-                    string[] heatingCoilTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] heatingCoilTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in heatingCoilTypeTokens)
@@ -654,9 +654,9 @@ namespace ZoneLoadsLib
                         }
                         i++;
                     }
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
  
-                    string[] heatingCoilControlTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] heatingCoilControlTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in heatingCoilControlTokens)
@@ -675,9 +675,9 @@ namespace ZoneLoadsLib
                 //PLANT Reading starts
 
                 // read the number of plants
-                inline1 = inbld.ReadLine();
+                line = inbld.ReadLine();
      
-                string[] plantCountTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                string[] plantCountTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
                 foreach (string snew in plantCountTokens)
@@ -702,9 +702,9 @@ namespace ZoneLoadsLib
                     //Read in the number of chillers
 
 
-	                inline1 = inbld.ReadLine();
+	                line = inbld.ReadLine();
       
-                    string[] chillerCountTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] chillerCountTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
                     foreach (string snew in chillerCountTokens)
                     {
@@ -721,9 +721,9 @@ namespace ZoneLoadsLib
                     if (this.plants[iplt].dpChillers.nChillers > 0) //Sizing for Chillers
                     {
                         //Determine compressor type
-	                    inline1 = inbld.ReadLine();
+	                    line = inbld.ReadLine();
       
-                        string[] compressorTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] compressorTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                         i = 0;
 
                         foreach (string snew in compressorTypeTokens)
@@ -739,9 +739,9 @@ namespace ZoneLoadsLib
                         }
                         for (int j = 0; j < this.plants[iplt].dpChillers.nChillers; j++)
                         {
-	                        inline1 = inbld.ReadLine();
+	                        line = inbld.ReadLine();
       
-                            string[] heatRejectionTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] heatRejectionTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                             i = 0;
 
                             foreach (string snew in heatRejectionTokens)
@@ -793,9 +793,9 @@ namespace ZoneLoadsLib
                         inbld.ReadLine();
                     }
                     //BOILERS
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
     
-                    string[] boilerCountTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] boilerCountTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in boilerCountTokens)
@@ -812,9 +812,9 @@ namespace ZoneLoadsLib
                     if (this.plants[iplt].dpBoilers.nBoilers > 0)
                     {
                         //Determine boiler type
-	                    inline1 = inbld.ReadLine();
+	                    line = inbld.ReadLine();
       
-                        string[] fuelTypeTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] fuelTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                         i = 0;
 
                         foreach (string snew in fuelTypeTokens)
@@ -832,9 +832,9 @@ namespace ZoneLoadsLib
                         inbld.ReadLine();
                     }
 
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
  
-                    string[] equipmentCostTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] equipmentCostTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in equipmentCostTokens)
@@ -847,9 +847,9 @@ namespace ZoneLoadsLib
                         }
                         i++;
                     }
-                    inline1 = inbld.ReadLine();
+                    line = inbld.ReadLine();
        
-                    string[] maintenanceCostTokens = inline1.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] maintenanceCostTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
                     foreach (string snew in maintenanceCostTokens)
