@@ -29,9 +29,9 @@ namespace ZoneLoadsLib
                 // counts every token, so field position is what picks the target.
                 string[] titleTokens = line.Split(new string[] { "\t", "   ", "  ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
-                foreach (string snew in titleTokens)
+                foreach (string token in titleTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " ")
+                    if (token.Trim() != "" && token.Trim() != " ")
                     {
 
                         if (i == 0)
@@ -40,17 +40,17 @@ namespace ZoneLoadsLib
                             // The first token has its leading character dropped before parsing, so
                             // a token like "x12" becomes 12. A token of one character leaves an
                             // empty string, and Convert.ToInt32 throws FormatException on it.
-                            this.title1 = Convert.ToInt32(snew.Remove(0, 1));
+                            this.title1 = Convert.ToInt32(token.Remove(0, 1));
 
 
                         }
                         else if (i == 1)
                         {
-                            this.title2 = Convert.ToInt32(snew);
+                            this.title2 = Convert.ToInt32(token);
                         }
                         else if (i == 2)
                         {
-                            this.title3 = Convert.ToInt32(snew);
+                            this.title3 = Convert.ToInt32(token);
                         }
 
                     }
@@ -139,18 +139,18 @@ namespace ZoneLoadsLib
                 // them. A non-numeric month still throws FormatException here.
                 string[] monthTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
-                foreach (string snew in monthTokens)
+                foreach (string token in monthTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " ")
+                    if (token.Trim() != "" && token.Trim() != " ")
                     {
 
                         if (i == 0)
                         {
-                            Convert.ToInt32(snew);
+                            Convert.ToInt32(token);
                         }
                         else if (i == 1)
                         {
-                            Convert.ToInt32(snew);
+                            Convert.ToInt32(token);
                         }
                     }
                     i++;
@@ -162,22 +162,22 @@ namespace ZoneLoadsLib
                 line = inbld.ReadLine();
                 string[] tonsAndAreaTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
-                foreach (string snew in tonsAndAreaTokens)
+                foreach (string token in tonsAndAreaTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " ")
+                    if (token.Trim() != "" && token.Trim() != " ")
                     {
 
                         if (i == 0)
                         {
-                            this.tons = Convert.ToDouble(snew);
+                            this.tons = Convert.ToDouble(token);
                         }
                         else if (i == 1)
                         {
-                            this.sqftperton = Convert.ToDouble(snew);
+                            this.sqftperton = Convert.ToDouble(token);
                         }
                         else if (i == 2)
                         {
-                            this.sqft = Convert.ToDouble(snew);
+                            this.sqft = Convert.ToDouble(token);
                         }
                     }
                     i++;
@@ -190,13 +190,13 @@ namespace ZoneLoadsLib
                 string[] buildingTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
  
-                foreach (string snew in buildingTypeTokens)
+                foreach (string token in buildingTypeTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                    if (token.Trim() != "" && token.Trim() != " " && i == 0)
                     {
                 
 
-                        this.buildingtype = Convert.ToInt32(snew);
+                        this.buildingtype = Convert.ToInt32(token);
                     }
                     i++;
                 }
@@ -204,11 +204,11 @@ namespace ZoneLoadsLib
                 string[] storeyTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in storeyTokens)
+                foreach (string token in storeyTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                    if (token.Trim() != "" && token.Trim() != " " && i == 0)
                     {
-                        this.nstoreys = Convert.ToDouble(snew);
+                        this.nstoreys = Convert.ToDouble(token);
                     }
                     i++;
                 }
@@ -220,11 +220,11 @@ namespace ZoneLoadsLib
                 string[] lifeSpanTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
   
-                foreach (string snew in lifeSpanTokens)
+                foreach (string token in lifeSpanTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                    if (token.Trim() != "" && token.Trim() != " " && i == 0)
                     {
-                        this.Econ.LifeSpan = Convert.ToDouble(snew);
+                        this.Econ.LifeSpan = Convert.ToDouble(token);
                     }
                     i++;
                 }
@@ -234,11 +234,11 @@ namespace ZoneLoadsLib
                 string[] discountCashFlowTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in discountCashFlowTokens)
+                foreach (string token in discountCashFlowTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                    if (token.Trim() != "" && token.Trim() != " " && i == 0)
                     {
-                        this.Econ.DiscountCashFlow = Convert.ToDouble(snew);
+                        this.Econ.DiscountCashFlow = Convert.ToDouble(token);
                     }
                     i++;
                 }
@@ -248,11 +248,11 @@ namespace ZoneLoadsLib
                 string[] discountRateTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in discountRateTokens)
+                foreach (string token in discountRateTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                    if (token.Trim() != "" && token.Trim() != " " && i == 0)
                     {
-                        this.Econ.DiscountRate = Convert.ToDouble(snew);
+                        this.Econ.DiscountRate = Convert.ToDouble(token);
                     }
                     i++;
                 }
@@ -262,11 +262,11 @@ namespace ZoneLoadsLib
                 string[] gasInflationTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in gasInflationTokens)
+                foreach (string token in gasInflationTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                    if (token.Trim() != "" && token.Trim() != " " && i == 0)
                     {
-                        this.Econ.GasInflation = Convert.ToDouble(snew);
+                        this.Econ.GasInflation = Convert.ToDouble(token);
                     }
                     i++;
                 }
@@ -276,11 +276,11 @@ namespace ZoneLoadsLib
                 string[] oilInflationTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in oilInflationTokens)
+                foreach (string token in oilInflationTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                    if (token.Trim() != "" && token.Trim() != " " && i == 0)
                     {
-                        this.Econ.OilInflation = Convert.ToDouble(snew);
+                        this.Econ.OilInflation = Convert.ToDouble(token);
                     }
                     i++;
                 }
@@ -290,11 +290,11 @@ namespace ZoneLoadsLib
                 string[] electricInflationTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in electricInflationTokens)
+                foreach (string token in electricInflationTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                    if (token.Trim() != "" && token.Trim() != " " && i == 0)
                     {
-                        this.Econ.ElectricInflation = Convert.ToDouble(snew);
+                        this.Econ.ElectricInflation = Convert.ToDouble(token);
                     }
                     i++;
                 }
@@ -304,11 +304,11 @@ namespace ZoneLoadsLib
                 string[] maintenanceInflationTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in maintenanceInflationTokens)
+                foreach (string token in maintenanceInflationTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                    if (token.Trim() != "" && token.Trim() != " " && i == 0)
                     {
-                        this.Econ.MaintenanceInflation = Convert.ToDouble(snew);
+                        this.Econ.MaintenanceInflation = Convert.ToDouble(token);
                     }
                     i++;
                 }
@@ -320,15 +320,15 @@ namespace ZoneLoadsLib
                 string[] zoneCountTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in zoneCountTokens)
+                foreach (string token in zoneCountTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                    if (token.Trim() != "" && token.Trim() != " " && i == 0)
                     {
                         // The zones array is indexed directly, so it must already be allocated
                         // with at least nzones slots. A count larger than that throws
                         // IndexOutOfRangeException. A count of zero or less skips zone reading
                         // entirely, and no lines are consumed for zones.
-                        this.nzones = Convert.ToInt32(snew);
+                        this.nzones = Convert.ToInt32(token);
                     }
                     i++;
                 }
@@ -349,12 +349,12 @@ namespace ZoneLoadsLib
                     string[] peopleTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in peopleTokens)
+                    foreach (string token in peopleTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {  //This is the number of people
 
-                            this.zones[izone].PeopleSum = Convert.ToDouble(snew);
+                            this.zones[izone].PeopleSum = Convert.ToDouble(token);
                         }
                         i++;
                     }
@@ -364,14 +364,14 @@ namespace ZoneLoadsLib
                     i = 0;
 
 
-                    foreach (string snew in loadTokens)
+                    foreach (string token in loadTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         { //This is the Cooling load
 
                             // Only the first token of the load line is stored, and only into
                             // Value[0]. Value must already exist on a new ZoneDatas.
-                            this.zones[izone].Value[0] = Convert.ToDouble(snew);
+                            this.zones[izone].Value[0] = Convert.ToDouble(token);
 
                         }
                         i++;
@@ -390,13 +390,13 @@ namespace ZoneLoadsLib
                 string[] systemCountTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in systemCountTokens)
+                foreach (string token in systemCountTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " " && i == 0) // first entry always number of systems
+                    if (token.Trim() != "" && token.Trim() != " " && i == 0) // first entry always number of systems
                     {
                         // The systems array must already hold at least nsystems slots. Each system
                         // then consumes exactly fifteen lines, starting with its name.
-                        this.nsystems = Convert.ToInt32(snew);
+                        this.nsystems = Convert.ToInt32(token);
                     }
                     i++;
                 }
@@ -415,14 +415,14 @@ namespace ZoneLoadsLib
      
                     string[] flowTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
-                    foreach (string snew in flowTypeTokens)
+                    foreach (string token in flowTypeTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
 
                             // The air system sub-objects such as dsAirSys and dsFan are used
                             // directly after construction, so SystemDatas must create them itself.
-                            this.systems[isys].dsAirSys.flowType = Convert.ToInt32(snew);
+                            this.systems[isys].dsAirSys.flowType = Convert.ToInt32(token);
                         }
                         i++;
                     }
@@ -431,11 +431,11 @@ namespace ZoneLoadsLib
       
                     string[] systemIndexTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
-                    foreach (string snew in systemIndexTokens)
+                    foreach (string token in systemIndexTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
-                            this.systems[isys].dsAirSys.systemIndex = Convert.ToInt32(snew);
+                            this.systems[isys].dsAirSys.systemIndex = Convert.ToInt32(token);
                         }
                         i++;
                     }
@@ -446,11 +446,11 @@ namespace ZoneLoadsLib
       
                     string[] fanTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
-                    foreach (string snew in fanTypeTokens)
+                    foreach (string token in fanTypeTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
-                            this.systems[isys].dsFan.fanType = Convert.ToInt32(snew);
+                            this.systems[isys].dsFan.fanType = Convert.ToInt32(token);
                         }
                         i++;
                     }
@@ -460,11 +460,11 @@ namespace ZoneLoadsLib
                     string[] fanControlTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in fanControlTokens)
+                    foreach (string token in fanControlTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
-                            this.systems[isys].dsFan.controlType = Convert.ToInt32(snew);
+                            this.systems[isys].dsFan.controlType = Convert.ToInt32(token);
                         }
                         i++;
                     }
@@ -474,9 +474,9 @@ namespace ZoneLoadsLib
                     string[] fanSpecTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in fanSpecTokens)
+                    foreach (string token in fanSpecTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " ")
+                        if (token.Trim() != "" && token.Trim() != " ")
                         {
 
                             if (i == 0)
@@ -486,27 +486,27 @@ namespace ZoneLoadsLib
                                 // 7, 10 and 11, in that order. For example, "1 2 3 4 5 6" puts 5
                                 // in Value[10]. Missing tokens leave their slots unchanged, and
                                 // extra tokens are ignored.
-                                this.systems[isys].dsFan.fanSpec.Value[2] = Convert.ToDouble(snew);
+                                this.systems[isys].dsFan.fanSpec.Value[2] = Convert.ToDouble(token);
                             }
                             else if (i == 1)
                             {
-                                this.systems[isys].dsFan.fanSpec.Value[3] = Convert.ToDouble(snew);
+                                this.systems[isys].dsFan.fanSpec.Value[3] = Convert.ToDouble(token);
                             }
                             else if (i == 2)
                             {
-                                this.systems[isys].dsFan.fanSpec.Value[6] = Convert.ToDouble(snew);
+                                this.systems[isys].dsFan.fanSpec.Value[6] = Convert.ToDouble(token);
                             }
                             else if (i == 3)
                             {
-                                this.systems[isys].dsFan.fanSpec.Value[7] = Convert.ToDouble(snew);
+                                this.systems[isys].dsFan.fanSpec.Value[7] = Convert.ToDouble(token);
                             }
                             else if (i == 4)
                             {
-                                this.systems[isys].dsFan.fanSpec.Value[10] = Convert.ToDouble(snew);
+                                this.systems[isys].dsFan.fanSpec.Value[10] = Convert.ToDouble(token);
                             }
                             else if (i == 5)
                             {
-                                this.systems[isys].dsFan.fanSpec.Value[11] = Convert.ToDouble(snew);
+                                this.systems[isys].dsFan.fanSpec.Value[11] = Convert.ToDouble(token);
                             }
                         }
                         i++;
@@ -519,11 +519,11 @@ namespace ZoneLoadsLib
                     string[] outsideAirControlTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in outsideAirControlTokens)
+                    foreach (string token in outsideAirControlTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
-                            this.systems[isys].dsOutsideAir.controlType = Convert.ToInt32(snew);
+                            this.systems[isys].dsOutsideAir.controlType = Convert.ToInt32(token);
                         }
                         i++;
                     }
@@ -534,11 +534,11 @@ namespace ZoneLoadsLib
                     string[] recoveryTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in recoveryTypeTokens)
+                    foreach (string token in recoveryTypeTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
-                            this.systems[isys].dsHRecov.recovType = Convert.ToInt32(snew);
+                            this.systems[isys].dsHRecov.recovType = Convert.ToInt32(token);
                         }
                         i++;
                     }
@@ -551,11 +551,11 @@ namespace ZoneLoadsLib
                     string[] reheatCoilTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in reheatCoilTypeTokens)
+                    foreach (string token in reheatCoilTypeTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
-                            this.systems[isys].dsRHCoil.coilType = Convert.ToInt32(snew);
+                            this.systems[isys].dsRHCoil.coilType = Convert.ToInt32(token);
                         }
                         i++;
                     }
@@ -566,11 +566,11 @@ namespace ZoneLoadsLib
                     string[] coolingCoilDataTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in coolingCoilDataTokens)
+                    foreach (string token in coolingCoilDataTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
-                            this.systems[isys].dsCCoil.coilType = Convert.ToInt32(snew);
+                            this.systems[isys].dsCCoil.coilType = Convert.ToInt32(token);
                         }
                         i++;
                     }
@@ -583,11 +583,11 @@ namespace ZoneLoadsLib
                     string[] supplyTempDiffTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in supplyTempDiffTokens)
+                    foreach (string token in supplyTempDiffTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
-                            this.systems[isys].dsAirSys.SupplyTempDiff = Convert.ToDouble(snew);
+                            this.systems[isys].dsAirSys.SupplyTempDiff = Convert.ToDouble(token);
                         }
                         i++;
                     }
@@ -597,12 +597,12 @@ namespace ZoneLoadsLib
                     string[] supplySetPointTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in supplySetPointTokens)
+                    foreach (string token in supplySetPointTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
                             // The supply air set point is stored in SetPoint[1], not SetPoint[0].
-                            this.systems[isys].dsAirSys.Air1.SetPoint[1] = Convert.ToDouble(snew);
+                            this.systems[isys].dsAirSys.Air1.SetPoint[1] = Convert.ToDouble(token);
                         }
                         i++;
                     }
@@ -614,11 +614,11 @@ namespace ZoneLoadsLib
                     string[] coolingCoilTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in coolingCoilTypeTokens)
+                    foreach (string token in coolingCoilTypeTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
-                            this.systems[isys].dsCCoil.coilType = Convert.ToInt32(snew);
+                            this.systems[isys].dsCCoil.coilType = Convert.ToInt32(token);
                         }
                         i++;
                     }
@@ -627,14 +627,14 @@ namespace ZoneLoadsLib
                     string[] coolingCoilControlTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in coolingCoilControlTokens)
+                    foreach (string token in coolingCoilControlTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
                             // The line before this one and this line together make up the cooling
                             // coil type-and-control pair. Both must be present to keep the
                             // fifteen-line system block aligned.
-                            this.systems[isys].dsCCoil.controlType = Convert.ToInt32(snew);
+                            this.systems[isys].dsCCoil.controlType = Convert.ToInt32(token);
                         }
                         i++;
                     }
@@ -646,11 +646,11 @@ namespace ZoneLoadsLib
                     string[] heatingCoilTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in heatingCoilTypeTokens)
+                    foreach (string token in heatingCoilTypeTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
-                            this.systems[isys].dsHCoil.coilType = Convert.ToInt32(snew);
+                            this.systems[isys].dsHCoil.coilType = Convert.ToInt32(token);
                         }
                         i++;
                     }
@@ -659,11 +659,11 @@ namespace ZoneLoadsLib
                     string[] heatingCoilControlTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in heatingCoilControlTokens)
+                    foreach (string token in heatingCoilControlTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
-                            this.systems[isys].dsHCoil.controlType = Convert.ToInt32(snew);
+                            this.systems[isys].dsHCoil.controlType = Convert.ToInt32(token);
                         }
                         i++;
                     }
@@ -680,13 +680,13 @@ namespace ZoneLoadsLib
                 string[] plantCountTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                 i = 0;
 
-                foreach (string snew in plantCountTokens)
+                foreach (string token in plantCountTokens)
                 {
-                    if (snew.Trim() != "" && snew.Trim() != " " && i == 0) // first entry always number of plants
+                    if (token.Trim() != "" && token.Trim() != " " && i == 0) // first entry always number of plants
                     {
                         // The plants array must already hold at least nplants slots. A count of
                         // zero or less consumes no plant lines.
-                        this.nplants = Convert.ToInt32(snew);
+                        this.nplants = Convert.ToInt32(token);
                     }
                     i++;
                 }
@@ -706,15 +706,15 @@ namespace ZoneLoadsLib
       
                     string[] chillerCountTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
-                    foreach (string snew in chillerCountTokens)
+                    foreach (string token in chillerCountTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0) // first entry always number of chillers
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0) // first entry always number of chillers
                         {
                             // This chiller count decides how many lines follow. With N greater
                             // than 0 chillers, one compressor-type line is read plus N
                             // heat-rejection lines. Otherwise exactly one placeholder line is
                             // consumed.
-                            this.plants[iplt].dpChillers.nChillers = Convert.ToInt32(snew);
+                            this.plants[iplt].dpChillers.nChillers = Convert.ToInt32(token);
                         }
                         i++;
                     }
@@ -726,14 +726,14 @@ namespace ZoneLoadsLib
                         string[] compressorTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                         i = 0;
 
-                        foreach (string snew in compressorTypeTokens)
+                        foreach (string token in compressorTypeTokens)
                         {
                             // Compressor types are read one token per chiller. Tokens beyond
                             // nChillers are ignored, and IndChiller must already hold nChillers
                             // entries.
-                            if (snew.Trim() != "" && snew.Trim() != " " && i < this.plants[iplt].dpChillers.nChillers) // one entry per chiller
+                            if (token.Trim() != "" && token.Trim() != " " && i < this.plants[iplt].dpChillers.nChillers) // one entry per chiller
                             {
-                                this.plants[iplt].dpChillers.IndChiller[i].compressortype = Convert.ToInt32(snew);
+                                this.plants[iplt].dpChillers.IndChiller[i].compressortype = Convert.ToInt32(token);
                             }
                             i++;
                         }
@@ -744,20 +744,20 @@ namespace ZoneLoadsLib
                             string[] heatRejectionTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                             i = 0;
 
-                            foreach (string snew in heatRejectionTokens)
+                            foreach (string token in heatRejectionTokens)
                             {
-                                if (snew.Trim() != "" && snew.Trim() != " ")
+                                if (token.Trim() != "" && token.Trim() != " ")
                                 {
                                     if (i == 0)
                                     {
                                         // Each chiller line holds five fields: the heat rejection
                                         // type, then three values stored in KWTonValue[1..3], and
                                         // a fifth value stored in KWTonValue[0].
-                                        this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.heatrejType = Convert.ToInt32(snew);
+                                        this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.heatrejType = Convert.ToInt32(token);
                                     }
                                     else if (i == 1)
                                     {
-                                        this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.KWTonValue[1] = Convert.ToDouble(snew);
+                                        this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.KWTonValue[1] = Convert.ToDouble(token);
                                         // Each value is multiplied by 3.5168545253125605 right
                                         // after parsing. For example, a file value of 0.6 is
                                         // stored as about 2.110.
@@ -765,17 +765,17 @@ namespace ZoneLoadsLib
                                     }
                                     else if (i == 2)
                                     {
-                                        this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.KWTonValue[2] = Convert.ToDouble(snew);
+                                        this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.KWTonValue[2] = Convert.ToDouble(token);
                                         this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.KWTonValue[2] = this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.KWTonValue[2] * 3.5168545253125605;
                                     }
                                     else if (i == 3)
                                     {
-                                        this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.KWTonValue[3] = Convert.ToDouble(snew);
+                                        this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.KWTonValue[3] = Convert.ToDouble(token);
                                         this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.KWTonValue[3] = this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.KWTonValue[3] * 3.5168545253125605;
                                     }
                                     else if (i == 4)
                                     {
-                                        this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.KWTonValue[0] = Convert.ToDouble(snew);
+                                        this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.KWTonValue[0] = Convert.ToDouble(token);
                                         // The fifth field lands in slot 0, not slot 4, so the slot
                                         // order is 1, 2, 3, 0.
                                         this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.KWTonValue[0] = this.plants[iplt].dpChillers.IndChiller[j].chHeatRej.KWTonValue[0] * 3.5168545253125605;
@@ -798,14 +798,14 @@ namespace ZoneLoadsLib
                     string[] boilerCountTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in boilerCountTokens)
+                    foreach (string token in boilerCountTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0) // first entry always number of boilers
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0) // first entry always number of boilers
                         {
                             // Boilers follow the same pattern as chillers. With boilers present,
                             // one fuel-type line is read, one token per boiler. With none, one
                             // placeholder line is skipped.
-                            this.plants[iplt].dpBoilers.nBoilers = Convert.ToInt32(snew);
+                            this.plants[iplt].dpBoilers.nBoilers = Convert.ToInt32(token);
                         }
                         i++;
                     }
@@ -817,11 +817,11 @@ namespace ZoneLoadsLib
                         string[] fuelTypeTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                         i = 0;
 
-                        foreach (string snew in fuelTypeTokens)
+                        foreach (string token in fuelTypeTokens)
                         {
-                            if (snew.Trim() != "" && snew.Trim() != " " && i < this.plants[iplt].dpBoilers.nBoilers) // one entry per boiler
+                            if (token.Trim() != "" && token.Trim() != " " && i < this.plants[iplt].dpBoilers.nBoilers) // one entry per boiler
                             {
-                                this.plants[iplt].dpBoilers.IndBoiler[i].fuelType = Convert.ToInt32(snew);
+                                this.plants[iplt].dpBoilers.IndBoiler[i].fuelType = Convert.ToInt32(token);
                             }
                             i++;
                         }
@@ -837,13 +837,13 @@ namespace ZoneLoadsLib
                     string[] equipmentCostTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in equipmentCostTokens)
+                    foreach (string token in equipmentCostTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
                             // The two cost values are read one per line, into dpCosts.Value[0] and
                             // Value[1] in that order.
-                            this.plants[iplt].dpCosts.Value[0] = Convert.ToDouble(snew);
+                            this.plants[iplt].dpCosts.Value[0] = Convert.ToDouble(token);
                         }
                         i++;
                     }
@@ -852,11 +852,11 @@ namespace ZoneLoadsLib
                     string[] maintenanceCostTokens = line.Split(new string[] { "\t", "   ", " " }, StringSplitOptions.RemoveEmptyEntries);
                     i = 0;
 
-                    foreach (string snew in maintenanceCostTokens)
+                    foreach (string token in maintenanceCostTokens)
                     {
-                        if (snew.Trim() != "" && snew.Trim() != " " && i == 0)
+                        if (token.Trim() != "" && token.Trim() != " " && i == 0)
                         {
-                            this.plants[iplt].dpCosts.Value[1] = Convert.ToDouble(snew);
+                            this.plants[iplt].dpCosts.Value[1] = Convert.ToDouble(token);
                         }
                         i++;
                     }
