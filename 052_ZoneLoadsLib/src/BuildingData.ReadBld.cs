@@ -94,38 +94,38 @@ namespace ZoneLoadsLib
                 inbld.ReadLine();
                 for (int ii = 0; ii < 5; ii++)
                 {
-                    StringBuilder inbldtmp = new StringBuilder();
-                    inbldtmp.Append(inbld.ReadLine());
+                    StringBuilder titleLine = new StringBuilder();
+                    titleLine.Append(inbld.ReadLine());
                     // Each title line loses its first and last character, so a line such as
                     // "Title" wrapped in quotes is stored as Title. A line shorter than two
                     // characters, including an empty or missing line, makes StringBuilder.Remove
                     // throw ArgumentOutOfRangeException. The loadstitleblock array must already
                     // hold at least five slots.
-                    inbldtmp.Remove(0, 1);
-                    inbldtmp.Remove(inbldtmp.Length - 1, 1);
-                    this.userinfo.loadstitleblock[ii] = inbldtmp.ToString();
+                    titleLine.Remove(0, 1);
+                    titleLine.Remove(titleLine.Length - 1, 1);
+                    this.userinfo.loadstitleblock[ii] = titleLine.ToString();
                 }
                 // This skips the heading before the systems title block. The five lines after it
                 // follow the same strip-first-and-last rule.
                 inbld.ReadLine();
                 for (int ii = 0; ii < 5; ii++)
                 {
-                    StringBuilder inbldtmp = new StringBuilder();
-                    inbldtmp.Append(inbld.ReadLine());
-                    inbldtmp.Remove(0, 1);
-                    inbldtmp.Remove(inbldtmp.Length - 1, 1);
-                    this.userinfo.systemstitleblock[ii] = inbldtmp.ToString();
+                    StringBuilder titleLine = new StringBuilder();
+                    titleLine.Append(inbld.ReadLine());
+                    titleLine.Remove(0, 1);
+                    titleLine.Remove(titleLine.Length - 1, 1);
+                    this.userinfo.systemstitleblock[ii] = titleLine.ToString();
                 }
                 // This skips the heading before the plants title block. The five lines after it
                 // follow the same strip-first-and-last rule.
                 inbld.ReadLine();
                 for (int ii = 0; ii < 5; ii++)
                 {
-                    StringBuilder inbldtmp = new StringBuilder();
-                    inbldtmp.Append(inbld.ReadLine());
-                    inbldtmp.Remove(0, 1);
-                    inbldtmp.Remove(inbldtmp.Length - 1, 1);
-                    this.userinfo.plantstitleblock[ii] = inbldtmp.ToString();
+                    StringBuilder titleLine = new StringBuilder();
+                    titleLine.Append(inbld.ReadLine());
+                    titleLine.Remove(0, 1);
+                    titleLine.Remove(titleLine.Length - 1, 1);
+                    this.userinfo.plantstitleblock[ii] = titleLine.ToString();
                 }
 
 
