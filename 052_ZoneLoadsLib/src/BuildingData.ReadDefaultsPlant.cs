@@ -167,7 +167,7 @@ namespace ZoneLoadsLib
                         for (int k = 0; k < plants[j].dpParms.nSystems; k++)
                         {
                             line = sr.ReadLine();
-                            int temp = 0;
+                            int systemNumber = 0;
                             // No single-space separator is used here, so fields must be split by
                             // tabs or runs of two or more spaces.
                             linewords = line.Split(new string[] { "\t", "   ", "  " }, StringSplitOptions.RemoveEmptyEntries);
@@ -178,14 +178,14 @@ namespace ZoneLoadsLib
                                 {
                                     if (i == 0)
                                     {
-                                        temp = Convert.ToInt32(lw);
+                                        systemNumber = Convert.ToInt32(lw);
                                         // System numbers in the file start at 1, so 3 marks
                                         // SystemConnect[2]. A multiplier appearing before a system
                                         // number would be written at index -1.
-                                        plants[j].PtoS.SystemConnect[temp - 1] = true;
+                                        plants[j].PtoS.SystemConnect[systemNumber - 1] = true;
                                     }
                                     if (i == 1)
-                                        plants[j].dpParms.Multiplier[temp - 1] = Convert.ToInt32(lw);
+                                        plants[j].dpParms.Multiplier[systemNumber - 1] = Convert.ToInt32(lw);
                                 }
                                 i++;
                             }
