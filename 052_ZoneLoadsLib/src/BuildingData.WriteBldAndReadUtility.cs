@@ -105,73 +105,73 @@ namespace ZoneLoadsLib
                     sw.WriteLine();
                 }
                 // In simple mode the systems come from the computed list, not from systems[]. The
-                // count comes from allsystemcompute, so temp must hold at least that many entries.
-                // The array of 50 is replaced by the result of tempsystemcompute.
+                // count comes from allsystemcompute, so computedSystems must hold at least that many
+                // entries. The array of 50 is replaced by the result of tempsystemcompute.
                 if (simplemode)
                 {
                     int nsysouput = allsystemcompute();
-                    SystemDatas[] temp = new SystemDatas[50];
+                    SystemDatas[] computedSystems = new SystemDatas[50];
                     Boolean subsystemspresent = subsystemcompute();
-                    temp = tempsystemcompute(subsystemspresent);
+                    computedSystems = tempsystemcompute(subsystemspresent);
                     sw.Write("{0}  ", nsysouput);
                     sw.Write("# of Systems");
                     sw.WriteLine();
                     for (int i = 0; i < nsysouput; i++)
                     {
-                        sw.WriteLine("{0}", temp[i].SysName);
-                        sw.Write("{0}  ", temp[i].dsAirSys.flowType);
+                        sw.WriteLine("{0}", computedSystems[i].SysName);
+                        sw.Write("{0}  ", computedSystems[i].dsAirSys.flowType);
                         sw.Write("system flow type");
                         sw.WriteLine();
-                        sw.Write("{0}  ", temp[i].dsAirSys.systemIndex);
+                        sw.Write("{0}  ", computedSystems[i].dsAirSys.systemIndex);
                         sw.Write("system index");
                         sw.WriteLine();
-                        sw.Write("{0}  ", temp[i].dsFan.fanType);
+                        sw.Write("{0}  ", computedSystems[i].dsFan.fanType);
                         sw.Write("fan type");
                         sw.WriteLine();
-                        sw.Write("{0}  ", temp[i].dsFan.controlType);
+                        sw.Write("{0}  ", computedSystems[i].dsFan.controlType);
                         sw.Write("fan control");
                         sw.WriteLine();
                         // Only six of the fan spec values are saved, in pairs (2,3), (6,7) and
                         // (10,11), under one label.
-                        sw.Write("{0}  ", temp[i].dsFan.fanSpec.Value[2]);
-                        sw.Write("{0}  ", temp[i].dsFan.fanSpec.Value[3]);
-                        sw.Write("{0}  ", temp[i].dsFan.fanSpec.Value[6]);
-                        sw.Write("{0}  ", temp[i].dsFan.fanSpec.Value[7]);
-                        sw.Write("{0}  ", temp[i].dsFan.fanSpec.Value[10]);
-                        sw.Write("{0}  ", temp[i].dsFan.fanSpec.Value[11]);
+                        sw.Write("{0}  ", computedSystems[i].dsFan.fanSpec.Value[2]);
+                        sw.Write("{0}  ", computedSystems[i].dsFan.fanSpec.Value[3]);
+                        sw.Write("{0}  ", computedSystems[i].dsFan.fanSpec.Value[6]);
+                        sw.Write("{0}  ", computedSystems[i].dsFan.fanSpec.Value[7]);
+                        sw.Write("{0}  ", computedSystems[i].dsFan.fanSpec.Value[10]);
+                        sw.Write("{0}  ", computedSystems[i].dsFan.fanSpec.Value[11]);
                         sw.Write("Fan Efficiencies");
                         sw.WriteLine();
-                        sw.Write("{0}  ", temp[i].dsOutsideAir.controlType);
+                        sw.Write("{0}  ", computedSystems[i].dsOutsideAir.controlType);
                         sw.Write("oa control");
                         sw.WriteLine();
-                        sw.Write("{0}  ", temp[i].dsHRecov.recovType);
+                        sw.Write("{0}  ", computedSystems[i].dsHRecov.recovType);
                         sw.Write("heat recovery type");
                         sw.WriteLine();
-                        sw.Write("{0}  ", temp[i].dsRHCoil.coilType);
+                        sw.Write("{0}  ", computedSystems[i].dsRHCoil.coilType);
                         sw.Write("reheat coil energy");
                         sw.WriteLine();
-                        sw.Write("{0}  ", temp[i].dsCCoil.coilType);
+                        sw.Write("{0}  ", computedSystems[i].dsCCoil.coilType);
                         sw.Write("cooling coil type");
                         sw.WriteLine();
-                        sw.Write("{0}  ", temp[i].dsAirSys.SupplyTempDiff);
+                        sw.Write("{0}  ", computedSystems[i].dsAirSys.SupplyTempDiff);
                         sw.Write("supply air discharge temp");
                         sw.WriteLine();
-                        sw.Write("{0}  ", temp[i].dsAirSys.Air1.SetPoint[1]);
+                        sw.Write("{0}  ", computedSystems[i].dsAirSys.Air1.SetPoint[1]);
                         sw.Write("room temperature");
                         sw.WriteLine();
                         // The cooling coil type is written a second time, in the slot labelled as
                         // the DX heat rejection type, so the reader gets two lines holding the
                         // same value.
-                        sw.Write("{0}  ", temp[i].dsCCoil.coilType);
+                        sw.Write("{0}  ", computedSystems[i].dsCCoil.coilType);
                         sw.Write("DX heat rej type");
                         sw.WriteLine();
-                        sw.Write("{0}  ", temp[i].dsCCoil.controlType);
+                        sw.Write("{0}  ", computedSystems[i].dsCCoil.controlType);
                         sw.Write("cooling coil control");
                         sw.WriteLine();
-                        sw.Write("{0}  ", temp[i].dsHCoil.coilType);
+                        sw.Write("{0}  ", computedSystems[i].dsHCoil.coilType);
                         sw.Write("heating coil energy");
                         sw.WriteLine();
-                        sw.Write("{0}  ", temp[i].dsHCoil.controlType);
+                        sw.Write("{0}  ", computedSystems[i].dsHCoil.controlType);
                         sw.Write("heating coil control");
                         sw.WriteLine();
                     }
@@ -939,12 +939,12 @@ namespace ZoneLoadsLib
         {
             string[] tempcode = new string[30];
             ElectricDemandDatas[] tempdemand = new ElectricDemandDatas[30];
-            int temp, i, j, z, i2, c;
+            int blockIndex, i, j, z, i2, c;
             for (c = 0; c < 30; c++)
             {
                 tempdemand[c] = new ElectricDemandDatas();
             }
-            temp = 0;
+            blockIndex = 0;
             i = 0;
             z = 0;
             i2 = 0;
@@ -962,7 +962,7 @@ namespace ZoneLoadsLib
                             {
                                 // The last token on the code line becomes the schedule code that
                                 // rates are matched against.
-                                tempcode[temp] = word;
+                                tempcode[blockIndex] = word;
                             }
                         }
                     }
@@ -977,7 +977,7 @@ namespace ZoneLoadsLib
                                 // j counts skipped blank tokens as well, so a line with more than
                                 // 24 fields, or blank pieces among its tokens, runs past the hour
                                 // dimension.
-                                tempdemand[temp].PeakSetting[i2, z, j] = Convert.ToInt32(word);
+                                tempdemand[blockIndex].PeakSetting[i2, z, j] = Convert.ToInt32(word);
                             }
                             j++;
                         }
@@ -992,7 +992,7 @@ namespace ZoneLoadsLib
                     }
                     else
                     {
-                        temp++;
+                        blockIndex++;
                         z = 0;
                         i2 = 0;
                         j = 0;
