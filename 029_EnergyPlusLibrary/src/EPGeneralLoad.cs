@@ -104,28 +104,28 @@ namespace EnergyPlusLibrary
         /// </summary>
         public string objecttype(int type)
         {
-            string obj = "";
+            string keyword = "";
             if (type == 0)
             {
-                obj = "ElectricEquipment";
+                keyword = "ElectricEquipment";
             }
             else if (type == 1)
             {
-                obj = "GasEquipment";
+                keyword = "GasEquipment";
             }
             else if (type == 2)
             {
-                obj = "HotWaterEquipment";
+                keyword = "HotWaterEquipment";
             }
             else if (type == 3)
             {
-                obj = "SteamEquipment";
+                keyword = "SteamEquipment";
             }
             else if (type == 4)
             {
-                obj = "OtherEquipment";
+                keyword = "OtherEquipment";
             }
-            return obj;
+            return keyword;
         }
 
         public void writeout(StreamWriter sw)
