@@ -421,7 +421,7 @@ namespace ALVEREX
                     // the file is reached.
                     while ((line = sr.ReadLine()) != null)
                     {
-                        string dummy;
+                        string skippedLine;
                         // After the heading, one line is skipped, then three rows are read. In
                         // each row the first two tokens are labels and up to 12 monthly values
                         // follow, so a row with more than 14 tokens throws
@@ -430,13 +430,13 @@ namespace ALVEREX
                         {
 
                             // a pointer to beginning of Table numbers
-                            dummy = sr.ReadLine();
+                            skippedLine = sr.ReadLine();
                             for (int rownum = 0; rownum < 3; rownum++)
                             {
-                                string[] temp = sr.ReadLine().Split(new string[] { "\t", " " },
+                                string[] rowTokens = sr.ReadLine().Split(new string[] { "\t", " " },
                                     StringSplitOptions.RemoveEmptyEntries);
                                 int colcounter = 0;
-                                foreach (String word in temp)
+                                foreach (String word in rowTokens)
                                 {
                                     if (colcounter >= 2)
 
