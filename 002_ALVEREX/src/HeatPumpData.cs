@@ -796,8 +796,8 @@ namespace ALVEREX
                 }
             // This parse is reached only after TryParse succeeded with the same culture, so it
             // cannot throw here and yields the same number as ntest.
-            double num = Convert.ToDouble(val);
-            if (num < min || num > max)
+            double parsedValue = Convert.ToDouble(val);
+            if (parsedValue < min || parsedValue > max)
                 {
                 errorMessage = errMsg.ToString();
                 return false;
