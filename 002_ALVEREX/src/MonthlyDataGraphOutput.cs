@@ -372,14 +372,14 @@ namespace ALVEREX
                    // the file is reached.
                    while ((line = sr.ReadLine()) != null)
                    {
-                       foreach (string str in line.Split(new string[] { " ", "\t" }, StringSplitOptions.RemoveEmptyEntries))
+                       foreach (string token in line.Split(new string[] { " ", "\t" }, StringSplitOptions.RemoveEmptyEntries))
                        {
-                            if (str.Trim() != "" && str.Trim()!=" ")
+                            if (token.Trim() != "" && token.Trim()!=" ")
                             {
 
                                 if (lineIndex == 0)
                                 {
-                                    headerTokens[k] = str;
+                                    headerTokens[k] = token;
                                 }
                                 else
                                 {
@@ -400,17 +400,17 @@ namespace ALVEREX
                                     // extracogen2.
                                     if (lineIndex == ((plantBlock-1) * ((v) + 4) + 1))
                                     {
-                                        if (k == 0) extracogen1[plantBlock-1] = str;
+                                        if (k == 0) extracogen1[plantBlock-1] = token;
 
                                         else if (k == 1)
                                         {
-                                            extracogen2[plantBlock-1] = str;
+                                            extracogen2[plantBlock-1] = token;
                                         }
                                         else
                                         {
                                             cogenText.Append(extracogen2[plantBlock-1]);
                                             cogenText.Append(" ");
-                                            cogenText.Append(str);
+                                            cogenText.Append(token);
                                             extracogen2[plantBlock-1] = Convert.ToString(cogenText);
                                         }
                                     }
@@ -421,7 +421,7 @@ namespace ALVEREX
                                             // Token 0 of every other line is a row label. It is
                                             // stored by its position inside the block, starting at
                                             // 0 for the block's second line.
-                                            extraindex[lineIndex - 2 - ((v + 4) * (plantBlock-1))] = str;
+                                            extraindex[lineIndex - 2 - ((v + 4) * (plantBlock-1))] = token;
                                         }
 
                                         // Tokens 1..12 are the twelve months and are stored in
@@ -432,7 +432,7 @@ namespace ALVEREX
                                             // plant into 11 consecutive rows, with plant p
                                             // starting at row 11*p. For example, plant 3's second
                                             // line, lineIndex = 32, goes to 32 - 2 - 8 = 22.
-                                            data[lineIndex - 2 - (4 * (plantBlock-1)), k - 1] = str;
+                                            data[lineIndex - 2 - (4 * (plantBlock-1)), k - 1] = token;
                                         }
                                     }
                                 }
