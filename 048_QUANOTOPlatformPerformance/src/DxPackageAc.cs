@@ -449,14 +449,14 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
             {
                 reheatBalanceFailed = true;
             }
-            List<ValidationResult> list = RunReheatPerformanceValidation(Fs1, Dao);
-            list.ForEach(delegate (ValidationResult v)
+            List<ValidationResult> reheatResults = RunReheatPerformanceValidation(Fs1, Dao);
+            reheatResults.ForEach(delegate (ValidationResult v)
             {
                 // The reheat package is validated as a package, so its messages say condenser;
                 // here they are reworded to say reheat.
                 v.Message = v.Message.Replace("condenser", "reheat");
             });
-            if (list.Any((ValidationResult v) => v.Status == Enum.ValidationEnum.Error) || reheatBalanceFailed)
+            if (reheatResults.Any((ValidationResult v) => v.Status == Enum.ValidationEnum.Error) || reheatBalanceFailed)
             {
                 // With reheat skipped, only a warning is raised and the reheat results are
                 // dropped; a bypass also raises only a warning; otherwise an error is added ahead
@@ -496,12 +496,12 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
                         ValidationType = QUANOTO.Platform.Domain.ValidationType.Internal
                     };
                     MidPerformanceValidation.AddValidationResults(item);
-                    MidPerformanceValidation.AddValidationResults(list);
+                    MidPerformanceValidation.AddValidationResults(reheatResults);
                 }
             }
             else
             {
-                MidPerformanceValidation.AddValidationResults(list);
+                MidPerformanceValidation.AddValidationResults(reheatResults);
             }
         }
     }
@@ -986,35 +986,35 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
     {
         Dao = dao;
         Fs1 = fs;
-        List<ValidationResult> list = ValidationService.ValidateRefrigerantPackageAirToAirPrePerformance(this, fs, dao);
+        List<ValidationResult> results = ValidationService.ValidateRefrigerantPackageAirToAirPrePerformance(this, fs, dao);
         // Any Error or Danger result marks the package as outside its limits, and later runs then
         // take the off path.
-        IsWithinOperatingLimits = !list.Any((ValidationResult v) => v.Status == Enum.ValidationEnum.Error || v.Status == Enum.ValidationEnum.Danger);
-        return list;
+        IsWithinOperatingLimits = !results.Any((ValidationResult v) => v.Status == Enum.ValidationEnum.Error || v.Status == Enum.ValidationEnum.Danger);
+        return results;
     }
 
     public List<ValidationResult> RunPostComponentPerformanceValidation(FeatureString fs, PerformanceDAO dao)
     {
-        List<ValidationResult> list = new List<ValidationResult>();
+        List<ValidationResult> results = new List<ValidationResult>();
         // Packages that are inactive or outside their limits return no post results.
         if (IsComponentActive && IsWithinOperatingLimits)
         {
-            list.AddRange(ValidationService.PostComponentPerformanceValidateRefrigerationPackageAirToAir(this, fs, dao));
-            list.AddRange(MidPerformanceValidation.ValidationResults);
+            results.AddRange(ValidationService.PostComponentPerformanceValidateRefrigerationPackageAirToAir(this, fs, dao));
+            results.AddRange(MidPerformanceValidation.ValidationResults);
         }
-        return list;
+        return results;
     }
 
     public List<ValidationResult> RunReheatPerformanceValidation(FeatureString fs, PerformanceDAO dao)
     {
-        List<ValidationResult> list = new List<ValidationResult>();
+        List<ValidationResult> results = new List<ValidationResult>();
         if (IsComponentActive && IsWithinOperatingLimits)
         {
             // The reheat split package is checked with the same rules as an air-to-air package,
             // and the mid-run results are added to its list.
-            list.AddRange(ValidationService.PostComponentPerformanceValidateRefrigerationPackageAirToAir(ReheatPackage_SplitSystem, fs, dao));
-            list.AddRange(MidPerformanceValidation.ValidationResults);
+            results.AddRange(ValidationService.PostComponentPerformanceValidateRefrigerationPackageAirToAir(ReheatPackage_SplitSystem, fs, dao));
+            results.AddRange(MidPerformanceValidation.ValidationResults);
         }
-        return list;
+        return results;
     }
 }

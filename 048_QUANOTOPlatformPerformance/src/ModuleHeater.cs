@@ -574,16 +574,16 @@ namespace QUANOTO.Platform.Performance
 
         internal override List<ValidationResult> RunPostPerformanceValidation(FeatureString fs, PerformanceDAO dao)
         {
-            List<ValidationResult> list = new List<ValidationResult>();
+            List<ValidationResult> results = new List<ValidationResult>();
             // Post validation runs only for an active selected heater; otherwise the list is
             // empty.
             if (Heater?.IsComponentActive ?? false)
             {
-                list.AddRange(Heater.RunPostComponentPerformanceValidation(fs, dao));
-                list.AddRange(ValidationService.ValidateHeaterModulePostPerformance(didUserSelectedHeaterChange: DidUserSelectedHeaterChange));
-                return list;
+                results.AddRange(Heater.RunPostComponentPerformanceValidation(fs, dao));
+                results.AddRange(ValidationService.ValidateHeaterModulePostPerformance(didUserSelectedHeaterChange: DidUserSelectedHeaterChange));
+                return results;
             }
-            return list;
+            return results;
         }
 
         internal override void UpdateOperatingConditions(OperatingCondition oc)
