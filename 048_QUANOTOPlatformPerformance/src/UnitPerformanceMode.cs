@@ -586,11 +586,11 @@ internal sealed class UnitPerformanceMode
         }
 
         // Find external
-        var temp = Connections.Where(c => c.Id == entering.ConnectedTo).ToList();
-        if (temp.Count > 0)
+        var connectedLeaving = Connections.Where(c => c.Id == entering.ConnectedTo).ToList();
+        if (connectedLeaving.Count > 0)
         {
             
-            var otherLeaving = temp.First();
+            var otherLeaving = connectedLeaving.First();
             entering.AirStreamPoint = otherLeaving.AirStreamPoint;
             entering.AirConnectionLocation = otherLeaving.AirConnectionLocation;
 
