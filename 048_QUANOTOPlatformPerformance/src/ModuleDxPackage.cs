@@ -93,11 +93,11 @@ internal abstract class ModuleDxPackage : Module
         var enthalpy = entering.Enthalpy_btuLBM - delta_btuLBM;
         if (isBeforeCoil)
         {
-            PsychrometricPoint temp = new(PsychrometricInputs.Enthalpy, grains, enthalpy, entering.Altitude_ft);
+            PsychrometricPoint pointAtNewEnthalpy = new(PsychrometricInputs.Enthalpy, grains, enthalpy, entering.Altitude_ft);
             // Before the coil, a point whose dry bulb and wet bulb have met is pinned to
             // saturation at the new enthalpy. Solving from enthalpy and grains there could fall
             // past the saturation line.
-            if (Mathematics.IsClose(temp.DryBulb_F, temp.WetBulb_F, 1e-9, .001))
+            if (Mathematics.IsClose(pointAtNewEnthalpy.DryBulb_F, pointAtNewEnthalpy.WetBulb_F, 1e-9, .001))
                 entering.UpdateConditions(PsychrometricInputs.RelativeHumidity, enthalpy, 100, entering.Altitude_ft);
             else
                 entering.UpdateConditions(PsychrometricInputs.Enthalpy, grains, enthalpy, entering.Altitude_ft);
