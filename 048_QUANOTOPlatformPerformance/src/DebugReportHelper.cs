@@ -1667,7 +1667,7 @@ internal static class DebugReportHelper
                 }
             }
 
-            var val = string.Empty;
+            var operating = string.Empty;
             var min = string.Empty;
             var max = string.Empty;
             var units = string.Empty;
@@ -1676,21 +1676,21 @@ internal static class DebugReportHelper
             // as a percent and leaves the units column empty.
             if (compressor.ModulationUnits == ModulationValueUnits.RevolutionsPerMinute)
             {
-                val = DebugReportFormatHelper.FormatVelocityRotational_rpm(compressor.ModulationValueOperating);
+                operating = DebugReportFormatHelper.FormatVelocityRotational_rpm(compressor.ModulationValueOperating);
                 min = DebugReportFormatHelper.FormatVelocityRotational_rpm(compressor.ModulationValueMinimum);
                 max = DebugReportFormatHelper.FormatVelocityRotational_rpm(compressor.ModulationValueMaximum);
                 units = compressor.ModulationUnits.ToString();
             }
             else if (compressor.ModulationUnits == ModulationValueUnits.RevolutionsPerSecond)
             {
-                val = DebugReportFormatHelper.FormatVelocityRotational_rps(compressor.ModulationValueOperating);
+                operating = DebugReportFormatHelper.FormatVelocityRotational_rps(compressor.ModulationValueOperating);
                 min = DebugReportFormatHelper.FormatVelocityRotational_rps(compressor.ModulationValueMinimum);
                 max = DebugReportFormatHelper.FormatVelocityRotational_rps(compressor.ModulationValueMaximum);
                 units = compressor.ModulationUnits.ToString();
             }
             else
             {
-                val = DebugReportFormatHelper.FormatValue_percent(compressor.ModulationValueOperating);
+                operating = DebugReportFormatHelper.FormatValue_percent(compressor.ModulationValueOperating);
                 min = DebugReportFormatHelper.FormatValue_percent(compressor.ModulationValueMinimum);
                 max = DebugReportFormatHelper.FormatValue_percent(compressor.ModulationValueMaximum);
             }
@@ -1705,7 +1705,7 @@ internal static class DebugReportHelper
             ]);
 
             modelElements.AddRange([
-                val,
+                operating,
                 min,
                 max,
                 units,
@@ -2874,13 +2874,13 @@ internal static class DebugReportHelper
     /// </summary>
     private static List<string> CreateEmptyColumns(int count)
     {
-        List<string> list = new(count);
+        List<string> columns = new(count);
 
         for (var i = 0; i < count; i++)
         {
-            list.Add(string.Empty);
+            columns.Add(string.Empty);
         }
 
-        return list;
+        return columns;
     }
 }
