@@ -598,9 +598,9 @@ namespace QUANOTO.Platform.Performance
                     }
 
                     // All array elements and refrigeration circuits share oc.SaturatedSuctionEvaporatorTemperature for the evaporator temperature
-                    foreach (var array in m.Package.IndoorCoils)
+                    foreach (var coil in m.Package.IndoorCoils)
                     {
-                        foreach (var circuit in array.RefrigerationCircuits)
+                        foreach (var circuit in coil.RefrigerationCircuits)
                         {
                             circuit.Entering.RefrigerationStreamPoint = new FluidStreamPoint(FluidStreamFlowInputOption.MassFlowRate, 1.0, fluidType, FluidPointInputOption.TemperatureAndQuality, oc.SaturatedSuctionEvaporatorTemperature, 0.2);
                         }
