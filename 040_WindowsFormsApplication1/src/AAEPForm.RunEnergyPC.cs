@@ -143,7 +143,7 @@ namespace WindowsFormsApplication1
                                     // the match again.
                                     for (int ss = 0; ss < arr1.Count; ss++)
                                     {
-                                        string dummy1 = arr1[ss].ToString();
+                                        string line = arr1[ss].ToString();
                                         string dummyx = "";
                                         // For a SingleSpeed coil, the object type line is taken to
                                         // sit 27 lines above the condensate tank field, and the
@@ -151,7 +151,7 @@ namespace WindowsFormsApplication1
                                         // avoided by leaving the string empty.
                                         if (ss >= 27) dummyx = arr1[ss - 27].ToString();
                                         if (version != 7)
-                                        if (dummy1.Contains("Condensate Collection water Storage Tank Name")&&dummyx.Contains("Coil:Cooling:DX:SingleSpeed"))
+                                        if (line.Contains("Condensate Collection water Storage Tank Name")&&dummyx.Contains("Coil:Cooling:DX:SingleSpeed"))
                                         {
                                             string dummya = "";
                                             if (ss >= 26) dummya = arr1[ss - 26].ToString();
@@ -188,7 +188,7 @@ namespace WindowsFormsApplication1
                                                     // new minimum part load ratio line (mode 2) takes
                                                     // that role.
                                                     arr1.InsertRange(ss + 1, q1);
-                                                    string[] dummyname = dummy1.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                    string[] dummyname = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                                                     string dummy2 = dummyname[0].Trim();
                                                     string g1 = buildoutline(1, dummy2, "Condensate Collection water Storage Tank Name");
                                                     arr1[ss] = g1;
@@ -198,7 +198,7 @@ namespace WindowsFormsApplication1
                                         string dummyb = "";
                                         if (ss >= 25) dummyb = arr1[ss - 25].ToString();
                                         if (version != 7)
-                                            if (dummy1.Contains("Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation")
+                                            if (line.Contains("Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation")
                                                 && dummyb.Contains("Coil:Cooling:DX:SingleSpeed")
                                                 && !arr1[ss + 2].ToString().Contains("Condensate Collection water Storage Tank Name"))
                                             {
@@ -239,7 +239,7 @@ namespace WindowsFormsApplication1
                                                         // fields. The crankcase line is rewritten with mode
                                                         // 1 so that the object continues.
                                                         arr1.InsertRange(ss + 1, q1);
-                                                        string[] dummyname = dummy1.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                        string[] dummyname = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                                                         string dummy2 = dummyname[0].Trim();
                                                         string g1 = buildoutline(1, dummy2, "Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation");
                                                         arr1[ss] = g1;
@@ -249,15 +249,15 @@ namespace WindowsFormsApplication1
                                         // For a desuperheater, the name is expected on the next
                                         // line and the recovery efficiency three lines below the
                                         // header.
-                                        if (dummy1.Contains("Coil:Heating:Desuperheater"))
+                                        if (line.Contains("Coil:Heating:Desuperheater"))
                                         {
-                                            string dummy0 = "";
+                                            string nextLine = "";
                                             if (ss + 1 < arr1.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = arr1[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[0]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
+                                                    if (nextLine.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
                                                     {
                                                         string dummya = "";
                                                         if (ss + 3 < arr1.Count)
@@ -295,20 +295,20 @@ namespace WindowsFormsApplication1
                                     // and two-speed DX coils.
                                     for (int ss = 0; ss < arr1.Count; ss++)
                                     {
-                                        string dummy1 = arr1[ss].ToString();
+                                        string line = arr1[ss].ToString();
                                         // Lines containing "!" are reference or comment lines,
                                         // such as a fan named in another object. They are skipped
                                         // so that only the fan object itself is matched.
-                                        if (dummy1.Contains("Fan:VariableVolume") && !dummy1.Contains("!"))
+                                        if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string nextLine = "";
                                             if (ss + 1 < arr1.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = arr1[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[3]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
+                                                    if (nextLine.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
                                                     {
                                                         // The five fan curve coefficients are expected at
                                                         // lines 9 to 13 after the header. Each one is
@@ -358,17 +358,17 @@ namespace WindowsFormsApplication1
                                         // type must be on the line just above it, and the power
                                         // field is taken as five lines below the name. A negative
                                         // power from the user means "keep the file's value".
-                                        if (dummy1.Contains("Hot Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("HW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Hot Water") && line.Contains("Supply Pump") && line.Contains("HW") && !line.Contains("Component"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = arr1[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[3]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
+                                                        if (line.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
                                                             if (st.ts.system4[j].pumppowers.boilerpumppower >= 0)
                                                             {
                                                                 string dum0 = dd1.stringoutput(st.ts.system4[j].pumppowers.boilerpumppower);
@@ -383,16 +383,16 @@ namespace WindowsFormsApplication1
                                         // after the header are rewritten to flow-per-system and
                                         // then the fan flow. The 19th line ends with ";", so it
                                         // stays the last field.
-                                        if (dummy1.Contains("Sizing:System"))
+                                        if (line.Contains("Sizing:System"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string nextLine = "";
                                             if (ss + 1 < arr1.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = arr1[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[3]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
+                                                    if (nextLine.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
                                                         if (st.ts.system4[j].systemvav.supplyfanmaxflow > -1000)
                                                         {
                                                             if (ss + 18 < arr1.Count)
@@ -428,17 +428,17 @@ namespace WindowsFormsApplication1
                                         // Coil Object Type") are excluded so that only the coil
                                         // header matches.
                                         if (version != 7)
-                                            if (dummy1.Contains("Coil:Cooling:DX:TwoSpeed") && !dummy1.Contains("Cooling Coil Object Type"))
+                                            if (line.Contains("Coil:Cooling:DX:TwoSpeed") && !line.Contains("Cooling Coil Object Type"))
                                             {
                                                 Queue xq = new Queue();
                                                 EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                                string dummy0 = "";
+                                                string nextLine = "";
                                                 if (ss + 1 < arr1.Count)
                                                 {
-                                                    dummy0 = arr1[ss + 1].ToString();
+                                                    nextLine = arr1[ss + 1].ToString();
                                                     for (int j = 0; j < st.nsystems[3]; j++)
                                                     {
-                                                        if (dummy0.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
+                                                        if (nextLine.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
                                                         {
                                                             // l1 starts at the first optional field (offset 21).
                                                             // It moves forward one line for each optional field
@@ -665,17 +665,17 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int ss = 0; ss < arr1.Count; ss++)
                                     {
-                                        string dummy1 = arr1[ss].ToString();
-                                        if (dummy1.Contains("Fan:VariableVolume") && !dummy1.Contains("!"))
+                                        string line = arr1[ss].ToString();
+                                        if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string nextLine = "";
                                             if (ss + 1 < arr1.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = arr1[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[4]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
+                                                    if (nextLine.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
                                                     {
                                                         if (ss + 9 < arr1.Count)
                                                             if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
@@ -717,17 +717,17 @@ namespace WindowsFormsApplication1
                                                 }
                                             }
                                         }
-                                        if (dummy1.Contains("Hot Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("HW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Hot Water") && line.Contains("Supply Pump") && line.Contains("HW") && !line.Contains("Component"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = arr1[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[4]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
+                                                        if (line.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
                                                             if (st.ts.system5[j].pumppowers.boilerpumppower >= 0)
                                                             {
                                                                 string dum0 = dd1.stringoutput(st.ts.system5[j].pumppowers.boilerpumppower);
@@ -737,17 +737,17 @@ namespace WindowsFormsApplication1
                                                     }
                                             }
                                         }
-                                            if (dummy1.Contains("Coil:Cooling:DX:TwoSpeed") && !dummy1.Contains("Cooling Coil Object Type"))
+                                            if (line.Contains("Coil:Cooling:DX:TwoSpeed") && !line.Contains("Cooling Coil Object Type"))
                                             {
                                                 Queue xq = new Queue();
                                                 EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                                string dummy0 = "";
+                                                string nextLine = "";
                                                 if (ss + 1 < arr1.Count)
                                                 {
-                                                    dummy0 = arr1[ss + 1].ToString();
+                                                    nextLine = arr1[ss + 1].ToString();
                                                     for (int j = 0; j < st.nsystems[4]; j++)
                                                     {
-                                                        if (dummy0.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
+                                                        if (nextLine.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
                                                         {
                                                             int l1 = ss + 21;
                                                             for (int i = 21; i < 31; i++)
@@ -826,17 +826,17 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int ss = 0; ss < arr1.Count; ss++)
                                     {
-                                        string dummy1 = arr1[ss].ToString();
-                                        if (dummy1.Contains("Fan:VariableVolume") && !dummy1.Contains("!"))
+                                        string line = arr1[ss].ToString();
+                                        if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string nextLine = "";
                                             if (ss + 1 < arr1.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = arr1[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[5]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                    if (nextLine.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                     {
                                                         if (ss + 9 < arr1.Count)
                                                             if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
@@ -881,17 +881,17 @@ namespace WindowsFormsApplication1
                                         // ChW and CndW tell the chilled water and condenser water
                                         // pumps apart, since both names contain "Chilled Water"
                                         // and "Supply Pump".
-                                        if (dummy1.Contains("Chilled Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("ChW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Chilled Water") && line.Contains("Supply Pump") && line.Contains("ChW") && !line.Contains("Component"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = arr1[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[5]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                        if (line.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.chillerpumppower >= 0)
                                                             {
                                                                 string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.chillerpumppower);
@@ -901,17 +901,17 @@ namespace WindowsFormsApplication1
                                                     }
                                             }
                                         }
-                                        if (dummy1.Contains("Chilled Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("CndW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Chilled Water") && line.Contains("Supply Pump") && line.Contains("CndW") && !line.Contains("Component"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = arr1[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[5]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                        if (line.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.towerpumppower >= 0)
                                                             {
                                                                 string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.towerpumppower);
@@ -921,17 +921,17 @@ namespace WindowsFormsApplication1
                                                     }
                                             }
                                         }
-                                        if (dummy1.Contains("Hot Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("HW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Hot Water") && line.Contains("Supply Pump") && line.Contains("HW") && !line.Contains("Component"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = arr1[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[5]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                        if (line.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.boilerpumppower >= 0)
                                                             {
                                                                 string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.boilerpumppower);
@@ -944,18 +944,18 @@ namespace WindowsFormsApplication1
                                         // Lines naming the tower as a branch component or plant
                                         // equipment are excluded. The fan power field is taken as
                                         // six lines below the header.
-                                        if (dummy1.Contains("CoolingTower:SingleSpeed") || dummy1.Contains("CoolingTower:TwoSpeed"))
+                                        if (line.Contains("CoolingTower:SingleSpeed") || line.Contains("CoolingTower:TwoSpeed"))
                                         {
-                                            if (!dummy1.Contains("Component") && !dummy1.Contains("Plant Equip"))
+                                            if (!line.Contains("Component") && !line.Contains("Plant Equip"))
                                             {
                                                 EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                                string dummy0 = "";
+                                                string nextLine = "";
                                                 if (ss + 1 < arr1.Count)
                                                 {
-                                                    dummy0 = arr1[ss + 1].ToString();
+                                                    nextLine = arr1[ss + 1].ToString();
                                                     for (int j = 0; j < st.nsystems[5]; j++)
                                                     {
-                                                        if (dummy0.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                        if (nextLine.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.towerfanpower >= 0)
                                                             {
                                                                 string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.towerfanpower);
@@ -971,17 +971,17 @@ namespace WindowsFormsApplication1
                                         // their values are read. A 32-line Chiller:Electric object
                                         // built from those values plus the user's chiller data is
                                         // then inserted right after, at ss + 28.
-                                        if (dummy1.Contains("Chiller:Electric:EIR") && !dummy1.Contains("Object Type")
-                                            && !dummy1.Contains("Plant Equip"))
+                                        if (line.Contains("Chiller:Electric:EIR") && !line.Contains("Object Type")
+                                            && !line.Contains("Plant Equip"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string nextLine = "";
                                             if (ss + 1 < arr1.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = arr1[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[5]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                    if (nextLine.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                     {
                                                         EnergyPlusLibrary.readext reader = new EnergyPlusLibrary.readext();
                                                         string[] vread = new string[27];
@@ -1002,7 +1002,7 @@ namespace WindowsFormsApplication1
                                                         // from the EIR fields read into vread.
                                                         string[] bpass = new string[32];
                                                         bpass[0] = "Chiller:Electric,";
-                                                        bpass[1] = dummy0;
+                                                        bpass[1] = nextLine;
                                                         bpass[2] = vread[18];
                                                         bpass[3] = vread[1];
                                                         bpass[4] = vread[2];
@@ -1038,7 +1038,7 @@ namespace WindowsFormsApplication1
                                                         // The name is set again after setoutput2, so the new
                                                         // object keeps the EIR chiller's name. Branches and
                                                         // equipment lists can then still find it.
-                                                        bpass2[1] = dummy0;
+                                                        bpass2[1] = nextLine;
                                                         Queue qq = new Queue();
                                                         for (int x = 0; x < 32; x++)
                                                         {
@@ -1057,18 +1057,18 @@ namespace WindowsFormsApplication1
                                         // Chiller:Electric, so it points to the replacement
                                         // object. The line three above must be the Branch header,
                                         // and the next line must carry the system name.
-                                        if (dummy1.Contains("Chiller:Electric:EIR") && dummy1.Contains("Object Type"))
+                                        if (line.Contains("Chiller:Electric:EIR") && line.Contains("Object Type"))
                                         {
-                                            string dumdum = "";
+                                            string nextLine = "";
                                             if (ss - 3 >= 0)
                                                 if (ss + 1 < arr1.Count)
                                                 {
-                                                    string dummy0 = arr1[ss - 3].ToString();
-                                                    dumdum = arr1[ss + 1].ToString();
-                                                    if (dummy0.Contains("Branch"))
+                                                    string headerLine = arr1[ss - 3].ToString();
+                                                    nextLine = arr1[ss + 1].ToString();
+                                                    if (headerLine.Contains("Branch"))
                                                         for (int j = 0; j < st.nsystems[5]; j++)
                                                         {
-                                                            if (dumdum.Contains(st.systemnames[5, j]))
+                                                            if (nextLine.Contains(st.systemnames[5, j]))
                                                             {
                                                                 StringBuilder bld1 = new StringBuilder();
                                                                  bld1.Append("Chiller:Electric,");
@@ -1080,18 +1080,18 @@ namespace WindowsFormsApplication1
                                         }
                                         // The same rename applies in a PlantEquipmentList, where
                                         // the list header sits two lines above.
-                                        if (dummy1.Contains("Chiller:Electric:EIR") && dummy1.Contains("Plant Equip"))
+                                        if (line.Contains("Chiller:Electric:EIR") && line.Contains("Plant Equip"))
                                         {
-                                            string dumdum = "";
+                                            string nextLine = "";
                                             if (ss - 2 >= 0)
                                                 if (ss + 1 < arr1.Count)
                                                 {
-                                                    string dummy0 = arr1[ss - 2].ToString();
-                                                    dumdum = arr1[ss + 1].ToString();
-                                                    if (dummy0.Contains("PlantEquipmentList"))
+                                                    string headerLine = arr1[ss - 2].ToString();
+                                                    nextLine = arr1[ss + 1].ToString();
+                                                    if (headerLine.Contains("PlantEquipmentList"))
                                                         for (int j = 0; j < st.nsystems[5]; j++)
                                                         {
-                                                            if (dumdum.Contains(st.systemnames[5, j]))
+                                                            if (nextLine.Contains(st.systemnames[5, j]))
                                                             {
                                                                 StringBuilder bld1 = new StringBuilder();
                                                                 bld1.Append("Chiller:Electric,");
@@ -1112,17 +1112,17 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int ss = 0; ss < arr1.Count; ss++)
                                     {
-                                        string dummy1 = arr1[ss].ToString();
-                                        if (dummy1.Contains("Fan:VariableVolume") && !dummy1.Contains("!"))
+                                        string line = arr1[ss].ToString();
+                                        if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string nextLine = "";
                                             if (ss + 1 < arr1.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = arr1[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[6]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                    if (nextLine.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                     {
                                                         if (ss + 9 < arr1.Count)
                                                             if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
@@ -1164,17 +1164,17 @@ namespace WindowsFormsApplication1
                                                 }
                                             }
                                         }
-                                        if (dummy1.Contains("Chilled Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("ChW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Chilled Water") && line.Contains("Supply Pump") && line.Contains("ChW") && !line.Contains("Component"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = arr1[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[6]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                        if (line.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.chillerpumppower >= 0)
                                                             {
                                                                 string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.chillerpumppower);
@@ -1184,17 +1184,17 @@ namespace WindowsFormsApplication1
                                                     }
                                             }
                                         }
-                                        if (dummy1.Contains("Chilled Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("CndW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Chilled Water") && line.Contains("Supply Pump") && line.Contains("CndW") && !line.Contains("Component"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = arr1[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[6]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                        if (line.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.towerpumppower >= 0)
                                                             {
                                                                 string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.towerpumppower);
@@ -1204,17 +1204,17 @@ namespace WindowsFormsApplication1
                                                     }
                                             }
                                         }
-                                        if (dummy1.Contains("Hot Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("HW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Hot Water") && line.Contains("Supply Pump") && line.Contains("HW") && !line.Contains("Component"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = arr1[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[6]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                        if (line.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.boilerpumppower >= 0)
                                                             {
                                                                 string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.boilerpumppower);
@@ -1224,18 +1224,18 @@ namespace WindowsFormsApplication1
                                                     }
                                             }
                                         }
-                                        if (dummy1.Contains("CoolingTower:SingleSpeed") || dummy1.Contains("CoolingTower:TwoSpeed"))
+                                        if (line.Contains("CoolingTower:SingleSpeed") || line.Contains("CoolingTower:TwoSpeed"))
                                         {
-                                            if (!dummy1.Contains("Component") && !dummy1.Contains("Plant Equip"))
+                                            if (!line.Contains("Component") && !line.Contains("Plant Equip"))
                                             {
                                                 EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                                string dummy0 = "";
+                                                string nextLine = "";
                                                 if (ss + 1 < arr1.Count)
                                                 {
-                                                    dummy0 = arr1[ss + 1].ToString();
+                                                    nextLine = arr1[ss + 1].ToString();
                                                     for (int j = 0; j < st.nsystems[6]; j++)
                                                     {
-                                                        if (dummy0.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                        if (nextLine.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.towerfanpower >= 0)
                                                             {
                                                                 string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.towerfanpower);
@@ -1246,17 +1246,17 @@ namespace WindowsFormsApplication1
                                                 }
                                             }
                                         }
-                                        if (dummy1.Contains("Chiller:Electric:EIR") && !dummy1.Contains("Object Type")
-                                            && !dummy1.Contains("Plant Equip"))
+                                        if (line.Contains("Chiller:Electric:EIR") && !line.Contains("Object Type")
+                                            && !line.Contains("Plant Equip"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            string nextLine = "";
                                             if (ss + 1 < arr1.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = arr1[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[6]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                    if (nextLine.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                     {
                                                         EnergyPlusLibrary.readext reader = new EnergyPlusLibrary.readext();
                                                         string[] vread = new string[27];
@@ -1273,7 +1273,7 @@ namespace WindowsFormsApplication1
                                                         arr1[ss] = "!-" + arr1[ss].ToString();
                                                         string[] bpass = new string[32];
                                                         bpass[0] = "Chiller:Electric,";
-                                                        bpass[1] = dummy0;
+                                                        bpass[1] = nextLine;
                                                         bpass[2] = vread[18];
                                                         bpass[3] = vread[1];
                                                         bpass[4] = vread[2];
@@ -1306,7 +1306,7 @@ namespace WindowsFormsApplication1
                                                         bpass[31] = vread[26];
                                                         string[] bpass2 = chiller.setoutput2(bpass);
 
-                                                        bpass2[1] = dummy0;
+                                                        bpass2[1] = nextLine;
                                                         Queue qq = new Queue();
                                                         for (int x = 0; x < 32; x++)
                                                         {
@@ -1318,18 +1318,18 @@ namespace WindowsFormsApplication1
                                                 }
                                             }
                                         }
-                                        if (dummy1.Contains("Chiller:Electric:EIR") && dummy1.Contains("Object Type"))
+                                        if (line.Contains("Chiller:Electric:EIR") && line.Contains("Object Type"))
                                         {
-                                            string dumdum = "";
+                                            string nextLine = "";
                                             if (ss - 3 >= 0)
                                                 if (ss + 1 < arr1.Count)
                                                 {
-                                                    string dummy0 = arr1[ss - 3].ToString();
-                                                    dumdum = arr1[ss + 1].ToString();
-                                                    if (dummy0.Contains("Branch"))
+                                                    string headerLine = arr1[ss - 3].ToString();
+                                                    nextLine = arr1[ss + 1].ToString();
+                                                    if (headerLine.Contains("Branch"))
                                                         for (int j = 0; j < st.nsystems[6]; j++)
                                                         {
-                                                            if (dumdum.Contains(st.systemnames[6, j]))
+                                                            if (nextLine.Contains(st.systemnames[6, j]))
                                                             {
                                                                 StringBuilder bld1 = new StringBuilder();
                                                                 bld1.Append("Chiller:Electric,");
@@ -1339,18 +1339,18 @@ namespace WindowsFormsApplication1
                                                         }
                                                 }
                                         }
-                                        if (dummy1.Contains("Chiller:Electric:EIR") && dummy1.Contains("Plant Equip"))
+                                        if (line.Contains("Chiller:Electric:EIR") && line.Contains("Plant Equip"))
                                         {
-                                            string dumdum = "";
+                                            string nextLine = "";
                                             if (ss - 2 >= 0)
                                                 if (ss + 1 < arr1.Count)
                                                 {
-                                                    string dummy0 = arr1[ss - 2].ToString();
-                                                    dumdum = arr1[ss + 1].ToString();
-                                                    if (dummy0.Contains("PlantEquipmentList"))
+                                                    string headerLine = arr1[ss - 2].ToString();
+                                                    nextLine = arr1[ss + 1].ToString();
+                                                    if (headerLine.Contains("PlantEquipmentList"))
                                                         for (int j = 0; j < st.nsystems[6]; j++)
                                                         {
-                                                            if (dumdum.Contains(st.systemnames[6, j]))
+                                                            if (nextLine.Contains(st.systemnames[6, j]))
                                                             {
                                                                 StringBuilder bld1 = new StringBuilder();
                                                                 bld1.Append("Chiller:Electric,");
