@@ -277,9 +277,9 @@ namespace WindowsFormsApplication1
                                                                     dumg = dumc * 0.50;
                                                                 else if (st.ts.system1[j].systemunitary.reheatpercentage == 1)
                                                                     dumg = dumc;
-                                                                string dume = dd1.stringoutput(dumg);
-                                                                string dumf = buildoutline(1, dume, "Heat Reclaim Recovery Efficiency");
-                                                                arr1[ss + 3] = dumf;
+                                                                string valueText = dd1.stringoutput(dumg);
+                                                                string fieldLine = buildoutline(1, valueText, "Heat Reclaim Recovery Efficiency");
+                                                                arr1[ss + 3] = fieldLine;
                                                             }
                                                         }
                                                     }
@@ -317,37 +317,37 @@ namespace WindowsFormsApplication1
                                                         if (ss + 9 < arr1.Count)
                                                             if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[0]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 1");
-                                                                arr1[ss + 9] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[0]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
+                                                                arr1[ss + 9] = fieldLine;
                                                             }
                                                         if (ss + 10 < arr1.Count)
                                                             if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[1]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 2");
-                                                                arr1[ss + 10] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[1]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
+                                                                arr1[ss + 10] = fieldLine;
                                                             }
                                                         if (ss + 11 < arr1.Count)
                                                             if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[2]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 3");
-                                                                arr1[ss + 11] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[2]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
+                                                                arr1[ss + 11] = fieldLine;
                                                             }
                                                         if (ss + 12 < arr1.Count)
                                                             if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[3]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 4");
-                                                                arr1[ss + 12] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[3]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
+                                                                arr1[ss + 12] = fieldLine;
                                                             }
                                                         if (ss + 13 < arr1.Count)
                                                             if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[4]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 5");
-                                                                arr1[ss + 13] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[4]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
+                                                                arr1[ss + 13] = fieldLine;
                                                             }
                                                     }
 
@@ -371,9 +371,9 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
                                                             if (st.ts.system4[j].pumppowers.boilerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].pumppowers.boilerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system4[j].pumppowers.boilerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                arr1[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -680,37 +680,37 @@ namespace WindowsFormsApplication1
                                                         if (ss + 9 < arr1.Count)
                                                             if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[0]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 1");
-                                                                arr1[ss + 9] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[0]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
+                                                                arr1[ss + 9] = fieldLine;
                                                             }
                                                         if (ss + 10 < arr1.Count)
                                                             if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[1]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 2");
-                                                                arr1[ss + 10] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[1]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
+                                                                arr1[ss + 10] = fieldLine;
                                                             }
                                                         if (ss + 11 < arr1.Count)
                                                             if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[2]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 3");
-                                                                arr1[ss + 11] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[2]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
+                                                                arr1[ss + 11] = fieldLine;
                                                             }
                                                         if (ss + 12 < arr1.Count)
                                                             if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[3]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 4");
-                                                                arr1[ss + 12] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[3]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
+                                                                arr1[ss + 12] = fieldLine;
                                                             }
                                                         if (ss + 13 < arr1.Count)
                                                             if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[4]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 5");
-                                                                arr1[ss + 13] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[4]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
+                                                                arr1[ss + 13] = fieldLine;
                                                             }
                                                     }
 
@@ -730,9 +730,9 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
                                                             if (st.ts.system5[j].pumppowers.boilerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].pumppowers.boilerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system5[j].pumppowers.boilerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                arr1[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -841,37 +841,37 @@ namespace WindowsFormsApplication1
                                                         if (ss + 9 < arr1.Count)
                                                             if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[0]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 1");
-                                                                arr1[ss + 9] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[0]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
+                                                                arr1[ss + 9] = fieldLine;
                                                             }
                                                         if (ss + 10 < arr1.Count)
                                                             if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[1]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 2");
-                                                                arr1[ss + 10] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[1]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
+                                                                arr1[ss + 10] = fieldLine;
                                                             }
                                                         if (ss + 11 < arr1.Count)
                                                             if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[2]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 3");
-                                                                arr1[ss + 11] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[2]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
+                                                                arr1[ss + 11] = fieldLine;
                                                             }
                                                         if (ss + 12 < arr1.Count)
                                                             if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[3]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 4");
-                                                                arr1[ss + 12] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[3]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
+                                                                arr1[ss + 12] = fieldLine;
                                                             }
                                                         if (ss + 13 < arr1.Count)
                                                             if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[4]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 5");
-                                                                arr1[ss + 13] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[4]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
+                                                                arr1[ss + 13] = fieldLine;
                                                             }
                                                     }
 
@@ -894,9 +894,9 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.chillerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.chillerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system6[j].pumppowers.chillerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                arr1[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -914,9 +914,9 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.towerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.towerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system6[j].pumppowers.towerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                arr1[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -934,9 +934,9 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.boilerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.boilerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system6[j].pumppowers.boilerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                arr1[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -958,9 +958,9 @@ namespace WindowsFormsApplication1
                                                         if (nextLine.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.towerfanpower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.towerfanpower);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Power at Design Air Flow Rate");
-                                                                arr1[ss + 6] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system6[j].pumppowers.towerfanpower);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Power at Design Air Flow Rate");
+                                                                arr1[ss + 6] = fieldLine;
                                                             }
                                                     }
                                                 }
@@ -1127,37 +1127,37 @@ namespace WindowsFormsApplication1
                                                         if (ss + 9 < arr1.Count)
                                                             if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[0]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 1");
-                                                                arr1[ss + 9] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[0]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
+                                                                arr1[ss + 9] = fieldLine;
                                                             }
                                                         if (ss + 10 < arr1.Count)
                                                             if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[1]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 2");
-                                                                arr1[ss + 10] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[1]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
+                                                                arr1[ss + 10] = fieldLine;
                                                             }
                                                         if (ss + 11 < arr1.Count)
                                                             if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[2]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 3");
-                                                                arr1[ss + 11] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[2]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
+                                                                arr1[ss + 11] = fieldLine;
                                                             }
                                                         if (ss + 12 < arr1.Count)
                                                             if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[3]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 4");
-                                                                arr1[ss + 12] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[3]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
+                                                                arr1[ss + 12] = fieldLine;
                                                             }
                                                         if (ss + 13 < arr1.Count)
                                                             if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[4]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 5");
-                                                                arr1[ss + 13] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[4]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
+                                                                arr1[ss + 13] = fieldLine;
                                                             }
                                                     }
 
@@ -1177,9 +1177,9 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.chillerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.chillerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system7[j].pumppowers.chillerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                arr1[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -1197,9 +1197,9 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.towerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.towerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system7[j].pumppowers.towerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                arr1[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -1217,9 +1217,9 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.boilerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.boilerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system7[j].pumppowers.boilerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                arr1[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -1238,9 +1238,9 @@ namespace WindowsFormsApplication1
                                                         if (nextLine.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.towerfanpower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.towerfanpower);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Power at Design Air Flow Rate");
-                                                                arr1[ss + 6] = dum1;
+                                                                string valueText = dd1.stringoutput(st.ts.system7[j].pumppowers.towerfanpower);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Power at Design Air Flow Rate");
+                                                                arr1[ss + 6] = fieldLine;
                                                             }
                                                     }
                                                 }
