@@ -1375,29 +1375,29 @@ namespace WindowsFormsApplication1
                                 string[] curvenames = new string[10];
                                 for (int s = 0; s < arr1.Count; s++)
                                 {
-                                    string dummy = arr1[s].ToString();
-                                    if (dummy.Contains("Electronic Enthalpy Limit Curve Name"))
+                                    string line = arr1[s].ToString();
+                                    if (line.Contains("Electronic Enthalpy Limit Curve Name"))
                                     {
-                                        string[] dumname = dummy.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                        string dumnamea = dumname[0].Trim();
-                                        curvenames[curvecount] = dumnamea;
+                                        string[] tokens = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                        string curveName = tokens[0].Trim();
+                                        curvenames[curvecount] = curveName;
                                         // An empty curve name is stored in curvenames but does not
                                         // advance curvecount, so the next name overwrites it.
-                                        if (dumnamea != "")
+                                        if (curveName != "")
                                         {
-                                            string dumname1 = "";
+                                            string objectLine = "";
                                             // The object name is taken as 12 lines above the curve
                                             // field. If no connected system matches, curvecategory and curveslot
                                             // stay 0, and system (0, 0) data is used.
                                             if (s >= 12)
-                                                dumname1 = arr1[s - 12].ToString();
-                                            string[] dumnamename = dumname1.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                            string dumname1a = dumnamename[0].Trim();
+                                                objectLine = arr1[s - 12].ToString();
+                                            string[] objectTokens = objectLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                            string objectName = objectTokens[0].Trim();
                                             for (int i = 0; i < 7; i++)
                                             {
                                                 for (int j = 0; j < st.nsystems[i]; j++)
                                                 {
-                                                    if (dumname1a.Contains(st.systemnames[i, j]) && ap.plants[p].ptos.SystemConnect[i, j])
+                                                    if (objectName.Contains(st.systemnames[i, j]) && ap.plants[p].ptos.SystemConnect[i, j])
                                                     {
                                                         curvecategory[curvecount] = i;
                                                         curveslot[curvecount] = j;
@@ -1416,25 +1416,25 @@ namespace WindowsFormsApplication1
                                         {
                                             for (int i = 0; i < arr1.Count; i++)
                                             {
-                                                string dummy = "";
-                                                dummy = arr1[i].ToString();
+                                                string line = "";
+                                                line = arr1[i].ToString();
                                                 // Each line carrying the curve name, except the
                                                 // reference field itself, is checked. The line above
                                                 // decides whether the curve is cubic or quadratic,
                                                 // and that sets which fields follow.
-                                                if (dummy.Contains(curvenames[f]) && !dummy.Contains("Electronic Enthalpy Limit Curve Name"))
+                                                if (line.Contains(curvenames[f]) && !line.Contains("Electronic Enthalpy Limit Curve Name"))
                                                 {
-                                                    string dum1 = "";
+                                                    string previousLine = "";
                                                     if (i >= 1)
-                                                        dum1 = arr1[i - 1].ToString();
-                                                    if (dum1.Contains("Cubic") || dum1.Contains("cubic"))
+                                                        previousLine = arr1[i - 1].ToString();
+                                                    if (previousLine.Contains("Cubic") || previousLine.Contains("cubic"))
                                                     {
                                                         // elecenthalpyout returns six values: four
                                                         // coefficients, then minimum x and maximum x. A
                                                         // quadratic curve uses indexes 0 to 2, 4 and 5, and
                                                         // skips 3.
-                                                        double[] dum2 = new double[6];
-                                                        dum2 = elecenthalpyout(curvecategory[f], curveslot[f]);
+                                                        double[] curveValues = new double[6];
+                                                        curveValues = elecenthalpyout(curvecategory[f], curveslot[f]);
                                                         string fyind1 = "";
                                                         string fyind2 = "";
                                                         string fyind3 = "";
@@ -1446,49 +1446,49 @@ namespace WindowsFormsApplication1
                                                         {
                                                             fyind1 = arr1[i + 1].ToString();
                                                             if (fyind1.Contains("Coefficient1") || fyind1.Contains("coefficient1"))
-                                                                arr1[i + 1] = buildoutline(1, dum2[0].ToString(), "Coefficient1 Constant");
+                                                                arr1[i + 1] = buildoutline(1, curveValues[0].ToString(), "Coefficient1 Constant");
                                                         }
                                                         if (i + 2 < arr1.Count)
                                                         {
                                                             fyind2 = arr1[i + 2].ToString();
                                                             if (fyind2.Contains("Coefficient2") || fyind2.Contains("coefficient2"))
-                                                                arr1[i + 2] = buildoutline(1, dum2[1].ToString(), "Coefficient2 x");
+                                                                arr1[i + 2] = buildoutline(1, curveValues[1].ToString(), "Coefficient2 x");
                                                         }
                                                         if (i + 3 < arr1.Count)
                                                         {
                                                             fyind3 = arr1[i + 3].ToString();
                                                             if (fyind3.Contains("Coefficient3") || fyind3.Contains("coefficient3"))
-                                                                arr1[i + 3] = buildoutline(1, dum2[2].ToString(), "Coefficient3 x**2");
+                                                                arr1[i + 3] = buildoutline(1, curveValues[2].ToString(), "Coefficient3 x**2");
                                                         }
                                                         if (i + 4 < arr1.Count)
                                                         {
                                                             fyind4 = arr1[i + 4].ToString();
                                                             if (fyind4.Contains("Coefficient4") || fyind4.Contains("coefficient4"))
-                                                                arr1[i + 4] = buildoutline(1, dum2[3].ToString(), "Coefficient4 x**3");
+                                                                arr1[i + 4] = buildoutline(1, curveValues[3].ToString(), "Coefficient4 x**3");
                                                         }
                                                         if (i + 5 < arr1.Count)
                                                         {
                                                             fyind5 = arr1[i + 5].ToString();
                                                             if (fyind5.Contains("Minimum value") || fyind5.Contains("Minimum Value"))
-                                                                arr1[i + 5] = buildoutline(1, dum2[4].ToString(), "Minimum Value of x");
+                                                                arr1[i + 5] = buildoutline(1, curveValues[4].ToString(), "Minimum Value of x");
                                                         }
                                                         if (i + 6 < arr1.Count)
                                                         {
                                                             fyind6 = arr1[i + 6].ToString();
                                                             if (fyind6.Contains("Maximum value") || fyind6.Contains("Maximum Value"))
-                                                                arr1[i + 6] = buildoutline(2, dum2[5].ToString(), "Maximum Value of x");
+                                                                arr1[i + 6] = buildoutline(2, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
                                                         if (i + 7 < arr1.Count)
                                                         {
                                                             fyind7 = arr1[i + 7].ToString();
                                                             if (fyind7.Contains("Minimum Curve") || fyind7.Contains("Minimum curve"))
-                                                                arr1[i + 6] = buildoutline(1, dum2[5].ToString(), "Maximum Value of x");
+                                                                arr1[i + 6] = buildoutline(1, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
                                                     }
-                                                    else if (dum1.Contains("Quadratic") || dum1.Contains("quadratic"))
+                                                    else if (previousLine.Contains("Quadratic") || previousLine.Contains("quadratic"))
                                                     {
-                                                        double[] dum2 = new double[6];
-                                                        dum2 = elecenthalpyout(curvecategory[f], curveslot[f]);
+                                                        double[] curveValues = new double[6];
+                                                        curveValues = elecenthalpyout(curvecategory[f], curveslot[f]);
                                                         string fyind1 = "";
                                                         string fyind2 = "";
                                                         string fyind3 = "";
@@ -1499,37 +1499,37 @@ namespace WindowsFormsApplication1
                                                         {
                                                             fyind1 = arr1[i + 1].ToString();
                                                             if (fyind1.Contains("Coefficient1") || fyind1.Contains("coefficient1"))
-                                                                arr1[i + 1] = buildoutline(1, dum2[0].ToString(), "Coefficient1 Constant");
+                                                                arr1[i + 1] = buildoutline(1, curveValues[0].ToString(), "Coefficient1 Constant");
                                                         }
                                                         if (i + 2 < arr1.Count)
                                                         {
                                                             fyind2 = arr1[i + 2].ToString();
                                                             if (fyind2.Contains("Coefficient2") || fyind2.Contains("coefficient2"))
-                                                                arr1[i + 2] = buildoutline(1, dum2[1].ToString(), "Coefficient2 x");
+                                                                arr1[i + 2] = buildoutline(1, curveValues[1].ToString(), "Coefficient2 x");
                                                         }
                                                         if (i + 3 < arr1.Count)
                                                         {
                                                             fyind3 = arr1[i + 3].ToString();
                                                             if (fyind3.Contains("Coefficient3") || fyind3.Contains("coefficient3"))
-                                                                arr1[i + 3] = buildoutline(1, dum2[2].ToString(), "Coefficient3 x**2");
+                                                                arr1[i + 3] = buildoutline(1, curveValues[2].ToString(), "Coefficient3 x**2");
                                                         }
                                                         if (i + 4 < arr1.Count)
                                                         {
                                                             fyind4 = arr1[i + 4].ToString();
                                                             if (fyind4.Contains("Minimum value") || fyind4.Contains("Minimum Value"))
-                                                                arr1[i + 4] = buildoutline(1, dum2[4].ToString(), "Minimum Value of x");
+                                                                arr1[i + 4] = buildoutline(1, curveValues[4].ToString(), "Minimum Value of x");
                                                         }
                                                         if (i + 5 < arr1.Count)
                                                         {
                                                             fyind5 = arr1[i + 5].ToString();
                                                             if (fyind5.Contains("Maximum value") || fyind5.Contains("Maximum Value"))
-                                                                arr1[i + 5] = buildoutline(2, dum2[5].ToString(), "Maximum Value of x");
+                                                                arr1[i + 5] = buildoutline(2, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
                                                         if (i + 6 < arr1.Count)
                                                         {
                                                             fyind6 = arr1[i + 6].ToString();
                                                             if (fyind6.Contains("Minimum Curve") || fyind6.Contains("Minimum curve"))
-                                                                arr1[i + 5] = buildoutline(1, dum2[5].ToString(), "Maximum Value of x");
+                                                                arr1[i + 5] = buildoutline(1, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
                                                     }
                                                 }
@@ -1542,9 +1542,9 @@ namespace WindowsFormsApplication1
                                 // the plant file copied from expanded.idf.
                                 for (int s = 0; s < arr1.Count; s++)
                                 {
-                                    string dummy = arr1[s].ToString();
+                                    string line = arr1[s].ToString();
 
-                                    bld2.Append(dummy + "\r\n");
+                                    bld2.Append(line + "\r\n");
                                 }
                                 File.WriteAllText(planti, bld2.ToString());
                             }
