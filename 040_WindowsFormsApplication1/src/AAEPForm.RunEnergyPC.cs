@@ -638,14 +638,14 @@ namespace WindowsFormsApplication1
                                                                 prevplr1 = st.ts.system4[j].systemvav.plfcurve1;
                                                                 prevplr2 = st.ts.system4[j].systemvav.plfcurve2;
                                                                 minplr = st.ts.system4[j].systemvav.minplr.ToString();
-                                                                string dummy2 = buildoutline(1, ctype, ctypename);
-                                                                string dummy3 = buildoutline(1, prevplr1, plfname1);
-                                                                string dummy4 = buildoutline(1, prevplr2, plfname2);
-                                                                string dummy5 = buildoutline(2, minplr, minplrname);
-                                                                xq.Enqueue(dummy2);
-                                                                xq.Enqueue(dummy3);
-                                                                xq.Enqueue(dummy4);
-                                                                xq.Enqueue(dummy5);
+                                                                string compressorTypeLine = buildoutline(1, ctype, ctypename);
+                                                                string plfCurve1Line = buildoutline(1, prevplr1, plfname1);
+                                                                string plfCurve2Line = buildoutline(1, prevplr2, plfname2);
+                                                                string minPlrLine = buildoutline(2, minplr, minplrname);
+                                                                xq.Enqueue(compressorTypeLine);
+                                                                xq.Enqueue(plfCurve1Line);
+                                                                xq.Enqueue(plfCurve2Line);
+                                                                xq.Enqueue(minPlrLine);
                                                             }
                                                             // All queued lines are inserted in one step at l1.
                                                             // Because of this, the offsets checked earlier in
@@ -802,14 +802,14 @@ namespace WindowsFormsApplication1
                                                                 prevplr1 = st.ts.system5[j].systemvav.plfcurve1;
                                                                 prevplr2 = st.ts.system5[j].systemvav.plfcurve2;
                                                                 minplr = st.ts.system5[j].systemvav.minplr.ToString();
-                                                                string dummy2 = buildoutline(1, ctype, ctypename);
-                                                                string dummy3 = buildoutline(1, prevplr1, plfname1);
-                                                                string dummy4 = buildoutline(1, prevplr2, plfname2);
-                                                                string dummy5 = buildoutline(2, minplr, minplrname);
-                                                                xq.Enqueue(dummy2);
-                                                                xq.Enqueue(dummy3);
-                                                                xq.Enqueue(dummy4);
-                                                                xq.Enqueue(dummy5);
+                                                                string compressorTypeLine = buildoutline(1, ctype, ctypename);
+                                                                string plfCurve1Line = buildoutline(1, prevplr1, plfname1);
+                                                                string plfCurve2Line = buildoutline(1, prevplr2, plfname2);
+                                                                string minPlrLine = buildoutline(2, minplr, minplrname);
+                                                                xq.Enqueue(compressorTypeLine);
+                                                                xq.Enqueue(plfCurve1Line);
+                                                                xq.Enqueue(plfCurve2Line);
+                                                                xq.Enqueue(minPlrLine);
                                                             }
                                                             arr1.InsertRange(l1, xq);
                                                         }
