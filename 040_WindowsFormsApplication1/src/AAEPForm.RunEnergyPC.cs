@@ -144,24 +144,24 @@ namespace WindowsFormsApplication1
                                     for (int ss = 0; ss < arr1.Count; ss++)
                                     {
                                         string line = arr1[ss].ToString();
-                                        string dummyx = "";
+                                        string tankCoilTypeLine = "";
                                         // For a SingleSpeed coil, the object type line is taken to
                                         // sit 27 lines above the condensate tank field, and the
                                         // coil name 26 lines above it. Negative indexes are
                                         // avoided by leaving the string empty.
-                                        if (ss >= 27) dummyx = arr1[ss - 27].ToString();
+                                        if (ss >= 27) tankCoilTypeLine = arr1[ss - 27].ToString();
                                         if (version != 7)
-                                        if (line.Contains("Condensate Collection water Storage Tank Name")&&dummyx.Contains("Coil:Cooling:DX:SingleSpeed"))
+                                        if (line.Contains("Condensate Collection water Storage Tank Name")&&tankCoilTypeLine.Contains("Coil:Cooling:DX:SingleSpeed"))
                                         {
-                                            string dummya = "";
-                                            if (ss >= 26) dummya = arr1[ss - 26].ToString();
+                                            string coilNameLine = "";
+                                            if (ss >= 26) coilNameLine = arr1[ss - 26].ToString();
                                             for (int j = 0; j < st.nsystems[0]; j++)
                                             {
                                                 // A coil is changed only when its name contains a
                                                 // system name of type 0 and that system is connected
                                                 // to plant p. If several names match, each match
                                                 // inserts its own set of lines.
-                                                if (dummya.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
+                                                if (coilNameLine.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
                                                 {
                                                     string etype = "";
                                                     // compressortype 0, 1 and 2 map to the three
@@ -188,25 +188,25 @@ namespace WindowsFormsApplication1
                                                     // new minimum part load ratio line (mode 2) takes
                                                     // that role.
                                                     arr1.InsertRange(ss + 1, q1);
-                                                    string[] dummyname = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                    string dummy2 = dummyname[0].Trim();
-                                                    string g1 = buildoutline(1, dummy2, "Condensate Collection water Storage Tank Name");
+                                                    string[] tokens = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                    string fieldValue = tokens[0].Trim();
+                                                    string g1 = buildoutline(1, fieldValue, "Condensate Collection water Storage Tank Name");
                                                     arr1[ss] = g1;
                                                 }
                                             }
                                         }
-                                        string dummyb = "";
-                                        if (ss >= 25) dummyb = arr1[ss - 25].ToString();
+                                        string crankcaseCoilTypeLine = "";
+                                        if (ss >= 25) crankcaseCoilTypeLine = arr1[ss - 25].ToString();
                                         if (version != 7)
                                             if (line.Contains("Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation")
-                                                && dummyb.Contains("Coil:Cooling:DX:SingleSpeed")
+                                                && crankcaseCoilTypeLine.Contains("Coil:Cooling:DX:SingleSpeed")
                                                 && !arr1[ss + 2].ToString().Contains("Condensate Collection water Storage Tank Name"))
                                             {
-                                                string dummya = "";
-                                                if (ss >= 24) dummya = arr1[ss - 24].ToString();
+                                                string coilNameLine = "";
+                                                if (ss >= 24) coilNameLine = arr1[ss - 24].ToString();
                                                 for (int j = 0; j < st.nsystems[0]; j++)
                                                 {
-                                                    if (dummya.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
+                                                    if (coilNameLine.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
                                                     {
                                                         string supplytankname = "Supply Water Storage Tank Name";
                                                         string condtankname = "Condensate Collection Water Storage Tank Name";
@@ -239,9 +239,9 @@ namespace WindowsFormsApplication1
                                                         // fields. The crankcase line is rewritten with mode
                                                         // 1 so that the object continues.
                                                         arr1.InsertRange(ss + 1, q1);
-                                                        string[] dummyname = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                        string dummy2 = dummyname[0].Trim();
-                                                        string g1 = buildoutline(1, dummy2, "Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation");
+                                                        string[] tokens = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                        string fieldValue = tokens[0].Trim();
+                                                        string g1 = buildoutline(1, fieldValue, "Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation");
                                                         arr1[ss] = g1;
                                                     }
                                                 }
@@ -259,25 +259,25 @@ namespace WindowsFormsApplication1
                                                 {
                                                     if (nextLine.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
                                                     {
-                                                        string dummya = "";
+                                                        string efficiencyLine = "";
                                                         if (ss + 3 < arr1.Count)
                                                         {
-                                                            dummya = arr1[ss + 3].ToString();
-                                                            if (dummya.Contains("Heat Reclaim Recovery Efficiency"))
+                                                            efficiencyLine = arr1[ss + 3].ToString();
+                                                            if (efficiencyLine.Contains("Heat Reclaim Recovery Efficiency"))
                                                             {
-                                                                string[] dummyname = dummya.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                string dummyc = dummyname[0].Trim();
+                                                                string[] tokens = efficiencyLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                string efficiencyText = tokens[0].Trim();
                                                                 EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                                                double dumc = dd1.doubleoutput(dummyc);
-                                                                double dumg = 0;
+                                                                double efficiency = dd1.doubleoutput(efficiencyText);
+                                                                double newEfficiency = 0;
                                                                 // reheatpercentage 0 halves the current efficiency
                                                                 // and 1 keeps it. For example, 0.8 becomes 0.4 or
                                                                 // stays 0.8. Any other value gives 0.
                                                                 if (st.ts.system1[j].systemunitary.reheatpercentage == 0)
-                                                                    dumg = dumc * 0.50;
+                                                                    newEfficiency = efficiency * 0.50;
                                                                 else if (st.ts.system1[j].systemunitary.reheatpercentage == 1)
-                                                                    dumg = dumc;
-                                                                string valueText = dd1.stringoutput(dumg);
+                                                                    newEfficiency = efficiency;
+                                                                string valueText = dd1.stringoutput(newEfficiency);
                                                                 string fieldLine = buildoutline(1, valueText, "Heat Reclaim Recovery Efficiency");
                                                                 arr1[ss + 3] = fieldLine;
                                                             }
