@@ -400,22 +400,22 @@ namespace WindowsFormsApplication1
                                                                 // Only the "!-" comment part (index 1) of the old
                                                                 // line is kept. The value is replaced.
                                                                 string[] hold6 = arr1[ss + 18].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                string dumm3 = hold6[1].Trim();
+                                                                string fieldComment = hold6[1].Trim();
                                                                 StringBuilder sizebld = new StringBuilder();
                                                                 sizebld.Append("Flow/System");
                                                                 sizebld.Append(",          ");
-                                                                sizebld.Append(dumm3);
+                                                                sizebld.Append(fieldComment);
                                                                 arr1[ss + 18] = sizebld.ToString();
                                                             }
                                                             if (ss + 19 < arr1.Count)
                                                             {
                                                                 string[] hold6 = arr1[ss + 19].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                string dumm3 = hold6[1].Trim();
-                                                                double dumm2 = st.ts.system4[j].systemvav.supplyfanmaxflow;
+                                                                string fieldComment = hold6[1].Trim();
+                                                                double supplyFanMaxFlow = st.ts.system4[j].systemvav.supplyfanmaxflow;
                                                                 StringBuilder sizebld = new StringBuilder();
-                                                                sizebld.Append(dd1.stringoutput(dumm2));
+                                                                sizebld.Append(dd1.stringoutput(supplyFanMaxFlow));
                                                                 sizebld.Append(";          ");
-                                                                sizebld.Append(dumm3);
+                                                                sizebld.Append(fieldComment);
                                                                 arr1[ss + 19] = sizebld.ToString();
                                                             }
 
@@ -450,128 +450,128 @@ namespace WindowsFormsApplication1
                                                             // only when it is 0 or above.
                                                             if (st.ts.system4[j].systemvav.coolingcoilcap > -1000 && st.ts.system4[j].systemvav.supplyfanmaxflow > -1000)
                                                             {
-                                                                string dumby = "";
+                                                                string capacityLine = "";
                                                                 if (ss + 15 < arr1.Count)
                                                                 {
-                                                                    dumby = arr1[ss + 15].ToString();
-                                                                    if (dumby.Contains("Rated Low Speed Total Cooling Capacity"))
+                                                                    capacityLine = arr1[ss + 15].ToString();
+                                                                    if (capacityLine.Contains("Rated Low Speed Total Cooling Capacity"))
                                                                     {
-                                                                        string[] dumbyname = dumby.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                        string dumbo = dumbyname[1].Trim();
-                                                                        StringBuilder dumbcap = new StringBuilder();
-                                                                        dumbcap.Append(dd1.stringoutput(st.ts.system4[j].systemvav.coolingcoilcap));
+                                                                        string[] tokens = capacityLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                        string fieldComment = tokens[1].Trim();
+                                                                        StringBuilder lineBuilder = new StringBuilder();
+                                                                        lineBuilder.Append(dd1.stringoutput(st.ts.system4[j].systemvav.coolingcoilcap));
                                                                         // The line keeps its own terminator: "," stays ","
                                                                         // and ";" stays ";". This way the object end does
                                                                         // not move.
-                                                                        if (dumby.Contains(","))
-                                                                            dumbcap.Append(",          ");
-                                                                        else if (dumby.Contains(";"))
-                                                                            dumbcap.Append(";          ");
-                                                                        dumbcap.Append(dumbo);
-                                                                        arr1[ss + 15] = dumbcap.ToString();
+                                                                        if (capacityLine.Contains(","))
+                                                                            lineBuilder.Append(",          ");
+                                                                        else if (capacityLine.Contains(";"))
+                                                                            lineBuilder.Append(";          ");
+                                                                        lineBuilder.Append(fieldComment);
+                                                                        arr1[ss + 15] = lineBuilder.ToString();
                                                                     }
                                                                 }
                                                                 if (st.ts.system4[j].systemvav.coolingcoilcop >= 0)
                                                                     if (ss + 17 < arr1.Count)
                                                                     {
-                                                                        string dumbz = arr1[ss + 17].ToString();
-                                                                        if (dumbz.Contains("Rated Low Speed COP"))
+                                                                        string copLine = arr1[ss + 17].ToString();
+                                                                        if (copLine.Contains("Rated Low Speed COP"))
                                                                         {
-                                                                            string[] dumbvname = dumbz.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                            string dumbv = dumbvname[1].Trim();
-                                                                            StringBuilder dumbu = new StringBuilder();
-                                                                            dumbu.Append(dd1.stringoutput(st.ts.system4[j].systemvav.coolingcoilcop));
-                                                                            if (dumbz.Contains(","))
-                                                                                dumbu.Append(",          ");
-                                                                            else if (dumbz.Contains(";"))
-                                                                                dumbu.Append(";          ");
-                                                                            dumbu.Append(dumbv);
-                                                                            arr1[ss + 17] = dumbu.ToString();
+                                                                            string[] tokens = copLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string fieldComment = tokens[1].Trim();
+                                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                                            lineBuilder.Append(dd1.stringoutput(st.ts.system4[j].systemvav.coolingcoilcop));
+                                                                            if (copLine.Contains(","))
+                                                                                lineBuilder.Append(",          ");
+                                                                            else if (copLine.Contains(";"))
+                                                                                lineBuilder.Append(";          ");
+                                                                            lineBuilder.Append(fieldComment);
+                                                                            arr1[ss + 17] = lineBuilder.ToString();
                                                                         }
                                                                     }
-                                                                string dumbx = "";
+                                                                string airFlowLine = "";
                                                                 if (ss + 18 < arr1.Count)
                                                                 {
-                                                                    dumbx = arr1[ss + 18].ToString();
-                                                                    if (dumbx.Contains("Rated Low Speed Air Flow Rate"))
+                                                                    airFlowLine = arr1[ss + 18].ToString();
+                                                                    if (airFlowLine.Contains("Rated Low Speed Air Flow Rate"))
                                                                     {
-                                                                        string[] dumbwname = dumbx.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                        string dumbw = dumbwname[1].Trim();
-                                                                        StringBuilder dumba = new StringBuilder();
-                                                                        dumba.Append(dd1.stringoutput(st.ts.system4[j].systemvav.supplyfanmaxflow));
-                                                                        if (dumbx.Contains(","))
-                                                                            dumba.Append(",          ");
-                                                                        else if (dumbx.Contains(";"))
-                                                                            dumba.Append(";          ");
-                                                                        dumba.Append(dumbw);
-                                                                        arr1[ss + 18] = dumba.ToString();
+                                                                        string[] tokens = airFlowLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                        string fieldComment = tokens[1].Trim();
+                                                                        StringBuilder lineBuilder = new StringBuilder();
+                                                                        lineBuilder.Append(dd1.stringoutput(st.ts.system4[j].systemvav.supplyfanmaxflow));
+                                                                        if (airFlowLine.Contains(","))
+                                                                            lineBuilder.Append(",          ");
+                                                                        else if (airFlowLine.Contains(";"))
+                                                                            lineBuilder.Append(";          ");
+                                                                        lineBuilder.Append(fieldComment);
+                                                                        arr1[ss + 18] = lineBuilder.ToString();
                                                                     }
 
                                                                 }
-                                                                string dumbh = "";
-                                                                string dumbe = "";
-                                                                string dume = "";
-                                                                string dumbd = "";
-                                                                string dumbc = "";
+                                                                string lowSpeedCapacityCurveLine = "";
+                                                                string lowSpeedEirCurveLine = "";
+                                                                string eirCurveName = "";
+                                                                string highSpeedCapacityCurveLine = "";
+                                                                string highSpeedEirCurveLine = "";
                                                                 // The high-speed temperature curve names at offsets
                                                                 // 9 and 11 are copied into the low-speed curve
                                                                 // fields at 19 and 20. Both names must be found, or
                                                                 // neither is copied.
-                                                                dumbd = arr1[ss + 9].ToString();
+                                                                highSpeedCapacityCurveLine = arr1[ss + 9].ToString();
 
-                                                                dumbc = arr1[ss + 11].ToString();
-                                                                string dumc1 = "";
-                                                                if (dumbd.Contains("Total Cooling Capacity Function of Temperature Curve Name"))
+                                                                highSpeedEirCurveLine = arr1[ss + 11].ToString();
+                                                                string capacityCurveName = "";
+                                                                if (highSpeedCapacityCurveLine.Contains("Total Cooling Capacity Function of Temperature Curve Name"))
                                                                 {
 
-                                                                    string[] dumffname = dumbd.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                    string dumfa = dumffname[0].Trim();
-                                                                    string dumfb = dumffname[1].Trim();
-                                                                    dumc1 = dumfa;
+                                                                    string[] tokens = highSpeedCapacityCurveLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                    string curveName = tokens[0].Trim();
+                                                                    string fieldComment = tokens[1].Trim();
+                                                                    capacityCurveName = curveName;
                                                                 }
-                                                                if (dumbc.Contains("Energy Input Ratio Function of Temperature Curve Name"))
+                                                                if (highSpeedEirCurveLine.Contains("Energy Input Ratio Function of Temperature Curve Name"))
                                                                 {
 
-                                                                    string[] dumffname = dumbc.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                    string dumfa = dumffname[0].Trim();
-                                                                    string dumfb = dumffname[1].Trim();
-                                                                    dume = dumfa;
+                                                                    string[] tokens = highSpeedEirCurveLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                    string curveName = tokens[0].Trim();
+                                                                    string fieldComment = tokens[1].Trim();
+                                                                    eirCurveName = curveName;
                                                                 }
-                                                                if (dumc1 != "" && dume != "")
+                                                                if (capacityCurveName != "" && eirCurveName != "")
                                                                 {
                                                                     if (ss + 19 < arr1.Count)
                                                                     {
-                                                                        dumbh = arr1[ss + 19].ToString();
-                                                                        if (dumbh.Contains("Low Speed Total Cooling Capacity Function of Temperature Curve Name"))
+                                                                        lowSpeedCapacityCurveLine = arr1[ss + 19].ToString();
+                                                                        if (lowSpeedCapacityCurveLine.Contains("Low Speed Total Cooling Capacity Function of Temperature Curve Name"))
                                                                         {
-                                                                            string[] dumbvname = dumbh.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                            string dumbv = dumbvname[1].Trim();
-                                                                            StringBuilder dumbu = new StringBuilder();
-                                                                            dumbu.Append(dumc1);
-                                                                            if (dumbh.Contains(","))
-                                                                                dumbu.Append(",          ");
-                                                                            else if (dumbh.Contains(";"))
-                                                                                dumbu.Append(";          ");
-                                                                            dumbu.Append(dumbv);
-                                                                            arr1[ss + 19] = dumbu.ToString();
+                                                                            string[] tokens = lowSpeedCapacityCurveLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string fieldComment = tokens[1].Trim();
+                                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                                            lineBuilder.Append(capacityCurveName);
+                                                                            if (lowSpeedCapacityCurveLine.Contains(","))
+                                                                                lineBuilder.Append(",          ");
+                                                                            else if (lowSpeedCapacityCurveLine.Contains(";"))
+                                                                                lineBuilder.Append(";          ");
+                                                                            lineBuilder.Append(fieldComment);
+                                                                            arr1[ss + 19] = lineBuilder.ToString();
                                                                         }
 
                                                                     }
                                                                     if (ss + 20 < arr1.Count)
                                                                     {
-                                                                        dumbe = arr1[ss + 20].ToString();
-                                                                        if (dumbe.Contains("Low Speed Energy Input Ratio Function of Temperature Curve Name"))
+                                                                        lowSpeedEirCurveLine = arr1[ss + 20].ToString();
+                                                                        if (lowSpeedEirCurveLine.Contains("Low Speed Energy Input Ratio Function of Temperature Curve Name"))
                                                                         {
-                                                                            string[] dumbvname = dumbe.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                            string dumbv = dumbvname[1].Trim();
-                                                                            StringBuilder dumbu = new StringBuilder();
-                                                                            dumbu.Append(dume);
-                                                                            if (dumbe.Contains(","))
-                                                                                dumbu.Append(",          ");
-                                                                            else if (dumbe.Contains(";"))
-                                                                                dumbu.Append(";          ");
-                                                                            dumbu.Append(dumbv);
-                                                                            arr1[ss + 20] = dumbu.ToString();
+                                                                            string[] tokens = lowSpeedEirCurveLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string fieldComment = tokens[1].Trim();
+                                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                                            lineBuilder.Append(eirCurveName);
+                                                                            if (lowSpeedEirCurveLine.Contains(","))
+                                                                                lineBuilder.Append(",          ");
+                                                                            else if (lowSpeedEirCurveLine.Contains(";"))
+                                                                                lineBuilder.Append(";          ");
+                                                                            lineBuilder.Append(fieldComment);
+                                                                            arr1[ss + 20] = lineBuilder.ToString();
 
                                                                         }
 
