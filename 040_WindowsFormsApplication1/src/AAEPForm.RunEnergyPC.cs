@@ -589,33 +589,33 @@ namespace WindowsFormsApplication1
                                                                     if (arr1[ss + i].ToString().Contains(nameprebuild[i - 21]))
                                                                     {
                                                                         l1 += 1;
-                                                                        string dumbh = arr1[ss + i - 1].ToString();
-                                                                        if (dumbh.Contains(";"))
+                                                                        string previousLine = arr1[ss + i - 1].ToString();
+                                                                        if (previousLine.Contains(";"))
                                                                         {
-                                                                            string[] dumbvname = dumbh.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                            string dumbv = dumbvname[0].Trim();
-                                                                            string dummson = dumbvname[1].Trim();
-                                                                            StringBuilder dum0 = new StringBuilder();
-                                                                            dum0.Append(dumbv);
-                                                                            dum0.Append(",          ");
-                                                                            dum0.Append(dummson);
-                                                                            arr1[ss + i - 1] = dum0.ToString();
+                                                                            string[] tokens = previousLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string fieldValue = tokens[0].Trim();
+                                                                            string fieldComment = tokens[1].Trim();
+                                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                                            lineBuilder.Append(fieldValue);
+                                                                            lineBuilder.Append(",          ");
+                                                                            lineBuilder.Append(fieldComment);
+                                                                            arr1[ss + i - 1] = lineBuilder.ToString();
                                                                         }
                                                                     }
                                                                     else
                                                                     {
                                                                         //insert here
-                                                                        string dumq3 = arr1[ss + i - 1].ToString();
-                                                                        if (dumq3.Contains(";"))
+                                                                        string previousLine = arr1[ss + i - 1].ToString();
+                                                                        if (previousLine.Contains(";"))
                                                                         {
-                                                                            string[] dumbvname = dumq3.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                            string dumbv = dumbvname[0].Trim();
-                                                                            string dummson = dumbvname[1].Trim();
-                                                                            StringBuilder dum0 = new StringBuilder();
-                                                                            dum0.Append(dumbv);
-                                                                            dum0.Append(",          ");
-                                                                            dum0.Append(dummson);
-                                                                            arr1[ss + i - 1] = dum0.ToString();
+                                                                            string[] tokens = previousLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string fieldValue = tokens[0].Trim();
+                                                                            string fieldComment = tokens[1].Trim();
+                                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                                            lineBuilder.Append(fieldValue);
+                                                                            lineBuilder.Append(",          ");
+                                                                            lineBuilder.Append(fieldComment);
+                                                                            arr1[ss + i - 1] = lineBuilder.ToString();
                                                                         }
                                                                         string buildout = "";
                                                                         buildout = buildoutline(1, buildcommid[i - 21], nameprebuild[i - 21]);
@@ -756,33 +756,33 @@ namespace WindowsFormsApplication1
                                                                     if (arr1[ss + i].ToString().Contains(nameprebuild[i - 21]))
                                                                     {
                                                                         l1 += 1;
-                                                                        string dumbh = arr1[ss + i - 1].ToString();
-                                                                        if (dumbh.Contains(";"))
+                                                                        string previousLine = arr1[ss + i - 1].ToString();
+                                                                        if (previousLine.Contains(";"))
                                                                         {
-                                                                            string[] dumbvname = dumbh.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                            string dumbv = dumbvname[0].Trim();
-                                                                            string dummson = dumbvname[1].Trim();
-                                                                            StringBuilder dum0 = new StringBuilder();
-                                                                            dum0.Append(dumbv);
-                                                                            dum0.Append(",          ");
-                                                                            dum0.Append(dummson);
-                                                                            arr1[ss + i - 1] = dum0.ToString();
+                                                                            string[] tokens = previousLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string fieldValue = tokens[0].Trim();
+                                                                            string fieldComment = tokens[1].Trim();
+                                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                                            lineBuilder.Append(fieldValue);
+                                                                            lineBuilder.Append(",          ");
+                                                                            lineBuilder.Append(fieldComment);
+                                                                            arr1[ss + i - 1] = lineBuilder.ToString();
                                                                         }
                                                                     }
                                                                     else
                                                                     {
                                                                         //insert here
-                                                                        string dumq3 = arr1[ss + i - 1].ToString();
-                                                                        if (dumq3.Contains(";"))
+                                                                        string previousLine = arr1[ss + i - 1].ToString();
+                                                                        if (previousLine.Contains(";"))
                                                                         {
-                                                                            string[] dumbvname = dumq3.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                            string dumbv = dumbvname[0].Trim();
-                                                                            string dummson = dumbvname[1].Trim();
-                                                                            StringBuilder dum0 = new StringBuilder();
-                                                                            dum0.Append(dumbv);
-                                                                            dum0.Append(",          ");
-                                                                            dum0.Append(dummson);
-                                                                            arr1[ss + i - 1] = dum0.ToString();
+                                                                            string[] tokens = previousLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string fieldValue = tokens[0].Trim();
+                                                                            string fieldComment = tokens[1].Trim();
+                                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                                            lineBuilder.Append(fieldValue);
+                                                                            lineBuilder.Append(",          ");
+                                                                            lineBuilder.Append(fieldComment);
+                                                                            arr1[ss + i - 1] = lineBuilder.ToString();
                                                                         }
                                                                         string buildout = "";
                                                                         buildout = buildoutline(1, buildcommid[i - 21], nameprebuild[i - 21]);
