@@ -1658,35 +1658,35 @@ namespace WindowsFormsApplication1
 
                         for (int s = 0; s < rrr.Count; s++)
                         {
-                            string dum = rrr[s].ToString();
+                            string line = rrr[s].ToString();
                             // Matches upper- and lowercase SET, and replaces the whole line with
                             // the new assignment.
-                            if (dum.Contains("SET epin") || dum.Contains("set epin"))
+                            if (line.Contains("SET epin") || line.Contains("set epin"))
                             {
                                 string fname2 = "set epin=" + fname;
                                 rrr[s] = fname2;
                             }
-                            if (dum.Contains("SET epout") || dum.Contains("set epout"))
+                            if (line.Contains("SET epout") || line.Contains("set epout"))
                             {
                                 string fname2 = "set epout=" + wfile3;
                                 rrr[s] = fname2;
                             }
-                            if (dum.Contains("SET epwthr") || dum.Contains("set epwthr"))
+                            if (line.Contains("SET epwthr") || line.Contains("set epwthr"))
                             {
                                 string fname2 = "set epwthr=" + weathername;
                                 rrr[s] = fname2;
                             }
-                            if (dum.Contains("SET input_path") || dum.Contains("set input_path"))
+                            if (line.Contains("SET input_path") || line.Contains("set input_path"))
                             {
                                 string fpath2 = "set input_path=" + wfilepath;
                                 rrr[s] = fpath2;
                             }
-                            if (dum.Contains("SET output_path") || dum.Contains("set output_path"))
+                            if (line.Contains("SET output_path") || line.Contains("set output_path"))
                             {
                                 string fpath2 = "set output_path=" + fpath;
                                 rrr[s] = fpath2;
                             }
-                            if (dum.Contains("set weather_path") || dum.Contains("SET weather_path"))
+                            if (line.Contains("set weather_path") || line.Contains("SET weather_path"))
                             {
                                 string fpath2 = "set weather_path=" + weatherpath;
                                 rrr[s] = fpath2;
@@ -1699,8 +1699,8 @@ namespace WindowsFormsApplication1
                     {
                         for (int s = 0; s < rrr.Count; s++)
                         {
-                            string dum = rrr[s].ToString();
-                            if (dum.Contains("SET epin") || dum.Contains("set epin"))
+                            string line = rrr[s].ToString();
+                            if (line.Contains("SET epin") || line.Contains("set epin"))
                             {
                                 string fname = idflocs[po];
                                 if (idflocs[po].Contains(".idf"))
@@ -1716,7 +1716,7 @@ namespace WindowsFormsApplication1
                                 string fname2 = ss23.ToString();
                                 rrr[s] = fname2;
                             }
-                            if (dum.Contains("SET epout"))
+                            if (line.Contains("SET epout"))
                             {
                                 string fnm2 = currentsavefile;
                                 if (currentsavefile.Contains("."))
@@ -1755,7 +1755,7 @@ namespace WindowsFormsApplication1
                                 string fnm4 = "SET epout=" + fnm;
                                 rrr[s] = fnm4;
                             }
-                            if (dum.Contains("SET epwthr"))
+                            if (line.Contains("SET epwthr"))
                             {
                                 StringBuilder ss29 = new StringBuilder();
                                 ss29.Append("SET epwthr=");
@@ -1768,8 +1768,8 @@ namespace WindowsFormsApplication1
                     StringBuilder ss54 = new StringBuilder();
                     for (int s = 0; s < rrr.Count; s++)
                     {
-                        string dum = rrr[s].ToString();
-                        ss54.Append(dum + "\r\n");
+                        string line = rrr[s].ToString();
+                        ss54.Append(line + "\r\n");
                     }
                     File.WriteAllText(batloc, ss54.ToString());
                     startinfo2.FileName = batloc;
