@@ -26,10 +26,10 @@ namespace WindowsFormsApplication1
             int i;
             // Each name buffer matches the zone count passed to initializesystem1 below: 5 for
             // each main system and 1 for System B. The two must agree.
-            string[] dum1 = new string[5];
-            string[] dum2 = new string[5];
-            string[] dum3 = new string[5];
-            string[] dum4 = new string[1];
+            string[] system1Zones = new string[5];
+            string[] system2Zones = new string[5];
+            string[] system3Zones = new string[5];
+            string[] systemBZones = new string[1];
 
             // Same layout as argument 2: zones 0-4, 5-9 and 10-14 go to systems 1, 2 and 3.
             if (argument == 0)
@@ -53,7 +53,7 @@ namespace WindowsFormsApplication1
 
                 for (i = 0; i < 5; i++)
                 {
-                    dum1[i] = sbc.sbc.zonenames[i];
+                    system1Zones[i] = sbc.sbc.zonenames[i];
                 }
 
                 st.zoneconnections[0, 1] = new EnergyPlusLibrary.SystemtoZoneConnections1();
@@ -65,7 +65,7 @@ namespace WindowsFormsApplication1
 
                 for (i = 0; i < 5; i++)
                 {
-                    dum2[i] = sbc.sbc.zonenames[i + 5];
+                    system2Zones[i] = sbc.sbc.zonenames[i + 5];
                 }
 
                 st.zoneconnections[0, 2] = new EnergyPlusLibrary.SystemtoZoneConnections1();
@@ -77,15 +77,15 @@ namespace WindowsFormsApplication1
 
                 for (i = 0; i < 5; i++)
                 {
-                    dum3[i] = sbc.sbc.zonenames[i + 10];
+                    system3Zones[i] = sbc.sbc.zonenames[i + 10];
                 }
 
                 // Runs after the zone flags and names are filled, so each system is set up from
                 // its final zone list. The first argument is the system slot and must match the
                 // zoneconnections column above.
-                st.ts.initializesystem1(0, 5, dum1, st.systemnames[0, 0], sbc.sbc.basicbuildingdata.buildingtype);
-                st.ts.initializesystem1(1, 5, dum2, st.systemnames[0, 1], sbc.sbc.basicbuildingdata.buildingtype);
-                st.ts.initializesystem1(2, 5, dum3, st.systemnames[0, 2], sbc.sbc.basicbuildingdata.buildingtype);
+                st.ts.initializesystem1(0, 5, system1Zones, st.systemnames[0, 0], sbc.sbc.basicbuildingdata.buildingtype);
+                st.ts.initializesystem1(1, 5, system2Zones, st.systemnames[0, 1], sbc.sbc.basicbuildingdata.buildingtype);
+                st.ts.initializesystem1(2, 5, system3Zones, st.systemnames[0, 2], sbc.sbc.basicbuildingdata.buildingtype);
 
                 //Initialize the PlanttoSystemConnections info
                 ap.nplants = 1;
@@ -124,7 +124,7 @@ namespace WindowsFormsApplication1
 
                 for (i = 0; i < 5; i++)
                 {
-                    dum1[i] = sbc.sbc.zonenames[i];
+                    system1Zones[i] = sbc.sbc.zonenames[i];
                 }
 
                 st.zoneconnections[0, 1] = new EnergyPlusLibrary.SystemtoZoneConnections1();
@@ -136,7 +136,7 @@ namespace WindowsFormsApplication1
 
                 for (i = 0; i < 5; i++)
                 {
-                    dum2[i] = sbc.sbc.zonenames[i + 5];
+                    system2Zones[i] = sbc.sbc.zonenames[i + 5];
                 }
 
                 st.zoneconnections[0, 2] = new EnergyPlusLibrary.SystemtoZoneConnections1();
@@ -148,19 +148,19 @@ namespace WindowsFormsApplication1
 
                 for (i = 0; i < 5; i++)
                 {
-                    dum3[i] = sbc.sbc.zonenames[i + 10];
+                    system3Zones[i] = sbc.sbc.zonenames[i + 10];
                 }
 
                 // System B serves only zone 15, the sixteenth zone name.
                 st.zoneconnections[0, 3] = new EnergyPlusLibrary.SystemtoZoneConnections1();
                 st.zoneconnections[0, 3].ZoneConnect[15] = true;
-                dum4[0] = sbc.sbc.zonenames[15];
+                systemBZones[0] = sbc.sbc.zonenames[15];
 
-                st.ts.initializesystem1(0, 5, dum1, st.systemnames[0, 0], sbc.sbc.basicbuildingdata.buildingtype);
-                st.ts.initializesystem1(1, 5, dum2, st.systemnames[0, 1], sbc.sbc.basicbuildingdata.buildingtype);
-                st.ts.initializesystem1(2, 5, dum3, st.systemnames[0, 2], sbc.sbc.basicbuildingdata.buildingtype);
-                // System B is set up with a zone count of 1, matching the one-entry dum4.
-                st.ts.initializesystem1(3, 1, dum4, st.systemnames[0, 3], sbc.sbc.basicbuildingdata.buildingtype);
+                st.ts.initializesystem1(0, 5, system1Zones, st.systemnames[0, 0], sbc.sbc.basicbuildingdata.buildingtype);
+                st.ts.initializesystem1(1, 5, system2Zones, st.systemnames[0, 1], sbc.sbc.basicbuildingdata.buildingtype);
+                st.ts.initializesystem1(2, 5, system3Zones, st.systemnames[0, 2], sbc.sbc.basicbuildingdata.buildingtype);
+                // System B is set up with a zone count of 1, matching the one-entry systemBZones.
+                st.ts.initializesystem1(3, 1, systemBZones, st.systemnames[0, 3], sbc.sbc.basicbuildingdata.buildingtype);
 
                 //Initialize the PlanttoSystemConnections info
                 ap.nplants = 1;
@@ -195,7 +195,7 @@ namespace WindowsFormsApplication1
 
                 for (i = 0; i < 5; i++)
                 {
-                    dum1[i] = sbc.sbc.zonenames[i];
+                    system1Zones[i] = sbc.sbc.zonenames[i];
                 }
 
                 st.zoneconnections[0, 1] = new EnergyPlusLibrary.SystemtoZoneConnections1();
@@ -207,7 +207,7 @@ namespace WindowsFormsApplication1
 
                 for (i = 0; i < 5; i++)
                 {
-                    dum2[i] = sbc.sbc.zonenames[i + 5];
+                    system2Zones[i] = sbc.sbc.zonenames[i + 5];
                 }
 
                 st.zoneconnections[0, 2] = new EnergyPlusLibrary.SystemtoZoneConnections1();
@@ -219,12 +219,12 @@ namespace WindowsFormsApplication1
 
                 for (i = 0; i < 5; i++)
                 {
-                    dum3[i] = sbc.sbc.zonenames[i + 10];
+                    system3Zones[i] = sbc.sbc.zonenames[i + 10];
                 }
 
-                st.ts.initializesystem1(0, 5, dum1, st.systemnames[0, 0], sbc.sbc.basicbuildingdata.buildingtype);
-                st.ts.initializesystem1(1, 5, dum2, st.systemnames[0, 1], sbc.sbc.basicbuildingdata.buildingtype);
-                st.ts.initializesystem1(2, 5, dum3, st.systemnames[0, 2], sbc.sbc.basicbuildingdata.buildingtype);
+                st.ts.initializesystem1(0, 5, system1Zones, st.systemnames[0, 0], sbc.sbc.basicbuildingdata.buildingtype);
+                st.ts.initializesystem1(1, 5, system2Zones, st.systemnames[0, 1], sbc.sbc.basicbuildingdata.buildingtype);
+                st.ts.initializesystem1(2, 5, system3Zones, st.systemnames[0, 2], sbc.sbc.basicbuildingdata.buildingtype);
 
                 //Initialize the PlanttoSystemConnections info
                 ap.nplants = 1;
@@ -261,7 +261,7 @@ namespace WindowsFormsApplication1
 
                 for (i = 0; i < 5; i++)
                 {
-                    dum1[i] = sbc.sbc.zonenames[i];
+                    system1Zones[i] = sbc.sbc.zonenames[i];
                 }
 
                 st.zoneconnections[0, 1] = new EnergyPlusLibrary.SystemtoZoneConnections1();
@@ -273,7 +273,7 @@ namespace WindowsFormsApplication1
 
                 for (i = 0; i < 5; i++)
                 {
-                    dum2[i] = sbc.sbc.zonenames[i + 5];
+                    system2Zones[i] = sbc.sbc.zonenames[i + 5];
                 }
 
                 st.zoneconnections[0, 2] = new EnergyPlusLibrary.SystemtoZoneConnections1();
@@ -285,17 +285,17 @@ namespace WindowsFormsApplication1
 
                 for (i = 0; i < 5; i++)
                 {
-                    dum3[i] = sbc.sbc.zonenames[i + 10];
+                    system3Zones[i] = sbc.sbc.zonenames[i + 10];
                 }
 
                 st.zoneconnections[0, 3] = new EnergyPlusLibrary.SystemtoZoneConnections1();
                 st.zoneconnections[0, 3].ZoneConnect[15] = true;
-                dum4[0] = sbc.sbc.zonenames[15];
+                systemBZones[0] = sbc.sbc.zonenames[15];
 
-                st.ts.initializesystem1(0, 5, dum1, st.systemnames[0, 0], sbc.sbc.basicbuildingdata.buildingtype);
-                st.ts.initializesystem1(1, 5, dum2, st.systemnames[0, 1], sbc.sbc.basicbuildingdata.buildingtype);
-                st.ts.initializesystem1(2, 5, dum3, st.systemnames[0, 2], sbc.sbc.basicbuildingdata.buildingtype);
-                st.ts.initializesystem1(3, 1, dum4, st.systemnames[0, 3], sbc.sbc.basicbuildingdata.buildingtype);
+                st.ts.initializesystem1(0, 5, system1Zones, st.systemnames[0, 0], sbc.sbc.basicbuildingdata.buildingtype);
+                st.ts.initializesystem1(1, 5, system2Zones, st.systemnames[0, 1], sbc.sbc.basicbuildingdata.buildingtype);
+                st.ts.initializesystem1(2, 5, system3Zones, st.systemnames[0, 2], sbc.sbc.basicbuildingdata.buildingtype);
+                st.ts.initializesystem1(3, 1, systemBZones, st.systemnames[0, 3], sbc.sbc.basicbuildingdata.buildingtype);
 
                 //Initialize the PlanttoSystemConnections info
                 ap.nplants = 1;
