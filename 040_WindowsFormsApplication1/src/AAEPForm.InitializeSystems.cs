@@ -231,19 +231,19 @@ namespace WindowsFormsApplication1
 					st.systemtype[1] = 0;
 					st.zoneconnections[0,0] = new EnergyPlusLibrary.SystemtoZoneConnections1();
 					st.zoneconnections[0,1] = new EnergyPlusLibrary.SystemtoZoneConnections1();
-					string[] string5 = new string[5];
-					string[] string1 = new string[1];
+					string[] system1Zones = new string[5];
+					string[] systemBZones = new string[1];
 					for (int iii = 0; iii < 5; iii++)
 					{
 						// Zones 0 to 4 go to System 1 and zone 5 alone goes to System B. With six
 						// zones that uses every zone.
 						st.zoneconnections[0,0].ZoneConnect[iii] = true;
-						string5[iii]=sbc.sbc.zonenames[iii];
+						system1Zones[iii]=sbc.sbc.zonenames[iii];
 					}
 					st.zoneconnections[0,1].ZoneConnect[5] = true;
-					string1[0]=sbc.sbc.zonenames[5];
-					st.ts.initializesystem1(0,5,string5,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
-					st.ts.initializesystem1(1,1,string1,st.systemnames[0,1],sbc.sbc.basicbuildingdata.buildingtype);
+					systemBZones[0]=sbc.sbc.zonenames[5];
+					st.ts.initializesystem1(0,5,system1Zones,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
+					st.ts.initializesystem1(1,1,systemBZones,st.systemnames[0,1],sbc.sbc.basicbuildingdata.buildingtype);
 
 					ap.nplants=1;
 					ap.plants[0] = new EnergyPlusLibrary.plantclass();
@@ -261,15 +261,15 @@ namespace WindowsFormsApplication1
 					st.systemnames[0,0] = "System 1";
 					st.systemtype[0] = 0;
 					st.zoneconnections[0,0] = new EnergyPlusLibrary.SystemtoZoneConnections1();
-					string[] string5 = new string[sbc.sbc.nzones-1];
+					string[] system1Zones = new string[sbc.sbc.nzones-1];
 					// Stops one short of nzones. For example, with 6 zones, indices 0 to 4 are
 					// connected and the last zone is left off the system.
 					for (int iii = 0; iii < sbc.sbc.nzones-1; iii++)
 					{
 						st.zoneconnections[0,0].ZoneConnect[iii] = true;
-						string5[iii]=sbc.sbc.zonenames[iii];
+						system1Zones[iii]=sbc.sbc.zonenames[iii];
 					}
-					st.ts.initializesystem1(0,sbc.sbc.nzones-1,string5,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
+					st.ts.initializesystem1(0,sbc.sbc.nzones-1,system1Zones,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
 
 					ap.nplants=1;
 					ap.plants[0] = new EnergyPlusLibrary.plantclass();
@@ -320,17 +320,17 @@ namespace WindowsFormsApplication1
 					st.systemtype[1] = 0;
 					st.zoneconnections[0,0] = new EnergyPlusLibrary.SystemtoZoneConnections1();
 					st.zoneconnections[0,1] = new EnergyPlusLibrary.SystemtoZoneConnections1();
-					string[] string5 = new string[5];
-					string[] string1 = new string[1];
+					string[] system1Zones = new string[5];
+					string[] systemBZones = new string[1];
 					for (int iii = 0; iii < 5; iii++)
 					{
 						st.zoneconnections[0,0].ZoneConnect[iii] = true;
-						string5[iii]=sbc.sbc.zonenames[iii];
+						system1Zones[iii]=sbc.sbc.zonenames[iii];
 					}
 					st.zoneconnections[0,1].ZoneConnect[5] = true;
-					string1[0]=sbc.sbc.zonenames[5];
-					st.ts.initializesystem1(0,5,string5,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
-					st.ts.initializesystem1(1,1,string1,st.systemnames[0,1],sbc.sbc.basicbuildingdata.buildingtype);
+					systemBZones[0]=sbc.sbc.zonenames[5];
+					st.ts.initializesystem1(0,5,system1Zones,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
+					st.ts.initializesystem1(1,1,systemBZones,st.systemnames[0,1],sbc.sbc.basicbuildingdata.buildingtype);
 
 					ap.nplants=1;
 					ap.plants[0] = new EnergyPlusLibrary.plantclass();
@@ -349,13 +349,13 @@ namespace WindowsFormsApplication1
 					st.systemnames[0,0] = "System 1";
 					st.systemtype[0] = 0;
 					st.zoneconnections[0,0] = new EnergyPlusLibrary.SystemtoZoneConnections1();
-					string[] string5 = new string[sbc.sbc.nzones-1];
+					string[] system1Zones = new string[sbc.sbc.nzones-1];
 					for (int iii = 0; iii < sbc.sbc.nzones-1; iii++)
 					{
 						st.zoneconnections[0,0].ZoneConnect[iii] = true;
-						string5[iii]=sbc.sbc.zonenames[iii];
+						system1Zones[iii]=sbc.sbc.zonenames[iii];
 					}
-					st.ts.initializesystem1(0,sbc.sbc.nzones-1,string5,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
+					st.ts.initializesystem1(0,sbc.sbc.nzones-1,system1Zones,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
 
 					ap.nplants=1;
 					ap.plants[0] = new EnergyPlusLibrary.plantclass();
@@ -383,8 +383,8 @@ namespace WindowsFormsApplication1
 					st.systemnames[0,1] = "System 2";
 					st.systemtype[0] = 0;
 					st.systemtype[1] = 0;
-					string[] string1 = new string[5];
-					string[] string2 = new string[5];
+					string[] system1Zones = new string[5];
+					string[] system2Zones = new string[5];
 					st.zoneconnections[0,0] = new EnergyPlusLibrary.SystemtoZoneConnections1();
 					st.zoneconnections[0,0].ZoneConnect[0] = true;
 					st.zoneconnections[0,0].ZoneConnect[1] = true;
@@ -393,7 +393,7 @@ namespace WindowsFormsApplication1
 					st.zoneconnections[0,0].ZoneConnect[4] = true;
 					for (int iii = 0; iii < 5; iii++)
 					{
-						string1[iii]=sbc.sbc.zonenames[iii];
+						system1Zones[iii]=sbc.sbc.zonenames[iii];
 					}
 
 					st.zoneconnections[0,1] = new EnergyPlusLibrary.SystemtoZoneConnections1();
@@ -404,15 +404,15 @@ namespace WindowsFormsApplication1
 					st.zoneconnections[0,1].ZoneConnect[9] = true;
 					for (int iii = 0; iii < 5; iii++)
 					{
-						// The offset of 5 takes the second group's names. For example, string2[0]
-						// is zone 5 and string2[4] is zone 9, matching the ZoneConnect flags just
+						// The offset of 5 takes the second group's names. For example, system2Zones[0]
+						// is zone 5 and system2Zones[4] is zone 9, matching the ZoneConnect flags just
 						// set.
-						string2[iii] = sbc.sbc.zonenames[iii + 5];
+						system2Zones[iii] = sbc.sbc.zonenames[iii + 5];
 					}
 					// The first argument is the system slot. It must equal the column used in
 					// systemnames and zoneconnections, and the SystemConnect index for the plant.
-					st.ts.initializesystem1(0,5,string1,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
-					st.ts.initializesystem1(1,5,string2,st.systemnames[0,1],sbc.sbc.basicbuildingdata.buildingtype);
+					st.ts.initializesystem1(0,5,system1Zones,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
+					st.ts.initializesystem1(1,5,system2Zones,st.systemnames[0,1],sbc.sbc.basicbuildingdata.buildingtype);
 
 					ap.nplants=1;
 					ap.plants[0] = new EnergyPlusLibrary.plantclass();
@@ -432,9 +432,9 @@ namespace WindowsFormsApplication1
 					st.systemtype[0] = 0;
 					st.systemtype[1] = 0;
 					st.systemtype[2] = 0;
-					string[] string1 = new string[5];
-					string[] string2 = new string[5];
-					string[] string3 = new string[1];
+					string[] system1Zones = new string[5];
+					string[] system2Zones = new string[5];
+					string[] systemBZones = new string[1];
 					st.zoneconnections[0,0] = new EnergyPlusLibrary.SystemtoZoneConnections1();
 					st.zoneconnections[0,0].ZoneConnect[0] = true;
 					st.zoneconnections[0,0].ZoneConnect[1] = true;
@@ -443,7 +443,7 @@ namespace WindowsFormsApplication1
 					st.zoneconnections[0,0].ZoneConnect[4] = true;
 					for (int iii = 0; iii < 5; iii++)
 					{
-						string1[iii]=sbc.sbc.zonenames[iii];
+						system1Zones[iii]=sbc.sbc.zonenames[iii];
 					}
 
 					st.zoneconnections[0,1] = new EnergyPlusLibrary.SystemtoZoneConnections1();
@@ -454,16 +454,16 @@ namespace WindowsFormsApplication1
 					st.zoneconnections[0,1].ZoneConnect[9] = true;
 					for (int iii = 0; iii < 5; iii++)
 					{
-						string2[iii] = sbc.sbc.zonenames[iii + 5];
+						system2Zones[iii] = sbc.sbc.zonenames[iii + 5];
 					}
 					// The third system serves only zone 10, so this template fails with fewer than
 					// eleven zones.
 					st.zoneconnections[0,2] = new EnergyPlusLibrary.SystemtoZoneConnections1();
 					st.zoneconnections[0,2].ZoneConnect[10] = true;
-					string3[0] = sbc.sbc.zonenames[10];
-					st.ts.initializesystem1(0,5,string1,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
-					st.ts.initializesystem1(1,5,string2,st.systemnames[0,1],sbc.sbc.basicbuildingdata.buildingtype);
-					st.ts.initializesystem1(2,1,string3,st.systemnames[0,2],sbc.sbc.basicbuildingdata.buildingtype);
+					systemBZones[0] = sbc.sbc.zonenames[10];
+					st.ts.initializesystem1(0,5,system1Zones,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
+					st.ts.initializesystem1(1,5,system2Zones,st.systemnames[0,1],sbc.sbc.basicbuildingdata.buildingtype);
+					st.ts.initializesystem1(2,1,systemBZones,st.systemnames[0,2],sbc.sbc.basicbuildingdata.buildingtype);
 
 					// A single plant serves all three systems, so each of columns 0 to 2 is
 					// flagged.
@@ -484,8 +484,8 @@ namespace WindowsFormsApplication1
 					st.systemnames[0,1] = "System 2";
 					st.systemtype[0] = 0;
 					st.systemtype[1] = 0;
-					string[] string1 = new string[5];
-					string[] string2 = new string[5];
+					string[] system1Zones = new string[5];
+					string[] system2Zones = new string[5];
 					st.zoneconnections[0,0] = new EnergyPlusLibrary.SystemtoZoneConnections1();
 					st.zoneconnections[0,0].ZoneConnect[0] = true;
 					st.zoneconnections[0,0].ZoneConnect[1] = true;
@@ -494,7 +494,7 @@ namespace WindowsFormsApplication1
 					st.zoneconnections[0,0].ZoneConnect[4] = true;
 					for (int iii = 0; iii < 5; iii++)
 					{
-						string1[iii]=sbc.sbc.zonenames[iii];
+						system1Zones[iii]=sbc.sbc.zonenames[iii];
 					}
 
 					st.zoneconnections[0,1] = new EnergyPlusLibrary.SystemtoZoneConnections1();
@@ -505,10 +505,10 @@ namespace WindowsFormsApplication1
 					st.zoneconnections[0,1].ZoneConnect[9] = true;
 					for (int iii = 0; iii < 5; iii++)
 					{
-						string2[iii] = sbc.sbc.zonenames[iii + 5];
+						system2Zones[iii] = sbc.sbc.zonenames[iii + 5];
 					}
-					st.ts.initializesystem1(0,5,string1,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
-					st.ts.initializesystem1(1,5,string2,st.systemnames[0,1],sbc.sbc.basicbuildingdata.buildingtype);
+					st.ts.initializesystem1(0,5,system1Zones,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
+					st.ts.initializesystem1(1,5,system2Zones,st.systemnames[0,1],sbc.sbc.basicbuildingdata.buildingtype);
 
 					ap.nplants=1;
 					ap.plants[0] = new EnergyPlusLibrary.plantclass();
@@ -528,9 +528,9 @@ namespace WindowsFormsApplication1
 					st.systemtype[0] = 0;
 					st.systemtype[1] = 0;
 					st.systemtype[2] = 0;
-					string[] string1 = new string[5];
-					string[] string2 = new string[5];
-					string[] string3 = new string[1];
+					string[] system1Zones = new string[5];
+					string[] system2Zones = new string[5];
+					string[] systemBZones = new string[1];
 					st.zoneconnections[0,0] = new EnergyPlusLibrary.SystemtoZoneConnections1();
 					st.zoneconnections[0,0].ZoneConnect[0] = true;
 					st.zoneconnections[0,0].ZoneConnect[1] = true;
@@ -539,7 +539,7 @@ namespace WindowsFormsApplication1
 					st.zoneconnections[0,0].ZoneConnect[4] = true;
 					for (int iii = 0; iii < 5; iii++)
 					{
-						string1[iii]=sbc.sbc.zonenames[iii];
+						system1Zones[iii]=sbc.sbc.zonenames[iii];
 					}
 
 					st.zoneconnections[0,1] = new EnergyPlusLibrary.SystemtoZoneConnections1();
@@ -550,14 +550,14 @@ namespace WindowsFormsApplication1
 					st.zoneconnections[0,1].ZoneConnect[9] = true;
 					for (int iii = 0; iii < 5; iii++)
 					{
-						string2[iii] = sbc.sbc.zonenames[iii + 5];
+						system2Zones[iii] = sbc.sbc.zonenames[iii + 5];
 					}
 					st.zoneconnections[0,2] = new EnergyPlusLibrary.SystemtoZoneConnections1();
 					st.zoneconnections[0,2].ZoneConnect[10] = true;
-					string3[0] = sbc.sbc.zonenames[10];
-					st.ts.initializesystem1(0,5,string1,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
-					st.ts.initializesystem1(1,5,string2,st.systemnames[0,1],sbc.sbc.basicbuildingdata.buildingtype);
-					st.ts.initializesystem1(2,1,string3,st.systemnames[0,2],sbc.sbc.basicbuildingdata.buildingtype);
+					systemBZones[0] = sbc.sbc.zonenames[10];
+					st.ts.initializesystem1(0,5,system1Zones,st.systemnames[0,0],sbc.sbc.basicbuildingdata.buildingtype);
+					st.ts.initializesystem1(1,5,system2Zones,st.systemnames[0,1],sbc.sbc.basicbuildingdata.buildingtype);
+					st.ts.initializesystem1(2,1,systemBZones,st.systemnames[0,2],sbc.sbc.basicbuildingdata.buildingtype);
 
 					ap.nplants=1;
 					ap.plants[0] = new EnergyPlusLibrary.plantclass();
