@@ -108,9 +108,9 @@ namespace WindowsFormsApplication1
                                         // A column header has the form "ZONE NAME:Output Name
                                         // [units](Hourly)". The part before the first colon is
                                         // compared with the zone name, ignoring case.
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 0] = j;
                                         }
@@ -120,9 +120,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 1] = j;
                                         }
@@ -132,9 +132,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 2] = j;
                                         }
@@ -144,9 +144,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 3] = j;
                                         }
@@ -156,9 +156,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 4] = j;
                                         }
@@ -168,9 +168,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 5] = j;
                                         }
@@ -180,9 +180,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 6] = j;
                                         }
@@ -192,9 +192,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 7] = j;
                                         }
@@ -204,9 +204,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 8] = j;
                                         }
@@ -216,9 +216,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 9] = j;
                                         }
@@ -228,9 +228,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 10] = j;
                                         }
@@ -240,9 +240,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 11] = j;
                                         }
@@ -252,9 +252,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 12] = j;
                                         }
@@ -264,9 +264,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 13] = j;
                                         }
@@ -277,9 +277,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 14] = j;
                                         }
@@ -290,9 +290,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 15] = j;
                                         }
@@ -303,9 +303,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 16] = j;
                                         }
@@ -316,9 +316,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 17] = j;
                                         }
@@ -328,9 +328,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 18] = j;
                                         }
@@ -340,9 +340,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 19] = j;
                                         }
