@@ -1663,33 +1663,33 @@ namespace WindowsFormsApplication1
                             // the new assignment.
                             if (line.Contains("SET epin") || line.Contains("set epin"))
                             {
-                                string fname2 = "set epin=" + fname;
-                                rrr[s] = fname2;
+                                string setLine = "set epin=" + fname;
+                                rrr[s] = setLine;
                             }
                             if (line.Contains("SET epout") || line.Contains("set epout"))
                             {
-                                string fname2 = "set epout=" + wfile3;
-                                rrr[s] = fname2;
+                                string setLine = "set epout=" + wfile3;
+                                rrr[s] = setLine;
                             }
                             if (line.Contains("SET epwthr") || line.Contains("set epwthr"))
                             {
-                                string fname2 = "set epwthr=" + weathername;
-                                rrr[s] = fname2;
+                                string setLine = "set epwthr=" + weathername;
+                                rrr[s] = setLine;
                             }
                             if (line.Contains("SET input_path") || line.Contains("set input_path"))
                             {
-                                string fpath2 = "set input_path=" + wfilepath;
-                                rrr[s] = fpath2;
+                                string setLine = "set input_path=" + wfilepath;
+                                rrr[s] = setLine;
                             }
                             if (line.Contains("SET output_path") || line.Contains("set output_path"))
                             {
-                                string fpath2 = "set output_path=" + fpath;
-                                rrr[s] = fpath2;
+                                string setLine = "set output_path=" + fpath;
+                                rrr[s] = setLine;
                             }
                             if (line.Contains("set weather_path") || line.Contains("SET weather_path"))
                             {
-                                string fpath2 = "set weather_path=" + weatherpath;
-                                rrr[s] = fpath2;
+                                string setLine = "set weather_path=" + weatherpath;
+                                rrr[s] = setLine;
                             }
 
 
@@ -1710,11 +1710,11 @@ namespace WindowsFormsApplication1
                                     string o2 = o0[1].Trim();
                                     fname = o1;
                                 }
-                                StringBuilder ss23 = new StringBuilder();
-                                ss23.Append("SET epin=");
-                                ss23.Append(fname);
-                                string fname2 = ss23.ToString();
-                                rrr[s] = fname2;
+                                StringBuilder setLineBuilder = new StringBuilder();
+                                setLineBuilder.Append("SET epin=");
+                                setLineBuilder.Append(fname);
+                                string setLine = setLineBuilder.ToString();
+                                rrr[s] = setLine;
                             }
                             if (line.Contains("SET epout"))
                             {
@@ -1752,26 +1752,26 @@ namespace WindowsFormsApplication1
                                 {
                                     vfile0[po] = vfile6[po];
                                 }
-                                string fnm4 = "SET epout=" + fnm;
-                                rrr[s] = fnm4;
+                                string setLine = "SET epout=" + fnm;
+                                rrr[s] = setLine;
                             }
                             if (line.Contains("SET epwthr"))
                             {
-                                StringBuilder ss29 = new StringBuilder();
-                                ss29.Append("SET epwthr=");
-                                ss29.Append(weatherinput.WeatherName);
-                                string fpath2 = (ss29.ToString());
-                                rrr[s] = fpath2;
+                                StringBuilder setLineBuilder = new StringBuilder();
+                                setLineBuilder.Append("SET epwthr=");
+                                setLineBuilder.Append(weatherinput.WeatherName);
+                                string setLine = (setLineBuilder.ToString());
+                                rrr[s] = setLine;
                             }
                         }
                     }
-                    StringBuilder ss54 = new StringBuilder();
+                    StringBuilder batchBuilder = new StringBuilder();
                     for (int s = 0; s < rrr.Count; s++)
                     {
                         string line = rrr[s].ToString();
-                        ss54.Append(line + "\r\n");
+                        batchBuilder.Append(line + "\r\n");
                     }
-                    File.WriteAllText(batloc, ss54.ToString());
+                    File.WriteAllText(batloc, batchBuilder.ToString());
                     startinfo2.FileName = batloc;
                     Process IDFcmd4 = Process.Start(startinfo2);
                     // Each plant run may take up to 30 minutes. A timeout kills the batch and
