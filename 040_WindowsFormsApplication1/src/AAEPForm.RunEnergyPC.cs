@@ -1579,7 +1579,7 @@ namespace WindowsFormsApplication1
                         string fname = "";
                         string fpath = "";
                         string weathername = "";
-                        string wfile3 = "";
+                        string epoutName = "";
                         string wfilepath = "";
                         string weatherpath = "";
                         string wfilename = idflocs[po];
@@ -1588,16 +1588,16 @@ namespace WindowsFormsApplication1
                         {
                             // The path is cut at ".idf", so dots in folder names stay. Example:
                             // C:\x\plant0.idf gives fname plant0 and wfilepath C:\x\.
-                            string[] wfile2 = wfilename.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
-                            string wfile30 = wfilename.Remove(wfilename.LastIndexOf(".idf")).Trim();
-                            string wfile31 = wfile2[1].Trim();
-                            wfilename = wfile30;
-                            string[] wfile4 = wfile30.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
-                            wfilepath = wfilename.Replace(wfile4[wfile4.Length - 1], "");
+                            string[] nameParts = wfilename.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
+                            string pathWithoutExtension = wfilename.Remove(wfilename.LastIndexOf(".idf")).Trim();
+                            string secondPart = nameParts[1].Trim();
+                            wfilename = pathWithoutExtension;
+                            string[] pathParts = pathWithoutExtension.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
+                            wfilepath = wfilename.Replace(pathParts[pathParts.Length - 1], "");
                             wfilepath = wfilepath.Trim();
-                            fname = wfile4[wfile4.Length - 1];
+                            fname = pathParts[pathParts.Length - 1];
                         }
-                        string fnm2 = currentsavefile;
+                        string outputName = currentsavefile;
                         if (currentsavefile.Contains("."))
                         {
                             // The output name is the save file name without extension plus "_" and
@@ -1609,7 +1609,7 @@ namespace WindowsFormsApplication1
                             bld1.Append(fnma);
                             bld1.Append("_");
                             bld1.Append(po + 1);
-                            fnm2 = bld1.ToString();
+                            outputName = bld1.ToString();
 
                         }
                         else
@@ -1618,7 +1618,7 @@ namespace WindowsFormsApplication1
                             bld1.Append(currentsavefile);
                             bld1.Append("_");
                             bld1.Append(po + 1);
-                            fnm2 = bld1.ToString();
+                            outputName = bld1.ToString();
                         }
                         
                         // The output path is made to end in a backslash before it goes into the
@@ -1627,8 +1627,8 @@ namespace WindowsFormsApplication1
                             fpath = readwritepath+@"\";
                         else
                             fpath =readwritepath;
-                        wfile3 = fnm2;
-                        string fnm = Path.Combine(readwritepath, fnm2);
+                        epoutName = outputName;
+                        string fnm = Path.Combine(readwritepath, outputName);
                     
                         StringBuilder bld2 = new StringBuilder();
                         StringBuilder bld8 = new StringBuilder();
@@ -1668,7 +1668,7 @@ namespace WindowsFormsApplication1
                             }
                             if (line.Contains("SET epout") || line.Contains("set epout"))
                             {
-                                string setLine = "set epout=" + wfile3;
+                                string setLine = "set epout=" + epoutName;
                                 rrr[s] = setLine;
                             }
                             if (line.Contains("SET epwthr") || line.Contains("set epwthr"))
@@ -1705,10 +1705,10 @@ namespace WindowsFormsApplication1
                                 string fname = idflocs[po];
                                 if (idflocs[po].Contains(".idf"))
                                 {
-                                    string[] o0 = idflocs[po].Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
-                                    string o1 = o0[0].Trim();
-                                    string o2 = o0[1].Trim();
-                                    fname = o1;
+                                    string[] nameParts = idflocs[po].Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
+                                    string baseName = nameParts[0].Trim();
+                                    string secondPart = nameParts[1].Trim();
+                                    fname = baseName;
                                 }
                                 StringBuilder setLineBuilder = new StringBuilder();
                                 setLineBuilder.Append("SET epin=");
@@ -1718,17 +1718,17 @@ namespace WindowsFormsApplication1
                             }
                             if (line.Contains("SET epout"))
                             {
-                                string fnm2 = currentsavefile;
+                                string outputName = currentsavefile;
                                 if (currentsavefile.Contains("."))
                                 {
-                                    string[] fnm0 = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
-                                    string fnm00 = fnm0[0].Trim();
-                                    string fnm1 = fnm0[1].Trim();
+                                    string[] fnmparts = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
+                                    string fnma = fnmparts[0].Trim();
+                                    string fnmb = fnmparts[1].Trim();
                                     StringBuilder bld1 = new StringBuilder();
-                                    bld1.Append(fnm00);
+                                    bld1.Append(fnma);
                                     bld1.Append("_");
                                     bld1.Append(po + 1);
-                                    fnm2 = bld1.ToString();
+                                    outputName = bld1.ToString();
                                 }
                                 else
                                 {
@@ -1736,9 +1736,9 @@ namespace WindowsFormsApplication1
                                     bld1.Append(currentsavefile);
                                     bld1.Append("_");
                                     bld1.Append(po + 1);
-                                    fnm2 = bld1.ToString();
+                                    outputName = bld1.ToString();
                                 }
-                                string fnm = Path.Combine(readwritepath, fnm2);
+                                string fnm = Path.Combine(readwritepath, outputName);
 
                                 StringBuilder bld2 = new StringBuilder();
                                 StringBuilder bld8 = new StringBuilder();
