@@ -1435,53 +1435,53 @@ namespace WindowsFormsApplication1
                                                         // skips 3.
                                                         double[] curveValues = new double[6];
                                                         curveValues = elecenthalpyout(curvecategory[f], curveslot[f]);
-                                                        string fyind1 = "";
-                                                        string fyind2 = "";
-                                                        string fyind3 = "";
-                                                        string fyind4 = "";
-                                                        string fyind5 = "";
-                                                        string fyind6 = "";
-                                                        string fyind7 = "";
+                                                        string coefficient1Line = "";
+                                                        string coefficient2Line = "";
+                                                        string coefficient3Line = "";
+                                                        string coefficient4Line = "";
+                                                        string minimumXLine = "";
+                                                        string maximumXLine = "";
+                                                        string minimumCurveOutputLine = "";
                                                         if (i + 1 < arr1.Count)
                                                         {
-                                                            fyind1 = arr1[i + 1].ToString();
-                                                            if (fyind1.Contains("Coefficient1") || fyind1.Contains("coefficient1"))
+                                                            coefficient1Line = arr1[i + 1].ToString();
+                                                            if (coefficient1Line.Contains("Coefficient1") || coefficient1Line.Contains("coefficient1"))
                                                                 arr1[i + 1] = buildoutline(1, curveValues[0].ToString(), "Coefficient1 Constant");
                                                         }
                                                         if (i + 2 < arr1.Count)
                                                         {
-                                                            fyind2 = arr1[i + 2].ToString();
-                                                            if (fyind2.Contains("Coefficient2") || fyind2.Contains("coefficient2"))
+                                                            coefficient2Line = arr1[i + 2].ToString();
+                                                            if (coefficient2Line.Contains("Coefficient2") || coefficient2Line.Contains("coefficient2"))
                                                                 arr1[i + 2] = buildoutline(1, curveValues[1].ToString(), "Coefficient2 x");
                                                         }
                                                         if (i + 3 < arr1.Count)
                                                         {
-                                                            fyind3 = arr1[i + 3].ToString();
-                                                            if (fyind3.Contains("Coefficient3") || fyind3.Contains("coefficient3"))
+                                                            coefficient3Line = arr1[i + 3].ToString();
+                                                            if (coefficient3Line.Contains("Coefficient3") || coefficient3Line.Contains("coefficient3"))
                                                                 arr1[i + 3] = buildoutline(1, curveValues[2].ToString(), "Coefficient3 x**2");
                                                         }
                                                         if (i + 4 < arr1.Count)
                                                         {
-                                                            fyind4 = arr1[i + 4].ToString();
-                                                            if (fyind4.Contains("Coefficient4") || fyind4.Contains("coefficient4"))
+                                                            coefficient4Line = arr1[i + 4].ToString();
+                                                            if (coefficient4Line.Contains("Coefficient4") || coefficient4Line.Contains("coefficient4"))
                                                                 arr1[i + 4] = buildoutline(1, curveValues[3].ToString(), "Coefficient4 x**3");
                                                         }
                                                         if (i + 5 < arr1.Count)
                                                         {
-                                                            fyind5 = arr1[i + 5].ToString();
-                                                            if (fyind5.Contains("Minimum value") || fyind5.Contains("Minimum Value"))
+                                                            minimumXLine = arr1[i + 5].ToString();
+                                                            if (minimumXLine.Contains("Minimum value") || minimumXLine.Contains("Minimum Value"))
                                                                 arr1[i + 5] = buildoutline(1, curveValues[4].ToString(), "Minimum Value of x");
                                                         }
                                                         if (i + 6 < arr1.Count)
                                                         {
-                                                            fyind6 = arr1[i + 6].ToString();
-                                                            if (fyind6.Contains("Maximum value") || fyind6.Contains("Maximum Value"))
+                                                            maximumXLine = arr1[i + 6].ToString();
+                                                            if (maximumXLine.Contains("Maximum value") || maximumXLine.Contains("Maximum Value"))
                                                                 arr1[i + 6] = buildoutline(2, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
                                                         if (i + 7 < arr1.Count)
                                                         {
-                                                            fyind7 = arr1[i + 7].ToString();
-                                                            if (fyind7.Contains("Minimum Curve") || fyind7.Contains("Minimum curve"))
+                                                            minimumCurveOutputLine = arr1[i + 7].ToString();
+                                                            if (minimumCurveOutputLine.Contains("Minimum Curve") || minimumCurveOutputLine.Contains("Minimum curve"))
                                                                 arr1[i + 6] = buildoutline(1, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
                                                     }
@@ -1489,46 +1489,46 @@ namespace WindowsFormsApplication1
                                                     {
                                                         double[] curveValues = new double[6];
                                                         curveValues = elecenthalpyout(curvecategory[f], curveslot[f]);
-                                                        string fyind1 = "";
-                                                        string fyind2 = "";
-                                                        string fyind3 = "";
-                                                        string fyind4 = "";
-                                                        string fyind5 = "";
-                                                        string fyind6 = "";
+                                                        string coefficient1Line = "";
+                                                        string coefficient2Line = "";
+                                                        string coefficient3Line = "";
+                                                        string minimumXLine = "";
+                                                        string maximumXLine = "";
+                                                        string minimumCurveOutputLine = "";
                                                         if (i + 1 < arr1.Count)
                                                         {
-                                                            fyind1 = arr1[i + 1].ToString();
-                                                            if (fyind1.Contains("Coefficient1") || fyind1.Contains("coefficient1"))
+                                                            coefficient1Line = arr1[i + 1].ToString();
+                                                            if (coefficient1Line.Contains("Coefficient1") || coefficient1Line.Contains("coefficient1"))
                                                                 arr1[i + 1] = buildoutline(1, curveValues[0].ToString(), "Coefficient1 Constant");
                                                         }
                                                         if (i + 2 < arr1.Count)
                                                         {
-                                                            fyind2 = arr1[i + 2].ToString();
-                                                            if (fyind2.Contains("Coefficient2") || fyind2.Contains("coefficient2"))
+                                                            coefficient2Line = arr1[i + 2].ToString();
+                                                            if (coefficient2Line.Contains("Coefficient2") || coefficient2Line.Contains("coefficient2"))
                                                                 arr1[i + 2] = buildoutline(1, curveValues[1].ToString(), "Coefficient2 x");
                                                         }
                                                         if (i + 3 < arr1.Count)
                                                         {
-                                                            fyind3 = arr1[i + 3].ToString();
-                                                            if (fyind3.Contains("Coefficient3") || fyind3.Contains("coefficient3"))
+                                                            coefficient3Line = arr1[i + 3].ToString();
+                                                            if (coefficient3Line.Contains("Coefficient3") || coefficient3Line.Contains("coefficient3"))
                                                                 arr1[i + 3] = buildoutline(1, curveValues[2].ToString(), "Coefficient3 x**2");
                                                         }
                                                         if (i + 4 < arr1.Count)
                                                         {
-                                                            fyind4 = arr1[i + 4].ToString();
-                                                            if (fyind4.Contains("Minimum value") || fyind4.Contains("Minimum Value"))
+                                                            minimumXLine = arr1[i + 4].ToString();
+                                                            if (minimumXLine.Contains("Minimum value") || minimumXLine.Contains("Minimum Value"))
                                                                 arr1[i + 4] = buildoutline(1, curveValues[4].ToString(), "Minimum Value of x");
                                                         }
                                                         if (i + 5 < arr1.Count)
                                                         {
-                                                            fyind5 = arr1[i + 5].ToString();
-                                                            if (fyind5.Contains("Maximum value") || fyind5.Contains("Maximum Value"))
+                                                            maximumXLine = arr1[i + 5].ToString();
+                                                            if (maximumXLine.Contains("Maximum value") || maximumXLine.Contains("Maximum Value"))
                                                                 arr1[i + 5] = buildoutline(2, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
                                                         if (i + 6 < arr1.Count)
                                                         {
-                                                            fyind6 = arr1[i + 6].ToString();
-                                                            if (fyind6.Contains("Minimum Curve") || fyind6.Contains("Minimum curve"))
+                                                            minimumCurveOutputLine = arr1[i + 6].ToString();
+                                                            if (minimumCurveOutputLine.Contains("Minimum Curve") || minimumCurveOutputLine.Contains("Minimum curve"))
                                                                 arr1[i + 5] = buildoutline(1, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
                                                     }
