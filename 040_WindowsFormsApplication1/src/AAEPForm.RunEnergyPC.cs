@@ -173,25 +173,25 @@ namespace WindowsFormsApplication1
                                                     string plfcurve1 = st.ts.system1[j].systemunitary.plfcurve1;
                                                     string plfcurve2 = st.ts.system1[j].systemunitary.plfcurve2;
                                                     string minplr = st.ts.system1[j].systemunitary.minplr.ToString();
-                                                    string outline1 = buildoutline(1, etype, ctypename);
-                                                    string outline2 = buildoutline(1, plfcurve1, plfname1);
-                                                    string outline3 = buildoutline(1, plfcurve2, plfname2);
-                                                    string outline4 = buildoutline(2, minplr, minplrname);
-                                                    Queue q1 = new Queue();
-                                                    q1.Enqueue(outline1);
-                                                    q1.Enqueue(outline2);
-                                                    q1.Enqueue(outline3);
-                                                    q1.Enqueue(outline4);
+                                                    string compressorTypeLine = buildoutline(1, etype, ctypename);
+                                                    string plfCurve1Line = buildoutline(1, plfcurve1, plfname1);
+                                                    string plfCurve2Line = buildoutline(1, plfcurve2, plfname2);
+                                                    string minPlrLine = buildoutline(2, minplr, minplrname);
+                                                    Queue insertedLines = new Queue();
+                                                    insertedLines.Enqueue(compressorTypeLine);
+                                                    insertedLines.Enqueue(plfCurve1Line);
+                                                    insertedLines.Enqueue(plfCurve2Line);
+                                                    insertedLines.Enqueue(minPlrLine);
                                                     // The four compressor lines go directly after the
                                                     // tank field. The tank line is then rebuilt with
                                                     // mode 1, so it no longer ends the object, and the
                                                     // new minimum part load ratio line (mode 2) takes
                                                     // that role.
-                                                    arr1.InsertRange(ss + 1, q1);
+                                                    arr1.InsertRange(ss + 1, insertedLines);
                                                     string[] tokens = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                                                     string fieldValue = tokens[0].Trim();
-                                                    string g1 = buildoutline(1, fieldValue, "Condensate Collection water Storage Tank Name");
-                                                    arr1[ss] = g1;
+                                                    string fieldLine = buildoutline(1, fieldValue, "Condensate Collection water Storage Tank Name");
+                                                    arr1[ss] = fieldLine;
                                                 }
                                             }
                                         }
@@ -223,26 +223,26 @@ namespace WindowsFormsApplication1
                                                         string minplr = st.ts.system1[j].systemunitary.minplr.ToString();
                                                         string lsupplytanks = buildoutline(1, supplytank, supplytankname);
                                                         string lcondstanks = buildoutline(1, condtank, condtankname);
-                                                        string etype1 = buildoutline(1, etype, ctypename);
-                                                        string outline2 = buildoutline(1, plfcurve1, plfname1);
-                                                        string outline3 = buildoutline(1, plfcurve2, plfname2);
-                                                        string outline4 = buildoutline(2, minplr, minplrname);
-                                                        Queue q1 = new Queue();
-                                                        q1.Enqueue(lsupplytanks);
-                                                        q1.Enqueue(lcondstanks);
-                                                        q1.Enqueue(etype1);
-                                                        q1.Enqueue(outline2);
-                                                        q1.Enqueue(outline3);
-                                                        q1.Enqueue(outline4);
+                                                        string compressorTypeLine = buildoutline(1, etype, ctypename);
+                                                        string plfCurve1Line = buildoutline(1, plfcurve1, plfname1);
+                                                        string plfCurve2Line = buildoutline(1, plfcurve2, plfname2);
+                                                        string minPlrLine = buildoutline(2, minplr, minplrname);
+                                                        Queue insertedLines = new Queue();
+                                                        insertedLines.Enqueue(lsupplytanks);
+                                                        insertedLines.Enqueue(lcondstanks);
+                                                        insertedLines.Enqueue(compressorTypeLine);
+                                                        insertedLines.Enqueue(plfCurve1Line);
+                                                        insertedLines.Enqueue(plfCurve2Line);
+                                                        insertedLines.Enqueue(minPlrLine);
                                                         // Six lines are inserted after the crankcase field:
                                                         // the two tank fields and then the four compressor
                                                         // fields. The crankcase line is rewritten with mode
                                                         // 1 so that the object continues.
-                                                        arr1.InsertRange(ss + 1, q1);
+                                                        arr1.InsertRange(ss + 1, insertedLines);
                                                         string[] tokens = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                                                         string fieldValue = tokens[0].Trim();
-                                                        string g1 = buildoutline(1, fieldValue, "Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation");
-                                                        arr1[ss] = g1;
+                                                        string fieldLine = buildoutline(1, fieldValue, "Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation");
+                                                        arr1[ss] = fieldLine;
                                                     }
                                                 }
                                             }
