@@ -399,8 +399,8 @@ namespace WindowsFormsApplication1
                                                             {
                                                                 // Only the "!-" comment part (index 1) of the old
                                                                 // line is kept. The value is replaced.
-                                                                string[] hold6 = arr1[ss + 18].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                string fieldComment = hold6[1].Trim();
+                                                                string[] tokens = arr1[ss + 18].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                string fieldComment = tokens[1].Trim();
                                                                 StringBuilder sizebld = new StringBuilder();
                                                                 sizebld.Append("Flow/System");
                                                                 sizebld.Append(",          ");
@@ -409,8 +409,8 @@ namespace WindowsFormsApplication1
                                                             }
                                                             if (ss + 19 < arr1.Count)
                                                             {
-                                                                string[] hold6 = arr1[ss + 19].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                string fieldComment = hold6[1].Trim();
+                                                                string[] tokens = arr1[ss + 19].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                string fieldComment = tokens[1].Trim();
                                                                 double supplyFanMaxFlow = st.ts.system4[j].systemvav.supplyfanmaxflow;
                                                                 StringBuilder sizebld = new StringBuilder();
                                                                 sizebld.Append(dd1.stringoutput(supplyFanMaxFlow));
