@@ -50,7 +50,7 @@ namespace WindowsFormsApplication1
                             // present.
                             if (IDFcmd.WaitForExit(15 * 60 * 1000))
                             {
-                                int e1 = IDFcmd.ExitCode;
+                                int exitCode = IDFcmd.ExitCode;
                             }
                             else
                             {
@@ -58,7 +58,7 @@ namespace WindowsFormsApplication1
                                 IDFcmd.Kill();
                             }
                             string expandidf = Path.Combine(executablename, "expanded.idf");
-                            string in1 = Path.Combine(executablename, "in.idf");
+                            string inputidf = Path.Combine(executablename, "in.idf");
                             // Spins for about 5 seconds before the expanded.idf check, so the file
                             // has time to appear after the expander exits.
                             DateTime dt = DateTime.Now;
@@ -74,7 +74,7 @@ namespace WindowsFormsApplication1
                             {
                                 // in.idf is removed so the next plant's writeinfile starts from
                                 // nothing.
-                                File.Delete(in1);
+                                File.Delete(inputidf);
                                 StringBuilder bld = new StringBuilder();
                                 bld.Append("plant");
                                 bld.Append(p);
@@ -87,7 +87,7 @@ namespace WindowsFormsApplication1
                                 if (File.Exists(planti))
                                     File.Delete(planti);
                                 File.Copy(expandidf, planti);
-                                StringBuilder bld2 = new StringBuilder();
+                                StringBuilder plantText = new StringBuilder();
                                 string[] lines = File.ReadAllLines(planti);
                             // The lines go into an ArrayList so that fields can be replaced in
                             // place and new lines inserted while scanning. Every later offset (ss
@@ -1544,9 +1544,9 @@ namespace WindowsFormsApplication1
                                 {
                                     string line = arr1[s].ToString();
 
-                                    bld2.Append(line + "\r\n");
+                                    plantText.Append(line + "\r\n");
                                 }
-                                File.WriteAllText(planti, bld2.ToString());
+                                File.WriteAllText(planti, plantText.ToString());
                             }
                         }
                     // The chosen weather file is staged as in.epw next to the executable,
