@@ -1630,16 +1630,16 @@ namespace WindowsFormsApplication1
                         epoutName = outputName;
                         string fnm = Path.Combine(readwritepath, outputName);
                     
-                        StringBuilder bld2 = new StringBuilder();
-                        StringBuilder bld8 = new StringBuilder();
-                        bld2.Append(fnm);
-                        bld2.Append("Table.tab");
-                        bld8.Append(fnm);
-                        bld8.Append(".csv");
+                        StringBuilder tableNameBuilder = new StringBuilder();
+                        StringBuilder csvNameBuilder = new StringBuilder();
+                        tableNameBuilder.Append(fnm);
+                        tableNameBuilder.Append("Table.tab");
+                        csvNameBuilder.Append(fnm);
+                        csvNameBuilder.Append(".csv");
                         // The table file is named <output>Table.tab and the CSV is named
                         // <output>.csv. vfile0 keeps the CSV names for later use.
-                        vfile[po] = bld2.ToString();
-                        vfile6[po] = bld8.ToString();
+                        vfile[po] = tableNameBuilder.ToString();
+                        vfile6[po] = csvNameBuilder.ToString();
                         if (vfile6[po] != "" && vfile6[po] != null)
                         {
                             vfile0[po] = vfile6[po];
@@ -1740,14 +1740,14 @@ namespace WindowsFormsApplication1
                                 }
                                 string fnm = Path.Combine(readwritepath, outputName);
 
-                                StringBuilder bld2 = new StringBuilder();
-                                StringBuilder bld8 = new StringBuilder();
-                                bld2.Append(fnm);
-                                bld2.Append("Table.tab");
-                                bld8.Append(fnm);
-                                bld8.Append(".csv");
-                                vfile[po] = bld2.ToString();
-                                vfile6[po] = bld8.ToString();
+                                StringBuilder tableNameBuilder = new StringBuilder();
+                                StringBuilder csvNameBuilder = new StringBuilder();
+                                tableNameBuilder.Append(fnm);
+                                tableNameBuilder.Append("Table.tab");
+                                csvNameBuilder.Append(fnm);
+                                csvNameBuilder.Append(".csv");
+                                vfile[po] = tableNameBuilder.ToString();
+                                vfile6[po] = csvNameBuilder.ToString();
                                 if (vfile6[po] != "" && vfile6[po] != null)
                                 {
                                     vfile0[po] = vfile6[po];
