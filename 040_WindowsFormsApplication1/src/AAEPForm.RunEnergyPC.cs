@@ -990,10 +990,10 @@ namespace WindowsFormsApplication1
                                                         for (int i = 0; i < 27; i++)
                                                         {
                                                             vread[i] = reader.readin(arr1[ss + i + 1].ToString());
-                                                            StringBuilder bld1 = new StringBuilder();
-                                                            bld1.Append("!-");
-                                                            bld1.Append(arr1[ss + i + 1].ToString());
-                                                            arr1[ss + i + 1] = bld1.ToString();
+                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                            lineBuilder.Append("!-");
+                                                            lineBuilder.Append(arr1[ss + i + 1].ToString());
+                                                            arr1[ss + i + 1] = lineBuilder.ToString();
                                                         }
                                                         arr1[ss] = "!-" + arr1[ss].ToString();
                                                         // bpass follows the Chiller:Electric field order.
@@ -1070,10 +1070,10 @@ namespace WindowsFormsApplication1
                                                         {
                                                             if (nextLine.Contains(st.systemnames[5, j]))
                                                             {
-                                                                StringBuilder bld1 = new StringBuilder();
-                                                                 bld1.Append("Chiller:Electric,");
-                                                                 bld1.Append("                                    !- Component 1 Object Type");
-                                                                arr1[ss] = bld1.ToString();
+                                                                StringBuilder lineBuilder = new StringBuilder();
+                                                                 lineBuilder.Append("Chiller:Electric,");
+                                                                 lineBuilder.Append("                                    !- Component 1 Object Type");
+                                                                arr1[ss] = lineBuilder.ToString();
                                                             }
                                                         }
                                                 }
@@ -1093,10 +1093,10 @@ namespace WindowsFormsApplication1
                                                         {
                                                             if (nextLine.Contains(st.systemnames[5, j]))
                                                             {
-                                                                StringBuilder bld1 = new StringBuilder();
-                                                                bld1.Append("Chiller:Electric,");
-                                                                bld1.Append("                                    !- KEY--Plant Equip");
-                                                                arr1[ss] = bld1.ToString();
+                                                                StringBuilder lineBuilder = new StringBuilder();
+                                                                lineBuilder.Append("Chiller:Electric,");
+                                                                lineBuilder.Append("                                    !- KEY--Plant Equip");
+                                                                arr1[ss] = lineBuilder.ToString();
                                                             }
                                                         }
                                                 }
@@ -1265,10 +1265,10 @@ namespace WindowsFormsApplication1
                                                         for (int i = 0; i < 27; i++)
                                                         {
                                                             vread[i] = reader.readin(arr1[ss + i + 1].ToString());
-                                                            StringBuilder bld1 = new StringBuilder();
-                                                            bld1.Append("!-");
-                                                            bld1.Append(arr1[ss + i + 1].ToString());
-                                                            arr1[ss + i + 1] = bld1.ToString();
+                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                            lineBuilder.Append("!-");
+                                                            lineBuilder.Append(arr1[ss + i + 1].ToString());
+                                                            arr1[ss + i + 1] = lineBuilder.ToString();
                                                         }
                                                         arr1[ss] = "!-" + arr1[ss].ToString();
                                                         string[] bpass = new string[32];
@@ -1331,10 +1331,10 @@ namespace WindowsFormsApplication1
                                                         {
                                                             if (nextLine.Contains(st.systemnames[6, j]))
                                                             {
-                                                                StringBuilder bld1 = new StringBuilder();
-                                                                bld1.Append("Chiller:Electric,");
-                                                                bld1.Append("                                    !- Component 1 Object Type");
-                                                                arr1[ss] = bld1.ToString();
+                                                                StringBuilder lineBuilder = new StringBuilder();
+                                                                lineBuilder.Append("Chiller:Electric,");
+                                                                lineBuilder.Append("                                    !- Component 1 Object Type");
+                                                                arr1[ss] = lineBuilder.ToString();
                                                             }
                                                         }
                                                 }
@@ -1352,10 +1352,10 @@ namespace WindowsFormsApplication1
                                                         {
                                                             if (nextLine.Contains(st.systemnames[6, j]))
                                                             {
-                                                                StringBuilder bld1 = new StringBuilder();
-                                                                bld1.Append("Chiller:Electric,");
-                                                                bld1.Append("                                    !- KEY--Plant Equip");
-                                                                arr1[ss] = bld1.ToString();
+                                                                StringBuilder lineBuilder = new StringBuilder();
+                                                                lineBuilder.Append("Chiller:Electric,");
+                                                                lineBuilder.Append("                                    !- KEY--Plant Equip");
+                                                                arr1[ss] = lineBuilder.ToString();
                                                             }
                                                         }
                                                 }
@@ -1605,20 +1605,20 @@ namespace WindowsFormsApplication1
                             string[] fnmparts = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
                             string fnma = fnmparts[0].Trim();
                             string fnmb = fnmparts[1].Trim();
-                            StringBuilder bld1 = new StringBuilder();
-                            bld1.Append(fnma);
-                            bld1.Append("_");
-                            bld1.Append(po + 1);
-                            outputName = bld1.ToString();
+                            StringBuilder outputNameBuilder = new StringBuilder();
+                            outputNameBuilder.Append(fnma);
+                            outputNameBuilder.Append("_");
+                            outputNameBuilder.Append(po + 1);
+                            outputName = outputNameBuilder.ToString();
 
                         }
                         else
                         {
-                            StringBuilder bld1 = new StringBuilder();
-                            bld1.Append(currentsavefile);
-                            bld1.Append("_");
-                            bld1.Append(po + 1);
-                            outputName = bld1.ToString();
+                            StringBuilder outputNameBuilder = new StringBuilder();
+                            outputNameBuilder.Append(currentsavefile);
+                            outputNameBuilder.Append("_");
+                            outputNameBuilder.Append(po + 1);
+                            outputName = outputNameBuilder.ToString();
                         }
                         
                         // The output path is made to end in a backslash before it goes into the
@@ -1724,19 +1724,19 @@ namespace WindowsFormsApplication1
                                     string[] fnmparts = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
                                     string fnma = fnmparts[0].Trim();
                                     string fnmb = fnmparts[1].Trim();
-                                    StringBuilder bld1 = new StringBuilder();
-                                    bld1.Append(fnma);
-                                    bld1.Append("_");
-                                    bld1.Append(po + 1);
-                                    outputName = bld1.ToString();
+                                    StringBuilder outputNameBuilder = new StringBuilder();
+                                    outputNameBuilder.Append(fnma);
+                                    outputNameBuilder.Append("_");
+                                    outputNameBuilder.Append(po + 1);
+                                    outputName = outputNameBuilder.ToString();
                                 }
                                 else
                                 {
-                                    StringBuilder bld1 = new StringBuilder();
-                                    bld1.Append(currentsavefile);
-                                    bld1.Append("_");
-                                    bld1.Append(po + 1);
-                                    outputName = bld1.ToString();
+                                    StringBuilder outputNameBuilder = new StringBuilder();
+                                    outputNameBuilder.Append(currentsavefile);
+                                    outputNameBuilder.Append("_");
+                                    outputNameBuilder.Append(po + 1);
+                                    outputName = outputNameBuilder.ToString();
                                 }
                                 string fnm = Path.Combine(readwritepath, outputName);
 
