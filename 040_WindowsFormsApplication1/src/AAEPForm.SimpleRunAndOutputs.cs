@@ -447,27 +447,27 @@ namespace WindowsFormsApplication1
 
                 // first open the summary, and write the output
 
-                StringBuilder op2 = new StringBuilder();
-                op2.Append(readwritepath);
-                op2.Append("/");
-                op2.Append(currentsavefile);
+                StringBuilder reportPathBuilder = new StringBuilder();
+                reportPathBuilder.Append(readwritepath);
+                reportPathBuilder.Append("/");
+                reportPathBuilder.Append(currentsavefile);
                 // The Replace calls chain on one builder, so each step must match the suffix the
                 // step before it wrote. ".idf" becomes "S.txt", then "L.txt", "P.txt" and finally
-                // ".txt", which leaves op2 holding the plain report path.
-                op2.Replace(".idf", "S.txt");
-                string ops = op2.ToString();
+                // ".txt", which leaves reportPathBuilder holding the plain report path.
+                reportPathBuilder.Replace(".idf", "S.txt");
+                string ops = reportPathBuilder.ToString();
 
 
-                op2.Replace("S.txt", "L.txt");
-                string opl = op2.ToString();
+                reportPathBuilder.Replace("S.txt", "L.txt");
+                string opl = reportPathBuilder.ToString();
 
-                op2.Replace("L.txt", "P.txt");
-                string opp = op2.ToString();
+                reportPathBuilder.Replace("L.txt", "P.txt");
+                string opp = reportPathBuilder.ToString();
 
-                // From here on op2 ends in ".txt". Each document block below rewrites it again, so
+                // From here on reportPathBuilder ends in ".txt". Each document block below rewrites it again, so
                 // the blocks depend on running in this order.
-                op2.Replace("P.txt", ".txt");
-                string opt = op2.ToString();
+                reportPathBuilder.Replace("P.txt", ".txt");
+                string opt = reportPathBuilder.ToString();
 
 
 
@@ -529,11 +529,11 @@ namespace WindowsFormsApplication1
 
 
 
-                        // op2 still ends in ".txt" here, so this gives the "L.doc" name. It also
-                        // leaves op2 ending in "L.doc", which none of the later Replace calls
+                        // reportPathBuilder still ends in ".txt" here, so this gives the "L.doc" name. It also
+                        // leaves reportPathBuilder ending in "L.doc", which none of the later Replace calls
                         // match.
-                        op2.Replace(".txt", "L.doc");
-                        object nameofthedocload = op2.ToString();
+                        reportPathBuilder.Replace(".txt", "L.doc");
+                        object nameofthedocload = reportPathBuilder.ToString();
 
                         object start = temp.Content.Start;
                         object end = temp.Content.End;
@@ -601,10 +601,10 @@ namespace WindowsFormsApplication1
 
 
                         // This only matches if the load block above did not run. If the L file
-                        // existed, op2 now ends in "L.doc", so nothing is replaced and the summary
+                        // existed, reportPathBuilder now ends in "L.doc", so nothing is replaced and the summary
                         // is saved under the load document's name.
-                        op2.Replace(".txt", "S.doc");
-                        object nameofthedoc = op2.ToString();
+                        reportPathBuilder.Replace(".txt", "S.doc");
+                        object nameofthedoc = reportPathBuilder.ToString();
 
                         object start = temp.Content.Start;
                         object end = temp.Content.End;
@@ -668,10 +668,10 @@ namespace WindowsFormsApplication1
 
 
 
-                        // This depends on the summary block having left op2 ending in "S.doc". If
+                        // This depends on the summary block having left reportPathBuilder ending in "S.doc". If
                         // that file did not exist, the name stays at its earlier value.
-                        op2.Replace("S.doc", "P.doc");
-                        object nameofthedoc = op2.ToString();
+                        reportPathBuilder.Replace("S.doc", "P.doc");
+                        object nameofthedoc = reportPathBuilder.ToString();
 
                         object start = temp.Content.Start;
                         object end = temp.Content.End;
@@ -735,11 +735,11 @@ namespace WindowsFormsApplication1
 
 
 
-                        // This depends on the previous block having left op2 ending in "P.doc".
-                        // Otherwise the plain report is saved over whatever name op2 holds at this
+                        // This depends on the previous block having left reportPathBuilder ending in "P.doc".
+                        // Otherwise the plain report is saved over whatever name reportPathBuilder holds at this
                         // point.
-                        op2.Replace("P.doc", "SUM.doc");
-                        object nameofthedoc = op2.ToString();
+                        reportPathBuilder.Replace("P.doc", "SUM.doc");
+                        object nameofthedoc = reportPathBuilder.ToString();
 
                         object start = temp.Content.Start;
                         object end = temp.Content.End;
@@ -1139,15 +1139,15 @@ namespace WindowsFormsApplication1
 
         private void toolStripMenuItem3_Click(object sender, EventArgs e)
         {
-            StringBuilder op2 = new StringBuilder();
-            op2.Append(readwritepath);
-            op2.Append("\\");
-            op2.Append(currentsavefile);
-            op2.Replace(".idf", "SUM.doc");
-            string ops = op2.ToString();
-            // This reverses the SUM.doc replacement, so op3 is the plain report path.
-            op2.Replace("SUM.doc", ".TXT");
-            string op3 = op2.ToString();
+            StringBuilder reportPathBuilder = new StringBuilder();
+            reportPathBuilder.Append(readwritepath);
+            reportPathBuilder.Append("\\");
+            reportPathBuilder.Append(currentsavefile);
+            reportPathBuilder.Replace(".idf", "SUM.doc");
+            string ops = reportPathBuilder.ToString();
+            // This reverses the SUM.doc replacement, so textReportPath is the plain report path.
+            reportPathBuilder.Replace("SUM.doc", ".TXT");
+            string textReportPath = reportPathBuilder.ToString();
 
             // The .doc is opened only when the last run actually produced Word output. Otherwise
             // the text report is opened, if one exists.
@@ -1157,9 +1157,9 @@ namespace WindowsFormsApplication1
             }
             else
             {
-                if (File.Exists(op3))
+                if (File.Exists(textReportPath))
                 {
-                    System.Diagnostics.Process.Start(op3);
+                    System.Diagnostics.Process.Start(textReportPath);
                 }
             }
 
@@ -1169,14 +1169,14 @@ namespace WindowsFormsApplication1
         private void toolStripMenuItem4_Click(object sender, EventArgs e)
         {
 
-            StringBuilder op2 = new StringBuilder();
-            op2.Append(readwritepath);
-            op2.Append("\\");
-            op2.Append(currentsavefile);
-            op2.Replace(".idf", "S.doc");
-            string ops = op2.ToString();
-            op2.Replace("S.doc", "S.TXT");
-            string op3 = op2.ToString();
+            StringBuilder reportPathBuilder = new StringBuilder();
+            reportPathBuilder.Append(readwritepath);
+            reportPathBuilder.Append("\\");
+            reportPathBuilder.Append(currentsavefile);
+            reportPathBuilder.Replace(".idf", "S.doc");
+            string ops = reportPathBuilder.ToString();
+            reportPathBuilder.Replace("S.doc", "S.TXT");
+            string textReportPath = reportPathBuilder.ToString();
 
             if (File.Exists(ops) && wordout)
             {
@@ -1184,9 +1184,9 @@ namespace WindowsFormsApplication1
             }
             else
             {
-                if (File.Exists(op3))
+                if (File.Exists(textReportPath))
                 {
-                    System.Diagnostics.Process.Start(op3);
+                    System.Diagnostics.Process.Start(textReportPath);
                 }
             }
 
