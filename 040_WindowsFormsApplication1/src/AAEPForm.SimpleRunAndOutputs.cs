@@ -315,23 +315,23 @@ namespace WindowsFormsApplication1
                    output.WriteLine(shortPathNew.ToString());
                   
 
-                   StringBuilder pathbuilding1 = new StringBuilder();
-                   pathbuilding1.Append(currentsavefile);
+                   StringBuilder projectNameBuilder = new StringBuilder();
+                   projectNameBuilder.Append(currentsavefile);
                    // Drops the last 4 characters of the save file name, for example "bldg.idf"
                    // becomes "bldg". The name must be at least 4 characters long, or Remove
                    // throws.
-                   pathbuilding1.Remove(currentsavefile.Length - 4, 4);
-                   output.WriteLine(pathbuilding1.ToString());
+                   projectNameBuilder.Remove(currentsavefile.Length - 4, 4);
+                   output.WriteLine(projectNameBuilder.ToString());
 
-                   string pathbuilding2 = Path.Combine(enpcpath, "WEATHER/");
-                   StringBuilder pathbuilding3 = new StringBuilder();
-                   pathbuilding3.Append(pathbuilding2);
-                   pathbuilding3.Append(bld.Wth.WeatherName);
-                   pathbuilding3.Append(".WTH");
+                   string weatherFolder = Path.Combine(enpcpath, "WEATHER/");
+                   StringBuilder weatherPathBuilder = new StringBuilder();
+                   weatherPathBuilder.Append(weatherFolder);
+                   weatherPathBuilder.Append(bld.Wth.WeatherName);
+                   weatherPathBuilder.Append(".WTH");
                    // Clears the buffer before reusing it for the weather path, so a failed lookup
                    // writes an empty line rather than the previous path.
                    shortPathNew.Remove(0,shortPathNew.Length);
-                    GetShortPathName(pathbuilding3.ToString(), shortPathNew, shortPathNew.Capacity);
+                    GetShortPathName(weatherPathBuilder.ToString(), shortPathNew, shortPathNew.Capacity);
                     output.WriteLine(shortPathNew.ToString());
 
 
