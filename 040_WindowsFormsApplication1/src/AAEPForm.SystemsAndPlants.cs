@@ -1182,26 +1182,26 @@ namespace WindowsFormsApplication1
                     // Splits on every '.', so only the text before the first dot and the text
                     // between the first and second dots are kept. For example "bldg.v2.idf"
                     // becomes "bldg_2.v2" for the second plant, not "bldg.v2_2.idf".
-                    string[] s2 = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
-                    string s3 = s2[0].Trim();
-                    string s4 = s2[1].Trim();
-                    StringBuilder sb1 = new StringBuilder();
-                    sb1.Append(s3);
-                    sb1.Append("_");
-                    sb1.Append(i + 1);
-                    sb1.Append(".");
-                    sb1.Append(s4);
-                    filexname = sb1.ToString();
+                    string[] nameParts = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
+                    string baseName = nameParts[0].Trim();
+                    string secondPart = nameParts[1].Trim();
+                    StringBuilder plantFileNameBuilder = new StringBuilder();
+                    plantFileNameBuilder.Append(baseName);
+                    plantFileNameBuilder.Append("_");
+                    plantFileNameBuilder.Append(i + 1);
+                    plantFileNameBuilder.Append(".");
+                    plantFileNameBuilder.Append(secondPart);
+                    filexname = plantFileNameBuilder.ToString();
                 }
                 else
                 {
-                    StringBuilder sb1 = new StringBuilder();
-                    sb1.Append(currentsavefile);
-                    sb1.Append("_");
-                    sb1.Append(i + 1);
-                    sb1.Append(".");
-                    sb1.Append("idf"); //should not be here, but this is merely a fail safe
-                    filexname = sb1.ToString();
+                    StringBuilder plantFileNameBuilder = new StringBuilder();
+                    plantFileNameBuilder.Append(currentsavefile);
+                    plantFileNameBuilder.Append("_");
+                    plantFileNameBuilder.Append(i + 1);
+                    plantFileNameBuilder.Append(".");
+                    plantFileNameBuilder.Append("idf"); //should not be here, but this is merely a fail safe
+                    filexname = plantFileNameBuilder.ToString();
                 }
 
                 sfd.FileName = filexname;
@@ -1214,35 +1214,35 @@ namespace WindowsFormsApplication1
             }
             if (whichprog == 1)
             {
-                string filename2 = currentsavefile;
-                StringBuilder sb7 = new StringBuilder();
-                sb7.Append(readwritepath);
-                sb7.Append("/");
-                sb7.Append(filename2);
+                string saveFileName = currentsavefile;
+                StringBuilder dataPathBuilder = new StringBuilder();
+                dataPathBuilder.Append(readwritepath);
+                dataPathBuilder.Append("/");
+                dataPathBuilder.Append(saveFileName);
                 // Derives the sibling data file names from the save name by replacing text in
                 // order: ".idf" becomes ".bld", then ".bld" becomes "s.dat", then "s.dat" becomes
                 // "p.dat". For "office.idf" this gives office.bld, offices.dat and officep.dat. If
                 // the save name has no ".idf", none of the replacements match and all three writes
                 // go to the same path.
-                sb7.Replace(".idf", ".bld");
-                bld.writeoutbld(sb7.ToString());
+                dataPathBuilder.Replace(".idf", ".bld");
+                bld.writeoutbld(dataPathBuilder.ToString());
 
-                sb7.Replace(".bld", "s.dat");
+                dataPathBuilder.Replace(".bld", "s.dat");
 
                 // Sized for 100 zones; writing more zones than that would run past the end of the
                 // array. Only the first nzones entries are filled and the rest stay 0.
-                double[] zoneareas1 = new double[100];
+                double[] zoneAreasSquareFeet = new double[100];
 
                 for (int i = 0; i < sbc.sbc.nzones; i++)
                 {
                     // Converts square metres to square feet (1 m² ≈ 10.764 ft²). For example, a 50
                     // m² zone is written as 538.2.
-                    zoneareas1[i] = sbc.sbc.zoneareas[i] * 10.764;
+                    zoneAreasSquareFeet[i] = sbc.sbc.zoneareas[i] * 10.764;
                 }
 
-                bld.writeSystems2(sb7.ToString(), zoneareas1);
-                sb7.Replace("s.dat", "p.dat");
-                bld.writePlants(sb7.ToString());
+                bld.writeSystems2(dataPathBuilder.ToString(), zoneAreasSquareFeet);
+                dataPathBuilder.Replace("s.dat", "p.dat");
+                bld.writePlants(dataPathBuilder.ToString());
             }
         }
 
