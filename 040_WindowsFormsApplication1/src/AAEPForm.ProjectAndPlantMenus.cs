@@ -21,14 +21,14 @@ namespace WindowsFormsApplication1
             fileDialog1.RestoreDirectory = true;
             if (fileDialog1.ShowDialog() == DialogResult.OK)
             {
-                StringBuilder filename2 = new StringBuilder();
-                filename2.Append(fileDialog1.FileName);
+                StringBuilder pathBuilder = new StringBuilder();
+                pathBuilder.Append(fileDialog1.FileName);
                 // Keeps the last piece of the path split on backslashes. For "C:\proj\bldg.idf"
-                // this is "bldg.idf", which is only shown to the user. The full path in filename2
+                // this is "bldg.idf", which is only shown to the user. The full path in pathBuilder
                 // is what gets deleted.
-                foreach (string ss1 in filename2.ToString().Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string pathPart in pathBuilder.ToString().Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    filename = ss1;
+                    filename = pathPart;
                 }
                 Form98 form98 = new Form98();
                 form98.SetData(filename);
@@ -40,9 +40,9 @@ namespace WindowsFormsApplication1
                 // Deletion needs both the user's confirmation on Form98 and the file still being
                 // present. The existence check means a file removed in the meantime does not make
                 // File.Delete report that it is missing.
-                if (form98.OKtoggle == true && File.Exists(filename2.ToString()))
+                if (form98.OKtoggle == true && File.Exists(pathBuilder.ToString()))
                 {
-                    File.Delete(filename2.ToString());
+                    File.Delete(pathBuilder.ToString());
                 }
             }
 
@@ -91,35 +91,35 @@ namespace WindowsFormsApplication1
 
         private void resultsSummaryXLSToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            StringBuilder filename2 = new StringBuilder();
-            string filename3, filename;
+            StringBuilder fileNameBuilder = new StringBuilder();
+            string filePath, filename;
             if (currentsavefile.Contains("."))
             {
                 // Everything from the first dot onward is dropped, so "plant.v2.dat" gives "plant"
                 // and the file looked up is "plant_Summary.xlsx". ss[1] is read but not used. A
                 // name that starts with a dot leaves ss[0] as the text after that dot.
                 string[] ss = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
-                string tempfile1 = ss[0].Trim();
-                string tempfile2 = ss[1].Trim();
-                filename2.Append(tempfile1);
-                filename2.Append("_");
-                filename2.Append("Summary");
-                filename2.Append(".xlsx");
+                string baseName = ss[0].Trim();
+                string secondPart = ss[1].Trim();
+                fileNameBuilder.Append(baseName);
+                fileNameBuilder.Append("_");
+                fileNameBuilder.Append("Summary");
+                fileNameBuilder.Append(".xlsx");
             }
             else
             {
-                filename2.Append(currentsavefile);
-                filename2.Append("_");
-                filename2.Append("Summary");
-                filename2.Append(".xlsx");
+                fileNameBuilder.Append(currentsavefile);
+                fileNameBuilder.Append("_");
+                fileNameBuilder.Append("Summary");
+                fileNameBuilder.Append(".xlsx");
             }
-            filename = filename2.ToString();
-            filename3 = Path.Combine(readwritepath, filename);
+            filename = fileNameBuilder.ToString();
+            filePath = Path.Combine(readwritepath, filename);
             // Launches only when the file exists, so choosing results before a run has written
             // them does nothing.
-            if (File.Exists(filename3))
+            if (File.Exists(filePath))
             {
-                Process.Start(filename3);
+                Process.Start(filePath);
             }
         }
 
@@ -140,32 +140,32 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void startuphtml(int x)
         {
-            StringBuilder filename2 = new StringBuilder();
-            string filename3, filename;
+            StringBuilder fileNameBuilder = new StringBuilder();
+            string filePath, filename;
             if (currentsavefile.Contains("."))
             {
                 string[] ss = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
-                string tempfile1 = ss[0].Trim();
-                string tempfile2 = ss[1].Trim();
-                filename2.Append(tempfile1);
-                filename2.Append("_");
-                filename2.Append(x.ToString());
-                filename2.Append("Table");
-                filename2.Append(".html");
+                string baseName = ss[0].Trim();
+                string secondPart = ss[1].Trim();
+                fileNameBuilder.Append(baseName);
+                fileNameBuilder.Append("_");
+                fileNameBuilder.Append(x.ToString());
+                fileNameBuilder.Append("Table");
+                fileNameBuilder.Append(".html");
             }
             else
             {
-                filename2.Append(currentsavefile);
-                filename2.Append("_");
-                filename2.Append(x.ToString());
-                filename2.Append("Table");
-                filename2.Append(".html");
+                fileNameBuilder.Append(currentsavefile);
+                fileNameBuilder.Append("_");
+                fileNameBuilder.Append(x.ToString());
+                fileNameBuilder.Append("Table");
+                fileNameBuilder.Append(".html");
             }
-            filename = filename2.ToString();
-            filename3 = Path.Combine(readwritepath, filename);
-            if (File.Exists(filename3))
+            filename = fileNameBuilder.ToString();
+            filePath = Path.Combine(readwritepath, filename);
+            if (File.Exists(filePath))
             {
-                Process.Start(filename3);
+                Process.Start(filePath);
             }
         }
         /// <summary>
@@ -173,32 +173,32 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void startupcsv(int x)
         {
-            StringBuilder filename2 = new StringBuilder();
-            string filename3, filename;
+            StringBuilder fileNameBuilder = new StringBuilder();
+            string filePath, filename;
             if (currentsavefile.Contains("."))
             {
                 string[] ss = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
-                string tempfile1 = ss[0].Trim();
-                string tempfile2 = ss[1].Trim();
-                filename2.Append(tempfile1);
-                filename2.Append("_");
-                filename2.Append(x.ToString());
-                filename2.Append("Table");
-                filename2.Append(".csv");
+                string baseName = ss[0].Trim();
+                string secondPart = ss[1].Trim();
+                fileNameBuilder.Append(baseName);
+                fileNameBuilder.Append("_");
+                fileNameBuilder.Append(x.ToString());
+                fileNameBuilder.Append("Table");
+                fileNameBuilder.Append(".csv");
             }
             else
             {
-                filename2.Append(currentsavefile);
-                filename2.Append("_");
-                filename2.Append(x.ToString());
-                filename2.Append("Table");
-                filename2.Append(".csv");
+                fileNameBuilder.Append(currentsavefile);
+                fileNameBuilder.Append("_");
+                fileNameBuilder.Append(x.ToString());
+                fileNameBuilder.Append("Table");
+                fileNameBuilder.Append(".csv");
             }
-            filename = filename2.ToString();
-            filename3 = Path.Combine(readwritepath, filename);
-            if (File.Exists(filename3))
+            filename = fileNameBuilder.ToString();
+            filePath = Path.Combine(readwritepath, filename);
+            if (File.Exists(filePath))
             {
-                Process.Start(filename3);
+                Process.Start(filePath);
             }
         }
         /// <summary>
@@ -206,32 +206,32 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void startuptxt(int x)
         {
-            StringBuilder filename2 = new StringBuilder();
-            string filename3, filename;
+            StringBuilder fileNameBuilder = new StringBuilder();
+            string filePath, filename;
             if (currentsavefile.Contains("."))
             {
                 string[] ss = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
-                string tempfile1 = ss[0].Trim();
-                string tempfile2 = ss[1].Trim();
-                filename2.Append(tempfile1);
-                filename2.Append("_");
-                filename2.Append(x.ToString());
-                filename2.Append("Table");
-                filename2.Append(".txt");
+                string baseName = ss[0].Trim();
+                string secondPart = ss[1].Trim();
+                fileNameBuilder.Append(baseName);
+                fileNameBuilder.Append("_");
+                fileNameBuilder.Append(x.ToString());
+                fileNameBuilder.Append("Table");
+                fileNameBuilder.Append(".txt");
             }
             else
             {
-                filename2.Append(currentsavefile);
-                filename2.Append("_");
-                filename2.Append(x.ToString());
-                filename2.Append("Table");
-                filename2.Append(".txt");
+                fileNameBuilder.Append(currentsavefile);
+                fileNameBuilder.Append("_");
+                fileNameBuilder.Append(x.ToString());
+                fileNameBuilder.Append("Table");
+                fileNameBuilder.Append(".txt");
             }
-            filename = filename2.ToString();
-            filename3 = Path.Combine(readwritepath, filename);
-            if (File.Exists(filename3))
+            filename = fileNameBuilder.ToString();
+            filePath = Path.Combine(readwritepath, filename);
+            if (File.Exists(filePath))
             {
-                Process.Start(filename3);
+                Process.Start(filePath);
             }
         }
 
