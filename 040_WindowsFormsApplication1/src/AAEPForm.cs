@@ -671,16 +671,16 @@ namespace WindowsFormsApplication1
                                     // (2) minus the sensible cooling credit (1), plus the rack
                                     // heat to return air (12). For example, 5 - 8 + 2 = -1 Btu, so
                                     // the result can be negative.
-                                    double cntemp2 = crhevalues[i, 2, hour - starthour] - crhevalues[i, 1, hour - starthour] + crhevalues[i, 12, hour - starthour];
-                                    ioc.zonedatas[i, 8, hour - starthour] += cntemp2; //refrigeration case heating credit + heat rejected to zone
+                                    double caseHeatToZone = crhevalues[i, 2, hour - starthour] - crhevalues[i, 1, hour - starthour] + crhevalues[i, 12, hour - starthour];
+                                    ioc.zonedatas[i, 8, hour - starthour] += caseHeatToZone; //refrigeration case heating credit + heat rejected to zone
                                     // Quantities 4 to 11 are the case and rack electric uses.
                                     // Their sum is added to slot 6.
-                                    double cntemp3 = 0;
+                                    double caseElectricUse = 0;
                                     for (int ii = 4; ii < 12; ii++)
                                     {
-                                        cntemp3 += crhevalues[i, ii, hour - starthour];
+                                        caseElectricUse += crhevalues[i, ii, hour - starthour];
                                     }
-                                    ioc.zonedatas[i, 6, hour - starthour] += cntemp3; //refrigeration case electric consumption
+                                    ioc.zonedatas[i, 6, hour - starthour] += caseElectricUse; //refrigeration case electric consumption
                                     //refrigerated cases do not account for sensible heating hvac, latent hvac, compressor rack condenser fan, condenser water pump , or basin heater - RESIDS FOR AS-BUILT
 
                                     ioc.zonedatas[i, 21, hour - starthour] = ioc.zonedatas[i, 10, hour - starthour] - ioc.zonedatas[i, 11, hour - starthour];
