@@ -17,7 +17,7 @@ namespace WindowsFormsApplication1
         {
             ReadInCompactSchedulesClass rd3ics = new ReadInCompactSchedulesClass();
             ReadInMaterialsclass rd1iclass = new ReadInMaterialsclass();
-            StringBuilder sb1 = new StringBuilder();
+            StringBuilder idfText = new StringBuilder();
 
             // An imported 3D model is used as is, except for the objects this program writes
             // itself. Loads, location, simulation control, infiltration, daylighting, zones,
@@ -123,7 +123,7 @@ namespace WindowsFormsApplication1
                 for (int nl = 0; nl < larray.Count; nl++)
                 {
                     String tls = larray[nl].ToString();
-                    sb1.Append(tls + "\r\n");
+                    idfText.Append(tls + "\r\n");
                 }
                 // Schedules and materials are read from the unedited model path, not from the
                 // commented copy in larray. rd3ics and rd1iclass then hold the imported
@@ -160,13 +160,13 @@ namespace WindowsFormsApplication1
                     if (tls.Contains("END Data From 3D Modeling File"))
                     { enddata = false; }
                     if (enddata)
-                        sb1.Append(tls + "\r\n");
+                        idfText.Append(tls + "\r\n");
                 }
                 // The readers take a file path, so the kept model part is written to a temporary
                 // file to be parsed, then deleted.
                 using (StreamWriter sw = File.CreateText("tmpforschedules.txt"))
                 {
-                    sw.Write(sb1.ToString());
+                    sw.Write(idfText.ToString());
                 }
                 rd3ics.readinschedules("tmpforschedules.txt");
                 rd1iclass.readingeneralconstructiondata("tmpforschedules.txt");
@@ -262,7 +262,7 @@ namespace WindowsFormsApplication1
 
                 if (sbc.sbc.zbg.zonetype == -1 && !openedfile)
                 {
-                    sw.Write(sb1.ToString());
+                    sw.Write(idfText.ToString());
                     // The marker separates imported model data from generated data. A later run on
                     // the saved file uses it to cut the file back to the model part.
                     sw.WriteLine("!============== END Data From 3D Modeling File ============");
@@ -270,7 +270,7 @@ namespace WindowsFormsApplication1
                 }
                 else if (sbc.sbc.zbg.zonetype == -1 && openedfile)
                 {
-                    sw.Write(sb1.ToString());
+                    sw.Write(idfText.ToString());
                     sw.WriteLine("!============== END Data From 3D Modeling File ============");
                     sbc.sbc.bs.write2(sw, version);
                     // Later runs re-read the saved file instead of the file first opened, so
