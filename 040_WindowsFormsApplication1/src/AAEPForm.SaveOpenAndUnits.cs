@@ -89,12 +89,12 @@ namespace WindowsFormsApplication1
                             curpath = sb.ToString();
                         }
                     }
-                    StringBuilder sb1 = new StringBuilder();
-                    sb1.Append(readwritepath);
-                    sb1.Append("/");
-                    sb1.Append(curpath);
+                    StringBuilder plantPathBuilder = new StringBuilder();
+                    plantPathBuilder.Append(readwritepath);
+                    plantPathBuilder.Append("/");
+                    plantPathBuilder.Append(curpath);
                     // The index tells writeinfile which plant's data goes into this file.
-                    writeinfile(sb1.ToString(), i);
+                    writeinfile(plantPathBuilder.ToString(), i);
                 }
 
                 // The companion files are derived from the saved name by text replacement: ".idf"
@@ -131,11 +131,11 @@ namespace WindowsFormsApplication1
                     sb.Replace("s.dat", "p.dat");
                     bld.writePlants(sb.ToString());
                 }
-                StringBuilder sb2 = new StringBuilder();
-                sb2.Append("QUANOTO Detailed Energy and Economics Analysis Program Version 1.0.1:");
-                sb2.Append(" ");
-                sb2.Append(currentsavefile);
-                this.Text = sb2.ToString();
+                StringBuilder titleBuilder = new StringBuilder();
+                titleBuilder.Append("QUANOTO Detailed Energy and Economics Analysis Program Version 1.0.1:");
+                titleBuilder.Append(" ");
+                titleBuilder.Append(currentsavefile);
+                this.Text = titleBuilder.ToString();
                 // Cleared only after a completed save, so cancelling the dialog keeps the
                 // unsaved-changes prompt active.
                 madechanges = false;
@@ -352,13 +352,13 @@ namespace WindowsFormsApplication1
                 openedpath = Path.Combine(readwritepath, opensavefile);
                 currentsavefile = opensavefile;
 
-                StringBuilder titlebar1 = new StringBuilder();
-                titlebar1.Append("QUANOTO Detailed Energy and Economics Analysis Program Version 1.0.1:");
-                titlebar1.Append(" ");
-                titlebar1.Append(currentsavefile);
+                StringBuilder titleBuilder = new StringBuilder();
+                titleBuilder.Append("QUANOTO Detailed Energy and Economics Analysis Program Version 1.0.1:");
+                titleBuilder.Append(" ");
+                titleBuilder.Append(currentsavefile);
 
                 //Save as part of the title bar of the program
-                this.Text = titlebar1.ToString();
+                this.Text = titleBuilder.ToString();
                 #region "Read In IDF"
 
                 string[] currentfilesforreadin = new string[10];
