@@ -158,15 +158,15 @@ namespace WindowsFormsApplication1
                     // heading, the values from the previous plant carry over.
                     if (i == location + 7)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
-                        oldtotalcost = dd.doubleoutput(words0[1]);
+                        oldtotalcost = dd.doubleoutput(words[1]);
                     }
                     if (i == location + 9)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
-                        oldtotalco2 = dd.doubleoutput(words0[1]);
+                        oldtotalco2 = dd.doubleoutput(words[1]);
 
                     }
                     if (lines[i].Contains("Economics Results Summary Report"))
@@ -180,77 +180,77 @@ namespace WindowsFormsApplication1
                     // name that contains ELECT is never tested for WATER or GAS.
                     if (i == peakpos3 + 12)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        if (words0.Length >= 7)
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        if (words.Length >= 7)
                         {
-                            if (words0[5].Contains("ELECT"))
+                            if (words[5].Contains("ELECT"))
                             {
-                                espGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                espGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("WATER"))
+                            else if (words[5].Contains("WATER"))
                             {
-                                NAGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                NAGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("GAS"))
+                            else if (words[5].Contains("GAS"))
                             {
-                                ggeGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                ggeGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
                         }
                     }
                     if (i == peakpos3 + 13)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        if (words0.Length >= 7)
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        if (words.Length >= 7)
                         {
-                            if (words0[5].Contains("ELECT"))
+                            if (words[5].Contains("ELECT"))
                             {
-                                espGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                espGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("WATER"))
+                            else if (words[5].Contains("WATER"))
                             {
-                                NAGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                NAGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("GAS"))
+                            else if (words[5].Contains("GAS"))
                             {
-                                ggeGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                ggeGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
                         }
                     }
                     if (i == peakpos3 + 14)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        if (words0.Length >= 7)
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        if (words.Length >= 7)
                         {
-                            if (words0[5].Contains("ELECT"))
+                            if (words[5].Contains("ELECT"))
                             {
-                                espGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                espGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("WATER"))
+                            else if (words[5].Contains("WATER"))
                             {
-                                NAGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                NAGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("GAS"))
+                            else if (words[5].Contains("GAS"))
                             {
-                                ggeGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                ggeGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
                         }
                     }
                     if (i == peakpos3 + 15)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        if (words0.Length >= 7)
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        if (words.Length >= 7)
                         {
-                            if (words0[5].Contains("ELECT"))
+                            if (words[5].Contains("ELECT"))
                             {
-                                espGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                espGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("WATER"))
+                            else if (words[5].Contains("WATER"))
                             {
-                                NAGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                NAGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("GAS"))
+                            else if (words[5].Contains("GAS"))
                             {
-                                ggeGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                ggeGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
                         }
                     }
@@ -267,42 +267,42 @@ namespace WindowsFormsApplication1
                     // rows.
                     if (i == peakpos + 43)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        gasusage[j2] = Convert.ToDouble(words0[1]);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        gasusage[j2] = Convert.ToDouble(words[1]);
                         waterusage[j2] += gasusage[j2];
                     }
                     if (i == peakpos + 48)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
-                        peudhusage[j2] = Convert.ToDouble(words0[1]);
+                        peudhusage[j2] = Convert.ToDouble(words[1]);
                         waterusage[j2] += peudhusage[j2];
 
                     }
                     if (i == peakpos + 49)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
-                        pcudhusage[j2] = Convert.ToDouble(words0[1]);
+                        pcudhusage[j2] = Convert.ToDouble(words[1]);
                         waterusage[j2] += pcudhusage[j2];
                     }
                     if (i == peakpos + 53)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
-                        elecusage[j2] = Convert.ToDouble(words0[1]);
+                        elecusage[j2] = Convert.ToDouble(words[1]);
                         waterusage[j2] += elecusage[j2];
                     }
                     // Line 57 holds several values in one row: fields 1, 2, 3 and 6 go to
                     // peghusage, watercost, gascost and floorarea.
                     if (i == peakpos + 57)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
-                        peghusage[j2] = Convert.ToDouble(words0[1]);
-                        watercost[j2] = Convert.ToDouble(words0[2]);
-                        gascost[j2] = Convert.ToDouble(words0[3]);
-                        floorarea[j2] = Convert.ToDouble(words0[6]);
+                        peghusage[j2] = Convert.ToDouble(words[1]);
+                        watercost[j2] = Convert.ToDouble(words[2]);
+                        gascost[j2] = Convert.ToDouble(words[3]);
+                        floorarea[j2] = Convert.ToDouble(words[6]);
 
                     }
 
@@ -314,9 +314,9 @@ namespace WindowsFormsApplication1
                     // second tab field.
                     if (i == peakpos2 + 21)
                     {
-                        string[] words1 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
-                        reductionvacuum[j2] = Convert.ToDouble(words1[1]);
+                        reductionvacuum[j2] = Convert.ToDouble(words[1]);
                     }
                     // The heading line itself fills the first row of categ. categ holds only two
                     // columns, so a heading with more than two tab fields overflows the array.
@@ -324,29 +324,29 @@ namespace WindowsFormsApplication1
                     {
                         rowsave = i;
 
-                        string[] words1 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        for (int j1 = 0; j1 < words1.Length; j1++)
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        for (int j1 = 0; j1 < words.Length; j1++)
                         {
-                            categ[j2, 0, j1] = words1[j1];
+                            categ[j2, 0, j1] = words[j1];
                         }
 
                         itrack++;
                     }
                     if (i == rowsave + 1)
                     {
-                        string[] words2 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        for (int j1 = 0; j1 < words2.Length; j1++)
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        for (int j1 = 0; j1 < words.Length; j1++)
                         {
-                            categ[j2, 1, j1] = words2[j1];
+                            categ[j2, 1, j1] = words[j1];
 
                         }
                     }
                     if (i == rowsave + 2)
                     {
-                        string[] words3 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        for (int j1 = 0; j1 < words3.Length; j1++)
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        for (int j1 = 0; j1 < words.Length; j1++)
                         {
-                            units[j2, 0, j1] = words3[j1];
+                            units[j2, 0, j1] = words[j1];
                         }
                     }
                     // The 12 monthly rows start three lines after the heading. Field 0 is the
@@ -355,11 +355,11 @@ namespace WindowsFormsApplication1
                     {
                         for (int j1 = 0; j1 < 12; j1++)
                         {
-                            string[] words4 = lines[i + j1].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                            for (int j = 0; j < words4.Length; j++)
+                            string[] words = lines[i + j1].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                            for (int j = 0; j < words.Length; j++)
                             {
-                                if (j == 0) monthz[j2, j1, j] = words4[j];
-                                else monthr[j2, j1, j - 1] = Convert.ToDouble(words4[j]);
+                                if (j == 0) monthz[j2, j1, j] = words[j];
+                                else monthr[j2, j1, j - 1] = Convert.ToDouble(words[j]);
                             }
                         }
                     }
@@ -370,11 +370,11 @@ namespace WindowsFormsApplication1
                     {
                         for (int j1 = 0; j1 < 3; j1++)
                         {
-                            string[] words5 = lines[i + j1].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                            for (int j = 0; j < words5.Length; j++)
+                            string[] words = lines[i + j1].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                            for (int j = 0; j < words.Length; j++)
                             {
-                                if (j == 0) peakz[j2, j1, j] = words5[j];
-                                else peakr[j2, j1, j - 1] = Convert.ToDouble(words5[j]);
+                                if (j == 0) peakz[j2, j1, j] = words[j];
+                                else peakr[j2, j1, j - 1] = Convert.ToDouble(words[j]);
                             }
                         }
                     }
@@ -383,8 +383,8 @@ namespace WindowsFormsApplication1
                 // For example, C:\wx\Denver_TMY3.epw gives Denver. The suffix is replaced by a
                 // space and then trimmed.
                 string weatherfile = weatherinput.WeatherName;
-                string[] pieces0 = weatherfile.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
-                tempstr = pieces0[pieces0.Length - 1].Replace("_TMY3.epw", " ");
+                string[] pathParts = weatherfile.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
+                tempstr = pathParts[pathParts.Length - 1].Replace("_TMY3.epw", " ");
                 writelocaldata(tempstr.Trim(), oldtotalco2, oldtotalcost, weatherinput.oabarometricpressure, weatherinput.city);
             }
         }
@@ -459,15 +459,15 @@ namespace WindowsFormsApplication1
                     }
                     if (i == location + 7)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
-                        oldtotalcost = dd.doubleoutput(words0[1]);
+                        oldtotalcost = dd.doubleoutput(words[1]);
                     }
                     if (i == location + 9)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
-                        oldtotalco2 = dd.doubleoutput(words0[1]);
+                        oldtotalco2 = dd.doubleoutput(words[1]);
 
                     }
                     if (lines[i].Contains("Economics Results Summary Report"))
@@ -477,77 +477,77 @@ namespace WindowsFormsApplication1
                     }
                     if (i == peakpos3 + 12)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        if (words0.Length >= 7)
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        if (words.Length >= 7)
                         {
-                            if (words0[5].Contains("ELECT"))
+                            if (words[5].Contains("ELECT"))
                             {
-                                espGasOLD[j2] =  Convert.ToDouble(words0[6]);
+                                espGasOLD[j2] =  Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("WATER"))
+                            else if (words[5].Contains("WATER"))
                             {
-                                NAGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                NAGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("GAS"))
+                            else if (words[5].Contains("GAS"))
                             {
-                                ggeGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                ggeGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
                         }
                     }
                     if (i == peakpos3 + 13)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        if (words0.Length >= 7)
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        if (words.Length >= 7)
                         {
-                            if (words0[5].Contains("ELECT"))
+                            if (words[5].Contains("ELECT"))
                             {
-                                espGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                espGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("WATER"))
+                            else if (words[5].Contains("WATER"))
                             {
-                                NAGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                NAGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("GAS"))
+                            else if (words[5].Contains("GAS"))
                             {
-                                ggeGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                ggeGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
                         }
                     }
                     if (i == peakpos3 + 14)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        if (words0.Length >= 7)
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        if (words.Length >= 7)
                         {
-                            if (words0[5].Contains("ELECT"))
+                            if (words[5].Contains("ELECT"))
                             {
-                                espGasOLD[j2] =  Convert.ToDouble(words0[6]);
+                                espGasOLD[j2] =  Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("WATER"))
+                            else if (words[5].Contains("WATER"))
                             {
-                                NAGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                NAGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("GAS"))
+                            else if (words[5].Contains("GAS"))
                             {
-                                ggeGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                ggeGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
                         }
                     }
                     if (i == peakpos3 + 15)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        if (words0.Length >= 7)
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        if (words.Length >= 7)
                         {
-                            if (words0[5].Contains("ELECT"))
+                            if (words[5].Contains("ELECT"))
                             {
-                                espGasOLD[j2] =  Convert.ToDouble(words0[6]);
+                                espGasOLD[j2] =  Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("WATER"))
+                            else if (words[5].Contains("WATER"))
                             {
-                                NAGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                NAGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
-                            else if (words0[5].Contains("GAS"))
+                            else if (words[5].Contains("GAS"))
                             {
-                                ggeGasOLD[j2] = Convert.ToDouble(words0[6]);
+                                ggeGasOLD[j2] = Convert.ToDouble(words[6]);
                             }
                         }
                     }
@@ -560,40 +560,40 @@ namespace WindowsFormsApplication1
                     }
                     if (i == peakpos + 43)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        gasusage[j2] = Convert.ToDouble(words0[1]);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        gasusage[j2] = Convert.ToDouble(words[1]);
                         waterusage[j2] += gasusage[j2];
                     }
                     if (i == peakpos + 48)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
-                        peudhusage[j2] = Convert.ToDouble(words0[1]);
+                        peudhusage[j2] = Convert.ToDouble(words[1]);
                         waterusage[j2] += peudhusage[j2];
 
                     }
                     if (i == peakpos + 49)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
-                        pcudhusage[j2] = Convert.ToDouble(words0[1]);
+                        pcudhusage[j2] = Convert.ToDouble(words[1]);
                         waterusage[j2] += pcudhusage[j2];
                     }
                     if (i == peakpos + 53)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
-                        elecusage[j2] = Convert.ToDouble(words0[1]);
+                        elecusage[j2] = Convert.ToDouble(words[1]);
                         waterusage[j2] += elecusage[j2];
                     }
                     if (i == peakpos + 57)
                     {
-                        string[] words0 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
-                        peghusage[j2] = Convert.ToDouble(words0[1]);
-                        watercost[j2] = Convert.ToDouble(words0[2]);
-                        gascost[j2] = Convert.ToDouble(words0[3]);
-                        floorarea[j2] = Convert.ToDouble(words0[6]);
+                        peghusage[j2] = Convert.ToDouble(words[1]);
+                        watercost[j2] = Convert.ToDouble(words[2]);
+                        gascost[j2] = Convert.ToDouble(words[3]);
+                        floorarea[j2] = Convert.ToDouble(words[6]);
 
                     }
 
@@ -603,48 +603,48 @@ namespace WindowsFormsApplication1
                     }
                     if (i == peakpos2 + 21)
                     {
-                        string[] words1 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
-                        reductionvacuum[j2] = Convert.ToDouble(words1[1]);
+                        reductionvacuum[j2] = Convert.ToDouble(words[1]);
                     }
                     if (lines[i].Contains("AirLoopSystemComponentEnergyUseMonthly"))
                     {
                         rowsave = i;
 
-                        string[] words1 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        for (int j1 = 0; j1 < words1.Length; j1++)
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        for (int j1 = 0; j1 < words.Length; j1++)
                         {
-                            categ[j2, 0, j1] = words1[j1];
+                            categ[j2, 0, j1] = words[j1];
                         }
 
                         itrack++;
                     }
                     if (i == rowsave + 1)
                     {
-                        string[] words2 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        for (int j1 = 0; j1 < words2.Length; j1++)
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        for (int j1 = 0; j1 < words.Length; j1++)
                         {
-                            categ[j2, 1, j1] = words2[j1];
+                            categ[j2, 1, j1] = words[j1];
 
                         }
                     }
                     if (i == rowsave + 2)
                     {
-                        string[] words3 = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                        for (int j1 = 0; j1 < words3.Length; j1++)
+                        string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                        for (int j1 = 0; j1 < words.Length; j1++)
                         {
-                            units[j2, 0, j1] = words3[j1];
+                            units[j2, 0, j1] = words[j1];
                         }
                     }
                     if (i == rowsave + 3)
                     {
                         for (int j1 = 0; j1 < 12; j1++)
                         {
-                            string[] words4 = lines[i + j1].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                            for (int j = 0; j < words4.Length; j++)
+                            string[] words = lines[i + j1].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                            for (int j = 0; j < words.Length; j++)
                             {
-                                if (j == 0) monthz[j2, j1, j] = words4[j];
-                                else monthr[j2, j1, j - 1] = Convert.ToDouble(words4[j]);
+                                if (j == 0) monthz[j2, j1, j] = words[j];
+                                else monthr[j2, j1, j - 1] = Convert.ToDouble(words[j]);
                             }
                         }
                     }
@@ -652,19 +652,19 @@ namespace WindowsFormsApplication1
                     {
                         for (int j1 = 0; j1 < 3; j1++)
                         {
-                            string[] words5 = lines[i + j1].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
-                            for (int j = 0; j < words5.Length; j++)
+                            string[] words = lines[i + j1].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                            for (int j = 0; j < words.Length; j++)
                             {
-                                if (j == 0) peakz[j2, j1, j] = words5[j];
-                                else peakr[j2, j1, j - 1] = Convert.ToDouble(words5[j]);
+                                if (j == 0) peakz[j2, j1, j] = words[j];
+                                else peakr[j2, j1, j - 1] = Convert.ToDouble(words[j]);
                             }
                         }
                     }
 
                 }
                 string weatherfile = weatherinput.WeatherName;
-                string[] pieces0 = weatherfile.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
-                tempstr = pieces0[pieces0.Length - 1].Replace("_TMY3.epw", " ");
+                string[] pathParts = weatherfile.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
+                tempstr = pathParts[pathParts.Length - 1].Replace("_TMY3.epw", " ");
                 writelocaldata(tempstr.Trim(), oldtotalco2, oldtotalcost, weatherinput.oabarometricpressure, weatherinput.city);
                 // Each unit header cell is split on whitespace. The first two tokens and the
                 // second-to-last token are dropped, the remaining middle tokens become the column
