@@ -110,9 +110,9 @@ namespace WindowsFormsApplication1
 				undata1.ReadinDemand(democase1);
 				// The loaded object knows nothing of simplemode, so the current value is kept
 				// before bld is replaced and put back after.
-				bool tempsim1 = bld.simplemode;
+				bool savedSimpleMode = bld.simplemode;
 				bld = undata1;
-				bld.simplemode = tempsim1;
+				bld.simplemode = savedSimpleMode;
 			}
 			else
 			{
@@ -143,9 +143,9 @@ namespace WindowsFormsApplication1
 					undata1.ReadinUtility(ratecase1);
 					undata1.ReadinDemand(democase1);
 					// The simplemode setting is carried across the replacement here as well.
-					bool tempsim1 = bld.simplemode;
+					bool savedSimpleMode = bld.simplemode;
 					bld = undata1;
-					bld.simplemode = tempsim1;
+					bld.simplemode = savedSimpleMode;
 				}
 				else
 				{
