@@ -92,10 +92,10 @@ namespace WindowsFormsApplication1
                             // The lines go into an ArrayList so that fields can be replaced in
                             // place and new lines inserted while scanning. Every later offset (ss
                             // + n) counts lines from an object's header or key line.
-                            ArrayList arr1 = new ArrayList();
+                            ArrayList idfLines = new ArrayList();
                             for (int i = 0; i < lines.Length; i++)
                             {
-                                arr1.Insert(i, lines[i]);
+                                idfLines.Insert(i, lines[i]);
                             }
                                 // Field names and default values for the optional tail of
                                 // Coil:Cooling:DX:TwoSpeed. They are matched by position:
@@ -136,25 +136,25 @@ namespace WindowsFormsApplication1
                                 //Check if cooling systems of type dx cooling with condenser included.
                                 if (st.nsystems[0] > 0)
                                 {
-                                    // The loop reads arr1.Count on every pass, so lines inserted
+                                    // The loop reads idfLines.Count on every pass, so lines inserted
                                     // at ss + 1 are visited too. The inserted lines use "Water"
                                     // with a capital W, while the match uses lowercase "water".
                                     // Contains is case sensitive, so inserted lines never trigger
                                     // the match again.
-                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    for (int ss = 0; ss < idfLines.Count; ss++)
                                     {
-                                        string line = arr1[ss].ToString();
+                                        string line = idfLines[ss].ToString();
                                         string tankCoilTypeLine = "";
                                         // For a SingleSpeed coil, the object type line is taken to
                                         // sit 27 lines above the condensate tank field, and the
                                         // coil name 26 lines above it. Negative indexes are
                                         // avoided by leaving the string empty.
-                                        if (ss >= 27) tankCoilTypeLine = arr1[ss - 27].ToString();
+                                        if (ss >= 27) tankCoilTypeLine = idfLines[ss - 27].ToString();
                                         if (version != 7)
                                         if (line.Contains("Condensate Collection water Storage Tank Name")&&tankCoilTypeLine.Contains("Coil:Cooling:DX:SingleSpeed"))
                                         {
                                             string coilNameLine = "";
-                                            if (ss >= 26) coilNameLine = arr1[ss - 26].ToString();
+                                            if (ss >= 26) coilNameLine = idfLines[ss - 26].ToString();
                                             for (int j = 0; j < st.nsystems[0]; j++)
                                             {
                                                 // A coil is changed only when its name contains a
@@ -187,23 +187,23 @@ namespace WindowsFormsApplication1
                                                     // mode 1, so it no longer ends the object, and the
                                                     // new minimum part load ratio line (mode 2) takes
                                                     // that role.
-                                                    arr1.InsertRange(ss + 1, insertedLines);
+                                                    idfLines.InsertRange(ss + 1, insertedLines);
                                                     string[] tokens = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                                                     string fieldValue = tokens[0].Trim();
                                                     string fieldLine = buildoutline(1, fieldValue, "Condensate Collection water Storage Tank Name");
-                                                    arr1[ss] = fieldLine;
+                                                    idfLines[ss] = fieldLine;
                                                 }
                                             }
                                         }
                                         string crankcaseCoilTypeLine = "";
-                                        if (ss >= 25) crankcaseCoilTypeLine = arr1[ss - 25].ToString();
+                                        if (ss >= 25) crankcaseCoilTypeLine = idfLines[ss - 25].ToString();
                                         if (version != 7)
                                             if (line.Contains("Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation")
                                                 && crankcaseCoilTypeLine.Contains("Coil:Cooling:DX:SingleSpeed")
-                                                && !arr1[ss + 2].ToString().Contains("Condensate Collection water Storage Tank Name"))
+                                                && !idfLines[ss + 2].ToString().Contains("Condensate Collection water Storage Tank Name"))
                                             {
                                                 string coilNameLine = "";
-                                                if (ss >= 24) coilNameLine = arr1[ss - 24].ToString();
+                                                if (ss >= 24) coilNameLine = idfLines[ss - 24].ToString();
                                                 for (int j = 0; j < st.nsystems[0]; j++)
                                                 {
                                                     if (coilNameLine.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
@@ -238,11 +238,11 @@ namespace WindowsFormsApplication1
                                                         // the two tank fields and then the four compressor
                                                         // fields. The crankcase line is rewritten with mode
                                                         // 1 so that the object continues.
-                                                        arr1.InsertRange(ss + 1, insertedLines);
+                                                        idfLines.InsertRange(ss + 1, insertedLines);
                                                         string[] tokens = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                                                         string fieldValue = tokens[0].Trim();
                                                         string fieldLine = buildoutline(1, fieldValue, "Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation");
-                                                        arr1[ss] = fieldLine;
+                                                        idfLines[ss] = fieldLine;
                                                     }
                                                 }
                                             }
@@ -252,17 +252,17 @@ namespace WindowsFormsApplication1
                                         if (line.Contains("Coil:Heating:Desuperheater"))
                                         {
                                             string nextLine = "";
-                                            if (ss + 1 < arr1.Count)
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                nextLine = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[0]; j++)
                                                 {
                                                     if (nextLine.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
                                                     {
                                                         string efficiencyLine = "";
-                                                        if (ss + 3 < arr1.Count)
+                                                        if (ss + 3 < idfLines.Count)
                                                         {
-                                                            efficiencyLine = arr1[ss + 3].ToString();
+                                                            efficiencyLine = idfLines[ss + 3].ToString();
                                                             if (efficiencyLine.Contains("Heat Reclaim Recovery Efficiency"))
                                                             {
                                                                 string[] tokens = efficiencyLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
@@ -279,7 +279,7 @@ namespace WindowsFormsApplication1
                                                                     newEfficiency = efficiency;
                                                                 string valueText = dd1.stringoutput(newEfficiency);
                                                                 string fieldLine = buildoutline(1, valueText, "Heat Reclaim Recovery Efficiency");
-                                                                arr1[ss + 3] = fieldLine;
+                                                                idfLines[ss + 3] = fieldLine;
                                                             }
                                                         }
                                                     }
@@ -293,9 +293,9 @@ namespace WindowsFormsApplication1
                                 {
                                     // Type 3 systems: VAV fans, hot water pumps, system sizing,
                                     // and two-speed DX coils.
-                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    for (int ss = 0; ss < idfLines.Count; ss++)
                                     {
-                                        string line = arr1[ss].ToString();
+                                        string line = idfLines[ss].ToString();
                                         // Lines containing "!" are reference or comment lines,
                                         // such as a fan named in another object. They are skipped
                                         // so that only the fan object itself is matched.
@@ -303,9 +303,9 @@ namespace WindowsFormsApplication1
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
                                             string nextLine = "";
-                                            if (ss + 1 < arr1.Count)
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                nextLine = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[3]; j++)
                                                 {
                                                     if (nextLine.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
@@ -314,40 +314,40 @@ namespace WindowsFormsApplication1
                                                         // lines 9 to 13 after the header. Each one is
                                                         // replaced only if the label matches, so a different
                                                         // field order leaves the object untouched.
-                                                        if (ss + 9 < arr1.Count)
-                                                            if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
+                                                        if (ss + 9 < idfLines.Count)
+                                                            if (idfLines[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[0]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
-                                                                arr1[ss + 9] = fieldLine;
+                                                                idfLines[ss + 9] = fieldLine;
                                                             }
-                                                        if (ss + 10 < arr1.Count)
-                                                            if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
+                                                        if (ss + 10 < idfLines.Count)
+                                                            if (idfLines[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[1]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
-                                                                arr1[ss + 10] = fieldLine;
+                                                                idfLines[ss + 10] = fieldLine;
                                                             }
-                                                        if (ss + 11 < arr1.Count)
-                                                            if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
+                                                        if (ss + 11 < idfLines.Count)
+                                                            if (idfLines[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[2]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
-                                                                arr1[ss + 11] = fieldLine;
+                                                                idfLines[ss + 11] = fieldLine;
                                                             }
-                                                        if (ss + 12 < arr1.Count)
-                                                            if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
+                                                        if (ss + 12 < idfLines.Count)
+                                                            if (idfLines[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[3]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
-                                                                arr1[ss + 12] = fieldLine;
+                                                                idfLines[ss + 12] = fieldLine;
                                                             }
-                                                        if (ss + 13 < arr1.Count)
-                                                            if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
+                                                        if (ss + 13 < idfLines.Count)
+                                                            if (idfLines[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[4]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
-                                                                arr1[ss + 13] = fieldLine;
+                                                                idfLines[ss + 13] = fieldLine;
                                                             }
                                                     }
 
@@ -364,7 +364,7 @@ namespace WindowsFormsApplication1
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                previousLine = arr1[ss - 1].ToString();
+                                                previousLine = idfLines[ss - 1].ToString();
                                                 if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[3]; j++)
                                                     {
@@ -373,7 +373,7 @@ namespace WindowsFormsApplication1
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system4[j].pumppowers.boilerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
-                                                                arr1[ss + 5] = fieldLine;
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -387,36 +387,36 @@ namespace WindowsFormsApplication1
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
                                             string nextLine = "";
-                                            if (ss + 1 < arr1.Count)
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                nextLine = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[3]; j++)
                                                 {
                                                     if (nextLine.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
                                                         if (st.ts.system4[j].systemvav.supplyfanmaxflow > -1000)
                                                         {
-                                                            if (ss + 18 < arr1.Count)
+                                                            if (ss + 18 < idfLines.Count)
                                                             {
                                                                 // Only the "!-" comment part (index 1) of the old
                                                                 // line is kept. The value is replaced.
-                                                                string[] tokens = arr1[ss + 18].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                string[] tokens = idfLines[ss + 18].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                                                                 string fieldComment = tokens[1].Trim();
                                                                 StringBuilder sizebld = new StringBuilder();
                                                                 sizebld.Append("Flow/System");
                                                                 sizebld.Append(",          ");
                                                                 sizebld.Append(fieldComment);
-                                                                arr1[ss + 18] = sizebld.ToString();
+                                                                idfLines[ss + 18] = sizebld.ToString();
                                                             }
-                                                            if (ss + 19 < arr1.Count)
+                                                            if (ss + 19 < idfLines.Count)
                                                             {
-                                                                string[] tokens = arr1[ss + 19].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                string[] tokens = idfLines[ss + 19].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                                                                 string fieldComment = tokens[1].Trim();
                                                                 double supplyFanMaxFlow = st.ts.system4[j].systemvav.supplyfanmaxflow;
                                                                 StringBuilder sizebld = new StringBuilder();
                                                                 sizebld.Append(dd1.stringoutput(supplyFanMaxFlow));
                                                                 sizebld.Append(";          ");
                                                                 sizebld.Append(fieldComment);
-                                                                arr1[ss + 19] = sizebld.ToString();
+                                                                idfLines[ss + 19] = sizebld.ToString();
                                                             }
 
                                                         }
@@ -433,9 +433,9 @@ namespace WindowsFormsApplication1
                                                 Queue xq = new Queue();
                                                 EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
                                                 string nextLine = "";
-                                                if (ss + 1 < arr1.Count)
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    nextLine = arr1[ss + 1].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
                                                     for (int j = 0; j < st.nsystems[3]; j++)
                                                     {
                                                         if (nextLine.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
@@ -451,9 +451,9 @@ namespace WindowsFormsApplication1
                                                             if (st.ts.system4[j].systemvav.coolingcoilcap > -1000 && st.ts.system4[j].systemvav.supplyfanmaxflow > -1000)
                                                             {
                                                                 string capacityLine = "";
-                                                                if (ss + 15 < arr1.Count)
+                                                                if (ss + 15 < idfLines.Count)
                                                                 {
-                                                                    capacityLine = arr1[ss + 15].ToString();
+                                                                    capacityLine = idfLines[ss + 15].ToString();
                                                                     if (capacityLine.Contains("Rated Low Speed Total Cooling Capacity"))
                                                                     {
                                                                         string[] tokens = capacityLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
@@ -468,13 +468,13 @@ namespace WindowsFormsApplication1
                                                                         else if (capacityLine.Contains(";"))
                                                                             lineBuilder.Append(";          ");
                                                                         lineBuilder.Append(fieldComment);
-                                                                        arr1[ss + 15] = lineBuilder.ToString();
+                                                                        idfLines[ss + 15] = lineBuilder.ToString();
                                                                     }
                                                                 }
                                                                 if (st.ts.system4[j].systemvav.coolingcoilcop >= 0)
-                                                                    if (ss + 17 < arr1.Count)
+                                                                    if (ss + 17 < idfLines.Count)
                                                                     {
-                                                                        string copLine = arr1[ss + 17].ToString();
+                                                                        string copLine = idfLines[ss + 17].ToString();
                                                                         if (copLine.Contains("Rated Low Speed COP"))
                                                                         {
                                                                             string[] tokens = copLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
@@ -486,13 +486,13 @@ namespace WindowsFormsApplication1
                                                                             else if (copLine.Contains(";"))
                                                                                 lineBuilder.Append(";          ");
                                                                             lineBuilder.Append(fieldComment);
-                                                                            arr1[ss + 17] = lineBuilder.ToString();
+                                                                            idfLines[ss + 17] = lineBuilder.ToString();
                                                                         }
                                                                     }
                                                                 string airFlowLine = "";
-                                                                if (ss + 18 < arr1.Count)
+                                                                if (ss + 18 < idfLines.Count)
                                                                 {
-                                                                    airFlowLine = arr1[ss + 18].ToString();
+                                                                    airFlowLine = idfLines[ss + 18].ToString();
                                                                     if (airFlowLine.Contains("Rated Low Speed Air Flow Rate"))
                                                                     {
                                                                         string[] tokens = airFlowLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
@@ -504,7 +504,7 @@ namespace WindowsFormsApplication1
                                                                         else if (airFlowLine.Contains(";"))
                                                                             lineBuilder.Append(";          ");
                                                                         lineBuilder.Append(fieldComment);
-                                                                        arr1[ss + 18] = lineBuilder.ToString();
+                                                                        idfLines[ss + 18] = lineBuilder.ToString();
                                                                     }
 
                                                                 }
@@ -517,9 +517,9 @@ namespace WindowsFormsApplication1
                                                                 // 9 and 11 are copied into the low-speed curve
                                                                 // fields at 19 and 20. Both names must be found, or
                                                                 // neither is copied.
-                                                                highSpeedCapacityCurveLine = arr1[ss + 9].ToString();
+                                                                highSpeedCapacityCurveLine = idfLines[ss + 9].ToString();
 
-                                                                highSpeedEirCurveLine = arr1[ss + 11].ToString();
+                                                                highSpeedEirCurveLine = idfLines[ss + 11].ToString();
                                                                 string capacityCurveName = "";
                                                                 if (highSpeedCapacityCurveLine.Contains("Total Cooling Capacity Function of Temperature Curve Name"))
                                                                 {
@@ -539,9 +539,9 @@ namespace WindowsFormsApplication1
                                                                 }
                                                                 if (capacityCurveName != "" && eirCurveName != "")
                                                                 {
-                                                                    if (ss + 19 < arr1.Count)
+                                                                    if (ss + 19 < idfLines.Count)
                                                                     {
-                                                                        lowSpeedCapacityCurveLine = arr1[ss + 19].ToString();
+                                                                        lowSpeedCapacityCurveLine = idfLines[ss + 19].ToString();
                                                                         if (lowSpeedCapacityCurveLine.Contains("Low Speed Total Cooling Capacity Function of Temperature Curve Name"))
                                                                         {
                                                                             string[] tokens = lowSpeedCapacityCurveLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
@@ -553,13 +553,13 @@ namespace WindowsFormsApplication1
                                                                             else if (lowSpeedCapacityCurveLine.Contains(";"))
                                                                                 lineBuilder.Append(";          ");
                                                                             lineBuilder.Append(fieldComment);
-                                                                            arr1[ss + 19] = lineBuilder.ToString();
+                                                                            idfLines[ss + 19] = lineBuilder.ToString();
                                                                         }
 
                                                                     }
-                                                                    if (ss + 20 < arr1.Count)
+                                                                    if (ss + 20 < idfLines.Count)
                                                                     {
-                                                                        lowSpeedEirCurveLine = arr1[ss + 20].ToString();
+                                                                        lowSpeedEirCurveLine = idfLines[ss + 20].ToString();
                                                                         if (lowSpeedEirCurveLine.Contains("Low Speed Energy Input Ratio Function of Temperature Curve Name"))
                                                                         {
                                                                             string[] tokens = lowSpeedEirCurveLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
@@ -571,7 +571,7 @@ namespace WindowsFormsApplication1
                                                                             else if (lowSpeedEirCurveLine.Contains(";"))
                                                                                 lineBuilder.Append(";          ");
                                                                             lineBuilder.Append(fieldComment);
-                                                                            arr1[ss + 20] = lineBuilder.ToString();
+                                                                            idfLines[ss + 20] = lineBuilder.ToString();
 
                                                                         }
 
@@ -585,11 +585,11 @@ namespace WindowsFormsApplication1
                                                             // default from buildcommid.
                                                             for (int i = 21; i < 31; i++)
                                                             {
-                                                                if (ss + i < arr1.Count)
-                                                                    if (arr1[ss + i].ToString().Contains(nameprebuild[i - 21]))
+                                                                if (ss + i < idfLines.Count)
+                                                                    if (idfLines[ss + i].ToString().Contains(nameprebuild[i - 21]))
                                                                     {
                                                                         l1 += 1;
-                                                                        string previousLine = arr1[ss + i - 1].ToString();
+                                                                        string previousLine = idfLines[ss + i - 1].ToString();
                                                                         if (previousLine.Contains(";"))
                                                                         {
                                                                             string[] tokens = previousLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
@@ -599,13 +599,13 @@ namespace WindowsFormsApplication1
                                                                             lineBuilder.Append(fieldValue);
                                                                             lineBuilder.Append(",          ");
                                                                             lineBuilder.Append(fieldComment);
-                                                                            arr1[ss + i - 1] = lineBuilder.ToString();
+                                                                            idfLines[ss + i - 1] = lineBuilder.ToString();
                                                                         }
                                                                     }
                                                                     else
                                                                     {
                                                                         //insert here
-                                                                        string previousLine = arr1[ss + i - 1].ToString();
+                                                                        string previousLine = idfLines[ss + i - 1].ToString();
                                                                         if (previousLine.Contains(";"))
                                                                         {
                                                                             string[] tokens = previousLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
@@ -615,7 +615,7 @@ namespace WindowsFormsApplication1
                                                                             lineBuilder.Append(fieldValue);
                                                                             lineBuilder.Append(",          ");
                                                                             lineBuilder.Append(fieldComment);
-                                                                            arr1[ss + i - 1] = lineBuilder.ToString();
+                                                                            idfLines[ss + i - 1] = lineBuilder.ToString();
                                                                         }
                                                                         string buildout = "";
                                                                         buildout = buildoutline(1, buildcommid[i - 21], nameprebuild[i - 21]);
@@ -630,7 +630,7 @@ namespace WindowsFormsApplication1
                                                             // The compressor fields are added only when the list
                                                             // reaches past offset 31 from the header. The last
                                                             // field uses mode 2, so it ends the object.
-                                                            if (ss + 31 < arr1.Count)
+                                                            if (ss + 31 < idfLines.Count)
                                                             {
                                                                 if (st.ts.system4[j].systemvav.compressortype == 0) ctype = "OnOffCompressor";
                                                                 else if (st.ts.system4[j].systemvav.compressortype == 1) ctype = "HotGasBypass";
@@ -650,7 +650,7 @@ namespace WindowsFormsApplication1
                                                             // All queued lines are inserted in one step at l1.
                                                             // Because of this, the offsets checked earlier in
                                                             // this pass still refer to the old positions.
-                                                            arr1.InsertRange(l1, xq);
+                                                            idfLines.InsertRange(l1, xq);
                                                         }
 
                                                 }
@@ -663,54 +663,54 @@ namespace WindowsFormsApplication1
                                 // coil edits as type 3, but with no version check on the coil.
                                 if (st.nsystems[4] > 0)
                                 {
-                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    for (int ss = 0; ss < idfLines.Count; ss++)
                                     {
-                                        string line = arr1[ss].ToString();
+                                        string line = idfLines[ss].ToString();
                                         if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
                                             string nextLine = "";
-                                            if (ss + 1 < arr1.Count)
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                nextLine = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[4]; j++)
                                                 {
                                                     if (nextLine.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
                                                     {
-                                                        if (ss + 9 < arr1.Count)
-                                                            if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
+                                                        if (ss + 9 < idfLines.Count)
+                                                            if (idfLines[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[0]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
-                                                                arr1[ss + 9] = fieldLine;
+                                                                idfLines[ss + 9] = fieldLine;
                                                             }
-                                                        if (ss + 10 < arr1.Count)
-                                                            if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
+                                                        if (ss + 10 < idfLines.Count)
+                                                            if (idfLines[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[1]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
-                                                                arr1[ss + 10] = fieldLine;
+                                                                idfLines[ss + 10] = fieldLine;
                                                             }
-                                                        if (ss + 11 < arr1.Count)
-                                                            if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
+                                                        if (ss + 11 < idfLines.Count)
+                                                            if (idfLines[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[2]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
-                                                                arr1[ss + 11] = fieldLine;
+                                                                idfLines[ss + 11] = fieldLine;
                                                             }
-                                                        if (ss + 12 < arr1.Count)
-                                                            if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
+                                                        if (ss + 12 < idfLines.Count)
+                                                            if (idfLines[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[3]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
-                                                                arr1[ss + 12] = fieldLine;
+                                                                idfLines[ss + 12] = fieldLine;
                                                             }
-                                                        if (ss + 13 < arr1.Count)
-                                                            if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
+                                                        if (ss + 13 < idfLines.Count)
+                                                            if (idfLines[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[4]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
-                                                                arr1[ss + 13] = fieldLine;
+                                                                idfLines[ss + 13] = fieldLine;
                                                             }
                                                     }
 
@@ -723,7 +723,7 @@ namespace WindowsFormsApplication1
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                previousLine = arr1[ss - 1].ToString();
+                                                previousLine = idfLines[ss - 1].ToString();
                                                 if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[4]; j++)
                                                     {
@@ -732,7 +732,7 @@ namespace WindowsFormsApplication1
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system5[j].pumppowers.boilerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
-                                                                arr1[ss + 5] = fieldLine;
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -742,9 +742,9 @@ namespace WindowsFormsApplication1
                                                 Queue xq = new Queue();
                                                 EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
                                                 string nextLine = "";
-                                                if (ss + 1 < arr1.Count)
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    nextLine = arr1[ss + 1].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
                                                     for (int j = 0; j < st.nsystems[4]; j++)
                                                     {
                                                         if (nextLine.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
@@ -752,11 +752,11 @@ namespace WindowsFormsApplication1
                                                             int l1 = ss + 21;
                                                             for (int i = 21; i < 31; i++)
                                                             {
-                                                                if (ss + i < arr1.Count)
-                                                                    if (arr1[ss + i].ToString().Contains(nameprebuild[i - 21]))
+                                                                if (ss + i < idfLines.Count)
+                                                                    if (idfLines[ss + i].ToString().Contains(nameprebuild[i - 21]))
                                                                     {
                                                                         l1 += 1;
-                                                                        string previousLine = arr1[ss + i - 1].ToString();
+                                                                        string previousLine = idfLines[ss + i - 1].ToString();
                                                                         if (previousLine.Contains(";"))
                                                                         {
                                                                             string[] tokens = previousLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
@@ -766,13 +766,13 @@ namespace WindowsFormsApplication1
                                                                             lineBuilder.Append(fieldValue);
                                                                             lineBuilder.Append(",          ");
                                                                             lineBuilder.Append(fieldComment);
-                                                                            arr1[ss + i - 1] = lineBuilder.ToString();
+                                                                            idfLines[ss + i - 1] = lineBuilder.ToString();
                                                                         }
                                                                     }
                                                                     else
                                                                     {
                                                                         //insert here
-                                                                        string previousLine = arr1[ss + i - 1].ToString();
+                                                                        string previousLine = idfLines[ss + i - 1].ToString();
                                                                         if (previousLine.Contains(";"))
                                                                         {
                                                                             string[] tokens = previousLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
@@ -782,7 +782,7 @@ namespace WindowsFormsApplication1
                                                                             lineBuilder.Append(fieldValue);
                                                                             lineBuilder.Append(",          ");
                                                                             lineBuilder.Append(fieldComment);
-                                                                            arr1[ss + i - 1] = lineBuilder.ToString();
+                                                                            idfLines[ss + i - 1] = lineBuilder.ToString();
                                                                         }
                                                                         string buildout = "";
                                                                         buildout = buildoutline(1, buildcommid[i - 21], nameprebuild[i - 21]);
@@ -794,7 +794,7 @@ namespace WindowsFormsApplication1
                                                             string prevplr1 = "";
                                                             string prevplr2 = "";
                                                             string minplr = "";
-                                                            if (ss + 31 < arr1.Count)
+                                                            if (ss + 31 < idfLines.Count)
                                                             {
                                                                 if (st.ts.system5[j].systemvav.compressortype == 0) ctype = "OnOffCompressor";
                                                                 else if (st.ts.system5[j].systemvav.compressortype == 1) ctype = "HotGasBypass";
@@ -811,7 +811,7 @@ namespace WindowsFormsApplication1
                                                                 xq.Enqueue(plfCurve2Line);
                                                                 xq.Enqueue(minPlrLine);
                                                             }
-                                                            arr1.InsertRange(l1, xq);
+                                                            idfLines.InsertRange(l1, xq);
                                                         }
 
                                                     }
@@ -824,54 +824,54 @@ namespace WindowsFormsApplication1
                                 // Chiller:Electric:EIR by Chiller:Electric.
                                 if (st.nsystems[5] > 0)
                                 {
-                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    for (int ss = 0; ss < idfLines.Count; ss++)
                                     {
-                                        string line = arr1[ss].ToString();
+                                        string line = idfLines[ss].ToString();
                                         if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
                                             string nextLine = "";
-                                            if (ss + 1 < arr1.Count)
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                nextLine = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[5]; j++)
                                                 {
                                                     if (nextLine.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                     {
-                                                        if (ss + 9 < arr1.Count)
-                                                            if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
+                                                        if (ss + 9 < idfLines.Count)
+                                                            if (idfLines[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[0]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
-                                                                arr1[ss + 9] = fieldLine;
+                                                                idfLines[ss + 9] = fieldLine;
                                                             }
-                                                        if (ss + 10 < arr1.Count)
-                                                            if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
+                                                        if (ss + 10 < idfLines.Count)
+                                                            if (idfLines[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[1]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
-                                                                arr1[ss + 10] = fieldLine;
+                                                                idfLines[ss + 10] = fieldLine;
                                                             }
-                                                        if (ss + 11 < arr1.Count)
-                                                            if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
+                                                        if (ss + 11 < idfLines.Count)
+                                                            if (idfLines[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[2]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
-                                                                arr1[ss + 11] = fieldLine;
+                                                                idfLines[ss + 11] = fieldLine;
                                                             }
-                                                        if (ss + 12 < arr1.Count)
-                                                            if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
+                                                        if (ss + 12 < idfLines.Count)
+                                                            if (idfLines[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[3]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
-                                                                arr1[ss + 12] = fieldLine;
+                                                                idfLines[ss + 12] = fieldLine;
                                                             }
-                                                        if (ss + 13 < arr1.Count)
-                                                            if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
+                                                        if (ss + 13 < idfLines.Count)
+                                                            if (idfLines[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[4]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
-                                                                arr1[ss + 13] = fieldLine;
+                                                                idfLines[ss + 13] = fieldLine;
                                                             }
                                                     }
 
@@ -887,7 +887,7 @@ namespace WindowsFormsApplication1
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                previousLine = arr1[ss - 1].ToString();
+                                                previousLine = idfLines[ss - 1].ToString();
                                                 if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[5]; j++)
                                                     {
@@ -896,7 +896,7 @@ namespace WindowsFormsApplication1
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system6[j].pumppowers.chillerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
-                                                                arr1[ss + 5] = fieldLine;
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -907,7 +907,7 @@ namespace WindowsFormsApplication1
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                previousLine = arr1[ss - 1].ToString();
+                                                previousLine = idfLines[ss - 1].ToString();
                                                 if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[5]; j++)
                                                     {
@@ -916,7 +916,7 @@ namespace WindowsFormsApplication1
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system6[j].pumppowers.towerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
-                                                                arr1[ss + 5] = fieldLine;
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -927,7 +927,7 @@ namespace WindowsFormsApplication1
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                previousLine = arr1[ss - 1].ToString();
+                                                previousLine = idfLines[ss - 1].ToString();
                                                 if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[5]; j++)
                                                     {
@@ -936,7 +936,7 @@ namespace WindowsFormsApplication1
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system6[j].pumppowers.boilerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
-                                                                arr1[ss + 5] = fieldLine;
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -950,9 +950,9 @@ namespace WindowsFormsApplication1
                                             {
                                                 EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
                                                 string nextLine = "";
-                                                if (ss + 1 < arr1.Count)
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    nextLine = arr1[ss + 1].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
                                                     for (int j = 0; j < st.nsystems[5]; j++)
                                                     {
                                                         if (nextLine.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
@@ -960,7 +960,7 @@ namespace WindowsFormsApplication1
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system6[j].pumppowers.towerfanpower);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Power at Design Air Flow Rate");
-                                                                arr1[ss + 6] = fieldLine;
+                                                                idfLines[ss + 6] = fieldLine;
                                                             }
                                                     }
                                                 }
@@ -976,9 +976,9 @@ namespace WindowsFormsApplication1
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
                                             string nextLine = "";
-                                            if (ss + 1 < arr1.Count)
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                nextLine = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[5]; j++)
                                                 {
                                                     if (nextLine.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
@@ -989,13 +989,13 @@ namespace WindowsFormsApplication1
                                                         EnergyPlusLibrary.EPelectricchiller chiller = new EnergyPlusLibrary.EPelectricchiller();
                                                         for (int i = 0; i < 27; i++)
                                                         {
-                                                            vread[i] = reader.readin(arr1[ss + i + 1].ToString());
+                                                            vread[i] = reader.readin(idfLines[ss + i + 1].ToString());
                                                             StringBuilder lineBuilder = new StringBuilder();
                                                             lineBuilder.Append("!-");
-                                                            lineBuilder.Append(arr1[ss + i + 1].ToString());
-                                                            arr1[ss + i + 1] = lineBuilder.ToString();
+                                                            lineBuilder.Append(idfLines[ss + i + 1].ToString());
+                                                            idfLines[ss + i + 1] = lineBuilder.ToString();
                                                         }
-                                                        arr1[ss] = "!-" + arr1[ss].ToString();
+                                                        idfLines[ss] = "!-" + idfLines[ss].ToString();
                                                         // bpass follows the Chiller:Electric field order.
                                                         // Design temperatures and the three 3-coefficient
                                                         // curves come from the user. The rest are reused
@@ -1047,7 +1047,7 @@ namespace WindowsFormsApplication1
                                                         // The inserted lines start with "Chiller:Electric"
                                                         // and not ":EIR", so this loop does not match them
                                                         // again.
-                                                        arr1.InsertRange(ss + 28, qq);
+                                                        idfLines.InsertRange(ss + 28, qq);
                                                     }
 
                                                 }
@@ -1061,10 +1061,10 @@ namespace WindowsFormsApplication1
                                         {
                                             string nextLine = "";
                                             if (ss - 3 >= 0)
-                                                if (ss + 1 < arr1.Count)
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    string headerLine = arr1[ss - 3].ToString();
-                                                    nextLine = arr1[ss + 1].ToString();
+                                                    string headerLine = idfLines[ss - 3].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
                                                     if (headerLine.Contains("Branch"))
                                                         for (int j = 0; j < st.nsystems[5]; j++)
                                                         {
@@ -1073,7 +1073,7 @@ namespace WindowsFormsApplication1
                                                                 StringBuilder lineBuilder = new StringBuilder();
                                                                  lineBuilder.Append("Chiller:Electric,");
                                                                  lineBuilder.Append("                                    !- Component 1 Object Type");
-                                                                arr1[ss] = lineBuilder.ToString();
+                                                                idfLines[ss] = lineBuilder.ToString();
                                                             }
                                                         }
                                                 }
@@ -1084,10 +1084,10 @@ namespace WindowsFormsApplication1
                                         {
                                             string nextLine = "";
                                             if (ss - 2 >= 0)
-                                                if (ss + 1 < arr1.Count)
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    string headerLine = arr1[ss - 2].ToString();
-                                                    nextLine = arr1[ss + 1].ToString();
+                                                    string headerLine = idfLines[ss - 2].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
                                                     if (headerLine.Contains("PlantEquipmentList"))
                                                         for (int j = 0; j < st.nsystems[5]; j++)
                                                         {
@@ -1096,7 +1096,7 @@ namespace WindowsFormsApplication1
                                                                 StringBuilder lineBuilder = new StringBuilder();
                                                                 lineBuilder.Append("Chiller:Electric,");
                                                                 lineBuilder.Append("                                    !- KEY--Plant Equip");
-                                                                arr1[ss] = lineBuilder.ToString();
+                                                                idfLines[ss] = lineBuilder.ToString();
                                                             }
                                                         }
                                                 }
@@ -1110,54 +1110,54 @@ namespace WindowsFormsApplication1
                                 // data.
                                 if (st.nsystems[6] > 0)
                                 {
-                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    for (int ss = 0; ss < idfLines.Count; ss++)
                                     {
-                                        string line = arr1[ss].ToString();
+                                        string line = idfLines[ss].ToString();
                                         if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
                                             string nextLine = "";
-                                            if (ss + 1 < arr1.Count)
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                nextLine = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[6]; j++)
                                                 {
                                                     if (nextLine.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                     {
-                                                        if (ss + 9 < arr1.Count)
-                                                            if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
+                                                        if (ss + 9 < idfLines.Count)
+                                                            if (idfLines[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[0]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
-                                                                arr1[ss + 9] = fieldLine;
+                                                                idfLines[ss + 9] = fieldLine;
                                                             }
-                                                        if (ss + 10 < arr1.Count)
-                                                            if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
+                                                        if (ss + 10 < idfLines.Count)
+                                                            if (idfLines[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[1]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
-                                                                arr1[ss + 10] = fieldLine;
+                                                                idfLines[ss + 10] = fieldLine;
                                                             }
-                                                        if (ss + 11 < arr1.Count)
-                                                            if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
+                                                        if (ss + 11 < idfLines.Count)
+                                                            if (idfLines[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[2]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
-                                                                arr1[ss + 11] = fieldLine;
+                                                                idfLines[ss + 11] = fieldLine;
                                                             }
-                                                        if (ss + 12 < arr1.Count)
-                                                            if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
+                                                        if (ss + 12 < idfLines.Count)
+                                                            if (idfLines[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[3]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
-                                                                arr1[ss + 12] = fieldLine;
+                                                                idfLines[ss + 12] = fieldLine;
                                                             }
-                                                        if (ss + 13 < arr1.Count)
-                                                            if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
+                                                        if (ss + 13 < idfLines.Count)
+                                                            if (idfLines[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[4]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
-                                                                arr1[ss + 13] = fieldLine;
+                                                                idfLines[ss + 13] = fieldLine;
                                                             }
                                                     }
 
@@ -1170,7 +1170,7 @@ namespace WindowsFormsApplication1
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                previousLine = arr1[ss - 1].ToString();
+                                                previousLine = idfLines[ss - 1].ToString();
                                                 if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[6]; j++)
                                                     {
@@ -1179,7 +1179,7 @@ namespace WindowsFormsApplication1
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system7[j].pumppowers.chillerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
-                                                                arr1[ss + 5] = fieldLine;
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -1190,7 +1190,7 @@ namespace WindowsFormsApplication1
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                previousLine = arr1[ss - 1].ToString();
+                                                previousLine = idfLines[ss - 1].ToString();
                                                 if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[6]; j++)
                                                     {
@@ -1199,7 +1199,7 @@ namespace WindowsFormsApplication1
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system7[j].pumppowers.towerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
-                                                                arr1[ss + 5] = fieldLine;
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -1210,7 +1210,7 @@ namespace WindowsFormsApplication1
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                previousLine = arr1[ss - 1].ToString();
+                                                previousLine = idfLines[ss - 1].ToString();
                                                 if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[6]; j++)
                                                     {
@@ -1219,7 +1219,7 @@ namespace WindowsFormsApplication1
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system7[j].pumppowers.boilerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
-                                                                arr1[ss + 5] = fieldLine;
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -1230,9 +1230,9 @@ namespace WindowsFormsApplication1
                                             {
                                                 EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
                                                 string nextLine = "";
-                                                if (ss + 1 < arr1.Count)
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    nextLine = arr1[ss + 1].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
                                                     for (int j = 0; j < st.nsystems[6]; j++)
                                                     {
                                                         if (nextLine.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
@@ -1240,7 +1240,7 @@ namespace WindowsFormsApplication1
                                                             {
                                                                 string valueText = dd1.stringoutput(st.ts.system7[j].pumppowers.towerfanpower);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Power at Design Air Flow Rate");
-                                                                arr1[ss + 6] = fieldLine;
+                                                                idfLines[ss + 6] = fieldLine;
                                                             }
                                                     }
                                                 }
@@ -1251,9 +1251,9 @@ namespace WindowsFormsApplication1
                                         {
                                             EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
                                             string nextLine = "";
-                                            if (ss + 1 < arr1.Count)
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                nextLine = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[6]; j++)
                                                 {
                                                     if (nextLine.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
@@ -1264,13 +1264,13 @@ namespace WindowsFormsApplication1
                                                         EnergyPlusLibrary.EPelectricchiller chiller = new EnergyPlusLibrary.EPelectricchiller();
                                                         for (int i = 0; i < 27; i++)
                                                         {
-                                                            vread[i] = reader.readin(arr1[ss + i + 1].ToString());
+                                                            vread[i] = reader.readin(idfLines[ss + i + 1].ToString());
                                                             StringBuilder lineBuilder = new StringBuilder();
                                                             lineBuilder.Append("!-");
-                                                            lineBuilder.Append(arr1[ss + i + 1].ToString());
-                                                            arr1[ss + i + 1] = lineBuilder.ToString();
+                                                            lineBuilder.Append(idfLines[ss + i + 1].ToString());
+                                                            idfLines[ss + i + 1] = lineBuilder.ToString();
                                                         }
-                                                        arr1[ss] = "!-" + arr1[ss].ToString();
+                                                        idfLines[ss] = "!-" + idfLines[ss].ToString();
                                                         string[] bpass = new string[32];
                                                         bpass[0] = "Chiller:Electric,";
                                                         bpass[1] = nextLine;
@@ -1312,7 +1312,7 @@ namespace WindowsFormsApplication1
                                                         {
                                                             qq.Enqueue(bpass2[x]);
                                                         }
-                                                        arr1.InsertRange(ss + 28, qq);
+                                                        idfLines.InsertRange(ss + 28, qq);
                                                     }
 
                                                 }
@@ -1322,10 +1322,10 @@ namespace WindowsFormsApplication1
                                         {
                                             string nextLine = "";
                                             if (ss - 3 >= 0)
-                                                if (ss + 1 < arr1.Count)
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    string headerLine = arr1[ss - 3].ToString();
-                                                    nextLine = arr1[ss + 1].ToString();
+                                                    string headerLine = idfLines[ss - 3].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
                                                     if (headerLine.Contains("Branch"))
                                                         for (int j = 0; j < st.nsystems[6]; j++)
                                                         {
@@ -1334,7 +1334,7 @@ namespace WindowsFormsApplication1
                                                                 StringBuilder lineBuilder = new StringBuilder();
                                                                 lineBuilder.Append("Chiller:Electric,");
                                                                 lineBuilder.Append("                                    !- Component 1 Object Type");
-                                                                arr1[ss] = lineBuilder.ToString();
+                                                                idfLines[ss] = lineBuilder.ToString();
                                                             }
                                                         }
                                                 }
@@ -1343,10 +1343,10 @@ namespace WindowsFormsApplication1
                                         {
                                             string nextLine = "";
                                             if (ss - 2 >= 0)
-                                                if (ss + 1 < arr1.Count)
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    string headerLine = arr1[ss - 2].ToString();
-                                                    nextLine = arr1[ss + 1].ToString();
+                                                    string headerLine = idfLines[ss - 2].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
                                                     if (headerLine.Contains("PlantEquipmentList"))
                                                         for (int j = 0; j < st.nsystems[6]; j++)
                                                         {
@@ -1355,7 +1355,7 @@ namespace WindowsFormsApplication1
                                                                 StringBuilder lineBuilder = new StringBuilder();
                                                                 lineBuilder.Append("Chiller:Electric,");
                                                                 lineBuilder.Append("                                    !- KEY--Plant Equip");
-                                                                arr1[ss] = lineBuilder.ToString();
+                                                                idfLines[ss] = lineBuilder.ToString();
                                                             }
                                                         }
                                                 }
@@ -1373,9 +1373,9 @@ namespace WindowsFormsApplication1
                                 int[] curvecategory = new int[10];
                                 int[] curveslot = new int[10];
                                 string[] curvenames = new string[10];
-                                for (int s = 0; s < arr1.Count; s++)
+                                for (int s = 0; s < idfLines.Count; s++)
                                 {
-                                    string line = arr1[s].ToString();
+                                    string line = idfLines[s].ToString();
                                     if (line.Contains("Electronic Enthalpy Limit Curve Name"))
                                     {
                                         string[] tokens = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
@@ -1390,7 +1390,7 @@ namespace WindowsFormsApplication1
                                             // field. If no connected system matches, curvecategory and curveslot
                                             // stay 0, and system (0, 0) data is used.
                                             if (s >= 12)
-                                                objectLine = arr1[s - 12].ToString();
+                                                objectLine = idfLines[s - 12].ToString();
                                             string[] objectTokens = objectLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                                             string objectName = objectTokens[0].Trim();
                                             for (int i = 0; i < 7; i++)
@@ -1414,10 +1414,10 @@ namespace WindowsFormsApplication1
                                     {
                                         if (curvenames[f] != "")
                                         {
-                                            for (int i = 0; i < arr1.Count; i++)
+                                            for (int i = 0; i < idfLines.Count; i++)
                                             {
                                                 string line = "";
-                                                line = arr1[i].ToString();
+                                                line = idfLines[i].ToString();
                                                 // Each line carrying the curve name, except the
                                                 // reference field itself, is checked. The line above
                                                 // decides whether the curve is cubic or quadratic,
@@ -1426,7 +1426,7 @@ namespace WindowsFormsApplication1
                                                 {
                                                     string previousLine = "";
                                                     if (i >= 1)
-                                                        previousLine = arr1[i - 1].ToString();
+                                                        previousLine = idfLines[i - 1].ToString();
                                                     if (previousLine.Contains("Cubic") || previousLine.Contains("cubic"))
                                                     {
                                                         // elecenthalpyout returns six values: four
@@ -1442,47 +1442,47 @@ namespace WindowsFormsApplication1
                                                         string minimumXLine = "";
                                                         string maximumXLine = "";
                                                         string minimumCurveOutputLine = "";
-                                                        if (i + 1 < arr1.Count)
+                                                        if (i + 1 < idfLines.Count)
                                                         {
-                                                            coefficient1Line = arr1[i + 1].ToString();
+                                                            coefficient1Line = idfLines[i + 1].ToString();
                                                             if (coefficient1Line.Contains("Coefficient1") || coefficient1Line.Contains("coefficient1"))
-                                                                arr1[i + 1] = buildoutline(1, curveValues[0].ToString(), "Coefficient1 Constant");
+                                                                idfLines[i + 1] = buildoutline(1, curveValues[0].ToString(), "Coefficient1 Constant");
                                                         }
-                                                        if (i + 2 < arr1.Count)
+                                                        if (i + 2 < idfLines.Count)
                                                         {
-                                                            coefficient2Line = arr1[i + 2].ToString();
+                                                            coefficient2Line = idfLines[i + 2].ToString();
                                                             if (coefficient2Line.Contains("Coefficient2") || coefficient2Line.Contains("coefficient2"))
-                                                                arr1[i + 2] = buildoutline(1, curveValues[1].ToString(), "Coefficient2 x");
+                                                                idfLines[i + 2] = buildoutline(1, curveValues[1].ToString(), "Coefficient2 x");
                                                         }
-                                                        if (i + 3 < arr1.Count)
+                                                        if (i + 3 < idfLines.Count)
                                                         {
-                                                            coefficient3Line = arr1[i + 3].ToString();
+                                                            coefficient3Line = idfLines[i + 3].ToString();
                                                             if (coefficient3Line.Contains("Coefficient3") || coefficient3Line.Contains("coefficient3"))
-                                                                arr1[i + 3] = buildoutline(1, curveValues[2].ToString(), "Coefficient3 x**2");
+                                                                idfLines[i + 3] = buildoutline(1, curveValues[2].ToString(), "Coefficient3 x**2");
                                                         }
-                                                        if (i + 4 < arr1.Count)
+                                                        if (i + 4 < idfLines.Count)
                                                         {
-                                                            coefficient4Line = arr1[i + 4].ToString();
+                                                            coefficient4Line = idfLines[i + 4].ToString();
                                                             if (coefficient4Line.Contains("Coefficient4") || coefficient4Line.Contains("coefficient4"))
-                                                                arr1[i + 4] = buildoutline(1, curveValues[3].ToString(), "Coefficient4 x**3");
+                                                                idfLines[i + 4] = buildoutline(1, curveValues[3].ToString(), "Coefficient4 x**3");
                                                         }
-                                                        if (i + 5 < arr1.Count)
+                                                        if (i + 5 < idfLines.Count)
                                                         {
-                                                            minimumXLine = arr1[i + 5].ToString();
+                                                            minimumXLine = idfLines[i + 5].ToString();
                                                             if (minimumXLine.Contains("Minimum value") || minimumXLine.Contains("Minimum Value"))
-                                                                arr1[i + 5] = buildoutline(1, curveValues[4].ToString(), "Minimum Value of x");
+                                                                idfLines[i + 5] = buildoutline(1, curveValues[4].ToString(), "Minimum Value of x");
                                                         }
-                                                        if (i + 6 < arr1.Count)
+                                                        if (i + 6 < idfLines.Count)
                                                         {
-                                                            maximumXLine = arr1[i + 6].ToString();
+                                                            maximumXLine = idfLines[i + 6].ToString();
                                                             if (maximumXLine.Contains("Maximum value") || maximumXLine.Contains("Maximum Value"))
-                                                                arr1[i + 6] = buildoutline(2, curveValues[5].ToString(), "Maximum Value of x");
+                                                                idfLines[i + 6] = buildoutline(2, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
-                                                        if (i + 7 < arr1.Count)
+                                                        if (i + 7 < idfLines.Count)
                                                         {
-                                                            minimumCurveOutputLine = arr1[i + 7].ToString();
+                                                            minimumCurveOutputLine = idfLines[i + 7].ToString();
                                                             if (minimumCurveOutputLine.Contains("Minimum Curve") || minimumCurveOutputLine.Contains("Minimum curve"))
-                                                                arr1[i + 6] = buildoutline(1, curveValues[5].ToString(), "Maximum Value of x");
+                                                                idfLines[i + 6] = buildoutline(1, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
                                                     }
                                                     else if (previousLine.Contains("Quadratic") || previousLine.Contains("quadratic"))
@@ -1495,41 +1495,41 @@ namespace WindowsFormsApplication1
                                                         string minimumXLine = "";
                                                         string maximumXLine = "";
                                                         string minimumCurveOutputLine = "";
-                                                        if (i + 1 < arr1.Count)
+                                                        if (i + 1 < idfLines.Count)
                                                         {
-                                                            coefficient1Line = arr1[i + 1].ToString();
+                                                            coefficient1Line = idfLines[i + 1].ToString();
                                                             if (coefficient1Line.Contains("Coefficient1") || coefficient1Line.Contains("coefficient1"))
-                                                                arr1[i + 1] = buildoutline(1, curveValues[0].ToString(), "Coefficient1 Constant");
+                                                                idfLines[i + 1] = buildoutline(1, curveValues[0].ToString(), "Coefficient1 Constant");
                                                         }
-                                                        if (i + 2 < arr1.Count)
+                                                        if (i + 2 < idfLines.Count)
                                                         {
-                                                            coefficient2Line = arr1[i + 2].ToString();
+                                                            coefficient2Line = idfLines[i + 2].ToString();
                                                             if (coefficient2Line.Contains("Coefficient2") || coefficient2Line.Contains("coefficient2"))
-                                                                arr1[i + 2] = buildoutline(1, curveValues[1].ToString(), "Coefficient2 x");
+                                                                idfLines[i + 2] = buildoutline(1, curveValues[1].ToString(), "Coefficient2 x");
                                                         }
-                                                        if (i + 3 < arr1.Count)
+                                                        if (i + 3 < idfLines.Count)
                                                         {
-                                                            coefficient3Line = arr1[i + 3].ToString();
+                                                            coefficient3Line = idfLines[i + 3].ToString();
                                                             if (coefficient3Line.Contains("Coefficient3") || coefficient3Line.Contains("coefficient3"))
-                                                                arr1[i + 3] = buildoutline(1, curveValues[2].ToString(), "Coefficient3 x**2");
+                                                                idfLines[i + 3] = buildoutline(1, curveValues[2].ToString(), "Coefficient3 x**2");
                                                         }
-                                                        if (i + 4 < arr1.Count)
+                                                        if (i + 4 < idfLines.Count)
                                                         {
-                                                            minimumXLine = arr1[i + 4].ToString();
+                                                            minimumXLine = idfLines[i + 4].ToString();
                                                             if (minimumXLine.Contains("Minimum value") || minimumXLine.Contains("Minimum Value"))
-                                                                arr1[i + 4] = buildoutline(1, curveValues[4].ToString(), "Minimum Value of x");
+                                                                idfLines[i + 4] = buildoutline(1, curveValues[4].ToString(), "Minimum Value of x");
                                                         }
-                                                        if (i + 5 < arr1.Count)
+                                                        if (i + 5 < idfLines.Count)
                                                         {
-                                                            maximumXLine = arr1[i + 5].ToString();
+                                                            maximumXLine = idfLines[i + 5].ToString();
                                                             if (maximumXLine.Contains("Maximum value") || maximumXLine.Contains("Maximum Value"))
-                                                                arr1[i + 5] = buildoutline(2, curveValues[5].ToString(), "Maximum Value of x");
+                                                                idfLines[i + 5] = buildoutline(2, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
-                                                        if (i + 6 < arr1.Count)
+                                                        if (i + 6 < idfLines.Count)
                                                         {
-                                                            minimumCurveOutputLine = arr1[i + 6].ToString();
+                                                            minimumCurveOutputLine = idfLines[i + 6].ToString();
                                                             if (minimumCurveOutputLine.Contains("Minimum Curve") || minimumCurveOutputLine.Contains("Minimum curve"))
-                                                                arr1[i + 5] = buildoutline(1, curveValues[5].ToString(), "Maximum Value of x");
+                                                                idfLines[i + 5] = buildoutline(1, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
                                                     }
                                                 }
@@ -1540,9 +1540,9 @@ namespace WindowsFormsApplication1
                                 }
                                 // The list is written back with Windows line endings, replacing
                                 // the plant file copied from expanded.idf.
-                                for (int s = 0; s < arr1.Count; s++)
+                                for (int s = 0; s < idfLines.Count; s++)
                                 {
-                                    string line = arr1[s].ToString();
+                                    string line = idfLines[s].ToString();
 
                                     plantText.Append(line + "\r\n");
                                 }
