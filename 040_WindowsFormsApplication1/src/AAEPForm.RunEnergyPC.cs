@@ -1567,10 +1567,10 @@ namespace WindowsFormsApplication1
                 {
                     string batloc = "RUNEP.BAT";
                     string[] batlines = File.ReadAllLines(batloc);
-                    ArrayList rrr = new ArrayList();
+                    ArrayList batchLineList = new ArrayList();
                     for (int m = 0; m < batlines.Length; m++)
                     {
-                        rrr.Insert(m, batlines[m]);
+                        batchLineList.Insert(m, batlines[m]);
                     }
                     // With version 7, the batch takes separate file names and directories.
                     // Otherwise it takes full paths without extensions.
@@ -1656,40 +1656,40 @@ namespace WindowsFormsApplication1
                             weathername = weatherparts[weatherparts.Length - 1];
                         }
 
-                        for (int s = 0; s < rrr.Count; s++)
+                        for (int s = 0; s < batchLineList.Count; s++)
                         {
-                            string line = rrr[s].ToString();
+                            string line = batchLineList[s].ToString();
                             // Matches upper- and lowercase SET, and replaces the whole line with
                             // the new assignment.
                             if (line.Contains("SET epin") || line.Contains("set epin"))
                             {
                                 string setLine = "set epin=" + fname;
-                                rrr[s] = setLine;
+                                batchLineList[s] = setLine;
                             }
                             if (line.Contains("SET epout") || line.Contains("set epout"))
                             {
                                 string setLine = "set epout=" + epoutName;
-                                rrr[s] = setLine;
+                                batchLineList[s] = setLine;
                             }
                             if (line.Contains("SET epwthr") || line.Contains("set epwthr"))
                             {
                                 string setLine = "set epwthr=" + weathername;
-                                rrr[s] = setLine;
+                                batchLineList[s] = setLine;
                             }
                             if (line.Contains("SET input_path") || line.Contains("set input_path"))
                             {
                                 string setLine = "set input_path=" + wfilepath;
-                                rrr[s] = setLine;
+                                batchLineList[s] = setLine;
                             }
                             if (line.Contains("SET output_path") || line.Contains("set output_path"))
                             {
                                 string setLine = "set output_path=" + fpath;
-                                rrr[s] = setLine;
+                                batchLineList[s] = setLine;
                             }
                             if (line.Contains("set weather_path") || line.Contains("SET weather_path"))
                             {
                                 string setLine = "set weather_path=" + weatherpath;
-                                rrr[s] = setLine;
+                                batchLineList[s] = setLine;
                             }
 
 
@@ -1697,9 +1697,9 @@ namespace WindowsFormsApplication1
                     }
                     else
                     {
-                        for (int s = 0; s < rrr.Count; s++)
+                        for (int s = 0; s < batchLineList.Count; s++)
                         {
-                            string line = rrr[s].ToString();
+                            string line = batchLineList[s].ToString();
                             if (line.Contains("SET epin") || line.Contains("set epin"))
                             {
                                 string fname = idflocs[po];
@@ -1714,7 +1714,7 @@ namespace WindowsFormsApplication1
                                 setLineBuilder.Append("SET epin=");
                                 setLineBuilder.Append(fname);
                                 string setLine = setLineBuilder.ToString();
-                                rrr[s] = setLine;
+                                batchLineList[s] = setLine;
                             }
                             if (line.Contains("SET epout"))
                             {
@@ -1753,7 +1753,7 @@ namespace WindowsFormsApplication1
                                     vfile0[po] = vfile6[po];
                                 }
                                 string setLine = "SET epout=" + fnm;
-                                rrr[s] = setLine;
+                                batchLineList[s] = setLine;
                             }
                             if (line.Contains("SET epwthr"))
                             {
@@ -1761,14 +1761,14 @@ namespace WindowsFormsApplication1
                                 setLineBuilder.Append("SET epwthr=");
                                 setLineBuilder.Append(weatherinput.WeatherName);
                                 string setLine = (setLineBuilder.ToString());
-                                rrr[s] = setLine;
+                                batchLineList[s] = setLine;
                             }
                         }
                     }
                     StringBuilder batchBuilder = new StringBuilder();
-                    for (int s = 0; s < rrr.Count; s++)
+                    for (int s = 0; s < batchLineList.Count; s++)
                     {
-                        string line = rrr[s].ToString();
+                        string line = batchLineList[s].ToString();
                         batchBuilder.Append(line + "\r\n");
                     }
                     File.WriteAllText(batloc, batchBuilder.ToString());
