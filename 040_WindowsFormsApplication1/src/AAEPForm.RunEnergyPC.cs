@@ -430,7 +430,7 @@ namespace WindowsFormsApplication1
                                         if (version != 7)
                                             if (line.Contains("Coil:Cooling:DX:TwoSpeed") && !line.Contains("Cooling Coil Object Type"))
                                             {
-                                                Queue xq = new Queue();
+                                                Queue insertedLines = new Queue();
                                                 EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
                                                 string nextLine = "";
                                                 if (ss + 1 < idfLines.Count)
@@ -440,11 +440,11 @@ namespace WindowsFormsApplication1
                                                     {
                                                         if (nextLine.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
                                                         {
-                                                            // l1 starts at the first optional field (offset 21).
+                                                            // insertIndex starts at the first optional field (offset 21).
                                                             // It moves forward one line for each optional field
                                                             // that is already present, so inserted lines end up
                                                             // after the existing ones.
-                                                            int l1 = ss + 21;
+                                                            int insertIndex = ss + 21;
                                                             // Capacity and flow are changed only when both were
                                                             // given. -1000 or lower means unset, and cop applies
                                                             // only when it is 0 or above.
@@ -588,7 +588,7 @@ namespace WindowsFormsApplication1
                                                                 if (ss + i < idfLines.Count)
                                                                     if (idfLines[ss + i].ToString().Contains(nameprebuild[i - 21]))
                                                                     {
-                                                                        l1 += 1;
+                                                                        insertIndex += 1;
                                                                         string previousLine = idfLines[ss + i - 1].ToString();
                                                                         if (previousLine.Contains(";"))
                                                                         {
@@ -619,7 +619,7 @@ namespace WindowsFormsApplication1
                                                                         }
                                                                         string buildout = "";
                                                                         buildout = buildoutline(1, buildcommid[i - 21], nameprebuild[i - 21]);
-                                                                        xq.Enqueue(buildout);
+                                                                        insertedLines.Enqueue(buildout);
                                                                     }
 
                                                             }
@@ -642,15 +642,15 @@ namespace WindowsFormsApplication1
                                                                 string plfCurve1Line = buildoutline(1, prevplr1, plfname1);
                                                                 string plfCurve2Line = buildoutline(1, prevplr2, plfname2);
                                                                 string minPlrLine = buildoutline(2, minplr, minplrname);
-                                                                xq.Enqueue(compressorTypeLine);
-                                                                xq.Enqueue(plfCurve1Line);
-                                                                xq.Enqueue(plfCurve2Line);
-                                                                xq.Enqueue(minPlrLine);
+                                                                insertedLines.Enqueue(compressorTypeLine);
+                                                                insertedLines.Enqueue(plfCurve1Line);
+                                                                insertedLines.Enqueue(plfCurve2Line);
+                                                                insertedLines.Enqueue(minPlrLine);
                                                             }
-                                                            // All queued lines are inserted in one step at l1.
+                                                            // All queued lines are inserted in one step at insertIndex.
                                                             // Because of this, the offsets checked earlier in
                                                             // this pass still refer to the old positions.
-                                                            idfLines.InsertRange(l1, xq);
+                                                            idfLines.InsertRange(insertIndex, insertedLines);
                                                         }
 
                                                 }
@@ -739,7 +739,7 @@ namespace WindowsFormsApplication1
                                         }
                                             if (line.Contains("Coil:Cooling:DX:TwoSpeed") && !line.Contains("Cooling Coil Object Type"))
                                             {
-                                                Queue xq = new Queue();
+                                                Queue insertedLines = new Queue();
                                                 EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
                                                 string nextLine = "";
                                                 if (ss + 1 < idfLines.Count)
@@ -749,13 +749,13 @@ namespace WindowsFormsApplication1
                                                     {
                                                         if (nextLine.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
                                                         {
-                                                            int l1 = ss + 21;
+                                                            int insertIndex = ss + 21;
                                                             for (int i = 21; i < 31; i++)
                                                             {
                                                                 if (ss + i < idfLines.Count)
                                                                     if (idfLines[ss + i].ToString().Contains(nameprebuild[i - 21]))
                                                                     {
-                                                                        l1 += 1;
+                                                                        insertIndex += 1;
                                                                         string previousLine = idfLines[ss + i - 1].ToString();
                                                                         if (previousLine.Contains(";"))
                                                                         {
@@ -786,7 +786,7 @@ namespace WindowsFormsApplication1
                                                                         }
                                                                         string buildout = "";
                                                                         buildout = buildoutline(1, buildcommid[i - 21], nameprebuild[i - 21]);
-                                                                        xq.Enqueue(buildout);
+                                                                        insertedLines.Enqueue(buildout);
                                                                     }
 
                                                             }
@@ -806,12 +806,12 @@ namespace WindowsFormsApplication1
                                                                 string plfCurve1Line = buildoutline(1, prevplr1, plfname1);
                                                                 string plfCurve2Line = buildoutline(1, prevplr2, plfname2);
                                                                 string minPlrLine = buildoutline(2, minplr, minplrname);
-                                                                xq.Enqueue(compressorTypeLine);
-                                                                xq.Enqueue(plfCurve1Line);
-                                                                xq.Enqueue(plfCurve2Line);
-                                                                xq.Enqueue(minPlrLine);
+                                                                insertedLines.Enqueue(compressorTypeLine);
+                                                                insertedLines.Enqueue(plfCurve1Line);
+                                                                insertedLines.Enqueue(plfCurve2Line);
+                                                                insertedLines.Enqueue(minPlrLine);
                                                             }
-                                                            idfLines.InsertRange(l1, xq);
+                                                            idfLines.InsertRange(insertIndex, insertedLines);
                                                         }
 
                                                     }
