@@ -267,8 +267,8 @@ namespace WindowsFormsApplication1
                                                             {
                                                                 string[] tokens = efficiencyLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                                                                 string efficiencyText = tokens[0].Trim();
-                                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                                                double efficiency = dd1.doubleoutput(efficiencyText);
+                                                                EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                                                double efficiency = dd.doubleoutput(efficiencyText);
                                                                 double newEfficiency = 0;
                                                                 // reheatpercentage 0 halves the current efficiency
                                                                 // and 1 keeps it. For example, 0.8 becomes 0.4 or
@@ -277,7 +277,7 @@ namespace WindowsFormsApplication1
                                                                     newEfficiency = efficiency * 0.50;
                                                                 else if (st.ts.system1[j].systemunitary.reheatpercentage == 1)
                                                                     newEfficiency = efficiency;
-                                                                string valueText = dd1.stringoutput(newEfficiency);
+                                                                string valueText = dd.stringoutput(newEfficiency);
                                                                 string fieldLine = buildoutline(1, valueText, "Heat Reclaim Recovery Efficiency");
                                                                 idfLines[ss + 3] = fieldLine;
                                                             }
@@ -301,7 +301,7 @@ namespace WindowsFormsApplication1
                                         // so that only the fan object itself is matched.
                                         if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string nextLine = "";
                                             if (ss + 1 < idfLines.Count)
                                             {
@@ -317,35 +317,35 @@ namespace WindowsFormsApplication1
                                                         if (ss + 9 < idfLines.Count)
                                                             if (idfLines[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[0]);
+                                                                string valueText = dd.stringoutput(st.ts.system4[j].systemvav.fancoefficients[0]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
                                                                 idfLines[ss + 9] = fieldLine;
                                                             }
                                                         if (ss + 10 < idfLines.Count)
                                                             if (idfLines[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[1]);
+                                                                string valueText = dd.stringoutput(st.ts.system4[j].systemvav.fancoefficients[1]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
                                                                 idfLines[ss + 10] = fieldLine;
                                                             }
                                                         if (ss + 11 < idfLines.Count)
                                                             if (idfLines[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[2]);
+                                                                string valueText = dd.stringoutput(st.ts.system4[j].systemvav.fancoefficients[2]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
                                                                 idfLines[ss + 11] = fieldLine;
                                                             }
                                                         if (ss + 12 < idfLines.Count)
                                                             if (idfLines[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[3]);
+                                                                string valueText = dd.stringoutput(st.ts.system4[j].systemvav.fancoefficients[3]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
                                                                 idfLines[ss + 12] = fieldLine;
                                                             }
                                                         if (ss + 13 < idfLines.Count)
                                                             if (idfLines[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[4]);
+                                                                string valueText = dd.stringoutput(st.ts.system4[j].systemvav.fancoefficients[4]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
                                                                 idfLines[ss + 13] = fieldLine;
                                                             }
@@ -360,7 +360,7 @@ namespace WindowsFormsApplication1
                                         // power from the user means "keep the file's value".
                                         if (line.Contains("Hot Water") && line.Contains("Supply Pump") && line.Contains("HW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
@@ -371,7 +371,7 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
                                                             if (st.ts.system4[j].pumppowers.boilerpumppower >= 0)
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system4[j].pumppowers.boilerpumppower);
+                                                                string valueText = dd.stringoutput(st.ts.system4[j].pumppowers.boilerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
                                                                 idfLines[ss + 5] = fieldLine;
                                                             }
@@ -385,7 +385,7 @@ namespace WindowsFormsApplication1
                                         // stays the last field.
                                         if (line.Contains("Sizing:System"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string nextLine = "";
                                             if (ss + 1 < idfLines.Count)
                                             {
@@ -413,7 +413,7 @@ namespace WindowsFormsApplication1
                                                                 string fieldComment = tokens[1].Trim();
                                                                 double supplyFanMaxFlow = st.ts.system4[j].systemvav.supplyfanmaxflow;
                                                                 StringBuilder sizebld = new StringBuilder();
-                                                                sizebld.Append(dd1.stringoutput(supplyFanMaxFlow));
+                                                                sizebld.Append(dd.stringoutput(supplyFanMaxFlow));
                                                                 sizebld.Append(";          ");
                                                                 sizebld.Append(fieldComment);
                                                                 idfLines[ss + 19] = sizebld.ToString();
@@ -431,7 +431,7 @@ namespace WindowsFormsApplication1
                                             if (line.Contains("Coil:Cooling:DX:TwoSpeed") && !line.Contains("Cooling Coil Object Type"))
                                             {
                                                 Queue insertedLines = new Queue();
-                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                                EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                                 string nextLine = "";
                                                 if (ss + 1 < idfLines.Count)
                                                 {
@@ -459,7 +459,7 @@ namespace WindowsFormsApplication1
                                                                         string[] tokens = capacityLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                                                                         string fieldComment = tokens[1].Trim();
                                                                         StringBuilder lineBuilder = new StringBuilder();
-                                                                        lineBuilder.Append(dd1.stringoutput(st.ts.system4[j].systemvav.coolingcoilcap));
+                                                                        lineBuilder.Append(dd.stringoutput(st.ts.system4[j].systemvav.coolingcoilcap));
                                                                         // The line keeps its own terminator: "," stays ","
                                                                         // and ";" stays ";". This way the object end does
                                                                         // not move.
@@ -480,7 +480,7 @@ namespace WindowsFormsApplication1
                                                                             string[] tokens = copLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                                                                             string fieldComment = tokens[1].Trim();
                                                                             StringBuilder lineBuilder = new StringBuilder();
-                                                                            lineBuilder.Append(dd1.stringoutput(st.ts.system4[j].systemvav.coolingcoilcop));
+                                                                            lineBuilder.Append(dd.stringoutput(st.ts.system4[j].systemvav.coolingcoilcop));
                                                                             if (copLine.Contains(","))
                                                                                 lineBuilder.Append(",          ");
                                                                             else if (copLine.Contains(";"))
@@ -498,7 +498,7 @@ namespace WindowsFormsApplication1
                                                                         string[] tokens = airFlowLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
                                                                         string fieldComment = tokens[1].Trim();
                                                                         StringBuilder lineBuilder = new StringBuilder();
-                                                                        lineBuilder.Append(dd1.stringoutput(st.ts.system4[j].systemvav.supplyfanmaxflow));
+                                                                        lineBuilder.Append(dd.stringoutput(st.ts.system4[j].systemvav.supplyfanmaxflow));
                                                                         if (airFlowLine.Contains(","))
                                                                             lineBuilder.Append(",          ");
                                                                         else if (airFlowLine.Contains(";"))
@@ -668,7 +668,7 @@ namespace WindowsFormsApplication1
                                         string line = idfLines[ss].ToString();
                                         if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string nextLine = "";
                                             if (ss + 1 < idfLines.Count)
                                             {
@@ -680,35 +680,35 @@ namespace WindowsFormsApplication1
                                                         if (ss + 9 < idfLines.Count)
                                                             if (idfLines[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[0]);
+                                                                string valueText = dd.stringoutput(st.ts.system5[j].systemvav.fancoefficients[0]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
                                                                 idfLines[ss + 9] = fieldLine;
                                                             }
                                                         if (ss + 10 < idfLines.Count)
                                                             if (idfLines[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[1]);
+                                                                string valueText = dd.stringoutput(st.ts.system5[j].systemvav.fancoefficients[1]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
                                                                 idfLines[ss + 10] = fieldLine;
                                                             }
                                                         if (ss + 11 < idfLines.Count)
                                                             if (idfLines[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[2]);
+                                                                string valueText = dd.stringoutput(st.ts.system5[j].systemvav.fancoefficients[2]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
                                                                 idfLines[ss + 11] = fieldLine;
                                                             }
                                                         if (ss + 12 < idfLines.Count)
                                                             if (idfLines[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[3]);
+                                                                string valueText = dd.stringoutput(st.ts.system5[j].systemvav.fancoefficients[3]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
                                                                 idfLines[ss + 12] = fieldLine;
                                                             }
                                                         if (ss + 13 < idfLines.Count)
                                                             if (idfLines[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[4]);
+                                                                string valueText = dd.stringoutput(st.ts.system5[j].systemvav.fancoefficients[4]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
                                                                 idfLines[ss + 13] = fieldLine;
                                                             }
@@ -719,7 +719,7 @@ namespace WindowsFormsApplication1
                                         }
                                         if (line.Contains("Hot Water") && line.Contains("Supply Pump") && line.Contains("HW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
@@ -730,7 +730,7 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
                                                             if (st.ts.system5[j].pumppowers.boilerpumppower >= 0)
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system5[j].pumppowers.boilerpumppower);
+                                                                string valueText = dd.stringoutput(st.ts.system5[j].pumppowers.boilerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
                                                                 idfLines[ss + 5] = fieldLine;
                                                             }
@@ -740,7 +740,7 @@ namespace WindowsFormsApplication1
                                             if (line.Contains("Coil:Cooling:DX:TwoSpeed") && !line.Contains("Cooling Coil Object Type"))
                                             {
                                                 Queue insertedLines = new Queue();
-                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                                EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                                 string nextLine = "";
                                                 if (ss + 1 < idfLines.Count)
                                                 {
@@ -829,7 +829,7 @@ namespace WindowsFormsApplication1
                                         string line = idfLines[ss].ToString();
                                         if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string nextLine = "";
                                             if (ss + 1 < idfLines.Count)
                                             {
@@ -841,35 +841,35 @@ namespace WindowsFormsApplication1
                                                         if (ss + 9 < idfLines.Count)
                                                             if (idfLines[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[0]);
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].systemvav.fancoefficients[0]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
                                                                 idfLines[ss + 9] = fieldLine;
                                                             }
                                                         if (ss + 10 < idfLines.Count)
                                                             if (idfLines[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[1]);
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].systemvav.fancoefficients[1]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
                                                                 idfLines[ss + 10] = fieldLine;
                                                             }
                                                         if (ss + 11 < idfLines.Count)
                                                             if (idfLines[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[2]);
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].systemvav.fancoefficients[2]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
                                                                 idfLines[ss + 11] = fieldLine;
                                                             }
                                                         if (ss + 12 < idfLines.Count)
                                                             if (idfLines[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[3]);
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].systemvav.fancoefficients[3]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
                                                                 idfLines[ss + 12] = fieldLine;
                                                             }
                                                         if (ss + 13 < idfLines.Count)
                                                             if (idfLines[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[4]);
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].systemvav.fancoefficients[4]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
                                                                 idfLines[ss + 13] = fieldLine;
                                                             }
@@ -883,7 +883,7 @@ namespace WindowsFormsApplication1
                                         // and "Supply Pump".
                                         if (line.Contains("Chilled Water") && line.Contains("Supply Pump") && line.Contains("ChW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
@@ -894,7 +894,7 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.chillerpumppower >= 0)
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system6[j].pumppowers.chillerpumppower);
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].pumppowers.chillerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
                                                                 idfLines[ss + 5] = fieldLine;
                                                             }
@@ -903,7 +903,7 @@ namespace WindowsFormsApplication1
                                         }
                                         if (line.Contains("Chilled Water") && line.Contains("Supply Pump") && line.Contains("CndW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
@@ -914,7 +914,7 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.towerpumppower >= 0)
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system6[j].pumppowers.towerpumppower);
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].pumppowers.towerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
                                                                 idfLines[ss + 5] = fieldLine;
                                                             }
@@ -923,7 +923,7 @@ namespace WindowsFormsApplication1
                                         }
                                         if (line.Contains("Hot Water") && line.Contains("Supply Pump") && line.Contains("HW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
@@ -934,7 +934,7 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.boilerpumppower >= 0)
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system6[j].pumppowers.boilerpumppower);
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].pumppowers.boilerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
                                                                 idfLines[ss + 5] = fieldLine;
                                                             }
@@ -948,7 +948,7 @@ namespace WindowsFormsApplication1
                                         {
                                             if (!line.Contains("Component") && !line.Contains("Plant Equip"))
                                             {
-                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                                EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                                 string nextLine = "";
                                                 if (ss + 1 < idfLines.Count)
                                                 {
@@ -958,7 +958,7 @@ namespace WindowsFormsApplication1
                                                         if (nextLine.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.towerfanpower >= 0)
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system6[j].pumppowers.towerfanpower);
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].pumppowers.towerfanpower);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Power at Design Air Flow Rate");
                                                                 idfLines[ss + 6] = fieldLine;
                                                             }
@@ -974,7 +974,7 @@ namespace WindowsFormsApplication1
                                         if (line.Contains("Chiller:Electric:EIR") && !line.Contains("Object Type")
                                             && !line.Contains("Plant Equip"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string nextLine = "";
                                             if (ss + 1 < idfLines.Count)
                                             {
@@ -1013,20 +1013,20 @@ namespace WindowsFormsApplication1
                                                         bpass[9] = vread[10];
                                                         bpass[10] = vread[11];
                                                         bpass[11] = vread[12];
-                                                        bpass[12] = dd1.stringoutput(st.ts.system6[j].electricchiller.designcondenserinlettemp);
-                                                        bpass[13] = dd1.stringoutput(st.ts.system6[j].electricchiller.temprisecoeff);
-                                                        bpass[14] = dd1.stringoutput(st.ts.system6[j].electricchiller.designchilledwateroutlettemp);
+                                                        bpass[12] = dd.stringoutput(st.ts.system6[j].electricchiller.designcondenserinlettemp);
+                                                        bpass[13] = dd.stringoutput(st.ts.system6[j].electricchiller.temprisecoeff);
+                                                        bpass[14] = dd.stringoutput(st.ts.system6[j].electricchiller.designchilledwateroutlettemp);
                                                         bpass[15] = vread[5];
                                                         bpass[16] = vread[6];
-                                                        bpass[17] = dd1.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[0]);
-                                                        bpass[18] = dd1.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[1]);
-                                                        bpass[19] = dd1.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[2]);
-                                                        bpass[20] = dd1.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[0]);
-                                                        bpass[21] = dd1.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[1]);
-                                                        bpass[22] = dd1.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[2]);
-                                                        bpass[23] = dd1.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[0]);
-                                                        bpass[24] = dd1.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[1]);
-                                                        bpass[25] = dd1.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[2]);
+                                                        bpass[17] = dd.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[0]);
+                                                        bpass[18] = dd.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[1]);
+                                                        bpass[19] = dd.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[2]);
+                                                        bpass[20] = dd.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[0]);
+                                                        bpass[21] = dd.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[1]);
+                                                        bpass[22] = dd.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[2]);
+                                                        bpass[23] = dd.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[0]);
+                                                        bpass[24] = dd.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[1]);
+                                                        bpass[25] = dd.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[2]);
                                                         bpass[26] = vread[21];
                                                         bpass[27] = vread[22];
                                                         bpass[28] = vread[23];
@@ -1115,7 +1115,7 @@ namespace WindowsFormsApplication1
                                         string line = idfLines[ss].ToString();
                                         if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string nextLine = "";
                                             if (ss + 1 < idfLines.Count)
                                             {
@@ -1127,35 +1127,35 @@ namespace WindowsFormsApplication1
                                                         if (ss + 9 < idfLines.Count)
                                                             if (idfLines[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[0]);
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].systemvav.fancoefficients[0]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
                                                                 idfLines[ss + 9] = fieldLine;
                                                             }
                                                         if (ss + 10 < idfLines.Count)
                                                             if (idfLines[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[1]);
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].systemvav.fancoefficients[1]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
                                                                 idfLines[ss + 10] = fieldLine;
                                                             }
                                                         if (ss + 11 < idfLines.Count)
                                                             if (idfLines[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[2]);
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].systemvav.fancoefficients[2]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
                                                                 idfLines[ss + 11] = fieldLine;
                                                             }
                                                         if (ss + 12 < idfLines.Count)
                                                             if (idfLines[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[3]);
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].systemvav.fancoefficients[3]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
                                                                 idfLines[ss + 12] = fieldLine;
                                                             }
                                                         if (ss + 13 < idfLines.Count)
                                                             if (idfLines[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[4]);
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].systemvav.fancoefficients[4]);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
                                                                 idfLines[ss + 13] = fieldLine;
                                                             }
@@ -1166,7 +1166,7 @@ namespace WindowsFormsApplication1
                                         }
                                         if (line.Contains("Chilled Water") && line.Contains("Supply Pump") && line.Contains("ChW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
@@ -1177,7 +1177,7 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.chillerpumppower >= 0)
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system7[j].pumppowers.chillerpumppower);
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].pumppowers.chillerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
                                                                 idfLines[ss + 5] = fieldLine;
                                                             }
@@ -1186,7 +1186,7 @@ namespace WindowsFormsApplication1
                                         }
                                         if (line.Contains("Chilled Water") && line.Contains("Supply Pump") && line.Contains("CndW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
@@ -1197,7 +1197,7 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.towerpumppower >= 0)
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system7[j].pumppowers.towerpumppower);
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].pumppowers.towerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
                                                                 idfLines[ss + 5] = fieldLine;
                                                             }
@@ -1206,7 +1206,7 @@ namespace WindowsFormsApplication1
                                         }
                                         if (line.Contains("Hot Water") && line.Contains("Supply Pump") && line.Contains("HW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
@@ -1217,7 +1217,7 @@ namespace WindowsFormsApplication1
                                                         if (line.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.boilerpumppower >= 0)
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system7[j].pumppowers.boilerpumppower);
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].pumppowers.boilerpumppower);
                                                                 string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
                                                                 idfLines[ss + 5] = fieldLine;
                                                             }
@@ -1228,7 +1228,7 @@ namespace WindowsFormsApplication1
                                         {
                                             if (!line.Contains("Component") && !line.Contains("Plant Equip"))
                                             {
-                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                                EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                                 string nextLine = "";
                                                 if (ss + 1 < idfLines.Count)
                                                 {
@@ -1238,7 +1238,7 @@ namespace WindowsFormsApplication1
                                                         if (nextLine.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.towerfanpower >= 0)
                                                             {
-                                                                string valueText = dd1.stringoutput(st.ts.system7[j].pumppowers.towerfanpower);
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].pumppowers.towerfanpower);
                                                                 string fieldLine = buildoutline(1, valueText, "Fan Power at Design Air Flow Rate");
                                                                 idfLines[ss + 6] = fieldLine;
                                                             }
@@ -1249,7 +1249,7 @@ namespace WindowsFormsApplication1
                                         if (line.Contains("Chiller:Electric:EIR") && !line.Contains("Object Type")
                                             && !line.Contains("Plant Equip"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
                                             string nextLine = "";
                                             if (ss + 1 < idfLines.Count)
                                             {
@@ -1284,20 +1284,20 @@ namespace WindowsFormsApplication1
                                                         bpass[9] = vread[10];
                                                         bpass[10] = vread[11];
                                                         bpass[11] = vread[12];
-                                                        bpass[12] = dd1.stringoutput(st.ts.system7[j].electricchiller.designcondenserinlettemp);
-                                                        bpass[13] = dd1.stringoutput(st.ts.system7[j].electricchiller.temprisecoeff);
-                                                        bpass[14] = dd1.stringoutput(st.ts.system7[j].electricchiller.designchilledwateroutlettemp);
+                                                        bpass[12] = dd.stringoutput(st.ts.system7[j].electricchiller.designcondenserinlettemp);
+                                                        bpass[13] = dd.stringoutput(st.ts.system7[j].electricchiller.temprisecoeff);
+                                                        bpass[14] = dd.stringoutput(st.ts.system7[j].electricchiller.designchilledwateroutlettemp);
                                                         bpass[15] = vread[5];
                                                         bpass[16] = vread[6];
-                                                        bpass[17] = dd1.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[0]);
-                                                        bpass[18] = dd1.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[1]);
-                                                        bpass[19] = dd1.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[2]);
-                                                        bpass[20] = dd1.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[0]);
-                                                        bpass[21] = dd1.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[1]);
-                                                        bpass[22] = dd1.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[2]);
-                                                        bpass[23] = dd1.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[0]);
-                                                        bpass[24] = dd1.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[1]);
-                                                        bpass[25] = dd1.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[2]);
+                                                        bpass[17] = dd.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[0]);
+                                                        bpass[18] = dd.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[1]);
+                                                        bpass[19] = dd.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[2]);
+                                                        bpass[20] = dd.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[0]);
+                                                        bpass[21] = dd.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[1]);
+                                                        bpass[22] = dd.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[2]);
+                                                        bpass[23] = dd.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[0]);
+                                                        bpass[24] = dd.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[1]);
+                                                        bpass[25] = dd.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[2]);
                                                         bpass[26] = vread[21];
                                                         bpass[27] = vread[22];
                                                         bpass[28] = vread[23];
