@@ -140,8 +140,8 @@ namespace WindowsFormsApplication1
                 // + 1 is still negative.
                 int rowsave = -1000;
                 int peakpos = -1000;
-                int peakpos2 = -1000;
-                int peakpos3 = -1000;
+                int demandSummaryPos = -1000;
+                int economicsSummaryPos = -1000;
                 int location = -1000;
 
                 string tempstr;
@@ -171,14 +171,14 @@ namespace WindowsFormsApplication1
                     }
                     if (lines[i].Contains("Economics Results Summary Report"))
                     {
-                        peakpos3 = i;
+                        economicsSummaryPos = i;
 
                     }
                     // Rows 12 to 15 after the economics heading are checked one by one. Column 5
                     // holds the utility name and column 6 its value, and rows with fewer than
                     // seven fields are skipped. Because the checks use else-if on substrings, a
                     // name that contains ELECT is never tested for WATER or GAS.
-                    if (i == peakpos3 + 12)
+                    if (i == economicsSummaryPos + 12)
                     {
                         string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
                         if (words.Length >= 7)
@@ -197,7 +197,7 @@ namespace WindowsFormsApplication1
                             }
                         }
                     }
-                    if (i == peakpos3 + 13)
+                    if (i == economicsSummaryPos + 13)
                     {
                         string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
                         if (words.Length >= 7)
@@ -216,7 +216,7 @@ namespace WindowsFormsApplication1
                             }
                         }
                     }
-                    if (i == peakpos3 + 14)
+                    if (i == economicsSummaryPos + 14)
                     {
                         string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
                         if (words.Length >= 7)
@@ -235,7 +235,7 @@ namespace WindowsFormsApplication1
                             }
                         }
                     }
-                    if (i == peakpos3 + 15)
+                    if (i == economicsSummaryPos + 15)
                     {
                         string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
                         if (words.Length >= 7)
@@ -308,11 +308,11 @@ namespace WindowsFormsApplication1
 
                     if (lines[i].Contains("DemandEndUseComponentsSummary"))
                     {
-                        peakpos2 = i;
+                        demandSummaryPos = i;
                     }
                     // Line 21 after the demand heading supplies reductionvacuum, taken from the
                     // second tab field.
-                    if (i == peakpos2 + 21)
+                    if (i == demandSummaryPos + 21)
                     {
                         string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -446,8 +446,8 @@ namespace WindowsFormsApplication1
                 string[] lines = System.IO.File.ReadAllLines(infilenames[j2]);
                 int rowsave = -1000;
                 int peakpos = -1000;
-                int peakpos2 = -1000;
-                int peakpos3 = -1000;
+                int demandSummaryPos = -1000;
+                int economicsSummaryPos = -1000;
                 int location = -1000;
 
                 string tempstr;
@@ -472,10 +472,10 @@ namespace WindowsFormsApplication1
                     }
                     if (lines[i].Contains("Economics Results Summary Report"))
                     {
-                        peakpos3 = i;
+                        economicsSummaryPos = i;
 
                     }
-                    if (i == peakpos3 + 12)
+                    if (i == economicsSummaryPos + 12)
                     {
                         string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
                         if (words.Length >= 7)
@@ -494,7 +494,7 @@ namespace WindowsFormsApplication1
                             }
                         }
                     }
-                    if (i == peakpos3 + 13)
+                    if (i == economicsSummaryPos + 13)
                     {
                         string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
                         if (words.Length >= 7)
@@ -513,7 +513,7 @@ namespace WindowsFormsApplication1
                             }
                         }
                     }
-                    if (i == peakpos3 + 14)
+                    if (i == economicsSummaryPos + 14)
                     {
                         string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
                         if (words.Length >= 7)
@@ -532,7 +532,7 @@ namespace WindowsFormsApplication1
                             }
                         }
                     }
-                    if (i == peakpos3 + 15)
+                    if (i == economicsSummaryPos + 15)
                     {
                         string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
                         if (words.Length >= 7)
@@ -599,9 +599,9 @@ namespace WindowsFormsApplication1
 
                     if (lines[i].Contains("DemandEndUseComponentsSummary"))
                     {
-                        peakpos2 = i;
+                        demandSummaryPos = i;
                     }
-                    if (i == peakpos2 + 21)
+                    if (i == demandSummaryPos + 21)
                     {
                         string[] words = lines[i].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
 
