@@ -332,7 +332,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void EditButton_Click(object sender, EventArgs e)
         {
-            var ptos2 = new PlanttoSystemConnections[10];
+            var plantConnections = new PlanttoSystemConnections[10];
 
             var formsf = new AssignSystemsForm();
             formsf.SetData(plantnames, systemnames, nsystems, nplants, lbNames.SelectedIndex,ap,systemnamequeue);
@@ -340,17 +340,17 @@ namespace WindowsFormsApplication1
 
                 for (var i = 0; i < nplants; i++)
                 {
-                    ptos2[i] = new PlanttoSystemConnections();
+                    plantConnections[i] = new PlanttoSystemConnections();
                 }
 
-                ptos2 = formsf.GetData2();
+                plantConnections = formsf.GetData2();
 
                 for (var i = 0; i < nplants; i++)
                 {
 
                     for (var j = 0; j < 7; j++)
                         for (var k = 0; k < nsystems[j]; k++)
-                            ap.plants[i].ptos.SystemConnect[j, k] = ptos2[i].SystemConnect[j, k];
+                            ap.plants[i].ptos.SystemConnect[j, k] = plantConnections[i].SystemConnect[j, k];
 
                 }
 
@@ -380,13 +380,13 @@ namespace WindowsFormsApplication1
                 return;
             }
             var eformC = new DeleteConfirm();
-            string mess2;
-            var mess3 = new StringBuilder();
-            mess3.Append("Delete Plant '");
-            mess3.Append(plantnames[chosenplant]);
-                mess3.Append("'?");
-            mess2 = mess3.ToString();
-            eformC.SetData(mess2);
+            string confirmText;
+            var confirmBuilder = new StringBuilder();
+            confirmBuilder.Append("Delete Plant '");
+            confirmBuilder.Append(plantnames[chosenplant]);
+                confirmBuilder.Append("'?");
+            confirmText = confirmBuilder.ToString();
+            eformC.SetData(confirmText);
             eformC.Activate();
             eformC.Focus();
             eformC.ShowDialog();
