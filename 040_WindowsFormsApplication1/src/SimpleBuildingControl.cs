@@ -1251,11 +1251,11 @@ namespace WindowsFormsApplication1
 
                     bloads.Lightloads[0, 0] = new EnergyPlusLibrary.EPlights();
                     bloads.Lightloads[0, 0].Zonename = zonenames[0];
-                    System.Text.StringBuilder sttop1 = new System.Text.StringBuilder();
-                    sttop1.Append(zonenames[0]);
-                    sttop1.Append(" Lighting ");
-                    sttop1.Append(1);
-                    bloads.Lightloads[0, 0].name = sttop1.ToString();
+                    System.Text.StringBuilder lightingNameBuilder = new System.Text.StringBuilder();
+                    lightingNameBuilder.Append(zonenames[0]);
+                    lightingNameBuilder.Append(" Lighting ");
+                    lightingNameBuilder.Append(1);
+                    bloads.Lightloads[0, 0].name = lightingNameBuilder.ToString();
                     bloads.Lightloads[0, 0].wattsperarea = thecv.matrix[3, 4];
                     bloads.Lightloads[0, 0].schedulename = "Default Office Lighting";
                     bloads.Lightloads[0, 0].lightingcalc = 1;
@@ -1268,11 +1268,11 @@ namespace WindowsFormsApplication1
 
                     bloads.Electricloads[0, 0] = new EnergyPlusLibrary.EPGeneralLoad();
                     bloads.Electricloads[0, 0].Zonename = zonenames[0];
-                    System.Text.StringBuilder sttop2 = new System.Text.StringBuilder();
-                    sttop2.Append(zonenames[0]);
-                    sttop2.Append(" Electric ");
-                    sttop2.Append(1);
-                    bloads.Electricloads[0, 0].name = sttop2.ToString();
+                    System.Text.StringBuilder electricNameBuilder = new System.Text.StringBuilder();
+                    electricNameBuilder.Append(zonenames[0]);
+                    electricNameBuilder.Append(" Electric ");
+                    electricNameBuilder.Append(1);
+                    bloads.Electricloads[0, 0].name = electricNameBuilder.ToString();
                     bloads.Electricloads[0, 0].wattsperarea = thecv.matrix[3, 2];
                     bloads.Electricloads[0, 0].schedulename = "Default Office Equipment";
                     bloads.Electricloads[0, 0].calcmethod = 1;
@@ -1285,10 +1285,10 @@ namespace WindowsFormsApplication1
                     bloads.internalmasses[0].ZoneName = zonenames[0];
                     bloads.ninternalmasses[0] = 1;
 
-                    System.Text.StringBuilder sttop3 = new System.Text.StringBuilder();
-                    sttop3.Append(zonenames[0]);
-                    sttop3.Append(" Internal Mass");
-                    bloads.internalmasses[0].name = sttop3.ToString();
+                    System.Text.StringBuilder massNameBuilder = new System.Text.StringBuilder();
+                    massNameBuilder.Append(zonenames[0]);
+                    massNameBuilder.Append(" Internal Mass");
+                    bloads.internalmasses[0].name = massNameBuilder.ToString();
                     bloads.internalmasses[0].ConstructionName = "Light Furnishings";
                     // Same twice-floor-area rule as the multi-zone loop, computed from the single
                     // zone's own sides.
@@ -1297,10 +1297,10 @@ namespace WindowsFormsApplication1
 
                     infiltrations[0] = new EnergyPlusLibrary.EPInfiltration();
                     infiltrations[0].zonename = zonenames[0];
-                    System.Text.StringBuilder sttop4 = new System.Text.StringBuilder();
-                    sttop4.Append(zonenames[0]);
-                    sttop4.Append(" Infiltration");
-                    infiltrations[0].name = sttop4.ToString();
+                    System.Text.StringBuilder infiltrationNameBuilder = new System.Text.StringBuilder();
+                    infiltrationNameBuilder.Append(zonenames[0]);
+                    infiltrationNameBuilder.Append(" Infiltration");
+                    infiltrations[0].name = infiltrationNameBuilder.ToString();
                     infiltrations[0].schedulename = "Default Office Infiltration";
                 }
 
