@@ -596,15 +596,15 @@ namespace WindowsFormsApplication1
             DeleteConfirm dc = new DeleteConfirm();
 
             // The message quotes the selected tariff's name so the user confirms the right one.
-            StringBuilder aa = new StringBuilder();
+            StringBuilder confirmBuilder = new StringBuilder();
 
-            aa.Append("Delete Rate '");
-            aa.Append(alltariff[idx].rp.tariffname);
-            aa.Append("'?");
-            string ss2 = aa.ToString();
+            confirmBuilder.Append("Delete Rate '");
+            confirmBuilder.Append(alltariff[idx].rp.tariffname);
+            confirmBuilder.Append("'?");
+            string confirmText = confirmBuilder.ToString();
 
 
-            dc.SetData(ss2);
+            dc.SetData(confirmText);
 
             dc.ShowDialog();
 
