@@ -4597,33 +4597,33 @@ namespace WindowsFormsApplication1
 				s1d.zonesupplyflowrate[i] = 0;
 			}
 			
-			int count2;
-			count2 = 0;
+			int connectedZoneIndex;
+			connectedZoneIndex = 0;
 			for (int i = 0; i < nzones; i ++)
 			{
 				if (conn.ZoneConnect[i])
 				{
 					if (oams[i] != null)
 					{
-						s1d.oams[count2] = EQ.equateoams(oams[i]);
-						s1d.baseboards[count2] = EQ.equatetemplatebaseboards(baseboards[i]);
-						s1d.zonesupplyflowrate[count2] = zonesupplyflowrate[i];
+						s1d.oams[connectedZoneIndex] = EQ.equateoams(oams[i]);
+						s1d.baseboards[connectedZoneIndex] = EQ.equatetemplatebaseboards(baseboards[i]);
+						s1d.zonesupplyflowrate[connectedZoneIndex] = zonesupplyflowrate[i];
 					}
 					else
 					{
-						s1d.oams[count2] = new EnergyPlusLibrary.templateoam();
-						s1d.baseboards[count2] = new EnergyPlusLibrary.templatebaseboard();
+						s1d.oams[connectedZoneIndex] = new EnergyPlusLibrary.templateoam();
+						s1d.baseboards[connectedZoneIndex] = new EnergyPlusLibrary.templatebaseboard();
 						EnergyPlusLibrary.EPTemplateZoneUnitary zonedefaults = new EnergyPlusLibrary.EPTemplateZoneUnitary();
-						s1d.oams[count2] = EQ.equateoamwithzoneunitary(zonedefaults);
-						s1d.baseboards[count2] = EQ.equatebaseboaredwithzoneunitary(zonedefaults);
+						s1d.oams[connectedZoneIndex] = EQ.equateoamwithzoneunitary(zonedefaults);
+						s1d.baseboards[connectedZoneIndex] = EQ.equatebaseboaredwithzoneunitary(zonedefaults);
 						// -1000 is a value set here for a zone that has just been added, in place
 						// of a flow rate entered by the user.
-						s1d.zonesupplyflowrate[count2] = -1000;
-						s1d.oams[count2].zonename = zonenames[i];
-						s1d.baseboards[count2].zonename = zonenames[i];
+						s1d.zonesupplyflowrate[connectedZoneIndex] = -1000;
+						s1d.oams[connectedZoneIndex].zonename = zonenames[i];
+						s1d.baseboards[connectedZoneIndex].zonename = zonenames[i];
 						
 					}
-					count2++;
+					connectedZoneIndex++;
 				}
 			}
 			return go;
@@ -4702,31 +4702,31 @@ namespace WindowsFormsApplication1
 				s2d.zonesupplyflowrate[i] = 0;
 			}
 			
-			int count2;
-			count2 = 0;
+			int connectedZoneIndex;
+			connectedZoneIndex = 0;
 			for (int i = 0; i < nzones; i ++)
 			{
 				if (conn.ZoneConnect[i])
 				{
 					if (oams[i] != null)
 					{
-						s2d.oams[count2] = EQ.equateoams(oams[i]);
-						s2d.baseboards[count2] = EQ.equatetemplatebaseboards(baseboards[i]);
-						s2d.zonesupplyflowrate[count2] = zonesupplyflowrate[i];
+						s2d.oams[connectedZoneIndex] = EQ.equateoams(oams[i]);
+						s2d.baseboards[connectedZoneIndex] = EQ.equatetemplatebaseboards(baseboards[i]);
+						s2d.zonesupplyflowrate[connectedZoneIndex] = zonesupplyflowrate[i];
 					}
 					else
 					{
-						s2d.oams[count2] = new EnergyPlusLibrary.templateoam();
-						s2d.baseboards[count2] = new EnergyPlusLibrary.templatebaseboard();
+						s2d.oams[connectedZoneIndex] = new EnergyPlusLibrary.templateoam();
+						s2d.baseboards[connectedZoneIndex] = new EnergyPlusLibrary.templatebaseboard();
 						EnergyPlusLibrary.EPTemplateZoneUnitary zonedefaults = new EnergyPlusLibrary.EPTemplateZoneUnitary();
-						s2d.oams[count2] = EQ.equateoamwithzoneunitary(zonedefaults);
-						s2d.baseboards[count2] = EQ.equatebaseboaredwithzoneunitary(zonedefaults);
-						s2d.zonesupplyflowrate[count2] = -1000;
-						s2d.oams[count2].zonename = zonenames[i];
-						s2d.baseboards[count2].zonename = zonenames[i];
+						s2d.oams[connectedZoneIndex] = EQ.equateoamwithzoneunitary(zonedefaults);
+						s2d.baseboards[connectedZoneIndex] = EQ.equatebaseboaredwithzoneunitary(zonedefaults);
+						s2d.zonesupplyflowrate[connectedZoneIndex] = -1000;
+						s2d.oams[connectedZoneIndex].zonename = zonenames[i];
+						s2d.baseboards[connectedZoneIndex].zonename = zonenames[i];
 						
 					}
-					count2++;
+					connectedZoneIndex++;
 				}
 			}
 			return go;
@@ -4806,41 +4806,41 @@ namespace WindowsFormsApplication1
 				s1d.rhcoils[i] = null;
 			}
 			
-			int count2;
-			count2 = 0;
+			int connectedZoneIndex;
+			connectedZoneIndex = 0;
 			for (int i = 0; i < nzones; i ++)
 			{
 				if (conn.ZoneConnect[i])
 				{
 					if (oams[i] != null)
 					{
-						s1d.oams[count2] = EQ.equateoams(oams[i]);
-						s1d.baseboards[count2] = EQ.equatetemplatebaseboards(baseboards[i]);
-						s1d.zonesupplyair[count2] = new EnergyPlusLibrary.vavsupplyairdata();
-						s1d.zonesupplyair[count2].zoneminflowfraction = zonesupplyflowrate[i].zoneminflowfraction;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = zonesupplyflowrate[i].zonesupplyflowrate;
-						s1d.rhcoils[count2] = EQ.equatetemplaterhcoil(rhcoils[i]);
+						s1d.oams[connectedZoneIndex] = EQ.equateoams(oams[i]);
+						s1d.baseboards[connectedZoneIndex] = EQ.equatetemplatebaseboards(baseboards[i]);
+						s1d.zonesupplyair[connectedZoneIndex] = new EnergyPlusLibrary.vavsupplyairdata();
+						s1d.zonesupplyair[connectedZoneIndex].zoneminflowfraction = zonesupplyflowrate[i].zoneminflowfraction;
+						s1d.zonesupplyair[connectedZoneIndex].zonesupplyflowrate = zonesupplyflowrate[i].zonesupplyflowrate;
+						s1d.rhcoils[connectedZoneIndex] = EQ.equatetemplaterhcoil(rhcoils[i]);
 					}
 					else
 					{
-						s1d.oams[count2] = new EnergyPlusLibrary.templateoam();
-						s1d.baseboards[count2] = new EnergyPlusLibrary.templatebaseboard();
-						s1d.zonesupplyair[count2] = new EnergyPlusLibrary.vavsupplyairdata();
-						s1d.rhcoils[count2] = new EnergyPlusLibrary.templaterhcoil();
+						s1d.oams[connectedZoneIndex] = new EnergyPlusLibrary.templateoam();
+						s1d.baseboards[connectedZoneIndex] = new EnergyPlusLibrary.templatebaseboard();
+						s1d.zonesupplyair[connectedZoneIndex] = new EnergyPlusLibrary.vavsupplyairdata();
+						s1d.rhcoils[connectedZoneIndex] = new EnergyPlusLibrary.templaterhcoil();
 						EnergyPlusLibrary.EPTemplateZoneVAV zonedefaults = new EnergyPlusLibrary.EPTemplateZoneVAV();
-						s1d.oams[count2] = EQ.equateoamwithzonevav(zonedefaults);
-						s1d.baseboards[count2] = EQ.equatebaseboardwithzonevav(zonedefaults);
-						s1d.zonesupplyair[count2].zoneminflowfraction = zonedefaults.supplyairminflowfraction;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = zonedefaults.supplyairmaxflowrate;
+						s1d.oams[connectedZoneIndex] = EQ.equateoamwithzonevav(zonedefaults);
+						s1d.baseboards[connectedZoneIndex] = EQ.equatebaseboardwithzonevav(zonedefaults);
+						s1d.zonesupplyair[connectedZoneIndex].zoneminflowfraction = zonedefaults.supplyairminflowfraction;
+						s1d.zonesupplyair[connectedZoneIndex].zonesupplyflowrate = zonedefaults.supplyairmaxflowrate;
 						// This overwrites the max flow rate set on the line above, so a new zone
 						// always starts at -1000.
-						s1d.zonesupplyair[count2].zonesupplyflowrate = -1000;
-						s1d.rhcoils[count2] = EQ.equaterhwithzonevav(zonedefaults);
-						s1d.oams[count2].zonename = zonenames[i];
-						s1d.baseboards[count2].zonename = zonenames[i];
-						s1d.rhcoils[count2].zonename = zonenames[i];
+						s1d.zonesupplyair[connectedZoneIndex].zonesupplyflowrate = -1000;
+						s1d.rhcoils[connectedZoneIndex] = EQ.equaterhwithzonevav(zonedefaults);
+						s1d.oams[connectedZoneIndex].zonename = zonenames[i];
+						s1d.baseboards[connectedZoneIndex].zonename = zonenames[i];
+						s1d.rhcoils[connectedZoneIndex].zonename = zonenames[i];
 					}
-					count2++;
+					connectedZoneIndex++;
 				}
 			}
 			return go;
@@ -4925,45 +4925,45 @@ namespace WindowsFormsApplication1
 				s1d.fanboxes[i] = null;
 			}
 			
-			int count2;
-			count2 = 0;
+			int connectedZoneIndex;
+			connectedZoneIndex = 0;
 			for (int i = 0; i < nzones; i ++)
 			{
 				if (conn.ZoneConnect[i])
 				{
 					if (oams[i] != null)
 					{
-						s1d.oams[count2] = EQ.equateoams(oams[i]);
-						s1d.baseboards[count2] = EQ.equatetemplatebaseboards(baseboards[i]);
-						s1d.zonesupplyair[count2] = new EnergyPlusLibrary.vavsupplyairdata();
-						s1d.zonesupplyair[count2].zoneminflowfraction = zonesupplyair[i].zoneminflowfraction;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = zonesupplyair[i].zonesupplyflowrate;
-						s1d.rhcoils[count2] = EQ.equatetemplaterhcoil(rhcoils[i]);
-						s1d.fanboxes[count2] = EQ.equatetemplatefpb(fanboxes[i]);
+						s1d.oams[connectedZoneIndex] = EQ.equateoams(oams[i]);
+						s1d.baseboards[connectedZoneIndex] = EQ.equatetemplatebaseboards(baseboards[i]);
+						s1d.zonesupplyair[connectedZoneIndex] = new EnergyPlusLibrary.vavsupplyairdata();
+						s1d.zonesupplyair[connectedZoneIndex].zoneminflowfraction = zonesupplyair[i].zoneminflowfraction;
+						s1d.zonesupplyair[connectedZoneIndex].zonesupplyflowrate = zonesupplyair[i].zonesupplyflowrate;
+						s1d.rhcoils[connectedZoneIndex] = EQ.equatetemplaterhcoil(rhcoils[i]);
+						s1d.fanboxes[connectedZoneIndex] = EQ.equatetemplatefpb(fanboxes[i]);
 					}
 					else
 					{
-						s1d.oams[count2] = new EnergyPlusLibrary.templateoam();
-						s1d.baseboards[count2] = new EnergyPlusLibrary.templatebaseboard();
-						s1d.zonesupplyair[count2] = new EnergyPlusLibrary.vavsupplyairdata();
-						s1d.rhcoils[count2] = new EnergyPlusLibrary.templaterhcoil();
-						s1d.fanboxes[count2] = new EnergyPlusLibrary.templatefpb();
+						s1d.oams[connectedZoneIndex] = new EnergyPlusLibrary.templateoam();
+						s1d.baseboards[connectedZoneIndex] = new EnergyPlusLibrary.templatebaseboard();
+						s1d.zonesupplyair[connectedZoneIndex] = new EnergyPlusLibrary.vavsupplyairdata();
+						s1d.rhcoils[connectedZoneIndex] = new EnergyPlusLibrary.templaterhcoil();
+						s1d.fanboxes[connectedZoneIndex] = new EnergyPlusLibrary.templatefpb();
 						EnergyPlusLibrary.EPTemplateZoneVAVFanPowered zonedefaults = new EnergyPlusLibrary.EPTemplateZoneVAVFanPowered();
-						s1d.oams[count2] = EQ.equateoamswithzonevavfpb(zonedefaults);
-						s1d.baseboards[count2] = EQ.equatebaseboardwithzonevavfpb(zonedefaults);
+						s1d.oams[connectedZoneIndex] = EQ.equateoamswithzonevavfpb(zonedefaults);
+						s1d.baseboards[connectedZoneIndex] = EQ.equatebaseboardwithzonevavfpb(zonedefaults);
 						// The max flow rate is stored in the min flow fraction field, and the next
 						// line overwrites the flow rate. Both stay as written.
-						s1d.zonesupplyair[count2].zoneminflowfraction = zonedefaults.primarysupplymaxflowrate;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = zonedefaults.primarysupplyminflowfraction;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = -1000;
-						s1d.rhcoils[count2] = EQ.equaterhcoilwithzonevavfpb(zonedefaults);
-						s1d.fanboxes[count2] = EQ.equatefpbwithzonevavfpb(zonedefaults);
-						s1d.oams[count2].zonename = zonenames[i];
-						s1d.baseboards[count2].zonename = zonenames[i];
-						s1d.rhcoils[count2].zonename = zonenames[i];
-						s1d.fanboxes[count2].zonename = zonenames[i];
+						s1d.zonesupplyair[connectedZoneIndex].zoneminflowfraction = zonedefaults.primarysupplymaxflowrate;
+						s1d.zonesupplyair[connectedZoneIndex].zonesupplyflowrate = zonedefaults.primarysupplyminflowfraction;
+						s1d.zonesupplyair[connectedZoneIndex].zonesupplyflowrate = -1000;
+						s1d.rhcoils[connectedZoneIndex] = EQ.equaterhcoilwithzonevavfpb(zonedefaults);
+						s1d.fanboxes[connectedZoneIndex] = EQ.equatefpbwithzonevavfpb(zonedefaults);
+						s1d.oams[connectedZoneIndex].zonename = zonenames[i];
+						s1d.baseboards[connectedZoneIndex].zonename = zonenames[i];
+						s1d.rhcoils[connectedZoneIndex].zonename = zonenames[i];
+						s1d.fanboxes[connectedZoneIndex].zonename = zonenames[i];
 					}
-					count2++;
+					connectedZoneIndex++;
 				}
 			}
 			return go;
@@ -5043,39 +5043,39 @@ namespace WindowsFormsApplication1
 				s1d.rhcoils[i] = null;
 			}
 			
-			int count2;
-			count2 = 0;
+			int connectedZoneIndex;
+			connectedZoneIndex = 0;
 			for (int i = 0; i < nzones; i ++)
 			{
 				if (conn.ZoneConnect[i])
 				{
 					if (oams[i] != null)
 					{
-						s1d.oams[count2] = EQ.equateoams(oams[i]);
-						s1d.baseboards[count2] = EQ.equatetemplatebaseboards(baseboards[i]);
-						s1d.zonesupplyair[count2] = new EnergyPlusLibrary.vavsupplyairdata();
-						s1d.zonesupplyair[count2].zoneminflowfraction = zonesupplyair[i].zoneminflowfraction;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = zonesupplyair[i].zonesupplyflowrate;
-						s1d.rhcoils[count2] = EQ.equatetemplaterhcoil(rhcoils[i]);
+						s1d.oams[connectedZoneIndex] = EQ.equateoams(oams[i]);
+						s1d.baseboards[connectedZoneIndex] = EQ.equatetemplatebaseboards(baseboards[i]);
+						s1d.zonesupplyair[connectedZoneIndex] = new EnergyPlusLibrary.vavsupplyairdata();
+						s1d.zonesupplyair[connectedZoneIndex].zoneminflowfraction = zonesupplyair[i].zoneminflowfraction;
+						s1d.zonesupplyair[connectedZoneIndex].zonesupplyflowrate = zonesupplyair[i].zonesupplyflowrate;
+						s1d.rhcoils[connectedZoneIndex] = EQ.equatetemplaterhcoil(rhcoils[i]);
 					}
 					else
 					{
-						s1d.oams[count2] = new EnergyPlusLibrary.templateoam();
-						s1d.baseboards[count2] = new EnergyPlusLibrary.templatebaseboard();
-						s1d.zonesupplyair[count2] = new EnergyPlusLibrary.vavsupplyairdata();
-						s1d.rhcoils[count2] = new EnergyPlusLibrary.templaterhcoil();
+						s1d.oams[connectedZoneIndex] = new EnergyPlusLibrary.templateoam();
+						s1d.baseboards[connectedZoneIndex] = new EnergyPlusLibrary.templatebaseboard();
+						s1d.zonesupplyair[connectedZoneIndex] = new EnergyPlusLibrary.vavsupplyairdata();
+						s1d.rhcoils[connectedZoneIndex] = new EnergyPlusLibrary.templaterhcoil();
 						EnergyPlusLibrary.EPTemplateZoneVAV zonedefaults = new EnergyPlusLibrary.EPTemplateZoneVAV();
-						s1d.oams[count2] = EQ.equateoamwithzonevav(zonedefaults);
-						s1d.baseboards[count2] = EQ.equatebaseboardwithzonevav(zonedefaults);
-						s1d.zonesupplyair[count2].zoneminflowfraction = zonedefaults.supplyairminflowfraction;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = zonedefaults.supplyairmaxflowrate;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = -1000;
-						s1d.rhcoils[count2] = EQ.equaterhwithzonevav(zonedefaults);
-						s1d.oams[count2].zonename = zonenames[i];
-						s1d.baseboards[count2].zonename = zonenames[i];
-						s1d.rhcoils[count2].zonename = zonenames[i];
+						s1d.oams[connectedZoneIndex] = EQ.equateoamwithzonevav(zonedefaults);
+						s1d.baseboards[connectedZoneIndex] = EQ.equatebaseboardwithzonevav(zonedefaults);
+						s1d.zonesupplyair[connectedZoneIndex].zoneminflowfraction = zonedefaults.supplyairminflowfraction;
+						s1d.zonesupplyair[connectedZoneIndex].zonesupplyflowrate = zonedefaults.supplyairmaxflowrate;
+						s1d.zonesupplyair[connectedZoneIndex].zonesupplyflowrate = -1000;
+						s1d.rhcoils[connectedZoneIndex] = EQ.equaterhwithzonevav(zonedefaults);
+						s1d.oams[connectedZoneIndex].zonename = zonenames[i];
+						s1d.baseboards[connectedZoneIndex].zonename = zonenames[i];
+						s1d.rhcoils[connectedZoneIndex].zonename = zonenames[i];
 					}
-					count2++;
+					connectedZoneIndex++;
 				}
 			}
 			return go;
@@ -5160,43 +5160,43 @@ namespace WindowsFormsApplication1
 				s1d.fanboxes[i] = null;
 			}
 			
-			int count2;
-			count2 = 0;
+			int connectedZoneIndex;
+			connectedZoneIndex = 0;
 			for (int i = 0; i < nzones; i ++)
 			{
 				if (conn.ZoneConnect[i])
 				{
 					if (oams[i] != null)
 					{
-						s1d.oams[count2] = EQ.equateoams(oams[i]);
-						s1d.baseboards[count2] = EQ.equatetemplatebaseboards(baseboards[i]);
-						s1d.zonesupplyair[count2] = new EnergyPlusLibrary.vavsupplyairdata();
-						s1d.zonesupplyair[count2].zoneminflowfraction = zonesupplyair[i].zoneminflowfraction;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = zonesupplyair[i].zonesupplyflowrate;
-						s1d.rhcoils[count2] = EQ.equatetemplaterhcoil(rhcoils[i]);
-						s1d.fanboxes[count2] = EQ.equatetemplatefpb(fanboxes[i]);
+						s1d.oams[connectedZoneIndex] = EQ.equateoams(oams[i]);
+						s1d.baseboards[connectedZoneIndex] = EQ.equatetemplatebaseboards(baseboards[i]);
+						s1d.zonesupplyair[connectedZoneIndex] = new EnergyPlusLibrary.vavsupplyairdata();
+						s1d.zonesupplyair[connectedZoneIndex].zoneminflowfraction = zonesupplyair[i].zoneminflowfraction;
+						s1d.zonesupplyair[connectedZoneIndex].zonesupplyflowrate = zonesupplyair[i].zonesupplyflowrate;
+						s1d.rhcoils[connectedZoneIndex] = EQ.equatetemplaterhcoil(rhcoils[i]);
+						s1d.fanboxes[connectedZoneIndex] = EQ.equatetemplatefpb(fanboxes[i]);
 					}
 					else
 					{
-						s1d.oams[count2] = new EnergyPlusLibrary.templateoam();
-						s1d.baseboards[count2] = new EnergyPlusLibrary.templatebaseboard();
-						s1d.zonesupplyair[count2] = new EnergyPlusLibrary.vavsupplyairdata();
-						s1d.rhcoils[count2] = new EnergyPlusLibrary.templaterhcoil();
-						s1d.fanboxes[count2] = new EnergyPlusLibrary.templatefpb();
+						s1d.oams[connectedZoneIndex] = new EnergyPlusLibrary.templateoam();
+						s1d.baseboards[connectedZoneIndex] = new EnergyPlusLibrary.templatebaseboard();
+						s1d.zonesupplyair[connectedZoneIndex] = new EnergyPlusLibrary.vavsupplyairdata();
+						s1d.rhcoils[connectedZoneIndex] = new EnergyPlusLibrary.templaterhcoil();
+						s1d.fanboxes[connectedZoneIndex] = new EnergyPlusLibrary.templatefpb();
 						EnergyPlusLibrary.EPTemplateZoneVAVFanPowered zonedefaults = new EnergyPlusLibrary.EPTemplateZoneVAVFanPowered();
-						s1d.oams[count2] = EQ.equateoamswithzonevavfpb(zonedefaults);
-						s1d.baseboards[count2] = EQ.equatebaseboardwithzonevavfpb(zonedefaults);
-						s1d.zonesupplyair[count2].zoneminflowfraction = zonedefaults.primarysupplymaxflowrate;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = zonedefaults.primarysupplyminflowfraction;
-						s1d.zonesupplyair[count2].zonesupplyflowrate = -1000;
-						s1d.rhcoils[count2] = EQ.equaterhcoilwithzonevavfpb(zonedefaults);
-						s1d.fanboxes[count2] = EQ.equatefpbwithzonevavfpb(zonedefaults);
-						s1d.oams[count2].zonename = zonenames[i];
-						s1d.baseboards[count2].zonename = zonenames[i];
-						s1d.rhcoils[count2].zonename = zonenames[i];
-						s1d.fanboxes[count2].zonename = zonenames[i];
+						s1d.oams[connectedZoneIndex] = EQ.equateoamswithzonevavfpb(zonedefaults);
+						s1d.baseboards[connectedZoneIndex] = EQ.equatebaseboardwithzonevavfpb(zonedefaults);
+						s1d.zonesupplyair[connectedZoneIndex].zoneminflowfraction = zonedefaults.primarysupplymaxflowrate;
+						s1d.zonesupplyair[connectedZoneIndex].zonesupplyflowrate = zonedefaults.primarysupplyminflowfraction;
+						s1d.zonesupplyair[connectedZoneIndex].zonesupplyflowrate = -1000;
+						s1d.rhcoils[connectedZoneIndex] = EQ.equaterhcoilwithzonevavfpb(zonedefaults);
+						s1d.fanboxes[connectedZoneIndex] = EQ.equatefpbwithzonevavfpb(zonedefaults);
+						s1d.oams[connectedZoneIndex].zonename = zonenames[i];
+						s1d.baseboards[connectedZoneIndex].zonename = zonenames[i];
+						s1d.rhcoils[connectedZoneIndex].zonename = zonenames[i];
+						s1d.fanboxes[connectedZoneIndex].zonename = zonenames[i];
 					}
-					count2++;
+					connectedZoneIndex++;
 				}
 			}
 			return go;
