@@ -54,7 +54,7 @@ namespace WindowsFormsApplication1
 
             templatepumppowers[] tpp = new templatepumppowers[100];
 
-            int count1 = 0;
+            int zonesRead = 0;
 
             int unitarycompressorset = 0;
             int unitaryfanadditionalcount = 0;
@@ -116,9 +116,9 @@ namespace WindowsFormsApplication1
                             // All per-kind buffers hold at most 100 entries; a file with more
                             // objects of one kind overflows the array and throws
                             // IndexOutOfRangeException.
-                            eptzone[count1] = new EPZone();
-                            eptzone[count1].readin(sr, version);
-                            count1++;
+                            eptzone[zonesRead] = new EPZone();
+                            eptzone[zonesRead].readin(sr, version);
+                            zonesRead++;
                         }
                         else if (testLine == "HVACTemplate:Zone:IdealLoadsAirSystem") //need zone attachments to all but packaged units
                         {
@@ -266,7 +266,7 @@ namespace WindowsFormsApplication1
             }
 
             //now get the zone names
-            for (i1 = 0; i1 < count1; i1++)
+            for (i1 = 0; i1 < zonesRead; i1++)
             {
                 // zonename[i] lines up with bit i of every ZoneConnect array, so the order of Zone
                 // objects in the file fixes each zone's connection index.
@@ -333,7 +333,7 @@ namespace WindowsFormsApplication1
                         // A zone name that appears more than once in the Zone list sets every
                         // matching index; a name with no match sets none and leaves the connection
                         // row null if no zone matched at all.
-                        for (i1 = 0; i1 < count1; i1++)
+                        for (i1 = 0; i1 < zonesRead; i1++)
                         {
                             if (ts.system1[nsystems[0]].attachedzonenames[zoneide] == zonename[i1])
                             {
@@ -400,7 +400,7 @@ namespace WindowsFormsApplication1
                         ts.system2[nsystems[1]].zoneunitary[zoneide] = eoc.equatezoneunitary(eptzunitary[zonecount]);
                         ts.system2[nsystems[1]].attachedzonenames[zoneide] = ts.system2[nsystems[1]].zoneunitary[zoneide].zonename;
 
-                        for (i1 = 0; i1 < count1; i1++)
+                        for (i1 = 0; i1 < zonesRead; i1++)
                         {
                             if (ts.system2[nsystems[1]].attachedzonenames[zoneide] == zonename[i1])
                             {
@@ -506,7 +506,7 @@ namespace WindowsFormsApplication1
                             ts.system6[nsystems[5]].zonevav[zv] = new EPTemplateZoneVAV();
                             ts.system6[nsystems[5]].zonevav[zv] = eot.equatezonevav(eptzvav[zonecount]);
                             ts.system6[nsystems[5]].attachedzonenames[zv] = ts.system6[nsystems[5]].zonevav[zv].zonename;
-                            for (i1 = 0; i1 < count1; i1++)
+                            for (i1 = 0; i1 < zonesRead; i1++)
                             {
                                 if (ts.system6[nsystems[5]].attachedzonenames[zv] == zonename[i1])
                                 {
@@ -637,7 +637,7 @@ namespace WindowsFormsApplication1
                             ts.system7[nsystems[6]].zonevavfanpowered[zv] = new EPTemplateZoneVAVFanPowered();
                             ts.system7[nsystems[6]].zonevavfanpowered[zv] = eot.equatevavfanpowered(eptzvavfp[zonecount]);
                             ts.system7[nsystems[6]].attachedzonenames[zv] = ts.system7[nsystems[6]].zonevavfanpowered[zv].zonename;
-                            for (i1 = 0; i1 < count1; i1++)
+                            for (i1 = 0; i1 < zonesRead; i1++)
                             {
                                 if (ts.system7[nsystems[6]].attachedzonenames[zv] == zonename[i1])
                                 {
@@ -813,7 +813,7 @@ namespace WindowsFormsApplication1
                             ts.system4[nsystems[3]].zonevav[zv] = new EPTemplateZoneVAV();
                             ts.system4[nsystems[3]].zonevav[zv] = eot.equatezonevav(eptzvav[zonecount]);
                             ts.system4[nsystems[3]].attachedzonenames[zv] = ts.system4[nsystems[3]].zonevav[zv].zonename;
-                            for (i1 = 0; i1 < count1; i1++)
+                            for (i1 = 0; i1 < zonesRead; i1++)
                             {
                                 if (ts.system4[nsystems[3]].attachedzonenames[zv] == zonename[i1])
                                 {
@@ -918,7 +918,7 @@ namespace WindowsFormsApplication1
                             ts.system5[nsystems[4]].zonevavfanpowered[zv] = new EPTemplateZoneVAVFanPowered();
                             ts.system5[nsystems[4]].zonevavfanpowered[zv] = eot.equatevavfanpowered(eptzvavfp[zonecount]);
                             ts.system5[nsystems[4]].attachedzonenames[zv] = ts.system5[nsystems[4]].zonevavfanpowered[zv].zonename;
-                            for (i1 = 0; i1 < count1; i1++)
+                            for (i1 = 0; i1 < zonesRead; i1++)
                             {
                                 if (ts.system5[nsystems[4]].attachedzonenames[zv] == zonename[i1])
                                 {
