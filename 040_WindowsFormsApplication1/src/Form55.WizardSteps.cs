@@ -1462,41 +1462,41 @@ namespace WindowsFormsApplication1
             {
                 Array.Copy(inseasons, seasons, Math.Min(inseasons.Length, seasons.Length));
             }
-            string tempstring;
-            int tempint = 0;
-            int[] tempint2 = new int[5];
+            string label;
+            int selectedCount = 0;
+            int[] seasonPositions = new int[5];
 
             if (seasons[0])
             {
                 // All-year takes the first position but does not fill a ranked slot, because
-                // innumber 0 returns before tempint2 is read.
-                tempint2[0]++;
-                tempint++;
+                // innumber 0 returns before seasonPositions is read.
+                seasonPositions[0]++;
+                selectedCount++;
             }
             if (seasons[1])
             {
-                tempint++;
-                tempint2[1] = tempint;
+                selectedCount++;
+                seasonPositions[1] = selectedCount;
             }
             if (seasons[2])
             {
-                tempint++;
-                tempint2[2] = tempint;
+                selectedCount++;
+                seasonPositions[2] = selectedCount;
             }
             if (seasons[3])
             {
-                tempint++;
-                tempint2[3] = tempint;
+                selectedCount++;
+                seasonPositions[3] = selectedCount;
             }
             if (seasons[4])
             {
-                tempint++;
-                tempint2[4] = tempint;
+                selectedCount++;
+                seasonPositions[4] = selectedCount;
             }
 
             if (innumber == 0)
             {
-                tempstring = "1 of 1";
+                label = "1 of 1";
             }
             else
             {
@@ -1504,13 +1504,13 @@ namespace WindowsFormsApplication1
 
                 // If innumber names a season that is not selected, its slot is still 0, so the
                 // label reads "0 of n". An innumber outside 0 to 4 makes the array lookup throw.
-                pagetext.Append(tempint2[innumber]);
+                pagetext.Append(seasonPositions[innumber]);
                 pagetext.Append(" of ");
-                pagetext.Append(tempint);
+                pagetext.Append(selectedCount);
 
-                tempstring = pagetext.ToString();
+                label = pagetext.ToString();
             }
-            return tempstring;
+            return label;
         }
     }
 }
