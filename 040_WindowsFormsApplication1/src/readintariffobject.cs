@@ -971,8 +971,8 @@ namespace WindowsFormsApplication1
                                             // A usagechoice result of 3 marks that usage charge as
                                             // absent. The raw type is stored either way, so 3 is
                                             // kept in the type field too.
-                                            int xx = rps[thecounter].usagechoice(templine);
-                                            if (xx == 3)
+                                            int usageType = rps[thecounter].usagechoice(templine);
+                                            if (usageType == 3)
                                             {
                                                 rps[thecounter].usagecharges[0] = false;
                                             }
@@ -980,7 +980,7 @@ namespace WindowsFormsApplication1
                                             {
                                                 rps[thecounter].usagecharges[0] = true;
                                             }
-                                            rps[thecounter].consumptionratetype = xx;
+                                            rps[thecounter].consumptionratetype = usageType;
                                         }
                                     }
                                     if (counter == 8)
