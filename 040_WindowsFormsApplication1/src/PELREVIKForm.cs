@@ -479,8 +479,8 @@ namespace WindowsFormsApplication1
                 // the count written above matches the number of names that follow.
                 for (int i = 0; i < sbc.sbc.nzones; i++)
                 {
-                    string temp = "zonedatas" + i + ".txt";
-                    file.WriteLine(temp);
+                    string zoneFileName = "zonedatas" + i + ".txt";
+                    file.WriteLine(zoneFileName);
                 }
             }
         }
