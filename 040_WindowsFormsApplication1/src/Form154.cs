@@ -170,13 +170,13 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void setpages()
         {
-            int temp = temptotal;
+            int pageCount = temptotal;
             string[] pages = new string[12];
             for (int i = 0; i < 12; i++)
             {
-                if (i + 1 <= temp)
+                if (i + 1 <= pageCount)
                 {
-                    pages[i] = "Page " + (i + 1) + " of " + temp;
+                    pages[i] = "Page " + (i + 1) + " of " + pageCount;
                 }
                 else
                 {
