@@ -50,7 +50,7 @@ namespace WindowsFormsApplication1
                             // present.
                             if (IDFcmd.WaitForExit(15 * 60 * 1000))
                             {
-                                int e1 = IDFcmd.ExitCode;
+                                int exitCode = IDFcmd.ExitCode;
                             }
                             else
                             {
@@ -58,7 +58,7 @@ namespace WindowsFormsApplication1
                                 IDFcmd.Kill();
                             }
                             string expandidf = Path.Combine(executablename, "expanded.idf");
-                            string in1 = Path.Combine(executablename, "in.idf");
+                            string inputidf = Path.Combine(executablename, "in.idf");
                             // Spins for about 5 seconds before the expanded.idf check, so the file
                             // has time to appear after the expander exits.
                             DateTime dt = DateTime.Now;
@@ -74,7 +74,7 @@ namespace WindowsFormsApplication1
                             {
                                 // in.idf is removed so the next plant's writeinfile starts from
                                 // nothing.
-                                File.Delete(in1);
+                                File.Delete(inputidf);
                                 StringBuilder bld = new StringBuilder();
                                 bld.Append("plant");
                                 bld.Append(p);
@@ -87,15 +87,15 @@ namespace WindowsFormsApplication1
                                 if (File.Exists(planti))
                                     File.Delete(planti);
                                 File.Copy(expandidf, planti);
-                                StringBuilder bld2 = new StringBuilder();
+                                StringBuilder plantText = new StringBuilder();
                                 string[] lines = File.ReadAllLines(planti);
                             // The lines go into an ArrayList so that fields can be replaced in
                             // place and new lines inserted while scanning. Every later offset (ss
                             // + n) counts lines from an object's header or key line.
-                            ArrayList arr1 = new ArrayList();
+                            ArrayList idfLines = new ArrayList();
                             for (int i = 0; i < lines.Length; i++)
                             {
-                                arr1.Insert(i, lines[i]);
+                                idfLines.Insert(i, lines[i]);
                             }
                                 // Field names and default values for the optional tail of
                                 // Coil:Cooling:DX:TwoSpeed. They are matched by position:
@@ -136,32 +136,32 @@ namespace WindowsFormsApplication1
                                 //Check if cooling systems of type dx cooling with condenser included.
                                 if (st.nsystems[0] > 0)
                                 {
-                                    // The loop reads arr1.Count on every pass, so lines inserted
+                                    // The loop reads idfLines.Count on every pass, so lines inserted
                                     // at ss + 1 are visited too. The inserted lines use "Water"
                                     // with a capital W, while the match uses lowercase "water".
                                     // Contains is case sensitive, so inserted lines never trigger
                                     // the match again.
-                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    for (int ss = 0; ss < idfLines.Count; ss++)
                                     {
-                                        string dummy1 = arr1[ss].ToString();
-                                        string dummyx = "";
+                                        string line = idfLines[ss].ToString();
+                                        string tankCoilTypeLine = "";
                                         // For a SingleSpeed coil, the object type line is taken to
                                         // sit 27 lines above the condensate tank field, and the
                                         // coil name 26 lines above it. Negative indexes are
                                         // avoided by leaving the string empty.
-                                        if (ss >= 27) dummyx = arr1[ss - 27].ToString();
+                                        if (ss >= 27) tankCoilTypeLine = idfLines[ss - 27].ToString();
                                         if (version != 7)
-                                        if (dummy1.Contains("Condensate Collection water Storage Tank Name")&&dummyx.Contains("Coil:Cooling:DX:SingleSpeed"))
+                                        if (line.Contains("Condensate Collection water Storage Tank Name")&&tankCoilTypeLine.Contains("Coil:Cooling:DX:SingleSpeed"))
                                         {
-                                            string dummya = "";
-                                            if (ss >= 26) dummya = arr1[ss - 26].ToString();
+                                            string coilNameLine = "";
+                                            if (ss >= 26) coilNameLine = idfLines[ss - 26].ToString();
                                             for (int j = 0; j < st.nsystems[0]; j++)
                                             {
                                                 // A coil is changed only when its name contains a
                                                 // system name of type 0 and that system is connected
                                                 // to plant p. If several names match, each match
                                                 // inserts its own set of lines.
-                                                if (dummya.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
+                                                if (coilNameLine.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
                                                 {
                                                     string etype = "";
                                                     // compressortype 0, 1 and 2 map to the three
@@ -173,40 +173,40 @@ namespace WindowsFormsApplication1
                                                     string plfcurve1 = st.ts.system1[j].systemunitary.plfcurve1;
                                                     string plfcurve2 = st.ts.system1[j].systemunitary.plfcurve2;
                                                     string minplr = st.ts.system1[j].systemunitary.minplr.ToString();
-                                                    string outline1 = buildoutline(1, etype, ctypename);
-                                                    string outline2 = buildoutline(1, plfcurve1, plfname1);
-                                                    string outline3 = buildoutline(1, plfcurve2, plfname2);
-                                                    string outline4 = buildoutline(2, minplr, minplrname);
-                                                    Queue q1 = new Queue();
-                                                    q1.Enqueue(outline1);
-                                                    q1.Enqueue(outline2);
-                                                    q1.Enqueue(outline3);
-                                                    q1.Enqueue(outline4);
+                                                    string compressorTypeLine = buildoutline(1, etype, ctypename);
+                                                    string plfCurve1Line = buildoutline(1, plfcurve1, plfname1);
+                                                    string plfCurve2Line = buildoutline(1, plfcurve2, plfname2);
+                                                    string minPlrLine = buildoutline(2, minplr, minplrname);
+                                                    Queue insertedLines = new Queue();
+                                                    insertedLines.Enqueue(compressorTypeLine);
+                                                    insertedLines.Enqueue(plfCurve1Line);
+                                                    insertedLines.Enqueue(plfCurve2Line);
+                                                    insertedLines.Enqueue(minPlrLine);
                                                     // The four compressor lines go directly after the
                                                     // tank field. The tank line is then rebuilt with
                                                     // mode 1, so it no longer ends the object, and the
                                                     // new minimum part load ratio line (mode 2) takes
                                                     // that role.
-                                                    arr1.InsertRange(ss + 1, q1);
-                                                    string[] dummyname = dummy1.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                    string dummy2 = dummyname[0].Trim();
-                                                    string g1 = buildoutline(1, dummy2, "Condensate Collection water Storage Tank Name");
-                                                    arr1[ss] = g1;
+                                                    idfLines.InsertRange(ss + 1, insertedLines);
+                                                    string[] tokens = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                    string fieldValue = tokens[0].Trim();
+                                                    string fieldLine = buildoutline(1, fieldValue, "Condensate Collection water Storage Tank Name");
+                                                    idfLines[ss] = fieldLine;
                                                 }
                                             }
                                         }
-                                        string dummyb = "";
-                                        if (ss >= 25) dummyb = arr1[ss - 25].ToString();
+                                        string crankcaseCoilTypeLine = "";
+                                        if (ss >= 25) crankcaseCoilTypeLine = idfLines[ss - 25].ToString();
                                         if (version != 7)
-                                            if (dummy1.Contains("Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation")
-                                                && dummyb.Contains("Coil:Cooling:DX:SingleSpeed")
-                                                && !arr1[ss + 2].ToString().Contains("Condensate Collection water Storage Tank Name"))
+                                            if (line.Contains("Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation")
+                                                && crankcaseCoilTypeLine.Contains("Coil:Cooling:DX:SingleSpeed")
+                                                && !idfLines[ss + 2].ToString().Contains("Condensate Collection water Storage Tank Name"))
                                             {
-                                                string dummya = "";
-                                                if (ss >= 24) dummya = arr1[ss - 24].ToString();
+                                                string coilNameLine = "";
+                                                if (ss >= 24) coilNameLine = idfLines[ss - 24].ToString();
                                                 for (int j = 0; j < st.nsystems[0]; j++)
                                                 {
-                                                    if (dummya.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
+                                                    if (coilNameLine.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
                                                     {
                                                         string supplytankname = "Supply Water Storage Tank Name";
                                                         string condtankname = "Condensate Collection Water Storage Tank Name";
@@ -223,63 +223,63 @@ namespace WindowsFormsApplication1
                                                         string minplr = st.ts.system1[j].systemunitary.minplr.ToString();
                                                         string lsupplytanks = buildoutline(1, supplytank, supplytankname);
                                                         string lcondstanks = buildoutline(1, condtank, condtankname);
-                                                        string etype1 = buildoutline(1, etype, ctypename);
-                                                        string outline2 = buildoutline(1, plfcurve1, plfname1);
-                                                        string outline3 = buildoutline(1, plfcurve2, plfname2);
-                                                        string outline4 = buildoutline(2, minplr, minplrname);
-                                                        Queue q1 = new Queue();
-                                                        q1.Enqueue(lsupplytanks);
-                                                        q1.Enqueue(lcondstanks);
-                                                        q1.Enqueue(etype1);
-                                                        q1.Enqueue(outline2);
-                                                        q1.Enqueue(outline3);
-                                                        q1.Enqueue(outline4);
+                                                        string compressorTypeLine = buildoutline(1, etype, ctypename);
+                                                        string plfCurve1Line = buildoutline(1, plfcurve1, plfname1);
+                                                        string plfCurve2Line = buildoutline(1, plfcurve2, plfname2);
+                                                        string minPlrLine = buildoutline(2, minplr, minplrname);
+                                                        Queue insertedLines = new Queue();
+                                                        insertedLines.Enqueue(lsupplytanks);
+                                                        insertedLines.Enqueue(lcondstanks);
+                                                        insertedLines.Enqueue(compressorTypeLine);
+                                                        insertedLines.Enqueue(plfCurve1Line);
+                                                        insertedLines.Enqueue(plfCurve2Line);
+                                                        insertedLines.Enqueue(minPlrLine);
                                                         // Six lines are inserted after the crankcase field:
                                                         // the two tank fields and then the four compressor
                                                         // fields. The crankcase line is rewritten with mode
                                                         // 1 so that the object continues.
-                                                        arr1.InsertRange(ss + 1, q1);
-                                                        string[] dummyname = dummy1.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                        string dummy2 = dummyname[0].Trim();
-                                                        string g1 = buildoutline(1, dummy2, "Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation");
-                                                        arr1[ss] = g1;
+                                                        idfLines.InsertRange(ss + 1, insertedLines);
+                                                        string[] tokens = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                        string fieldValue = tokens[0].Trim();
+                                                        string fieldLine = buildoutline(1, fieldValue, "Maximum Outdoor Dry-Bulb Temperature for Crankcase Heater Operation");
+                                                        idfLines[ss] = fieldLine;
                                                     }
                                                 }
                                             }
                                         // For a desuperheater, the name is expected on the next
                                         // line and the recovery efficiency three lines below the
                                         // header.
-                                        if (dummy1.Contains("Coil:Heating:Desuperheater"))
+                                        if (line.Contains("Coil:Heating:Desuperheater"))
                                         {
-                                            string dummy0 = "";
-                                            if (ss + 1 < arr1.Count)
+                                            string nextLine = "";
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[0]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
+                                                    if (nextLine.Contains(st.systemnames[0, j]) && ap.plants[p].ptos.SystemConnect[0, j])
                                                     {
-                                                        string dummya = "";
-                                                        if (ss + 3 < arr1.Count)
+                                                        string efficiencyLine = "";
+                                                        if (ss + 3 < idfLines.Count)
                                                         {
-                                                            dummya = arr1[ss + 3].ToString();
-                                                            if (dummya.Contains("Heat Reclaim Recovery Efficiency"))
+                                                            efficiencyLine = idfLines[ss + 3].ToString();
+                                                            if (efficiencyLine.Contains("Heat Reclaim Recovery Efficiency"))
                                                             {
-                                                                string[] dummyname = dummya.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                string dummyc = dummyname[0].Trim();
-                                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                                                double dumc = dd1.doubleoutput(dummyc);
-                                                                double dumg = 0;
+                                                                string[] tokens = efficiencyLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                string efficiencyText = tokens[0].Trim();
+                                                                EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                                                double efficiency = dd.doubleoutput(efficiencyText);
+                                                                double newEfficiency = 0;
                                                                 // reheatpercentage 0 halves the current efficiency
                                                                 // and 1 keeps it. For example, 0.8 becomes 0.4 or
                                                                 // stays 0.8. Any other value gives 0.
                                                                 if (st.ts.system1[j].systemunitary.reheatpercentage == 0)
-                                                                    dumg = dumc * 0.50;
+                                                                    newEfficiency = efficiency * 0.50;
                                                                 else if (st.ts.system1[j].systemunitary.reheatpercentage == 1)
-                                                                    dumg = dumc;
-                                                                string dume = dd1.stringoutput(dumg);
-                                                                string dumf = buildoutline(1, dume, "Heat Reclaim Recovery Efficiency");
-                                                                arr1[ss + 3] = dumf;
+                                                                    newEfficiency = efficiency;
+                                                                string valueText = dd.stringoutput(newEfficiency);
+                                                                string fieldLine = buildoutline(1, valueText, "Heat Reclaim Recovery Efficiency");
+                                                                idfLines[ss + 3] = fieldLine;
                                                             }
                                                         }
                                                     }
@@ -293,61 +293,61 @@ namespace WindowsFormsApplication1
                                 {
                                     // Type 3 systems: VAV fans, hot water pumps, system sizing,
                                     // and two-speed DX coils.
-                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    for (int ss = 0; ss < idfLines.Count; ss++)
                                     {
-                                        string dummy1 = arr1[ss].ToString();
+                                        string line = idfLines[ss].ToString();
                                         // Lines containing "!" are reference or comment lines,
                                         // such as a fan named in another object. They are skipped
                                         // so that only the fan object itself is matched.
-                                        if (dummy1.Contains("Fan:VariableVolume") && !dummy1.Contains("!"))
+                                        if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
-                                            if (ss + 1 < arr1.Count)
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string nextLine = "";
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[3]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
+                                                    if (nextLine.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
                                                     {
                                                         // The five fan curve coefficients are expected at
                                                         // lines 9 to 13 after the header. Each one is
                                                         // replaced only if the label matches, so a different
                                                         // field order leaves the object untouched.
-                                                        if (ss + 9 < arr1.Count)
-                                                            if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
+                                                        if (ss + 9 < idfLines.Count)
+                                                            if (idfLines[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[0]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 1");
-                                                                arr1[ss + 9] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system4[j].systemvav.fancoefficients[0]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
+                                                                idfLines[ss + 9] = fieldLine;
                                                             }
-                                                        if (ss + 10 < arr1.Count)
-                                                            if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
+                                                        if (ss + 10 < idfLines.Count)
+                                                            if (idfLines[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[1]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 2");
-                                                                arr1[ss + 10] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system4[j].systemvav.fancoefficients[1]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
+                                                                idfLines[ss + 10] = fieldLine;
                                                             }
-                                                        if (ss + 11 < arr1.Count)
-                                                            if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
+                                                        if (ss + 11 < idfLines.Count)
+                                                            if (idfLines[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[2]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 3");
-                                                                arr1[ss + 11] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system4[j].systemvav.fancoefficients[2]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
+                                                                idfLines[ss + 11] = fieldLine;
                                                             }
-                                                        if (ss + 12 < arr1.Count)
-                                                            if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
+                                                        if (ss + 12 < idfLines.Count)
+                                                            if (idfLines[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[3]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 4");
-                                                                arr1[ss + 12] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system4[j].systemvav.fancoefficients[3]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
+                                                                idfLines[ss + 12] = fieldLine;
                                                             }
-                                                        if (ss + 13 < arr1.Count)
-                                                            if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
+                                                        if (ss + 13 < idfLines.Count)
+                                                            if (idfLines[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].systemvav.fancoefficients[4]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 5");
-                                                                arr1[ss + 13] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system4[j].systemvav.fancoefficients[4]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
+                                                                idfLines[ss + 13] = fieldLine;
                                                             }
                                                     }
 
@@ -358,22 +358,22 @@ namespace WindowsFormsApplication1
                                         // type must be on the line just above it, and the power
                                         // field is taken as five lines below the name. A negative
                                         // power from the user means "keep the file's value".
-                                        if (dummy1.Contains("Hot Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("HW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Hot Water") && line.Contains("Supply Pump") && line.Contains("HW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = idfLines[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[3]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
+                                                        if (line.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
                                                             if (st.ts.system4[j].pumppowers.boilerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system4[j].pumppowers.boilerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system4[j].pumppowers.boilerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -383,40 +383,40 @@ namespace WindowsFormsApplication1
                                         // after the header are rewritten to flow-per-system and
                                         // then the fan flow. The 19th line ends with ";", so it
                                         // stays the last field.
-                                        if (dummy1.Contains("Sizing:System"))
+                                        if (line.Contains("Sizing:System"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
-                                            if (ss + 1 < arr1.Count)
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string nextLine = "";
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[3]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
+                                                    if (nextLine.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
                                                         if (st.ts.system4[j].systemvav.supplyfanmaxflow > -1000)
                                                         {
-                                                            if (ss + 18 < arr1.Count)
+                                                            if (ss + 18 < idfLines.Count)
                                                             {
                                                                 // Only the "!-" comment part (index 1) of the old
                                                                 // line is kept. The value is replaced.
-                                                                string[] hold6 = arr1[ss + 18].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                string dumm3 = hold6[1].Trim();
+                                                                string[] tokens = idfLines[ss + 18].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                string fieldComment = tokens[1].Trim();
                                                                 StringBuilder sizebld = new StringBuilder();
                                                                 sizebld.Append("Flow/System");
                                                                 sizebld.Append(",          ");
-                                                                sizebld.Append(dumm3);
-                                                                arr1[ss + 18] = sizebld.ToString();
+                                                                sizebld.Append(fieldComment);
+                                                                idfLines[ss + 18] = sizebld.ToString();
                                                             }
-                                                            if (ss + 19 < arr1.Count)
+                                                            if (ss + 19 < idfLines.Count)
                                                             {
-                                                                string[] hold6 = arr1[ss + 19].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                string dumm3 = hold6[1].Trim();
-                                                                double dumm2 = st.ts.system4[j].systemvav.supplyfanmaxflow;
+                                                                string[] tokens = idfLines[ss + 19].ToString().Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                string fieldComment = tokens[1].Trim();
+                                                                double supplyFanMaxFlow = st.ts.system4[j].systemvav.supplyfanmaxflow;
                                                                 StringBuilder sizebld = new StringBuilder();
-                                                                sizebld.Append(dd1.stringoutput(dumm2));
+                                                                sizebld.Append(dd.stringoutput(supplyFanMaxFlow));
                                                                 sizebld.Append(";          ");
-                                                                sizebld.Append(dumm3);
-                                                                arr1[ss + 19] = sizebld.ToString();
+                                                                sizebld.Append(fieldComment);
+                                                                idfLines[ss + 19] = sizebld.ToString();
                                                             }
 
                                                         }
@@ -428,150 +428,150 @@ namespace WindowsFormsApplication1
                                         // Coil Object Type") are excluded so that only the coil
                                         // header matches.
                                         if (version != 7)
-                                            if (dummy1.Contains("Coil:Cooling:DX:TwoSpeed") && !dummy1.Contains("Cooling Coil Object Type"))
+                                            if (line.Contains("Coil:Cooling:DX:TwoSpeed") && !line.Contains("Cooling Coil Object Type"))
                                             {
-                                                Queue xq = new Queue();
-                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                                string dummy0 = "";
-                                                if (ss + 1 < arr1.Count)
+                                                Queue insertedLines = new Queue();
+                                                EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                                string nextLine = "";
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    dummy0 = arr1[ss + 1].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
                                                     for (int j = 0; j < st.nsystems[3]; j++)
                                                     {
-                                                        if (dummy0.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
+                                                        if (nextLine.Contains(st.systemnames[3, j]) && ap.plants[p].ptos.SystemConnect[3, j])
                                                         {
-                                                            // l1 starts at the first optional field (offset 21).
+                                                            // insertIndex starts at the first optional field (offset 21).
                                                             // It moves forward one line for each optional field
                                                             // that is already present, so inserted lines end up
                                                             // after the existing ones.
-                                                            int l1 = ss + 21;
+                                                            int insertIndex = ss + 21;
                                                             // Capacity and flow are changed only when both were
                                                             // given. -1000 or lower means unset, and cop applies
                                                             // only when it is 0 or above.
                                                             if (st.ts.system4[j].systemvav.coolingcoilcap > -1000 && st.ts.system4[j].systemvav.supplyfanmaxflow > -1000)
                                                             {
-                                                                string dumby = "";
-                                                                if (ss + 15 < arr1.Count)
+                                                                string capacityLine = "";
+                                                                if (ss + 15 < idfLines.Count)
                                                                 {
-                                                                    dumby = arr1[ss + 15].ToString();
-                                                                    if (dumby.Contains("Rated Low Speed Total Cooling Capacity"))
+                                                                    capacityLine = idfLines[ss + 15].ToString();
+                                                                    if (capacityLine.Contains("Rated Low Speed Total Cooling Capacity"))
                                                                     {
-                                                                        string[] dumbyname = dumby.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                        string dumbo = dumbyname[1].Trim();
-                                                                        StringBuilder dumbcap = new StringBuilder();
-                                                                        dumbcap.Append(dd1.stringoutput(st.ts.system4[j].systemvav.coolingcoilcap));
+                                                                        string[] tokens = capacityLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                        string fieldComment = tokens[1].Trim();
+                                                                        StringBuilder lineBuilder = new StringBuilder();
+                                                                        lineBuilder.Append(dd.stringoutput(st.ts.system4[j].systemvav.coolingcoilcap));
                                                                         // The line keeps its own terminator: "," stays ","
                                                                         // and ";" stays ";". This way the object end does
                                                                         // not move.
-                                                                        if (dumby.Contains(","))
-                                                                            dumbcap.Append(",          ");
-                                                                        else if (dumby.Contains(";"))
-                                                                            dumbcap.Append(";          ");
-                                                                        dumbcap.Append(dumbo);
-                                                                        arr1[ss + 15] = dumbcap.ToString();
+                                                                        if (capacityLine.Contains(","))
+                                                                            lineBuilder.Append(",          ");
+                                                                        else if (capacityLine.Contains(";"))
+                                                                            lineBuilder.Append(";          ");
+                                                                        lineBuilder.Append(fieldComment);
+                                                                        idfLines[ss + 15] = lineBuilder.ToString();
                                                                     }
                                                                 }
                                                                 if (st.ts.system4[j].systemvav.coolingcoilcop >= 0)
-                                                                    if (ss + 17 < arr1.Count)
+                                                                    if (ss + 17 < idfLines.Count)
                                                                     {
-                                                                        string dumbz = arr1[ss + 17].ToString();
-                                                                        if (dumbz.Contains("Rated Low Speed COP"))
+                                                                        string copLine = idfLines[ss + 17].ToString();
+                                                                        if (copLine.Contains("Rated Low Speed COP"))
                                                                         {
-                                                                            string[] dumbvname = dumbz.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                            string dumbv = dumbvname[1].Trim();
-                                                                            StringBuilder dumbu = new StringBuilder();
-                                                                            dumbu.Append(dd1.stringoutput(st.ts.system4[j].systemvav.coolingcoilcop));
-                                                                            if (dumbz.Contains(","))
-                                                                                dumbu.Append(",          ");
-                                                                            else if (dumbz.Contains(";"))
-                                                                                dumbu.Append(";          ");
-                                                                            dumbu.Append(dumbv);
-                                                                            arr1[ss + 17] = dumbu.ToString();
+                                                                            string[] tokens = copLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string fieldComment = tokens[1].Trim();
+                                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                                            lineBuilder.Append(dd.stringoutput(st.ts.system4[j].systemvav.coolingcoilcop));
+                                                                            if (copLine.Contains(","))
+                                                                                lineBuilder.Append(",          ");
+                                                                            else if (copLine.Contains(";"))
+                                                                                lineBuilder.Append(";          ");
+                                                                            lineBuilder.Append(fieldComment);
+                                                                            idfLines[ss + 17] = lineBuilder.ToString();
                                                                         }
                                                                     }
-                                                                string dumbx = "";
-                                                                if (ss + 18 < arr1.Count)
+                                                                string airFlowLine = "";
+                                                                if (ss + 18 < idfLines.Count)
                                                                 {
-                                                                    dumbx = arr1[ss + 18].ToString();
-                                                                    if (dumbx.Contains("Rated Low Speed Air Flow Rate"))
+                                                                    airFlowLine = idfLines[ss + 18].ToString();
+                                                                    if (airFlowLine.Contains("Rated Low Speed Air Flow Rate"))
                                                                     {
-                                                                        string[] dumbwname = dumbx.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                        string dumbw = dumbwname[1].Trim();
-                                                                        StringBuilder dumba = new StringBuilder();
-                                                                        dumba.Append(dd1.stringoutput(st.ts.system4[j].systemvav.supplyfanmaxflow));
-                                                                        if (dumbx.Contains(","))
-                                                                            dumba.Append(",          ");
-                                                                        else if (dumbx.Contains(";"))
-                                                                            dumba.Append(";          ");
-                                                                        dumba.Append(dumbw);
-                                                                        arr1[ss + 18] = dumba.ToString();
+                                                                        string[] tokens = airFlowLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                        string fieldComment = tokens[1].Trim();
+                                                                        StringBuilder lineBuilder = new StringBuilder();
+                                                                        lineBuilder.Append(dd.stringoutput(st.ts.system4[j].systemvav.supplyfanmaxflow));
+                                                                        if (airFlowLine.Contains(","))
+                                                                            lineBuilder.Append(",          ");
+                                                                        else if (airFlowLine.Contains(";"))
+                                                                            lineBuilder.Append(";          ");
+                                                                        lineBuilder.Append(fieldComment);
+                                                                        idfLines[ss + 18] = lineBuilder.ToString();
                                                                     }
 
                                                                 }
-                                                                string dumbh = "";
-                                                                string dumbe = "";
-                                                                string dume = "";
-                                                                string dumbd = "";
-                                                                string dumbc = "";
+                                                                string lowSpeedCapacityCurveLine = "";
+                                                                string lowSpeedEirCurveLine = "";
+                                                                string eirCurveName = "";
+                                                                string highSpeedCapacityCurveLine = "";
+                                                                string highSpeedEirCurveLine = "";
                                                                 // The high-speed temperature curve names at offsets
                                                                 // 9 and 11 are copied into the low-speed curve
                                                                 // fields at 19 and 20. Both names must be found, or
                                                                 // neither is copied.
-                                                                dumbd = arr1[ss + 9].ToString();
+                                                                highSpeedCapacityCurveLine = idfLines[ss + 9].ToString();
 
-                                                                dumbc = arr1[ss + 11].ToString();
-                                                                string dumc1 = "";
-                                                                if (dumbd.Contains("Total Cooling Capacity Function of Temperature Curve Name"))
+                                                                highSpeedEirCurveLine = idfLines[ss + 11].ToString();
+                                                                string capacityCurveName = "";
+                                                                if (highSpeedCapacityCurveLine.Contains("Total Cooling Capacity Function of Temperature Curve Name"))
                                                                 {
 
-                                                                    string[] dumffname = dumbd.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                    string dumfa = dumffname[0].Trim();
-                                                                    string dumfb = dumffname[1].Trim();
-                                                                    dumc1 = dumfa;
+                                                                    string[] tokens = highSpeedCapacityCurveLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                    string curveName = tokens[0].Trim();
+                                                                    string fieldComment = tokens[1].Trim();
+                                                                    capacityCurveName = curveName;
                                                                 }
-                                                                if (dumbc.Contains("Energy Input Ratio Function of Temperature Curve Name"))
+                                                                if (highSpeedEirCurveLine.Contains("Energy Input Ratio Function of Temperature Curve Name"))
                                                                 {
 
-                                                                    string[] dumffname = dumbc.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                    string dumfa = dumffname[0].Trim();
-                                                                    string dumfb = dumffname[1].Trim();
-                                                                    dume = dumfa;
+                                                                    string[] tokens = highSpeedEirCurveLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                    string curveName = tokens[0].Trim();
+                                                                    string fieldComment = tokens[1].Trim();
+                                                                    eirCurveName = curveName;
                                                                 }
-                                                                if (dumc1 != "" && dume != "")
+                                                                if (capacityCurveName != "" && eirCurveName != "")
                                                                 {
-                                                                    if (ss + 19 < arr1.Count)
+                                                                    if (ss + 19 < idfLines.Count)
                                                                     {
-                                                                        dumbh = arr1[ss + 19].ToString();
-                                                                        if (dumbh.Contains("Low Speed Total Cooling Capacity Function of Temperature Curve Name"))
+                                                                        lowSpeedCapacityCurveLine = idfLines[ss + 19].ToString();
+                                                                        if (lowSpeedCapacityCurveLine.Contains("Low Speed Total Cooling Capacity Function of Temperature Curve Name"))
                                                                         {
-                                                                            string[] dumbvname = dumbh.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                            string dumbv = dumbvname[1].Trim();
-                                                                            StringBuilder dumbu = new StringBuilder();
-                                                                            dumbu.Append(dumc1);
-                                                                            if (dumbh.Contains(","))
-                                                                                dumbu.Append(",          ");
-                                                                            else if (dumbh.Contains(";"))
-                                                                                dumbu.Append(";          ");
-                                                                            dumbu.Append(dumbv);
-                                                                            arr1[ss + 19] = dumbu.ToString();
+                                                                            string[] tokens = lowSpeedCapacityCurveLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string fieldComment = tokens[1].Trim();
+                                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                                            lineBuilder.Append(capacityCurveName);
+                                                                            if (lowSpeedCapacityCurveLine.Contains(","))
+                                                                                lineBuilder.Append(",          ");
+                                                                            else if (lowSpeedCapacityCurveLine.Contains(";"))
+                                                                                lineBuilder.Append(";          ");
+                                                                            lineBuilder.Append(fieldComment);
+                                                                            idfLines[ss + 19] = lineBuilder.ToString();
                                                                         }
 
                                                                     }
-                                                                    if (ss + 20 < arr1.Count)
+                                                                    if (ss + 20 < idfLines.Count)
                                                                     {
-                                                                        dumbe = arr1[ss + 20].ToString();
-                                                                        if (dumbe.Contains("Low Speed Energy Input Ratio Function of Temperature Curve Name"))
+                                                                        lowSpeedEirCurveLine = idfLines[ss + 20].ToString();
+                                                                        if (lowSpeedEirCurveLine.Contains("Low Speed Energy Input Ratio Function of Temperature Curve Name"))
                                                                         {
-                                                                            string[] dumbvname = dumbe.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                            string dumbv = dumbvname[1].Trim();
-                                                                            StringBuilder dumbu = new StringBuilder();
-                                                                            dumbu.Append(dume);
-                                                                            if (dumbe.Contains(","))
-                                                                                dumbu.Append(",          ");
-                                                                            else if (dumbe.Contains(";"))
-                                                                                dumbu.Append(";          ");
-                                                                            dumbu.Append(dumbv);
-                                                                            arr1[ss + 20] = dumbu.ToString();
+                                                                            string[] tokens = lowSpeedEirCurveLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string fieldComment = tokens[1].Trim();
+                                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                                            lineBuilder.Append(eirCurveName);
+                                                                            if (lowSpeedEirCurveLine.Contains(","))
+                                                                                lineBuilder.Append(",          ");
+                                                                            else if (lowSpeedEirCurveLine.Contains(";"))
+                                                                                lineBuilder.Append(";          ");
+                                                                            lineBuilder.Append(fieldComment);
+                                                                            idfLines[ss + 20] = lineBuilder.ToString();
 
                                                                         }
 
@@ -585,41 +585,41 @@ namespace WindowsFormsApplication1
                                                             // default from buildcommid.
                                                             for (int i = 21; i < 31; i++)
                                                             {
-                                                                if (ss + i < arr1.Count)
-                                                                    if (arr1[ss + i].ToString().Contains(nameprebuild[i - 21]))
+                                                                if (ss + i < idfLines.Count)
+                                                                    if (idfLines[ss + i].ToString().Contains(nameprebuild[i - 21]))
                                                                     {
-                                                                        l1 += 1;
-                                                                        string dumbh = arr1[ss + i - 1].ToString();
-                                                                        if (dumbh.Contains(";"))
+                                                                        insertIndex += 1;
+                                                                        string previousLine = idfLines[ss + i - 1].ToString();
+                                                                        if (previousLine.Contains(";"))
                                                                         {
-                                                                            string[] dumbvname = dumbh.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                            string dumbv = dumbvname[0].Trim();
-                                                                            string dummson = dumbvname[1].Trim();
-                                                                            StringBuilder dum0 = new StringBuilder();
-                                                                            dum0.Append(dumbv);
-                                                                            dum0.Append(",          ");
-                                                                            dum0.Append(dummson);
-                                                                            arr1[ss + i - 1] = dum0.ToString();
+                                                                            string[] tokens = previousLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string fieldValue = tokens[0].Trim();
+                                                                            string fieldComment = tokens[1].Trim();
+                                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                                            lineBuilder.Append(fieldValue);
+                                                                            lineBuilder.Append(",          ");
+                                                                            lineBuilder.Append(fieldComment);
+                                                                            idfLines[ss + i - 1] = lineBuilder.ToString();
                                                                         }
                                                                     }
                                                                     else
                                                                     {
                                                                         //insert here
-                                                                        string dumq3 = arr1[ss + i - 1].ToString();
-                                                                        if (dumq3.Contains(";"))
+                                                                        string previousLine = idfLines[ss + i - 1].ToString();
+                                                                        if (previousLine.Contains(";"))
                                                                         {
-                                                                            string[] dumbvname = dumq3.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                            string dumbv = dumbvname[0].Trim();
-                                                                            string dummson = dumbvname[1].Trim();
-                                                                            StringBuilder dum0 = new StringBuilder();
-                                                                            dum0.Append(dumbv);
-                                                                            dum0.Append(",          ");
-                                                                            dum0.Append(dummson);
-                                                                            arr1[ss + i - 1] = dum0.ToString();
+                                                                            string[] tokens = previousLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string fieldValue = tokens[0].Trim();
+                                                                            string fieldComment = tokens[1].Trim();
+                                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                                            lineBuilder.Append(fieldValue);
+                                                                            lineBuilder.Append(",          ");
+                                                                            lineBuilder.Append(fieldComment);
+                                                                            idfLines[ss + i - 1] = lineBuilder.ToString();
                                                                         }
                                                                         string buildout = "";
                                                                         buildout = buildoutline(1, buildcommid[i - 21], nameprebuild[i - 21]);
-                                                                        xq.Enqueue(buildout);
+                                                                        insertedLines.Enqueue(buildout);
                                                                     }
 
                                                             }
@@ -630,7 +630,7 @@ namespace WindowsFormsApplication1
                                                             // The compressor fields are added only when the list
                                                             // reaches past offset 31 from the header. The last
                                                             // field uses mode 2, so it ends the object.
-                                                            if (ss + 31 < arr1.Count)
+                                                            if (ss + 31 < idfLines.Count)
                                                             {
                                                                 if (st.ts.system4[j].systemvav.compressortype == 0) ctype = "OnOffCompressor";
                                                                 else if (st.ts.system4[j].systemvav.compressortype == 1) ctype = "HotGasBypass";
@@ -638,19 +638,19 @@ namespace WindowsFormsApplication1
                                                                 prevplr1 = st.ts.system4[j].systemvav.plfcurve1;
                                                                 prevplr2 = st.ts.system4[j].systemvav.plfcurve2;
                                                                 minplr = st.ts.system4[j].systemvav.minplr.ToString();
-                                                                string dummy2 = buildoutline(1, ctype, ctypename);
-                                                                string dummy3 = buildoutline(1, prevplr1, plfname1);
-                                                                string dummy4 = buildoutline(1, prevplr2, plfname2);
-                                                                string dummy5 = buildoutline(2, minplr, minplrname);
-                                                                xq.Enqueue(dummy2);
-                                                                xq.Enqueue(dummy3);
-                                                                xq.Enqueue(dummy4);
-                                                                xq.Enqueue(dummy5);
+                                                                string compressorTypeLine = buildoutline(1, ctype, ctypename);
+                                                                string plfCurve1Line = buildoutline(1, prevplr1, plfname1);
+                                                                string plfCurve2Line = buildoutline(1, prevplr2, plfname2);
+                                                                string minPlrLine = buildoutline(2, minplr, minplrname);
+                                                                insertedLines.Enqueue(compressorTypeLine);
+                                                                insertedLines.Enqueue(plfCurve1Line);
+                                                                insertedLines.Enqueue(plfCurve2Line);
+                                                                insertedLines.Enqueue(minPlrLine);
                                                             }
-                                                            // All queued lines are inserted in one step at l1.
+                                                            // All queued lines are inserted in one step at insertIndex.
                                                             // Because of this, the offsets checked earlier in
                                                             // this pass still refer to the old positions.
-                                                            arr1.InsertRange(l1, xq);
+                                                            idfLines.InsertRange(insertIndex, insertedLines);
                                                         }
 
                                                 }
@@ -663,130 +663,130 @@ namespace WindowsFormsApplication1
                                 // coil edits as type 3, but with no version check on the coil.
                                 if (st.nsystems[4] > 0)
                                 {
-                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    for (int ss = 0; ss < idfLines.Count; ss++)
                                     {
-                                        string dummy1 = arr1[ss].ToString();
-                                        if (dummy1.Contains("Fan:VariableVolume") && !dummy1.Contains("!"))
+                                        string line = idfLines[ss].ToString();
+                                        if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
-                                            if (ss + 1 < arr1.Count)
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string nextLine = "";
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[4]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
+                                                    if (nextLine.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
                                                     {
-                                                        if (ss + 9 < arr1.Count)
-                                                            if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
+                                                        if (ss + 9 < idfLines.Count)
+                                                            if (idfLines[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[0]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 1");
-                                                                arr1[ss + 9] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system5[j].systemvav.fancoefficients[0]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
+                                                                idfLines[ss + 9] = fieldLine;
                                                             }
-                                                        if (ss + 10 < arr1.Count)
-                                                            if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
+                                                        if (ss + 10 < idfLines.Count)
+                                                            if (idfLines[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[1]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 2");
-                                                                arr1[ss + 10] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system5[j].systemvav.fancoefficients[1]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
+                                                                idfLines[ss + 10] = fieldLine;
                                                             }
-                                                        if (ss + 11 < arr1.Count)
-                                                            if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
+                                                        if (ss + 11 < idfLines.Count)
+                                                            if (idfLines[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[2]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 3");
-                                                                arr1[ss + 11] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system5[j].systemvav.fancoefficients[2]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
+                                                                idfLines[ss + 11] = fieldLine;
                                                             }
-                                                        if (ss + 12 < arr1.Count)
-                                                            if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
+                                                        if (ss + 12 < idfLines.Count)
+                                                            if (idfLines[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[3]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 4");
-                                                                arr1[ss + 12] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system5[j].systemvav.fancoefficients[3]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
+                                                                idfLines[ss + 12] = fieldLine;
                                                             }
-                                                        if (ss + 13 < arr1.Count)
-                                                            if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
+                                                        if (ss + 13 < idfLines.Count)
+                                                            if (idfLines[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].systemvav.fancoefficients[4]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 5");
-                                                                arr1[ss + 13] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system5[j].systemvav.fancoefficients[4]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
+                                                                idfLines[ss + 13] = fieldLine;
                                                             }
                                                     }
 
                                                 }
                                             }
                                         }
-                                        if (dummy1.Contains("Hot Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("HW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Hot Water") && line.Contains("Supply Pump") && line.Contains("HW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = idfLines[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[4]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
+                                                        if (line.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
                                                             if (st.ts.system5[j].pumppowers.boilerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system5[j].pumppowers.boilerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system5[j].pumppowers.boilerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
                                         }
-                                            if (dummy1.Contains("Coil:Cooling:DX:TwoSpeed") && !dummy1.Contains("Cooling Coil Object Type"))
+                                            if (line.Contains("Coil:Cooling:DX:TwoSpeed") && !line.Contains("Cooling Coil Object Type"))
                                             {
-                                                Queue xq = new Queue();
-                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                                string dummy0 = "";
-                                                if (ss + 1 < arr1.Count)
+                                                Queue insertedLines = new Queue();
+                                                EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                                string nextLine = "";
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    dummy0 = arr1[ss + 1].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
                                                     for (int j = 0; j < st.nsystems[4]; j++)
                                                     {
-                                                        if (dummy0.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
+                                                        if (nextLine.Contains(st.systemnames[4, j]) && ap.plants[p].ptos.SystemConnect[4, j])
                                                         {
-                                                            int l1 = ss + 21;
+                                                            int insertIndex = ss + 21;
                                                             for (int i = 21; i < 31; i++)
                                                             {
-                                                                if (ss + i < arr1.Count)
-                                                                    if (arr1[ss + i].ToString().Contains(nameprebuild[i - 21]))
+                                                                if (ss + i < idfLines.Count)
+                                                                    if (idfLines[ss + i].ToString().Contains(nameprebuild[i - 21]))
                                                                     {
-                                                                        l1 += 1;
-                                                                        string dumbh = arr1[ss + i - 1].ToString();
-                                                                        if (dumbh.Contains(";"))
+                                                                        insertIndex += 1;
+                                                                        string previousLine = idfLines[ss + i - 1].ToString();
+                                                                        if (previousLine.Contains(";"))
                                                                         {
-                                                                            string[] dumbvname = dumbh.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                            string dumbv = dumbvname[0].Trim();
-                                                                            string dummson = dumbvname[1].Trim();
-                                                                            StringBuilder dum0 = new StringBuilder();
-                                                                            dum0.Append(dumbv);
-                                                                            dum0.Append(",          ");
-                                                                            dum0.Append(dummson);
-                                                                            arr1[ss + i - 1] = dum0.ToString();
+                                                                            string[] tokens = previousLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string fieldValue = tokens[0].Trim();
+                                                                            string fieldComment = tokens[1].Trim();
+                                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                                            lineBuilder.Append(fieldValue);
+                                                                            lineBuilder.Append(",          ");
+                                                                            lineBuilder.Append(fieldComment);
+                                                                            idfLines[ss + i - 1] = lineBuilder.ToString();
                                                                         }
                                                                     }
                                                                     else
                                                                     {
                                                                         //insert here
-                                                                        string dumq3 = arr1[ss + i - 1].ToString();
-                                                                        if (dumq3.Contains(";"))
+                                                                        string previousLine = idfLines[ss + i - 1].ToString();
+                                                                        if (previousLine.Contains(";"))
                                                                         {
-                                                                            string[] dumbvname = dumq3.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                                                            string dumbv = dumbvname[0].Trim();
-                                                                            string dummson = dumbvname[1].Trim();
-                                                                            StringBuilder dum0 = new StringBuilder();
-                                                                            dum0.Append(dumbv);
-                                                                            dum0.Append(",          ");
-                                                                            dum0.Append(dummson);
-                                                                            arr1[ss + i - 1] = dum0.ToString();
+                                                                            string[] tokens = previousLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string fieldValue = tokens[0].Trim();
+                                                                            string fieldComment = tokens[1].Trim();
+                                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                                            lineBuilder.Append(fieldValue);
+                                                                            lineBuilder.Append(",          ");
+                                                                            lineBuilder.Append(fieldComment);
+                                                                            idfLines[ss + i - 1] = lineBuilder.ToString();
                                                                         }
                                                                         string buildout = "";
                                                                         buildout = buildoutline(1, buildcommid[i - 21], nameprebuild[i - 21]);
-                                                                        xq.Enqueue(buildout);
+                                                                        insertedLines.Enqueue(buildout);
                                                                     }
 
                                                             }
@@ -794,7 +794,7 @@ namespace WindowsFormsApplication1
                                                             string prevplr1 = "";
                                                             string prevplr2 = "";
                                                             string minplr = "";
-                                                            if (ss + 31 < arr1.Count)
+                                                            if (ss + 31 < idfLines.Count)
                                                             {
                                                                 if (st.ts.system5[j].systemvav.compressortype == 0) ctype = "OnOffCompressor";
                                                                 else if (st.ts.system5[j].systemvav.compressortype == 1) ctype = "HotGasBypass";
@@ -802,16 +802,16 @@ namespace WindowsFormsApplication1
                                                                 prevplr1 = st.ts.system5[j].systemvav.plfcurve1;
                                                                 prevplr2 = st.ts.system5[j].systemvav.plfcurve2;
                                                                 minplr = st.ts.system5[j].systemvav.minplr.ToString();
-                                                                string dummy2 = buildoutline(1, ctype, ctypename);
-                                                                string dummy3 = buildoutline(1, prevplr1, plfname1);
-                                                                string dummy4 = buildoutline(1, prevplr2, plfname2);
-                                                                string dummy5 = buildoutline(2, minplr, minplrname);
-                                                                xq.Enqueue(dummy2);
-                                                                xq.Enqueue(dummy3);
-                                                                xq.Enqueue(dummy4);
-                                                                xq.Enqueue(dummy5);
+                                                                string compressorTypeLine = buildoutline(1, ctype, ctypename);
+                                                                string plfCurve1Line = buildoutline(1, prevplr1, plfname1);
+                                                                string plfCurve2Line = buildoutline(1, prevplr2, plfname2);
+                                                                string minPlrLine = buildoutline(2, minplr, minplrname);
+                                                                insertedLines.Enqueue(compressorTypeLine);
+                                                                insertedLines.Enqueue(plfCurve1Line);
+                                                                insertedLines.Enqueue(plfCurve2Line);
+                                                                insertedLines.Enqueue(minPlrLine);
                                                             }
-                                                            arr1.InsertRange(l1, xq);
+                                                            idfLines.InsertRange(insertIndex, insertedLines);
                                                         }
 
                                                     }
@@ -824,54 +824,54 @@ namespace WindowsFormsApplication1
                                 // Chiller:Electric:EIR by Chiller:Electric.
                                 if (st.nsystems[5] > 0)
                                 {
-                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    for (int ss = 0; ss < idfLines.Count; ss++)
                                     {
-                                        string dummy1 = arr1[ss].ToString();
-                                        if (dummy1.Contains("Fan:VariableVolume") && !dummy1.Contains("!"))
+                                        string line = idfLines[ss].ToString();
+                                        if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
-                                            if (ss + 1 < arr1.Count)
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string nextLine = "";
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[5]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                    if (nextLine.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                     {
-                                                        if (ss + 9 < arr1.Count)
-                                                            if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
+                                                        if (ss + 9 < idfLines.Count)
+                                                            if (idfLines[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[0]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 1");
-                                                                arr1[ss + 9] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].systemvav.fancoefficients[0]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
+                                                                idfLines[ss + 9] = fieldLine;
                                                             }
-                                                        if (ss + 10 < arr1.Count)
-                                                            if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
+                                                        if (ss + 10 < idfLines.Count)
+                                                            if (idfLines[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[1]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 2");
-                                                                arr1[ss + 10] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].systemvav.fancoefficients[1]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
+                                                                idfLines[ss + 10] = fieldLine;
                                                             }
-                                                        if (ss + 11 < arr1.Count)
-                                                            if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
+                                                        if (ss + 11 < idfLines.Count)
+                                                            if (idfLines[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[2]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 3");
-                                                                arr1[ss + 11] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].systemvav.fancoefficients[2]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
+                                                                idfLines[ss + 11] = fieldLine;
                                                             }
-                                                        if (ss + 12 < arr1.Count)
-                                                            if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
+                                                        if (ss + 12 < idfLines.Count)
+                                                            if (idfLines[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[3]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 4");
-                                                                arr1[ss + 12] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].systemvav.fancoefficients[3]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
+                                                                idfLines[ss + 12] = fieldLine;
                                                             }
-                                                        if (ss + 13 < arr1.Count)
-                                                            if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
+                                                        if (ss + 13 < idfLines.Count)
+                                                            if (idfLines[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].systemvav.fancoefficients[4]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 5");
-                                                                arr1[ss + 13] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].systemvav.fancoefficients[4]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
+                                                                idfLines[ss + 13] = fieldLine;
                                                             }
                                                     }
 
@@ -881,62 +881,62 @@ namespace WindowsFormsApplication1
                                         // ChW and CndW tell the chilled water and condenser water
                                         // pumps apart, since both names contain "Chilled Water"
                                         // and "Supply Pump".
-                                        if (dummy1.Contains("Chilled Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("ChW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Chilled Water") && line.Contains("Supply Pump") && line.Contains("ChW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = idfLines[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[5]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                        if (line.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.chillerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.chillerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].pumppowers.chillerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
                                         }
-                                        if (dummy1.Contains("Chilled Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("CndW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Chilled Water") && line.Contains("Supply Pump") && line.Contains("CndW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = idfLines[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[5]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                        if (line.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.towerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.towerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].pumppowers.towerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
                                         }
-                                        if (dummy1.Contains("Hot Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("HW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Hot Water") && line.Contains("Supply Pump") && line.Contains("HW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = idfLines[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[5]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                        if (line.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.boilerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.boilerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].pumppowers.boilerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
@@ -944,23 +944,23 @@ namespace WindowsFormsApplication1
                                         // Lines naming the tower as a branch component or plant
                                         // equipment are excluded. The fan power field is taken as
                                         // six lines below the header.
-                                        if (dummy1.Contains("CoolingTower:SingleSpeed") || dummy1.Contains("CoolingTower:TwoSpeed"))
+                                        if (line.Contains("CoolingTower:SingleSpeed") || line.Contains("CoolingTower:TwoSpeed"))
                                         {
-                                            if (!dummy1.Contains("Component") && !dummy1.Contains("Plant Equip"))
+                                            if (!line.Contains("Component") && !line.Contains("Plant Equip"))
                                             {
-                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                                string dummy0 = "";
-                                                if (ss + 1 < arr1.Count)
+                                                EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                                string nextLine = "";
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    dummy0 = arr1[ss + 1].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
                                                     for (int j = 0; j < st.nsystems[5]; j++)
                                                     {
-                                                        if (dummy0.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                        if (nextLine.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                             if (st.ts.system6[j].pumppowers.towerfanpower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system6[j].pumppowers.towerfanpower);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Power at Design Air Flow Rate");
-                                                                arr1[ss + 6] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system6[j].pumppowers.towerfanpower);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Power at Design Air Flow Rate");
+                                                                idfLines[ss + 6] = fieldLine;
                                                             }
                                                     }
                                                 }
@@ -971,17 +971,17 @@ namespace WindowsFormsApplication1
                                         // their values are read. A 32-line Chiller:Electric object
                                         // built from those values plus the user's chiller data is
                                         // then inserted right after, at ss + 28.
-                                        if (dummy1.Contains("Chiller:Electric:EIR") && !dummy1.Contains("Object Type")
-                                            && !dummy1.Contains("Plant Equip"))
+                                        if (line.Contains("Chiller:Electric:EIR") && !line.Contains("Object Type")
+                                            && !line.Contains("Plant Equip"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
-                                            if (ss + 1 < arr1.Count)
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string nextLine = "";
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[5]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
+                                                    if (nextLine.Contains(st.systemnames[5, j]) && ap.plants[p].ptos.SystemConnect[5, j])
                                                     {
                                                         EnergyPlusLibrary.readext reader = new EnergyPlusLibrary.readext();
                                                         string[] vread = new string[27];
@@ -989,20 +989,20 @@ namespace WindowsFormsApplication1
                                                         EnergyPlusLibrary.EPelectricchiller chiller = new EnergyPlusLibrary.EPelectricchiller();
                                                         for (int i = 0; i < 27; i++)
                                                         {
-                                                            vread[i] = reader.readin(arr1[ss + i + 1].ToString());
-                                                            StringBuilder bld1 = new StringBuilder();
-                                                            bld1.Append("!-");
-                                                            bld1.Append(arr1[ss + i + 1].ToString());
-                                                            arr1[ss + i + 1] = bld1.ToString();
+                                                            vread[i] = reader.readin(idfLines[ss + i + 1].ToString());
+                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                            lineBuilder.Append("!-");
+                                                            lineBuilder.Append(idfLines[ss + i + 1].ToString());
+                                                            idfLines[ss + i + 1] = lineBuilder.ToString();
                                                         }
-                                                        arr1[ss] = "!-" + arr1[ss].ToString();
+                                                        idfLines[ss] = "!-" + idfLines[ss].ToString();
                                                         // bpass follows the Chiller:Electric field order.
                                                         // Design temperatures and the three 3-coefficient
                                                         // curves come from the user. The rest are reused
                                                         // from the EIR fields read into vread.
                                                         string[] bpass = new string[32];
                                                         bpass[0] = "Chiller:Electric,";
-                                                        bpass[1] = dummy0;
+                                                        bpass[1] = nextLine;
                                                         bpass[2] = vread[18];
                                                         bpass[3] = vread[1];
                                                         bpass[4] = vread[2];
@@ -1013,20 +1013,20 @@ namespace WindowsFormsApplication1
                                                         bpass[9] = vread[10];
                                                         bpass[10] = vread[11];
                                                         bpass[11] = vread[12];
-                                                        bpass[12] = dd1.stringoutput(st.ts.system6[j].electricchiller.designcondenserinlettemp);
-                                                        bpass[13] = dd1.stringoutput(st.ts.system6[j].electricchiller.temprisecoeff);
-                                                        bpass[14] = dd1.stringoutput(st.ts.system6[j].electricchiller.designchilledwateroutlettemp);
+                                                        bpass[12] = dd.stringoutput(st.ts.system6[j].electricchiller.designcondenserinlettemp);
+                                                        bpass[13] = dd.stringoutput(st.ts.system6[j].electricchiller.temprisecoeff);
+                                                        bpass[14] = dd.stringoutput(st.ts.system6[j].electricchiller.designchilledwateroutlettemp);
                                                         bpass[15] = vread[5];
                                                         bpass[16] = vread[6];
-                                                        bpass[17] = dd1.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[0]);
-                                                        bpass[18] = dd1.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[1]);
-                                                        bpass[19] = dd1.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[2]);
-                                                        bpass[20] = dd1.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[0]);
-                                                        bpass[21] = dd1.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[1]);
-                                                        bpass[22] = dd1.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[2]);
-                                                        bpass[23] = dd1.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[0]);
-                                                        bpass[24] = dd1.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[1]);
-                                                        bpass[25] = dd1.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[2]);
+                                                        bpass[17] = dd.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[0]);
+                                                        bpass[18] = dd.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[1]);
+                                                        bpass[19] = dd.stringoutput(st.ts.system6[j].electricchiller.capratiocurvecoeffs[2]);
+                                                        bpass[20] = dd.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[0]);
+                                                        bpass[21] = dd.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[1]);
+                                                        bpass[22] = dd.stringoutput(st.ts.system6[j].electricchiller.powerratiocurvecoeffs[2]);
+                                                        bpass[23] = dd.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[0]);
+                                                        bpass[24] = dd.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[1]);
+                                                        bpass[25] = dd.stringoutput(st.ts.system6[j].electricchiller.flratiocurvecoeffs[2]);
                                                         bpass[26] = vread[21];
                                                         bpass[27] = vread[22];
                                                         bpass[28] = vread[23];
@@ -1038,7 +1038,7 @@ namespace WindowsFormsApplication1
                                                         // The name is set again after setoutput2, so the new
                                                         // object keeps the EIR chiller's name. Branches and
                                                         // equipment lists can then still find it.
-                                                        bpass2[1] = dummy0;
+                                                        bpass2[1] = nextLine;
                                                         Queue qq = new Queue();
                                                         for (int x = 0; x < 32; x++)
                                                         {
@@ -1047,7 +1047,7 @@ namespace WindowsFormsApplication1
                                                         // The inserted lines start with "Chiller:Electric"
                                                         // and not ":EIR", so this loop does not match them
                                                         // again.
-                                                        arr1.InsertRange(ss + 28, qq);
+                                                        idfLines.InsertRange(ss + 28, qq);
                                                     }
 
                                                 }
@@ -1057,46 +1057,46 @@ namespace WindowsFormsApplication1
                                         // Chiller:Electric, so it points to the replacement
                                         // object. The line three above must be the Branch header,
                                         // and the next line must carry the system name.
-                                        if (dummy1.Contains("Chiller:Electric:EIR") && dummy1.Contains("Object Type"))
+                                        if (line.Contains("Chiller:Electric:EIR") && line.Contains("Object Type"))
                                         {
-                                            string dumdum = "";
+                                            string nextLine = "";
                                             if (ss - 3 >= 0)
-                                                if (ss + 1 < arr1.Count)
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    string dummy0 = arr1[ss - 3].ToString();
-                                                    dumdum = arr1[ss + 1].ToString();
-                                                    if (dummy0.Contains("Branch"))
+                                                    string headerLine = idfLines[ss - 3].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
+                                                    if (headerLine.Contains("Branch"))
                                                         for (int j = 0; j < st.nsystems[5]; j++)
                                                         {
-                                                            if (dumdum.Contains(st.systemnames[5, j]))
+                                                            if (nextLine.Contains(st.systemnames[5, j]))
                                                             {
-                                                                StringBuilder bld1 = new StringBuilder();
-                                                                 bld1.Append("Chiller:Electric,");
-                                                                 bld1.Append("                                    !- Component 1 Object Type");
-                                                                arr1[ss] = bld1.ToString();
+                                                                StringBuilder lineBuilder = new StringBuilder();
+                                                                 lineBuilder.Append("Chiller:Electric,");
+                                                                 lineBuilder.Append("                                    !- Component 1 Object Type");
+                                                                idfLines[ss] = lineBuilder.ToString();
                                                             }
                                                         }
                                                 }
                                         }
                                         // The same rename applies in a PlantEquipmentList, where
                                         // the list header sits two lines above.
-                                        if (dummy1.Contains("Chiller:Electric:EIR") && dummy1.Contains("Plant Equip"))
+                                        if (line.Contains("Chiller:Electric:EIR") && line.Contains("Plant Equip"))
                                         {
-                                            string dumdum = "";
+                                            string nextLine = "";
                                             if (ss - 2 >= 0)
-                                                if (ss + 1 < arr1.Count)
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    string dummy0 = arr1[ss - 2].ToString();
-                                                    dumdum = arr1[ss + 1].ToString();
-                                                    if (dummy0.Contains("PlantEquipmentList"))
+                                                    string headerLine = idfLines[ss - 2].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
+                                                    if (headerLine.Contains("PlantEquipmentList"))
                                                         for (int j = 0; j < st.nsystems[5]; j++)
                                                         {
-                                                            if (dumdum.Contains(st.systemnames[5, j]))
+                                                            if (nextLine.Contains(st.systemnames[5, j]))
                                                             {
-                                                                StringBuilder bld1 = new StringBuilder();
-                                                                bld1.Append("Chiller:Electric,");
-                                                                bld1.Append("                                    !- KEY--Plant Equip");
-                                                                arr1[ss] = bld1.ToString();
+                                                                StringBuilder lineBuilder = new StringBuilder();
+                                                                lineBuilder.Append("Chiller:Electric,");
+                                                                lineBuilder.Append("                                    !- KEY--Plant Equip");
+                                                                idfLines[ss] = lineBuilder.ToString();
                                                             }
                                                         }
                                                 }
@@ -1110,153 +1110,153 @@ namespace WindowsFormsApplication1
                                 // data.
                                 if (st.nsystems[6] > 0)
                                 {
-                                    for (int ss = 0; ss < arr1.Count; ss++)
+                                    for (int ss = 0; ss < idfLines.Count; ss++)
                                     {
-                                        string dummy1 = arr1[ss].ToString();
-                                        if (dummy1.Contains("Fan:VariableVolume") && !dummy1.Contains("!"))
+                                        string line = idfLines[ss].ToString();
+                                        if (line.Contains("Fan:VariableVolume") && !line.Contains("!"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
-                                            if (ss + 1 < arr1.Count)
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string nextLine = "";
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[6]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                    if (nextLine.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                     {
-                                                        if (ss + 9 < arr1.Count)
-                                                            if (arr1[ss + 9].ToString().Contains("Fan Coefficient 1"))
+                                                        if (ss + 9 < idfLines.Count)
+                                                            if (idfLines[ss + 9].ToString().Contains("Fan Coefficient 1"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[0]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 1");
-                                                                arr1[ss + 9] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].systemvav.fancoefficients[0]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 1");
+                                                                idfLines[ss + 9] = fieldLine;
                                                             }
-                                                        if (ss + 10 < arr1.Count)
-                                                            if (arr1[ss + 10].ToString().Contains("Fan Coefficient 2"))
+                                                        if (ss + 10 < idfLines.Count)
+                                                            if (idfLines[ss + 10].ToString().Contains("Fan Coefficient 2"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[1]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 2");
-                                                                arr1[ss + 10] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].systemvav.fancoefficients[1]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 2");
+                                                                idfLines[ss + 10] = fieldLine;
                                                             }
-                                                        if (ss + 11 < arr1.Count)
-                                                            if (arr1[ss + 11].ToString().Contains("Fan Coefficient 3"))
+                                                        if (ss + 11 < idfLines.Count)
+                                                            if (idfLines[ss + 11].ToString().Contains("Fan Coefficient 3"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[2]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 3");
-                                                                arr1[ss + 11] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].systemvav.fancoefficients[2]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 3");
+                                                                idfLines[ss + 11] = fieldLine;
                                                             }
-                                                        if (ss + 12 < arr1.Count)
-                                                            if (arr1[ss + 12].ToString().Contains("Fan Coefficient 4"))
+                                                        if (ss + 12 < idfLines.Count)
+                                                            if (idfLines[ss + 12].ToString().Contains("Fan Coefficient 4"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[3]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 4");
-                                                                arr1[ss + 12] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].systemvav.fancoefficients[3]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 4");
+                                                                idfLines[ss + 12] = fieldLine;
                                                             }
-                                                        if (ss + 13 < arr1.Count)
-                                                            if (arr1[ss + 13].ToString().Contains("Fan Coefficient 5"))
+                                                        if (ss + 13 < idfLines.Count)
+                                                            if (idfLines[ss + 13].ToString().Contains("Fan Coefficient 5"))
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].systemvav.fancoefficients[4]);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Coefficient 5");
-                                                                arr1[ss + 13] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].systemvav.fancoefficients[4]);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Coefficient 5");
+                                                                idfLines[ss + 13] = fieldLine;
                                                             }
                                                     }
 
                                                 }
                                             }
                                         }
-                                        if (dummy1.Contains("Chilled Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("ChW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Chilled Water") && line.Contains("Supply Pump") && line.Contains("ChW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = idfLines[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[6]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                        if (line.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.chillerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.chillerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].pumppowers.chillerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
                                         }
-                                        if (dummy1.Contains("Chilled Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("CndW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Chilled Water") && line.Contains("Supply Pump") && line.Contains("CndW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = idfLines[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[6]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                        if (line.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.towerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.towerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].pumppowers.towerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
                                         }
-                                        if (dummy1.Contains("Hot Water") && dummy1.Contains("Supply Pump") && dummy1.Contains("HW") && !dummy1.Contains("Component"))
+                                        if (line.Contains("Hot Water") && line.Contains("Supply Pump") && line.Contains("HW") && !line.Contains("Component"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string previousLine = "";
                                             if (ss - 1 >= 0)
                                             {
-                                                dummy0 = arr1[ss - 1].ToString();
-                                                if (dummy0.Contains("Pump:ConstantSpeed") || dummy0.Contains("Pump:VariableSpeed"))
+                                                previousLine = idfLines[ss - 1].ToString();
+                                                if (previousLine.Contains("Pump:ConstantSpeed") || previousLine.Contains("Pump:VariableSpeed"))
                                                     for (int j = 0; j < st.nsystems[6]; j++)
                                                     {
-                                                        if (dummy1.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                        if (line.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.boilerpumppower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.boilerpumppower);
-                                                                string dum1 = buildoutline(1, dum0, "Rated Power Consumption");
-                                                                arr1[ss + 5] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].pumppowers.boilerpumppower);
+                                                                string fieldLine = buildoutline(1, valueText, "Rated Power Consumption");
+                                                                idfLines[ss + 5] = fieldLine;
                                                             }
                                                     }
                                             }
                                         }
-                                        if (dummy1.Contains("CoolingTower:SingleSpeed") || dummy1.Contains("CoolingTower:TwoSpeed"))
+                                        if (line.Contains("CoolingTower:SingleSpeed") || line.Contains("CoolingTower:TwoSpeed"))
                                         {
-                                            if (!dummy1.Contains("Component") && !dummy1.Contains("Plant Equip"))
+                                            if (!line.Contains("Component") && !line.Contains("Plant Equip"))
                                             {
-                                                EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                                string dummy0 = "";
-                                                if (ss + 1 < arr1.Count)
+                                                EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                                string nextLine = "";
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    dummy0 = arr1[ss + 1].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
                                                     for (int j = 0; j < st.nsystems[6]; j++)
                                                     {
-                                                        if (dummy0.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                        if (nextLine.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                             if (st.ts.system7[j].pumppowers.towerfanpower >= 0)
                                                             {
-                                                                string dum0 = dd1.stringoutput(st.ts.system7[j].pumppowers.towerfanpower);
-                                                                string dum1 = buildoutline(1, dum0, "Fan Power at Design Air Flow Rate");
-                                                                arr1[ss + 6] = dum1;
+                                                                string valueText = dd.stringoutput(st.ts.system7[j].pumppowers.towerfanpower);
+                                                                string fieldLine = buildoutline(1, valueText, "Fan Power at Design Air Flow Rate");
+                                                                idfLines[ss + 6] = fieldLine;
                                                             }
                                                     }
                                                 }
                                             }
                                         }
-                                        if (dummy1.Contains("Chiller:Electric:EIR") && !dummy1.Contains("Object Type")
-                                            && !dummy1.Contains("Plant Equip"))
+                                        if (line.Contains("Chiller:Electric:EIR") && !line.Contains("Object Type")
+                                            && !line.Contains("Plant Equip"))
                                         {
-                                            EnergyPlusLibrary.doubledecision dd1 = new EnergyPlusLibrary.doubledecision();
-                                            string dummy0 = "";
-                                            if (ss + 1 < arr1.Count)
+                                            EnergyPlusLibrary.doubledecision dd = new EnergyPlusLibrary.doubledecision();
+                                            string nextLine = "";
+                                            if (ss + 1 < idfLines.Count)
                                             {
-                                                dummy0 = arr1[ss + 1].ToString();
+                                                nextLine = idfLines[ss + 1].ToString();
                                                 for (int j = 0; j < st.nsystems[6]; j++)
                                                 {
-                                                    if (dummy0.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
+                                                    if (nextLine.Contains(st.systemnames[6, j]) && ap.plants[p].ptos.SystemConnect[6, j])
                                                     {
                                                         EnergyPlusLibrary.readext reader = new EnergyPlusLibrary.readext();
                                                         string[] vread = new string[27];
@@ -1264,16 +1264,16 @@ namespace WindowsFormsApplication1
                                                         EnergyPlusLibrary.EPelectricchiller chiller = new EnergyPlusLibrary.EPelectricchiller();
                                                         for (int i = 0; i < 27; i++)
                                                         {
-                                                            vread[i] = reader.readin(arr1[ss + i + 1].ToString());
-                                                            StringBuilder bld1 = new StringBuilder();
-                                                            bld1.Append("!-");
-                                                            bld1.Append(arr1[ss + i + 1].ToString());
-                                                            arr1[ss + i + 1] = bld1.ToString();
+                                                            vread[i] = reader.readin(idfLines[ss + i + 1].ToString());
+                                                            StringBuilder lineBuilder = new StringBuilder();
+                                                            lineBuilder.Append("!-");
+                                                            lineBuilder.Append(idfLines[ss + i + 1].ToString());
+                                                            idfLines[ss + i + 1] = lineBuilder.ToString();
                                                         }
-                                                        arr1[ss] = "!-" + arr1[ss].ToString();
+                                                        idfLines[ss] = "!-" + idfLines[ss].ToString();
                                                         string[] bpass = new string[32];
                                                         bpass[0] = "Chiller:Electric,";
-                                                        bpass[1] = dummy0;
+                                                        bpass[1] = nextLine;
                                                         bpass[2] = vread[18];
                                                         bpass[3] = vread[1];
                                                         bpass[4] = vread[2];
@@ -1284,20 +1284,20 @@ namespace WindowsFormsApplication1
                                                         bpass[9] = vread[10];
                                                         bpass[10] = vread[11];
                                                         bpass[11] = vread[12];
-                                                        bpass[12] = dd1.stringoutput(st.ts.system7[j].electricchiller.designcondenserinlettemp);
-                                                        bpass[13] = dd1.stringoutput(st.ts.system7[j].electricchiller.temprisecoeff);
-                                                        bpass[14] = dd1.stringoutput(st.ts.system7[j].electricchiller.designchilledwateroutlettemp);
+                                                        bpass[12] = dd.stringoutput(st.ts.system7[j].electricchiller.designcondenserinlettemp);
+                                                        bpass[13] = dd.stringoutput(st.ts.system7[j].electricchiller.temprisecoeff);
+                                                        bpass[14] = dd.stringoutput(st.ts.system7[j].electricchiller.designchilledwateroutlettemp);
                                                         bpass[15] = vread[5];
                                                         bpass[16] = vread[6];
-                                                        bpass[17] = dd1.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[0]);
-                                                        bpass[18] = dd1.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[1]);
-                                                        bpass[19] = dd1.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[2]);
-                                                        bpass[20] = dd1.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[0]);
-                                                        bpass[21] = dd1.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[1]);
-                                                        bpass[22] = dd1.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[2]);
-                                                        bpass[23] = dd1.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[0]);
-                                                        bpass[24] = dd1.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[1]);
-                                                        bpass[25] = dd1.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[2]);
+                                                        bpass[17] = dd.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[0]);
+                                                        bpass[18] = dd.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[1]);
+                                                        bpass[19] = dd.stringoutput(st.ts.system7[j].electricchiller.capratiocurvecoeffs[2]);
+                                                        bpass[20] = dd.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[0]);
+                                                        bpass[21] = dd.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[1]);
+                                                        bpass[22] = dd.stringoutput(st.ts.system7[j].electricchiller.powerratiocurvecoeffs[2]);
+                                                        bpass[23] = dd.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[0]);
+                                                        bpass[24] = dd.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[1]);
+                                                        bpass[25] = dd.stringoutput(st.ts.system7[j].electricchiller.flratiocurvecoeffs[2]);
                                                         bpass[26] = vread[21];
                                                         bpass[27] = vread[22];
                                                         bpass[28] = vread[23];
@@ -1306,56 +1306,56 @@ namespace WindowsFormsApplication1
                                                         bpass[31] = vread[26];
                                                         string[] bpass2 = chiller.setoutput2(bpass);
 
-                                                        bpass2[1] = dummy0;
+                                                        bpass2[1] = nextLine;
                                                         Queue qq = new Queue();
                                                         for (int x = 0; x < 32; x++)
                                                         {
                                                             qq.Enqueue(bpass2[x]);
                                                         }
-                                                        arr1.InsertRange(ss + 28, qq);
+                                                        idfLines.InsertRange(ss + 28, qq);
                                                     }
 
                                                 }
                                             }
                                         }
-                                        if (dummy1.Contains("Chiller:Electric:EIR") && dummy1.Contains("Object Type"))
+                                        if (line.Contains("Chiller:Electric:EIR") && line.Contains("Object Type"))
                                         {
-                                            string dumdum = "";
+                                            string nextLine = "";
                                             if (ss - 3 >= 0)
-                                                if (ss + 1 < arr1.Count)
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    string dummy0 = arr1[ss - 3].ToString();
-                                                    dumdum = arr1[ss + 1].ToString();
-                                                    if (dummy0.Contains("Branch"))
+                                                    string headerLine = idfLines[ss - 3].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
+                                                    if (headerLine.Contains("Branch"))
                                                         for (int j = 0; j < st.nsystems[6]; j++)
                                                         {
-                                                            if (dumdum.Contains(st.systemnames[6, j]))
+                                                            if (nextLine.Contains(st.systemnames[6, j]))
                                                             {
-                                                                StringBuilder bld1 = new StringBuilder();
-                                                                bld1.Append("Chiller:Electric,");
-                                                                bld1.Append("                                    !- Component 1 Object Type");
-                                                                arr1[ss] = bld1.ToString();
+                                                                StringBuilder lineBuilder = new StringBuilder();
+                                                                lineBuilder.Append("Chiller:Electric,");
+                                                                lineBuilder.Append("                                    !- Component 1 Object Type");
+                                                                idfLines[ss] = lineBuilder.ToString();
                                                             }
                                                         }
                                                 }
                                         }
-                                        if (dummy1.Contains("Chiller:Electric:EIR") && dummy1.Contains("Plant Equip"))
+                                        if (line.Contains("Chiller:Electric:EIR") && line.Contains("Plant Equip"))
                                         {
-                                            string dumdum = "";
+                                            string nextLine = "";
                                             if (ss - 2 >= 0)
-                                                if (ss + 1 < arr1.Count)
+                                                if (ss + 1 < idfLines.Count)
                                                 {
-                                                    string dummy0 = arr1[ss - 2].ToString();
-                                                    dumdum = arr1[ss + 1].ToString();
-                                                    if (dummy0.Contains("PlantEquipmentList"))
+                                                    string headerLine = idfLines[ss - 2].ToString();
+                                                    nextLine = idfLines[ss + 1].ToString();
+                                                    if (headerLine.Contains("PlantEquipmentList"))
                                                         for (int j = 0; j < st.nsystems[6]; j++)
                                                         {
-                                                            if (dumdum.Contains(st.systemnames[6, j]))
+                                                            if (nextLine.Contains(st.systemnames[6, j]))
                                                             {
-                                                                StringBuilder bld1 = new StringBuilder();
-                                                                bld1.Append("Chiller:Electric,");
-                                                                bld1.Append("                                    !- KEY--Plant Equip");
-                                                                arr1[ss] = bld1.ToString();
+                                                                StringBuilder lineBuilder = new StringBuilder();
+                                                                lineBuilder.Append("Chiller:Electric,");
+                                                                lineBuilder.Append("                                    !- KEY--Plant Equip");
+                                                                idfLines[ss] = lineBuilder.ToString();
                                                             }
                                                         }
                                                 }
@@ -1373,31 +1373,31 @@ namespace WindowsFormsApplication1
                                 int[] curvecategory = new int[10];
                                 int[] curveslot = new int[10];
                                 string[] curvenames = new string[10];
-                                for (int s = 0; s < arr1.Count; s++)
+                                for (int s = 0; s < idfLines.Count; s++)
                                 {
-                                    string dummy = arr1[s].ToString();
-                                    if (dummy.Contains("Electronic Enthalpy Limit Curve Name"))
+                                    string line = idfLines[s].ToString();
+                                    if (line.Contains("Electronic Enthalpy Limit Curve Name"))
                                     {
-                                        string[] dumname = dummy.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                        string dumnamea = dumname[0].Trim();
-                                        curvenames[curvecount] = dumnamea;
+                                        string[] tokens = line.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                        string curveName = tokens[0].Trim();
+                                        curvenames[curvecount] = curveName;
                                         // An empty curve name is stored in curvenames but does not
                                         // advance curvecount, so the next name overwrites it.
-                                        if (dumnamea != "")
+                                        if (curveName != "")
                                         {
-                                            string dumname1 = "";
+                                            string objectLine = "";
                                             // The object name is taken as 12 lines above the curve
                                             // field. If no connected system matches, curvecategory and curveslot
                                             // stay 0, and system (0, 0) data is used.
                                             if (s >= 12)
-                                                dumname1 = arr1[s - 12].ToString();
-                                            string[] dumnamename = dumname1.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
-                                            string dumname1a = dumnamename[0].Trim();
+                                                objectLine = idfLines[s - 12].ToString();
+                                            string[] objectTokens = objectLine.Split(new string[] { ",", ";" }, StringSplitOptions.RemoveEmptyEntries);
+                                            string objectName = objectTokens[0].Trim();
                                             for (int i = 0; i < 7; i++)
                                             {
                                                 for (int j = 0; j < st.nsystems[i]; j++)
                                                 {
-                                                    if (dumname1a.Contains(st.systemnames[i, j]) && ap.plants[p].ptos.SystemConnect[i, j])
+                                                    if (objectName.Contains(st.systemnames[i, j]) && ap.plants[p].ptos.SystemConnect[i, j])
                                                     {
                                                         curvecategory[curvecount] = i;
                                                         curveslot[curvecount] = j;
@@ -1414,122 +1414,122 @@ namespace WindowsFormsApplication1
                                     {
                                         if (curvenames[f] != "")
                                         {
-                                            for (int i = 0; i < arr1.Count; i++)
+                                            for (int i = 0; i < idfLines.Count; i++)
                                             {
-                                                string dummy = "";
-                                                dummy = arr1[i].ToString();
+                                                string line = "";
+                                                line = idfLines[i].ToString();
                                                 // Each line carrying the curve name, except the
                                                 // reference field itself, is checked. The line above
                                                 // decides whether the curve is cubic or quadratic,
                                                 // and that sets which fields follow.
-                                                if (dummy.Contains(curvenames[f]) && !dummy.Contains("Electronic Enthalpy Limit Curve Name"))
+                                                if (line.Contains(curvenames[f]) && !line.Contains("Electronic Enthalpy Limit Curve Name"))
                                                 {
-                                                    string dum1 = "";
+                                                    string previousLine = "";
                                                     if (i >= 1)
-                                                        dum1 = arr1[i - 1].ToString();
-                                                    if (dum1.Contains("Cubic") || dum1.Contains("cubic"))
+                                                        previousLine = idfLines[i - 1].ToString();
+                                                    if (previousLine.Contains("Cubic") || previousLine.Contains("cubic"))
                                                     {
                                                         // elecenthalpyout returns six values: four
                                                         // coefficients, then minimum x and maximum x. A
                                                         // quadratic curve uses indexes 0 to 2, 4 and 5, and
                                                         // skips 3.
-                                                        double[] dum2 = new double[6];
-                                                        dum2 = elecenthalpyout(curvecategory[f], curveslot[f]);
-                                                        string fyind1 = "";
-                                                        string fyind2 = "";
-                                                        string fyind3 = "";
-                                                        string fyind4 = "";
-                                                        string fyind5 = "";
-                                                        string fyind6 = "";
-                                                        string fyind7 = "";
-                                                        if (i + 1 < arr1.Count)
+                                                        double[] curveValues = new double[6];
+                                                        curveValues = elecenthalpyout(curvecategory[f], curveslot[f]);
+                                                        string coefficient1Line = "";
+                                                        string coefficient2Line = "";
+                                                        string coefficient3Line = "";
+                                                        string coefficient4Line = "";
+                                                        string minimumXLine = "";
+                                                        string maximumXLine = "";
+                                                        string minimumCurveOutputLine = "";
+                                                        if (i + 1 < idfLines.Count)
                                                         {
-                                                            fyind1 = arr1[i + 1].ToString();
-                                                            if (fyind1.Contains("Coefficient1") || fyind1.Contains("coefficient1"))
-                                                                arr1[i + 1] = buildoutline(1, dum2[0].ToString(), "Coefficient1 Constant");
+                                                            coefficient1Line = idfLines[i + 1].ToString();
+                                                            if (coefficient1Line.Contains("Coefficient1") || coefficient1Line.Contains("coefficient1"))
+                                                                idfLines[i + 1] = buildoutline(1, curveValues[0].ToString(), "Coefficient1 Constant");
                                                         }
-                                                        if (i + 2 < arr1.Count)
+                                                        if (i + 2 < idfLines.Count)
                                                         {
-                                                            fyind2 = arr1[i + 2].ToString();
-                                                            if (fyind2.Contains("Coefficient2") || fyind2.Contains("coefficient2"))
-                                                                arr1[i + 2] = buildoutline(1, dum2[1].ToString(), "Coefficient2 x");
+                                                            coefficient2Line = idfLines[i + 2].ToString();
+                                                            if (coefficient2Line.Contains("Coefficient2") || coefficient2Line.Contains("coefficient2"))
+                                                                idfLines[i + 2] = buildoutline(1, curveValues[1].ToString(), "Coefficient2 x");
                                                         }
-                                                        if (i + 3 < arr1.Count)
+                                                        if (i + 3 < idfLines.Count)
                                                         {
-                                                            fyind3 = arr1[i + 3].ToString();
-                                                            if (fyind3.Contains("Coefficient3") || fyind3.Contains("coefficient3"))
-                                                                arr1[i + 3] = buildoutline(1, dum2[2].ToString(), "Coefficient3 x**2");
+                                                            coefficient3Line = idfLines[i + 3].ToString();
+                                                            if (coefficient3Line.Contains("Coefficient3") || coefficient3Line.Contains("coefficient3"))
+                                                                idfLines[i + 3] = buildoutline(1, curveValues[2].ToString(), "Coefficient3 x**2");
                                                         }
-                                                        if (i + 4 < arr1.Count)
+                                                        if (i + 4 < idfLines.Count)
                                                         {
-                                                            fyind4 = arr1[i + 4].ToString();
-                                                            if (fyind4.Contains("Coefficient4") || fyind4.Contains("coefficient4"))
-                                                                arr1[i + 4] = buildoutline(1, dum2[3].ToString(), "Coefficient4 x**3");
+                                                            coefficient4Line = idfLines[i + 4].ToString();
+                                                            if (coefficient4Line.Contains("Coefficient4") || coefficient4Line.Contains("coefficient4"))
+                                                                idfLines[i + 4] = buildoutline(1, curveValues[3].ToString(), "Coefficient4 x**3");
                                                         }
-                                                        if (i + 5 < arr1.Count)
+                                                        if (i + 5 < idfLines.Count)
                                                         {
-                                                            fyind5 = arr1[i + 5].ToString();
-                                                            if (fyind5.Contains("Minimum value") || fyind5.Contains("Minimum Value"))
-                                                                arr1[i + 5] = buildoutline(1, dum2[4].ToString(), "Minimum Value of x");
+                                                            minimumXLine = idfLines[i + 5].ToString();
+                                                            if (minimumXLine.Contains("Minimum value") || minimumXLine.Contains("Minimum Value"))
+                                                                idfLines[i + 5] = buildoutline(1, curveValues[4].ToString(), "Minimum Value of x");
                                                         }
-                                                        if (i + 6 < arr1.Count)
+                                                        if (i + 6 < idfLines.Count)
                                                         {
-                                                            fyind6 = arr1[i + 6].ToString();
-                                                            if (fyind6.Contains("Maximum value") || fyind6.Contains("Maximum Value"))
-                                                                arr1[i + 6] = buildoutline(2, dum2[5].ToString(), "Maximum Value of x");
+                                                            maximumXLine = idfLines[i + 6].ToString();
+                                                            if (maximumXLine.Contains("Maximum value") || maximumXLine.Contains("Maximum Value"))
+                                                                idfLines[i + 6] = buildoutline(2, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
-                                                        if (i + 7 < arr1.Count)
+                                                        if (i + 7 < idfLines.Count)
                                                         {
-                                                            fyind7 = arr1[i + 7].ToString();
-                                                            if (fyind7.Contains("Minimum Curve") || fyind7.Contains("Minimum curve"))
-                                                                arr1[i + 6] = buildoutline(1, dum2[5].ToString(), "Maximum Value of x");
+                                                            minimumCurveOutputLine = idfLines[i + 7].ToString();
+                                                            if (minimumCurveOutputLine.Contains("Minimum Curve") || minimumCurveOutputLine.Contains("Minimum curve"))
+                                                                idfLines[i + 6] = buildoutline(1, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
                                                     }
-                                                    else if (dum1.Contains("Quadratic") || dum1.Contains("quadratic"))
+                                                    else if (previousLine.Contains("Quadratic") || previousLine.Contains("quadratic"))
                                                     {
-                                                        double[] dum2 = new double[6];
-                                                        dum2 = elecenthalpyout(curvecategory[f], curveslot[f]);
-                                                        string fyind1 = "";
-                                                        string fyind2 = "";
-                                                        string fyind3 = "";
-                                                        string fyind4 = "";
-                                                        string fyind5 = "";
-                                                        string fyind6 = "";
-                                                        if (i + 1 < arr1.Count)
+                                                        double[] curveValues = new double[6];
+                                                        curveValues = elecenthalpyout(curvecategory[f], curveslot[f]);
+                                                        string coefficient1Line = "";
+                                                        string coefficient2Line = "";
+                                                        string coefficient3Line = "";
+                                                        string minimumXLine = "";
+                                                        string maximumXLine = "";
+                                                        string minimumCurveOutputLine = "";
+                                                        if (i + 1 < idfLines.Count)
                                                         {
-                                                            fyind1 = arr1[i + 1].ToString();
-                                                            if (fyind1.Contains("Coefficient1") || fyind1.Contains("coefficient1"))
-                                                                arr1[i + 1] = buildoutline(1, dum2[0].ToString(), "Coefficient1 Constant");
+                                                            coefficient1Line = idfLines[i + 1].ToString();
+                                                            if (coefficient1Line.Contains("Coefficient1") || coefficient1Line.Contains("coefficient1"))
+                                                                idfLines[i + 1] = buildoutline(1, curveValues[0].ToString(), "Coefficient1 Constant");
                                                         }
-                                                        if (i + 2 < arr1.Count)
+                                                        if (i + 2 < idfLines.Count)
                                                         {
-                                                            fyind2 = arr1[i + 2].ToString();
-                                                            if (fyind2.Contains("Coefficient2") || fyind2.Contains("coefficient2"))
-                                                                arr1[i + 2] = buildoutline(1, dum2[1].ToString(), "Coefficient2 x");
+                                                            coefficient2Line = idfLines[i + 2].ToString();
+                                                            if (coefficient2Line.Contains("Coefficient2") || coefficient2Line.Contains("coefficient2"))
+                                                                idfLines[i + 2] = buildoutline(1, curveValues[1].ToString(), "Coefficient2 x");
                                                         }
-                                                        if (i + 3 < arr1.Count)
+                                                        if (i + 3 < idfLines.Count)
                                                         {
-                                                            fyind3 = arr1[i + 3].ToString();
-                                                            if (fyind3.Contains("Coefficient3") || fyind3.Contains("coefficient3"))
-                                                                arr1[i + 3] = buildoutline(1, dum2[2].ToString(), "Coefficient3 x**2");
+                                                            coefficient3Line = idfLines[i + 3].ToString();
+                                                            if (coefficient3Line.Contains("Coefficient3") || coefficient3Line.Contains("coefficient3"))
+                                                                idfLines[i + 3] = buildoutline(1, curveValues[2].ToString(), "Coefficient3 x**2");
                                                         }
-                                                        if (i + 4 < arr1.Count)
+                                                        if (i + 4 < idfLines.Count)
                                                         {
-                                                            fyind4 = arr1[i + 4].ToString();
-                                                            if (fyind4.Contains("Minimum value") || fyind4.Contains("Minimum Value"))
-                                                                arr1[i + 4] = buildoutline(1, dum2[4].ToString(), "Minimum Value of x");
+                                                            minimumXLine = idfLines[i + 4].ToString();
+                                                            if (minimumXLine.Contains("Minimum value") || minimumXLine.Contains("Minimum Value"))
+                                                                idfLines[i + 4] = buildoutline(1, curveValues[4].ToString(), "Minimum Value of x");
                                                         }
-                                                        if (i + 5 < arr1.Count)
+                                                        if (i + 5 < idfLines.Count)
                                                         {
-                                                            fyind5 = arr1[i + 5].ToString();
-                                                            if (fyind5.Contains("Maximum value") || fyind5.Contains("Maximum Value"))
-                                                                arr1[i + 5] = buildoutline(2, dum2[5].ToString(), "Maximum Value of x");
+                                                            maximumXLine = idfLines[i + 5].ToString();
+                                                            if (maximumXLine.Contains("Maximum value") || maximumXLine.Contains("Maximum Value"))
+                                                                idfLines[i + 5] = buildoutline(2, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
-                                                        if (i + 6 < arr1.Count)
+                                                        if (i + 6 < idfLines.Count)
                                                         {
-                                                            fyind6 = arr1[i + 6].ToString();
-                                                            if (fyind6.Contains("Minimum Curve") || fyind6.Contains("Minimum curve"))
-                                                                arr1[i + 5] = buildoutline(1, dum2[5].ToString(), "Maximum Value of x");
+                                                            minimumCurveOutputLine = idfLines[i + 6].ToString();
+                                                            if (minimumCurveOutputLine.Contains("Minimum Curve") || minimumCurveOutputLine.Contains("Minimum curve"))
+                                                                idfLines[i + 5] = buildoutline(1, curveValues[5].ToString(), "Maximum Value of x");
                                                         }
                                                     }
                                                 }
@@ -1540,13 +1540,13 @@ namespace WindowsFormsApplication1
                                 }
                                 // The list is written back with Windows line endings, replacing
                                 // the plant file copied from expanded.idf.
-                                for (int s = 0; s < arr1.Count; s++)
+                                for (int s = 0; s < idfLines.Count; s++)
                                 {
-                                    string dummy = arr1[s].ToString();
+                                    string line = idfLines[s].ToString();
 
-                                    bld2.Append(dummy + "\r\n");
+                                    plantText.Append(line + "\r\n");
                                 }
-                                File.WriteAllText(planti, bld2.ToString());
+                                File.WriteAllText(planti, plantText.ToString());
                             }
                         }
                     // The chosen weather file is staged as in.epw next to the executable,
@@ -1567,10 +1567,10 @@ namespace WindowsFormsApplication1
                 {
                     string batloc = "RUNEP.BAT";
                     string[] batlines = File.ReadAllLines(batloc);
-                    ArrayList rrr = new ArrayList();
+                    ArrayList batchLineList = new ArrayList();
                     for (int m = 0; m < batlines.Length; m++)
                     {
-                        rrr.Insert(m, batlines[m]);
+                        batchLineList.Insert(m, batlines[m]);
                     }
                     // With version 7, the batch takes separate file names and directories.
                     // Otherwise it takes full paths without extensions.
@@ -1579,7 +1579,7 @@ namespace WindowsFormsApplication1
                         string fname = "";
                         string fpath = "";
                         string weathername = "";
-                        string wfile3 = "";
+                        string epoutName = "";
                         string wfilepath = "";
                         string weatherpath = "";
                         string wfilename = idflocs[po];
@@ -1588,16 +1588,16 @@ namespace WindowsFormsApplication1
                         {
                             // The path is cut at ".idf", so dots in folder names stay. Example:
                             // C:\x\plant0.idf gives fname plant0 and wfilepath C:\x\.
-                            string[] wfile2 = wfilename.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
-                            string wfile30 = wfilename.Remove(wfilename.LastIndexOf(".idf")).Trim();
-                            string wfile31 = wfile2[1].Trim();
-                            wfilename = wfile30;
-                            string[] wfile4 = wfile30.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
-                            wfilepath = wfilename.Replace(wfile4[wfile4.Length - 1], "");
+                            string[] nameParts = wfilename.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
+                            string pathWithoutExtension = wfilename.Remove(wfilename.LastIndexOf(".idf")).Trim();
+                            string secondPart = nameParts[1].Trim();
+                            wfilename = pathWithoutExtension;
+                            string[] pathParts = pathWithoutExtension.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
+                            wfilepath = wfilename.Replace(pathParts[pathParts.Length - 1], "");
                             wfilepath = wfilepath.Trim();
-                            fname = wfile4[wfile4.Length - 1];
+                            fname = pathParts[pathParts.Length - 1];
                         }
-                        string fnm2 = currentsavefile;
+                        string outputName = currentsavefile;
                         if (currentsavefile.Contains("."))
                         {
                             // The output name is the save file name without extension plus "_" and
@@ -1605,20 +1605,20 @@ namespace WindowsFormsApplication1
                             string[] fnmparts = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
                             string fnma = fnmparts[0].Trim();
                             string fnmb = fnmparts[1].Trim();
-                            StringBuilder bld1 = new StringBuilder();
-                            bld1.Append(fnma);
-                            bld1.Append("_");
-                            bld1.Append(po + 1);
-                            fnm2 = bld1.ToString();
+                            StringBuilder outputNameBuilder = new StringBuilder();
+                            outputNameBuilder.Append(fnma);
+                            outputNameBuilder.Append("_");
+                            outputNameBuilder.Append(po + 1);
+                            outputName = outputNameBuilder.ToString();
 
                         }
                         else
                         {
-                            StringBuilder bld1 = new StringBuilder();
-                            bld1.Append(currentsavefile);
-                            bld1.Append("_");
-                            bld1.Append(po + 1);
-                            fnm2 = bld1.ToString();
+                            StringBuilder outputNameBuilder = new StringBuilder();
+                            outputNameBuilder.Append(currentsavefile);
+                            outputNameBuilder.Append("_");
+                            outputNameBuilder.Append(po + 1);
+                            outputName = outputNameBuilder.ToString();
                         }
                         
                         // The output path is made to end in a backslash before it goes into the
@@ -1627,19 +1627,19 @@ namespace WindowsFormsApplication1
                             fpath = readwritepath+@"\";
                         else
                             fpath =readwritepath;
-                        wfile3 = fnm2;
-                        string fnm = Path.Combine(readwritepath, fnm2);
+                        epoutName = outputName;
+                        string fnm = Path.Combine(readwritepath, outputName);
                     
-                        StringBuilder bld2 = new StringBuilder();
-                        StringBuilder bld8 = new StringBuilder();
-                        bld2.Append(fnm);
-                        bld2.Append("Table.tab");
-                        bld8.Append(fnm);
-                        bld8.Append(".csv");
+                        StringBuilder tableNameBuilder = new StringBuilder();
+                        StringBuilder csvNameBuilder = new StringBuilder();
+                        tableNameBuilder.Append(fnm);
+                        tableNameBuilder.Append("Table.tab");
+                        csvNameBuilder.Append(fnm);
+                        csvNameBuilder.Append(".csv");
                         // The table file is named <output>Table.tab and the CSV is named
                         // <output>.csv. vfile0 keeps the CSV names for later use.
-                        vfile[po] = bld2.ToString();
-                        vfile6[po] = bld8.ToString();
+                        vfile[po] = tableNameBuilder.ToString();
+                        vfile6[po] = csvNameBuilder.ToString();
                         if (vfile6[po] != "" && vfile6[po] != null)
                         {
                             vfile0[po] = vfile6[po];
@@ -1656,40 +1656,40 @@ namespace WindowsFormsApplication1
                             weathername = weatherparts[weatherparts.Length - 1];
                         }
 
-                        for (int s = 0; s < rrr.Count; s++)
+                        for (int s = 0; s < batchLineList.Count; s++)
                         {
-                            string dum = rrr[s].ToString();
+                            string line = batchLineList[s].ToString();
                             // Matches upper- and lowercase SET, and replaces the whole line with
                             // the new assignment.
-                            if (dum.Contains("SET epin") || dum.Contains("set epin"))
+                            if (line.Contains("SET epin") || line.Contains("set epin"))
                             {
-                                string fname2 = "set epin=" + fname;
-                                rrr[s] = fname2;
+                                string setLine = "set epin=" + fname;
+                                batchLineList[s] = setLine;
                             }
-                            if (dum.Contains("SET epout") || dum.Contains("set epout"))
+                            if (line.Contains("SET epout") || line.Contains("set epout"))
                             {
-                                string fname2 = "set epout=" + wfile3;
-                                rrr[s] = fname2;
+                                string setLine = "set epout=" + epoutName;
+                                batchLineList[s] = setLine;
                             }
-                            if (dum.Contains("SET epwthr") || dum.Contains("set epwthr"))
+                            if (line.Contains("SET epwthr") || line.Contains("set epwthr"))
                             {
-                                string fname2 = "set epwthr=" + weathername;
-                                rrr[s] = fname2;
+                                string setLine = "set epwthr=" + weathername;
+                                batchLineList[s] = setLine;
                             }
-                            if (dum.Contains("SET input_path") || dum.Contains("set input_path"))
+                            if (line.Contains("SET input_path") || line.Contains("set input_path"))
                             {
-                                string fpath2 = "set input_path=" + wfilepath;
-                                rrr[s] = fpath2;
+                                string setLine = "set input_path=" + wfilepath;
+                                batchLineList[s] = setLine;
                             }
-                            if (dum.Contains("SET output_path") || dum.Contains("set output_path"))
+                            if (line.Contains("SET output_path") || line.Contains("set output_path"))
                             {
-                                string fpath2 = "set output_path=" + fpath;
-                                rrr[s] = fpath2;
+                                string setLine = "set output_path=" + fpath;
+                                batchLineList[s] = setLine;
                             }
-                            if (dum.Contains("set weather_path") || dum.Contains("SET weather_path"))
+                            if (line.Contains("set weather_path") || line.Contains("SET weather_path"))
                             {
-                                string fpath2 = "set weather_path=" + weatherpath;
-                                rrr[s] = fpath2;
+                                string setLine = "set weather_path=" + weatherpath;
+                                batchLineList[s] = setLine;
                             }
 
 
@@ -1697,81 +1697,81 @@ namespace WindowsFormsApplication1
                     }
                     else
                     {
-                        for (int s = 0; s < rrr.Count; s++)
+                        for (int s = 0; s < batchLineList.Count; s++)
                         {
-                            string dum = rrr[s].ToString();
-                            if (dum.Contains("SET epin") || dum.Contains("set epin"))
+                            string line = batchLineList[s].ToString();
+                            if (line.Contains("SET epin") || line.Contains("set epin"))
                             {
                                 string fname = idflocs[po];
                                 if (idflocs[po].Contains(".idf"))
                                 {
-                                    string[] o0 = idflocs[po].Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
-                                    string o1 = o0[0].Trim();
-                                    string o2 = o0[1].Trim();
-                                    fname = o1;
+                                    string[] nameParts = idflocs[po].Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
+                                    string baseName = nameParts[0].Trim();
+                                    string secondPart = nameParts[1].Trim();
+                                    fname = baseName;
                                 }
-                                StringBuilder ss23 = new StringBuilder();
-                                ss23.Append("SET epin=");
-                                ss23.Append(fname);
-                                string fname2 = ss23.ToString();
-                                rrr[s] = fname2;
+                                StringBuilder setLineBuilder = new StringBuilder();
+                                setLineBuilder.Append("SET epin=");
+                                setLineBuilder.Append(fname);
+                                string setLine = setLineBuilder.ToString();
+                                batchLineList[s] = setLine;
                             }
-                            if (dum.Contains("SET epout"))
+                            if (line.Contains("SET epout"))
                             {
-                                string fnm2 = currentsavefile;
+                                string outputName = currentsavefile;
                                 if (currentsavefile.Contains("."))
                                 {
-                                    string[] fnm0 = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
-                                    string fnm00 = fnm0[0].Trim();
-                                    string fnm1 = fnm0[1].Trim();
-                                    StringBuilder bld1 = new StringBuilder();
-                                    bld1.Append(fnm00);
-                                    bld1.Append("_");
-                                    bld1.Append(po + 1);
-                                    fnm2 = bld1.ToString();
+                                    string[] fnmparts = currentsavefile.Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
+                                    string fnma = fnmparts[0].Trim();
+                                    string fnmb = fnmparts[1].Trim();
+                                    StringBuilder outputNameBuilder = new StringBuilder();
+                                    outputNameBuilder.Append(fnma);
+                                    outputNameBuilder.Append("_");
+                                    outputNameBuilder.Append(po + 1);
+                                    outputName = outputNameBuilder.ToString();
                                 }
                                 else
                                 {
-                                    StringBuilder bld1 = new StringBuilder();
-                                    bld1.Append(currentsavefile);
-                                    bld1.Append("_");
-                                    bld1.Append(po + 1);
-                                    fnm2 = bld1.ToString();
+                                    StringBuilder outputNameBuilder = new StringBuilder();
+                                    outputNameBuilder.Append(currentsavefile);
+                                    outputNameBuilder.Append("_");
+                                    outputNameBuilder.Append(po + 1);
+                                    outputName = outputNameBuilder.ToString();
                                 }
-                                string fnm = Path.Combine(readwritepath, fnm2);
+                                string fnm = Path.Combine(readwritepath, outputName);
 
-                                StringBuilder bld2 = new StringBuilder();
-                                StringBuilder bld8 = new StringBuilder();
-                                bld2.Append(fnm);
-                                bld2.Append("Table.tab");
-                                bld8.Append(fnm);
-                                bld8.Append(".csv");
-                                vfile[po] = bld2.ToString();
-                                vfile6[po] = bld8.ToString();
+                                StringBuilder tableNameBuilder = new StringBuilder();
+                                StringBuilder csvNameBuilder = new StringBuilder();
+                                tableNameBuilder.Append(fnm);
+                                tableNameBuilder.Append("Table.tab");
+                                csvNameBuilder.Append(fnm);
+                                csvNameBuilder.Append(".csv");
+                                vfile[po] = tableNameBuilder.ToString();
+                                vfile6[po] = csvNameBuilder.ToString();
                                 if (vfile6[po] != "" && vfile6[po] != null)
                                 {
                                     vfile0[po] = vfile6[po];
                                 }
-                                string fnm4 = "SET epout=" + fnm;
-                                rrr[s] = fnm4;
+                                string setLine = "SET epout=" + fnm;
+                                batchLineList[s] = setLine;
                             }
-                            if (dum.Contains("SET epwthr"))
+                            if (line.Contains("SET epwthr"))
                             {
-                                StringBuilder ss29 = new StringBuilder();
-                                ss29.Append("SET epwthr=");
-                                ss29.Append(weatherinput.WeatherName);
-                                string fpath2 = (ss29.ToString());
-                                rrr[s] = fpath2;
+                                StringBuilder setLineBuilder = new StringBuilder();
+                                setLineBuilder.Append("SET epwthr=");
+                                setLineBuilder.Append(weatherinput.WeatherName);
+                                string setLine = (setLineBuilder.ToString());
+                                batchLineList[s] = setLine;
                             }
                         }
                     }
-                    StringBuilder ss54 = new StringBuilder();
-                    for (int s = 0; s < rrr.Count; s++)
+                    StringBuilder batchBuilder = new StringBuilder();
+                    for (int s = 0; s < batchLineList.Count; s++)
                     {
-                        string dum = rrr[s].ToString();
-                        ss54.Append(dum + "\r\n");
+                        string line = batchLineList[s].ToString();
+                        batchBuilder.Append(line + "\r\n");
                     }
-                    File.WriteAllText(batloc, ss54.ToString());
+                    File.WriteAllText(batloc, batchBuilder.ToString());
                     startinfo2.FileName = batloc;
                     Process IDFcmd4 = Process.Start(startinfo2);
                     // Each plant run may take up to 30 minutes. A timeout kills the batch and

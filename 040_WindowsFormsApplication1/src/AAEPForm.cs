@@ -108,9 +108,9 @@ namespace WindowsFormsApplication1
                                         // A column header has the form "ZONE NAME:Output Name
                                         // [units](Hourly)". The part before the first colon is
                                         // compared with the zone name, ignoring case.
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 0] = j;
                                         }
@@ -120,9 +120,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 1] = j;
                                         }
@@ -132,9 +132,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 2] = j;
                                         }
@@ -144,9 +144,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 3] = j;
                                         }
@@ -156,9 +156,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 4] = j;
                                         }
@@ -168,9 +168,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 5] = j;
                                         }
@@ -180,9 +180,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 6] = j;
                                         }
@@ -192,9 +192,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 7] = j;
                                         }
@@ -204,9 +204,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 8] = j;
                                         }
@@ -216,9 +216,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 9] = j;
                                         }
@@ -228,9 +228,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 10] = j;
                                         }
@@ -240,9 +240,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 11] = j;
                                         }
@@ -252,9 +252,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 12] = j;
                                         }
@@ -264,9 +264,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 13] = j;
                                         }
@@ -277,9 +277,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 14] = j;
                                         }
@@ -290,9 +290,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 15] = j;
                                         }
@@ -303,9 +303,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 16] = j;
                                         }
@@ -316,9 +316,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 17] = j;
                                         }
@@ -328,9 +328,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 18] = j;
                                         }
@@ -340,9 +340,9 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int i = 0; i < sbc.sbc.nzones; i++)
                                     {
-                                        string[] junk2 = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-                                        junk2[0].Trim();
-                                        if (string.Equals(sbc.sbc.zonenames[i], junk2[0], StringComparison.CurrentCultureIgnoreCase))
+                                        string[] headerParts = inlinev[j].Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                        headerParts[0].Trim();
+                                        if (string.Equals(sbc.sbc.zonenames[i], headerParts[0], StringComparison.CurrentCultureIgnoreCase))
                                         {
                                             zonecontrol[i, 19] = j;
                                         }
@@ -671,16 +671,16 @@ namespace WindowsFormsApplication1
                                     // (2) minus the sensible cooling credit (1), plus the rack
                                     // heat to return air (12). For example, 5 - 8 + 2 = -1 Btu, so
                                     // the result can be negative.
-                                    double cntemp2 = crhevalues[i, 2, hour - starthour] - crhevalues[i, 1, hour - starthour] + crhevalues[i, 12, hour - starthour];
-                                    ioc.zonedatas[i, 8, hour - starthour] += cntemp2; //refrigeration case heating credit + heat rejected to zone
+                                    double caseHeatToZone = crhevalues[i, 2, hour - starthour] - crhevalues[i, 1, hour - starthour] + crhevalues[i, 12, hour - starthour];
+                                    ioc.zonedatas[i, 8, hour - starthour] += caseHeatToZone; //refrigeration case heating credit + heat rejected to zone
                                     // Quantities 4 to 11 are the case and rack electric uses.
                                     // Their sum is added to slot 6.
-                                    double cntemp3 = 0;
+                                    double caseElectricUse = 0;
                                     for (int ii = 4; ii < 12; ii++)
                                     {
-                                        cntemp3 += crhevalues[i, ii, hour - starthour];
+                                        caseElectricUse += crhevalues[i, ii, hour - starthour];
                                     }
-                                    ioc.zonedatas[i, 6, hour - starthour] += cntemp3; //refrigeration case electric consumption
+                                    ioc.zonedatas[i, 6, hour - starthour] += caseElectricUse; //refrigeration case electric consumption
                                     //refrigerated cases do not account for sensible heating hvac, latent hvac, compressor rack condenser fan, condenser water pump , or basin heater - RESIDS FOR AS-BUILT
 
                                     ioc.zonedatas[i, 21, hour - starthour] = ioc.zonedatas[i, 10, hour - starthour] - ioc.zonedatas[i, 11, hour - starthour];
