@@ -527,7 +527,7 @@ namespace QUANOTO.Ecat.Orders.Data
 		/// </summary>
 		static int DeleteSpecialInfo(long jobId, IDbConnection orderConnection, bool isActualDeleted = false)
 		{
-			var text = isActualDeleted ? @"Delete From [SpecialInfo] Where [JobID] = @JobID" :
+			var sql = isActualDeleted ? @"Delete From [SpecialInfo] Where [JobID] = @JobID" :
 				string.Format("Update [SpecialInfo] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
 			var jobIdParameter = new OleDbParameter()
 			{
@@ -538,7 +538,7 @@ namespace QUANOTO.Ecat.Orders.Data
 
 			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
-			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
+			return DataServices.ExecuteNonQuery(sql, parameters, orderConnection);
 		}
 
 		/// <summary>
@@ -546,7 +546,7 @@ namespace QUANOTO.Ecat.Orders.Data
 		/// </summary>
 		static int DeleteM3_ModuleDetail(long jobId, IDbConnection orderConnection, bool isActualDeleted = false)
 		{
-			var text = isActualDeleted ? @"Delete From [M3_ModuleDetail] Where [JobID] = @JobID" :
+			var sql = isActualDeleted ? @"Delete From [M3_ModuleDetail] Where [JobID] = @JobID" :
 				string.Format("Update [M3_ModuleDetail] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
 			var param = new OleDbParameter()
 			{
@@ -557,7 +557,7 @@ namespace QUANOTO.Ecat.Orders.Data
 
 			var parameters = new List<OleDbParameter>() { param };
 
-			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
+			return DataServices.ExecuteNonQuery(sql, parameters, orderConnection);
 		}
 
 		/// <summary>
@@ -565,7 +565,7 @@ namespace QUANOTO.Ecat.Orders.Data
 		/// </summary>
 		private static int DeleteCEL_ModuleDetail(long jobId, IDbConnection orderConnection, bool isActualDeleted = false)
 		{
-			var text = isActualDeleted ? @"Delete From [CEL_ModuleDetail] Where [JobID] = @JobID" : 
+			var sql = isActualDeleted ? @"Delete From [CEL_ModuleDetail] Where [JobID] = @JobID" : 
 				string.Format("Update [CEL_ModuleDetail] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
 			var jobIdParameter = new OleDbParameter()
 			{
@@ -576,7 +576,7 @@ namespace QUANOTO.Ecat.Orders.Data
 
 			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
-			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
+			return DataServices.ExecuteNonQuery(sql, parameters, orderConnection);
 		}
 
 		/// <summary>
@@ -584,7 +584,7 @@ namespace QUANOTO.Ecat.Orders.Data
 		/// </summary>
 		private static int DeleteOrderDetail(long jobId, IDbConnection orderConnection, bool isActualDeleted = false)
 		{
-			var text = isActualDeleted ? @"Delete From [OrderDetail] Where [JobID] = @JobID" :
+			var sql = isActualDeleted ? @"Delete From [OrderDetail] Where [JobID] = @JobID" :
 				string.Format("Update [OrderDetail] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
 			var jobIdParameter = new OleDbParameter()
 			{
@@ -598,7 +598,7 @@ namespace QUANOTO.Ecat.Orders.Data
 			// The OrderDetailTag rows are keyed by the order GUID, so the GUID is looked up from
 			// OrderHeader before the header row is removed; the tag count is added to the detail
 			// count, so the "OrderDetail" entry in DeleteOrder's result covers both tables.
-			return DeleteOrderDetailTag(GetOrderGuid(jobId), orderConnection, isActualDeleted) + DataServices.ExecuteNonQuery(text, parameters, orderConnection);
+			return DeleteOrderDetailTag(GetOrderGuid(jobId), orderConnection, isActualDeleted) + DataServices.ExecuteNonQuery(sql, parameters, orderConnection);
 		}
 
 		/// <summary>
@@ -608,7 +608,7 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 			// This soft delete sets only IsDeleted; unlike the other tables, no LastModifiedDate
 			// is stamped.
-			var text = isActualDeleted ? @"Delete From [OrderDetailTag] Where [OrderGUID] = @OrderGUID" :
+			var sql = isActualDeleted ? @"Delete From [OrderDetailTag] Where [OrderGUID] = @OrderGUID" :
 				"Update [OrderDetailTag] Set IsDeleted = 1 Where [OrderGUID] = @OrderGUID";
 
 			var orderGuidParameter = new OleDbParameter
@@ -620,7 +620,7 @@ namespace QUANOTO.Ecat.Orders.Data
 
 			var parameters = new List<OleDbParameter>() { orderGuidParameter };
 
-			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
+			return DataServices.ExecuteNonQuery(sql, parameters, orderConnection);
 		}
 
 		/// <summary>
@@ -628,7 +628,7 @@ namespace QUANOTO.Ecat.Orders.Data
 		/// </summary>
 		private static int DeleteOrderHeader(long jobId, IDbConnection orderConnection, bool isActualDeleted = false)
 		{
-			var text = isActualDeleted ? @"Delete From [OrderHeader] Where [JobID] = @JobID" : 
+			var sql = isActualDeleted ? @"Delete From [OrderHeader] Where [JobID] = @JobID" : 
 				string.Format("Update [OrderHeader] Set IsDeleted = 1, IsDirty = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
 			var jobIdParameter = new OleDbParameter()
 			{
@@ -639,7 +639,7 @@ namespace QUANOTO.Ecat.Orders.Data
 
 			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
-			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
+			return DataServices.ExecuteNonQuery(sql, parameters, orderConnection);
 		}
 
 		/// <summary>
@@ -647,7 +647,7 @@ namespace QUANOTO.Ecat.Orders.Data
 		/// </summary>
 		private static int DeleteOrderStatus(long jobId, IDbConnection orderConnection, bool isActualDeleted = false)
 		{
-			var text = isActualDeleted ? @"Delete From [OrderStatus] Where [JobID] = @JobID" :
+			var sql = isActualDeleted ? @"Delete From [OrderStatus] Where [JobID] = @JobID" :
 				string.Format("Update [OrderStatus] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
 			var jobIdParameter = new OleDbParameter()
 			{
@@ -658,7 +658,7 @@ namespace QUANOTO.Ecat.Orders.Data
 
 			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
-			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
+			return DataServices.ExecuteNonQuery(sql, parameters, orderConnection);
 		}
 
 		/// <summary>
@@ -666,7 +666,7 @@ namespace QUANOTO.Ecat.Orders.Data
 		/// </summary>
 		private static int DeleteCreditInfo(long jobId, IDbConnection orderConnection, bool isActualDeleted = false)
 		{
-			var text = isActualDeleted ? @"Delete From [CreditInfo] Where [JobID] = @JobID" :
+			var sql = isActualDeleted ? @"Delete From [CreditInfo] Where [JobID] = @JobID" :
 				string.Format("Update [CreditInfo] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
 			var jobIdParameter = new OleDbParameter()
 			{
@@ -677,7 +677,7 @@ namespace QUANOTO.Ecat.Orders.Data
 
 			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
-			return DataServices.ExecuteNonQuery(text, parameters, orderConnection);
+			return DataServices.ExecuteNonQuery(sql, parameters, orderConnection);
 		}
 
 		public static List<int> GetPermissionforJobs(List<string> orderGuids)
