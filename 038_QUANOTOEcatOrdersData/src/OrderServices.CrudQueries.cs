@@ -322,25 +322,25 @@ namespace QUANOTO.Ecat.Orders.Data
 
         private static List<KeyValuePair<string, List<OleDbParameter>>> GetSplittedQuery(KeyValuePair<string, List<OleDbParameter>> kvQuery)
         {
-            string[] temp = kvQuery.Key.Split(',');
-            string firstQuery = temp[0];
-            string lastQuery = temp[temp.Length - 1];
+            string[] segments = kvQuery.Key.Split(',');
+            string firstQuery = segments[0];
+            string lastQuery = segments[segments.Length - 1];
             // Each comma-separated segment of the statement is treated as one "[col]=@col"
             // assignment. Segment 0 also carries "UPDATE [table] SET", and the last segment also
             // carries the WHERE clause. For example, 150 segments give a first query with segments
             // 0–100 plus 149, and a second query with segment 0 plus 101–149.
-            string firstHalf = string.Join(",", temp.Select((t, i) => new { t, i }).Where(ti => (ti.i > 0 && ti.i < temp.Length) && !(ti.i > 100)).Select(ti => ti.t));
-            string secondHalf = string.Join(",", temp.Select((t, i) => new { t, i }).Where(ti => ti.i > 100 && ti.i < temp.Length).Select(ti => ti.t));
+            string firstHalf = string.Join(",", segments.Select((t, i) => new { t, i }).Where(ti => (ti.i > 0 && ti.i < segments.Length) && !(ti.i > 100)).Select(ti => ti.t));
+            string secondHalf = string.Join(",", segments.Select((t, i) => new { t, i }).Where(ti => ti.i > 100 && ti.i < segments.Length).Select(ti => ti.t));
 
             // Parameter i is matched to segment i. This holds only because GetUpdateQuery adds
             // exactly one parameter per SET column, in column order, before any WHERE parameters.
             List<int> firstIndexes = new List<int> { 0 };
-            firstIndexes.AddRange(Enumerable.Range(0, temp.Length).Where(i => i > 0 && i <= 100));
-            firstIndexes.Add(temp.Length - 1);
+            firstIndexes.AddRange(Enumerable.Range(0, segments.Length).Where(i => i > 0 && i <= 100));
+            firstIndexes.Add(segments.Length - 1);
             List<int> secondIndexes = new List<int> { 0 };
             // The second query gets segment 0's parameter again because segment 0 is repeated as
             // its first assignment.
-            secondIndexes.AddRange(Enumerable.Range(0, temp.Length).Where(i => i > 100));
+            secondIndexes.AddRange(Enumerable.Range(0, segments.Length).Where(i => i > 100));
 
             Func<List<int>, List<OleDbParameter>> collectParas = indexes =>
             {
@@ -358,9 +358,9 @@ namespace QUANOTO.Ecat.Orders.Data
                     }
                     // Parameters beyond the SET segments are the WHERE parameters. They follow the
                     // last segment, so they are appended only when the last index is reached.
-                    if (i == temp.Length - 1)
+                    if (i == segments.Length - 1)
                     {
-                        paras.AddRange(kvQuery.Value.Skip(temp.Length).Select(p => (OleDbParameter)((ICloneable)p).Clone()));
+                        paras.AddRange(kvQuery.Value.Skip(segments.Length).Select(p => (OleDbParameter)((ICloneable)p).Clone()));
                     }
                 }
                 return paras;
