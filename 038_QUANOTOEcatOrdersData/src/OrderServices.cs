@@ -215,13 +215,13 @@ namespace QUANOTO.Ecat.Orders.Data
         /// </summary>
         private static int GetJobNo(string jobNo, ref int number)
         {
-            string[] str;
-            str = jobNo.Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);
-            if (str.Length > 1)
+            string[] parts;
+            parts = jobNo.Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length > 1)
             {
                 try
                 {
-                    int j = str[1].Parser(0);
+                    int j = parts[1].Parser(0);
                     number = number < j ? j : number;
                 }
                 catch
