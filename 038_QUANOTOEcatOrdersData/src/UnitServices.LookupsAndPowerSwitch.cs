@@ -318,24 +318,24 @@ using QUANOTO.UnitRatings;
                     // The first row, in Index order, whose rating is at least the MOP is chosen.
                     // For example, an MOP of 47 passes over "G" (45) and picks "H" (50), provided
                     // the rows run from small to large.
-                    foreach (DataRow tmpRow in PowerSWRows)
+                    foreach (DataRow powerSwitchRow in PowerSWRows)
                     {
                         //Fuse or Circuit Breaker?
                         if (QuickBuildSW == "A" || QuickBuildSW == "D")
                         {
                             //Fuse
-                            if (MOP <= Rooftop2Fuses(tmpRow["SelectionCode"].ToString()))
+                            if (MOP <= Rooftop2Fuses(powerSwitchRow["SelectionCode"].ToString()))
                             {
-                                Selection = tmpRow["SelectionCode"].ToString();
+                                Selection = powerSwitchRow["SelectionCode"].ToString();
                                 break;
                             }
                         }
                         else if (QuickBuildSW == "B" || QuickBuildSW == "E")
                         {
                             //Circuit Breaker
-                            if (MOP <= Rooftop2CircuitBreakers(tmpRow["SelectionCode"].ToString()))
+                            if (MOP <= Rooftop2CircuitBreakers(powerSwitchRow["SelectionCode"].ToString()))
                             {
-                                Selection = tmpRow["SelectionCode"].ToString();
+                                Selection = powerSwitchRow["SelectionCode"].ToString();
                                 break;
                             }
                         }
