@@ -240,14 +240,14 @@ namespace QUANOTO.Connection
         private static List<string> GetSplittingQueries(IDbCommand cmd)
         {
             string query = GetGeneratedQuery(cmd);
-            string[] temp = query.Split(',');
-            string head = temp[0];
-            string tail = temp[temp.Length - 1];
-            string query1 = String.Join(",", temp.Select((t, i) => new { t, i }).Where(ti => ti.i > 0 && ti.i < temp.Length && ti.i <= 100).Select(ti => ti.t));
-            string query2 = String.Join(",", temp.Select((t, i) => new { t, i }).Where(ti => ti.i > 100 && ti.i < temp.Length).Select(ti => ti.t));
+            string[] segments = query.Split(',');
+            string head = segments[0];
+            string tail = segments[segments.Length - 1];
+            string firstHalf = String.Join(",", segments.Select((t, i) => new { t, i }).Where(ti => ti.i > 0 && ti.i < segments.Length && ti.i <= 100).Select(ti => ti.t));
+            string secondHalf = String.Join(",", segments.Select((t, i) => new { t, i }).Where(ti => ti.i > 100 && ti.i < segments.Length).Select(ti => ti.t));
             var result = new List<string>();
-            result.Add(head + "," + query1 + "," + tail);
-            result.Add(head + "," + query2);
+            result.Add(head + "," + firstHalf + "," + tail);
+            result.Add(head + "," + secondHalf);
             return result;
         }
 
