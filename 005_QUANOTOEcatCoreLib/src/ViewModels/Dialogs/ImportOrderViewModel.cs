@@ -274,8 +274,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             {
                 if(File.Exists(fileName))
                 {
-                    string str = PelneVan.Crypto.Decrypt(File.ReadAllText(fileName));
-                    JObject jObj = JObject.Parse(str);
+                    string orderJson = PelneVan.Crypto.Decrypt(File.ReadAllText(fileName));
+                    JObject jObj = JObject.Parse(orderJson);
 
                     var culture = Thread.CurrentThread.CurrentCulture;
                     var ecatver = ((string)jObj["VersionCheck"]).Split('.');
@@ -308,7 +308,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         MissingMemberHandling = MissingMemberHandling.Ignore
                     };
 
-                    var order = JsonConvert.DeserializeObject<QUANOTO.DataAccess.Models.Domain.OrderHeader>(str, appSettings);
+                    var order = JsonConvert.DeserializeObject<QUANOTO.DataAccess.Models.Domain.OrderHeader>(orderJson, appSettings);
 
                     // Older files keep the details in a top-level "OrderDetails" array instead of
                     // inside scenarios. Those details are moved into the first scenario after one
