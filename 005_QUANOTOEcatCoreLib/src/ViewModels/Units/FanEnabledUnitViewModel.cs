@@ -2443,14 +2443,14 @@ public abstract class FanEnabledUnitViewModel : UnitViewModelBase, INavigableVie
         {
             string restrictedCagegories = EcatRepo.GetSplitCategoryRestrictions(FsValues.FsString.FsType.ToString(), FsValues.FsString.Gen);
 
-            var t = new ObservableCollection<FeatureStringCategory>();
+            var splitCategories = new ObservableCollection<FeatureStringCategory>();
             // Split units list only categories that have options selectable for splits. Categories
             // named in the restriction string are locked to the split system view.
             foreach (var fc in FSInfo.FeatureCategories.Where(fc => fc.Options.Any(o => o.IsFeatureSelectableForSplits)))
             {
-                t.Add(fc);
+                splitCategories.Add(fc);
             }
-            cats = t;
+            cats = splitCategories;
 
             cats.ForEach(fc =>
             {
@@ -2476,12 +2476,12 @@ public abstract class FanEnabledUnitViewModel : UnitViewModelBase, INavigableVie
         if (IsSplitUnit)
         {
             string restrictedCagegories = EcatRepo.GetSplitCategoryRestrictions(FsValues.FsString.FsType.ToString(), FsValues.FsString.Gen);
-            var t = new ObservableCollection<FeatureStringCategory>();
+            var splitCategories = new ObservableCollection<FeatureStringCategory>();
             foreach (var fc in FSInfo.ModelCategories.Where(fc => fc.Options.Any(o => o.IsFeatureSelectableForSplits)))
             {
-                t.Add(fc);
+                splitCategories.Add(fc);
             }
-            cats = t;
+            cats = splitCategories;
 
             cats.ForEach(fc =>
             {
