@@ -195,10 +195,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Orders
                                 // scenarios only refresh and reload.
                                 if (SelectedScenario.IsPrimary)
                                 {
-                                    double v = OrderRepo.UpdateOrderHeaderPriceVersion(orderId);
+                                    double priceVersion = OrderRepo.UpdateOrderHeaderPriceVersion(orderId);
                                     if (SelectedOrderRow != null)
                                     {
-                                        SelectedOrderRow.PriceVer = v;
+                                        SelectedOrderRow.PriceVer = priceVersion;
                                         SelectedOrderRow.VersionCheck = SelectedOrder.VersionCheck;
                                         SelectedOrderRow.TotalListPrice = SelectedOrder.TotalListPrice;
                                     }
