@@ -22,15 +22,15 @@ namespace QUANOTO.DataAccess.Repository.Sql
         public DBResult UpdateOrderHeader(OrderHeader oh, DbTransaction transaction = null)
         {
             DBResult result = new (0, SUCCESS);
-            // t is true when this method opened the transaction and so must commit or roll it
-            // back. A caller-supplied transaction is only used here.
-            bool t = transaction == null;
+            // beginTransaction is true when this method opened the transaction and so must commit or
+            // roll it back. A caller-supplied transaction is only used here.
+            bool beginTransaction = transaction == null;
 
             if (oh != null)
             {
                 try
                 {
-                    if (t)
+                    if (beginTransaction)
                         transaction = BeginTransaction();
 
                     DbCommand dbCmd = CreateUpdateCommand(oh);
@@ -123,7 +123,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         i++;
                     }
 
-                    if (t)
+                    if (beginTransaction)
                     {
                         SaveChanges();
                     }
@@ -132,7 +132,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                 }
                 catch (Exception ex)
                 {
-                    if (t)
+                    if (beginTransaction)
                     {
                         RollbackChanges();
                     }
@@ -315,7 +315,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
             // Non-positive ids skip the update and return SUCCESS with code 0.
             if (scenarioId > 0 && jobId > 0)
             {
-                bool t = transaction == null;
+                bool beginTransaction = transaction == null;
                 sql.AppendLine("update OrderHeader ");
                 sql.AppendLine("set TotalListPrice = (");
                 // The sum covers only active lines of the given scenario. With no such lines,
@@ -328,7 +328,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
                 try
                 {
-                    if (t)
+                    if (beginTransaction)
                         transaction = BeginTransaction();
 
                     var dbCmd = _dbConn.CreateCommand();
@@ -348,7 +348,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     dbCmd.Parameters.Add(dbParam);
 
                     result.ResultCode = dbCmd.ExecuteNonQuery();
-                    if (t)
+                    if (beginTransaction)
                     {
                         SaveChanges();
                     }
@@ -357,7 +357,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                 }
                 catch (Exception e)
                 {
-                    if (t)
+                    if (beginTransaction)
                     {
                         RollbackChanges();
                     }
@@ -387,7 +387,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
             // SUCCESS with code 0 and no update.
             if (scenario != null && scenario.IsPrimary)
             {
-                bool t = transaction == null;
+                bool beginTransaction = transaction == null;
                 sql.AppendLine("update OrderHeader ");
                 sql.AppendLine("set TotalListPrice = (");
                 sql.AppendLine("   select COALESCE(sum(ListTotal), 0) ");
@@ -401,7 +401,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
                 try
                 {
-                    if (t)
+                    if (beginTransaction)
                         transaction = BeginTransaction();
 
                     var dbCmd = _dbConn.CreateCommand();
@@ -415,7 +415,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     dbCmd.Parameters.Add(dbParam);
 
                     result.ResultCode = dbCmd.ExecuteNonQuery();
-                    if (t)
+                    if (beginTransaction)
                     {
                         SaveChanges();
                     }
@@ -424,7 +424,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                 }
                 catch (Exception e)
                 {
-                    if (t)
+                    if (beginTransaction)
                     {
                         RollbackChanges();
                     }
@@ -483,13 +483,13 @@ namespace QUANOTO.DataAccess.Repository.Sql
             // itself is committed or rolled back here. A transaction passed in by the caller is
             // left for the caller to finish. A null pair returns a default DBResult untouched.
             DBResult result = new DBResult();
-            bool t = transaction == null;
+            bool beginTransaction = transaction == null;
 
             if (dtlAdderPair != null)
             {
                 try
                 {
-                    if (t)
+                    if (beginTransaction)
                         transaction = BeginTransaction();
 
                     OrderDetail od = dtlAdderPair.OrderDetail;
@@ -658,7 +658,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                             throw listTotalError;
                         }
 
-                        if (t)
+                        if (beginTransaction)
                         {
                             SaveChanges();
                         }
@@ -673,7 +673,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                 }
                 catch (Exception e)
                 {
-                    if (t)
+                    if (beginTransaction)
                     {
                         RollbackChanges();
                     }
