@@ -133,16 +133,16 @@ public class FeatureStringDataCenter : FeatureString
     /// </summary>
     public override string DetailedFeatureStringStructure()
     {
-        string x = "";
+        string mask = "";
 
         foreach (var item in this.GetStringListConstructor())
         {
             // Any entry longer than one character is treated as an option, so a new separator must
             // stay a single character.
-            x += item.Length > 1 ? item == "GEN" ? "XX" : "X" : item;
+            mask += item.Length > 1 ? item == "GEN" ? "XX" : "X" : item;
         }
 
-        return x;
+        return mask;
     }
 
     /// <summary>
