@@ -90,12 +90,12 @@ public class FeatureStringM2 : FeatureString
 
             // Any cleaned text beyond the parsed positions is kept as MainframeExtras; e.g. a
             // cleaned mainframe of 15 characters leaves 2 extra characters there.
-            string x = FeatureString.CleanFS(FSM2String, AllowWildCards);
+            string cleanedFeatureString = FeatureString.CleanFS(FSM2String, AllowWildCards);
 
-            if (this.BareFeatureString != x)
+            if (this.BareFeatureString != cleanedFeatureString)
             {
                 // Replace removes every occurrence of the bare code, not only the leading one.
-                this.MainframeExtras = x.Replace(this.BareFeatureString, "");
+                this.MainframeExtras = cleanedFeatureString.Replace(this.BareFeatureString, "");
             }
             else
             {
