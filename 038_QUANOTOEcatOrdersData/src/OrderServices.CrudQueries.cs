@@ -35,16 +35,16 @@ namespace QUANOTO.Ecat.Orders.Data
 
             if (orderInfo is OrderService.OrderHeader)
             {
-                var t = (OrderService.OrderHeader)orderInfo;
-                if (IsGuidExisting("OrderHeader", string.Format("Where [OrderGUID]='{0}'", EscapeSqlLiteral(t.OrderGUID)), orderConn))
+                var orderHeader = (OrderService.OrderHeader)orderInfo;
+                if (IsGuidExisting("OrderHeader", string.Format("Where [OrderGUID]='{0}'", EscapeSqlLiteral(orderHeader.OrderGUID)), orderConn))
                 {
                     whereCondition = " WHERE [OrderGUID]=@OrderGUID";
                     whereParas = new List<OleDbParameter>()
                     {
-                        DataServices.CreateOleDbParameter("@OrderGUID", t.OrderGUID),
+                        DataServices.CreateOleDbParameter("@OrderGUID", orderHeader.OrderGUID),
                     };
                     // JobID is local, so it is never overwritten from downloaded data.
-                    kvQuery = GetUpdateQuery("OrderHeader", t, whereCondition, whereParas, "JobID");
+                    kvQuery = GetUpdateQuery("OrderHeader", orderHeader, whereCondition, whereParas, "JobID");
 
                     execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                     // A negative result is treated as a failed write. The statement is logged with
@@ -58,7 +58,7 @@ namespace QUANOTO.Ecat.Orders.Data
                 else
                 {
                     // JobID is left out of the insert, so the local database supplies it.
-                    kvQuery = GetInsertQuery("OrderHeader", t, "JobID");
+                    kvQuery = GetInsertQuery("OrderHeader", orderHeader, "JobID");
                     execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                     if (execRslt < 0)
                     {
@@ -159,15 +159,15 @@ namespace QUANOTO.Ecat.Orders.Data
             }
             else if (orderInfo is OrderService.OrderStatus)
             {
-                var t = (OrderService.OrderStatus)orderInfo;
-                if (IsGuidExisting("OrderStatus", string.Format("Where [OrderGuid]='{0}'", EscapeSqlLiteral(t.OrderGUID)), orderConn))
+                var orderStatus = (OrderService.OrderStatus)orderInfo;
+                if (IsGuidExisting("OrderStatus", string.Format("Where [OrderGuid]='{0}'", EscapeSqlLiteral(orderStatus.OrderGUID)), orderConn))
                 {
                     whereCondition = " WHERE [OrderGUID]=@OrderGUID";
                     whereParas = new List<OleDbParameter>()
                     {
-                        DataServices.CreateOleDbParameter("@OrderGUID", t.OrderGUID),
+                        DataServices.CreateOleDbParameter("@OrderGUID", orderStatus.OrderGUID),
                     };
-                    kvQuery = GetUpdateQuery("OrderStatus", t, whereCondition, whereParas, "JobID");
+                    kvQuery = GetUpdateQuery("OrderStatus", orderStatus, whereCondition, whereParas, "JobID");
                     execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                     if (execRslt < 0)
                     {
@@ -177,10 +177,10 @@ namespace QUANOTO.Ecat.Orders.Data
                 }
                 else
                 {
-                    int jobId = GetLocalJobId(string.Format("Where OrderGuid = '{0}'", EscapeSqlLiteral(t.OrderGUID)), orderConn);
-                    t.JobID = jobId;
+                    int jobId = GetLocalJobId(string.Format("Where OrderGuid = '{0}'", EscapeSqlLiteral(orderStatus.OrderGUID)), orderConn);
+                    orderStatus.JobID = jobId;
                     // OrderStatusID is left out so the local database assigns it.
-                    kvQuery = GetInsertQuery("OrderStatus", t, "OrderStatusID");
+                    kvQuery = GetInsertQuery("OrderStatus", orderStatus, "OrderStatusID");
                     execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                     if (execRslt < 0)
                     {
@@ -191,24 +191,24 @@ namespace QUANOTO.Ecat.Orders.Data
             }
             else if (orderInfo is OrderService.CreditInfo)
             {
-                var t = (OrderService.CreditInfo)orderInfo;
+                var creditInfo = (OrderService.CreditInfo)orderInfo;
                 // An empty relation id on a record that names any role (owner, general contractor,
                 // subcontractor or supplier) flags the credit data for migration. The flag is only
                 // ever set here, never cleared.
-                if ((t.CustJobRelID == null || t.CustJobRelID == 0) && (t.Owner || t.GeneralContractor || t.Subcontractor || t.Supplier))
+                if ((creditInfo.CustJobRelID == null || creditInfo.CustJobRelID == 0) && (creditInfo.Owner || creditInfo.GeneralContractor || creditInfo.Subcontractor || creditInfo.Supplier))
                 {
                     MigrationServices.MigrateCreditInfo = true;
                 }
 
-                if (IsGuidExisting("CreditInfo", string.Format("Where [CreditInfoGUID]='{0}'", EscapeSqlLiteral(t.CreditInfoGUID)), orderConn))
+                if (IsGuidExisting("CreditInfo", string.Format("Where [CreditInfoGUID]='{0}'", EscapeSqlLiteral(creditInfo.CreditInfoGUID)), orderConn))
                 {
                     whereCondition = " WHERE [OrderGUID]=@OrderGUID and [CreditInfoGUID]=@CreditInfoGUID ";
                     whereParas = new List<OleDbParameter>()
                     {
-                        DataServices.CreateOleDbParameter("@OrderGUID", t.OrderGUID),
-                        DataServices.CreateOleDbParameter("@CreditInfoGUID", t.CreditInfoGUID),
+                        DataServices.CreateOleDbParameter("@OrderGUID", creditInfo.OrderGUID),
+                        DataServices.CreateOleDbParameter("@CreditInfoGUID", creditInfo.CreditInfoGUID),
                     };
-                    kvQuery = GetUpdateQuery("CreditInfo", t, whereCondition, whereParas, "JobID", "CreditInfoID");
+                    kvQuery = GetUpdateQuery("CreditInfo", creditInfo, whereCondition, whereParas, "JobID", "CreditInfoID");
                     execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                     if (execRslt < 0)
                     {
@@ -218,10 +218,10 @@ namespace QUANOTO.Ecat.Orders.Data
                 }
                 else
                 {
-                    int jobId = GetLocalJobId(string.Format("Where OrderGuid = '{0}'", EscapeSqlLiteral(t.OrderGUID)), orderConn);
-                    t.JobID = jobId;
+                    int jobId = GetLocalJobId(string.Format("Where OrderGuid = '{0}'", EscapeSqlLiteral(creditInfo.OrderGUID)), orderConn);
+                    creditInfo.JobID = jobId;
                     // CreditInfoID is left out so the local database assigns it.
-                    kvQuery = GetInsertQuery("CreditInfo", t, "CreditInfoID");
+                    kvQuery = GetInsertQuery("CreditInfo", creditInfo, "CreditInfoID");
                     execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                     if (execRslt < 0)
                     {
