@@ -712,9 +712,9 @@ namespace QUANOTO.Ecat.Orders.Data
 
 		public static bool IsCurrentJobDirty(Guid orderGuid)
 		{
-			var d = DataServices.ExecuteScalar(
+			var isDirty = DataServices.ExecuteScalar(
 				$@"Select IsDirty from OrderHeader where OrderGuid = '{orderGuid}'", OrderConnection);
-			return d.To<bool>();
+			return isDirty.To<bool>();
 		}
 
 		public static void SetIsDirty(long jobId, bool isDirty = false, IDbConnection orderConn = null)
