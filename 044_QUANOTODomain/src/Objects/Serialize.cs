@@ -202,21 +202,21 @@ namespace QUANOTO.Domain.Objects
                 }
                 object[] vals = line.Split(',');
                 object[] columns = vals;
-                object temp = DeserializeFromFile(Item.GetType(), temppath);
+                object rowItem = DeserializeFromFile(Item.GetType(), temppath);
 
                 for (int i = 0; i <= headers.Length - 1 && i < columns.Length; i++)
                 {
                     if (!string.IsNullOrEmpty(headers[i]))
                     {
-                        System.Reflection.PropertyInfo propInfo = temp.GetType().GetProperty(headers[i]);
+                        System.Reflection.PropertyInfo propInfo = rowItem.GetType().GetProperty(headers[i]);
                         // The text is converted with Convert.ChangeType in the current culture, so
                         // a header with no matching property throws.
                         object convertvalue = System.Convert.ChangeType(columns[i], propInfo.PropertyType);
-                        propInfo.SetValue(temp, convertvalue, null);
+                        propInfo.SetValue(rowItem, convertvalue, null);
                     }
                 }
 
-                objs.Add(temp);
+                objs.Add(rowItem);
             }
             strm.Close();
             strm.Dispose();
