@@ -19,9 +19,9 @@ namespace QUANOTO.Domain.Extension
             foreach (DataColumn dc in dr.Table.Columns)
                 if (dc.ColumnName.StartsWith("Condition"))
                 {
-                    string val = dr[dc.ColumnName].ToString();
-                    if (!string.IsNullOrWhiteSpace(val))
-                        dbConditions.Add("(" + val + ")");
+                    string condition = dr[dc.ColumnName].ToString();
+                    if (!string.IsNullOrWhiteSpace(condition))
+                        dbConditions.Add("(" + condition + ")");
                 }
 
             if (dbConditions.Any())
