@@ -282,23 +282,23 @@ namespace QUANOTO.Domain.Extension
         /// <param name="value">VBVal string</param>
         public static double Val(this string value)
         {
-            string val = string.Empty;
+            string numberText = string.Empty;
             foreach (char chr in value)
             {
                 // Digits and the first dot are collected; spaces are skipped, so "1 2.5x" gives
                 // 12.5.
                 if (char.IsNumber(chr) ||
-                    (chr.Equals('.') && !val.Any(x => x.Equals('.'))))
+                    (chr.Equals('.') && !numberText.Any(x => x.Equals('.'))))
                 {
                     // Conversion uses the invariant culture, so the dot is always read as the
                     // decimal separator.
-                    val = val + chr;
+                    numberText = numberText + chr;
                 }
                 else if (!chr.Equals(' '))
-                    return string.IsNullOrEmpty(val) ? 0 : Convert.ToDouble(val, CultureInfo.InvariantCulture);
+                    return string.IsNullOrEmpty(numberText) ? 0 : Convert.ToDouble(numberText, CultureInfo.InvariantCulture);
             }
 
-            return string.IsNullOrEmpty(val) ? 0 : Convert.ToDouble(val, CultureInfo.InvariantCulture);
+            return string.IsNullOrEmpty(numberText) ? 0 : Convert.ToDouble(numberText, CultureInfo.InvariantCulture);
         }
 
         /// <summary>Replace any non-numeric value to blank</summary>
