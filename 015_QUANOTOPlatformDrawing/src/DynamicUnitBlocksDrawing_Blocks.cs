@@ -35,11 +35,11 @@ namespace QUANOTO.Platform.Drawing {
             // Every missing elevation and plan block name is collected before throwing, so a
             // single exception reports all of them, joined with "', '".
             List<string> missingBlocks = new List<string>();
-            foreach(var x in Blocks) {
-                if(!engine.ContainsBlock(x.ElevName))
-                    missingBlocks.Add(x.ElevName);
-                if(!engine.ContainsBlock(x.PlanName))
-                    missingBlocks.Add(x.PlanName);
+            foreach(var block in Blocks) {
+                if(!engine.ContainsBlock(block.ElevName))
+                    missingBlocks.Add(block.ElevName);
+                if(!engine.ContainsBlock(block.PlanName))
+                    missingBlocks.Add(block.PlanName);
             }
 
             if(missingBlocks.Count > 0)
@@ -117,23 +117,23 @@ namespace QUANOTO.Platform.Drawing {
             // Shipping-split blocks are left out of the min/max scan, and their ElevBounds and
             // PlanBounds are never set here. Code that reads those bounds for a split block gets
             // whatever value it had before.
-            foreach(var x in Blocks) {
-                if(x.IsShippingSplit)
+            foreach(var block in Blocks) {
+                if(block.IsShippingSplit)
                     continue;   //split blocks were clipping the bounds
 
                 //elevation
-                bounds = Engine.GetMasterBlockBounds(x.ElevName);
-                x.ElevBounds = new Bounds2D(bounds);
-                elevYmin = System.Math.Min(elevYmin, bounds.Min.Y + x.ElevPlacement.Y);
-                elevYmax = System.Math.Max(elevYmax, bounds.Max.Y + x.ElevPlacement.Y);
-                elevXmax = System.Math.Max(elevXmax, bounds.Max.X + x.ElevPlacement.X);
+                bounds = Engine.GetMasterBlockBounds(block.ElevName);
+                block.ElevBounds = new Bounds2D(bounds);
+                elevYmin = System.Math.Min(elevYmin, bounds.Min.Y + block.ElevPlacement.Y);
+                elevYmax = System.Math.Max(elevYmax, bounds.Max.Y + block.ElevPlacement.Y);
+                elevXmax = System.Math.Max(elevXmax, bounds.Max.X + block.ElevPlacement.X);
 
                 //plan
-                bounds = Engine.GetMasterBlockBounds(x.PlanName);
-                x.PlanBounds = new Bounds2D(bounds);
-                planYmin = System.Math.Min(planYmin, bounds.Min.Y + x.PlanPlacement.Y);
-                planYmax = System.Math.Max(planYmax, bounds.Max.Y + x.PlanPlacement.Y);
-                planXmax = System.Math.Max(planXmax, bounds.Max.X + x.PlanPlacement.X);
+                bounds = Engine.GetMasterBlockBounds(block.PlanName);
+                block.PlanBounds = new Bounds2D(bounds);
+                planYmin = System.Math.Min(planYmin, bounds.Min.Y + block.PlanPlacement.Y);
+                planYmax = System.Math.Max(planYmax, bounds.Max.Y + block.PlanPlacement.Y);
+                planXmax = System.Math.Max(planXmax, bounds.Max.X + block.PlanPlacement.X);
             }
 
             double elevXmin;
