@@ -634,8 +634,8 @@ namespace QUANOTO.Platform.Drawing
 
             Point3D p1 = new Point3D(X1, Y, 0);
             Point3D p2 = new Point3D(X2, Y, 0);
-            string str = $"The minimum circulation airflow (Q{DrawingEngine.CreateSubscript("min", 0.7)}) is the minimum airflow required to dilute refrigerant in the event of a leak";
-            Engine.DrawMultilineText(str, p2, AttachmentPoint.TopLeft, TextSizeC_mm, double.NaN);
+            string note = $"The minimum circulation airflow (Q{DrawingEngine.CreateSubscript("min", 0.7)}) is the minimum airflow required to dilute refrigerant in the event of a leak";
+            Engine.DrawMultilineText(note, p2, AttachmentPoint.TopLeft, TextSizeC_mm, double.NaN);
             Engine.DrawMultilineText(MarkQmin, p1, AttachmentPoint.TopRight, TextSizeC_mm, double.NaN);
 
             // The heating-airflow note appears only for heated units, matching when GetMarks can
@@ -650,8 +650,8 @@ namespace QUANOTO.Platform.Drawing
             string units = UnitOfMeasurement.GetUnitsString(IsMetric ? Units.CubicMeterPerHour : Units.CFM);
             // Rounded up so that the stated minimum is never below the computed one.
             double minimumCirculation = Math.Ceiling(IsMetric ? MinimumAirflow_m3HOUR!.Value : MinimumAirflow_cfm!.Value);
-            str = $"Minimum heating airflow is {minimumCirculation:f0} {units} to maintain required air velocity of 1 m/s across heating element(s)";
-            Engine.DrawMultilineText(str, p2, AttachmentPoint.TopLeft, TextSizeC_mm, double.NaN);
+            note = $"Minimum heating airflow is {minimumCirculation:f0} {units} to maintain required air velocity of 1 m/s across heating element(s)";
+            Engine.DrawMultilineText(note, p2, AttachmentPoint.TopLeft, TextSizeC_mm, double.NaN);
             Engine.DrawMultilineText(MarkBelowMinimum, p1, AttachmentPoint.TopRight, TextSizeC_mm, double.NaN);
         }
 
