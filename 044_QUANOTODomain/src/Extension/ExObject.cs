@@ -289,7 +289,7 @@ public static class ExObject
 
     public static T To<T>(this DataRow row, Dictionary<string, string> mappings) where T : new()
     {
-        var obj = Activator.CreateInstance<T>();
+        var instance = Activator.CreateInstance<T>();
         var properties = typeof(T).GetProperties().ToList();
 
         properties.ForEach(x =>
@@ -301,18 +301,18 @@ public static class ExObject
                 // at its default.
                 if (mappings != null)
                 {
-                    if (mappings.TryGetValue(x.Name, out string value))
-                        x.SetValue(obj, row[value]);
+                    if (mappings.TryGetValue(x.Name, out string columnName))
+                        x.SetValue(instance, row[columnName]);
                 }
                 else
-                    x.SetValue(obj, row[x.Name]);
+                    x.SetValue(instance, row[x.Name]);
             }
             catch
             {
             }
         });
 
-        return obj;
+        return instance;
     }
 
     private static T ToEnum<T>(this string value) =>
