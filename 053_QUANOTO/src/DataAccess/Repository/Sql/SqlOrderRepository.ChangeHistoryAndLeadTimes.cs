@@ -730,11 +730,9 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
             try
             {
-                var oh = jobId;
-
                 trans = BeginTransaction();
 
-                orig = GetOrderHeader(oh, null).Data<OrderHeader>() ?? throw new Exception("[Copy Order] Missing or invalid order");
+                orig = GetOrderHeader(jobId, null).Data<OrderHeader>() ?? throw new Exception("[Copy Order] Missing or invalid order");
                 orig.JobName += "-Copy";
                 // A new GUID keeps the copy distinct from the source order.
                 orig.OrderGUID = Guid.NewGuid().ToString();
