@@ -984,11 +984,11 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                             // scenario and header.
                             OrderRepo.RollbackChanges();
                                 Log.Error(ex, "[Import Order]");
-                                var os = JsonConvert.SerializeObject(saveOrder, Formatting.Indented, new JsonSerializerSettings() { ReferenceLoopHandling = ReferenceLoopHandling.Ignore});
+                                var failedOrderJson = JsonConvert.SerializeObject(saveOrder, Formatting.Indented, new JsonSerializerSettings() { ReferenceLoopHandling = ReferenceLoopHandling.Ignore});
 
                                 var filepath = _path + "\\importerr.json";
                                 if (File.Exists(filepath)) { File.Delete(filepath); }
-                                File.WriteAllText(filepath, os);
+                                File.WriteAllText(filepath, failedOrderJson);
 
                             result.IsError = true;
                             result.Error = ex;
