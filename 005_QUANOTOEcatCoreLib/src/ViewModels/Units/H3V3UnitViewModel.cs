@@ -221,12 +221,12 @@ public class H3V3UnitViewModel : FS45UnitViewModel
                 Message = "There was an unexpected error; contact ECat support" + Environment.NewLine + e.Message
             };
 
-            var ds = new StringBuilder();
-            ds.AppendLine($"{ErrorResult.Message}");  //append error message
-            ds.AppendLine();
-            ds.AppendLine($"FanQuantity {FanQty}, MotorEfficiency {fanOutputData?.sMtrEff}, Fans Per VFD {GetFansPerVFD(SelectedFanModel)}");
-            ds.AppendLine($"MotorCasing {fanOutputData?.MtrCasing}, ShaftGrounding {IsShaftGrounding}, PiezoRings {HasPiezoRing}");
-            ErrorResult.DebugMsg = ds.ToString();
+            var debugMessage = new StringBuilder();
+            debugMessage.AppendLine($"{ErrorResult.Message}");  //append error message
+            debugMessage.AppendLine();
+            debugMessage.AppendLine($"FanQuantity {FanQty}, MotorEfficiency {fanOutputData?.sMtrEff}, Fans Per VFD {GetFansPerVFD(SelectedFanModel)}");
+            debugMessage.AppendLine($"MotorCasing {fanOutputData?.MtrCasing}, ShaftGrounding {IsShaftGrounding}, PiezoRings {HasPiezoRing}");
+            ErrorResult.DebugMsg = debugMessage.ToString();
 
             ErrorResult.FeatureStrings.Add(_unit.FeatureString.FullFeatureString); //Default to sending the original FS
 
