@@ -363,12 +363,12 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             var fsType = SelectedAirHandler.FSType.ToString();
             var gen = SelectedAirHandler.Gen;
             var id = (long)code;
-            var val = StaticData.SplitCatCodeMap.FirstOrDefault(cc => cc.FSType == fsType 
+            var catCode = StaticData.SplitCatCodeMap.FirstOrDefault(cc => cc.FSType == fsType 
             && cc.Gen.Contains(gen) 
             && cc.MapTypeId == id 
             && AirHandler.FeatureString.MeetsCondition(cc.AHU_Condition)
             && CondenserMeetsCondition(cc.CU_Condition))?.CatCode;
-            return val;
+            return catCode;
         }
         /// <summary>
         /// Same filter as GetAHCatCode, but returns every match ordered by CatCode. The list is
@@ -379,12 +379,12 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             var fsType = SelectedAirHandler.FSType.ToString();
             var gen = SelectedAirHandler.Gen;
             var id = (long)code;
-            var val = StaticData.SplitCatCodeMap.Where(cc => cc.FSType == fsType
+            var catCodeMaps = StaticData.SplitCatCodeMap.Where(cc => cc.FSType == fsType
             && cc.Gen.Contains(gen)
             && cc.MapTypeId == id
             && AirHandler.FeatureString.MeetsCondition(cc.AHU_Condition)
             && CondenserMeetsCondition(cc.CU_Condition)).OrderBy(m => m.CatCode).ToList();
-            return val;
+            return catCodeMaps;
         }
 
         /// <summary>
@@ -434,19 +434,19 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
         /// </summary>
         private string GetCondCatCode(CatCodes code)
         {
-            var val = "";
+            var catCode = "";
             if (Condenser != null)
             {
                 var fsType = Condenser.Unit.FsType.ToString();
                 var gen = Condenser.Unit.FeatureString.Gen;
                 var id = (long)code;
-                val = StaticData.SplitCatCodeMap.FirstOrDefault(cc => cc.FSType == fsType
+                catCode = StaticData.SplitCatCodeMap.FirstOrDefault(cc => cc.FSType == fsType
                 && cc.Gen.Contains(gen)
                 && cc.MapTypeId == id
                 && AirHandler.FeatureString.MeetsCondition(cc.AHU_Condition)
                 && Condenser.FeatureString.MeetsCondition(cc.CU_Condition))?.CatCode;
             }            
-            return val;
+            return catCode;
         }
         /// <summary>
         /// Unlike GetCondCatCode, this has no condenser null check, and the type and generation
@@ -457,12 +457,12 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Units
             var fsType = Condenser.FeatureString.FsType.ToString();
             var gen = Condenser.FeatureString.Gen;
             var id = (long)code;
-            var val = StaticData.SplitCatCodeMap.Where(cc => cc.FSType == fsType
+            var catCodeMaps = StaticData.SplitCatCodeMap.Where(cc => cc.FSType == fsType
             && cc.Gen.Contains(gen)
             && cc.MapTypeId == id
             && AirHandler.FeatureString.MeetsCondition(cc.AHU_Condition)
             && Condenser.FeatureString.MeetsCondition(cc.CU_Condition)).OrderBy(m => m.CatCode).ToList();
-            return val;
+            return catCodeMaps;
         }
         /// <summary>
         /// The first row is a header that labels the columns Gross and Net. Latent capacity has a
