@@ -72,14 +72,14 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components {
         /// <inheritdoc/>
         public string this[string propName] {
             get {
-                var r = string.Empty;
+                var errorString = string.Empty;
                 Result result = null;
                 // Only BypassPercent is validated; any other name returns an empty string and
                 // sends no message.
                 if (propName == "BypassPercent") {
                     result = IsBypassPctValid();
                     if (result.IsError) {
-                        r = result.Message;
+                        errorString = result.Message;
                     }
                 }
                 // A validation message is sent on every validation pass, valid or not, so
@@ -89,7 +89,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components {
                     var message = new OCValidationMessage(result);
                     Messenger.Send(message);
                 }
-                return r;
+                return errorString;
             }
         }
         /// <inheritdoc/>

@@ -128,7 +128,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components {
         /// <inheritdoc/>
         public string this[string propName] {
             get {
-                var r = string.Empty;
+                var errorString = string.Empty;
                 Result result = null;
                 // VAVSP falls to the default branch, so it is never validated and sends no
                 // validation message.
@@ -136,19 +136,19 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components {
                     case "DirtyFiltSP":
                         result = IsDirtyFilterValid();
                         if (result.IsError) {
-                            r = result.Message;
+                            errorString = result.Message;
                         }
                         break;
                     case "RASP":
                         result = IsRASPValid();
                         if (result.IsError) {
-                            r = result.Message;
+                            errorString = result.Message;
                         }
                         break;
                     case "SupplySP":
                         result = IsSupplySPValid();
                         if (result.IsError) {
-                            r = result.Message;
+                            errorString = result.Message;
                         }
                         break;
                     default:
@@ -161,7 +161,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components {
                     var message = new OCValidationMessage(result);
                     Messenger.Send(message);
                 }
-                return r;
+                return errorString;
             }
         }
         /// <inheritdoc/>
