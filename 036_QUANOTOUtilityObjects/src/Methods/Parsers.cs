@@ -17,17 +17,17 @@ namespace QUANOTO.Utility.Objects.Methods {
         /// out value from a failed TryParse is never used.
         /// </summary>
         public static byte Parser(this object text, byte defaultValue) {
-            byte temp = 0;
+            byte parsed = 0;
             // DBNull is not special-cased here: its ToString is empty, so it falls back to
             // defaultValue through the failed parse.
-            var returnValue = (byte.TryParse((text == null) ? "" : text.ToString(), out temp)) ?
-                temp : defaultValue;
+            var returnValue = (byte.TryParse((text == null) ? "" : text.ToString(), out parsed)) ?
+                parsed : defaultValue;
             return returnValue;
         }
         public static short Parser(this object text, short defaultValue) {
-            short temp = 0;
-            var returnValue = (short.TryParse((text == null) ? "" : text.ToString(), out temp)) ?
-                temp : defaultValue;
+            short parsed = 0;
+            var returnValue = (short.TryParse((text == null) ? "" : text.ToString(), out parsed)) ?
+                parsed : defaultValue;
             return returnValue;
         }
         /// <summary>
@@ -36,21 +36,21 @@ namespace QUANOTO.Utility.Objects.Methods {
         /// </summary>
         public static int? Parser(this object text, int? defaultValue = null) {
             int? returnValue = null;
-            int temp = 0;
-            returnValue = (int.TryParse((text == null) ? "" : text.ToString(), out temp)) ?
-                temp : defaultValue;
+            int parsed = 0;
+            returnValue = (int.TryParse((text == null) ? "" : text.ToString(), out parsed)) ?
+                parsed : defaultValue;
             return returnValue;
         }
         public static int Parser(this object text, int defaultValue) {
-            int temp = 0;
-            var returnValue = (int.TryParse((text == null) ? "" : text.ToString(), out temp)) ?
-                temp : defaultValue;
+            int parsed = 0;
+            var returnValue = (int.TryParse((text == null) ? "" : text.ToString(), out parsed)) ?
+                parsed : defaultValue;
             return returnValue;
         }
         public static long Parser(this object text, long defaultValue) {
-            long temp = 0;
-            var returnValue = (long.TryParse((text == null) ? "" : text.ToString(), out temp)) ?
-                temp : defaultValue;
+            long parsed = 0;
+            var returnValue = (long.TryParse((text == null) ? "" : text.ToString(), out parsed)) ?
+                parsed : defaultValue;
             return returnValue;
         }
         /// <summary>
@@ -58,22 +58,22 @@ namespace QUANOTO.Utility.Objects.Methods {
         /// on different machines.
         /// </summary>
         public static float Parser(this object text, float defaultValue) {
-            float temp = 0;
-            var returnValue = (float.TryParse((text == null) ? "" : text.ToString(), out temp)) ?
-                temp : defaultValue;
+            float parsed = 0;
+            var returnValue = (float.TryParse((text == null) ? "" : text.ToString(), out parsed)) ?
+                parsed : defaultValue;
             return returnValue;
         }
         public static double Parser(this object text, double defaultValue) {
-            double temp = 0;
-            var returnValue = (double.TryParse((text == null) ? "" : text.ToString(), out temp)) ?
-                temp : defaultValue;
+            double parsed = 0;
+            var returnValue = (double.TryParse((text == null) ? "" : text.ToString(), out parsed)) ?
+                parsed : defaultValue;
             return returnValue;
         }
         public static decimal Parser(this object text, decimal defaultValue) {
             // Only this numeric overload checks DBNull explicitly; the result is the same as for
             // the other overloads.
-            var returnValue = (decimal.TryParse((text == null || text == DBNull.Value) ? "" : text.ToString(), out decimal temp)) ?
-                temp : defaultValue;
+            var returnValue = (decimal.TryParse((text == null || text == DBNull.Value) ? "" : text.ToString(), out decimal parsed)) ?
+                parsed : defaultValue;
             return returnValue;
         }
         /// <summary>
@@ -81,26 +81,26 @@ namespace QUANOTO.Utility.Objects.Methods {
         /// rather than false.
         /// </summary>
         public static bool Parser(this object text, bool defaultValue) {
-            bool temp = false;
-            var returnValue = (bool.TryParse((text == null) ? "" : (text.ToString() == "1") ? "true" : text.ToString(), out temp)) ?
-                temp : defaultValue;
+            bool parsed = false;
+            var returnValue = (bool.TryParse((text == null) ? "" : (text.ToString() == "1") ? "true" : text.ToString(), out parsed)) ?
+                parsed : defaultValue;
             return returnValue;
         }
         /// <summary>
         /// Parsing uses the invariant culture and treats a string without a zone as local time.
         /// </summary>
         public static DateTime Parser(this object text, DateTime defaultValue) {
-            DateTime temp = DateTime.MinValue;
+            DateTime parsed = DateTime.MinValue;
             var returnValue = (DateTime.TryParse((text == null) ? "" : text.ToString(),
-                System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out temp)) ?
-                temp : defaultValue;
+                System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out parsed)) ?
+                parsed : defaultValue;
             return returnValue;
         }
         public static Guid Parser(this object text, Guid defaultValue) {
-            Guid temp = defaultValue;
-            var returnBool = Guid.TryParse((text == null) ? "" : text.ToString(), out temp);
+            Guid parsed = defaultValue;
+            var returnBool = Guid.TryParse((text == null) ? "" : text.ToString(), out parsed);
             if (returnBool)
-                return temp;
+                return parsed;
             else
                 return defaultValue;
         }
