@@ -276,29 +276,29 @@ namespace QUANOTO.Platform.DataAccess
 			// At this point the list is known to be non-empty, so this check only guards against
 			// duplicates for the combined model name.
 			ExceptionService.CheckDataIsSingleOrNull(tandems, GetErrorMessageModel(Model_TooMany, nameof(CompressorTandem), nameof(CompressorTandem.CombinedModels), model), fs, PlatformExceptionCode.Warning_Data_CompInjCoeffTooMany);
-			var t = tandems.First();
-			var c1 = GetCompressorPrivate(fs, t.Compressor1Model);
-			var c2 = GetCompressorPrivate(fs, t.Compressor2Model);
-			var data = new CompressorTandemData(t, c1, c2);
+			var tandem = tandems.First();
+			var c1 = GetCompressorPrivate(fs, tandem.Compressor1Model);
+			var c2 = GetCompressorPrivate(fs, tandem.Compressor2Model);
+			var data = new CompressorTandemData(tandem, c1, c2);
 
 			// Each part compressor is tagged with its position and parent model. This must happen
 			// after the records are loaded, since they come back untagged.
 			foreach (var c in c1)
 			{
 				c.CompressorUsageType = CompressorUsageType.TandemCompressor1;
-				c.ParentModel = t.CombinedModels;
+				c.ParentModel = tandem.CombinedModels;
 			}
 			foreach (var c in c2)
 			{
 				c.CompressorUsageType = CompressorUsageType.TandemCompressor2;
-				c.ParentModel = t.CombinedModels;
+				c.ParentModel = tandem.CombinedModels;
 			}
 
 			// Assumes each part model returned at least one record; First throws on an empty list.
 			var refrigerant1 = c1.First().Refrigerant;
 			var refrigerant2 = c2.First().Refrigerant;
 			if (refrigerant1 != refrigerant2)
-				throw new PlatformException(fs, $"Refrigerant for tandem compressor 1 and 2 do not match: {refrigerant1} (Compressor 1), {refrigerant2} (Compressor2)\nTandem: {t.ErrorCombinedModels}\nCompressor1: {t.ErrorCompressor1Model}\nCompressor2: {t.ErrorCompressor2Model}");
+				throw new PlatformException(fs, $"Refrigerant for tandem compressor 1 and 2 do not match: {refrigerant1} (Compressor 1), {refrigerant2} (Compressor2)\nTandem: {tandem.ErrorCombinedModels}\nCompressor1: {tandem.ErrorCompressor1Model}\nCompressor2: {tandem.ErrorCompressor2Model}");
 			return data;
 		}
 		internal CompressorInjection GetCompressorInjectionMode(FeatureString fs, string model, CompressorInjectionState mode)
