@@ -134,18 +134,18 @@ public sealed partial class PerformanceDAO
             GetErrorMessageModel(Model_None, nameof(Ctx.CondenserBankFan), nameof(CondenserBankFanDefinition.Model), model),
             GetErrorMessageModel(Model_TooMany, nameof(Ctx.CondenserBankFan), nameof(CondenserBankFanDefinition.Model), model),
             fs, P.CondenserBankFanDefinitionNoOrMultipleRecords);
-        var val = data.First();
+        var condenserBankFan = data.First();
 
         // The fan curve, sound and motor are filled in only when the row names an outdoor fan.
         // Otherwise those properties keep whatever value the entity gives them. The sound lookup
         // assumes the OutdoorFan navigation is loaded whenever OutdoorFanId has a value.
-        if (val.OutdoorFanId is int fan)
+        if (condenserBankFan.OutdoorFanId is int fan)
         {
-            val.OutdoorFanData = GetFanCurveDataPoints(fan);
-            val.OutdoorFanSound = GetFanSoundByFanName(val.OutdoorFan!.Name);
-            val.OutdoorFanMotor = GetMotorDefinitionByMotorNameAndFs(val.OutdoorFanMotorModel, fs);
+            condenserBankFan.OutdoorFanData = GetFanCurveDataPoints(fan);
+            condenserBankFan.OutdoorFanSound = GetFanSoundByFanName(condenserBankFan.OutdoorFan!.Name);
+            condenserBankFan.OutdoorFanMotor = GetMotorDefinitionByMotorNameAndFs(condenserBankFan.OutdoorFanMotorModel, fs);
         }
-        return val;
+        return condenserBankFan;
     }
 
     internal List<CondenserBankPressureDropDefinition> GetCondenserBankPressureDrop(F fs) =>
@@ -193,9 +193,9 @@ public sealed partial class PerformanceDAO
             "Missing drawing method record.",
             "Multiple drawing method records found.",
             fs, P.NoOrMultipleUnitSpecificDrawingMethods);
-        var val = data.First();
+        var drawingMethod = data.First();
 
-        return val.Method;
+        return drawingMethod.Method;
     }
 
     internal DrawingViewMaster? GetDrawingViewMaster(F fs)
