@@ -362,12 +362,12 @@ namespace QUANOTO.Ecat.BusinessService
 
         public List<ValidationIssue> PreMainframeValidation(Job jobModel)
         {
-            var res = new List<ValidationIssue>();
+            var issues = new List<ValidationIssue>();
             var modelValidator = new JobValidator();
 
             ValidationResult result = modelValidator.Validate(jobModel);
 
-            res.AddRange(result.Errors.Select(e => new ValidationIssue
+            issues.AddRange(result.Errors.Select(e => new ValidationIssue
             {
                 Code = e.PropertyName,
                 Name = GetNameFriendly(e.PropertyName),
@@ -375,7 +375,7 @@ namespace QUANOTO.Ecat.BusinessService
                 IssueType = ValidationIssueType.Error
             }).ToList());
 
-            return res;
+            return issues;
         }
 
         private string GetNameFriendly(String propertyName)
