@@ -429,8 +429,8 @@ namespace QUANOTO.Ecat.BusinessService
         
         public ModelDefaultInput GetOperatingConditionDefaults(FeatureString fs)
         {
-            var p = new PerformanceDAO();
-            return p.GetModelDefaultInputs(fs).FirstOrDefault();
+            var performanceDao = new PerformanceDAO();
+            return performanceDao.GetModelDefaultInputs(fs).FirstOrDefault();
         }
 
         public UnitCoolingStagingOptions GetUnitCoolingStagingOptions(FeatureString fs)
@@ -450,10 +450,10 @@ namespace QUANOTO.Ecat.BusinessService
 
         public ModelInputLimit GetOperatingConditionInputLimits(FeatureString fs)
         {
-            var p = new PerformanceDAO();
+            var performanceDao = new PerformanceDAO();
             // Throws when the database has no limits for this feature string, while the defaults
             // above return null.
-            return p.GetModelInputLimits(fs);
+            return performanceDao.GetModelInputLimits(fs);
         }
 
         private void PassThroughFeatureStringChangedEvent(object sender, DictionaryEventArgs args)
@@ -810,8 +810,8 @@ namespace QUANOTO.Ecat.BusinessService
 
                         if (featureString.MeetsCondition(condition)) //Feature Match!
                         {
-                            var p = decimal.Parse(dataRow["Price"].ToString());
-                            vfdAssemblyPrice = p > vfdAssemblyPrice ? p : vfdAssemblyPrice;
+                            var vfdPrice = decimal.Parse(dataRow["Price"].ToString());
+                            vfdAssemblyPrice = vfdPrice > vfdAssemblyPrice ? vfdPrice : vfdAssemblyPrice;
                         }
                     }
                 }
@@ -829,14 +829,14 @@ namespace QUANOTO.Ecat.BusinessService
 
                     if (featureString.MeetsCondition(condition)) //Feature Match!
                     {
-                        var p = decimal.Parse(element["PriceForSize_" + motorSizeCode].ToString());
+                        var motorPrice = decimal.Parse(element["PriceForSize_" + motorSizeCode].ToString());
                         if (element["PriceType"].ToString().ToUpper() == "BASE")
                         {
-                            maxPrice = p > maxPrice ? p : maxPrice;
+                            maxPrice = motorPrice > maxPrice ? motorPrice : maxPrice;
                         }
                         else
                         {
-                            otherPrices += p;
+                            otherPrices += motorPrice;
                         }
                     }
                 }
