@@ -153,13 +153,13 @@ namespace QUANOTO.Ecat.CoreLib.Helpers
 
             // Customer, shipping and engineer ids are OrderHeader ids. Owner, contractor and
             // sub-contractor ids are CreditInfo ids.
-            var o = StaticData.OrderInfoHeaders?.Where(o => o.Id == id).FirstOrDefault();
+            var header = StaticData.OrderInfoHeaders?.Where(o => o.Id == id).FirstOrDefault();
 
-            if (o == null) {
+            if (header == null) {
                 return new CustomerNameInformation();
             }
 
-            CustomerNameInformation info = new CustomerNameInformation(o.Id, o.CustomerName, o.CustomerAddress1, o.CustomerAddress2, o.CustomerCity, o.CustomerState, o.CustomerCountry, o.CustomerZip, o.CustomerContactName, o.CustomerTel, o.CustomerFax, o.CustomerEmail);
+            CustomerNameInformation info = new CustomerNameInformation(header.Id, header.CustomerName, header.CustomerAddress1, header.CustomerAddress2, header.CustomerCity, header.CustomerState, header.CustomerCountry, header.CustomerZip, header.CustomerContactName, header.CustomerTel, header.CustomerFax, header.CustomerEmail);
 
             return info;
         }
@@ -171,12 +171,12 @@ namespace QUANOTO.Ecat.CoreLib.Helpers
 
             // Name lookups here match exactly, including case and spaces. The first header with
             // that name wins.
-            var o = StaticData.OrderInfoHeaders?.Where(o => o.CustomerName == customerName).FirstOrDefault();
-            if (o == null) {
+            var header = StaticData.OrderInfoHeaders?.Where(o => o.CustomerName == customerName).FirstOrDefault();
+            if (header == null) {
                 return new CustomerNameInformation();
             }
 
-            CustomerNameInformation info = new CustomerNameInformation(o.Id, o.CustomerName, o.CustomerAddress1, o.CustomerAddress2, o.CustomerCity, o.CustomerState, o.CustomerCountry, o.CustomerZip, o.CustomerContactName, o.CustomerTel, o.CustomerFax, o.CustomerEmail);
+            CustomerNameInformation info = new CustomerNameInformation(header.Id, header.CustomerName, header.CustomerAddress1, header.CustomerAddress2, header.CustomerCity, header.CustomerState, header.CustomerCountry, header.CustomerZip, header.CustomerContactName, header.CustomerTel, header.CustomerFax, header.CustomerEmail);
 
             return info;
 
@@ -187,11 +187,11 @@ namespace QUANOTO.Ecat.CoreLib.Helpers
                 return new CustomerNameInformation();
             }
 
-            var o = StaticData.OrderInfoHeaders?.Where(o => o.Id == id).FirstOrDefault();
-            if (o == null) {
+            var header = StaticData.OrderInfoHeaders?.Where(o => o.Id == id).FirstOrDefault();
+            if (header == null) {
                 return new CustomerNameInformation();
             }
-            CustomerNameInformation info = new CustomerNameInformation(o.Id, o.ShipName, o.ShipAddress1, o.ShipAddress2, o.ShipCity, o.ShipState, o.ShipCountry, o.ShipZip, string.Empty, string.Empty, string.Empty, string.Empty);
+            CustomerNameInformation info = new CustomerNameInformation(header.Id, header.ShipName, header.ShipAddress1, header.ShipAddress2, header.ShipCity, header.ShipState, header.ShipCountry, header.ShipZip, string.Empty, string.Empty, string.Empty, string.Empty);
 
             return info;
 
@@ -202,11 +202,11 @@ namespace QUANOTO.Ecat.CoreLib.Helpers
                 return new CustomerNameInformation();
             }
 
-            var o = StaticData.OrderInfoHeaders?.Where(o => o.ShipName == customerName).FirstOrDefault();
-            if (o == null) {
+            var header = StaticData.OrderInfoHeaders?.Where(o => o.ShipName == customerName).FirstOrDefault();
+            if (header == null) {
                 return new CustomerNameInformation();
             }
-            CustomerNameInformation info = new CustomerNameInformation(o.Id, o.ShipName, o.ShipAddress1, o.ShipAddress2, o.ShipCity, o.ShipState, o.ShipCountry, o.ShipZip, string.Empty, string.Empty, string.Empty, string.Empty);
+            CustomerNameInformation info = new CustomerNameInformation(header.Id, header.ShipName, header.ShipAddress1, header.ShipAddress2, header.ShipCity, header.ShipState, header.ShipCountry, header.ShipZip, string.Empty, string.Empty, string.Empty, string.Empty);
 
             return info;
 
@@ -217,11 +217,11 @@ namespace QUANOTO.Ecat.CoreLib.Helpers
                 return new CustomerNameInformation();
             }
 
-            var o = StaticData.OrderInfoHeaders?.Where(o => o.Id == id).FirstOrDefault();
-            if (o == null) {
+            var header = StaticData.OrderInfoHeaders?.Where(o => o.Id == id).FirstOrDefault();
+            if (header == null) {
                 return new CustomerNameInformation();
             }
-            CustomerNameInformation info = new CustomerNameInformation(o.Id, o.EngName, o.EngAddress1, o.EngAddress2, o.EngCity, o.EngState, o.EngCountry, o.EngZip, string.Empty, string.Empty, string.Empty, string.Empty);
+            CustomerNameInformation info = new CustomerNameInformation(header.Id, header.EngName, header.EngAddress1, header.EngAddress2, header.EngCity, header.EngState, header.EngCountry, header.EngZip, string.Empty, string.Empty, string.Empty, string.Empty);
 
             return info;
 
@@ -232,11 +232,11 @@ namespace QUANOTO.Ecat.CoreLib.Helpers
                 return new CustomerNameInformation();
             }
 
-            var o = StaticData.OrderInfoHeaders?.Where(o => o.EngName == customerName).FirstOrDefault();
-            if (o == null) {
+            var header = StaticData.OrderInfoHeaders?.Where(o => o.EngName == customerName).FirstOrDefault();
+            if (header == null) {
                 return new CustomerNameInformation();
             }
-            CustomerNameInformation info = new CustomerNameInformation(o.Id, o.EngName, o.EngAddress1, o.EngAddress2, o.EngCity, o.EngState, o.EngCountry, o.EngZip, string.Empty, string.Empty, string.Empty, string.Empty);
+            CustomerNameInformation info = new CustomerNameInformation(header.Id, header.EngName, header.EngAddress1, header.EngAddress2, header.EngCity, header.EngState, header.EngCountry, header.EngZip, string.Empty, string.Empty, string.Empty, string.Empty);
 
             return info;
 
