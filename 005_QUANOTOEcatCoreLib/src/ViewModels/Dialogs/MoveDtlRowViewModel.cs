@@ -115,9 +115,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                     {
                         // Each row is copied one slot up, which overwrites the moved row's old
                         // slot first. That is why the moved row was kept in dtl beforehand.
-                        var o = Lines[idx];
-                        o.PriorityIndex--;
-                        Lines[idx - 1] = o;
+                        var line = Lines[idx];
+                        line.PriorityIndex--;
+                        Lines[idx - 1] = line;
                     }
 
                     // Set the bottom row to the original row
@@ -207,9 +207,9 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                     // Move all the lines above the second row down by 1
                     for (var idx = idxOrg - 2; idx >= 0; --idx)
                     {
-                        var o = Lines[idx];
-                        o.PriorityIndex++;
-                        Lines[idx + 1] = o;
+                        var line = Lines[idx];
+                        line.PriorityIndex++;
+                        Lines[idx + 1] = line;
                     }
 
                     // Set the top row to the previously retained (selected) row
