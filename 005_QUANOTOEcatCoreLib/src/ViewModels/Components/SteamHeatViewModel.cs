@@ -256,26 +256,26 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Components
         protected virtual string GetFeatureCode(string feature)
         {
             var fc = "";
-            var d = new Dictionary<string, string>();
+            var components = new Dictionary<string, string>();
             switch (feature)
             {
                 case "circuit":
-                    d.Add(_coilFPI, SelectedFpi);
-                    d.Add(_coilCircuit, SelectedCircuit);
+                    components.Add(_coilFPI, SelectedFpi);
+                    components.Add(_coilCircuit, SelectedCircuit);
                     // First throws if no matrix row has this feature code. The matrix resolves the
                     // option value from the component pair, for example FPI "8" with circuit "A"
                     // gives whatever option the matrix row lists for that pair.
-                    fc = MatrixItems.First(f => f.FeatureCode == _featureCodeA).GetFeatureValueFromComponents(d);
+                    fc = MatrixItems.First(f => f.FeatureCode == _featureCodeA).GetFeatureValueFromComponents(components);
                     break;
                 case "quantity":
                     // Size is added only when set, since some units have no size component (see
                     // ShowSize). The matrix lookup then uses rows alone.
                     if (SelectedSize != null)
                     {
-                        d.Add(_coilSize, SelectedSize);
+                        components.Add(_coilSize, SelectedSize);
                     }
-                    d.Add(_coilRows, SelectedRow);
-                    fc = MatrixItems.First(f => f.FeatureCode == _featureCodeB).GetFeatureValueFromComponents(d);
+                    components.Add(_coilRows, SelectedRow);
+                    fc = MatrixItems.First(f => f.FeatureCode == _featureCodeB).GetFeatureValueFromComponents(components);
                     break;
             }
 
