@@ -43,10 +43,10 @@ namespace QUANOTO.DataAccess.Repository.Sql
           using (DbCommand cmd = _dbConn.CreateCommand())
           {
             cmd.Transaction = (SqliteTransaction)transaction;
-            DbParameter param1 = cmd.CreateParameter();
-            param1.ParameterName = "Id";
-            param1.DbType = DbType.Int64;
-            cmd.Parameters.Add(param1);
+            DbParameter idParameter = cmd.CreateParameter();
+            idParameter.ParameterName = "Id";
+            idParameter.DbType = DbType.Int64;
+            cmd.Parameters.Add(idParameter);
             if (dtlAdderPair.UnitLineItemsAdders?.Count > 0)
             {
               foreach (UnitLineItemAdder adder in dtlAdderPair.UnitLineItemsAdders)
@@ -83,7 +83,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
               stmt.AppendLine("where Id = :Id");
 
               cmd.CommandText = stmt.ToString();
-              param1.Value = ordDtl.Id;
+              idParameter.Value = ordDtl.Id;
               retVal.ResultCode = cmd.ExecuteNonQuery();
 
               orderDetailsForUnitLineItemAdder.Add(ordDtl.Id);
@@ -721,25 +721,25 @@ namespace QUANOTO.DataAccess.Repository.Sql
         using (DbCommand cmd = _dbConn.CreateCommand())
         {
           cmd.CommandText = stmt.ToString();
-          DbParameter param1 = cmd.CreateParameter();
-          param1.ParameterName = "Multiplier";
+          DbParameter multiplierParameter = cmd.CreateParameter();
+          multiplierParameter.ParameterName = "Multiplier";
           // Multiplier is written as a double and the ship date as a 64-bit integer. Both come
           // straight from the request with no conversion.
-          param1.DbType = DbType.Double;
-          param1.Value = data.Multiplier;
-          cmd.Parameters.Add(param1);
+          multiplierParameter.DbType = DbType.Double;
+          multiplierParameter.Value = data.Multiplier;
+          cmd.Parameters.Add(multiplierParameter);
 
-          DbParameter param2 = cmd.CreateParameter();
-          param2.ParameterName = "UnitShipDate";
-          param2.DbType = DbType.Int64;
-          param2.Value = data.UnitShipDate;
-          cmd.Parameters.Add(param2);
+          DbParameter unitShipDateParameter = cmd.CreateParameter();
+          unitShipDateParameter.ParameterName = "UnitShipDate";
+          unitShipDateParameter.DbType = DbType.Int64;
+          unitShipDateParameter.Value = data.UnitShipDate;
+          cmd.Parameters.Add(unitShipDateParameter);
 
-          DbParameter param3 = cmd.CreateParameter();
-          param3.ParameterName = "Id";
-          param3.DbType = DbType.Int64;
-          param3.Value = data.DtlId;
-          cmd.Parameters.Add(param3);
+          DbParameter idParameter = cmd.CreateParameter();
+          idParameter.ParameterName = "Id";
+          idParameter.DbType = DbType.Int64;
+          idParameter.Value = data.DtlId;
+          cmd.Parameters.Add(idParameter);
 
 
           // The transaction is begun only after the parameters are built, just before the single
