@@ -2152,21 +2152,21 @@ namespace QUANOTO.DataAccess.Repository.Sql
                 using (var cmd = _dbConn.CreateCommand())
                 {
                     cmd.CommandText = sql;
-                    var param1 = cmd.CreateParameter();
-                    param1.ParameterName = "Generation";
-                    param1.Value = cdi.AHUGen;
-                    param1.DbType = DbType.String;
-                    var param2 = cmd.CreateParameter();
-                    param2.ParameterName = "ValtalixID";
-                    param2.Value = cdi.ValtalixId;
-                    param2.DbType = DbType.Int64;
-                    var param3 = cmd.CreateParameter();
-                    param3.ParameterName = "IsReheat";
-                    param3.Value = cdi.IsReheat;
-                    param3.DbType = DbType.Int16;
-                    cmd.Parameters.Add(param1);
-                    cmd.Parameters.Add(param2);
-                    cmd.Parameters.Add(param3);
+                    var generationParameter = cmd.CreateParameter();
+                    generationParameter.ParameterName = "Generation";
+                    generationParameter.Value = cdi.AHUGen;
+                    generationParameter.DbType = DbType.String;
+                    var valtalixIdParameter = cmd.CreateParameter();
+                    valtalixIdParameter.ParameterName = "ValtalixID";
+                    valtalixIdParameter.Value = cdi.ValtalixId;
+                    valtalixIdParameter.DbType = DbType.Int64;
+                    var isReheatParameter = cmd.CreateParameter();
+                    isReheatParameter.ParameterName = "IsReheat";
+                    isReheatParameter.Value = cdi.IsReheat;
+                    isReheatParameter.DbType = DbType.Int16;
+                    cmd.Parameters.Add(generationParameter);
+                    cmd.Parameters.Add(valtalixIdParameter);
+                    cmd.Parameters.Add(isReheatParameter);
 
                     using (var reader = cmd.ExecuteReader())
                     {
@@ -2207,26 +2207,26 @@ namespace QUANOTO.DataAccess.Repository.Sql
                 {
                     cmd.CommandText = sql;
                     cmd.CommandType = CommandType.Text;
-                    var param1 = cmd.CreateParameter();
-                    param1.ParameterName = "gen";
-                    param1.Value = cdi.CUGen;
-                    param1.DbType = DbType.String;
-                    var param2 = cmd.CreateParameter();
-                    param2.ParameterName = "wmid";
-                    param2.Value = cdi.ValtalixId;
-                    param2.DbType = DbType.Int64;
-                    var param3 = cmd.CreateParameter();
-                    param3.ParameterName = "ishp";
-                    param3.Value = cdi.IsHeatPump;
-                    param3.DbType = DbType.Int16;
-                    var param4 = cmd.CreateParameter();
-                    param4.ParameterName = "size";
-                    param4.Value = "%" + cdi.CUSize + "%";
-                    param4.DbType = DbType.String;
-                    cmd.Parameters.Add(param1);
-                    cmd.Parameters.Add(param2);
-                    cmd.Parameters.Add(param3);
-                    cmd.Parameters.Add(param4);
+                    var genParameter = cmd.CreateParameter();
+                    genParameter.ParameterName = "gen";
+                    genParameter.Value = cdi.CUGen;
+                    genParameter.DbType = DbType.String;
+                    var valtalixIdParameter = cmd.CreateParameter();
+                    valtalixIdParameter.ParameterName = "wmid";
+                    valtalixIdParameter.Value = cdi.ValtalixId;
+                    valtalixIdParameter.DbType = DbType.Int64;
+                    var isHeatPumpParameter = cmd.CreateParameter();
+                    isHeatPumpParameter.ParameterName = "ishp";
+                    isHeatPumpParameter.Value = cdi.IsHeatPump;
+                    isHeatPumpParameter.DbType = DbType.Int16;
+                    var sizeParameter = cmd.CreateParameter();
+                    sizeParameter.ParameterName = "size";
+                    sizeParameter.Value = "%" + cdi.CUSize + "%";
+                    sizeParameter.DbType = DbType.String;
+                    cmd.Parameters.Add(genParameter);
+                    cmd.Parameters.Add(valtalixIdParameter);
+                    cmd.Parameters.Add(isHeatPumpParameter);
+                    cmd.Parameters.Add(sizeParameter);
 
                     using (var reader = cmd.ExecuteReader())
                     {
@@ -3013,17 +3013,17 @@ namespace QUANOTO.DataAccess.Repository.Sql
                 {
                     cmd.CommandText = sql.ToString();
 
-                    var param1 = cmd.CreateParameter();
-                    param1.ParameterName = "p0";
-                    param1.DbType = DbType.String;
-                    param1.Value = "%" + gen + "%";
-                    cmd.Parameters.Add(param1);
+                    var genParameter = cmd.CreateParameter();
+                    genParameter.ParameterName = "p0";
+                    genParameter.DbType = DbType.String;
+                    genParameter.Value = "%" + gen + "%";
+                    cmd.Parameters.Add(genParameter);
 
-                    var param2 = cmd.CreateParameter();
-                    param2.ParameterName = "p1";
-                    param2.DbType = DbType.String;
-                    param2.Value = fsType;
-                    cmd.Parameters.Add(param2);
+                    var fsTypeParameter = cmd.CreateParameter();
+                    fsTypeParameter.ParameterName = "p1";
+                    fsTypeParameter.DbType = DbType.String;
+                    fsTypeParameter.Value = fsType;
+                    cmd.Parameters.Add(fsTypeParameter);
 
                     using (var reader = cmd.ExecuteReader())
                     {
