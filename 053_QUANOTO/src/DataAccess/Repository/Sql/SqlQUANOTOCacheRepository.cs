@@ -784,12 +784,12 @@ namespace QUANOTO.DataAccess.Repository.Sql
 
                     // Contacts are deleted before RepFirms because of the foreign key from
                     // Contacts to RepFirms.
-                    var r = DeleteTableContents("Contacts", GetCurrentTransaction());
-                    var r2 = DeleteTableContents("RepFirms", GetCurrentTransaction());
+                    var contactsDeleteResult = DeleteTableContents("Contacts", GetCurrentTransaction());
+                    var repFirmsDeleteResult = DeleteTableContents("RepFirms", GetCurrentTransaction());
 
                     // If either delete reports failure, no rows are inserted, but SaveChanges
                     // still commits the transaction.
-                    if (r.ResultCode >= 0 && r2.ResultCode >= 0)
+                    if (contactsDeleteResult.ResultCode >= 0 && repFirmsDeleteResult.ResultCode >= 0)
                     {
                         // Build a lookup for quick "exists" check
                         var repFirmAccountIds = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
@@ -870,9 +870,9 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     {
                         BeginTransaction();
 
-                        var r = DeleteTableContents("NationalAccounts", GetCurrentTransaction());
+                        var deleteResult = DeleteTableContents("NationalAccounts", GetCurrentTransaction());
 
-                        if (r.ResultCode >= 0)
+                        if (deleteResult.ResultCode >= 0)
                         {
                             foreach (var na in nationalAccounts)
                             {
@@ -937,9 +937,9 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     {
                         BeginTransaction();
 
-                        var r = DeleteTableContents("RegionalManagerAccountIds", GetCurrentTransaction());
+                        var deleteResult = DeleteTableContents("RegionalManagerAccountIds", GetCurrentTransaction());
 
-                        if (r.ResultCode >= 0)
+                        if (deleteResult.ResultCode >= 0)
                         {
                             foreach (var rm in regionalManagerAccountIds)
                             {
@@ -1008,9 +1008,9 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         {
                             BeginTransaction();
 
-                            var r = DeleteTableContents("AuthenticationService", GetCurrentTransaction());
+                            var deleteResult = DeleteTableContents("AuthenticationService", GetCurrentTransaction());
 
-                            if (r.ResultCode >= 0)
+                            if (deleteResult.ResultCode >= 0)
                             {
                                 foreach (var authentication in authentications)
                                 {
@@ -1063,9 +1063,9 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         {
                             BeginTransaction();
 
-                            var r = DeleteTableContents("Environment", GetCurrentTransaction());
+                            var deleteResult = DeleteTableContents("Environment", GetCurrentTransaction());
 
-                            if (r.ResultCode >= 0)
+                            if (deleteResult.ResultCode >= 0)
                             {
                                 foreach (var environment in environments)
                                 {
@@ -1113,9 +1113,9 @@ namespace QUANOTO.DataAccess.Repository.Sql
                     {
                         BeginTransaction();
 
-                        var r = DeleteTableContents("LeadTimeDefinition", GetCurrentTransaction());
+                        var deleteResult = DeleteTableContents("LeadTimeDefinition", GetCurrentTransaction());
 
-                        if (r.ResultCode >= 0)
+                        if (deleteResult.ResultCode >= 0)
                         {
                             // Id is excluded so SQLite assigns new row IDs, because source IDs
                             // could collide with the primary key.
