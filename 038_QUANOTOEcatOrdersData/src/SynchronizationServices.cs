@@ -436,7 +436,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     OrderTransfer = OrderServices.GetUploadingOrderTransfer(orderGuid, null, isForceToUpload)
                 };
 
-                var task = Task.Factory.StartNew((para) =>
+                var uploadTask = Task.Factory.StartNew((para) =>
                 {
                     ConnectionStatus = ConnectionStatusEnum.Uploading;
                     var order = para as OrderUploadRequest;
@@ -462,7 +462,7 @@ namespace QUANOTO.Ecat.Orders.Data
 
                 }, request);
 
-                var task2 = task.ContinueWith(tsk =>
+                var responseTask = uploadTask.ContinueWith(tsk =>
                 {
                     if (tsk.IsCompleted && !tsk.IsFaulted)
                     {
@@ -476,7 +476,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     return false;
                 }, Task.Factory.FromCurrentWorkingThread());
 
-                var task3 = task2.ContinueWith(tsk2 =>
+                var statusTask = responseTask.ContinueWith(tsk2 =>
                 {
                     if (tsk2.IsCompleted && !tsk2.IsFaulted && tsk2.Result)
                     {
@@ -500,7 +500,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     return false;
                 });
 
-                return Task.WhenAll(new Task[] { task, task2, task3 });
+                return Task.WhenAll(new Task[] { uploadTask, responseTask, statusTask });
             }
 
             OrderServices.SetIsDirty(orderGuid, true);
