@@ -1302,7 +1302,7 @@ namespace QUANOTO.Ecat.Dal.Repositories
         /// </summary>
         private static bool FanCheckStability(string t, double spBase, double sp, double cfmBaseMax, double spBaseMax, DataTable data)
         {
-            bool res = true;
+            bool isStable = true;
             if (t == "A")
             {
                 int previndex = 0, nextindex = 0;
@@ -1334,11 +1334,11 @@ namespace QUANOTO.Ecat.Dal.Repositories
                     double tangAng = Math.Atan(tpar);
                     if (tpar > -0.27)
                     {
-                        res = false;
+                        isStable = false;
                     }
                 }
             }
-            return res;
+            return isStable;
         }
 
         /// <summary>
