@@ -305,28 +305,28 @@ namespace QUANOTO.Platform.Drawing {
                 Point3D minusMirror = new Point3D(-1, 1, 1);
                 Point3D block_scale;
 
-                foreach(DrawingBlock x in Blocks) {
-                    block_scale = x.IsMirrored ? minusMirror : plusMirror;
+                foreach(DrawingBlock block in Blocks) {
+                    block_scale = block.IsMirrored ? minusMirror : plusMirror;
 
-                    Engine.AddBlockFromMaster(x.ElevPlacement, x.ElevName, block_scale);
-                    DrawDebugPlacementMarker(x.ElevPlacement, DrawingEngine.Red);
+                    Engine.AddBlockFromMaster(block.ElevPlacement, block.ElevName, block_scale);
+                    DrawDebugPlacementMarker(block.ElevPlacement, DrawingEngine.Red);
                     // In H3V3SB the plan block is inserted only when IsDrawnPlanView is set.
                     // Shipping splits are collected only in the other branch, so
                     // AdjustShippingSplitBlock does nothing in H3V3SB.
-                    if(x.IsDrawnPlanView) {
-                        Engine.AddBlockFromMaster(x.PlanPlacement, x.PlanName, block_scale);
-                        DrawDebugPlacementMarker(x.PlanPlacement, DrawingEngine.Red);
+                    if(block.IsDrawnPlanView) {
+                        Engine.AddBlockFromMaster(block.PlanPlacement, block.PlanName, block_scale);
+                        DrawDebugPlacementMarker(block.PlanPlacement, DrawingEngine.Red);
                     }
                 }
             }
             else {
-                foreach(DrawingBlock x in Blocks) {
+                foreach(DrawingBlock block in Blocks) {
 
-                    Engine.AddBlockFromMaster(x.ElevPlacement, x.ElevName);
-                    Engine.AddBlockFromMaster(x.PlanPlacement, x.PlanName);
+                    Engine.AddBlockFromMaster(block.ElevPlacement, block.ElevName);
+                    Engine.AddBlockFromMaster(block.PlanPlacement, block.PlanName);
 
-                    if(x.IsShippingSplit)
-                        ShippingSplits.Add(x);
+                    if(block.IsShippingSplit)
+                        ShippingSplits.Add(block);
                 }
             }
         }
@@ -439,31 +439,31 @@ namespace QUANOTO.Platform.Drawing {
             }
 
 
-            foreach(DrawingBlock x in Blocks) {
-                if(string.IsNullOrWhiteSpace(x.Text) || string.IsNullOrWhiteSpace(x.TextLocationString))
+            foreach(DrawingBlock block in Blocks) {
+                if(string.IsNullOrWhiteSpace(block.Text) || string.IsNullOrWhiteSpace(block.TextLocationString))
                     continue;
 
-                Location.Text loc = x.TextLocation;
+                Location.Text loc = block.TextLocation;
                 if(!loc.IsValid)
                     continue;
 
                 Point3D pos;
                 if(H3V3SB) {
-                    pos = loc.IsPlan ? new Point3D(x.PlanPlacement) : new Point3D(x.ElevPlacement);
+                    pos = loc.IsPlan ? new Point3D(block.PlanPlacement) : new Point3D(block.ElevPlacement);
 
-                    pos.X += x.Length_in / 2;   //start at the center
-                    pos.Y += loc.IsPlan ? x.Width_in / 2 : x.Height_in / 2;
+                    pos.X += block.Length_in / 2;   //start at the center
+                    pos.Y += loc.IsPlan ? block.Width_in / 2 : block.Height_in / 2;
 
                     if(loc.IsPlan) {
-                        if(x.DimensionLocationsPV.Any(l => l.IsMiddle)) {
+                        if(block.DimensionLocationsPV.Any(l => l.IsMiddle)) {
                             // When a plan view has a middle dimension, the text moves a quarter of
                             // the length off centre, toward the end the block is mirrored to.
-                            pos.X += x.Length_in * (x.IsMirrored ? (-0.25) : 0.25);
+                            pos.X += block.Length_in * (block.IsMirrored ? (-0.25) : 0.25);
                         }
                     }
 
-                    if(x.IsMirrored)
-                        pos.X -= x.Length_in;
+                    if(block.IsMirrored)
+                        pos.X -= block.Length_in;
                 }
                 else {
                     pos = new Point3D(loc.Positions_in.First());
@@ -479,7 +479,7 @@ namespace QUANOTO.Platform.Drawing {
                 if(loc.HasTextHeight && loc.IsPlan) //don't check for elevation
                     finalTextHeight = System.Math.Min(textSize, loc.TextHeight_in);
 
-                Engine.DrawMultilineText(x.Text, pos, finalTextHeight, rotation);
+                Engine.DrawMultilineText(block.Text, pos, finalTextHeight, rotation);
             }
         }
 
