@@ -72,9 +72,9 @@ namespace QUANOTO.Ecat.Orders.Data
                 // Details are written in ItemNo, then SplitSysID order, so inserts reach the table
                 // in that order.
                 var ods = (orderInfo as OrderService.OrderDetail[]).OrderBy(od => od.ItemNo).ThenBy(od => od.SplitSysID).ToList();
-                foreach (var o in ods)
+                foreach (var orderDetail in ods)
                 {
-                    if (IsGuidExisting("OrderDetail", string.Format("Where [OrderDetailGUID]='{0}'", EscapeSqlLiteral(o.OrderDetailGUID)), orderConn))
+                    if (IsGuidExisting("OrderDetail", string.Format("Where [OrderDetailGUID]='{0}'", EscapeSqlLiteral(orderDetail.OrderDetailGUID)), orderConn))
                     {
                         // With OleDb, parameters bind by position, not by name. The WHERE
                         // parameters must therefore stay after the SET parameters, in the order of
@@ -82,12 +82,12 @@ namespace QUANOTO.Ecat.Orders.Data
                         whereCondition = " WHERE [OrderGUID]=@OrderGUID and [OrderDetailGUID]=@OrderDetailGUID ";
                         whereParas = new List<OleDbParameter>()
                         {
-                            DataServices.CreateOleDbParameter("@OrderGUID", o.OrderGUID, OleDbType.VarWChar),
-                            DataServices.CreateOleDbParameter("@OrderDetailGUID", o.OrderDetailGUID, OleDbType.VarWChar),
+                            DataServices.CreateOleDbParameter("@OrderGUID", orderDetail.OrderGUID, OleDbType.VarWChar),
+                            DataServices.CreateOleDbParameter("@OrderDetailGUID", orderDetail.OrderDetailGUID, OleDbType.VarWChar),
                         };
                         // Identifying and local numbering columns are kept out of the SET list so
                         // an update never moves a row to another order or item.
-                        kvQuery = GetUpdateQuery("OrderDetail", o, whereCondition, whereParas, "JobID", "ItemNo", "OrderGUID", "OrderDetailGUID");
+                        kvQuery = GetUpdateQuery("OrderDetail", orderDetail, whereCondition, whereParas, "JobID", "ItemNo", "OrderGUID", "OrderDetailGUID");
 
                         // A detail update is sent as two statements, split at 100 SET columns (see
                         // GetSplittedQuery). Each half is checked and logged on its own.
@@ -107,10 +107,10 @@ namespace QUANOTO.Ecat.Orders.Data
                     {
                         // A new detail takes the JobID of its local header row, because the
                         // downloaded JobID does not apply locally.
-                        int jobId = GetLocalJobId(string.Format("Where OrderGuid = '{0}'", EscapeSqlLiteral(o.OrderGUID)), orderConn);
-                        o.JobID = jobId;
+                        int jobId = GetLocalJobId(string.Format("Where OrderGuid = '{0}'", EscapeSqlLiteral(orderDetail.OrderGUID)), orderConn);
+                        orderDetail.JobID = jobId;
                         // ItemNo is left out of the insert, so the local database assigns it.
-                        kvQuery = GetInsertQuery("OrderDetail", o, "ItemNo");
+                        kvQuery = GetInsertQuery("OrderDetail", orderDetail, "ItemNo");
 
                         execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                         if (execRslt < 0)
