@@ -138,10 +138,10 @@ namespace QUANOTO.Platform.Reporting
         /// </summary>
         static List<double> GetDoubles(PerformanceValues ratings, Enum key)
         {
-            List<string> val = ratings.GetListValue(key);
-            List<double> ret = new List<double>(val.Count);
-            foreach (string v in val)
-                ret.Add(double.TryParse(v, out double d) ? d : double.NaN);
+            List<string> entries = ratings.GetListValue(key);
+            List<double> ret = new List<double>(entries.Count);
+            foreach (string entry in entries)
+                ret.Add(double.TryParse(entry, out double d) ? d : double.NaN);
             return ret;
         }
 
