@@ -280,10 +280,10 @@ namespace QUANOTO.Platform.Reporting
             // through as they are.
             for (int i = 0; i < count; i++)
             {
-                double d = blowerCurveRating[i];
-                ret.StaticPressure.Add(d / 1000d, blowerCurveStaticPressure[i]);
-                ret.Power.Add(d / 1000d, blowerCurvePower[i]);
-                ret.Efficiency.Add(d / 1000d, blowerCurveEfficiency[i]);
+                double curveAirflow = blowerCurveRating[i];
+                ret.StaticPressure.Add(curveAirflow / 1000d, blowerCurveStaticPressure[i]);
+                ret.Power.Add(curveAirflow / 1000d, blowerCurvePower[i]);
+                ret.Efficiency.Add(curveAirflow / 1000d, blowerCurveEfficiency[i]);
             }
             // The standard air density series have empty titles. The count is taken again from
             // their own airflow list, which may differ in length from the main curve.
@@ -299,10 +299,10 @@ namespace QUANOTO.Platform.Reporting
                 count = blowerCurveRating.Count;
                 for (int i = 0; i < count; i++)
                 {
-                    double d = blowerCurveRating[i];
-                    ret.StaticPressureStandardAirDensity.Add(d / 1000d, blowerCurveStaticPressure[i]);
-                    ret.PowerStandardAirDensity.Add(d / 1000d, blowerCurvePower[i]);
-                    ret.EfficiencyStandardAirDensity.Add(d / 1000d, blowerCurveEfficiency[i]);
+                    double curveAirflow = blowerCurveRating[i];
+                    ret.StaticPressureStandardAirDensity.Add(curveAirflow / 1000d, blowerCurveStaticPressure[i]);
+                    ret.PowerStandardAirDensity.Add(curveAirflow / 1000d, blowerCurvePower[i]);
+                    ret.EfficiencyStandardAirDensity.Add(curveAirflow / 1000d, blowerCurveEfficiency[i]);
                 }
             }
             // The stall curve is drawn only when its first airflow parses as a number. If it does
