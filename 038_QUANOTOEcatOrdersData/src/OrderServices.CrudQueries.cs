@@ -35,16 +35,16 @@ namespace QUANOTO.Ecat.Orders.Data
 
             if (orderInfo is OrderService.OrderHeader)
             {
-                var t = (OrderService.OrderHeader)orderInfo;
-                if (IsGuidExisting("OrderHeader", string.Format("Where [OrderGUID]='{0}'", EscapeSqlLiteral(t.OrderGUID)), orderConn))
+                var orderHeader = (OrderService.OrderHeader)orderInfo;
+                if (IsGuidExisting("OrderHeader", string.Format("Where [OrderGUID]='{0}'", EscapeSqlLiteral(orderHeader.OrderGUID)), orderConn))
                 {
                     whereCondition = " WHERE [OrderGUID]=@OrderGUID";
                     whereParas = new List<OleDbParameter>()
                     {
-                        DataServices.CreateOleDbParameter("@OrderGUID", t.OrderGUID),
+                        DataServices.CreateOleDbParameter("@OrderGUID", orderHeader.OrderGUID),
                     };
                     // JobID is local, so it is never overwritten from downloaded data.
-                    kvQuery = GetUpdateQuery("OrderHeader", t, whereCondition, whereParas, "JobID");
+                    kvQuery = GetUpdateQuery("OrderHeader", orderHeader, whereCondition, whereParas, "JobID");
 
                     execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                     // A negative result is treated as a failed write. The statement is logged with
@@ -58,7 +58,7 @@ namespace QUANOTO.Ecat.Orders.Data
                 else
                 {
                     // JobID is left out of the insert, so the local database supplies it.
-                    kvQuery = GetInsertQuery("OrderHeader", t, "JobID");
+                    kvQuery = GetInsertQuery("OrderHeader", orderHeader, "JobID");
                     execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                     if (execRslt < 0)
                     {
@@ -72,9 +72,9 @@ namespace QUANOTO.Ecat.Orders.Data
                 // Details are written in ItemNo, then SplitSysID order, so inserts reach the table
                 // in that order.
                 var ods = (orderInfo as OrderService.OrderDetail[]).OrderBy(od => od.ItemNo).ThenBy(od => od.SplitSysID).ToList();
-                foreach (var o in ods)
+                foreach (var orderDetail in ods)
                 {
-                    if (IsGuidExisting("OrderDetail", string.Format("Where [OrderDetailGUID]='{0}'", EscapeSqlLiteral(o.OrderDetailGUID)), orderConn))
+                    if (IsGuidExisting("OrderDetail", string.Format("Where [OrderDetailGUID]='{0}'", EscapeSqlLiteral(orderDetail.OrderDetailGUID)), orderConn))
                     {
                         // With OleDb, parameters bind by position, not by name. The WHERE
                         // parameters must therefore stay after the SET parameters, in the order of
@@ -82,12 +82,12 @@ namespace QUANOTO.Ecat.Orders.Data
                         whereCondition = " WHERE [OrderGUID]=@OrderGUID and [OrderDetailGUID]=@OrderDetailGUID ";
                         whereParas = new List<OleDbParameter>()
                         {
-                            DataServices.CreateOleDbParameter("@OrderGUID", o.OrderGUID, OleDbType.VarWChar),
-                            DataServices.CreateOleDbParameter("@OrderDetailGUID", o.OrderDetailGUID, OleDbType.VarWChar),
+                            DataServices.CreateOleDbParameter("@OrderGUID", orderDetail.OrderGUID, OleDbType.VarWChar),
+                            DataServices.CreateOleDbParameter("@OrderDetailGUID", orderDetail.OrderDetailGUID, OleDbType.VarWChar),
                         };
                         // Identifying and local numbering columns are kept out of the SET list so
                         // an update never moves a row to another order or item.
-                        kvQuery = GetUpdateQuery("OrderDetail", o, whereCondition, whereParas, "JobID", "ItemNo", "OrderGUID", "OrderDetailGUID");
+                        kvQuery = GetUpdateQuery("OrderDetail", orderDetail, whereCondition, whereParas, "JobID", "ItemNo", "OrderGUID", "OrderDetailGUID");
 
                         // A detail update is sent as two statements, split at 100 SET columns (see
                         // GetSplittedQuery). Each half is checked and logged on its own.
@@ -107,10 +107,10 @@ namespace QUANOTO.Ecat.Orders.Data
                     {
                         // A new detail takes the JobID of its local header row, because the
                         // downloaded JobID does not apply locally.
-                        int jobId = GetLocalJobId(string.Format("Where OrderGuid = '{0}'", EscapeSqlLiteral(o.OrderGUID)), orderConn);
-                        o.JobID = jobId;
+                        int jobId = GetLocalJobId(string.Format("Where OrderGuid = '{0}'", EscapeSqlLiteral(orderDetail.OrderGUID)), orderConn);
+                        orderDetail.JobID = jobId;
                         // ItemNo is left out of the insert, so the local database assigns it.
-                        kvQuery = GetInsertQuery("OrderDetail", o, "ItemNo");
+                        kvQuery = GetInsertQuery("OrderDetail", orderDetail, "ItemNo");
 
                         execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                         if (execRslt < 0)
@@ -159,15 +159,15 @@ namespace QUANOTO.Ecat.Orders.Data
             }
             else if (orderInfo is OrderService.OrderStatus)
             {
-                var t = (OrderService.OrderStatus)orderInfo;
-                if (IsGuidExisting("OrderStatus", string.Format("Where [OrderGuid]='{0}'", EscapeSqlLiteral(t.OrderGUID)), orderConn))
+                var orderStatus = (OrderService.OrderStatus)orderInfo;
+                if (IsGuidExisting("OrderStatus", string.Format("Where [OrderGuid]='{0}'", EscapeSqlLiteral(orderStatus.OrderGUID)), orderConn))
                 {
                     whereCondition = " WHERE [OrderGUID]=@OrderGUID";
                     whereParas = new List<OleDbParameter>()
                     {
-                        DataServices.CreateOleDbParameter("@OrderGUID", t.OrderGUID),
+                        DataServices.CreateOleDbParameter("@OrderGUID", orderStatus.OrderGUID),
                     };
-                    kvQuery = GetUpdateQuery("OrderStatus", t, whereCondition, whereParas, "JobID");
+                    kvQuery = GetUpdateQuery("OrderStatus", orderStatus, whereCondition, whereParas, "JobID");
                     execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                     if (execRslt < 0)
                     {
@@ -177,10 +177,10 @@ namespace QUANOTO.Ecat.Orders.Data
                 }
                 else
                 {
-                    int jobId = GetLocalJobId(string.Format("Where OrderGuid = '{0}'", EscapeSqlLiteral(t.OrderGUID)), orderConn);
-                    t.JobID = jobId;
+                    int jobId = GetLocalJobId(string.Format("Where OrderGuid = '{0}'", EscapeSqlLiteral(orderStatus.OrderGUID)), orderConn);
+                    orderStatus.JobID = jobId;
                     // OrderStatusID is left out so the local database assigns it.
-                    kvQuery = GetInsertQuery("OrderStatus", t, "OrderStatusID");
+                    kvQuery = GetInsertQuery("OrderStatus", orderStatus, "OrderStatusID");
                     execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                     if (execRslt < 0)
                     {
@@ -191,24 +191,24 @@ namespace QUANOTO.Ecat.Orders.Data
             }
             else if (orderInfo is OrderService.CreditInfo)
             {
-                var t = (OrderService.CreditInfo)orderInfo;
+                var creditInfo = (OrderService.CreditInfo)orderInfo;
                 // An empty relation id on a record that names any role (owner, general contractor,
                 // subcontractor or supplier) flags the credit data for migration. The flag is only
                 // ever set here, never cleared.
-                if ((t.CustJobRelID == null || t.CustJobRelID == 0) && (t.Owner || t.GeneralContractor || t.Subcontractor || t.Supplier))
+                if ((creditInfo.CustJobRelID == null || creditInfo.CustJobRelID == 0) && (creditInfo.Owner || creditInfo.GeneralContractor || creditInfo.Subcontractor || creditInfo.Supplier))
                 {
                     MigrationServices.MigrateCreditInfo = true;
                 }
 
-                if (IsGuidExisting("CreditInfo", string.Format("Where [CreditInfoGUID]='{0}'", EscapeSqlLiteral(t.CreditInfoGUID)), orderConn))
+                if (IsGuidExisting("CreditInfo", string.Format("Where [CreditInfoGUID]='{0}'", EscapeSqlLiteral(creditInfo.CreditInfoGUID)), orderConn))
                 {
                     whereCondition = " WHERE [OrderGUID]=@OrderGUID and [CreditInfoGUID]=@CreditInfoGUID ";
                     whereParas = new List<OleDbParameter>()
                     {
-                        DataServices.CreateOleDbParameter("@OrderGUID", t.OrderGUID),
-                        DataServices.CreateOleDbParameter("@CreditInfoGUID", t.CreditInfoGUID),
+                        DataServices.CreateOleDbParameter("@OrderGUID", creditInfo.OrderGUID),
+                        DataServices.CreateOleDbParameter("@CreditInfoGUID", creditInfo.CreditInfoGUID),
                     };
-                    kvQuery = GetUpdateQuery("CreditInfo", t, whereCondition, whereParas, "JobID", "CreditInfoID");
+                    kvQuery = GetUpdateQuery("CreditInfo", creditInfo, whereCondition, whereParas, "JobID", "CreditInfoID");
                     execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                     if (execRslt < 0)
                     {
@@ -218,10 +218,10 @@ namespace QUANOTO.Ecat.Orders.Data
                 }
                 else
                 {
-                    int jobId = GetLocalJobId(string.Format("Where OrderGuid = '{0}'", EscapeSqlLiteral(t.OrderGUID)), orderConn);
-                    t.JobID = jobId;
+                    int jobId = GetLocalJobId(string.Format("Where OrderGuid = '{0}'", EscapeSqlLiteral(creditInfo.OrderGUID)), orderConn);
+                    creditInfo.JobID = jobId;
                     // CreditInfoID is left out so the local database assigns it.
-                    kvQuery = GetInsertQuery("CreditInfo", t, "CreditInfoID");
+                    kvQuery = GetInsertQuery("CreditInfo", creditInfo, "CreditInfoID");
                     execRslt = DataServices.ExecuteNonQuery(kvQuery.Key, kvQuery.Value, orderConn);
                     if (execRslt < 0)
                     {
@@ -322,25 +322,25 @@ namespace QUANOTO.Ecat.Orders.Data
 
         private static List<KeyValuePair<string, List<OleDbParameter>>> GetSplittedQuery(KeyValuePair<string, List<OleDbParameter>> kvQuery)
         {
-            string[] temp = kvQuery.Key.Split(',');
-            string firstQuery = temp[0];
-            string lastQuery = temp[temp.Length - 1];
+            string[] segments = kvQuery.Key.Split(',');
+            string firstQuery = segments[0];
+            string lastQuery = segments[segments.Length - 1];
             // Each comma-separated segment of the statement is treated as one "[col]=@col"
             // assignment. Segment 0 also carries "UPDATE [table] SET", and the last segment also
             // carries the WHERE clause. For example, 150 segments give a first query with segments
             // 0–100 plus 149, and a second query with segment 0 plus 101–149.
-            string firstHalf = string.Join(",", temp.Select((t, i) => new { t, i }).Where(ti => (ti.i > 0 && ti.i < temp.Length) && !(ti.i > 100)).Select(ti => ti.t));
-            string secondHalf = string.Join(",", temp.Select((t, i) => new { t, i }).Where(ti => ti.i > 100 && ti.i < temp.Length).Select(ti => ti.t));
+            string firstHalf = string.Join(",", segments.Select((t, i) => new { t, i }).Where(ti => (ti.i > 0 && ti.i < segments.Length) && !(ti.i > 100)).Select(ti => ti.t));
+            string secondHalf = string.Join(",", segments.Select((t, i) => new { t, i }).Where(ti => ti.i > 100 && ti.i < segments.Length).Select(ti => ti.t));
 
             // Parameter i is matched to segment i. This holds only because GetUpdateQuery adds
             // exactly one parameter per SET column, in column order, before any WHERE parameters.
             List<int> firstIndexes = new List<int> { 0 };
-            firstIndexes.AddRange(Enumerable.Range(0, temp.Length).Where(i => i > 0 && i <= 100));
-            firstIndexes.Add(temp.Length - 1);
+            firstIndexes.AddRange(Enumerable.Range(0, segments.Length).Where(i => i > 0 && i <= 100));
+            firstIndexes.Add(segments.Length - 1);
             List<int> secondIndexes = new List<int> { 0 };
             // The second query gets segment 0's parameter again because segment 0 is repeated as
             // its first assignment.
-            secondIndexes.AddRange(Enumerable.Range(0, temp.Length).Where(i => i > 100));
+            secondIndexes.AddRange(Enumerable.Range(0, segments.Length).Where(i => i > 100));
 
             Func<List<int>, List<OleDbParameter>> collectParas = indexes =>
             {
@@ -358,9 +358,9 @@ namespace QUANOTO.Ecat.Orders.Data
                     }
                     // Parameters beyond the SET segments are the WHERE parameters. They follow the
                     // last segment, so they are appended only when the last index is reached.
-                    if (i == temp.Length - 1)
+                    if (i == segments.Length - 1)
                     {
-                        paras.AddRange(kvQuery.Value.Skip(temp.Length).Select(p => (OleDbParameter)((ICloneable)p).Clone()));
+                        paras.AddRange(kvQuery.Value.Skip(segments.Length).Select(p => (OleDbParameter)((ICloneable)p).Clone()));
                     }
                 }
                 return paras;

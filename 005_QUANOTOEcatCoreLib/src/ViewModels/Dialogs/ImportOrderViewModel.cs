@@ -274,8 +274,8 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
             {
                 if(File.Exists(fileName))
                 {
-                    string str = PelneVan.Crypto.Decrypt(File.ReadAllText(fileName));
-                    JObject jObj = JObject.Parse(str);
+                    string orderJson = PelneVan.Crypto.Decrypt(File.ReadAllText(fileName));
+                    JObject jObj = JObject.Parse(orderJson);
 
                     var culture = Thread.CurrentThread.CurrentCulture;
                     var ecatver = ((string)jObj["VersionCheck"]).Split('.');
@@ -308,7 +308,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                         MissingMemberHandling = MissingMemberHandling.Ignore
                     };
 
-                    var order = JsonConvert.DeserializeObject<QUANOTO.DataAccess.Models.Domain.OrderHeader>(str, appSettings);
+                    var order = JsonConvert.DeserializeObject<QUANOTO.DataAccess.Models.Domain.OrderHeader>(orderJson, appSettings);
 
                     // Older files keep the details in a top-level "OrderDetails" array instead of
                     // inside scenarios. Those details are moved into the first scenario after one
@@ -984,11 +984,11 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Dialogs
                             // scenario and header.
                             OrderRepo.RollbackChanges();
                                 Log.Error(ex, "[Import Order]");
-                                var os = JsonConvert.SerializeObject(saveOrder, Formatting.Indented, new JsonSerializerSettings() { ReferenceLoopHandling = ReferenceLoopHandling.Ignore});
+                                var failedOrderJson = JsonConvert.SerializeObject(saveOrder, Formatting.Indented, new JsonSerializerSettings() { ReferenceLoopHandling = ReferenceLoopHandling.Ignore});
 
                                 var filepath = _path + "\\importerr.json";
                                 if (File.Exists(filepath)) { File.Delete(filepath); }
-                                File.WriteAllText(filepath, os);
+                                File.WriteAllText(filepath, failedOrderJson);
 
                             result.IsError = true;
                             result.Error = ex;
