@@ -1335,7 +1335,7 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Forecasting
 					case ForecastUserType.Forecaster:
 						var approvableJobs = GetApprovableDisplayJobs(ForecastRegions).ToList();
 
-						List<UpdateSnapshotReguest_V2> originalSnapShotList = new List<UpdateSnapshotReguest_V2>();
+						List<UpdateSnapshotReguest_V2> forecasterSnapShotList = new List<UpdateSnapshotReguest_V2>();
 						foreach (ForecastJob job in approvableJobs)
 						{
 							var updatedJob = new UpdateSnapshotReguest_V2()
@@ -1370,10 +1370,10 @@ namespace QUANOTO.Ecat.CoreLib.ViewModels.Forecasting
 								});
 							}
 
-							originalSnapShotList.Add(updatedJob);
+							forecasterSnapShotList.Add(updatedJob);
 						}
 
-						await CloudRepo.UpdateSnapshotJob(originalSnapShotList);
+						await CloudRepo.UpdateSnapshotJob(forecasterSnapShotList);
 						break;
 				}
 			}
