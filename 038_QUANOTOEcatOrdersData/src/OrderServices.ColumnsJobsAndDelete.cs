@@ -548,14 +548,14 @@ namespace QUANOTO.Ecat.Orders.Data
 		{
 			var sql = isActualDeleted ? @"Delete From [M3_ModuleDetail] Where [JobID] = @JobID" :
 				string.Format("Update [M3_ModuleDetail] Set IsDeleted = 1, LastModifiedDate = '{0}' Where [JobID] = @JobID", DateTime.Now);
-			var param = new OleDbParameter()
+			var jobIdParameter = new OleDbParameter()
 			{
 				ParameterName = "@JobID",
 				OleDbType = OleDbType.Numeric,
 				Value = jobId
 			};
 
-			var parameters = new List<OleDbParameter>() { param };
+			var parameters = new List<OleDbParameter>() { jobIdParameter };
 
 			return DataServices.ExecuteNonQuery(sql, parameters, orderConnection);
 		}
