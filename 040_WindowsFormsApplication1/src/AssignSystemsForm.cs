@@ -276,13 +276,13 @@ namespace WindowsFormsApplication1
 			while (enumerator.MoveNext())
 			{
 				object current = enumerator.Current;
-				this.checkedIndices[currentplant, checkedCount] = Convert.ToInt32(current);
-				isChecked[this.checkedIndices[currentplant, checkedCount]] = true;
+				checkedIndices[currentplant, checkedCount] = Convert.ToInt32(current);
+				isChecked[checkedIndices[currentplant, checkedCount]] = true;
 				checkedCount++;
 			}
 			for (int j = checkedCount; j < totalsystems; j++)
 			{
-				this.checkedIndices[currentplant, j] = -1;
+				checkedIndices[currentplant, j] = -1;
 			}
 			for (int k = 0; k < totalsystems; k++)
 			{
@@ -303,8 +303,8 @@ namespace WindowsFormsApplication1
 			while (enumerator.MoveNext())
 			{
 				object current = enumerator.Current;
-				this.checkedIndices[currentplant, checkedCount] = Convert.ToInt32(current);
-				isChecked[this.checkedIndices[currentplant, checkedCount]] = true;
+				checkedIndices[currentplant, checkedCount] = Convert.ToInt32(current);
+				isChecked[checkedIndices[currentplant, checkedCount]] = true;
 				checkedCount++;
 			}
 			// All 7×10 entries of the current plant are cleared first, so unchecked systems end up
