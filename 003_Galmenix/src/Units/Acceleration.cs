@@ -151,14 +151,9 @@ namespace Galmenix.Units
 		/// </summary>
 		public static double Convert(double value, AccelerationUnit from, AccelerationUnit to)
 		{			
-			// The value is moved onto the from-unit's velocity and time scale, converted, then
-			// divided back by the target factor.
-			value *= from.Factor;
-			double velunitrat = Velocity.Convert(value, from.Velocity, to.Velocity);
-			// Converting 1.0 gives the time ratio alone; for example minutes to seconds gives 60,
-			// so x ft/s/min becomes x/60 ft/s/s.
-			double timeunitrat = Time.Convert(1.0, from.Time, to.Time);
-			return (velunitrat / timeunitrat) / to.Factor;
+			// Factor is the size of the unit in m/s/s, velocity and time scales included. Example:
+			// 1 km/h/h to m/s/s is 1 * (1000 / 3600 / 3600) / 1.
+			return value * from.Factor / to.Factor;
 		}
 	
 		/// <summary>

@@ -37,7 +37,7 @@ namespace Galmenix.Units
 		/// <summary>
 		/// For gn this is 9.80665 instead of a product.
 		/// </summary>
-		double factor;				// Effectively: (u.Velocity.Factor * u.Time.Factor)
+		double factor;				// Effectively: (u.Velocity.Factor / u.Time.Factor)
 
 		#endregion
 
@@ -115,7 +115,7 @@ namespace Galmenix.Units
 		///The unit-to-canonical conversion factor for this unit.
 		///</summary>
 		///<remarks>
-		///Effectively: (velocity.Factor * time.Factor).
+		///Effectively: (velocity.Factor / time.Factor).
 		///</remarks>
 		internal double Factor {
 			get { return factor; }
@@ -129,9 +129,9 @@ namespace Galmenix.Units
 		{
 			this.velocity = velocity;
 			this.time = time;
-			// Composite factors are a product: a velocity factor of 2 with a time factor of 3
-			// gives 6.
-			this.factor = velocity.Factor * time.Factor;
+			// Composite factors are a quotient: a velocity factor of 6 with a time factor of 3
+			// gives 2.
+			this.factor = velocity.Factor / time.Factor;
 		}
 
 		internal AccelerationUnit(string key, string symbol, string name, string plural, VelocityUnit velocity, TimeUnit time, double factor)

@@ -76,5 +76,12 @@ namespace QUANOTO.Tests.PerformanceEngine
             Assert.Contains("licence", fluid.Message);
             Assert.Equal(LibGalmenix.PK_SUCCESS, LibGalmenix.LastError);
         }
+
+        [Fact]
+        public void Galmenix_AccelerationConvertsBetweenCompositeUnits()
+        {
+            // 1 km/h/h is 1000 m per 3600 s per 3600 s.
+            Assert.Equal(1000.0 / 3600 / 3600, Galmenix.Units.Acceleration.Convert(1, "km/h/h", "m/s/s"), 12);
+        }
     }
 }
