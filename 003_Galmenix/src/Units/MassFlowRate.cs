@@ -11,6 +11,8 @@ namespace Galmenix.Units
     /// </summary>
     public static class MassFlowRate
     {
+        private static readonly ConcurrentDictionary<string, MassFlowRateUnit> umap = InitUnitMap();
+
         #region Common Units
 
         /// <summary>
@@ -96,8 +98,6 @@ namespace Galmenix.Units
         #endregion
 
         #region Unit Maps
-
-        private static readonly ConcurrentDictionary<string, MassFlowRateUnit> umap = InitUnitMap();
 
         private static ConcurrentDictionary<string, MassFlowRateUnit> InitUnitMap()
         {

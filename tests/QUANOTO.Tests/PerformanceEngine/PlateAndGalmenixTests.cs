@@ -83,5 +83,11 @@ namespace QUANOTO.Tests.PerformanceEngine
             // 1 km/h/h is 1000 m per 3600 s per 3600 s.
             Assert.Equal(1000.0 / 3600 / 3600, Galmenix.Units.Acceleration.Convert(1, "km/h/h", "m/s/s"), 12);
         }
+
+        [Fact]
+        public void Galmenix_MassFlowRateConverts()
+        {
+            Assert.Equal(3600, Galmenix.Units.MassFlowRate.Convert(1, "kg/s", "kg/h"), 9);
+        }
     }
 }
