@@ -11,6 +11,8 @@ namespace Galmenix.Units
     /// </summary>
     public static class Power
     {
+        private static readonly ConcurrentDictionary<string, PowerUnit> umap = InitUnitMap();
+
         #region Common Units
 
         /// <summary>
@@ -52,8 +54,6 @@ namespace Galmenix.Units
         #endregion
 
         #region Unit Maps
-
-        private static readonly ConcurrentDictionary<string, PowerUnit> umap = InitUnitMap();
 
         private static ConcurrentDictionary<string, PowerUnit> InitUnitMap()
         {

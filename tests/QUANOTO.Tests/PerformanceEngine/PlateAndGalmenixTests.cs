@@ -89,5 +89,11 @@ namespace QUANOTO.Tests.PerformanceEngine
         {
             Assert.Equal(3600, Galmenix.Units.MassFlowRate.Convert(1, "kg/s", "kg/h"), 9);
         }
+
+        [Fact]
+        public void Galmenix_PowerConverts()
+        {
+            Assert.Equal(2000, Galmenix.Units.Power.Convert(2, "kW", "W"), 9);
+        }
     }
 }
