@@ -12,7 +12,7 @@ namespace QUANOTO.UnitControls.TerminalBlock.Configuration;
 /// </summary>
 [Serializable]
 [XmlInclude(typeof(TerminalBlockConfiguration))]
-class TerminalBlockConfigurations : List<TerminalBlockConfiguration>, ICloneable
+public class TerminalBlockConfigurations : List<TerminalBlockConfiguration>, ICloneable
 {
     /// <summary>
     /// Creates a new list holding the same items, so the clone has its own storage separate
