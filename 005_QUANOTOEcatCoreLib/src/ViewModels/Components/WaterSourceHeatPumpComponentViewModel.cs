@@ -92,7 +92,7 @@ public class WaterSourceHeatPumpComponentViewModel : ComponentViewModelBase
                 }
                 else
                 {
-                    Model.Data.FluidType = FluidType.PropyleneGlycol_Water;
+                    Model.Data.FluidType = FluidType.Water;
                 }
                 Messenger.Send(new ConditionChangedMessage(_model));
             }
