@@ -139,7 +139,9 @@ namespace QUANOTO.Ecat.CoreLib.Helpers.OpenXmlHelpers
                 }
                 else
                 {
-                    // The last entry examined is reused to carry the placeholder message.
+                    // The last entry examined is reused to carry the placeholder message; with no
+                    // entries at all a plain paragraph (Format 2) carries it.
+                    currentSpec ??= new Spec(new DataTable { Columns = { "ID", "Format", "C1", "C2", "C3", "C4", "URFS_C1", "URFS_C2", "URFS_C3", "URFS_C4", "Text" } }.Rows.Add(0, 2), gen);
                     currentSpec.SpecText = "There are no Custom Sequence Specs available";
                     goodSpecs.Add(currentSpec);
                     specs = goodSpecs.Distinct().ToList();

@@ -78,6 +78,21 @@ public class ReportsTests
     }
 
     [Fact]
+    public void The_sequence_document_of_a_gen_with_no_sequence_specs_says_so()
+    {
+        using var h = new OrdersHarness();
+        var order = RooftopOrder(h, "School", "RTU-2");
+
+        // The catalogue holds no control sequence specs for RN.
+        var vm = new SpecDocViewModel();
+        vm.SetData(Tuple.Create(order.Id, "RN", "seq"));
+        string htmlPath = vm.GetDocument();
+
+        Assert.Empty(h.Ui.Shown);
+        Assert.Contains("There are no Custom Sequence Specs available", File.ReadAllText(htmlPath));
+    }
+
+    [Fact]
     public void The_preview_writes_the_orders_summary_pdf()
     {
         using var h = new OrdersHarness();
