@@ -108,8 +108,7 @@ public class WatersideEconomizerViewModel : PerformanceComponentViewModel, IData
                 }
                 else
                 {
-                    // Clearing the glycol flag selects WaterGlycol rather than a plain water type.
-                    Model.Data.FluidType = FluidType.PropyleneGlycol_Water;
+                    Model.Data.FluidType = FluidType.Water;
                 }
                 Messenger.Send(new ConditionChangedMessage(_model));
             }
