@@ -24,8 +24,8 @@ namespace QUANOTO.Ecat.WPFApp.ValueConverters
             SolidColorBrush result;
             switch (orderDetailErrorType)
             {
-                case OrderDetailErrorType.Quantity:
-                    // A Quantity error uses the normal text color.
+                case OrderDetailErrorType.None:
+                    // A line without an error uses the normal text color.
                     result = textBrush;
                     break;
                 case OrderDetailErrorType.Price:
