@@ -64,11 +64,11 @@ public sealed partial class PerformanceDAO
     // HeatExchangerResistance
     internal HeatExchangerResistance? GetHeatExchangerResistance(FeatureString fsAH, FeatureString? fsCU = null)
     {
-        // Without a condensing unit every matching row is a candidate. SingleOrDefault then
+        // Without a condensing unit only rows without a secondary type apply. SingleOrDefault then
         // returns null on zero rows and throws InvalidOperationException on two or more.
         List<HeatExchangerResistance> resultExact = GetResults(Ctx.HeatExchangerResistance, fsAH);
         if (fsCU == null)
-            return resultExact.SingleOrDefault();
+            return resultExact.SingleOrDefault(r => string.IsNullOrEmpty(r.FsType2));
         // With a condensing unit, each row must also match the condensing unit's type and
         // secondary condition string. That narrows the candidates before the single-row rule
         // applies.

@@ -93,10 +93,12 @@ public sealed partial class PerformanceDAO
         {
             var fsType = GetFsTypeString(fsCU);
             // When a second feature string is supplied, rows must also match its type name and its
-            // second condition string. With no second feature string, the rows are filtered by the
-            // first feature string alone.
+            // second condition string. With no second feature string, only rows without a second
+            // type apply.
             data = [.. data.Where(l => l.FsType2 == fsType && fsCU.MeetsCondition(l.ConditionString2))];
         }
+        else
+            data = [.. data.Where(l => string.IsNullOrEmpty(l.FsType2))];
 
         // SingleOrDefault gives null when nothing matches, but throws if more than one row
         // survives, because no coded error check runs here.

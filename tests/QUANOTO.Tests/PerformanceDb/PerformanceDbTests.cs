@@ -68,6 +68,32 @@ public class PerformanceDbTests
     }
 
     [Fact]
+    public void Dao_NoCondensingUnit_TakesTheStandAloneRowNotThePairedOne()
+    {
+        // A copy of the shipped database with a stand-alone and a paired row for the RN-016 unit.
+        var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".sqlite");
+        System.IO.File.Copy(Static.PerformanceDbFileLocation, path);
+        using (var c = new Microsoft.Data.Sqlite.SqliteConnection($"Data Source={path};Pooling=false"))
+        {
+            c.Open();
+            using var cmd = c.CreateCommand();
+            cmd.CommandText = """
+                INSERT INTO "HeatExchangerResistance" VALUES (1, 0.1, 0, 0, 0.1, 0, '', '', 'RN', '', '016', '', 'Rooftop2FS'),
+                    (2, 0.3, 0, 0, 0.3, 1, 'CondensingUnitFS', '', 'RN', '', '016', '', 'Rooftop2FS');
+                INSERT INTO "CabinetTemperatureLoss" VALUES (1, 40, 80, 10, 0, '', '', '', '', '', '', 'RN', '', '016', '', 'Rooftop2FS'),
+                    (2, 40, 80, 30, 0, '', '', '', '', '', 'CondensingUnitFS', 'RN', '', '016', '', 'Rooftop2FS');
+                """;
+            cmd.ExecuteNonQuery();
+        }
+        var dao = new PerformanceDAO(new PerformanceSqliteContext(path));
+
+        Assert.Equal(0.1, dao.GetHeatExchangerResistance(Fs(Rooftop))!.CoolingIndoorHxcResistance);
+        Assert.Equal(0.3, dao.GetHeatExchangerResistance(Fs(AirHandler), Fs(CondensingUnit))!.CoolingIndoorHxcResistance);
+        Assert.Equal(10, dao.GetCabinetTemperatureLoss(Fs(Rooftop))!.HeatingPercentLoss);
+        Assert.Equal(30, dao.GetCabinetTemperatureLoss(Fs(AirHandler), Fs(CondensingUnit))!.HeatingPercentLoss);
+    }
+
+    [Fact]
     public void A2L_MinimumRoomAreaAndAirflow_FromChargeAndHeater()
     {
         var (rtu, _) = new PerformanceDataService(Fs(Rooftop), new PerformanceDAO()).GetA2LRequirementsChartData();
