@@ -193,11 +193,10 @@ namespace QUANOTO.Platform.Domain.Method
                 values.Add(ReportDictionaryDirectFirePreHeat.HeatingAirFlow_CFM, heater.AirEntering.StandardVolumetricFlowRate);
             if (PrintAcfm)
                 values.Add(ReportDictionaryDirectFirePreHeat.HeatingAirFlow_acfm, heater.AirEntering.ActualVolumetricFlowRate);
-            // These capacities are requested in Btu/h from the heater and, unlike the coil
-            // sections, are not divided by 1000, even though the keys are named MBH.
-            values.Add(ReportDictionaryDirectFirePreHeat.CapacityInput_MBH, heater.GetInputCapacity(Units.Power_btuHOUR));
-            values.Add(ReportDictionaryDirectFirePreHeat.CapacityOutput_MBH, heater.GetOutputCapacity(Units.Power_btuHOUR));
-            values.Add(ReportDictionaryDirectFirePreHeat.CapacityOperating, heater.GetOperatingCapacity(Units.Power_btuHOUR));
+            // These capacities are requested in MBH from the heater, as the keys are named.
+            values.Add(ReportDictionaryDirectFirePreHeat.CapacityInput_MBH, heater.GetInputCapacity(Units.Power_MBH));
+            values.Add(ReportDictionaryDirectFirePreHeat.CapacityOutput_MBH, heater.GetOutputCapacity(Units.Power_MBH));
+            values.Add(ReportDictionaryDirectFirePreHeat.CapacityOperating, heater.GetOperatingCapacity(Units.Power_MBH));
             values.Add(ReportDictionaryDirectFirePreHeat.EnteringAirHxDryBulb_F, heater.AirEntering.DryBulb);
             values.Add(ReportDictionaryDirectFirePreHeat.EnteringAirHxWetBulb_F, heater.AirEntering.WetBulb);
             values.Add(ReportDictionaryDirectFirePreHeat.LeavingAirHxDryBulb_F, heater.AirLeaving.DryBulb);

@@ -94,6 +94,21 @@ public class PerformanceReportTests
         var fs = FeatureString.CreateInstance("CB-A-012-3-AB:0000000");
         Assert.Throws<QUANOTO.Platform.Domain.Exceptions.PlatformException>(() => new PerformanceValuesManager().GetPerformanceValues(uo, fs, [oc], "CU-1"));
     }
+
+    [Fact]
+    public void DirectFiredPreheat_FilesItsCapacitiesInMbh()
+    {
+        var air = new AirStreamOutput { DryBulb = 40, WetBulb = 35 };
+        var heater = new HeaterDirectFireOutput { Application = DirectFireHeaterApplication.Preheat100PercentOutsideAir, CapacityInput = 500, CapacityOutput = 460, CapacityOperating = 300, CapacityUnits = QUANOTO.Platform.Units.Power_MBH, AirEntering = air, AirLeaving = air, MaxTurndown = "30:1" };
+        var heating = new UnitPerformanceModeOutput { SupplyAir = new ModuleConnectionOutput { AirStreamPoint = air } };
+        var values = PerformanceValues.CreateInstance();
+        typeof(PerformanceValuesManager).GetMethod("AddDirectFirePreHeatValues", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!
+            .Invoke(new PerformanceValuesManager(), [values, new ModuleHeaterOutputDirectFire { Heater = heater }, heating]);
+
+        Assert.Equal("500.0", Text(values, ReportDictionaryDirectFirePreHeat.CapacityInput_MBH));
+        Assert.Equal("460.0", Text(values, ReportDictionaryDirectFirePreHeat.CapacityOutput_MBH));
+        Assert.Equal("300.0", Text(values, ReportDictionaryDirectFirePreHeat.CapacityOperating));
+    }
 }
 
 /// <summary>Jobs 2, 3 and 5: validation groups, the A-weight guard of sound points, CopyCat.</summary>
