@@ -90,7 +90,7 @@ namespace QUANOTO.Platform.Domain.Method
             // uses the combined operating point instead.
             values.Add(ReportDictionaryBlowerRatingExhaust.StaticPressureTotal, pointActualSingle.StaticPressure_inwg);
 
-            values.Add(ReportDictionaryBlowerRatingExhaust.StaticPressureMaxDuctBlockedAirway, dataActual.BlockedDuctMaxStaticPressure_inwg);
+            values.Add(ReportDictionaryBlowerRatingExhaust.StaticPressureMaxDuctBlockedAirway, dataDesign.BlockedDuctMaxStaticPressure_inwg);
 
             values.Add(ReportDictionaryBlowerRatingExhaust.StaticPressureMinimumVav, fan.MinimumVavBoxStaticPressure_inwg);
 

@@ -109,6 +109,24 @@ public class PerformanceReportTests
         Assert.Equal("460.0", Text(values, ReportDictionaryDirectFirePreHeat.CapacityOutput_MBH));
         Assert.Equal("300.0", Text(values, ReportDictionaryDirectFirePreHeat.CapacityOperating));
     }
+
+    [Fact]
+    public void ExhaustFanBlockedDuctPressure_IsTakenAtOperatingAir()
+    {
+        var point = new FanPointOutput();
+        var fan = new FanOutput
+        {
+            Name = "X", Description = "X", FanStyle = FanStyle.Axial, OperatingPointActualAir = point, OperatingPointActualAirSingleFan = point, SoundInlet = new([], 0), SoundOutlet = new([], 0),
+            PerformanceDataAtStandardAirSingleFan = new FanDataSetOutput { DataPoints = [], BlockedDuctMaxStaticPressure_inwg = 4 },
+            PerformanceDataAtOperatingAirSingleFan = new FanDataSetOutput { DataPoints = [], BlockedDuctMaxStaticPressure_inwg = 3.2 },
+        };
+        var values = PerformanceValues.CreateInstance();
+        var fs = FeatureString.CreateInstance("SB-007-3-0-L00A-000:0000-000-E42-0A0-000000Z-J0-00E00B0VB");
+        typeof(PerformanceValuesManager).GetMethod("AddExhaustFanValues", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)!
+            .Invoke(null, [values, fs, new ModuleFanOutput { FanAssembly = new FanAssemblyOutput { Fan = fan, Motor = new MotorOutput() } }, 0.5]);
+
+        Assert.Equal("3.20", Text(values, ReportDictionaryBlowerRatingExhaust.StaticPressureMaxDuctBlockedAirway));
+    }
 }
 
 /// <summary>Jobs 2, 3 and 5: validation groups, the A-weight guard of sound points, CopyCat.</summary>
