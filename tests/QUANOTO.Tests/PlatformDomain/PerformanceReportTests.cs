@@ -95,15 +95,33 @@ public class PerformanceReportTests
         Assert.Throws<QUANOTO.Platform.Domain.Exceptions.PlatformException>(() => new PerformanceValuesManager().GetPerformanceValues(uo, fs, [oc], "CU-1"));
     }
 
+    // A rooftop with natural-gas direct-fired M/A preheat (F17A = P) and an exhaust fan, run through the rooftop report.
+    private static PerformanceValues Rooftop()
+    {
+        var air = new ModuleConnectionOutput { AirStreamPoint = new AirStreamOutput { DryBulb = 40, WetBulb = 35 } };
+        var heater = new HeaterDirectFireOutput { Application = DirectFireHeaterApplication.Preheat100PercentOutsideAir, CapacityInput = 500, CapacityOutput = 460, CapacityOperating = 300, CapacityUnits = QUANOTO.Platform.Units.Power_MBH, AirEntering = air.AirStreamPoint, AirLeaving = air.AirStreamPoint, MaxTurndown = "30:1" };
+        var point = new FanPointOutput();
+        var fan = new FanOutput
+        {
+            Name = "X", Description = "X", FanStyle = FanStyle.Axial, OperatingPointActualAir = point, OperatingPointActualAirSingleFan = point, SoundInlet = new([], 0), SoundOutlet = new([], 0),
+            PerformanceDataAtStandardAirSingleFan = new FanDataSetOutput { DataPoints = [], BlockedDuctMaxStaticPressure_inwg = 4 },
+            PerformanceDataAtOperatingAirSingleFan = new FanDataSetOutput { DataPoints = [], BlockedDuctMaxStaticPressure_inwg = 3.2 },
+        };
+        var fa = new FanAssemblyOutput { Fan = fan, Motor = new MotorOutput() };
+        var cooling = new UnitPerformanceModeOutput { OperatingMode = UnitOperationMode.Cooling, EnergyEfficiency = new(), ReturnAir = air, SupplyAir = air, ModuleOutputList =
+            [new ModuleMixingAirOutput { ModuleTypeIdentifier = ModuleTypeEnum.EconomizerFake, UseReturnAirPath = true, AirStreamLeaving = air.AirStreamPoint }, new ModuleFanOutput { ModuleTypeIdentifier = ModuleTypeEnum.ExhaustAirFan, FanAssembly = fa }, new ModuleFanOutput { ModuleTypeIdentifier = ModuleTypeEnum.DrawThroughSupplyFan, FanAssembly = fa }] };
+        var heating = new UnitPerformanceModeOutput { OperatingMode = UnitOperationMode.Heating, MixedAir = air, SupplyAir = air, ModuleOutputList =
+            [new ModuleHeaterOutputDirectFire { ModuleTypeIdentifier = ModuleTypeEnum.MixedAirPreheat, Heater = heater }] };
+        var uo = new UnitOutput { ModeCooling = cooling, ModeHeating = heating, UnitPerformanceModeOutputList = [cooling, heating] };
+        var (_, oc) = Build();
+        var fs = FeatureString.CreateInstance("RNA-016-C-0-3-FAA05-00000:01-0000D-E00-00000-00000-DA-0000-00-00-0-000-00-DA0B-P0-000-A00000-C00000-000000B");
+        return new PerformanceValuesManager().GetPerformanceValues(uo, fs, [oc], "RTU-1", "7.1");
+    }
+
     [Fact]
     public void DirectFiredPreheat_FilesItsCapacitiesInMbh()
     {
-        var air = new AirStreamOutput { DryBulb = 40, WetBulb = 35 };
-        var heater = new HeaterDirectFireOutput { Application = DirectFireHeaterApplication.Preheat100PercentOutsideAir, CapacityInput = 500, CapacityOutput = 460, CapacityOperating = 300, CapacityUnits = QUANOTO.Platform.Units.Power_MBH, AirEntering = air, AirLeaving = air, MaxTurndown = "30:1" };
-        var heating = new UnitPerformanceModeOutput { SupplyAir = new ModuleConnectionOutput { AirStreamPoint = air } };
-        var values = PerformanceValues.CreateInstance();
-        typeof(PerformanceValuesManager).GetMethod("AddDirectFirePreHeatValues", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!
-            .Invoke(new PerformanceValuesManager(), [values, new ModuleHeaterOutputDirectFire { Heater = heater }, heating]);
+        var values = Rooftop();
 
         Assert.Equal("500.0", Text(values, ReportDictionaryDirectFirePreHeat.CapacityInput_MBH));
         Assert.Equal("460.0", Text(values, ReportDictionaryDirectFirePreHeat.CapacityOutput_MBH));
@@ -113,19 +131,7 @@ public class PerformanceReportTests
     [Fact]
     public void ExhaustFanBlockedDuctPressure_IsTakenAtOperatingAir()
     {
-        var point = new FanPointOutput();
-        var fan = new FanOutput
-        {
-            Name = "X", Description = "X", FanStyle = FanStyle.Axial, OperatingPointActualAir = point, OperatingPointActualAirSingleFan = point, SoundInlet = new([], 0), SoundOutlet = new([], 0),
-            PerformanceDataAtStandardAirSingleFan = new FanDataSetOutput { DataPoints = [], BlockedDuctMaxStaticPressure_inwg = 4 },
-            PerformanceDataAtOperatingAirSingleFan = new FanDataSetOutput { DataPoints = [], BlockedDuctMaxStaticPressure_inwg = 3.2 },
-        };
-        var values = PerformanceValues.CreateInstance();
-        var fs = FeatureString.CreateInstance("SB-007-3-0-L00A-000:0000-000-E42-0A0-000000Z-J0-00E00B0VB");
-        typeof(PerformanceValuesManager).GetMethod("AddExhaustFanValues", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)!
-            .Invoke(null, [values, fs, new ModuleFanOutput { FanAssembly = new FanAssemblyOutput { Fan = fan, Motor = new MotorOutput() } }, 0.5]);
-
-        Assert.Equal("3.20", Text(values, ReportDictionaryBlowerRatingExhaust.StaticPressureMaxDuctBlockedAirway));
+        Assert.Equal("3.20", Text(Rooftop(), ReportDictionaryBlowerRatingExhaust.StaticPressureMaxDuctBlockedAirway));
     }
 }
 
