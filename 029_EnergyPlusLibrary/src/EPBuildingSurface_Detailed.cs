@@ -198,7 +198,11 @@ namespace EnergyPlusLibrary {
                     
                 } // if readout test
 
-                
+                // the vertex whose line holds the semicolon closes the object
+                if (readout.last) {
+                    this.nvertices = i + 1;
+                    break;
+                }
 
             } // for loop
 
@@ -253,6 +257,7 @@ namespace EnergyPlusLibrary {
                     }
                 }
                 test = true;
+                outputs.last = returnline.Split('!')[0].Contains(";");
             } else {
                 outputsstring[0] = "";
                 outputsstring[1] = "";
@@ -339,8 +344,8 @@ namespace EnergyPlusLibrary {
             doubledecision convertodouble = new doubledecision();
             this.viewfactor = convertodouble.doubleoutput(inputdata[8]);
 
-            // An unparsable or non-positive count falls back to 120, the most the vertex array
-            // holds.
+            // A blank, autocalculate or non-positive count falls back to 120, the most the vertex
+            // array holds; readin then stops at the vertex that closes the object.
             double vertices = convertodouble.doubleoutput(inputdata[9]);
 
             if (vertices > 0) {
@@ -434,6 +439,7 @@ namespace EnergyPlusLibrary {
     public class readvertexclass {
 
         public bool test;
+        public bool last; // the line ends the object with a semicolon
         public int nvertexperline;
         public string[] outputsstring = new string[3];
         

@@ -229,8 +229,8 @@ namespace EnergyPlusLibrary {
 
             double vertices = convertodouble.doubleoutput(inputdata[9]);
 
-            // A missing or non-positive count falls back to four vertices; the value is rounded
-            // half to even.
+            // A missing or non-positive count falls back to four vertices, and readin stops at
+            // the vertex that closes the object; the value is rounded half to even.
             if (vertices > 0) {
                 this.nvertices = Convert.ToInt32(vertices);
             } else {
@@ -270,6 +270,7 @@ namespace EnergyPlusLibrary {
                     }
                 }
                 test = true;
+                outputs.last = returnline.Split('!')[0].Contains(";");
             } else {
                 outputsstring[0] = "";
                 outputsstring[1] = "";
@@ -347,7 +348,11 @@ namespace EnergyPlusLibrary {
 
                 } // if readout test
 
-
+                // the vertex whose line holds the semicolon closes the object
+                if (readout.last) {
+                    this.nvertices = i + 1;
+                    break;
+                }
 
             } // for loop
 

@@ -167,6 +167,12 @@ namespace WindowsFormsApplication1
                         tmpvertexstring[i, 2] = tmprvc.outputsstring[2];
                     }
                 }
+                //the vertex whose line holds the semicolon closes the object
+                if (tmprvc.last == true)
+                {
+                    nvertices = i + 1;
+                    break;
+                }
             }
             //fill in the vertex input array
             for (int i = 0; i < nvertices; i++)
@@ -227,6 +233,7 @@ namespace WindowsFormsApplication1
                     }
                 }
                 testvariable = true;
+                rvc.last = tmpline.Split('!')[0].Contains(";");
             }
             //if a blank line is read, then something else is probably wrong
             else
@@ -308,7 +315,8 @@ namespace WindowsFormsApplication1
             {
                 throw new InvalidDataException(String.Format("Number of Vertices {0} exceeds the supported maximum of {1}.", tmpnvertices, maxvertices));
             }
-            // A count of zero or less falls back to the full capacity of 120.
+            // A blank, autocalculate or non-positive count falls back to the full capacity of 120;
+            // readin then stops at the vertex that closes the object.
             if (tmpnvertices > 0.0)
             {
                 // Convert.ToInt32 rounds to the nearest integer and sends halves to even, so 4.5

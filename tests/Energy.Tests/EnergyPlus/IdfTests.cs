@@ -148,6 +148,25 @@ namespace Energy.Tests.EnergyPlus
         }
 
         [Fact]
+        public void SurfacesWithoutAVertexCountEndAtTheirSemicolon()
+        {
+            string idf = string.Join("\n", "  BuildingSurface:Detailed,", "    Wall 1,", "    Wall,", "    Ext,", "    Zone 1,", "    Outdoors,", "    ,",
+                "    SunExposed,", "    WindExposed,", "    autocalculate,", "    autocalculate,", "    0,0,3,", "    0,0,0,", "    10,0,0,", "    10,0,3;", "",
+                "  FenestrationSurface:Detailed,", "    Win 1,", "    Window,", "    Glass,", "    Wall 1,", "    ,", "    autocalculate,", "    ,", "    ,", "    1,", "    ,",
+                "    1,0,2,", "    1,0,1,", "    3,0,1;", "", "  Zone,", "    Zone 1;");
+            var wall = new EPBuildingSurface_Detailed();
+            wall.readin(After(idf, "BuildingSurface:Detailed"));
+            Assert.Equal(4, wall.nvertices);
+            Assert.Equal(30, wall.computearea2(), 6);
+            var window = new EPfenestrationsurface();
+            window.readin(After(idf, "FenestrationSurface:Detailed"));
+            Assert.Equal(3, window.nvertices);
+            var wall2 = new WindowsFormsApplication1.EPBuildingSurface_Detailed2();
+            wall2.readin(After(idf, "BuildingSurface:Detailed"));
+            Assert.Equal(4, wall2.nvertices);
+        }
+
+        [Fact]
         public void Version7BuildingReadsBackWithItsMinimumWarmupDays()
         {
             var sim = new basictemplatesim();
