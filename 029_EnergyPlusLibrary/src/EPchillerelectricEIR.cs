@@ -209,8 +209,8 @@ namespace EnergyPlusLibrary
         {
             setoutput();
             basicwriteout bwo = new basicwriteout();
-            // 30 is passed while only 27 fields exist. The count is interpreted by basicwriteout.
-            bwo.write(sw, objecttype, 30 , outputdata, outputdescription);
+            // 26 is the index of the last of the 27 fields.
+            bwo.write(sw, objecttype, 26 , outputdata, outputdescription);
         }
 
        public void readin(StreamReader sr)

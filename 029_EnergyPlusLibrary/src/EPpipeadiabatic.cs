@@ -31,8 +31,8 @@ namespace EnergyPlusLibrary
         {
             setoutput();
             basicwriteout bwo = new basicwriteout(); 
-            // Three fields are written, which matches the three entries filled in setoutput.
-            bwo.write(sw, objecttype, 3, outputdata, outputdescription);
+            // 2 is the index of the last of the three fields filled in setoutput.
+            bwo.write(sw, objecttype, 2, outputdata, outputdescription);
         }
         private string objecttype = "Pipe:Adiabatic";
         private string[] outputdata = new string[3];

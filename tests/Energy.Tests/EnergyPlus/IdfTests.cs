@@ -148,6 +148,13 @@ namespace Energy.Tests.EnergyPlus
         }
 
         [Fact]
+        public void PipesAndEirChillersWriteTheirLastFieldAndCloseTheObject()
+        {
+            Assert.Contains("Out;", Write(new EPpipeadiabatic { name = "Pipe 1", inletnode = "In", outletnode = "Out" }.writeout));
+            Assert.Contains("1;          !- Sizing Factor", Write(new EPchillerelectricEIR { name = "Chiller 1", sizingfactor = 1 }.writeout));
+        }
+
+        [Fact]
         public void SurfacesWithoutAVertexCountEndAtTheirSemicolon()
         {
             string idf = string.Join("\n", "  BuildingSurface:Detailed,", "    Wall 1,", "    Wall,", "    Ext,", "    Zone 1,", "    Outdoors,", "    ,",
