@@ -366,14 +366,14 @@ namespace EnergyPlusLibrary
                     plenum.surfaces[i + nperimeterzones].windexposure = WindExposure.NoWind; plenum.surfaces[i + nperimeterzones].sunexposure = SunExposure.NoSun;
                     plenum.surfaces[i + nperimeterzones].viewfactor = -1001; plenum.surfaces[i + nperimeterzones].surfacetype = SurfaceType.Ceiling;
                 }
-                // Plenum floors 18-27 point back at each zone's surfaces[4]. For the last zone,
-                // surfaces[4] is a wall, not its ceiling (surfaces[6]).
+                // Plenum floors 18-27 point back at each zone's ceiling, surfaces[4], or
+                // surfaces[6] for the last zone.
                 for (int i = 0; i < nzonesperfloor; i++)
                 {
                     plenum.surfaces[i + (nzonesperfloor + nperimeterzones)].zonename = plenum.zonename;
                     plenum.surfaces[i + nzonesperfloor + nperimeterzones].outsideboundarycondition = Outside.Surface;
                     plenum.surfaces[i + (nzonesperfloor + nperimeterzones)].outsideboundaryconditionobject
-                        = zones[i].surfaces[4].surfacename;
+                        = zones[i].surfaces[i == nzonesperfloor - 1 ? 6 : 4].surfacename;
                     plenum.surfaces[i + (nzonesperfloor + nperimeterzones)].windexposure = WindExposure.NoWind;
                     plenum.surfaces[i + (nzonesperfloor + nperimeterzones)].sunexposure = SunExposure.NoSun;
                     plenum.surfaces[i + nzonesperfloor + nperimeterzones].viewfactor = -1001;
@@ -400,10 +400,9 @@ namespace EnergyPlusLibrary
                 {
                     plenum.surfaces[i + nperimeterzones + 1].zonename = plenum.zonename;
                     plenum.surfaces[i + nperimeterzones + 1].outsideboundarycondition = Outside.Surface;
-                    // As with plenumflag1, zone 9 maps to surfaces[4], which for the last zone is
-                    // a wall.
+                    // As with plenumflag1, the last zone's ceiling is its surfaces[6].
                     plenum.surfaces[i + nperimeterzones + 1].outsideboundaryconditionobject
-                        = zones[i].surfaces[4].surfacename;
+                        = zones[i].surfaces[i == nzonesperfloor - 1 ? 6 : 4].surfacename;
                     plenum.surfaces[i + nperimeterzones + 1].windexposure = WindExposure.NoWind;
                     plenum.surfaces[i + nperimeterzones + 1].sunexposure = SunExposure.NoSun;
                     plenum.surfaces[i + nperimeterzones + 1].viewfactor = -1001;

@@ -64,6 +64,21 @@ namespace Energy.Tests.EnergyPlus
         }
 
         [Fact]
+        public void TShapePlenumFloorOverTheLastCoreFacesItsCeiling()
+        {
+            foreach (int layout in new[] { 1, 2 })   // 28- and 19-surface plenums
+            {
+                var floor = new Tshapefloorwithplenum();
+                floor.setparameters(30, 20, 3, 10, layout, 1, false, 0, 10, 10, 10);
+                floor.setupnomenclature("F1");
+                EPBuildingSurface_Detailed ceiling = floor.zones[9].surfaces[6];
+                EPBuildingSurface_Detailed plenumfloor = floor.plenum.surfaces[floor.plenum.nsurfaces - 1];
+                Assert.Equal(plenumfloor.surfacename, ceiling.outsideboundaryconditionobject);
+                Assert.Equal(ceiling.surfacename, plenumfloor.outsideboundaryconditionobject);
+            }
+        }
+
+        [Fact]
         public void GableWallListedFromItsApexHasItsFullArea()
         {
             var wall = new EPBuildingSurface_Detailed { nvertices = 5 };
