@@ -464,8 +464,8 @@ namespace WindowsFormsApplication1
                 reportPathBuilder.Replace("L.txt", "P.txt");
                 string opp = reportPathBuilder.ToString();
 
-                // From here on reportPathBuilder ends in ".txt". Each document block below rewrites it again, so
-                // the blocks depend on running in this order.
+                // From here on reportPathBuilder ends in ".txt". The summary, plant and plain document blocks below
+                // rewrite it in turn, so they depend on running in this order.
                 reportPathBuilder.Replace("P.txt", ".txt");
                 string opt = reportPathBuilder.ToString();
 
@@ -529,11 +529,9 @@ namespace WindowsFormsApplication1
 
 
 
-                        // reportPathBuilder still ends in ".txt" here, so this gives the "L.doc" name. It also
-                        // leaves reportPathBuilder ending in "L.doc", which none of the later Replace calls
-                        // match.
-                        reportPathBuilder.Replace(".txt", "L.doc");
-                        object nameofthedocload = reportPathBuilder.ToString();
+                        // reportPathBuilder still ends in ".txt" here, so this gives the "L.doc" name. The
+                        // builder itself is left ending in ".txt" for the summary block below.
+                        object nameofthedocload = reportPathBuilder.ToString().Replace(".txt", "L.doc");
 
                         object start = temp.Content.Start;
                         object end = temp.Content.End;
@@ -600,9 +598,7 @@ namespace WindowsFormsApplication1
 
 
 
-                        // This only matches if the load block above did not run. If the L file
-                        // existed, reportPathBuilder now ends in "L.doc", so nothing is replaced and the summary
-                        // is saved under the load document's name.
+                        // reportPathBuilder still ends in ".txt" here, whether or not the load block ran.
                         reportPathBuilder.Replace(".txt", "S.doc");
                         object nameofthedoc = reportPathBuilder.ToString();
 

@@ -329,6 +329,21 @@ namespace Energy.Tests.AdeeapRun
         }
 
         [Fact]
+        public void ALoadReportBesideTheProjectGetsItsOwnWordDocumentAndTheOthersKeepTheirs()
+        {
+            File.WriteAllText(Path.Combine(dir, "OfficeL.txt"), "Zone loads report");
+            Ui.Run((ui, main) =>
+            {
+                Ui.Menu(main, "outputTodocWord03AndGreaterToolStripMenuItem");
+                ui.File(Path.Combine(dir, "Office.idf"));
+                Ui.Menu(main, "runEnergyPCToolStripMenuItem");
+            });
+            Assert.Contains("Zone loads report", File.ReadAllText(Path.Combine(dir, "OfficeL.doc")));
+            Assert.Contains("QUANOTO Detailed Energy & Economic Analysis", File.ReadAllText(Path.Combine(dir, "OfficeS.doc")));
+            Assert.True(File.Exists(Path.Combine(dir, "OfficeP.doc")) && File.Exists(Path.Combine(dir, "OfficeSUM.doc")));
+        }
+
+        [Fact]
         public void DeletingTheOnlyPlantIsRefusedWithTheProgramsMessage()
         {
             var shown = Ui.Run((ui, main) =>
