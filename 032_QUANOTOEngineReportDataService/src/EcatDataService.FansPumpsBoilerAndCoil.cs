@@ -88,11 +88,9 @@ namespace QUANOTO.Engine.Report.DataService
                 {
                     new()
                     {
-                        // The first row is the inlet side (LWCI) for bands 1–8. Its A-weighted
-                        // value still comes from LWCO[8], the outlet array, so both rows show the
-                        // same overall figure. Each of LWCI and LWCO must have 8 entries for the
-                        // bands, and LWCO needs 9. A shorter array throws, and the catch leaves
-                        // both rows out.
+                        // The first row is the inlet side (LWCI) for bands 1–8 and its
+                        // A-weighted value in LWCI[8]. Each of LWCI and LWCO needs 9 entries. A
+                        // shorter array throws, and the catch leaves both rows out.
                         Band1 = data.FanOutputData.LWCI[0].ToString(),
                         Band2 = data.FanOutputData.LWCI[1].ToString(),
                         Band3 = data.FanOutputData.LWCI[2].ToString(),
@@ -101,7 +99,7 @@ namespace QUANOTO.Engine.Report.DataService
                         Band6 = data.FanOutputData.LWCI[5].ToString(),
                         Band7 = data.FanOutputData.LWCI[6].ToString(),
                         Band8 = data.FanOutputData.LWCI[7].ToString(),
-                        SoundPowerAWeighted = data.FanOutputData.LWCO[8].ToString(),
+                        SoundPowerAWeighted = data.FanOutputData.LWCI[8].ToString(),
                     },
                     new()
                     {

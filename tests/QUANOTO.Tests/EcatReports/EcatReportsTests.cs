@@ -161,6 +161,19 @@ public class EcatReportsTests
     }
 
     [Fact]
+    public void FanReport_InletSoundRowShowsTheInletAWeightedPower()
+    {
+        var (orders, catalogue, request, lines) = NewOrder();
+        var rtu = lines[0];
+        var output = new QUANOTO.Ecat.SystemPerformance.FanOutputData { LWCI = [80, 81, 82, 83, 84, 85, 86, 87, 88], LWCO = [90, 91, 92, 93, 94, 95, 96, 97, 98] };
+        rtu.SupplyFanSPData = Newtonsoft.Json.JsonConvert.SerializeObject(new QUANOTO.Ecat.Domain.Objects.SpFanData { FanOutputData = output });
+        Assert.True(DataRepositoryFactory.GetOrderRepository(orders).UpdateOrderDetail(rtu).ResultCode > 0);
+
+        var sound = new EcatDataService(catalogue, orders, null, "Ann", "Ann", "2026.1", request.OrderGuid).GetFanReportModel(request, "Supply").FanSoundPowers;
+        Assert.Equal(["88", "98"], sound.Select(s => s.SoundPowerAWeighted));
+    }
+
+    [Fact]
     public void ThermostatTerminal_ListsTheUnitsTerminalPartsFromTheCatalogue()
     {
         var (service, request) = Order(1);
