@@ -214,9 +214,9 @@ namespace PlateCalculations
                 sensibleEff = plate.A1SENSH_W + plate.A2SENSH_W * flowRatio + plate.A3SENSH_W * faceVelocity +
                               plate.A4SENSH_W * Math.Pow(flowRatio * faceVelocity, 0.5) +
                               plate.A5SENSH_W * Math.Pow(flowRatio * faceVelocity, 0.25);
-                latentEff = plate.A1LATL_W + plate.A2LATL_W * flowRatio + plate.A3LATL_W * faceVelocity +
-                            plate.A4LATL_W * Math.Pow(flowRatio * faceVelocity, 0.5) +
-                            plate.A5LATL_W * Math.Pow(flowRatio * faceVelocity, 0.25);
+                latentEff = plate.A1LATH_W + plate.A2LATH_W * flowRatio + plate.A3LATH_W * faceVelocity +
+                            plate.A4LATH_W * Math.Pow(flowRatio * faceVelocity, 0.5) +
+                            plate.A5LATH_W * Math.Pow(flowRatio * faceVelocity, 0.25);
             }
             else
             {

@@ -42,6 +42,25 @@ namespace QUANOTO.Tests.PerformanceEngine
         }
 
         [Fact]
+        public void PlateCalc_BalancedWinterLatentTakesTheHighFractionCurveLikeSensible()
+        {
+            // A catalogue whose winter high-fraction latent curve is 0.52 - 0.0004 * face velocity.
+            var dir = Directory.CreateTempSubdirectory("plates").FullName + Path.DirectorySeparatorChar;
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "ModelDB.db"), dir + "ModelDB.db");
+            File.WriteAllText(dir + "Plates.xml", File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Plates.xml"))
+                .Replace("<A1LATH_W>0.72</A1LATH_W>", "<A1LATH_W>0.52</A1LATH_W>"));
+            var i = AhriPoint("PL-24", 2000, 2000);
+            i.ConfigFileLocation = dir;
+            // Mild points: the flows need no correction, so fresh equals exhaust (fraction 1) to the end.
+            i.SummerEnteringValues = new EnteringValues { OutsideAirDryBulb = 72, OutsideAirWetBulb = 60, ReturnAirDryBulb = 70, ReturnAirWetBulb = 58 };
+            i.WinterEnteringValues = new EnteringValues { OutsideAirDryBulb = 60, OutsideAirWetBulb = 50, ReturnAirDryBulb = 70, ReturnAirWetBulb = 58 };
+            var o = new AHRIDesignPointOutputs();
+
+            Assert.Equal(0, new AHRICalc().PlateCalc(i, ref o));
+            Assert.InRange(o.WinterOutputs.Effectiveness.Latent, 0.35, 0.42);
+        }
+
+        [Fact]
         public void PlateCalc_ReportsFlowOutOfRangeAndFrostWithoutControl()
         {
             var o = new AHRIDesignPointOutputs();
