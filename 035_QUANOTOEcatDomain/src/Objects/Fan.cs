@@ -113,7 +113,7 @@ namespace QUANOTO.Ecat.Domain.Objects
         // from database query
         public static explicit operator Fan(DataRow dr)
         {
-            var fan = new Fan { Model = dr.ItemArray[0].ToString(), Bhp = Convert.ToDouble(dr.ItemArray[0].ToString()), Rpm = Convert.ToInt32(dr.ItemArray[1].ToString()), MinimumMotorHP = dr.ItemArray[2].ToString(), NominalMotorRPM = Convert.ToInt32(dr.ItemArray[3].ToString()) };
+            var fan = new Fan { Model = dr.ItemArray[0].ToString(), Bhp = Convert.ToDouble(dr.ItemArray[1].ToString()), Rpm = Convert.ToInt32(dr.ItemArray[2].ToString()), MinimumMotorHP = dr.ItemArray[3].ToString(), NominalMotorRPM = Convert.ToInt32(dr.ItemArray[4].ToString()) };
             return fan;
         }
 

@@ -215,6 +215,16 @@ public class DefaultsAndPerformanceTests(CatalogueFixture db)
     }
 
     [Fact]
+    public void Fan_FromAQueryRowTakesTheModelThenItsFigures()
+    {
+        var t = new System.Data.DataTable();
+        foreach (var c in new[] { "Model", "Bhp", "Rpm", "MinHP", "MotorRpm" }) t.Columns.Add(c);
+        var fan = (Fan)t.Rows.Add("18 STAR", "5.6", "1500", "7.5", "1800");
+
+        Assert.Equal(("18 STAR", 5.6, 1500, "7.5", 1800), (fan.Model, fan.Bhp, fan.Rpm, fan.MinimumMotorHP, fan.NominalMotorRPM));
+    }
+
+    [Fact]
     public void Motor_LoadsFromTheCatalogueAndScalesPowerWithSpeed()
     {
         using var conn = new SqliteConnection($"Data Source={db.Path};Pooling=false");
