@@ -203,7 +203,7 @@ namespace QUANOTO.Ecat.Orders.Data
                                 dbParams.Add(DataServices.CreateOleDbParameter("@" + importColName, MaxOrderDetailItemNo));
                             }
                             else if (!importColName.Equals("JobID") && !importColName.Equals("ItemNo") && !importColName.Equals("SpecialInfoID") && !importColName.Equals("CreditInfoID")
-                                             && !importColName.Equals("OrderStatusID"))
+                                             && !importColName.Equals("OrderStatusID") && !importColName.Equals("UnitModuleDetailID") && !importColName.Equals("OrderDetailTagID"))
                             {
                                 insertInto.Append($"[{importColName}], ");
                                 values.Append($"@{importColName},");

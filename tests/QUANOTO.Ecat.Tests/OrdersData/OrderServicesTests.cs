@@ -100,6 +100,30 @@ public class OrderServicesTests : IDisposable
     }
 
     [Fact]
+    public void ImportOrder_TakesAUnitsModuleRowsUnderTheImportedJobAndItemNoAndItsTags()
+    {
+        var (orderGuid, unitGuid) = (Guid.NewGuid(), Guid.NewGuid());
+        var jobId = NewOrder(orderGuid, "Clinic");
+        DataServices.ExecuteNonQuery($"INSERT INTO OrderDetail (JobID, ProductDesc, OrderGUID, OrderDetailGUID) VALUES ({jobId}, 'RN-010', '{orderGuid}', '{unitGuid}')", ConnectionGroup.OrderConnection);
+        DataServices.ExecuteNonQuery($"INSERT INTO Cel_ModuleDetail (JobID, ItemNo, BHP) VALUES ({jobId}, {OrderServices.GetCurrentItemNo()}, 7.5)", ConnectionGroup.OrderConnection);
+        OrderServices.InsertOrderDetailTags(OrderServices.GetCurrentItemNo(), orderGuid, unitGuid, new List<QUANOTO.Ecat.Domain.Objects.OrderDetailTagDTO> { new("RTU-1") });
+        var aef = Path.Combine(Folder, "clinic.aef");
+        OrderServices.ExportOrder(jobId, aef, false);
+        using var export = (OleDbConnection)DataServices.CreateAccessConnection(aef, Path.Combine(Folder, "aaonecat32.mdw"));
+        export.Open();
+        // The export leaves a module row without Det4 out; the file gets one of its unit, under the
+        // key (1) of the database's own row, and one of another item. Its tag has the key 1 too.
+        var item = DataServices.CreateDataTable("SELECT ItemNo FROM OrderDetail", export).Rows[0][0];
+        DataServices.ExecuteNonQuery($"INSERT INTO Cel_ModuleDetail (UnitModuleDetailID, JobID, ItemNo, BHP) VALUES (1, 1, {item}, 7.5), (2, 1, 555, 2.5)", export);
+
+        var imported = OrderServices.ImportOrder(export);
+        var unit = ConnectionGroup.OrderConnection.CreateDataTable($"SELECT ItemNo FROM OrderDetail WHERE JobID = {imported}").Rows[0][0];
+        var module = ConnectionGroup.OrderConnection.CreateDataTable($"SELECT ItemNo, BHP FROM Cel_ModuleDetail WHERE JobID = {imported}").Rows.Cast<DataRow>().Single();
+        Assert.Equal((Convert.ToInt32(unit), 7.5), (Convert.ToInt32(module["ItemNo"]), Convert.ToDouble(module["BHP"])));
+        Assert.Equal(2, ConnectionGroup.OrderConnection.CreateDataTable("SELECT Tag FROM OrderDetailTag WHERE Tag = 'RTU-1'").Rows.Count);
+    }
+
+    [Fact]
     public void OrderRules_NextActionDateFollowsTheStatusAndALockedOrderShowsOnlyExpand()
     {
         DateTime bid = new(2024, 5, 1), ordered = new(2024, 6, 1), delivered = new(2024, 7, 1);
