@@ -349,7 +349,7 @@ namespace QUANOTO.Ecat.Orders.Data
                             values.Append($"@{colName}, ");
                             dbParams.Add(DataServices.CreateOleDbParameter("@" + colName, Guid.NewGuid()));
                         }
-                        else if (!colName.Equals("JobID") && !colName.Equals("ItemNo") & !colName.Equals("SpecialInfoID") & !colName.Equals("LastUploadedDate") && !colName.Equals("CEL_ModuleDetailID") && !colName.Equals("M3_ModuleDetailID"))
+                        else if (!colName.Equals("JobID") && !colName.Equals("ItemNo") & !colName.Equals("SpecialInfoID") & !colName.Equals("LastUploadedDate") && !colName.Equals("CEL_ModuleDetailID") && !colName.Equals("M3_ModuleDetailID") && !colName.Equals("UnitModuleDetailID"))
                         {
                             insertInto.Append($"[{colName}], ");
                             values.Append($"@{colName}, ");

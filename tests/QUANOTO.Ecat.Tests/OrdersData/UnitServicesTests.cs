@@ -1,3 +1,5 @@
+using System.Data;
+using QUANOTO.Connection;
 using QUANOTO.Domain.Enums;
 using QUANOTO.Ecat.Domain.Objects;
 using QUANOTO.Ecat.Orders.Data;
@@ -6,7 +8,7 @@ using Xunit;
 namespace QUANOTO.Ecat.Tests.OrdersData;
 
 // 038's unit services: the part-load fan point a unit's fan list gives, and the version an order
-// carries in the shipped orders database.
+// carries and a unit's copied module rows in the shipped orders database.
 [Collection("OrdersData")]
 public class UnitServicesTests
 {
@@ -43,6 +45,20 @@ public class UnitServicesTests
             var jobId = OrderServicesTests.NewOrder(Guid.NewGuid(), "Clinic");
             Assert.Equal("v1", UnitServices.GetVersion(jobId.ToString()));
             Assert.Null(UnitServices.GetVersion("job"));
+        }
+        finally { db.Dispose(); }
+    }
+
+    [Fact]
+    public void CopyCelModules_CopiesAUnitsModuleRowsToTheNewItem()
+    {
+        var db = new OrderServicesTests();
+        try
+        {
+            DataServices.ExecuteNonQuery("INSERT INTO Cel_ModuleDetail (JobID, ItemNo, BHP) VALUES (5, 2, 7.5)", ConnectionGroup.OrderConnection);
+            UnitServices.CopyCelModules(2, 6, Guid.NewGuid(), Guid.NewGuid(), 9);
+            var copy = ConnectionGroup.OrderConnection.CreateDataTable("SELECT JobID, BHP FROM Cel_ModuleDetail WHERE ItemNo = 9").Rows.Cast<DataRow>().Single();
+            Assert.Equal((6, 7.5), (Convert.ToInt32(copy["JobID"]), Convert.ToDouble(copy["BHP"])));
         }
         finally { db.Dispose(); }
     }
