@@ -203,7 +203,7 @@ namespace QUANOTO.Ecat.Orders.Data
                                 dbParams.Add(DataServices.CreateOleDbParameter("@" + importColName, MaxOrderDetailItemNo));
                             }
                             else if (!importColName.Equals("JobID") && !importColName.Equals("ItemNo") && !importColName.Equals("SpecialInfoID") && !importColName.Equals("CreditInfoID")
-                                             && !importColName.Equals("OrderStatusID"))
+                                             && !importColName.Equals("OrderStatusID") && !importColName.Equals("UnitModuleDetailID") && !importColName.Equals("OrderDetailTagID"))
                             {
                                 insertInto.Append($"[{importColName}], ");
                                 values.Append($"@{importColName},");
@@ -349,7 +349,7 @@ namespace QUANOTO.Ecat.Orders.Data
                             values.Append($"@{colName}, ");
                             dbParams.Add(DataServices.CreateOleDbParameter("@" + colName, Guid.NewGuid()));
                         }
-                        else if (!colName.Equals("JobID") && !colName.Equals("ItemNo") & !colName.Equals("SpecialInfoID") & !colName.Equals("LastUploadedDate") && !colName.Equals("CEL_ModuleDetailID") && !colName.Equals("M3_ModuleDetailID"))
+                        else if (!colName.Equals("JobID") && !colName.Equals("ItemNo") & !colName.Equals("SpecialInfoID") & !colName.Equals("LastUploadedDate") && !colName.Equals("CEL_ModuleDetailID") && !colName.Equals("M3_ModuleDetailID") && !colName.Equals("UnitModuleDetailID"))
                         {
                             insertInto.Append($"[{colName}], ");
                             values.Append($"@{colName}, ");
