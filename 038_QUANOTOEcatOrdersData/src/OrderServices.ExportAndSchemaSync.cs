@@ -127,7 +127,7 @@ namespace QUANOTO.Ecat.Orders.Data
             {
                 foreach (DataTable exportTable in ds.Tables)
                 {
-                    if (tableName.Equals(exportTable.TableName))
+                    if (tableName.Equals(exportTable.TableName, StringComparison.OrdinalIgnoreCase))
                     {
                         // This read is used only for its column set. Columns that exist in the
                         // data set but not in the export table are skipped.
@@ -137,7 +137,7 @@ namespace QUANOTO.Ecat.Orders.Data
                             for (int r = 0; r < exportTable.Rows.Count; r++)
                             {
                                 // CEL_ModuleDetail rows with an empty Det4 are not exported.
-                                if (tableName == "CEL_ModuleDetail" && exportTable.Rows[r]["Det4"].ToString() == "")
+                                if (exportTable.TableName == "CEL_ModuleDetail" && exportTable.Rows[r]["Det4"].ToString() == "")
                                     continue;
 
                                 isRecycle = false;

@@ -124,6 +124,20 @@ public class OrderServicesTests : IDisposable
     }
 
     [Fact]
+    public void ExportOrder_WritesTheUnitsModuleRowsThatHaveADet4()
+    {
+        var orderGuid = Guid.NewGuid();
+        var jobId = NewOrder(orderGuid, "Depot");
+        DataServices.ExecuteNonQuery($"INSERT INTO Cel_ModuleDetail (JobID, ItemNo, BHP, Det4) VALUES ({jobId}, 1, 7.5, 'Fan'), ({jobId}, 2, 2.5, '')", ConnectionGroup.OrderConnection);
+        var aef = Path.Combine(Folder, "depot.aef");
+        OrderServices.ExportOrder(jobId, aef, false);
+        using var export = (OleDbConnection)DataServices.CreateAccessConnection(aef, Path.Combine(Folder, "aaonecat32.mdw"));
+        export.Open();
+        var modules = DataServices.CreateDataTable("SELECT BHP FROM Cel_ModuleDetail", export).Rows.Cast<DataRow>();
+        Assert.Equal([7.5], modules.Select(m => Convert.ToDouble(m["BHP"])));
+    }
+
+    [Fact]
     public void OrderRules_NextActionDateFollowsTheStatusAndALockedOrderShowsOnlyExpand()
     {
         DateTime bid = new(2024, 5, 1), ordered = new(2024, 6, 1), delivered = new(2024, 7, 1);
