@@ -318,9 +318,9 @@ namespace QUANOTO.Ecat.Orders.Data
 
         private static void UpdateTablesWithNewTableGuid(IDbConnection orderConnection)
         {
-            UpdateTableNewGuids(@"CEL_ModuleDetail", @"UnitModuleDetailGUID", @"CEL_ModuleDetailID", orderConnection);
+            UpdateTableNewGuids(@"CEL_ModuleDetail", @"UnitModuleDetailGUID", @"UnitModuleDetailID", orderConnection);
             UpdateTableNewGuids(@"CreditInfo", @"CreditInfoGUID", @"CreditInfoID", orderConnection);
-            UpdateTableNewGuids(@"M3_ModuleDetail", @"UnitModuleDetailGUID", @"M3_ModuleDetailID", orderConnection);
+            UpdateTableNewGuids(@"M3_ModuleDetail", @"UnitModuleDetailGUID", @"UnitModuleDetailID", orderConnection);
             UpdateTableNewGuids(@"OrderDetail", @"OrderDetailGUID", @"ItemNo", orderConnection);
             UpdateTableNewGuids(@"OrderDetailTag", @"OrderDetailTagGUID", @"OrderDetailTagID", orderConnection);
             UpdateTableNewGuids(@"OrderHeader", @"OrderGUID", @"JobID", orderConnection);
