@@ -223,7 +223,7 @@ namespace QUANOTO.Ecat.Orders.Data
                     // If any table fails, the order imported so far is deleted and the original
                     // exception is rethrown. A failure while importing the header itself is not
                     // covered by this cleanup.
-                    DeleteOrder(importedJobId, importFileConnection, true);
+                    DeleteOrder(importedJobId, OrderConnection, true);
                     throw;
                 }
             }

@@ -138,6 +138,23 @@ public class OrderServicesTests : IDisposable
     }
 
     [Fact]
+    public void ImportOrder_ThatFailsOnAUnitLeavesNoPartOfTheOrderBehind()
+    {
+        var orderGuid = Guid.NewGuid();
+        var jobId = NewOrder(orderGuid, "Annex");
+        DataServices.ExecuteNonQuery($"INSERT INTO OrderDetail (JobID, ProductDesc, OrderGUID) VALUES ({jobId}, 'RN-010', '{orderGuid}')", ConnectionGroup.OrderConnection);
+        var aef = Path.Combine(Folder, "annex.aef");
+        OrderServices.ExportOrder(jobId, aef, false);
+        using var export = (OleDbConnection)DataServices.CreateAccessConnection(aef, Path.Combine(Folder, "aaonecat32.mdw"));
+        export.Open();
+        // A ship date that is no date makes the import fail at the unit, after the header.
+        DataServices.ExecuteNonQuery("UPDATE OrderDetail SET Unit_ShipDate = 'soon'", export);
+
+        Assert.ThrowsAny<OleDbException>(() => OrderServices.ImportOrder(export));
+        Assert.Equal(jobId, OrderServices.GetCurrentJobId());
+    }
+
+    [Fact]
     public void OrderRules_NextActionDateFollowsTheStatusAndALockedOrderShowsOnlyExpand()
     {
         DateTime bid = new(2024, 5, 1), ordered = new(2024, 6, 1), delivered = new(2024, 7, 1);
