@@ -157,6 +157,7 @@ namespace WindowsFormsApplication1
                 dxtermreheatcvzoneloop.terminalreheat[i] = new EnergyPlusLibrary.EPairterminalsingleductcvreheat();
                 dxtermreheatcvzoneloop.reheatcoils[i] = new EnergyPlusLibrary.EPcoilheatinggas();
                 dxtermreheatcvzoneloop.zonenodelists[i] = new EnergyPlusLibrary.epnodelist();
+                dxtermreheatcvzoneloop.zonethermostats[i] = new EnergyPlusLibrary.EPzonecontrolthermostat();
 
             }
 
@@ -172,6 +173,17 @@ namespace WindowsFormsApplication1
                 // 17 and 22. Return nodes 20 to 24 feed the mixer below.
                 dxtermreheatcvzoneloop.equipconnects[i].zoneairnode = termreheatnomenclature.nodenames[15 + i];
                 dxtermreheatcvzoneloop.equipconnects[i].zonereturn = termreheatnomenclature.nodenames[20 + i];
+                // Zone i's thermostat switches between the shared heating setpoint (control 1) and
+                // cooling setpoint (control 2), and writes both after itself.
+                dxtermreheatcvzoneloop.zonethermostats[i].name = termreheatnomenclature.thermostatnames[i];
+                dxtermreheatcvzoneloop.zonethermostats[i].zonename = termreheatnomenclature.zonenames[i];
+                dxtermreheatcvzoneloop.zonethermostats[i].controltypeschedname = "Zone Control Type Sched";
+                dxtermreheatcvzoneloop.zonethermostats[i].controlobjectname[0] = dxtermreheatcvzoneloop.heatingthermostat[0].name;
+                dxtermreheatcvzoneloop.zonethermostats[i].controlobjecttype[1] = 1;
+                dxtermreheatcvzoneloop.zonethermostats[i].controlobjectname[1] = dxtermreheatcvzoneloop.coolingthermostat[0].name;
+                dxtermreheatcvzoneloop.zonethermostats[i].heatingthermostat = dxtermreheatcvzoneloop.heatingthermostat[0];
+                dxtermreheatcvzoneloop.zonethermostats[i].coolingthermostat = dxtermreheatcvzoneloop.coolingthermostat[0];
+                dxtermreheatcvzoneloop.zonethermostats[i].nobjects = 2;
             }
             for (int i = 0; i < 5; i++)
             {

@@ -159,5 +159,18 @@ namespace Energy.Tests.Adeeap
             Assert.Equal(new[] { "Added" }, Enumerable.Range(0, st.nsystems[type]).Select(j => st.systemnames[type, j]));
             Assert.Equal(1, st.nsystems[type == 1 ? 0 : 1]);
         }
+
+        [Fact]
+        public void DxConstantVolumeReheatSystemWritesAThermostatForEachZone()
+        {
+            var system = new dxcvreheatsystem();
+            system.setupairloop();
+            system.setupzoneloop();
+            string file = Path.GetTempFileName();
+            using (var sw = new StreamWriter(file)) system.writezoneloop(sw);
+            string idf = File.ReadAllText(file);
+            Assert.Equal(5, idf.Split(new[] { "ZoneControl:Thermostat" }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("Zone 5 Thermostat", idf);
+        }
     }
 }
