@@ -274,7 +274,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             refrigerantCircuit.RefrigerantLeavingConnection.RefrigerationStreamPoint.UpdateConditions(FluidPointInputOption.PressureAndEnthalpy, refrigerantLeavingPressure, enthalpyLeaving);
 
             // WPD is a pressure drop, so it is subtracted from the entering water pressure below.
-            double secondaryFluidPressureLeaving = UnitConversions.ConvertUnits(output.WPD, Units.KiloPascal, Units.PoundPerSquareInchGauge, UnitType.Pressure);
+            double secondaryFluidPressureLeaving = UnitConversions.ConvertUnits(output.WPD, Units.KiloPascal, Units.PoundPerSquareInch, UnitType.Pressure);
             WaterLeaving = WaterEntering.CopyOf();
             WaterLeaving.UpdateConditions(FluidPointInputOption.PressureAndTemperature, WaterEntering.Pressure - secondaryFluidPressureLeaving, temperatureLeaving);
 
