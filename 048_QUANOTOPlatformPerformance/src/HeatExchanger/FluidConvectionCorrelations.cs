@@ -14,7 +14,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             // The water side uses the segment's inlet properties, so UpdateInlet must have run
             // first. The cast throws if the point does not implement IFluidProperties.
             double Mu_w = UnitConversions.ConvertUnits(((IFluidProperties)segment.Inlet).Viscosity,
-                Units.PASCAL_SECOND, Units.FT_SQ_PER_SEC, UnitType.VISCOSITY);
+                Units.PASCAL_SECOND, Units.PASCAL_SECOND, UnitType.VISCOSITY);
 
             double k_w = UnitConversions.ConvertUnits(((IFluidProperties)segment.Inlet).Conductivity,
                 Units.WATTS_PER_M_K, Units.BTU_PER_FT_F_HR, UnitType.THERMAL_CONDUCTIVITY);
@@ -25,8 +25,8 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
 
             double Pr_w = ((IFluidProperties)segment.Inlet).Prandtl;
 
-            // Mass flow is passed in SI while the properties have been converted to IP units. The
-            // engine call must expect this mix.
+            // Mass flow and viscosity are passed in SI (the engine's Reynolds number needs both in
+            // SI) while conductivity has been converted to IP units.
             return HeatExchangerPerformanceEngine.FluidConvectionWannirachchisMethod(segment.MassFlow_SI,
                De, A_c_w, Mu_w, Pr_w, k_w, Beta, phi, mult);
         }
@@ -40,7 +40,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             // UpdateOutlet must have run first. The cast throws if the point does not implement
             // IFluidProperties.
             double Mu_ref = UnitConversions.ConvertUnits(((IFluidProperties)segment.Outlet).Viscosity,
-                Units.PASCAL_SECOND, Units.FT_SQ_PER_SEC, UnitType.VISCOSITY);
+                Units.PASCAL_SECOND, Units.PASCAL_SECOND, UnitType.VISCOSITY);
 
             double Pr_ref = ((IFluidProperties)segment.Outlet).Prandtl;
 
