@@ -138,7 +138,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             AirStreamLeaving = AirStreamEntering.CopyOf();
             // Holding grains (moisture) constant while raising enthalpy makes the change purely
             // sensible, which is why latent capacity is zero below.
-            AirStreamLeaving.UpdateConditions(PsychrometricInputOption.H_dew_2016ASHRAEHandbookFundamentals, AirStreamEntering.Grains, AirStreamEntering.Enthalpy + minCapacity, AirStreamEntering.Altitude);
+            AirStreamLeaving.UpdateConditions(PsychrometricInputOption.GrainsEnthalpy, AirStreamEntering.Grains, AirStreamEntering.Enthalpy + minCapacity, AirStreamEntering.Altitude);
             // The pressure drop is applied after UpdateConditions so that recomputing the state
             // does not overwrite the reduced pressure.
             AirStreamLeaving.RelativePressure -= PressureDropAirSide_inwg;
