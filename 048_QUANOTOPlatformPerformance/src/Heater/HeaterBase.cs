@@ -71,7 +71,7 @@ namespace QUANOTO.Platform.Performance.Heater
             // The desired outlet keeps the entering humidity ratio and altitude. Only the dry bulb
             // moves, so the capacity below is sensible heating only.
             PsychrometricPoint desiredOutletPoint = new PsychrometricPoint(
-                                PsychrometricInputOption.Dewpoint_fDB,
+                                PsychrometricInputOption.DryBulbHumidityRatio,
                                 desiredDryBulb,
                                 this.AirStreamEntering.HumidityRatio,
                                 this.AirStreamEntering.Altitude);
