@@ -60,10 +60,10 @@ public interface IUnitRepository {
     List<string> GetUFMatrixComponentList(UnitBase unit, string category, string component, Dictionary<string, string> filter = null);
     UnitDimensions GetUnitDimensions(FeatureString fs);
     /// <summary>
-    /// Returns a string together with the updated tag list for the new quantity; an empty prefix is
-    /// the default.
+    /// Returns a string together with the updated tag list for the new quantity; with no new prefix
+    /// given, the current one is kept.
     /// </summary>
-    Tuple<string, List<OrderDetailTag>> UpdateUnitTags(OrderDetail orderDetail, int newQuantity, string newPrefix = "");
+    Tuple<string, List<OrderDetailTag>> UpdateUnitTags(OrderDetail orderDetail, int newQuantity, string newPrefix = null);
     string CheckForTagPrefix(string tag);
     List<UnitLineItemAdder> GetUnitLineItemAdders(FeatureString fs);
     bool IsUnitSupported(FeatureString fs, string partNbr = null);

@@ -298,7 +298,7 @@ namespace QUANOTO.Unit.Services.Repositories
         /// of removed, so list positions stay tied to item numbers. The list and tag are copies, so
         /// the order detail itself is not changed here.
         /// </summary>
-        public Tuple<string, List<OrderDetailTag>> UpdateUnitTags(OrderDetail orderDetail, int newQuantity, string newPrefix = "")
+        public Tuple<string, List<OrderDetailTag>> UpdateUnitTags(OrderDetail orderDetail, int newQuantity, string newPrefix = null)
         {
             List<OrderDetailTag> newTags = orderDetail.OrderDetailTags != null ? orderDetail.OrderDetailTags.Copy() : new List<OrderDetailTag>();
             string newTag = orderDetail.Tag.Copy();
@@ -308,6 +308,7 @@ namespace QUANOTO.Unit.Services.Repositories
             // "RTU" with a new quantity of 3 gives "RTU-1", "RTU-2" and "RTU-3".
             if (orderDetail.OrdQty == 1 && newQuantity > 1)
                 prefix = orderDetail.Tag;
+            newPrefix ??= prefix;
             bool hasPrefix = !string.IsNullOrEmpty(prefix);
             if(newTags.Count < newQuantity)
             {

@@ -121,6 +121,14 @@ public class UnitRepositoryTests(CatalogueFixture db)
     }
 
     [Fact]
+    public void Tags_WithNoNewPrefixGiven_KeepThePrefix()
+    {
+        var (tag, tags) = Repo.UpdateUnitTags(new OrderDetail { Tag = "RTU", OrdQty = 1, OrderDetailGUID = "D-1" }, 3);
+        (tag, tags) = Repo.UpdateUnitTags(new OrderDetail { Tag = tag, OrdQty = 3, OrderDetailTags = tags }, 2);
+        Assert.Equal(("RTU-1,2", "RTU-2"), (tag, tags[1].Tag));
+    }
+
+    [Fact]
     public void SupportedCheck_RefusesASizeOrFamilyTheCatalogueDoesNotList()
     {
         Assert.True(Repo.IsUnitSupported(FeatureString.CreateInstance(Shipped.Packaged)));
