@@ -382,7 +382,7 @@ namespace QUANOTO.Unit.Services.Repositories
             if (newQuantity == 1)
                 newTag = prefix;
             else if (hasPrefix && newPrefix != prefix)
-                newTag = !string.IsNullOrEmpty(newPrefix) ? newTag.Replace(prefix, newPrefix) : updatedTags;
+                newTag = !string.IsNullOrEmpty(newPrefix) ? newPrefix + newTag.Substring(prefix.Length) : updatedTags;
             else if (hasPrefix)
                 newTag = prefix + "-" + updatedTags;
             else if (!hasPrefix && !string.IsNullOrEmpty(newPrefix))

@@ -129,6 +129,14 @@ public class UnitRepositoryTests(CatalogueFixture db)
     }
 
     [Fact]
+    public void Tags_ANewPrefixReplacesOnlyTheOldOne()
+    {
+        var (tag, tags) = Repo.UpdateUnitTags(new OrderDetail { Tag = "1", OrdQty = 1, OrderDetailGUID = "D-1" }, 11, "1");
+        (tag, _) = Repo.UpdateUnitTags(new OrderDetail { Tag = tag, OrdQty = 11, OrderDetailTags = tags }, 11, "12");
+        Assert.Equal("12-1,2,3,4,5,6,7,8,9,10,11", tag);
+    }
+
+    [Fact]
     public void SupportedCheck_RefusesASizeOrFamilyTheCatalogueDoesNotList()
     {
         Assert.True(Repo.IsUnitSupported(FeatureString.CreateInstance(Shipped.Packaged)));
