@@ -121,6 +121,22 @@ public class UnitRepositoryTests(CatalogueFixture db)
     }
 
     [Fact]
+    public void Tags_WithNoNewPrefixGiven_KeepThePrefix()
+    {
+        var (tag, tags) = Repo.UpdateUnitTags(new OrderDetail { Tag = "RTU", OrdQty = 1, OrderDetailGUID = "D-1" }, 3);
+        (tag, tags) = Repo.UpdateUnitTags(new OrderDetail { Tag = tag, OrdQty = 3, OrderDetailTags = tags }, 2);
+        Assert.Equal(("RTU-1,2", "RTU-2"), (tag, tags[1].Tag));
+    }
+
+    [Fact]
+    public void Tags_ANewPrefixReplacesOnlyTheOldOne()
+    {
+        var (tag, tags) = Repo.UpdateUnitTags(new OrderDetail { Tag = "1", OrdQty = 1, OrderDetailGUID = "D-1" }, 11, "1");
+        (tag, _) = Repo.UpdateUnitTags(new OrderDetail { Tag = tag, OrdQty = 11, OrderDetailTags = tags }, 11, "12");
+        Assert.Equal("12-1,2,3,4,5,6,7,8,9,10,11", tag);
+    }
+
+    [Fact]
     public void SupportedCheck_RefusesASizeOrFamilyTheCatalogueDoesNotList()
     {
         Assert.True(Repo.IsUnitSupported(FeatureString.CreateInstance(Shipped.Packaged)));
