@@ -918,15 +918,15 @@ internal sealed class DxPackageAc : IComponentOneAirStream, IComponent, IRefrige
 
     public void StageUpRefrigerationPackage()
     {
-        // The stage number is raised before the staging step is looked up, so the step applied is
-        // the one for the new stage; if that new stage equals the maximum, the call throws with
-        // the number already raised.
-        StageNumberOperating++;
-        RefrigerationStagingStep refrigerationStagingStep = StagingManual.Single((RefrigerationStagingStep s) => s.StageNumberOperating == StageNumberOperating);
+        // A package already at the maximum stage throws before anything changes. The stage number
+        // is raised before the staging step is looked up, so the step applied is the one for the
+        // new stage.
         if (StageNumberOperating == StagingManual.StageNumberMaximum)
         {
             throw new NotImplementedException("Cannot stage up DX package (package is already at maximum stage).");
         }
+        StageNumberOperating++;
+        RefrigerationStagingStep refrigerationStagingStep = StagingManual.Single((RefrigerationStagingStep s) => s.StageNumberOperating == StageNumberOperating);
         if (refrigerationStagingStep.RefrigerationSystemsToStage.Count > 0)
         {
             foreach (RefrigerationSystemStagingIncrement item in refrigerationStagingStep.RefrigerationSystemsToStage)

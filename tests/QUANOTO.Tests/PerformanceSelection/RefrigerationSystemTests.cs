@@ -51,6 +51,24 @@ public class RefrigerationSystemTests
         Assert.Equal(double.Parse(rating.RatedCoolingEER!, System.Globalization.CultureInfo.InvariantCulture), rating.OperatingCoolingEER.Value, 0.1);
     }
     [Fact]
+    public void Rooftop_StagedDownOneStep_StagesBackUpToItsTopStage()
+    {
+        var fs = FeatureString.CreateInstance(Rooftop);
+        var um = new UnitManager(fs, UnitManager.GetDefaultOperatingConditions(fs, new PerformanceConfiguration(), 0));
+        um.RunPerformance();
+        var pkg = um.Modes.Single(m => m.OperatingMode == UnitOperationMode.Cooling).Modules.OfType<ModuleDxPackageAc>().Single().Package;
+        // A staging row of one step, "-1": stage 1 stages system 1 down; the package starts at its top stage.
+        pkg.StagingManual = RefrigerationHelper.StagingInstructionsGet(pkg.Compressors, new QUANOTO.Platform.Entity.CompressorStaging { StagingOrder = "-1" });
+        pkg.StageNumberOperating = pkg.StagingManual.StageNumberMaximum;
+
+        pkg.StageDownRefrigerationPackage();
+        Assert.Equal(0, pkg.StageNumberOperating);
+        pkg.StageUpRefrigerationPackage();
+        Assert.Equal(1, pkg.StageNumberOperating);
+        Assert.Throws<NotImplementedException>(pkg.StageUpRefrigerationPackage);
+        Assert.Equal(1, pkg.StageNumberOperating);
+    }
+    [Fact]
     public void SplitPair_Summary_NameplatePerUnitAndTheirListings()
     {
         FeatureString ah = FeatureString.CreateInstance(QUANOTO.Tests.PerformanceDb.PerformanceDbTests.AirHandler), cu = FeatureString.CreateInstance(QUANOTO.Tests.PerformanceDb.PerformanceDbTests.CondensingUnit);
