@@ -514,14 +514,13 @@ namespace QUANOTO.Platform.Performance
                 pressureDrop_psi *= 1.3; // adjustment factor for microfin tubing
             }
 
-            // Any raw drop above 0.10 psi is stored as at most 0.05 psi, and a negative drop is
-            // stored as 0.05 psi. Values from 0 to 0.10 psi pass through unchanged. So 0.08 psi
-            // stays 0.08, while 0.12 psi becomes 0.05, which is smaller than an input that passed
-            // through.
+            // The stored drop is held between 0 and 0.10 psi: any raw drop above 0.10 psi is stored
+            // as 0.10 psi and a negative drop as 0. Values from 0 to 0.10 psi pass through
+            // unchanged.
             if (pressureDrop_psi > 0.10)
-                PressureDropFluid_psi = Math.Min(0.05, pressureDrop_psi);
+                PressureDropFluid_psi = Math.Min(0.10, pressureDrop_psi);
             else if (pressureDrop_psi < 0)
-                PressureDropFluid_psi = 0.05;
+                PressureDropFluid_psi = 0;
             else
                 PressureDropFluid_psi = pressureDrop_psi;
 

@@ -36,6 +36,23 @@ public class FinAndTubeCoilTests
     }
 
     [Fact]
+    public void Coil_segment_water_pressure_drop_does_not_fall_as_the_water_flow_rises()
+    {
+        var properties = new FinAndTubeCoilProperties(Coil("ID"));
+        var air = new AirStreamPoint(AirStreamPointFlowInput.SCFM, 2000, PsychrometricInputs.DryBulbAndWetBulb, 80, 67, 0);
+        double Drop(double water_lbmHOUR)
+        {
+            var water = new QUANOTO.Platform.Fluid.FluidStreamPoint(QUANOTO.Platform.Fluid.FluidStreamFlowInput.MassFlowRate_lbmHOUR, water_lbmHOUR, QUANOTO.Platform.Fluid.FluidType.Water, QUANOTO.Platform.Fluid.FluidStateInputs.PressureAndActualTemperature, 60, 45);
+            var segment = new FinAndTubeCoilSegment_Edt(properties, air, water, false, 10, 30);
+            segment.CalculatePressureDropFluid();
+            return segment.PressureDropFluid_psi;
+        }
+        // One 30 in tube length at 20 to 640 lb/h of water: more water never drops less.
+        var drops = new[] { 20.0, 25, 30, 40, 80, 160, 320, 640 }.Select(Drop).ToList();
+        Assert.Equal(drops.OrderBy(d => d), drops);
+    }
+
+    [Fact]
     public void Wang_friction_coefficient_solves_the_smooth_tube_law()
     {
         double f = FinAndTubeCorrelations.CalculateFrictionCoefficient_Wang(1e4);
