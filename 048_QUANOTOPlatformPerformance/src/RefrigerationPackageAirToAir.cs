@@ -597,9 +597,11 @@ namespace QUANOTO.Platform.Performance
 
         public void StageUpRefrigerationPackage()
         {
-            // The stage number is raised before the step is looked up, so a throw leaves it
-            // already changed. This mirrors the stage-down method with the direction reversed, but
-            // it also checks against the minimum stage after incrementing.
+            // A package already at its maximum stage throws before anything changes. The stage
+            // number is then raised before the step is looked up, so a throw leaves it already
+            // changed. This mirrors the stage-down method with the direction reversed, but it also
+            // checks against the minimum stage after incrementing.
+            if (StageNumberOperating >= StagingManual.StageNumberMaximum) throw new NotImplementedException();
             StageNumberOperating++;
             var stagingStep = StagingManual.Single(s => s.StageNumberOperating == StageNumberOperating);
             if (StageNumberOperating == StagingManual.StageNumberMinimum)

@@ -602,8 +602,10 @@ namespace QUANOTO.Platform.Performance.Refrigeration
 
         public void StageUpRefrigerationPackage()
         {
-            // The stage number is incremented before the lookup. If the lookup or the check below
+            // A package already at its maximum stage throws before anything changes. The stage
+            // number is then incremented before the lookup. If the lookup or the check below
             // throws, it stays incremented.
+            if (StageNumberOperating >= StagingManual.StageNumberMaximum) throw new InvalidOperationException("The refrigeration package is at its maximum stage.");
             StageNumberOperating++;
             var currentStage = StagingManual.Single(s => s.StageNumberOperating == StageNumberOperating);
 
