@@ -74,13 +74,13 @@ namespace QUANOTO.Platform.Performance
             // Calculate burner profile size
             CalculateProfileArea(BurnerLength_ft, AirStreamEntering.Airflow_SCFM, out BurnerProfileArea_in2, out BurnerProfileWidth_in, out BurnerProfileHeight_in);
 
+            // Calculate heating
+            AirStreamPoint mixedAir = CalculatePerformance();
+
             // Update turndown ratio
             double turnDownScfm = CapacityOperating / BurnerLength_ft / 50.0;
             // Floors the per-foot value, so 1000 / 4 ft / 50 = 5 gives "5:1".
             MaximumTurnDownRatio = $"{Math.Floor(turnDownScfm)}:1";
-
-            // Calculate heating
-            AirStreamPoint mixedAir = CalculatePerformance();
 
             // Determine the air stream leaving
             AirStreamLeaving = new AirStreamPoint(AirStreamEntering);

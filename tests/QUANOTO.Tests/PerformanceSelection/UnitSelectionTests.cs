@@ -48,6 +48,20 @@ public class UnitSelectionTests
     }
 
     [Fact]
+    public void DirectFiredHeater_TurndownFromTheCapacityItFiresAt()
+    {
+        // 1000 MBH of natural gas fires 920 MBH (low over high heating value); 920 / 4 ft / 50 = 4.6, shown as 4:1.
+        var data = new QUANOTO.Platform.Entity.HeaterDirectFireDefinition { Model = "DF-1000", Fuel = QUANOTO.Platform.Domain.HeaterFuelType.NaturalGas, MaxCapacityInput_MBH = 1000, BurnerLength_ft = 4, PressureDropTarget_inwg = 0.5 };
+        var heater = new QUANOTO.Platform.Performance.HeaterGasDirectMaxon(data, new QUANOTO.Platform.Entity.HeaterSelectionMaster(), QUANOTO.Platform.Domain.DirectFireHeaterApplication.Preheat100PercentOutsideAir, QUANOTO.Platform.Domain.HeaterPosition.SupplyAir)
+        {
+            AirStreamEntering = new(QUANOTO.Platform.Psychrometric.AirStreamPointFlowInput.SCFM, 10000, QUANOTO.Platform.Psychrometric.PsychrometricInputs.DryBulbAndWetBulb, 40, 35, 0)
+        };
+        heater.CalculatePerformance(QUANOTO.Platform.Domain.Enum.UnitOperationMode.Heating);
+        Assert.Equal(920, heater.CapacityOperating, 6);
+        Assert.Equal("4:1", heater.MaximumTurnDownRatio);
+    }
+
+    [Fact]
     public void MixedAir_OnlyForRecoveryOrPreheat_ElseReturnAirOrTheA2LMinimum()
     {
         Assert.False(Unit(Rooftop, out _).MustCalculateMixedAir());
