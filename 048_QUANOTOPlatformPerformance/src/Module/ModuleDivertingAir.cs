@@ -109,7 +109,7 @@ namespace QUANOTO.Platform.Performance.Module
             // loaded here and the secondary set to the remainder.
             if (moduleOperatingConditions != null)
             {
-                DesiredLeavingPrimaryMassFlowFraction = moduleOperatingConditions.GetDouble(ModuleInputs.SuppFanPressure);
+                DesiredLeavingPrimaryMassFlowFraction = moduleOperatingConditions.GetDouble(ModuleInputs.DivertingAirAttemptedLeavingPrimaryMassFlow);
                 DesiredLeavingSecondaryMassFlowFraction = 1 - DesiredLeavingPrimaryMassFlowFraction;
             }
         }
