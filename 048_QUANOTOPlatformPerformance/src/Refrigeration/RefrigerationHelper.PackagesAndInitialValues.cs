@@ -229,7 +229,7 @@ namespace QUANOTO.Platform.Performance.Refrigeration
 
 			package.StagingManual = StagingInstructionsGet(package.Compressors, dao.GetCompressorStagingSequence(dataModelDx[0]));
 			package.StageNumberOperating = package.StagingManual.StageNumberMaximum;
-			package.MaximumOperatingPressure_psig = dao.GetConstants(ConstantName.A2W_APPROACH_TEMP, fs).Value;
+			package.MaximumOperatingPressure_psig = dao.GetConstants(ConstantName.MAXDISCHARGEPRESSURE, fs).Value;
 			return package;
 		}
 
@@ -279,7 +279,7 @@ namespace QUANOTO.Platform.Performance.Refrigeration
 			// Determine staging manual
 			package.StagingManual = StagingInstructionsGet(package.Compressors, dao.GetCompressorStagingSequence(systems[0]));
 			package.StageNumberOperating = package.StagingManual.StageNumberMaximum;
-			package.MaximumOperatingPressure_psig = dao.GetConstants(ConstantName.A2W_APPROACH_TEMP, fsAH).Value;
+			package.MaximumOperatingPressure_psig = dao.GetConstants(ConstantName.MAXDISCHARGEPRESSURE, fsAH).Value;
 
 			return package;
 		}
