@@ -127,7 +127,7 @@ namespace QUANOTO.Platform.Performance
 
         public List<ValidationResult> RunPostComponentPerformanceValidation(FeatureString fs, PerformanceDAO dao)
         {
-            return ValidationService.PostComponentPerformanceValidateRefrigerantToAirHeatExchanger(this, fs, dao, CoilType.Condenser);
+            return ValidationService.PostComponentPerformanceValidateRefrigerantToAirHeatExchanger(this, fs, dao, IsCondenser ? CoilType.Condenser : CoilType.Evaporator);
         }
 
         public void CalculateMicrochannel()

@@ -401,7 +401,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
 
 		public List<ValidationResult> RunPostComponentPerformanceValidation(FeatureStrings.FeatureString fs, PerformanceDAO dao)
 		{
-			return ValidationService.PostComponentPerformanceValidateRefrigerantToAirHeatExchanger(this,fs,dao, CoilType.Condenser);
+			return ValidationService.PostComponentPerformanceValidateRefrigerantToAirHeatExchanger(this,fs,dao, IsCondenser ? CoilType.Condenser : CoilType.Evaporator);
 		}
 		#endregion
 	}

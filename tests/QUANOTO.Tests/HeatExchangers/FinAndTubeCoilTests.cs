@@ -60,6 +60,28 @@ public class FinAndTubeCoilTests
     }
 
     [Fact]
+    public void Microchannel_coil_evaporating_names_itself_an_evaporator_in_its_face_velocity_check()
+    {
+        // 20 tubes of 24 in: ((21 x 0.3 + 20 x 0.07) / 12) ft x 2 ft = 1.28 ft2, so 2000 scfm is far over the 550 fpm rooftop limit.
+        var hx = new MicrochannelDetailedModel(new HeatExchangerMicrochannelDefinition
+        {
+            Model = "MC-20", ChannelWidth = 0.03, ChannelHeight = 0.04, ChannelsPerTube = 12, TubesPass1 = 20, TubeWidth = 1, TubeLength = 24,
+            TubeHeight = 0.07, FinsPerInch = 20, FinHeight = 0.3, FinThickness = 0.004, LouverAngle = 27, LouverPitch = 0.04, LouverHeight = 0.25,
+        })
+        {
+            ActiveModesOfOperation = UnitOperationMode.StandardCooling,
+            AirStreamEntering = new AirStreamPoint(AirStreamPointFlowInput.SCFM, 2000, PsychrometricInputs.DryBulbAndWetBulb, 80, 67, 0),
+        };
+        // R410A entering at 45 °F, below the 80 °F air: the coil evaporates.
+        hx.RefrigerationCircuits[0].Entering.RefrigerationStreamPoint = new(QUANOTO.Platform.Domain.FluidStreamFlowInputOption.MassFlow, 300, QUANOTO.Platform.Domain.Enum.FluidType.R410A, QUANOTO.Platform.Domain.FluidPointInputOption.TemperatureAndQuality, 45, 0.2);
+        hx.CalculatePerformance(UnitOperationMode.StandardCooling);
+
+        Assert.False(hx.IsCondenser);
+        var results = hx.RunPostComponentPerformanceValidation(QUANOTO.FeatureStrings.FeatureString.CreateInstance(QUANOTO.Tests.PerformanceDb.PerformanceDbTests.Rooftop), new QUANOTO.Platform.DataAccess.PerformanceDAO());
+        Assert.StartsWith("The evaporator coil face velocity", Assert.Single(results, r => r.Status == QUANOTO.Platform.Domain.Enum.ValidationEnum.Fail).Message);
+    }
+
+    [Fact]
     public void Indoor_coil_with_its_systems_off_passes_the_entering_air_and_rates_the_dry_air_pressure_drop()
     {
         var hx = FinAndTubeRefrigerantHeatExchanger_Edt.Create(Coil("ID"), UnitOperationMode.StandardCooling);
