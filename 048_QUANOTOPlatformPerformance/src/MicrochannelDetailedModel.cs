@@ -139,18 +139,14 @@ namespace QUANOTO.Platform.Performance
             MicroChannelCoil.Inputs.TubeMaterial = "aluminum";
             // Starts the leaving-temperature guess 25 F below the entering saturation temperature.
             MicroChannelCoil.Inputs.FinalTemp_guess[0] = circuit.Entering.RefrigerationStreamPoint.SaturationTemperature - superheatInterceptToleranceStart_F;
-            // q & h: Force to Temp & Quality - using saturation temperature.  If the temperature of a subcooled line (Condenser)
-            // is above the saturation temperature of another condenser, there is no mass flow through it
-            // so h is not critical.  The h variable is used to back out htc, but
-            // htc is determined by the flow conditions (temp, DT, mass flow, etc.) and if there is
-            // no mass flow, h is not a factor.
+            // The coil inlet takes the entering refrigerant's own state, from its pressure and enthalpy.
             if (MicroChannelCoil.Inputs.RefrigerantInlet[0] == null)
             {
-                MicroChannelCoil.Inputs.RefrigerantInlet[0] = new Calculation.Fluid.FluidPoint(circuit.Entering.RefrigerationStreamPoint.FluidName, FluidPointInputOption.TemperatureAndQuality, circuit.Entering.RefrigerationStreamPoint.Temperature, circuit.Entering.RefrigerationStreamPoint.SaturationTemperature);
+                MicroChannelCoil.Inputs.RefrigerantInlet[0] = new Calculation.Fluid.FluidPoint(circuit.Entering.RefrigerationStreamPoint.FluidName, FluidPointInputOption.PressureAndEnthalpy, circuit.Entering.RefrigerationStreamPoint.Pressure, circuit.Entering.RefrigerationStreamPoint.Enthalpy);
             }
             else
             {
-                MicroChannelCoil.Inputs.RefrigerantInlet[0].UpdateConditions(FluidPointInputOption.TemperatureAndQuality, circuit.Entering.RefrigerationStreamPoint.Temperature, circuit.Entering.RefrigerationStreamPoint.SaturationTemperature);
+                MicroChannelCoil.Inputs.RefrigerantInlet[0].UpdateConditions(FluidPointInputOption.PressureAndEnthalpy, circuit.Entering.RefrigerationStreamPoint.Pressure, circuit.Entering.RefrigerationStreamPoint.Enthalpy);
             }
             MicroChannelCoil.Inputs.MassFlowRef_LBMhour[0] = circuit.Entering.RefrigerationStreamPoint.MassFlowRatePoundsPerHour;
             if (MicroChannelCoil.Inputs.AirInlet == null)

@@ -59,10 +59,10 @@ public class FinAndTubeCoilTests
         Assert.Equal(PressureDrop(10, 0), PressureDrop(0, 10), 9);
     }
 
-    [Fact]
-    public void Microchannel_coil_evaporating_names_itself_an_evaporator_in_its_face_velocity_check()
+    // 20 tubes of 24 in: ((21 x 0.3 + 20 x 0.07) / 12) ft x 2 ft = 1.28 ft2, so 2000 scfm is far over the 550 fpm rooftop limit.
+    // R410A enters at 45 °F and 20 % quality, below the 80 °F air: the coil evaporates.
+    static MicrochannelDetailedModel EvaporatingMicrochannel()
     {
-        // 20 tubes of 24 in: ((21 x 0.3 + 20 x 0.07) / 12) ft x 2 ft = 1.28 ft2, so 2000 scfm is far over the 550 fpm rooftop limit.
         var hx = new MicrochannelDetailedModel(new HeatExchangerMicrochannelDefinition
         {
             Model = "MC-20", ChannelWidth = 0.03, ChannelHeight = 0.04, ChannelsPerTube = 12, TubesPass1 = 20, TubeWidth = 1, TubeLength = 24,
@@ -72,13 +72,27 @@ public class FinAndTubeCoilTests
             ActiveModesOfOperation = UnitOperationMode.StandardCooling,
             AirStreamEntering = new AirStreamPoint(AirStreamPointFlowInput.SCFM, 2000, PsychrometricInputs.DryBulbAndWetBulb, 80, 67, 0),
         };
-        // R410A entering at 45 °F, below the 80 °F air: the coil evaporates.
         hx.RefrigerationCircuits[0].Entering.RefrigerationStreamPoint = new(QUANOTO.Platform.Domain.FluidStreamFlowInputOption.MassFlow, 300, QUANOTO.Platform.Domain.Enum.FluidType.R410A, QUANOTO.Platform.Domain.FluidPointInputOption.TemperatureAndQuality, 45, 0.2);
         hx.CalculatePerformance(UnitOperationMode.StandardCooling);
+        return hx;
+    }
 
+    [Fact]
+    public void Microchannel_coil_evaporating_names_itself_an_evaporator_in_its_face_velocity_check()
+    {
+        var hx = EvaporatingMicrochannel();
         Assert.False(hx.IsCondenser);
         var results = hx.RunPostComponentPerformanceValidation(QUANOTO.FeatureStrings.FeatureString.CreateInstance(QUANOTO.Tests.PerformanceDb.PerformanceDbTests.Rooftop), new QUANOTO.Platform.DataAccess.PerformanceDAO());
         Assert.StartsWith("The evaporator coil face velocity", Assert.Single(results, r => r.Status == QUANOTO.Platform.Domain.Enum.ValidationEnum.Fail).Message);
+    }
+
+    [Fact]
+    public void Microchannel_coil_evaporating_cools_the_air_by_what_the_refrigerant_takes_up()
+    {
+        var hx = EvaporatingMicrochannel();
+        var circuit = hx.RefrigerationCircuits[0];
+        Assert.InRange(hx.AirStreamLeaving.DryBulb_F, 55, 75);
+        Assert.Equal(circuit.Entering.RefrigerationStreamPoint.Enthalpy - hx.CapacityTotal_btuHOUR / 300, circuit.Leaving.RefrigerationStreamPoint.Enthalpy, 6);
     }
 
     [Fact]
