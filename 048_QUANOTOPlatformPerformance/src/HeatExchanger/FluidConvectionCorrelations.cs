@@ -13,8 +13,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
         {
             // The water side uses the segment's inlet properties, so UpdateInlet must have run
             // first. The cast throws if the point does not implement IFluidProperties.
-            double Mu_w = UnitConversions.ConvertUnits(((IFluidProperties)segment.Inlet).Viscosity,
-                Units.PASCAL_SECOND, Units.PASCAL_SECOND, UnitType.VISCOSITY);
+            double Mu_w = ((IFluidProperties)segment.Inlet).Viscosity;
 
             double k_w = UnitConversions.ConvertUnits(((IFluidProperties)segment.Inlet).Conductivity,
                 Units.WATTS_PER_M_K, Units.BTU_PER_FT_F_HR, UnitType.THERMAL_CONDUCTIVITY);
@@ -39,8 +38,7 @@ namespace QUANOTO.Platform.Performance.HeatExchanger
             // The refrigerant side uses the outlet properties, unlike the water side, so
             // UpdateOutlet must have run first. The cast throws if the point does not implement
             // IFluidProperties.
-            double Mu_ref = UnitConversions.ConvertUnits(((IFluidProperties)segment.Outlet).Viscosity,
-                Units.PASCAL_SECOND, Units.PASCAL_SECOND, UnitType.VISCOSITY);
+            double Mu_ref = ((IFluidProperties)segment.Outlet).Viscosity;
 
             double Pr_ref = ((IFluidProperties)segment.Outlet).Prandtl;
 
