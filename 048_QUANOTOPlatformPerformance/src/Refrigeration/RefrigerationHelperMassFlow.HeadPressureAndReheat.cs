@@ -479,7 +479,7 @@ namespace QUANOTO.Platform.Performance.Refrigeration
                             package.TargetReheatLeavingDryBulb, GetReheatMaxCapacity(package.Compressors, package.ReheatHeatExchangerList), operatingMode);
                         package.AirStreamLeavingReheatHeatExchanger = new Calculation.Psychrometric.AirStreamPoint();
                         package.AirStreamLeavingReheatHeatExchanger.UpdateConditions(PsychrometricInputOption.PressureDryBulbWetBulb,
-                            package.AirStreamLeavingReheatHeatExchanger.DryBulb, package.AirStreamLeavingReheatHeatExchanger.Grains, package.AirStreamLeavingIndoorHeatExchanger.Altitude);
+                            package.AirStreamLeavingReheatHeatExchanger.DryBulb, package.AirStreamLeavingReheatHeatExchanger.WetBulb, package.AirStreamLeavingIndoorHeatExchanger.Altitude);
                         package.ReheatHeatExchangerList.ForEach(x => package.AirStreamLeavingReheatHeatExchanger = Calculation.Psychrometric.AirStreamPoint.MixTwoAirStreamPoints(x.AirStreamLeaving,
                             package.AirStreamLeavingReheatHeatExchanger));
                         package.AirStreamLeavingReheatHeatExchanger.RelativePressure = package.AirStreamLeavingIndoorHeatExchanger.RelativePressure - package.ReheatHeatExchangerList.FirstOrDefault().PressureDropAirSide_inwg;
