@@ -176,7 +176,7 @@ namespace QUANOTO.Connection
         /// </summary>
         /// <param name="userName"></param>
         /// <param name="password"></param>
-        /// <param name="databasePath"></param>
+        /// <param name="databasePath">The order (job) database; the other databases keep their default locations.</param>
         /// <returns>True if all base connections were successful</returns>
         public static bool SetConnectionGroup(string userName = null, string password = null
             , string databasePath = null)
@@ -200,13 +200,13 @@ namespace QUANOTO.Connection
                 switch (connectionType)
                 {
                     case ConnectionType.Chiller:
-                        _chillerConnection = CreateConnection(connectionType, databasePath);
+                        _chillerConnection = CreateConnection(connectionType);
                         break;
                     case ConnectionType.Ecat:
-                        _ecatConnection = CreateConnection(connectionType, databasePath);
+                        _ecatConnection = CreateConnection(connectionType);
                         break;
                     case ConnectionType.NewFan:
-                        _newfansConnection = CreateConnection(connectionType, databasePath);
+                        _newfansConnection = CreateConnection(connectionType);
                         break;
                     case ConnectionType.Order:
                         _orderConnection = CreateConnection(connectionType, databasePath);

@@ -58,9 +58,19 @@ public class AccessDatabaseTests : IDisposable
         Assert.Equal(Path.Combine(_folder, "aaondata.mdb"), ConnectionGroup.OrderConnection.ToOleDbConnection.DataSource);
 
         Assert.False(ConnectionGroup.SetConnectionGroup(databasePath: Path.Combine(_folder, "missing.mdb")));
-        Assert.Equal("Failed to connect to database.", ConnectionGroup.NewFansConnectionStateMessage);
+        Assert.Equal("Connection Successful.", ConnectionGroup.NewFansConnectionStateMessage);
         // Jet refuses a database whose workgroup file is missing.
         Assert.False(ConnectionGroup.TestConnection(DataServices.CreateAccessConnection(Path.Combine(_folder, "ecat5.mdb"), Path.Combine(_folder, "gone.mdw"))));
+    }
+
+    [Fact]
+    public void ConnectionGroup_OpensAGivenOrderDatabaseBesideTheCatalogues()
+    {
+        var jobs = Path.Combine(_folder, "jobs.mdb");
+        File.Copy(Path.Combine(_folder, "aaondata.mdb"), jobs);
+        Assert.True(ConnectionGroup.SetConnectionGroup(databasePath: jobs));
+        Assert.Equal(jobs, ConnectionGroup.OrderConnection.ToOleDbConnection.DataSource);
+        Assert.Equal(Path.Combine(_folder, "newfans.mdb"), ConnectionGroup.NewfansConnection.ToOleDbConnection.DataSource);
     }
 
     [Fact]
