@@ -136,6 +136,17 @@ public class OrderDataTests
         Assert.Equal(0m, ((OrderHeader)repo.GetOrderHeader(oh.Id, null).Result).TotalListPrice);
     }
 
+    [Fact]
+    public void One_lines_multiplier_and_ship_date_are_written()
+    {
+        var repo = Upgraded();
+        var od = Line(Assert.Single(NewOrder(repo).JobScenarios), "RTU-1", 1000m);
+        Assert.True(repo.AddOrderDetail(new OrderDetailAdderPair(od)).ResultCode > 0);
+        Assert.Equal(1, repo.UpdateOrderDetailMultiplierShipDate(new UnitMultiplierShipDate(od.Id, 0.5, 1800000000)).ResultCode);
+        var line = (OrderDetail)repo.GetOrderLine(od.Id).Result;
+        Assert.Equal((0.5, 1800000000L), (line.Multiplier, line.Unit_ShipDate));
+    }
+
     const string SUCCESS = "success";
 
     [Fact]

@@ -745,6 +745,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
           // The transaction is begun only after the parameters are built, just before the single
           // update runs.
           if (doSaveChanges) { transaction = BeginTransaction(); }
+          cmd.Transaction = transaction;
           retVal.ResultCode = cmd.ExecuteNonQuery();
           if (doSaveChanges) { SaveChanges(); }
 
