@@ -147,6 +147,25 @@ public class OrderDataTests
         Assert.Equal((0.5, 1800000000L), (line.Multiplier, line.Unit_ShipDate));
     }
 
+    [Fact]
+    public void An_order_from_before_scenarios_keeps_its_lines_through_the_update()
+    {
+        var path = Path.Combine(Directory.CreateTempSubdirectory("orders").FullName, "aaonorders.db");
+        File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "aaonorders.db"), path);
+        using (var c = new Microsoft.Data.Sqlite.SqliteConnection($"Data Source={path};Pooling=false"))
+        {
+            c.Open();
+            using var cmd = c.CreateCommand();
+            cmd.CommandText = "insert into OrderHeader (Id, OrderGUID, JobName) values (1, 'g1', 'School'); insert into OrderDetail (Id, JobID, Tag) values (1, 1, 'RTU-1');";
+            cmd.ExecuteNonQuery();
+        }
+        var repo = DataRepositoryFactory.GetOrderRepository(new Ctx { URI = path, Data = "ann@rep.test" });
+        foreach (var update in repo.GetUpdateProcesses())
+            update(repo, null);
+        var oh = (OrderHeader)repo.GetOrderHeader(1, null).Result;
+        Assert.Equal("RTU-1", Assert.Single(Assert.Single(oh.JobScenarios).OrderDetails).Tag);
+    }
+
     const string SUCCESS = "success";
 
     [Fact]

@@ -190,6 +190,7 @@ namespace QUANOTO.DataAccess.Repository.Sql
                         // One transaction covers every job, so a single failure rolls back all
                         // scenarios built in this run.
                         DbTransaction transaction = BeginTransaction();
+                        command.Transaction = transaction;
                         using (DbDataReader idReader = command.ExecuteReader())
                         {
                             while (idReader.Read())
