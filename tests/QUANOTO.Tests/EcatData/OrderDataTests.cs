@@ -15,11 +15,20 @@ namespace QUANOTO.Tests.EcatData;
 /// </summary>
 public class OrderDataTests
 {
-    static IOrderRepository Upgraded()
+    static IOrderRepository Upgraded(string seedSql = null)
     {
-        // The orders database file that the build makes from data/aaonorders.sql.
+        // The orders database file that the build makes from data/aaonorders.sql, with any rows
+        // an older version left in it.
         var path = Path.Combine(Directory.CreateTempSubdirectory("orders").FullName, "aaonorders.db");
         File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "aaonorders.db"), path);
+        if (seedSql != null)
+        {
+            using var c = new Microsoft.Data.Sqlite.SqliteConnection($"Data Source={path};Pooling=false");
+            c.Open();
+            using var cmd = c.CreateCommand();
+            cmd.CommandText = seedSql;
+            cmd.ExecuteNonQuery();
+        }
         var repo = DataRepositoryFactory.GetOrderRepository(new Ctx { URI = path, Data = "ann@rep.test" });
         Assert.True(repo.RequiresDBUpdate());
         // Run as the program's update dialog runs them: each in turn, results not read.
@@ -150,18 +159,7 @@ public class OrderDataTests
     [Fact]
     public void An_order_from_before_scenarios_keeps_its_lines_through_the_update()
     {
-        var path = Path.Combine(Directory.CreateTempSubdirectory("orders").FullName, "aaonorders.db");
-        File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "aaonorders.db"), path);
-        using (var c = new Microsoft.Data.Sqlite.SqliteConnection($"Data Source={path};Pooling=false"))
-        {
-            c.Open();
-            using var cmd = c.CreateCommand();
-            cmd.CommandText = "insert into OrderHeader (Id, OrderGUID, JobName) values (1, 'g1', 'School'); insert into OrderDetail (Id, JobID, Tag) values (1, 1, 'RTU-1');";
-            cmd.ExecuteNonQuery();
-        }
-        var repo = DataRepositoryFactory.GetOrderRepository(new Ctx { URI = path, Data = "ann@rep.test" });
-        foreach (var update in repo.GetUpdateProcesses())
-            update(repo, null);
+        var repo = Upgraded("insert into OrderHeader (Id, OrderGUID, JobName) values (1, 'g1', 'School'); insert into OrderDetail (Id, JobID, Tag) values (1, 1, 'RTU-1');");
         var oh = (OrderHeader)repo.GetOrderHeader(1, null).Result;
         Assert.Equal("RTU-1", Assert.Single(Assert.Single(oh.JobScenarios).OrderDetails).Tag);
     }
